@@ -1,0 +1,211 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using DevExpress.Web;
+
+namespace QUATAVIO.WebControls
+{
+    public class QUATAVIOHyperlinkTemplate : ITemplate
+    {
+        public void InstantiateIn(Control container)
+        {
+            string hrefClick = "";
+            string hrefTarget = "";
+            string hrefActual = "";
+            string hrefContent = "";
+            string cssClassName = "";
+            string clientClickAction = "";
+
+            ASPxHyperLink createHyperlink = null;
+
+            GridViewDataItemTemplateContainer gridContainer = (GridViewDataItemTemplateContainer)container;
+
+            if (gridContainer == null)
+            {
+                return;
+            }
+
+            string resolvedFieldName = gridContainer.Column.FieldName;
+            
+            if (gridContainer.Grid.GetDataRow(gridContainer.VisibleIndex).Table.Columns.IndexOf("Hyperlink" + resolvedFieldName) > -1)
+            {
+                resolvedFieldName = "Hyperlink" + resolvedFieldName;
+            }
+
+            string linkText = gridContainer.Grid.GetRowValues(gridContainer.VisibleIndex, new string[] { resolvedFieldName }).ToString();
+
+            if (string.IsNullOrEmpty(linkText))
+            {
+                linkText = "&nbsp;";
+            }
+
+            {
+                if (linkText.IndexOf("href=") > -1 || linkText.IndexOf("img src=") > -1
+                    || linkText.IndexOf("onclick=") > -1)
+                {
+                    string replacedVal = linkText;
+
+                    string[] splitText = replacedVal.Split(new string[] { "<", ">" }, StringSplitOptions.None);
+                    System.Web.UI.WebControls.Image newImg = null;
+
+                    for (int i = 0; i < splitText.Length; i++)
+                    {
+                        if (i == 1 && (splitText[i].IndexOf("href=") > -1 || splitText[i].IndexOf("onclick=") > -1))
+                        {
+                            hrefClick = splitText[i];
+                            string resolve = hrefClick;
+                            hrefClick = hrefClick.Replace("'", "");
+
+                            if (hrefClick.IndexOf(" class=") > -1)
+                            {
+                                cssClassName = hrefClick.Substring(hrefClick.IndexOf(" class=") + 7).Trim();
+                                if (cssClassName.IndexOf(" ") > -1)
+                                {
+                                    cssClassName = cssClassName.Substring(0, cssClassName.IndexOf(" "));
+                                }
+
+                                if (cssClassName.IndexOf(" target=") > -1)
+                                {
+                                    cssClassName = cssClassName.Substring(1, cssClassName.IndexOf(" target="));
+                                }
+                                if (cssClassName.IndexOf(" onclick=") > -1)
+                                {
+                                    cssClassName = cssClassName.Substring(1, cssClassName.IndexOf(" onclick="));
+                                }
+
+                            }
+
+                            if (hrefClick.IndexOf(" target=") > -1)
+                            {
+                                hrefTarget = hrefClick.Substring(hrefClick.IndexOf(" target=") + 8).Trim();
+                                if (hrefTarget.IndexOf(" class=") > -1)
+                                {
+                                    hrefTarget = hrefTarget.Substring(1, hrefTarget.IndexOf(" class="));
+                                }
+
+                                if (hrefTarget.IndexOf(" onclick=") > -1)
+                                {
+                                    hrefTarget = hrefTarget.Substring(1, hrefTarget.IndexOf(" onclick="));
+                                }
+                            }
+
+                            if (hrefClick.IndexOf(" onclick=") > -1)
+                            {
+                                clientClickAction = resolve.Substring(resolve.IndexOf(" onclick=") + 9).Trim();
+                                if (clientClickAction.IndexOf(" class=") > -1)
+                                {
+                                    clientClickAction = clientClickAction.Substring(1, clientClickAction.IndexOf(" class="));
+                                }
+
+                                if (clientClickAction.IndexOf(" target=") > -1)
+                                {
+                                    clientClickAction = clientClickAction.Substring(1, clientClickAction.IndexOf(" target="));
+                                }
+                            }
+
+                            if (hrefClick.IndexOf("href=") > -1)
+                            {
+                                hrefActual = hrefClick.Substring(hrefClick.IndexOf("href=") + 5).Trim();
+                                if (hrefActual.IndexOf(" target=") > -1)
+                                {
+                                    hrefActual = hrefActual.Substring(0, hrefActual.IndexOf(" target=")).Trim();
+                                }
+
+                                if (hrefActual.IndexOf(" class=") > -1)
+                                {
+                                    hrefActual = hrefActual.Substring(0, hrefActual.IndexOf(" class=")).Trim();
+                                }
+                                if (hrefActual.IndexOf(" onclick") > -1)
+                                {
+                                    hrefActual = hrefActual.Substring(0, hrefActual.IndexOf(" onclick=")).Trim();
+                                }
+                                hrefActual = hrefActual.Replace("&amp;", "&");
+                            }
+                        }
+                        else
+                        {
+                            if (i == 1 && splitText[i].IndexOf("img src=") > -1)
+                            {
+                                newImg = new System.Web.UI.WebControls.Image();
+                                hrefActual = splitText[i].Substring(8);
+                                newImg.ImageUrl = hrefActual.Replace("'", "");
+                            }
+                            else if (i == 2)
+                            {
+                                hrefContent = splitText[i];
+                            }
+                        }
+                    }
+
+                    if (newImg != null)
+                    {
+                        container.Controls.Add(newImg);
+                        hrefContent = "img";
+                    }
+                    else if (string.IsNullOrEmpty(hrefContent))
+                    {
+                        linkText = "&nbsp;";
+                    }
+                    else
+                    {
+                        createHyperlink = new ASPxHyperLink();
+                        createHyperlink.NavigateUrl = hrefActual;
+                        createHyperlink.Text = hrefContent;
+                        createHyperlink.Target = hrefTarget;
+                        createHyperlink.Cursor = "pointer";
+                        createHyperlink.CssPostfix = CSSPaths.GetCSSPostFix();
+
+                        if (!string.IsNullOrEmpty(cssClassName))
+                        {
+                            createHyperlink.CssClass = cssClassName;
+                        }
+
+                        container.Controls.Add(createHyperlink);
+
+                        if (!string.IsNullOrEmpty(clientClickAction))
+                        {
+                            createHyperlink.ClientSideEvents.Click =
+                            string.Format(
+                                     @"function(s, e) {{ {0} }}", clientClickAction);
+                        }
+                    }
+                }
+            }
+
+            if (hrefContent == "")
+            {
+                Literal labelText = new Literal();
+                labelText.Text = linkText;
+                DateTime dConvert;
+                bool bConvert;
+
+                if (DateTime.TryParse(linkText, out dConvert) && linkText.IndexOf("/") > -1)
+                {
+                    labelText.Text = dConvert.ToString("dd/MM/yyyy");
+                    if (dConvert.Date == DateTime.MinValue)
+                    {
+                        labelText.Text = dConvert.ToString("h:mm tt");
+                    }
+
+                }
+
+                if (Boolean.TryParse(linkText, out bConvert))
+                {
+                    CheckBox createCheck = new CheckBox();
+                    createCheck.Checked = bConvert;
+                    container.Controls.Add(createCheck);
+                }
+                else
+                {
+                    container.Controls.Add(labelText);
+                }
+            }
+
+            if (createHyperlink != null && !string.IsNullOrEmpty(createHyperlink.Text))
+            {
+                createHyperlink.Text = createHyperlink.Text.Replace("&amp;", "&");
+            }
+        }
+    }
+}

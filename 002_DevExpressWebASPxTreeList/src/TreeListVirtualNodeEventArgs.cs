@@ -1,0 +1,3 @@
+namespace DevExpress.Web.ASPxTreeList {
+    public delegate void TreeListVirtualNodeEventHandler(object sender, TreeListVirtualNodeEventArgs e);
+}

@@ -1,0 +1,17 @@
+using DevExpress.Export.Xl;
+using DevExpress.SyvoRia.Model;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region AlignmentHorizontalPropertyAccessor
+	/// <summary>
+	/// Reads and writes the horizontal alignment of every format in a range through its modifier.
+	/// </summary>
+	public class AlignmentHorizontalPropertyAccessor : RangeFormatsValuePropertyAccessor<XlHorizontalAlignment> {
+		public AlignmentHorizontalPropertyAccessor(CellRangeBase range)
+			: base(range) {
+		}
+		protected internal override FormatBasePropertyModifier<XlHorizontalAlignment> CreateModifier() {
+			return new AlignmentHorizontalPropertyModifier();
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Text;
+using DevExpress.Spreadsheet;
+using DevExpress.SyvoRia.API.Native.Implementation;
+using DevExpress.Utils;
+using System.Globalization;
+using DevExpress.Office.Utils;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	using DevExpress.SyvoRia.Localization;
+	public static class ApiValueChecker {
+		/// <summary>
+		/// The bounds are inclusive. The int overload formats its message with the invariant
+		/// culture. NaN fails both comparisons, so it is not rejected.
+		/// </summary>
+		public static void CheckValue(int value, int minValue, int maxValue) {
+			CheckValue(value, minValue, maxValue, CultureInfo.InvariantCulture);
+		}
+		public static void CheckValue(double value, double minValue, double maxValue, CultureInfo culture) {
+			if (value < minValue || value > maxValue) {
+				string[] args = new string[] {
+					minValue.ToString(culture), 
+					maxValue.ToString(culture)
+				};
+				ThrowError(SyvoRiaStringId.Msg_IncorrectNumberRange, args);
+			}
+		}
+		/// <summary>
+		/// Valid indexes run from 0 to maxValue, inclusive.
+		/// </summary>
+		public static void CheckIndex(int index, int maxValue) {
+			if (index < 0 || index > maxValue)
+				ThrowError(SyvoRiaStringId.Msg_ErrorIndexOutOfRange);
+		}
+		static void ThrowError(SyvoRiaStringId id) {
+			throw new ArgumentOutOfRangeException(String.Empty, SyvoRiaLocalizer.GetString(id));
+		}
+		static void ThrowError(SyvoRiaStringId id, string[] args) {
+			string msg = String.Format(SyvoRiaLocalizer.GetString(id), args);
+			throw new ArgumentOutOfRangeException(String.Empty, msg);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System.Drawing;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation
+{
+    public class DiagonalBorderColorPropertyAccessor : RangeBordersPropertyAccessor<Color>
+    {
+        public DiagonalBorderColorPropertyAccessor(CellRangeBase range) : base(range) { }
+
+        protected internal override FormatBasePropertyModifier<Color> CreateModifierCore(Color newValue)
+        {
+            return new DiagonalBorderColorPropertyModifier(newValue);
+        }
+    }
+}

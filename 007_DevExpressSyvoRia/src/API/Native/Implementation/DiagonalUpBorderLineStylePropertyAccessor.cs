@@ -1,0 +1,15 @@
+using DevExpress.Export.Xl;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation
+{
+    public class DiagonalUpBorderLineStylePropertyAccessor : RangeBordersPropertyAccessor<XlBorderLineStyle>
+    {
+        public DiagonalUpBorderLineStylePropertyAccessor(CellRangeBase range) : base(range) { }
+
+        protected internal override FormatBasePropertyModifier<XlBorderLineStyle> CreateModifierCore(XlBorderLineStyle newValue)
+        {
+            return new DiagonalUpBorderLineStylePropertyModifier(newValue);
+        }
+    }
+}

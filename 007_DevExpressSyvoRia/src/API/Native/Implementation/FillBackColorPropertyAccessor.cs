@@ -1,0 +1,11 @@
+using System.Drawing;
+using DevExpress.SyvoRia.Model;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class FillBackColorPropertyAccessor : RangeFormatsValuePropertyAccessor<Color> {
+        public FillBackColorPropertyAccessor(CellRangeBase range) : base(range) {
+        }
+        protected internal override FormatBasePropertyModifier<Color> CreateModifier() {
+            return new FillBackColorPropertyModifier();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using DevExpress.SyvoRia.Model;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class FillTypePropertyAccessor : RangeFormatsValuePropertyAccessor<ModelFillType> {
+        public FillTypePropertyAccessor(CellRangeBase range) : base(range) {
+        }
+        protected internal override FormatBasePropertyModifier<ModelFillType> CreateModifier() {
+            return new FillTypePropertyModifier();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using DevExpress.SyvoRia.Model;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class FontBoldPropertyAccessor : RangeFormatsValuePropertyAccessor<bool> {
+        public FontBoldPropertyAccessor(CellRangeBase range) : base(range) {
+        }
+        protected internal override FormatBasePropertyModifier<bool> CreateModifier() {
+            return new FontBoldPropertyModifier();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using DevExpress.SyvoRia.Model;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class FontItalicPropertyAccessor : RangeFormatsValuePropertyAccessor<bool> {
+        public FontItalicPropertyAccessor(CellRangeBase range) : base(range) {
+        }
+        protected internal override FormatBasePropertyModifier<bool> CreateModifier() {
+            return new FontItalicPropertyModifier();
+        }
+    }
+}

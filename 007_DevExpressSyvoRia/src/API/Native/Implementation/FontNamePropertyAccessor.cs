@@ -1,0 +1,22 @@
+#region Using directives
+
+using DevExpress.SyvoRia.Model;
+
+#endregion
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region FontNamePropertyAccessor
+	public class FontNamePropertyAccessor : RangeFormatsValuePropertyAccessor<string> {
+		#region InitializeProperies
+		public FontNamePropertyAccessor(CellRangeBase range)
+			: base(range) {
+		}
+		#endregion
+		#region CreateModifier
+		protected internal override FormatBasePropertyModifier<string> CreateModifier() {
+			return new FontNamePropertyModifier();
+		}
+		#endregion
+	}
+	#endregion
+}

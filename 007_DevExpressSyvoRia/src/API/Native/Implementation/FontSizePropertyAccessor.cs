@@ -1,0 +1,22 @@
+#region Using directives
+
+using DevExpress.SyvoRia.Model;
+
+#endregion
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region FontSizePropertyAccessor
+	public class FontSizePropertyAccessor : RangeFormatsValuePropertyAccessor<double> {
+		#region InitializeProperies
+		public FontSizePropertyAccessor(CellRangeBase range)
+			: base(range) {
+		}
+		#endregion
+		#region CreateModifier
+		protected internal override FormatBasePropertyModifier<double> CreateModifier() {
+			return new FontSizePropertyModifier();
+		}
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,22 @@
+#region Using directives
+
+using DevExpress.SyvoRia.Model;
+
+#endregion
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region FontStrikeThroughPropertyAccessor
+	public class FontStrikeThroughPropertyAccessor : RangeFormatsValuePropertyAccessor<bool> {
+		#region InitializeProperies
+		public FontStrikeThroughPropertyAccessor(CellRangeBase range)
+			: base(range) {
+		}
+		#endregion
+		#region CreateModifier
+		protected internal override FormatBasePropertyModifier<bool> CreateModifier() {
+			return new FontStrikeThroughPropertyModifier();
+		}
+		#endregion
+	}
+	#endregion
+}

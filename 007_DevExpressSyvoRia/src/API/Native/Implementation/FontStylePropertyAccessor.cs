@@ -1,0 +1,23 @@
+#region Using directives
+
+using DevExpress.Spreadsheet;
+using DevExpress.SyvoRia.Model;
+
+#endregion
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region FontStylePropertyAccessor
+	public class FontStylePropertyAccessor : RangeFormatsValuePropertyAccessor<SpreadsheetFontStyle> {
+		#region InitializeProperies
+		public FontStylePropertyAccessor(CellRangeBase range)
+			: base(range) {
+		}
+		#endregion
+		#region CreateModifier
+		protected internal override FormatBasePropertyModifier<SpreadsheetFontStyle> CreateModifier() {
+			return new FontStylePropertyModifier();
+		}
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,23 @@
+#region Using directives
+
+using DevExpress.Export.Xl;
+using DevExpress.SyvoRia.Model;
+
+#endregion
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region FontUnderlineTypePropertyAccessor
+	public class FontUnderlineTypePropertyAccessor : RangeFormatsValuePropertyAccessor<XlUnderlineType> {
+		#region InitializeProperies
+		public FontUnderlineTypePropertyAccessor(CellRangeBase range)
+			: base(range) {
+		}
+		#endregion
+		#region CreateModifier
+		protected internal override FormatBasePropertyModifier<XlUnderlineType> CreateModifier() {
+			return new FontUnderlineTypePropertyModifier();
+		}
+		#endregion
+	}
+	#endregion
+}

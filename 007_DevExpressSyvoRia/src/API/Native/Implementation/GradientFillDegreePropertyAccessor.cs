@@ -1,0 +1,12 @@
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class GradientFillDegreePropertyAccessor : RangeFormatsValuePropertyAccessor<double> {
+        public GradientFillDegreePropertyAccessor(CellRangeBase range) : base(range) {
+        }
+
+        protected internal override FormatBasePropertyModifier<double> CreateModifier() {
+            return new GradientFillDegreePropertyModifier();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class GradientFillRectangleRightPropertyAccessor : RangeFormatsValuePropertyAccessor<float> {
+        public GradientFillRectangleRightPropertyAccessor(CellRangeBase range) : base(range) {
+        }
+
+        protected internal override FormatBasePropertyModifier<float> CreateModifier() {
+            return new GradientFillRectangleRightPropertyModifier();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class GradientFillRectangleTopPropertyAccessor : RangeFormatsValuePropertyAccessor<float> {
+        public GradientFillRectangleTopPropertyAccessor(CellRangeBase range) : base(range) {
+        }
+
+        protected internal override FormatBasePropertyModifier<float> CreateModifier() {
+            return new GradientFillRectangleTopPropertyModifier();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class GradientFillTypePropertyAccessor : RangeFormatsValuePropertyAccessor<ModelGradientFillType> {
+        public GradientFillTypePropertyAccessor(CellRangeBase range) : base(range) {
+        }
+
+        protected internal override FormatBasePropertyModifier<ModelGradientFillType> CreateModifier() {
+            return new GradientFillTypePropertyModifier();
+        }
+    }
+}

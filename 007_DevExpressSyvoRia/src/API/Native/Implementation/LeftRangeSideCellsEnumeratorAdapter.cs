@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation
+{
+    public class LeftRangeSideCellsEnumeratorAdapter : RangeSideCellsEnumeratorAdapter
+    {
+        public LeftRangeSideCellsEnumeratorAdapter(IEnumerator<ICellBase> innerEnumerator, CellPosition topLeft) : base(innerEnumerator, topLeft)
+        {
+        }
+        protected override bool ConditionForValidCells(ICellBase current, CellPosition topLeft)
+        {
+            return current.ColumnIndex == topLeft.Column;
+        }
+    }
+
+}

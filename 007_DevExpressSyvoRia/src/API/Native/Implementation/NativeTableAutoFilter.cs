@@ -1,0 +1,31 @@
+using System;
+using ModelTableAutoFilter = DevExpress.SyvoRia.Model.TableAutoFilter;
+using SheetAutoFilter = DevExpress.Spreadsheet.SheetAutoFilter;
+using DevExpress.SyvoRia.Model;
+using TableAutoFilter = DevExpress.Spreadsheet.TableAutoFilter;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+	#region NativeTableAutoFilter
+	internal class NativeTableAutoFilter : NativeAutoFilterBase, TableAutoFilter {
+		/// <summary>
+		/// The corner is recorded at construction. Apply later finds the table by it, not by the
+		/// current filter range.
+		/// </summary>
+		readonly DevExpress.SyvoRia.Model.CellPosition tableBottomRight;
+		public NativeTableAutoFilter(ModelTableAutoFilter modelAutoFilter, NativeWorksheet nativeWorksheet) : base(modelAutoFilter, nativeWorksheet) {
+			tableBottomRight = modelAutoFilter.Range.BottomRight;
+		}
+		#region TableAutoFilter Members
+		public void Apply() {
+			CheckValid();
+			// Does nothing when the filter is already on.
+			if (Enabled)
+				return;
+			DevExpress.SyvoRia.Model.Table table = ModelAutoFilter.Sheet.Tables.TryGetItem(tableBottomRight);
+			// Turns the table headers back on, which restores the filter. Errors go to the API
+			// error handler.
+			table.ChangeHeaders(true, true, true, ApiErrorHandler.Instance);
+		}
+		#endregion
+	}
+	#endregion
+}

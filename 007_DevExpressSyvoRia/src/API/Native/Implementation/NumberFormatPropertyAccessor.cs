@@ -1,0 +1,10 @@
+using DevExpress.SyvoRia.Model;
+namespace DevExpress.SyvoRia.API.Native.Implementation {
+    public class NumberFormatPropertyAccessor : RangeFormatsValuePropertyAccessor<string> {
+        public NumberFormatPropertyAccessor(CellRangeBase range) : base(range) {
+        }
+        protected internal override FormatBasePropertyModifier<string> CreateModifier() {
+            return new NumberFormatPropertyModifier();
+        }
+    }
+}

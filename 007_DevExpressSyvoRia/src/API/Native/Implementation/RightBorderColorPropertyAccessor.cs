@@ -1,0 +1,15 @@
+using System.Drawing;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.API.Native.Implementation
+{
+    public class RightBorderColorPropertyAccessor : RightRangeSidePropertyAccessorBase<Color>
+    {
+        public RightBorderColorPropertyAccessor(CellRangeBase range) : base(range) { }
+
+        protected internal override FormatBasePropertyModifier<Color> CreateModifierCore(Color newValue)
+        {
+            return new RightBorderColorPropertyModifier(newValue);
+        }
+    }
+}

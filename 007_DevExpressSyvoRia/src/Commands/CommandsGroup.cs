@@ -1,0 +1,203 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Model.History;
+using DevExpress.SyvoRia.Forms;
+using DevExpress.SyvoRia.Utils;
+using DevExpress.SyvoRia.Layout;
+namespace DevExpress.SyvoRia.Commands {
+	#region CollapseGroupCommand
+	public class CollapseGroupCommand : CollapseExpandGroupCommandBase {
+		public CollapseGroupCommand(DevExpress.SyvoRia.ISpreadsheetControl control, GroupItem group)
+			: base(control, group) {
+		}
+		protected override DocumentCapability BehaviourOption { get { return Options.InnerBehavior.Group.Collapse; } }
+		protected override bool Collapse { get { return true; } }
+	}
+	#endregion
+	#region ExpandGroupCommand
+	public class ExpandGroupCommand : CollapseExpandGroupCommandBase {
+		public ExpandGroupCommand(DevExpress.SyvoRia.ISpreadsheetControl control, GroupItem group)
+			: base(control, group) {
+		}
+		protected override DocumentCapability BehaviourOption { get { return Options.InnerBehavior.Group.Expand; } }
+		protected override bool Collapse { get { return false; } }
+	}
+	#endregion
+	#region OutlineSettingsCommand
+	public class OutlineSettingsCommand : SpreadsheetMenuItemSimpleCommand {
+		public OutlineSettingsCommand(DevExpress.SyvoRia.ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_OutlineDialogCommand; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_OutlineDialogCommandDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.OutlineSettingsCommand; } }
+		protected internal override void ExecuteCore() {
+			OutlineSettingsViewModel viewModel = new OutlineSettingsViewModel(Control, ActiveSheet);
+			// The view model is built either way, but the form is shown only when the control
+			// allows forms.
+			if (InnerControl.AllowShowingForms)
+				Control.ShowOutlineSettingsForm(viewModel);
+		}
+		protected override void UpdateUIStateCore(ICommandUIState state) {
+			ApplyCommandRestrictionOnEditableControl(state, Options.InnerBehavior.Group.ChangeSettings);
+			ApplyActiveSheetProtection(state);
+		}
+		public virtual void ApplyChanges(bool applyStyles, bool showColumnSumsRight, bool showRowSumsBelow) {
+			// The finally block makes sure EndUpdateFromUI always pairs with this call, even if a
+			// setter throws.
+			DocumentModel.BeginUpdateFromUI();
+			try {
+				ActiveSheet.Properties.GroupAndOutlineProperties.ApplyStyles = applyStyles;
+				if (ActiveSheet.Properties.GroupAndOutlineProperties.ShowRowSumsBelow != showRowSumsBelow) {
+					// The row group cache is dropped only when the flag actually changes, so
+					// groups are rebuilt with the new summary position.
+					ActiveSheet.RowGroupCache = null;
+					ActiveSheet.Properties.GroupAndOutlineProperties.ShowRowSumsBelow = showRowSumsBelow;
+				}
+				if (ActiveSheet.Properties.GroupAndOutlineProperties.ShowColumnSumsRight != showColumnSumsRight) {
+					// Same rule as for rows: the column group cache is cleared only on a real
+					// change.
+					ActiveSheet.ColumnGroupCache = null;
+					ActiveSheet.Properties.GroupAndOutlineProperties.ShowColumnSumsRight = showColumnSumsRight;
+				}
+			}
+			finally {
+				DocumentModel.EndUpdateFromUI();
+			}
+		}
+	}
+	#endregion
+	#region AutoFilterSortCommandBase (abstract class)
+	public abstract class AutoFilterSortCommandBase : DataSortCommandBase {
+		protected abstract SyvoRiaStringId GetMenuStringId();
+		protected AutoFilterSortCommandBase(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override SyvoRiaStringId MenuCaptionStringId { get { return GetMenuStringId(); } }
+		AutoFilterStaticInfo Info {
+			get {
+				// If the sheet holds no static info, a new one is built from the active cell on
+				// every access.
+				AutoFilterStaticInfo info = ActiveSheet.AutoFilterStaticInfo;
+				if (info == null)
+					info = new AutoFilterStaticInfo(DocumentModel, ActiveCell);
+				return info;
+			}
+		}
+		protected override bool Validate() {
+			ModelErrorType errorType = GetErrorType();
+			// Any error is passed to HandleError, and its result decides whether the command
+			// proceeds.
+			return errorType == ModelErrorType.None || HandleError(errorType);
+		}
+		protected internal ModelErrorType GetErrorType() {
+			// Sets SortState and SortRange as side effects, so Validate must run this before any
+			// sort uses them.
+			SortState = Info.Filter.SortState;
+			CellRange filterRange = Info.Filter.Range;
+			// The whole filter range is checked against protection first, before the sort range is
+			// derived from it.
+			if (ActiveSheet.IsProtected && !DocumentModel.CheckRangeAccess(filterRange))
+				return ModelErrorType.CellOrChartIsReadonly;
+			// Only the top row of the filter range is checked here. If merges of different heights
+			// start there, no single sort start row exists.
+			CellRange topCellRange = filterRange.GetSubRowRange(0, 0);
+			if (ActiveSheet.MergedCells.RangeContainsMergedCellRangesOfDifferentHeight(topCellRange))
+				return ModelErrorType.UnableToSortMergedCells;
+			SortRange = CalculateSortRange(topCellRange.TopLeft);
+			if (SortRange == null)
+				return ModelErrorType.UnableToSortSelection;
+			if (ActiveSheet.IsProtected && !DocumentModel.CheckRangeAccess(SortRange))
+				return ModelErrorType.CellOrChartIsReadonly;
+			if (ActiveSheet.MergedCells.RangeContainsMergedCellRangesOfDifferentSize(SortRange))
+				return ModelErrorType.UnableToSortMergedCells;
+			if (ActiveSheet.ArrayFormulaRanges.CheckMultiCellArrayFormulasInRange(SortRange))
+				return ModelErrorType.ErrorChangingPartOfAnArray;
+			IModelErrorInfo info = ActiveSheet.BoundedRanges.CanSortRange(SortRange);
+			if (info != null)
+				return info.ErrorType;
+			return ModelErrorType.None;
+		}
+		/// <summary>
+		/// When the header cell at the top left of the filter range is merged, the sort starts
+		/// below that merge. For example, with data rows 2..10 and a merge 3 rows tall, the new top
+		/// row is min(2+3-1, 10) = 4. The result is null when the data range is shorter than the
+		/// merge.
+		/// </summary>
+		CellRange CalculateSortRange(CellPosition topLeft) {
+			CellRange dataRange = Info.DataRange;
+			CellRange mergedCell = ActiveSheet.MergedCells.FindMergedCell(topLeft.Column, topLeft.Row);
+			if (mergedCell == null)
+				return dataRange;
+			int mergedRangeHeight = mergedCell.Height;
+			// A data range shorter than the merge leaves nothing to sort, and GetErrorType then
+			// reports UnableToSortSelection.
+			if (dataRange.Height < mergedRangeHeight)
+				return null;
+			int newTopRow = Math.Min(dataRange.TopLeft.Row + mergedRangeHeight - 1, dataRange.BottomRight.Row);
+			return new CellRange(ActiveSheet, new CellPosition(dataRange.TopLeft.Column, newTopRow), dataRange.BottomRight);
+		}
+		protected override CellRange GetSortColumnRange() {
+			return Info.ColumnRange;
+		}
+		protected override void UpdateUIStateCore(ICommandUIState state) {
+			// Disabled while an in-place editor is active, when there is no active sheet, or when
+			// the sheet is read-only.
+			ApplyCommandRestrictionOnEditableControl(state, DocumentCapability.Default, !InnerControl.IsAnyInplaceEditorActive && ActiveSheet != null && !ActiveSheet.ReadOnly);
+			// On a protected sheet, enabled only when Protection exists and autofilters are not
+			// locked.
+			ApplyActiveSheetProtection(state, Protection != null && !Protection.AutoFiltersLocked);
+		}
+		protected SyvoRiaStringId GetStringId(SyvoRiaStringId textFilterId, SyvoRiaStringId numberFilterId, SyvoRiaStringId datesFilterId) {
+			// Without static info on the sheet, the text caption is always used, whatever the data
+			// type.
+			if (ActiveSheet.AutoFilterStaticInfo == null || Info.IsTextFilter)
+				return textFilterId;
+			if (Info.IsDateTimeFilter)
+				return datesFilterId;
+			return numberFilterId;
+		}
+	}
+	#endregion
+	#region AutoFilterSortDescendingCommand
+	public class AutoFilterSortDescendingCommand : AutoFilterSortCommandBase {
+		public AutoFilterSortDescendingCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterSortDescending; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_SortDescendingDescription; } }
+		public override string ImageName { get { return "SortDesc"; } }
+		protected override bool IsDescending { get { return true; } }
+		protected override SyvoRiaStringId GetMenuStringId() {
+			return GetStringId(SyvoRiaStringId.MenuCmd_SortDescending, SyvoRiaStringId.MenuCmd_SortDescendingNumbers, SyvoRiaStringId.MenuCmd_SortDescendingDates);
+		}
+	}
+	#endregion
+	#region AutoFilterSortAscendingCommand
+	public class AutoFilterSortAscendingCommand : AutoFilterSortCommandBase {
+		public AutoFilterSortAscendingCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterSortAscending; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_SortAscendingDescription; } }
+		public override string ImageName { get { return "SortAsc"; } }
+		protected override bool IsDescending { get { return false; } }
+		protected override SyvoRiaStringId GetMenuStringId() {
+			return GetStringId(SyvoRiaStringId.MenuCmd_SortAscending, SyvoRiaStringId.MenuCmd_SortAscendingNumbers, SyvoRiaStringId.MenuCmd_SortAscendingDates);
+		}
+	}
+	#endregion
+	#region FilterAboveAverageCommand
+	public class FilterAboveAverageCommand : FilterDynamicCommandBase {
+		public FilterAboveAverageCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterAboveAverage; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterAboveAverage; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterAboveAverageDescription; } }
+		protected override DynamicFilterType FilterType { get { return DynamicFilterType.AboveAverage; } }
+	}
+	#endregion
+}

@@ -1,0 +1,44 @@
+#region Using Directives
+
+using DevExpress.Office.History;
+using DevExpress.Office.Internal;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Commands.Runtime;
+using DevExpress.SyvoRia.Forms;
+using DevExpress.SyvoRia.Layout;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model;
+using DevExpress.Office.Drawing;
+using DevExpress.Office;
+using DevExpress.Utils;
+using DevExpress.SyvoRia.Formatting;  
+#endregion
+
+namespace DevExpress.SyvoRia.Commands {
+	#region EditingMergeCellsAcrossCommand
+	public class EditingMergeCellsAcrossCommand : EditingMergeCellsCommandBase {
+		public EditingMergeCellsAcrossCommand(ISpreadsheetControl control) : base(control) { }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCellsAcross; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCellsAcrossDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingMergeCellsAcross; } }
+		public override string ImageName { get { return "EditingMergeCellsAcross"; } }
+		/// <summary>
+		/// Merging across makes one merged range per row, so each row is checked as its own range.
+		/// The first row that would lose values returns true, and a zero-height range returns
+		/// false.
+		/// </summary>
+		protected override bool WillOverrideCellValues(CellRange range) {
+			for (int i = 0; i < range.Height; i++) {
+				if (base.WillOverrideCellValues(range.GetSubRowRange(i, i)))
+					return true;
+			}
+			return false;
+		}
+		protected override void ModifyCore(CellRangeBase range) {
+			// ByRows merges each row of the range separately instead of merging the whole block
+			// into one cell.
+			ActiveSheet.MergeCells(range, true, MergeCellsMode.ByRows, ErrorHandler);
+		}
+	}  
+	#endregion
+}

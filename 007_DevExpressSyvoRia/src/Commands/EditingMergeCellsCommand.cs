@@ -1,0 +1,21 @@
+using DevExpress.Office.History;
+using DevExpress.Office.Internal;
+using DevExpress.SyvoRia.Localization;
+namespace DevExpress.SyvoRia.Commands {
+	#region EditingMergeCellsCommand
+	public class EditingMergeCellsCommand : EditingMergeCellsCommandBase {
+		public EditingMergeCellsCommand(ISpreadsheetControl control) : base(control) { }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCells; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCellsDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingMergeCells; } }
+		public override string ImageName { get { return "EditingMergeCells"; } }
+		/// <summary>
+		/// Merges the range as a whole with the sheet's default merge and forces no alignment,
+		/// unlike merge-and-center.
+		/// </summary>
+		protected override void ModifyCore(Model.CellRangeBase range) {
+			ActiveSheet.MergeCells(range, ErrorHandler);
+		}
+	}
+	#endregion
+}

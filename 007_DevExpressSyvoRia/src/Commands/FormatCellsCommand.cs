@@ -1,0 +1,77 @@
+using DevExpress.SyvoRia.Forms;
+using DevExpress.SyvoRia.Localization;
+namespace DevExpress.SyvoRia.Commands {
+	/// <summary>
+	/// Opens the format cells dialog on the Number tab.
+	/// </summary>
+	public class FormatCellsNumberCommand : FormatCellsCommandBase {
+		public FormatCellsNumberCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Number; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsNumber; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsNumber; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsNumberDescription; } }
+	}
+	/// <summary>
+	/// Opens the format cells dialog on the Alignment tab.
+	/// </summary>
+	public class FormatCellsAlignmentCommand : FormatCellsCommandBase {
+		public FormatCellsAlignmentCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Alignment; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsAlignment; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsAlignment; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsAlignmentDescription; } }
+	}
+	/// <summary>
+	/// Opens the format cells dialog on the Font tab.
+	/// </summary>
+	public class FormatCellsFontCommand : FormatCellsCommandBase {
+		public FormatCellsFontCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Font; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsFont; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFont; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFontDescription; } }
+	}
+	/// <summary>
+	/// Opens the format cells dialog on the Border tab.
+	/// </summary>
+	public class FormatCellsBorderCommand : FormatCellsCommandBase {
+		public FormatCellsBorderCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Border; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsBorder; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsBorder; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsBorderDescription; } }
+	}
+	/// <summary>
+	/// Opens the format cells dialog on the Fill tab.
+	/// </summary>
+	public class FormatCellsFillCommand : FormatCellsCommandBase {
+		public FormatCellsFillCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Fill; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsFill; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFill; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFillDescription; } }
+	}
+	/// <summary>
+	/// Opens the format cells dialog on the Protection tab. The command and caption ids must match
+	/// the tab, or the menu shows one tab and opens another.
+	/// </summary>
+	public class FormatCellsProtectionCommand : FormatCellsCommandBase {
+		public FormatCellsProtectionCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Protection; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsProtection; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsProtection; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsProtectionDescription; } }
+	}
+}

@@ -1,0 +1,29 @@
+using DevExpress.SyvoRia.Utils;
+using DevExpress.SyvoRia.Model;
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Compatibility;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model.History;
+
+namespace DevExpress.SyvoRia.Commands {
+	#region FormatNumberAccountingUKCommand
+	public class FormatNumberAccountingUKCommand : ChangeSelectedCellsNumberFormatCommand {
+		public FormatNumberAccountingUKCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		#region Properties
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberAccountingUK; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingUK; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingUKDescription; } }
+		/// <summary>
+		/// The symbol precedes the number, and negatives take a leading "-" instead of parentheses.
+		/// "_-" reserves a minus sign's width at both ends, so positive and negative values line up
+		/// in the column.
+		/// </summary>
+		protected internal override string FormatString { get { return @"_-[$£-809]* #,##0.00_-;\-[$£-809]* #,##0.00_-;_-[$£-809]* ""-""??_-;_-@_-"; } }
+		#endregion
+	}
+ 
+  #endregion
+}

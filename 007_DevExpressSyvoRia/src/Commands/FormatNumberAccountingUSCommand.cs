@@ -1,0 +1,28 @@
+using DevExpress.SyvoRia.Utils;
+using DevExpress.SyvoRia.Model;
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Compatibility;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Localization;
+
+namespace DevExpress.SyvoRia.Commands {
+	#region FormatNumberAccountingUSCommand
+	public class FormatNumberAccountingUSCommand : ChangeSelectedCellsNumberFormatCommand {
+		public FormatNumberAccountingUSCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		#region Properties
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberAccountingUS; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingUS; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingUSDescription; } }
+		/// <summary>
+		/// This has the same layout as the euro format. Negatives are in parentheses and zero shows
+		/// as "-". "_(" and "_)" padding aligns positives with parenthesized negatives, and "* "
+		/// pushes the symbol left.
+		/// </summary>
+		protected internal override string FormatString { get { return @"_([$$-409]* #,##0.00_);_([$$-409]* \(#,##0.00\);_([$$-409]* ""-""??_);_(@_)"; } }
+		#endregion
+	}
+ 
+  #endregion
+}

@@ -1,0 +1,18 @@
+using DevExpress.Office.History;
+using DevExpress.Office.Internal;
+using DevExpress.SyvoRia.Localization;
+namespace DevExpress.SyvoRia.Commands {
+	#region FunctionsInsertSumCommand
+	/// <summary>
+	/// Passes the function name SUM to the shared aggregate command; this class only supplies the
+	/// name, captions, command id and image.
+	/// </summary>
+	public class FunctionsInsertSumCommand : FunctionsSpecificAggregateFunctionCommand {
+		public FunctionsInsertSumCommand(ISpreadsheetControl control) : base(control, "SUM") { }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertSum; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertSumDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FunctionsInsertSum; } }
+		public override string ImageName { get { return "FunctionSum"; } }
+	}
+	#endregion
+}

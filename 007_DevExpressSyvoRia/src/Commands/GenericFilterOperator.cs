@@ -1,0 +1,20 @@
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// None comes first, so it is 0 and is the default value of this enum.
+    /// </summary>
+    public enum GenericFilterOperator {
+        None,
+        Equals,
+        DoesNotEqual,
+        Greater,
+        GreaterOrEqual,
+        Less,
+        LessOrEqual,
+        BeginsWith,
+        DoesNotBeginWith,
+        EndsWith,
+        DoesNotEndWith,
+        Contains,
+        DoesNotContain
+    }
+}

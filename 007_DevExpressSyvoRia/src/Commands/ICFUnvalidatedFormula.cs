@@ -1,0 +1,8 @@
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// The formula stays unvalidated text until some caller checks it.
+    /// </summary>
+    public interface ICFUnvalidatedFormula {
+        string Value { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// The text is kept exactly as entered, without validation.
+    /// </summary>
+    public interface ICFUnvalidatedTextValue {
+        string Value { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.SyvoRia.Forms;
+
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// Validate returns a bool and ApplyChanges takes the same view model, so both see identical
+    /// input.
+    /// </summary>
+    public interface IConditionalFormattingCommand {
+        void ApplyChanges(ConditionalFormattingViewModelBase viewModel);
+        bool Validate(ConditionalFormattingViewModelBase viewModel);
+    }
+}

@@ -1,0 +1,11 @@
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// Both members are settable, so options and source can be assigned separately.
+    /// </summary>
+    public interface IPasteSelectionParameters {
+        ModelPasteSpecialOptions PasteOptions { get; set; }
+        ISpreadsheetPasteSource PasteSource { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Internal;
+
+namespace DevExpress.SyvoRia.Commands {
+	public class InplaceToggleEditModeCommand : InplaceEditorSimpleCommand {
+		public InplaceToggleEditModeCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		#region Properties
+		[Description("")]
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InplaceToggleEditMode; } }
+		#endregion
+		protected internal override void ExecuteCore() {
+			CheckExecutedAtUIThread();
+			// The inherited UI state enables this only while the in-place editor is active.
+			InplaceEditor.ToggleEditMode();
+		}
+	}
+}

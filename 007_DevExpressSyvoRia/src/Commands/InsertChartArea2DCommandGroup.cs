@@ -1,0 +1,13 @@
+using DevExpress.SyvoRia.Localization;
+namespace DevExpress.SyvoRia.Commands {
+	/// <summary>
+	/// Menu group for flat area charts; it supplies only caption, description and id, and the rest
+	/// comes from InsertChartCommandGroupBase.
+	/// </summary>
+	public class InsertChartArea2DCommandGroup : InsertChartCommandGroupBase {
+		public InsertChartArea2DCommandGroup(ISpreadsheetControl control) : base(control) { }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartArea2DCommandGroup; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartArea2DCommandGroupDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartArea2DCommandGroup; } }
+	}
+}

@@ -1,0 +1,18 @@
+namespace DevExpress.SyvoRia.Commands.Internal {
+    /// <summary>
+    /// Applies the predefined number format at cache index 18 to the selected cells. The string is
+    /// resolved through the model's data context on every read, not stored.
+    /// </summary>
+    public class FormatNumberPredefined18 : ChangeSelectedCellsNumberFormatCommand {
+        public FormatNumberPredefined18(ISpreadsheetControl control) : base(control) {
+        }
+        public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberPredefined18; } }
+        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
+        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
+        /// <summary>
+        /// Resolved per access, so the string reflects the data context at the moment the command
+        /// runs.
+        /// </summary>
+        protected internal override string FormatString { get { return InnerControl.DocumentModel.Cache.NumberFormatCache[18].GetFormatString(Control.InnerControl.DocumentModel.DataContext); } }
+    }
+}

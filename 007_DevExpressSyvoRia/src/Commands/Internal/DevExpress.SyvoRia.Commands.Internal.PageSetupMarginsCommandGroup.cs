@@ -1,0 +1,15 @@
+namespace DevExpress.SyvoRia.Commands.Internal {
+    /// <summary>
+    /// Menu group for page margins. Caption and description come from spreadsheet string ids. Only
+    /// UseOfficeImage is set, unlike commands that set UseOfficeTextsAndImage.
+    /// </summary>
+    public class PageSetupMarginsCommandGroup : PageSetupCommandGroupBase {
+        public PageSetupMarginsCommandGroup(ISpreadsheetControl control) : base(control) {
+        }
+        public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PageSetupMarginsCommandGroup; } }
+        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_PageSetupMarginsCommandGroup; } }
+        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_PageSetupMarginsCommandGroupDescription; } }
+        public override string ImageName { get { return "PageMargins"; } }
+        protected override bool UseOfficeImage { get { return true; } }
+    }
+}

@@ -1,0 +1,21 @@
+namespace DevExpress.SyvoRia.Commands.Internal {
+    public class TableToolsCommandGroup : SpreadsheetToolsCommandGroup {
+        public TableToolsCommandGroup(ISpreadsheetControl control) : base(control) {
+        }
+        public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsCommandGroup; } }
+        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
+        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
+        /// <summary>
+        /// Tools are active only when the active sheet's selection has an active table and no
+        /// drawing object is selected. With no active sheet they are off.
+        /// </summary>
+        protected override bool IsToolsActive() {
+            if (ActiveSheet == null)
+                return false;
+            DevExpress.SyvoRia.Model.SheetViewSelection selection = ActiveSheet.Selection;
+            if (selection.TryGetActiveTable() == null || selection.IsDrawingSelected)
+                return false;
+            return true;
+        }
+    }
+}

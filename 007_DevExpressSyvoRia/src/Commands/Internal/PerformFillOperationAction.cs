@@ -1,0 +1,7 @@
+namespace DevExpress.SyvoRia.Commands.Internal {
+    using DevExpress.SyvoRia.Model;
+    /// <summary>
+    /// The target is given as a position, not as a cell.
+    /// </summary>
+    delegate void PerformFillOperationAction(ICell sourceCell, CellPosition targetPosition);
+}

@@ -1,0 +1,22 @@
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Localization;
+
+namespace DevExpress.SyvoRia.Commands.Internal {
+	public class UnhideRowsContextMenuItemCommand : UnhideRowsCommand {
+		bool lastEnabled;
+		public UnhideRowsContextMenuItemCommand(ISpreadsheetControl control) : base(control) {
+		}
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.UnhideRowsContextMenuItem; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideRowsContextMenuItem; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideRowsContextMenuItemDescription; } }
+		protected override void UpdateUIStateCore(ICommandUIState state) {
+			base.UpdateUIStateCore(state);
+			// The row variant passes true here. After an enabled update, lastEnabled bypasses the
+			// row check, so only the base state can turn the item off.
+			state.Enabled &= HideUnhideRowsColumnsUpdateUIState.IsEnabled(ActiveSheet, InnerControl, true) || lastEnabled;
+			// A disabled item is also hidden from the context menu.
+			state.Visible = state.Enabled;
+			lastEnabled = state.Enabled;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Menu;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Model.History;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.Office.History;
+using DevExpress.Utils.Commands;
+using DevExpress.DataAccess.Wizard.Services;
+using DevExpress.DataAccess.Native.Excel;
+using DevExpress.DataAccess.Excel;
+using DevExpress.SyvoRia.Services;
+namespace DevExpress.SyvoRia.Commands
+{
+	public class MailMergeAddDataSourceCommand : SpreadsheetMenuItemSimpleCommand { 
+		public MailMergeAddDataSourceCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeAddDataSource; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeAddDataSourceCommandDescription; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeAddDataSourceCommand; } }
+		public override string ImageName { get { return "AddDataSource"; } }
+		protected internal override void ExecuteCore() {
+			// When forms are not allowed, the command does nothing.
+			if(InnerControl.AllowShowingForms) {			   
+				Control.ShowAddDataSourceForm(ApplyChanges);
+			}
+		}
+		protected override void UpdateUIStateCore(ICommandUIState state) {
+			state.Enabled = DocumentServer.IsEditable;
+		}
+		/// <summary>
+		/// Callback handed to the add-data-source form. Adding the entry and selecting it share one
+		/// UI update, and EndUpdateFromUI runs in finally even if either step throws.
+		/// </summary>
+		public void ApplyChanges(Object dataSource) {
+			DocumentModel.BeginUpdateFromUI();
+			try {
+				DataComponentInfo newDataSource = DataComponentInfo.CreateFromIDataComponent(dataSource as DevExpress.DataAccess.IDataComponent, DocumentModel);
+				DocumentModel.DataComponentInfos.Add(newDataSource);
+				// Runs after the Add, so the new entry is already in DataComponentInfos when the
+				// selection command executes.
+				var cmd = new MailMergeSelectDataSourceCommand(Control);
+				cmd.Execute();
+			} finally {
+				DocumentModel.EndUpdateFromUI();
+			}
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model;
+using DevExpress.Data.Utils.ServiceLocator;
+using DevExpress.Data.Utils;
+
+namespace DevExpress.SyvoRia.Commands {
+	/// <summary>
+	/// Output mode that produces separate documents. It writes "Documents" into the workbook name
+	/// MAILMERGEMODE.
+	/// </summary>
+	public class MailMergeDocumentsModeCommand : MailMergeModeCommand {
+		public MailMergeDocumentsModeCommand(ISpreadsheetControl control) : base(control) { }
+
+		/// <summary>
+		/// The quotes are part of the value. They make the name a text literal and match the
+		/// re-quoted string that UpdateUIStateCore compares against.
+		/// </summary>
+		protected override string ModeValue { get { return "\"Documents\""; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeDocumentsMode; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeDocumentsModeCommandDescription; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeDocumentsModeCommand; } }
+		public override string ImageName { get { return "MultipleDocuments"; } }
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Linq;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.Data.Utils.ServiceLocator;
+using DevExpress.Data.Utils;
+using DevExpress.SyvoRia.Services;
+using DevExpress.Utils.Commands;
+
+namespace DevExpress.SyvoRia.Commands {
+	/// <summary>
+	/// Output mode that puts the whole merge result on one worksheet.
+	/// </summary>
+	public class MailMergeOneSheetModeCommand : MailMergeModeCommand {
+		public MailMergeOneSheetModeCommand(ISpreadsheetControl control) : base(control) { }
+
+		protected override string ModeValue { get { return "\"OneWorksheet\""; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeOneSheetMode; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeOneSheetModeCommandDescription; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeOneSheetModeCommand; } }
+		public override string ImageName { get { return "SingleSheet"; } }
+				
+		/// <summary>
+		/// With no MAILMERGEMODE name yet, this item shows as checked, so one-sheet appears as the
+		/// default. Otherwise the base compares the stored value.
+		/// </summary>
+		protected override void UpdateUIStateCore(ICommandUIState state) {
+			if (!DocumentModel.DefinedNames.Contains("MAILMERGEMODE")) {
+				state.Checked = true;
+				return;
+			}
+			base.UpdateUIStateCore(state);
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System.Windows.Forms;
+using DevExpress.Office.History;
+using DevExpress.Office.Internal;
+using DevExpress.Office.Localization;
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Model.History;
+using DevExpress.SyvoRia.Services;
+using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.Office.Services;
+using DevExpress.SyvoRia.Forms;
+namespace DevExpress.SyvoRia.Commands {
+	#region MailMergeSelectDataMemberCommand
+	public class MailMergeSelectDataMemberCommand : SpreadsheetMenuItemSimpleCommand {
+		public MailMergeSelectDataMemberCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSelectDataMember; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSelectDataMemberCommandDescription; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSelectDataMemberCommand; } }
+		public override string ImageName { get { return "SelectDataMember"; } }
+		protected internal override void ExecuteCore() {
+			// The view model gets the current data member even when forms are disabled, but the
+			// form opens only if AllowShowingForms is set.
+			SelectDataMemberViewModel viewModel = new SelectDataMemberViewModel(Control, DocumentModel.MailMergeDataMember);
+			if (InnerControl.AllowShowingForms)
+				Control.ShowSelectDataMemberForm(viewModel);
+		}
+		public virtual void ApplyChanges(string newDataMember) {
+			// The change is made inside one UI update, and finally closes that update even if the
+			// assignment throws.
+			DocumentModel.BeginUpdateFromUI();
+			try {
+				DocumentModel.MailMergeDataMember = newDataMember;
+			} finally {
+				DocumentModel.EndUpdateFromUI();
+			}
+		}
+		protected override void UpdateUIStateCore(ICommandUIState state) {
+			// Choosing a data member means nothing without a data source, so the command is
+			// enabled only once one is assigned.
+			state.Enabled = DocumentModel.MailMergeDataSource != null;
+		}
+	}
+	#endregion
+}

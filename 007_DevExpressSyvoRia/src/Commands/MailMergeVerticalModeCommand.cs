@@ -1,0 +1,20 @@
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Localization;
+namespace DevExpress.SyvoRia.Commands {
+	#region MailMergeVerticalModeCommand
+	/// <summary>
+	/// Picks vertical layout by returning false from Horizontal. Everything else about switching
+	/// orientation comes from MailMergeOrientationModeCommand.
+	/// </summary>
+	public class MailMergeVerticalModeCommand : MailMergeOrientationModeCommand {
+		public MailMergeVerticalModeCommand(ISpreadsheetControl control)
+			: base(control) {
+		}
+		protected override bool Horizontal { get { return false; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeVerticalMode; } }
+		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeVerticalModeCommandDescription; } }
+		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeVerticalModeCommand; } }
+		public override string ImageName { get { return "VerticalMode"; } }
+	}
+	#endregion
+}

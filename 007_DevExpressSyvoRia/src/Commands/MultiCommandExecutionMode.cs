@@ -1,0 +1,9 @@
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// Implicit values: ExecuteFirstAvailable is 0 and therefore the default.
+    /// </summary>
+    public enum MultiCommandExecutionMode {
+        ExecuteFirstAvailable,
+        ExecuteAllAvailable,
+    }
+}

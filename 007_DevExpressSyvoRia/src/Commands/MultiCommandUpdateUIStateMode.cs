@@ -1,0 +1,9 @@
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// EnableIfAnyAvailable is 0 and so is the default mode.
+    /// </summary>
+    public enum MultiCommandUpdateUIStateMode {
+        EnableIfAnyAvailable,
+        EnableIfAllAvailable
+    }
+}

@@ -1,0 +1,42 @@
+using DevExpress.Office.History;
+using DevExpress.Office.Utils;
+using DevExpress.Utils.Commands;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Model.History;
+using DevExpress.SyvoRia.Native;
+using DevExpress.SyvoRia.Options;
+namespace DevExpress.SyvoRia.Commands {
+    /// <summary>
+    /// Toggles whether row and column headings are printed for the active sheet.
+    /// </summary>
+    public class PageSetupPrintHeadingsCommand : SpreadsheetCommand {
+        public PageSetupPrintHeadingsCommand(ISpreadsheetControl control)
+            : base(control) {
+        }
+        public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PageSetupPrintHeadings; } }
+        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupPrintHeadings; } }
+        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupPrintHeadingsDescription; } }
+        public override void ForceExecute(ICommandUIState state) {
+            CheckExecutedAtUIThread();
+            NotifyBeginCommandExecution(state);
+            try {
+                ModifyDocumentModel(state);
+            } finally {
+                NotifyEndCommandExecution(state);
+            }
+        }
+        protected internal virtual void ModifyDocumentModel(ICommandUIState state) {
+            // The new value is the inverse of the checked state shown in the UI. A checked item,
+            // meaning headings on, turns headings off.
+            ActiveSheet.PrintSetup.PrintHeadings = !state.Checked;
+        }
+        protected override void UpdateUIStateCore(ICommandUIState state) {
+            CheckExecutedAtUIThread();
+            state.Enabled = ActiveSheet != null && !InnerControl.IsAnyInplaceEditorActive;
+            state.Visible = true; 
+            // With no active sheet, the item is shown unchecked and disabled.
+            state.Checked = ActiveSheet != null ? ActiveSheet.PrintSetup.PrintHeadings : false;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Commands;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.Data.Filtering;
+using DevExpress.Data;
+using DevExpress.SyvoRia.Formulas;
+using DevExpress.Spreadsheet;
+using DevExpress.SyvoRia.Services;
+using DevExpress.SyvoRia.Services.Implementation;
+namespace DevExpress.SyvoRia.Commands {
+	#region PivotAddSortingByItemNameCommand
+	/// <summary>
+	/// Sets a pivot field's sort type by item name.
+	/// </summary>
+	public class PivotAddSortingByItemNameCommand : PivotSortingCommandBase {
+		public PivotAddSortingByItemNameCommand(PivotTable pivotTable, int fieldIndex, PivotTableSortTypeField sortType, IErrorHandler errorHandler)
+			: base(pivotTable, fieldIndex, sortType, errorHandler) {
+		}
+		public PivotAddSortingByItemNameCommand(PivotTable pivotTable, int fieldIndex, bool descending, IErrorHandler errorHandler)
+			: this(pivotTable, fieldIndex, descending ? PivotTableSortTypeField.Descending : PivotTableSortTypeField.Ascending, errorHandler) {
+		}
+		protected internal override void ExecuteCore() {
+			PivotField field = PivotTable.Fields[FieldIndex];
+			field.SortType = SortType;
+			// Clearing the sort area references leaves the field ordered only by SortType, with no
+			// referenced area.
+			field.SortArea.References.Clear();
+		}
+	}
+	#endregion
+}

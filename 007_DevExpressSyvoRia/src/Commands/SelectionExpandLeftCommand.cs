@@ -1,0 +1,18 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Localization;
+#region SelectionExpandLeftCommand
+namespace DevExpress.SyvoRia.Commands {
+	public class SelectionExpandLeftCommand : SpreadsheetSelectionExpandCommand {
+		public SelectionExpandLeftCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionExpandLeft; } }
+		/// <summary>
+		/// Set to true so the selection grows to the left instead of moving. The bool from
+		/// ExpandLeft is returned unchanged.
+		/// </summary>
+		protected override bool ExpandsSelection { get { return true; } }
+		protected internal override bool ChangeSelection() {
+			return Selection.ExpandLeft();
+		}
+	}
+}
+#endregion

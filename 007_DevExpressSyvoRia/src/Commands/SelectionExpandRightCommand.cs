@@ -1,0 +1,18 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Localization;
+#region SelectionExpandRightCommand
+namespace DevExpress.SyvoRia.Commands {
+	public class SelectionExpandRightCommand : SpreadsheetSelectionExpandCommand {
+		public SelectionExpandRightCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionExpandRight; } }
+		/// <summary>
+		/// Set to true so the selection grows to the right instead of moving. The bool from
+		/// ExpandRight is returned unchanged.
+		/// </summary>
+		protected override bool ExpandsSelection { get { return true; } }
+		protected internal override bool ChangeSelection() {
+			return Selection.ExpandRight();
+		}
+	}
+}
+#endregion

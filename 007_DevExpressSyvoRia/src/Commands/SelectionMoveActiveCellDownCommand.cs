@@ -1,0 +1,17 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Localization;
+#region SelectionMoveActiveCellDownCommand
+namespace DevExpress.SyvoRia.Commands {
+	public class SelectionMoveActiveCellDownCommand : SpreadsheetSelectionCommand {
+		public SelectionMoveActiveCellDownCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionMoveActiveCellDown; } }
+		/// <summary>
+		/// Moves only the active cell down, unlike SelectionMoveDownCommand. The bool from
+		/// Selection is returned unchanged.
+		/// </summary>
+		protected internal override bool ChangeSelection() {
+			return Selection.MoveActiveCellDown();
+		}
+	}
+}
+#endregion

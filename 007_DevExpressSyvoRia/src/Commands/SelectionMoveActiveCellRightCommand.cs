@@ -1,0 +1,17 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Localization;
+#region SelectionMoveActiveCellRightCommand
+namespace DevExpress.SyvoRia.Commands {
+	public class SelectionMoveActiveCellRightCommand : SpreadsheetSelectionCommand {
+		public SelectionMoveActiveCellRightCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionMoveActiveCellRight; } }
+		/// <summary>
+		/// Moves only the active cell to the right. The bool from MoveActiveCellRight is returned
+		/// unchanged as the result.
+		/// </summary>
+		protected internal override bool ChangeSelection() {
+			return Selection.MoveActiveCellRight();
+		}
+	}
+}
+#endregion

@@ -1,0 +1,17 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Localization;
+#region SelectionMoveActiveCellUpCommand
+namespace DevExpress.SyvoRia.Commands {
+	public class SelectionMoveActiveCellUpCommand : SpreadsheetSelectionCommand {
+		public SelectionMoveActiveCellUpCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionMoveActiveCellUp; } }
+		/// <summary>
+		/// Moves only the active cell up. The bool from MoveActiveCellUp is returned unchanged as
+		/// the result.
+		/// </summary>
+		protected internal override bool ChangeSelection() {
+			return Selection.MoveActiveCellUp();
+		}
+	}
+}
+#endregion

@@ -1,0 +1,17 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Localization;
+#region SelectionMoveDownCommand
+namespace DevExpress.SyvoRia.Commands {
+	public class SelectionMoveDownCommand : SpreadsheetSelectionCommand {
+		public SelectionMoveDownCommand(ISpreadsheetControl control) : base(control) { }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionMoveDown; } }
+		/// <summary>
+		/// Moves the selection down, unlike the active-cell command. The bool from MoveDown is
+		/// returned unchanged.
+		/// </summary>
+		protected internal override bool ChangeSelection() {
+			return Selection.MoveDown();
+		}
+	}
+}
+#endregion

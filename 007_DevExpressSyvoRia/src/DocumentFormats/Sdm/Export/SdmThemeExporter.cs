@@ -1,0 +1,30 @@
+using System.IO;
+using DevExpress.Office.History;
+using DevExpress.SyvoRia.Export.Xls;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+	/// <summary>
+	/// Builds the theme as a zip archive in memory and writes it prefixed by its byte length.
+	/// </summary>
+	class SdmThemeExporter : XlsThemesExporter {
+		readonly BinaryWriter writer;
+		public SdmThemeExporter(DocumentModel model, BinaryWriter writer)
+			: base(writer, model) {
+			this.writer = writer;
+		}
+		public override void Export() {
+			using (MemoryStream stream = new MemoryStream()) {
+				this.CreateInternalZipArchive(stream);
+				ExportTheme(stream.ToArray());
+			}
+		}
+		void ExportTheme(byte[] themeData) {
+			int dataCount = themeData.Length;
+			writer.Write(dataCount);
+			// An empty archive writes only the zero length.
+			if (dataCount > 0)
+				writer.Write(themeData);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Export {
+	/// <summary>
+	/// Chooses whether custom function cells export their computed result or the function call.
+	/// </summary>
+	public enum CustomFunctionExportMode { CalculatedValue, Function }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using DevExpress.Office.Export;
+using DevExpress.Office.OpenXml.Export;
+using DevExpress.SyvoRia.Model;
+using DevExpress.Office.UndoEngine;
+using DevExpress.Office;
+using DevExpress.SyvoRia.Model.NativeFormatBuilders;
+using DevExpress.Office.Model;
+
+namespace DevExpress.SyvoRia.Export.OpenXml {
+	using DevExpress.Office.Export;
+	using DevExpress.SyvoRia.Export.OpenXml;
+	using DevExpress.SyvoRia.Model;
+
+	/// <summary>
+	/// Named list type for slicers; it adds nothing beyond List&lt;Slicer&gt;.
+	/// </summary>
+	public class SlicerList : List<Slicer> {
+		public SlicerList()
+			: base() {
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using DevExpress.Office.Drawing;
+using DevExpress.Office.Utils;
+namespace DevExpress.SyvoRia.Export.Xls {
+	#region XlsExportAdjustValuesConverter
+	/// <summary>
+	/// Has no members yet; adjust values are written through BinaryDrawingExportHelper instead.
+	/// </summary>
+	internal class XlsExportAdjustValuesConverter {
+	}
+	#endregion
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Comparison choices for the cell value rule; the first two need two operands.
+	/// </summary>
+	public enum ConditionalFormattingCellValueOperatorType { Between, NotBetween, EqualTo, NotEqualTo, GreaterThan, LessThan, GreaterThanOrEqualTo, LessThanOrEqualTo }
+}

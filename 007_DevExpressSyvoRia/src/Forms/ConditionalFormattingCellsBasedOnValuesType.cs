@@ -1,0 +1,11 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Visual kinds for rules that format all cells by their values.
+	/// </summary>
+	public enum ConditionalFormattingCellsBasedOnValuesType {
+		ColorScale2,
+		ColorScale3,
+		DataBar,
+		IconSets
+	}
+}

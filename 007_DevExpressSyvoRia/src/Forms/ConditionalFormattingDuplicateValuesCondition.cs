@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Whether a rule highlights repeated values or values that occur once.
+	/// </summary>
+	public enum ConditionalFormattingDuplicateValuesCondition { Duplicate, Unique }
+}

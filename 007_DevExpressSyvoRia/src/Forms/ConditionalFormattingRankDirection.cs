@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Whether a rank rule picks the highest or lowest values.
+	/// </summary>
+	public enum ConditionalFormattingRankDirection { Top, Bottom }
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Value kinds a custom document property can hold.
+	/// </summary>
+	public enum CustomDocumentPropertyType { Text, Number, DateTime, Boolean }
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Tab shown first when the data field settings dialog opens.
+	/// </summary>
+	public enum DataFieldSettingsInitialTabPage { SummarizeValuesBy, ShowValuesAs }
+}

@@ -1,0 +1,30 @@
+using System.Text;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Dialog model for changing an existing rule; it reports IsNewRuleViewModel as false and
+	/// CreatedFromManager as true.
+	/// </summary>
+	public class EditConditionalFormattingRuleViewModel : ConditionalFormattingRuleViewModelBase {
+		public EditConditionalFormattingRuleViewModel(ISpreadsheetControl control)
+			: base(control) {
+		}
+		public override string FormTitle {
+			get {
+				return SyvoRiaLocalizer.GetString(SyvoRiaStringId.EditConditionalFormattingRuleForm_FormTitle);
+			}
+		}
+		public override bool IsNewRuleViewModel {
+			get {
+				return false;
+			}
+		}
+		protected override bool CreatedFromManager {
+			get {
+				return true;
+			}
+		}
+	}
+}

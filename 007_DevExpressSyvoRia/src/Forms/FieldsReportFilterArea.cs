@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Order in which report filter fields are laid out.
+	/// </summary>
+	public enum FieldsReportFilterArea { DownThenOver, OverThenDown }
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Tab shown first when the format cells dialog opens.
+	/// </summary>
+	public enum FormatCellsFormInitialTabPage { Number, Alignment, Font, Border, Fill, Protection }
+}

@@ -1,0 +1,6 @@
+namespace DevExpress.SyvoRia.Forms {
+	/// <summary>
+	/// Limit on items kept after source data removes them.
+	/// </summary>
+	public enum MissingItemsLimit { Automatic, None, Max }
+}

@@ -1,0 +1,18 @@
+using DevExpress.Office.Model;
+using DevExpress.Office.Utils;
+using DevExpress.Spreadsheet;
+using DevExpress.DalratraPrinting.Export.Pdf;
+using DevExpress.SyvoRia.Internal;
+using DevExpress.SyvoRia.Model;
+using System;
+using String = System.String;
+namespace DevExpress.SyvoRia.Import.OpenXml {
+	public class ChartAxisImportInfo {
+		public AxisBase Axis { get; set; }
+		public int Id { get; set; }
+		/// <summary>
+		/// Holds the Id of the axis this one crosses; the axes are linked by Id, not by Axis.
+		/// </summary>
+		public int CrossesAxisId { get; set; }
+	}
+}

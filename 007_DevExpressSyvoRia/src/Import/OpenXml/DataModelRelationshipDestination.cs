@@ -1,0 +1,63 @@
+namespace DevExpress.SyvoRia.Import.OpenXml {
+	using System.Xml;
+	using DevExpress.Utils.Svg;
+	using DevExpress.Office;
+	using DevExpress.Office.History;
+	using DevExpress.Office.Utils;
+	using DevExpress.Office.Model;
+	using DevExpress.Office.Import;
+	using DevExpress.Office.Import.Xml;
+	using DevExpress.SyvoRia.Model;
+	using DevExpress.SyvoRia.Model.History;
+	using DevExpress.SyvoRia.Internal;
+	using DevExpress.SyvoRia.Import.Xls;
+	using DevExpress.Office.Internal;
+	using DevExpress.Office.Drawing;
+	using DevExpress.SyvoRia.Export.OpenXml;
+	using DevExpress.SyvoRia.Commands.Internal;
+	using DevExpress.Data;
+	using DevExpress.Data.Helpers;
+	using DevExpress.Utils;
+	using DevExpress.SyvoRia.Layout;
+	using DevExpress.SyvoRia.Layout.Engine;
+	using DevExpress.SyvoRia.Commands;
+	using DevExpress.SyvoRia;
+	using DevExpress.Office.Export;
+	using DevExpress.SyvoRia.Printing;
+	using DevExpress.SyvoRia.Export.Implementations;
+	using DevExpress.Utils.Zip;
+	using DevExpress.Office.Utils;
+	using DevExpress.Office.PInvoke;
+	using DevExpress.DataAccess.ExpressionEditor;
+	using DevExpress.SyvoRia.Services;
+	using DevExpress.SyvoRia.API.Native.Implementation;
+  using DevExpress.Export.Xl;
+
+	#region DataModelRelationshipDestination
+	/// <summary>
+	/// Leaf destination for one data model relationship element; it reads only attributes, so any
+	/// child content is not interpreted.
+	/// </summary>
+	public class DataModelRelationshipDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
+		public DataModelRelationshipDestination(SpreadsheetMLBaseImporter importer)
+			: base(importer) {
+		}
+ 
+		public override void ProcessElementOpen(XmlReader reader) {
+			base.ProcessElementOpen(reader);
+			// All four attributes are read as plain strings with no check that the named tables or
+			// columns exist, so a relationship to an unknown table is still added.
+			string fromTable = Importer.GetWpSTXString(reader, "fromTable");
+			string fromColumn = Importer.GetWpSTXString(reader, "fromColumn");
+			string toTable = Importer.GetWpSTXString(reader, "toTable");
+			string toColumn = Importer.GetWpSTXString(reader, "toColumn");
+
+			DataModelRelationship relationship = new DataModelRelationship(fromTable, fromColumn, toTable, toColumn);
+			// Each element appends a new entry; duplicate relationships in the file produce
+			// duplicate entries in the collection.
+			Importer.DocumentModel.DataModel.Relationships.Add(relationship);
+		}
+
+	}
+	#endregion
+}

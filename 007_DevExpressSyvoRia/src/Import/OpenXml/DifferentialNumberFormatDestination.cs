@@ -1,0 +1,25 @@
+using System.Xml;
+using DevExpress.SyvoRia.Internal;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.Import.OpenXml {
+	#region DifferentialNumberFormatDestination
+	public class DifferentialNumberFormatDestination : NumberFormatDestination {
+		#region Fields
+		readonly DifferentialFormat format;
+		#endregion
+		public DifferentialNumberFormatDestination(SpreadsheetMLBaseImporter importer, DifferentialFormat format)
+			: base(importer) {
+			this.format = format;
+		}
+		#region Element Handlers 
+		/// <summary>
+		/// The format string is set at close, after the whole number format has been read.
+		/// </summary>
+		public override void ProcessElementClose(XmlReader reader) {
+			format.FormatString = NumberFormatCode;
+		} 
+		#endregion
+	}
+	#endregion
+}

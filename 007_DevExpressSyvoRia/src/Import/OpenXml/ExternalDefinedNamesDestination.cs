@@ -1,0 +1,27 @@
+using DevExpress.Office;
+using DevExpress.Office.Internal;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Internal;
+using DevExpress.Office.Model;
+using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.SyvoRia.Model.External;
+using DevExpress.Office.Export.OpenXml;
+namespace DevExpress.SyvoRia.Import.OpenXml {
+	#region ExternalDefinedNamesDestination
+	/// <summary>
+	/// Defined names from an external workbook; the base class reads the list, and this type only
+	/// supplies each name's destination.
+	/// </summary>
+	public class ExternalDefinedNamesDestination : DefinedNamesDestinationBase<ExternalDefinedName> {
+		public ExternalDefinedNamesDestination(SpreadsheetMLBaseImporter importer, IModelWorkbook workbook)
+			: base(importer, workbook) {
+		}
+		/// <summary>
+		/// Returns a fresh destination per call, so nothing carries over between names.
+		/// </summary>
+		protected internal override Destination GetDefinedNameDestination(SpreadsheetMLBaseImporter importer, IModelWorkbook workbook) {
+			return new ExternalDefinedNameDestination(importer, workbook);
+		}
+	}
+	#endregion
+}

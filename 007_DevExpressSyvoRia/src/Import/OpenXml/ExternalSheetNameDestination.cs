@@ -1,0 +1,24 @@
+using DevExpress.Office;
+using DevExpress.Utils;
+using DevExpress.SyvoRia.Internal;
+using DevExpress.SyvoRia.Model;
+using System.Xml;
+using DevExpress.SyvoRia.Model.External;
+namespace DevExpress.SyvoRia.Import.OpenXml {
+    public class ExternalSheetNameDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
+        readonly ExternalWorkbook workbook;
+        public ExternalSheetNameDestination(SpreadsheetMLBaseImporter importer, ExternalWorkbook workbook)
+            : base(importer) {
+            Guard.ArgumentNotNull(workbook, "workbook");
+            this.workbook = workbook;
+        }
+        public override void ProcessElementOpen(XmlReader reader) {
+            // Only a missing val attribute makes the file invalid; an empty name is accepted.
+            string name = Importer.ReadAttribute(reader, "val");
+            if (name == null)
+                Importer.ThrowInvalidFile();
+            // Sheets are appended, so their order follows the element order.
+            workbook.Sheets.Add(new ExternalWorksheet(workbook, name));
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.Office;
+using DevExpress.Office.Drawing;
+using DevExpress.Office.Geometry;
+using DevExpress.Office.History;
+using DevExpress.Office.Utils;
+namespace DevExpress.SyvoRia.Import.Xls {
+	/// <summary>
+	/// Declares no members, so it adds no conversion behavior.
+	/// </summary>
+	internal class XlsImportAdjustValuesConverter  {
+	}
+}

@@ -1,0 +1,16 @@
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.Internal {
+	/// <summary>
+	/// Plain data holder; nothing ties each Use flag to its paired value.
+	/// </summary>
+	public class FormattedInplaceEditorValue {
+		public string Text { get; set; }
+		public string Formula { get; set; }
+		public bool IsFormula { get; set; }
+		public VariantValue Value { get; set; }
+		public bool UseValue { get; set; }
+		public string NumberFormat { get; set; }
+		public bool UseNumberFormat { get; set; }
+	}
+}

@@ -1,0 +1,49 @@
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Layout.Engine;
+using DevExpress.Office.Utils;
+using DevExpress.SyvoRia.Commands;
+using DevExpress.SyvoRia.Utils;
+using DevExpress.SyvoRia.Localization;
+using DevExpress.SyvoRia.Services;
+using DevExpress.SyvoRia.Layout.Engine.Commands;
+
+
+namespace DevExpress.SyvoRia.Internal {
+	/// <summary>
+	/// Commits the editor text to the single cell at CellPosition; subclasses decide how the text
+	/// is written.
+	/// </summary>
+	public abstract class SingleCellInplaceEditorCommitStrategy : InplaceEditorCommitStrategy {
+		protected abstract void AssignCellValue(ICell cell, string text);
+		protected SingleCellInplaceEditorCommitStrategy(ICellInplaceEditorCommitControllerOwner owner, Worksheet sheet, CellPosition position)
+			: base(owner, sheet, position) {
+		}
+		/// <summary>
+		/// Outside CellEditorCommitMode.Always, empty text on a cell that does not exist yet is
+		/// ignored, so no empty cell is created. An existing cell is still committed and cleared.
+		/// </summary>
+		protected override bool IgnoreEmptyValue(string text) {
+			if (CommitMode != CellEditorCommitMode.Always)
+				if (string.IsNullOrEmpty(text)) {
+					ICell cell = Sheet.TryGetCell(CellPosition.Column, CellPosition.Row);
+					if (cell == null)
+						return true;
+				}
+			return false;
+		}
+		protected override bool CommitCore(string text) {
+			ICell cell = Sheet[CellPosition];
+			AssignCellValue(cell, text);
+			// Marked cells are recalculated before the circular check below reads the result. In
+			// manual mode this is skipped.
+			if (Sheet.Workbook.Properties.CalculationOptions.CalculationMode != SyvoRia.Model.ModelCalculationMode.Manual)
+				DocumentModel.CalculationChain.CalculateWorkbookIfHasMarkedCells();
+			CircularReferenceFound = cell.HasCircularReferences() || DocumentModel.HasCircularReferences;
+			// Auto-fit runs only when no circular reference is found and both column options allow
+			// it.
+			if (!CircularReferenceFound && DocumentModel.BehaviorOptions.Column.ResizeAllowed && DocumentModel.BehaviorOptions.Column.AutoFitAllowed)
+				Sheet.TryBestFitColumn(cell, ColumnBestFitMode.InplaceEditorMode);
+			return true;
+		}
+	}
+}

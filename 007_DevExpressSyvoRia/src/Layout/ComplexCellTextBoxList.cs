@@ -1,0 +1,8 @@
+using DevExpress.Office.Utils;
+namespace DevExpress.SyvoRia.Layout {
+    /// <summary>
+    /// Chunked list of ComplexCellTextBox items with no members of its own.
+    /// </summary>
+    public class ComplexCellTextBoxList : ChunkedList<ComplexCellTextBox> {
+    }
+}

@@ -1,0 +1,4 @@
+namespace DevExpress.SyvoRia.Model.CopyOperation {
+	public class RangeAutoFillOperation {
+	}
+}

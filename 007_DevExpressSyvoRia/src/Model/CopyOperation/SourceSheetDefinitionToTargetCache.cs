@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+namespace DevExpress.SyvoRia.Model.CopyOperation {
+    #region SourceSheetDefinitionToTargetCache
+    /// <summary>
+    /// Maps each source sheet definition to an int; adds no members.
+    /// </summary>
+    public class SourceSheetDefinitionToTargetCache : Dictionary<SheetDefinition, int> {
+    }
+    #endregion        
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace DevExpress.SyvoRia.Model {
+	public class FunctionCsch : WorksheetFunctionSingleDoubleArgumentBase {
+		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
+		public override string Name { get { return "CSCH"; } }
+		public override int Code { get { return 16414; } }
+		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
+		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
+		protected override VariantValue GetNumericResult(double argument) {
+			return (VariantValue)(1d / Math.Sinh(argument));
+		}
+		static FunctionParameterCollection PrepareParameters() {
+			FunctionParameterCollection parameters = new FunctionParameterCollection();
+			parameters.Add(new FunctionParameter(OperandDataType.Value));
+			return parameters;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+using System.Numerics;
+using DevExpress.SyvoRia.Utils;
+
+namespace DevExpress.SyvoRia.Model {
+	public class FunctionOct2Bin : WorksheetDoubleArgumentNotationFunctionBase {
+		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
+
+		public override string Name { get { return "OCT2BIN"; } }
+		public override int Code { get { return 390; } }
+		/// <summary>
+		/// Input text is read with the octal digit table and base 8, then written out in base 2.
+		/// </summary>
+		protected override Dictionary<char, byte> ToDecTranslationTable { get { return OctToDecTranslationTable; } }
+
+		protected override byte BaseFrom { get { return 8; } }
+		protected override byte BaseTo { get { return 2; } }
+
+		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
+
+
+		static FunctionParameterCollection PrepareParameters() {
+			FunctionParameterCollection result = new FunctionParameterCollection();
+			result.Add(new FunctionParameter(OperandDataType.Reference | OperandDataType.Value));
+			// The second argument is optional and may be left out of the formula entirely.
+			result.Add(new FunctionParameter(OperandDataType.Reference | OperandDataType.Value, FunctionParameterOption.NonRequired));
+			return result;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace DevExpress.SyvoRia.Model {
+	#region InternalFunction
+	/// <summary>
+	/// Adds no members; derived functions supply everything WorksheetFunctionBase requires.
+	/// </summary>
+	public abstract class InternalFunction : WorksheetFunctionBase {
+		protected InternalFunction() {
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,41 @@
+namespace DevExpress.SyvoRia.Model {
+	public class ScrollBarFormControl : FormControlBase {
+		public ScrollBarFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
+		public ScrollBarFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)
+			: base(drawingObject, sheet, properties) {
+		}
+		#region FromControlType
+		public override FormControlType FormControlType { get { return FormControlType.ScrollBar; } }
+		#endregion
+		#region Value
+		/// <summary>
+		/// Stored without any check against MinValue or MaxValue.
+		/// </summary>
+		public int Value { get { return Properties.Value; } set { Properties.Value = value; } }
+		#endregion
+		#region MinValue
+		public int MinValue { get { return Properties.Min; } set { Properties.Min = value; } }
+		#endregion
+		#region MaxValue
+		public int MaxValue { get { return Properties.Max; } set { Properties.Max = value; } }
+		#endregion
+		#region Increment
+		public int Increment { get { return Properties.Increment; } set { Properties.Increment = value; } }
+		#endregion
+		#region Page
+		/// <summary>
+		/// Page is stored as is.
+		/// </summary>
+		public int Page { get { return Properties.Page; } set { Properties.Page = value; } }
+		#endregion
+		#region CellLink
+		public ParsedExpression CellLink { get { return Properties.LinkedFormula; } set { Properties.LinkedFormula = value; } }
+		#endregion
+		#region Use3DShading
+		/// <summary>
+		/// Stored inverted in NoThreeD.
+		/// </summary>
+		public bool Use3DShading { get { return !Properties.NoThreeD; } set { Properties.NoThreeD = !value; } }
+		#endregion
+	}
+}

@@ -1,0 +1,70 @@
+using System;
+using DevExpress.Spreadsheet;
+using DevExpress.SyvoRia.Utils;
+using DevExpress.Utils;
+using DevExpress.SyvoRia;
+using DevExpress.SyvoRia.Formulas;
+using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Model.History;
+using DevExpress.SyvoRia.Services;
+using DevExpress.SyvoRia.Forms;
+using DevExpress.SyvoRia.Internal;
+using DevExpress.SyvoRia.Utils.Zip;
+using DevExpress.Office.History;
+using DevExpress.Office.Model;
+using DevExpress.Office.Utils;
+using DevExpress.DalratraPrinting;
+using DevExpress.DalratraPrinting.Export;
+
+namespace DevExpress.SyvoRia.Model {
+	#region FunctionQuartileExc
+	public class FunctionQuartileExc : FunctionQuartile {
+		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
+		public override string Name {
+			get {
+				return "QUARTILE.EXC";
+			}
+		}
+		public override int Code {
+			get {
+				return 16459;
+			}
+		}
+		static FunctionParameterCollection PrepareParameters() {
+			FunctionParameterCollection parameters = new FunctionParameterCollection();
+			parameters.Add(new FunctionParameter(OperandDataType.Reference | OperandDataType.Value | OperandDataType.Array));
+			parameters.Add(new FunctionParameter(OperandDataType.Value));
+			return parameters;
+		}
+		public override FunctionParameterCollection Parameters {
+			get {
+				return functionParameters;
+			}
+		}
+		protected override FunctionResult CreateInitialFunctionResult(WorkbookDataContext context) {
+			return new FunctionQuartileExcResult(context);
+		}
+	}
+	#endregion
+	#region FunctionQuartileExcResult
+	public class FunctionQuartileExcResult : FunctionPercentileExcResult {
+		public FunctionQuartileExcResult(WorkbookDataContext context) : base(context) { }
+		/// <summary>
+		/// The quart is floored before the check, so 1.7 is treated as 1 and maps to a percentile
+		/// of 0.25.
+		/// </summary>
+		protected internal override VariantValue SetPercentile(double value) {
+			double n = Math.Floor(value);
+			// Quarts 0 and 4 pass this check and become percentiles 0 and 1. GetFinalValue in
+			// FunctionPercentileExcResult then rejects them, because both lie outside [1/(n+1),
+			// n/(n+1)].
+			if (n < 0 || n > 4)
+				return VariantValue.ErrorNumber;
+			Percentile = n / 4;
+			// Empty signals that the percentile was accepted. Any other value is returned as the
+			// error.
+			return VariantValue.Empty;
+		}
+	}
+	#endregion
+}

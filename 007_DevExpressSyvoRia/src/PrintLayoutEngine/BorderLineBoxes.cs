@@ -1,0 +1,15 @@
+#region using
+using System.Collections.Generic;
+#endregion using
+namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	/// <summary>
+	/// Border line boxes addressed by position in the list.
+	/// </summary>
+	public class BorderLineBoxes : List<BorderLineBox>, IBorderLineBoxes {
+		public BorderLineBoxes() {
+		}
+		public BorderLineBox GetBox(int boxIndex) {
+			return this[boxIndex];
+		}
+	}
+}

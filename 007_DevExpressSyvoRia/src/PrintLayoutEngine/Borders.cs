@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	/// <summary>
+	/// Border line collections addressed by index.
+	/// </summary>
+	public class Borders : List<BorderLineBoxCollection>, IBorders {
+		public Borders() {
+		}
+		public BorderLineBoxCollection GetByIndex(int index) {
+			return this[index];
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using DevExpress.Office.Drawing;
+using DevExpress.Office.Layout;
+using DevExpress.Office.Layout.Details;
+using DevExpress.Office.Model;
+using DevExpress.Office.Utils;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	/// <summary>
+	/// Supplies the horizontal-border calculator for each page, built over the sheet and that page.
+	/// </summary>
+	public class PageSetHorizontalBordersBuilder : PageSetBordersBuilderBase {
+		protected override PageBordersCalculatorBase GetPageBordersCalculator(Page page, PageSetBuilderContext context) {
+			return new HorizontalBordersCalculator(context.PreliminaryLayout.Sheet, page, null, null);
+		}
+	}
+}

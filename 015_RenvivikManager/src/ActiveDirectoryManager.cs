@@ -1,0 +1,57 @@
+using System;
+using System.DirectoryServices.AccountManagement;
+using System.Text.RegularExpressions;
+
+namespace Renvivik.Manager
+{
+    public static class ActiveDirectoryManager
+    {
+        static readonly Regex __rx_StripDomain = new Regex(@".*\\(.*)", RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
+		static readonly Regex __rx_StripUserName = new Regex(@"(.*)\\.*", RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+        #region Authenticate
+
+        /// <summary>
+        /// Authenticate
+        /// </summary>
+        /// <param name="userNameWithDomain">userNameWithDomain</param>
+        /// <param name="password">password</param>
+        /// <param name="errorMsg">errorMsg</param>
+        /// <returns>true/false</returns>
+        public static bool Authenticate(string userNameWithDomain, string password, ref string errorMsg)
+        {
+            return Authenticate(userNameWithDomain, password, userNameWithDomain.Substring(0, userNameWithDomain.IndexOf("\\")), ref errorMsg);
+        }
+
+        /// <summary>
+        /// Authenticate
+        /// </summary>
+        /// <param name="userName">userName</param>
+        /// <param name="password">password</param>
+        /// <param name="domain">domain</param>
+        /// <param name="errorMsg">errorMsg</param>
+        /// <returns>true/false</returns>
+        public static bool Authenticate(string userName, string password, string domain, ref string errorMsg)
+        {
+            bool succeeded = false;
+
+            try
+            {
+                userName = __rx_StripDomain.Replace(userName, "$1");
+                domain = __rx_StripUserName.Replace(domain, "$1");
+
+                using (var context = new PrincipalContext(ContextType.Domain, domain))
+                {
+                    succeeded = context.ValidateCredentials(userName, password);
+                }
+            }
+            catch (Exception ex)
+            {
+                errorMsg = ex.Message;
+                succeeded = false;
+            }
+            return succeeded;
+        }
+        #endregion // Authenticate
+    }
+}

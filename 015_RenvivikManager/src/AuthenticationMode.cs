@@ -1,0 +1,9 @@
+namespace Renvivik.Manager
+{
+    public enum AuthenticationMode
+    {
+        Windows,
+        AAD,
+        Default,
+    }
+}

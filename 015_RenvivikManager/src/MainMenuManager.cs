@@ -1,0 +1,6 @@
+using DevExpress.Web;
+
+namespace Renvivik.Manager
+{
+    public delegate void TOnMainMenuCreated(ASPxMenu aspxMenu);
+}

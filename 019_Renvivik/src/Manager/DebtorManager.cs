@@ -1,0 +1,23 @@
+using System.Data;
+using Renvivik.Database;
+using Renvivik.Extensions;
+using Renvivik.Model;
+
+namespace Renvivik.Manager
+{
+	public static class DebtorManager
+	{
+		public static DataRow GetDebtor(int debtorId, int debtorStudentId, ConnectionProperties conn)
+		{
+			return DataAccessManager.GetDebtor(debtorId, debtorStudentId, conn);
+		}
+
+		public static string GetBPayReference(int debtorId ,int debtorStudentId, ConnectionProperties aConn)
+		{
+			var row = GetDebtor(debtorId, debtorStudentId, aConn);
+			// Null means no debtor row matched debtorId and debtorStudentId; otherwise the value
+			// comes from the row's BPAYReference column.
+			return row == null ? null : row["BPAYReference"].IToString("");
+		}
+	}
+}

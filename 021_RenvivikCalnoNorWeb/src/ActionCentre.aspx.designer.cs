@@ -1,0 +1,7 @@
+namespace Renvivik.CalnoNor.Web
+{
+    public partial class ActionCentre
+    {
+        protected global::Renvivik.CalnoNor.Web.UserControlsActionCentre.UCtrlActionCentre uxActionCentre;
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Web.UI.WebControls;
+using Renvivik.CalnoNor.Manager;
+using Renvivik.Utilities;
+using Renvivik.Extensions;
+using Renvivik.Common;
+using Renvivik.Common.SynComPort;
+using Renvivik.Model;
+
+namespace Renvivik.CalnoNor.Web
+{
+	/// <summary>
+	/// Summary description for UCtrlTransactionResultPledgeReceipt.
+	/// </summary>
+	public class UCtrlTransactionResultPledgeReceipt : UCtrlTransactionResultBase
+	{
+		/// <summary>
+		/// Public field, also set through SetTransactionType.
+		/// </summary>
+		public PledgeTransactionModel TransactionType;
+		protected PlaceHolder placeholderDisplay;
+
+		/// <summary>
+		/// Handles the Load event of the Page control.
+		/// </summary>
+		/// <param name="sender">The source of the event.</param>
+		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+		protected override void Page_Load(object sender, EventArgs e)
+		{
+			base.Page_Load(sender, e);
+		}
+
+		/// <summary>
+		/// Finalises this instance.
+		/// </summary>
+		public override void Finalise()
+		{
+			base.Finalise();
+		}
+
+		/// <summary>
+		/// Displays this instance.
+		/// </summary>
+		public override void Display()
+		{
+			// Only makes the receipt visible. Unlike the donation receipt, it shows no
+			// tax-deductible message.
+			this.placeholderDisplay.Visible = true;
+		}
+
+		/// <summary>
+		/// Sets the type of the transaction.
+		/// </summary>
+		/// <param name="transactionType">Type of the transaction.</param>
+		public void SetTransactionType(PledgeTransactionModel transactionType) 
+		{
+			this.TransactionType = transactionType;
+		}
+	}
+}
