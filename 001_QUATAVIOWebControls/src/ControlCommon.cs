@@ -46,7 +46,7 @@ namespace QUATAVIO.WebControls
                 // A type outside these cases is left untouched but its children are still visited.
                 switch (ctrlType)
                 {
-                    case "quatavio.webcontrols.cdaaspxtextbox":
+                    case "quatavio.webcontrols.quatavioaspxtextbox":
                         QUATAVIOAspxTextBox tb = (QUATAVIOAspxTextBox)ctrl;
                         // A text box that is already client-disabled stays disabled, so passing
                         // true never re-enables it; the other types are always overwritten.
@@ -54,34 +54,34 @@ namespace QUATAVIO.WebControls
                         tb.ClientEnabled = value;
                         break;
 
-                    case "quatavio.webcontrols.cdacombobox":
+                    case "quatavio.webcontrols.quataviocombobox":
                         QUATAVIOComboBox comboBox = (QUATAVIOComboBox)ctrl;
                         comboBox.ClientEnabled = value;
                         break;
 
-                    case "quatavio.webcontrols.cdaaspxcheckbox":
+                    case "quatavio.webcontrols.quatavioaspxcheckbox":
                         QUATAVIOAspxCheckBox checkBox = (QUATAVIOAspxCheckBox)ctrl;
                         checkBox.ClientEnabled = value;
                         break;
 
-                    case "quatavio.webcontrols.cdaaspxspinedit":
+                    case "quatavio.webcontrols.quatavioaspxspinedit":
                         QUATAVIOAspxSpinEdit spinEdit = (QUATAVIOAspxSpinEdit)ctrl;
                         spinEdit.ClientEnabled = value;
                         break;
 
-                    case "quatavio.webcontrols.cdabutton":
+                    case "quatavio.webcontrols.quataviobutton":
                         QUATAVIOButton quatavioButton = (QUATAVIOButton)ctrl;
                         quatavioButton.ClientEnabled = value;
                         break;
 
-                    case "quatavio.webcontrols.cdadatetimeedit":
+                    case "quatavio.webcontrols.quataviodatetimeedit":
                         QUATAVIODateTimeEdit dateTimeEdit = (QUATAVIODateTimeEdit)ctrl;
                         dateTimeEdit.ClientEnabled = value;
                         break;
 
                     //add the memo to the settings because if we are disabling the control then
                     //I would assume that we do not allow it to be edited?
-                    case "quatavio.webcontrols.cdaaspxmemo":
+                    case "quatavio.webcontrols.quatavioaspxmemo":
                         QUATAVIOAspxMemo memo = (QUATAVIOAspxMemo)ctrl;
                         memo.ClientEnabled = value;
                         break;

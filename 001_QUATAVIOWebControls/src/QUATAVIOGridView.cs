@@ -94,10 +94,10 @@ namespace QUATAVIO.WebControls
                 if (TagVisibleFlag)
                 {
                     menu_item = m_ASPxPopupMnu.Items.Add("Tag Record");
-                    menu_item.Name = QUATAVIOGridViewArgs.EventMode.TagSelectedRecord.ToString();
+                    menu_item.Name = QUATAVIOGridViewArgs.EventMode.TagRecord.ToString();
                     menu_item.BeginGroup = true;
                     menu_item = m_ASPxPopupMnu.Items.Add("Untag Record");
-                    menu_item.Name = QUATAVIOGridViewArgs.EventMode.UnTagSelectedRecord.ToString();
+                    menu_item.Name = QUATAVIOGridViewArgs.EventMode.UnTagRecord.ToString();
                     menu_item = m_ASPxPopupMnu.Items.Add("Tag All Records");
                     menu_item.Name = QUATAVIOGridViewArgs.EventMode.TagAll.ToString();
                     menu_item = m_ASPxPopupMnu.Items.Add("Untag All Records");
@@ -184,9 +184,9 @@ function(s, e) {{
     {7}
     _Syn.OnMenuItemClick(s, e, '{0}', '{1}', '{2}', '{3}', {4}, '{5}', '{6}');
 }}", QUATAVIOGridViewArgs.EventMode.TagAll.ToString()
-   , QUATAVIOGridViewArgs.EventMode.TagSelectedRecord.ToString()
+   , QUATAVIOGridViewArgs.EventMode.TagRecord.ToString()
    , QUATAVIOGridViewArgs.EventMode.UnTagAll.ToString()
-   , QUATAVIOGridViewArgs.EventMode.UnTagSelectedRecord.ToString()
+   , QUATAVIOGridViewArgs.EventMode.UnTagRecord.ToString()
    , ClientInstanceName
    , ID
    , UniqueID
@@ -338,37 +338,37 @@ function(s, e) {{
                 case "exportcsvmenuitem":
                     ExportToCSV(GetExportVisibleDataTable());
                     break;
-                case "smsmenuitem":
+                case "ralbetomenuitem":
                     var singleSmsargs = new QUATAVIOGridViewArgs
                                             {
                                                 BoundDataTable     = ReturnRowAsDataTable(aRowNumber),
                                                 SelectedRowNumber  = aRowNumber,
-                                                Mode = QUATAVIOGridViewArgs.EventMode.RALBETOSingle
+                                                Mode = QUATAVIOGridViewArgs.EventMode.RALBETO
                                             };
                     OnRALBETOEvent(this, singleSmsargs );
                     break;
-                case "smsparentmenuitem":
+                case "ralbetoparentmenuitem":
                     var singleRalbetoParentsargs = new QUATAVIOGridViewArgs
                                                    {
                                                        BoundDataTable     = ReturnRowAsDataTable(aRowNumber),
                                                        SelectedRowNumber  = aRowNumber,
-                                                       Mode = QUATAVIOGridViewArgs.EventMode.RALBETOSingleParent
+                                                       Mode = QUATAVIOGridViewArgs.EventMode.RALBETOParent
                                                    };
                     OnRALBETOEvent(this, singleRalbetoParentsargs );
                     break;
-                case "smsallparentmenuitem":
+                case "ralbetoallparentmenuitem":
                     var multiRALBETOParentargs = new QUATAVIOGridViewArgs
                                                  {
                                                      BoundDataTable     = BoundDataTable,
-                                                     Mode = QUATAVIOGridViewArgs.EventMode.RALBETOMultipleParent
+                                                     Mode = QUATAVIOGridViewArgs.EventMode.RALBETOAllParent
                                                  };
                     OnRALBETOEvent(this, multiRALBETOParentargs );
                     break;
-                case "smsallmenuitem":
+                case "ralbetoallmenuitem":
                     var multiSmsargs = new QUATAVIOGridViewArgs
                                            {
                                                BoundDataTable     = BoundDataTable,
-                                               Mode = QUATAVIOGridViewArgs.EventMode.RALBETOMultiple
+                                               Mode = QUATAVIOGridViewArgs.EventMode.RALBETOAll
                                            };
                     OnRALBETOEvent(this, multiSmsargs );
                     break;
@@ -377,7 +377,7 @@ function(s, e) {{
                     {
                         BoundDataTable = ReturnRowAsDataTable(aRowNumber),
                         SelectedRowNumber = aRowNumber,
-                        Mode = QUATAVIOGridViewArgs.EventMode.EmailSingle
+                        Mode = QUATAVIOGridViewArgs.EventMode.Email
                     };
                     OnEmailEvent(this, singleEmailargs );
                     break;
@@ -386,7 +386,7 @@ function(s, e) {{
                     {
                         BoundDataTable = ReturnRowAsDataTable(aRowNumber),
                         SelectedRowNumber = aRowNumber,
-                        Mode = QUATAVIOGridViewArgs.EventMode.EmailSingleParent
+                        Mode = QUATAVIOGridViewArgs.EventMode.EmailParent
                     };
                     OnEmailEvent(this, singleEmailParentsargs );
                     break;
@@ -394,7 +394,7 @@ function(s, e) {{
                     var multiEmailargs = new QUATAVIOGridViewArgs
                     {
                         BoundDataTable = BoundDataTable,
-                        Mode = QUATAVIOGridViewArgs.EventMode.EmailMultiple
+                        Mode = QUATAVIOGridViewArgs.EventMode.EmailAll
                     };
                     OnEmailEvent(this, multiEmailargs );
                     break;
@@ -402,7 +402,7 @@ function(s, e) {{
                     var multiEmailParentargs = new QUATAVIOGridViewArgs
                     {
                         BoundDataTable = BoundDataTable,
-                        Mode = QUATAVIOGridViewArgs.EventMode.EmailMultipleParent
+                        Mode = QUATAVIOGridViewArgs.EventMode.EmailAllParent
                     };
                     OnEmailEvent(this, multiEmailParentargs );
                     break;
@@ -415,7 +415,7 @@ function(s, e) {{
                     QUATAVIOGridViewArgs tagrecordargs = new QUATAVIOGridViewArgs();
                     tagrecordargs.BoundDataTable    = BoundDataTable;
                     tagrecordargs.SelectedRowNumber = aRowNumber;
-                    tagrecordargs.Mode = QUATAVIOGridViewArgs.EventMode.TagSelectedRecord;
+                    tagrecordargs.Mode = QUATAVIOGridViewArgs.EventMode.TagRecord;
                     return OnTagEvent(this, tagrecordargs);
                 case "tagall":
                     QUATAVIOGridViewArgs tagallargs = new QUATAVIOGridViewArgs();
@@ -426,7 +426,7 @@ function(s, e) {{
                     QUATAVIOGridViewArgs untagrecordargs = new QUATAVIOGridViewArgs();
                     untagrecordargs.BoundDataTable = BoundDataTable;
                     untagrecordargs.SelectedRowNumber = aRowNumber;
-                    untagrecordargs.Mode = QUATAVIOGridViewArgs.EventMode.UnTagSelectedRecord;
+                    untagrecordargs.Mode = QUATAVIOGridViewArgs.EventMode.UnTagRecord;
                     return OnTagEvent(this, untagrecordargs);
                 case "untagall":
                     QUATAVIOGridViewArgs untagallargs = new QUATAVIOGridViewArgs();
@@ -1109,35 +1109,5 @@ function(s, e) {{
             this.JSProperties.Add("cpGridViewJsonDataSet", dt.IToJSON());
             this.JSProperties.Add("cpKeyFieldName", this.KeyFieldName);
         }
-    }
-    public class QUATAVIOHyperlinkTemplate : ITemplate
-    {
-        #region ITemplate Members
-        public void InstantiateIn(System.Web.UI.Control container)
-        {
-            var literal = new Literal();
-            literal.DataBinding += new EventHandler(literal_DataBinding);
-            container.Controls.Add(literal);
-        }
-        private void literal_DataBinding(object sender, EventArgs e)
-        {
-            Literal literal = (Literal)sender;
-            GridViewDataItemTemplateContainer container = (GridViewDataItemTemplateContainer)literal.NamingContainer;
-            string url = (string)DataBinder.GetPropertyValue(container.DataItem, container.Column.FieldName);
-            var URLName = ((GridViewDataColumn) container.Column).Name
-                                                                .ToLower()
-                                                                .IReplace(new[] {"hyperlink", "web", "site", "page"}, "");
-            string href = (((GridViewDataColumn) container.Column).Name.Length>9) 
-                                    ? ((url.Trim().ToLower().StartsWith("http://")) ? url : (url.ToLower().Contains("www.")) ? "http://" + url : "//" + url) 
-                                    : url;
-            string unitPrice = @"<a title='{0}'
-class='QUATAVIOGridView_url_style'
-href='{1}'
-target='_blank'>{0}</a>".IFormat(HttpUtility.HtmlEncode(URLName),
-                                 HttpUtility.HtmlEncode(href)
-                                );
-            literal.Text = unitPrice;
-        }
-        #endregion
     }
 }

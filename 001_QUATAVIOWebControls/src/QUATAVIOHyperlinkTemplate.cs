@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web;
+using Renvivik.Extensions;
 
 namespace QUATAVIO.WebControls
 {
@@ -196,6 +197,13 @@ namespace QUATAVIO.WebControls
                     createCheck.Checked = bConvert;
                     container.Controls.Add(createCheck);
                 }
+                else if (gridContainer.Column.Name.ToLower().StartsWith("hyperlink") && linkText != "&nbsp;")
+                {
+                    // A plain URL in a "hyperlink" column (QUATAVIOGridView.BindToDataTable) is shown as a link.
+                    var literal = new Literal();
+                    literal.DataBinding += new EventHandler(literal_DataBinding);
+                    container.Controls.Add(literal);
+                }
                 else
                 {
                     container.Controls.Add(labelText);
@@ -206,6 +214,25 @@ namespace QUATAVIO.WebControls
             {
                 createHyperlink.Text = createHyperlink.Text.Replace("&amp;", "&");
             }
+        }
+        private void literal_DataBinding(object sender, EventArgs e)
+        {
+            Literal literal = (Literal)sender;
+            GridViewDataItemTemplateContainer container = (GridViewDataItemTemplateContainer)literal.NamingContainer;
+            string url = (string)DataBinder.GetPropertyValue(container.DataItem, container.Column.FieldName);
+            var URLName = ((GridViewDataColumn) container.Column).Name
+                                                                .ToLower()
+                                                                .IReplace(new[] {"hyperlink", "web", "site", "page"}, "");
+            string href = (((GridViewDataColumn) container.Column).Name.Length>9) 
+                                    ? ((url.Trim().ToLower().StartsWith("http://")) ? url : (url.ToLower().Contains("www.")) ? "http://" + url : "//" + url) 
+                                    : url;
+            string unitPrice = @"<a title='{0}'
+class='QUATAVIOGridView_url_style'
+href='{1}'
+target='_blank'>{0}</a>".IFormat(HttpUtility.HtmlEncode(URLName),
+                                 HttpUtility.HtmlEncode(href)
+                                );
+            literal.Text = unitPrice;
         }
     }
 }

@@ -17,31 +17,13 @@ namespace DevExpress.Web.ASPxTreeList {
 	public delegate void ASPxTreeListSearchPanelEditorCreateEventHandler(object sender, ASPxTreeListSearchPanelEditorCreateEventArgs e);
 	public delegate void ASPxTreeListSearchPanelEditorEventHandler(object sender, ASPxTreeListSearchPanelEditorEventArgs e);
 	public delegate void TreeListColumnEditorEventHandler(object sender, TreeListColumnEditorEventArgs e);
-	public delegate void TreeListCommandColumnButtonEventHandler(object sender, TreeListCommandColumnButtonEventArgs e);
-	public delegate void TreeListCustomCallbackEventHandler(object sender, TreeListCustomCallbackEventArgs e);
 	/// <summary>
 	/// The args type name does not follow the delegate name.
 	/// </summary>
 	public delegate void TreeListCustomColumnDisplayTextEventHandler(object sender, TreeListColumnDisplayTextEventArgs e);
-	public delegate void TreeListCustomDataCallbackEventHandler(object sender, TreeListCustomDataCallbackEventArgs e);
-	public delegate void TreeListCustomErrorTextEventHandler(object sender, TreeListCustomErrorTextEventArgs e);
-	public delegate void TreeListCustomFilterNodeEventHandler(object sender, TreeListCustomFilterNodeEventArgs e);
-	public delegate void TreeListCustomJSPropertiesEventHandler(object sender, TreeListCustomJSPropertiesEventArgs e);
 	public delegate void TreeListCustomNodeSortEventHandler(object sender, TreeListCustomNodeSortEventArgs e);
 	public delegate void TreeListCustomSummaryEventHandler(object sender, TreeListCustomSummaryEventArgs e);
-	public delegate void TreeListCustomUnboundColumnDataEventHandler(object sender, TreeListCustomUnboundColumnDataEventArgs e);
-	public delegate void TreeListEditingOperationEventHandler(object sender, TreeListEditingOperationEventArgs e);
-	public delegate void TreeListHtmlCommandCellEventHandler(object sender, TreeListHtmlCommandCellEventArgs e);
 	public delegate void TreeListHtmlDataCellEventHandler(object sender, TreeListHtmlDataCellEventArgs e);
-	public delegate void TreeListHtmlRowEventHandler(object sender, TreeListHtmlRowEventArgs e);
 	public delegate void TreeListNodeCancelEventHandler(object sender, TreeListNodeCancelEventArgs e);
 	public delegate void TreeListNodeDragEventHandler(object sender, TreeListNodeDragEventArgs e);
-	public delegate void TreeListNodeEditingEventHandler(object sender, TreeListNodeEditingEventArgs e);
-	public delegate void TreeListNodeEventHandler(object sender, TreeListNodeEventArgs e);
-	public delegate void TreeListNodeValidationEventHandler(object sender, TreeListNodeValidationEventArgs e);
-	/// <summary>
-	/// The first parameter is named source, not sender, so code passing it by name must use source.
-	/// </summary>
-	public delegate void TreeListToolbarItemClickEventHandler(object source, TreeListToolbarItemClickEventArgs e);
-	public delegate void TreeListVirtualModeCreateChildrenEventHandler(object sender, TreeListVirtualModeCreateChildrenEventArgs e);
 }

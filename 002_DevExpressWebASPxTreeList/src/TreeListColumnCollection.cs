@@ -12,7 +12,6 @@ using System.Drawing.Design;
 using System.Data.Common;
 using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.Web.Hashtable;
 using DevExpress.Web.Internal;
 using DevExpress.Web.Localization;
 using DevExpress.Web.Internal.XmlProcessor;

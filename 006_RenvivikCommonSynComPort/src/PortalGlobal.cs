@@ -191,6 +191,8 @@ namespace Renvivik.Common.SynComPort
             Event = 4,
             Debtor = 5,
             Excursion = 6,
+            SelectedOptionPayment = 7,
+            OnlineExamTicketReceipt = 8,
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace WindowsApplication1
         {
            
             //Make the directory read only for Plus
-            if (type == RenvivikApplication.Plus)
+            if (type == RenvivikApplication.RenvivikArrivalDepartureTerminal)
             {
                 dirTextBox.ReadOnly = true;
             }
@@ -255,7 +255,7 @@ namespace WindowsApplication1
             else
             {
                 // Check the service suite if old to convert
-                if (ApplicationName.Equals(RenvivikApplication.ServiceSuite))
+                if (ApplicationName.Equals(RenvivikApplication.SynServiceSuite))
                 {
                     string ServiceSuiteDirectoryPath = Directory.GetParent(Directory.GetCurrentDirectory()).ToString();
                     string currentXmlFilePath = $"{ServiceSuiteDirectoryPath}\\Service.Suite.exe.config";
@@ -284,7 +284,7 @@ namespace WindowsApplication1
                             ShowError("Error: Please check the Service.Suite.exe.config");
                         }
                         ConfigElementsSynServiceSuite configElements = new ConfigElementsSynServiceSuite(XmlFileManager.Load(convertedXDocument));
-                        m_configuration = new ConfigManager(RenvivikApplication.ServiceSuite, dirTextBox.Text, configElements);
+                        m_configuration = new ConfigManager(RenvivikApplication.SynServiceSuite, dirTextBox.Text, configElements);
                         dataGridView1.DataSource = m_configuration.ToDataTable();
                         // The converted settings are only shown in the grid; nothing is written
                         // until the user saves to the entered path.
@@ -324,7 +324,7 @@ namespace WindowsApplication1
                 SetGridUpdatedValues("databasename", d.selection.SelectedDatabaseName);
                 
                 //If the target App is Web, update other fields that deal with Security
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.Web))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.SynCommPortal))
                 {
                     SetGridUpdatedValues("sqlusername", d.selection.PortalUserName);
                     SetGridUpdatedValues("sqluserpassword",
@@ -332,7 +332,7 @@ namespace WindowsApplication1
                 }
 
                 //If the target App is Core API, update other fields that deal with Security
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.CoreAPI))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.SynCoreAPI))
                 {
                     SetGridUpdatedValues("syncoreapiusername", d.selection.CoreAPIUserName);
                     SetGridUpdatedValues("syncoreapipassword",
@@ -340,7 +340,7 @@ namespace WindowsApplication1
                 }
 
                 //If the target App is Pelnovio Plus, update other fields that deal with Security
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.Plus))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.RenvivikArrivalDepartureTerminal))
                 {
                     SetGridUpdatedValues("databaseusername", d.selection.SADTDatabaseUserName);
                     SetGridUpdatedValues("databasepassword",
@@ -353,28 +353,28 @@ namespace WindowsApplication1
                 }
 
                 //If the application is Admin, then update the SQL Login as well (for Config Connection String)
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.Admin))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.WebService))
                 {
                     SetGridUpdatedValues("WebServiceSQLUserName", d.selection.WebServiceUserName);
                     SetGridUpdatedValues("WebServiceSQLPassword",
                         RenvivikEncryptUtils.SynDecrypt(d.selection.WebServicePassword, DataScramblerKey));
                 }
 
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.Development))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.SynAPI))
                 {
                     SetGridUpdatedValues("WebServiceSQLUserName", d.selection.SynAPIUserName);
                     SetGridUpdatedValues("WebServiceSQLPassword",
                         RenvivikEncryptUtils.SynDecrypt(d.selection.SynAPIPassword, DataScramblerKey));
                 }
 
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.StudyPeriod))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.PelnoVioStudyPeriod))
                 {
                     SetGridUpdatedValues("OverrideUserName", d.selection.StudyPeriodUserName);
                     SetGridUpdatedValues("OverridePassword",
                         RenvivikEncryptUtils.SynDecrypt(d.selection.StudyPeriodPassword, DataScramblerKey));
                 }
 
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.UserForm))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.PelnoVio))
                 {
                     SetGridUpdatedValues("userformsimplesqlusername", d.selection.UserFormSimpleUserName);
                     SetGridUpdatedValues("userformsimplesqlpassword",
@@ -383,7 +383,7 @@ namespace WindowsApplication1
                     SetGridUpdatedValues("WebServiceSQLPassword",
                         RenvivikEncryptUtils.SynDecrypt(d.selection.SynAPIPassword, DataScramblerKey));
                     // Compared without regard to case on both sides.
-                    if (m_configuration.GetAttribute("AuthenticationMode").ToLower() == RenvivikCommon.AuthenticationMethodEnum.Renvivik.GetStringValue().ToLower())
+                    if (m_configuration.GetAttribute("AuthenticationMode").ToLower() == RenvivikCommon.AuthenticationMethodEnum.OverrideAuthentication.GetStringValue().ToLower())
                     {
                         SetGridUpdatedValues("OverrideUserName", d.selection.RenvivikUserName);
                         SetGridUpdatedValues("OverridePassword",
@@ -391,14 +391,14 @@ namespace WindowsApplication1
                     }
                 }
 
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.SIFManager))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.SynSIF))
                 {
                     SetGridUpdatedValues("SynSIFUserName", d.selection.SIFUsername);
                     SetGridUpdatedValues("SynSIFPassword",
                         RenvivikEncryptUtils.SynDecrypt(d.selection.SIFPassword, DataScramblerKey));
                 }
 
-                if (m_configuration.ApplicationType.Equals(RenvivikApplication.ServiceSuite))
+                if (m_configuration.ApplicationType.Equals(RenvivikApplication.SynServiceSuite))
                 {
                     SetGridUpdatedValues("DatabaseUserName", d.selection.ServiceSuiteUserName);
                     SetGridUpdatedValues("DatabasePassword",
@@ -516,14 +516,14 @@ namespace WindowsApplication1
             string initialConfigDirectory = "";
             switch (ApplicationName)
             {
-                case RenvivikApplication.Plus:
+                case RenvivikApplication.RenvivikArrivalDepartureTerminal:
                     folderPath = "Site\\Config";
 
                     // Avoids a doubled backslash, e.g. C:\App becomes C:\App\Site\Config and C:\
                     // becomes C:\Site\Config.
                     initialConfigDirectory = directory.ToString() + (directory.ToString().EndsWith("\\") ? folderPath : "\\" + folderPath);
                     break;
-                case RenvivikApplication.ServiceSuite:
+                case RenvivikApplication.SynServiceSuite:
                     folderPath = "Site\\Default\\Config";
 
                     //Default folder path
@@ -571,6 +571,38 @@ namespace WindowsApplication1
                 retVal = userConfigPath;
             }
             return retVal;
+        }
+
+        /// <summary>
+        /// True when ..\Site\Config\user.config names this application's config file (by its
+        /// *ConfigFileName key) and that file exists in the initial config directory; the path is
+        /// returned through userXMLFilePath. As in CreateConfigRunnerManager.
+        /// </summary>
+        private bool UserConfigExist(ref string userXMLFilePath)
+        {
+            userXMLFilePath = "";
+            string userConfig = $"{Directory.GetParent(Directory.GetCurrentDirectory())}\\Site\\Config\\user.config";
+
+            if (!File.Exists(userConfig))
+                return false;
+
+            string parameterXMLKey = "RenvivikConfigFileName";
+            if (ApplicationName == RenvivikApplication.SynCommPortal)
+                parameterXMLKey = "SynCommPortalConfigFileName";
+            else if (ApplicationName == RenvivikApplication.RenvivikArrivalDepartureTerminal)
+                parameterXMLKey = "RenvivikArrivalDepartureTerminalConfigFileName";
+
+            string keyValue = "";
+            GetXMLKeyValueIfExists(parameterXMLKey, ref keyValue, userConfig);
+            if (keyValue.IIsNullOrEmpty(true))
+                return false;
+
+            userXMLFilePath = GetInitialConfigDirectory();
+            if (!userXMLFilePath.EndsWith("\\"))
+                userXMLFilePath = userXMLFilePath + "\\";
+            userXMLFilePath = userXMLFilePath + keyValue + ".xml";
+
+            return File.Exists(userXMLFilePath);
         }
 
         /// <summary>

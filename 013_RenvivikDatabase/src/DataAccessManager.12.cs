@@ -1,11 +1,8 @@
 using System;
 using System.Data;
-using Renvivik.Common.SynCom;
 using Renvivik.Common.PelnoVio;
 using Renvivik.Model;
-using Renvivik.Utilities.Comparer;
 using Renvivik.Database.Connect;
-using Renvivik.Extensions.DataTable;
 
 using log4net;
 

@@ -2,17 +2,10 @@
 #region Directives
 using log4net;
 using Renvivik.Common;
-using Renvivik.Common.ErrorHandling;
-using Renvivik.Common.ListHandling;
-using Renvivik.Common.LogHandling;
-using Renvivik.Common.PathHandling;
-using Renvivik.Common.RenvivikApplication;
 using Renvivik.Common.PelnoVio;
 using Renvivik.Database.Connect;
 using Renvivik.Extensions;
 using Renvivik.Model;
-using Renvivik.Utilities.FileSystem;
-using Renvivik.Utilities.SmartFolders;
 using System;
 using System.Collections.Generic;
 using System.Data;

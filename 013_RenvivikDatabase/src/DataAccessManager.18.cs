@@ -581,16 +581,16 @@ namespace Renvivik.Database
             // Named arguments tie each model field to its parameter by name, so reordering that
             // overload's parameters cannot silently swap values such as Cc and Bcc.
             return AddCommunityCorrespondence(
-                aType: m.Type, 
-                aModule: m.Module,
-                aSubject: m.Subject,
-                aContent: m.Content,
-                aSenderID: m.SenderID,
-                aSenderEmail: m.SenderEmail,
-                aCc: m.Cc,
-                aBcc: m.Bcc,
-                aRecipients: m.Recipients,
-                aClassificationCode: m.ClassificationCode);
+                type: m.Type, 
+                module: m.Module,
+                subject: m.Subject,
+                content: m.Content,
+                senderID: m.SenderID,
+                senderEmail: m.SenderEmail,
+                cc: m.Cc,
+                bcc: m.Bcc,
+                recipients: m.Recipients,
+                classificationCode: m.ClassificationCode);
         }
 
         #endregion

@@ -178,7 +178,7 @@ namespace Renvivik.Database
 		/// </summary>
 		/// <param name="aQuatavioParams">The parameters.</param>
 		/// <exception cref="System.Exception"></exception>
-		private static void ExecuteSQL(RenvivikSqlParametersPelnoVio aQuatavioParams)
+		private static void ExecuteSQL(RenvivikSqlParameters aQuatavioParams)
 		{
 			ExecuteSQL(aQuatavioParams, null);
 		}
@@ -190,7 +190,7 @@ namespace Renvivik.Database
 		/// <param name="aQuatavioParams">The parameters.</param>
 		/// <param name="onAfterExecuteSql">The on after execute SQL.</param>
 		/// <exception cref="System.Exception"></exception>
-		private static void ExecuteSQL(RenvivikSqlParametersPelnoVio aQuatavioParams, OnAfterExecuteSQL onAfterExecuteSql)
+		private static void ExecuteSQL(RenvivikSqlParameters aQuatavioParams, OnAfterExecuteSQL onAfterExecuteSql)
 		{
 			// Every database call is routed through here so that failures can be turned into
 			// application exceptions.
@@ -202,7 +202,7 @@ namespace Renvivik.Database
 			{
 				// Only PelnoVio-flagged parameters are converted. Others are rethrown with "throw;",
 				// which keeps the original stack trace.
-				if (aQuatavioParams.IsPelnoVioFlag)
+				if ((aQuatavioParams as RenvivikSqlParametersPelnoVio)?.IsPelnoVioFlag == true)
 				{
 					ThrowNewDBException(ex, aQuatavioParams);
 				}
@@ -213,7 +213,7 @@ namespace Renvivik.Database
 			}
 		}
 
-		private static DataTable GetSqlDataTableFromQuery(RenvivikSqlParametersPelnoVio aQuatavioParams)
+		private static DataTable GetSqlDataTableFromQuery(RenvivikSqlParameters aQuatavioParams)
 		{
 			try
 			{
@@ -233,7 +233,7 @@ namespace Renvivik.Database
 		/// </summary>
 		/// <param name="aQuatavioParams">The parameters.</param>
 		/// <returns>System.Data.DataTable.</returns>
-		private static DataTable GetSqlDataTable(RenvivikSqlParametersPelnoVio aQuatavioParams)
+		private static DataTable GetSqlDataTable(RenvivikSqlParameters aQuatavioParams)
 		{
 			return GetSqlDataTable(aQuatavioParams, null);
 		}
@@ -244,7 +244,7 @@ namespace Renvivik.Database
 		/// <param name="aQuatavioParams">The quatavio parameters.</param>
 		/// <param name="aLog">Logging method.</param>
 		/// <returns>System.Data.DataTable.</returns>
-		private static DataTable GetSqlDataTable(RenvivikSqlParametersPelnoVio aQuatavioParams, Action<string> aLog)
+		private static DataTable GetSqlDataTable(RenvivikSqlParameters aQuatavioParams, Action<string> aLog)
 		{
 			try
 			{
@@ -263,7 +263,7 @@ namespace Renvivik.Database
 		/// </summary>
 		/// <param name="quatavioParams">The parameters.</param>
 		/// <returns>System.Data.DataSet.</returns>
-		private static DataSet GetSqlDataSet(RenvivikSqlParametersPelnoVio quatavioParams)
+		private static DataSet GetSqlDataSet(RenvivikSqlParameters quatavioParams)
 		{
 			try
 			{
@@ -356,7 +356,7 @@ namespace Renvivik.Database
 		/// <param name="quatavioParams">The QUATAVIO parameters.</param>
 		/// <exception cref="PelnovioInvalidCredentialsException"></exception>
 		/// <exception cref="PelnovioDatabaseException"></exception>
-		private static void ThrowNewDBException(Exception ex, RenvivikSqlParametersPelnoVio quatavioParams)
+		private static void ThrowNewDBException(Exception ex, RenvivikSqlParameters quatavioParams)
 		{
 			// Without a positive user ID, Windows authentication or the "sa" login, any database
 			// failure is reported as invalid credentials, before the session is looked at. The

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using Renvivik.Common;
 using Renvivik.Common.Database;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Database.Connect;
 using Renvivik.Extensions;
 using Renvivik.Interface;

@@ -12,7 +12,7 @@ using Renvivik.Database.Connect;
 using Renvivik.Extensions;
 using Renvivik.Interface;
 using Renvivik.Model;
-using Renvivik.Model.RenvivikWebServiceModel;
+using static Renvivik.Model.RenvivikWebServiceModel;
 using Renvivik.Utilities;
 
 namespace Renvivik.Database

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using log4net;
 using Renvivik.Common;
-using Renvivik.Common.RenvivikDatabaseExceptions;
 using Renvivik.Database.Connect;
 using Renvivik.Extensions;
 using Renvivik.Interface;
@@ -334,7 +333,7 @@ namespace Renvivik.Database
             return GetSqlDataTableFromQuery(param);
         }
 
-        public static DataTable RunGeneralQuery(string sqlQuery, IReadOnlyDictionary<string, object> paramValuePairs, IConnectionPropertiesReadOnly conn, Action<RenvivikSqlParametersPelnoVio> gotParamCallback)
+        public static DataTable RunGeneralQuery(string sqlQuery, IReadOnlyDictionary<string, object> paramValuePairs, IConnectionPropertiesReadOnly conn, Action<RenvivikSqlParametersPelnoVio> gotParamCallback = null)
         {
             var param = GetRenvivikSqlParams("", conn);
             param.SQLText = sqlQuery;

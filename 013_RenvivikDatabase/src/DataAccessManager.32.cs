@@ -1,7 +1,4 @@
-using Renvivik.Common.ConfigurationManagement;
 using Renvivik.Common.Database;
-using Renvivik.Common.Log;
-using Renvivik.Common.XmlManagement;
 using Renvivik.Extensions;
 using Renvivik.Model;
 using Renvivik.Model.ConfirmationOfDetails;

@@ -73,7 +73,7 @@ namespace Renvivik.Database
 
 
 
-        public static RenvivikSqlParametersPelnoVio GetRenvivikSqlParams(string aProcName)
+        public static RenvivikSqlParametersPelnoVio GetRenvivikSqlParams(string aProcName = "")
         {
             return GetRenvivikSqlParams(new CreateParamInputClass(aProcName));
         }
@@ -399,7 +399,7 @@ namespace Renvivik.Database
             return aParams;
         }
 
-        private static RenvivikSqlParametersPelnoVio GetRenvivikSqlParamsMedia(string aProcName)
+        private static RenvivikSqlParametersPelnoVio GetRenvivikSqlParamsMedia(string aProcName = "")
         {
             RenvivikSqlParametersPelnoVio aParams = GetRenvivikSqlParams(aProcName);
             IConfigFileDatabase configFileDatabase = GetSessionModel().ConfigFileDatabase;
@@ -470,7 +470,7 @@ namespace Renvivik.Database
             return aParams;
         }
 
-        private static RenvivikSqlParametersPelnoVio GetRenvivikSqlParamsFinance(string aProcName)
+        private static RenvivikSqlParametersPelnoVio GetRenvivikSqlParamsFinance(string aProcName = "")
         {
             var lConfigFileDatabase = GetSessionModel().ConfigFileDatabase;
             RenvivikSqlParametersPelnoVio aParams = GetRenvivikSqlParams(aProcName);

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using Renvivik.Common.Database;
 using Renvivik.Common.SynComPort;
-using Renvivik.Common.RenvivikCommon;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Common.PelnoVio;
 using Renvivik.Database.Connect;
 using Renvivik.Extensions;
@@ -12,7 +12,6 @@ using Renvivik.Model;
 using System.Xml.Linq;
 using log4net;
 using System.Web;
-using Renvivik.Model.SAML;
 
 namespace Renvivik.Database
 { 

@@ -9,7 +9,7 @@ using Renvivik.Extensions;
 using Renvivik.Interface.DataAccessManager;
 using Renvivik.Model;
 using Renvivik.Model.DataAccessManager;
-using Renvivik.Model.RenvivikWebServiceModel;
+using static Renvivik.Model.RenvivikWebServiceModel;
 using Renvivik.Utilities;
 using System.Web;
 
@@ -55,12 +55,12 @@ namespace Renvivik.Database
             if (schema.IIsIn(DatabaseEnums.dbSchemas.dbo, DatabaseEnums.dbSchemas.frjs))
             {
                 rtn = RunGeneralQuery(
-                string.Format("Select * FROM {0}.{1}({2})", @schema.ToDescription(), fn, paramString),
+                string.Format("Select * FROM {0}.{1}({2})", @schema.GetStringValue(), fn, paramString),
                 functionParams);
             } else
             {
                 rtn = RunGeneralFinanceQuery(
-                 string.Format("Select * FROM {0}.{1}({2})", @schema.ToDescription(), fn, paramString),
+                 string.Format("Select * FROM {0}.{1}({2})", @schema.GetStringValue(), fn, paramString),
                  functionParams);
             }
             

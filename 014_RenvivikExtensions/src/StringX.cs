@@ -563,6 +563,15 @@ namespace Renvivik.Extensions
 		}
 
 		/// <summary>
+		/// As IIsNullOrEmpty(Trim), with the result for null given by the caller.
+		/// </summary>
+		public static bool IIsNullOrEmpty(this string aString, bool returnOnNull, bool Trim = true)
+		{
+			if (aString == null) return returnOnNull;
+			return aString.IIsNullOrEmpty(Trim);
+		}
+
+		/// <summary>
 		/// Unlike the bool overload, this one does not trim by default, so "  " is returned
 		/// unchanged.
 		/// </summary>
@@ -787,6 +796,15 @@ namespace Renvivik.Extensions
 		{
 			// "&amp;" is decoded first, so "&amp;lt;" becomes "<", not "&lt;".
 			return s.Replace("&amp;", "&").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&quot;", "\"").Replace("&apos;", "'");
+		}
+
+		/// <summary>
+		/// True when the text is a stored procedure name, optionally schema-qualified and
+		/// bracketed (e.g. "spsX", "[FINANCE].spsX"), rather than any other SQL text.
+		/// </summary>
+		public static bool ICheckIsRenvivikStorecProc(this string s)
+		{
+			return !s.IIsNullOrEmpty() && Regex.IsMatch(s.Trim(), @"^(\[?\w+\]?\.)?\[?\w+\]?$");
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using Renvivik.Common;
 using Renvivik.Database;
-using Renvivik.DatePicker.Web;
 using Renvivik.Extensions;
 using Renvivik.Model;
 using System;

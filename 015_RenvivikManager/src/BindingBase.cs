@@ -4,7 +4,6 @@ using Renvivik.Common.PelnoVio;
 using Renvivik.Extensions;
 using Renvivik.Interface;
 using Renvivik.Model;
-using Renvivik.Pelnovio;
 
 namespace Renvivik.Manager
 {
@@ -19,6 +18,11 @@ namespace Renvivik.Manager
         #endregion
 
         public virtual Dictionary<string, string> Unbind(ISynHttpRequest request)
+        {
+            return null;
+        }
+
+        public virtual string Bind(string ActionUrl, Dictionary<string, string> bindingParams)
         {
             return null;
         }

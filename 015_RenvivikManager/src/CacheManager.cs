@@ -13,8 +13,6 @@ using Renvivik.Common.PelnoVio;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Interface;
-using Renvivik.Interface.Collections;
-using Renvivik.Pelnovio;
 using log4net;
 
 namespace Renvivik.Manager
@@ -63,6 +61,14 @@ namespace Renvivik.Manager
                 removedArgs.RemovedReason.ToString(),
                 callStack
             );
+        }
+
+        /// <summary>
+        /// Adds an object to the cache for all users (the scope of GenerateApplicationKey's keys)
+        /// </summary>
+        public static void Add(string key, object value)
+        {
+            Add(key, value, CacheScope.Application);
         }
 
         /// <summary>

@@ -149,7 +149,7 @@ namespace Renvivik.Manager
         /////<param name="userID">The userID of the member -> this is a CommunityID</param>
         /////<param name="aForceReturnOccupEmailFlag">If this is true, the occup email is returned no matter what the default email flag (unless it blank)</param>
         /////<returns>The community member's email address</returns>
-        public static string GetUserEmail(int userID, bool aForceReturnOccupEmailFlag)
+        public static string GetUserEmail(int userID, bool aForceReturnOccupEmailFlag = false)
         {
             var cmd =
                 "SELECT DefaultEmailOccupIfBoth, OccupEmail FROM pvCommunity where ID = " +

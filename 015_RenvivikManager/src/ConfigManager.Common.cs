@@ -12,7 +12,6 @@ using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Interface;
 using System.Reflection;
-using Renvivik.Template;
 using Renvivik.Model;
 using Renvivik.Common;
 using Renvivik.Model.SAML;
@@ -53,7 +52,7 @@ namespace Renvivik.Manager
         /// The cache key leaves out the default, so the first caller's default for a key is cached
         /// for everyone. Convert.ChangeType throws if the stored value can't convert to T.
         /// </summary>
-        public static T GetConfigValue<T>(string aFullKey, T aDefaultValueStr)
+        public static T GetConfigValue<T>(string aFullKey, T aDefaultValueStr = default(T))
         {
             string lKey = CacheManager.GenerateApplicationKey(nameof(ConfigManager), nameof(GetConfigValue), aFullKey);
             object lResult = CacheManager.Get(lKey);

@@ -241,7 +241,7 @@ namespace Renvivik.Manager
                                                                   : aException.Message));
         }
 
-        public static void AddExceptionLog(string url, Exception aException, int userID, string userAgent, bool callbackFlag)
+        public static void AddExceptionLog(string url, Exception aException, int userID = 0, string userAgent = "", bool callbackFlag = false)
         {
             DataAccessManager.AddExceptionLog(url, aException, userID, userAgent, callbackFlag);
         }

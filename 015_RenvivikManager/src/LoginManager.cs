@@ -34,7 +34,7 @@ using Renvivik.Interface;
 using Ext = Renvivik.Extensions;
 using QUATAVIOApplication = Renvivik.Common.RenvivikCommon.QUATAVIOApplication;
 using Newtonsoft.Json;
-using Renvivik.Model.SecurityModel;
+using static Renvivik.Model.SecurityModel;
 
 #endregion
 

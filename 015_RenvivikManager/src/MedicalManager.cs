@@ -4,11 +4,11 @@ using System.Data;
 using System.Linq;
 
 using Renvivik.Model;
-using Renvivik.Defaults;
 using Renvivik.Database;
 using Newtonsoft.Json;
 using Renvivik.Model.MedicalMaintenance;
 using Renvivik.Model.Medical;
+using MedicalIncidentType = Renvivik.Model.Medical.MedicalIncidentType;
 using Renvivik.Extensions;
 
 namespace Renvivik.Manager

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Renvivik.Extensions;
-using Renvivik.Defaults;
 using Renvivik.Model;
 using Renvivik.Database;
 using System.Web;

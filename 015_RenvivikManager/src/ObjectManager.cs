@@ -1,6 +1,5 @@
 using Renvivik.Attributes;
 using Renvivik.Common;
-using Renvivik.Common.Web;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Model;

@@ -312,7 +312,7 @@ namespace Renvivik.Manager
 
       if (multiTenantFlag)
       {
-        LoginManager.SetMTSessionModelValues(tenantCode);
+        LoginManager.SetMTSessionModelValues(tenantCode, false);
         Log($"Updated Session model values from xreplschoolLogins.", RenvivikCommon.Log4NetTypeEnum.Debug);
       }
 

@@ -23,6 +23,14 @@ namespace Renvivik.Manager
             }            
         }
         
+        /// <summary>
+        /// A user is logged in while the session model holds a user name.
+        /// </summary>
+        public static bool IsUserLoggedIn()
+        {
+            return !string.IsNullOrWhiteSpace(Model.UserName);
+        }
+
         public static void Clear()
         {
             // Clear and Abandon assume a current request with session state and throw otherwise.

@@ -1,6 +1,4 @@
 using Renvivik.Common;
-using Renvivik.Common.PelnoVio.Helpers;
-using Renvivik.Common.ExtensionMethods;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Model;

@@ -5,7 +5,7 @@ using Renvivik.Interface;
 using Renvivik.Model;
 using Renvivik.Common;
 using static Renvivik.Common.RenvivikCommon;
-using static Renvivik.Manager.Saml.BindingBase;
+using static Renvivik.Manager.BindingBase;
 
 namespace Renvivik.Manager.Saml
 {
@@ -27,6 +27,50 @@ namespace Renvivik.Manager.Saml
 			samlConfiguration = config;
 			sessionSAMLModel = sessionSAML;
 		}
+
+		#region Operations of the login and logout managers
+
+		/// <summary>
+		/// Builds the request to send to the identity provider (logout).
+		/// </summary>
+		public virtual string RequestToIDP()
+		{
+			throw new NotSupportedException("This SAML manager sends no request without an incoming request.");
+		}
+
+		/// <summary>
+		/// Builds the request to send to the identity provider from the incoming request (login).
+		/// </summary>
+		public virtual string RequestToIDP(ISynHttpRequest request)
+		{
+			throw new NotSupportedException("This SAML manager sends no request built from an incoming request.");
+		}
+
+		/// <summary>
+		/// Reads the identity provider's response from the incoming request.
+		/// </summary>
+		public virtual Saml2Response ResponseFromIDP(ISynHttpRequest request, SamlBinding bindingType, IConfigSAML configuration)
+		{
+			throw new NotSupportedException("This SAML manager reads no response from the identity provider.");
+		}
+
+		/// <summary>
+		/// Reads a request the identity provider sent and forms the response to it.
+		/// </summary>
+		public virtual Saml2Response RequestFromIDP(ISynHttpRequest request, SamlBinding requestType)
+		{
+			throw new NotSupportedException("This SAML manager reads no request from the identity provider.");
+		}
+
+		/// <summary>
+		/// Sends a response to the identity provider.
+		/// </summary>
+		public virtual void ResponseToIDP(Saml2Response response)
+		{
+			throw new NotSupportedException("This SAML manager sends no response to the identity provider.");
+		}
+
+		#endregion
 
 		#region Request processing
 

@@ -28,7 +28,7 @@ namespace Renvivik.Model
         /// <summary>
         /// Says how Value should be read.
         /// </summary>
-        public Database.DatabaseEnums.ConfigDataType Type { get; set; }
+        public Common.Database.DatabaseEnums.ConfigDataType Type { get; set; }
 
         public string Value { get; set; }
 

@@ -77,19 +77,19 @@ namespace Renvivik.Model
                                         _MemberType = _MemberType.IInclude(CommunityMemberTypes.FutureStudent);
                                         break;
                                     case "_isStudentContactFlag":
-                                        _MemberType = _MemberType.IInclude(CommunityMemberTypes.Contact);
+                                        _MemberType = _MemberType.IInclude(CommunityMemberTypes.StudentContact);
                                         break;
                                     // Reached only when a key has no matching label; it overwrites
                                     // any types already added.
                                     default:
-                                        _MemberType = CommunityMemberTypes.Unknown;
+                                        _MemberType = CommunityMemberTypes.CommunityMemberOnlyFlag;
                                         break;
                                 }        
                             }
             }
             else
             {
-                _MemberType = CommunityMemberTypes.Unknown;
+                _MemberType = CommunityMemberTypes.CommunityMemberOnlyFlag;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using Renvivik.Interface;
-using Renvivik.Common.ApplicationComponents;
 
 
 namespace Renvivik.Model

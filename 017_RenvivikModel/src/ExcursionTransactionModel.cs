@@ -14,7 +14,7 @@ namespace Renvivik.Model
 		/// </summary>
 		public ExcursionTransactionModel()
 		{
-			TransactionType = PortalGlobal.TransactionType.ExcursionTransaction;
+			TransactionType = PortalGlobal.TransactionType.Excursion;
 		}
 	}
 }

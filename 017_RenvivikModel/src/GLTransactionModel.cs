@@ -27,7 +27,7 @@ namespace Renvivik.Model
 
         public GLTransactionModel()
         {
-            this.TransactionType = PortalGlobal.TransactionType.GLTransaction;
+            this.TransactionType = PortalGlobal.TransactionType.GeneralLedger;
         }
 
         protected override XElement CreateRenvivikImportXML(int id, string drawer)

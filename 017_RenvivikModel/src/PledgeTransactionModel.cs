@@ -14,7 +14,7 @@ public class PledgeTransactionModel : DonationTransactionModel
 	/// </summary>
 	public PledgeTransactionModel()
 	{
-		TransactionType = PortalGlobal.TransactionType.Pledge;
+		TransactionType = PortalGlobal.TransactionType.PledgeReceipt;
 	}
 
 	#region Create Xml
@@ -51,7 +51,7 @@ public class PledgeTransactionModel : DonationTransactionModel
 
 		// The appeal code is added only when it is non-blank after trimming and removing
 		// underscores. Otherwise the attribute is absent.
-		if (pledge.AppealCode.IIsNullOrEmpty(trimAndRemoveUnderscores: true) == false)
+		if ((pledge.AppealCode ?? "").Replace("_", "").IIsNullOrEmpty(true) == false)
 		{
 			elemDonationPlayment.Add(new XAttribute("PledgeAppealCode", pledge.AppealCode));
 		}

@@ -371,7 +371,7 @@ namespace Renvivik.Model
         /// </summary>
         public string ReportsPath
         {
-            get { CheckCfgUrlParam();return m_ReportsPath.NormalizePath(); }
+            get { CheckCfgUrlParam();return RenvivikStringUtils.NormalizePath(m_ReportsPath); }
             set { m_ReportsPath = value; }
         }
 

@@ -239,7 +239,7 @@ namespace Renvivik.Model
             {
                 // Guardian is the default when the selected ID matches no contact. This includes
                 // an admin who has selected someone outside the family.
-                var type = PortalGlobal.CommunityMemberTypes.Guardian;
+                var type = PortalGlobal.CommunityMemberTypes.StudentContact;
 
                 if (CommunityPortalContactsList.Where(c => c.Value.CommunityID == SelectedCommunityID).IAny())
                     type = CommunityPortalContactsList.Where(c => c.Value.CommunityID == SelectedCommunityID).First().Value.MemberType;

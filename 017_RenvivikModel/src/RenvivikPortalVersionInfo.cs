@@ -17,6 +17,7 @@ namespace Renvivik.Model {
         String DaysSinceDeyployment { get; }
         String BuildDate { get; }
         String DaysSinceBuild { get; }
+        RenvivikCommon.VerionStaleLevels StaleLevel { get; }
     }
 
     /// <summary>

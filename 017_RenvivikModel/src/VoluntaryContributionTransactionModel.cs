@@ -23,7 +23,7 @@ public class VoluntaryContributionTransactionModel : GLTransactionModel, IDonati
 		set
 		{
 			_fundCode = value;
-			IsDonationFlag = StringX.IIsNullOrEmpty(_fundCode, trimAndRemoveUnderscores: true) == false;
+			IsDonationFlag = StringX.IIsNullOrEmpty((_fundCode ?? "").Replace("_", ""), true) == false;
 		}
 	}
 

@@ -127,7 +127,7 @@ namespace Renvivik.Utilities
         /// </summary>
         /// <param name="SurroundWithQuotesStr">The string to surround with single quotes</param>
         /// <returns>The same string but surrounded by single quotes.  Single quotes within the string are replaced with double single quotes.</returns>
-        public static string SQLSurroundSingleQuotes(string aSurroundWithQuotesStr)
+        public static string SQLSurroundSingleQuotes(this string aSurroundWithQuotesStr)
         {
             // Doubling each single quote keeps the value as one SQL literal, so O'Brien becomes
             // 'O''Brien'.
@@ -395,7 +395,7 @@ namespace Renvivik.Utilities
         /// </summary>
         /// <param name="amount"></param>
         /// <returns></returns>
-        public static string ToAmountWithCommasAndDecimals(decimal amount)
+        public static string ToAmountWithCommasAndDecimals(this decimal amount)
         {
             // Group separators are inserted and two decimals are always kept. For example
             // 1234567.5 gives "1,234,567.50", 0 gives "0.00" and -1000 gives "-1,000.00".

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DevExpress.DirectX;
-using DevExpress.Internal;
 using DevExpress.Pdf.Native;
 using System;
 

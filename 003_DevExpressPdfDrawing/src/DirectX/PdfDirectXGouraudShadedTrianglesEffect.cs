@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security;
 using DevExpress.Utils;
-using DevExpress.Utils.Extensions;
 
 namespace DevExpress.Pdf.Drawing.DirectX {
 	public class PdfDirectXGouraudShadedTrianglesEffect : ComWrapperBase, ID2D1EffectImpl, IComObject<ID2D1EffectImpl>, ID2D1DrawTransform, IComObject<ID2D1DrawTransform> {

@@ -4,6 +4,7 @@ using DevExpress.Utils;
 using DevExpress.Utils.Commands;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Forms;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Forms;
 using DevExpress.SyvoRia.Utils;

@@ -11,6 +11,7 @@ using DevExpress.Office.History;
 using DevExpress.Office.Internal;
 using DevExpress.SyvoRia.Import;
 using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.Forms;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.Export;
 using DevExpress.Office;

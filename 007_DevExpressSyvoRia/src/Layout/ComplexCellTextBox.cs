@@ -1,6 +1,7 @@
 using System.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.SyvoRia.Model;
+using CellTextBoxBase = DevExpress.SyvoRia.PrintLayoutEngine.CellTextBoxBase;
 namespace DevExpress.SyvoRia.Layout {
 	#region ComplexCellTextBox
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.SyvoRia.Model;
+using CellTextBoxBase = DevExpress.SyvoRia.PrintLayoutEngine.CellTextBoxBase;
 namespace DevExpress.SyvoRia.Layout {
 	#region SingleCellTextBox
 	/// <summary>

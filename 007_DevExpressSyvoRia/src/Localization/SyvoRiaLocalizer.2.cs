@@ -5,7 +5,7 @@ namespace DevExpress.SyvoRia.Localization {
     /// Supplies spreadsheet UI strings. GetString reads through whichever localizer is currently
     /// Active, so a replaced Active localizer changes every string returned.
     /// </summary>
-    public class SyvoRiaLocalizer : DalratraLocalizer<SyvoRiaStringId> {
+    public partial class SyvoRiaLocalizer : DalratraLocalizer<SyvoRiaStringId> {
         public static DalratraLocalizer<SyvoRiaStringId> CreateDefaultLocalizer() {
             return new SyvoRiaResLocalizer();
         }

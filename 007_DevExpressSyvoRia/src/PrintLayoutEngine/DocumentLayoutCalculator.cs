@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.SyvoRia.Model;
-using Drawing = System.Drawing;
 
 namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	using Drawing = System.Drawing;
 	public static class DocumentLayoutCalculator {
 		#region CalculateLayout
 		/// <summary>

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Utils;
-using Drawing = System.Drawing;
 
 namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	using Drawing = System.Drawing;
 	#region PreliminaryDocumentLayoutBuilder
 	public class PreliminaryDocumentLayoutBuilder {
 		readonly DisplayFormatBuilder formatBuilder = new DisplayFormatBuilder();

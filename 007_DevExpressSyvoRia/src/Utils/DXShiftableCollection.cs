@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using DevExpress.Utils;
 namespace DevExpress.SyvoRia.Utils {
-	public class ShiftableCollectionLeafs<T> : List<ShiftableCollectionLeaf<T>> where T : IIndexedObject {
-	}
 	#region ShiftableCollection
 	public class ShiftableCollection<T> : IShiftableCollection<T>, IEnumerable<T>, IShiftableCollectionHistoryRouter<T> where T : IIndexedObject {
 		public ShiftableCollection() {

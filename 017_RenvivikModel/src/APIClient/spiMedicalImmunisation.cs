@@ -1,5 +1,4 @@
 using System;
-using Renvivik.Common.ConfigFiles;
 using System.ComponentModel.DataAnnotations;
 
 namespace Renvivik.Model.APIClient

@@ -1,4 +1,3 @@
-using Renvivik.Common.ConfigFiles;
 using System.ComponentModel.DataAnnotations;
 
 namespace Renvivik.Model.APIClient

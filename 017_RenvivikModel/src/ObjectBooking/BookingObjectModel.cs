@@ -1,5 +1,3 @@
-using Renvivik.Interface.Framework;
-using Renvivik.Model.Framework;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data;

@@ -1,4 +1,3 @@
-using Renvivik.Enums;
 
 namespace Renvivik.Model.OnlineEditor
 {

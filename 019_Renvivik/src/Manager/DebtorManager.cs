@@ -5,8 +5,14 @@ using Renvivik.Model;
 
 namespace Renvivik.Manager
 {
+	/// <summary> 
+	/// DebtorManager referenced by the Business Logic to allow the UI to call relevant methods. 
+	/// DebtorManager should NOT be referenced by the business logic, this could cause cross 
+	/// referencing problems and is bad design anyways. Only referenced by Business Logic.   
+	/// </summary> 
 	public static class DebtorManager
 	{
+		#region Public Methods
 		public static DataRow GetDebtor(int debtorId, int debtorStudentId, ConnectionProperties conn)
 		{
 			return DataAccessManager.GetDebtor(debtorId, debtorStudentId, conn);
@@ -19,5 +25,6 @@ namespace Renvivik.Manager
 			// comes from the row's BPAYReference column.
 			return row == null ? null : row["BPAYReference"].IToString("");
 		}
+		#endregion
 	}
 }

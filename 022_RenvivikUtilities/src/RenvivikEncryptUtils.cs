@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Renvivik.Utilities
+{
+    /// <summary>
+    /// Symmetric encryption of short texts (passwords, query strings, token keys) under a key
+    /// string: AES-256-CBC with a random salt and IV, the keys derived from the key string with
+    /// PBKDF2, and an HMAC-SHA256 over the whole, so a wrong key or altered text throws a
+    /// CryptographicException. The result is Base64 text.
+    /// Encrypt/Decrypt without a key use the product's common key; Syn* take the key of the
+    /// caller (an application id, the data scrambler key, ...).
+    /// </summary>
+    public static class RenvivikEncryptUtils
+    {
+        private const string DefaultKey = "{ENCRYPTION-KEY-PLACEHOLDER}";
+        private const int SaltSize = 16;
+        private const int MacSize = 32;
+        private const int Iterations = 10000;
+
+        public static string Encrypt(string plainText)
+        {
+            return Encrypt(plainText, DefaultKey);
+        }
+
+        public static string Encrypt(string plainText, string passPhrase)
+        {
+            if (string.IsNullOrEmpty(plainText)) return string.Empty;
+
+            byte[] salt = new byte[SaltSize];
+            using (var rng = RandomNumberGenerator.Create())
+                rng.GetBytes(salt);
+
+            byte[] encKey, macKey;
+            DeriveKeys(passPhrase, salt, out encKey, out macKey);
+
+            using (var aes = Aes.Create())
+            {
+                aes.Key = encKey;
+                aes.GenerateIV();
+                byte[] plain = Encoding.UTF8.GetBytes(plainText);
+                byte[] cipher;
+                using (var enc = aes.CreateEncryptor())
+                    cipher = enc.TransformFinalBlock(plain, 0, plain.Length);
+
+                byte[] body = salt.Concat(aes.IV).Concat(cipher).ToArray();
+                byte[] mac;
+                using (var hmac = new HMACSHA256(macKey))
+                    mac = hmac.ComputeHash(body);
+                return Convert.ToBase64String(body.Concat(mac).ToArray());
+            }
+        }
+
+        public static string Decrypt(string cipherText)
+        {
+            return Decrypt(cipherText, DefaultKey);
+        }
+
+        public static string Decrypt(string cipherText, string passPhrase)
+        {
+            if (string.IsNullOrEmpty(cipherText)) return string.Empty;
+
+            byte[] all = Convert.FromBase64String(cipherText);
+            if (all.Length < SaltSize + 16 + 16 + MacSize)
+                throw new CryptographicException("The text is not an encrypted value.");
+
+            byte[] body = all.Take(all.Length - MacSize).ToArray();
+            byte[] mac = all.Skip(all.Length - MacSize).ToArray();
+            byte[] salt = body.Take(SaltSize).ToArray();
+
+            byte[] encKey, macKey;
+            DeriveKeys(passPhrase, salt, out encKey, out macKey);
+
+            byte[] expected;
+            using (var hmac = new HMACSHA256(macKey))
+                expected = hmac.ComputeHash(body);
+            int diff = 0;
+            for (int i = 0; i < MacSize; i++)
+                diff |= expected[i] ^ mac[i];
+            if (diff != 0)
+                throw new CryptographicException("The key does not fit or the value was altered.");
+
+            using (var aes = Aes.Create())
+            {
+                aes.Key = encKey;
+                aes.IV = body.Skip(SaltSize).Take(16).ToArray();
+                byte[] cipher = body.Skip(SaltSize + 16).ToArray();
+                using (var dec = aes.CreateDecryptor())
+                    return Encoding.UTF8.GetString(dec.TransformFinalBlock(cipher, 0, cipher.Length));
+            }
+        }
+
+        public static string EncryptEx(string plainText, string key)
+        {
+            return Encrypt(plainText, key);
+        }
+
+        public static string SynEncrypt(string plainText, string key = DefaultKey)
+        {
+            return Encrypt(plainText, key);
+        }
+
+        public static string SynDecrypt(string cipherText, string key = DefaultKey)
+        {
+            return Decrypt(cipherText, key);
+        }
+
+        private static void DeriveKeys(string passPhrase, byte[] salt, out byte[] encKey, out byte[] macKey)
+        {
+            using (var kdf = new Rfc2898DeriveBytes(passPhrase ?? string.Empty, salt, Iterations))
+            {
+                encKey = kdf.GetBytes(32);
+                macKey = kdf.GetBytes(32);
+            }
+        }
+    }
+}

@@ -1,0 +1,494 @@
+// Stand-in for namespace DevExpress.Office (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Office {
+	public partial class AdjustablePointType {
+		public AdjustablePointType() { }
+		public static DevExpress.Office.AdjustablePointType Polar { get; set; }
+		public static DevExpress.Office.AdjustablePointType XY { get; set; }
+	}
+	public partial class AdjustableRect {
+		public AdjustableRect() { }
+		public virtual void FromString(string p0, string p1, string p2, string p3) { }
+		public virtual bool IsEmpty() { return default; }
+		public virtual dynamic Bottom { get; set; }
+		public virtual dynamic Left { get; set; }
+		public virtual dynamic Right { get; set; }
+		public virtual dynamic Top { get; set; }
+	}
+	public partial class BatchInitAdapter {
+		public BatchInitAdapter() { }
+		public BatchInitAdapter(DevExpress.Office.IBatchInitHandler p0) { }
+		public virtual DevExpress.Office.IBatchInitHandler BatchInitHandler { get; set; }
+	}
+	public partial class BinaryBooleanParsedThing {
+		public BinaryBooleanParsedThing() { }
+		public virtual dynamic EvaluateSimpleOperands(object p0, object p1, object p2) { return default; }
+		public virtual dynamic GetOperatorText(object p0) { return default; }
+	}
+	public partial class BlipDib {
+		public BlipDib() { }
+		public BlipDib(DevExpress.Office.Utils.OfficeImage p0) { }
+		public BlipDib(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { }
+		protected virtual System.IO.Stream CreateImageBytesStream() { return default; }
+		public virtual DevExpress.Office.Utils.OfficeArtRecordHeader CreateRecordHeader() { return default; }
+		public virtual dynamic DibHelper { get; set; }
+		public virtual int ImageBytesLength { get; set; }
+		public virtual byte TagValue { get; set; }
+	}
+	public partial class ColorDestination : DevExpress.Office.Destination {
+		public ColorDestination() { }
+		public ColorDestination(object p0, DevExpress.Office.Model.ColorModelInfo p1) { }
+	}
+	public partial class ColorTransformBase {
+		public ColorTransformBase() { }
+		public virtual void Visit(object p0) { }
+	}
+	public partial class ColorTransformCollection {
+		public ColorTransformCollection() { }
+		public System.Collections.Generic.IEnumerator<DevExpress.Office.ColorTransformBase> GetEnumerator() { return default; }
+		public virtual dynamic Count { get; set; }
+	}
+	public partial class ColorType {
+		public ColorType() { }
+		public static dynamic Automatic { get; set; }
+		public static dynamic Index { get; set; }
+		public static dynamic PredefinedRgb { get; set; }
+		public static dynamic Rgb { get; set; }
+		public static dynamic SchemeIndex { get; set; }
+		public static dynamic Theme { get; set; }
+	}
+	public partial class CompositeHistoryItem {
+		public CompositeHistoryItem() { }
+		public CompositeHistoryItem(object p0) { }
+	}
+	public partial class CompressedStream {
+		public CompressedStream() { }
+	}
+	public partial class CompressionState {
+		public CompressionState() { }
+	}
+	public partial class DefaultCommandUIState : DevExpress.Utils.Commands.ICommandUIState {
+		public DefaultCommandUIState() { }
+	}
+	public partial class Destination {
+		public Destination() { }
+		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
+	}
+	public partial class DibHeader {
+		public DibHeader() { }
+		public static DevExpress.Office.DibHeader FromStream(System.IO.BinaryReader p0) { return default; }
+		public virtual dynamic BitCount { get; set; }
+		public virtual dynamic Height { get; set; }
+		public virtual dynamic Width { get; set; }
+	}
+	public partial class DocumentModelUnitConverter {
+		public DocumentModelUnitConverter() { }
+		public virtual float CentimetersToModelUnitsF(float p0) { return default; }
+		public virtual int DegreeToModelUnits(float p0) { return default; }
+		public virtual dynamic EmuToModelUnits(object p0) { return default; }
+		public virtual float EmuToModelUnitsF(int p0) { return default; }
+		public virtual dynamic EmuToModelUnitsF(object p0) { return default; }
+		public virtual float InchesToModelUnitsF(float p0) { return default; }
+		public virtual float MillimetersToModelUnitsF(float p0) { return default; }
+		public virtual dynamic ModelUnitsToAdjAngle(object p0) { return default; }
+		public virtual float ModelUnitsToDocumentsF(float p0) { return default; }
+		public virtual dynamic ModelUnitsToDocumentsF(int p0) { return default; }
+		public virtual int ModelUnitsToEmu(int p0) { return default; }
+		public virtual int ModelUnitsToEmuF(object p0) { return default; }
+		public virtual int ModelUnitsToEmuF(float p0) { return default; }
+		public virtual float PicasToModelUnitsF(float p0) { return default; }
+		public virtual int PixelsToModelUnits(int p0, object p1) { return default; }
+		public virtual float PixelsToModelUnits(int p0) { return default; }
+		public virtual float PointsToModelUnitsF(float p0) { return default; }
+		public virtual dynamic TwipsToModelUnits(int p0) { return default; }
+	}
+	public partial class DocumentModelUnitToLayoutUnitConverter {
+		public DocumentModelUnitToLayoutUnitConverter() { }
+		public virtual dynamic ToLayoutUnits(int p0) { return default; }
+		public virtual int ToLayoutUnits(object p0) { return default; }
+		public virtual dynamic ToLayoutUnits(float p0) { return default; }
+		public virtual int ToModelUnits(int p0) { return default; }
+	}
+	public partial class DrawingBlip : DevExpress.Office.IDrawingBullet {
+		public DrawingBlip() { }
+		public DrawingBlip(object p0) { }
+		public virtual void SetCompressionStateCore(DevExpress.Office.CompressionState p0) { }
+		public virtual void SetEmbeddedCore(bool p0) { }
+		public virtual void SetImageCore(DevExpress.Office.Utils.OfficeImage p0) { }
+		public virtual void SetLinkCore(string p0) { }
+		public virtual dynamic CompressionState { get; set; }
+		public virtual DevExpress.Office.Drawing.DrawingEffectCollection Effects { get; set; }
+		public virtual dynamic Embedded { get; set; }
+		public virtual object Image { get; set; }
+		public virtual string Link { get; set; }
+	}
+	public partial class DrawingBulletType {
+		public DrawingBulletType() { }
+		public static DevExpress.Office.DrawingBulletType Automatic { get; set; }
+		public static dynamic AutoNumbered { get; set; }
+		public static dynamic Character { get; set; }
+		public static dynamic None { get; set; }
+		public static dynamic Picture { get; set; }
+	}
+	public partial class DrawingColor : DevExpress.Office.IDrawingBullet {
+		public DrawingColor() { }
+		public DrawingColor(object p0) { }
+		public static dynamic Create(object p0, object p1) { return default; }
+		public virtual void SetIndexInitial(int p0) { }
+		public virtual dynamic Index { get; set; }
+		public virtual DevExpress.Office.ColorTransformCollection Transforms { get; set; }
+	}
+	public partial class DrawingColorModelInfo {
+		public DrawingColorModelInfo() { }
+		public static dynamic CreateScheme(object p0) { return default; }
+		public virtual dynamic SchemeColor { get; set; }
+	}
+	public partial class DrawingEffectContainerType {
+		public DrawingEffectContainerType() { }
+	}
+	public partial class DrawingEffectStyle {
+		public DrawingEffectStyle() { }
+		public virtual dynamic ContainerEffect { get; set; }
+		public virtual DevExpress.Office.Scene3DProperties Scene3DProperties { get; set; }
+		public virtual DevExpress.Office.Utils.Shape3DProperties Shape3DProperties { get; set; }
+	}
+	public partial class DrawingObjectMovedEventArgs {
+		public DrawingObjectMovedEventArgs() { }
+		public virtual float RealOffsetX { get; set; }
+		public virtual float RealOffsetY { get; set; }
+	}
+	public partial class DrawingObjectsCollection {
+		public DrawingObjectsCollection() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual dynamic GetDrawingObjectById(int p0) { return default; }
+		public virtual int Count { get; set; }
+	}
+	public enum DrawingPatternType {
+		LightUpwardDiagonal,
+	}
+	public partial class DrawingStrokeUnderlineType {
+		public DrawingStrokeUnderlineType() { }
+		public static DevExpress.Office.DrawingStrokeUnderlineType Automatic { get; set; }
+		public static DevExpress.Office.DrawingStrokeUnderlineType FollowsText { get; set; }
+		public static dynamic Outline { get; set; }
+	}
+	public partial class DrawingText3DType {
+		public DrawingText3DType() { }
+		public static dynamic Automatic { get; set; }
+		public static dynamic Box3D { get; set; }
+		public static dynamic Flat { get; set; }
+	}
+	public partial class DrawingTextAutoFitType {
+		public DrawingTextAutoFitType() { }
+		public static dynamic Automatic { get; set; }
+		public static dynamic None { get; set; }
+		public static dynamic NormalAutoFit { get; set; }
+		public static dynamic ShapeAutoFit { get; set; }
+	}
+	public partial class DrawingTextAutoNumberSchemeType {
+		public DrawingTextAutoNumberSchemeType() { }
+	}
+	public partial class DrawingTextBodyInfo {
+		public DrawingTextBodyInfo() { }
+		public virtual dynamic HorizontalOverflow { get; set; }
+		public virtual dynamic VerticalOverflow { get; set; }
+	}
+	public partial class DrawingTextCapsType {
+		public DrawingTextCapsType() { }
+	}
+	public partial class DrawingTextFont : DevExpress.Office.IDrawingBullet {
+		public DrawingTextFont() { }
+		public DrawingTextFont(object p0) { }
+		public virtual byte Charset { get; set; }
+		public virtual string Panose { get; set; }
+		public virtual byte PitchFamily { get; set; }
+		public virtual string Typeface { get; set; }
+	}
+	public partial class DrawingTextListStyles {
+		public DrawingTextListStyles() { }
+		public virtual DevExpress.Office.Drawing.DrawingTextParagraphProperties this[int p0] { get { return default; } set { } }
+		public virtual DevExpress.Office.Drawing.DrawingTextParagraphProperties DefaultParagraphStyle { get; set; }
+	}
+	public partial class DrawingTextParagraphCollection {
+		public DrawingTextParagraphCollection() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.Office.Drawing.DrawingTextParagraph p0) { }
+		public virtual void AddCore(DevExpress.Office.Drawing.DrawingTextParagraph p0) { }
+		public System.Collections.Generic.IEnumerator<DevExpress.Office.Drawing.DrawingTextParagraph> GetEnumerator() { return default; }
+		public virtual void Insert(int p0, DevExpress.Office.Drawing.DrawingTextParagraph p1) { }
+		public virtual void RemoveAt(int p0) { }
+		public virtual int Count { get; set; }
+		public virtual dynamic First { get; set; }
+	}
+	public partial class DrawingTextRunCollection {
+		public DrawingTextRunCollection() { }
+		public virtual DevExpress.Office.Drawing.IDrawingTextRun this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.IDrawingTextRun p0) { }
+		public virtual void ClearCore() { }
+		public virtual int Count { get; set; }
+	}
+	public partial class DrawingTextTabAlignmentType {
+		public DrawingTextTabAlignmentType() { }
+	}
+	public partial class DrawingTextTabStopCollection {
+		public DrawingTextTabStopCollection() { }
+		public virtual DevExpress.Office.Utils.DrawingTextTabStop this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Utils.DrawingTextTabStop p0) { }
+		public virtual void ClearCore() { }
+		public virtual int Count { get; set; }
+	}
+	public partial class DrawingUnderlineFillType {
+		public DrawingUnderlineFillType() { }
+		public static dynamic FillClone { get; set; }
+		public static DevExpress.Office.DrawingUnderlineFillType FollowsText { get; set; }
+	}
+	public partial class ElementDestination<T> {
+		public ElementDestination() { }
+		public ElementDestination(object p0) { }
+		protected virtual DevExpress.Office.Destination ProcessCurrentElement(System.Xml.XmlReader p0) { return default; }
+		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
+		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
+		public virtual bool ProcessText(System.Xml.XmlReader p0) { return default; }
+		public virtual dynamic DXUnitType { get; set; }
+		public virtual dynamic Importer { get; set; }
+		public virtual dynamic OpenXmlImportRelationHelper { get; set; }
+	}
+	public partial class ElementHandlerTable<T> {
+		public ElementHandlerTable() { }
+		public virtual void Add(string p0, System.Func<object, System.Xml.XmlReader, DevExpress.Office.Destination> p1) { }
+		public virtual void Add(string p0, object p1) { }
+		public virtual dynamic Keys { get; set; }
+	}
+	public partial class GradientStopInfoCache {
+		public GradientStopInfoCache() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual int AddItem(object p0) { return default; }
+	}
+	public partial class GradientType {
+		public GradientType() { }
+	}
+	public partial class HistoryTransaction : System.IDisposable {
+		public HistoryTransaction() { }
+		public HistoryTransaction(object p0) { }
+		public virtual void Dispose() { }
+	}
+	public partial interface IBatchInitHandler {
+	}
+	public partial interface ICancellationTokenProvider {
+		void ThrowIfCancellationRequested();
+	}
+	public partial interface ICloneable<T> {
+	}
+	public partial interface IDocumentModel {
+		void BeginUpdate();
+		dynamic CreateImage(System.IO.MemoryStream p0);
+		void EndUpdate();
+		dynamic History { get; }
+		dynamic MainPart { get; }
+		dynamic ToDocumentLayoutUnitConverter { get; }
+		dynamic UnitConverter { get; }
+	}
+	public partial interface IDocumentModelPart {
+		dynamic DataContext { get; }
+		DevExpress.Office.IDocumentModel DocumentModel { get; }
+		dynamic PivotTables { get; }
+		dynamic SheetId { get; }
+		dynamic Workbook { get; }
+	}
+	public partial interface IDocumentModelUnitConverter {
+		int PointsToModelUnits(int p0);
+	}
+	public partial interface IDrawingBullet {
+		void Visit(object p0);
+		dynamic Type { get; }
+	}
+	public partial interface IDrawingEffect {
+		void Visit(object p0);
+	}
+	public partial interface IDrawingMLTextShape {
+		dynamic TextProperties { get; }
+		DevExpress.Office.Drawing.Transform2D Transform2D { get; }
+	}
+	public partial interface IDrawingRemovedNotifier {
+	}
+	public partial interface IDrawingText3D {
+		void Visit(object p0);
+		dynamic Type { get; }
+	}
+	public partial interface IDrawingTextAutoFit {
+		void Visit(object p0);
+		dynamic Type { get; }
+	}
+	public partial interface IIndexAccessor<T1, T2, T3> {
+	}
+	public partial interface IOfficeShape {
+	}
+	public partial interface IPathInstruction {
+		void Visit(object p0);
+	}
+	public partial interface ISupportsBinaryReadWrite {
+	}
+	public partial interface ISupportsCopyFrom<T> {
+		void CopyFrom(object p0);
+	}
+	public partial interface ISupportsSizeOf {
+	}
+	public partial class LeafElementDestination<T> {
+		public LeafElementDestination() { }
+		public LeafElementDestination(object p0) { }
+		protected virtual DevExpress.Office.Destination ProcessCurrentElement(System.Xml.XmlReader p0) { return default; }
+		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
+		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
+		public virtual bool ProcessText(System.Xml.XmlReader p0) { return default; }
+		public virtual dynamic Importer { get; set; }
+		public virtual dynamic StringValueParser { get; set; }
+	}
+	public partial class MultiIndexBatchUpdateHelper {
+		public MultiIndexBatchUpdateHelper() { }
+		public MultiIndexBatchUpdateHelper(DevExpress.Utils.IBatchUpdateHandler p0) { }
+		public virtual dynamic BatchUpdateHandler { get; set; }
+	}
+	public partial class OfficeDataController {
+		public OfficeDataController() { }
+		protected virtual System.Collections.IList GetListSource() { return default; }
+		public virtual dynamic DataMember { get; set; }
+		public virtual dynamic DataSource { get; set; }
+	}
+	public partial class OfficeImageFormat {
+		public OfficeImageFormat() { }
+		public static dynamic Dib { get; set; }
+	}
+	public partial class OfficePackageBuilder {
+		public OfficePackageBuilder() { }
+		public virtual void GenerateRelationsContent(System.Xml.XmlWriter p0, object p1) { }
+		public virtual dynamic OverriddenContentTypes { get; set; }
+		public virtual dynamic UsedContentTypes { get; set; }
+	}
+	public partial class OfficePropertyChangedEventArgs {
+		public OfficePropertyChangedEventArgs() { }
+		public virtual dynamic PropertyKey { get; set; }
+	}
+	public partial class PresetBevelType {
+		public PresetBevelType() { }
+	}
+	public partial class PresetMaterialType {
+		public PresetMaterialType() { }
+	}
+	public partial class PresetShadowType {
+		public PresetShadowType() { }
+	}
+	public partial class ReflectionOpacityInfo {
+		public ReflectionOpacityInfo() { }
+		public ReflectionOpacityInfo(int p0, int p1, int p2, int p3, int p4) { }
+		public virtual dynamic EndOpacity { get; set; }
+		public virtual dynamic EndPosition { get; set; }
+		public virtual dynamic FadeDirection { get; set; }
+		public virtual dynamic StartOpacity { get; set; }
+		public virtual dynamic StartPosition { get; set; }
+	}
+	public partial class Scene3DProperties {
+		public Scene3DProperties() { }
+		public virtual void AssignCameraRotationInfoIndex(int p0) { }
+		public virtual void AssignInfoIndex(int p0) { }
+		public virtual void AssignLightRigRotationInfoIndex(int p0) { }
+		public virtual dynamic BackdropPlane { get; set; }
+		public virtual dynamic CameraRotationInfoIndex { get; set; }
+		public virtual dynamic InfoIndex { get; set; }
+		public virtual dynamic LightRigRotationInfoIndex { get; set; }
+	}
+	public partial class Scene3DVector {
+		public Scene3DVector() { }
+		public virtual long X { get; set; }
+		public virtual long Y { get; set; }
+		public virtual long Z { get; set; }
+	}
+	public partial class SimpleCollection<T> {
+		public SimpleCollection() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual void Add(object p0) { }
+		public virtual void Clear() { }
+		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
+		public virtual void Insert(int p0, object p1) { }
+		public virtual void RemoveAt(int p0) { }
+		public virtual int Count { get; set; }
+	}
+	public partial class Spreadsheet {
+		public Spreadsheet() { }
+		public static dynamic DateSystem { get; set; }
+	}
+	public partial class TextBoundaries {
+		public TextBoundaries() { }
+	}
+	public partial class ThemesExporter {
+		public ThemesExporter() { }
+		public ThemesExporter(DevExpress.Office.IDocumentModel p0, System.Xml.XmlWriter p1, object p2) { }
+		public virtual void GenerateDrawingNamespaceAttributes() { }
+		public virtual void GenerateThemeElementsContent() { }
+		public virtual void GenerateThemesContent() { }
+		public virtual void WriteEndElement() { }
+		public virtual void WriteStartElement(string p0, string p1, string p2) { }
+	}
+	public partial class UndoableClonableCollection<T> {
+		public UndoableClonableCollection() { }
+	}
+	public partial class UndoableCollection<T> {
+		public UndoableCollection() { }
+		public UndoableCollection(object p0) { }
+		public virtual event System.EventHandler OnAdd;
+		public virtual event System.EventHandler OnAddRange;
+		public virtual event System.Action<object> OnClear;
+		public virtual event System.EventHandler OnInsert;
+		public virtual event System.Action<object, DevExpress.Office.Model.UndoableCollectionRemoveAtEventArgs> OnRemoveAt;
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual void Add(object p0) { }
+		public virtual void AddCore(object p0) { }
+		public virtual void AddCore(int p0) { }
+		public virtual void AddInternal(DevExpress.Office.Drawing.DrawingGradientStop p0) { }
+		public virtual void AddInternal(object p0) { }
+		public virtual void AddRangeCore(object p0) { }
+		public virtual void AddWithoutHistoryAndNotifications(object p0) { }
+		public virtual void Clear() { }
+		public virtual void ClearCore() { }
+		public virtual dynamic DeserializeItem(object p0) { return default; }
+		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
+		public virtual int IndexOf(object p0) { return default; }
+		public virtual void Insert(int p0, object p1) { }
+		public virtual void InsertCore(int p0, object p1) { }
+		public virtual void Move(int p0, int p1) { }
+		public virtual void RegisterItem(DevExpress.Office.History.IHistoryWriter p0, object p1) { }
+		public virtual void Remove(object p0) { }
+		public virtual void RemoveAt(int p0) { }
+		public virtual void RemoveAtCore(int p0) { }
+		public virtual dynamic Capacity { get; set; }
+		public virtual int Count { get; set; }
+		public virtual dynamic DocumentModel { get; set; }
+		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual dynamic InnerList { get; set; }
+		protected virtual bool SupportsHistoryObjects { get; set; }
+	}
+	public partial class UndoableStringCollection {
+		public UndoableStringCollection() { }
+		public UndoableStringCollection(object p0) { }
+		public virtual int AddCore(string p0) { return default; }
+		public virtual void AddRangeCore(System.Collections.Generic.IEnumerable<string> p0) { }
+		public virtual void ClearCore() { }
+		public virtual void RemoveAtCore(int p0) { }
+	}
+	public partial class UniqueItemsCache<T> {
+		public UniqueItemsCache() { }
+		public UniqueItemsCache(DevExpress.Office.IDocumentModelUnitConverter p0) { }
+		public UniqueItemsCache(DevExpress.Office.IDocumentModelUnitConverter p0, DevExpress.Office.IDocumentModel p1) { }
+		public UniqueItemsCache(DevExpress.Office.IDocumentModelUnitConverter p0, object p1) { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual dynamic AddItem(object p0) { return default; }
+		public virtual int AppendItem(object p0) { return default; }
+		public virtual int GetItemIndex(object p0) { return default; }
+		protected virtual void InitItems(DevExpress.Office.IDocumentModelUnitConverter p0) { }
+		public virtual int Count { get; set; }
+		public virtual dynamic DefaultItem { get; set; }
+		public virtual dynamic ItemDictionary { get; set; }
+		public virtual dynamic Items { get; set; }
+		public virtual dynamic UniquenessProviderType { get; set; }
+		public virtual dynamic workbook { get; set; }
+	}
+}

@@ -1,0 +1,28 @@
+// Stand-in for namespace DevExpress.Spreadsheet.Functions (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Spreadsheet.Functions {
+	public partial interface CustomFunctionCollection {
+	}
+	public partial interface EvaluationContext {
+		int Column { get; }
+		System.Globalization.CultureInfo Culture { get; }
+		int Row { get; }
+		DevExpress.Spreadsheet.Worksheet Sheet { get; }
+	}
+	public partial interface ICustomFunction {
+		DevExpress.Spreadsheet.ParameterValue Evaluate(System.Collections.Generic.IList<DevExpress.Spreadsheet.ParameterValue> p0, DevExpress.Spreadsheet.Functions.EvaluationContext p1);
+		string Name { get; }
+		DevExpress.Spreadsheet.Functions.ParameterInfo[] Parameters { get; }
+	}
+	public partial interface ICustomFunctionDescriptionsRegisterService {
+	}
+	public enum ParameterAttributes {
+		OptionalUnlimited,
+		Optional,
+	}
+	public partial class ReplaceNotExistingFunctionsByCustomVisitor {
+		public ReplaceNotExistingFunctionsByCustomVisitor() { }
+		public ReplaceNotExistingFunctionsByCustomVisitor(string p0, DevExpress.SyvoRia.Model.CustomFunction p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { }
+		public virtual void Walk(object p0) { }
+	}
+}

@@ -1,0 +1,26 @@
+// Stand-in for namespace DevExpress.SyvoRia.TileLayout (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.TileLayout {
+	public partial class CalculateGridItems {
+		public CalculateGridItems() { }
+	}
+	public partial class HashCodeHelper {
+		public HashCodeHelper() { }
+		public static int CalcHashCode32(int p0, int p1) { return default; }
+	}
+	public partial interface IConverter {
+	}
+	public partial interface IDrawingBox {
+	}
+	public partial interface IGridInterval {
+		void Extend(DevExpress.SyvoRia.TileLayout.LayoutCoordinate p0, int p1);
+		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.TileLayout.GridInterval> GetEnumerator();
+		int Extent { get; }
+	}
+	public partial interface ILayoutCalculatorBehaviour {
+		int ConvertUnit(int p0);
+		DevExpress.SyvoRia.DisplayTextIndentType PrepareDisplayTextIndent(DevExpress.SyvoRia.DisplayTextIndentType p0);
+	}
+	public partial interface IShiftableBox {
+	}
+}
