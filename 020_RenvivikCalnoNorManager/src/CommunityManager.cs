@@ -34,15 +34,15 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static DataSet GetStudentContacts(int aStudentId, int pYearLevel)
         {
-            DataSet dstStudentContacts = CalnoNorDataAccessManager.GetStudentContacts(aStudentId, pYearLevel);
+            DataSet dstStudentContacts = SynComPortDataAccessManager.GetStudentContacts(aStudentId, pYearLevel);
 
             return dstStudentContacts;
         }
 
         public static void UpdateSessionValues()
         {
-            int currentFileYear = CalnoNorDataAccessManager.GetCurrentFileYear();
-            var currentFileSemester = CalnoNorDataAccessManager.GetCurrentFileSemester();
+            int currentFileYear = SynComPortDataAccessManager.GetCurrentFileYear();
+            var currentFileSemester = SynComPortDataAccessManager.GetCurrentFileSemester();
 
 
             // Year and semester are stored only for a positive year. Otherwise the session keeps
@@ -85,7 +85,7 @@ namespace Renvivik.CalnoNor.Manager
 
 
             CalnoNorSessionManager.Model.UserIsStudentFlag =
-                CalnoNorDataAccessManager.UserIsStudentFlag(CalnoNorSessionManager.Model.CurrentLoggedInUserID);
+                SynComPortDataAccessManager.UserIsStudentFlag(CalnoNorSessionManager.Model.CurrentLoggedInUserID);
             // CurrentStudentID is set only for student users; for parents it is left unchanged
             // here.
             if (CalnoNorSessionManager.Model.UserIsStudentFlag == true)
@@ -175,7 +175,7 @@ namespace Renvivik.CalnoNor.Manager
         private static DataTable GetStudentNamesDataTable()
         {
             // Uses LoginManager.GetUserID, not the session's CurrentLoggedInUserID.
-            return CalnoNorDataAccessManager.GetStudentNamesDataTable(LoginManager.GetUserID(), PageManager.GetCurrentPageName());
+            return SynComPortDataAccessManager.GetStudentNamesDataTable(LoginManager.GetUserID(), PageManager.GetCurrentPageName());
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns>List of <see cref="StudentRecord">Students</see></returns>
         private static List<StudentRecord> GetStudentNamesRecordList()
         {
-            return CalnoNorDataAccessManager.GetStudentNamesRecordList(LoginManager.GetUserID(), PageManager.GetCurrentPageName());
+            return SynComPortDataAccessManager.GetStudentNamesRecordList(LoginManager.GetUserID(), PageManager.GetCurrentPageName());
         }
 
 
@@ -194,7 +194,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns><see cref="DataTable"/></returns>
         public static DataTable GetFamilyMembersDataTable()
         {
-            return CalnoNorDataAccessManager.GetFamilyMembersDataTable(LoginManager.GetUserID());
+            return SynComPortDataAccessManager.GetFamilyMembersDataTable(LoginManager.GetUserID());
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Renvivik.CalnoNor.Manager
             Dictionary<int, ContactModel> contactList = new Dictionary<int, ContactModel>();
             try
             {
-                contactList = CalnoNorDataAccessManager.GetCommunityPortalContactsMenuRecordList(LoginManager.GetUserID());
+                contactList = SynComPortDataAccessManager.GetCommunityPortalContactsMenuRecordList(LoginManager.GetUserID());
             }
             catch (Exception ex)
             {
@@ -224,7 +224,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns><see cref="DataTable"/></returns>
         public static DataTable GetCommunityPortalContactsMenu()
         {
-            return CalnoNorDataAccessManager.GetCommunityPortalContactsMenu(LoginManager.GetUserID());
+            return SynComPortDataAccessManager.GetCommunityPortalContactsMenu(LoginManager.GetUserID());
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns><see cref="DataTable"/></returns>
         public static DataTable GetCommunityContactDetailsDataTable(int CommunityID)
         {
-            return CalnoNorDataAccessManager.GetCommunityContactDetailsDataTable(CommunityID);
+            return SynComPortDataAccessManager.GetCommunityContactDetailsDataTable(CommunityID);
         }
 
 
@@ -245,7 +245,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static DataTable GetCommunityDataTable(int aUserID)
         {
-            return CalnoNorDataAccessManager.GetCommunityDataTable(aUserID);
+            return SynComPortDataAccessManager.GetCommunityDataTable(aUserID);
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static int GetSpouseID(int aUserID)
         {
-            return CalnoNorDataAccessManager.GetSpouseID(aUserID);
+            return SynComPortDataAccessManager.GetSpouseID(aUserID);
         }
 
         /// <summary>
@@ -392,7 +392,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static Boolean IsStudentFlag(int aID)
         {
-            return CalnoNorDataAccessManager.UserIsStudentFlag(aID);
+            return SynComPortDataAccessManager.UserIsStudentFlag(aID);
         }
 
         /// <summary>
@@ -424,7 +424,7 @@ namespace Renvivik.CalnoNor.Manager
 
             try
             {
-                DataTable ds1 = CalnoNorDataAccessManager.GetCommunityDataTable(aID);
+                DataTable ds1 = SynComPortDataAccessManager.GetCommunityDataTable(aID);
 
                 // An empty table is thrown into the catch, so no row, a missing column and any
                 // lookup failure all return "".
@@ -447,7 +447,7 @@ namespace Renvivik.CalnoNor.Manager
 
             try
             {
-                DataTable ds1 = CalnoNorDataAccessManager.GetCommunityDataTable(aID);
+                DataTable ds1 = SynComPortDataAccessManager.GetCommunityDataTable(aID);
 
                 // Same rule as GetCommunityDefaultEmail: no row or any failure returns "".
                 if (ds1.Rows.Count <= 0)
@@ -474,7 +474,7 @@ namespace Renvivik.CalnoNor.Manager
         public static String GetCommunityName(int aID, bool aReplaceSpaceFlag, bool aUseJoinFlag)
         {
             String strCommunityName = "";
-            DataTable ds1 = CalnoNorDataAccessManager.GetCommunityDataTable(aID);
+            DataTable ds1 = SynComPortDataAccessManager.GetCommunityDataTable(aID);
             if (ds1.Rows.Count > 0)
             {
                 strCommunityName = ds1.Rows[0]["Given1"].ToString() + " " + ds1.Rows[0]["Surname"].ToString();
@@ -570,7 +570,7 @@ namespace Renvivik.CalnoNor.Manager
 
         private static DataTable GetPhotoByCommunityID(int communityID)
         {
-            return CacheManager.CacheMethodResult(() => { return CalnoNorDataAccessManager.GetPhotosDataTable(communityID); },
+            return CacheManager.CacheMethodResult(() => { return SynComPortDataAccessManager.GetPhotosDataTable(communityID); },
                 CacheScope.Session, false, "CommunityManager", "GetPhotoByCommunityID", communityID.IToString());
         }
 
@@ -582,7 +582,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static DataTable GetCommunityStudentListOfParent(int parentID, bool includeParentFlag)
         {
-            return CalnoNorDataAccessManager.GetCommunityStudentListOfParent(parentID, includeParentFlag);
+            return SynComPortDataAccessManager.GetCommunityStudentListOfParent(parentID, includeParentFlag);
         }
 
         /// <summary>
@@ -605,7 +605,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // An empty result is taken as success, and only then is the cached debtor detail
             // dropped. Any other returned text is passed back and the cache is left as it is.
-            string returnValue = CalnoNorDataAccessManager.UpdateCommunityDefaultEmail(communityID, emailAddress);
+            string returnValue = SynComPortDataAccessManager.UpdateCommunityDefaultEmail(communityID, emailAddress);
 
             if (returnValue.IIsNullOrEmpty())
                 ClearDebtorCommunityDetails(communityID, debtorStudentID);
@@ -614,7 +614,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static string UpdateCommunityHomeEmail(int communityID, string emailAddress, int debtorStudentID=0)
         {
-            string returnValue = CalnoNorDataAccessManager.UpdateCommunityTypeEmail(communityID, emailAddress, "home");
+            string returnValue = SynComPortDataAccessManager.UpdateCommunityTypeEmail(communityID, emailAddress, "home");
             if (returnValue.IIsNullOrEmpty())
                 ClearDebtorCommunityDetails(communityID, debtorStudentID);
             return returnValue;
@@ -622,7 +622,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static string UpdateCommunityOccupationEmail(int communityID, string emailAddress, int debtorStudentID=0)
         {
-            string returnValue = CalnoNorDataAccessManager.UpdateCommunityTypeEmail(communityID, emailAddress, "occupation");
+            string returnValue = SynComPortDataAccessManager.UpdateCommunityTypeEmail(communityID, emailAddress, "occupation");
             if (returnValue.IIsNullOrEmpty())
                 ClearDebtorCommunityDetails(communityID, debtorStudentID);
             return returnValue;
@@ -638,12 +638,12 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable AllEmailsForCommunityMemeber(int CommunityID)
         {
-            return CalnoNorDataAccessManager.AllEmailsForCommunityMemeber(CommunityID);
+            return SynComPortDataAccessManager.AllEmailsForCommunityMemeber(CommunityID);
         }
 
         public static DataTable GetStudentParentContactsPrefs(int communityiD, int studentID)
         {
-            return CalnoNorDataAccessManager.GetStudentParentContactsPrefs(communityiD, studentID);
+            return SynComPortDataAccessManager.GetStudentParentContactsPrefs(communityiD, studentID);
 
 
 
@@ -660,7 +660,7 @@ namespace Renvivik.CalnoNor.Manager
             // recorded against the admin. Otherwise it is recorded against the logged-in user.
             var comUserid = CalnoNorSessionManager.Model.PersistantAdminID !=0 ? CalnoNorSessionManager.Model.PersistantAdminID :  CalnoNorSessionManager.Model.CurrentLoggedInUserID;
 
-            CalnoNorDataAccessManager.UpdateStudentParentContactPrefs(communityID, studentID, fileYear, phone, mobile, email, address, comUserid);
+            SynComPortDataAccessManager.UpdateStudentParentContactPrefs(communityID, studentID, fileYear, phone, mobile, email, address, comUserid);
 
         }
 
@@ -677,7 +677,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static DataTable GetSharedStudentParentContacts(int studentID, int fileYear, out bool cfgSameYearLevel, out bool cfgSameCampus, out bool cfgSameSubSchool)
         {
-            return CalnoNorDataAccessManager.GetSharedStudentParentContacts(studentID, fileYear, out cfgSameYearLevel, out cfgSameCampus, out cfgSameSubSchool);
+            return SynComPortDataAccessManager.GetSharedStudentParentContacts(studentID, fileYear, out cfgSameYearLevel, out cfgSameCampus, out cfgSameSubSchool);
         }
 
         /// <summary>
@@ -687,30 +687,30 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static DataTable GetCommunityAddressID(int commnityID)
         {
-            return CalnoNorDataAccessManager.GetCommunityAddressID(commnityID);
+            return SynComPortDataAccessManager.GetCommunityAddressID(commnityID);
         }
 
         public static DataTable GetCommunityMyDetails(int commnityID)
         {
-            return CalnoNorDataAccessManager.GetCommunityMyDetails(commnityID);
+            return SynComPortDataAccessManager.GetCommunityMyDetails(commnityID);
         }
 
     
 
         public static DataTable GetCommunityMyDetailsUnactionedChanges(int communityID)
         {
-            return CalnoNorDataAccessManager.GetCommunityMyDetailsUnactionedChanges(communityID);
+            return SynComPortDataAccessManager.GetCommunityMyDetailsUnactionedChanges(communityID);
         }
 
         public static string InsertActionMessageChangedDetails(int id, XElement changedValuesXML, int originatorID)
         {
-            return CalnoNorDataAccessManager.InsertActionMessageCommunityChangedDetails(id, changedValuesXML, originatorID);
+            return SynComPortDataAccessManager.InsertActionMessageCommunityChangedDetails(id, changedValuesXML, originatorID);
 
         }
 
         public static DataTable GetCommunityByIdamGUID(Guid idamGUID)
         {
-            return CalnoNorDataAccessManager.GetCommunityByIdamGUID(idamGUID);
+            return SynComPortDataAccessManager.GetCommunityByIdamGUID(idamGUID);
         }
 
         public static PortalGlobal.CommunityMemberTypes GetMemberTypeEnum(string memberTypeDescription)

@@ -53,7 +53,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static int GetDebtorID(int aUserID, bool aSpouseLookupFlag = false, bool NoIdIsFatal = false)
         {
-            int vDebtorID = CalnoNorDataAccessManager.GetDebtorID(aUserID);
+            int vDebtorID = SynComPortDataAccessManager.GetDebtorID(aUserID);
 
             // On the spouse pass, a spouse flagged primary-only may not act as the debtor, so the
             // found id is discarded.
@@ -103,7 +103,7 @@ namespace Renvivik.CalnoNor.Manager
             Dictionary<int, int> vValidDebidIDs = CacheManager.Get<Dictionary<int, int>>(vCacheKey);
             if (vValidDebidIDs == null)
             {
-                vValidDebidIDs = CalnoNorDataAccessManager.RunDatabaseFunction<int, int>(vParams, dbFunctions.fnrPORTAL_DebtorStudentValidDebtorIds, dbSchemas.Finance);
+                vValidDebidIDs = SynComPortDataAccessManager.RunDatabaseFunction<int, int>(vParams, dbFunctions.fnrPORTAL_DebtorStudentValidDebtorIds, dbSchemas.Finance);
                 CacheManager.Insert(vCacheKey, vValidDebidIDs, CacheScope.Session);
             }
 
@@ -145,7 +145,7 @@ namespace Renvivik.CalnoNor.Manager
             Dictionary<int, int> vStatementIDs = CacheManager.Get<Dictionary<int, int>>(vCacheKey);
             if (vStatementIDs == null)
             {
-                vStatementIDs = CalnoNorDataAccessManager.RunDatabaseFunction<int, int>(vParams, dbFunctions.fnrPORTAL_DebtorStudentValidStatementKeys, dbSchemas.Finance);
+                vStatementIDs = SynComPortDataAccessManager.RunDatabaseFunction<int, int>(vParams, dbFunctions.fnrPORTAL_DebtorStudentValidStatementKeys, dbSchemas.Finance);
                 CacheManager.Insert(vCacheKey, vStatementIDs, CacheScope.Session);
             }
 
@@ -162,7 +162,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static bool DebtorPrimOnlyFlag(int aUserID)
         {
-            return CalnoNorDataAccessManager.DebtorPrimOnlyFlag(aUserID);
+            return SynComPortDataAccessManager.DebtorPrimOnlyFlag(aUserID);
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace Renvivik.CalnoNor.Manager
             object vObj = CacheManager.Get(vKey);
             if (vObj == null)
             {
-                vTable = CalnoNorDataAccessManager.GetDebtorStudentOrSubLedgerDataTable(vDebtorCommunityID);
+                vTable = SynComPortDataAccessManager.GetDebtorStudentOrSubLedgerDataTable(vDebtorCommunityID);
                 CacheManager.Insert(vKey, vTable, CacheScope.Session);
             }
             else
@@ -225,7 +225,7 @@ namespace Renvivik.CalnoNor.Manager
                 if (vActiveFlag)
                 {
                     // Description if SUB ledger
-                    DataTable vTable = CalnoNorDataAccessManager.GetluDebtorSubLedgerDescriptionDataTable(aDebtorStudentID);
+                    DataTable vTable = SynComPortDataAccessManager.GetluDebtorSubLedgerDescriptionDataTable(aDebtorStudentID);
                     if (vTable.Rows.Count > 0)
                     {
                         vResult = vTable.Rows[0]["Description"].ToString();
@@ -240,22 +240,22 @@ namespace Renvivik.CalnoNor.Manager
 
         public static string GetDebtorStatementReportSuffix(int aDebtorStudentIDParam)
         {
-            return CalnoNorDataAccessManager.GetDebtorStatementReportSuffix(aDebtorStudentIDParam);
+            return SynComPortDataAccessManager.GetDebtorStatementReportSuffix(aDebtorStudentIDParam);
         }
 
         public static DataTable GetDebtorStatementControl(int statementNumber)
         {
-            return CalnoNorDataAccessManager.GetDebtorStatementControl(statementNumber);
+            return SynComPortDataAccessManager.GetDebtorStatementControl(statementNumber);
         }
 
         public static DataTable GetLastDebtorStatement(DebtorModel m)
         {
-            return CalnoNorDataAccessManager.GetLastDebtorStatement(m);
+            return SynComPortDataAccessManager.GetLastDebtorStatement(m);
         }
 
         public static DataTable GetLastVisibleDebtorStatement(DebtorModel m)
         {
-            return CalnoNorDataAccessManager.GetLastVisibleDebtorStatement(m);
+            return SynComPortDataAccessManager.GetLastVisibleDebtorStatement(m);
         }
 
 
@@ -268,7 +268,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // The logged-in user id is passed along, so the recipients returned depend on who is
             // asking, not only on the debtor pair.
-            return CalnoNorDataAccessManager.GetDebtorStatementRecipients(debtorID, debtorStudentID, LoginManager.GetUserID());
+            return SynComPortDataAccessManager.GetDebtorStatementRecipients(debtorID, debtorStudentID, LoginManager.GetUserID());
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace Renvivik.CalnoNor.Manager
                                             int? aDebtorID,
                                             int? aDebtorStudentID)
         {
-            return CalnoNorDataAccessManager.GetDebtorAutoTuition(aFileYear,
+            return SynComPortDataAccessManager.GetDebtorAutoTuition(aFileYear,
                                                 aFileSemester,
                                                 aPostingDate,
                                                 aPostingDescription,
@@ -342,7 +342,7 @@ namespace Renvivik.CalnoNor.Manager
         }
         public static void UpdateDebtorInstalmentFreq(int aDebtorID, int aDebtorStudentID, string aDebtorInstalmentFreq, out string aMessage)
         {
-            CalnoNorDataAccessManager.UpdateDebtorInstalmentFreq(aDebtorID, aDebtorStudentID, aDebtorInstalmentFreq, out aMessage);
+            SynComPortDataAccessManager.UpdateDebtorInstalmentFreq(aDebtorID, aDebtorStudentID, aDebtorInstalmentFreq, out aMessage);
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Renvivik.CalnoNor.Manager
             // every call.
             if (loResult.IIsNullOrEmpty())
             {
-                loResult = CalnoNorDataAccessManager.GetDebtorOverrideInstallmentFrequency(aDebtorId, aDebtorStudentID);
+                loResult = SynComPortDataAccessManager.GetDebtorOverrideInstallmentFrequency(aDebtorId, aDebtorStudentID);
                 if (loResult.IIsNullOrEmpty())
                 {
                     loResult = GetDefaultDebtorInstalmentsFrequency();
@@ -382,7 +382,7 @@ namespace Renvivik.CalnoNor.Manager
         public static DataTable GetCommunityDetails(int debtorID, int debtorStudentID)
         {
             // The result is cached per session, keyed on both debtorID and debtorStudentID.
-            var Func = new Func<DataTable>(delegate() { return CalnoNorDataAccessManager.GetDebtorCommunityDetails(debtorID, debtorStudentID); });
+            var Func = new Func<DataTable>(delegate() { return SynComPortDataAccessManager.GetDebtorCommunityDetails(debtorID, debtorStudentID); });
             return CacheManager.CacheMethodResult<DataTable>(
                 Func, CacheScope.Session, false, true, "DebtorManager", "GetCommunityDetails", debtorID.ToString(), debtorStudentID.ToString());
         }
@@ -431,7 +431,7 @@ namespace Renvivik.CalnoNor.Manager
                 return DateTime.Now.IToTimestamp();
             }
 
-            return CalnoNorDataAccessManager.GetDebtorNewCRN(debtorID, debtorStudentID);
+            return SynComPortDataAccessManager.GetDebtorNewCRN(debtorID, debtorStudentID);
         }
         #endregion
 
@@ -452,7 +452,7 @@ namespace Renvivik.CalnoNor.Manager
             // Always use maximum value to avoid errors.
             model.AutoPaymentSplitPercent = (decimal)vMaxVal;
 
-            return CalnoNorDataAccessManager.InsertDebtorPaymentMethodOnline(model);
+            return SynComPortDataAccessManager.InsertDebtorPaymentMethodOnline(model);
 
         }
 
@@ -461,7 +461,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static DataTable GetPaymentMethodOnline(int debtorID, int? debtorStudentID, int? paymentMethodSeq, bool showHiddenFlag, int? onlinePaymentMerchantsSeq, int debtorPaymentMethodsOnlineSeq)
         {
-            return CalnoNorDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
+            return SynComPortDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
                                                                             debtorStudentID,
                                                                             paymentMethodSeq,
                                                                             null,
@@ -477,7 +477,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetPaymentMethodDirectDebitOnline(int debtorID, int? debtorStudentID, int? onlinePaymentMerchantsSeq)
         {
-            return CalnoNorDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
+            return SynComPortDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
                                                                             debtorStudentID,
                                                                             null,
                                                                             "EFT",
@@ -493,7 +493,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetPaymentMethodCreditCardsOnline(int debtorID, int? debtorStudentID, int? onlinePaymentMerchantsSeq)
         {
-            DataTable vResult = CalnoNorDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
+            DataTable vResult = SynComPortDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
                                                                             debtorStudentID,
                                                                             null,
                                                                             "CARDBANK",
@@ -526,7 +526,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static DataTable GetPaymentMethodCreditCardsOnlineDistinct(int debtorID, int? debtorStudentID, int? onlinePaymentMerchantsSeq)
         {
-            return CalnoNorDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
+            return SynComPortDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
                                                                             debtorStudentID,
                                                                             null,
                                                                             "CARDBANK",
@@ -563,12 +563,12 @@ namespace Renvivik.CalnoNor.Manager
                 model.CreatedByID = vCommunityIDOwner;
             }
 
-            return CalnoNorDataAccessManager.UpdateDebtorPaymentMethodOnline(model);
+            return SynComPortDataAccessManager.UpdateDebtorPaymentMethodOnline(model);
         }
 
         public static string UpdatePaymentMethodCreditCardOnline(int debtorID, int debtorStudentID, int paymentMethodSeq, string crn, string cardRef, int expiryMonth, int expiryYear, string cardName, string cardType, string issuingBank)
         {
-            return CalnoNorDataAccessManager.UpdateDebtorPaymentMethodOnline(new DebtorPaymentMethodsOnlineModel()
+            return SynComPortDataAccessManager.UpdateDebtorPaymentMethodOnline(new DebtorPaymentMethodsOnlineModel()
             {
                 DebtorID = debtorID,
                 DebtorStudentID = debtorStudentID,
@@ -587,7 +587,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static string UpdatePaymentMethodDirectDebitOnline(int debtorID, int debtorStudentID, int paymentMethodSeq, string crn, string drawer, string bsbNumber, string accountNumber, string bankName, string branchName)
         {
-            return CalnoNorDataAccessManager.UpdateDebtorPaymentMethodOnline(new DebtorPaymentMethodsOnlineModel()
+            return SynComPortDataAccessManager.UpdateDebtorPaymentMethodOnline(new DebtorPaymentMethodsOnlineModel()
             {
                 DebtorID = debtorID,
                 DebtorStudentID = debtorStudentID,
@@ -614,14 +614,14 @@ namespace Renvivik.CalnoNor.Manager
         {
             int vModifiedByPortalID = PaymentManager.GetModifiedByPortalID();
 
-            CalnoNorDataAccessManager.DeleteDebtorPaymentMethodOnline(debtorPaymentMethodsOnlineSeq, debtorID, debtorStudentID, paymentMethodSeq, vModifiedByPortalID);
+            SynComPortDataAccessManager.DeleteDebtorPaymentMethodOnline(debtorPaymentMethodsOnlineSeq, debtorID, debtorStudentID, paymentMethodSeq, vModifiedByPortalID);
 
         }
 
         public static void SetPaymentMethodActive(int debtorID, int debtorStudentID, int paymentMethodSeq, string crn, int debtorActiveSeq)
         {
 
-            CalnoNorDataAccessManager.UpdateDebtorPaymentMethodOnlineActiveSeq(new DebtorPaymentMethodsOnlineModel
+            SynComPortDataAccessManager.UpdateDebtorPaymentMethodOnlineActiveSeq(new DebtorPaymentMethodsOnlineModel
             {
                 DebtorID = debtorID,
                 DebtorStudentID = debtorStudentID,
@@ -638,7 +638,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static void UpdateAllPaymentMethodInactive(int debtorID, int debtorStudentID)
         {
-            CalnoNorDataAccessManager.UpdateDebtorAllPaymentMethodInactive(new DebtorPaymentMethodsOnlineModel
+            SynComPortDataAccessManager.UpdateDebtorAllPaymentMethodInactive(new DebtorPaymentMethodsOnlineModel
             {
                 DebtorID = debtorID,
                 DebtorStudentID = debtorStudentID,
@@ -653,7 +653,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetDebtorBalance(int debtorID, int debtorStudentID)
         {
-            return CalnoNorDataAccessManager.GetDebtorBalance(debtorID, debtorStudentID);
+            return SynComPortDataAccessManager.GetDebtorBalance(debtorID, debtorStudentID);
         }
 
         /// <summary>
@@ -661,7 +661,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static string GetBPayReference(int debtorID, int debtorStudentID)
         {
-            DataTable vTable = CalnoNorDataAccessManager.GetDebtorBpayReference(debtorID, debtorStudentID);
+            DataTable vTable = SynComPortDataAccessManager.GetDebtorBpayReference(debtorID, debtorStudentID);
             if (vTable.Rows.Count > 0)
             {
                 return vTable.Rows[0]["BPAYReference"].IToString();
@@ -672,12 +672,12 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetDebtorVoluntaryContributions(int debtorID, int debtorStudentID)
         {
-            return CalnoNorDataAccessManager.GetDebtorVoluntaryContributions(debtorID, debtorStudentID);
+            return SynComPortDataAccessManager.GetDebtorVoluntaryContributions(debtorID, debtorStudentID);
         }
 
         public static bool GetFinanceConfigDebtorSubLedgerActiveFlag()
         {
-            return CalnoNorDataAccessManager.GetFinanceConfigDebtorSubLedgerActiveFlag();
+            return SynComPortDataAccessManager.GetFinanceConfigDebtorSubLedgerActiveFlag();
         }
     }
 }

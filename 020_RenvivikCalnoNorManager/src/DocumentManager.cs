@@ -17,7 +17,7 @@ namespace Renvivik.CalnoNor.Manager
 
         static string GetPortalEmailDocumentClassificationCode()
         {
-            return CalnoNorDataAccessManager.GetPortalEmailDocumentClassificationCode();
+            return SynComPortDataAccessManager.GetPortalEmailDocumentClassificationCode();
         }
 
 
@@ -42,28 +42,28 @@ namespace Renvivik.CalnoNor.Manager
 
             string vMailReference = ConfigManager.GetEmailSourceRef();
 
-            CalnoNorDataAccessManager.InsertDocument(aStudID, aUserID, aDescription, aEmailText, vImageData, "TXT", vClassificaionCode, vMailReference);
+            SynComPortDataAccessManager.InsertDocument(aStudID, aUserID, aDescription, aEmailText, vImageData, "TXT", vClassificaionCode, vMailReference);
 
         }
 
         public static DataTable GetPortalDocumentManagementDataTable(int communityID, string aDateRangeCode)
         {
-            return CalnoNorDataAccessManager.GetPortalDocumentManagementDataTable(CalnoNorSessionManager.Model.CurrentLoggedInUserID, communityID, aDateRangeCode);
+            return SynComPortDataAccessManager.GetPortalDocumentManagementDataTable(CalnoNorSessionManager.Model.CurrentLoggedInUserID, communityID, aDateRangeCode);
         }
 
         public static DataTable GetStudentReportsArchive(int studentReportsArchiveSeq)
         {
-            return CalnoNorDataAccessManager.GetStudentReportsArchive(studentReportsArchiveSeq);
+            return SynComPortDataAccessManager.GetStudentReportsArchive(studentReportsArchiveSeq);
         }
 
         public static DataTable GetDocumentBlobsDataTable(int atDocumentsSeq)
         {
-            return CalnoNorDataAccessManager.GetDocumentBlobsDatTable(atDocumentsSeq);
+            return SynComPortDataAccessManager.GetDocumentBlobsDatTable(atDocumentsSeq);
         }
 
         public static DataTable GetDocumentClassificationDataTable()
         {
-            return CalnoNorDataAccessManager.GetDocumentClassificationDataTable(CalnoNorSessionManager.Model.CurrentLoggedInUserID);
+            return SynComPortDataAccessManager.GetDocumentClassificationDataTable(CalnoNorSessionManager.Model.CurrentLoggedInUserID);
         }
     }
 }

@@ -252,7 +252,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             RenvivikEmailMessage smtpMsg = new RenvivikEmailMessage();
 
-            DataRow row = CalnoNorDataAccessManager.GetExcursionConfirmationTemplateData(approverID, attendeeID, eventSeq);
+            DataRow row = SynComPortDataAccessManager.GetExcursionConfirmationTemplateData(approverID, attendeeID, eventSeq);
 
             StringBuilder sb = new StringBuilder((ConfigManager.GetConfigValue("CommunityPortal|Email|Excursion|ConsentConfirmation|Subject", "")).IToString());
             sb.Replace("{NameExternal}", row["AttendeeNameExternal"].IToString());

@@ -58,28 +58,28 @@ namespace Renvivik.CalnoNor.Manager
         {
             // The finance database code is looked up only when the payments live update flag is
             // on; otherwise an empty string is passed and the data layer gets no finance database.
-            string financeDatabaseCode = ConfigManager.GetPaymentsLiveUpdateFlag() ? CalnoNorDataAccessManager.GetFinanceDatabaseCode(ConfigManager.GetDatabaseNameFinance(), ConfigManager.GetDatabaseSchemaFinance()) : string.Empty;
-            return CalnoNorDataAccessManager.GetEvents(id, fromDate, toDate, eventStatus, includeChildren, onlinePaymentOptionLevelTwoSeq, financeDatabaseCode, refPaymentTypeCode, eventsSeq, isExcursion);
+            string financeDatabaseCode = ConfigManager.GetPaymentsLiveUpdateFlag() ? SynComPortDataAccessManager.GetFinanceDatabaseCode(ConfigManager.GetDatabaseNameFinance(), ConfigManager.GetDatabaseSchemaFinance()) : string.Empty;
+            return SynComPortDataAccessManager.GetEvents(id, fromDate, toDate, eventStatus, includeChildren, onlinePaymentOptionLevelTwoSeq, financeDatabaseCode, refPaymentTypeCode, eventsSeq, isExcursion);
         }
 
         public static DataTable GetEventDetail(int eventsSeq)
         {
-            return CalnoNorDataAccessManager.GetEventDetail(eventsSeq);
+            return SynComPortDataAccessManager.GetEventDetail(eventsSeq);
         }
 
         public static DataTable GetCurrentAttendeeAttributes(int eventSeq, int communityID, string attributeTypeIn, bool pastAttendeeFlag = false)
         {
-            return CalnoNorDataAccessManager.GetEventCurrentAttributes(eventSeq, communityID, attributeTypeIn, pastAttendeeFlag);
+            return SynComPortDataAccessManager.GetEventCurrentAttributes(eventSeq, communityID, attributeTypeIn, pastAttendeeFlag);
         }
 
         public static void UpdateCurrentAttendeeDetail(EventCommunityAttendeeCurrentModel currentAttendee)
         {
-            CalnoNorDataAccessManager.UpdateEventCurrentAttendeeDetail(currentAttendee);
+            SynComPortDataAccessManager.UpdateEventCurrentAttendeeDetail(currentAttendee);
         }
 
         public static void UpdateCurrentAttribute(EventCommunityAttributeCurrentModel currentAttribute)
         {
-            CalnoNorDataAccessManager.UpdateEventCurrentAttendeeAttribute(currentAttribute);
+            SynComPortDataAccessManager.UpdateEventCurrentAttendeeAttribute(currentAttribute);
         }
 
         /// <summary>
@@ -257,17 +257,17 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetTicketsAvailable(int eventsSeq)
         {
-            return CalnoNorDataAccessManager.GetEventTicketsAvailable(eventsSeq);
+            return SynComPortDataAccessManager.GetEventTicketsAvailable(eventsSeq);
         }
 
         public static int AddTicketsReserveAllocation(int eventsSeq, int quantity)
         {
-            return CalnoNorDataAccessManager.AddEventTicketsReserveAllocation(eventsSeq, quantity);
+            return SynComPortDataAccessManager.AddEventTicketsReserveAllocation(eventsSeq, quantity);
         }
 
         public static DataTable GetTicketReservedDetail(int communityEventsTicketsSeq, int eventsSeq)
         {
-            return CalnoNorDataAccessManager.GetEventTicketsReservedDetail(communityEventsTicketsSeq, eventsSeq);
+            return SynComPortDataAccessManager.GetEventTicketsReservedDetail(communityEventsTicketsSeq, eventsSeq);
         }
 
         /// <summary>
@@ -304,21 +304,21 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static void ClearTicketsReserved(int communityEventsTicketsSeq, int eventsSeq)
         {
-            CalnoNorDataAccessManager.UpdateEventTicketsReservedDetail(communityEventsTicketsSeq, eventsSeq, 0, DateTime.Now, null, null);
+            SynComPortDataAccessManager.UpdateEventTicketsReservedDetail(communityEventsTicketsSeq, eventsSeq, 0, DateTime.Now, null, null);
         }
 
         public static void UpdateTicketsReservedDetailAsPaid(int communityEventsTicketsSeq, int eventsSeq, int quantity)
         {
             // Stores the paid quantity with the current local time in the second date slot, unlike
             // the clear call, which uses the first slot.
-            CalnoNorDataAccessManager.UpdateEventTicketsReservedDetail(communityEventsTicketsSeq, eventsSeq, quantity, null, DateTime.Now, null);
+            SynComPortDataAccessManager.UpdateEventTicketsReservedDetail(communityEventsTicketsSeq, eventsSeq, quantity, null, DateTime.Now, null);
         }
 
         public static DataTable GetEventLocationDetails(int eventsSeq)
         {
             // The location table is read by position, so the fourth result set of this procedure
             // must stay the location data.
-            var ds = CalnoNorDataAccessManager.GetExcursionDetailsPortal(0, eventsSeq);
+            var ds = SynComPortDataAccessManager.GetExcursionDetailsPortal(0, eventsSeq);
 
             ds.Tables[3].TableName = "Location";
             return ds.Tables[3];

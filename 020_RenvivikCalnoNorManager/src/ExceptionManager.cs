@@ -108,12 +108,12 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="userAgent"></param>
         public static void AddExceptionLog(string url, Exception aException, int userID, string userAgent, bool callbackFlag)
         {
-            CalnoNorDataAccessManager.AddExceptionLog(url, aException, userID, userAgent, callbackFlag);
+            SynComPortDataAccessManager.AddExceptionLog(url, aException, userID, userAgent, callbackFlag);
         }
 
         public static void AddExceptionLog(string url, string message, string stackTrace, int userID, string userAgent, bool callbackFlag, bool isSAML = false)
         {
-            CalnoNorDataAccessManager.AddExceptionLog(url, message, stackTrace, userID, userAgent, callbackFlag, QUATAVIOApplication.NonApplicable.ToString(), QUATAVIOApplication.NonApplicable, isSAML: isSAML);
+            SynComPortDataAccessManager.AddExceptionLog(url, message, stackTrace, userID, userAgent, callbackFlag, QUATAVIOApplication.NonApplicable.ToString(), QUATAVIOApplication.NonApplicable, isSAML: isSAML);
         }
 
         /// <summary>
@@ -125,12 +125,12 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="userAgent"></param>
         public static void AddExceptionLog(string url, string message, int userID, string userAgent, bool callbackFlag)
         {
-            CalnoNorDataAccessManager.AddExceptionLog(url, message, userID, userAgent, callbackFlag, QUATAVIOApplication.NonApplicable.ToString(), QUATAVIOApplication.NonApplicable);
+            SynComPortDataAccessManager.AddExceptionLog(url, message, userID, userAgent, callbackFlag, QUATAVIOApplication.NonApplicable.ToString(), QUATAVIOApplication.NonApplicable);
         }
 
         public static DataTable GetPortalExceptionLog(string url, string message, string stackTrace, int userID, string userAgent, bool callbackFlag)
         {
-            return CalnoNorDataAccessManager.GetPortalExceptionLog(url, message, stackTrace, userID, userAgent, callbackFlag);
+            return SynComPortDataAccessManager.GetPortalExceptionLog(url, message, stackTrace, userID, userAgent, callbackFlag);
         }
 
         public static string ReturnPageExDetails()

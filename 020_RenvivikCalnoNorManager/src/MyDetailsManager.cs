@@ -81,7 +81,7 @@ namespace Renvivik.CalnoNor.Manager
             // and queries again.
             if (col_prefix.IIsNullOrEmpty())
             {
-                col_prefix = CalnoNorDataAccessManager.GetMyDetailsPendingValuePrefix();
+                col_prefix = SynComPortDataAccessManager.GetMyDetailsPendingValuePrefix();
                 CacheManager.Insert(_col_prefix_cachekey, col_prefix, CacheScope.Application);
             }
             return col_prefix;
@@ -94,7 +94,7 @@ namespace Renvivik.CalnoNor.Manager
             col_prefix = (string)CacheManager.Get(_col_prefix_cachekey);
             if (col_prefix.IIsNullOrEmpty())
             {
-                col_prefix = CalnoNorDataAccessManager.GetMyDetailsDatabaseValuePrefix();
+                col_prefix = SynComPortDataAccessManager.GetMyDetailsDatabaseValuePrefix();
                 CacheManager.Insert(_col_prefix_cachekey, col_prefix, CacheScope.Application);
             }
             return col_prefix;
@@ -519,11 +519,11 @@ namespace Renvivik.CalnoNor.Manager
             m.ModifiedBy = (adminID != 0) ? adminID : CalnoNorSessionManager.Model.CurrentLoggedInUserID;
             if (m.ConfirmedBy != m.ModifiedBy)
                 m.ManualReason = "Impersonation";
-            CalnoNorDataAccessManager.InsertMyDetailsConfirmation(m);
+            SynComPortDataAccessManager.InsertMyDetailsConfirmation(m);
         }
         public static DataTable GetConfirmationDetails(int id)
         {
-            return CalnoNorDataAccessManager.GetConfirmationDetails(id);
+            return SynComPortDataAccessManager.GetConfirmationDetails(id);
         }
         #endregion
     }

@@ -22,14 +22,14 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static DataSet GetObjectBookingsMaster(int? bookedById, int? objectNumber, DateTime? dateFrom, DateTime? dateTo, DateTime? bookingDate, string objectTypesSeqCsv, string objectTypeCategoryCodeCsv, string objectBookingStatusCsv, int? objectBookingsMasterSeq, bool ignoreObjectBookingStatusFlag, bool showUnallocatedBookingsOnlyFlag, bool ignoreObjectBookingWithoutMasterFlag)
         {
-            return CalnoNorDataAccessManager.GetObjectBookingsMaster(bookedById, objectNumber, dateFrom, dateTo, bookingDate, objectTypesSeqCsv, objectTypeCategoryCodeCsv, objectBookingStatusCsv, objectBookingsMasterSeq, ignoreObjectBookingStatusFlag, showUnallocatedBookingsOnlyFlag, ignoreObjectBookingWithoutMasterFlag);
+            return SynComPortDataAccessManager.GetObjectBookingsMaster(bookedById, objectNumber, dateFrom, dateTo, bookingDate, objectTypesSeqCsv, objectTypeCategoryCodeCsv, objectBookingStatusCsv, objectBookingsMasterSeq, ignoreObjectBookingStatusFlag, showUnallocatedBookingsOnlyFlag, ignoreObjectBookingWithoutMasterFlag);
         }
         /// <summary>
         /// Returns the member rows of one group booking, taken from the data layer.
         /// </summary>
         public static DataTable GetObjectBookingsMasterMembers(int ObjectBookingsMasterSeq)
         {
-            return CalnoNorDataAccessManager.GetObjectBookingsMasterMembers(ObjectBookingsMasterSeq);
+            return SynComPortDataAccessManager.GetObjectBookingsMasterMembers(ObjectBookingsMasterSeq);
         }
         /// <summary>
         /// Adds one member row to a group booking. Nullable values and the row number are forwarded
@@ -37,7 +37,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static void InsertObjectBookingsMasterMembers(int? aObjectBookingsMasterSeq, int? aObjectBookingsSeq, int? aID, string aSurname, string aGiven1, string aTitle, string aGender, DateTime? aBirthDate, string aComment, int aRowNumber)
         {
-            CalnoNorDataAccessManager.InsertObjectBookingsMasterMembers(aObjectBookingsMasterSeq, aObjectBookingsSeq, aID, aSurname, aGiven1, aTitle, aGender, aBirthDate, aComment, aRowNumber);
+            SynComPortDataAccessManager.InsertObjectBookingsMasterMembers(aObjectBookingsMasterSeq, aObjectBookingsSeq, aID, aSurname, aGiven1, aTitle, aGender, aBirthDate, aComment, aRowNumber);
         }
     }
 }

@@ -21,45 +21,45 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetPTIInterviewSessionsDataTable(string cycleCode)
         {
-            return CalnoNorDataAccessManager.GetPTIInterviewSessionsDataTable(cycleCode);
+            return SynComPortDataAccessManager.GetPTIInterviewSessionsDataTable(cycleCode);
         }
 
         public static DataTable GetPTIInterviewsDataTable(int ptiSessionSeq, int studentID, int contactID)
         {
-            return CalnoNorDataAccessManager.GetPTIInterviewsDataTable(ptiSessionSeq, studentID, contactID);
+            return SynComPortDataAccessManager.GetPTIInterviewsDataTable(ptiSessionSeq, studentID, contactID);
         }
 
         public static DataTable GetPTICyclesForContactDataTable(int studentID, int fileYear, DateTime startDate)
         {
-            return CalnoNorDataAccessManager.GetPTICyclesForContactDataTable(studentID, fileYear, startDate);
+            return SynComPortDataAccessManager.GetPTICyclesForContactDataTable(studentID, fileYear, startDate);
         }
 
         public static DataTable GetPTInterviewContactScheduleDataTable(string ptiCycleCode, int studentID, int contactID)
         {
-            return CalnoNorDataAccessManager.GetPTInterviewContactScheduleDataTable(ptiCycleCode, studentID, contactID);
+            return SynComPortDataAccessManager.GetPTInterviewContactScheduleDataTable(ptiCycleCode, studentID, contactID);
         }
 
 
         public static string GetPTInterviewClashMessage(int slotSeq, int staffID, int contactID, int id, out int clashSeq)
         {
-            return CalnoNorDataAccessManager.GetPTInterviewClashMessage(slotSeq, staffID, contactID, id, out clashSeq);
+            return SynComPortDataAccessManager.GetPTInterviewClashMessage(slotSeq, staffID, contactID, id, out clashSeq);
         }
 
         public static string InsertAppointment(int slotSeq, int staffID, int contactID, int studentID)
         {
-            return CalnoNorDataAccessManager.InsertAppointment(slotSeq, staffID, contactID, studentID);
+            return SynComPortDataAccessManager.InsertAppointment(slotSeq, staffID, contactID, studentID);
         }
 
         public static void DeleteAppointment(int slotSeq, int staffID)
         {
-            CalnoNorDataAccessManager.DeleteAppointment(slotSeq, staffID);
+            SynComPortDataAccessManager.DeleteAppointment(slotSeq, staffID);
         }
 
         public static string CheckForSameClashes(int sesSlotSeq, int staffID)
         {
             string dbMessage = string.Empty;
 
-            if (CalnoNorDataAccessManager.CheckForSameClashes(sesSlotSeq, staffID).Rows.Count > 0)
+            if (SynComPortDataAccessManager.CheckForSameClashes(sesSlotSeq, staffID).Rows.Count > 0)
             {
                 dbMessage = ConfigManager.GetPTIAnotherUserHasAlteredTimeSlotPleaseRefreshMessage();
             }
@@ -73,7 +73,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             int returnValue = -1;
 
-            DataTable dt = CalnoNorDataAccessManager.GetTimeBookedDataTable(contactID, slotSeq);
+            DataTable dt = SynComPortDataAccessManager.GetTimeBookedDataTable(contactID, slotSeq);
 
             if (dt.Rows.Count > 0)
                 returnValue = Convert.ToInt32(dt.Rows[0]["StaffID"]);
@@ -83,7 +83,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static int GetCycCount(int studentID, int fileYear, DateTime startDate)
         {
-            return CalnoNorDataAccessManager.GetCycCount(studentID, fileYear, startDate).Rows.Count;
+            return SynComPortDataAccessManager.GetCycCount(studentID, fileYear, startDate).Rows.Count;
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static DateTime GetTimeByPTISeq(int ptiSessionSlotSeq, int ptiSessionSeq)
         {
-            DataTable dt = CalnoNorDataAccessManager.GetPTInterviewSessionSlotsDataTable(ptiSessionSlotSeq, ptiSessionSeq);
+            DataTable dt = SynComPortDataAccessManager.GetPTInterviewSessionSlotsDataTable(ptiSessionSlotSeq, ptiSessionSeq);
             DateTime returnValue = DateTime.MinValue;
             if (dt.Rows.Count > 0)
             {
@@ -107,7 +107,7 @@ namespace Renvivik.CalnoNor.Manager
         public static int GetPTIInterviewStaffSlotDataTable(int ptiSessionSlotSeq, int staffID)
         {
             int returnValue = 0;
-            DataTable dt = CalnoNorDataAccessManager.GetPTIInterviewStaffSlotDataTable(ptiSessionSlotSeq, staffID);
+            DataTable dt = SynComPortDataAccessManager.GetPTIInterviewStaffSlotDataTable(ptiSessionSlotSeq, staffID);
             if (dt.Rows.Count > 0)
             {
                 returnValue = Convert.ToInt32(dt.Rows[0]["ID"]);

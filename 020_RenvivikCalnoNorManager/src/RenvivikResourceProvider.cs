@@ -188,7 +188,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             Dictionary<string, string> resources = new Dictionary<string, string>();
 
-            DataTable locDB = CalnoNorDataAccessManager.GetLocalisationResources(cultureName, true);
+            DataTable locDB = SynComPortDataAccessManager.GetLocalisationResources(cultureName, true);
 
             foreach (DataRow locRow in locDB.Rows)
             {

@@ -408,14 +408,14 @@ namespace Renvivik.CalnoNor.Manager
             CacheManager.CacheMethodResult<DataTable>(
                 () =>
                 {
-                    return CalnoNorDataAccessManager.GetYearLevelVisibility();
+                    return SynComPortDataAccessManager.GetYearLevelVisibility();
                 },
                 CacheScope.Application, false, "SideMenuManager", "YearLevelVisiblity");
         }
 
         public static bool UpdateYearLevelVisibility(string PageUrl, string YearLevelList, bool PageFilterEnabled)
         {
-            return CalnoNorDataAccessManager.UpdateYearLevelVisibility(PageUrl, YearLevelList, PageFilterEnabled);
+            return SynComPortDataAccessManager.UpdateYearLevelVisibility(PageUrl, YearLevelList, PageFilterEnabled);
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace Renvivik.CalnoNor.Manager
             CacheManager.CacheMethodResult<DataTable>(
                 () =>
                 {
-                    return CalnoNorDataAccessManager.GetSideMenuCommunityType();
+                    return SynComPortDataAccessManager.GetSideMenuCommunityType();
                 },
                 CacheScope.Application, false, "SideMenuManager", "GetSideMenuCommunityTypes");
         }
@@ -470,7 +470,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static string GetPageSideMenuConfig(PortalTabsEnum pageEnum)
         {
-            DataTable dt = CalnoNorDataAccessManager.GetSideMenuCommunityType(pageEnum);
+            DataTable dt = SynComPortDataAccessManager.GetSideMenuCommunityType(pageEnum);
 
             // "A" (all members) is the default when the page has no rows, has no row for this page
             // name, or has a null Value.

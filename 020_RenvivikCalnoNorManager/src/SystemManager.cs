@@ -27,7 +27,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // Cached per session and keyed by user ID, so changes to the message rows are not seen
             // until the session cache entry is gone.
-            return CacheManager.CacheMethodResult(() => { return CalnoNorDataAccessManager.GetSystemMessages(); }
+            return CacheManager.CacheMethodResult(() => { return SynComPortDataAccessManager.GetSystemMessages(); }
                                             , CacheScope.Session
                                             , false
                                             , "SystemManager", "GetSystemMessages", CalnoNorSessionManager.Model.CurrentLoggedInUserID.IToString());
@@ -157,7 +157,7 @@ namespace Renvivik.CalnoNor.Manager
             bool overRideOn = ForcedMaintenanceMode();
             if (!overRideOn)
             {
-                DataTable dt = CalnoNorDataAccessManager.GetSystemMessages();
+                DataTable dt = SynComPortDataAccessManager.GetSystemMessages();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     try
@@ -189,7 +189,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             bool warning = false;
 
-            DataTable dt = CalnoNorDataAccessManager.GetSystemMessages();
+            DataTable dt = SynComPortDataAccessManager.GetSystemMessages();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 try
@@ -383,19 +383,19 @@ namespace Renvivik.CalnoNor.Manager
 
         public static void InsertMessage(string aProgramCode, string aMessage, string aResponse, string aTraceType)
         {
-            CalnoNorDataAccessManager.InsertMessage(aProgramCode, aMessage, aResponse, aTraceType);
+            SynComPortDataAccessManager.InsertMessage(aProgramCode, aMessage, aResponse, aTraceType);
         }
 
         public static void InsertMessage(System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, object>> inputParams)
         {
-            CalnoNorDataAccessManager.InsertMessage(inputParams);
+            SynComPortDataAccessManager.InsertMessage(inputParams);
         }
         #endregion
 
         #region RUN Procedures
         public static DataTable RunStoredProc(string aProcName, System.Collections.Generic.Dictionary<string, object> aParamInputValuePairs, bool aReturnDataTable)
         {
-            return CalnoNorDataAccessManager.RunStoredProc(aProcName, aParamInputValuePairs, aReturnDataTable);
+            return SynComPortDataAccessManager.RunStoredProc(aProcName, aParamInputValuePairs, aReturnDataTable);
         }
         #endregion
 

@@ -19,7 +19,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // The ref values are written by the data layer; callers should pass initialised
             // variables and read them after the call.
-            CalnoNorDataAccessManager.GetStudentTimetableGroup(aStudentID, aFileYear
+            SynComPortDataAccessManager.GetStudentTimetableGroup(aStudentID, aFileYear
                                                       ,ref aTimetableGroup
                                                       ,ref aDescription
                                                       ,ref aCycleDays
@@ -32,7 +32,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // Pass-through with the same arguments; filtering by year, semester and type is done
             // in the data layer.
-            return CalnoNorDataAccessManager.GetTimetableWeeklyDataTable(studentID, fileYear, fileSemester, fileType);
+            return SynComPortDataAccessManager.GetTimetableWeeklyDataTable(studentID, fileYear, fileSemester, fileType);
         }
 
 

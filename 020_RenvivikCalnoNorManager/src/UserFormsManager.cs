@@ -33,12 +33,12 @@ namespace Renvivik.CalnoNor.Manager
         #region UserForms
         public static DataTable ReturnUserFormDataRow(int configResourcesSeq)
         {
-            return CalnoNorDataAccessManager.GetUserFormDataTable(configResourcesSeq, "", "ComPortuserForm");
+            return SynComPortDataAccessManager.GetUserFormDataTable(configResourcesSeq, "", "ComPortuserForm");
         }
 
         public static DataTable ReturnUserFormDataTable()
         {
-            return CalnoNorDataAccessManager.GetCommunityPortalUserForms();
+            return SynComPortDataAccessManager.GetCommunityPortalUserForms();
         }
 
         public static string GenerateUserControlFilePath(int configResourcesSeq, string code)
@@ -50,7 +50,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static void SaveUserControl()
         {
-            DataTable dataTable = CalnoNorDataAccessManager.GetCommunityPortalUserForms();
+            DataTable dataTable = SynComPortDataAccessManager.GetCommunityPortalUserForms();
             foreach (DataRow dataRow in dataTable.Rows)
             {
                 // Casts throw if Resource1 or either source column is DBNull.
@@ -64,7 +64,7 @@ namespace Renvivik.CalnoNor.Manager
         public static void SaveUserControl(int configResourcesSeq)
         {
 
-            DataTable dataTable = CalnoNorDataAccessManager.GetUserFormDataTable(configResourcesSeq, "", "ComPortuserForm");
+            DataTable dataTable = SynComPortDataAccessManager.GetUserFormDataTable(configResourcesSeq, "", "ComPortuserForm");
             if (dataTable.Rows.Count > 0)
             {
                 string code = WebUserFormManager.GenerateControlName(configResourcesSeq
@@ -77,20 +77,20 @@ namespace Renvivik.CalnoNor.Manager
         {
             get
             {
-                return CalnoNorDataAccessManager.UserFromsReturnConnectionString;
+                return SynComPortDataAccessManager.UserFromsReturnConnectionString;
             }
         }
 
         public static string ReturnUserFromsConnectionString(RenvivikCommon.DatabaseType dbType)
         {
-            return CalnoNorDataAccessManager.ReturnUserFromsConnectionString(dbType);
+            return SynComPortDataAccessManager.ReturnUserFromsConnectionString(dbType);
         }
 
         #endregion
         #region RUN Queries
         public static DataTable RunGeneralQuery(string aSQLQuery, System.Collections.Generic.Dictionary<string, object> paramInputValuePairs)
         {
-            return CalnoNorDataAccessManager.RunGeneralQuery(aSQLQuery, paramInputValuePairs);
+            return SynComPortDataAccessManager.RunGeneralQuery(aSQLQuery, paramInputValuePairs);
         }
         #endregion
 
@@ -98,7 +98,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable RunStoredProc(string aProcName, System.Collections.Generic.Dictionary<string, object> aParamInputValuePairs, bool aReturnDataTable)
         {
-            return CalnoNorDataAccessManager.RunStoredProc(aProcName, aParamInputValuePairs, aReturnDataTable);
+            return SynComPortDataAccessManager.RunStoredProc(aProcName, aParamInputValuePairs, aReturnDataTable);
         }
         #endregion
 
@@ -176,7 +176,7 @@ namespace Renvivik.CalnoNor.Manager
             string userPocName, 
             Dictionary<string, object> ParamInputValuePairs)
         {
-			return CalnoNorDataAccessManager.RunUserProcWithParams(userPocName,ParamInputValuePairs);
+			return SynComPortDataAccessManager.RunUserProcWithParams(userPocName,ParamInputValuePairs);
 
 		}
 		#endregion

@@ -25,21 +25,13 @@ namespace DevExpress.DirectX {
 	/// </summary>
 	public abstract class ComWrapperBase : IDisposable {
 		int refCount = 1;
-		GCHandle selfHandle;
-		protected ComWrapperBase() {
-			selfHandle = GCHandle.Alloc(this, GCHandleType.Weak);
-		}
-		internal IntPtr Handle { get { return GCHandle.ToIntPtr(selfHandle); } }
 		public int AddRef() {
 			return ++refCount;
 		}
 		public int Release() {
 			int count = --refCount;
-			if(count == 0) {
+			if(count == 0)
 				FreeResources();
-				if(selfHandle.IsAllocated)
-					selfHandle.Free();
-			}
 			return count;
 		}
 		protected IntPtr QueryInterface<T>() {
@@ -52,6 +44,9 @@ namespace DevExpress.DirectX {
 		}
 	}
 	public static class ComWrapperHelper {
+		/// <summary>
+		/// The managed object behind a pointer native code handed back (a GCHandle of the object).
+		/// </summary>
 		public static T FromIntPtr<T>(IntPtr thisPtr) where T : class {
 			return GCHandle.FromIntPtr(thisPtr).Target as T;
 		}

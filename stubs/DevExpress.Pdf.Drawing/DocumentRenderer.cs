@@ -39,11 +39,6 @@ namespace DevExpress.Pdf.Drawing {
 		public void RenderPage(PdfDocumentState documentState, int pageIndex, Graphics graphics, PointF location, float scale, IPdfViewerController viewerController,
 			Color selectionColor, float dpiScale) {
 		}
-		protected void RaiseInvalidatePage(int pageIndex) {
-			EventHandler<PdfInvalidatePageEventArgs> handler = InvalidatePage;
-			if(handler != null)
-				handler(this, new PdfInvalidatePageEventArgs(pageIndex));
-		}
 		protected abstract void RenderInteractiveLayer(PdfPagePrintingInfo info, Graphics graphics, PdfRgbaColor actualHighlightColor, IPdfViewerController viewerController);
 		protected abstract void RenderToBitmap(PdfPagePrintingInfo info, Bitmap destinationBitmap);
 		protected abstract void RenderPageContent(PdfPageRenderingInfo rendereringInfo, IPdfViewerController controller);

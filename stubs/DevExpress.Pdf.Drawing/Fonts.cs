@@ -10,6 +10,7 @@ using DevExpress.Pdf.Native;
 namespace DevExpress.Pdf.Drawing {
 	/// <summary>
 	/// Fonts registered for drawing, and the temp folder their files go to (made on first use, removed on Dispose).
+	/// Plain stand-in: registrations stay with their registrators, so Delete and Clear have nothing to drop here.
 	/// </summary>
 	public class PdfFontStorage : IDisposable {
 		string fontFolderName;

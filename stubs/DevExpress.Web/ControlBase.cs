@@ -127,7 +127,6 @@ namespace DevExpress.Web {
 		public bool IsVisible() { Control c = this; while(c != null) { if(!c.Visible) return false; c = c.Parent; } return true; }
 		protected bool IsMvcRender() { return false; }
 		public virtual bool IsClientSideAPIEnabled() { return EnableClientSideAPI || !string.IsNullOrEmpty(ClientInstanceName); }
-		protected internal bool IsRightToLeftInternal() { return RightToLeft == DefaultBoolean.True; }
 		bool IWebControlObject.IsDesignMode() { return DesignMode; }
 		bool IWebControlObject.IsLoading() { return !ChildControlsCreated; }
 		bool IWebControlObject.IsRendering() { return false; }

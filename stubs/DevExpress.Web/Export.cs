@@ -37,7 +37,34 @@ namespace DevExpress.DalratraPrinting {
 	public interface IPrintingSystem { }
 	public interface ILink { }
 	public interface IBrickGraphics { }
-	public class PrintingSystemBase : IPrintingSystem, IDisposable { public void Dispose() { } }
+	/// <summary>Holds a document as a header and rows of text; exports it plainly (xls/xlsx as an HTML table,
+	/// pdf as text lines, rtf as a text table; docx is not available).</summary>
+	public class PrintingSystemBase : IPrintingSystem, IDisposable {
+		IList<string> headers = new List<string>();
+		IEnumerable<IList<string>> rows = new List<IList<string>>();
+		public object Document { get { return this; } }
+		public void SetContent(IList<string> headers, IEnumerable<IList<string>> rows) { this.headers = headers; this.rows = rows; }
+		public void ExportToPdf(Stream stream) { DevExpress.Web.PlainExport.WritePdf(stream, headers, rows); }
+		public void ExportToPdf(Stream stream, PdfExportOptions options) { ExportToPdf(stream); }
+		public void ExportToXls(Stream stream) { DevExpress.Web.PlainExport.WriteXls(stream, headers, rows, null); }
+		public void ExportToXls(Stream stream, XlsExportOptions options) { DevExpress.Web.PlainExport.WriteXls(stream, headers, rows, options == null ? null : options.SheetName); }
+		public void ExportToXlsx(Stream stream) { ExportToXls(stream); }
+		public void ExportToXlsx(Stream stream, XlsxExportOptions options) { ExportToXls(stream, options); }
+		public void ExportToCsv(Stream stream) { DevExpress.Web.PlainExport.WriteCsv(stream, headers, rows, ","); }
+		public void ExportToRtf(Stream stream) {
+			var w = new StreamWriter(stream, Encoding.ASCII);
+			Func<string, string> esc = t => string.Concat((t ?? "").Select(ch => ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch > 127 ? "\\u" + (int)ch + "?" : ch.ToString()));
+			w.Write("{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}\\f0\\fs18 ");
+			w.Write(esc(string.Join("\t", headers)) + "\\par ");
+			foreach(var r in rows) w.Write(esc(string.Join("\t", r)) + "\\par ");
+			w.Write("}");
+			w.Flush();
+		}
+		public void ExportToRtf(Stream stream, RtfExportOptions options) { ExportToRtf(stream); }
+		public void ExportToDocx(Stream stream) { throw new NotSupportedException("DOCX export is not available in this build."); }
+		public void ExportToDocx(Stream stream, DocxExportOptions options) { ExportToDocx(stream); }
+		public void Dispose() { }
+	}
 }
 namespace DevExpress.Web {
 	using DevExpress.DalratraPrinting;

@@ -344,6 +344,9 @@ namespace DevExpress.Web.Data {
 		public OrderedDictionary Keys { get; private set; }
 		public OrderedDictionary Values { get; private set; }
 	}
+	public delegate void ASPxDataInsertingEventHandler(object sender, ASPxDataInsertingEventArgs e);
+	public delegate void ASPxDataUpdatingEventHandler(object sender, ASPxDataUpdatingEventArgs e);
+	public delegate void ASPxDataDeletingEventHandler(object sender, ASPxDataDeletingEventArgs e);
 	public class ASPxDataInsertedEventArgs : EventArgs { public ASPxDataInsertedEventArgs(int affected, Exception e) { AffectedRecords = affected; Exception = e; } public int AffectedRecords { get; private set; } public Exception Exception { get; private set; } public bool ExceptionHandled { get; set; } }
 	public class ASPxDataUpdatedEventArgs : ASPxDataInsertedEventArgs { public ASPxDataUpdatedEventArgs(int affected, Exception e) : base(affected, e) { } }
 	public class ASPxDataDeletedEventArgs : ASPxDataInsertedEventArgs { public ASPxDataDeletedEventArgs(int affected, Exception e) : base(affected, e) { } }

@@ -25,7 +25,6 @@ namespace DevExpress.Web {
 	public enum ColumnFilterMode { Value, DisplayText }
 	public enum AutoFilterCondition { Default, BeginsWith, EndsWith, Contains, DoesNotContain, Equals, Less, LessOrEqual, Greater, GreaterOrEqual, NotEqual, Like }
 	public enum GridHeaderFilterMode { Default, List, CheckedList, DateRangeCalendar, DateRangePicker }
-	public enum GridLines { None, Horizontal, Vertical, Both }
 
 	public class GridViewColumn : WebColumnBase {
 		readonly AppearanceStyle headerStyle = new AppearanceStyle(), cellStyle = new AppearanceStyle(), footerCellStyle = new AppearanceStyle(), groupFooterCellStyle = new AppearanceStyle();

@@ -19,6 +19,10 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 		protected Image MenuImage { get; private set; }
 		protected Table EditorTable { get; private set; }
 		static readonly string accessibleFilterRowButtonID = "AFRB";
+		protected override bool BorderLeftVisible { get { return GetBorderLeftVisibleCore(Column); } }
+		protected override bool BorderRightVisible { get { return GetBorderRightVisibleCore(Column); } }
+		protected override bool BorderTopVisible { get { return false; } }
+		protected override bool BorderBottomVisible { get { return RenderHelper.HorzGridLinesVisible; } }
 		protected override void CreateControlHierarchy() {
 			TreeListFilterCellTemplateContainer container = RenderHelper.CreateFilterCellTemplateContainer(this, Column);
 			// When a template container is created, it replaces the editor completely.
