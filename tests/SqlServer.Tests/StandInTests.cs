@@ -20,7 +20,7 @@ namespace SqlServer.Tests
         static bool _fixturesMade;
 
         /// <summary>Procedures of a test database StandInTest (MariaDB standintest_dbo), written through the stand-in itself.</summary>
-        static void MakeFixtures()
+        internal static void MakeFixtures()
         {
             lock (_fixtureLock)
             {
@@ -57,6 +57,9 @@ namespace SqlServer.Tests
                           END",
                         "CREATE USER IF NOT EXISTS 'StandInTestRole'@'%' IDENTIFIED BY 'Role#Pw1'",
                         "GRANT SELECT ON standintest_dbo.* TO 'StandInTestRole'@'%'",
+                        // the approle 026 gives application Core (its password is the installation's placeholder)
+                        "CREATE USER IF NOT EXISTS 'RenvivikCore'@'%' IDENTIFIED BY '{APPROLE-PASSWORD-PLACEHOLDER}'",
+                        "GRANT SELECT, EXECUTE ON standintest_dbo.* TO 'RenvivikCore'@'%'",
                     })
                         using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
                 }

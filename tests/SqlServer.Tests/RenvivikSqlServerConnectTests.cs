@@ -1,0 +1,101 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using Renvivik.Common;
+using Renvivik.Database.Connect;
+using Renvivik.Model;
+using Xunit;
+
+namespace SqlServer.Tests
+{
+    /// <summary>The stand-in through the program's own way to SQL Server, 008's RenvivikSqlServerConnect.</summary>
+    public class RenvivikSqlServerConnectTests
+    {
+        static RenvivikSqlParameters Params(string database, string password = StandInTests.Password)
+        {
+            StandInTests.MakeFixtures();
+            return new RenvivikSqlParameters(database, StandInTests.Server, false, StandInTests.Login, password) { IgnoreApproleFlag = true };
+        }
+
+        [Fact]
+        public void GetSqlDataTableDerivesParametersAndSendsTheItems()
+        {
+            var p = Params("master");
+            p.StoredProcName = "spSynGetDatabaseList";
+            p.AddParamItem("ShowRenvivikShared", 1);
+            var names = RenvivikSqlServerConnect.GetSqlDataTable(p).Rows.Cast<DataRow>().Select(r => (string)r["DatabaseName"]).ToList();
+            Assert.Contains("Renvivik", names);
+            Assert.Contains("RenvivikShared", names);
+        }
+
+        [Fact]
+        public void ExecuteSqlReturnsOutputsReturnValueAndScalar()
+        {
+            var p = Params("StandInTest");
+            p.StoredProcName = "dbo.spTestTypes";
+            p.AddParamItem("IntValue", 2);
+            p.AddParamItem("Id", Guid.NewGuid().ToString());           // a Guid given as text, as callers do
+            p.AddParamItem("Total", 40, ParameterDirection.InputOutput);
+            p.AddParamItem("Message", null, ParameterDirection.Output);
+            int result = -1; string message = null;
+            var scalar = RenvivikSqlServerConnect.ExecuteSql(p, (r, m) => { result = r; message = m; });
+            Assert.Equal(2, scalar);                                     // first column of the first row
+            Assert.Equal(42, p["Total"].ParamValue);
+            Assert.Equal("hello nobody", p["Message"].ParamValue);
+            Assert.Equal(5, result);                                     // @RETURN_VALUE
+            Assert.Equal("hello nobody", message);
+        }
+
+        [Fact]
+        public void GetSqlDataSetFillsEveryResultSet()
+        {
+            var p = Params("StandInTest");
+            p.StoredProcName = "[StandInTest].[dbo].[spTestTypes]";
+            p.AddParamItem("IntValue", 1);
+            p.AddParamItem("Total", 0, ParameterDirection.InputOutput);
+            var ds = RenvivikSqlServerConnect.GetSqlDataSet(p);
+            Assert.Equal(2, ds.Tables.Count);
+            Assert.Equal(new[] { "second", "third" }, ds.Tables[1].Rows.Cast<DataRow>().Select(r => (string)r["Which"]));
+            Assert.Equal(1, p["Total"].ParamValue);
+        }
+
+        [Fact]
+        public void ProcedureErrorReachesTheCaller()
+        {
+            var p = Params("StandInTest");
+            p.StoredProcName = "dbo.spTestFail";
+            p.AddParamItem("Reason", "No such debtor");
+            var e = Assert.Throws<SqlException>(() => RenvivikSqlServerConnect.GetSqlDataTable(p));
+            Assert.Equal("", string.Join("|", e.Errors.Cast<SqlError>().Select(x => x.Number + ":" + x.Class + ":" + x.Procedure + ":" + x.Message)));
+        }
+
+        [Fact]
+        public void SqlBatchThroughGetSqlDataTableFromQuery()
+        {
+            var p = Params("Renvivik");
+            p.SQLText = "SELECT dbo.fnTenantCode(@name) AS TenantCode";
+            p.AddParamItem("name", "Renvivik");
+            Assert.Equal("RVK01", RenvivikSqlServerConnect.GetSqlDataTableFromQuery(p).Rows[0]["TenantCode"]);
+        }
+
+        [Fact]
+        public void TestConnectionFailsOnWrongPassword()
+        {
+            Assert.True(RenvivikSqlServerConnect.TestConnection(Params("master")));
+            Assert.False(RenvivikSqlServerConnect.TestConnection(Params("master", "wrong")));
+        }
+
+        [Fact]
+        public void ApproleIsSetForTheCallAndUnsetAfterIt()
+        {
+            var p = Params("StandInTest");
+            p.IgnoreApproleFlag = false;
+            p.QUATAVIOApp = RenvivikCommon.QUATAVIOApplication.Core;
+            p.SQLText = "SELECT CURRENT_USER() AS U";
+            var who = (string)RenvivikSqlServerConnect.GetSqlDataTableFromQuery(p).Rows[0]["U"];
+            Assert.StartsWith("RenvivikCore@", who);
+            Assert.Null(p.ApproleCookie);                               // unset again with its cookie
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using DevExpress.Web.ASPxTreeList;
+using QUATAVIO.WebControls;
+using Xunit;
+
+namespace WebControls.Tests
+{
+	/// <summary>A page of the product's own controls, built the way a portal page's markup declares them.</summary>
+	public class ControlsPage : Page
+	{
+		public QUATAVIOAspxTextBox TextBox;
+		public QUATAVIOComboBox ComboBox;
+		public QUATAVIOGridView Grid;
+		public ASPxTreeList Tree;
+
+		protected override void OnInit(EventArgs e)
+		{
+			var form = new HtmlForm { ID = "form1" };
+			Controls.Add(form);
+			TextBox = new QUATAVIOAspxTextBox { ID = "txtName" };
+			ComboBox = new QUATAVIOComboBox { ID = "cboYear" };
+			Grid = new QUATAVIOGridView { ID = "grdStudents", KeyFieldName = "StudentID" };
+			Tree = new ASPxTreeList { ID = "treeTasks", KeyFieldName = "TaskID", ParentFieldName = "ParentTaskID" };
+			Tree.Columns.Add(new TreeListDataColumn("Description", "Task"));
+			form.Controls.Add(TextBox);
+			form.Controls.Add(ComboBox);
+			form.Controls.Add(Grid);
+			form.Controls.Add(Tree);
+			base.OnInit(e);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			var years = new DataTable();
+			years.Columns.Add("Code");
+			years.Columns.Add("Description");
+			years.Rows.Add("Y7", "Year 7");
+			years.Rows.Add("Y8", "Year 8");
+			ComboBox.FillLookup(years);
+
+			var students = new DataTable();
+			students.Columns.Add("StudentID", typeof(int));
+			students.Columns.Add("Surname");
+			students.Rows.Add(1, "Nguyen");
+			students.Rows.Add(2, "Okafor");
+			Grid.BindToDataTable(students, "StudentID|ID", "Surname|Surname");
+
+			var tasks = new DataTable();
+			tasks.Columns.Add("TaskID", typeof(int));
+			tasks.Columns.Add("ParentTaskID", typeof(int));
+			tasks.Columns.Add("Description");
+			tasks.Rows.Add(1, DBNull.Value, "Excursion approval");
+			tasks.Rows.Add(2, 1, "Collect consent forms");
+			tasks.Rows.Add(3, 1, "Book the bus");
+			Tree.DataSource = tasks;
+			Tree.DataBind();
+			if (!IsPostBack) Tree.ExpandAll();
+		}
+	}
+
+	public class WebControlsPageTests
+	{
+		[Fact]
+		public void PageRendersTheControlsAndPostsTheValuesBack()
+		{
+			string html = PageHost.Run(new ControlsPage());
+
+			Assert.Contains("name=\"txtName\"", html);
+			Assert.Contains("<option value=\"Y8\">Year 8</option>", html);
+			Assert.Contains("Okafor", html);
+			Assert.Contains("Collect consent forms", html);
+			Assert.Contains("Book the bus", html);
+
+			var form = PageHost.HiddenFields(html);
+			form["txtName"] = "Ms Rossi";
+			form["cboYear"] = "Y8";
+			var page = new ControlsPage();
+			string html2 = PageHost.Run(page, form);
+
+			Assert.Equal("Ms Rossi", page.TextBox.Text);
+			Assert.Equal("Y8", page.ComboBox.Value);
+			Assert.Equal("Year 8", page.ComboBox.SelectedItem.Text);
+			Assert.True(page.Tree.FindNodeByKeyValue("1").Expanded);
+			Assert.Equal("1", page.Tree.FindNodeByKeyValue("3").ParentNode.Key);
+			Assert.Contains("value=\"Ms Rossi\"", html2);
+		}
+	}
+}
