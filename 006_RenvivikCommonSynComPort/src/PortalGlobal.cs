@@ -177,7 +177,9 @@ namespace Renvivik.Common.SynComPort
             ExcursionDetails = 220, // Similar to PTI drill down on an excursion.
             AdminHandler = 1000,
             NSub = 1001,
-            Calendar = 1010
+            Calendar = 1010,
+            Default = -10, // default.aspx, the site's entry page
+            AuthenticationFail = -11 // the page a failed sign-in is shown on
         }
         /// <summary>
         /// These code IDs have special meaning to BePoke code.
@@ -193,6 +195,7 @@ namespace Renvivik.Common.SynComPort
             Excursion = 6,
             SelectedOptionPayment = 7,
             OnlineExamTicketReceipt = 8,
+            Exchange = 9, // payment type code "EXC"
         }
 
         /// <summary>

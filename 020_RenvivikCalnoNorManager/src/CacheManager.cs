@@ -1,4 +1,3 @@
-using Renvivik.Common.Lookups;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using static Renvivik.CalnoNor.Manager.SynComPortSessionManager;
 using static Renvivik.Extensions.ObjectX;
 using static Renvivik.Extensions.StringX;
 using static Renvivik.Extensions.EnumX;
-using static Renvivik.Extensions.ListX;
 using Renvivik.Extensions;
 
 namespace Renvivik.CalnoNor.Manager
@@ -306,11 +304,11 @@ namespace Renvivik.CalnoNor.Manager
                 }
                 // Example: user 12 in community 5 gives prefix "<scope>.12.5"; when the page check
                 // is skipped the community part is 0.
-                sKey = GetStringValue(scope) + "." + iCurrentLoggedInUserID + "." + iCurrentCommunityID;
+                sKey = EnumX.GetStringValue(scope) + "." + iCurrentLoggedInUserID + "." + iCurrentCommunityID;
             }
             else if (scope == CacheScope.Application)
             {
-                sKey = GetStringValue(scope) + ".";
+                sKey = EnumX.GetStringValue(scope) + ".";
 
                 //update last flushed time if it is not set.
                 if (CacheManager.Get(LAST_FLUSH_KEY) == null)
@@ -343,7 +341,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="LogginedUserCacheScope"></param>
         public static void ClearCacheScope(CacheScope scope, bool LogginedUserCacheScope)
         {
-            string clearString = GetStringValue(scope).ToLower();
+            string clearString = EnumX.GetStringValue(scope).ToLower();
             if (LogginedUserCacheScope)
             {
                 // A prefix match on the user id also matches longer ids, e.g. user 1 clears keys
@@ -437,7 +435,7 @@ namespace Renvivik.CalnoNor.Manager
             {
                 return HttpContext.Current.Cache.Cast<System.Collections.DictionaryEntry>()
                     .Select(dict => new { dict, key = dict.Key.ToString() })
-                    .Where(a => a.key.StartsWith(GetStringValue(CacheScope.Session).ToLower() + "." + SynComPortSessionManager.Model.CurrentLoggedInUserID.ToString().ToLower()))
+                    .Where(a => a.key.StartsWith(EnumX.GetStringValue(CacheScope.Session).ToLower() + "." + SynComPortSessionManager.Model.CurrentLoggedInUserID.ToString().ToLower()))
                     .Select(a => a.key)
                     .ToList()
                     .Count;
@@ -452,7 +450,7 @@ namespace Renvivik.CalnoNor.Manager
             {
                 return HttpContext.Current.Cache.Cast<System.Collections.DictionaryEntry>()
                     .Select(dict => new { dict, key = dict.Key.ToString() })
-                    .Where(a => a.key.StartsWith(GetStringValue(CacheScope.Application).ToLower()))
+                    .Where(a => a.key.StartsWith(EnumX.GetStringValue(CacheScope.Application).ToLower()))
                     .Select(a => a.key)
                     .ToList()
                     .Count;

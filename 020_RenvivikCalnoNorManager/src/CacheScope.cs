@@ -1,9 +1,6 @@
 using System.Web;
-using Renvivik.Common.SylAudit;
-using Renvivik.Common.SylInterfaceAccess;
 using Renvivik.Common.SynComPort;
-using Renvivik.Common.RenvivikCommon;
-using Renvivik.Common.WebPage;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Model;
 using Renvivik.Utilities;
 using Renvivik.Extensions;

@@ -66,7 +66,7 @@ namespace Renvivik.CalnoNor.Manager
 	        var semesterOrTerm = ConfigManager.GetFileSemDescription();
 			var electiveGroupDescriptionFormat =
                 ConfigManager.GetConfigValue("CommunityPortal|Pages|Electives|ElectiveGroupDescriptionFormat",
-                    "{ElectiveGroupDescription} ({FileSemesterDescription})");
+                    "{ElectiveGroupDescription} ({FileSemesterDescription})").ToString();
 
             var dt = SynComPortDataAccessManager.RunStoredProc("SpsStudentElectivePreferences", inputParams, true);
 

@@ -1,7 +1,6 @@
 using Renvivik.Extensions;
 using System;
 using System.Data;
-using static Renvivik.Extensions.FileX;
 using static Renvivik.Extensions.DataTableX;
 using static Renvivik.Extensions.StringX;
 

@@ -19,8 +19,7 @@ using Renvivik.Model.SAML;
 using System.Web.SessionState;
 using System.Net.NetworkInformation;
 using Renvivik.Common;
-using Renvivik.Common.SynComPortManager;
-using Renvivik.Common.RenvivikCommon;
+using static Renvivik.Common.RenvivikCommon;
 using log4net;
 namespace Renvivik.CalnoNor.Manager
 {
@@ -53,12 +52,12 @@ namespace Renvivik.CalnoNor.Manager
             }
             catch
             {
-                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ConfigValueMissing, valueName));
+                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.MissingCofingTableKey, valueName));
             }
 
             if (regValue == null)
             {
-                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ConfigValueMissing, valueName));
+                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.MissingCofingTableKey, valueName));
             }
             return regValue;
         }
@@ -77,12 +76,12 @@ namespace Renvivik.CalnoNor.Manager
             }
             catch
             {
-                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ConfigValueMissing, aValueName));
+                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.MissingCofingTableKey, aValueName));
             }
 
             if (regValue == null)
             {
-                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ConfigValueMissing, aValueName));
+                throw new System.ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.MissingCofingTableKey, aValueName));
             }
             return regValue;
         }

@@ -1,5 +1,5 @@
 using Renvivik.Model;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 using Renvivik.Database;
 

@@ -4,9 +4,9 @@ using System.Data;
 using System.Linq;
 using Renvivik.Common;
 using Renvivik.Common.Database;
-using Renvivik.Common.Database.DatabaseEnums;
-using Renvivik.Common.CalnoNor;
-using Renvivik.Common.CalnoNor.Finance;
+using static Renvivik.Common.Database.DatabaseEnums;
+using Renvivik.Common.SynComPort;
+using static Renvivik.Common.SynComPort.Finance;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Model;
@@ -508,7 +508,7 @@ namespace Renvivik.CalnoNor.Manager
             // Only cards whose DebtorID equals the logged-in user are kept, even when debtorID
             // names someone else.
             var vCollection = from row in vResult.AsEnumerable()
-                              where row["DebtorID"].IToInt() == CalnoNorSessionManager.Model.CurrentLoggedInUserID
+                              where row["DebtorID"].IToInt() == SynComPortSessionManager.Model.CurrentLoggedInUserID
                               select row;
 
             // CopyToDataTable throws on an empty sequence, so an empty column-less table is
@@ -548,7 +548,7 @@ namespace Renvivik.CalnoNor.Manager
         public static string UpdatePaymentMethodOnline(DebtorPaymentMethodsOnlineModel model)
         {
             int vCommunityIDOwner = LoginManager.GetUserID();
-            int vCommunityPortalEditor = CalnoNorSessionManager.Model.PersistantAdminID > 0 ? CalnoNorSessionManager.Model.PersistantAdminID : vCommunityIDOwner;
+            int vCommunityPortalEditor = SynComPortSessionManager.Model.PersistantAdminID > 0 ? SynComPortSessionManager.Model.PersistantAdminID : vCommunityIDOwner;
             bool isUseAdminID = vCommunityPortalEditor > 0;
 
             model.OwnerID = vCommunityIDOwner;

@@ -44,8 +44,8 @@ namespace Renvivik.CalnoNor.Manager
             StringBuilder sb = new StringBuilder();
             sb.AppendLine();
             sb.AppendLine(StringX.IFormat("\t\t Message Title : {0}", title));
-            sb.AppendLine(StringX.IFormat("\t\t CurrentLoggedInUserID : {0}", CalnoNorSessionManager.Model.CurrentLoggedInUserID));
-            sb.AppendLine(StringX.IFormat("\t\t SelectedCommunityID : {0}", CalnoNorSessionManager.Model.SelectedCommunityID));
+            sb.AppendLine(StringX.IFormat("\t\t CurrentLoggedInUserID : {0}", SynComPortSessionManager.Model.CurrentLoggedInUserID));
+            sb.AppendLine(StringX.IFormat("\t\t SelectedCommunityID : {0}", SynComPortSessionManager.Model.SelectedCommunityID));
             sb.AppendLine(StringX.IFormat("\t\t Message : {0}", message));
 
             l4net.Debug(sb.ToString());
@@ -64,8 +64,8 @@ namespace Renvivik.CalnoNor.Manager
             StringBuilder sb = new StringBuilder();
             sb.AppendLine();
             sb.AppendLine(StringX.IFormat("\t\t Message Title : {0}", title));
-            sb.AppendLine(StringX.IFormat("\t\t Logged In UserID : {0}", CalnoNorSessionManager.Model.CurrentLoggedInUserID));
-            sb.AppendLine(StringX.IFormat("\t\t Selected Community ID : {0}", CalnoNorSessionManager.Model.SelectedCommunityID));
+            sb.AppendLine(StringX.IFormat("\t\t Logged In UserID : {0}", SynComPortSessionManager.Model.CurrentLoggedInUserID));
+            sb.AppendLine(StringX.IFormat("\t\t Selected Community ID : {0}", SynComPortSessionManager.Model.SelectedCommunityID));
             sb.AppendLine(StringX.IFormat("\t\t Message : {0}", exception.Message));
             sb.AppendLine(StringX.IFormat("\t\t Stack Trace : {0}", exception.StackTrace));
 

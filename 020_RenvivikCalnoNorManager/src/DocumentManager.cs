@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Database;
 using System.Data;
 using Renvivik.Extensions;
@@ -48,7 +48,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetPortalDocumentManagementDataTable(int communityID, string aDateRangeCode)
         {
-            return SynComPortDataAccessManager.GetPortalDocumentManagementDataTable(CalnoNorSessionManager.Model.CurrentLoggedInUserID, communityID, aDateRangeCode);
+            return SynComPortDataAccessManager.GetPortalDocumentManagementDataTable(SynComPortSessionManager.Model.CurrentLoggedInUserID, communityID, aDateRangeCode);
         }
 
         public static DataTable GetStudentReportsArchive(int studentReportsArchiveSeq)
@@ -63,7 +63,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static DataTable GetDocumentClassificationDataTable()
         {
-            return SynComPortDataAccessManager.GetDocumentClassificationDataTable(CalnoNorSessionManager.Model.CurrentLoggedInUserID);
+            return SynComPortDataAccessManager.GetDocumentClassificationDataTable(SynComPortSessionManager.Model.CurrentLoggedInUserID);
         }
     }
 }

@@ -1,5 +1,5 @@
 using Renvivik.Attributes;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Manager;
@@ -91,7 +91,7 @@ namespace Renvivik.CalnoNor.Manager
             int intUserId = LoginManager.GetUserId(aUserName);
             if (intUserId <= 0)
             {
-                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.InvalidUsername, "");
+                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.PasswordReminderIncorrectUsername, "");
                 return false;
             }
 
@@ -100,7 +100,7 @@ namespace Renvivik.CalnoNor.Manager
             string strEmailTo = CommunityManager.GetCommunityDefaultEmail(intUserId);
             if (strEmailTo == "")
             {
-                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.UserDoesNotHaveEmailAccount, "");
+                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.PasswordUnableToSendEmailNotInDatabase, "");
                 return false;
             }
 
@@ -108,12 +108,12 @@ namespace Renvivik.CalnoNor.Manager
             try
             {
                 string decryptedPassword = RenvivikEncryptUtils.Decrypt(encryptedPassword);
-                CalnoNorSessionManager.Model.UserLogin = aUserName;
-                CalnoNorSessionManager.Model.UserPassword = decryptedPassword;
+                SynComPortSessionManager.Model.UserLogin = aUserName;
+                SynComPortSessionManager.Model.UserPassword = decryptedPassword;
             }
             catch
             {
-                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.PasswordNotStoredInPortal, "");
+                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.PasswordReminderPasswordDecryptionFail, "");
                 return false;
             }
 
@@ -142,7 +142,7 @@ namespace Renvivik.CalnoNor.Manager
                 return true;
             }
             else if (aMaskedEmailAddr.IIsNullOrEmpty(true))  //Only report this error to the user if there weren't any email addresses.  If there was at least 1 email address, tell the user we sent the email even though it failed.
-                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.UserDoesNotHaveEmailAccount, "");
+                aErrorMsg = RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.PasswordUnableToSendEmailNotInDatabase, "");
 
             return false;
         }
@@ -179,7 +179,7 @@ namespace Renvivik.CalnoNor.Manager
             if (emailType == SystemManager.EmailTemplatesSystemAdmins.OnlinePayments)
             {
                 strSubject = GetSystemAdminEmailSubjectOnlinePayments();
-                strSubject = strSubject.Replace("{TransactionRef}", CalnoNorSessionManager.Model.Transaction.Receipt.TransactionReferenceID);
+                strSubject = strSubject.Replace("{TransactionRef}", SynComPortSessionManager.Model.Transaction.Receipt.TransactionReferenceID);
             }
 
             return strSubject;
@@ -191,7 +191,7 @@ namespace Renvivik.CalnoNor.Manager
 
             if (emailType == SystemManager.EmailTemplatesSystemAdmins.OnlinePayments)
             {
-                var trans = CalnoNorSessionManager.Model.Transaction;
+                var trans = SynComPortSessionManager.Model.Transaction;
                 strBody = (ConfigManager.GetConfigValue("System|Email|Template|SystemAdmin|OnlinePayments", "")).IToString();
                 strBody = strBody.Replace("{TransactionRef}", trans.Receipt.TransactionReferenceID);
                 strBody = strBody.Replace("{CommunityID}", trans.Receipt.ID.IToString());
@@ -236,14 +236,14 @@ namespace Renvivik.CalnoNor.Manager
                 GetEmailAuthenticationSettings(emailTemplate);
 
                 if (!SendEmail(emailTemplate))
-                    strReturn = CalnoNorSessionManager.Model.IsCurrentUserAnAdmin ? "An issue with your email settings prevented the email from being sent." : "An issue prevented sending the Consent Confirmation email.  You can print the email contents (below) and continue.";
+                    strReturn = SynComPortSessionManager.Model.IsCurrentUserAnAdmin ? "An issue with your email settings prevented the email from being sent." : "An issue prevented sending the Consent Confirmation email.  You can print the email contents (below) and continue.";
             }
 
             if (strEmailTo.IIsNullOrEmpty(true))
                 strReturn = "The below email was not sent because we don't have your email address.  You can print the email contents (below) and continue.";
 
             if (strFromAddr.IIsNullOrEmpty(true))
-                strReturn = CalnoNorSessionManager.Model.IsCurrentUserAnAdmin ? "CommunityPortal|Email|FromAddress config key is not set correctly. " : "An issue prevented sending the Consent Confirmation email.  You can print the email contents (below) and continue.";
+                strReturn = SynComPortSessionManager.Model.IsCurrentUserAnAdmin ? "CommunityPortal|Email|FromAddress config key is not set correctly. " : "An issue prevented sending the Consent Confirmation email.  You can print the email contents (below) and continue.";
 
             return strReturn;
         }

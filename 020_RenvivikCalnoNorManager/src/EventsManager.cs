@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Renvivik.Common.CalnoNor;
-using Renvivik.Common.RenvivikCommon;
+using Renvivik.Common.SynComPort;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Model;
@@ -10,7 +10,7 @@ using Renvivik.Model;
 namespace Renvivik.CalnoNor.Manager
 {
     /// <summary>
-    /// Static facade over CalnoNorDataAccessManager for events, attendee attributes and ticket
+    /// Static facade over SynComPortDataAccessManager for events, attendee attributes and ticket
     /// reservations; most members pass their arguments straight through, so the rules about them
     /// sit in the data layer.
     /// </summary>
@@ -91,7 +91,7 @@ namespace Renvivik.CalnoNor.Manager
             , int maximumTicketsPerAttendee, int ticketsAvailable, int maxAttendance)
         {
             // The second argument is passed as 0 here; its meaning is set in PaymentManager.
-            Dictionary<int, OnlinePaymentOptionLevelThreeModel> paymentOptionsLevelThreeModelList = PaymentManager.CreatePaymentOptionsLevelThreeModelList(onlinePaymentOptionLevelThreeSeq, 0);
+            Dictionary<int, OnlinePaymentOptionLevelThreeModel> paymentOptionsLevelThreeModelList = PaymentManager.CreatePaymentOptionsLevelThreeModelList(onlinePaymentOptionLevelThreeSeq, 0, false);
 
             // The strings "Ticket", "Checkbox" and "Text" are the attribute type filters sent to
             // the query, so they must match the values the data layer expects.

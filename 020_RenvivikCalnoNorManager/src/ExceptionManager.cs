@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using Renvivik.Common.CalnoNor;
-using Renvivik.Common.RenvivikCommon;
+using Renvivik.Common.SynComPort;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Database;
 using Renvivik.Extensions;
 
@@ -24,13 +24,13 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static void HandleException(Exception aException, string aMsg)
         {
-            CalnoNorSessionManager.Model.ExceptionMessage = aMsg;
+            SynComPortSessionManager.Model.ExceptionMessage = aMsg;
             
             // An expired vendor token is never logged. There is no redirect on the login page, so
             // the login page does not redirect to itself.
             if (aException is VendorAuthTokenExpiredException)
             {
-                if (PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.LogInPage)
+                if (PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.Login)
                     PageManager.Redirect("~\\error.aspx");
             }
             else
@@ -48,7 +48,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             string redirectPage = ConfigManager.GetNonDBAuthenticationFailRedirectPage();
 
-            CalnoNorSessionManager.Model.ExceptionMessage = aException != null ? aException.Message : aMsg;
+            SynComPortSessionManager.Model.ExceptionMessage = aException != null ? aException.Message : aMsg;
 
             var authMode = ConfigManager.GetAuthenticationMode();
             // For authentication modes 4 and 9, the config page is replaced by the login page with
@@ -70,12 +70,12 @@ namespace Renvivik.CalnoNor.Manager
         {
             string message = string.Empty;
 
-            switch (CalnoNorSessionManager.Model.SelectedCommunityMemeberType)
+            switch (SynComPortSessionManager.Model.SelectedCommunityMemeberType)
             {
                 case PortalGlobal.CommunityMemberTypes.FutureStudent:
                     message = "Please note that this page may not contain data for <strong>Future students</strong>.";
                     break;
-                case PortalGlobal.CommunityMemberTypes.NonStudent:
+                case PortalGlobal.CommunityMemberTypes.CommunityMemberOnlyFlag:
                     message = "Please note that this page may not contain data for <strong>Non students</strong>.";
                     break;
                 case PortalGlobal.CommunityMemberTypes.PastStudent:
@@ -94,7 +94,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             string url = System.Web.HttpContext.Current.Request.Url.ToString();
             string userAgent = System.Web.HttpContext.Current.Request.UserAgent;
-            int individualID = CalnoNorSessionManager.Model.CurrentLoggedInUserID;
+            int individualID = SynComPortSessionManager.Model.CurrentLoggedInUserID;
 
             AddExceptionLog(url, message, individualID, userAgent, false);
         }
@@ -233,7 +233,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="errorMessage">Description message for this exception/error</param>
         private static void _HandleException(bool ignoreLogFlag, string errorMessage)
         {
-            CalnoNorSessionManager.Model.ExceptionMessage = errorMessage;
+            SynComPortSessionManager.Model.ExceptionMessage = errorMessage;
 
             if (ignoreLogFlag == false)
             {
@@ -241,7 +241,7 @@ namespace Renvivik.CalnoNor.Manager
                 AddExceptionLog(PageManager.GetCurrentPageUrl(),
                                 errorMessage,
                                 new Exception(errorMessage).StackTrace.IToString(),
-                                CalnoNorSessionManager.Model.CurrentLoggedInUserID,
+                                SynComPortSessionManager.Model.CurrentLoggedInUserID,
                                 System.Web.HttpContext.Current.Request.UserAgent,
                                 false
                                 );
@@ -271,11 +271,11 @@ namespace Renvivik.CalnoNor.Manager
 
             // The session message is set before the log write and the redirect, so the error page
             // shows the combined text even when logging is skipped.
-            CalnoNorSessionManager.Model.ExceptionMessage = finalError;
+            SynComPortSessionManager.Model.ExceptionMessage = finalError;
 
             if (exception != null)
             {
-                CalnoNorSessionManager.Model.ExceptionForErrorPage = exception;
+                SynComPortSessionManager.Model.ExceptionForErrorPage = exception;
 
                 // Re-routed for debugging report
                 DebugMananger.AddErrorMessage(exception, "Caught Exception");
@@ -295,7 +295,7 @@ namespace Renvivik.CalnoNor.Manager
                 AddExceptionLog(PageManager.GetCurrentPageUrl(),
                                 finalError,
                                 stackTrace,
-                                CalnoNorSessionManager.Model.CurrentLoggedInUserID,
+                                SynComPortSessionManager.Model.CurrentLoggedInUserID,
                                 System.Web.HttpContext.Current.Request.UserAgent,
                                 false
                                 );
@@ -317,7 +317,7 @@ namespace Renvivik.CalnoNor.Manager
                 case PortalGlobal.PortalTabsEnum.Default:
                     PageManager.RedirectToLogInPage(false, false);
                     break;
-                case PortalGlobal.PortalTabsEnum.LogInPage:
+                case PortalGlobal.PortalTabsEnum.Login:
                     PageManager.RedirectToLogInPage(false, true);
                     break;
                 default:

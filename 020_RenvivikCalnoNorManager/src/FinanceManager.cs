@@ -53,7 +53,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static void DeleteTempDebtorStatTable()
         {
-            SynComPortDataAccessManager.RunStoredProc("spdDebtorStatements");
+            SynComPortDataAccessManager.RunStoredProc("spdDebtorStatements", null, false);
         }
 
          public static string GetReceiptStationeryCode(string postingNumber)

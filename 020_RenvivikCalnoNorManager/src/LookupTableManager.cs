@@ -96,7 +96,7 @@ namespace Renvivik.CalnoNor.Manager
         /// This overload maps the enum to its stored meaning text and then delegates, so both
         /// overloads share cache entries for the same text.
         /// </summary>
-        public static DataTable GetCommunityCurrEventStatusWithSynergyMeaning(Common.SynComPort.PortalGlobal.EventStatusSynergyMeaning synergyMeaning = Common.SynComPort.PortalGlobal.EventStatusSynergyMeaning.None, string code = "")
+        public static DataTable GetCommunityCurrEventStatusWithSynergyMeaning(Common.SynComPort.PortalGlobal.EventStatusSynergyMeaning synergyMeaning = Common.SynComPort.PortalGlobal.EventStatusSynergyMeaning.Default, string code = "")
         {
             return GetCommunityCurrEventStatusWithSynergyMeaning(EventsManager.GetEventStatusSynergyMeaning(synergyMeaning), code);
         }
@@ -136,7 +136,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // This value is held per session, so each session reads it from the database once and
             // keeps its own copy.
-            return CacheManager.CacheMethodResult<string>(() => Renvivik.Database.SynComPortDataAccessManager.GetMedicalConditionDefaultVisibility(), CacheScope.Session);
+            return CacheManager.CacheMethodResult<string>(() => Renvivik.Database.SynComPortDataAccessManager.GetMedicalConditionDefaultVisibility(), CacheScope.Session, false, "LookupTableManager", "GetMedicalConditionDefaultVisibility");
         }
 
         public static DataTable GetLookupSkillLevel()

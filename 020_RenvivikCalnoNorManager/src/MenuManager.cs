@@ -46,12 +46,12 @@ namespace Renvivik.CalnoNor.Manager
         /// <summary>
         /// <para>Was the current page the 'Contact Us' page or the 'Profile Page', these pages are seen as 'submenu' pages and not menu items</para>
         /// </summary>
-        public static bool IsSubMenuPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.CONTACT_US, PortalGlobal.PortalTabsEnum.PROFILE);
+        public static bool IsSubMenuPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.ContactUs, PortalGlobal.PortalTabsEnum.MyDetails);
 
         /// <summary>
         /// <para>Was the current page 'Profile Page' or the 'Contact Us' page.</para>
         /// </summary>
-        public static bool IsPortalApprovedOnlyPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.PROFILE, PortalGlobal.PortalTabsEnum.CONTACT_US);
+        public static bool IsPortalApprovedOnlyPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.MyDetails, PortalGlobal.PortalTabsEnum.ContactUs);
 
         /// <summary>
         /// This method allows you to obtain a MenuParamModel with all the parameters needed to load the portal menu correctly.
@@ -529,7 +529,7 @@ namespace Renvivik.CalnoNor.Manager
                     // only top-level items are given a Name. A grandchild's parent is a child with
                     // no Name, so Find returns null and the throw is caught below, ending the rest
                     // of the render.
-                    if (menuItem.ParentPageSeq != 0 && menuItem.ParentPageSeq.IIsIn(loadedWebItemSeqs))
+                    if (menuItem.ParentPageSeq != 0 && menuItem.ParentPageSeq.IIsIn(loadedWebItemSeqs.ToArray()))
                     {
                         subMenuItem = new MenuItem(menuItem.PageName) 
                                         { 
@@ -665,7 +665,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         private static bool IsCalendarPageFlag(PortalGlobal.PortalTabsEnum pageEnum)
         {
-            return pageEnum == PortalGlobal.PortalTabsEnum.CALENDAR;
+            return pageEnum == PortalGlobal.PortalTabsEnum.Calendar;
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         private static bool IsActionCentrePageFlag(PortalGlobal.PortalTabsEnum pageEnum)
         {
-            return pageEnum == PortalGlobal.PortalTabsEnum.ACTION_CENTRE;
+            return pageEnum == PortalGlobal.PortalTabsEnum.ActionCentre;
         }
 
         /// <summary>
@@ -979,7 +979,7 @@ namespace Renvivik.CalnoNor.Manager
             return ((menuNavigationURL.EndsWith("makepayment.aspx")) && 
                     (!PaymentManager.IsCreditCardEnabledFlag() ||
                      !PaymentManager.IsPaymentMerchantsExist()||
-                     !PaymentManager.GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.SubLedger).IGotRows()));
+                     !PaymentManager.GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Debtor).IGotRows()));
         }
 
         /// <summary>
@@ -998,7 +998,7 @@ namespace Renvivik.CalnoNor.Manager
                 {
                     bool isCreditCardsSupported = PaymentManager.IsCreditCardEnabledFlag() && 
                                                   PaymentManager.IsPaymentMerchantsExist() &&
-                                                  PaymentManager.GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.SubLedger).IGotRows();
+                                                  PaymentManager.GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Debtor).IGotRows();
                     bool isDirectDebitEnabled = PaymentManager.IsPaymentTypeDirectDebitEnabledFlag();
                     isMenuItemInvalid = !(isCreditCardsSupported) && !(isDirectDebitEnabled);
                 }

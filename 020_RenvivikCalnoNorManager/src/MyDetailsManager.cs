@@ -1,6 +1,6 @@
-using Renvivik.Database; //for CalnoNorDataAccessManager
+using Renvivik.Database; //for SynComPortDataAccessManager
 using Renvivik.Attributes;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 using Renvivik.Manager;
 using System;
@@ -494,7 +494,7 @@ namespace Renvivik.CalnoNor.Manager
         public static string GetConfirmationStatusClass(int id)
         {
             // Reads the confirmation table cached for the logged-in user.
-            DataView dvConfirmations = new DataView(CacheManager.Get("confirmationDetails_" + CalnoNorSessionManager.Model.CurrentLoggedInUserID) as DataTable);
+            DataView dvConfirmations = new DataView(CacheManager.Get("confirmationDetails_" + SynComPortSessionManager.Model.CurrentLoggedInUserID) as DataTable);
             dvConfirmations.RowFilter = " ID = {0} ".IFormat(id.IToString());
 
             // Any cached row with this ID marks the member as awaiting confirmation.
@@ -512,11 +512,11 @@ namespace Renvivik.CalnoNor.Manager
             m.ConfirmationFlagID = confirmationFlagID;
             m.Snapshot = snapshot;
             m.ManualReason = "Community Portal";
-            m.ConfirmedBy = CalnoNorSessionManager.Model.CurrentLoggedInUserID;
-            int adminID = CalnoNorSessionManager.Model.PersistantAdminID;
+            m.ConfirmedBy = SynComPortSessionManager.Model.CurrentLoggedInUserID;
+            int adminID = SynComPortSessionManager.Model.PersistantAdminID;
             // If a persisted admin ID exists, the admin is recorded as the modifier instead of the
             // logged-in user.
-            m.ModifiedBy = (adminID != 0) ? adminID : CalnoNorSessionManager.Model.CurrentLoggedInUserID;
+            m.ModifiedBy = (adminID != 0) ? adminID : SynComPortSessionManager.Model.CurrentLoggedInUserID;
             if (m.ConfirmedBy != m.ModifiedBy)
                 m.ManualReason = "Impersonation";
             SynComPortDataAccessManager.InsertMyDetailsConfirmation(m);

@@ -1,4 +1,4 @@
-using Renvivik.Database; //for CalnoNorDataAccessManager
+using Renvivik.Database; //for SynComPortDataAccessManager
 using Renvivik.Extensions;
 using Renvivik.Manager;
 using System;

@@ -133,9 +133,9 @@ namespace Renvivik.CalnoNor.Manager
 
             // We need to account for the mailing header or lack of one 
             if (GetInterviewsMailingFormat())
-                sb.AppendLine(CommunityManager.GetCommunityNameByID(CalnoNorSessionManager.Model.CurrentLoggedInUserID, "MailSalutationPrimary"));
+                sb.AppendLine(CommunityManager.GetCommunityNameByID(SynComPortSessionManager.Model.CurrentLoggedInUserID, "MailSalutationPrimary"));
             else
-                sb.AppendLine(CommunityManager.GetCommunityNameByID(CalnoNorSessionManager.Model.CurrentLoggedInUserID, ""));
+                sb.AppendLine(CommunityManager.GetCommunityNameByID(SynComPortSessionManager.Model.CurrentLoggedInUserID, ""));
 
             // In HTML mode, line breaks are added as "<br />" because AppendLine newlines are not
             // rendered in HTML.

@@ -1,7 +1,5 @@
-using Renvivik.Access;
 using Renvivik.Common.SynComPort;
-using Renvivik.Common.SynComPort.Common;
-using Renvivik.Common.RenvivikCommon;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Extensions;
 using Renvivik.Utilities;
 using log4net;
@@ -21,8 +19,6 @@ using System.Web.UI.HtmlControls;
 using Renvivik.Database;
 using System.IO;
 using Renvivik.Manager;
-using Renvivik.Management;
-using Renvivik.Common.RenvivikCommon.Central;
 using static Renvivik.Common.SynComPort.PortalGlobal;
 
 namespace Renvivik.CalnoNor.Manager {
@@ -31,32 +27,32 @@ namespace Renvivik.CalnoNor.Manager {
 
 		static public Lazy<Dictionary<string, PortalTabsEnum>> Pages = new Lazy<Dictionary<string, PortalTabsEnum>>(() => new Dictionary<string, PortalTabsEnum>
 			{
-				{ "intro.aspx",PortalTabsEnum.Intro },
-				{ "fin.aspx",PortalTabsEnum.Financials },
+				{ "intro.aspx",PortalTabsEnum.Introduction },
+				{ "fin.aspx",PortalTabsEnum.Finance },
 				{ "absences.aspx",PortalTabsEnum.Absences },
 				{ "attendances.aspx",PortalTabsEnum.Attendances},
-				{ "attendances2.aspx",PortalTabsEnum.AttendancesAPI }, // bug SPD-399 
-                { "contacts.aspx",PortalTabsEnum.ContactDirectory},
+				{ "attendances2.aspx",PortalTabsEnum.AttendancesEx }, // bug SPD-399 
+                { "contacts.aspx",PortalTabsEnum.ContactUs},
 				{ "myaccount.aspx",PortalTabsEnum.MyAccount},
-				{ "docs.aspx",PortalTabsEnum.Documents },
-				{ "pti_print.aspx",PortalTabsEnum.PersonalTuitionInterviewPrint},
-				{ "pti.aspx",PortalTabsEnum.PersonalTuitionInterview},
-				{ "stures.aspx",PortalTabsEnum.StudentResults},
-				{ "tmtbl.aspx",PortalTabsEnum.Timetable},
+				{ "docs.aspx",PortalTabsEnum.Docs },
+				{ "pti_print.aspx",PortalTabsEnum.PTI_Print},
+				{ "pti.aspx",PortalTabsEnum.PTI},
+				{ "stures.aspx",PortalTabsEnum.Results},
+				{ "tmtbl.aspx",PortalTabsEnum.TimeTable},
 				{"login.aspx",PortalTabsEnum.Login},
-				{ "changepassword.aspx",PortalTabsEnum.Change_Password},
-				{"error.aspx",PortalTabsEnum.ExceptionPage},
-				{"userform.aspx",PortalTabsEnum.UserForm},
-				{"signon.aspx",PortalTabsEnum.SignOn},
-				{"showpic.aspx",PortalTabsEnum.ShowPicture},
+				{ "changepassword.aspx",PortalTabsEnum.ChangePassword},
+				{"error.aspx",PortalTabsEnum.ErrorPage},
+				{"userform.aspx",PortalTabsEnum.UserForms},
+				{"signon.aspx",PortalTabsEnum.signon},
+				{"showpic.aspx",PortalTabsEnum.showpic},
 				{"managestoredcards.aspx",PortalTabsEnum.ManageStoredCards},
 				{"makepayment.aspx",PortalTabsEnum.MakePayment},
 				{"payments.aspx",PortalTabsEnum.Payments},
 				{"events.aspx",PortalTabsEnum.Events},
 				{ "adminconfiguration.aspx",PortalTabsEnum.AdminConfiguration},
-				{"admin.ashx",PortalTabsEnum.AdminPost},
-				{ "repdis.aspx",PortalTabsEnum.ReportDispatcher},
-				{ "logout.aspx",PortalTabsEnum.LogOut},
+				{"admin.ashx",PortalTabsEnum.AdminHandler},
+				{ "repdis.aspx",PortalTabsEnum.ReportDisplayPage},
+				{ "logout.aspx",PortalTabsEnum.Logout},
 				{ "paymentplans.aspx",PortalTabsEnum.PaymentPlans},
 				{ "paymentresult.aspx",PortalTabsEnum.PaymentResult},
 				{ "paymentreceipt.aspx",PortalTabsEnum.PaymentReceipt},
@@ -69,13 +65,13 @@ namespace Renvivik.CalnoNor.Manager {
 				{ "mydetails.aspx",PortalTabsEnum.MyDetails},
 				{ "actioncentre.aspx",PortalTabsEnum.ActionCentre },
 				{ "electives.aspx",PortalTabsEnum.Electives },
-				{ "applications.aspx",PortalTabsEnum.ApplicationsForBilingue },
+				{ "applications.aspx",PortalTabsEnum.Applications },
 				{ "excursiondetails.aspx",PortalTabsEnum.ExcursionDetails },
                 //027785
-                { "importobject.aspx", PortalTabsEnum.PTIObjectiveSetting },//026639
+                { "importobject.aspx", PortalTabsEnum.ImportObject },//026639
                 //027785
                 { "Calendar.aspx", PortalTabsEnum.Calendar }, //63219 / 63180 / 63168
-                { "nsubs.ashx",PortalTabsEnum.Nsubs}
+                { "nsubs.ashx",PortalTabsEnum.NSub}
 
 
 			}
@@ -125,23 +121,23 @@ namespace Renvivik.CalnoNor.Manager {
 			}
 		}
 
-		public static string GetPageUrl(PortalTabsEnum input = PortalTabsEnum.Unknown) {
-			if (input != PortalTabsEnum.Unknown)
+		public static string GetPageUrl(PortalTabsEnum input = PortalTabsEnum.unknown) {
+			if (input != PortalTabsEnum.unknown)
 				return Pages.Value.Where(x => x.Value == input).IFirstOrDefault().Key.IToString();
 			else
 				return "";
 		}
 
 		public static PortalTabsEnum GetPageEnum(string pageFilename) {
-			PortalTabsEnum pageEnum = PortalTabsEnum.UserForm;
+			PortalTabsEnum pageEnum = PortalTabsEnum.UserForms;
 			pageFilename = pageFilename.ToLower().Replace("~", string.Empty).Replace("/", string.Empty).Replace(@"\", "");
 
 			switch (pageFilename) {
 				case "intro.aspx":
-					pageEnum = PortalTabsEnum.Intro;
+					pageEnum = PortalTabsEnum.Introduction;
 					break;
 				case "fin.aspx":
-					pageEnum = PortalTabsEnum.Financials;
+					pageEnum = PortalTabsEnum.Finance;
 					break;
 				case "absences.aspx":
 					pageEnum = PortalTabsEnum.Absences;
@@ -150,46 +146,46 @@ namespace Renvivik.CalnoNor.Manager {
 					pageEnum = PortalTabsEnum.Attendances;
 					break;
 				case "attendances2.aspx": //057521 
-					pageEnum = PortalTabsEnum.AttendancesAPI;
+					pageEnum = PortalTabsEnum.AttendancesEx;
 					break;
 				case "contacts.aspx":
-					pageEnum = PortalTabsEnum.ContactDirectory;
+					pageEnum = PortalTabsEnum.ContactUs;
 					break;
 				case "myaccount.aspx":
 					pageEnum = PortalTabsEnum.MyAccount;
 					break;
 				case "docs.aspx":
-					pageEnum = PortalTabsEnum.Documents;
+					pageEnum = PortalTabsEnum.Docs;
 					break;
 				case "pti_print.aspx":
-					pageEnum = PortalTabsEnum.PersonalTuitionInterviewPrint;
+					pageEnum = PortalTabsEnum.PTI_Print;
 					break;
 				case "pti.aspx":
-					pageEnum = PortalTabsEnum.PersonalTuitionInterview;
+					pageEnum = PortalTabsEnum.PTI;
 					break;
 				case "stures.aspx":
-					pageEnum = PortalTabsEnum.StudentResults;
+					pageEnum = PortalTabsEnum.Results;
 					break;
 				case "tmtbl.aspx":
-					pageEnum = PortalTabsEnum.Timetable;
+					pageEnum = PortalTabsEnum.TimeTable;
 					break;
 				case "login.aspx":
 					pageEnum = PortalTabsEnum.Login;
 					break;
 				case "changepassword.aspx":
-					pageEnum = PortalTabsEnum.Change_Password;
+					pageEnum = PortalTabsEnum.ChangePassword;
 					break;
 				case "error.aspx":
-					pageEnum = PortalTabsEnum.ExceptionPage;
+					pageEnum = PortalTabsEnum.ErrorPage;
 					break;
 				case "userform.aspx":
-					pageEnum = PortalTabsEnum.UserForm;
+					pageEnum = PortalTabsEnum.UserForms;
 					break;
 				case "signon.aspx":
-					pageEnum = PortalTabsEnum.SignOn;
+					pageEnum = PortalTabsEnum.signon;
 					break;
 				case "showpic.ashx":
-					pageEnum = PortalTabsEnum.ShowPicture;
+					pageEnum = PortalTabsEnum.showpic;
 					break;
 				case "managestoredcards.aspx":
 					pageEnum = PortalTabsEnum.ManageStoredCards;
@@ -207,10 +203,10 @@ namespace Renvivik.CalnoNor.Manager {
 					pageEnum = PortalTabsEnum.AdminConfiguration;
 					break;
 				case "repdis.aspx":
-					pageEnum = PortalTabsEnum.ReportDispatcher;
+					pageEnum = PortalTabsEnum.ReportDisplayPage;
 					break;
 				case "logout.aspx":
-					pageEnum = PortalTabsEnum.LogOut;
+					pageEnum = PortalTabsEnum.Logout;
 					break;
 				case "paymentplans.aspx":
 					pageEnum = PortalTabsEnum.PaymentPlans;
@@ -249,14 +245,14 @@ namespace Renvivik.CalnoNor.Manager {
 					pageEnum = PortalTabsEnum.Electives;
 					break;
 				case "applications.aspx":
-					pageEnum = PortalTabsEnum.ApplicationsForBilingue;
+					pageEnum = PortalTabsEnum.Applications;
 					break;
 
 				case "admin.ashx":
-					pageEnum = PortalTabsEnum.AdminPost;
+					pageEnum = PortalTabsEnum.AdminHandler;
 					break;
 				case "nsubs.ashx":
-					pageEnum = PortalTabsEnum.Nsubs;
+					pageEnum = PortalTabsEnum.NSub;
 					break;
 				case "excursiondetails.aspx":
 					pageEnum = PortalTabsEnum.ExcursionDetails;
@@ -274,7 +270,7 @@ namespace Renvivik.CalnoNor.Manager {
 		//060971 Added method to use the check in DisplayMenu method 
 		public static bool IsLoginOrLogOutPage {
 			get {
-				if (CurrentPageEnum.IIsIn(new PortalTabsEnum[] { PortalTabsEnum.Login, PortalTabsEnum.LogOut })) {
+				if (CurrentPageEnum.IIsIn(new PortalTabsEnum[] { PortalTabsEnum.Login, PortalTabsEnum.Logout })) {
 					return true;
 				}
 				if (CurrentPageFileName.ToLower() == ConfigManager.GetLogOutPath(false).ToLower()) {
@@ -303,26 +299,26 @@ namespace Renvivik.CalnoNor.Manager {
 						case PortalTabsEnum.Attendances:
 							ValidPage = false;
 							break;
-						case PortalTabsEnum.AttendancesAPI: //057521
+						case PortalTabsEnum.AttendancesEx: //057521
 							ValidPage = false;
 							break;
-						case PortalTabsEnum.ContactDirectory:
+						case PortalTabsEnum.ContactUs:
 							if (SynComPortSessionManager.Model.SelectedCommunityMemeberType != CommunityMemberTypes.FutureStudent)
 								ValidPage = false;
 							break;
-						case PortalTabsEnum.Documents:
+						case PortalTabsEnum.Docs:
 							if (SynComPortSessionManager.Model.SelectedCommunityMemeberType != CommunityMemberTypes.FutureStudent)
 								ValidPage = false;
 							break;
-						case PortalTabsEnum.PersonalTuitionInterview:
+						case PortalTabsEnum.PTI:
 							if (SynComPortSessionManager.Model.SelectedCommunityMemeberType != CommunityMemberTypes.FutureStudent)
 								ValidPage = false;
 							break;
-						case PortalTabsEnum.StudentResults:
+						case PortalTabsEnum.Results:
 							if (SynComPortSessionManager.Model.SelectedCommunityMemeberType != CommunityMemberTypes.PastStudent)
 								ValidPage = false;
 							break;
-						case PortalTabsEnum.Timetable:
+						case PortalTabsEnum.TimeTable:
 							if (SynComPortSessionManager.Model.SelectedCommunityMemeberType != CommunityMemberTypes.FutureStudent)
 								ValidPage = false;
 							break;
@@ -482,9 +478,9 @@ namespace Renvivik.CalnoNor.Manager {
 					// 020327
 					if (!url.ToLower().Contains("pti.aspx"))	// 029557
 						queryString = EncryptQueryString(queryString, true);
-				} else if (CurrentPageEnum == PortalTabsEnum.UserForm) {
+				} else if (CurrentPageEnum == PortalTabsEnum.UserForms) {
 					queryString = EncryptQueryString(queryString, true);
-				} else if (CurrentPageEnum != PortalTabsEnum.PersonalTuitionInterview && CurrentPageEnum != PortalTabsEnum.SignOn) {
+				} else if (CurrentPageEnum != PortalTabsEnum.PTI && CurrentPageEnum != PortalTabsEnum.signon) {
 					// encrypt everything else but test this
 					queryString = EncryptQueryString(queryString);
 				}
@@ -608,7 +604,7 @@ namespace Renvivik.CalnoNor.Manager {
 			string logInPage = string.Empty;
 
 			var authmode = ConfigManager.GetAuthenticationMode();
-			if (authmode == (int)AuthenticationModeType.Renvivik || authmode == (int)AuthenticationModeType.MultiTenant) {
+			if (authmode == (int)LoginMode.DatabaseCommunityID || authmode == (int)LoginMode.DatabaseNetworkLoginName) {
 				logInPage = "Login.aspx";
 			} else {
 				// its currently impleneted that switching between providers is done via the logoutpath
@@ -1078,7 +1074,7 @@ namespace Renvivik.CalnoNor.Manager {
 
 		public static bool IsPageFinancial(PortalTabsEnum targetPageEnum) {
 			switch (targetPageEnum) {
-				case PortalTabsEnum.Financials:  //fin.aspx
+				case PortalTabsEnum.Finance:  //fin.aspx
 				case PortalTabsEnum.Payments:
 				case PortalTabsEnum.MakePayment:
 				case PortalTabsEnum.ManageStoredCards:
@@ -1094,7 +1090,7 @@ namespace Renvivik.CalnoNor.Manager {
 
 		public static bool IsPageDebtorMandatory(PortalTabsEnum targetPageEnum) {
 			switch (targetPageEnum) {
-				case PortalTabsEnum.Financials:
+				case PortalTabsEnum.Finance:
 				case PortalTabsEnum.ManageStoredCards:
 				case PortalTabsEnum.PaymentPlans:
 				case PortalTabsEnum.PaymentResult:
@@ -1179,7 +1175,7 @@ namespace Renvivik.CalnoNor.Manager {
 
 					//Portal_Extra: Check 1 of 2: protection again a redirect injection to an unknown domain
 					//Valid urls are Portal.aspx, etc... any external links are not allowed
-					if (startPage.Contains("http") || GetPageEnum(returnUrlPageFileName) == PortalTabsEnum.UserForm) {
+					if (startPage.Contains("http") || GetPageEnum(returnUrlPageFileName) == PortalTabsEnum.UserForms) {
 						ExceptionManager.AddExceptionLog("login.aspx", new Exception($"User [{SynComPortSessionManager.Model.UserLogin}] attempted to pass an invalid/unsafe ReturnUrl of {startPage}"), (int)PortalTabsEnum.Login, HttpContext.Current.Request.UserAgent, false);
 						// if this happens then go to the home page
 						startPage = GetHomePage(false);
@@ -1270,7 +1266,7 @@ namespace Renvivik.CalnoNor.Manager {
 			bool result = false;
 			PortalTabsEnum pageEnum = GetPageEnum(menuItem.RawURL);
 
-			foreach (var attribute in menuItem.Attributes.Where(x => x.ActiveFlag  && x.ValueType == ValueTypes.Bool)) {
+			foreach (var attribute in menuItem.Attributes.Where(x => x.ActiveFlag  && x.ValueType == ValueTypes.BOOL)) {
 				var attributeType = attribute.AttributeTypeName.IToString().ToLower();
 
 				if (attribute.ActiveFlag) {
@@ -1284,7 +1280,7 @@ namespace Renvivik.CalnoNor.Manager {
 							result = attribute.ValueAsBool;
 						} else if (memberType.HasFlag((CommunityMemberTypes)CommunityMemberTypes.Student) && attributeType == "studentenabled") {
 							result = attribute.ValueAsBool;
-						} else if (memberType.IIs(CommunityMemberTypes.None) && attributeType == "communitymemberonlyflag") {
+						} else if (memberType.IIs(CommunityMemberTypes.CommunityMemberOnlyFlag) && attributeType == "communitymemberonlyflag") {
 							result = attribute.ValueAsBool;
 						}
 					}
@@ -1422,7 +1418,7 @@ namespace Renvivik.CalnoNor.Manager {
 		/// <param name="pageEnum"></param>
 		/// <returns></returns>
 		public static bool IsPageLoginOrLogOutPage(PortalTabsEnum pageEnum) {
-			if (pageEnum.IIsIn(new PortalTabsEnum[] { PortalTabsEnum.Login, PortalTabsEnum.LogOut })) {
+			if (pageEnum.IIsIn(new PortalTabsEnum[] { PortalTabsEnum.Login, PortalTabsEnum.Logout })) {
 				return true;
 			}
 			if (CurrentPageFileName.ToLower() == ConfigManager.GetLogOutPath(false).ToLower()) {
@@ -1438,7 +1434,7 @@ namespace Renvivik.CalnoNor.Manager {
 		/// <param name="pageFilename"></param>
 		/// <returns></returns>
 		public static bool GetIsLoginOrLogoutPage(PortalTabsEnum pageEnum, string pageFilename) {
-			if (pageEnum.IIsIn(new PortalTabsEnum[] { PortalTabsEnum.Login, PortalTabsEnum.LogOut })) {
+			if (pageEnum.IIsIn(new PortalTabsEnum[] { PortalTabsEnum.Login, PortalTabsEnum.Logout })) {
 				return true;
 			}
 
@@ -1453,11 +1449,11 @@ namespace Renvivik.CalnoNor.Manager {
 		}
 
 		// Compatible with API call
-		public static List<ContactModel> GetPageContactsList(string communityTypes, PortalTabsEnum pageEnum = PortalTabsEnum.Unknown) {
+		public static List<ContactModel> GetPageContactsList(string communityTypes, PortalTabsEnum pageEnum = PortalTabsEnum.unknown) {
 
 
 			List<ContactModel> listToUse = SideMenuManager.FilterListWithConfigCSV(SynComPortSessionManager.Model.CommunityPortalContactsList, communityTypes);
-			if (pageEnum.IIsIn(new[] { PortalTabsEnum.StudentResults, PortalTabsEnum.PersonalTuitionInterview })) {
+			if (pageEnum.IIsIn(new[] { PortalTabsEnum.Results, PortalTabsEnum.PTI })) {
 				listToUse = FilterOnResultsFlag(listToUse);
 			}
 

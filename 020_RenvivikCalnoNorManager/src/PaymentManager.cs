@@ -226,7 +226,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             var provider = Provider.None;
 
-            if (transactionType == PortalGlobal.TransactionType.DirectDebit)
+            if (transactionType == PortalGlobal.TransactionType.Debtor)
             {
                 DataTable paymentOptionsLevelTwo = GetPaymentOptionsLevelTwo(transactionType);
                 // Uses the first level-two option for the debtor payment type. If there are no
@@ -875,11 +875,11 @@ namespace Renvivik.CalnoNor.Manager
         {
             switch (type)
             {
-                case PortalGlobal.TransactionType.GL: return "GL";
+                case PortalGlobal.TransactionType.GeneralLedger: return "GL";
                 case PortalGlobal.TransactionType.Donation: return "DON";
-                case PortalGlobal.TransactionType.PL: return "PLREC";
+                case PortalGlobal.TransactionType.PledgeReceipt: return "PLREC";
                 case PortalGlobal.TransactionType.Event: return "EVT";
-                case PortalGlobal.TransactionType.DirectDebit: return "DEB";
+                case PortalGlobal.TransactionType.Debtor: return "DEB";
                 case PortalGlobal.TransactionType.Exchange: return "EXC";
             }
 
@@ -894,11 +894,11 @@ namespace Renvivik.CalnoNor.Manager
         {
             switch (type)
             {
-                case "GL": return PortalGlobal.TransactionType.GL;
+                case "GL": return PortalGlobal.TransactionType.GeneralLedger;
                 case "DON": return PortalGlobal.TransactionType.Donation;
-                case "PLREC": return PortalGlobal.TransactionType.PL;
+                case "PLREC": return PortalGlobal.TransactionType.PledgeReceipt;
                 case "EVT": return PortalGlobal.TransactionType.Event;
-                case "DEB": return PortalGlobal.TransactionType.DirectDebit;
+                case "DEB": return PortalGlobal.TransactionType.Debtor;
                 case "EXC": return PortalGlobal.TransactionType.Exchange;
             }
 
@@ -976,7 +976,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static bool IsPaymentTypeDebtorSetupCorrectly()
         {
-            DataTable options = GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.DirectDebit);
+            DataTable options = GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Debtor);
             // Only the first debtor option is checked, and the credit card must also be enabled.
             return options.IGotRows() && IsProviderValidForOnlinePayments(options.Rows[0]["OnlinePaymentOptionLevelTwoSeq"].IToInt());
         }
@@ -990,10 +990,10 @@ namespace Renvivik.CalnoNor.Manager
         {
             // True if any non-debtor payment type has at least one option. It stops at the first
             // type with rows.
-            return GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.GL).IGotRows()
+            return GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.GeneralLedger).IGotRows()
                 || GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Event).IGotRows()
                 || GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Donation).IGotRows()
-                || GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.PL).IGotRows()
+                || GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.PledgeReceipt).IGotRows()
                 || GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Exchange).IGotRows();
         }
 
@@ -1258,7 +1258,7 @@ namespace Renvivik.CalnoNor.Manager
             if (value == null)
             {
                 bool storedCardManagementActivated = DebtorManager.GetDebtorStudentOrSubLedgerDataTable().Rows.Count > 0;
-                bool cardStoragePossible = IsCreditCardEnabledFlag() && IsPaymentMerchantsExist() && GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.DirectDebit).IGotRows();
+                bool cardStoragePossible = IsCreditCardEnabledFlag() && IsPaymentMerchantsExist() && GetPaymentOptionsLevelTwo(PortalGlobal.TransactionType.Debtor).IGotRows();
                 bool payByCardPossible = IsPaymentTypeDirectDebitEnabledFlag();
                 result = storedCardManagementActivated && (cardStoragePossible || payByCardPossible);
                 CacheManager.Insert(key, result, CacheScope.Session);

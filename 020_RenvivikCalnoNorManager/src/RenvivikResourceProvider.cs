@@ -92,7 +92,7 @@ namespace Renvivik.CalnoNor.Manager
             {
                 // Anonymous visitors always get an empty string, never null, and the cache is
                 // never touched for them.
-                if (CalnoNorSessionManager.Model.CurrentLoggedInUserID < 1)
+                if (SynComPortSessionManager.Model.CurrentLoggedInUserID < 1)
                 {
                     return string.Empty;
                 }

@@ -5,10 +5,9 @@ namespace Renvivik.CalnoNor.Manager
 	using System.Web;
 	using Database;
 	using Extensions;
-	using Calrerio.Renvivik.Common;
-	using Calrerio.Renvivik.Common.Enums;
-	using Calrerio.Renvivik.Interface;
-	using Calrerio.Renvivik.Manager;
+	using Renvivik.Common;
+	using Renvivik.Interface;
+	using Renvivik.Manager;
 	using Model;
 
 	[Serializable]

@@ -41,9 +41,9 @@ namespace Renvivik.CalnoNor.Manager
             // has run.
             get
             {
-                if (!CalnoNorSessionManager.Model.SAML_SessionIndex.IIsNullOrEmpty())
+                if (!SynComPortSessionManager.Model.SAML_SessionIndex.IIsNullOrEmpty())
                 {
-                    return CalnoNorSessionManager.Model.SAML_SessionIndex;
+                    return SynComPortSessionManager.Model.SAML_SessionIndex;
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             this._authMode = authMode;
             this.log($"SAML Mode: {_authMode}");
-            multiTenantFlag = CalnoNorSessionManager.Model.PortalConfigSettingsRecord.MultiTenantApplicationFlag;
+            multiTenantFlag = SynComPortSessionManager.Model.PortalConfigSettingsRecord.MultiTenantApplicationFlag;
 
             this.log("SAML Authentication Object created.");
 
@@ -430,7 +430,7 @@ namespace Renvivik.CalnoNor.Manager
 
             if (!certError)
             {
-                this.log($"Validation of signature failed. Mode:  {CalnoNorSessionManager.Model.PortalConfigSettingsRecord.AuthenticationMode} ", RenvivikCommon.Log4NetTypeEnum.ERROR);
+                this.log($"Validation of signature failed. Mode:  {SynComPortSessionManager.Model.PortalConfigSettingsRecord.AuthenticationMode} ", RenvivikCommon.Log4NetTypeEnum.ERROR);
             }
             return certError;
         }
@@ -604,7 +604,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public AccountSettings GetSAMLAccountSettings()
         {
-            PortalConfigSettingsRecord Settings = CalnoNorSessionManager.Model.PortalConfigSettingsRecord;
+            PortalConfigSettingsRecord Settings = SynComPortSessionManager.Model.PortalConfigSettingsRecord;
             return new AccountSettings(Settings.SAMLLoginX509CertificatePath,
                                                 Settings.SAMLLoginDestination,
                                                 Settings.SAMLLogoutDestination,
@@ -622,7 +622,7 @@ namespace Renvivik.CalnoNor.Manager
             // Set on the settings before the request is constructed so the request can read it
             // when it builds its IssueInstant.
             accountSettings.IssueInstant24hrFormat = ConfigManager.GetConfigValue("FeatureToggle|SAML|24hrIssueInstant|Enabled", false);
-            return new AuthenticationRequest(new AppSettings(CalnoNorSessionManager.Model.PortalConfigSettingsRecord.SAMLSPIssuer, "PelnoVio"), accountSettings);
+            return new AuthenticationRequest(new AppSettings(SynComPortSessionManager.Model.PortalConfigSettingsRecord.SAMLSPIssuer, "PelnoVio"), accountSettings);
         }
 
         public void RediectToSSOLogin()

@@ -4,7 +4,7 @@ namespace Renvivik.CalnoNor.Manager
 {
     using System;
     using Database;
-    using Calrerio.Renvivik.Manager;
+    using Renvivik.Manager;
     using Common.SynComPort;
     using Extensions;
     using Utilities;
@@ -52,32 +52,32 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static bool IsAdminImpersonateAllowFinancePage()
         {
-            return IsAdminImpersonate(PortalGlobal.Permission.SELECT, "DEB_DEBTORMAINT", true);
+            return IsAdminImpersonate(PortalGlobal.Permission.Select, "DEB_DEBTORMAINT", true);
         }
 
         public static bool IsAdminImpersonateAllowEventsPayment()
         {
-            return IsAdminImpersonate(PortalGlobal.Permission.SELECT, "DEB_DEBTORMAINT", true);
+            return IsAdminImpersonate(PortalGlobal.Permission.Select, "DEB_DEBTORMAINT", true);
         }
 
         public static bool IsAdminImpersonateAllowManageStoredCardPage()
         {
-            return IsAdminImpersonate(PortalGlobal.Permission.SELECT, "DEB_DEBTORMAINT", true);
+            return IsAdminImpersonate(PortalGlobal.Permission.Select, "DEB_DEBTORMAINT", true);
         }
 
         public static bool IsAdminImpersonateAllowPaymentsPage()
         {
-            return IsAdminImpersonate(PortalGlobal.Permission.SELECT, "DEB_DEBTORMAINT", true);
+            return IsAdminImpersonate(PortalGlobal.Permission.Select, "DEB_DEBTORMAINT", true);
         }
 
         public static bool IsAdminImpersonateAllowPaymentPlansPage()
         {
-            return IsAdminImpersonate(PortalGlobal.Permission.SELECT, "DEB_DEBTORMAINT", true);
+            return IsAdminImpersonate(PortalGlobal.Permission.Select, "DEB_DEBTORMAINT", true);
         }
 
         public static bool IsAdminImpersonateAllowMakePaymentPage()
         {
-            return IsAdminImpersonate(PortalGlobal.Permission.SELECT, "DEB_DEBTORMAINT", true);
+            return IsAdminImpersonate(PortalGlobal.Permission.Select, "DEB_DEBTORMAINT", true);
         }
 
         /// <summary>
@@ -95,18 +95,18 @@ namespace Renvivik.CalnoNor.Manager
             var adminID = SynComPortSessionManager.Model.PersistantAdminID;
             switch (permType)
             {
-                case PortalGlobal.Permission.SELECT:
+                case PortalGlobal.Permission.Select:
                     // Only SELECT passes adminID into the lookup. The CanUpdate, CanInsert and
                     // CanDelete overloads called below take adminID but do not pass it on, so
                     // those checks read the logged-in user's rights.
                     return CanSelect(securityStringKey, useFinancialDB, false, adminID);
 
-                case PortalGlobal.Permission.UPDATE:
+                case PortalGlobal.Permission.Update:
                     return CanUpdate(securityStringKey, useFinancialDB, adminID);
-                case PortalGlobal.Permission.INSERT:
+                case PortalGlobal.Permission.Insert:
                     return CanInsert(securityStringKey, useFinancialDB, adminID);
 
-                case PortalGlobal.Permission.DELETE:
+                case PortalGlobal.Permission.Delete:
                     return CanDelete(securityStringKey, useFinancialDB, adminID);
 
                 default:

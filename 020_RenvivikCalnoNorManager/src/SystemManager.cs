@@ -1,5 +1,5 @@
 using Renvivik.Common;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Model;
@@ -30,7 +30,7 @@ namespace Renvivik.CalnoNor.Manager
             return CacheManager.CacheMethodResult(() => { return SynComPortDataAccessManager.GetSystemMessages(); }
                                             , CacheScope.Session
                                             , false
-                                            , "SystemManager", "GetSystemMessages", CalnoNorSessionManager.Model.CurrentLoggedInUserID.IToString());
+                                            , "SystemManager", "GetSystemMessages", SynComPortSessionManager.Model.CurrentLoggedInUserID.IToString());
 
         }
 
@@ -244,9 +244,9 @@ namespace Renvivik.CalnoNor.Manager
             {
                 shutDown = true;
                 messages = offlineMessage;
-                // PortalTabsEnum.None is the entry page; users who are not admins are only logged
+                // PortalTabsEnum.NoTab is the entry page; users who are not admins are only logged
                 // out elsewhere.
-                if ((!CalnoNorSessionManager.Model.IsCurrentUserAnAdmin) && currentPage != PortalGlobal.PortalTabsEnum.None)
+                if ((!SynComPortSessionManager.Model.IsCurrentUserAnAdmin) && currentPage != PortalGlobal.PortalTabsEnum.NoTab)
                 {
 
                     // if not an admin and not on the home page then log out the user.
@@ -293,24 +293,24 @@ namespace Renvivik.CalnoNor.Manager
                                 }
                             }
                             // Always add to title portion if in date range.
-                            if (end > DateTime.Now && start < DateTime.Now && currentPage != PortalGlobal.PortalTabsEnum.None)
+                            if (end > DateTime.Now && start < DateTime.Now && currentPage != PortalGlobal.PortalTabsEnum.NoTab)
                             {
 
                                 // Admins stay logged in during the window; the list collected so
                                 // far is replaced by the formatted offline message.
-                                shutDown = !CalnoNorSessionManager.Model.IsCurrentUserAnAdmin;
+                                shutDown = !SynComPortSessionManager.Model.IsCurrentUserAnAdmin;
 
                                 // if not an admin and not on the home page then log out the user.
-                                logoutMode = !CalnoNorSessionManager.Model.IsCurrentUserAnAdmin;
+                                logoutMode = !SynComPortSessionManager.Model.IsCurrentUserAnAdmin;
                                 offlineMessage = formatStringWithMaintenanceDateValues(offlineMessage, start, end);
                                 messages = offlineMessage;
                                 break;
                             }
                             // On the entry page the message is shown but nobody is logged out.
-                            if (end > DateTime.Now && start < DateTime.Now && currentPage == PortalGlobal.PortalTabsEnum.None)
+                            if (end > DateTime.Now && start < DateTime.Now && currentPage == PortalGlobal.PortalTabsEnum.NoTab)
                             {
 
-                                shutDown = !CalnoNorSessionManager.Model.IsCurrentUserAnAdmin;
+                                shutDown = !SynComPortSessionManager.Model.IsCurrentUserAnAdmin;
                                 offlineMessage = formatStringWithMaintenanceDateValues(offlineMessage, start, end);
                                 messages = offlineMessage;
                                 break;
@@ -345,13 +345,13 @@ namespace Renvivik.CalnoNor.Manager
                     switch (currentPage)
                     {
                         //Index.aspx
-                        case PortalGlobal.PortalTabsEnum.None:
+                        case PortalGlobal.PortalTabsEnum.NoTab:
                             {
                                 litControl.Text = sysMsgTitle;
                                 break;
                             }
                         //Home.aspx
-                        case PortalGlobal.PortalTabsEnum.Home:
+                        case PortalGlobal.PortalTabsEnum.Introduction:
                             {
                                 // The Home tab shows the banner only when DisplayOnIntroPage is
                                 // set; all other tabs never set the literal.

@@ -20,10 +20,10 @@ namespace Renvivik.CalnoNor.Manager
                 string webUserFormDirectory = @"~/Site/UserForm/";
 
                 // if we're multi tenant then we need a break out Site/Tenant/
-                if (CalnoNorSessionManager.Model.MultiTenantFlag)
+                if (SynComPortSessionManager.Model.MultiTenantFlag)
                 {
                     // Tenant code goes into the path as it is, so each tenant gets its own folder.
-                    webUserFormDirectory = $"~/Site/{CalnoNorSessionManager.Model.TenantCode}/UserForm/";
+                    webUserFormDirectory = $"~/Site/{SynComPortSessionManager.Model.TenantCode}/UserForm/";
 
                 }
                 return webUserFormDirectory;

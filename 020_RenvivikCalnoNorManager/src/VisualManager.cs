@@ -3,12 +3,8 @@ using System.Linq;
 using System.Web;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web;
-using Renvivik.Common.SylAudit;
-using Renvivik.Common.SylInterfaceAccess;
 using Renvivik.Common.SynComPort;
-using Renvivik.Common.RenvivikCommon;
-using Renvivik.Common.WebPage;
-using Renvivik.MenuEditor;
+using static Renvivik.Common.RenvivikCommon;
 using Renvivik.Model;
 using Renvivik.Utilities;
 using Renvivik.Extensions;
@@ -18,7 +14,6 @@ using System.Web.UI.WebControls;
 using System.IO;
 using Renvivik.Database;
 using Renvivik.Manager;
-using Renvivik.CalnoNor.Web.Core;
 
 namespace Renvivik.CalnoNor.Manager
 {
@@ -102,7 +97,7 @@ namespace Renvivik.CalnoNor.Manager
 				aCustomHTML = aCustomHTML.Replace(PortalGlobal.REPLACETXT_PREFERRED, community_names_html);
 			}
 
-			if (PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.ResultsReports))
+			if (PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.Results))
 			{
 				// Embedded reports held in session are cleared before new links are built, so the
 				// session does not keep growing.
@@ -225,10 +220,10 @@ namespace Renvivik.CalnoNor.Manager
 			switch (SynComPortSessionManager.Model.SelectedCommunityMemeberType)
 			{
 				case PortalGlobal.CommunityMemberTypes.Student:
-					userType = PortalSessionModel.StudentCFP.Student.ToString();
+					userType = PortalSessionModel.StudentCFP.Current.ToString();
 					break;
-				case PortalGlobal.CommunityMemberTypes.Applicant:
-					userType = PortalSessionModel.StudentCFP.Default.ToString();
+				case PortalGlobal.CommunityMemberTypes.FutureStudent:
+					userType = PortalSessionModel.StudentCFP.Future.ToString();
 					break;
 			}
 
@@ -254,7 +249,7 @@ namespace Renvivik.CalnoNor.Manager
 				case PortalGlobal.PortalTabsEnum.MyAccount:
 					pageTopHtml = ConfigManager.GetMyAccountTopHTML(userType);
 					break;
-				case PortalGlobal.PortalTabsEnum.Documents:
+				case PortalGlobal.PortalTabsEnum.Docs:
 					pageTopHtml = ConfigManager.GetDocsTopHTML(userType);
 					break;
 				case PortalGlobal.PortalTabsEnum.ContactUs:
@@ -293,13 +288,13 @@ namespace Renvivik.CalnoNor.Manager
 				case PortalGlobal.PortalTabsEnum.MyDetails:
 					pageTopHtml = ConfigManager.GetMyDetailsTopHTML();
 					break;
-				case PortalGlobal.PortalTabsEnum.Sports:
+				case PortalGlobal.PortalTabsEnum.Electives:
 					pageTopHtml = ConfigManager.GetSportsTopHTML();
 					break;
 				case PortalGlobal.PortalTabsEnum.Applications:
 					pageTopHtml = ConfigManager.GetApplicationsTopHTML();
 					break;
-				case PortalGlobal.PortalTabsEnum.Booking:
+				case PortalGlobal.PortalTabsEnum.ExcursionDetails:
 					pageTopHtml = ConfigManager.GetExcursionDetailsTopHTML();
 					break;
 			}

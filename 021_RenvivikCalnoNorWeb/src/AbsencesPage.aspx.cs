@@ -35,7 +35,7 @@ namespace Renvivik.CalnoNor.Web
             try
             {
                 // Get and Set Page Help Top Message
-                customHTMLTopLiteral.Text = Renvivik.CalnoNor.Manager.VisualManager.GetTopHTML(Renvivik.Common.SynComPort.PortalGlobal.PortalTabsEnum.StudentAbsences);
+                customHTMLTopLiteral.Text = Renvivik.CalnoNor.Manager.VisualManager.GetTopHTML(Renvivik.Common.SynComPort.PortalGlobal.PortalTabsEnum.Absences);
 
                 if (string.IsNullOrEmpty(yearTextBox.Text))
                 {

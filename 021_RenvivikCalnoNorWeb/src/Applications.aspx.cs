@@ -18,7 +18,7 @@ namespace Renvivik.CalnoNor.Web
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Enrollment, SynComPortSessionManager.Model.FutureStudentID);
+            this.customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Applications, SynComPortSessionManager.Model.FutureStudentID);
             this.forLabel.Text = $"for {CommunityManager.GetStudentGivenName(SynComPortSessionManager.Model.FutureStudentID)}";
             this.RenderApplications();
         }

@@ -55,7 +55,7 @@ namespace Renvivik.CalnoNor.Web
     /// </summary>
     protected void Page_Load(object sender, System.EventArgs e)
     {
-      this.customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Documents);
+      this.customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Docs);
       
       // pupulate grid view
       this.RenderDocManGrid();

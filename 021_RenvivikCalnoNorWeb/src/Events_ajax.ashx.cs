@@ -4,7 +4,7 @@ using Renvivik.Model;
 using Renvivik.CalnoNor.Manager;
 using Newtonsoft.Json;
 using Renvivik.Extensions;
-using Renvivik.Common.SynComPort.Finance;
+using static Renvivik.Common.SynComPort.Finance;
 using System.Data;
 using Renvivik.Common.SynComPort;
 

@@ -37,8 +37,8 @@ namespace Renvivik.CalnoNor.Web
         protected void Page_Load(object sender, System.EventArgs e)
         {
             //  Get top decoration html
-            customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.TabRoomAvailability);
-            SystemManager.CheckSystemMaintenanceMode(PortalGlobal.PortalTabsEnum.TabRoomAvailability, systemMessagesLiteral);
+            customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Introduction);
+            SystemManager.CheckSystemMaintenanceMode(PortalGlobal.PortalTabsEnum.Introduction, systemMessagesLiteral);
         }
     }
 }

@@ -5,7 +5,7 @@ using Renvivik.CalnoNor.Manager;
 using Newtonsoft.Json;
 using Renvivik.Extensions;
 using System.Collections.Generic;
-using Renvivik.Common.SynComPort.Finance;
+using static Renvivik.Common.SynComPort.Finance;
 
 using log4net;
 using System.Reflection;

@@ -10,10 +10,10 @@ using System.Text.RegularExpressions;
 using QUATAVIO.WebControls;
 
 using Renvivik.Model;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 using Renvivik.CalnoNor.Manager;
-using static Renvivik.Common.CalnoNor.PortalGlobal;
+using static Renvivik.Common.SynComPort.PortalGlobal;
 
 namespace Renvivik.CalnoNor.Web
 {
@@ -110,7 +110,7 @@ namespace Renvivik.CalnoNor.Web
                 || !strOriginalEmailAddress.Contains("@") //Valid email address
                 || strOriginalEmailAddress.Length < 5)
             {
-                if (CalnoNorSessionManager.Model.IsCurrentUserAnAdmin)
+                if (SynComPortSessionManager.Model.IsCurrentUserAnAdmin)
                 {
                     ProcessSystemError("CommunityPortal|Email|FromAddress config key is not set correctly. Please contact the system administrator.");
                 }
@@ -124,7 +124,7 @@ namespace Renvivik.CalnoNor.Web
             string schoolAdminEmailAddress = ConfigManager.GetEmailContactDetailsToAddress();
             if (schoolAdminEmailAddress.IIsNullOrEmpty())
             {
-                if (CalnoNorSessionManager.Model.IsCurrentUserAnAdmin)
+                if (SynComPortSessionManager.Model.IsCurrentUserAnAdmin)
                 {
                     ProcessSystemError("CommunityPortal|Email|ContactDetails|ToAddress config key is not set correctly. Please contact the system administrator.");
                 }
@@ -319,8 +319,8 @@ namespace Renvivik.CalnoNor.Web
             catch (Exception)
             {
                 result = string.Format(@"Hello, \n\n{0} ID ({1})\nThis community member has submitted some contact details via the portal.\nPlease edit their contact details in Renvivik: \n\n{2}"
-                , CommunityManager.GetCommunityName(CalnoNorSessionManager.Model.CurrentLoggedInUserID, false)
-                , CalnoNorSessionManager.Model.CurrentLoggedInUserID
+                , CommunityManager.GetCommunityName(SynComPortSessionManager.Model.CurrentLoggedInUserID, false)
+                , SynComPortSessionManager.Model.CurrentLoggedInUserID
                 , m_ContactDetailsStr);
             }
 
@@ -373,8 +373,8 @@ namespace Renvivik.CalnoNor.Web
                                       \n
                                       Thank you for updating your contact details via Family Link.\n
                                       The changes will be updated by the Database office and an email will be sent to you once your details have been updated.\n"
-                , CommunityManager.GetCommunityName(CalnoNorSessionManager.Model.CurrentLoggedInUserID, false)
-                , CalnoNorSessionManager.Model.CurrentLoggedInUserID
+                , CommunityManager.GetCommunityName(SynComPortSessionManager.Model.CurrentLoggedInUserID, false)
+                , SynComPortSessionManager.Model.CurrentLoggedInUserID
                 , m_ContactDetailsStr);
             }
 
@@ -385,8 +385,8 @@ namespace Renvivik.CalnoNor.Web
         ///    </summary>
         private void BuildContactsTable()
         {
-            int studentID = CalnoNorSessionManager.Model.SelectedCommunityID > 0 ? CalnoNorSessionManager.Model.SelectedCommunityID
-                                                                                   : CalnoNorSessionManager.Model.SelectedCommunityID;
+            int studentID = SynComPortSessionManager.Model.SelectedCommunityID > 0 ? SynComPortSessionManager.Model.SelectedCommunityID
+                                                                                   : SynComPortSessionManager.Model.SelectedCommunityID;
             DataTable dtblCommunityContactDetails = CommunityManager.GetCommunityContactDetailsDataTable(studentID);
             string html;
             if (CommunityManager.IsStudentFlag(studentID))
@@ -491,7 +491,7 @@ namespace Renvivik.CalnoNor.Web
         /// </summary>
         private void GetControlValuesInAString()
         {
-            DataTable tableDefinitionDatTbl = CommunityManager.GetCommunityContactDetailsDataTable(CalnoNorSessionManager.Model.SelectedCommunityID);
+            DataTable tableDefinitionDatTbl = CommunityManager.GetCommunityContactDetailsDataTable(SynComPortSessionManager.Model.SelectedCommunityID);
             m_myAccountContainerList = new List<TMyAccountContainer>();
 
             LoopThroughFormControls(this, tableDefinitionDatTbl);
@@ -539,19 +539,19 @@ namespace Renvivik.CalnoNor.Web
         private void ReplaceableFields(ref string updateString)
         {
             updateString = updateString.Replace("{LoggedInUsersName}"
-                    , CommunityManager.GetCommunityName(CalnoNorSessionManager.Model.CurrentLoggedInUserID, false));
+                    , CommunityManager.GetCommunityName(SynComPortSessionManager.Model.CurrentLoggedInUserID, false));
             updateString = updateString.Replace("{LoggedInUsersID}"
-                    , CalnoNorSessionManager.Model.CurrentLoggedInUserID.ToString());
+                    , SynComPortSessionManager.Model.CurrentLoggedInUserID.ToString());
 
             updateString = updateString.Replace("{SelectedUserName}"
-                     , CommunityManager.GetCommunityName(CalnoNorSessionManager.Model.CurrentLoggedInUserID, false));
+                     , CommunityManager.GetCommunityName(SynComPortSessionManager.Model.CurrentLoggedInUserID, false));
             updateString = updateString.Replace("{SelectedID}"
-                    , CalnoNorSessionManager.Model.CurrentLoggedInUserID.ToString());
+                    , SynComPortSessionManager.Model.CurrentLoggedInUserID.ToString());
 
             updateString = updateString.Replace("{ChangedID}"
-                    , CalnoNorSessionManager.Model.SelectedCommunityID.ToString());
+                    , SynComPortSessionManager.Model.SelectedCommunityID.ToString());
             updateString = updateString.Replace("{ChangedName}"
-                    , CommunityManager.GetCommunityFullName(CalnoNorSessionManager.Model.SelectedCommunityID, false));
+                    , CommunityManager.GetCommunityFullName(SynComPortSessionManager.Model.SelectedCommunityID, false));
             updateString = updateString.Replace("{ChangedValues}"
                                               , GetChangedAccountList(ConfigManager.GetEmailContactDetails_StudentContact_ChangedIndicator(), ConfigManager.GetEmailContactDetails_StudentContact_HTMLFlag()));
             updateString = updateString.Replace("{UnChangedValues}"
@@ -562,10 +562,10 @@ namespace Renvivik.CalnoNor.Web
 
             if (ConfigManager.GetEmailContactDetailsSendEmailToAllConfigKey5Flag())
             {
-                Dictionary<int, ContactModel> lContactsList = CalnoNorSessionManager.Model.CommunityPortalContactsList;
+                Dictionary<int, ContactModel> lContactsList = SynComPortSessionManager.Model.CommunityPortalContactsList;
                 if (lContactsList != null && lContactsList.Count > 0)
                 {
-                    ContactModel cont = lContactsList[CalnoNorSessionManager.Model.SelectedCommunityID];
+                    ContactModel cont = lContactsList[SynComPortSessionManager.Model.SelectedCommunityID];
                     if (cont != null && cont.IsStudentContactFlag)
                     {//Add student contact details updated                        
 

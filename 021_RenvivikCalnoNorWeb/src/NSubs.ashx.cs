@@ -34,7 +34,7 @@ namespace Renvivik.CalnoNor.Web
                                                          dict["@StudentPreferences"] = xmlDoc.InnerXml;
                                                       }
 
-                                                     dict.Add("@SubmittedByID",CalnoNorSessionManager.Model.CurrentLoggedInUserID);
+                                                     dict.Add("@SubmittedByID",SynComPortSessionManager.Model.CurrentLoggedInUserID);
 
                                                      CoCurricularManager.SetStudentElectivePreferences(dict);
                                                   }
@@ -57,7 +57,7 @@ namespace Renvivik.CalnoNor.Web
             try
             {
                 Dictionary<String, object> inputParams = JsonConvert.DeserializeObject<Dictionary<String, object>>(Request["inputParams"]);
-                inputParams["@Workstation"] = CalnoNorSessionManager.Model.ClientMachineName;
+                inputParams["@Workstation"] = SynComPortSessionManager.Model.ClientMachineName;
                 inputParams["@PelnoVioFlag"] = false;
 
                 if (action.IIsNullOrEmpty())

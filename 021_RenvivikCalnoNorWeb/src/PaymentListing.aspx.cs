@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using Renvivik.Utilities;
 using Renvivik.CalnoNor.Manager;
 using DevExpress.Web;
-using Renvivik.Common.SynComPort.PortalGlobal;
+using static Renvivik.Common.SynComPort.PortalGlobal;
 using Renvivik.Extensions;
 using Renvivik.CalnoNor.Web.userControls;
 
@@ -152,7 +152,7 @@ namespace Renvivik.CalnoNor.Web
                     placeholderContent.Visible = false;
                     return;
                 }
-                customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalTabsEnum.PaymentListing);
+                customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalTabsEnum.Payments);
                 repeaterListOptions.DataSource = paymentOptionsDataTable;
                 repeaterListOptions.DataBind();
             }

@@ -57,7 +57,7 @@ namespace Renvivik.CalnoNor.Web
             Response.Headers.Add("Content-Security-Policy", csp);
 
             string logout = PageManager.GetQueryStringValue("logout");
-            if (logout == "true" && PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.None)
+            if (logout == "true" && PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.NoTab)
             {
                 LoginManager.LogOut(true);
             }
@@ -127,7 +127,7 @@ namespace Renvivik.CalnoNor.Web
 
             // update selected communityID (student or parent) from querystring. If none passed through, use current value already in session.
 
-            if (PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.TransactionsPayment || PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.None)
+            if (PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.MakePayment || PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.NoTab)
             {
                 if (string.IsNullOrEmpty(PageManager.GetQueryStringValue("sid")) == false)
                 {

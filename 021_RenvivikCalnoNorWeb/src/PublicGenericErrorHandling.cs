@@ -65,7 +65,7 @@ namespace Renvivik.CalnoNor.Web
             var ectrl = (UCtrlError)((System.Web.UI.Page)System.Web.HttpContext.Current.Handler).Master.FindControl("UCtrlError");
             if (ectrl == null) return;
             //store the original exception
-            if (SynComPortSessionManager.Model.ExcpetionOfendingPage.IIsNullOrEmpty(true) || !PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.LogOut,PortalGlobal.PortalTabsEnum.System_ErrorPage) )
+            if (SynComPortSessionManager.Model.ExcpetionOfendingPage.IIsNullOrEmpty(true) || !PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.Logout,PortalGlobal.PortalTabsEnum.ErrorPage) )
             {
                 SynComPortSessionManager.Model.ExcpetionOfendingPage = ExceptionManager.ReturnPageExDetails();
             }

@@ -62,7 +62,7 @@ namespace Renvivik.CalnoNor.Web
 
             if (!IsPostBack )
             {
-                customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.StudentPortfolioTab);
+                customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.SelfAssessment);
 
                 // get current student name
                 literalStudentName.Text = CommunityManager.GetStudentFullName(SynComPortSessionManager.Model.CurrentStudentID, true);

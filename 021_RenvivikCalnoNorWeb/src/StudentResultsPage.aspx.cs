@@ -92,7 +92,7 @@ namespace Renvivik.CalnoNor.Web
                 }
 
                 // common top HTML
-                CustomHtml.InnerHtml = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.portalStudentResultsTab);
+                CustomHtml.InnerHtml = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Results);
 
                 // The pre- and post-report tables must be loaded before
                 // RenderStudentAndInformationSection, because the class section reads them.
@@ -1418,7 +1418,7 @@ namespace Renvivik.CalnoNor.Web
                     // to mailto. With student email turned off, no icon shows in any mode.
                     if (ConfigManager.GetEmailMode().IIsIn(1, 3))
                     {
-                        mailIcon = "<a href=" + PageManager.FormatPortalUrl("'email.aspx?ss=" + Extensions.ObjectX.IToString((int)PortalGlobal.PortalTabsEnum.portalStudentResultsTab, "10") + "&tn=" + mailTo + "&te=" + mailAddress) + "' class='emailPageIcon'><img src='images/mailgif.gif' border=0></a>&nbsp;";
+                        mailIcon = "<a href=" + PageManager.FormatPortalUrl("'email.aspx?ss=" + Extensions.ObjectX.IToString((int)PortalGlobal.PortalTabsEnum.Results, "10") + "&tn=" + mailTo + "&te=" + mailAddress) + "' class='emailPageIcon'><img src='images/mailgif.gif' border=0></a>&nbsp;";
                     }
                     else if (ConfigManager.GetEmailMode() == 2)
                     {

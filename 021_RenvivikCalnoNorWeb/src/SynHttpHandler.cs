@@ -56,6 +56,25 @@ namespace Renvivik.CalnoNor.Web
         }
 
         /// <summary>
+        /// Initialises the handler from the request's context (Request, Response, Session) and refuses
+        /// a caller that is not signed in to the portal or whose community IDs are not in focus.
+        /// </summary>
+        protected override void DoProcessRequest(HttpContext context)
+        {
+            _request = context.Request;
+            _Response = context.Response;
+            _session = context.Session;
+
+            if (SynComPortSessionManager.Model.CurrentLoggedInUserID <= 0)
+            {
+                m_logger.WarnFormat("Request to {0} from {1} refused: not signed in.", _request.RawUrl, _request.UserHostAddress);
+                throw new HttpException((int)HttpStatusCode.Unauthorized, "Not signed in.");
+            }
+
+            CheckUserID(new AjaxResponse());
+        }
+
+        /// <summary>
         /// Can only call this after the object has been initialised
         /// </summary> 
         private void CheckUserID(AjaxResponse returnData)

@@ -70,7 +70,7 @@ namespace Renvivik.CalnoNor.Web
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		protected void Page_Load(System.Object sender, EventArgs e)
 		{
-			lbGreet.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Timetable);
+			lbGreet.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.TimeTable);
 			// A session with no current student is handed to the exception manager before any
 			// timetable data is loaded.
 			if (SynComPortSessionManager.Model.CurrentStudentID == 0)

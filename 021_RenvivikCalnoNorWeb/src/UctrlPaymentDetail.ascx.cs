@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using QUATAVIO.WebControls;
 using DevExpress.Web;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 using Renvivik.Model;
 using Renvivik.CalnoNor.Manager;
@@ -68,7 +68,7 @@ namespace Renvivik.CalnoNor.Web
             {
                 try
                 {
-                    return (PaymentManager.CRNAction)Enum.Parse(typeof(PaymentManager.CRNAction), CalnoNorSessionManager.Model.CRNAction);
+                    return (PaymentManager.CRNAction)Enum.Parse(typeof(PaymentManager.CRNAction), SynComPortSessionManager.Model.CRNAction);
                 }
                 catch { }
                 
@@ -94,7 +94,7 @@ namespace Renvivik.CalnoNor.Web
         {
             get
             {
-                return (CalnoNorSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0) > 0 &&
+                return (SynComPortSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0) > 0 &&
                         this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod);
             }
         }
@@ -184,12 +184,12 @@ namespace Renvivik.CalnoNor.Web
         protected void buttonPrevious_OnClick(object sender, EventArgs e)
         {
             // Cancelled
-            CalnoNorSessionManager.Model.CRNAction = null;
+            SynComPortSessionManager.Model.CRNAction = null;
 
             DataTable dataTable = null;
-            if (CalnoNorSessionManager.Model.Transaction != null)
+            if (SynComPortSessionManager.Model.Transaction != null)
             {
-                int onlinePaymentMerchantsSeq = CalnoNorSessionManager.Model.Transaction.OnlinePaymentMerchantsSeq;
+                int onlinePaymentMerchantsSeq = SynComPortSessionManager.Model.Transaction.OnlinePaymentMerchantsSeq;
                 if (placeHolderCreditCard.Visible && placeholderDirectDebit.Visible)
                 {
                     //Both visible, look for all 
@@ -290,8 +290,8 @@ namespace Renvivik.CalnoNor.Web
             {
                 onlinePaymentMerchantsSeq = dataTable.Rows[0]["OnlinePaymentMerchantsSeq"].IToInt(0);
             }
-            PaymentManager.SetOnlinePaymentMerchantSeq(transactionType: CalnoNorSessionManager.Model.Transaction.TransactionType, onlinePaymentMerchantsSeq: onlinePaymentMerchantsSeq);
-            this.UseCreditCardOnly = PortalPaymentPlanManager.IsPaymentPlanSelfAdminister(debtorID, debtorStudentID) && PageManager.CurrentPageEnum != PortalTabsEnum.InstallmentPayment &&
+            PaymentManager.SetOnlinePaymentMerchantSeq(transactionType: SynComPortSessionManager.Model.Transaction.TransactionType, onlinePaymentMerchantsSeq: onlinePaymentMerchantsSeq);
+            this.UseCreditCardOnly = PortalPaymentPlanManager.IsPaymentPlanSelfAdminister(debtorID, debtorStudentID) && PageManager.CurrentPageEnum != PortalTabsEnum.PaymentPlans &&
                                        !ConfigManager.GetPaymentDirectDebitEnabledFlag();
 
             HidePaymentTypes();
@@ -415,7 +415,7 @@ namespace Renvivik.CalnoNor.Web
                 {
                     this.SetPaymentErrorNotify(ex.Message, this.errorNotifyTxt, ex);
                     // cancelled 
-                    CalnoNorSessionManager.Model.CRNAction = null;
+                    SynComPortSessionManager.Model.CRNAction = null;
                     return false;
                 }
                 finally
@@ -436,14 +436,14 @@ namespace Renvivik.CalnoNor.Web
             {
                 StringBuilder requestFields = new StringBuilder();
 
-                string crn = this.GetCRN(DebtorStudentID.IToInt(0), CalnoNorSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0));
+                string crn = this.GetCRN(DebtorStudentID.IToInt(0), SynComPortSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0));
 
                 if (crn.IIsNullOrEmpty(true))
                 {
                     throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.CRN));
                 }
 
-                var merchantModel = PaymentManager.GetMerchantCredentialsAccountPayment(CalnoNorSessionManager.Model.Transaction.OnlinePaymentMerchantsSeq);
+                var merchantModel = PaymentManager.GetMerchantCredentialsAccountPayment(SynComPortSessionManager.Model.Transaction.OnlinePaymentMerchantsSeq);
                 if (merchantModel == null)
                 {
                     throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.MerchantCredentialEmpty));
@@ -519,19 +519,19 @@ namespace Renvivik.CalnoNor.Web
 
             if (this.UserAction == PaymentManager.CRNAction.Get)
             {
-                if (CalnoNorSessionManager.Model.Transaction.CRN.IIsNullOrEmpty(true))
+                if (SynComPortSessionManager.Model.Transaction.CRN.IIsNullOrEmpty(true))
                 {
                     crn = DebtorManager.GetNewCRN(debtorID, debtorStudentID);
-                    CalnoNorSessionManager.Model.Transaction.CRN = crn;
+                    SynComPortSessionManager.Model.Transaction.CRN = crn;
                 }
                 else
                 {
-                    crn = CalnoNorSessionManager.Model.Transaction.CRN;
+                    crn = SynComPortSessionManager.Model.Transaction.CRN;
                 }
             }
             else if (this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod)
             {
-                DebtorTransactionModel debtorTransModel = CalnoNorSessionManager.Model.Transaction as DebtorTransactionModel;
+                DebtorTransactionModel debtorTransModel = SynComPortSessionManager.Model.Transaction as DebtorTransactionModel;
                 dtPaymentInfo = DebtorManager.GetPaymentMethodOnline(debtorID, debtorStudentID, paymentMethodSeq, onlineOnly: false,
                                                 onlinePaymentMerchantsSeq: debtorTransModel.OnlinePaymentMerchantsSeq,
                                                 debtorPaymentMethodsOnlineSeq: debtorTransModel.DebtorPaymentMethodsOnlineSeq);
@@ -552,7 +552,7 @@ namespace Renvivik.CalnoNor.Web
 
         private bool SetupDebtorSelection()
         {
-            TransactionModel model = CalnoNorSessionManager.Model.Transaction;
+            TransactionModel model = SynComPortSessionManager.Model.Transaction;
             bool HideDebtorDropdown = false;
             if (model == null ||
                 model.Amount == decimal.Zero)
@@ -569,7 +569,7 @@ namespace Renvivik.CalnoNor.Web
                 bool showDebtorsDropdown = false;
                 HidePaymentTypes();
 
-                int loggedinUserDebtorID = DebtorManager.GetDebtorID(CalnoNorSessionManager.Model.CurrentLoggedInUserID, false, false);
+                int loggedinUserDebtorID = DebtorManager.GetDebtorID(SynComPortSessionManager.Model.CurrentLoggedInUserID, false, false);
 
                 //Get student, sublegde and none (neither) (Do not get students not in the config's HomeCampuses anymore)
                 DataTable dataTable = DebtorManager.GetDebtorStudentOrSubLedgerDataTable(); 
@@ -610,8 +610,8 @@ namespace Renvivik.CalnoNor.Web
                     }
                     else if (PaymentManager.IsRedirectedFromPaymentPlansPage())
                     {
-                        if (CalnoNorSessionManager.Model.InstallmentSelections != null &&
-                            CalnoNorSessionManager.Model.InstallmentSelections.DebtorID > 0)
+                        if (SynComPortSessionManager.Model.InstallmentSelections != null &&
+                            SynComPortSessionManager.Model.InstallmentSelections.DebtorID > 0)
                         {
                             foreach (DataRow row in dataTable.Rows)
                             {
@@ -619,8 +619,8 @@ namespace Renvivik.CalnoNor.Web
                                 //debtorStudentID is NULL in the database. Need to convert to 0.
                                 int debtorStudentID = row["DebtorStudentID"].IToInt();
                                 
-                                if (debtorID == CalnoNorSessionManager.Model.InstallmentSelections.DebtorID &&
-                                    debtorStudentID == CalnoNorSessionManager.Model.InstallmentSelections.DebtorStudentID)
+                                if (debtorID == SynComPortSessionManager.Model.InstallmentSelections.DebtorID &&
+                                    debtorStudentID == SynComPortSessionManager.Model.InstallmentSelections.DebtorStudentID)
                                 {
                                     model = SetDebtorTransaction(debtorID, debtorStudentID);
                                     return true;
@@ -732,7 +732,7 @@ namespace Renvivik.CalnoNor.Web
                 this.HidePaymentTypes();
             }
 
-            TransactionModel model = CalnoNorSessionManager.Model.Transaction;
+            TransactionModel model = SynComPortSessionManager.Model.Transaction;
 
             if (model.TransactionType == TransactionType.Payment)
             {
@@ -883,7 +883,7 @@ namespace Renvivik.CalnoNor.Web
 
             //Hide Both Radio & payment types panel as hiding radio button still show empty space 
             //OR Hide both radio button & payment type panel on payment plan page after clicking pay now button
-            bool hideBothRadioAndPaymentTypeFlag = PageManager.CurrentPageEnum == PortalTabsEnum.InstallmentPayment;
+            bool hideBothRadioAndPaymentTypeFlag = PageManager.CurrentPageEnum == PortalTabsEnum.PaymentPlans;
             if (this.radioButtonListPaymentType.Items.Count < 2 || hideBothRadioAndPaymentTypeFlag)
             {
                 if (!this.paymentTypeDiv.Attributes["class"].Contains("hideVisibilityAndHeight"))
@@ -910,7 +910,7 @@ namespace Renvivik.CalnoNor.Web
                                                             Status = "V",
                                                         };
 
-            CalnoNorSessionManager.Model.Transaction.PaymentMethodSeq = DebtorManager.InsertPaymentMethodOnline(model);
+            SynComPortSessionManager.Model.Transaction.PaymentMethodSeq = DebtorManager.InsertPaymentMethodOnline(model);
         }
 
         private string ReplaceFields(string text)
@@ -995,13 +995,13 @@ namespace Renvivik.CalnoNor.Web
         private DataRow GetExistingPaymentOptionRow()
         {
             //Edit mode
-            DebtorTransactionModel debtorTransactionModel = CalnoNorSessionManager.Model.Transaction as DebtorTransactionModel;
+            DebtorTransactionModel debtorTransactionModel = SynComPortSessionManager.Model.Transaction as DebtorTransactionModel;
             var t_onlinePaymentMerchantsSeq = debtorTransactionModel.DebtorPaymentMethodsOnlineSeq;
             //Get the existing row and prefill fields
             DataTable dataTable = DebtorManager.GetPaymentMethodOnline(
-                                                            CalnoNorSessionManager.Model.DebtorID,
-                                                            CalnoNorSessionManager.Model.CurrentDebtorStudentID,
-                                                            CalnoNorSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0),
+                                                            SynComPortSessionManager.Model.DebtorID,
+                                                            SynComPortSessionManager.Model.CurrentDebtorStudentID,
+                                                            SynComPortSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0),
                                                             onlineOnly: false,
                                                             onlinePaymentMerchantsSeq: null,
                                                             debtorPaymentMethodsOnlineSeq: t_onlinePaymentMerchantsSeq);
@@ -1028,13 +1028,13 @@ namespace Renvivik.CalnoNor.Web
 
         private DebtorTransactionModel SetDebtorTransaction(int debtorID, int debtorStudentID)
         {
-            CalnoNorSessionManager.Model.DebtorID = debtorID;
-            CalnoNorSessionManager.Model.CurrentDebtorStudentID = debtorStudentID;
-            CalnoNorSessionManager.Model.Transaction = new DebtorTransactionModel(debtorID, debtorStudentID);
+            SynComPortSessionManager.Model.DebtorID = debtorID;
+            SynComPortSessionManager.Model.CurrentDebtorStudentID = debtorStudentID;
+            SynComPortSessionManager.Model.Transaction = new DebtorTransactionModel(debtorID, debtorStudentID);
 
-            this.SetDebtorTransactionOnlinePaymentMerchantSeq(CalnoNorSessionManager.Model.Transaction.TransactionType);
+            this.SetDebtorTransactionOnlinePaymentMerchantSeq(SynComPortSessionManager.Model.Transaction.TransactionType);
 
-            return CalnoNorSessionManager.Model.Transaction as DebtorTransactionModel;
+            return SynComPortSessionManager.Model.Transaction as DebtorTransactionModel;
         }
         #endregion Helper Methods
     }

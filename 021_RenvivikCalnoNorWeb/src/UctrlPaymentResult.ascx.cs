@@ -34,7 +34,7 @@ namespace Renvivik.CalnoNor.Web
             {
                 if (_SelectionsModel == null)
                 {
-                    _SelectionsModel = CalnoNorSessionManager.Model.InstallmentSelections;
+                    _SelectionsModel = SynComPortSessionManager.Model.InstallmentSelections;
                 }
                 return _SelectionsModel;
             }
@@ -54,7 +54,7 @@ namespace Renvivik.CalnoNor.Web
             // Leave for the home page unless arriving from the payment plans or stored cards page
             // with an action set, or if this page has already run once in this session, so a
             // refresh or back navigation cannot commit the selections twice.
-            if ((!redirectedFromPaymentPlans && !redirectedFromSavedCards && CalnoNorSessionManager.Model.CRNAction.IIsNullOrEmpty(true)) || PaymentResultPageReached)
+            if ((!redirectedFromPaymentPlans && !redirectedFromSavedCards && SynComPortSessionManager.Model.CRNAction.IIsNullOrEmpty(true)) || PaymentResultPageReached)
             {
                 PageManager.Redirect(ConfigManager.GetHomePage(), true);
                 return;
@@ -112,7 +112,7 @@ namespace Renvivik.CalnoNor.Web
             literalSuccss.Text = "<p>{0}</p>".IFormat(ReplaceFields(SelectionsModel.PaymentResultMessage));            
             // Cleared after the commit so that the entry check above redirects any later visit
             // that arrives without a new action.
-            CalnoNorSessionManager.Model.CRNAction = null;
+            SynComPortSessionManager.Model.CRNAction = null;
             SendEmailOut();
         }
 
@@ -149,7 +149,7 @@ namespace Renvivik.CalnoNor.Web
                 PublicGenericErrorHandling.ProcessSystemError(errorMessage.ToString(), string.Empty);
 
                 var ex = new Exception(errorMessage.ToString());
-                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, CalnoNorSessionManager.Model.CurrentLoggedInUserID, Request.UserAgent, false);
+                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, SynComPortSessionManager.Model.CurrentLoggedInUserID, Request.UserAgent, false);
                 return;
             }
 
@@ -170,7 +170,7 @@ namespace Renvivik.CalnoNor.Web
                 if (!success && message.Exception != null)
                 {
                     PublicGenericErrorHandling.ProcessSystemError("Our system encountered an error when trying to send a confirmation email to {0}".IFormat(emailTo), string.Empty);
-                    ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), message.Exception, CalnoNorSessionManager.Model.CurrentLoggedInUserID, Request.UserAgent, false);
+                    ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), message.Exception, SynComPortSessionManager.Model.CurrentLoggedInUserID, Request.UserAgent, false);
                 }
             }
         }

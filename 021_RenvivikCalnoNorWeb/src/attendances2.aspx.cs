@@ -199,7 +199,7 @@ namespace Renvivik.CalnoNor.Web
         protected void Page_Load(object sender, System.EventArgs e)
         {
             //Retrieve the Custom HTML text strings
-            this.CustomHtml.InnerHtml = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Attendances2);
+            this.CustomHtml.InnerHtml = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.AttendancesEx);
 
             this.forLabel.Text = String.Format("for {0}", CommunityManager.GetStudentGivenName(SynComPortSessionManager.Model.CurrentStudentID));
 

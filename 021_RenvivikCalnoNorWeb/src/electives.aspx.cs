@@ -40,7 +40,7 @@ namespace Renvivik.CalnoNor.Web
 
                 if (studentPageOwner)
                 {
-                    customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.CoCurricularElectivesPage);
+                    customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Electives);
                 }
 
                 // On postback the list is unbound first, so it stays empty unless it is bound

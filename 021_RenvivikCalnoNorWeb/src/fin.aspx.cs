@@ -7,7 +7,7 @@ using System.Data;
 using System.Web.UI.WebControls;
 using System.Web;
 using DevExpress.Web;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 
 using Renvivik.Extensions.Web;
@@ -88,30 +88,30 @@ namespace Renvivik.CalnoNor.Web
             dtStudentDebtorIdTable.TableName = "students";
 
             #region Set up Session values
-            CalnoNorSessionManager.Model.StudentDebtorIdTable = dtStudentDebtorIdTable;
+            SynComPortSessionManager.Model.StudentDebtorIdTable = dtStudentDebtorIdTable;
             // Query string values that are missing or not numeric become 0, and 0 means nothing
             // was chosen. The checks below depend on that.
-            CalnoNorSessionManager.Model.DebtorID = PageManager.GetQueryStringValue("dbid").ITo<int>(0);
-            CalnoNorSessionManager.Model.CurrentDebtorStudentID = PageManager.GetQueryStringValue("dsid").ITo<int>(0);
+            SynComPortSessionManager.Model.DebtorID = PageManager.GetQueryStringValue("dbid").ITo<int>(0);
+            SynComPortSessionManager.Model.CurrentDebtorStudentID = PageManager.GetQueryStringValue("dsid").ITo<int>(0);
             // A dsid from the query string is kept only if it appears in this user's
             // debtor/student table. Any other value is reset to 0, so a typed-in id cannot choose
             // a student outside that list.
-            if (CalnoNorSessionManager.Model.CurrentDebtorStudentID != 0 && !IsListedDebtorStudentID(CalnoNorSessionManager.Model.CurrentDebtorStudentID))
+            if (SynComPortSessionManager.Model.CurrentDebtorStudentID != 0 && !IsListedDebtorStudentID(SynComPortSessionManager.Model.CurrentDebtorStudentID))
             {
-                CalnoNorSessionManager.Model.CurrentDebtorStudentID = 0;
+                SynComPortSessionManager.Model.CurrentDebtorStudentID = 0;
             }
             // With no dsid and no dbid, the first row of the table is the default. If the table is
             // empty, the id stays 0.
-            if (CalnoNorSessionManager.Model.CurrentDebtorStudentID == 0 && CalnoNorSessionManager.Model.DebtorID == 0)
+            if (SynComPortSessionManager.Model.CurrentDebtorStudentID == 0 && SynComPortSessionManager.Model.DebtorID == 0)
             {
                 if (dtStudentDebtorIdTable.Rows.Count > 0)
                 {
-                    CalnoNorSessionManager.Model.CurrentDebtorStudentID = dtStudentDebtorIdTable.Rows[0]["DebtorStudentID"].ITo<int>(0);
+                    SynComPortSessionManager.Model.CurrentDebtorStudentID = dtStudentDebtorIdTable.Rows[0]["DebtorStudentID"].ITo<int>(0);
                 }
             }
             #endregion
             
-            _studentDebtorID = CalnoNorSessionManager.Model.CurrentDebtorStudentID;
+            _studentDebtorID = SynComPortSessionManager.Model.CurrentDebtorStudentID;
             _voluntaryContirbutionAmount = ConfigManager.GetFinancePageVoluntaryContAmount();
 
         }
@@ -143,7 +143,7 @@ namespace Renvivik.CalnoNor.Web
         {
             if (!IsViewableFlag)
             {
-                string impersonateName = CommunityManager.GetCommunityNameByID(CalnoNorSessionManager.Model.PersistantAdminID);
+                string impersonateName = CommunityManager.GetCommunityNameByID(SynComPortSessionManager.Model.PersistantAdminID);
                 ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.Impersonation_Page_Denied, impersonateName));
                 return;
             }
@@ -160,10 +160,10 @@ namespace Renvivik.CalnoNor.Web
                     foreach (DataRow dr in this.dtStudentDebtorIdTable.Rows)
                     {
                         if (dr["DebtorID"] != DBNull.Value &&
-                            Convert.ToInt32(dr["DebtorID"]) == CalnoNorSessionManager.Model.DebtorID)
+                            Convert.ToInt32(dr["DebtorID"]) == SynComPortSessionManager.Model.DebtorID)
                         {
-                            _studentDebtorID = CalnoNorSessionManager.Model.CurrentDebtorStudentID;
-                            _debtorID = CalnoNorSessionManager.Model.DebtorID;
+                            _studentDebtorID = SynComPortSessionManager.Model.CurrentDebtorStudentID;
+                            _debtorID = SynComPortSessionManager.Model.DebtorID;
                         }
                     }
                 }
@@ -176,10 +176,10 @@ namespace Renvivik.CalnoNor.Web
                     // With no dbid, the debtor comes from SecurityManager.ValidateDebtorID, and
                     // the student becomes the first row. That cast needs a non-null int in
                     // DebtorStudentID, and when it runs it overrides the dsid chosen in OnInit.
-                    if (CalnoNorSessionManager.Model.DebtorID == 0)
+                    if (SynComPortSessionManager.Model.DebtorID == 0)
                     {
-                        CalnoNorSessionManager.Model.DebtorID = SecurityManager.ValidateDebtorID(dtStudentDebtorIdTable, LoginManager.GetUserID());
-                        _debtorID = CalnoNorSessionManager.Model.DebtorID;
+                        SynComPortSessionManager.Model.DebtorID = SecurityManager.ValidateDebtorID(dtStudentDebtorIdTable, LoginManager.GetUserID());
+                        _debtorID = SynComPortSessionManager.Model.DebtorID;
                         if (dtStudentDebtorIdTable.Rows.Count > 0)
                         {
                             _studentDebtorID = (int)dtStudentDebtorIdTable.Rows[0]["DebtorStudentID"];
@@ -253,8 +253,8 @@ namespace Renvivik.CalnoNor.Web
             if (!IsPostBack)
             {
                 // clear any cached transaction in the session to clear errors when back navigating to the fin page
-                if (CalnoNorSessionManager.Model.Transaction != null)
-                    CalnoNorSessionManager.Model.Transaction.Amount = 0; //update only the transaction amount to preserve object properties that are managed by the grid
+                if (SynComPortSessionManager.Model.Transaction != null)
+                    SynComPortSessionManager.Model.Transaction.Amount = 0; //update only the transaction amount to preserve object properties that are managed by the grid
                 // set default values if the user has not completed a transaction
                 if (this.buttonMakePayment.Visible)
                     this.uxMakePaymentAmount.SetupDebtorPayment(false);
@@ -496,7 +496,7 @@ namespace Renvivik.CalnoNor.Web
 
                     if (Session[sessionKey] == null)
                     {
-                        tuition = DebtorManager.GetDebtorAutoTuition(CalnoNorSessionManager.Model.CurrentFileYear, CalnoNorSessionManager.Model.CurrentFileSemester, null, null, DateTime.Now, DateTime.Now, null, true, true, true, true, null, null, null, true, null, false, out transactionCount, true, "", false, false, _debtorID, _studentDebtorID);
+                        tuition = DebtorManager.GetDebtorAutoTuition(SynComPortSessionManager.Model.CurrentFileYear, SynComPortSessionManager.Model.CurrentFileSemester, null, null, DateTime.Now, DateTime.Now, null, true, true, true, true, null, null, null, true, null, false, out transactionCount, true, "", false, false, _debtorID, _studentDebtorID);
                         Session[sessionKey] = tuition;
                     }
                     else
@@ -604,7 +604,7 @@ namespace Renvivik.CalnoNor.Web
                         if (decimal.TryParse(row2["TotalOwing"].ToString(), out _balance))
                         {
                             // adding the voluntary contribution to the amount due, not changing the balance
-                            if (CalnoNorSessionManager.Model.VoluntaryContirbutionFlag == true)
+                            if (SynComPortSessionManager.Model.VoluntaryContirbutionFlag == true)
                                 _balance = _balance + _voluntaryContirbutionAmount;
                         }
                         tC.Text =  "<b>" + RenvivikNumericUtils.FormatAsCurrency(_balance) + "</b>";
@@ -1015,7 +1015,7 @@ namespace Renvivik.CalnoNor.Web
         /// </summary>
         protected void callbackAdditionalCharges_Callback(object sender, CallbackEventArgs e)
         {
-            CalnoNorSessionManager.Model.VoluntaryContirbutionFlag = ((CheckBox) this.res_table.FindControl("checkboxVoluntaryContribution")).Checked;            
+            SynComPortSessionManager.Model.VoluntaryContirbutionFlag = ((CheckBox) this.res_table.FindControl("checkboxVoluntaryContribution")).Checked;            
         }
 
         /// <summary>
@@ -1140,7 +1140,7 @@ namespace Renvivik.CalnoNor.Web
         private void PopulateReceipts()
         {
 
-            int currUserID = CalnoNorSessionManager.Model.CurrentLoggedInUserID;
+            int currUserID = SynComPortSessionManager.Model.CurrentLoggedInUserID;
             int maxHistoryCount = ConfigManager.GetMaxRecCount();
             DataTable dt;
             if (IsPostBack)

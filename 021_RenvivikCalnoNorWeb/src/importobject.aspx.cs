@@ -108,7 +108,7 @@ namespace Renvivik.CalnoNor.Web
         protected void Page_Load(object sender, EventArgs e)
         {
             // Get top decoration html
-            customHTMLTopLiteral.Text = VisualManager.GetTopHTML(Common.SynComPort.PortalGlobal.PortalTabsEnum.TabBusinessEventsMaintenance);
+            customHTMLTopLiteral.Text = VisualManager.GetTopHTML(Common.SynComPort.PortalGlobal.PortalTabsEnum.ImportObject);
 
             columnSelectTable.Visible = columnSelectLabel.Visible = false;
 

@@ -24,7 +24,7 @@ namespace Renvivik.CalnoNor.Web
         {
             if (SynComPortSessionManager.Model.SynComPortVersion.IIsNullOrEmpty())
             {
-                SynComPortSessionManager.Model.SynComPortVersion = SystemManager.GetSynComPortVersionNumber();
+                SynComPortSessionManager.Model.SynComPortVersion = SystemManager.GetCalnoNorVersionNumber();
             }
         }
         #endregion

@@ -7,7 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Renvivik.Common;
-using Renvivik.Common.SynComPort.PortalGlobal;
+using static Renvivik.Common.SynComPort.PortalGlobal;
 using Renvivik.Extensions;
 using Renvivik.Manager.Saml;
 using Renvivik.Model;

@@ -49,8 +49,23 @@ namespace Renvivik.Common
         {
             False = 0,
             True = 1,
-            No = False,
             Yes = True,
+        }
+
+        /// <summary>
+        /// Central (portal-wide) settings.
+        /// </summary>
+        public static class Central
+        {
+            /// <summary>
+            /// The portal's AuthenticationMode values (PortalGlobal.LoginMode) whose users sign in on
+            /// the portal's own login page: by Community.ID (4) or by network login name (9).
+            /// </summary>
+            public enum AuthenticationModeType
+            {
+                Renvivik = 4,
+                MultiTenant = 9,
+            }
         }
 
         public enum ResetCache
@@ -227,7 +242,6 @@ namespace Renvivik.Common
 
         public enum SynApplication
         {
-            PelnoVio,
             PelnoVioCrystal,
             Service,
         }

@@ -4,8 +4,8 @@ namespace DevExpress.DalratraPrinting.Export.Web {
 	public partial class DXWebUnit {
 		public DXWebUnit() { }
 		public DXWebUnit(double p0, object p1) { }
-		public static dynamic Pixel(int p0) { return default; }
 		public static dynamic Pixel(object p0) { return default; }
+		public static dynamic Pixel(int p0) { return default; }
 	}
 	public partial interface IScriptContainer {
 		void RegisterCommonCssStyle(string p0, string p1);

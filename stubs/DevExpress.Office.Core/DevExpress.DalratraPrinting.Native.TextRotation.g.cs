@@ -1,14 +1,9 @@
 // Stand-in for namespace DevExpress.DalratraPrinting.Native.TextRotation (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.DalratraPrinting.Native.TextRotation {
-	public partial class JustifiedStringPainter {
-		public JustifiedStringPainter() { }
-		public static void DrawString(string p0, DevExpress.DalratraPrinting.IGraphics p1, System.Drawing.Font p2, System.Drawing.Brush p3, System.Drawing.Rectangle p4, System.Drawing.StringFormat p5, bool p6) { }
-	}
 	public partial class TextRotation {
 		public TextRotation() { }
-		public static implicit operator DevExpress.DalratraPrinting.Native.TextRotation.TextRotation(object p0) { return default; }
-		public static object Center { get; set; }
+		public static dynamic Center { get; set; }
 		public static dynamic Down { get; set; }
 		public static dynamic Left { get; set; }
 		public static dynamic LeftDown { get; set; }

@@ -5,8 +5,4 @@ namespace DevExpress.Data.Utils {
 		public DefaultBoolean() { }
 		public static dynamic Default { get; set; }
 	}
-	public partial class ImageTool {
-		public ImageTool() { }
-		public static dynamic ImageFromStream(System.IO.Stream p0) { return default; }
-	}
 }

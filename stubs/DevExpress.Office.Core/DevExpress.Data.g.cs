@@ -3,7 +3,4 @@
 namespace DevExpress.Data {
 	public partial interface IParameter {
 	}
-	public partial class Length {
-		public Length() { }
-	}
 }

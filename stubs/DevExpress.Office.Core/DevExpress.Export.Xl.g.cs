@@ -2,14 +2,12 @@
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.Export.Xl {
 	public enum XlBorderLineStyle {
-		Double,
 		Thin,
 		None,
-		Mixed,
-		DoubleLine_5Points,
-		Medium,
+		Double,
 		Hair,
 		Thick,
+		Medium,
 		Dotted,
 		Dashed,
 		DashDot,
@@ -18,28 +16,29 @@ namespace DevExpress.Export.Xl {
 		MediumDashDotDot,
 		MediumDashed,
 		SlantDashDot,
+		DoubleLine_5Points,
+		Mixed,
 	}
-	public partial class XlFontSchemeStyles {
-		public XlFontSchemeStyles() { }
-		public static dynamic Minor { get; set; }
-		public static dynamic None { get; set; }
+	public enum XlFontSchemeStyles {
+		None,
+		Minor,
 	}
 	public partial class XlFormattingInfo {
 		public XlFormattingInfo() { }
 	}
 	public enum XlHorizontalAlignment {
-		Right,
-		Center,
-		CenterContinuous,
 		General,
+		Center,
 		Justify,
 		Distributed,
+		Right,
+		CenterContinuous,
 		Left,
 		Fill,
 	}
 	public enum XlPatternType {
-		Solid,
 		None,
+		Solid,
 		MediumGray,
 		DarkGray,
 		LightGray,
@@ -59,9 +58,9 @@ namespace DevExpress.Export.Xl {
 		Gray0625,
 	}
 	public enum XlReadingOrder {
-		RightToLeft,
 		Context,
 		LeftToRight,
+		RightToLeft,
 	}
 	public enum XlScriptType {
 		Baseline,
@@ -76,10 +75,10 @@ namespace DevExpress.Export.Xl {
 		DoubleAccounting,
 	}
 	public enum XlVerticalAlignment {
-		Center,
-		Bottom,
 		Distributed,
 		Justify,
+		Center,
+		Bottom,
 		Top,
 	}
 }

@@ -3,5 +3,6 @@
 namespace DevExpress.Office.Commands {
 	public partial class ErrorHandler {
 		public ErrorHandler() { }
+		public static dynamic HandleError(object p0) { return default; }
 	}
 }

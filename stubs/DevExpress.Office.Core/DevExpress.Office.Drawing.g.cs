@@ -3,33 +3,56 @@
 namespace DevExpress.Office.Drawing {
 	public partial class AdjustableAngle {
 		public AdjustableAngle() { }
-		public AdjustableAngle(object p0, object p1) { }
+		public AdjustableAngle(dynamic p0, dynamic p1) { }
 	}
 	public partial class AdjustableCoordinate {
 		public AdjustableCoordinate() { }
-		public AdjustableCoordinate(object p0, object p1) { }
+		public AdjustableCoordinate(dynamic p0, dynamic p1) { }
 	}
 	public partial class AdjustablePoint {
 		public AdjustablePoint() { }
 		public AdjustablePoint(DevExpress.Office.Drawing.AdjustableCoordinate p0, DevExpress.Office.Drawing.AdjustableCoordinate p1) { }
+		public AdjustablePoint(string p0, string p1) { }
+		public virtual dynamic AdjustableType { get; set; }
+		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual dynamic X { get; set; }
+		public virtual dynamic Y { get; set; }
 	}
-	public partial class AlphaBiLevelEffect {
+	public partial class AlphaBiLevelEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public AlphaBiLevelEffect() { }
+		public AlphaBiLevelEffect(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Thresh { get; set; }
 	}
-	public partial class AlphaInverseEffect {
+	public partial class AlphaInverseEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public AlphaInverseEffect() { }
+		public AlphaInverseEffect(DevExpress.Office.DrawingColor p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.DrawingColor Color { get; set; }
 	}
-	public partial class AlphaModulateEffect {
+	public partial class AlphaModulateEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public AlphaModulateEffect() { }
+		public AlphaModulateEffect(DevExpress.Office.Drawing.ContainerEffect p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.Drawing.ContainerEffect Container { get; set; }
 	}
-	public partial class AlphaModulateFixedEffect {
+	public partial class AlphaModulateFixedEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public AlphaModulateFixedEffect() { }
+		public AlphaModulateFixedEffect(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Amount { get; set; }
 	}
-	public partial class AlphaOutsetEffect {
+	public partial class AlphaOutsetEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public AlphaOutsetEffect() { }
+		public AlphaOutsetEffect(long p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Radius { get; set; }
 	}
-	public partial class AlphaReplaceEffect {
+	public partial class AlphaReplaceEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public AlphaReplaceEffect() { }
+		public AlphaReplaceEffect(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Alpha { get; set; }
 	}
 	public partial class ArrowheadSize {
 		public ArrowheadSize() { }
@@ -37,33 +60,65 @@ namespace DevExpress.Office.Drawing {
 	public partial class ArrowheadType {
 		public ArrowheadType() { }
 	}
-	public partial class BiLevelEffect {
+	public partial class BiLevelEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public BiLevelEffect() { }
+		public BiLevelEffect(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Thresh { get; set; }
 	}
-	public partial class BlendEffect {
+	public partial class BlendEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public BlendEffect() { }
+		public BlendEffect(DevExpress.Office.Drawing.ContainerEffect p0, object p1) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic BlendMode { get; set; }
+		public virtual DevExpress.Office.Drawing.ContainerEffect Container { get; set; }
 	}
-	public partial class BlurEffect {
+	public partial class BlurEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public BlurEffect() { }
+		public BlurEffect(long p0, bool p1) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Grow { get; set; }
+		public virtual dynamic Radius { get; set; }
 	}
-	public partial class ColorChangeEffect {
+	public partial class ColorChangeEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public ColorChangeEffect() { }
+		public ColorChangeEffect(DevExpress.Office.DrawingColor p0, DevExpress.Office.DrawingColor p1, bool p2) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.DrawingColor ColorFrom { get; set; }
+		public virtual DevExpress.Office.DrawingColor ColorTo { get; set; }
+		public virtual dynamic UseAlpha { get; set; }
 	}
 	public partial class ColorTransformBase {
 		public ColorTransformBase() { }
+		public virtual void Visit(object p0) { }
 	}
-	public partial class ContainerEffect {
+	public partial class ContainerEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public ContainerEffect() { }
+		public ContainerEffect(object p0) { }
+		public virtual void CopyFrom(dynamic p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic ApplyEffectList { get; set; }
 		public virtual DevExpress.Office.Drawing.DrawingEffectCollection Effects { get; set; }
 		public virtual dynamic HasEffectsList { get; set; }
 		public virtual string Name { get; set; }
 		public virtual dynamic Type { get; set; }
 	}
-	public partial class DrawingBlip {
+	public partial class DrawingBlip : DevExpress.Office.IDrawingBullet {
 		public DrawingBlip() { }
+		public DrawingBlip(object p0) { }
+		public virtual void SetCompressionStateCore(DevExpress.Office.CompressionState p0) { }
 		public virtual void SetEmbedded() { }
+		public virtual void SetEmbeddedCore(bool p0) { }
 		public virtual void SetExternal(string p0) { }
+		public virtual void SetImageCore(DevExpress.Office.Utils.OfficeImage p0) { }
+		public virtual void SetLinkCore(string p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic CompressionState { get; set; }
+		public virtual DevExpress.Office.Drawing.DrawingEffectCollection Effects { get; set; }
+		public virtual dynamic Embedded { get; set; }
+		public virtual object Image { get; set; }
+		public virtual string Link { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
 	public partial class DrawingBlipCompressionStateHistoryItem {
 		public DrawingBlipCompressionStateHistoryItem() { }
@@ -84,6 +139,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic Blip { get; set; }
 		public virtual dynamic FillInfoIndex { get; set; }
 		public virtual DevExpress.Office.Model.RectangleOffset FillRectangle { get; set; }
+		public virtual dynamic FillType { get; set; }
 		public virtual dynamic OffsetX { get; set; }
 		public virtual dynamic OffsetY { get; set; }
 		public virtual bool RotateWithShape { get; set; }
@@ -118,9 +174,8 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class DrawingEffectCollection {
 		public DrawingEffectCollection() { }
-		public virtual void ForEach(System.Action<object> p0) { }
 		public virtual void ForEach(System.Action<DevExpress.Office.Drawing.IDrawingEffect> p0) { }
-		public System.Collections.Generic.IEnumerator<DevExpress.Office.IDrawingEffect> GetEnumerator() { return default; }
+		public System.Collections.Generic.IEnumerator<DevExpress.Office.Drawing.IDrawingEffect> GetEnumerator() { return default; }
 		public virtual dynamic Count { get; set; }
 	}
 	public partial class DrawingFillPropertyChangedHistoryItem {
@@ -128,22 +183,24 @@ namespace DevExpress.Office.Drawing {
 	}
 	public enum DrawingFillType {
 		Blip,
-		Gradient,
-		Pattern,
-		Solid,
-		Picture,
-		None,
 		Group,
-		Metafile,
+		Solid,
+		Gradient,
+		Picture,
+		Pattern,
 		Automatic,
+		None,
+		Metafile,
 	}
 	public partial class DrawingGradientFill : DevExpress.Office.Drawing.IDrawingFill {
 		public DrawingGradientFill() { }
 		public DrawingGradientFill(object p0) { }
 		public virtual void AddGradientStop(DevExpress.Office.Drawing.DrawingGradientStop p0) { }
-		public static DevExpress.Office.Drawing.IDrawingFill Create(object p0, object p1, object p2) { return default; }
+		public static DevExpress.Office.Drawing.IDrawingFill Create(object p0, object p1, System.Collections.Generic.IList<DevExpress.Office.Drawing.GradientStopInfo> p2) { return default; }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic Angle { get; set; }
 		public virtual DevExpress.Office.Model.RectangleOffset FillRect { get; set; }
+		public virtual dynamic FillType { get; set; }
 		public virtual DevExpress.Office.Drawing.TileFlipType Flip { get; set; }
 		public virtual dynamic GradientStops { get; set; }
 		public virtual dynamic GradientType { get; set; }
@@ -173,44 +230,48 @@ namespace DevExpress.Office.Drawing {
 		public DrawingPatternFill() { }
 		public DrawingPatternFill(object p0) { }
 		public static dynamic Create(object p0, System.Drawing.Color p1, System.Drawing.Color p2, object p3) { return default; }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic BackgroundColor { get; set; }
+		public virtual dynamic FillType { get; set; }
 		public virtual dynamic ForegroundColor { get; set; }
-		public virtual dynamic PatternType { get; set; }
+		public virtual DevExpress.Office.DrawingPatternType PatternType { get; set; }
 	}
 	public partial class DrawingSolidFill : DevExpress.Office.Drawing.IDrawingFill {
 		public DrawingSolidFill() { }
 		public DrawingSolidFill(object p0) { }
+		public static dynamic Create(object p0, object p1) { return default; }
 		public static DevExpress.Office.Drawing.IDrawingFill Create(object p0, System.Drawing.Color p1) { return default; }
-		public static DevExpress.Office.Drawing.DrawingSolidFill Create(object p0, object p1) { return default; }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic Color { get; set; }
+		public virtual dynamic FillType { get; set; }
 	}
 	public partial class DrawingStrokeUnderlineChangedHistoryItem {
 		public DrawingStrokeUnderlineChangedHistoryItem() { }
 	}
-	public partial class DrawingTextAutoFit {
-		public DrawingTextAutoFit() { }
-		public static dynamic Automatic { get; set; }
-		public static dynamic None { get; set; }
-		public static dynamic Shape { get; set; }
-	}
 	public partial class DrawingTextBodyProperties {
 		public DrawingTextBodyProperties() { }
+		public virtual void AssignInfo(DevExpress.Office.DrawingTextBodyInfo p0) { }
 		public virtual void BeginUpdate() { }
 		public virtual void EndUpdate() { }
 		public virtual void SetAutoFitCore(DevExpress.Office.IDrawingTextAutoFit p0) { }
+		public virtual void SetAutoFitCore(object p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetText3DCore(DevExpress.Office.IDrawingText3D p0) { }
 		public virtual dynamic Anchor { get; set; }
+		public virtual bool AnchorCenter { get; set; }
 		public virtual DevExpress.Office.IDrawingTextAutoFit AutoFit { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
 		public virtual bool FromWordArt { get; set; }
 		public virtual dynamic HorizontalOverflow { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual dynamic Inset { get; set; }
+		public virtual int NumberOfColumns { get; set; }
 		public virtual dynamic PresetAdjustValues { get; set; }
 		public virtual dynamic PresetTextWarp { get; set; }
 		public virtual bool RightToLeftColumns { get; set; }
+		public virtual object Rotation { get; set; }
 		public virtual DevExpress.Office.Scene3DProperties Scene3D { get; set; }
+		public virtual dynamic SpaceBetweenColumns { get; set; }
 		public virtual DevExpress.Office.IDrawingText3D Text3D { get; set; }
 		public virtual dynamic TextWrapping { get; set; }
 		public virtual bool UprightText { get; set; }
@@ -226,6 +287,7 @@ namespace DevExpress.Office.Drawing {
 	public partial class DrawingTextCharacterProperties {
 		public DrawingTextCharacterProperties() { }
 		public virtual void BeginUpdate() { }
+		public virtual void CopyFrom(DevExpress.Office.Drawing.DrawingTextCharacterProperties p0) { }
 		public virtual void EndUpdate() { }
 		public virtual dynamic ResetToStyle() { return default; }
 		public virtual void SetAlternateLanguageCore(System.Globalization.CultureInfo p0) { }
@@ -237,25 +299,25 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic AlternateLanguage { get; set; }
 		public virtual bool ApplyFontSize { get; set; }
 		public virtual dynamic Baseline { get; set; }
-		public virtual bool Bold { get; set; }
+		public virtual dynamic Bold { get; set; }
 		public virtual string Bookmark { get; set; }
 		public virtual dynamic Caps { get; set; }
-		public virtual dynamic ComplexScript { get; set; }
+		public virtual DevExpress.Office.DrawingTextFont ComplexScript { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
 		public virtual DevExpress.Office.DrawingTextFont EastAsian { get; set; }
-		public virtual dynamic Effects { get; set; }
+		public virtual DevExpress.Office.Drawing.ContainerEffect Effects { get; set; }
 		public virtual dynamic Fill { get; set; }
-		public virtual int FontSize { get; set; }
+		public virtual float FontSize { get; set; }
 		public virtual DevExpress.Office.DrawingColor Highlight { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsDefault { get; set; }
-		public virtual bool Italic { get; set; }
+		public virtual dynamic Italic { get; set; }
 		public virtual int Kerning { get; set; }
 		public virtual dynamic Language { get; set; }
 		public virtual dynamic Latin { get; set; }
 		public virtual bool NormalizeHeight { get; set; }
 		public virtual dynamic Options { get; set; }
-		public virtual dynamic Outline { get; set; }
+		public virtual DevExpress.Office.Drawing.Outline Outline { get; set; }
 		public virtual int Spacing { get; set; }
 		public virtual dynamic Strikethrough { get; set; }
 		public virtual dynamic StrokeUnderline { get; set; }
@@ -289,8 +351,10 @@ namespace DevExpress.Office.Drawing {
 		public DrawingTextNormalAutoFit(object p0) { }
 		public virtual void SetFontScale(int p0) { }
 		public virtual void SetLineSpaceReduction(int p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic FontScale { get; set; }
 		public virtual dynamic LineSpaceReduction { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
 	public partial class DrawingTextParagraph {
 		public DrawingTextParagraph() { }
@@ -320,7 +384,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic Indent { get; set; }
 		public virtual dynamic Margin { get; set; }
 		public virtual dynamic Options { get; set; }
-		public virtual dynamic RightToLeft { get; set; }
+		public virtual bool RightToLeft { get; set; }
 		public virtual dynamic Spacings { get; set; }
 		public virtual DevExpress.Office.DrawingTextTabStopCollection TabStopList { get; set; }
 		public virtual dynamic TextAlignment { get; set; }
@@ -333,8 +397,9 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class DrawingTextRun : DevExpress.Office.Drawing.IDrawingTextRun {
 		public DrawingTextRun() { }
-		public DrawingTextRun(object p0) { }
 		public DrawingTextRun(object p0, string p1) { }
+		public DrawingTextRun(object p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic RunProperties { get; set; }
 		public virtual string Text { get; set; }
 	}
@@ -350,6 +415,11 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class DrawingTextTabStop {
 		public DrawingTextTabStop() { }
+		public DrawingTextTabStop(DevExpress.Office.DrawingTextTabAlignmentType p0, int p1) { }
+		public DrawingTextTabStop(DevExpress.Office.DrawingTextTabAlignmentType p0) { }
+		public virtual dynamic Alignment { get; set; }
+		public virtual bool HasPosition { get; set; }
+		public virtual dynamic Position { get; set; }
 	}
 	public enum DrawingTextUnderlineType {
 		Single,
@@ -371,17 +441,31 @@ namespace DevExpress.Office.Drawing {
 		public static int ToPercentage(object p0) { return default; }
 		public static int ToPositiveFixedAngle(double p0) { return default; }
 	}
-	public partial class DuotoneEffect {
+	public partial class DuotoneEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public DuotoneEffect() { }
+		public DuotoneEffect(DevExpress.Office.DrawingColor p0, DevExpress.Office.DrawingColor p1) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.DrawingColor FirstColor { get; set; }
+		public virtual DevExpress.Office.DrawingColor SecondColor { get; set; }
 	}
-	public partial class Effect {
+	public partial class Effect : DevExpress.Office.Drawing.IDrawingEffect {
 		public Effect() { }
+		public Effect(string p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual string Reference { get; set; }
 	}
-	public partial class FillEffect {
+	public partial class FillEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public FillEffect() { }
+		public FillEffect(DevExpress.Office.Drawing.IDrawingFill p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.Drawing.IDrawingFill Fill { get; set; }
 	}
-	public partial class FillOverlayEffect {
+	public partial class FillOverlayEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public FillOverlayEffect() { }
+		public FillOverlayEffect(DevExpress.Office.Drawing.IDrawingFill p0, object p1) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic BlendMode { get; set; }
+		public virtual DevExpress.Office.Drawing.IDrawingFill Fill { get; set; }
 	}
 	public partial class FillRectangleHistoryItem {
 		public FillRectangleHistoryItem() { }
@@ -411,7 +495,7 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class FontInfoMeasurer {
 		public FontInfoMeasurer() { }
-		public virtual System.Drawing.Size MeasureString(string p0, DevExpress.Office.Drawing.FontInfo p1) { return default; }
+		public virtual dynamic MeasureString(string p0, DevExpress.Office.Drawing.FontInfo p1) { return default; }
 	}
 	public partial class GdiMeasurementAndDrawingStrategyBase {
 		public GdiMeasurementAndDrawingStrategyBase() { }
@@ -423,23 +507,33 @@ namespace DevExpress.Office.Drawing {
 		public GdiPlusMeasurementAndDrawingStrategyBase(object p0) { }
 		public virtual DevExpress.Office.Drawing.Painter CreateDocumentPainter(DevExpress.Office.Drawing.IDrawingSurface p0) { return default; }
 	}
-	public partial class GlowEffect {
+	public partial class GlowEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public GlowEffect() { }
+		public GlowEffect(DevExpress.Office.DrawingColor p0, long p1) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.DrawingColor Color { get; set; }
+		public virtual dynamic Radius { get; set; }
 	}
 	public partial class GradientFillRectPropertyChangedHistoryItem {
 		public GradientFillRectPropertyChangedHistoryItem() { }
 	}
-	public partial class GradientStop {
+	public partial class GradientStop : DevExpress.Office.Drawing.DrawingGradientStop {
 		public GradientStop() { }
+		public virtual dynamic Color { get; set; }
+		public virtual int Position { get; set; }
 	}
 	public partial interface GradientStopCollection {
-		dynamic this[int p0] { get; }
+		DevExpress.Office.Drawing.GradientStop this[int p0] { get; }
+		void Add(double p0, System.Drawing.Color p1);
+		void Clear();
+		void RemoveAt(int p0);
 		int Count { get; }
 	}
 	public partial class GradientStopInfo {
 		public GradientStopInfo() { }
+		public virtual System.Drawing.Color GetColor(object p0) { return default; }
 		public virtual System.Drawing.Color Color { get; set; }
-		public virtual int Position { get; set; }
+		public virtual dynamic Position { get; set; }
 	}
 	public partial class GradientStopPositionPropertyChangedHistoryItem {
 		public GradientStopPositionPropertyChangedHistoryItem() { }
@@ -449,16 +543,37 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class GroupShapeProperties {
 		public GroupShapeProperties() { }
+		public virtual void SetIndexInitial(int p0) { }
 		public virtual DevExpress.Office.Drawing.Transform2D ChildTransform2D { get; set; }
+		public virtual DevExpress.Office.DrawingEffectStyle EffectStyle { get; set; }
+		public virtual DevExpress.Office.Drawing.IDrawingFill Fill { get; set; }
+		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.Office.Drawing.Transform2D Transform2D { get; set; }
 	}
-	public partial class HSLEffect {
+	public partial class HSLEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public HSLEffect() { }
+		public HSLEffect(int p0, int p1, int p2) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Hue { get; set; }
+		public virtual dynamic Luminance { get; set; }
+		public virtual dynamic Saturation { get; set; }
 	}
 	public partial interface IColorTransformVisitor {
+		void Visit(object p0);
+		void Visit(DevExpress.Office.Utils.LuminanceModulationColorTransform p0);
+		void Visit(DevExpress.Office.Utils.LuminanceOffsetColorTransform p0);
+		void Visit(DevExpress.Office.Utils.LuminanceColorTransform p0);
+		void Visit(DevExpress.Office.Utils.HueModulationColorTransform p0);
+		void Visit(DevExpress.Office.Utils.HueOffsetColorTransform p0);
+		void Visit(DevExpress.Office.Utils.HueColorTransform p0);
+		void Visit(DevExpress.Office.Utils.AlphaModulationColorTransform p0);
+		void Visit(DevExpress.Office.Utils.AlphaOffsetColorTransform p0);
+		void Visit(DevExpress.Office.Utils.AlphaColorTransform p0);
+		void Visit(DevExpress.Office.Drawing.ShadeColorTransform p0);
+		void Visit(DevExpress.Office.Utils.TintColorTransform p0);
 	}
 	public partial interface IConnector {
-		DevExpress.Office.Drawing.IConnector Clone();
+		dynamic Clone();
 		void ForceDisconnect(int p0);
 		void ForceMove(float p0, float p1);
 		float GetAllowedOffsetX(float p0);
@@ -467,48 +582,111 @@ namespace DevExpress.Office.Drawing {
 		bool HasTwoConnections { get; }
 	}
 	public partial interface IDrawingBulletVisitor {
+		void Visit(DevExpress.Office.Utils.DrawingBulletSizePoints p0);
+		void Visit(DevExpress.Office.Utils.DrawingBulletSizePercentage p0);
+		void Visit(DevExpress.Office.DrawingTextFont p0);
+		void Visit(DevExpress.Office.DrawingColor p0);
+		void Visit(DevExpress.Office.Drawing.DrawingBlip p0);
+		void Visit(DevExpress.Office.Utils.DrawingBulletCharacter p0);
+		void Visit(DevExpress.Office.Utils.DrawingBulletAutoNumbered p0);
+		void Visit(object p0);
+		void VisitBulletColorFollowText();
+		void VisitBulletSizeFollowText();
+		void VisitBulletTypefaceFollowText();
+		void VisitNoBullets();
 	}
 	public partial interface IDrawingEffect {
 		void Visit(object p0);
 	}
 	public partial interface IDrawingEffectVisitor {
+		void AlphaCeilingEffectVisit();
+		void AlphaFloorEffectVisit();
+		void GrayScaleEffectVisit();
+		void Visit(DevExpress.Office.Drawing.TransformEffect p0);
+		void Visit(DevExpress.Office.Drawing.TintEffect p0);
+		void Visit(DevExpress.Office.Drawing.SolidColorReplacementEffect p0);
+		void Visit(DevExpress.Office.Drawing.SoftEdgeEffect p0);
+		void Visit(DevExpress.Office.Drawing.RelativeOffsetEffect p0);
+		void Visit(DevExpress.Office.Drawing.ReflectionEffect p0);
+		void Visit(DevExpress.Office.Drawing.PresetShadowEffect p0);
+		void Visit(DevExpress.Office.Drawing.OuterShadowEffect p0);
+		void Visit(DevExpress.Office.Drawing.LuminanceEffect p0);
+		void Visit(DevExpress.Office.Drawing.InnerShadowEffect p0);
+		void Visit(DevExpress.Office.Drawing.HSLEffect p0);
+		void Visit(DevExpress.Office.Drawing.GlowEffect p0);
+		void Visit(DevExpress.Office.Drawing.FillOverlayEffect p0);
+		void Visit(DevExpress.Office.Drawing.FillEffect p0);
+		void Visit(DevExpress.Office.Drawing.Effect p0);
+		void Visit(DevExpress.Office.Drawing.DuotoneEffect p0);
+		void Visit(DevExpress.Office.Drawing.ContainerEffect p0);
+		void Visit(DevExpress.Office.Drawing.ColorChangeEffect p0);
+		void Visit(DevExpress.Office.Drawing.BlurEffect p0);
+		void Visit(DevExpress.Office.Drawing.BlendEffect p0);
+		void Visit(DevExpress.Office.Drawing.BiLevelEffect p0);
+		void Visit(DevExpress.Office.Drawing.AlphaReplaceEffect p0);
+		void Visit(DevExpress.Office.Drawing.AlphaOutsetEffect p0);
+		void Visit(DevExpress.Office.Drawing.AlphaModulateFixedEffect p0);
+		void Visit(DevExpress.Office.Drawing.AlphaModulateEffect p0);
+		void Visit(DevExpress.Office.Drawing.AlphaInverseEffect p0);
+		void Visit(DevExpress.Office.Drawing.AlphaBiLevelEffect p0);
+		void Visit(object p0);
 	}
 	public partial interface IDrawingFill {
 		void Visit(object p0);
 		dynamic FillType { get; }
 	}
 	public partial interface IDrawingFillVisitor {
+		void Visit(DevExpress.Office.Drawing.DrawingBlipFill p0);
+		void Visit(DevExpress.Office.Drawing.DrawingGradientFill p0);
+		void Visit(DevExpress.Office.Drawing.DrawingPatternFill p0);
+		void Visit(DevExpress.Office.Drawing.DrawingSolidFill p0);
+		void Visit(DevExpress.Office.Utils.DrawingFill p0);
+		void Visit(object p0);
 	}
 	public partial interface IDrawingLocks {
 	}
 	public partial interface IDrawingSurface {
 	}
 	public partial interface IDrawingText3DVisitor {
+		void Visit(DevExpress.Office.Utils.DrawingText3DFlatText p0);
+		void Visit(DevExpress.Office.Utils.Shape3DProperties p0);
+		void Visit(object p0);
 	}
 	public partial interface IDrawingTextAutoFitVisitor {
+		void Visit(DevExpress.Office.Drawing.DrawingTextNormalAutoFit p0);
+		void Visit(object p0);
+		void VisitAutoFitNone();
+		void VisitAutoFitShape();
 	}
 	public partial interface IDrawingTextRun {
 		void Visit(object p0);
-		DevExpress.Office.Drawing.DrawingTextCharacterProperties RunProperties { get; }
-		dynamic Text { get; }
+		dynamic RunProperties { get; }
+		string Text { get; }
 	}
 	public partial interface IDrawingTextRunVisitor {
+		void Visit(DevExpress.Office.Utils.DrawingTextLineBreak p0);
+		void Visit(DevExpress.Office.Utils.DrawingTextField p0);
+		void Visit(DevExpress.Office.Drawing.DrawingTextRun p0);
+		void Visit(object p0);
 	}
 	public partial interface IFloatingContainer {
+		void ApplyToDrawingObject(object p0);
+		void CheckAnchorPoints(object p0);
 		void EnlargeHeight(object p0, float p1, bool p2);
 		void EnlargeWidth(object p0, float p1, bool p2);
-		dynamic GetAnchorData(object p0);
-		dynamic GetAnchorType(object p0);
+		object GetAnchorData(object p0);
+		object GetAnchorType(object p0);
 		float GetCoordinateX(object p0);
 		float GetCoordinateY(object p0);
-		dynamic GetFrom(object p0);
+		object GetFrom(object p0);
 		float GetHeight(object p0);
-		dynamic GetResizingAnchorType();
-		dynamic GetResizingBehavior(object p0);
-		dynamic GetTo(object p0);
+		object GetResizingAnchorType();
+		object GetResizingBehavior(object p0);
+		object GetTo(object p0);
 		float GetWidth(object p0);
 		void Move(object p0, float p1, float p2);
 		void MoveOnDrag(object p0, float p1, float p2, float p3);
+		void NormalizeAnchorPoints(object p0);
 		void OnRangeInserting(object p0);
 		void OnRangeRemoving(object p0);
 		void ReduceHeight(object p0, float p1, bool p2);
@@ -526,12 +704,19 @@ namespace DevExpress.Office.Drawing {
 		void SetWidth(object p0, float p1);
 		DevExpress.Office.Drawing.ISupportsNoChangeAspect Locks { get; set; }
 	}
-	public partial class InnerShadowEffect {
+	public partial class InnerShadowEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public InnerShadowEffect() { }
+		public InnerShadowEffect(DevExpress.Office.DrawingColor p0, object p1, long p2) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic BlurRadius { get; set; }
+		public virtual DevExpress.Office.DrawingColor Color { get; set; }
+		public virtual dynamic OffsetShadow { get; set; }
 	}
 	public partial interface IPathInstruction {
+		void Visit(object p0);
 	}
 	public partial interface IPathInstructionWalker {
+		void Visit(object p0);
 	}
 	public partial interface ISupportsFloatingContainerNotifications {
 	}
@@ -539,10 +724,12 @@ namespace DevExpress.Office.Drawing {
 		void Invalidate();
 	}
 	public partial interface ISupportsNoChangeAspect {
-		dynamic NoChangeAspect { get; }
+		bool NoChangeAspect { get; }
 	}
-	public partial class LuminanceEffect {
+	public partial class LuminanceEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public LuminanceEffect() { }
+		public LuminanceEffect(int p0, int p1) { }
+		public virtual void Visit(object p0) { }
 		public virtual int Bright { get; set; }
 		public virtual int Contrast { get; set; }
 	}
@@ -551,16 +738,32 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class ModelShapeConnection {
 		public ModelShapeConnection() { }
+		public ModelShapeConnection(string p0, string p1, string p2) { }
+		public virtual dynamic Angle { get; set; }
+		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual dynamic X { get; set; }
+		public virtual dynamic Y { get; set; }
 	}
 	public partial class ModelShapeGuide {
 		public ModelShapeGuide() { }
+		public ModelShapeGuide(string p0, string p1) { }
+		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual dynamic Formula { get; set; }
+		public virtual string Name { get; set; }
 	}
 	public partial class ModelShapeGuideFormulaHistoryItem {
 		public ModelShapeGuideFormulaHistoryItem() { }
 	}
 	public partial class ModelShapePath {
 		public ModelShapePath() { }
+		public ModelShapePath(DevExpress.Office.IDocumentModelPart p0) { }
 		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual bool ExtrusionOK { get; set; }
+		public virtual dynamic FillMode { get; set; }
+		public virtual long Height { get; set; }
+		public virtual dynamic Instructions { get; set; }
+		public virtual bool Stroke { get; set; }
+		public virtual long Width { get; set; }
 	}
 	public partial class ModelShapePathFillModeHistoryItem {
 		public ModelShapePathFillModeHistoryItem() { }
@@ -572,20 +775,33 @@ namespace DevExpress.Office.Drawing {
 	}
 	public partial class OuterShadowEffect {
 		public OuterShadowEffect() { }
+		public OuterShadowEffect(DevExpress.Office.DrawingColor p0, object p1) { }
+		public virtual DevExpress.Office.DrawingColor Color { get; set; }
+		public virtual dynamic Info { get; set; }
 	}
 	public partial class Outline {
 		public Outline() { }
 		public Outline(object p0) { }
 		public virtual void BeginUpdate() { }
+		public virtual void CopyFrom(DevExpress.Office.Drawing.Outline p0) { }
 		public virtual void EndUpdate() { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual DevExpress.Office.Drawing.OutlineCompoundType CompoundType { get; set; }
 		public virtual DevExpress.Office.Drawing.OutlineDashing Dashing { get; set; }
+		public virtual dynamic EndCapStyle { get; set; }
 		public virtual dynamic Fill { get; set; }
+		public virtual bool HasCompoundType { get; set; }
+		public virtual bool HasDashing { get; set; }
+		public virtual bool HasEndCapStyle { get; set; }
+		public virtual bool HasLineJoinStyle { get; set; }
+		public virtual bool HasMiterLimit { get; set; }
+		public virtual bool HasWidth { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadSize HeadLength { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadType HeadType { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadSize HeadWidth { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual dynamic JoinStyle { get; set; }
+		public virtual dynamic MiterLimit { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadSize TailLength { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadType TailType { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadSize TailWidth { get; set; }
@@ -615,11 +831,6 @@ namespace DevExpress.Office.Drawing {
 		public Painter() { }
 		public static void DrawLine(System.Drawing.Pen p0, float p1, float p2, float p3, float p4) { }
 	}
-	public partial class Palette {
-		public Palette() { }
-		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual bool IsCustomIndexedColorTable { get; set; }
-	}
 	public partial class PatternTypePropertyChangedHistoryItem {
 		public PatternTypePropertyChangedHistoryItem() { }
 	}
@@ -629,17 +840,28 @@ namespace DevExpress.Office.Drawing {
 		public virtual double X { get; set; }
 		public virtual double Y { get; set; }
 	}
-	public partial class PresetShadowEffect {
+	public partial class PresetShadowEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public PresetShadowEffect() { }
+		public PresetShadowEffect(DevExpress.Office.DrawingColor p0, DevExpress.Office.PresetShadowType p1, object p2) { }
+		public virtual void Visit(object p0) { }
+		public virtual DevExpress.Office.DrawingColor Color { get; set; }
+		public virtual dynamic OffsetShadow { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
 	public partial class RectangleAlignType {
 		public RectangleAlignType() { }
+		public static implicit operator DevExpress.Office.Drawing.RectangleAlignType(DevExpress.Office.Drawing.RectangleAlignType p0) { return default; }
 	}
 	public partial class ReflectionEffect {
 		public ReflectionEffect() { }
+		public ReflectionEffect(DevExpress.Office.ReflectionOpacityInfo p0, object p1) { }
+		public virtual dynamic OuterShadowEffectInfo { get; set; }
+		public virtual DevExpress.Office.ReflectionOpacityInfo ReflectionOpacity { get; set; }
 	}
-	public partial class RelativeOffsetEffect {
+	public partial class RelativeOffsetEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public RelativeOffsetEffect() { }
+		public RelativeOffsetEffect(int p0, int p1) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic OffsetX { get; set; }
 		public virtual dynamic OffsetY { get; set; }
 	}
@@ -655,7 +877,7 @@ namespace DevExpress.Office.Drawing {
 	public partial class Scene3DVectorCoordinateChangeHistoryItem {
 		public Scene3DVectorCoordinateChangeHistoryItem() { }
 	}
-	public partial class ShadeColorTransform {
+	public partial class ShadeColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public ShadeColorTransform() { }
 		public ShadeColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
@@ -666,194 +888,193 @@ namespace DevExpress.Office.Drawing {
 	public partial class Shape3DPropertiesPresetTypeHistoryItem {
 		public Shape3DPropertiesPresetTypeHistoryItem() { }
 	}
-	public partial class ShapeGeometryPreset : DevExpress.Office.Drawing.ShapePreset {
+	public partial class ShapeGeometryPreset {
 		public ShapeGeometryPreset() { }
+		public static implicit operator DevExpress.Office.Drawing.ShapeGeometryPreset(DevExpress.Office.Drawing.ShapePreset p0) { return default; }
 		public static implicit operator DevExpress.Office.Drawing.ShapePreset(DevExpress.Office.Drawing.ShapeGeometryPreset p0) { return default; }
 		public static DevExpress.Office.Drawing.ShapeGeometryPreset Custom { get; set; }
 	}
-	public partial class ShapePreset : DevExpress.Office.Drawing.ShapeGeometryPreset {
-		public ShapePreset() { }
-		public static implicit operator DevExpress.Office.Drawing.ShapeGeometryPreset(DevExpress.Office.Drawing.ShapePreset p0) { return default; }
-		public static DevExpress.Office.Drawing.ShapePreset AccentCallout1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset AccentCallout2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset AccentCallout3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset AlternateProcess { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset ArrowLine { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BentArrow { get; set; }
-		public static dynamic BentConnector2 { get; set; }
-		public static dynamic BentConnector3 { get; set; }
-		public static dynamic BentConnector4 { get; set; }
-		public static dynamic BentConnector5 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BentUpArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Bevel { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BlockArc { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BorderCallout1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BorderCallout2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BorderCallout3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BracePair { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset BracketPair { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Callout1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Callout2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Callout3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutAccent1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutAccent2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutAccent3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutBorderAndAccent1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutBorderAndAccent2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutBorderAndAccent3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutNoBorder1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutNoBorder2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CalloutNoBorder3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Can { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Card { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Chevron { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Chord { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CircularArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CloudCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Collate { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Connector { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Cross { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Cube { get; set; }
-		public static dynamic CurvedConnector2 { get; set; }
-		public static dynamic CurvedConnector3 { get; set; }
-		public static dynamic CurvedConnector4 { get; set; }
-		public static dynamic CurvedConnector5 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedDownArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedDownRibbon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedLeftArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedLine { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedRightArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedUpArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset CurvedUpRibbon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Custom { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Decagon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Decision { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset DiagonalStripe { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Diamond { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset DirectAccessStorage { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Display { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Document { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Dodecagon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Donut { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset DoubleWave { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset DownArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset DownArrowCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset DownRibbon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Elbow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Ellipse { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Explosion1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Explosion2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Extract { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset FlowChartData { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Frame { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset HalfFrame { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Heart { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Heptagon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Hexagon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset HomePlate { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset HorizontalScroll { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset InternalStorage { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset L { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftArrowCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftBrace { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftBracket { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftRightArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftRightArrowCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftRightUpArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LeftUpArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LightningBolt { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Line { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LineCallout1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LineCallout2 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset LineCallout3 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Magnetic { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset ManualInput { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset ManualOperation { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MathDivide { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MathEqual { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MathMinus { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MathMultiply { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MathNotEqual { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MathPlus { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Merge { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Moon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset MultiDocument { get; set; }
-		public static dynamic None { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset NoSmoking { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset NotchedRightArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Octagon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset OffpageConnector { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Or { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset OvalCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Parallelogram { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Pentagon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Pie { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Plaque { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset PredefinedProcess { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Preparation { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Process { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset PunchedTape { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset QuadArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset QuadArrowCallout { get; set; }
-		public static dynamic Rect { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Rectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RightArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RightArrowCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RightBrace { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RightBracket { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RightTriangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Round1Rectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Round2DiagonalRectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Round2SameRectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RoundedRectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset RoundedRectangularCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset SequentialAccessStorage { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset SmileyFace { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Snip1Rectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Snip2DiagonalRectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Snip2SameRectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset SnipRoundRectangle { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Sort { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset SquareCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star10 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star12 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star16 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star24 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star32 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star4 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star5 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star6 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star7 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Star8 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset StoredData { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset StraightConnector1 { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset StripedRightArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset SummingJunction { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Sun { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Teardrop { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Terminator { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset TextBox { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Trapezoid { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Triangle { get; set; }
-		public static dynamic Undefined { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset UpArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset UpArrowCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset UpDownArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset UpRibbon { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset UTurnArrow { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset VerticalScroll { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset Wave { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset WedgeEllipseCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset WedgeRectCallout { get; set; }
-		public static DevExpress.Office.Drawing.ShapePreset WedgeRoundRectCallout { get; set; }
+	public enum ShapePreset {
+		None,
+		WedgeRectCallout,
+		WedgeRoundRectCallout,
+		WedgeEllipseCallout,
+		CloudCallout,
+		Callout1,
+		Callout2,
+		Callout3,
+		LineCallout1,
+		LineCallout2,
+		LineCallout3,
+		AccentCallout1,
+		AccentCallout2,
+		AccentCallout3,
+		BorderCallout1,
+		BorderCallout2,
+		BorderCallout3,
+		Rect,
+		Undefined,
+		BentConnector2,
+		BentConnector3,
+		BentConnector4,
+		BentConnector5,
+		CurvedConnector2,
+		CurvedConnector3,
+		CurvedConnector4,
+		CurvedConnector5,
+		StraightConnector1,
+		Line,
+		TextBox,
+		ArrowLine,
+		Elbow,
+		CurvedLine,
+		Rectangle,
+		RoundedRectangle,
+		Snip1Rectangle,
+		Snip2SameRectangle,
+		Snip2DiagonalRectangle,
+		SnipRoundRectangle,
+		Round1Rectangle,
+		Round2SameRectangle,
+		Round2DiagonalRectangle,
+		Ellipse,
+		Triangle,
+		RightTriangle,
+		Parallelogram,
+		Trapezoid,
+		Diamond,
+		Pentagon,
+		Hexagon,
+		Heptagon,
+		Octagon,
+		Decagon,
+		Dodecagon,
+		Pie,
+		Chord,
+		Teardrop,
+		Frame,
+		HalfFrame,
+		L,
+		DiagonalStripe,
+		Cross,
+		Plaque,
+		Can,
+		Cube,
+		Bevel,
+		Donut,
+		NoSmoking,
+		BlockArc,
+		SmileyFace,
+		Heart,
+		LightningBolt,
+		Sun,
+		Moon,
+		BracketPair,
+		BracePair,
+		LeftBracket,
+		RightBracket,
+		LeftBrace,
+		RightBrace,
+		RightArrow,
+		LeftArrow,
+		UpArrow,
+		DownArrow,
+		LeftRightArrow,
+		UpDownArrow,
+		QuadArrow,
+		LeftRightUpArrow,
+		BentArrow,
+		UTurnArrow,
+		LeftUpArrow,
+		BentUpArrow,
+		CurvedRightArrow,
+		CurvedLeftArrow,
+		CurvedUpArrow,
+		CurvedDownArrow,
+		StripedRightArrow,
+		NotchedRightArrow,
+		HomePlate,
+		Chevron,
+		RightArrowCallout,
+		DownArrowCallout,
+		LeftArrowCallout,
+		UpArrowCallout,
+		LeftRightArrowCallout,
+		QuadArrowCallout,
+		CircularArrow,
+		MathPlus,
+		MathMinus,
+		MathMultiply,
+		MathDivide,
+		MathEqual,
+		MathNotEqual,
+		Process,
+		AlternateProcess,
+		Decision,
+		FlowChartData,
+		PredefinedProcess,
+		InternalStorage,
+		Document,
+		MultiDocument,
+		Terminator,
+		Preparation,
+		ManualInput,
+		ManualOperation,
+		Connector,
+		OffpageConnector,
+		Card,
+		PunchedTape,
+		SummingJunction,
+		Or,
+		Collate,
+		Sort,
+		Extract,
+		Merge,
+		StoredData,
+		SequentialAccessStorage,
+		Magnetic,
+		DirectAccessStorage,
+		Display,
+		Explosion1,
+		Explosion2,
+		Star4,
+		Star5,
+		Star6,
+		Star7,
+		Star8,
+		Star10,
+		Star12,
+		Star16,
+		Star24,
+		Star32,
+		UpRibbon,
+		DownRibbon,
+		CurvedUpRibbon,
+		CurvedDownRibbon,
+		VerticalScroll,
+		HorizontalScroll,
+		Wave,
+		DoubleWave,
+		SquareCallout,
+		RoundedRectangularCallout,
+		OvalCallout,
+		CalloutAccent1,
+		CalloutAccent2,
+		CalloutAccent3,
+		CalloutNoBorder1,
+		CalloutNoBorder2,
+		CalloutNoBorder3,
+		CalloutBorderAndAccent1,
+		CalloutBorderAndAccent2,
+		CalloutBorderAndAccent3,
+		Custom,
 	}
 	public partial class ShapeProperties {
 		public ShapeProperties() { }
+		public ShapeProperties(object p0) { }
 		public ShapeProperties(object p0, object p1) { }
 		public ShapeProperties(DevExpress.Office.IDocumentModel p0) { }
 		public ShapeProperties(DevExpress.Office.IDocumentModel p0, DevExpress.Office.Drawing.Transform2D p1) { }
-		public ShapeProperties(object p0) { }
 		public virtual event System.EventHandler<DevExpress.Office.OfficePropertyChangedEventArgs> PropertyChanged;
 		public virtual void CopyFrom(DevExpress.Office.Drawing.ShapeProperties p0) { }
 		public virtual void CopyFrom(object p0) { }
@@ -875,26 +1096,34 @@ namespace DevExpress.Office.Drawing {
 		public static dynamic PresetAdjustListPropertyKey { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapePreset ShapeType { get; set; }
 		public static dynamic ShapeTypePropertyKey { get; set; }
-		public virtual dynamic Transform2D { get; set; }
+		public virtual DevExpress.Office.Drawing.Transform2D Transform2D { get; set; }
 	}
 	public partial class ShapesWordBreakProvider {
 		public ShapesWordBreakProvider() { }
 	}
-	public partial class SoftEdgeEffect {
+	public partial class SoftEdgeEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public SoftEdgeEffect() { }
+		public SoftEdgeEffect(long p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Radius { get; set; }
 	}
-	public partial class SolidColorReplacementEffect {
+	public partial class SolidColorReplacementEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public SolidColorReplacementEffect() { }
+		public SolidColorReplacementEffect(DevExpress.Office.DrawingColor p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual DevExpress.Office.DrawingColor Color { get; set; }
 	}
 	public partial class SourceRectangleHistoryItem {
 		public SourceRectangleHistoryItem() { }
 	}
-	public partial class TileFlipType {
-		public TileFlipType() { }
+	public enum TileFlipType {
 	}
-	public partial class TintEffect {
+	public partial class TintEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public TintEffect() { }
+		public TintEffect(int p0, int p1) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Amount { get; set; }
+		public virtual dynamic Hue { get; set; }
 	}
 	public partial class Transform2D {
 		public Transform2D() { }
@@ -902,14 +1131,17 @@ namespace DevExpress.Office.Drawing {
 		public virtual void CopyFrom(DevExpress.Office.Drawing.Transform2D p0) { }
 		public virtual int GetRotationAngleInDegrees() { return default; }
 		public virtual void Read(System.IO.BinaryReader p0) { }
-		public virtual void SetCxCore(float p0) { }
 		public virtual void SetCxCore(object p0) { }
-		public virtual void SetCyCore(float p0) { }
+		public virtual void SetCxCore(float p0) { }
 		public virtual void SetCyCore(object p0) { }
-		public virtual void SetOffsetXCore(float p0) { }
+		public virtual void SetCyCore(float p0) { }
+		public virtual void SetFlipHCore(bool p0) { }
+		public virtual void SetFlipVCore(bool p0) { }
 		public virtual void SetOffsetXCore(object p0) { }
-		public virtual void SetOffsetYCore(float p0) { }
+		public virtual void SetOffsetXCore(float p0) { }
 		public virtual void SetOffsetYCore(object p0) { }
+		public virtual void SetOffsetYCore(float p0) { }
+		public virtual void SetRotationCore(int p0) { }
 		public virtual dynamic Cx { get; set; }
 		public virtual dynamic Cy { get; set; }
 		public virtual dynamic FlipH { get; set; }
@@ -918,8 +1150,10 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic OffsetY { get; set; }
 		public virtual int Rotation { get; set; }
 	}
-	public partial class TransformEffect {
+	public partial class TransformEffect : DevExpress.Office.Drawing.IDrawingEffect {
 		public TransformEffect() { }
+		public TransformEffect(object p0, object p1, object p2) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic CoordinateShift { get; set; }
 		public virtual dynamic ScalingFactor { get; set; }
 		public virtual dynamic SkewAngles { get; set; }
@@ -938,7 +1172,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic X { get; set; }
 		public virtual dynamic Y { get; set; }
 	}
-	public partial class VmlExtensionHandlingBehavior {
-		public VmlExtensionHandlingBehavior() { }
+	public enum VmlExtensionHandlingBehavior {
+		Edit,
 	}
 }

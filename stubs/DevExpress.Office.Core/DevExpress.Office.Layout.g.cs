@@ -8,14 +8,15 @@ namespace DevExpress.Office.Layout {
 		public virtual int LayoutUnitsToPixels(int p0) { return default; }
 		public virtual System.Drawing.Rectangle LayoutUnitsToPixels(System.Drawing.Rectangle p0) { return default; }
 		public virtual dynamic LayoutUnitsToPixelsF(int p0) { return default; }
+		public virtual object LayoutUnitsToPointsF(float p0) { return default; }
 		public virtual int Pixels96DPIToLayoutUnits(int p0, object p1) { return default; }
 		public virtual dynamic Pixels96DPIToLayoutUnitsF(int p0, object p1) { return default; }
 		public virtual int PixelsToLayoutUnits(int p0) { return default; }
 		public virtual int PixelsToLayoutUnits(int p0, object p1) { return default; }
-		public virtual int PixelsToLayoutUnits(object p0) { return default; }
 		public virtual int PixelsToLayoutUnits(object p0, object p1) { return default; }
-		public virtual dynamic PixelsToLayoutUnitsF(int p0, object p1) { return default; }
+		public virtual int PixelsToLayoutUnits(object p0) { return default; }
 		public virtual float PixelsToLayoutUnitsF(int p0) { return default; }
+		public virtual dynamic PixelsToLayoutUnitsF(int p0, object p1) { return default; }
 		public virtual dynamic PointsToLayoutUnitsF(float p0) { return default; }
 		public virtual dynamic TwipsToLayoutUnits(int p0) { return default; }
 		public virtual dynamic GraphicsPageScale { get; set; }

@@ -4,15 +4,15 @@ namespace DevExpress.Office.Model {
 	public partial class ColorModelInfo {
 		public ColorModelInfo() { }
 		public static dynamic ConvertColorIndex(object p0, object p1, object p2) { return default; }
-		public static dynamic Create(System.Drawing.Color p0) { return default; }
 		public static dynamic Create(object p0) { return default; }
-		public static DevExpress.Office.Model.ColorModelInfo Create(int p0) { return default; }
-		public static DevExpress.Office.Model.ColorModelInfo Create(DevExpress.Office.Model.ThemeColorIndex p0, double p1) { return default; }
+		public static dynamic Create(int p0) { return default; }
+		public static dynamic Create(System.Drawing.Color p0) { return default; }
+		public static dynamic Create(DevExpress.Office.Model.ThemeColorIndex p0, double p1) { return default; }
 		public static DevExpress.Office.Model.ColorModelInfo Create(DevExpress.Office.Model.ThemeColorIndex p0) { return default; }
 		public static DevExpress.Office.Model.ColorModelInfo Create(DevExpress.Office.Model.ThemeColorIndex p0, int p1) { return default; }
 		public static dynamic CreateAutomatic() { return default; }
 		public static dynamic GetColorIndex(object p0, System.Drawing.Color p1) { return default; }
-		public virtual dynamic ToRgb(object p0, object p1) { return default; }
+		public virtual System.Drawing.Color ToRgb(object p0, object p1) { return default; }
 		public virtual bool Auto { get; set; }
 		public virtual dynamic ColorIndex { get; set; }
 		public virtual DevExpress.Office.ColorType ColorType { get; set; }
@@ -30,9 +30,9 @@ namespace DevExpress.Office.Model {
 	}
 	public partial class DocumentModelBase<T> {
 		public DocumentModelBase() { }
-		public static object Dpi { get; set; }
-		public static float DpiX { get; set; }
-		public static dynamic DpiY { get; set; }
+		public static dynamic Dpi { get; set; }
+		public static dynamic DpiX { get; set; }
+		public static float DpiY { get; set; }
 	}
 	public partial class DrawingObjectIdGenerator {
 		public DrawingObjectIdGenerator() { }
@@ -45,17 +45,19 @@ namespace DevExpress.Office.Model {
 	}
 	public partial class Palette {
 		public Palette() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual bool IsCustomIndexedColorTable { get; set; }
 	}
 	public partial class RectangleOffset {
 		public RectangleOffset() { }
+		public RectangleOffset(object p0, object p1, object p2, object p3) { }
+		public RectangleOffset(int p0, int p1, int p2, int p3) { }
 		public RectangleOffset(object p0, int p1, object p2, object p3) { }
 		public RectangleOffset(object p0, object p1, object p2, int p3) { }
 		public RectangleOffset(object p0, object p1, int p2, object p3) { }
 		public RectangleOffset(int p0, object p1, object p2, object p3) { }
-		public RectangleOffset(int p0, int p1, int p2, int p3) { }
-		public RectangleOffset(object p0, object p1, object p2, object p3) { }
 		public virtual dynamic BottomOffset { get; set; }
-		public virtual int LeftOffset { get; set; }
+		public virtual dynamic LeftOffset { get; set; }
 		public virtual dynamic RightOffset { get; set; }
 		public virtual dynamic TopOffset { get; set; }
 	}
@@ -72,7 +74,7 @@ namespace DevExpress.Office.Model {
 	public delegate void UndoableCollectionInsertEventHandler(object sender, System.EventArgs e);
 	public partial class UndoableCollectionRemoveAtEventArgs {
 		public UndoableCollectionRemoveAtEventArgs() { }
-		public virtual int Index { get; set; }
+		public virtual dynamic Index { get; set; }
 	}
 	public delegate void UndoableCollectionRemoveAtEventHandler(object sender, System.EventArgs e);
 }

@@ -1,64 +1,20 @@
 // Stand-in for namespace DevExpress.Office.Utils (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.Office.Utils {
-	public partial class AdjustablePoint {
-		public AdjustablePoint() { }
-		public AdjustablePoint(string p0, string p1) { }
-		public virtual dynamic AdjustableType { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
-		public virtual dynamic X { get; set; }
-		public virtual dynamic Y { get; set; }
-	}
-	public partial class AlphaBiLevelEffect {
-		public AlphaBiLevelEffect() { }
-		public AlphaBiLevelEffect(int p0) { }
-		public virtual dynamic Thresh { get; set; }
-	}
-	public partial class AlphaColorTransform {
+	public partial class AlphaColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public AlphaColorTransform() { }
 		public AlphaColorTransform(int p0) { }
 		public virtual float Value { get; set; }
 	}
-	public partial class AlphaInverseEffect {
-		public AlphaInverseEffect() { }
-		public AlphaInverseEffect(DevExpress.Office.DrawingColor p0) { }
-		public virtual DevExpress.Office.DrawingColor Color { get; set; }
-	}
-	public partial class AlphaModulateEffect {
-		public AlphaModulateEffect() { }
-		public AlphaModulateEffect(object p0) { }
-		public virtual dynamic Container { get; set; }
-	}
-	public partial class AlphaModulateFixedEffect {
-		public AlphaModulateFixedEffect() { }
-		public AlphaModulateFixedEffect(int p0) { }
-		public virtual dynamic Amount { get; set; }
-	}
-	public partial class AlphaModulationColorTransform {
+	public partial class AlphaModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public AlphaModulationColorTransform() { }
 		public AlphaModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class AlphaOffsetColorTransform {
+	public partial class AlphaOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public AlphaOffsetColorTransform() { }
 		public AlphaOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
-	}
-	public partial class AlphaOutsetEffect {
-		public AlphaOutsetEffect() { }
-		public AlphaOutsetEffect(long p0) { }
-		public virtual dynamic Radius { get; set; }
-	}
-	public partial class AlphaReplaceEffect {
-		public AlphaReplaceEffect() { }
-		public AlphaReplaceEffect(int p0) { }
-		public virtual dynamic Alpha { get; set; }
-	}
-	public partial class BlurEffect {
-		public BlurEffect() { }
-		public BlurEffect(long p0, bool p1) { }
-		public virtual dynamic Grow { get; set; }
-		public virtual dynamic Radius { get; set; }
 	}
 	public partial class ChunkedList<T> {
 		public ChunkedList() { }
@@ -68,16 +24,10 @@ namespace DevExpress.Office.Utils {
 		public virtual void Remove(object p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class ColorChangeEffect {
-		public ColorChangeEffect() { }
-		public ColorChangeEffect(DevExpress.Office.DrawingColor p0, DevExpress.Office.DrawingColor p1, bool p2) { }
-		public virtual DevExpress.Office.DrawingColor ColorFrom { get; set; }
-		public virtual DevExpress.Office.DrawingColor ColorTo { get; set; }
-		public virtual dynamic UseAlpha { get; set; }
-	}
 	public partial class CombinedHashCode {
 		public CombinedHashCode() { }
 		public virtual void AddInt(int p0) { }
+		public virtual void AddObject(string p0) { }
 		public virtual int CombinedHash32 { get; set; }
 	}
 	public partial class DrawingBlipBooleanProperties {
@@ -162,15 +112,15 @@ namespace DevExpress.Office.Utils {
 	}
 	public partial class DrawingEffect {
 		public DrawingEffect() { }
-		public static DevExpress.Office.IDrawingEffect AlphaCeilingEffect { get; set; }
-		public static DevExpress.Office.IDrawingEffect AlphaFloorEffect { get; set; }
-		public static DevExpress.Office.IDrawingEffect GrayScaleEffect { get; set; }
+		public static DevExpress.Office.Drawing.IDrawingEffect AlphaCeilingEffect { get; set; }
+		public static DevExpress.Office.Drawing.IDrawingEffect AlphaFloorEffect { get; set; }
+		public static DevExpress.Office.Drawing.IDrawingEffect GrayScaleEffect { get; set; }
 	}
 	public partial class DrawingFill {
 		public DrawingFill() { }
-		public static DevExpress.Office.Drawing.IDrawingFill Automatic { get; set; }
+		public static dynamic Automatic { get; set; }
 		public static object Group { get; set; }
-		public static DevExpress.Office.Drawing.IDrawingFill None { get; set; }
+		public static dynamic None { get; set; }
 	}
 	public partial class DrawingGeometryBooleanProperties {
 		public DrawingGeometryBooleanProperties() { }
@@ -217,8 +167,7 @@ namespace DevExpress.Office.Utils {
 		public virtual dynamic GraphicsPath { get; set; }
 		public virtual bool RotateWithShape { get; set; }
 	}
-	public partial class DrawingPresetTextWarp {
-		public DrawingPresetTextWarp() { }
+	public enum DrawingPresetTextWarp {
 	}
 	public partial class DrawingShapeBooleanProperties {
 		public DrawingShapeBooleanProperties() { }
@@ -256,6 +205,8 @@ namespace DevExpress.Office.Utils {
 	public partial class DrawingText3DFlatText : DevExpress.Office.IDrawingText3D {
 		public DrawingText3DFlatText() { }
 		public DrawingText3DFlatText(long p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Type { get; set; }
 		public virtual dynamic ZCoordinate { get; set; }
 	}
 	public enum DrawingTextAlignmentType {
@@ -276,33 +227,23 @@ namespace DevExpress.Office.Utils {
 		public virtual void SetFieldIdCore(System.Guid p0) { }
 		public virtual void SetFieldTypeCore(string p0) { }
 		public virtual void SetTextCore(string p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic FieldId { get; set; }
 		public virtual string FieldType { get; set; }
 		public virtual DevExpress.Office.Drawing.DrawingTextParagraphProperties ParagraphProperties { get; set; }
-		public virtual DevExpress.Office.Drawing.DrawingTextCharacterProperties RunProperties { get; set; }
+		public virtual dynamic RunProperties { get; set; }
 		public virtual string Text { get; set; }
 	}
 	public partial class DrawingTextLineBreak : DevExpress.Office.Drawing.IDrawingTextRun {
 		public DrawingTextLineBreak() { }
 		public DrawingTextLineBreak(object p0) { }
-		public virtual DevExpress.Office.Drawing.DrawingTextCharacterProperties RunProperties { get; set; }
-	}
-	public partial class DrawingTextTabStop {
-		public DrawingTextTabStop() { }
-		public DrawingTextTabStop(DevExpress.Office.DrawingTextTabAlignmentType p0, int p1) { }
-		public DrawingTextTabStop(DevExpress.Office.DrawingTextTabAlignmentType p0) { }
-		public virtual dynamic Alignment { get; set; }
-		public virtual bool HasPosition { get; set; }
-		public virtual dynamic Position { get; set; }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic RunProperties { get; set; }
+		public virtual string Text { get; set; }
 	}
 	public partial class DrawingUnderlineFill {
 		public DrawingUnderlineFill() { }
 		public static object FollowsText { get; set; }
-	}
-	public partial class Effect {
-		public Effect() { }
-		public Effect(string p0) { }
-		public virtual string Reference { get; set; }
 	}
 	public partial class EnumeratorAdapter<T1, T2> {
 		public EnumeratorAdapter() { }
@@ -310,29 +251,32 @@ namespace DevExpress.Office.Utils {
 	}
 	public partial class Exceptions {
 		public Exceptions() { }
+		public static void ThrowArgumentException(string p0, string p1) { }
+		public static void ThrowArgumentException(string p0, object p1) { }
+		public static void ThrowInternalException() { }
 		public static void ThrowInvalidOperationException(string p0) { }
-	}
-	public partial class GlowEffect {
-		public GlowEffect() { }
-		public GlowEffect(DevExpress.Office.DrawingColor p0, long p1) { }
-		public virtual DevExpress.Office.DrawingColor Color { get; set; }
-		public virtual dynamic Radius { get; set; }
 	}
 	public partial class HashCodeCalculator {
 		public HashCodeCalculator() { }
+		public static int CalcHashCode32(int p0, object p1, int p2) { return default; }
 		public static int CalcHashCode32(int p0, int p1) { return default; }
+		public static int CalcHashCode32(int p0, char p1) { return default; }
+		public static int CalcHashCode32(int p0, int p1, int p2, int p3) { return default; }
+		public static int CalcHashCode32(int p0, int p1, int p2) { return default; }
+		public static int CalcHashCode32(int p0, int p1, int p2, int p3, int p4) { return default; }
+		public static int CalcHashCode32(int p0, int p1, int p2, object p3) { return default; }
 	}
-	public partial class HueColorTransform {
+	public partial class HueColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public HueColorTransform() { }
 		public HueColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class HueModulationColorTransform {
+	public partial class HueModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public HueModulationColorTransform() { }
 		public HueModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class HueOffsetColorTransform {
+	public partial class HueOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public HueOffsetColorTransform() { }
 		public HueOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
@@ -353,23 +297,17 @@ namespace DevExpress.Office.Utils {
 	}
 	public partial interface IOfficeDrawingProperty {
 	}
-	public partial class LuminanceColorTransform {
+	public partial class LuminanceColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public LuminanceColorTransform() { }
 		public LuminanceColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class LuminanceEffect {
-		public LuminanceEffect() { }
-		public LuminanceEffect(int p0, int p1) { }
-		public virtual dynamic Bright { get; set; }
-		public virtual dynamic Contrast { get; set; }
-	}
-	public partial class LuminanceModulationColorTransform {
+	public partial class LuminanceModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public LuminanceModulationColorTransform() { }
 		public LuminanceModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class LuminanceOffsetColorTransform {
+	public partial class LuminanceOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public LuminanceOffsetColorTransform() { }
 		public LuminanceOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
@@ -512,19 +450,6 @@ namespace DevExpress.Office.Utils {
 		public OfficeReferenceImage(object p0, DevExpress.Office.Utils.OfficeNativeImage p1) { }
 		public virtual DevExpress.Office.Utils.OfficeNativeImage NativeRootImage { get; set; }
 	}
-	public partial class PresetShadowEffect {
-		public PresetShadowEffect() { }
-		public PresetShadowEffect(DevExpress.Office.DrawingColor p0, DevExpress.Office.PresetShadowType p1, object p2) { }
-		public virtual DevExpress.Office.DrawingColor Color { get; set; }
-		public virtual dynamic OffsetShadow { get; set; }
-		public virtual dynamic Type { get; set; }
-	}
-	public partial class ReflectionEffect {
-		public ReflectionEffect() { }
-		public ReflectionEffect(DevExpress.Office.ReflectionOpacityInfo p0, object p1) { }
-		public virtual dynamic OuterShadowEffectInfo { get; set; }
-		public virtual DevExpress.Office.ReflectionOpacityInfo ReflectionOpacity { get; set; }
-	}
 	public partial class RotatedTextUtils {
 		public RotatedTextUtils() { }
 		public static dynamic ApplyRotationRelativeHorizon(System.Drawing.Size p0, object p1) { return default; }
@@ -536,12 +461,13 @@ namespace DevExpress.Office.Utils {
 		public static int GetDegreesRelativeHorizon(int p0) { return default; }
 		public static int GetMaxRotatedWidth(object p0, int p1, int p2) { return default; }
 		public static bool IsRotated(int p0) { return default; }
-		public static bool IsRotated(object p0) { return default; }
 		public static bool IsRotated(object p0, object p1) { return default; }
+		public static bool IsRotated(object p0) { return default; }
 	}
 	public partial class Shape3DProperties : DevExpress.Office.IDrawingText3D {
 		public Shape3DProperties() { }
 		public Shape3DProperties(object p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic BottomBevel { get; set; }
 		public virtual DevExpress.Office.DrawingColor ContourColor { get; set; }
 		public virtual long ContourWidth { get; set; }
@@ -550,22 +476,12 @@ namespace DevExpress.Office.Utils {
 		public virtual DevExpress.Office.PresetMaterialType PresetMaterial { get; set; }
 		public virtual long ShapeDepth { get; set; }
 		public virtual dynamic TopBevel { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
-	public partial class SoftEdgeEffect {
-		public SoftEdgeEffect() { }
-		public SoftEdgeEffect(long p0) { }
-		public virtual dynamic Radius { get; set; }
-	}
-	public partial class TintColorTransform {
+	public partial class TintColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public TintColorTransform() { }
 		public TintColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
-	}
-	public partial class TintEffect {
-		public TintEffect() { }
-		public TintEffect(int p0, int p1) { }
-		public virtual dynamic Amount { get; set; }
-		public virtual dynamic Hue { get; set; }
 	}
 	public partial class ValueChecker {
 		public ValueChecker() { }

@@ -1,10 +1,9 @@
 // Stand-in for namespace DevExpress.Office (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.Office {
-	public partial class AdjustablePointType {
-		public AdjustablePointType() { }
-		public static DevExpress.Office.AdjustablePointType Polar { get; set; }
-		public static DevExpress.Office.AdjustablePointType XY { get; set; }
+	public enum AdjustablePointType {
+		Polar,
+		XY,
 	}
 	public partial class AdjustableRect {
 		public AdjustableRect() { }
@@ -39,36 +38,30 @@ namespace DevExpress.Office {
 		public ColorDestination() { }
 		public ColorDestination(object p0, DevExpress.Office.Model.ColorModelInfo p1) { }
 	}
-	public partial class ColorTransformBase {
-		public ColorTransformBase() { }
-		public virtual void Visit(object p0) { }
-	}
 	public partial class ColorTransformCollection {
 		public ColorTransformCollection() { }
-		public System.Collections.Generic.IEnumerator<DevExpress.Office.ColorTransformBase> GetEnumerator() { return default; }
+		public virtual void Add(DevExpress.Office.Drawing.ShadeColorTransform p0) { }
+		public System.Collections.Generic.IEnumerator<DevExpress.Office.Drawing.ColorTransformBase> GetEnumerator() { return default; }
 		public virtual dynamic Count { get; set; }
 	}
-	public partial class ColorType {
-		public ColorType() { }
-		public static dynamic Automatic { get; set; }
-		public static dynamic Index { get; set; }
-		public static dynamic PredefinedRgb { get; set; }
-		public static dynamic Rgb { get; set; }
-		public static dynamic SchemeIndex { get; set; }
-		public static dynamic Theme { get; set; }
-	}
-	public partial class CompositeHistoryItem {
-		public CompositeHistoryItem() { }
-		public CompositeHistoryItem(object p0) { }
+	public enum ColorType {
+		Automatic,
+		PredefinedRgb,
+		Rgb,
+		SchemeIndex,
+		Index,
+		Theme,
 	}
 	public partial class CompressedStream {
 		public CompressedStream() { }
 	}
-	public partial class CompressionState {
-		public CompressionState() { }
+	public enum CompressionState {
 	}
 	public partial class DefaultCommandUIState : DevExpress.Utils.Commands.ICommandUIState {
 		public DefaultCommandUIState() { }
+		public virtual bool Checked { get; set; }
+		public virtual dynamic Enabled { get; set; }
+		public virtual bool Visible { get; set; }
 	}
 	public partial class Destination {
 		public Destination() { }
@@ -86,19 +79,24 @@ namespace DevExpress.Office {
 		public virtual float CentimetersToModelUnitsF(float p0) { return default; }
 		public virtual int DegreeToModelUnits(float p0) { return default; }
 		public virtual dynamic EmuToModelUnits(object p0) { return default; }
+		public virtual float EmuToModelUnitsD(double p0) { return default; }
 		public virtual float EmuToModelUnitsF(int p0) { return default; }
 		public virtual dynamic EmuToModelUnitsF(object p0) { return default; }
 		public virtual float InchesToModelUnitsF(float p0) { return default; }
 		public virtual float MillimetersToModelUnitsF(float p0) { return default; }
 		public virtual dynamic ModelUnitsToAdjAngle(object p0) { return default; }
+		public virtual int ModelUnitsToDegree(int p0) { return default; }
+		public virtual int ModelUnitsToDegree(dynamic p0) { return default; }
+		public virtual float ModelUnitsToDegreeF(int p0) { return default; }
 		public virtual float ModelUnitsToDocumentsF(float p0) { return default; }
 		public virtual dynamic ModelUnitsToDocumentsF(int p0) { return default; }
 		public virtual int ModelUnitsToEmu(int p0) { return default; }
+		public virtual double ModelUnitsToEmuD(float p0) { return default; }
 		public virtual int ModelUnitsToEmuF(object p0) { return default; }
 		public virtual int ModelUnitsToEmuF(float p0) { return default; }
 		public virtual float PicasToModelUnitsF(float p0) { return default; }
-		public virtual int PixelsToModelUnits(int p0, object p1) { return default; }
 		public virtual float PixelsToModelUnits(int p0) { return default; }
+		public virtual int PixelsToModelUnits(int p0, object p1) { return default; }
 		public virtual float PointsToModelUnitsF(float p0) { return default; }
 		public virtual dynamic TwipsToModelUnits(int p0) { return default; }
 	}
@@ -107,48 +105,37 @@ namespace DevExpress.Office {
 		public virtual dynamic ToLayoutUnits(int p0) { return default; }
 		public virtual int ToLayoutUnits(object p0) { return default; }
 		public virtual dynamic ToLayoutUnits(float p0) { return default; }
-		public virtual int ToModelUnits(int p0) { return default; }
+		public virtual dynamic ToModelUnits(int p0) { return default; }
 	}
-	public partial class DrawingBlip : DevExpress.Office.IDrawingBullet {
-		public DrawingBlip() { }
-		public DrawingBlip(object p0) { }
-		public virtual void SetCompressionStateCore(DevExpress.Office.CompressionState p0) { }
-		public virtual void SetEmbeddedCore(bool p0) { }
-		public virtual void SetImageCore(DevExpress.Office.Utils.OfficeImage p0) { }
-		public virtual void SetLinkCore(string p0) { }
-		public virtual dynamic CompressionState { get; set; }
-		public virtual DevExpress.Office.Drawing.DrawingEffectCollection Effects { get; set; }
-		public virtual dynamic Embedded { get; set; }
-		public virtual object Image { get; set; }
-		public virtual string Link { get; set; }
-	}
-	public partial class DrawingBulletType {
-		public DrawingBulletType() { }
-		public static DevExpress.Office.DrawingBulletType Automatic { get; set; }
-		public static dynamic AutoNumbered { get; set; }
-		public static dynamic Character { get; set; }
-		public static dynamic None { get; set; }
-		public static dynamic Picture { get; set; }
+	public enum DrawingBulletType {
+		AutoNumbered,
+		Character,
+		None,
+		Picture,
+		Automatic,
 	}
 	public partial class DrawingColor : DevExpress.Office.IDrawingBullet {
 		public DrawingColor() { }
 		public DrawingColor(object p0) { }
 		public static dynamic Create(object p0, object p1) { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic FinalColor { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsEmpty { get; set; }
 		public virtual DevExpress.Office.ColorTransformCollection Transforms { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
 	public partial class DrawingColorModelInfo {
 		public DrawingColorModelInfo() { }
 		public static dynamic CreateScheme(object p0) { return default; }
 		public virtual dynamic SchemeColor { get; set; }
 	}
-	public partial class DrawingEffectContainerType {
-		public DrawingEffectContainerType() { }
+	public enum DrawingEffectContainerType {
 	}
 	public partial class DrawingEffectStyle {
 		public DrawingEffectStyle() { }
-		public virtual dynamic ContainerEffect { get; set; }
+		public virtual DevExpress.Office.Drawing.ContainerEffect ContainerEffect { get; set; }
 		public virtual DevExpress.Office.Scene3DProperties Scene3DProperties { get; set; }
 		public virtual DevExpress.Office.Utils.Shape3DProperties Shape3DProperties { get; set; }
 	}
@@ -166,27 +153,23 @@ namespace DevExpress.Office {
 	public enum DrawingPatternType {
 		LightUpwardDiagonal,
 	}
-	public partial class DrawingStrokeUnderlineType {
-		public DrawingStrokeUnderlineType() { }
-		public static DevExpress.Office.DrawingStrokeUnderlineType Automatic { get; set; }
-		public static DevExpress.Office.DrawingStrokeUnderlineType FollowsText { get; set; }
-		public static dynamic Outline { get; set; }
+	public enum DrawingStrokeUnderlineType {
+		Automatic,
+		FollowsText,
+		Outline,
 	}
-	public partial class DrawingText3DType {
-		public DrawingText3DType() { }
-		public static dynamic Automatic { get; set; }
-		public static dynamic Box3D { get; set; }
-		public static dynamic Flat { get; set; }
+	public enum DrawingText3DType {
+		Automatic,
+		Flat,
+		Box3D,
 	}
-	public partial class DrawingTextAutoFitType {
-		public DrawingTextAutoFitType() { }
-		public static dynamic Automatic { get; set; }
-		public static dynamic None { get; set; }
-		public static dynamic NormalAutoFit { get; set; }
-		public static dynamic ShapeAutoFit { get; set; }
+	public enum DrawingTextAutoFitType {
+		Automatic,
+		None,
+		ShapeAutoFit,
+		NormalAutoFit,
 	}
-	public partial class DrawingTextAutoNumberSchemeType {
-		public DrawingTextAutoNumberSchemeType() { }
+	public enum DrawingTextAutoNumberSchemeType {
 	}
 	public partial class DrawingTextBodyInfo {
 		public DrawingTextBodyInfo() { }
@@ -199,9 +182,11 @@ namespace DevExpress.Office {
 	public partial class DrawingTextFont : DevExpress.Office.IDrawingBullet {
 		public DrawingTextFont() { }
 		public DrawingTextFont(object p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual byte Charset { get; set; }
 		public virtual string Panose { get; set; }
 		public virtual byte PitchFamily { get; set; }
+		public virtual dynamic Type { get; set; }
 		public virtual string Typeface { get; set; }
 	}
 	public partial class DrawingTextListStyles {
@@ -213,12 +198,9 @@ namespace DevExpress.Office {
 		public DrawingTextParagraphCollection() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.Office.Drawing.DrawingTextParagraph p0) { }
-		public virtual void AddCore(DevExpress.Office.Drawing.DrawingTextParagraph p0) { }
-		public System.Collections.Generic.IEnumerator<DevExpress.Office.Drawing.DrawingTextParagraph> GetEnumerator() { return default; }
 		public virtual void Insert(int p0, DevExpress.Office.Drawing.DrawingTextParagraph p1) { }
 		public virtual void RemoveAt(int p0) { }
 		public virtual int Count { get; set; }
-		public virtual dynamic First { get; set; }
 	}
 	public partial class DrawingTextRunCollection {
 		public DrawingTextRunCollection() { }
@@ -227,20 +209,18 @@ namespace DevExpress.Office {
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 	}
-	public partial class DrawingTextTabAlignmentType {
-		public DrawingTextTabAlignmentType() { }
+	public enum DrawingTextTabAlignmentType {
 	}
 	public partial class DrawingTextTabStopCollection {
 		public DrawingTextTabStopCollection() { }
-		public virtual DevExpress.Office.Utils.DrawingTextTabStop this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.Office.Utils.DrawingTextTabStop p0) { }
+		public virtual DevExpress.Office.Drawing.DrawingTextTabStop this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.DrawingTextTabStop p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 	}
-	public partial class DrawingUnderlineFillType {
-		public DrawingUnderlineFillType() { }
-		public static dynamic FillClone { get; set; }
-		public static DevExpress.Office.DrawingUnderlineFillType FollowsText { get; set; }
+	public enum DrawingUnderlineFillType {
+		FollowsText,
+		FillClone,
 	}
 	public partial class ElementDestination<T> {
 		public ElementDestination() { }
@@ -264,8 +244,7 @@ namespace DevExpress.Office {
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual int AddItem(object p0) { return default; }
 	}
-	public partial class GradientType {
-		public GradientType() { }
+	public enum GradientType {
 	}
 	public partial class HistoryTransaction : System.IDisposable {
 		public HistoryTransaction() { }
@@ -278,6 +257,7 @@ namespace DevExpress.Office {
 		void ThrowIfCancellationRequested();
 	}
 	public partial interface ICloneable<T> {
+		T Clone();
 	}
 	public partial interface IDocumentModel {
 		void BeginUpdate();
@@ -289,11 +269,7 @@ namespace DevExpress.Office {
 		dynamic UnitConverter { get; }
 	}
 	public partial interface IDocumentModelPart {
-		dynamic DataContext { get; }
 		DevExpress.Office.IDocumentModel DocumentModel { get; }
-		dynamic PivotTables { get; }
-		dynamic SheetId { get; }
-		dynamic Workbook { get; }
 	}
 	public partial interface IDocumentModelUnitConverter {
 		int PointsToModelUnits(int p0);
@@ -302,14 +278,13 @@ namespace DevExpress.Office {
 		void Visit(object p0);
 		dynamic Type { get; }
 	}
-	public partial interface IDrawingEffect {
-		void Visit(object p0);
-	}
 	public partial interface IDrawingMLTextShape {
 		dynamic TextProperties { get; }
 		DevExpress.Office.Drawing.Transform2D Transform2D { get; }
+		bool UseShapeTextRectangle { get; }
 	}
 	public partial interface IDrawingRemovedNotifier {
+		void OnDrawingRemoved();
 	}
 	public partial interface IDrawingText3D {
 		void Visit(object p0);
@@ -322,16 +297,19 @@ namespace DevExpress.Office {
 	public partial interface IIndexAccessor<T1, T2, T3> {
 	}
 	public partial interface IOfficeShape {
-	}
-	public partial interface IPathInstruction {
-		void Visit(object p0);
+		object GetCalculatedGeometry();
+		DevExpress.Office.Drawing.IDrawingLocks Locks { get; }
 	}
 	public partial interface ISupportsBinaryReadWrite {
+		void Read(System.IO.BinaryReader p0);
+		void Write(System.IO.BinaryWriter p0);
 	}
 	public partial interface ISupportsCopyFrom<T> {
+		void CopyFrom(T p0);
 		void CopyFrom(object p0);
 	}
 	public partial interface ISupportsSizeOf {
+		int SizeOf();
 	}
 	public partial class LeafElementDestination<T> {
 		public LeafElementDestination() { }
@@ -368,14 +346,11 @@ namespace DevExpress.Office {
 		public OfficePropertyChangedEventArgs() { }
 		public virtual dynamic PropertyKey { get; set; }
 	}
-	public partial class PresetBevelType {
-		public PresetBevelType() { }
+	public enum PresetBevelType {
 	}
-	public partial class PresetMaterialType {
-		public PresetMaterialType() { }
+	public enum PresetMaterialType {
 	}
-	public partial class PresetShadowType {
-		public PresetShadowType() { }
+	public enum PresetShadowType {
 	}
 	public partial class ReflectionOpacityInfo {
 		public ReflectionOpacityInfo() { }
@@ -439,6 +414,9 @@ namespace DevExpress.Office {
 		public virtual event System.Action<object> OnClear;
 		public virtual event System.EventHandler OnInsert;
 		public virtual event System.Action<object, DevExpress.Office.Model.UndoableCollectionRemoveAtEventArgs> OnRemoveAt;
+		public static implicit operator DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.IDrawingEffect>(DevExpress.Office.UndoableCollection<T> p0) { return default; }
+		public static implicit operator DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.ColorTransformBase>(DevExpress.Office.UndoableCollection<T> p0) { return default; }
+		public static implicit operator DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.DrawingTextParagraph>(DevExpress.Office.UndoableCollection<T> p0) { return default; }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void Add(object p0) { }
 		public virtual void AddCore(object p0) { }
@@ -449,7 +427,7 @@ namespace DevExpress.Office {
 		public virtual void AddWithoutHistoryAndNotifications(object p0) { }
 		public virtual void Clear() { }
 		public virtual void ClearCore() { }
-		public virtual dynamic DeserializeItem(object p0) { return default; }
+		public virtual dynamic DeserializeItem(dynamic p0) { return default; }
 		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
 		public virtual int IndexOf(object p0) { return default; }
 		public virtual void Insert(int p0, object p1) { }
@@ -480,7 +458,7 @@ namespace DevExpress.Office {
 		public UniqueItemsCache(DevExpress.Office.IDocumentModelUnitConverter p0, DevExpress.Office.IDocumentModel p1) { }
 		public UniqueItemsCache(DevExpress.Office.IDocumentModelUnitConverter p0, object p1) { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual dynamic AddItem(object p0) { return default; }
+		public virtual void AddItem(object p0) { }
 		public virtual int AppendItem(object p0) { return default; }
 		public virtual int GetItemIndex(object p0) { return default; }
 		protected virtual void InitItems(DevExpress.Office.IDocumentModelUnitConverter p0) { }

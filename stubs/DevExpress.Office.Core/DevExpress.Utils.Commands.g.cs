@@ -3,7 +3,7 @@
 namespace DevExpress.Utils.Commands {
 	public partial interface ICommandUIState {
 		bool Checked { get; set; }
-		bool Enabled { get; set; }
+		dynamic Enabled { get; set; }
 		bool Visible { get; set; }
 	}
 }

@@ -3,23 +3,32 @@
 namespace DevExpress.Utils {
 	public partial class Algorithms {
 		public Algorithms() { }
+		public static int BinarySearch(object p0, object p1, int p2, int p3) { return default; }
 		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1, int p2, int p3) { return default; }
 		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1) { return default; }
 		public static int BinarySearchReverseOrder(object p0, object p1) { return default; }
 	}
 	public partial class Command {
 		public Command() { }
+		public static implicit operator DevExpress.Utils.Command(DevExpress.Utils.Command p0) { return default; }
 	}
-	public partial class DXCollectionUniquenessProviderType {
-		public DXCollectionUniquenessProviderType() { }
-		public static dynamic HashtableProvider { get; set; }
+	public enum DXCollectionUniquenessProviderType {
+		HashtableProvider,
 	}
 	public partial class DXColor {
 		public DXColor() { }
+		public static System.Drawing.Color Blend(object p0, object p1) { return default; }
+		public static System.Drawing.Color FromArgb(int p0) { return default; }
+		public static bool IsEmpty(System.Drawing.Color p0) { return default; }
+		public static bool IsEmpty(object p0) { return default; }
+		public static bool IsTransparentColor(System.Drawing.Color p0) { return default; }
 		public static bool IsTransparentOrEmpty(System.Drawing.Color p0) { return default; }
+		public static bool IsTransparentOrEmpty(object p0) { return default; }
 		public static dynamic Black { get; set; }
 		public static System.Drawing.Color Empty { get; set; }
+		public static System.Drawing.Color Red { get; set; }
 		public static dynamic Transparent { get; set; }
+		public static dynamic White { get; set; }
 	}
 	public partial class DXEncoding {
 		public DXEncoding() { }
@@ -45,15 +54,34 @@ namespace DevExpress.Utils {
 		public Guard() { }
 		public static void ArgumentIsInRange(int p0, int p1, int p2, string p3) { }
 		public static void ArgumentIsNotNullOrEmpty(string p0, string p1) { }
+		public static void ArgumentNonNegative(short p0, string p1) { }
 		public static void ArgumentNonNegative(int p0, string p1) { }
+		public static void ArgumentNonNegative(float p0, string p1) { }
 		public static void ArgumentNotNull(object p0, string p1) { }
-		public static void ArgumentNotNull(dynamic p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.DataAccess.IDataComponent p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Commands.Internal.DataObjectPasteSource p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Utils.IRowCellsFormat p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Utils.IRowCellsFormatEnumerator p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Drawing.FontInfoMeasurer p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Drawing.FontInfo p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Model.ColorModelInfo p0, string p1) { }
+		public static void ArgumentNotNull(System.IO.BinaryReader p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Utils.OfficeArtRecordHeader p0, string p1) { }
 		public static void ArgumentNotNull(DevExpress.DalratraPrinting.Export.Web.IScriptContainer p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Utils.OfficeImage p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.Drawing.IFloatingContainer p0, string p1) { }
+		public static void ArgumentNotNull(DevExpress.Office.IDocumentModelPart p0, string p1) { }
+		public static void ArgumentNotNull(int[] p0, string p1) { }
+		public static void ArgumentNotNull(System.Globalization.CultureInfo p0, string p1) { }
+		public static void ArgumentNotNull(System.Collections.Generic.ISet<string> p0, string p1) { }
 		public static void ArgumentPositive(int p0, string p1) { }
+		public static void ArgumentPositive(object p0, string p1) { }
+		public static void ArgumentPositive(float p0, string p1) { }
 	}
 	public partial class HashCodeHelper {
 		public HashCodeHelper() { }
 		public static int CalcHashCode(int[] p0) { return default; }
+		public static int CalcHashCode32(int p0, int p1) { return default; }
 		public static int Calculate(int p0, byte p1) { return default; }
 		public static int CombineInt32List(int p0, System.Collections.Generic.List<int> p1) { return default; }
 	}
@@ -69,7 +97,7 @@ namespace DevExpress.Utils {
 	public partial interface IRowCellsFormatEnumerator {
 		void Dispose();
 		bool MoveNext();
-		dynamic Current { get; }
+		DevExpress.Utils.IRowCellsFormat Current { get; }
 		int RowIndex { get; }
 	}
 	public enum RealTimeDataRefreshMode {
@@ -82,7 +110,11 @@ namespace DevExpress.Utils {
 	}
 	public partial class StringExtensions {
 		public StringExtensions() { }
+		public static int CompareInvariantCulture(object p0, object p1) { return default; }
+		public static int CompareInvariantCultureIgnoreCase(object p0, string p1) { return default; }
 		public static int CompareInvariantCultureIgnoreCase(string p0, string p1) { return default; }
+		public static int CompareInvariantCultureIgnoreCase(string p0, object p1) { return default; }
+		public static dynamic ComparerInvariantCultureIgnoreCase { get; set; }
 	}
 	public partial class SvgBitmap {
 		public SvgBitmap() { }

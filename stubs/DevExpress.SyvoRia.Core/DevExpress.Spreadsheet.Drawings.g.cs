@@ -8,15 +8,18 @@ namespace DevExpress.Spreadsheet.Drawings {
 	}
 	public partial class LineJoinStyle {
 		public LineJoinStyle() { }
+		public static implicit operator DevExpress.Spreadsheet.Drawings.LineJoinStyle(DevExpress.Spreadsheet.Drawings.LineJoinStyle p0) { return default; }
 	}
 	public partial class OutlineEndCapStyle {
 		public OutlineEndCapStyle() { }
+		public static implicit operator DevExpress.Spreadsheet.Drawings.OutlineEndCapStyle(DevExpress.Spreadsheet.Drawings.OutlineEndCapStyle p0) { return default; }
 	}
 	public enum ShapeLineCompoundType {
 		Single,
 	}
 	public partial class ShapeLineDashing {
 		public ShapeLineDashing() { }
+		public static implicit operator DevExpress.Spreadsheet.Drawings.ShapeLineDashing(DevExpress.Spreadsheet.Drawings.ShapeLineDashing p0) { return default; }
 		public static DevExpress.Spreadsheet.Drawings.ShapeLineDashing Solid { get; set; }
 	}
 	public enum ShapeLineEndCapStyle {

@@ -58,10 +58,9 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface ChartSheetPrintOptions {
 	}
-	public partial class ChartSheetProtection {
-		public ChartSheetProtection() { }
-		public static DevExpress.Spreadsheet.ChartSheetProtection Content { get; set; }
-		public static DevExpress.Spreadsheet.ChartSheetProtection Objects { get; set; }
+	public enum ChartSheetProtection {
+		Content,
+		Objects,
 	}
 	public partial interface ChartSheetView {
 	}
@@ -71,8 +70,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface Comment {
 	}
-	public partial class ConditionalFormattingAverageCondition {
-		public ConditionalFormattingAverageCondition() { }
+	public enum ConditionalFormattingAverageCondition {
 	}
 	public partial class ConditionalFormattingCustomIcon {
 		public ConditionalFormattingCustomIcon() { }
@@ -90,19 +88,15 @@ namespace DevExpress.Spreadsheet {
 	public partial class ConditionalFormattingIconSetValue {
 		public ConditionalFormattingIconSetValue() { }
 	}
-	public partial class ConditionalFormattingRangeCondition {
-		public ConditionalFormattingRangeCondition() { }
+	public enum ConditionalFormattingRangeCondition {
 	}
-	public partial class ConditionalFormattingRankCondition {
-		public ConditionalFormattingRankCondition() { }
+	public enum ConditionalFormattingRankCondition {
 	}
 	public enum ConditionalFormattingSpecialCondition {
 	}
-	public partial class ConditionalFormattingTextCondition {
-		public ConditionalFormattingTextCondition() { }
+	public enum ConditionalFormattingTextCondition {
 	}
-	public partial class ConditionalFormattingTimePeriod {
-		public ConditionalFormattingTimePeriod() { }
+	public enum ConditionalFormattingTimePeriod {
 	}
 	public partial class ConditionalFormattingValue {
 		public ConditionalFormattingValue() { }
@@ -168,18 +162,17 @@ namespace DevExpress.Spreadsheet {
 		public virtual bool SkipHiddenColumns { get; set; }
 		public virtual bool SkipHiddenRows { get; set; }
 	}
-	public partial class DocumentFormat {
-		public DocumentFormat() { }
-		public static DevExpress.Spreadsheet.DocumentFormat Csv { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat OpenXml { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Text { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Undefined { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Xls { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Xlsm { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Xlsx { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Xlt { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Xltm { get; set; }
-		public static DevExpress.Spreadsheet.DocumentFormat Xltx { get; set; }
+	public enum DocumentFormat {
+		Undefined,
+		Csv,
+		Text,
+		Xlsx,
+		Xltx,
+		Xlsm,
+		Xltm,
+		Xls,
+		Xlt,
+		OpenXml,
 	}
 	public partial class DocumentOptions {
 		public DocumentOptions() { }
@@ -200,6 +193,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface IBasePrintable {
 		void CreateArea(string p0, DevExpress.DalratraPrinting.IBrickGraphics p1);
+		void Finalize(DevExpress.Spreadsheet.IPrintingSystem p0, DevExpress.Spreadsheet.ILink p1);
 		void Initialize(DevExpress.Spreadsheet.IPrintingSystem p0, DevExpress.Spreadsheet.ILink p1);
 	}
 	public partial interface IBindingRangeValueConverter {
@@ -256,6 +250,13 @@ namespace DevExpress.Spreadsheet {
 		public virtual event System.Action<object, DevExpress.Spreadsheet.TableCollectionClearEventArgs> TableCollectionClear;
 	}
 	public partial interface IPrintable {
+		void AcceptChanges();
+		bool HasPropertyEditor();
+		void RejectChanges();
+		void ShowHelp();
+		bool SupportsHelp();
+		bool CreatesIntersectedBricks { get; }
+		System.Windows.Forms.UserControl PropertyEditorControl { get; }
 	}
 	public partial interface IPrintingSystem {
 	}
@@ -265,7 +266,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface IUsedNameSet {
 		bool ContainsDefinedName(string p0);
-		dynamic TableNames { get; }
+		System.Collections.Generic.HashSet<string> TableNames { get; }
 	}
 	public partial interface IValueType {
 	}
@@ -281,6 +282,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class PageOrientation {
 		public PageOrientation() { }
+		public static implicit operator DevExpress.Spreadsheet.PageOrientation(DevExpress.Spreadsheet.PageOrientation p0) { return default; }
 	}
 	public partial class ParameterType {
 		public ParameterType() { }
@@ -294,6 +296,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class PasteSpecial {
 		public PasteSpecial() { }
+		public static implicit operator DevExpress.Spreadsheet.PasteSpecial(DevExpress.Spreadsheet.PasteSpecial p0) { return default; }
 		public static DevExpress.Spreadsheet.PasteSpecial All { get; set; }
 	}
 	public partial interface PivotCalculatedFieldCollection {
@@ -344,11 +347,10 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface RankConditionalFormatting {
 	}
-	public partial class ReferenceStyle {
-		public ReferenceStyle() { }
-		public static DevExpress.Spreadsheet.ReferenceStyle Default { get; set; }
-		public static DevExpress.Spreadsheet.ReferenceStyle R1C1 { get; set; }
-		public static DevExpress.Spreadsheet.ReferenceStyle UseDocumentSettings { get; set; }
+	public enum ReferenceStyle {
+		UseDocumentSettings,
+		Default,
+		R1C1,
 	}
 	public partial class ResultTypedList {
 		public ResultTypedList() { }
@@ -379,7 +381,7 @@ namespace DevExpress.Spreadsheet {
 		public RichTextString() { }
 		public virtual void AddTextRun(object p0, DevExpress.Spreadsheet.RichTextRunFont p1) { }
 		public virtual dynamic Runs { get; set; }
-		public virtual dynamic Text { get; set; }
+		public virtual string Text { get; set; }
 	}
 	public partial class RowsVisibility {
 		public RowsVisibility() { }
@@ -404,6 +406,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class ShapeFillPatternType {
 		public ShapeFillPatternType() { }
+		public static implicit operator DevExpress.Spreadsheet.ShapeFillPatternType(DevExpress.Spreadsheet.ShapeFillPatternType p0) { return default; }
 	}
 	public enum ShapeFillType {
 		Auto,
@@ -437,6 +440,17 @@ namespace DevExpress.Spreadsheet {
 		public static DevExpress.Spreadsheet.ShapeTextCapsType None { get; set; }
 	}
 	public partial interface ShapeTextFont {
+		void SetAuto();
+		bool Auto { get; }
+		bool Bold { get; set; }
+		DevExpress.Spreadsheet.ShapeTextCapsType CapsType { get; set; }
+		System.Drawing.Color Color { get; set; }
+		bool Italic { get; set; }
+		string Name { get; set; }
+		DevExpress.Spreadsheet.ScriptType Script { get; set; }
+		double Size { get; set; }
+		DevExpress.Spreadsheet.ShapeTextStrikeType StrikeType { get; set; }
+		DevExpress.Spreadsheet.ShapeTextUnderlineType UnderlineType { get; set; }
 	}
 	public partial class ShapeTextHorizontalAnchorType {
 		public ShapeTextHorizontalAnchorType() { }
@@ -512,6 +526,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class SortConditionCollection {
 		public SortConditionCollection() { }
+		public static implicit operator DevExpress.Spreadsheet.SortConditionCollection(object p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.SortCondition this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
 	}
@@ -521,14 +536,22 @@ namespace DevExpress.Spreadsheet {
 		public SpreadsheetFont() { }
 	}
 	public partial interface SpreadsheetFontProperties {
+		bool? Bold { get; set; }
+		System.Drawing.Color? Color { get; set; }
+		DevExpress.Spreadsheet.SpreadsheetFontStyle? FontStyle { get; set; }
+		bool? Italic { get; set; }
+		string Name { get; set; }
+		DevExpress.Office.Model.FontSchemeStyles SchemeStyle { get; set; }
+		DevExpress.Spreadsheet.ScriptType Script { get; set; }
+		double? Size { get; set; }
+		bool? Strikethrough { get; set; }
+		DevExpress.Spreadsheet.UnderlineType UnderlineType { get; set; }
 	}
-	public partial class SpreadsheetFontStyle {
-		public SpreadsheetFontStyle() { }
-		public static dynamic Bold { get; set; }
-		public static dynamic BoldItalic { get; set; }
-		public static dynamic Italic { get; set; }
-		public static dynamic Regular { get; set; }
-		public virtual dynamic Value { get; set; }
+	public enum SpreadsheetFontStyle {
+		Regular,
+		Italic,
+		Bold,
+		BoldItalic,
 	}
 	public partial class SpreadsheetImageSource {
 		public SpreadsheetImageSource() { }

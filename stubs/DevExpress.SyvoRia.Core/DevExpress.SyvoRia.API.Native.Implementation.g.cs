@@ -68,7 +68,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativeChart() { }
 		public NativeChart(DevExpress.SyvoRia.Model.Chart p0, object p1) { }
 	}
-	public partial class NativeChartObject {
+	public partial class NativeChartObject : DevExpress.Spreadsheet.Charts.ChartObject {
 		public NativeChartObject() { }
 		public NativeChartObject(DevExpress.SyvoRia.Model.Chart p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorkbook p1) { }
 		public virtual bool IsValid { get; set; }
@@ -111,6 +111,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativeDrawingObject() { }
 		public NativeDrawingObject(object p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p1) { }
 		public NativeDrawingObject(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p1) { }
+		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativeDrawingObject(DevExpress.SyvoRia.API.Native.Implementation.NativeDrawingObject p0) { return default; }
 		public virtual void CheckValid() { }
 		public virtual System.Collections.Generic.IReadOnlyList<DevExpress.Spreadsheet.Shape> GetChildren() { return default; }
 		public virtual void IncrementRotation(int p0) { }
@@ -172,6 +173,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativePivotField() { }
 		public NativePivotField(DevExpress.SyvoRia.Model.PivotField p0, DevExpress.SyvoRia.API.Native.Implementation.NativePivotTable p1, int p2) { }
 		public static implicit operator DevExpress.Spreadsheet.PivotField(DevExpress.SyvoRia.API.Native.Implementation.NativePivotField p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativePivotField(DevExpress.SyvoRia.API.Native.Implementation.NativePivotField p0) { return default; }
 		public virtual long FieldIndex { get; set; }
 		public virtual bool IsValid { get; set; }
 		public virtual dynamic ModelItem { get; set; }
@@ -182,6 +184,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativePivotItem() { }
 		public NativePivotItem(object p0, DevExpress.SyvoRia.API.Native.Implementation.NativePivotField p1) { }
 		public static implicit operator DevExpress.Spreadsheet.PivotItem(DevExpress.SyvoRia.API.Native.Implementation.NativePivotItem p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativePivotItem(DevExpress.SyvoRia.API.Native.Implementation.NativePivotItem p0) { return default; }
 		public virtual bool IsValid { get; set; }
 		public virtual int ItemIndex { get; set; }
 	}
@@ -250,11 +253,13 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public virtual dynamic NativeSheets { get; set; }
 		public virtual dynamic NativeWorksheets { get; set; }
 		public virtual dynamic PrintableImplementation { get; set; }
+		public virtual dynamic Sheets { get; set; }
 		public virtual dynamic UnitConverter { get; set; }
 		public virtual dynamic Worksheets { get; set; }
 	}
 	public partial class NativeWorksheet {
 		public NativeWorksheet() { }
+		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p0) { return default; }
 		public virtual dynamic this[dynamic p0, dynamic p1] { get { return default; } set { } }
 		public virtual void CheckValid() { }
 		public static bool ContainsPivotTable(DevExpress.Spreadsheet.Range p0) { return default; }

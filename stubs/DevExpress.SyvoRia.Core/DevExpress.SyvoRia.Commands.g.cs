@@ -23,10 +23,9 @@ namespace DevExpress.SyvoRia.Commands {
 	public partial class ChartLayoutModifier {
 		public ChartLayoutModifier() { }
 	}
-	public partial class ChartPlaceType {
-		public ChartPlaceType() { }
-		public static DevExpress.SyvoRia.Commands.ChartPlaceType NewSheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.ChartPlaceType ObjectIn { get; set; }
+	public enum ChartPlaceType {
+		ObjectIn,
+		NewSheet,
 	}
 	public partial class ConditionalFormattingRuleCreatorBase {
 		public ConditionalFormattingRuleCreatorBase() { }
@@ -49,15 +48,6 @@ namespace DevExpress.SyvoRia.Commands {
 		public ConditionalFormattingTopBottomRuleViewModel(object p0, DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p1) { }
 		public virtual dynamic Range { get; set; }
 		public virtual int Rank { get; set; }
-	}
-	public partial class ConditionalFormattingViewModelBase {
-		public ConditionalFormattingViewModelBase() { }
-		public ConditionalFormattingViewModelBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual DevExpress.SyvoRia.Commands.IConditionalFormattingCommand CreateCommandCore() { return default; }
-		protected virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId GetCommandId() { return default; }
-		public virtual void OnPropertyChanged(string p0) { }
-		public virtual dynamic Control { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase Range { get; set; }
 	}
 	public partial class ContinueSelectionByColumnsMouseHandlerState : DevExpress.SyvoRia.Commands.ContinueSelectionMouseHandlerStateBase {
 		public ContinueSelectionByColumnsMouseHandlerState() { }
@@ -96,7 +86,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual bool CheckRangeAccess(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public static void EndUpdate() { }
 		public static void EndUpdateFromUI() { }
-		public virtual dynamic GetActiveSheetCore() { return default; }
+		public virtual DevExpress.SyvoRia.Model.InternalSheetBase GetActiveSheetCore() { return default; }
 		public static dynamic GetDefaultRunFontInfo() { return default; }
 		public static dynamic GetService<TArg>() { return default; }
 		public static void InnerApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
@@ -137,6 +127,9 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+	}
+	public partial class ErrorHandler {
+		public ErrorHandler() { }
 	}
 	public partial class FilterBetweenCommand {
 		public FilterBetweenCommand() { }
@@ -330,8 +323,8 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class MouseHandlerState {
 		public MouseHandlerState() { }
-		public static implicit operator DevExpress.SyvoRia.Commands.MouseHandlerState(DevExpress.SyvoRia.Mouse.ReferenceEditSelectByRowsMouseHandlerState p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Commands.MouseHandlerState(DevExpress.SyvoRia.Mouse.ReferenceEditSelectByColumnsMouseHandlerState p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Commands.MouseHandlerState(DevExpress.SyvoRia.Mouse.ReferenceEditSelectByRowsMouseHandlerState p0) { return default; }
 	}
 	public partial class OpenDocumentCommandBase {
 		public OpenDocumentCommandBase() { }
@@ -423,7 +416,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual System.Collections.Generic.List<int> GetPivotItemIndices(bool p0) { return default; }
 		public virtual dynamic ColumnAxisInfo { get; set; }
 		public virtual dynamic RowAxisInfo { get; set; }
-		public virtual dynamic Type { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotZoneType Type { get; set; }
 	}
 	public partial class RangeFillDownManager : DevExpress.SyvoRia.Commands.RangeFillManager {
 		public RangeFillDownManager() { }
@@ -514,7 +507,6 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
@@ -529,385 +521,384 @@ namespace DevExpress.SyvoRia.Commands {
 		protected virtual bool UseOfficeTextsAndImage { get; set; }
 		public virtual dynamic WorkbookProtection { get; set; }
 	}
-	public partial class SpreadsheetCommandId {
-		public SpreadsheetCommandId() { }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ActivateHotZone { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId AddNewWorksheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ArrangeBringToFront { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ArrangeSendBackward { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ArrangeSendToBack { get; set; }
-		public static dynamic ChartSelectData { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ClearCopiedRange { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId CommentCloseEditor { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingAboveAverageRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingBelowAverageRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingBetweenRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingDuplicateValuesRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingEqualToRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingGreaterThanRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetBoxes5 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetFlags3 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetQuarters5 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetRatings4 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetRatings5 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetRedToBlack { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetSigns3 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetStars3 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetSymbols3 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingIconSetSymbols3Circled { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingLessThanRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingRemove { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingRemoveCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingRemoveFromSheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingRulesManager { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ConditionalFormattingTextContainsRuleCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterAboveAverage { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterBeginsWith { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterBelowAverage { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterClear { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterDateBetween { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterLastMonth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterLastQuarter { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterLastWeek { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterLastYear { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterNextMonth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterNextQuarter { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterNextWeek { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterNextYear { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterSimple { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterSortAscending { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterSortDescending { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterThisMonth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterThisQuarter { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterThisWeek { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterThisYear { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterToday { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterTomorrow { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterTop10 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterYearToDate { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataFilterYesterday { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataSortAscending { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataSortDescending { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataValidationCloseEditor { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataValidationInplaceEndEdit { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId DataValidationOpenEditor { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingAutoSumCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingFillDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingFindAndSelectCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingMergeAndCenterCells { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingMergeCells { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingMergeCellsAcross { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingSelectConditionalFormatting { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingSelectConstants { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingSelectDataValidation { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingSelectFormulas { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId EditingUnmergeCells { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FileEncrypt { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FileNew { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FileOpen { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FileOpenSilently { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FileSaveAsSilently { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatBottomBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatBottomDoubleBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatBottomThickBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellLocked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellsAlignment { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellsBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellsFill { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellsFont { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellsNumber { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellsProtection { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatCellStyle { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatClearAll { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatClearComments { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatClearFormats { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatClearHyperlinks { get; set; }
-		public static dynamic FormatColumnWidth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatDecreaseFontSize { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFillColor { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontBold { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontColor { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontItalic { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontName { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontSize { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontStrikeout { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatFontUnderline { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatLeftBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNoBorders { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccounting { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingCurrency { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingDefault { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingEuro { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingPRC { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingRegular { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingSwiss { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingUK { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberAccountingUS { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberDecimal { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberDecreaseDecimal { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberFraction { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberGeneral { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberLongDate { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberPercent { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberPercentage { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberPredefined15 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberPredefined18 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberPredefined4 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberPredefined8 { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberScientific { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberShortDate { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberText { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatNumberTime { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatOutsideBorders { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatRightBorder { get; set; }
-		public static dynamic FormatRowHeight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatThickBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatTopAndBottomBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatTopAndDoubleBottomBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatTopAndThickBottomBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatTopBorder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormatWrapText { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormulasCalculateFull { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormulasCalculateFullRebuild { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormulasCalculateNow { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormulasCalculateSheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormulasCalculationModeAutomatic { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FormulasCalculationModeManual { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FunctionsInsertAverage { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FunctionsInsertCountNumbers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FunctionsInsertMax { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FunctionsInsertMin { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId FunctionsInsertSum { get; set; }
-		public static dynamic GroupOutline { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId HeaderFooterFormatPicture { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId HeaderFooterInsertPicture { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InplaceBeginEdit { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InplaceCancelEdit { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InplaceEndEdit { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InplaceEndEditEnterArrayFormula { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InplaceEndEditEnterToMultipleCells { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InplaceToggleEditMode { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertCellsCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartArea { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartArea2DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartArea3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartArea3DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartAreaCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBar2DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBar3DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBarCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBarPercentStacked2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBarPercentStacked3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBarStacked2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBarStacked3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBatelteViaed2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBatelteViaed3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBubble { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBubble3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartBubbleCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumn2DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumn3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumn3DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnClustered2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnClustered3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnPercentStacked2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnPercentStacked3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnStacked2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartColumnStacked3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartCone { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartConeClustered { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartConeCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartConePercentStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartConeStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartCylinder { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartCylinderCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartCylinderPercentStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartCylinderStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartCylindetelteViaed { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartDoughnut2DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartDoughnutExploded2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalConeClustered { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalConeCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalConePercentStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalConeStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalCylinderCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalCylinderPercentStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalCylinderStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalCylindetelteViaed { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalPyramidClustered { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalPyramidCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalPyramidPercentStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartHorizontalPyramidStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartLine { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartLine2DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartLine3DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartLineCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartLineWithMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartOtherCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPercentStackedArea { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPercentStackedArea3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPercentStackedLineWithMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPie2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPie2DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPie3DCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPieCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPieExploded2D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPieExploded3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPyramid { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPyramidClustered { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPyramidCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPyramidPercentStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartPyramidStacked { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartRadar { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartRadarCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartRadarFilled { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartRadarWithMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartScatterCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartScatterLines { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartScatterLinesAndMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartScatterMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartScatterSmoothLines { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartScatterSmoothLinesAndMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStackedArea { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStackedArea3D { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStackedLine { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStackedLineWithMarkers { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStockCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStockHighLowClose { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStockOpenHighLowClose { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStockVolumeHighLowClose { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertChartStockVolumeOpenHighLowClose { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertSheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertSheetColumnsContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertSheetContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertSheetRowsContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertSheetWithChoice { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertSheetWithChoiceContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertTableColumnsToTheLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertTableColumnToTheRight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertTableRowBelow { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId InsertTableRowsAbove { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeAddDataSource { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeDocumentsMode { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeHorizontalMode { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeOneDocumentMode { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeOneSheetMode { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergePreview { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeResetFilter { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeSelectDataMember { get; set; }
-		public static dynamic MailMergeSelectDataSource { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeSetDetailRange { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeSetFooterRange { get; set; }
-		public static dynamic MailMergeSetGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeSetGroupFooter { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeSetGroupHeader { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeSetHeaderRange { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeShowRanges { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MailMergeVerticalMode { get; set; }
-		public static dynamic MoveChart { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MoveToNextSheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId MoveToPreviousSheet { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId NewConditionalFormattingRule { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId OutlineGroupCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId OutlineSettingsCommand { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupClearPrintArea { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupHeaderFooter { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupMarginsCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupMarginsNarrow { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupMarginsWide { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupOrientationCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupOrientationLandscape { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupOrientationPortrait { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupPaperKindCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupPrintHeadings { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupPrintTitles { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PageSetupSetPrintArea { get; set; }
-		public static dynamic PasteSelection { get; set; }
-		public static dynamic PivotTableCalculatedField { get; set; }
-		public static dynamic PivotTableCalculatedItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PivotTableColumnFieldsFilterItems { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PivotTableInsertBlankLineEachItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PivotTableRemoveBlankLineEachItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId PivotTableRowFieldsFilterItems { get; set; }
-		public static dynamic PivotTableSortOptions { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId RemoveTableColumns { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId RemoveTableRows { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ReviewShowAllComment { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandDownToDataEdge { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandLeftToDataEdge { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandPageDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandPageUp { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandRight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandRightToDataEdge { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandToLastUsedCell { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandToLeftColumn { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandToTopLeftCell { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandUp { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionExpandUpToDataEdge { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellOnEnterPress { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellOnEnterPressReverse { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellRight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellToNextCorner { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveActiveCellUp { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveDownToDataEdge { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMoveLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMovePageDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMovePageLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMovePageRight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId SelectionMovePageUp { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeBitEnlargeHeight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeBitEnlargeWidth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeBitReduceHeight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeBitReduceWidth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeDeselectAll { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeEnlargeHeight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeEnlargeWidth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeMoveDown { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeMoveLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeMoveRight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeMoveUp { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeReduceHeight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeReduceWidth { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeRotateLeft { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeRotateLeftByDegree { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeRotateRight { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeRotateRightByDegree { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeSelectAll { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeSelectNext { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShapeSelectPrevious { get; set; }
-		public static dynamic SheetActivation { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShowDetail { get; set; }
-		public static dynamic ShowPasteSpecialForm { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ShowSimpleFilterForm { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsConvertToRange { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsTableName { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsToggleBandedColumns { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsToggleBandedRows { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsToggleFirstColumn { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId TableToolsToggleLastColumn { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ToolsPivotTableCommandGroup { get; set; }
-		public static dynamic UngroupOutline { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId UnhideColumnsContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId UnhideRows { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId UnhideRowsContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId UnhideSheetContextMenuItem { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewFreezeFirstColumn { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewFreezePanesCommandGroup { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewFreezeTopRow { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewShowFormulas { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewShowGridlines { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewShowHeadings { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewUnfreezePanes { get; set; }
-		public static dynamic ViewZoom { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewZoomIn { get; set; }
-		public static DevExpress.SyvoRia.Commands.SpreadsheetCommandId ViewZoomOut { get; set; }
+	public enum SpreadsheetCommandId {
+		FormatColumnWidth,
+		ChartSelectData,
+		ViewZoom,
+		ConditionalFormattingTextContainsRuleCommand,
+		PageSetupOrientationCommandGroup,
+		InsertSheetColumnsContextMenuItem,
+		FormatNumberPredefined15,
+		FileSaveAsSilently,
+		PivotTableCalculatedItem,
+		PageSetupPaperKindCommandGroup,
+		FormatNumberPredefined18,
+		PageSetupOrientationLandscape,
+		FormatNumberPredefined4,
+		PageSetupOrientationPortrait,
+		PivotTableCalculatedField,
+		PageSetupMarginsNarrow,
+		UnhideSheetContextMenuItem,
+		EditingAutoSumCommandGroup,
+		FileOpenSilently,
+		FormatNumberPredefined8,
+		PageSetupMarginsCommandGroup,
+		ViewFreezePanesCommandGroup,
+		TableToolsCommandGroup,
+		InsertCellsCommandGroup,
+		UnhideColumnsContextMenuItem,
+		UnhideRowsContextMenuItem,
+		PageSetupMarginsWide,
+		InsertSheetWithChoiceContextMenuItem,
+		ToolsPivotTableCommandGroup,
+		SheetActivation,
+		ConditionalFormattingBetweenRuleCommand,
+		MailMergeSetGroup,
+		PivotTableColumnFieldsFilterItems,
+		PivotTableRowFieldsFilterItems,
+		EditingFindAndSelectCommandGroup,
+		OutlineGroupCommandGroup,
+		InsertSheetContextMenuItem,
+		PivotTableSortOptions,
+		InsertSheetRowsContextMenuItem,
+		InsertChartPie2D,
+		InsertChartBubbleCommandGroup,
+		TableToolsTableName,
+		FormatFillColor,
+		MailMergeSelectDataSource,
+		ConditionalFormattingEqualToRuleCommand,
+		ConditionalFormattingLessThanRuleCommand,
+		ConditionalFormattingGreaterThanRuleCommand,
+		ConditionalFormattingDuplicateValuesRuleCommand,
+		EditingSelectConstants,
+		FormulasCalculationModeManual,
+		FormulasCalculationModeAutomatic,
+		FormulasCalculateSheet,
+		FormulasCalculateNow,
+		FormulasCalculateFullRebuild,
+		PasteSelection,
+		ShowPasteSpecialForm,
+		FormulasCalculateFull,
+		MailMergeDocumentsMode,
+		InsertSheetWithChoice,
+		ClearCopiedRange,
+		SelectionMoveDown,
+		PageSetupHeaderFooter,
+		FormatNumberAccountingUK,
+		MoveToPreviousSheet,
+		EditingMergeAndCenterCells,
+		FormatWrapText,
+		SelectionMovePageUp,
+		SelectionMovePageDown,
+		SelectionExpandPageUp,
+		SelectionExpandPageDown,
+		FormatFontUnderline,
+		MailMergeVerticalMode,
+		FormatFontBold,
+		FormatFontSize,
+		FormatClearAll,
+		EditingMergeCells,
+		FormatNoBorders,
+		ConditionalFormattingBelowAverageRuleCommand,
+		ConditionalFormattingAboveAverageRuleCommand,
+		InsertChartScatterSmoothLines,
+		InsertChartArea2DCommandGroup,
+		ConditionalFormattingRulesManager,
+		AddNewWorksheet,
+		ViewFreezeTopRow,
+		FormatClearComments,
+		DataFilterClear,
+		ArrangeSendToBack,
+		InplaceToggleEditMode,
+		FormatCellLocked,
+		FormatTopAndBottomBorder,
+		MailMergeAddDataSource,
+		InsertChartScatterSmoothLinesAndMarkers,
+		MailMergeResetFilter,
+		MailMergeOneSheetMode,
+		SelectionExpandRightToDataEdge,
+		FormatNumberFraction,
+		InsertSheet,
+		MailMergeHorizontalMode,
+		InsertTableRowBelow,
+		MoveChart,
+		FormatNumberAccountingSwiss,
+		TableToolsConvertToRange,
+		ShowDetail,
+		FormatFontColor,
+		ActivateHotZone,
+		HeaderFooterFormatPicture,
+		UngroupOutline,
+		GroupOutline,
+		SelectionExpandDown,
+		EditingUnmergeCells,
+		NewConditionalFormattingRule,
+		DataFilterTop10,
+		ShowSimpleFilterForm,
+		DataFilterSimple,
+		FileOpen,
+		FileNew,
+		FormatRowHeight,
+		InsertChartPyramidClustered,
+		InsertChartColumnCommandGroup,
+		InsertChartPieCommandGroup,
+		InsertChartPie3DCommandGroup,
+		InsertChartPie2DCommandGroup,
+		InsertChartDoughnut2DCommandGroup,
+		InsertChartStockVolumeOpenHighLowClose,
+		InsertChartStockVolumeHighLowClose,
+		InsertChartStockCommandGroup,
+		InsertChartRadarCommandGroup,
+		InsertChartOtherCommandGroup,
+		InsertChartLineCommandGroup,
+		InsertChartLine3DCommandGroup,
+		InsertChartLine2DCommandGroup,
+		InsertChartConeCommandGroup,
+		InsertChartColumn3DCommandGroup,
+		InsertChartColumn2DCommandGroup,
+		InsertChartHorizontalPyramidStacked,
+		InsertChartPyramidCommandGroup,
+		InsertChartCylinderCommandGroup,
+		InsertChartHorizontalPyramidPercentStacked,
+		InsertChartHorizontalPyramidCommandGroup,
+		InsertChartHorizontalPyramidClustered,
+		SelectionExpandUpToDataEdge,
+		DataValidationInplaceEndEdit,
+		InsertChartStockOpenHighLowClose,
+		InsertChartStockHighLowClose,
+		InsertChartRadarWithMarkers,
+		InsertChartRadarFilled,
+		InsertChartRadar,
+		InsertChartStackedLineWithMarkers,
+		InsertChartStackedLine,
+		InsertChartPercentStackedLineWithMarkers,
+		InsertChartLineWithMarkers,
+		InsertChartLine,
+		InsertChartCylinderPercentStacked,
+		MoveToNextSheet,
+		InsertChartPieExploded2D,
+		FormatNumberAccountingRegular,
+		MailMergeSetDetailRange,
+		InsertChartArea,
+		EditingMergeCellsAcross,
+		DataFilterAboveAverage,
+		DataFilterSortAscending,
+		DataFilterSortDescending,
+		OutlineSettingsCommand,
+		ViewShowGridlines,
+		FormatThickBorder,
+		FunctionsInsertSum,
+		MailMergeOneDocumentMode,
+		FormatNumberDecreaseDecimal,
+		SelectionMoveActiveCellLeft,
+		FormatRightBorder,
+		InsertTableColumnToTheRight,
+		InsertTableColumnsToTheLeft,
+		RemoveTableRows,
+		RemoveTableColumns,
+		FileEncrypt,
+		DataValidationOpenEditor,
+		SelectionMovePageRight,
+		UnhideRows,
+		ViewShowFormulas,
+		ArrangeBringToFront,
+		FormatFontName,
+		FormatDecreaseFontSize,
+		MailMergeSetFooterRange,
+		FormatClearHyperlinks,
+		ReviewShowAllComment,
+		FormatFontStrikeout,
+		FormatNumberAccountingEuro,
+		InsertChartHorizontalCylinderStacked,
+		InsertChartHorizontalCylinderPercentStacked,
+		InsertChartHorizontalConeStacked,
+		InsertChartHorizontalCylindetelteViaed,
+		InsertChartHorizontalCylinderCommandGroup,
+		InsertChartHorizontalConePercentStacked,
+		InsertChartBarStacked3D,
+		InsertChartHorizontalConeClustered,
+		InsertChartBarStacked2D,
+		InsertChartBarPercentStacked3D,
+		InsertChartBarPercentStacked2D,
+		InsertChartBatelteViaed3D,
+		InsertChartBatelteViaed2D,
+		InsertChartBarCommandGroup,
+		InsertChartBar3DCommandGroup,
+		SelectionExpandToTopLeftCell,
+		InsertChartBar2DCommandGroup,
+		SelectionMoveActiveCellOnEnterPressReverse,
+		InsertChartScatterMarkers,
+		FunctionsInsertMax,
+		FunctionsInsertAverage,
+		FunctionsInsertCountNumbers,
+		FunctionsInsertMin,
+		DataFilterBelowAverage,
+		DataFilterDateBetween,
+		DataFilterBeginsWith,
+		InsertChartHorizontalConeCommandGroup,
+		DataFilterYearToDate,
+		DataFilterNextYear,
+		DataFilterThisYear,
+		DataFilterLastYear,
+		DataFilterNextQuarter,
+		DataFilterThisQuarter,
+		DataFilterLastQuarter,
+		DataFilterNextMonth,
+		DataFilterThisMonth,
+		DataFilterLastMonth,
+		DataFilterNextWeek,
+		DataFilterThisWeek,
+		DataFilterLastWeek,
+		DataFilterTomorrow,
+		DataFilterToday,
+		DataFilterYesterday,
+		MailMergeSelectDataMember,
+		EditingSelectConditionalFormatting,
+		FormatTopBorder,
+		FormatTopAndThickBottomBorder,
+		SelectionMoveActiveCellUp,
+		PageSetupSetPrintArea,
+		HeaderFooterInsertPicture,
+		InplaceEndEditEnterArrayFormula,
+		InplaceEndEditEnterToMultipleCells,
+		InplaceEndEdit,
+		SelectionMoveActiveCellToNextCorner,
+		DataValidationCloseEditor,
+		InsertChartDoughnutExploded2D,
+		SelectionMoveActiveCellOnEnterPress,
+		PageSetupPrintTitles,
+		PageSetupClearPrintArea,
+		ViewUnfreezePanes,
+		SelectionExpandToLeftColumn,
+		ShapeSelectPrevious,
+		ShapeSelectNext,
+		ShapeSelectAll,
+		ShapeRotateRightByDegree,
+		ShapeRotateRight,
+		ShapeRotateLeft,
+		ShapeRotateLeftByDegree,
+		ShapeReduceWidth,
+		ShapeReduceHeight,
+		ShapeMoveRight,
+		ShapeBitReduceWidth,
+		ShapeMoveUp,
+		ShapeMoveLeft,
+		ShapeMoveDown,
+		ShapeEnlargeHeight,
+		ShapeBitEnlargeWidth,
+		ShapeEnlargeWidth,
+		ShapeBitReduceHeight,
+		ShapeDeselectAll,
+		ShapeBitEnlargeHeight,
+		SelectionMoveLeft,
+		SelectionExpandRight,
+		FormatNumberAccountingDefault,
+		FormatNumberAccountingCurrency,
+		InsertChartConeStacked,
+		InsertChartConePercentStacked,
+		InsertChartConeClustered,
+		InsertChartCone,
+		InsertChartCylinderStacked,
+		InsertChartCylindetelteViaed,
+		InsertChartCylinder,
+		InsertChartPyramidPercentStacked,
+		InsertChartPyramidStacked,
+		InsertChartPyramid,
+		InsertChartColumn3D,
+		InsertChartColumnPercentStacked3D,
+		FormatNumberDecimal,
+		InsertChartColumnStacked3D,
+		InsertChartColumnClustered3D,
+		InsertChartColumnPercentStacked2D,
+		InsertChartColumnStacked2D,
+		InsertChartColumnClustered2D,
+		SelectionExpandDownToDataEdge,
+		CommentCloseEditor,
+		EditingSelectDataValidation,
+		FormatOutsideBorders,
+		InsertChartBubble3D,
+		InsertChartScatterCommandGroup,
+		EditingFillDown,
+		SelectionMoveDownToDataEdge,
+		FormatNumberAccountingPRC,
+		TableToolsToggleBandedRows,
+		TableToolsToggleBandedColumns,
+		InsertChartBubble,
+		SelectionMovePageLeft,
+		ArrangeSendBackward,
+		InsertChartScatterLinesAndMarkers,
+		ViewFreezeFirstColumn,
+		SelectionExpandToLastUsedCell,
+		FormatBottomBorder,
+		EditingSelectFormulas,
+		FormatNumberAccountingUS,
+		InsertChartArea3DCommandGroup,
+		FormatTopAndDoubleBottomBorder,
+		SelectionExpandUp,
+		InsertChartStackedArea,
+		InsertChartStackedArea3D,
+		InsertChartPercentStackedArea3D,
+		InsertChartPercentStackedArea,
+		InsertChartAreaCommandGroup,
+		FormatBottomThickBorder,
+		FormatLeftBorder,
+		FormatFontItalic,
+		TableToolsToggleLastColumn,
+		ConditionalFormattingRemoveFromSheet,
+		FormatCellStyle,
+		ConditionalFormattingRemoveCommandGroup,
+		ConditionalFormattingRemove,
+		ConditionalFormattingIconSetBoxes5,
+		ConditionalFormattingIconSetQuarters5,
+		ConditionalFormattingIconSetRatings5,
+		ConditionalFormattingIconSetRatings4,
+		ConditionalFormattingIconSetStars3,
+		ConditionalFormattingIconSetFlags3,
+		ConditionalFormattingIconSetSymbols3,
+		ConditionalFormattingIconSetSymbols3Circled,
+		ConditionalFormattingIconSetRedToBlack,
+		ConditionalFormattingIconSetSigns3,
+		SelectionExpandLeft,
+		ViewShowHeadings,
+		FormatNumberTime,
+		FormatNumberText,
+		FormatNumberShortDate,
+		FormatNumberScientific,
+		FormatNumberPercent,
+		FormatNumberPercentage,
+		FormatNumberLongDate,
+		FormatNumberGeneral,
+		DataSortAscending,
+		SelectionMoveActiveCellDown,
+		ViewZoomIn,
+		ViewZoomOut,
+		MailMergeSetHeaderRange,
+		MailMergeSetGroupFooter,
+		MailMergeSetGroupHeader,
+		InplaceCancelEdit,
+		FormatClearFormats,
+		DataSortDescending,
+		FormatBottomDoubleBorder,
+		MailMergePreview,
+		FormatCellsProtection,
+		FormatCellsFill,
+		FormatCellsBorder,
+		FormatCellsFont,
+		FormatCellsAlignment,
+		FormatCellsNumber,
+		InsertChartPieExploded3D,
+		PivotTableRemoveBlankLineEachItem,
+		PivotTableInsertBlankLineEachItem,
+		InplaceBeginEdit,
+		PageSetupPrintHeadings,
+		InsertChartScatterLines,
+		InsertTableRowsAbove,
+		FormatNumberAccounting,
+		SelectionMoveActiveCellRight,
+		TableToolsToggleFirstColumn,
+		MailMergeShowRanges,
+		SelectionExpandLeftToDataEdge,
+		InsertChartArea3D,
 	}
 	public partial class SpreadsheetDrawingCommand {
 		public SpreadsheetDrawingCommand() { }
@@ -937,9 +928,9 @@ namespace DevExpress.SyvoRia.Commands {
 		protected internal virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0, bool p1) { }
 		public virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0) { }
-		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
-		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, bool p2) { }
+		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
+		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, DevExpress.SyvoRia.DocumentCapability p1, bool p2) { }
 		public virtual void ApplyCommandsRestriction(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void ApplyCommandsRestriction(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
@@ -949,6 +940,7 @@ namespace DevExpress.SyvoRia.Commands {
 		protected virtual void ModifyFilter(object p0, DevExpress.SyvoRia.Model.AutoFilterColumn p1) { }
 		protected virtual void NotifyEndCommandExecution(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
+		protected virtual void UpdateUIStateCore(DevExpress.SyvoRia.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic ActiveView { get; set; }
 		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }

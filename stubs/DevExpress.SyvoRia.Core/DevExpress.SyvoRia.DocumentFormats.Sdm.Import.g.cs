@@ -6,6 +6,12 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 		public virtual void AddCore(DevExpress.SyvoRia.Model.AutoFilterColumn p0) { }
 		public virtual void ClearCore() { }
 	}
+	partial class HistoryItemFactory {
+		public HistoryItemFactory(object p0, DevExpress.SyvoRia.DocumentFormats.Sdm.Import.ModelImporter p1) { }
+		public virtual void InitializeProducers() { }
+		public virtual dynamic model { get; set; }
+		public virtual dynamic reader { get; set; }
+	}
 	public partial interface ICloneable<T> {
 	}
 	public partial interface ISupportsBinaryReadWrite {

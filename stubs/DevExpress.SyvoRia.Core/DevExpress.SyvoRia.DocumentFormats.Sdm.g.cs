@@ -1,46 +1,6 @@
 // Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
-	public partial class ActionAdjustableAngleHistoryItem {
-		public ActionAdjustableAngleHistoryItem() { }
-		public ActionAdjustableAngleHistoryItem(object p0, object p1, object p2, object p3) { }
-	}
-	public partial class ActionAdjustableCoordinateHistoryItem {
-		public ActionAdjustableCoordinateHistoryItem() { }
-		public ActionAdjustableCoordinateHistoryItem(object p0, object p1, object p2, object p3) { }
-	}
-	public partial class ActionAdjustablePointHistoryItem {
-		public ActionAdjustablePointHistoryItem() { }
-		public ActionAdjustablePointHistoryItem(object p0, object p1, object p2, object p3) { }
-	}
-	public partial class ActionBooleanHistoryItem {
-		public ActionBooleanHistoryItem() { }
-		public ActionBooleanHistoryItem(object p0, bool p1, bool p2, System.Action<bool> p3) { }
-	}
-	public partial class ActionDoubleHistoryItem {
-		public ActionDoubleHistoryItem() { }
-		public ActionDoubleHistoryItem(object p0, double p1, double p2, System.Action<double> p3) { }
-	}
-	public partial class ActionFloatHistoryItem {
-		public ActionFloatHistoryItem() { }
-		public ActionFloatHistoryItem(object p0, float p1, float p2, System.Action<float> p3) { }
-	}
-	public partial class ActionLongHistoryItem {
-		public ActionLongHistoryItem() { }
-		public ActionLongHistoryItem(object p0, long p1, long p2, System.Action<long> p3) { }
-	}
-	public partial class ActionNullableIntHistoryItem {
-		public ActionNullableIntHistoryItem() { }
-		public ActionNullableIntHistoryItem(object p0, int? p1, int? p2, System.Action<int?> p3) { }
-	}
-	public partial class ActionNullableLongHistoryItem {
-		public ActionNullableLongHistoryItem() { }
-		public ActionNullableLongHistoryItem(object p0, long? p1, long? p2, System.Action<long?> p3) { }
-	}
-	public partial class ActionUIntHistoryItem {
-		public ActionUIntHistoryItem() { }
-		public ActionUIntHistoryItem(object p0, uint p1, uint p2, System.Action<uint> p3) { }
-	}
 	public partial class AnchorDataInvalidatorBase {
 		public AnchorDataInvalidatorBase() { }
 	}
@@ -62,24 +22,41 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class Area3DChartView : DevExpress.SyvoRia.Model.IChartView {
 		public Area3DChartView() { }
 		public Area3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapDepthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual dynamic GapDepth { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class AreaChartView : DevExpress.SyvoRia.Model.IChartView {
 		public AreaChartView() { }
 		public AreaChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class ArrayFormulaRangeChainPrecedent : DevExpress.SyvoRia.Model.IChainPrecedent {
 		public ArrayFormulaRangeChainPrecedent() { }
 		public ArrayFormulaRangeChainPrecedent(DevExpress.SyvoRia.Model.CellRange p0) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
 	}
 	public partial class ArrayFormulaRangesCollection {
@@ -99,41 +76,36 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class Bar3DChartView : DevExpress.SyvoRia.Model.IChartView {
 		public Bar3DChartView() { }
 		public Bar3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapDepthCore(int p0) { }
 		public virtual void SetGapWidthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetShapeCore(DevExpress.SyvoRia.Model.BarShape p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic GapDepth { get; set; }
 		public virtual dynamic GapWidth { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
 		public virtual dynamic Shape { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class BiLevelEffect {
-		public BiLevelEffect() { }
-		public BiLevelEffect(int p0) { }
-		public virtual dynamic Thresh { get; set; }
+	public enum BlendMode {
 	}
-	public partial class BlendEffect {
-		public BlendEffect() { }
-		public BlendEffect(DevExpress.SyvoRia.DocumentFormats.Sdm.ContainerEffect p0, DevExpress.SyvoRia.DocumentFormats.Sdm.BlendMode p1) { }
-		public virtual dynamic BlendMode { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ContainerEffect Container { get; set; }
-	}
-	public partial class BlendMode {
-		public BlendMode() { }
-	}
-	public partial class BlueColorTransform {
+	public partial class BlueColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public BlueColorTransform() { }
 		public BlueColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class BlueModulationColorTransform {
+	public partial class BlueModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public BlueModulationColorTransform() { }
 		public BlueModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class BlueOffsetColorTransform {
+	public partial class BlueOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public BlueOffsetColorTransform() { }
 		public BlueOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
@@ -147,23 +119,30 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class BubbleChartView : DevExpress.SyvoRia.Model.IChartView {
 		public BubbleChartView() { }
 		public BubbleChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetBubbleScaleCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual dynamic BubbleScale { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class BuiltInCellStyle : DevExpress.SyvoRia.Model.CellStyleBase {
 		public BuiltInCellStyle() { }
 		public BuiltInCellStyle(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, DevExpress.SyvoRia.Model.CellStyleFormat p2) { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.BuiltInCellStyle(DevExpress.SyvoRia.DocumentFormats.Sdm.BuiltInCellStyle p0) { return default; }
 		public virtual void AssignCellStyleFormatIndex(int p0) { }
 		public virtual void AssignStyleIndex(int p0) { }
 		public virtual void SetCustomBuiltInCore(bool p0) { }
 		public virtual dynamic BuiltInId { get; set; }
 		public virtual dynamic CustomBuiltIn { get; set; }
 	}
-	public partial class CalendarType {
-		public CalendarType() { }
+	public enum CalendarType {
 	}
 	public partial class CellAlignmentInfoCache {
 		public CellAlignmentInfoCache() { }
@@ -173,10 +152,12 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ChainPrecedentList : DevExpress.SyvoRia.Model.IChainPrecedent {
 		public ChainPrecedentList() { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic InnerList { get; set; }
 	}
-	public partial class ChartAntialiasing {
-		public ChartAntialiasing() { }
+	public enum ChartAntialiasing {
 	}
 	public partial class ChartPivotFormatCollection {
 		public ChartPivotFormatCollection() { }
@@ -187,6 +168,11 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class ChartTitleAutoText : DevExpress.SyvoRia.Model.IChartText {
 		public ChartTitleAutoText() { }
 		public ChartTitleAutoText(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IChartTextVisitor p0) { }
+		public virtual DevExpress.SyvoRia.Model.ChartAutoTextType AutoTextType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartTextType TextType { get; set; }
 	}
 	public partial class ChartUpDownBars {
 		public ChartUpDownBars() { }
@@ -201,7 +187,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void AddCore(string p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class ComplementColorTransform : DevExpress.Office.ColorTransformBase {
+	public partial class ComplementColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public ComplementColorTransform() { }
 	}
 	public partial class ConditionalFormattingInfoCache {
@@ -220,15 +206,6 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void AddItem(DevExpress.SyvoRia.DocumentFormats.Sdm.ConditionalFormattingValueInfo p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class ContainerEffect : DevExpress.Office.IDrawingEffect {
-		public ContainerEffect() { }
-		public ContainerEffect(DevExpress.SyvoRia.Model.DocumentModel p0) { }
-		public virtual dynamic ApplyEffectList { get; set; }
-		public virtual DevExpress.Office.Drawing.DrawingEffectCollection Effects { get; set; }
-		public virtual dynamic HasEffectsList { get; set; }
-		public virtual string Name { get; set; }
-		public virtual dynamic Type { get; set; }
-	}
 	public partial class CoordinateShiftInfo {
 		public CoordinateShiftInfo() { }
 		public CoordinateShiftInfo(long p0, long p1) { }
@@ -242,6 +219,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.DataLabel this[int p0] { get { return default; } set { } }
 		public virtual void AddInternal(DevExpress.SyvoRia.Model.DataLabel p0) { }
 		public virtual void ClearCore() { }
+		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.DataLabel> GetEnumerator() { return default; }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
 	}
@@ -298,19 +276,20 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class DoughnutChartView : DevExpress.SyvoRia.Model.IChartView {
 		public DoughnutChartView() { }
 		public DoughnutChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetFirstSliceAngleCore(int p0) { }
 		public virtual void SetHoleSizeCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic FirstSliceAngle { get; set; }
 		public virtual dynamic HoleSize { get; set; }
 		public virtual dynamic Index { get; set; }
-	}
-	public partial class DuotoneEffect {
-		public DuotoneEffect() { }
-		public DuotoneEffect(DevExpress.Office.DrawingColor p0, DevExpress.Office.DrawingColor p1) { }
-		public virtual DevExpress.Office.DrawingColor FirstColor { get; set; }
-		public virtual DevExpress.Office.DrawingColor SecondColor { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class ExternalCell {
 		public ExternalCell() { }
@@ -328,80 +307,79 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public ExternalRow() { }
 		public virtual dynamic Cells { get; set; }
 	}
-	public partial class FillEffect {
-		public FillEffect() { }
-		public FillEffect(DevExpress.Office.Drawing.IDrawingFill p0) { }
-		public virtual DevExpress.Office.Drawing.IDrawingFill Fill { get; set; }
-	}
 	public partial class FillInfoCache {
 		public FillInfoCache() { }
 		public virtual DevExpress.SyvoRia.Model.FillInfo this[int p0] { get { return default; } set { } }
 		public virtual void AddItem(DevExpress.SyvoRia.Model.FillInfo p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class FillOverlayEffect {
-		public FillOverlayEffect() { }
-		public FillOverlayEffect(DevExpress.Office.Drawing.IDrawingFill p0, DevExpress.SyvoRia.DocumentFormats.Sdm.BlendMode p1) { }
-		public virtual dynamic BlendMode { get; set; }
-		public virtual DevExpress.Office.Drawing.IDrawingFill Fill { get; set; }
-	}
-	public partial class GammaColorTransform : DevExpress.Office.ColorTransformBase {
+	public partial class GammaColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public GammaColorTransform() { }
 	}
-	public partial class GrayscaleColorTransform : DevExpress.Office.ColorTransformBase {
+	public partial class GrayscaleColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public GrayscaleColorTransform() { }
 	}
-	public partial class GreenColorTransform {
+	public partial class GreenColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public GreenColorTransform() { }
 		public GreenColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class GreenModulationColorTransform {
+	public partial class GreenModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public GreenModulationColorTransform() { }
 		public GreenModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class GreenOffsetColorTransform {
+	public partial class GreenOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public GreenOffsetColorTransform() { }
 		public GreenOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class HashAlgorithmType {
-		public HashAlgorithmType() { }
-	}
-	public partial class HSLEffect {
-		public HSLEffect() { }
-		public HSLEffect(int p0, int p1, int p2) { }
-		public virtual dynamic Hue { get; set; }
-		public virtual dynamic Luminance { get; set; }
-		public virtual dynamic Saturation { get; set; }
+	public enum HashAlgorithmType {
 	}
 	public partial interface IChainPrecedentVisitor {
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ChainPrecedentList p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SharedFormulaEnlargedRangeChainPrecedent p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ArrayFormulaRangeChainPrecedent p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RangeChainPrecedent p0);
+		void Visit(DevExpress.SyvoRia.Model.ICell p0);
+		void Visit(DevExpress.SyvoRia.Model.SharedFormula p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IChartViewVisitor {
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Area3DChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.AreaChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Bar3DChartView p0);
+		void Visit(DevExpress.SyvoRia.Model.BarChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BubbleChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.DoughnutChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Line3DChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.LineChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.OfPieChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Pie3DChartView p0);
+		void Visit(DevExpress.SyvoRia.Model.PieChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RadarChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ScatterChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.StockChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Surface3DChartView p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceChartView p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial class IgnoredErrorCollection {
 		public IgnoredErrorCollection() { }
 		public virtual DevExpress.SyvoRia.Model.IgnoredError this[int p0] { get { return default; } set { } }
 		public virtual void AddInternal(DevExpress.SyvoRia.Model.IgnoredError p0) { }
+		public virtual void Clear(dynamic p0) { }
 		public virtual int Count { get; set; }
-	}
-	public partial class InnerShadowEffect {
-		public InnerShadowEffect() { }
-		public InnerShadowEffect(DevExpress.Office.DrawingColor p0, DevExpress.SyvoRia.DocumentFormats.Sdm.OffsetShadowInfo p1, long p2) { }
-		public virtual dynamic BlurRadius { get; set; }
-		public virtual DevExpress.Office.DrawingColor Color { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.OffsetShadowInfo OffsetShadow { get; set; }
 	}
 	public partial class InvalidateAnchorDataBaseHistoryItem {
 		public InvalidateAnchorDataBaseHistoryItem() { }
 		public InvalidateAnchorDataBaseHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
 		protected virtual DevExpress.SyvoRia.DocumentFormats.Sdm.AnchorDataInvalidatorBase CreateInvalidator(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { return default; }
 	}
-	public partial class InverseColorTransform : DevExpress.Office.ColorTransformBase {
+	public partial class InverseColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public InverseColorTransform() { }
 	}
-	public partial class InverseGammaColorTransform : DevExpress.Office.ColorTransformBase {
+	public partial class InverseGammaColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public InverseGammaColorTransform() { }
 	}
 	public partial interface IPivotCacheRecordValueVisitor {
@@ -412,8 +390,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial interface IUnderlineFill {
 		dynamic Type { get; }
 	}
-	public partial class LayoutMode {
-		public LayoutMode() { }
+	public enum LayoutMode {
 	}
 	public partial class LayoutOptions {
 		public LayoutOptions() { }
@@ -428,28 +405,41 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition Top { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition Width { get; set; }
 	}
-	public partial class LayoutTarget {
-		public LayoutTarget() { }
+	public enum LayoutTarget {
 	}
 	public partial class Line3DChartView : DevExpress.SyvoRia.Model.IChartView {
 		public Line3DChartView() { }
 		public Line3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapDepthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual dynamic GapDepth { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class LineChartView : DevExpress.SyvoRia.Model.IChartView {
 		public LineChartView() { }
 		public LineChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties HiLowLinesProperties { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class ManageDataSourcesHistoryItem {
 		public ManageDataSourcesHistoryItem() { }
@@ -475,8 +465,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Size { get; set; }
 		public virtual dynamic Symbol { get; set; }
 	}
-	public partial class MarkerStyle {
-		public MarkerStyle() { }
+	public enum MarkerStyle {
 	}
 	public partial class MemberPropertiesCollection {
 		public MemberPropertiesCollection() { }
@@ -486,16 +475,16 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ModelAdjustablePointsList {
 		public ModelAdjustablePointsList() { }
-		public virtual DevExpress.Office.Utils.AdjustablePoint this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.Office.Utils.AdjustablePoint p0) { }
+		public virtual DevExpress.Office.Drawing.AdjustablePoint this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.AdjustablePoint p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 	}
 	public partial class ModelAdjustHandlesList {
 		public ModelAdjustHandlesList() { }
-		public virtual DevExpress.Office.Utils.AdjustablePoint this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.Office.Utils.AdjustablePoint p0) { }
+		public virtual DevExpress.Office.Drawing.AdjustablePoint this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.AdjustablePoint p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
@@ -524,22 +513,21 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual string Title { get; set; }
 		public virtual string Version { get; set; }
 	}
-	public partial class ModelDocumentSecurity {
-		public ModelDocumentSecurity() { }
+	public enum ModelDocumentSecurity {
 	}
-	public partial class ModelEncryptionType {
-		public ModelEncryptionType() { }
+	public enum ModelEncryptionType {
 	}
 	public partial class ModelHyperlinkCollection {
 		public ModelHyperlinkCollection() { }
 		public virtual DevExpress.SyvoRia.Model.ModelHyperlink this[int p0] { get { return default; } set { } }
 		public virtual void AddInternal(DevExpress.SyvoRia.Model.ModelHyperlink p0) { }
+		public virtual dynamic TryGetHyperlink(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public virtual int Count { get; set; }
 	}
 	public partial class ModelPathInstructionList {
 		public ModelPathInstructionList() { }
-		public virtual DevExpress.Office.IPathInstruction this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.Office.IPathInstruction p0) { }
+		public virtual DevExpress.Office.Drawing.IPathInstruction this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.IPathInstruction p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
@@ -561,27 +549,16 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ModelShapeConnectionList {
 		public ModelShapeConnectionList() { }
-		public virtual DevExpress.SyvoRia.Model.ModelShapeConnection this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.ModelShapeConnection p0) { }
+		public virtual DevExpress.Office.Drawing.ModelShapeConnection this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.ModelShapeConnection p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 	}
-	public partial class ModelShapePath {
-		public ModelShapePath() { }
-		public ModelShapePath(DevExpress.Office.IDocumentModelPart p0) { }
-		public virtual dynamic DocumentModelPart { get; set; }
-		public virtual bool ExtrusionOK { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PathFillMode FillMode { get; set; }
-		public virtual long Height { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelPathInstructionList Instructions { get; set; }
-		public virtual bool Stroke { get; set; }
-		public virtual long Width { get; set; }
-	}
 	public partial class ModelShapePathsList {
 		public ModelShapePathsList() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelShapePath this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.DocumentFormats.Sdm.ModelShapePath p0) { }
+		public virtual DevExpress.Office.Drawing.ModelShapePath this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.ModelShapePath p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
@@ -595,28 +572,28 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class OfPieChartView : DevExpress.SyvoRia.Model.IChartView {
 		public OfPieChartView() { }
 		public OfPieChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapWidthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetSecondPieSizeCore(int p0) { }
 		public virtual void SetSplitPosCore(double p0) { }
 		public virtual void SetSplitTypeCore(DevExpress.SyvoRia.DocumentFormats.Sdm.OfPieSplitType p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic GapWidth { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SecondPiePointCollection SecondPiePoints { get; set; }
 		public virtual dynamic SecondPieSize { get; set; }
+		public virtual dynamic Series { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SeriesLinesCollection SeriesLines { get; set; }
 		public virtual dynamic SplitPos { get; set; }
 		public virtual dynamic SplitType { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class OfPieSplitType {
-		public OfPieSplitType() { }
-	}
-	public partial class OuterShadowEffect {
-		public OuterShadowEffect() { }
-		public OuterShadowEffect(DevExpress.Office.DrawingColor p0, DevExpress.SyvoRia.DocumentFormats.Sdm.OuterShadowEffectInfo p1) { }
-		public virtual DevExpress.Office.DrawingColor Color { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.OuterShadowEffectInfo Info { get; set; }
+	public enum OfPieSplitType {
 	}
 	public partial class OuterShadowEffectInfo {
 		public OuterShadowEffectInfo() { }
@@ -631,6 +608,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class OutlineCellStyle : DevExpress.SyvoRia.Model.CellStyleBase {
 		public OutlineCellStyle() { }
 		public OutlineCellStyle(DevExpress.SyvoRia.Model.DocumentModel p0, bool p1, int p2, DevExpress.SyvoRia.Model.CellStyleFormat p3) { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.OutlineCellStyle(DevExpress.SyvoRia.DocumentFormats.Sdm.OutlineCellStyle p0) { return default; }
 		public virtual dynamic BuiltInId { get; set; }
 		public virtual bool CustomBuiltIn { get; set; }
 	}
@@ -643,16 +621,17 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic SwingAngle { get; set; }
 		public virtual dynamic WidthRadius { get; set; }
 	}
-	public partial class PathClose : DevExpress.Office.IPathInstruction {
+	public partial class PathClose : DevExpress.Office.Drawing.IPathInstruction {
 		public PathClose() { }
+		public virtual void Visit(object p0) { }
 	}
-	public partial class PathCubicBezier : DevExpress.Office.IPathInstruction {
+	public partial class PathCubicBezier : DevExpress.Office.Drawing.IPathInstruction {
 		public PathCubicBezier() { }
 		public PathCubicBezier(DevExpress.Office.IDocumentModelPart p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelAdjustablePointsList Points { get; set; }
 	}
-	public partial class PathFillMode {
-		public PathFillMode() { }
+	public enum PathFillMode {
 	}
 	public partial class PathLine {
 		public PathLine() { }
@@ -666,9 +645,10 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual dynamic Point { get; set; }
 	}
-	public partial class PathQuadraticBezier : DevExpress.Office.IPathInstruction {
+	public partial class PathQuadraticBezier : DevExpress.Office.Drawing.IPathInstruction {
 		public PathQuadraticBezier() { }
 		public PathQuadraticBezier(DevExpress.Office.IDocumentModelPart p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelAdjustablePointsList Points { get; set; }
 	}
 	public partial class PictureOptions {
@@ -681,9 +661,16 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class Pie3DChartView : DevExpress.SyvoRia.Model.IChartView {
 		public Pie3DChartView() { }
 		public Pie3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class PivotAreaCollection {
 		public PivotAreaCollection() { }
@@ -765,10 +752,17 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public PivotCacheRecord() { }
 		public PivotCacheRecord(int p0) { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheRecordBooleanValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordBooleanValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual dynamic Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordCollection {
 		public PivotCacheRecordCollection() { }
@@ -778,17 +772,36 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheRecordDateTimeValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordDateTimeValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual dynamic Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordEmptyValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordEmptyValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordErrorValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordErrorValue() { }
-		public virtual dynamic Value { get; set; }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ICellError Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordFormattedValue {
 		public PivotCacheRecordFormattedValue() { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue p0) { return default; }
 		public virtual System.Drawing.Color BackgroundColor { get; set; }
 		public virtual bool Bold { get; set; }
 		public virtual System.Drawing.Color ForegroundColor { get; set; }
@@ -800,46 +813,84 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheRecordNumericValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordNumericValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual dynamic Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalBooleanValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalBooleanValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual bool Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalDateTimeValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalDateTimeValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual double Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalEmptyValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalEmptyValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public static DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalEmptyValue Instance { get; set; }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalErrorValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalErrorValue() { }
-		public virtual dynamic Value { get; set; }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ICellError Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalNumericValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalNumericValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual double Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalValueBase {
 		public PivotCacheRecordOrdinalValueBase() { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase p0) { return default; }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 	}
 	public partial class PivotCacheRecordValueBase {
 		public PivotCacheRecordValueBase() { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase p0) { return default; }
 		public virtual string Caption { get; set; }
 		public virtual System.Collections.Generic.List<int> MemberPropertyIndexes { get; set; }
 	}
-	public partial class PivotCacheSharedItemsCollectionFlags {
-		public PivotCacheSharedItemsCollectionFlags() { }
+	public enum PivotCacheSharedItemsCollectionFlags {
 	}
 	public partial class PivotCacheSourceConsolidation : DevExpress.SyvoRia.Model.IPivotCacheSource {
 		public PivotCacheSourceConsolidation() { }
 		public virtual dynamic AutoPage { get; set; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceConsolidationPage> Pages { get; set; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceConsolidationRangeSet> RangeSets { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
 	public partial class PivotCacheSourceConsolidationPage {
 		public PivotCacheSourceConsolidationPage() { }
@@ -857,21 +908,23 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class PivotCacheSourceExternal : DevExpress.SyvoRia.Model.IPivotCacheSource {
 		public PivotCacheSourceExternal() { }
 		public virtual dynamic ConnectionId { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
 	public partial class PivotCacheSourceScenario : DevExpress.SyvoRia.Model.IPivotCacheSource {
 		public PivotCacheSourceScenario() { }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
 	public partial class PivotCacheSourceWorksheet : DevExpress.SyvoRia.Model.IPivotCacheSource {
 		public PivotCacheSourceWorksheet() { }
 		public static DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceWorksheet CreateInstanceCore(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
-	public partial class PivotCacheType {
-		public PivotCacheType() { }
-		public static dynamic Consolidation { get; set; }
-		public static dynamic External { get; set; }
-		public static dynamic Scenario { get; set; }
-		public static dynamic Worksheet { get; set; }
+	public enum PivotCacheType {
+		Worksheet,
+		External,
+		Consolidation,
+		Scenario,
 	}
 	public partial class PivotCalculationInfo {
 		public PivotCalculationInfo() { }
@@ -926,8 +979,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.PivotTupleCacheServerFormats ServerFormats { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotTupleCacheSets Sets { get; set; }
 	}
-	public partial class PivotTupleCacheSetSortOrder {
-		public PivotTupleCacheSetSortOrder() { }
+	public enum PivotTupleCacheSetSortOrder {
 	}
 	public partial class PivotTupleCollection {
 		public PivotTupleCollection() { }
@@ -944,7 +996,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 	}
-	public partial class PolarAdjustHandle {
+	public partial class PolarAdjustHandle : DevExpress.Office.Drawing.AdjustablePoint {
 		public PolarAdjustHandle() { }
 		public PolarAdjustHandle(string p0, string p1, string p2, string p3, string p4, string p5, string p6, string p7) { }
 		public virtual string AngleGuide { get; set; }
@@ -957,49 +1009,58 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class RadarChartView : DevExpress.SyvoRia.Model.IChartView {
 		public RadarChartView() { }
 		public RadarChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetRadarStyleCore(DevExpress.SyvoRia.Model.RadarChartStyle p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
 		public virtual dynamic RadarStyle { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class RangeChainPrecedent : DevExpress.SyvoRia.Model.IChainPrecedent {
 		public RangeChainPrecedent() { }
 		public RangeChainPrecedent(DevExpress.SyvoRia.Model.CellRange p0) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
 	}
-	public partial class RedColorTransform {
+	public partial class RedColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public RedColorTransform() { }
 		public RedColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class RedModulationColorTransform {
+	public partial class RedModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public RedModulationColorTransform() { }
 		public RedModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class RedOffsetColorTransform {
+	public partial class RedOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public RedOffsetColorTransform() { }
 		public RedOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class RelativeOffsetEffect {
-		public RelativeOffsetEffect() { }
-		public RelativeOffsetEffect(int p0, int p1) { }
-		public virtual dynamic OffsetX { get; set; }
-		public virtual dynamic OffsetY { get; set; }
+	public partial class RTree2D<T> {
+		public RTree2D() { }
+		public virtual int Count { get; set; }
+		public virtual DevExpress.SyvoRia.Utils.Trees.Node Root { get; set; }
 	}
-	public partial class SaturationColorTransform {
+	public partial class SaturationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public SaturationColorTransform() { }
 		public SaturationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class SaturationModulationColorTransform {
+	public partial class SaturationModulationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public SaturationModulationColorTransform() { }
 		public SaturationModulationColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class SaturationOffsetColorTransform {
+	public partial class SaturationOffsetColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public SaturationOffsetColorTransform() { }
 		public SaturationOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
@@ -1013,11 +1074,18 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class ScatterChartView : DevExpress.SyvoRia.Model.IChartView {
 		public ScatterChartView() { }
 		public ScatterChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetScatterStyleCore(DevExpress.SyvoRia.Model.ScatterChartStyle p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
 		public virtual dynamic ScatterStyle { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class SecondPiePointCollection {
 		public SecondPiePointCollection() { }
@@ -1055,6 +1123,9 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class SharedFormulaEnlargedRangeChainPrecedent : DevExpress.SyvoRia.Model.IChainPrecedent {
 		public SharedFormulaEnlargedRangeChainPrecedent() { }
 		public SharedFormulaEnlargedRangeChainPrecedent(DevExpress.SyvoRia.Model.SharedFormula p0, DevExpress.SyvoRia.Model.CellRange p1) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic HostSharedFormula { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellRange SourceRange { get; set; }
 	}
@@ -1077,37 +1148,52 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.Slicer this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
 	}
-	public partial class SolidColorReplacementEffect {
-		public SolidColorReplacementEffect() { }
-		public SolidColorReplacementEffect(DevExpress.Office.DrawingColor p0) { }
-		public virtual DevExpress.Office.DrawingColor Color { get; set; }
-	}
-	public partial class SqlDataType {
-		public SqlDataType() { }
+	public enum SqlDataType {
 	}
 	public partial class StockChartView : DevExpress.SyvoRia.Model.IChartView {
 		public StockChartView() { }
 		public StockChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties HiLowLinesProperties { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class Surface3DChartView : DevExpress.SyvoRia.Model.IChartView {
 		public Surface3DChartView() { }
 		public Surface3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.BandFormatCollection BandFormats { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class SurfaceChartView : DevExpress.SyvoRia.Model.IChartView {
 		public SurfaceChartView() { }
 		public SurfaceChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.BandFormatCollection BandFormats { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class SurfaceOptions {
 		public SurfaceOptions() { }
@@ -1146,13 +1232,6 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
 	}
-	public partial class TransformEffect {
-		public TransformEffect() { }
-		public TransformEffect(DevExpress.SyvoRia.DocumentFormats.Sdm.ScalingFactorInfo p0, DevExpress.SyvoRia.DocumentFormats.Sdm.SkewAnglesInfo p1, DevExpress.SyvoRia.DocumentFormats.Sdm.CoordinateShiftInfo p2) { }
-		public virtual dynamic CoordinateShift { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ScalingFactorInfo ScalingFactor { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SkewAnglesInfo SkewAngles { get; set; }
-	}
 	public partial class TrendlineCollection {
 		public TrendlineCollection() { }
 		public virtual DevExpress.SyvoRia.Model.Trendline this[int p0] { get { return default; } set { } }
@@ -1167,22 +1246,13 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Data { get; set; }
 		public virtual string StreamName { get; set; }
 	}
-	public partial class VmlBlackAndWhiteMode {
-		public VmlBlackAndWhiteMode() { }
+	public enum VmlBlackAndWhiteMode {
 	}
-	public partial class VmlConnectType {
-		public VmlConnectType() { }
+	public enum VmlConnectType {
 	}
-	public partial class VmlCoordUnit {
-		public VmlCoordUnit() { }
-		public virtual int X { get; set; }
-		public virtual int Y { get; set; }
+	public enum VmlFillMethod {
 	}
-	public partial class VmlFillMethod {
-		public VmlFillMethod() { }
-	}
-	public partial class VmlImageAspect {
-		public VmlImageAspect() { }
+	public enum VmlImageAspect {
 	}
 	public partial class VmlIntermediateColors {
 		public VmlIntermediateColors() { }
@@ -1208,16 +1278,15 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual bool IsDefault { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlMatrix Matrix { get; set; }
 		public virtual bool Obscured { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlCoordUnit Offset { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlCoordUnit Offset2 { get; set; }
+		public virtual DevExpress.Office.Drawing.VmlCoordUnit Offset { get; set; }
+		public virtual DevExpress.Office.Drawing.VmlCoordUnit Offset2 { get; set; }
 		public virtual bool On { get; set; }
 		public virtual float Opacity { get; set; }
 		public virtual float OriginX { get; set; }
 		public virtual float OriginY { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlShadowType ShadowType { get; set; }
 	}
-	public partial class VmlShadowType {
-		public VmlShadowType() { }
+	public enum VmlShadowType {
 	}
 	public partial class VmlShapeFillProperties {
 		public VmlShapeFillProperties() { }
@@ -1290,7 +1359,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual bool? AdjustHandles { get; set; }
 		public virtual bool? AspectRatio { get; set; }
 		public virtual bool? Cropping { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VmlExtensionHandlingBehavior Ext { get; set; }
+		public virtual DevExpress.Office.Drawing.VmlExtensionHandlingBehavior Ext { get; set; }
 		public virtual bool? Grouping { get; set; }
 		public virtual bool? Position { get; set; }
 		public virtual bool? Rotation { get; set; }
@@ -1311,8 +1380,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.VmlSingleFormula p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class VmlStrokeJoinStyle {
-		public VmlStrokeJoinStyle() { }
+	public enum VmlStrokeJoinStyle {
 	}
 	public partial class WorkbookProperties {
 		public WorkbookProperties() { }
@@ -1325,6 +1393,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class WorksheetProperties {
 		public WorksheetProperties() { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.WorksheetProperties(DevExpress.SyvoRia.Model.ChartsheetProperties p0) { return default; }
 		public virtual string CodeName { get; set; }
 		public virtual object FormatProperties { get; set; }
 		public virtual object GroupAndOutlineProperties { get; set; }
@@ -1354,7 +1423,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void CreateInternalZipArchive(System.IO.MemoryStream p0) { }
 		public virtual void Export() { }
 	}
-	public partial class XYAdjustHandle {
+	public partial class XYAdjustHandle : DevExpress.Office.Drawing.AdjustablePoint {
 		public XYAdjustHandle() { }
 		public XYAdjustHandle(string p0, string p1, string p2, string p3, string p4, string p5, string p6, string p7) { }
 		public virtual string HorizontalGuide { get; set; }

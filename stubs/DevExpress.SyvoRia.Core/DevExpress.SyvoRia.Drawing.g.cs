@@ -30,6 +30,9 @@ namespace DevExpress.SyvoRia.Drawing {
 		public virtual float Thickness { get; set; }
 		public virtual System.Drawing.PointF To { get; set; }
 	}
+	public enum DocumentLayoutUnit {
+		Document,
+	}
 	public partial class EmptyPainter : DevExpress.Office.Drawing.Painter {
 		public EmptyPainter() { }
 		public static implicit operator DevExpress.Office.Drawing.Painter(DevExpress.SyvoRia.Drawing.EmptyPainter p0) { return default; }
@@ -61,10 +64,16 @@ namespace DevExpress.SyvoRia.Drawing {
 		public virtual void AddShapeLayoutInfo(DevExpress.SyvoRia.Drawing.GroupShapeLayoutInfo p0) { }
 		public virtual void Dispose() { }
 		public virtual void Draw(System.Drawing.Graphics p0) { }
+		public virtual System.Drawing.Rectangle GetBounds() { return default; }
+		public virtual bool HitTest(System.Drawing.Point p0) { return default; }
+		public virtual bool SelectionHitTest(System.Drawing.Point p0) { return default; }
+		public virtual void SetSelectionMargin(int p0) { }
+		public virtual void SetupHitTestPen(float p0) { }
 		public virtual bool HasMetafile { get; set; }
 		public virtual System.Drawing.Rectangle InitialBounds { get; set; }
 		public virtual System.Collections.Generic.Dictionary<int, DevExpress.SyvoRia.Model.ShapeLayoutInfo> InnerDrawingsOrder { get; set; }
 		public virtual float ScaleFactor { get; set; }
+		public virtual dynamic ShapeTransform { get; set; }
 		public virtual bool UseForGroupEffects { get; set; }
 	}
 	public partial interface IPatternLinePaintingSupport {

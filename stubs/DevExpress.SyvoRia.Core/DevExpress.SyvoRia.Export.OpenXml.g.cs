@@ -88,7 +88,7 @@ namespace DevExpress.SyvoRia.Export.OpenXml {
 		public static dynamic SlicerCacheSortOrderTable { get; set; }
 		public static dynamic SlicerStyleElementTypeTable { get; set; }
 		public virtual dynamic ThemeContentType { get; set; }
-		public static dynamic VmlExtensionHandlingBehaviorTable { get; set; }
+		public static System.Collections.Generic.Dictionary<DevExpress.Office.Drawing.VmlExtensionHandlingBehavior, string> VmlExtensionHandlingBehaviorTable { get; set; }
 		public static dynamic VmlTextHAlignTable { get; set; }
 		public static dynamic VmlTextVAlignTable { get; set; }
 		public virtual dynamic Workbook { get; set; }

@@ -9,9 +9,4 @@ namespace DevExpress.SyvoRia.Export.Xls {
 		public static void CreateWordArtAdjustValues(DevExpress.SyvoRia.Model.ModelShape p0, object p1, object p2, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p3) { }
 		public static void RegisterPatternFillBlip(DevExpress.Office.Drawing.ShapeProperties p0, object p1) { }
 	}
-	public partial class StyleSheet {
-		public StyleSheet() { }
-		public virtual dynamic CellStyles { get; set; }
-		public virtual int DefaultCellFormatIndex { get; set; }
-	}
 }

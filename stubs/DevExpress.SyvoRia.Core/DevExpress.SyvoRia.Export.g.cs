@@ -36,15 +36,15 @@ namespace DevExpress.SyvoRia.Export {
 		public virtual int RowSpan { get; set; }
 	}
 	public enum DXHtmlTextWriterStyle {
+		BackgroundColor,
 		VerticalAlign,
 		WhiteSpace,
 		TextAlign,
-		Display,
 		Height,
 		Width,
+		Display,
 		Color,
 		Position,
-		BackgroundColor,
 		FontFamily,
 		FontSize,
 		FontWeight,
@@ -80,8 +80,14 @@ namespace DevExpress.SyvoRia.Export {
 	}
 	public partial interface ICellAlignmentInfo {
 		DevExpress.Export.Xl.XlHorizontalAlignment Horizontal { get; }
+		byte Indent { get; }
+		bool JustifyLastLine { get; }
+		bool ShrinkToFit { get; }
+		int TextRotation { get; }
 		DevExpress.Export.Xl.XlVerticalAlignment Vertical { get; }
 		bool WrapText { get; }
+	}
+	public partial interface IExporter<T1, T2> {
 	}
 	public partial interface IThemeOpenXmlExporter {
 	}

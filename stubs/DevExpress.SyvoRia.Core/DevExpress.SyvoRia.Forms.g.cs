@@ -85,7 +85,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual string HighBoundValue { get; set; }
 		public virtual dynamic HighBoundValueType { get; set; }
 		public virtual dynamic HighPointColor { get; set; }
-		public virtual string HighPointValue { get; set; }
+		public virtual dynamic HighPointValue { get; set; }
 		public virtual dynamic HighPointValueType { get; set; }
 		public virtual int IconCount { get; set; }
 		public virtual dynamic IconSetRule { get; set; }
@@ -99,7 +99,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual string LowBoundValue { get; set; }
 		public virtual dynamic LowBoundValueType { get; set; }
 		public virtual dynamic LowPointColor { get; set; }
-		public virtual string LowPointValue { get; set; }
+		public virtual dynamic LowPointValue { get; set; }
 		public virtual dynamic LowPointValueType { get; set; }
 		public virtual dynamic MiddlePointColor { get; set; }
 		public virtual dynamic MiddlePointValue { get; set; }
@@ -141,6 +141,15 @@ namespace DevExpress.SyvoRia.Forms {
 		public ConditionalFormattingTextContainsRuleCommand() { }
 		public ConditionalFormattingTextContainsRuleCommand(object p0) { }
 	}
+	public partial class ConditionalFormattingViewModelBase {
+		public ConditionalFormattingViewModelBase() { }
+		public ConditionalFormattingViewModelBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		protected virtual DevExpress.SyvoRia.Commands.IConditionalFormattingCommand CreateCommandCore() { return default; }
+		protected virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId GetCommandId() { return default; }
+		public virtual void OnPropertyChanged(string p0) { }
+		public virtual dynamic Control { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase Range { get; set; }
+	}
 	public partial class DataBarConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public DataBarConditionalFormattingViewInfo() { }
 		public DataBarConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.DataBarConditionalFormatting p0) { }
@@ -178,7 +187,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual System.Drawing.Color Color { get; set; }
 		public virtual System.Drawing.Color? ColorFont { get; set; }
 		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
-		public virtual DevExpress.SyvoRia.Model.MergedFillInfo Fill { get; set; }
+		public virtual dynamic Fill { get; set; }
 		public virtual System.Drawing.Color? FillBackColor { get; set; }
 		public virtual System.Drawing.Color? FillForeColor { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ModelFillType? FillType { get; set; }
@@ -211,14 +220,14 @@ namespace DevExpress.SyvoRia.Forms {
 	}
 	public partial class FormulaConditionalFormattingViewInfoBase {
 		public FormulaConditionalFormattingViewInfoBase() { }
-		public virtual void CopyFrom(DevExpress.SyvoRia.Model.TextFormulaConditionalFormatting p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.ExpressionFormulaConditionalFormatting p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.RangeFormulaConditionalFormatting p0) { }
+		public virtual void CopyFrom(DevExpress.SyvoRia.Model.TextFormulaConditionalFormatting p0) { }
 		public virtual bool Equals(DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo p0) { return default; }
 		public virtual bool FormatEquals(object p0) { return default; }
 		protected virtual string GetCaption() { return default; }
-		public virtual string GetLocalized(DevExpress.SyvoRia.Localization.SyvoRiaStringId p0) { return default; }
 		public virtual string GetLocalized(object p0) { return default; }
+		public virtual string GetLocalized(DevExpress.SyvoRia.Localization.SyvoRiaStringId p0) { return default; }
 		public virtual string PrepareExpressionValue(string p0) { return default; }
 		public virtual void SetReference(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfoVisitor p0) { }
@@ -256,6 +265,9 @@ namespace DevExpress.SyvoRia.Forms {
 	public partial class MultiCommand {
 		public MultiCommand() { }
 		public virtual DevExpress.SyvoRia.Forms.CommandCollection Commands { get; set; }
+	}
+	partial class NumberFormatByCultureFactory {
+		public virtual void Initialize() { }
 	}
 	public partial class PasteSelectionCommand {
 		public PasteSelectionCommand() { }
@@ -314,7 +326,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public ReferenceEditViewModel() { }
 		public ReferenceEditViewModel(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		public virtual void OnPropertyChanged(string p0) { }
-		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
+		public virtual dynamic Control { get; set; }
 		public virtual dynamic GetPivotDataCalculator { get; set; }
 		public virtual dynamic PivotRefreshDataOnWorksheetCommand { get; set; }
 	}

@@ -59,7 +59,7 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual int HeaderInstanceInfo { get; set; }
 		public virtual int HeaderTypeCode { get; set; }
 		public virtual int HeaderVersion { get; set; }
-		public virtual System.Collections.Generic.List<DevExpress.Office.Utils.OfficeDrawingPartBase> Items { get; set; }
+		public virtual dynamic Items { get; set; }
 		public virtual dynamic OfficeArtExceptions { get; set; }
 		public virtual dynamic OfficeArtPropertiesHelper { get; set; }
 	}
@@ -104,13 +104,6 @@ namespace DevExpress.SyvoRia.Import {
 	public partial interface IDifferentialFormatProcessor {
 	}
 	public partial interface IDocumentModel {
-	}
-	public partial class Importer {
-		public Importer() { }
-		public static void CorrectGroupShapeName(dynamic p0) { }
-		public static dynamic CurrentDrawingObjectsContainer { get; set; }
-		public static dynamic CurrentSheet { get; set; }
-		public static dynamic DrawingObjectsTotalCount { get; set; }
 	}
 	public partial class ImportPivotCacheInfo {
 		public ImportPivotCacheInfo() { }
@@ -176,7 +169,8 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic GetRelations(string p0) { return default; }
 		public virtual dynamic GetWpEnumValue<TArg>(System.Xml.XmlReader p0, string p1, object p2, object p3, object p4) { return default; }
 		public virtual dynamic GetWpEnumValue<TArg>(System.Xml.XmlReader p0, string p1, object p2, object p3) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VmlExtensionHandlingBehavior GetWpEnumValue(System.Xml.XmlReader p0, string p1, object p2, object p3, object p4) { return default; }
+		public virtual dynamic GetWpEnumValue<TArg>(System.Xml.XmlReader p0, string p1, object p2, DevExpress.Office.Drawing.VmlExtensionHandlingBehavior p3, object p4) { return default; }
+		public virtual DevExpress.Office.Drawing.VmlExtensionHandlingBehavior GetWpEnumValue(System.Xml.XmlReader p0, string p1, System.Collections.Generic.Dictionary<DevExpress.Office.Drawing.VmlExtensionHandlingBehavior, string> p2, DevExpress.Office.Drawing.VmlExtensionHandlingBehavior p3, object p4) { return default; }
 		public virtual int GetWpSTIntegerValue(System.Xml.XmlReader p0, string p1) { return default; }
 		public virtual bool HasChoiceNamespace(string p0) { return default; }
 		public virtual void Import(System.IO.Stream p0) { }
@@ -386,8 +380,7 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic XlsListBehaviour { get; set; }
 		public virtual dynamic XlsParsedThingConverter { get; set; }
 	}
-	public partial class XlsDropDownStyle {
-		public XlsDropDownStyle() { }
+	public enum XlsDropDownStyle {
 	}
 	public partial class XlsFormatRun {
 		public XlsFormatRun() { }
@@ -406,9 +399,8 @@ namespace DevExpress.SyvoRia.Import {
 		public XlsObjGroupboxData() { }
 		public virtual bool Without3dEffects { get; set; }
 	}
-	public partial class XlsObjImageEnvironment {
-		public XlsObjImageEnvironment() { }
-		public static DevExpress.SyvoRia.Import.XlsObjImageEnvironment MicrosoftWindows { get; set; }
+	public enum XlsObjImageEnvironment {
+		MicrosoftWindows,
 	}
 	public partial class XlsObjListData {
 		public XlsObjListData() { }

@@ -22,8 +22,8 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public delegate void CustomCellInplaceEditorAddEventHandler(object sender, System.EventArgs e);
 	public enum CustomCellInplaceEditorExpressionType {
-		Value,
 		Formula,
+		Value,
 		Array,
 	}
 	public partial class CustomCellInplaceEditorRemoveEventArgs {
@@ -33,7 +33,6 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public delegate void CustomCellInplaceEditorRemoveEventHandler(object sender, System.EventArgs e);
 	public enum CustomCellInplaceEditorType {
-		ComboBox,
 	}
 	public partial class HotZone {
 		public HotZone() { }
@@ -125,9 +124,9 @@ namespace DevExpress.SyvoRia.Internal {
 		public virtual dynamic SortedPoints { get; set; }
 	}
 	public enum SparklineGroupType {
-		Stacked,
 		Line,
 		Column,
+		Stacked,
 	}
 	public partial class SparklinePaintersCache {
 		public SparklinePaintersCache() { }
@@ -169,7 +168,7 @@ namespace DevExpress.SyvoRia.Internal {
 		public virtual void ThrowInvalidFile() { }
 		public virtual DevExpress.SyvoRia.Model.IDrawingObjectsContainer CurrentDrawingObjectsContainer { get; set; }
 		public virtual dynamic CurrentSheet { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 	}
 	public partial class WinLossSparklineView : DevExpress.SyvoRia.Internal.SparklineViewBase {
 		public WinLossSparklineView() { }

@@ -1,10 +1,6 @@
 // Stand-in for namespace DevExpress.SyvoRia.Layout.Engine (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Layout.Engine {
-	public partial class AzureCompatibility {
-		public AzureCompatibility() { }
-		public static bool Enable { get; set; }
-	}
 	public partial class DocumentLayoutAnchor {
 		public DocumentLayoutAnchor() { }
 		public virtual DevExpress.SyvoRia.Model.CellPosition CellPosition { get; set; }

@@ -160,7 +160,7 @@ namespace DevExpress.SyvoRia.Layout {
 		public virtual dynamic GridColumns { get; set; }
 		public virtual dynamic GridRows { get; set; }
 		public virtual dynamic ScaleFactor { get; set; }
-		public virtual dynamic Sheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
 	}
 	public partial class PageGrid {
 		public PageGrid() { }

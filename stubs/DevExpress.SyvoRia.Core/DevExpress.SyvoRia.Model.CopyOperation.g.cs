@@ -3,7 +3,7 @@
 namespace DevExpress.SyvoRia.Model.CopyOperation {
 	public partial interface IRangeCopyReferenceProcessor {
 		DevExpress.SyvoRia.Model.Slicer GetTargetSlicerBySourceSlicerName(object p0);
-		void UpdateChartReferences(object p0);
+		void UpdateChartReferences(DevExpress.SyvoRia.Model.DrawingObjects.Chart p0);
 	}
 	public partial class RangeCopyInfo {
 		public RangeCopyInfo() { }

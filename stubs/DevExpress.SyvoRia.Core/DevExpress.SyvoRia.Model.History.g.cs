@@ -1,16 +1,17 @@
 // Stand-in for namespace DevExpress.SyvoRia.Model.History (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Model.History {
-	public partial class ActionCellRangeHistoryItem {
+	public partial class ActionCellRangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionCellRangeHistoryItem() { }
-		public ActionCellRangeHistoryItem(object p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.CellRange p2, System.Action<DevExpress.SyvoRia.Model.CellRange> p3) { }
+		public ActionCellRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.CellRange p2, System.Action<DevExpress.SyvoRia.Model.CellRange> p3) { }
 	}
-	public partial class ActionParsedExpressionHistoryItem {
+	public partial class ActionParsedExpressionHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionParsedExpressionHistoryItem() { }
-		public ActionParsedExpressionHistoryItem(object p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2, System.Action<DevExpress.SyvoRia.Model.ParsedExpression> p3) { }
+		public ActionParsedExpressionHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2, System.Action<DevExpress.SyvoRia.Model.ParsedExpression> p3) { }
 	}
-	public partial class ActionPivotCacheHistoryItem {
+	public partial class ActionPivotCacheHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionPivotCacheHistoryItem() { }
+		public ActionPivotCacheHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.PivotCache p1, DevExpress.SyvoRia.Model.PivotCache p2, System.Action<DevExpress.SyvoRia.Model.PivotCache> p3) { }
 		public ActionPivotCacheHistoryItem(object p0, DevExpress.SyvoRia.Model.PivotCache p1, DevExpress.SyvoRia.Model.PivotCache p2, System.Action<DevExpress.SyvoRia.Model.PivotCache> p3) { }
 	}
 	public partial class AutoFilterColumnDeleteHistoryItem {
@@ -73,8 +74,8 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class BoundedRangeRowsInsertedHistoryItem {
 		public BoundedRangeRowsInsertedHistoryItem() { }
-		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3, bool p4) { }
 		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.DataSourceRangeBoundTable p1, int p2, int p3, bool p4) { }
+		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3, bool p4) { }
 		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.DataBoundTable p1, int p2, int p3, bool p4) { }
 	}
 	public partial class BoundedRangeRowsRemovedHistoryItem {
@@ -94,13 +95,13 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class BubbleSizePropertyChangedHistoryItem {
 		public BubbleSizePropertyChangedHistoryItem() { }
 	}
-	public partial class CalculationIterationsEnabledHistoryItem {
+	public partial class CalculationIterationsEnabledHistoryItem : DevExpress.Office.History.HistoryItem {
 		public CalculationIterationsEnabledHistoryItem() { }
-		public CalculationIterationsEnabledHistoryItem(object p0, bool p1, bool p2) { }
+		public CalculationIterationsEnabledHistoryItem(dynamic p0, bool p1, bool p2) { }
 	}
-	public partial class CalculationPrecisionAsDisplayedHistoryItem {
+	public partial class CalculationPrecisionAsDisplayedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public CalculationPrecisionAsDisplayedHistoryItem() { }
-		public CalculationPrecisionAsDisplayedHistoryItem(object p0, bool p1, bool p2) { }
+		public CalculationPrecisionAsDisplayedHistoryItem(dynamic p0, bool p1, bool p2) { }
 	}
 	public partial class CellFormulaChangedHistoryItem {
 		public CellFormulaChangedHistoryItem() { }
@@ -228,7 +229,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class ColorMapOverridePropertyChangedHistoryItem {
 		public ColorMapOverridePropertyChangedHistoryItem() { }
 	}
-	public partial class ColumnCellFormatIndexChangeHistoryItem {
+	public partial class ColumnCellFormatIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ColumnCellFormatIndexChangeHistoryItem() { }
 		public ColumnCellFormatIndexChangeHistoryItem(DevExpress.SyvoRia.Model.Column p0) { }
 	}
@@ -330,19 +331,19 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class DataPointExplosionPropertyChangedHistoryItem {
 		public DataPointExplosionPropertyChangedHistoryItem() { }
 	}
-	public partial class DefinedIsHiddenChangeIsHiddenHistoryItem {
+	public partial class DefinedIsHiddenChangeIsHiddenHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedIsHiddenChangeIsHiddenHistoryItem() { }
 		public DefinedIsHiddenChangeIsHiddenHistoryItem(DevExpress.SyvoRia.Model.DefinedName p0, bool p1, bool p2) { }
 	}
-	public partial class DefinedNameChangeCommentHistoryItem {
+	public partial class DefinedNameChangeCommentHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedNameChangeCommentHistoryItem() { }
 		public DefinedNameChangeCommentHistoryItem(DevExpress.SyvoRia.Model.DefinedName p0, string p1, string p2) { }
 	}
-	public partial class DefinedNameChangeNameHistoryItem {
+	public partial class DefinedNameChangeNameHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedNameChangeNameHistoryItem() { }
 		public DefinedNameChangeNameHistoryItem(DevExpress.SyvoRia.Model.DefinedName p0, string p1, string p2) { }
 	}
-	public partial class DefinedNameExpressionChangedHistoryItem {
+	public partial class DefinedNameExpressionChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedNameExpressionChangedHistoryItem() { }
 		public DefinedNameExpressionChangedHistoryItem(DevExpress.SyvoRia.Model.DefinedNameBase p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
 	}
@@ -364,9 +365,9 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class DrawingRemoveAtHistoryItem {
 		public DrawingRemoveAtHistoryItem() { }
 	}
-	public partial class EmptyOperationHistoryItem {
+	public partial class EmptyOperationHistoryItem : DevExpress.Office.History.HistoryItem {
 		public EmptyOperationHistoryItem() { }
-		public EmptyOperationHistoryItem(object p0) { }
+		public EmptyOperationHistoryItem(dynamic p0) { }
 	}
 	public partial class ErrorBarsMinusPropertyChangedHistoryItem {
 		public ErrorBarsMinusPropertyChangedHistoryItem() { }
@@ -377,13 +378,13 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class ErrorBarsValuePropertyChangedHistoryItem {
 		public ErrorBarsValuePropertyChangedHistoryItem() { }
 	}
-	public partial class ExternalLinkInsertHistoryItem {
+	public partial class ExternalLinkInsertHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ExternalLinkInsertHistoryItem() { }
-		public ExternalLinkInsertHistoryItem(object p0, DevExpress.SyvoRia.Model.ExternalLink p1, int p2, bool p3, bool p4) { }
+		public ExternalLinkInsertHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.ExternalLink p1, int p2, bool p3, bool p4) { }
 	}
-	public partial class ExternalLinkRemovedHistoryItem {
+	public partial class ExternalLinkRemovedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ExternalLinkRemovedHistoryItem() { }
-		public ExternalLinkRemovedHistoryItem(object p0, int p1, bool p2) { }
+		public ExternalLinkRemovedHistoryItem(dynamic p0, int p1, bool p2) { }
 	}
 	public partial class FilterCriteriaFilterByBlankHistoryItem {
 		public FilterCriteriaFilterByBlankHistoryItem() { }
@@ -416,7 +417,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class HyperlinkChangeTooltipTextHistoryItem {
 		public HyperlinkChangeTooltipTextHistoryItem() { }
 	}
-	public partial class IgnoredErrorRangeChangedHistoryItem {
+	public partial class IgnoredErrorRangeChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public IgnoredErrorRangeChangedHistoryItem() { }
 		public IgnoredErrorRangeChangedHistoryItem(DevExpress.SyvoRia.Model.IgnoredError p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.CellRangeBase p2) { }
 	}
@@ -456,9 +457,9 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class MarkerSymbolPropertyChangedHistoryItem {
 		public MarkerSymbolPropertyChangedHistoryItem() { }
 	}
-	public partial class MarkupDependentsForRecalculationHistoryItem {
+	public partial class MarkupDependentsForRecalculationHistoryItem : DevExpress.Office.History.HistoryItem {
 		public MarkupDependentsForRecalculationHistoryItem() { }
-		public MarkupDependentsForRecalculationHistoryItem(object p0, DevExpress.SyvoRia.Model.CellRangeBase p1, bool p2) { }
+		public MarkupDependentsForRecalculationHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.CellRangeBase p1, bool p2) { }
 	}
 	public partial class MarkupPivotTablesForInvalidateFormatCacheHistoryItem {
 		public MarkupPivotTablesForInvalidateFormatCacheHistoryItem() { }
@@ -578,7 +579,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class RemoveInsertNoApiInvalidationConditionalFormattingHistoryItem {
 		public RemoveInsertNoApiInvalidationConditionalFormattingHistoryItem() { }
 	}
-	public partial class RowCellFormatIndexChangeHistoryItem {
+	public partial class RowCellFormatIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public RowCellFormatIndexChangeHistoryItem() { }
 		public RowCellFormatIndexChangeHistoryItem(DevExpress.SyvoRia.Model.Row p0) { }
 	}
@@ -591,7 +592,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class ScatterChartStylePropertyChangedHistoryItem {
 		public ScatterChartStylePropertyChangedHistoryItem() { }
 	}
-	public partial class ScenarioRangeChangedHistoryItem {
+	public partial class ScenarioRangeChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ScenarioRangeChangedHistoryItem() { }
 		public ScenarioRangeChangedHistoryItem(DevExpress.SyvoRia.Model.ScenarioCollection p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.CellRangeBase p2) { }
 		public virtual void Execute() { }
@@ -697,7 +698,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class SurfaceOptionsThicknessPropertyChangedHistoryItem {
 		public SurfaceOptionsThicknessPropertyChangedHistoryItem() { }
 	}
-	public partial class TableApplyFlagsIndexChangeHistoryItem : DevExpress.SyvoRia.Model.IndexChangedHistoryItemCore<DevExpress.SyvoRia.Model.DocumentModelChangeActions> {
+	public partial class TableApplyFlagsIndexChangeHistoryItem : DevExpress.Office.History.IndexChangedHistoryItemCore<DevExpress.SyvoRia.Model.DocumentModelChangeActions> {
 		public TableApplyFlagsIndexChangeHistoryItem() { }
 		public TableApplyFlagsIndexChangeHistoryItem(DevExpress.SyvoRia.Model.Table p0) { }
 	}
@@ -776,7 +777,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class TrendlineNamePropertyChangedHistoryItem {
 		public TrendlineNamePropertyChangedHistoryItem() { }
 	}
-	public partial class UngroupShapesHistoryItem {
+	public partial class UngroupShapesHistoryItem : DevExpress.Office.History.HistoryItem {
 		public UngroupShapesHistoryItem() { }
 		public UngroupShapesHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.GroupShape p1) { }
 	}

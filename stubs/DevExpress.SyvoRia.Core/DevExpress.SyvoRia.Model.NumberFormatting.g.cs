@@ -6,21 +6,21 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 		DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement Clone();
 		void Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1, DevExpress.SyvoRia.Model.NumberFormatResult p2);
 		void FormatEmpty(DevExpress.SyvoRia.Model.NumberFormatContext p0, DevExpress.SyvoRia.Model.NumberFormatResult p1);
-		dynamic Designator { get; }
+		DevExpress.SyvoRia.Model.NumberFormatDesignator Designator { get; }
 		bool IsDigit { get; }
 	}
 	public enum NumberFormatCalendar {
 		GregorianLocalized,
-		Hijri,
-		Japanese,
-		ThaiBuddhist,
-		UmAlQura,
-		Default,
 		GregorianArabic,
 		GregorianMiddleEastFrench,
 		GregorianTransliteratedEnglish,
 		GregorianTransliteratedFrench,
 		GregorianUSEnglish,
+		Hijri,
+		Japanese,
 		Korean,
+		ThaiBuddhist,
+		UmAlQura,
+		Default,
 	}
 }

@@ -1,26 +1,6 @@
 // Stand-in for namespace DevExpress.SyvoRia.Model (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Model {
-	public partial class ActionByteHistoryItem {
-		public ActionByteHistoryItem() { }
-		public ActionByteHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, byte p1, byte p2, System.Action<byte> p3) { }
-		public ActionByteHistoryItem(object p0, byte p1, byte p2, System.Action<byte> p3) { }
-		public virtual void Execute() { }
-	}
-	public partial class ActionIntHistoryItem {
-		public ActionIntHistoryItem() { }
-		public ActionIntHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, System.Action<dynamic> p3) { }
-		public ActionIntHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, System.Action<int> p3) { }
-		public ActionIntHistoryItem(object p0, int p1, int p2, System.Action<int> p3) { }
-		public virtual void Execute() { }
-	}
-	public partial class ActionStringHistoryItem {
-		public ActionStringHistoryItem() { }
-		public ActionStringHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, string p1, string p2, System.Action<string> p3) { }
-		public ActionStringHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, string p2, object p3) { }
-		public ActionStringHistoryItem(object p0, string p1, string p2, System.Action<string> p3) { }
-		public virtual void Execute() { }
-	}
 	public enum ActiveXPersistenceStyle {
 		PersistPropertyBag,
 		PersistStreamInit,
@@ -59,9 +39,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void RegisterCellFormatting(object p0, DevExpress.SyvoRia.Model.TableStyleFormatBordersOutlineInfo p1) { }
 		public virtual void Update(DevExpress.SyvoRia.Model.DisplayFormatAccumulator p0, DevExpress.SyvoRia.Model.DisplayFormatOptions p1, object p2) { }
 	}
-	public partial class AffectedItemsAction {
-		public AffectedItemsAction() { }
-		public static dynamic Paste { get; set; }
+	public enum AffectedItemsAction {
+		Paste,
 	}
 	public enum AffectedItemsType {
 		Cell,
@@ -70,6 +49,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class AnchorData {
 		public AnchorData() { }
 		public AnchorData(DevExpress.SyvoRia.Model.Chartsheet p0, object p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.AnchorData(object p0) { return default; }
 		public static DevExpress.SyvoRia.Model.AnchorPoint AnchorPointCalculator(DevExpress.SyvoRia.Model.InternalSheetBase p0, DevExpress.SyvoRia.Model.AnchorPoint p1, float p2, float p3) { return default; }
 		public static DevExpress.SyvoRia.Model.AnchorPoint CalculateAnchorPoint(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.AnchorPoint p1, float p2, float p3) { return default; }
 		public static DevExpress.SyvoRia.Model.AnchorPoint CalculateAnchorPoint(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.AnchorPoint p1, object p2, object p3) { return default; }
@@ -98,11 +78,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void ValidateHeight() { }
 		public virtual void ValidateWidth() { }
 		public virtual dynamic AnchorType { get; set; }
-		public virtual float CoordinateX { get; set; }
-		public virtual float CoordinateY { get; set; }
+		public virtual dynamic CoordinateX { get; set; }
+		public virtual dynamic CoordinateY { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
 		public virtual dynamic From { get; set; }
-		public virtual float Height { get; set; }
+		public virtual dynamic Height { get; set; }
 		public virtual bool InvalidFromColumn { get; set; }
 		public virtual bool InvalidFromRow { get; set; }
 		public virtual bool InvalidToColumn { get; set; }
@@ -110,17 +90,18 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ResizingBehavior { get; set; }
 		public virtual dynamic Sheet { get; set; }
 		public virtual dynamic To { get; set; }
-		public virtual float Width { get; set; }
+		public virtual dynamic Width { get; set; }
 	}
 	public partial class AnchorPoint {
 		public AnchorPoint() { }
+		public AnchorPoint(object p0, object p1, object p2, object p3, object p4) { }
+		public AnchorPoint(object p0, object p1, object p2, float p3, float p4) { }
+		public AnchorPoint(object p0, int p1, int p2, float p3, float p4) { }
 		public AnchorPoint(DevExpress.SyvoRia.Model.CellKey p0) { }
 		public AnchorPoint(object p0) { }
-		public AnchorPoint(object p0, object p1, object p2, float p3, float p4) { }
 		public AnchorPoint(object p0, int p1, int p2, int p3, int p4) { }
 		public AnchorPoint(object p0, int p1, int p2, object p3, object p4) { }
-		public AnchorPoint(object p0, object p1, object p2, object p3, object p4) { }
-		public AnchorPoint(object p0, int p1, int p2, float p3, float p4) { }
+		public static implicit operator DevExpress.SyvoRia.Model.AnchorPoint(object p0) { return default; }
 		public virtual dynamic CellKey { get; set; }
 		public virtual dynamic Col { get; set; }
 		public virtual dynamic ColOffset { get; set; }
@@ -141,8 +122,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public enum AnchorType {
 		TwoCell,
-		OneCell,
 		Absolute,
+		OneCell,
 	}
 	public partial class AngleQuarter {
 		public AngleQuarter() { }
@@ -152,39 +133,22 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.AngleQuarter FourthPlus { get; set; }
 		public static dynamic LastQuarter { get; set; }
 	}
-	public partial class ApplyFormulaConditionalFormattingCommand<T> {
-		public ApplyFormulaConditionalFormattingCommand() { }
-		public ApplyFormulaConditionalFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Forms.ConditionalFormattingHighlightCellsRuleViewModel p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Commands.ConditionalFormattingTopBottomRuleViewModel p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Forms.ConditionalFormattingAverageRuleViewModel p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Forms.ConditionalFormattingAverageRuleViewModel CreateViewModelCore() { return default; }
-		public virtual string GetLocalized(object p0) { return default; }
-		protected virtual void ShowForm(DevExpress.SyvoRia.Forms.ConditionalFormattingHighlightCellsRuleViewModel p0) { }
-		protected virtual void ShowForm(DevExpress.SyvoRia.Commands.ConditionalFormattingTopBottomRuleViewModel p0) { }
-		protected virtual void ShowForm(DevExpress.SyvoRia.Forms.ConditionalFormattingAverageRuleViewModel p0) { }
-		protected virtual bool ValidateCore(DevExpress.SyvoRia.Forms.ConditionalFormattingHighlightCellsRuleViewModel p0) { return default; }
-		protected virtual bool ValidateCore(DevExpress.SyvoRia.Commands.ConditionalFormattingTopBottomRuleViewModel p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.Worksheet ActiveSheet { get; set; }
-		public virtual dynamic Control { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
-		protected virtual string FormText { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual string ImageName { get; set; }
-		protected virtual string LabelHeaderText { get; set; }
-		protected virtual string LabelWithText { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-	}
 	public partial class AreaSeries : DevExpress.SyvoRia.Model.ISeries {
 		public AreaSeries() { }
 		public AreaSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ErrorBarsCollection ErrorBars { get; set; }
+		public virtual dynamic Index { get; set; }
+		public virtual int Order { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PictureOptions PictureOptions { get; set; }
+		public virtual dynamic SeriesType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TrendlineCollection Trendlines { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
 	public partial class ArrayFormula {
 		public ArrayFormula() { }
@@ -206,6 +170,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class AssertingErrorHandler : DevExpress.SyvoRia.Model.IErrorHandler {
 		public AssertingErrorHandler() { }
+		public virtual DevExpress.SyvoRia.Model.ErrorHandlingResult HandleError(DevExpress.SyvoRia.Model.IModelErrorInfo p0) { return default; }
 	}
 	public enum AutoCompleteSuggestedObjectType {
 		Function,
@@ -248,15 +213,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool HiddenAutoFilterButton { get; set; }
 		public virtual dynamic InfoIndex { get; set; }
 		public virtual dynamic Sheet { get; set; }
-		public virtual dynamic Top10FilterType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Top10FilterType Top10FilterType { get; set; }
 		public virtual dynamic Top10FilterValue { get; set; }
 		public virtual int TopOrBottomDoubleValue { get; set; }
 	}
-	public partial class AverageFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
+	public partial class AverageFormulaConditionalFormatting {
 		public AverageFormulaConditionalFormatting() { }
 		public AverageFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition p2, int p3) { }
 		public virtual dynamic Condition { get; set; }
-		public virtual int StdDev { get; set; }
+		public virtual dynamic StdDev { get; set; }
 	}
 	public partial class AxisBase {
 		public AxisBase() { }
@@ -284,10 +249,9 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class AxisDataType {
 		public AxisDataType() { }
 	}
-	public partial class AxisPosition {
-		public AxisPosition() { }
-		public static dynamic Bottom { get; set; }
-		public static dynamic Left { get; set; }
+	public enum AxisPosition {
+		Left,
+		Bottom,
 	}
 	public partial class BandFormat {
 		public BandFormat() { }
@@ -296,10 +260,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Parent { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 	}
-	public partial class BarChartDirection {
-		public BarChartDirection() { }
-		public static DevExpress.SyvoRia.Model.BarChartDirection Bar { get; set; }
-		public static DevExpress.SyvoRia.Model.BarChartDirection Column { get; set; }
+	public enum BarChartDirection {
+		Column,
+		Bar,
 	}
 	public partial class BarChartGrouping {
 		public BarChartGrouping() { }
@@ -311,37 +274,51 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class BarChartView : DevExpress.SyvoRia.Model.IChartView {
 		public BarChartView() { }
 		public BarChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapWidthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetOverlapCore(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.BarChartDirection BarDirection { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic GapWidth { get; set; }
 		public virtual DevExpress.SyvoRia.Model.BarChartGrouping Grouping { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
 		public virtual dynamic Overlap { get; set; }
+		public virtual dynamic Parent { get; set; }
+		public virtual dynamic Series { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SeriesLinesCollection SeriesLines { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class BarSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public BarSeries() { }
 		public BarSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
 		public virtual void SetInvertIfNegativeCore(bool p0) { }
 		public virtual void SetShapeCore(DevExpress.SyvoRia.Model.BarShape p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ErrorBarsCollection ErrorBars { get; set; }
+		public virtual dynamic Index { get; set; }
 		public virtual dynamic InvertIfNegative { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties InvertSolidFillFormat { get; set; }
+		public virtual int Order { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PictureOptions PictureOptions { get; set; }
+		public virtual dynamic SeriesType { get; set; }
 		public virtual dynamic Shape { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TrendlineCollection Trendlines { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
-	public partial class BarShape {
-		public BarShape() { }
-		public static DevExpress.SyvoRia.Model.BarShape Box { get; set; }
-		public static DevExpress.SyvoRia.Model.BarShape Cone { get; set; }
-		public static DevExpress.SyvoRia.Model.BarShape Cylinder { get; set; }
-		public static DevExpress.SyvoRia.Model.BarShape Pyramid { get; set; }
+	public enum BarShape {
+		Pyramid,
+		Cylinder,
+		Cone,
+		Box,
 	}
 	public partial class BaseOptionChangedEventArgs {
 		public BaseOptionChangedEventArgs() { }
@@ -364,35 +341,14 @@ namespace DevExpress.SyvoRia.Model {
 		CreatedExpressionContextSameAsCurrentWorksheet,
 		CreatedExpressionContextIsNotInCurrentWorksheet,
 	}
-	public partial class BinaryDrawingImportHelper {
-		public BinaryDrawingImportHelper() { }
-		public static DevExpress.Office.Drawing.IDrawingFill CreateDrawingFill(object p0, object p1, DevExpress.Office.Utils.OfficeArtBlipStoreContainer p2, DevExpress.Office.Utils.OfficeArtPropertiesBase p3, DevExpress.Office.Utils.OfficeArtTertiaryProperties p4) { return default; }
-		public static string GetHyperlinkTargetUri(object p0) { return default; }
-		public static dynamic GetShapeType(object p0, object p1) { return default; }
-		public static dynamic GetShapeType(int p0, object p1) { return default; }
-		public static dynamic GetWordArtPreset(int p0) { return default; }
-		public static bool IsWordArtShape(object p0) { return default; }
-		public static bool IsWordArtShape(int p0) { return default; }
-		public static void SetupBlackAndWhiteMode(DevExpress.Office.Drawing.ShapeProperties p0, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p1) { }
-		public static void SetupBlackAndWhiteMode(object p0, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p1) { }
-		public static void SetupChildAnchor(DevExpress.Office.Drawing.Transform2D p0, DevExpress.Office.Utils.OfficeArtChildAnchor p1) { }
-		public static void SetupConnectionShapeProperties(DevExpress.Office.Drawing.ShapeProperties p0, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p1) { }
-		public static void SetupDrawingProtectionProperties(DevExpress.Office.Drawing.IDrawingLocks p0, DevExpress.Office.Utils.OfficeArtPropertiesBase p1) { }
-		public static void SetupGroupCoordinateSystem(DevExpress.Office.Drawing.Transform2D p0, DevExpress.Office.Utils.OfficeArtShapeGroupCoordinateSystem p1) { }
-		public static void SetupOuterShadowProperties(DevExpress.Office.Drawing.ShapeProperties p0, object p1, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p2, DevExpress.Office.Utils.OfficeArtTertiaryProperties p3) { }
-		public static void SetupOutlineProperties(object p0, object p1, object p2, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p3, bool p4) { }
-		public static void SetupShapeProtectionProperties(DevExpress.Office.Drawing.IDrawingLocks p0, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p1) { }
-		public static void SetupTransformProperties(object p0, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p1, DevExpress.Office.Utils.OfficeArtShapeRecord p2) { }
-		public static void SetupWordArtAdjustValues(DevExpress.SyvoRia.Model.ModelShapeGuideList p0, DevExpress.Office.Utils.DrawingPresetTextWarp p1, float p2, float p3, DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p4) { }
-	}
 	public partial class BorderElementInfo {
 		public BorderElementInfo() { }
 		public static DevExpress.SyvoRia.Model.BorderElementInfo Create(object p0, object p1) { return default; }
 	}
 	public enum BorderIndex {
 		Bottom,
-		Top,
 		Right,
+		Top,
 		Left,
 		Horizontal,
 		Vertical,
@@ -409,17 +365,17 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic BottomBorderAccessor { get; set; }
 		public virtual int BottomColorIndex { get; set; }
 		public virtual dynamic BottomLineStyle { get; set; }
-		public virtual dynamic DiagonalColorIndex { get; set; }
-		public virtual dynamic DiagonalDown { get; set; }
+		public virtual int DiagonalColorIndex { get; set; }
+		public virtual bool DiagonalDown { get; set; }
 		public virtual dynamic DiagonalLineStyle { get; set; }
-		public virtual dynamic DiagonalUp { get; set; }
+		public virtual bool DiagonalUp { get; set; }
 		public static dynamic HorizontalBorderAccessor { get; set; }
-		public virtual dynamic HorizontalColorIndex { get; set; }
+		public virtual int HorizontalColorIndex { get; set; }
 		public virtual dynamic HorizontalLineStyle { get; set; }
 		public static dynamic LeftBorderAccessor { get; set; }
 		public virtual int LeftColorIndex { get; set; }
 		public virtual dynamic LeftLineStyle { get; set; }
-		public static System.Collections.Generic.Dictionary<DevExpress.Export.Xl.XlBorderLineStyle, int> LinePixelThicknessTable { get; set; }
+		public static dynamic LinePixelThicknessTable { get; set; }
 		public static dynamic LineWeightTable { get; set; }
 		public virtual bool Outline { get; set; }
 		public virtual byte PackedOptions { get; set; }
@@ -430,7 +386,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int TopColorIndex { get; set; }
 		public virtual dynamic TopLineStyle { get; set; }
 		public static dynamic VerticalBorderAccessor { get; set; }
-		public virtual dynamic VerticalColorIndex { get; set; }
+		public virtual int VerticalColorIndex { get; set; }
 		public virtual dynamic VerticalLineStyle { get; set; }
 	}
 	public partial class BorderInfoBorderAccessor {
@@ -446,20 +402,13 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetApplyColor(ref DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0, bool p1) { }
 		public virtual void SetApplyLineStyle(ref DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0, bool p1) { }
 	}
-	public partial class BorderOwner {
-		public BorderOwner() { }
-		public static DevExpress.SyvoRia.Model.BorderOwner Cell { get; set; }
-		public static DevExpress.SyvoRia.Model.BorderOwner ConditionalFormatting { get; set; }
-		public static DevExpress.SyvoRia.Model.BorderOwner CustomTable { get; set; }
-		public static DevExpress.SyvoRia.Model.BorderOwner Table { get; set; }
-	}
 	public partial class BorderSideAccessor {
 		public BorderSideAccessor() { }
 		public virtual System.Drawing.Color GetLineColor(DevExpress.SyvoRia.Model.IActualBorderInfo p0) { return default; }
 		public virtual int GetLineColorIndex(DevExpress.SyvoRia.Model.IActualBorderInfo p0) { return default; }
 		public virtual DevExpress.Export.Xl.XlBorderLineStyle GetLineStyle(DevExpress.SyvoRia.Model.IActualBorderInfo p0) { return default; }
 		public static DevExpress.SyvoRia.Model.BorderSideAccessor Bottom { get; set; }
-		public static dynamic Left { get; set; }
+		public static DevExpress.SyvoRia.Model.BorderSideAccessor Left { get; set; }
 		public static DevExpress.SyvoRia.Model.BorderSideAccessor Right { get; set; }
 		public static DevExpress.SyvoRia.Model.BorderSideAccessor Top { get; set; }
 	}
@@ -489,18 +438,22 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetBubble3DCore(bool p0) { }
 		public virtual void SetBubbleSizeCore(DevExpress.SyvoRia.Model.IDataReference p0) { }
 		public virtual void SetInvertIfNegativeCore(bool p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual dynamic Bubble3D { get; set; }
 		public virtual dynamic BubbleSize { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ErrorBarsCollection ErrorBars { get; set; }
+		public virtual dynamic Index { get; set; }
 		public virtual dynamic InvertIfNegative { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties InvertSolidFillFormat { get; set; }
+		public virtual int Order { get; set; }
+		public virtual dynamic SeriesType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TrendlineCollection Trendlines { get; set; }
-	}
-	public partial class BuiltInCellStyleCalculator {
-		public BuiltInCellStyleCalculator() { }
-		public static bool IsValidateOutlineBuildInId(int p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
 	public partial class CacheObjectIdTable {
 		public CacheObjectIdTable() { }
@@ -605,6 +558,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class Cell {
 		public Cell() { }
 		public Cell(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.Cell(DevExpress.SyvoRia.Model.Cell p0) { return default; }
 		protected virtual int GetActualBorderBottomColorIndex() { return default; }
 		protected virtual DevExpress.Export.Xl.XlBorderLineStyle GetActualBorderBottomLineStyle() { return default; }
 		public virtual DevExpress.SyvoRia.Model.ActualBorderElementInfo GetActualBorderElement(DevExpress.SyvoRia.Model.ActualCellBorderAccessor p0) { return default; }
@@ -629,7 +583,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual byte Indent { get; set; }
 		public virtual bool JustifyLastLine { get; set; }
 		public virtual dynamic ReadingOrder { get; set; }
-		public virtual dynamic RelativeIndent { get; set; }
+		public virtual int RelativeIndent { get; set; }
 		public virtual bool ShrinkToFit { get; set; }
 		public virtual int TextRotation { get; set; }
 		public virtual DevExpress.Export.Xl.XlVerticalAlignment VerticalAlignment { get; set; }
@@ -641,16 +595,16 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellContentSnapshot {
 		public CellContentSnapshot() { }
-		public CellContentSnapshot(object p0) { }
 		public CellContentSnapshot(DevExpress.SyvoRia.Model.ICell p0) { }
+		public CellContentSnapshot(object p0) { }
 	}
 	public enum CellCycleCheckState {
 		CycleDetected,
 	}
 	public partial class CellErrorFactory {
 		public CellErrorFactory() { }
-		public static string GetErrorName(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public static dynamic GetErrorName(object p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) { return default; }
+		public static dynamic GetErrorName(DevExpress.SyvoRia.Model.ICellError p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) { return default; }
+		public static dynamic GetErrorName(DevExpress.SyvoRia.Model.ICellError p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public static string GetErrorName(object p0, object p1) { return default; }
 		public static bool TryCreateErrorByInvariantName(string p0, out DevExpress.SyvoRia.Model.ICellError p1) { p1 = default; return default; }
 	}
@@ -677,47 +631,63 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellFormatBase : DevExpress.SyvoRia.Model.IActualBorderInfo {
 		public CellFormatBase() { }
-		public virtual void AssignAlignmentIndex(object p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.CellFormatBase(DevExpress.SyvoRia.Model.CellFormatBase p0) { return default; }
 		public virtual void AssignAlignmentIndex(int p0) { }
-		public virtual void AssignBorderIndex(object p0) { }
+		public virtual void AssignAlignmentIndex(object p0) { }
 		public virtual void AssignBorderIndex(int p0) { }
+		public virtual void AssignBorderIndex(object p0) { }
 		public virtual void AssignFillIndex(int p0) { }
-		public virtual void AssignFontIndex(object p0) { }
 		public virtual void AssignFontIndex(int p0) { }
+		public virtual void AssignFontIndex(object p0) { }
 		public virtual void AssignGradientFillInfoIndex(int p0) { }
 		public virtual void AssignGradientFillInfoIndex(object p0) { }
 		public virtual void AssignGradientStopInfoCollection(DevExpress.SyvoRia.Model.IGradientStopCollection p0) { }
 		public virtual void AssignGradientStopInfoCollection(object p0) { }
-		public virtual void AssignNumberFormatIndex(object p0) { }
 		public virtual void AssignNumberFormatIndex(int p0) { }
+		public virtual void AssignNumberFormatIndex(object p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellFormatBase Clone() { return default; }
 		public virtual dynamic GetBatchUpdateChangeActions() { return default; }
 		public virtual bool ReplaceInfo(object p0, object p1, object p2) { return default; }
 		public virtual void Update(DevExpress.SyvoRia.Model.DisplayFormatAccumulator p0, DevExpress.SyvoRia.Model.DisplayFormatOptions p1, int p2, int p3) { }
-		public virtual dynamic Alignment { get; set; }
-		public virtual int AlignmentIndex { get; set; }
+		public virtual DevExpress.SyvoRia.Export.ICellAlignmentInfo Alignment { get; set; }
+		public virtual dynamic AlignmentIndex { get; set; }
 		public virtual dynamic AlignmentInfoAccessor { get; set; }
 		public virtual DevExpress.Office.MultiIndexBatchUpdateHelper BatchUpdateHelper { get; set; }
 		public virtual dynamic Border { get; set; }
-		public virtual int BorderIndex { get; set; }
+		public virtual dynamic BorderIndex { get; set; }
 		public static dynamic BorderIndexAccessor { get; set; }
 		public virtual dynamic BorderInfoAccessor { get; set; }
+		public virtual System.Drawing.Color BottomColor { get; set; }
+		public virtual int BottomColorIndex { get; set; }
+		public virtual dynamic BottomLineStyle { get; set; }
+		public virtual System.Drawing.Color DiagonalColor { get; set; }
+		public virtual dynamic DiagonalDownLineStyle { get; set; }
+		public virtual dynamic DiagonalUpLineStyle { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
-		public virtual dynamic Fill { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IFillInfo Fill { get; set; }
 		public virtual dynamic FillChanger { get; set; }
-		public virtual int FillIndex { get; set; }
+		public virtual dynamic FillIndex { get; set; }
 		public virtual dynamic FillInfoAccessor { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellFormatBaseFlags Flags { get; set; }
 		public virtual dynamic FlagsIndex { get; set; }
-		public virtual dynamic Font { get; set; }
-		public virtual int FontIndex { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IRunFontInfo Font { get; set; }
+		public virtual dynamic FontIndex { get; set; }
 		public virtual dynamic FontInfoAccessor { get; set; }
 		public virtual string FormatString { get; set; }
 		public virtual dynamic GradientFillInfoAccessor { get; set; }
-		public virtual int GradientFillInfoIndex { get; set; }
-		public virtual int NumberFormatIndex { get; set; }
+		public virtual dynamic GradientFillInfoIndex { get; set; }
+		public virtual System.Drawing.Color LeftColor { get; set; }
+		public virtual int LeftColorIndex { get; set; }
+		public virtual dynamic LeftLineStyle { get; set; }
+		public virtual dynamic NumberFormatIndex { get; set; }
 		public virtual dynamic NumberFormatInfoAccessor { get; set; }
 		public virtual dynamic Protection { get; set; }
+		public virtual System.Drawing.Color RightColor { get; set; }
+		public virtual int RightColorIndex { get; set; }
+		public virtual dynamic RightLineStyle { get; set; }
+		public virtual System.Drawing.Color TopColor { get; set; }
+		public virtual int TopColorIndex { get; set; }
+		public virtual dynamic TopLineStyle { get; set; }
 	}
 	public partial class CellFormatCache {
 		public CellFormatCache() { }
@@ -731,15 +701,16 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class CellIntervalRange : DevExpress.SyvoRia.Model.CellRangeBase {
 		public CellIntervalRange() { }
 		public static implicit operator DevExpress.SyvoRia.Model.CellRangeBase(DevExpress.SyvoRia.Model.CellIntervalRange p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.CellIntervalRange(DevExpress.SyvoRia.Model.CellIntervalRange p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.CellRange(DevExpress.SyvoRia.Model.CellIntervalRange p0) { return default; }
 		public static dynamic CreateAllWorksheetRange(DevExpress.SyvoRia.Model.Worksheet p0) { return default; }
 		public static DevExpress.SyvoRia.Model.CellIntervalRange CreateColumnInterval(DevExpress.SyvoRia.Model.Worksheet p0, int p1, object p2, int p3, object p4) { return default; }
-		public static DevExpress.SyvoRia.Model.CellIntervalRange CreateColumnInterval(object p0, int p1, object p2, int p3, object p4) { return default; }
 		public static DevExpress.SyvoRia.Model.CellRange CreateColumnInterval(DevExpress.SyvoRia.Model.Worksheet p0, object p1, object p2, object p3, object p4) { return default; }
+		public static DevExpress.SyvoRia.Model.CellIntervalRange CreateColumnInterval(object p0, int p1, object p2, int p3, object p4) { return default; }
 		public static DevExpress.SyvoRia.Model.CellIntervalRange CreateRowInterval(DevExpress.SyvoRia.Model.Worksheet p0, int p1, object p2, int p3, object p4) { return default; }
+		public static DevExpress.SyvoRia.Model.CellRange CreateRowInterval(DevExpress.SyvoRia.Model.Worksheet p0, object p1, object p2, object p3, object p4) { return default; }
 		public static DevExpress.SyvoRia.Model.CellIntervalRange CreateRowInterval(object p0, int p1, object p2, int p3, object p4) { return default; }
 		public static DevExpress.SyvoRia.Model.CellRangeBase CreateRowInterval(object p0, object p1, object p2, object p3, object p4) { return default; }
-		public static DevExpress.SyvoRia.Model.CellRange CreateRowInterval(DevExpress.SyvoRia.Model.Worksheet p0, object p1, object p2, object p3, object p4) { return default; }
 		public virtual dynamic GetWithModifiedPositionType(object p0, object p1) { return default; }
 		public virtual bool IsWholeWorksheetRange() { return default; }
 		public virtual dynamic BottomRight { get; set; }
@@ -754,9 +725,9 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellKey {
 		public CellKey() { }
+		public CellKey(long p0) { }
 		public CellKey(object p0, object p1, object p2) { }
 		public CellKey(object p0, int p1, int p2) { }
-		public CellKey(long p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellPosition GetPosition() { return default; }
 		public virtual long ToLong() { return default; }
 		public virtual int SheetId { get; set; }
@@ -771,24 +742,25 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellPosition {
 		public CellPosition() { }
-		public CellPosition(int p0, int p1) { }
-		public CellPosition(object p0, object p1) { }
 		public CellPosition(int p0, object p1) { }
+		public CellPosition(object p0, object p1) { }
+		public CellPosition(int p0, int p1) { }
 		public CellPosition(object p0, int p1) { }
-		public CellPosition(int p0, int p1, object p2, object p3) { }
 		public CellPosition(int p0, ushort p1) { }
+		public CellPosition(int p0, int p1, object p2, object p3) { }
 		public CellPosition(int p0, int p1, DevExpress.SyvoRia.Model.PositionType p2, DevExpress.SyvoRia.Model.PositionType p3) { }
 		public virtual dynamic AsAbsolute() { return default; }
 		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public virtual bool EqualsPosition(object p0) { return default; }
 		public static DevExpress.SyvoRia.Model.CellPosition Read(DevExpress.Office.History.IHistoryReader p0) { return default; }
-		public static DevExpress.SyvoRia.Model.CellPosition Read(object p0) { return default; }
+		public static DevExpress.SyvoRia.Model.CellPosition Read(dynamic p0) { return default; }
 		public static DevExpress.SyvoRia.Model.CellPosition Read(System.IO.BinaryReader p0) { return default; }
 		public virtual dynamic ToKey(object p0) { return default; }
 		public static DevExpress.SyvoRia.Model.CellPosition UnionPosition(DevExpress.SyvoRia.Model.CellPosition p0, object p1, bool p2) { return default; }
-		public virtual dynamic Column { get; set; }
+		public virtual int Column { get; set; }
 		public virtual dynamic ColumnType { get; set; }
 		public static DevExpress.SyvoRia.Model.CellPosition InvalidValue { get; set; }
+		public virtual bool IsRelative { get; set; }
 		public virtual bool IsValid { get; set; }
 		public virtual int Row { get; set; }
 		public virtual dynamic RowType { get; set; }
@@ -807,34 +779,36 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellRange : DevExpress.SyvoRia.Model.CellRangeBase {
 		public CellRange() { }
-		public CellRange(object p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
-		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, object p2) { }
-		public CellRange(object p0, DevExpress.SyvoRia.Model.CellPosition p1, object p2) { }
+		public CellRange(object p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
+		public CellRange(object p0, int p1, int p2, int p3, int p4) { }
 		public CellRange(object p0, object p1, object p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2, int p3, int p4) { }
-		public CellRange(object p0, int p1, int p2, int p3, int p4) { }
 		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, object p1, object p2) { }
+		public CellRange(dynamic p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, object p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, object p1, object p2, object p3, int p4) { }
-		public CellRange(DevExpress.SyvoRia.Model.ICellTable p0, object p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.ICellTable p0, DevExpress.SyvoRia.Model.CellPosition p1, object p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.ICellTable p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(object p0, object p1, object p2, object p3, object p4) { }
+		public CellRange(DevExpress.SyvoRia.Model.ICellTable p0, object p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
+		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, object p2) { }
+		public CellRange(object p0, DevExpress.SyvoRia.Model.CellPosition p1, object p2) { }
+		public static implicit operator DevExpress.SyvoRia.Model.CellRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.CellRangeBase(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual dynamic Clone() { return default; }
 		public virtual dynamic Clone(DevExpress.SyvoRia.Model.Worksheet p0) { return default; }
-		public virtual bool ContainsCell(object p0, object p1) { return default; }
-		public virtual dynamic ContainsCell(int p0, int p1) { return default; }
+		public virtual bool ContainsCell(int p0, int p1) { return default; }
 		public virtual bool ContainsCell(DevExpress.SyvoRia.Model.ICell p0) { return default; }
+		public virtual bool ContainsCell(object p0, object p1) { return default; }
 		public virtual bool ContainsMergedCells() { return default; }
 		public virtual bool ContainsRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
-		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellUnion p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
-		public virtual dynamic ExcludeRange(object p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual dynamic ExcludeRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+		public virtual dynamic ExcludeRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(object p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange Expand(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual dynamic GetAllCellKeysEnumerable() { return default; }
 		public virtual dynamic GetAllCellsEnumerable() { return default; }
@@ -847,7 +821,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GetFirstCellUnsafe() { return default; }
 		public virtual dynamic GetResized(int p0, int p1, int p2, int p3) { return default; }
 		public virtual dynamic GetResized(int p0, int p1, int p2, object p3) { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRange GetShifted(DevExpress.SyvoRia.Model.CellPositionOffset p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetSubColumnRange(int p0, int p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetSubRange(int p0, int p1, object p2, object p3) { return default; }
 		public virtual dynamic GetSubRange(int p0, int p1, int p2, int p3) { return default; }
@@ -869,12 +842,12 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsRelative() { return default; }
 		public virtual bool IsRowRangeInterval() { return default; }
 		public virtual bool IsWholeWorksheetRange() { return default; }
-		public static DevExpress.SyvoRia.Model.CellRange PrepareCellRangeBaseValue(object p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { return default; }
+		public static DevExpress.SyvoRia.Model.CellRange PrepareCellRangeBaseValue(dynamic p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { return default; }
 		public virtual void Resize(int p0, int p1, int p2, int p3) { }
 		public static dynamic TryCreate(DevExpress.SyvoRia.Model.ICellTable p0, string p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange TryExcludeSubtotalRow() { return default; }
 		public virtual dynamic TryGetCellRelative(int p0, int p1) { return default; }
-		public virtual dynamic BottomRight { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition BottomRight { get; set; }
 		public virtual int BottomRowIndex { get; set; }
 		public virtual int CellCount { get; set; }
 		public virtual int Height { get; set; }
@@ -882,8 +855,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int LeftColumnIndex { get; set; }
 		public virtual dynamic RangeType { get; set; }
 		public virtual int RightColumnIndex { get; set; }
-		public virtual int SheetId { get; set; }
-		public virtual dynamic TopLeft { get; set; }
+		public virtual dynamic SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition TopLeft { get; set; }
 		public virtual dynamic TopRight { get; set; }
 		public virtual int TopRowIndex { get; set; }
 		public virtual int Width { get; set; }
@@ -891,13 +864,14 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellRangeBase {
 		public CellRangeBase() { }
+		public static implicit operator DevExpress.SyvoRia.Model.CellRangeBase(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual dynamic Clone() { return default; }
 		public virtual bool ContainsCell(object p0, object p1) { return default; }
 		public virtual bool ContainsCell(int p0, int p1) { return default; }
 		public virtual void EnlargeByMergedRanges() { }
 		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(object p0) { return default; }
 		public virtual bool ForAll(System.Predicate<DevExpress.SyvoRia.Model.CellRange> p0) { return default; }
 		public virtual void ForEach(System.Action<dynamic> p0) { }
@@ -908,7 +882,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> GetCellsForReadingEnumerator() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetCellValueRelative(int p0, int p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetCoveredRange() { return default; }
-		public virtual dynamic GetExistingCellsEnumerable() { return default; }
+		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.ICellBase> GetExistingCellsEnumerable() { return default; }
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> GetExistingCellsEnumerator(bool p0) { return default; }
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.VariantValue> GetExistingValuesEnumerator() { return default; }
 		public virtual dynamic GetFirstCellUnsafe() { return default; }
@@ -932,9 +906,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int BottomRowIndex { get; set; }
 		public virtual int CellCount { get; set; }
 		public virtual int Height { get; set; }
-		public virtual dynamic LeftColumnIndex { get; set; }
+		public virtual int LeftColumnIndex { get; set; }
 		public virtual dynamic RangeType { get; set; }
-		public virtual dynamic RightColumnIndex { get; set; }
+		public virtual int RightColumnIndex { get; set; }
 		public virtual dynamic TopLeft { get; set; }
 		public virtual int TopRowIndex { get; set; }
 		public virtual int Width { get; set; }
@@ -942,7 +916,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellRangeForReadingEnumerator {
 		public CellRangeForReadingEnumerator() { }
-		public CellRangeForReadingEnumerator(DevExpress.SyvoRia.Model.Worksheet p0, dynamic p1, dynamic p2) { }
+		public CellRangeForReadingEnumerator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 	}
 	public partial class CellRangeProtectionValidator {
 		public CellRangeProtectionValidator() { }
@@ -950,21 +924,21 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellRangesCachedRTree {
 		public CellRangesCachedRTree() { }
-		public virtual void InsertRange(object p0) { }
 		public virtual void InsertRange(System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> p0) { }
+		public virtual void InsertRange(object p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellRange Search(int p0, int p1) { return default; }
 	}
 	public partial class CellRangeToString {
 		public CellRangeToString() { }
-		public static string GetReferenceCommon(DevExpress.SyvoRia.Model.CellRangeBase p0, object p1, object p2, object p3, object p4, bool p5) { return default; }
+		public static string GetReferenceCommon(DevExpress.SyvoRia.Model.CellRangeBase p0, dynamic p1, object p2, object p3, object p4, bool p5) { return default; }
 	}
 	public enum CellRangeType {
-		UnionRange,
 		IntervalRange,
+		UnionRange,
+		Range,
 		CellRange,
 		SingleRange,
 		SimpleRange,
-		Range,
 	}
 	public partial class CellRangeWithUnionCachedRTreeBase<T> {
 		public CellRangeWithUnionCachedRTreeBase() { }
@@ -1012,7 +986,7 @@ namespace DevExpress.SyvoRia.Model {
 		public CellStyleBase() { }
 		public virtual void SetHiddenCore(bool p0) { }
 		public virtual void Update(DevExpress.SyvoRia.Model.DisplayFormatAccumulator p0, DevExpress.SyvoRia.Model.DisplayFormatOptions p1) { }
-		public virtual int FormatIndex { get; set; }
+		public virtual dynamic FormatIndex { get; set; }
 		public virtual dynamic IsBuiltIn { get; set; }
 		public virtual bool IsHidden { get; set; }
 		public virtual dynamic Name { get; set; }
@@ -1037,6 +1011,7 @@ namespace DevExpress.SyvoRia.Model {
 		public CellUnion() { }
 		public CellUnion(System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRangeBase> p0) { }
 		public CellUnion(object p0, System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRangeBase> p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.CellUnion(DevExpress.SyvoRia.Model.CellUnion p0) { return default; }
 		public virtual bool CheckSheetSameness() { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(object p0) { return default; }
 		public virtual bool HasIntersectedRanges() { return default; }
@@ -1046,18 +1021,18 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CellValueFormatter {
 		public CellValueFormatter() { }
-		public static DevExpress.SyvoRia.Model.FormattedVariantValue GetValue(object p0, string p1, object p2, bool p3) { return default; }
+		public static DevExpress.SyvoRia.Model.FormattedVariantValue GetValue(DevExpress.SyvoRia.Model.VariantValue p0, string p1, object p2, bool p3) { return default; }
 		public static DevExpress.SyvoRia.Model.FormattedVariantValue GetValueCore(string p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1, bool p2) { return default; }
 	}
 	public enum CellValueType {
+		Empty,
+		Text,
 		None,
 		Unknown,
 		Boolean,
 		Error,
-		Text,
 		DateTime,
 		Numeric,
-		Empty,
 	}
 	public partial class ChainPrecedentCode {
 		public ChainPrecedentCode() { }
@@ -1077,60 +1052,77 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class Chart : DevExpress.SyvoRia.Model.IDrawingObject {
 		public Chart() { }
+		public Chart(DevExpress.SyvoRia.Model.DrawingObject p0) { }
 		public Chart(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public Chart(DevExpress.SyvoRia.Model.Chartsheet p0) { }
-		public Chart(DevExpress.SyvoRia.Model.DrawingObject p0) { }
 		public virtual void BeginUpdate() { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.Chart p0) { }
 		public virtual void CopyFromCore(DevExpress.SyvoRia.Model.Chart p0, object p1) { }
 		public virtual void Deactivate() { }
 		public virtual void EndUpdate() { }
+		public virtual void EnlargeHeight(float p0) { }
+		public virtual void EnlargeWidth(float p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints() { return default; }
 		public virtual DevExpress.SyvoRia.Model.ChartReferencedRanges GetReferencedRanges() { return default; }
+		public virtual float GetRotationAngleInDegrees() { return default; }
+		public virtual void MoveOnDrag(float p0, float p1, float p2) { }
 		public virtual void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0) { }
 		public virtual void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { }
+		public virtual void ReduceHeight(float p0) { }
+		public virtual void ReduceWidth(float p0) { }
+		public virtual void Rotate(int p0) { }
+		public virtual void SetIndependentHeight(float p0) { }
+		public virtual void SetIndependentWidth(float p0) { }
+		public virtual void SetIndexInCollection(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetStyleCore(int p0) { }
 		public virtual void UpdateDataReferences() { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Services.ChartsUpdateDataWalker p0) { }
-		public virtual dynamic AnchorType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartAntialiasing Antialiasing { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceOptions BackWall { get; set; }
 		public virtual object ColorMapOverride { get; set; }
-		public virtual dynamic Container { get; set; }
+		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
 		public virtual dynamic Controller { get; set; }
 		public virtual float CoordinateX { get; set; }
 		public virtual float CoordinateY { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.DataTableOptions DataTable { get; set; }
 		public virtual dynamic DispBlanksAs { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
-		public virtual dynamic DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceOptions Floor { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
 		public virtual float Height { get; set; }
 		public virtual dynamic Index { get; set; }
-		public virtual dynamic IndexInCollection { get; set; }
+		public virtual int IndexInCollection { get; set; }
 		public virtual bool Is3DChart { get; set; }
 		public virtual bool IsSupported { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Legend Legend { get; set; }
 		public virtual dynamic LocksWithSheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.GroupShape ParentGroup { get; set; }
 		public virtual object PivotFormats { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartPivotSource PivotSource { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PlotArea PlotArea { get; set; }
 		public virtual dynamic PlotVisibleOnly { get; set; }
-		public virtual dynamic PrimaryAxes { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AxisGroup PrimaryAxes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PrintSettings PrintSettings { get; set; }
 		public virtual dynamic PrintsWithSheet { get; set; }
-		public virtual dynamic SecondaryAxes { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AxisGroup SecondaryAxes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ChartViewSeriesDirection SeriesDirection { get; set; }
-		public virtual dynamic ShapeProperties { get; set; }
+		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceOptions SideWall { get; set; }
 		public virtual dynamic Style { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
-		public virtual dynamic Title { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TitleOptions Title { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
 		public virtual DevExpress.SyvoRia.Model.View3DOptions View3D { get; set; }
-		public virtual dynamic Views { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartViewCollection Views { get; set; }
 		public virtual float Width { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
+		public virtual int ZOrder { get; set; }
 	}
 	public partial class ChartAppearanceColorInfo {
 		public ChartAppearanceColorInfo() { }
@@ -1144,12 +1136,11 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual DevExpress.SyvoRia.Model.StyleMatrixElementType GetThemedFill() { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.StyleMatrixElementType GetThemedLine() { return default; }
 	}
-	public partial class ChartAutoTextType {
-		public ChartAutoTextType() { }
-		public static DevExpress.SyvoRia.Model.ChartAutoTextType Auto { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartAutoTextType Axis { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartAutoTextType None { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartAutoTextType Title { get; set; }
+	public enum ChartAutoTextType {
+		None,
+		Auto,
+		Axis,
+		Title,
 	}
 	public partial class ChartAxisHelper {
 		public ChartAxisHelper() { }
@@ -1159,6 +1150,7 @@ namespace DevExpress.SyvoRia.Model {
 		public ChartDataReference() { }
 		public ChartDataReference(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.ChartViewSeriesDirection p1, bool p2) { }
 		public virtual void SetFormatCodeCore(string p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDataReferenceVisitor p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue CachedValue { get; set; }
 		public virtual dynamic Expression { get; set; }
 		public virtual bool FakeNotAllowed { get; set; }
@@ -1171,17 +1163,43 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ChartEx : DevExpress.SyvoRia.Model.IDrawingObject {
 		public ChartEx() { }
-		public ChartEx(DevExpress.SyvoRia.Model.Chartsheet p0, object p1) { }
 		public ChartEx(DevExpress.SyvoRia.Model.DrawingObject p0) { }
+		public ChartEx(DevExpress.SyvoRia.Model.Chartsheet p0, object p1) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.ChartEx p0) { }
+		public virtual void EnlargeHeight(float p0) { }
+		public virtual void EnlargeWidth(float p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints() { return default; }
+		public virtual float GetRotationAngleInDegrees() { return default; }
+		public virtual void MoveOnDrag(float p0, float p1, float p2) { }
+		public virtual void ReduceHeight(float p0) { }
+		public virtual void ReduceWidth(float p0) { }
+		public virtual void Rotate(int p0) { }
+		public virtual void SetIndependentHeight(float p0) { }
+		public virtual void SetIndependentWidth(float p0) { }
+		public virtual void SetIndexInCollection(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
 		public virtual string ChartPart { get; set; }
 		public virtual string ColorsPart { get; set; }
-		public virtual dynamic DrawingObject { get; set; }
+		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
+		public virtual float CoordinateX { get; set; }
+		public virtual float CoordinateY { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
+		public virtual float Height { get; set; }
 		public virtual bool ImportedFromOldVersion { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual int IndexInCollection { get; set; }
 		public virtual dynamic NamespaceTable { get; set; }
+		public virtual DevExpress.SyvoRia.Model.GroupShape ParentGroup { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; set; }
 		public virtual string StylesPart { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
+		public virtual float Width { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
+		public virtual int ZOrder { get; set; }
 	}
 	public partial class ChartGrouping {
 		public ChartGrouping() { }
@@ -1199,40 +1217,47 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ChartRichText : DevExpress.SyvoRia.Model.IChartText {
 		public ChartRichText() { }
 		public ChartRichText(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IChartTextVisitor p0) { }
+		public virtual DevExpress.SyvoRia.Model.ChartAutoTextType AutoTextType { get; set; }
 		public virtual dynamic Paragraphs { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
 		public virtual string PlainText { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartTextType TextType { get; set; }
 	}
-	public partial class ChartSeriesType {
-		public ChartSeriesType() { }
-		public static dynamic Area { get; set; }
-		public static dynamic Bar { get; set; }
-		public static dynamic Bubble { get; set; }
-		public static dynamic Line { get; set; }
-		public static dynamic Pie { get; set; }
-		public static dynamic Radar { get; set; }
-		public static dynamic Scatter { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartSeriesType Surface { get; set; }
+	public enum ChartSeriesType {
+		Surface,
+		Area,
+		Bar,
+		Bubble,
+		Line,
+		Pie,
+		Radar,
+		Scatter,
 	}
 	public partial class ChartTextRef : DevExpress.SyvoRia.Model.IChartText {
 		public ChartTextRef() { }
 		public ChartTextRef(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IChartTextVisitor p0) { }
+		public virtual DevExpress.SyvoRia.Model.ChartAutoTextType AutoTextType { get; set; }
 		public virtual string CachedValue { get; set; }
 		public virtual dynamic Expression { get; set; }
 		public virtual dynamic FormulaBody { get; set; }
 		public virtual dynamic FormulaData { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
 		public virtual string PlainText { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartTextType TextType { get; set; }
 	}
-	public partial class ChartTextType {
-		public ChartTextType() { }
-		public static DevExpress.SyvoRia.Model.ChartTextType Auto { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartTextType None { get; set; }
-		public static dynamic Ref { get; set; }
-		public static dynamic Rich { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartTextType Value { get; set; }
+	public enum ChartTextType {
+		None,
+		Auto,
+		Value,
+		Ref,
+		Rich,
 	}
 	public partial class ChartType {
 		public ChartType() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ChartType(DevExpress.SyvoRia.Model.ChartType p0) { return default; }
 		public static dynamic ColumnClustered { get; set; }
 		public static DevExpress.SyvoRia.Model.ChartType StockVolumeHighLowClose { get; set; }
 		public static DevExpress.SyvoRia.Model.ChartType StockVolumeOpenHighLowClose { get; set; }
@@ -1258,13 +1283,14 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.ErrorBars DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ErrorBars> GetEnumerator() { return default; }
 		public virtual int Count { get; set; }
-		public virtual dynamic Parent { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
 	}
 	public partial class ChartViewCollection {
 		public ChartViewCollection() { }
 		public virtual DevExpress.SyvoRia.Model.IChartView this[int p0] { get { return default; } set { } }
 		public virtual void AddInternal(DevExpress.SyvoRia.Model.IChartView p0) { }
 		public virtual void ClearCore() { }
+		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.IChartView> GetEnumerator() { return default; }
 		public virtual int GetMaxSeriesIndex() { return default; }
 		public virtual int GetSeriesCount() { return default; }
 		public virtual int Count { get; set; }
@@ -1274,29 +1300,27 @@ namespace DevExpress.SyvoRia.Model {
 		Columns,
 		Rows,
 	}
-	public partial class ChartViewType {
-		public ChartViewType() { }
-		public static dynamic Area { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartViewType Area3D { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartViewType Bar { get; set; }
-		public static dynamic Bar3D { get; set; }
-		public static dynamic Bubble { get; set; }
-		public static dynamic Doughnut { get; set; }
-		public static dynamic Line { get; set; }
-		public static dynamic Line3D { get; set; }
-		public static dynamic OfPie { get; set; }
-		public static dynamic Pie { get; set; }
-		public static dynamic Pie3D { get; set; }
-		public static dynamic Radar { get; set; }
-		public static dynamic Scatter { get; set; }
-		public static dynamic Stock { get; set; }
-		public static dynamic Surface { get; set; }
-		public static dynamic Surface3D { get; set; }
+	public enum ChartViewType {
+		Surface,
+		Surface3D,
+		Area,
+		Area3D,
+		Bar,
+		Bar3D,
+		Bubble,
+		Doughnut,
+		Line,
+		Line3D,
+		OfPie,
+		Pie,
+		Pie3D,
+		Radar,
+		Scatter,
+		Stock,
 	}
-	public partial class CheckedState {
-		public CheckedState() { }
-		public static DevExpress.SyvoRia.Model.CheckedState MixedSelection { get; set; }
-		public static dynamic Unchecked { get; set; }
+	public enum CheckedState {
+		Unchecked,
+		MixedSelection,
 	}
 	public partial class ChoiceNamespaceTable {
 		public ChoiceNamespaceTable() { }
@@ -1310,8 +1334,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual void ExecuteCore() { }
 		public virtual dynamic Range { get; set; }
 	}
-	public partial class ClipboardFormat {
-		public ClipboardFormat() { }
+	public enum ClipboardFormat {
 	}
 	public partial class ClipboardLinkParser {
 		public ClipboardLinkParser() { }
@@ -1325,14 +1348,14 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ColorModelInfoHelper {
 		public ColorModelInfoHelper() { }
-		public static dynamic ConvertColorIndex(dynamic p0, DevExpress.SyvoRia.Model.DocumentModel p1, DevExpress.SyvoRia.Model.DocumentModel p2) { return default; }
+		public static dynamic ConvertColorIndex(object p0, DevExpress.SyvoRia.Model.DocumentModel p1, DevExpress.SyvoRia.Model.DocumentModel p2) { return default; }
 		public static int ConvertColorIndex(int p0, DevExpress.SyvoRia.Model.DocumentModel p1, DevExpress.SyvoRia.Model.DocumentModel p2) { return default; }
 		public static dynamic ConvertColorIndex(dynamic p0, dynamic p1, dynamic p2) { return default; }
 	}
 	public partial class ColorScaleConditionalFormatting {
 		public ColorScaleConditionalFormatting() { }
-		public ColorScaleConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ColorScalePointData[] p2) { }
 		public ColorScaleConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
+		public ColorScaleConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ColorScalePointData[] p2) { }
 		public virtual System.Drawing.Color EvaluateColor(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.VariantValue p1) { return default; }
 		public virtual System.Drawing.Color EvaluateColor(object p0, object p1) { return default; }
 		public virtual void SetPointValueIndex(object p0, int p1) { }
@@ -1350,21 +1373,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic MiddlePointValue { get; set; }
 		public virtual dynamic MiddlePointValueIndex { get; set; }
 	}
-	public enum ColorScaleItemIndex {
-		LowPoint,
-		MiddlePoint,
-		HighPoint,
-	}
 	public partial class ColorScalePointData {
 		public ColorScalePointData() { }
 		public ColorScalePointData(DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p0, System.Drawing.Color p1) { }
-	}
-	public partial class ColorValue {
-		public ColorValue() { }
-		public static dynamic ArgbColorKeyAlias { get; set; }
-		public static dynamic EmptyAlias { get; set; }
-		public static dynamic KnownColorAlias { get; set; }
-		public static dynamic NamedColorAlias { get; set; }
 	}
 	public partial class Column {
 		public Column() { }
@@ -1437,12 +1448,6 @@ namespace DevExpress.SyvoRia.Model {
 		public ColumnsLayoutVisibleCellsEnumerator() { }
 		public ColumnsLayoutVisibleCellsEnumerator(System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.IColumnRange> p0, DevExpress.SyvoRia.Model.Row p1, int p2, int p3) { }
 	}
-	public partial class CombinedHashCode {
-		public CombinedHashCode() { }
-		public virtual void AddInt(int p0) { }
-		public virtual void AddObject(string p0) { }
-		public virtual int CombinedHash32 { get; set; }
-	}
 	public partial class Comment {
 		public Comment() { }
 		public Comment(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, int p2, int p3) { }
@@ -1451,7 +1456,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetPlainText(string p0) { }
 		public virtual dynamic AuthorId { get; set; }
 		public virtual dynamic Reference { get; set; }
-		public virtual dynamic Runs { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CommentRunCollection Runs { get; set; }
 		public virtual dynamic Shape { get; set; }
 		public virtual bool Visible { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
@@ -1475,6 +1480,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CommentRunCollection {
 		public CommentRunCollection() { }
+		public virtual void AddCore(DevExpress.SyvoRia.Model.CommentRun p0) { }
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.CommentRun> GetEnumerator() { return default; }
 	}
 	public partial class ComplexNumberFormat {
@@ -1484,6 +1490,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ConditionalFormattingAverageCondition {
 		public ConditionalFormattingAverageCondition() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition(DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition p0) { return default; }
+		public static implicit operator dynamic(DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition p0) { return default; }
 		public static dynamic AboveAverage { get; set; }
 		public static dynamic BelowAverage { get; set; }
 	}
@@ -1515,18 +1523,22 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ConditionalFormattingDataBarAxisPosition {
 		public ConditionalFormattingDataBarAxisPosition() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingDataBarAxisPosition(DevExpress.SyvoRia.Model.ConditionalFormattingDataBarAxisPosition p0) { return default; }
+		public static implicit operator dynamic(DevExpress.SyvoRia.Model.ConditionalFormattingDataBarAxisPosition p0) { return default; }
 	}
 	public partial class ConditionalFormattingDataBarDirection {
 		public ConditionalFormattingDataBarDirection() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingDataBarDirection(DevExpress.SyvoRia.Model.ConditionalFormattingDataBarDirection p0) { return default; }
+		public static implicit operator dynamic(DevExpress.SyvoRia.Model.ConditionalFormattingDataBarDirection p0) { return default; }
 	}
 	public enum ConditionalFormattingExpressionCondition {
-		EqualTo,
-		InequalTo,
-		GreaterThan,
-		LessThan,
-		GreaterThanOrEqual,
-		LessThanOrEqual,
 		ExpressionIsTrue,
+		EqualTo,
+		GreaterThan,
+		GreaterThanOrEqual,
+		InequalTo,
+		LessThan,
+		LessThanOrEqual,
 	}
 	public partial class ConditionalFormattingInfo {
 		public ConditionalFormattingInfo() { }
@@ -1539,10 +1551,13 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ConditionalFormattingRangeCondition {
 		public ConditionalFormattingRangeCondition() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition(DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition p0) { return default; }
 		public static DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition Between { get; set; }
 	}
 	public partial class ConditionalFormattingRankCondition {
 		public ConditionalFormattingRankCondition() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition(DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p0) { return default; }
+		public static implicit operator dynamic(DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p0) { return default; }
 		public static DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition BottomByPercent { get; set; }
 		public static DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition Top { get; set; }
 		public static DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition TopByPercent { get; set; }
@@ -1553,7 +1568,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool HasRelativeReferences(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
 	}
 	public enum ConditionalFormattingRuleType {
-		Expression,
 		AboveOrBelowAverage,
 		BeginsWithText,
 		ContainsText,
@@ -1569,6 +1583,7 @@ namespace DevExpress.SyvoRia.Model {
 		TopOrBottomValue,
 		CompareWithFormulaResult,
 		ExpressionIsTrue,
+		Expression,
 	}
 	public enum ConditionalFormattingSpecialCondition {
 		ContainBlanks,
@@ -1580,19 +1595,22 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ConditionalFormattingTextCondition {
 		public ConditionalFormattingTextCondition() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition(DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition p0) { return default; }
 		public static dynamic BeginsWith { get; set; }
 		public static dynamic Contains { get; set; }
 		public static dynamic EndsWith { get; set; }
 	}
 	public partial class ConditionalFormattingTimePeriod {
 		public ConditionalFormattingTimePeriod() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod(DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod p0) { return default; }
+		public static implicit operator dynamic(DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod p0) { return default; }
 	}
 	public enum ConditionalFormattingType {
+		Formula,
+		ColorScale,
 		DataBar,
 		IconSet,
-		Formula,
 		Expression,
-		ColorScale,
 	}
 	public partial class ConditionalFormattingValueObject {
 		public ConditionalFormattingValueObject() { }
@@ -1602,11 +1620,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ValueType { get; set; }
 	}
 	public enum ConditionalFormattingValueObjectType {
-		Min,
+		Unknown,
+		AutoMax,
 		AutoMin,
 		Max,
-		AutoMax,
-		Unknown,
+		Min,
 		Formula,
 		Num,
 		Percentile,
@@ -1632,21 +1650,17 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class CreateChartCommand : DevExpress.SyvoRia.Model.CreateEmptyChartCommand {
 		public CreateChartCommand() { }
-		public CreateChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, object p2, DevExpress.SyvoRia.Model.CellRange p3) { }
 		public CreateChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, DevExpress.SyvoRia.Model.ChartType p2, DevExpress.SyvoRia.Model.CellRange p3) { }
+		public CreateChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, object p2, DevExpress.SyvoRia.Model.CellRange p3) { }
 		public virtual bool Execute() { return default; }
 		public virtual DevExpress.SyvoRia.Model.IDrawingObject Chart { get; set; }
 	}
 	public partial class CreateEmptyChartCommand {
 		public CreateEmptyChartCommand() { }
-		public CreateEmptyChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, object p2) { }
 		public CreateEmptyChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, DevExpress.SyvoRia.Model.ChartType p2) { }
-		public virtual void Execute() { }
+		public CreateEmptyChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, object p2) { }
+		public virtual bool Execute() { return default; }
 		public virtual DevExpress.SyvoRia.Model.IDrawingObject Chart { get; set; }
-	}
-	public partial class CultureInfoExtensions {
-		public CultureInfoExtensions() { }
-		public static dynamic CreateSpecificCulture(string p0) { return default; }
 	}
 	public partial class CustomFilter {
 		public CustomFilter() { }
@@ -1700,15 +1714,15 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class DataBarConditionalFormatting {
 		public DataBarConditionalFormatting() { }
+		public DataBarConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p2, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p3, object p4) { }
 		public DataBarConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
-		public DataBarConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, dynamic p2, dynamic p3, dynamic p4) { }
 		public virtual dynamic Evaluate(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual void SetBoundIndex(object p0, int p1) { }
 		public virtual System.Drawing.Color AxisColor { get; set; }
-		public virtual int AxisColorIndex { get; set; }
+		public virtual dynamic AxisColorIndex { get; set; }
 		public virtual dynamic AxisPosition { get; set; }
 		public virtual System.Drawing.Color BorderColor { get; set; }
-		public virtual int BorderColorIndex { get; set; }
+		public virtual dynamic BorderColorIndex { get; set; }
 		public virtual System.Drawing.Color Color { get; set; }
 		public virtual dynamic ColorIndex { get; set; }
 		public virtual int ConditionalFormattingIndex { get; set; }
@@ -1721,9 +1735,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int MaxLength { get; set; }
 		public virtual int MinLength { get; set; }
 		public virtual System.Drawing.Color NegativeValueBorderColor { get; set; }
-		public virtual int NegativeValueBorderColorIndex { get; set; }
+		public virtual dynamic NegativeValueBorderColorIndex { get; set; }
 		public virtual System.Drawing.Color NegativeValueColor { get; set; }
-		public virtual int NegativeValueColorIndex { get; set; }
+		public virtual dynamic NegativeValueColorIndex { get; set; }
 		public virtual dynamic Priority { get; set; }
 		public virtual bool ShowValue { get; set; }
 	}
@@ -1736,10 +1750,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int MinWidth { get; set; }
 		public virtual dynamic ShowValue { get; set; }
 	}
-	public enum DataBarItemIndex {
-		LowBound,
-		HighBound,
-	}
 	public enum DataBindingDirection {
 		RangeUpdate,
 		DataSourceUpdate,
@@ -1748,6 +1758,7 @@ namespace DevExpress.SyvoRia.Model {
 		public DataBindingErrorInfo() { }
 		public DataBindingErrorInfo(object p0) { }
 		public DataBindingErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType p0) { }
+		public virtual dynamic ErrorType { get; set; }
 	}
 	public partial class DataComponentInfoList {
 		public DataComponentInfoList() { }
@@ -1794,12 +1805,12 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool Apply { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabelPosition LabelPosition { get; set; }
-		public virtual dynamic Labels { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.DataLabelCollection Labels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties LeaderLinesProperties { get; set; }
 		public virtual DevExpress.SyvoRia.Model.NumberFormatOptions NumberFormat { get; set; }
 		public virtual string Separator { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
-		public virtual dynamic TextProperties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
 	}
 	public enum DataLabelTextDirection {
 		Stacked,
@@ -1820,7 +1831,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.Marker Marker { get; set; }
 		public virtual dynamic Parent { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PictureOptions PictureOptions { get; set; }
-		public virtual dynamic ShapeProperties { get; set; }
+		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 	}
 	public partial class DataPointCollection {
 		public DataPointCollection() { }
@@ -1838,9 +1849,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class DataReferenceValueDetectionMode {
 		public DataReferenceValueDetectionMode() { }
 	}
-	public partial class DataReferenceValueType {
-		public DataReferenceValueType() { }
-		public static DevExpress.SyvoRia.Model.DataReferenceValueType Number { get; set; }
+	public enum DataReferenceValueType {
+		Number,
 	}
 	public partial class DataTableInfo {
 		public DataTableInfo() { }
@@ -1851,12 +1861,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void AddInternal(object p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class DataValidationHotZone {
-		public DataValidationHotZone() { }
-		public virtual void Activate() { }
-	}
 	public partial class DataValidationListParser {
 		public DataValidationListParser() { }
+		public static string[] GetValuesArray(string p0, dynamic p1) { return default; }
 		public static string[] GetValuesArray(string p0, object p1) { return default; }
 	}
 	public partial class DateAxis : DevExpress.SyvoRia.Model.AxisBase {
@@ -1876,15 +1883,12 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class DateGroupingInfo {
 		public DateGroupingInfo() { }
 	}
-	public partial class DateSystem {
-		public DateSystem() { }
-		public static dynamic Date1900 { get; set; }
-		public static dynamic Date1904 { get; set; }
-		public static DevExpress.SyvoRia.Model.DateSystem DateBase1900 { get; set; }
-	}
 	public partial class DateTimeSequence : DevExpress.SyvoRia.Model.ISequence {
 		public DateTimeSequence() { }
 		public DateTimeSequence(bool p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public virtual void AddValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.SequenceType Type { get; set; }
 	}
 	public partial class DayCountBasis360Base {
 		public DayCountBasis360Base() { }
@@ -1929,11 +1933,12 @@ namespace DevExpress.SyvoRia.Model {
 		public DefinedName() { }
 		public DefinedName(object p0, string p1, DevExpress.SyvoRia.Model.ParsedExpression p2, object p3) { }
 		public DefinedName(DevExpress.SyvoRia.Model.DocumentModel p0, string p1, string p2, int p3) { }
+		public static implicit operator DevExpress.SyvoRia.Model.DefinedName(DevExpress.SyvoRia.Model.DefinedName p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.DefinedNameBase(DevExpress.SyvoRia.Model.DefinedName p0) { return default; }
 		public virtual string GetReference(int p0, int p1) { return default; }
 		public virtual void SetCommentCore(string p0) { }
 		public virtual void SetIsHiddenCore(bool p0) { }
-		public virtual dynamic Comment { get; set; }
+		public virtual string Comment { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
 		public virtual int FunctionGroupId { get; set; }
 		public virtual dynamic IsHidden { get; set; }
@@ -1941,7 +1946,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsVbaMacro { get; set; }
 		public virtual bool IsXlmMacro { get; set; }
 		public virtual string Name { get; set; }
-		public virtual int ScopedSheetId { get; set; }
+		public virtual dynamic ScopedSheetId { get; set; }
 		public virtual dynamic Workbook { get; set; }
 	}
 	public partial class DefinedNameBase {
@@ -1953,7 +1958,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetReference(object p0) { }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
 		public virtual string Name { get; set; }
-		public virtual int ScopedSheetId { get; set; }
+		public virtual dynamic ScopedSheetId { get; set; }
 	}
 	public partial class DefinedNameCollection {
 		public DefinedNameCollection() { }
@@ -1963,23 +1968,6 @@ namespace DevExpress.SyvoRia.Model {
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.DefinedName> GetEnumerator() { return default; }
 		public virtual int Count { get; set; }
 		public virtual dynamic NamesHash { get; set; }
-	}
-	public partial class DefinedNamesDestinationBase<T> {
-		public DefinedNamesDestinationBase() { }
-		public DefinedNamesDestinationBase(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.IModelWorkbook p1) { }
-		protected internal virtual DevExpress.Office.Destination GetDefinedNameDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.IModelWorkbook p1) { return default; }
-	}
-	public partial class Designator {
-		public Designator() { }
-		public Designator(char p0, object p1) { }
-		public virtual char Key { get; set; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatDesignator Value { get; set; }
-	}
-	public partial class Designators {
-		public Designators() { }
-		public Designators(string p0, DevExpress.SyvoRia.Model.Designator[] p1) { }
-		public virtual string GeneralDesignator { get; set; }
-		public virtual dynamic Values { get; set; }
 	}
 	public partial class DictionaryUtils {
 		public DictionaryUtils() { }
@@ -2023,7 +2011,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientFillInfoIndex { get; set; }
 		public virtual bool HasVisibleFill { get; set; }
 		public virtual dynamic NumberFormatId { get; set; }
-		public virtual int NumberFormatIndex { get; set; }
+		public virtual dynamic NumberFormatIndex { get; set; }
 		public virtual dynamic Protection { get; set; }
 		public virtual dynamic SecondFlags { get; set; }
 	}
@@ -2092,6 +2080,7 @@ namespace DevExpress.SyvoRia.Model {
 		ApplyFillPatternType,
 		ApplyFillForeColor,
 		ApplyFillBackColor,
+		Create,
 		ApplyBorderFormat,
 		ApplyFillFormat,
 		FillType,
@@ -2119,7 +2108,6 @@ namespace DevExpress.SyvoRia.Model {
 		DiagonalBorderAccessor,
 		ApplyHorizontalColor,
 		ApplyVerticalColor,
-		Create,
 	}
 	public partial class DifferentialFormattingInfo {
 		public DifferentialFormattingInfo() { }
@@ -2143,10 +2131,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientFillInfoCache { get; set; }
 		public virtual DevExpress.Office.GradientStopInfoCache GradientStopInfoCache { get; set; }
 	}
-	public enum DocumentLayoutUnit {
-		Document,
-		Pixel,
-	}
 	public partial class DocumentModel : DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook {
 		public DocumentModel() { }
 		public virtual event System.EventHandler CalculationCompleted;
@@ -2167,8 +2151,8 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.Chartsheet CreateChartsheet() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Chartsheet CreateChartsheet(string p0) { return default; }
 		public static DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, string p1) { return default; }
-		public virtual DevExpress.Office.Utils.OfficeImage CreateImage(System.Drawing.Image p0) { return default; }
 		public virtual DevExpress.Office.Utils.OfficeReferenceImage CreateImage(System.IO.Stream p0) { return default; }
+		public virtual DevExpress.Office.Utils.OfficeImage CreateImage(System.Drawing.Image p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet CreateWorksheet() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet CreateWorksheet(string p0) { return default; }
 		public virtual void DecrementCycleReferenceCellsCounter() { }
@@ -2177,19 +2161,19 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void EndUpdate() { }
 		public virtual void EndUpdateFromUI() { }
 		public virtual void EnsureOperationIsNotCancelled() { }
-		public virtual dynamic GetActiveSheetCore() { return default; }
+		public virtual DevExpress.SyvoRia.Model.InternalSheetBase GetActiveSheetCore() { return default; }
 		public virtual DevExpress.Office.Drawing.FontInfo GetDefaultFontInfo() { return default; }
 		public static dynamic GetDefaultRunFontInfo() { return default; }
 		public virtual DevExpress.SyvoRia.Model.IModelWorkbook GetExternalWorkbookByIndex(object p0) { return default; }
 		public static System.Collections.Generic.List<DevExpress.SyvoRia.Model.InternalSheetBase> GetSelectedSheets() { return default; }
 		public virtual dynamic GetService<TArg>() { return default; }
-		public virtual dynamic GetSheetByName(string p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.IWorksheet GetSheetByName(string p0) { return default; }
 		public virtual dynamic GetSheets() { return default; }
 		public virtual int GetSheetsCount() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Table GetTableByName(object p0) { return default; }
 		public virtual System.Collections.Generic.List<string> GetTableNames() { return default; }
 		public static System.Collections.Generic.List<string> GetVisibleSheetNames() { return default; }
-		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.InternalSheetBase> GetVisibleSheets() { return default; }
+		public virtual dynamic GetVisibleSheets() { return default; }
 		public virtual System.Collections.Generic.List<string> GetVisibleWorksheetNames() { return default; }
 		public virtual void IncrementContentVersion() { }
 		public virtual void IncrementContentVersionCore() { }
@@ -2197,39 +2181,39 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void IncrementTransactionVersion() { }
 		public virtual void InnerApplyChanges(object p0) { }
 		public static void KeepCopiedRanges() { }
-		public virtual DevExpress.SyvoRia.Model.IDataComponent LoadDataComponentFromXml(System.Xml.Linq.XElement p0) { return default; }
+		public virtual DevExpress.DataAccess.IDataComponent LoadDataComponentFromXml(System.Xml.Linq.XElement p0) { return default; }
 		public virtual void OnAfterRangeRemoving(object p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p2) { }
 		public virtual void OnBeforeRangeRemoving(object p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p2) { }
 		public virtual void OnSingleRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { }
 		public static void PauseStoreAffectedItems() { }
 		public virtual void RaiseCalculationCompleted() { }
-		public static void RaiseCellValueChangedProgrammatically(DevExpress.SyvoRia.Model.CellContentSnapshot p0) { }
+		public virtual void RaiseCellValueChangedProgrammatically(DevExpress.SyvoRia.Model.CellContentSnapshot p0) { }
 		public virtual void RaiseClipboardDataPasted(object p0, int p1, string p2) { }
 		public virtual void RaiseColumnsInserted(DevExpress.SyvoRia.Model.ColumnsChangedEventArgs p0) { }
 		public static void RaiseColumnsInserting(DevExpress.SyvoRia.Model.ColumnsChangingEventArgs p0) { }
 		public virtual void RaiseColumnsRemoved(DevExpress.SyvoRia.Model.ColumnsChangedEventArgs p0) { }
 		public virtual void RaiseDefinedNameConflictResolving(DevExpress.Spreadsheet.DefinedNameConflictResolvingEventArgs p0) { }
-		public static void RaiseInnerActiveSheetChanged(object p0, object p1) { }
+		public virtual void RaiseInnerActiveSheetChanged(object p0, object p1) { }
 		public virtual void RaiseInnerCellRemoving(object p0, object p1) { }
 		public virtual void RaiseModifiedChanged() { }
 		public virtual void RaiseRowsInserted(DevExpress.SyvoRia.Model.RowsChangedEventArgs p0) { }
 		public static void RaiseRowsInserting(DevExpress.SyvoRia.Model.RowsChangingEventArgs p0) { }
 		public virtual void RaiseRowsRemoved(DevExpress.SyvoRia.Model.RowsChangedEventArgs p0) { }
 		public static bool RaiseShapesCopying() { return default; }
-		public static DevExpress.Office.History.DocumentHistory ReplaceHistory(DevExpress.SyvoRia.Model.SpreadsheetEmptyHistory p0) { return default; }
-		public static void ReplaceHistory(DevExpress.Office.History.DocumentHistory p0) { }
-		public virtual DevExpress.Office.History.DocumentHistory ReplaceHistory(object p0) { return default; }
+		public virtual DevExpress.Office.History.DocumentHistory ReplaceHistory(DevExpress.SyvoRia.Model.SpreadsheetEmptyHistory p0) { return default; }
+		public virtual void ReplaceHistory(DevExpress.Office.History.DocumentHistory p0) { }
+		public virtual DevExpress.Office.History.DocumentHistory ReplaceHistory(DevExpress.Office.History.EmptyHistory p0) { return default; }
 		public static void ResumeStoreAffectedItems() { }
-		public virtual System.Xml.Linq.XElement SaveDataComponentToXml(DevExpress.SyvoRia.Model.IDataComponent p0) { return default; }
+		public virtual System.Xml.Linq.XElement SaveDataComponentToXml(DevExpress.DataAccess.IDataComponent p0) { return default; }
 		public static void SetActiveSheetCore(DevExpress.SyvoRia.Model.InternalSheetBase p0) { }
-		public static void SetActiveSheetIndex(int p0, bool p1) { }
-		public static void SetActiveSheetIndexWithoutEvents(int p0) { }
+		public virtual void SetActiveSheetIndex(int p0, bool p1) { }
+		public virtual void SetActiveSheetIndexWithoutEvents(int p0) { }
 		public virtual void ValidateFirstDisplayedTabIndex() { }
 		public static DevExpress.SyvoRia.Model.Chartsheet ActiveChartsheet { get; set; }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual int ActiveSheetIndex { get; set; }
 		public static dynamic AffectedItemsRepository { get; set; }
-		public virtual dynamic BehaviorOptions { get; set; }
+		public static dynamic BehaviorOptions { get; set; }
 		public virtual dynamic Cache { get; set; }
 		public virtual dynamic CalculationChain { get; set; }
 		public virtual dynamic CellOptions { get; set; }
@@ -2237,7 +2221,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic CommentAuthors { get; set; }
 		public virtual string ConnectionsContent { get; set; }
 		public virtual dynamic ContentVersion { get; set; }
-		public virtual System.Globalization.CultureInfo Culture { get; set; }
+		public virtual dynamic Culture { get; set; }
 		public virtual dynamic CustomData { get; set; }
 		public virtual System.Collections.Generic.Dictionary<string, DevExpress.SyvoRia.Model.CustomFunctionDescription> CustomFunctionsDescriptions { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CustomUIXmlContent CustomUIXmlContent { get; set; }
@@ -2257,7 +2241,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic DpiX { get; set; }
 		public static dynamic DpiY { get; set; }
 		public virtual dynamic DrawingCache { get; set; }
-		public virtual dynamic ExternalLinks { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ExternalLinkCollection ExternalLinks { get; set; }
 		public virtual dynamic FontCache { get; set; }
 		public static bool HasCircularReferences { get; set; }
 		public virtual dynamic History { get; set; }
@@ -2275,34 +2259,31 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int MaxDigitWidth { get; set; }
 		public virtual string MetadataContent { get; set; }
 		public virtual dynamic OfficeTheme { get; set; }
-		public virtual dynamic PivotCaches { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheCollection PivotCaches { get; set; }
 		public virtual dynamic PrintOptions { get; set; }
 		public virtual dynamic Properties { get; set; }
 		public virtual dynamic QueryTablesContent { get; set; }
 		public virtual dynamic RealTimeDataManager { get; set; }
 		public static bool ReferenceEditMode { get; set; }
-		public virtual dynamic SharedStringTable { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
 		public virtual dynamic SheetCount { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SheetDefinitionCollection SheetDefinitions { get; set; }
 		public virtual dynamic SheetOrderCollection { get; set; }
 		public virtual dynamic Sheets { get; set; }
 		public static dynamic ShowMailMergeRanges { get; set; }
+		public virtual System.Drawing.Color SkinBackColor { get; set; }
 		public virtual System.Drawing.Color SkinForeColor { get; set; }
+		public virtual System.Drawing.Color SkinGridlineColor { get; set; }
 		public virtual dynamic SlicerCaches { get; set; }
 		public virtual dynamic StyleSheet { get; set; }
 		public virtual bool SuppressAutoStartCalculation { get; set; }
 		public virtual bool SuppressCellCreation { get; set; }
 		public virtual bool SuppressCellValueAssignment { get; set; }
 		public virtual DevExpress.Office.DocumentModelUnitToLayoutUnitConverter ToDocumentLayoutUnitConverter { get; set; }
-		public virtual dynamic UnitConverter { get; set; }
+		public virtual DevExpress.Office.DocumentModelUnitConverter UnitConverter { get; set; }
 		public virtual dynamic VbaProjectContent { get; set; }
 		public virtual dynamic ViewOptions { get; set; }
 		public virtual string XmlMapsContent { get; set; }
-	}
-	public partial class DocumentModelBase<T> {
-		public DocumentModelBase() { }
-		public static dynamic DpiX { get; set; }
-		public static dynamic DpiY { get; set; }
 	}
 	public enum DocumentModelChangeActions {
 		ResetAllLayout,
@@ -2318,21 +2299,6 @@ namespace DevExpress.SyvoRia.Model {
 	public enum DocumentModelChangeType {
 		LoadDataModel,
 	}
-	public partial class DocumentRelations {
-		public DocumentRelations() { }
-	}
-	public enum DrawingEffectType {
-		AlphaCeiling,
-		AlphaFloor,
-		GrayScale,
-		Transform,
-		Tint,
-		SolidColorReplacement,
-		SoftEdge,
-		RelativeOffset,
-		Reflection,
-		PresetShadow,
-	}
 	public enum DrawingGeometryTextAlignType {
 		Stretch,
 		Center,
@@ -2343,17 +2309,18 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class DrawingObject {
 		public DrawingObject() { }
-		public DrawingObject(object p0, object p1) { }
+		public DrawingObject(DevExpress.SyvoRia.Importer.CurrentSheet p0, object p1) { }
+		public DrawingObject(DevExpress.SyvoRia.Model.Chartsheet p0) { }
+		public DrawingObject(object p0, DevExpress.SyvoRia.Model.Chart p1) { }
+		public DrawingObject(DevExpress.SyvoRia.Model.InternalSheetBase p0) { }
+		public DrawingObject(object p0) { }
 		public DrawingObject(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public DrawingObject(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.Office.Drawing.IFloatingContainer p1) { }
-		public DrawingObject(DevExpress.SyvoRia.Model.InternalSheetBase p0) { }
-		public DrawingObject(object p0, DevExpress.SyvoRia.Model.Chart p1) { }
-		public DrawingObject(object p0) { }
-		public DrawingObject(DevExpress.SyvoRia.Model.InternalSheetBase p0, DevExpress.Office.Drawing.IFloatingContainer p1) { }
-		public DrawingObject(DevExpress.SyvoRia.Model.Chartsheet p0) { }
 		public DrawingObject(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.GroupShape p1) { }
+		public DrawingObject(DevExpress.SyvoRia.Model.InternalSheetBase p0, DevExpress.Office.Drawing.IFloatingContainer p1) { }
 		public virtual event System.Action<object, DevExpress.Office.DrawingObjectMovedEventArgs> DrawingObjectMoved;
 		public virtual void ApplyContainer(DevExpress.SyvoRia.Model.ConnectionShapeContainer p0) { }
+		public virtual void ApplyContainer(object p0) { }
 		public virtual void AssignDrawingInfoIndex(int p0) { }
 		public virtual void BeginUpdate() { }
 		public virtual void CheckRotationAndSwapBox() { }
@@ -2361,6 +2328,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void EndUpdate() { }
 		public virtual void EnlargeHeight(float p0) { }
 		public virtual void EnlargeWidth(float p0) { }
+		public virtual float GetActualRotationAngleInDegrees() { return default; }
 		public virtual DevExpress.Office.Drawing.Transform2D GetActualTransform2D() { return default; }
 		public virtual DevExpress.SyvoRia.Model.AnchorData GetAnchorData() { return default; }
 		public virtual void Move(float p0, float p1) { }
@@ -2373,7 +2341,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetNameCore(string p0) { }
 		public virtual dynamic AnchorType { get; set; }
 		public virtual dynamic ChartAnchor { get; set; }
-		public virtual dynamic Container { get; set; }
+		public virtual object Container { get; set; }
 		public virtual dynamic CoordinateX { get; set; }
 		public virtual dynamic CoordinateY { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
@@ -2384,7 +2352,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Height { get; set; }
 		public virtual bool IsChild { get; set; }
 		public virtual bool IsUpdateLocked { get; set; }
-		public virtual dynamic Locks { get; set; }
+		public virtual object Locks { get; set; }
 		public virtual bool LocksWithSheet { get; set; }
 		public virtual dynamic Parent { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IDrawingObjectsContainer ParentContainer { get; set; }
@@ -2404,17 +2372,17 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic GetActualTransform2D(object p0) { return default; }
 	}
 	public enum DrawingObjectType {
-		Chart,
 		Picture,
+		Chart,
 		Shape,
 		ConnectionShape,
 		GroupShape,
 		Slicer,
-		FormControl,
-		LockedCanvas,
 		ChartEx,
-		SimpleTextBox,
+		LockedCanvas,
+		FormControl,
 		SmartArt,
+		SimpleTextBox,
 	}
 	public enum DrawingTextAnchoringType {
 		Top,
@@ -2430,75 +2398,44 @@ namespace DevExpress.SyvoRia.Model {
 		Overflow,
 	}
 	public enum DrawingTextWrappingType {
-		Square,
 		None,
+		Square,
 	}
-	public partial class DropStyle {
-		public DropStyle() { }
-		public static dynamic Combo { get; set; }
+	public enum DropStyle {
+		Combo,
 	}
 	public partial class DXCollectionBase<T> {
 		public DXCollectionBase() { }
-	}
-	public partial class DXColor {
-		public DXColor() { }
-		public static System.Drawing.Color Blend(object p0, object p1) { return default; }
-		public static System.Drawing.Color FromArgb(int p0) { return default; }
-		public static bool IsEmpty(object p0) { return default; }
-		public static bool IsEmpty(System.Drawing.Color p0) { return default; }
-		public static bool IsTransparentColor(System.Drawing.Color p0) { return default; }
-		public static bool IsTransparentOrEmpty(System.Drawing.Color p0) { return default; }
-		public static bool IsTransparentOrEmpty(object p0) { return default; }
-		public static System.Drawing.Color Black { get; set; }
-		public static System.Drawing.Color Empty { get; set; }
-		public static System.Drawing.Color Red { get; set; }
-		public static dynamic Transparent { get; set; }
-		public static dynamic White { get; set; }
-	}
-	public partial class DXCssTextWriter {
-		public DXCssTextWriter() { }
-		public static dynamic GetStyleName(DevExpress.SyvoRia.Export.DXHtmlTextWriterStyle p0) { return default; }
-	}
-	public partial class DXMarshal {
-		public DXMarshal() { }
-		public static int SizeOf(System.Type p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.DXCollectionBase<DevExpress.SyvoRia.Model.TableColumn>(DevExpress.SyvoRia.Model.DXCollectionBase<T> p0) { return default; }
 	}
 	public enum DXWebUnitType {
 		Pixel,
 	}
-	public partial class DynamicFilterType {
-		public DynamicFilterType() { }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType AboveAverage { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType BelowAverage { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType LastMonth { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType LastQuarter { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType LastWeek { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType LastYear { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType NextMonth { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType NextQuarter { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType NextWeek { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType NextYear { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType Null { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType ThisMonth { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType ThisQuarter { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType ThisWeek { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType ThisYear { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType Today { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType Tomorrow { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType YearToDate { get; set; }
-		public static DevExpress.SyvoRia.Model.DynamicFilterType Yesterday { get; set; }
-	}
-	public partial class EnumeratorAdapter<T1, T2> {
-		public EnumeratorAdapter() { }
-		public EnumeratorAdapter(System.Collections.Generic.List<DevExpress.SyvoRia.API.Native.Implementation.NativeChartSheet>.Enumerator p0) { }
-		public EnumeratorAdapter(System.Collections.Generic.List<DevExpress.SyvoRia.API.Native.Implementation.NativeCustomXmlPart>.Enumerator p0) { }
-		public EnumeratorAdapter(System.Collections.Generic.List<DevExpress.SyvoRia.API.Native.Implementation.NativePivotField>.Enumerator p0) { }
-		public EnumeratorAdapter(System.Collections.Generic.List<DevExpress.SyvoRia.API.Native.Implementation.NativePivotItem>.Enumerator p0) { }
+	public enum DynamicFilterType {
+		Null,
+		AboveAverage,
+		BelowAverage,
+		YearToDate,
+		NextYear,
+		ThisYear,
+		LastYear,
+		NextQuarter,
+		ThisQuarter,
+		LastQuarter,
+		LastMonth,
+		NextWeek,
+		ThisWeek,
+		LastWeek,
+		Tomorrow,
+		Today,
+		Yesterday,
+		NextMonth,
+		ThisMonth,
 	}
 	public partial class ErrorBars {
 		public ErrorBars() { }
-		public ErrorBars(object p0) { }
 		public ErrorBars(DevExpress.SyvoRia.Model.IChart p0) { }
+		public ErrorBars(object p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.ErrorBars p0) { }
 		public virtual void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0) { }
 		public virtual void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { }
@@ -2519,9 +2456,9 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ErrorConverter {
 		public ErrorConverter() { }
-		public static dynamic ErrorCodeToCellError(object p0) { return default; }
+		public static DevExpress.SyvoRia.Model.ICellError ErrorCodeToCellError(object p0) { return default; }
 		public static dynamic ErrorCodeToCellError(int p0) { return default; }
-		public static dynamic ErrorCodeToCellError(byte p0) { return default; }
+		public static DevExpress.SyvoRia.Model.ICellError ErrorCodeToCellError(byte p0) { return default; }
 		public static DevExpress.SyvoRia.Model.VariantValue ErrorCodeToValue(byte p0) { return default; }
 		public static dynamic ValueToErrorCode(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public static dynamic ValueToErrorCode(object p0) { return default; }
@@ -2533,13 +2470,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ErrorType : DevExpress.Spreadsheet.CellValue {
 		public ErrorType() { }
 	}
-	public partial class Exceptions {
-		public Exceptions() { }
-		public static void ThrowArgumentException(string p0, string p1) { }
-		public static void ThrowArgumentException(string p0, DevExpress.SyvoRia.Model.CellRange p1) { }
-		public static void ThrowInternalException() { }
-		public static void ThrowInvalidOperationException(string p0) { }
-	}
 	public partial class ExistingNotVisibleColumnsEnumerator : System.IDisposable, System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Column> {
 		public ExistingNotVisibleColumnsEnumerator() { }
 		public ExistingNotVisibleColumnsEnumerator(object p0, int p1, int p2, bool p3) { }
@@ -2547,19 +2477,19 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool MoveNext() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Column Current { get; set; }
 	}
-	public partial class ExpressionFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
+	public partial class ExpressionFormulaConditionalFormatting {
 		public ExpressionFormulaConditionalFormatting() { }
 		public ExpressionFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingExpressionCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingExpressionCondition Condition { get; set; }
-		public virtual dynamic Sheet { get; set; }
+		public virtual object Sheet { get; set; }
 		public virtual string Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression ValueExpression { get; set; }
 	}
 	public partial class ExternalDefinedName : DevExpress.SyvoRia.Model.DefinedNameBase {
 		public ExternalDefinedName() { }
-		public ExternalDefinedName(string p0, DevExpress.SyvoRia.Model.ExternalWorkbook p1, DevExpress.SyvoRia.Model.ParsedExpression p2, int p3) { }
 		public ExternalDefinedName(string p0, DevExpress.SyvoRia.Model.ExternalWorkbook p1, string p2, int p3) { }
+		public ExternalDefinedName(string p0, DevExpress.SyvoRia.Model.ExternalWorkbook p1, DevExpress.SyvoRia.Model.ParsedExpression p2, int p3) { }
 		public static implicit operator DevExpress.SyvoRia.Model.DefinedNameBase(DevExpress.SyvoRia.Model.ExternalDefinedName p0) { return default; }
 	}
 	public partial class ExternalItemIndexWithPriority<T> {
@@ -2572,15 +2502,17 @@ namespace DevExpress.SyvoRia.Model {
 		public ExternalLink() { }
 		public ExternalLink(object p0) { }
 		public ExternalLink(DevExpress.SyvoRia.Model.DdeExternalWorkbook p0) { }
-		public ExternalLink(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public ExternalLink(DevExpress.SyvoRia.Model.ExternalWorkbook p0) { }
+		public ExternalLink(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public virtual bool IsDataSource { get; set; }
 		public virtual dynamic Workbook { get; set; }
 	}
 	public partial class ExternalLinkCollection {
 		public ExternalLinkCollection() { }
 		public virtual DevExpress.SyvoRia.Model.ExternalLink this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.SyvoRia.Model.ExternalLink p0, bool p1) { }
 		public virtual int Count { get; set; }
+		public virtual dynamic InnerList { get; set; }
 	}
 	public partial class ExternalWorkbook {
 		public ExternalWorkbook() { }
@@ -2593,8 +2525,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ExternalWorksheet {
 		public ExternalWorksheet() { }
 		public ExternalWorksheet(DevExpress.SyvoRia.Model.ExternalWorkbook p0, string p1) { }
-		public ExternalWorksheet(object p0, string p1) { }
 		public ExternalWorksheet(DevExpress.SyvoRia.Model.ExternalWorkbook p0, int p1, string p2) { }
+		public ExternalWorksheet(object p0, string p1) { }
 		public virtual dynamic DefinedNames { get; set; }
 		public virtual bool RefreshFailed { get; set; }
 		public virtual dynamic Rows { get; set; }
@@ -2605,15 +2537,97 @@ namespace DevExpress.SyvoRia.Model {
 		public FakeCell(DevExpress.SyvoRia.Model.CellPosition p0, object p1) { }
 		public FakeCell(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
 		public FakeCell(object p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual void ApplyFormat(DevExpress.SyvoRia.Model.CellFormatBase p0) { }
+		public virtual void ApplyFormatIndex(int p0) { }
+		public virtual void AssignValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void AssignValue(double p0) { }
+		public virtual void BeginUpdate() { }
+		public virtual void ChangeFormatIndex(int p0, object p1) { }
+		public virtual void ClearContent() { }
+		public virtual void EndUpdate() { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValue() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValueWithPrecision() { return default; }
 		public virtual DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResult(DevExpress.SyvoRia.Model.NumberFormatParameters p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResultCore(object p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1) { return default; }
+		public virtual dynamic GetFormatResultCore(DevExpress.SyvoRia.Model.NumberFormat p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1) { return default; }
+		public virtual dynamic GetFormula() { return default; }
 		public virtual string GetText() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetValue() { return default; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormat ActualFormat { get; set; }
-		public virtual int ColumnIndex { get; set; }
-		public virtual dynamic Context { get; set; }
+		public virtual dynamic HasCircularReferences() { return default; }
+		public virtual bool IsVisible() { return default; }
+		public virtual void ReplaceFormulaByValue(string p0) { }
+		public virtual void ReplaceFormulaByValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void ReplaceValueByValueCore(string p0) { }
+		public virtual void ReplaceValueByValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void SetCellFormatIndex(short p0) { }
+		public virtual void SetFormattedValueClearExistingFormatting(DevExpress.SyvoRia.Model.FormattedVariantValue p0, bool p1) { }
+		public virtual void SetFormula(DevExpress.SyvoRia.Model.Formula p0) { }
+		public virtual void SetFormulaBody(string p0) { }
+		public virtual void SetTextSmart(string p0) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic ActualAlignment { get; set; }
+		public virtual System.Drawing.Color ActualBackgroundColor { get; set; }
+		public virtual dynamic ActualBorder { get; set; }
+		public virtual dynamic ActualFont { get; set; }
+		public virtual dynamic ActualFormat { get; set; }
+		public virtual string ActualFormatString { get; set; }
+		public virtual dynamic ActualProtection { get; set; }
+		public virtual dynamic Alignment { get; set; }
+		public virtual bool ApplyAlignment { get; set; }
+		public virtual bool ApplyBorder { get; set; }
+		public virtual bool ApplyFill { get; set; }
+		public virtual bool ApplyFont { get; set; }
+		public virtual bool ApplyNumberFormat { get; set; }
+		public virtual bool ApplyProtection { get; set; }
+		public virtual dynamic Border { get; set; }
+		public virtual System.Drawing.Color BottomColor { get; set; }
+		public virtual int BottomColorIndex { get; set; }
+		public virtual dynamic BottomLineStyle { get; set; }
+		public virtual dynamic ColumnIndex { get; set; }
+		public virtual dynamic ConditionalFormatAccumulator { get; set; }
+		public virtual DevExpress.SyvoRia.Model.WorkbookDataContext Context { get; set; }
+		public virtual System.Drawing.Color DiagonalColor { get; set; }
+		public virtual dynamic DiagonalDownLineStyle { get; set; }
+		public virtual dynamic DiagonalUpLineStyle { get; set; }
+		public virtual string DisplayText { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic Error { get; set; }
+		public virtual dynamic FillChanger { get; set; }
+		public virtual dynamic Font { get; set; }
+		public virtual int FormatIndex { get; set; }
+		public virtual dynamic FormatInfo { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FormulaBase Formula { get; set; }
+		public virtual string FormulaBody { get; set; }
+		public virtual dynamic FormulaInfo { get; set; }
+		public virtual bool HasContent { get; set; }
 		public virtual bool HasError { get; set; }
+		public virtual bool HasFormula { get; set; }
+		public virtual bool HasNoValue { get; set; }
+		public virtual bool HasVisibleFill { get; set; }
+		public virtual bool IsDateTime { get; set; }
+		public virtual dynamic Key { get; set; }
+		public virtual System.Drawing.Color LeftColor { get; set; }
+		public virtual int LeftColorIndex { get; set; }
+		public virtual dynamic LeftLineStyle { get; set; }
+		public virtual int NumberFormatIndex { get; set; }
+		public virtual uint PackedFormat { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition Position { get; set; }
+		public virtual dynamic Protection { get; set; }
+		public virtual System.Drawing.Color RightColor { get; set; }
+		public virtual int RightColorIndex { get; set; }
+		public virtual dynamic RightLineStyle { get; set; }
+		public virtual dynamic RowIndex { get; set; }
+		public virtual dynamic Sheet { get; set; }
+		public virtual dynamic SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellStyleBase Style { get; set; }
+		public virtual string Text { get; set; }
+		public virtual System.Drawing.Color TopColor { get; set; }
+		public virtual int TopColorIndex { get; set; }
+		public virtual dynamic TopLineStyle { get; set; }
+		public virtual dynamic Value { get; set; }
+		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial class FakeCellFormatToCellFormatConverter {
 		public FakeCellFormatToCellFormatConverter() { }
@@ -2623,15 +2637,102 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class FakeCellWithRowFormatting : DevExpress.SyvoRia.Model.ICell {
 		public FakeCellWithRowFormatting() { }
 		public FakeCellWithRowFormatting(int p0, DevExpress.SyvoRia.Model.Row p1) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual void ApplyFormat(DevExpress.SyvoRia.Model.CellFormatBase p0) { }
+		public virtual void ApplyFormatIndex(int p0) { }
+		public virtual void AssignValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void AssignValue(double p0) { }
+		public virtual void BeginUpdate() { }
+		public virtual void ChangeFormatIndex(int p0, object p1) { }
+		public virtual void ClearContent() { }
+		public virtual void EndUpdate() { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValue() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValueWithPrecision() { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResult(DevExpress.SyvoRia.Model.NumberFormatParameters p0) { return default; }
+		public virtual dynamic GetFormatResultCore(DevExpress.SyvoRia.Model.NumberFormat p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1) { return default; }
+		public virtual dynamic GetFormula() { return default; }
+		public virtual dynamic HasCircularReferences() { return default; }
+		public virtual bool IsVisible() { return default; }
+		public virtual void ReplaceFormulaByValue(string p0) { }
+		public virtual void ReplaceFormulaByValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void ReplaceValueByValueCore(string p0) { }
+		public virtual void ReplaceValueByValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void SetCellFormatIndex(short p0) { }
+		public virtual void SetFormattedValueClearExistingFormatting(DevExpress.SyvoRia.Model.FormattedVariantValue p0, bool p1) { }
+		public virtual void SetFormula(DevExpress.SyvoRia.Model.Formula p0) { }
+		public virtual void SetFormulaBody(string p0) { }
+		public virtual void SetTextSmart(string p0) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic ActualAlignment { get; set; }
+		public virtual System.Drawing.Color ActualBackgroundColor { get; set; }
+		public virtual dynamic ActualBorder { get; set; }
+		public virtual dynamic ActualFont { get; set; }
+		public virtual dynamic ActualFormat { get; set; }
+		public virtual string ActualFormatString { get; set; }
+		public virtual dynamic ActualProtection { get; set; }
+		public virtual dynamic Alignment { get; set; }
+		public virtual bool ApplyAlignment { get; set; }
+		public virtual bool ApplyBorder { get; set; }
+		public virtual bool ApplyFill { get; set; }
+		public virtual bool ApplyFont { get; set; }
+		public virtual bool ApplyNumberFormat { get; set; }
+		public virtual bool ApplyProtection { get; set; }
+		public virtual dynamic Border { get; set; }
+		public virtual System.Drawing.Color BottomColor { get; set; }
+		public virtual int BottomColorIndex { get; set; }
+		public virtual dynamic BottomLineStyle { get; set; }
+		public virtual dynamic ColumnIndex { get; set; }
+		public virtual dynamic ConditionalFormatAccumulator { get; set; }
+		public virtual DevExpress.SyvoRia.Model.WorkbookDataContext Context { get; set; }
+		public virtual System.Drawing.Color DiagonalColor { get; set; }
+		public virtual dynamic DiagonalDownLineStyle { get; set; }
+		public virtual dynamic DiagonalUpLineStyle { get; set; }
+		public virtual string DisplayText { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual dynamic FillChanger { get; set; }
+		public virtual dynamic Font { get; set; }
+		public virtual int FormatIndex { get; set; }
+		public virtual dynamic FormatInfo { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FormulaBase Formula { get; set; }
+		public virtual string FormulaBody { get; set; }
+		public virtual dynamic FormulaInfo { get; set; }
+		public virtual bool HasContent { get; set; }
+		public virtual bool HasError { get; set; }
+		public virtual bool HasFormula { get; set; }
+		public virtual bool HasNoValue { get; set; }
+		public virtual bool HasVisibleFill { get; set; }
+		public virtual bool IsDateTime { get; set; }
+		public virtual dynamic Key { get; set; }
+		public virtual System.Drawing.Color LeftColor { get; set; }
+		public virtual int LeftColorIndex { get; set; }
+		public virtual dynamic LeftLineStyle { get; set; }
+		public virtual int NumberFormatIndex { get; set; }
+		public virtual uint PackedFormat { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition Position { get; set; }
+		public virtual dynamic Protection { get; set; }
+		public virtual System.Drawing.Color RightColor { get; set; }
+		public virtual int RightColorIndex { get; set; }
+		public virtual dynamic RightLineStyle { get; set; }
+		public virtual dynamic RowIndex { get; set; }
+		public virtual dynamic Sheet { get; set; }
+		public virtual dynamic SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellStyleBase Style { get; set; }
+		public virtual string Text { get; set; }
+		public virtual System.Drawing.Color TopColor { get; set; }
+		public virtual int TopColorIndex { get; set; }
+		public virtual dynamic TopLineStyle { get; set; }
+		public virtual dynamic Value { get; set; }
+		public virtual dynamic Worksheet { get; set; }
 	}
-	public partial class FakeParameterType {
-		public FakeParameterType() { }
-		public static DevExpress.SyvoRia.Model.FakeParameterType Any { get; set; }
-		public static DevExpress.SyvoRia.Model.FakeParameterType Array { get; set; }
-		public static DevExpress.SyvoRia.Model.FakeParameterType Logical { get; set; }
-		public static dynamic Number { get; set; }
-		public static DevExpress.SyvoRia.Model.FakeParameterType Reference { get; set; }
-		public static DevExpress.SyvoRia.Model.FakeParameterType Text { get; set; }
+	public enum FakeParameterType {
+		Any,
+		Reference,
+		Array,
+		Text,
+		Number,
+		Logical,
 	}
 	public partial class FieldListActiveTabTopLevelEntity {
 		public FieldListActiveTabTopLevelEntity() { }
@@ -2639,8 +2740,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Name { get; set; }
 		public virtual dynamic Type { get; set; }
 	}
-	public partial class FieldListActiveTabTopLevelEntityType {
-		public FieldListActiveTabTopLevelEntityType() { }
+	public enum FieldListActiveTabTopLevelEntityType {
 	}
 	public partial class FillInfo {
 		public FillInfo() { }
@@ -2662,17 +2762,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool FilterByBlank { get; set; }
 		public virtual dynamic Filters { get; set; }
 		public virtual dynamic Sheet { get; set; }
-	}
-	public partial class FinancialArguments {
-		public FinancialArguments() { }
-		public virtual double CountPeriods { get; set; }
-		public virtual double EndPeriod { get; set; }
-		public virtual double FutureValue { get; set; }
-		public virtual double Period { get; set; }
-		public virtual double PresentValue { get; set; }
-		public virtual double Rate { get; set; }
-		public virtual double StartPeriod { get; set; }
-		public virtual int Type { get; set; }
 	}
 	public partial class FormattedStringItem {
 		public FormattedStringItem() { }
@@ -2739,7 +2828,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic GetFunctionByInvariantName(string p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public static string GetLocalizedFunctionName(string p0, object p1) { return default; }
 		public static dynamic CustomFunctionProvider { get; set; }
-		public static dynamic FuncSubtotalCode { get; set; }
+		public static int FuncSubtotalCode { get; set; }
 		public static dynamic FunctionProvider { get; set; }
 	}
 	public partial class FormulaConditionalFormatting {
@@ -2769,26 +2858,17 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class FormulaReferencedRanges {
 		public FormulaReferencedRanges() { }
 	}
-	public partial class FormulaType {
-		public FormulaType() { }
-		public static dynamic Array { get; set; }
-		public static dynamic ArrayPart { get; set; }
-		public virtual dynamic Normal { get; set; }
-		public virtual dynamic Shared { get; set; }
+	public enum FormulaType {
+		Array,
+		Normal,
+		ArrayPart,
+		Shared,
 	}
 	public partial class Function<T1, T2> {
 		public Function() { }
 	}
 	public partial class FunctionAnnuityBase {
-		public FunctionAnnuityBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue CalculateArgument(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue CalculateResult(DevExpress.SyvoRia.Model.FinancialArguments p0) { return default; }
-		protected virtual void SetArgument(DevExpress.SyvoRia.Model.FinancialArguments p0, int p1, double p2) { }
 		public virtual dynamic AnnuityType { get; set; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionAverageIfs {
 		public FunctionAverageIfs() { }
@@ -2864,7 +2944,6 @@ namespace DevExpress.SyvoRia.Model {
 		public FunctionGammaLn() { }
 		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateArgument(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public static double GetResult(double p0) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue GetResult(object p0) { return default; }
 		public virtual int Code { get; set; }
 		public virtual string Name { get; set; }
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
@@ -2921,16 +3000,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Result { get; set; }
 	}
 	public partial class FunctionNormDist {
-		public FunctionNormDist() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public static double GetResult(double p0, double p1, double p2, bool p3) { return default; }
-		public static dynamic GetResult(object p0, bool p1) { return default; }
-		public static double GetResult(double p0, bool p1) { return default; }
-		public static dynamic GetResult(object p0, object p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionNormSInvCompatibility {
 		public FunctionNormSInvCompatibility() { }
@@ -2941,15 +3010,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionParameter {
-		public FunctionParameter() { }
-		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FunctionParameterOption p1) { }
-		public FunctionParameter(object p0) { }
-		public FunctionParameter(object p0, object p1) { }
-		public FunctionParameter(object p0, object p1, object p2) { }
-	}
-	public partial class FunctionParameterCollection {
-		public FunctionParameterCollection() { }
-		public virtual void Add(DevExpress.SyvoRia.Model.FunctionParameter p0) { }
+		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FunctionParameterOption p1, DevExpress.SyvoRia.Model.FakeParameterType p2) { }
+		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FakeParameterType p1) { }
 	}
 	public enum FunctionParameterOption {
 		DoNotDereferenceEmptyValueAsZero,
@@ -2997,34 +3059,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
 	public partial class FunctionResult {
-		public FunctionResult() { }
-		public FunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionMinAResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionSumResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionVarResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionStdevPResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionProductResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionMinResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionVarPResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionStdevpaResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionQuartileResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionQuartileExcResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionSumIfResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionVaraResult p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionVarpaResult p0) { return default; }
-		public virtual void BeginArrayProcessingCore(long p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool EndArrayProcessingCore() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
-		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ProcessErrorValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ProcessSingleValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ArrayOrRangeProcessing { get; set; }
-		public virtual dynamic Context { get; set; }
-		public virtual dynamic Error { get; set; }
-		public virtual bool ProcessErrorValues { get; set; }
-		protected internal virtual bool StopOnError { get; set; }
 	}
 	public partial class FunctionRoundBase {
 		public FunctionRoundBase() { }
@@ -3033,7 +3067,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.VariantValue Round(double p0, int p1) { return default; }
 		protected virtual double RoundCore(double p0) { return default; }
 		public virtual double Truncate(double p0) { return default; }
-		public virtual dynamic Truncate(object p0) { return default; }
 		public virtual int Code { get; set; }
 		public virtual string Name { get; set; }
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
@@ -3054,7 +3087,7 @@ namespace DevExpress.SyvoRia.Model {
 		public FunctionSkewPResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		protected virtual double Variance(double p0) { return default; }
-		public virtual dynamic Count { get; set; }
+		public virtual double Count { get; set; }
 	}
 	public partial class FunctionStDev {
 		public FunctionStDev() { }
@@ -3079,7 +3112,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class FunctionStdevResult : DevExpress.SyvoRia.Model.FunctionResult {
 		public FunctionStdevResult() { }
 		public FunctionStdevResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionStdevResult p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
@@ -3098,7 +3130,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ArrayOrRangeProcessing { get; set; }
-		public virtual dynamic Error { get; set; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue Error { get; set; }
 		public virtual bool ProcessErrorValues { get; set; }
 		protected internal virtual bool StopOnError { get; set; }
 	}
@@ -3120,7 +3152,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetBasis(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		protected virtual DevExpress.SyvoRia.Model.VariantValue GetFinalResult(double p0, double p1, double p2) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetResult(int p0, int p1, object p2, object p3, int p4, DevExpress.SyvoRia.Model.WorkbookDataContext p5) { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue GetResult(int p0, int p1, double p2, double p3, int p4, DevExpress.SyvoRia.Model.WorkbookDataContext p5) { return default; }
 		public virtual int Code { get; set; }
 		public virtual string Name { get; set; }
 	}
@@ -3179,7 +3211,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class GradientStopInfo {
 		public GradientStopInfo() { }
 		public static dynamic Create(DevExpress.SyvoRia.Model.DocumentModel p0, double p1, System.Drawing.Color p2) { return default; }
-		public virtual System.Drawing.Color GetColor(DevExpress.SyvoRia.Model.DocumentModel p0) { return default; }
 		public virtual dynamic ColorIndex { get; set; }
 		public virtual dynamic Position { get; set; }
 	}
@@ -3195,11 +3226,11 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class GroupFillEntriesCalculatorBase<T> {
 		public GroupFillEntriesCalculatorBase() { }
-		public static System.Drawing.Drawing2D.Matrix CreateGroupShapeTransform(DevExpress.SyvoRia.Model.GroupShapeProperties p0, System.Drawing.Rectangle p1, System.Drawing.Drawing2D.Matrix p2) { return default; }
+		public static System.Drawing.Drawing2D.Matrix CreateGroupShapeTransform(DevExpress.Office.Drawing.GroupShapeProperties p0, System.Drawing.Rectangle p1, System.Drawing.Drawing2D.Matrix p2) { return default; }
 		protected virtual void EnumerateDrawings(DevExpress.SyvoRia.Model.GroupShape p0) { }
 		public virtual System.Drawing.Rectangle GetDrawingObjectBoundsInLayoutUnits(object p0, object p1) { return default; }
 		public virtual System.Collections.Generic.List<System.Drawing.Drawing2D.GraphicsPath> GetEntries(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.GroupShapeProperties GetGroupShapeProperties(DevExpress.SyvoRia.Model.GroupShape p0) { return default; }
+		protected virtual DevExpress.Office.Drawing.GroupShapeProperties GetGroupShapeProperties(DevExpress.SyvoRia.Model.GroupShape p0) { return default; }
 		public virtual void VisitCore(object p0, object p1, System.Drawing.Rectangle p2) { }
 		public virtual void VisitCore(DevExpress.Office.Drawing.ShapeProperties p0, DevExpress.SyvoRia.Model.ModelShapeCustomGeometry p1, System.Drawing.Rectangle p2) { }
 		public virtual void VisitGroup(DevExpress.SyvoRia.Model.GroupShape p0) { }
@@ -3215,8 +3246,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class GroupShape : DevExpress.SyvoRia.Model.IDrawingObject, DevExpress.SyvoRia.Model.IDrawingObjectsContainer {
 		public GroupShape() { }
-		public GroupShape(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public GroupShape(DevExpress.SyvoRia.Model.DrawingObject p0) { }
+		public GroupShape(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public GroupShape(DevExpress.SyvoRia.Model.InternalSheetBase p0) { }
 		public virtual void ApplyToDrawingObject(object p0) { }
 		public virtual void BeginUpdate() { }
@@ -3224,39 +3255,77 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual float CalculateChildScaleY(int p0) { return default; }
 		public virtual void CheckRotationAndSwapBox() { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.GroupShape p0, DevExpress.SyvoRia.Model.CopyOperation.IRangeCopyReferenceProcessor p1, DevExpress.Office.Model.DrawingObjectIdGenerator p2) { }
+		public virtual void DeleteFloatingObject(object p0) { }
 		public virtual void EndUpdate() { }
+		public virtual void EnlargeHeight(object p0) { }
+		public virtual void EnlargeHeight(float p0) { }
+		public virtual void EnlargeWidth(object p0) { }
+		public virtual void EnlargeWidth(float p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints() { return default; }
 		public virtual DevExpress.Office.Utils.OfficeImage GetCachedImage(System.Drawing.Rectangle p0) { return default; }
 		public virtual dynamic GetCachedSize() { return default; }
+		public virtual dynamic GetDrawingObject(int p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.IDrawingObject[] GetInnerObjects() { return default; }
 		public virtual dynamic GetRenderBounds() { return default; }
+		public virtual float GetRotationAngleInDegrees() { return default; }
+		public virtual int GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0) { return default; }
+		public virtual void MoveOnDrag(object p0, int p1, int p2) { }
+		public virtual void MoveOnDrag(float p0, float p1, float p2) { }
 		public virtual void OnInnerDrawingChanged() { }
+		public virtual void ReduceHeight(object p0) { }
+		public virtual void ReduceHeight(float p0) { }
+		public virtual void ReduceWidth(object p0) { }
+		public virtual void ReduceWidth(float p0) { }
 		public virtual void RemoveDrawings(object p0, bool p1) { }
-		public virtual void Rotate(object p0) { }
+		public virtual void Rotate(int p0) { }
+		public virtual void SetIndependentHeight(object p0) { }
+		public virtual void SetIndependentHeight(float p0) { }
+		public virtual void SetIndependentWidth(object p0) { }
+		public virtual void SetIndependentWidth(float p0) { }
+		public virtual void SetIndexInCollection(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetRotation(object p0) { }
-		public virtual dynamic AnchorType { get; set; }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Layout.Engine.DrawingBoxFactory p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Layout.Engine.DrawingObjectLayoutCalculatorWalker p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Export.OpenXml.ClipboardDrawingExporter p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.CopyDrawingsAsMsoDrawingCommand p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.InsertClipboardDrawingOperation p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
 		public virtual bool CanRotate { get; set; }
-		public virtual dynamic Container { get; set; }
+		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
+		public virtual float CoordinateX { get; set; }
+		public virtual float CoordinateY { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
-		public virtual dynamic DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
 		public virtual dynamic DrawingObjects { get; set; }
 		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
-		public virtual dynamic GroupShapeProperties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
+		public virtual DevExpress.Office.Drawing.GroupShapeProperties GroupShapeProperties { get; set; }
+		public virtual float Height { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual int IndexInCollection { get; set; }
 		public virtual dynamic LocksWithSheet { get; set; }
 		public virtual DevExpress.SyvoRia.Model.GroupShape ParentGroup { get; set; }
 		public virtual dynamic PrintsWithSheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
+		public virtual float Width { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 		public virtual int ZOrder { get; set; }
-	}
-	public partial class GroupShapeProperties {
-		public GroupShapeProperties() { }
-		public virtual void SetIndexInitial(int p0) { }
-		public virtual DevExpress.Office.Drawing.Transform2D ChildTransform2D { get; set; }
-		public virtual DevExpress.Office.DrawingEffectStyle EffectStyle { get; set; }
-		public virtual DevExpress.Office.Drawing.IDrawingFill Fill { get; set; }
-		public virtual dynamic Index { get; set; }
-		public virtual DevExpress.Office.Drawing.Transform2D Transform2D { get; set; }
 	}
 	public partial class GrowthDirectionOfConjugatedRanges {
 		public GrowthDirectionOfConjugatedRanges() { }
@@ -3266,16 +3335,6 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.GrowthDirectionOfConjugatedRanges VerticalContinueBottom { get; set; }
 		public static DevExpress.SyvoRia.Model.GrowthDirectionOfConjugatedRanges VerticalContinueTop { get; set; }
 	}
-	public partial class HashCodeCalculator {
-		public HashCodeCalculator() { }
-		public static int CalcHashCode32(int p0, int p1, int p2, int p3) { return default; }
-		public static int CalcHashCode32(int p0, int p1, int p2) { return default; }
-		public static int CalcHashCode32(int p0, int p1, int p2, int p3, int p4) { return default; }
-		public static int CalcHashCode32(int p0, object p1, int p2) { return default; }
-		public static int CalcHashCode32(int p0, int p1) { return default; }
-		public static int CalcHashCode32(int p0, char p1) { return default; }
-		public static int CalcHashCode32(int p0, int p1, int p2, object p3) { return default; }
-	}
 	public partial class HeaderFooterBuilder {
 		public HeaderFooterBuilder() { }
 		public HeaderFooterBuilder(string p0, bool p1, DevExpress.SyvoRia.Layout.IHeaderFooterFormatTagProvider p2) { }
@@ -3284,15 +3343,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool HasTotalPages { get; set; }
 		public virtual string Left { get; set; }
 		public virtual string Right { get; set; }
-	}
-	public partial class HeaderFooterLayout {
-		public HeaderFooterLayout() { }
-		public HeaderFooterLayout(System.Drawing.Rectangle p0, DevExpress.SyvoRia.Model.HeaderFooterOptions p1, DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem p2, DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem p3, DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem p4, DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem p5, DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem p6, DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem p7) { }
-		public virtual DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem GetActualFooter(int p0) { return default; }
-		public virtual DevExpress.SyvoRia.TileLayout.Print.HeaderFooterLayoutItem GetActualHeader(int p0) { return default; }
-		public virtual void UpdateTotalPageTag(int p0) { }
-		public virtual dynamic HeaderFooter { get; set; }
-		public virtual dynamic TotalBounds { get; set; }
 	}
 	public partial class HeaderFooterOptions {
 		public HeaderFooterOptions() { }
@@ -3319,13 +3369,12 @@ namespace DevExpress.SyvoRia.Model {
 		Center,
 		Right,
 	}
-	public partial class HeaderFooterType {
-		public HeaderFooterType() { }
-		public static DevExpress.SyvoRia.Model.HeaderFooterType EvenFooterCenter { get; set; }
-		public static DevExpress.SyvoRia.Model.HeaderFooterType EvenFooterLeft { get; set; }
-		public static DevExpress.SyvoRia.Model.HeaderFooterType OddCenterHeader { get; set; }
-		public static DevExpress.SyvoRia.Model.HeaderFooterType OddHeaderCenter { get; set; }
-		public static DevExpress.SyvoRia.Model.HeaderFooterType OddHeaderLeft { get; set; }
+	public enum HeaderFooterType {
+		OddCenterHeader,
+		OddHeaderLeft,
+		EvenFooterLeft,
+		OddHeaderCenter,
+		EvenFooterCenter,
 	}
 	public partial class HFPictureCollectionRemoveEventArgs {
 		public HFPictureCollectionRemoveEventArgs() { }
@@ -3353,28 +3402,22 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<DevExpress.Export.Xl.XlBorderLineStyle> CreateModifierCore(DevExpress.Export.Xl.XlBorderLineStyle p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<System.Drawing.Color> CreateModifierCore(System.Drawing.Color p0) { return default; }
 	}
-	public partial class HtmlConvert {
-		public HtmlConvert() { }
-		public static dynamic FontSizeToString(object p0, System.Drawing.GraphicsUnit p1) { return default; }
-		public static dynamic FontSizeToStringInPixels(object p0, System.Drawing.GraphicsUnit p1) { return default; }
-		public static dynamic ToHtml(object p0) { return default; }
-		public static string ToHtml(System.Drawing.Color p0) { return default; }
-	}
-	public partial class HtmlStyleRender {
-		public HtmlStyleRender() { }
-		public static dynamic GetCorrectedFamilyName(object p0) { return default; }
-		public static dynamic GetFontStyle(object p0) { return default; }
-		public static dynamic GetFontWeight(object p0) { return default; }
-		public static void GetHtmlStyle(string p0, float p1, System.Drawing.GraphicsUnit p2, bool p3, bool p4, bool p5, bool p6, System.Drawing.Color p7, System.Drawing.Color p8, bool p9, object p10) { }
-		public static string GetHtmlStyle(string p0, float p1, System.Drawing.GraphicsUnit p2, bool p3, bool p4, bool p5, bool p6, System.Drawing.Color p7, System.Drawing.Color p8, bool p9) { return default; }
-		public static string GetTextDecorationValue(object p0, object p1) { return default; }
-	}
 	public partial interface IAccumulatedOffset {
+		DevExpress.SyvoRia.Model.AnchorPoint AnchorPointCalculatorCore(DevExpress.SyvoRia.Model.AnchorPoint p0, float p1, float p2, out bool p3);
+		DevExpress.SyvoRia.Model.PositionPair CalculateColumnPosition(DevExpress.SyvoRia.Model.AnchorPoint p0, float p1, out bool p2);
+		DevExpress.SyvoRia.Model.PositionPair CalculateNewPositionPair(bool p0, DevExpress.SyvoRia.Model.PositionPair p1, float p2, out bool p3);
+		DevExpress.SyvoRia.Model.PositionPair CalculateRowPosition(DevExpress.SyvoRia.Model.AnchorPoint p0, float p1, out bool p2);
 		float CellKeyToHeight(int p0, int p1);
 		float CellKeyToWidth(int p0, int p1);
+		float GetColumnsWidth(int p0, int p1);
+		float GetOneColumnWidth(int p0);
+		float GetOneRowHeight(int p0);
+		float GetRowsHeight(int p0, int p1);
+		DevExpress.SyvoRia.Model.CalculateNewPositionPairResult MovePositionPair(bool p0, DevExpress.SyvoRia.Model.PositionPair p1, float p2);
+		void ResetDefaultRowHeight();
 	}
 	public partial interface IActiveXObjectPropertyOwner {
-		dynamic ObjectProperties { get; }
+		System.Collections.Generic.List<DevExpress.SyvoRia.Model.ActiveXObjectProperty> ObjectProperties { get; }
 	}
 	public partial interface IActualApplyInfo {
 		bool ApplyAlignment { get; }
@@ -3385,25 +3428,29 @@ namespace DevExpress.SyvoRia.Model {
 		bool ApplyProtection { get; }
 	}
 	public partial interface IActualBorderInfo {
-		dynamic BottomColorIndex { get; }
+		System.Drawing.Color BottomColor { get; }
+		int BottomColorIndex { get; }
 		dynamic BottomLineStyle { get; }
 		System.Drawing.Color DiagonalColor { get; }
 		dynamic DiagonalDownLineStyle { get; }
 		dynamic DiagonalUpLineStyle { get; }
+		System.Drawing.Color LeftColor { get; }
 		int LeftColorIndex { get; }
 		dynamic LeftLineStyle { get; }
-		dynamic RightColorIndex { get; }
+		System.Drawing.Color RightColor { get; }
+		int RightColorIndex { get; }
 		dynamic RightLineStyle { get; }
+		System.Drawing.Color TopColor { get; }
 		int TopColorIndex { get; }
 		dynamic TopLineStyle { get; }
 	}
 	public partial interface IActualCellAlignmentInfo {
-		DevExpress.Export.Xl.XlHorizontalAlignment Horizontal { get; }
+		dynamic Horizontal { get; }
 		dynamic Indent { get; }
 		dynamic RelativeIndent { get; }
 		bool ShrinkToFit { get; }
-		int TextRotation { get; }
-		DevExpress.Export.Xl.XlVerticalAlignment Vertical { get; }
+		dynamic TextRotation { get; }
+		dynamic Vertical { get; }
 		bool WrapText { get; }
 	}
 	public partial interface IActualCellProtectionInfo {
@@ -3423,7 +3470,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IActualFormat {
 		dynamic ActualAlignment { get; }
 		DevExpress.SyvoRia.Model.IActualApplyInfo ActualApplyInfo { get; }
-		dynamic ActualBorder { get; }
+		DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get; }
 		dynamic ActualFill { get; }
 		dynamic ActualFont { get; }
 		string ActualFormatString { get; }
@@ -3443,12 +3490,16 @@ namespace DevExpress.SyvoRia.Model {
 		void Visit(DevExpress.SyvoRia.Model.IAffectedItemsVisitor p0);
 	}
 	public partial interface IAffectedItemsRepository {
+		void Add(DevExpress.SyvoRia.Model.IAffectedItem p0);
+		void RaiseEvents();
+		DevExpress.SyvoRia.Model.AffectedItemsAction Action { get; }
 	}
 	public partial interface IAffectedItemsVisitor {
-		void Visit(DevExpress.SyvoRia.Model.RowsRemovedSnapshot p0);
-		void Visit(DevExpress.SyvoRia.Model.RowsInsertedSnapshot p0);
-		void Visit(DevExpress.SyvoRia.Model.ColumnsRemovedSnapshot p0);
+		void Visit(DevExpress.SyvoRia.Model.CellContentSnapshot p0);
 		void Visit(DevExpress.SyvoRia.Model.ColumnsInsertedSnapshot p0);
+		void Visit(DevExpress.SyvoRia.Model.ColumnsRemovedSnapshot p0);
+		void Visit(DevExpress.SyvoRia.Model.RowsInsertedSnapshot p0);
+		void Visit(DevExpress.SyvoRia.Model.RowsRemovedSnapshot p0);
 	}
 	public partial interface IAutoFilterValue {
 		dynamic Value { get; }
@@ -3456,6 +3507,11 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IAutoFilterValueProvider {
 	}
 	public partial interface IAxisVisitor {
+		void Visit(DevExpress.SyvoRia.Model.CategoryAxis p0);
+		void Visit(DevExpress.SyvoRia.Model.ValueAxis p0);
+		void Visit(DevExpress.SyvoRia.Model.DateAxis p0);
+		void Visit(DevExpress.SyvoRia.Model.SeriesAxis p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IBorderInfo {
 		dynamic BottomColor { get; }
@@ -3510,7 +3566,7 @@ namespace DevExpress.SyvoRia.Model {
 		void OnRowsVisibilityChanged(int p0, int p1, bool p2);
 		void Reset(bool p0);
 		object DataSource { get; }
-		dynamic Range { get; }
+		DevExpress.SyvoRia.Model.CellRange Range { get; }
 		int RowCount { get; }
 		DevExpress.SyvoRia.Model.Table Table { get; }
 	}
@@ -3524,7 +3580,7 @@ namespace DevExpress.SyvoRia.Model {
 		DevExpress.SyvoRia.Model.VariantValue ExtractValue();
 		DevExpress.SyvoRia.Model.VariantValue ExtractValueWithPrecision();
 		DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResult(DevExpress.SyvoRia.Model.NumberFormatParameters p0);
-		DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResultCore(object p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1);
+		dynamic GetFormatResultCore(DevExpress.SyvoRia.Model.NumberFormat p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1);
 		dynamic GetFormula();
 		dynamic HasCircularReferences();
 		bool IsVisible();
@@ -3540,7 +3596,7 @@ namespace DevExpress.SyvoRia.Model {
 		void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0);
 		dynamic ActualAlignment { get; }
 		System.Drawing.Color ActualBackgroundColor { get; }
-		dynamic ActualBorder { get; }
+		DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get; }
 		dynamic ActualFont { get; }
 		dynamic ActualFormat { get; }
 		string ActualFormatString { get; }
@@ -3551,7 +3607,7 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic ConditionalFormatAccumulator { get; }
 		DevExpress.SyvoRia.Model.WorkbookDataContext Context { get; }
 		string DisplayText { get; }
-		dynamic DocumentModel { get; }
+		DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; }
 		int FormatIndex { get; }
 		dynamic FormatInfo { get; }
 		DevExpress.SyvoRia.Model.FormulaBase Formula { get; }
@@ -3570,7 +3626,7 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic Protection { get; }
 		dynamic RowIndex { get; set; }
 		dynamic Sheet { get; }
-		int SheetId { get; }
+		dynamic SheetId { get; }
 		DevExpress.SyvoRia.Model.CellStyleBase Style { get; }
 		string Text { get; }
 		dynamic Value { get; set; }
@@ -3588,25 +3644,26 @@ namespace DevExpress.SyvoRia.Model {
 		void ClearItemFromCollection(int p0);
 		DevExpress.SyvoRia.Model.ICell CreateNewCell(int p0);
 		void ForEach(System.Action<DevExpress.SyvoRia.Model.ICell> p0);
-		dynamic GetCell(int p0);
+		DevExpress.SyvoRia.Model.ICell GetCell(int p0);
 		DevExpress.SyvoRia.Model.ICell GetCellAssumeSequential(int p0);
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICell> GetContinuousCellsEnumerator(int p0, int p1, bool p2, DevExpress.SyvoRia.Model.Worksheet p3, int p4);
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICell> GetExistingAndContinuousCellsEnumerator(int p0, int p1, DevExpress.SyvoRia.Model.Worksheet p2, int p3);
-		dynamic GetExistingCells(int p0, int p1, bool p2);
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.ICell> GetExistingCells(int p0, int p1, bool p2);
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICell> GetExistingCellsEnumerator(int p0, int p1);
 		void InsertInternal(DevExpress.SyvoRia.Model.ICell p0);
 		void RemoveAtModelIndex(int p0);
 		DevExpress.SyvoRia.Model.ICell TryGetCell(int p0);
 		DevExpress.SyvoRia.Model.ICell TryGetFirstCellWith(System.Func<DevExpress.SyvoRia.Model.ICell, bool> p0);
 		DevExpress.SyvoRia.Model.ICell TryGetLastCellWith(System.Func<DevExpress.SyvoRia.Model.ICell, bool> p0, int p1, int p2);
-		void TryToInsertCell(DevExpress.SyvoRia.Model.ICell p0);
-		dynamic Count { get; }
+		bool TryToInsertCell(DevExpress.SyvoRia.Model.ICell p0);
+		int Count { get; }
 		bool IsEmpty { get; }
 	}
 	public partial interface ICellCollectionBase {
-	}
-	public partial interface ICellError {
-		DevExpress.SyvoRia.Model.VariantValue Value { get; }
+		System.Collections.IEnumerator GetExistingCellsEnumerator(int p0, int p1, bool p2);
+		System.Collections.IEnumerable GetExistingNonEmptyVisibleCells(int p0, int p1, bool p2);
+		System.Collections.IEnumerable GetExistingVisibleCells(int p0, int p1, bool p2);
+		object TryGetCell(int p0);
 	}
 	public partial interface ICellErrorTextProvider {
 		string GetCellText(DevExpress.SyvoRia.Model.ICell p0, string p1);
@@ -3631,23 +3688,27 @@ namespace DevExpress.SyvoRia.Model {
 		DevExpress.SyvoRia.Model.ChartViewCollection Views { get; }
 	}
 	public partial interface IChartDataConverter {
+		object ConvertSingleValue(DevExpress.SyvoRia.Model.VariantValue p0);
 	}
 	public partial interface IChartText {
 		void Visit(DevExpress.SyvoRia.Model.IChartTextVisitor p0);
-		dynamic AutoTextType { get; }
-		dynamic Parent { get; }
+		DevExpress.SyvoRia.Model.ChartAutoTextType AutoTextType { get; }
+		DevExpress.SyvoRia.Model.IChart Parent { get; }
 		DevExpress.SyvoRia.Model.ChartTextType TextType { get; }
 	}
 	public partial interface IChartTextVisitor {
-		void Visit(DevExpress.SyvoRia.Model.ChartTextValue p0);
 		void Visit(DevExpress.SyvoRia.Model.ChartText p0);
+		void Visit(DevExpress.SyvoRia.Model.ChartTextValue p0);
+		void Visit(DevExpress.SyvoRia.Model.ChartTextRef p0);
+		void Visit(DevExpress.SyvoRia.Model.ChartRichText p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IChartView {
 		DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance();
 		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0);
 		dynamic Axes { get; set; }
 		bool IsContained { get; }
-		DevExpress.SyvoRia.Model.IChart Parent { get; }
+		dynamic Parent { get; }
 		dynamic Series { get; }
 		dynamic ViewType { get; }
 	}
@@ -3659,7 +3720,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IColumnWidthCalculationService {
 		int CalculateColumnWidth(DevExpress.SyvoRia.Model.Worksheet p0, int p1, float p2, float p3);
-		dynamic CalculateDefaultRowHeight(DevExpress.SyvoRia.Model.Worksheet p0);
+		float CalculateDefaultRowHeight(DevExpress.SyvoRia.Model.Worksheet p0);
 		dynamic CalculateMaxDigitWidthInLayoutUnits(object p0);
 		float CalculateMaxDigitWidthInLayoutUnits(DevExpress.SyvoRia.Model.DocumentModel p0);
 		float CalculateMaxDigitWidthInPixels(object p0);
@@ -3678,13 +3739,13 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IConditionalFormattingVisitor {
 	}
 	public partial interface IConnectionSiteProvider {
-		System.Drawing.PointF? CalculateConnectionSite(int p0);
-		int? CalculateConnectionSiteAngle(int p0);
+		System.Drawing.PointF CalculateConnectionSite(int p0);
+		int CalculateConnectionSiteAngle(int p0);
 	}
 	public partial class IconSetConditionalFormatting {
 		public IconSetConditionalFormatting() { }
+		public IconSetConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, object p2, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject[] p3) { }
 		public IconSetConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
-		public IconSetConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, dynamic p2, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject[] p3) { }
 		public virtual int EvaluateIconIndex(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.VariantValue p2) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingCustomIcon GetIcon(int p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingValueObject GetPointValue(int p0) { return default; }
@@ -3693,7 +3754,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetPointValueIndexAndHoldValue(int p0, int p1) { }
 		public virtual void UpdatePointsNumber() { }
 		public virtual int ConditionalFormattingIndex { get; set; }
-		public virtual dynamic ExpectedPointsNumber { get; set; }
+		public virtual int ExpectedPointsNumber { get; set; }
 		public static dynamic expectedPointsNumberTable { get; set; }
 		public virtual dynamic IconSet { get; set; }
 		public virtual bool IsCustom { get; set; }
@@ -3711,16 +3772,16 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public enum IconSetType {
 		None,
+		Boxes5,
+		Quarters5,
 		Rating5,
 		Rating4,
 		Stars3,
 		Flags3,
-		Boxes5,
 		Symbols23,
-		Signs3,
-		RedToBlack4,
 		Symbols3,
-		Quarters5,
+		RedToBlack4,
+		Signs3,
 	}
 	public partial interface IConvergenceInfo {
 		dynamic Bottom { get; set; }
@@ -3750,7 +3811,7 @@ namespace DevExpress.SyvoRia.Model {
 		float CropLeft { get; set; }
 		float CropRight { get; set; }
 		float CropTop { get; set; }
-		dynamic DocumentModelPart { get; }
+		DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges DocumentModelPart { get; }
 		float Height { get; set; }
 		float OriginalHeight { get; }
 		float OriginalWidth { get; }
@@ -3759,16 +3820,17 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface ICustomFunctionProvider {
 		void ClearFunctions();
 		bool IsFunctionRegistered(string p0);
-		void RegisterFunction(string p0, DevExpress.SyvoRia.Model.CustomFunction p1, object p2);
+		void RegisterFunction(string p0, DevExpress.SyvoRia.Model.CustomFunction p1, System.Globalization.CultureInfo p2);
 		bool UnregisterFunction(string p0);
 		dynamic FunctionsByInvariantName { get; }
-	}
-	public partial interface IDataComponent {
 	}
 	public partial interface IDataReference {
 		void Visit(DevExpress.SyvoRia.Model.IDataReferenceVisitor p0);
 	}
 	public partial interface IDataReferenceVisitor {
+		void Visit(DevExpress.SyvoRia.Model.ChartDataReference p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.DataReference p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IDataValueConverter {
 	}
@@ -3792,32 +3854,22 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IDocumentModelSkinColorProvider {
 		System.Drawing.Color SkinBackColor { get; }
 		System.Drawing.Color SkinForeColor { get; }
+		System.Drawing.Color SkinGridlineColor { get; }
 	}
 	public partial interface IDrawingBoxVisitor {
-		void Visit(DevExpress.SyvoRia.Layout.ChartBox p0);
-		void Visit(DevExpress.SyvoRia.Layout.UnsupportedChartBox p0);
-		void Visit(DevExpress.SyvoRia.Layout.SlicerBox p0);
-		void Visit(DevExpress.SyvoRia.Layout.ShapeBox p0);
 		void Visit(DevExpress.SyvoRia.TileLayout.PictureBox p0);
-		void Visit(DevExpress.SyvoRia.Layout.GroupShapeBox p0);
-		void Visit(DevExpress.SyvoRia.Layout.SimpleDrawingBox p0);
 		void Visit(DevExpress.SyvoRia.TileLayout.ChartBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.UnsupportedChartBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.SlicerBox p0);
 		void Visit(DevExpress.SyvoRia.TileLayout.ShapeBox p0);
 		void Visit(DevExpress.SyvoRia.TileLayout.GroupShapeBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.GroupShapeBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.PictureBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.ChartBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.UnsupportedChartBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.SlicerBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.ShapeBox p0);
+		void Visit(DevExpress.SyvoRia.TileLayout.UnsupportedChartBox p0);
+		void Visit(DevExpress.SyvoRia.TileLayout.SlicerBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.PictureBox p0);
 	}
 	public partial interface IDrawingObject {
 		void EnlargeHeight(float p0);
 		void EnlargeWidth(float p0);
 		DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints();
-		dynamic GetRotationAngleInDegrees();
+		float GetRotationAngleInDegrees();
 		void MoveOnDrag(float p0, float p1, float p2);
 		void ReduceHeight(float p0);
 		void ReduceWidth(float p0);
@@ -3826,20 +3878,20 @@ namespace DevExpress.SyvoRia.Model {
 		void SetIndependentWidth(float p0);
 		void SetIndexInCollection(int p0);
 		void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0);
-		dynamic AnchorType { get; }
-		dynamic Container { get; }
-		dynamic CoordinateX { get; }
-		dynamic CoordinateY { get; }
-		dynamic DrawingObject { get; }
+		DevExpress.SyvoRia.Model.AnchorType AnchorType { get; }
+		DevExpress.Office.Drawing.IFloatingContainer Container { get; }
+		float CoordinateX { get; }
+		float CoordinateY { get; }
+		DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; }
 		DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; }
-		dynamic From { get; set; }
-		dynamic Height { get; }
+		DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
+		float Height { get; }
 		int IndexInCollection { get; }
 		DevExpress.SyvoRia.Model.GroupShape ParentGroup { get; }
-		dynamic ResizingBehavior { get; }
-		dynamic To { get; set; }
-		dynamic Width { get; }
-		dynamic Worksheet { get; }
+		DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; }
+		DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
+		float Width { get; }
+		DevExpress.SyvoRia.Model.Worksheet Worksheet { get; }
 		int ZOrder { get; }
 	}
 	public partial interface IDrawingObjectsContainer {
@@ -3850,17 +3902,20 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic DrawingObjectsByZOrderCollections { get; }
 	}
 	public partial interface IDrawingObjectVisitor {
-		void Visit(DevExpress.SyvoRia.Model.SlicerFloatingObject p0);
-		void Visit(DevExpress.SyvoRia.Model.FormControlBase p0);
-		void Visit(DevExpress.SyvoRia.Model.ConnectionShape p0);
+		void Visit(DevExpress.SyvoRia.Model.Picture p0);
+		void Visit(DevExpress.SyvoRia.Model.Chart p0);
 		void Visit(DevExpress.SyvoRia.Model.ModelShape p0);
-		void Visit(DevExpress.SyvoRia.Model.SimpleTextBox p0);
+		void Visit(DevExpress.SyvoRia.Model.GroupShape p0);
+		void Visit(DevExpress.SyvoRia.Model.ConnectionShape p0);
+		void Visit(DevExpress.SyvoRia.Model.FormControlBase p0);
 		void Visit(DevExpress.SyvoRia.Model.SmartArtDiagram p0);
+		void Visit(DevExpress.SyvoRia.Model.SlicerFloatingObject p0);
+		void Visit(DevExpress.SyvoRia.Model.ChartEx p0);
+		void Visit(DevExpress.SyvoRia.Model.SimpleTextBox p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IErrorHandler {
 		DevExpress.SyvoRia.Model.ErrorHandlingResult HandleError(DevExpress.SyvoRia.Model.IModelErrorInfo p0);
-	}
-	public partial interface IExporter<T1, T2> {
 	}
 	public partial interface IExpressionFilter {
 		DevExpress.SyvoRia.Model.ModelErrorType CheckExpression(DevExpress.SyvoRia.Model.ParsedExpression p0);
@@ -3902,7 +3957,11 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic Protection { get; }
 	}
 	public partial interface IFormatModifier<T> {
+		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, T p1);
 		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, bool p1);
+		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, DevExpress.SyvoRia.Model.CellStyleBase p1);
+		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, string p1);
+		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, System.Drawing.Color p1);
 		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, object p1);
 	}
 	public partial interface IFormatStringAccessor {
@@ -3911,11 +3970,9 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IFormulaModificationPart {
 		DevExpress.SyvoRia.Model.ParsedExpression ModifyFormulaExpressionCore(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor p1);
-		DevExpress.SyvoRia.Model.ParsedExpression ModifyFormulaExpressionCore(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CopyOperation.RenameSheetDefinitionFormulaWalker p1);
-		DevExpress.SyvoRia.Model.ParsedExpression ModifyFormulaExpressionCore(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CopyOperation.ChartFormulaWalker p1);
 		bool CutMode { get; }
-		dynamic Walker { get; }
-		dynamic WalkerDefinedName { get; }
+		DevExpress.SyvoRia.Model.PrepareTargetParsedExpressionVisitor Walker { get; }
+		DevExpress.SyvoRia.Model.PrepareTargetParsedExpressionVisitor WalkerDefinedName { get; }
 	}
 	public partial class IgnoredError {
 		public IgnoredError() { }
@@ -3933,6 +3990,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IGradientStopCollection {
 		DevExpress.SyvoRia.Model.IGradientStopCollection Clone();
+		DevExpress.SyvoRia.Model.IGradientStopCollection Clone(DevExpress.SyvoRia.Model.DocumentCache p0, DevExpress.SyvoRia.Model.DocumentCache p1);
+		DevExpress.SyvoRia.Model.IGradientStopCollection Clone(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.DocumentModel p1);
 		DevExpress.SyvoRia.Model.GradientStopInfo GetInfo(DevExpress.Office.GradientStopInfoCache p0, int p1);
 		int GetInfoIndex(int p0);
 		int Count { get; }
@@ -3942,11 +4001,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IGroupingPropertiesInfo {
 		bool BaseItemIsCalculated(DevExpress.SyvoRia.Model.PivotCache p0, DevExpress.SyvoRia.Model.IPivotCacheField p1, int p2);
 		bool ValidateKey(int p0);
-		bool ValidateKey(dynamic p0);
-	}
-	public partial interface IImporter<T1, T2> {
-	}
-	public partial interface IIndexBasedObject<T> {
+		bool ValidateKey(int p0, int p1);
 	}
 	public enum ImageSizeMode {
 		StretchImage,
@@ -3965,14 +4020,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic FormatFlagsInfo { get; set; }
 		public virtual dynamic IsHidden { get; set; }
 		public virtual dynamic IsLocked { get; set; }
-	}
-	public partial class IndexChangedHistoryItem<T> {
-		public IndexChangedHistoryItem() { }
-		public IndexChangedHistoryItem(DevExpress.Office.IDocumentModelPart p0, DevExpress.SyvoRia.Model.IIndexBasedObject<DevExpress.SyvoRia.Model.DocumentModelChangeActions> p1) { }
-		public IndexChangedHistoryItem(DevExpress.Office.IDocumentModelPart p0, object p1) { }
-	}
-	public partial class IndexChangedHistoryItemCore<T> {
-		public IndexChangedHistoryItemCore() { }
 	}
 	public partial class Info {
 		public Info() { }
@@ -4032,7 +4079,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Style { get; set; }
 	}
 	public partial interface InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer {
+		public static implicit operator DevExpress.SyvoRia.Model.InternalSheetBase(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.Chartsheet(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
+		void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0);
 		void ChangeVisibleStateCore(object p0);
 		void CheckValidName(string p0);
 		void CheckValidNameCore(string p0, DevExpress.SyvoRia.Services.IChartsheetNameCreationService p1);
@@ -4040,7 +4089,7 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1);
 		DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0);
 		System.Drawing.Color GetTabColor();
-		int GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0);
+		dynamic GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0);
 		void Protect(string p0);
 		void Rename(string p0);
 		void RenameCore(string p0);
@@ -4053,22 +4102,24 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic UnProtect(string p0);
 		void Visit(DevExpress.SyvoRia.Model.ISheetVisitor p0);
 		DevExpress.SyvoRia.Model.IAccumulatedOffset AccumulatedOffset { get; }
+		dynamic DocumentModel { get; set; }
 		dynamic DrawingObjects { get; }
+		dynamic DrawingObjectsByZOrderCollections { get; set; }
 		bool IsProtected { get; }
 		bool IsSelected { get; set; }
 		string Name { get; set; }
-		dynamic Properties { get; }
-		dynamic Selection { get; }
-		dynamic SheetId { get; }
+		DevExpress.SyvoRia.Model.ChartsheetProperties Properties { get; }
+		DevExpress.SyvoRia.Model.ChartsheetViewSelection Selection { get; }
+		int SheetId { get; }
 		DevExpress.SyvoRia.Model.SheetType SheetType { get; }
 		dynamic VisibleState { get; set; }
 		dynamic VmlDrawing { get; set; }
 		dynamic Workbook { get; }
 	}
 	public partial interface INumberFormat {
-		dynamic this[int p0] { get; }
+		DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat this[int p0] { get; }
 		void AppendFormat(System.Text.StringBuilder p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
-		DevExpress.SyvoRia.Model.INumberFormat Clone();
+		DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat Clone();
 		void DecreaseDecimal();
 		bool EnclosedInParenthesesForPositive();
 		DevExpress.SyvoRia.Model.NumberFormatResult Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1);
@@ -4090,25 +4141,28 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.Office.Drawing.ISupportsInvalidate Target { get; set; }
 	}
 	public partial interface IOrderedEnumerator<T> {
+		int CurrentValueOrder { get; }
+		bool IsReverseOrder { get; }
 	}
 	public partial interface IPageSetComplexCellBoxCalculator<T> {
+		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
+		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
+		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		void AddPageSetBox(DevExpress.SyvoRia.Model.IDrawingObject p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
-		void AddPageSetBox(object p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
+		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
+		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
+		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		System.Drawing.Rectangle CreateBounds(object p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		dynamic CreatePageRangeBuilder();
-		dynamic GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
+		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> CreatePageRangeBuilder();
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
+		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
+		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
+		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		void Setup(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
-		void Setup(object p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
+		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
+		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
+		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(object p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
-	}
-	public partial interface IPane {
-		System.Drawing.Rectangle GetBorderBounds(int p0);
-		DevExpress.SyvoRia.TileLayout.LayoutPosition BottomRight { get; }
-		System.Drawing.Rectangle Bounds { get; }
-		DevExpress.SyvoRia.Model.CellRange Range { get; }
-		DevExpress.SyvoRia.TileLayout.LayoutPosition TopLeft { get; }
 	}
 	public partial interface IParsedThing {
 		void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
@@ -4116,7 +4170,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IPivotAutoFilterValue {
 	}
 	public partial interface IPivotCacheField {
-		System.Collections.Generic.IList<int> GetCalculatedFieldAffectedFieldIndices(DevExpress.SyvoRia.Model.ParsedExpression p0);
 		dynamic GetCalculatedFieldAffectedFieldIndices();
 		string GetFormula(DevExpress.SyvoRia.Model.PivotTable p0);
 		void UpdateFormula(DevExpress.SyvoRia.Model.PivotSxNameThingMoveVisitor p0);
@@ -4145,7 +4198,7 @@ namespace DevExpress.SyvoRia.Model {
 		int NewItemCount { get; }
 	}
 	public partial interface IPivotCacheRecord {
-		dynamic this[int p0] { get; }
+		DevExpress.SyvoRia.Model.IPivotCacheRecordValue this[int p0] { get; }
 		int Count { get; }
 	}
 	public partial interface IPivotCacheRecordValue {
@@ -4153,8 +4206,8 @@ namespace DevExpress.SyvoRia.Model {
 		DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
 		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0);
 		bool IsCalculatedItem { get; }
-		dynamic IsUnusedItem { get; set; }
-		dynamic ValueType { get; }
+		bool IsUnusedItem { get; set; }
+		DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; }
 	}
 	public partial interface IPivotCacheSource {
 		DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; }
@@ -4167,6 +4220,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IPivotCellDataFieldCalculationInfoVisitor {
 		void Visit(DevExpress.SyvoRia.Model.PivotCalculatedItemValue p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCellDataFieldCalculationInfo p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IPivotLayoutItem {
 		int DataFieldIndex { get; }
@@ -4191,7 +4246,7 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic StyleFormatCache { get; }
 	}
 	public partial interface IPivotTableTransaction {
-		dynamic FieldItemsVisibility { get; }
+		DevExpress.SyvoRia.Model.PivotFieldItemsVisibility FieldItemsVisibility { get; }
 		DevExpress.SyvoRia.Model.PivotTable PivotTable { get; }
 	}
 	public partial interface IPivotZone {
@@ -4224,33 +4279,6 @@ namespace DevExpress.SyvoRia.Model {
 		void ResizeExistingTableRange(DevExpress.SyvoRia.Model.Table p0, int p1);
 		void RetrieveSourceTableBackInCollection(DevExpress.SyvoRia.Model.Table p0);
 	}
-	public partial interface IRangeDataSource {
-		DevExpress.SyvoRia.API.Native.Implementation.RangeDataRow this[int p0] { get; }
-		void Add(DevExpress.SyvoRia.API.Native.Implementation.RangeDataRow p0);
-		object AddNew();
-		void ApplySort(System.ComponentModel.PropertyDescriptor p0, System.ComponentModel.ListSortDirection p1);
-		void CancelNew(int p0);
-		void ChangeBoundedRange(DevExpress.SyvoRia.Model.BoundedRangeSender p0);
-		void EndNew(int p0);
-		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.API.Native.Implementation.RangeDataRow> GetEnumerator();
-		System.ComponentModel.PropertyDescriptorCollection GetItemProperties(System.ComponentModel.PropertyDescriptor[] p0);
-		string GetListName(System.ComponentModel.PropertyDescriptor[] p0);
-		int IndexOf(DevExpress.SyvoRia.API.Native.Implementation.RangeDataRow p0);
-		void Insert(int p0, DevExpress.SyvoRia.API.Native.Implementation.RangeDataRow p1);
-		void RemoveAt(int p0);
-		void RemoveSort();
-		void SetSortingProperties(System.ComponentModel.PropertyDescriptor p0, System.ComponentModel.ListSortDirection p1);
-		bool AllowEdit { get; }
-		bool AllowNew { get; }
-		bool AllowRemove { get; }
-		int Count { get; }
-		bool IsReadOnly { get; }
-		bool IsSorted { get; }
-		System.ComponentModel.ListSortDirection SortDirection { get; }
-		System.ComponentModel.PropertyDescriptor SortProperty { get; }
-		bool SupportsChangeNotification { get; }
-		bool SupportsSorting { get; }
-	}
 	public partial interface IRangeFormatModifier {
 		void Apply(DevExpress.SyvoRia.Model.RangeFormatModifierCollection p0);
 		dynamic Range { get; }
@@ -4273,36 +4301,43 @@ namespace DevExpress.SyvoRia.Model {
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetExistingVisibleRowsEnumerator(int p0, int p1, bool p2, System.Predicate<DevExpress.SyvoRia.Model.Row> p3);
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetExistingVisibleRowsEnumerator(int p0, int p1, bool p2);
 		DevExpress.SyvoRia.Model.Row GetRow(int p0);
-		dynamic Count { get; }
-		dynamic RowsVisibility { get; }
+		int Count { get; }
+		DevExpress.SyvoRia.Model.IRowsVisibility RowsVisibility { get; }
 	}
 	public partial interface IRowCollectionBase {
+		System.Collections.IEnumerable GetExistingRows(int p0, int p1, bool p2);
+		System.Collections.IEnumerator GetExistingRowsEnumerator(int p0, int p1);
+		System.Collections.IEnumerator GetExistingRowsEnumerator(int p0, int p1, bool p2);
+		System.Collections.IEnumerable GetExistingVisibleRows(int p0, int p1, bool p2);
+		DevExpress.SyvoRia.Model.IRowBase TryGetRow(int p0);
 	}
 	public partial interface IRowCollectionGeneric<T> {
 		dynamic GetExistingRows(int p0, int p1, bool p2);
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetExistingRowsEnumerator(int p0, int p1, bool p2, System.Predicate<DevExpress.SyvoRia.Model.Row> p3);
 	}
 	public partial interface IRowsVisibility {
+		int GetFirstVisibleRowIndex(int p0, int p1);
 		object GetHistoryTarget();
+		int GetNextRowIndexOfSameVisibility(int p0);
 		dynamic GetRowsIndexesRangeEnumerable(int p0, object p1, bool p2);
 		void OnRowsVisibilityChange(int p0, int p1, bool p2);
 	}
-	public partial interface IRTree2DModifier<T> {
-	}
 	public partial interface IRunFontInfo {
-		dynamic Bold { get; }
+		bool Bold { get; }
 		dynamic Color { get; }
-		dynamic Italic { get; }
-		dynamic Name { get; }
+		bool Italic { get; }
+		string Name { get; }
+		bool Outline { get; }
+		DevExpress.Export.Xl.XlFontSchemeStyles SchemeStyle { get; }
+		DevExpress.Export.Xl.XlScriptType Script { get; }
 		dynamic Size { get; }
-		dynamic StrikeThrough { get; }
+		bool StrikeThrough { get; }
 		dynamic Underline { get; }
 	}
 	public partial interface ISequence {
 		void AddValue(DevExpress.SyvoRia.Model.VariantValue p0);
-		void AddValue(string p0);
 		DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0);
-		dynamic Type { get; }
+		DevExpress.SyvoRia.Model.SequenceType Type { get; }
 	}
 	public partial interface ISeries {
 		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0);
@@ -4315,7 +4350,15 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic View { get; }
 	}
 	public partial interface ISeriesVisitor {
+		void Visit(DevExpress.SyvoRia.Model.AreaSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.BarSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.BubbleSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.LineSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.PieSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.RadarSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.ScatterSeries p0);
 		void Visit(DevExpress.SyvoRia.Model.SurfaceSeries p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface ISharedItemIndex {
 	}
@@ -4324,6 +4367,15 @@ namespace DevExpress.SyvoRia.Model {
 		bool IsPlainText { get; }
 	}
 	public partial interface ISheetLayout {
+		void Dispose();
+		DevExpress.SyvoRia.TileLayout.View.Pane GetPane(System.Drawing.Point p0);
+		int IndexOf(DevExpress.SyvoRia.TileLayout.View.Pane p0);
+		DevExpress.SyvoRia.Layout.GroupItemsPage Groups { get; }
+		DevExpress.SyvoRia.Layout.HeaderPage Headers { get; }
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.TileLayout.Print.Page> Pages { get; }
+		float ScaleFactor { get; }
+		DevExpress.SyvoRia.Layout.Engine.IScrollInfo ScrollInfo { get; }
+		DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; }
 	}
 	public partial interface ISheetPosition {
 		int BottomRowIndex { get; }
@@ -4333,9 +4385,12 @@ namespace DevExpress.SyvoRia.Model {
 		int TopRowIndex { get; }
 	}
 	public partial interface ISheetVisitor {
+		void Visit(DevExpress.SyvoRia.Model.Worksheet p0);
 		void Visit(DevExpress.SyvoRia.Model.Chartsheet p0);
 	}
 	public partial interface IShiftableEnumerator {
+		void OnObjectDeleted(int p0);
+		void OnObjectInserted(int p0);
 	}
 	public partial interface ISlicerCacheData {
 		void OnPivotCacheChanged(DevExpress.SyvoRia.Model.PivotCache p0, DevExpress.SyvoRia.Model.PivotCache p1);
@@ -4353,8 +4408,11 @@ namespace DevExpress.SyvoRia.Model {
 		DevExpress.SyvoRia.Model.CellStyleBase Style { get; set; }
 	}
 	public partial interface ISupportsAllowedOffsetCalculation {
+		DevExpress.Office.Drawing.MoveFloatingObjectResult CalculateAllowedOffset(float p0, float p1);
 	}
 	public partial interface ISupportsConnections {
+		void ForceDisconnect(int p0);
+		void ForceMoveConnectors(float p0, float p1);
 		DevExpress.SyvoRia.Model.RectangleL GetBounds();
 		int GetConnectionSiteAngle(int p0);
 		System.Drawing.PointF GetConnectionSitePoint(int p0);
@@ -4407,8 +4465,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface ITargetRangeCalculatorOwner {
 		dynamic GetTargetObjectRange(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.CellRange p1);
-		dynamic GetTargetObjectRange(object p0, DevExpress.SyvoRia.Model.CellRange p1);
 		dynamic GetTargetObjectRange(DevExpress.SyvoRia.Model.CellRange p0, object p1);
+		dynamic GetTargetObjectRange(object p0, DevExpress.SyvoRia.Model.CellRange p1);
 		DevExpress.SyvoRia.Model.CellPositionOffset GetTargetRangeOffset(DevExpress.SyvoRia.Model.CellRange p0);
 		bool IsEqualWorksheets { get; }
 	}
@@ -4422,16 +4480,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsRelative { get; set; }
 		public virtual int ItemIndex { get; set; }
 	}
-	public enum ItemPropertyNotificationMode {
-		PropertyChanged,
-	}
 	public partial interface IUpdateSheetNameInFormulasAtBatchSheetCopyHelper {
 		bool IsSheetWillBeExternalSheet(string p0);
 	}
 	public partial interface IVariantArray {
-		dynamic this[int p0] { get; }
 		dynamic GetValue(int p0, int p1);
-		int Count { get; }
 		long Height { get; }
 		dynamic Width { get; }
 	}
@@ -4468,19 +4521,26 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Parent { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
 	}
-	public partial class LegendPosition {
-		public LegendPosition() { }
+	public enum LegendPosition {
 	}
 	public partial class LineSeries : DevExpress.SyvoRia.Model.ISeries {
 		public LineSeries() { }
 		public LineSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
 		public virtual void SetSmoothCore(bool p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ErrorBarsCollection ErrorBars { get; set; }
+		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.Marker Marker { get; set; }
+		public virtual int Order { get; set; }
+		public virtual dynamic SeriesType { get; set; }
 		public virtual dynamic Smooth { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TrendlineCollection Trendlines { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
 	public partial class MailMergeOptions {
 		public MailMergeOptions() { }
@@ -4496,7 +4556,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void DetectFunctionRangePositions() { }
 		public virtual void GenerateContent(object p0) { }
 		public virtual void GenerateContent(DevExpress.SyvoRia.Model.Worksheet p0) { }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase GetRangeByCellRange(object p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase GetRangeByCellRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.DocumentModel> Process() { return default; }
 		protected virtual void ProcessDetailRange(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRange p1) { }
 		public virtual dynamic DataAdapter { get; set; }
@@ -4665,39 +4725,36 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientStops { get; set; }
 		public virtual dynamic Type { get; set; }
 	}
-	public partial class ModelCalculationMode {
-		public ModelCalculationMode() { }
-		public static dynamic Automatic { get; set; }
-		public static dynamic Manual { get; set; }
-	}
-	public enum ModelCellErrorType {
-		Name,
+	public enum ModelCalculationMode {
+		Manual,
+		Automatic,
 	}
 	public partial class ModelErrorInfo : DevExpress.SyvoRia.Model.IModelErrorInfo {
 		public ModelErrorInfo() { }
 		public ModelErrorInfo(object p0) { }
 		public ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType p0) { }
+		public virtual dynamic ErrorType { get; set; }
 	}
 	public partial class ModelErrorInfoWithArgs : DevExpress.SyvoRia.Model.IModelErrorInfo {
 		public ModelErrorInfoWithArgs() { }
 		public ModelErrorInfoWithArgs(object p0, float p1, float p2) { }
-		public ModelErrorInfoWithArgs(object p0, string p1) { }
 		public ModelErrorInfoWithArgs(object p0, string[] p1) { }
+		public ModelErrorInfoWithArgs(object p0, string p1) { }
 		public ModelErrorInfoWithArgs(DevExpress.SyvoRia.Model.ModelErrorType p0, float p1, float p2) { }
 		public ModelErrorInfoWithArgs(DevExpress.SyvoRia.Model.ModelErrorType p0, string[] p1) { }
+		public virtual dynamic ErrorType { get; set; }
 	}
-	public partial class ModelErrorsPrintMode {
-		public ModelErrorsPrintMode() { }
-		public static dynamic Blank { get; set; }
-		public static dynamic Dash { get; set; }
-		public static dynamic Displayed { get; set; }
-		public static dynamic NA { get; set; }
+	public enum ModelErrorsPrintMode {
+		Blank,
+		Dash,
+		NA,
+		Displayed,
 	}
 	public enum ModelErrorType {
-		PivotCanNotDetermineField,
-		PivotPositionalReferences,
-		PivotSortReferenceIsNotValid,
 		InvalidCommentAuthor,
+		PivotCanNotDetermineField,
+		PivotSortReferenceIsNotValid,
+		PivotPositionalReferences,
 		ErrorInvalidRange,
 		UnableToSortMultipleSelection,
 		PivotTableCanNotBeChanged,
@@ -4705,35 +4762,13 @@ namespace DevExpress.SyvoRia.Model {
 		ErrorChangingPartOfAnArray,
 		NoError,
 		CellOrChartIsReadonly,
-		IncorrectNumberRange,
-		UnableToSortSelection,
-		CondFmtInvalidCellValue,
-		None,
-		CondFmtInvalidExpression,
-		CondFmtIconSetValuesOverlap,
-		ExpectedUnsignedIntegerFrom1To100,
-		ExpectedUnsignedIntegerFrom1To1000,
-		CondFmtInvalidIconSetNumber,
 		CondFmtEmptyValue,
-		CondFmtInvalidPercentageValues,
-		CondFmtEmptyValueFormula,
-		CondFmtCannotAdd,
-		IntersectedRangesCanNotBeChanged,
-		CondFmtInvalidNumberValue,
-		CondFmtInvalidPercentageValue,
-		DiffRangeTypesCanNotBeChanged,
-		CondFmtInvalidPercentileValue,
-		CondFmtValueGreaterThanOtherValue,
-		CondFmtPercentRank,
-		CondFmtRank,
 		CondFmtInvalidFormula,
 		InvalidFormula,
-		CondFmtUnionRange,
-		CondFmtExpressionCantBeRange,
-		CondFmtReferenceToExternalWorkbook,
-		CondFmtExpressionCantUseRelativeRefs,
+		IncorrectNumberRange,
 		ErrorRangeContainsTable,
 		ErrorRangeConsistsOfEmptyCells,
+		CondFmtRank,
 		PivotFieldCantBeGrouped,
 		ErrorBlankSheetName,
 		ErrorSheetAlreadyExists,
@@ -4743,22 +4778,39 @@ namespace DevExpress.SyvoRia.Model {
 		ErrorWorkbookIsProtected,
 		ErrorSheetIsProtected,
 		PivotItemOrFieldWithSameNameExist,
-		PivotTableDataSourceCannotBeChanged,
-		PivotCalculatedFieldCantBeABase,
+		None,
 		SingularWorksheetCanNotBeDeleted,
+		PivotCalculatedFieldCantBeABase,
+		PivotTableDataSourceCannotBeChanged,
 		CannotFilterInBindingRange,
 		RangeNotContainAllColumnsOfBindingRange,
 		BindedDataSourceDoesNotAllowEditing,
 		BindedDataSourcePropertyIsReadonly,
-		CannotTableContainMultipleDataBindings,
-		CannotFilterPartDataSourceRange,
-		UnableToSortRangeContainsBindingRange,
 		PivotTableEmptyDataCaption,
 		InvalidReference,
 		RangeMustConsistOfASingleRowOrColumn,
 		CannotModifyTableWithDataBinding,
-		PivotEndNumberMustBeGreaterThanStartNumber,
+		CannotTableContainMultipleDataBindings,
+		CannotFilterPartDataSourceRange,
+		PivotReferencesToMultipleItemNames,
+		PivotReferenceToAnotherField,
+		UnableToSortRangeContainsBindingRange,
 		CannotBeModifiedCellsWithFormulasInBindingRange,
+		PivotEndNumberMustBeGreaterThanStartNumber,
+		ErrorTableRowIndexOutside,
+		ErrorInsertAboveTableHeaderRow,
+		ErrorInsertBelowTableTotalRow,
+		PivotCircularReference,
+		TableOverlap,
+		CannotAddCalculatedItemToMultiAxisField,
+		CannotAddCalculatedItemIfCustomSubtotalsExists,
+		CannotAddCalculatedItemToGroupedField,
+		UnionRangeNotAllowed,
+		UsingInvalidObject,
+		ErrorUseRangeFromAnotherWorksheet,
+		TableCanNotOverlapTable,
+		MultiCellArrayFormulaInTable,
+		AutoFilterCannotBeChanged,
 		CannotMoveBindingRangeToOtherSheet,
 		CannotAddOrRemoveColumnsFromBindingRange,
 		ShiftCellsInBindingRangeIsNotAllowed,
@@ -4769,24 +4821,29 @@ namespace DevExpress.SyvoRia.Model {
 		NumberColumnsInTableIsLessThanInDataSource,
 		TableRangeDoesNotIncludeHeaderRow,
 		NumberRowsInTableAndDataSourceDoNotMatch,
-		CannotAddCalculatedItemToMultiAxisField,
-		CannotAddCalculatedItemIfCustomSubtotalsExists,
-		CannotAddCalculatedItemToGroupedField,
-		PivotCircularReference,
-		PivotReferencesToMultipleItemNames,
-		PivotReferenceToAnotherField,
-		TableOverlap,
-		ErrorTableRowIndexOutside,
-		ErrorInsertAboveTableHeaderRow,
-		ErrorInsertBelowTableTotalRow,
-		UsingInvalidObject,
-		UnionRangeNotAllowed,
-		ErrorUseRangeFromAnotherWorksheet,
-		TableCanNotOverlapTable,
-		MultiCellArrayFormulaInTable,
-		AutoFilterCannotBeChanged,
+		UnableToSortSelection,
+		CondFmtInvalidCellValue,
+		ExpectedUnsignedIntegerFrom1To100,
+		ExpectedUnsignedIntegerFrom1To1000,
+		CondFmtInvalidExpression,
+		CondFmtIconSetValuesOverlap,
+		CondFmtInvalidIconSetNumber,
+		CondFmtInvalidPercentageValues,
+		CondFmtEmptyValueFormula,
+		CondFmtCannotAdd,
+		CondFmtInvalidNumberValue,
+		CondFmtInvalidPercentageValue,
+		CondFmtInvalidPercentileValue,
+		IntersectedRangesCanNotBeChanged,
+		CondFmtValueGreaterThanOtherValue,
+		DiffRangeTypesCanNotBeChanged,
+		CondFmtPercentRank,
+		CondFmtUnionRange,
+		CondFmtExpressionCantBeRange,
 		CopyAreaCannotOverlapUnlessSameSizeAndShape,
 		CopyAreaCannotBeFitIntoThePasteArea,
+		CondFmtReferenceToExternalWorkbook,
+		CondFmtExpressionCantUseRelativeRefs,
 	}
 	public enum ModelFillType {
 		Gradient,
@@ -4825,38 +4882,19 @@ namespace DevExpress.SyvoRia.Model {
 		public ModelPasteSpecialOptions(object p0) { }
 		public virtual dynamic InnerFlags { get; set; }
 	}
-	public partial class ModelShapeConnection {
-		public ModelShapeConnection() { }
-		public ModelShapeConnection(string p0, string p1, string p2) { }
-		public virtual dynamic Angle { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
-		public virtual dynamic X { get; set; }
-		public virtual dynamic Y { get; set; }
-	}
 	public partial class ModelShapeCustomGeometry {
 		public ModelShapeCustomGeometry() { }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelAdjustHandlesList AdjustHandles { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ModelShapeGuideList AdjustValues { get; set; }
-		public virtual dynamic ConnectionSites { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelShapeConnectionList ConnectionSites { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ModelShapeGuideList Guides { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelShapePathsList Paths { get; set; }
 		public virtual dynamic ShapeTextRectangle { get; set; }
 	}
-	public partial class ModelShapeExportFillHelper {
-		public ModelShapeExportFillHelper() { }
-		public static dynamic VmlPatternImages { get; set; }
-	}
-	public partial class ModelShapeGuide {
-		public ModelShapeGuide() { }
-		public ModelShapeGuide(string p0, string p1) { }
-		public virtual dynamic DocumentModelPart { get; set; }
-		public virtual dynamic Formula { get; set; }
-		public virtual string Name { get; set; }
-	}
 	public partial class ModelShapeGuideList {
 		public ModelShapeGuideList() { }
-		public virtual DevExpress.SyvoRia.Model.ModelShapeGuide this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.ModelShapeGuide p0) { }
+		public virtual DevExpress.Office.Drawing.ModelShapeGuide this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.Office.Drawing.ModelShapeGuide p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
@@ -4888,7 +4926,12 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class NameSequence : DevExpress.SyvoRia.Model.ISequence {
 		public NameSequence() { }
 		public NameSequence(bool p0, string[] p1, object p2) { }
+		public virtual void AddValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void AddValue(string p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(object p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual dynamic NameType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SequenceType Type { get; set; }
 	}
 	public enum NameSequenceType {
 		Day,
@@ -4900,85 +4943,12 @@ namespace DevExpress.SyvoRia.Model {
 		public NameWithParenthesesPostfixPattern() { }
 		public static DevExpress.SyvoRia.API.Native.Implementation.INameWithPostfixPattern Instance { get; set; }
 	}
-	public partial class NativeCollectionBase<T1, T2, T3> {
-		public NativeCollectionBase() { }
-		public NativeCollectionBase(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p0) { }
-		protected virtual void ClearModelObjects() { }
-		protected virtual DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheetDataBinding CreateNativeObject(DevExpress.SyvoRia.Model.IBoundedRange p0) { return default; }
-		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.IBoundedRange> GetModelItemEnumerable() { return default; }
-		protected virtual void InvalidateItem(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheetDataBinding p0) { }
-		protected virtual void RemoveModelObjectAt(int p0) { }
-		public virtual int Count { get; set; }
-		public virtual dynamic InnerList { get; set; }
-		public virtual int ModelCollectionCount { get; set; }
-		public virtual dynamic ModelWorksheet { get; set; }
-		public virtual dynamic ObjectDataSourceFillHelper { get; set; }
-		public virtual object Worksheet { get; set; }
-	}
 	public partial class NextObjectNameGenerator {
 		public NextObjectNameGenerator() { }
 		public static string GetNameForDuplicate(string p0, System.Collections.Generic.List<string> p1, DevExpress.SyvoRia.API.Native.Implementation.INameWithPostfixPattern p2) { return default; }
 	}
 	public partial class NumberFormatContext {
-		public NumberFormatContext() { }
-		public NumberFormatContext(DevExpress.SyvoRia.Model.WorkbookDataContext p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1) { }
-		public NumberFormatContext(DevExpress.SyvoRia.Model.WorkbookDataContext p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1, bool p2, bool p3) { }
-		public virtual dynamic DigitToChar(int p0) { return default; }
-		public virtual void SetLocale(DevExpress.SyvoRia.Model.NumberFormatting.NumberFormatDisplayLocaleId p0) { }
-		public virtual dynamic AvailableSpaceWidth { get; set; }
-		public virtual dynamic Culture { get; set; }
-		public virtual dynamic DataContext { get; set; }
-		public virtual dynamic DateSystem { get; set; }
-		public virtual bool InplaceEditorMode { get; set; }
-		public virtual dynamic Measurer { get; set; }
 		public virtual dynamic MonthNames { get; set; }
-		public virtual bool ShowZeroValues { get; set; }
-	}
-	public partial class NumberFormatDateSeparator {
-		public NumberFormatDateSeparator() { }
-		public static DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement Instance { get; set; }
-	}
-	public enum NumberFormatDesignator {
-		At,
-		Percent,
-		GroupSeparator,
-		DecimalSeparator,
-		DigitSpace,
-		DigitEmpty,
-		DigitZero,
-		Bracket,
-		Backslash,
-		Quote,
-		Asterisk,
-		Underline,
-		General,
-		DateSeparator,
-		TimeSeparator,
-		FractionOrDateSeparator,
-		AmPmChinese,
-		EndOfPart,
-		InvariantYear,
-		Exponent,
-		ThaiYear,
-		AmPm,
-		Year,
-		Month,
-		Minute,
-		Day,
-		Second,
-		JapaneseEra,
-		DayOfWeek,
-		Hour,
-		DateMask,
-		Default,
-	}
-	public partial class NumberFormatLocalization {
-		public NumberFormatLocalization() { }
-		public NumberFormatLocalization(System.Globalization.CultureInfo p0, System.Globalization.CultureInfo p1, string p2, System.Collections.Generic.Dictionary<char, DevExpress.SyvoRia.Model.NumberFormatDesignator> p3, System.Collections.Generic.Dictionary<DevExpress.SyvoRia.Model.NumberFormatDesignator, char> p4) { }
-		public virtual System.Globalization.CultureInfo Culture { get; set; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormat LongDate { get; set; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormat LongTime { get; set; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormat ShortDate { get; set; }
 	}
 	public partial class NumberFormatOptions {
 		public NumberFormatOptions() { }
@@ -4992,12 +4962,6 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.INumberFormat ConvertFormatToVolatile(DevExpress.SyvoRia.Model.ComplexNumberFormat p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 	}
 	public partial class NumberFormatTimeBase {
-		public NumberFormatTimeBase() { }
-		public virtual bool Elapsed { get; set; }
-	}
-	public partial class NumberFormatTimeSeparator {
-		public NumberFormatTimeSeparator() { }
-		public static DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement Instance { get; set; }
 	}
 	public enum NumberFormatType {
 		General,
@@ -5006,44 +4970,30 @@ namespace DevExpress.SyvoRia.Model {
 		Numeric,
 		DateTime,
 	}
-	public partial class NumeralSystem {
-		public NumeralSystem() { }
+	public enum NumeralSystem {
 	}
 	public partial class NumericSequence : DevExpress.SyvoRia.Model.ISequence {
 		public NumericSequence() { }
 		public NumericSequence(bool p0) { }
-	}
-	public partial class ObjectReferenceEqualityComparer<T> {
-		public ObjectReferenceEqualityComparer() { }
+		public virtual void AddValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.SequenceType Type { get; set; }
 	}
 	public partial class ObjectSizeHelper {
 		public ObjectSizeHelper() { }
 		public static int CalculateApproxObjectSize32(DevExpress.SyvoRia.Model.NumberFormat p0, bool p1) { return default; }
 	}
-	public partial class ObjectType {
-		public ObjectType() { }
-		public static dynamic Button { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Checkbox { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Drop { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType GBox { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Label { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType List { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Pict { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Radio { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Scroll { get; set; }
-		public static DevExpress.SyvoRia.Model.ObjectType Spin { get; set; }
-	}
-	public partial class OfficeShadeColor {
-		public OfficeShadeColor() { }
-		public static object FromStream(System.IO.BinaryReader p0) { return default; }
-	}
-	public partial class OfficeThemeBuilder<T> {
-		public OfficeThemeBuilder() { }
-		public static dynamic CreateTheme(object p0) { return default; }
-	}
-	public partial class OfficeThemePreset {
-		public OfficeThemePreset() { }
-		public static dynamic Office2007 { get; set; }
+	public enum ObjectType {
+		Pict,
+		Checkbox,
+		Button,
+		Drop,
+		GBox,
+		Label,
+		List,
+		Radio,
+		Scroll,
+		Spin,
 	}
 	public enum OlapSlicerCacheSortOrder {
 		Natural,
@@ -5054,26 +5004,15 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual DevExpress.SyvoRia.Model.VariantValue ConvertLiteral(string p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public virtual dynamic Points { get; set; }
 	}
-	public partial class OpenXmlChartDataReference<T> {
-		public OpenXmlChartDataReference() { }
-		protected virtual void ApplyDataToCell(DevExpress.SyvoRia.Import.ChartCacheCell p0, DevExpress.SyvoRia.Import.NumberPoint p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { }
-		protected virtual void ApplyToDataReference(DevExpress.SyvoRia.Model.ChartDataReference p0) { }
-		protected virtual DevExpress.SyvoRia.Import.StringPoint CreatePoint(DevExpress.SyvoRia.Model.VariantValue p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		protected virtual DevExpress.SyvoRia.Import.StringPoint CreatePoint(DevExpress.SyvoRia.Model.CellBase p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		protected virtual DevExpress.SyvoRia.Import.StringPoint CreatePointFromErrorValue(DevExpress.SyvoRia.Model.VariantValue p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		protected virtual void FillCommonData(DevExpress.SyvoRia.Model.ChartDataReference p0) { }
-		public virtual dynamic FormulaBody { get; set; }
-		public virtual dynamic Points { get; set; }
-	}
 	public partial class OpenXmlRelationCollection {
 		public OpenXmlRelationCollection() { }
 		public virtual int Count { get; set; }
 	}
 	public enum OperandDataType {
-		Reference,
 		Default,
-		None,
 		Value,
+		Reference,
+		None,
 		Array,
 	}
 	public partial class OutlineSettingsViewModel {
@@ -5100,17 +5039,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 		public virtual dynamic InnerList { get; set; }
 	}
-	public enum PanePosition {
-		Left,
-		Top,
-		All,
-		Right,
-		Bottom,
-		TopLeft,
-		TopRight,
-		BottomLeft,
-		BottomRight,
-	}
 	public partial class PaperSizeCalculator {
 		public PaperSizeCalculator() { }
 		public static System.Drawing.Size CalculatePaperSize(object p0) { return default; }
@@ -5118,11 +5046,11 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ParsedExpression {
 		public ParsedExpression() { }
-		public virtual DevExpress.SyvoRia.Model.IParsedThing this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.Model.ParsedThingArray p0) { }
-		public virtual void Add(DevExpress.SyvoRia.Model.IParsedThing p0) { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.SyvoRia.Model.ParsedThingArea p0) { }
 		public virtual void Add(DevExpress.SyvoRia.Model.ParsedThingRef p0) { }
+		public virtual void Add(DevExpress.SyvoRia.Model.ParsedThingArray p0) { }
+		public virtual void Add(DevExpress.SyvoRia.Model.IParsedThing p0) { }
 		public virtual void Add(DevExpress.SyvoRia.Layout.ParsedThingVariantValue p0) { }
 		public virtual void Add(DevExpress.SyvoRia.Model.ParsedThingError p0) { }
 		public virtual void Add(DevExpress.SyvoRia.Model.ParsedThingRefErr p0) { }
@@ -5153,15 +5081,17 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingArea3d : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingArea3d() { }
 		public ParsedThingArea3d(DevExpress.SyvoRia.Model.CellRange p0, int p1, object p2) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual DevExpress.SyvoRia.Model.CellRange CellRange { get; set; }
 		public virtual dynamic SheetDefinitionIndex { get; set; }
 	}
 	public partial class ParsedThingArea3dRel : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingArea3dRel() { }
 		public ParsedThingArea3dRel(DevExpress.SyvoRia.Model.CellOffset p0, DevExpress.SyvoRia.Model.CellOffset p1, int p2) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		protected internal virtual DevExpress.SyvoRia.Model.CellRange PreEvaluateReference(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
 		public virtual dynamic DataType { get; set; }
-		public virtual int SheetDefinitionIndex { get; set; }
+		public virtual ushort SheetDefinitionIndex { get; set; }
 	}
 	public partial class ParsedThingAreaErr3d {
 		public ParsedThingAreaErr3d() { }
@@ -5170,6 +5100,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingAreaN : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingAreaN() { }
 		public ParsedThingAreaN(DevExpress.SyvoRia.Model.CellOffset p0, DevExpress.SyvoRia.Model.CellOffset p1) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		protected internal virtual DevExpress.SyvoRia.Model.CellRange PreEvaluateReference(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
 		public virtual dynamic DataType { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellOffset First { get; set; }
@@ -5188,12 +5119,6 @@ namespace DevExpress.SyvoRia.Model {
 		public ParsedThingAttrChoose() { }
 		public virtual dynamic Offsets { get; set; }
 	}
-	public partial class ParsedThingAttrSpace {
-		public ParsedThingAttrSpace() { }
-	}
-	public partial class ParsedThingAttrSpaceSemi {
-		public ParsedThingAttrSpaceSemi() { }
-	}
 	public partial class ParsedThingConcat {
 		public ParsedThingConcat() { }
 		public static DevExpress.SyvoRia.Model.IParsedThing Instance { get; set; }
@@ -5201,6 +5126,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingCustomFunc : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingCustomFunc() { }
 		public ParsedThingCustomFunc(object p0, int p1, object p2) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 	}
 	public partial class ParsedThingDivide {
 		public ParsedThingDivide() { }
@@ -5220,11 +5146,13 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingFunc : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingFunc() { }
 		public ParsedThingFunc(int p0, object p1) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic GetFunctionName() { return default; }
 	}
 	public partial class ParsedThingFuncVar : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingFuncVar() { }
 		public ParsedThingFuncVar(int p0, int p1, object p2) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual int FuncCode { get; set; }
 	}
 	public partial class ParsedThingGreater {
@@ -5264,12 +5192,14 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingName : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingName() { }
 		public ParsedThingName(string p0, object p1) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic GetDefinedName(object p0) { return default; }
 		public virtual dynamic DefinedName { get; set; }
 	}
 	public partial class ParsedThingNameX : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingNameX() { }
 		public ParsedThingNameX(string p0, int p1, object p2) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic DefinedName { get; set; }
 		public virtual dynamic SheetDefinitionIndex { get; set; }
 	}
@@ -5298,13 +5228,15 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingRef3d : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingRef3d() { }
 		public ParsedThingRef3d(DevExpress.SyvoRia.Model.CellPosition p0, int p1, object p2) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic Position { get; set; }
 		public virtual dynamic SheetDefinitionIndex { get; set; }
 	}
 	public partial class ParsedThingRef3dRel : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingRef3dRel() { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic DataType { get; set; }
-		public virtual int SheetDefinitionIndex { get; set; }
+		public virtual ushort SheetDefinitionIndex { get; set; }
 	}
 	public partial class ParsedThingRefBase {
 		public ParsedThingRefBase() { }
@@ -5315,6 +5247,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ParsedThingRefRel : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingRefRel() { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic DataType { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellOffset Location { get; set; }
 	}
@@ -5331,6 +5264,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ParsedThingTable : DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingTable() { }
 		public ParsedThingTable(object p0) { }
+		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue PreEvaluate(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
 		public virtual string ColumnEnd { get; set; }
 		public virtual string ColumnStart { get; set; }
@@ -5403,34 +5337,77 @@ namespace DevExpress.SyvoRia.Model {
 		public Picture(DevExpress.SyvoRia.Model.DrawingObject p0) { }
 		public Picture(DevExpress.SyvoRia.Model.InternalSheetBase p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.Picture p0) { }
+		public virtual void EnlargeHeight(object p0) { }
+		public virtual void EnlargeHeight(float p0) { }
+		public virtual void EnlargeWidth(object p0) { }
+		public virtual void EnlargeWidth(float p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints() { return default; }
 		public virtual dynamic GetCachedImage(System.Drawing.Rectangle p0) { return default; }
 		public virtual dynamic GetCachedSize() { return default; }
 		public virtual dynamic GetCalculatedGeometry(object p0, object p1) { return default; }
 		public virtual dynamic GetRenderBounds() { return default; }
+		public virtual float GetRotationAngleInDegrees() { return default; }
+		public virtual void MoveOnDrag(object p0, int p1, int p2) { }
+		public virtual void MoveOnDrag(float p0, float p1, float p2) { }
+		public virtual void ReduceHeight(object p0) { }
+		public virtual void ReduceHeight(float p0) { }
+		public virtual void ReduceWidth(object p0) { }
+		public virtual void ReduceWidth(float p0) { }
+		public virtual void Rotate(int p0) { }
+		public virtual void SetIndependentHeight(object p0) { }
 		public virtual void SetIndependentHeight(float p0) { }
+		public virtual void SetIndependentWidth(object p0) { }
 		public virtual void SetIndependentWidth(float p0) { }
+		public virtual void SetIndexInCollection(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetPictureFormulaCore(DevExpress.SyvoRia.Model.ParsedExpression p0) { }
 		public virtual void SetPictureFormulaCore(object p0) { }
-		public virtual dynamic AnchorType { get; set; }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Layout.Engine.DrawingBoxFactory p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Layout.Engine.DrawingObjectLayoutCalculatorWalker p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Export.OpenXml.ClipboardDrawingExporter p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.CopyDrawingsAsMsoDrawingCommand p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.InsertClipboardDrawingOperation p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0) { }
+		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
+		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
+		public virtual float CoordinateX { get; set; }
+		public virtual float CoordinateY { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
-		public virtual dynamic DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
 		public virtual bool HasPictureFormula { get; set; }
 		public virtual bool HasPlaceholder { get; set; }
 		public virtual float Height { get; set; }
-		public virtual dynamic Image { get; set; }
+		public virtual DevExpress.Office.Utils.OfficeImage Image { get; set; }
 		public virtual dynamic Index { get; set; }
-		public virtual dynamic IndexInCollection { get; set; }
+		public virtual int IndexInCollection { get; set; }
 		public virtual DevExpress.SyvoRia.Import.IPictureLocks Locks { get; set; }
 		public virtual dynamic LocksWithSheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.GroupShape ParentGroup { get; set; }
 		public virtual dynamic PictureFill { get; set; }
 		public virtual dynamic PictureFormula { get; set; }
 		public virtual dynamic PrintsWithSheet { get; set; }
 		public virtual dynamic Properties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; set; }
 		public virtual dynamic ShapeProperties { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ShapeStyle ShapeStyle { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
 		public virtual float Width { get; set; }
-		public virtual dynamic Worksheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
+		public virtual int ZOrder { get; set; }
 	}
 	public enum PictureColorType {
 		Automatic,
@@ -5445,21 +5422,35 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PieChartView : DevExpress.SyvoRia.Localization.ChartViewWithVaryColors, DevExpress.SyvoRia.Model.IChartView {
 		public PieChartView() { }
 		public PieChartView(DevExpress.SyvoRia.Model.IChart p0) { }
+		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetFirstSliceAngleCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic Axes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic FirstSliceAngle { get; set; }
 		public virtual dynamic Index { get; set; }
+		public virtual bool IsContained { get; set; }
+		public virtual dynamic Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual bool VaryColors { get; set; }
+		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class PieSeries : DevExpress.SyvoRia.Model.ISeries {
 		public PieSeries() { }
 		public PieSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
 		public virtual void SetExplosionCore(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
 		public virtual dynamic Explosion { get; set; }
+		public virtual dynamic Index { get; set; }
+		public virtual int Order { get; set; }
+		public virtual dynamic SeriesType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
 	public partial class PivotArea {
 		public PivotArea() { }
@@ -5474,12 +5465,12 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsOutline { get; set; }
 		public virtual uint PackedValues { get; set; }
 		public virtual dynamic Range { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotAreaReferenceCollection References { get; set; }
+		public virtual dynamic References { get; set; }
 	}
 	public partial class PivotAreaReference {
 		public PivotAreaReference() { }
 		public PivotAreaReference(DevExpress.SyvoRia.Model.DocumentModel p0) { }
-		public virtual long Field { get; set; }
+		public virtual int Field { get; set; }
 		public virtual bool IsSelected { get; set; }
 		public virtual int PackedValues { get; set; }
 		public virtual dynamic SharedItemsIndex { get; set; }
@@ -5498,9 +5489,9 @@ namespace DevExpress.SyvoRia.Model {
 		public PivotCache(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.IPivotCacheSource p1) { }
 		public static void NotifyRelatedPivotTables(object p0, object p1, System.Action p2) { }
 		public virtual void Refresh(object p0) { }
-		public virtual dynamic CacheFields { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheFieldsCollection CacheFields { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheHierarchyCollection CacheHierarchies { get; set; }
-		public virtual dynamic CalculatedItems { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheCalculatedItemCollection CalculatedItems { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheCalculatedMemberCollection CalculatedMembers { get; set; }
 		public virtual dynamic CreatedVersion { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimensionMapCollection DimensionMaps { get; set; }
@@ -5528,7 +5519,12 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class PivotCacheCollection {
 		public PivotCacheCollection() { }
+		public virtual DevExpress.SyvoRia.Model.PivotCache this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotCache p0) { }
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.PivotCache> GetEnumerator() { return default; }
+		public virtual dynamic IndexOf(DevExpress.SyvoRia.Model.PivotCache p0) { return default; }
+		public virtual bool RemoveCacheIfIsNotReferenced(DevExpress.SyvoRia.Model.PivotCache p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.PivotCache TryGetPivotCache(DevExpress.SyvoRia.Model.IPivotCacheSource p0) { return default; }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheCollectionErrorHandledCommand {
@@ -5541,8 +5537,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotCacheDiscreteGroupingProperties {
 		public PivotCacheDiscreteGroupingProperties() { }
 		public virtual int this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(object p0) { }
 		public virtual void AddCore(int p0) { }
+		public virtual void AddCore(object p0) { }
 		public virtual void CopyFrom(object p0) { }
 		public virtual void Insert(int p0, int p1) { }
 		public virtual void RemoveAt(int p0) { }
@@ -5551,6 +5547,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotCacheEmptyDiscreteGroupingProperties : DevExpress.SyvoRia.Model.IDiscreteGroupingProperties {
 		public PivotCacheEmptyDiscreteGroupingProperties() { }
 		public PivotCacheEmptyDiscreteGroupingProperties(object p0) { }
+		public virtual dynamic GetSharedItemsReferredToThisGroupItem(int p0) { return default; }
 	}
 	public partial class PivotCacheErrorHandledCommand {
 		public PivotCacheErrorHandledCommand() { }
@@ -5567,30 +5564,33 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class PivotCacheField : DevExpress.SyvoRia.Model.IPivotCacheField {
 		public PivotCacheField() { }
-		public PivotCacheField(DevExpress.SyvoRia.Model.DocumentModel p0, string p1) { }
 		public PivotCacheField(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public PivotCacheField(DevExpress.SyvoRia.Model.DocumentModel p0, string p1) { }
 		public PivotCacheField(object p0, string p1) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.PivotCacheField p0) { }
 		public virtual void CreateFormulaData() { }
 		public static System.Collections.Generic.IList<int> GetCalculatedFieldAffectedFieldIndices(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
+		public virtual dynamic GetCalculatedFieldAffectedFieldIndices() { return default; }
+		public virtual string GetFormula(DevExpress.SyvoRia.Model.PivotTable p0) { return default; }
+		public virtual void UpdateFormula(DevExpress.SyvoRia.Model.PivotSxNameThingMoveVisitor p0) { }
 		public virtual string Caption { get; set; }
 		public virtual bool DatabaseField { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
+		public virtual dynamic Expression { get; set; }
 		public virtual dynamic FieldGroup { get; set; }
 		public virtual dynamic Formula { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FormulaData FormulaData { get; set; }
-		public virtual int Hierarchy { get; set; }
-		public virtual int HierarchyLevel { get; set; }
+		public virtual dynamic FormulaData { get; set; }
+		public virtual dynamic Hierarchy { get; set; }
+		public virtual dynamic HierarchyLevel { get; set; }
 		public virtual bool IsCalculated { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheMemberPropertiesMap MemberPropertiesMap { get; set; }
-		public virtual bool MemberPropertyField { get; set; }
+		public virtual dynamic MemberPropertyField { get; set; }
 		public virtual string Name { get; set; }
-		public virtual int NumberFormatIndex { get; set; }
+		public virtual dynamic NumberFormatIndex { get; set; }
 		public virtual string PropertyName { get; set; }
-		public virtual bool ServerField { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheSharedItemsCollection SharedItems { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SqlDataType SqlType { get; set; }
-		public virtual bool UniqueList { get; set; }
+		public virtual dynamic ServerField { get; set; }
+		public virtual dynamic SharedItems { get; set; }
+		public virtual dynamic SqlType { get; set; }
+		public virtual dynamic UniqueList { get; set; }
 	}
 	public partial class PivotCacheFieldFormulaExpressionFilter {
 		public PivotCacheFieldFormulaExpressionFilter() { }
@@ -5598,11 +5598,11 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class PivotCacheFieldGroup {
 		public PivotCacheFieldGroup() { }
-		public virtual dynamic DiscreteGroupingProperties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheDiscreteGroupingProperties DiscreteGroupingProperties { get; set; }
 		public virtual int FieldBase { get; set; }
-		public virtual dynamic GroupItems { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheGroupItems GroupItems { get; set; }
 		public virtual int Parent { get; set; }
-		public virtual dynamic RangeGroupingProperties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRangeGroupingProperties RangeGroupingProperties { get; set; }
 	}
 	public partial class PivotCacheFieldsCollection {
 		public PivotCacheFieldsCollection() { }
@@ -5610,7 +5610,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void AddCore(DevExpress.SyvoRia.Model.IPivotCacheField p0) { }
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.PivotCacheField> GetEnumerator() { return default; }
 		public virtual int IndexOf(DevExpress.SyvoRia.Model.PivotCacheField p0) { return default; }
+		public virtual void Insert(int p0, DevExpress.SyvoRia.Model.PivotCacheField p1) { }
+		public virtual void RemoveAt(int p0) { }
 		public virtual int Count { get; set; }
+		public virtual dynamic InnerList { get; set; }
 	}
 	public partial class PivotCacheFieldUsageCollection {
 		public PivotCacheFieldUsageCollection() { }
@@ -5652,8 +5655,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.IPivotCacheRecordValue this[int p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.SyvoRia.Model.PivotCacheRecordOrdinalCharacterValue p0) { }
 		public virtual void Add(object p0) { }
-		public virtual void AddCore(object p0) { }
 		public virtual void AddCore(DevExpress.SyvoRia.Model.IPivotCacheRecordValue p0) { }
+		public virtual void AddCore(object p0) { }
+		public virtual void Clear() { }
 		public virtual void CopyFromNoHistory(object p0) { }
 		public virtual void RemoveAt(int p0) { }
 		public virtual dynamic Count { get; set; }
@@ -5669,16 +5673,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Add(DevExpress.SyvoRia.Model.PivotCacheGroupMember p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotCacheGroupValuesBy {
-		public PivotCacheGroupValuesBy() { }
-		public static dynamic Days { get; set; }
-		public static dynamic Hours { get; set; }
-		public static dynamic Minutes { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotCacheGroupValuesBy Months { get; set; }
-		public static dynamic None { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotCacheGroupValuesBy Quarters { get; set; }
-		public static dynamic Seconds { get; set; }
-		public static dynamic Years { get; set; }
+	public enum PivotCacheGroupValuesBy {
+		Days,
+		Quarters,
+		Months,
+		None,
+		Years,
+		Hours,
+		Minutes,
+		Seconds,
 	}
 	public partial class PivotCacheHasKeyResponse {
 		public PivotCacheHasKeyResponse() { }
@@ -5717,11 +5720,12 @@ namespace DevExpress.SyvoRia.Model {
 		public PivotCacheItemRefreshInfoVisitor() { }
 		public virtual void Visit(DevExpress.SyvoRia.Model.PivotCacheGroupItemRefreshInfo p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Model.PivotCacheRemovedItemRefreshInfo p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.PivotCacheUngroupItemRefreshInfo p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Model.PivotCacheExistingItemRefreshInfo p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.PivotCacheUngroupItemRefreshInfo p0) { }
 	}
 	public partial class PivotCacheRangeGroupingProperties {
 		public PivotCacheRangeGroupingProperties() { }
+		public virtual void Clear() { }
 		public virtual bool AutoEnd { get; set; }
 		public virtual bool AutoStart { get; set; }
 		public virtual double EndValue { get; set; }
@@ -5731,28 +5735,44 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class PivotCacheRecordCharacterValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordCharacterValue() { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual string Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalCharacterValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalCharacterValue() { }
 		public PivotCacheRecordOrdinalCharacterValue(string p0) { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
 		public virtual string Value { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordSharedItemsIndexValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordSharedItemsIndexValue() { }
 		public PivotCacheRecordSharedItemsIndexValue(int p0) { }
+		public virtual dynamic Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic IndexValue { get; set; }
+		public virtual bool IsCalculatedItem { get; set; }
+		public virtual bool IsUnusedItem { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordValueType {
-		public PivotCacheRecordValueType() { }
-		public static dynamic Boolean { get; set; }
-		public static dynamic DateTime { get; set; }
-		public static dynamic Error { get; set; }
-		public static dynamic NoValue { get; set; }
-		public static dynamic Numeric { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotCacheRecordValueType SharedItemsIndex { get; set; }
-		public static dynamic String { get; set; }
+	public enum PivotCacheRecordValueType {
+		String,
+		SharedItemsIndex,
+		Boolean,
+		DateTime,
+		Error,
+		NoValue,
+		Numeric,
 	}
 	public partial class PivotCacheRefreshCommand {
 		public PivotCacheRefreshCommand() { }
@@ -5768,8 +5788,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotCacheSharedItemsCollection {
 		public PivotCacheSharedItemsCollection() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void Add(object p0) { }
 		public virtual void Add(DevExpress.SyvoRia.Model.IPivotCacheRecordValue p0) { }
+		public virtual void Add(object p0) { }
 		public virtual int IndexOf(DevExpress.SyvoRia.Model.IPivotCacheRecordValue p0) { return default; }
 		public virtual void Initialize(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSharedItemsCollectionFlags p0, double p1, double p2) { }
 		public virtual int Count { get; set; }
@@ -5794,13 +5814,18 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotCalculatedCache {
 		public PivotCalculatedCache() { }
 		public PivotCalculatedCache(DevExpress.SyvoRia.Model.PivotTable p0, object p1) { }
-		public virtual dynamic CellValues { get; set; }
+		public virtual System.Collections.Generic.Dictionary<DevExpress.SyvoRia.Model.PivotDataKey, DevExpress.SyvoRia.Model.PivotCellCalculationInfo> CellValues { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AxisGrandTotals ColumnGrandTotals { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AxisGrandTotals RowGrandTotals { get; set; }
 		public virtual System.Collections.Generic.Dictionary<DevExpress.SyvoRia.Model.PivotDataKey, DevExpress.SyvoRia.Model.PivotCellCalculationInfo> Subtotals { get; set; }
 	}
 	public partial class PivotCellDataFieldCalculationInfo : DevExpress.SyvoRia.Model.IPivotCellDataFieldCalculationInfo {
 		public PivotCellDataFieldCalculationInfo() { }
+		public virtual void AddValue(DevExpress.SyvoRia.Model.IPivotCacheRecordValue p0) { }
+		public virtual void AddValueGroup(DevExpress.SyvoRia.Model.IPivotCellDataFieldCalculationInfo p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue GetValue(DevExpress.SyvoRia.Model.PivotDataConsolidateFunction p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IPivotCellDataFieldCalculationInfoVisitor p0) { }
 		public virtual int Count { get; set; }
 		public virtual int CountNumbers { get; set; }
 		public virtual dynamic ErrorValue { get; set; }
@@ -5833,14 +5858,13 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Scope { get; set; }
 		public virtual dynamic Type { get; set; }
 	}
-	public partial class PivotDataConsolidateFunction {
-		public PivotDataConsolidateFunction() { }
-		public static DevExpress.SyvoRia.Model.PivotDataConsolidateFunction Sum { get; set; }
+	public enum PivotDataConsolidateFunction {
+		Sum,
 	}
 	public partial class PivotDataField {
 		public PivotDataField() { }
-		public PivotDataField(DevExpress.SyvoRia.Model.PivotTable p0, object p1) { }
 		public PivotDataField(DevExpress.SyvoRia.Model.PivotTable p0, int p1) { }
+		public PivotDataField(DevExpress.SyvoRia.Model.PivotTable p0, object p1) { }
 		public virtual void CopyFromNoHistory(DevExpress.SyvoRia.Model.PivotDataField p0) { }
 		public virtual void SetBaseField(int p0) { }
 		public virtual void SetBaseFieldCore(int p0) { }
@@ -5865,13 +5889,14 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotDataKey {
 		public PivotDataKey() { }
 		public PivotDataKey(int[] p0) { }
-		public virtual int this[int p0] { get { return default; } set { } }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual DevExpress.SyvoRia.Model.PivotDataKey Clone() { return default; }
 		public virtual int[] Items { get; set; }
 	}
 	public partial class PivotField {
 		public PivotField() { }
 		public PivotField(DevExpress.SyvoRia.Model.PivotTable p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.PivotField(DevExpress.SyvoRia.Model.PivotCacheCalculatedItem p0) { return default; }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetNameCore(string p0) { }
 		public virtual void SetSubtotalCaptionCore(string p0) { }
@@ -5907,11 +5932,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotField p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotFieldItemType {
-		public PivotFieldItemType() { }
-		public static dynamic Blank { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotFieldItemType Data { get; set; }
-		public static dynamic Grand { get; set; }
+	public enum PivotFieldItemType {
+		Grand,
+		Data,
+		Blank,
 	}
 	public partial class PivotFieldReference {
 		public PivotFieldReference() { }
@@ -6062,18 +6086,17 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int ItemIndex { get; set; }
 		public virtual dynamic Parent { get; set; }
 	}
-	public partial class PivotShowDataAs {
-		public PivotShowDataAs() { }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs Difference { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs Index { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs Normal { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs Percent { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs PercentDifference { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs PercentOfParent { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs PercentOfRunningTotal { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs RankAscending { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs RankDescending { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotShowDataAs RunningTotal { get; set; }
+	public enum PivotShowDataAs {
+		Normal,
+		Difference,
+		RunningTotal,
+		RankAscending,
+		RankDescending,
+		Index,
+		PercentOfParent,
+		PercentOfRunningTotal,
+		Percent,
+		PercentDifference,
 	}
 	public partial class PivotStyleViewInfo {
 		public PivotStyleViewInfo() { }
@@ -6092,8 +6115,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool FieldHasHiddenItems(int p0) { return default; }
 		public virtual bool FieldHasHiddenItemsCore(int p0) { return default; }
 		public virtual bool FieldIsCompactForm(int p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.ActualTableStyleCellFormatting GetActualCellFormatting(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public virtual string GetFieldCaption(int p0) { return default; }
-		public virtual System.Collections.Generic.List<int> GetKeyFieldIndices() { return default; }
+		public virtual dynamic GetKeyFieldIndices() { return default; }
+		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.TableStyleFormatRangeInfo> GetStyleElementFormattingInfoes() { return default; }
 		public static bool HasSortingByDataField() { return default; }
 		public virtual void InsertBlankRows(object p0) { }
 		public virtual void RemoveBlankRows(object p0) { }
@@ -6151,12 +6176,12 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Tag { get; set; }
 		public virtual dynamic UISettings { get; set; }
 		public virtual string VacatedStyle { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase WholeRange { get; set; }
-		public virtual DevExpress.Office.IDocumentModelPart Worksheet { get; set; }
+		public virtual dynamic WholeRange { get; set; }
+		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial class PivotTableAxis {
 		public PivotTableAxis() { }
-		public static dynamic Column { get; set; }
+		public static DevExpress.SyvoRia.Model.PivotTableAxis Column { get; set; }
 		public static dynamic None { get; set; }
 		public static dynamic Page { get; set; }
 		public static DevExpress.SyvoRia.Model.PivotTableAxis Row { get; set; }
@@ -6214,12 +6239,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic BottomRight { get; set; }
 		public virtual dynamic TopLeft { get; set; }
 	}
-	public partial class PivotTableOutOfDateState {
-		public PivotTableOutOfDateState() { }
-		public static dynamic CalculatedCache { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotTableOutOfDateState Layout { get; set; }
-		public static DevExpress.SyvoRia.Model.PivotTableOutOfDateState None { get; set; }
-		public static dynamic RefreshData { get; set; }
+	public enum PivotTableOutOfDateState {
+		Layout,
+		None,
+		RefreshData,
+		CalculatedCache,
 	}
 	public partial class PivotTableSortTypeField {
 		public PivotTableSortTypeField() { }
@@ -6301,9 +6325,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 	}
 	public enum PivotZoneType {
+		Data,
 		RowHeader,
 		ColumnHeader,
-		Data,
 		GrandTotalRow,
 		TableGrand,
 		RowSubtotal,
@@ -6325,6 +6349,28 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class PredefinedPivotStyleId {
 		public PredefinedPivotStyleId() { }
+	}
+	partial class PredefinedTableStyleCalculator {
+		public virtual void AssignBorderInfo(int p0, object p1) { }
+		public virtual void AssignFillInfo(int p0, DevExpress.SyvoRia.Export.Xl.XlPatternType p1, dynamic p2, dynamic p3) { }
+		public virtual void AssignFillInfo(int p0, DevExpress.SyvoRia.Export.Xl.XlPatternType p1, DevExpress.Office.Model.ColorModelInfo p2, DevExpress.Office.Model.ColorModelInfo p3) { }
+		public virtual dynamic CreateBorderInfo(int p0, object p1) { return default; }
+		public virtual dynamic CalculateTableStyleDark10Properties { get; set; }
+		public virtual dynamic CalculateTableStyleDark11Properties { get; set; }
+		public virtual dynamic CalculateTableStyleDark5Properties { get; set; }
+		public virtual dynamic CalculateTableStyleDark6Properties { get; set; }
+		public virtual dynamic CalculateTableStyleDark7Properties { get; set; }
+		public virtual dynamic CalculateTableStyleDark8Properties { get; set; }
+		public virtual dynamic CalculateTableStyleDark9Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium20Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium21Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium22Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium23Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium24Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium25Properties { get; set; }
+		public virtual dynamic CalculateTableStyleMedium26Properties { get; set; }
+		public static dynamic Guard { get; set; }
+		public virtual dynamic TableStyleElement { get; set; }
 	}
 	public enum PredefinedTableStyleId {
 		TableStyleMedium2,
@@ -6392,6 +6438,7 @@ namespace DevExpress.SyvoRia.Model {
 		public PrepareTargetParsedExpressionVisitor() { }
 		public PrepareTargetParsedExpressionVisitor(DevExpress.SyvoRia.Model.WorkbookDataContext p0, DevExpress.SyvoRia.Model.ICellTable p1, DevExpress.SyvoRia.Model.ICopyEverythingArguments p2, DevExpress.SyvoRia.Model.ICopyDefinedNamePart p3) { }
 		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingTable p0) { }
+		public virtual DevExpress.SyvoRia.Model.CellPositionOffset Offset { get; set; }
 	}
 	public partial class PrintAreaCalculator {
 		public PrintAreaCalculator() { }
@@ -6441,7 +6488,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual System.Drawing.Printing.PaperKind PaperKind { get; set; }
 		public virtual dynamic SetOrientationCore { get; set; }
 		public virtual dynamic SetPaperKindCore { get; set; }
-		public virtual dynamic UseFirstPageNumber { get; set; }
+		public virtual bool UseFirstPageNumber { get; set; }
 		public virtual dynamic UsePrinterDefaults { get; set; }
 		public virtual dynamic VerticalDpi { get; set; }
 	}
@@ -6470,18 +6517,25 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsEmpty { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ProtectionByPasswordVerifier PasswordVerifier { get; set; }
 	}
-	public partial class RadarChartStyle {
-		public RadarChartStyle() { }
-		public static DevExpress.SyvoRia.Model.RadarChartStyle Filled { get; set; }
-		public static DevExpress.SyvoRia.Model.RadarChartStyle Marker { get; set; }
-		public static DevExpress.SyvoRia.Model.RadarChartStyle Standard { get; set; }
+	public enum RadarChartStyle {
+		Marker,
+		Filled,
+		Standard,
 	}
 	public partial class RadarSeries : DevExpress.SyvoRia.Model.ISeries {
 		public RadarSeries() { }
 		public RadarSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
+		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.Marker Marker { get; set; }
+		public virtual int Order { get; set; }
+		public virtual dynamic SeriesType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
 	public partial class Range {
 		public Range() { }
@@ -6517,8 +6571,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class RangeCopyOperation {
 		public RangeCopyOperation() { }
-		public RangeCopyOperation(DevExpress.SyvoRia.Model.SourceTargetRangesForCopy p0, DevExpress.SyvoRia.Model.ModelPasteSpecialFlags p1) { }
 		public RangeCopyOperation(DevExpress.SyvoRia.Model.SourceTargetRangesForCopy p0, object p1) { }
+		public RangeCopyOperation(DevExpress.SyvoRia.Model.SourceTargetRangesForCopy p0, DevExpress.SyvoRia.Model.ModelPasteSpecialFlags p1) { }
 		protected virtual bool CheckPasteSingleCellToMergedRange(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.CellRange p1) { return default; }
 		protected virtual DevExpress.SyvoRia.Model.IModelErrorInfo CheckTargetRangeIntersectMultipleTables(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		protected internal virtual void CopyBorders(DevExpress.SyvoRia.Model.CellFormatBase p0, DevExpress.SyvoRia.Model.CellFormatBase p1) { }
@@ -6556,7 +6610,6 @@ namespace DevExpress.SyvoRia.Model {
 		public RangeFormatModifierBase() { }
 		public RangeFormatModifierBase(int p0, DevExpress.SyvoRia.Model.CellRange p1) { }
 		public virtual void Apply(DevExpress.SyvoRia.Model.RangeFormatModifierCollection p0) { }
-		public virtual dynamic Algorithms { get; set; }
 		public virtual dynamic Columns { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase Range { get; set; }
 		public virtual dynamic Rows { get; set; }
@@ -6575,7 +6628,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class RangeFormatsValuePropertyAccessor<T> {
 		public RangeFormatsValuePropertyAccessor() { }
 		public RangeFormatsValuePropertyAccessor(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<bool> CreateModifier() { return default; }
+		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<DevExpress.Export.Xl.XlUnderlineType> CreateModifier() { return default; }
 		protected internal virtual bool GetDefaultPropertyValue() { return default; }
 		public virtual dynamic GetValue() { return default; }
 		public virtual bool SetValue(DevExpress.SyvoRia.Model.IGradientStopCollection p0) { return default; }
@@ -6584,8 +6637,8 @@ namespace DevExpress.SyvoRia.Model {
 		public RangeFormulaConditionalFormatting() { }
 		public RangeFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3, DevExpress.SyvoRia.Model.ParsedExpression p4) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
-		public virtual dynamic Condition { get; set; }
-		public virtual dynamic Sheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition Condition { get; set; }
+		public virtual object Sheet { get; set; }
 		public virtual string Value { get; set; }
 		public virtual string Value2 { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression Value2Expression { get; set; }
@@ -6594,13 +6647,13 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class RangeMergedCellsPropertyAccessor<T> {
 		public RangeMergedCellsPropertyAccessor() { }
 		public RangeMergedCellsPropertyAccessor(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected internal virtual string CalculateValueCore(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
-		protected internal virtual string CalculateValueCore(DevExpress.SyvoRia.Model.CellFormatBase p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
+		protected internal virtual bool CalculateValueCore(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
+		protected internal virtual bool CalculateValueCore(DevExpress.SyvoRia.Model.CellFormatBase p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase CreateModifier(string p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase CreateModifier(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase CreateModifier(bool p0) { return default; }
-		protected virtual string GetDefaultValue() { return default; }
-		protected virtual string GetValueForDifferentValues() { return default; }
+		protected virtual bool GetDefaultValue() { return default; }
+		protected virtual bool GetValueForDifferentValues() { return default; }
 	}
 	public partial class RangeVariantArray {
 		public RangeVariantArray() { }
@@ -6610,17 +6663,18 @@ namespace DevExpress.SyvoRia.Model {
 		public RankFormulaConditionalFormatting() { }
 		public RankFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p2, int p3) { }
 		public virtual dynamic Condition { get; set; }
-		public virtual int Rank { get; set; }
+		public virtual dynamic Rank { get; set; }
 	}
 	public partial class ReadonlyObjectErrorInfo : DevExpress.SyvoRia.Model.IModelErrorInfo {
 		public ReadonlyObjectErrorInfo() { }
 		public ReadonlyObjectErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType p0) { }
 		public ReadonlyObjectErrorInfo(object p0) { }
+		public virtual dynamic ErrorType { get; set; }
 	}
 	public partial class RectangleUtils {
 		public RectangleUtils() { }
-		public static System.Drawing.Rectangle BoundingRectangle(System.Drawing.Rectangle p0, System.Drawing.Drawing2D.Matrix p1) { return default; }
 		public static System.Drawing.Rectangle BoundingRectangle(System.Drawing.Rectangle p0, dynamic p1) { return default; }
+		public static System.Drawing.Rectangle BoundingRectangle(System.Drawing.Rectangle p0, System.Drawing.Drawing2D.Matrix p1) { return default; }
 		public static dynamic CenterPoint(System.Drawing.Rectangle p0) { return default; }
 		public static System.Drawing.RectangleF SwapWidthAndHeight(System.Drawing.RectangleF p0) { return default; }
 	}
@@ -6636,9 +6690,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingName p0) { }
 	}
 	public enum RemoveCellMode {
-		ShiftCellsLeft,
 		Default,
 		NoShiftOrRangeToPasteCutRange,
+		ShiftCellsLeft,
 		ShiftCellsUp,
 		EntireRow,
 	}
@@ -6646,17 +6700,19 @@ namespace DevExpress.SyvoRia.Model {
 		public RemovedDefaultRPNVisitor() { }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetChangingRange() { return default; }
 		public static DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetInsertWalker(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0, object p1) { return default; }
+		public virtual dynamic ProcessCellRange(dynamic p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ReplaceThingsVisitorResult ProcessRefCalledOutside(DevExpress.SyvoRia.Model.ParsedThingRef p0) { return default; }
 	}
 	public partial class RemoveRangeNotificationContext {
 		public RemoveRangeNotificationContext() { }
+		public static implicit operator DevExpress.SyvoRia.Model.RemoveRangeNotificationContext(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { return default; }
 		public static DevExpress.SyvoRia.Model.RemoveRangeNotificationContext Create(object p0, bool p1, bool p2, bool p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
 		public static DevExpress.SyvoRia.Model.RemoveRangeNotificationContext Create(DevExpress.SyvoRia.Model.RemoveCellMode p0, bool p1, bool p2, bool p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
 		public virtual void OnAfterProcessing() { }
 		public virtual DevExpress.SyvoRia.Model.CellRange InitialRange { get; set; }
 		public virtual DevExpress.SyvoRia.Model.RemoveCellMode Mode { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
-		public virtual dynamic Visitor { get; set; }
+		public virtual dynamic Range { get; set; }
+		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor Visitor { get; set; }
 	}
 	public partial class ReplacementHFTagInfo {
 		public ReplacementHFTagInfo() { }
@@ -6683,8 +6739,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class Row : DevExpress.SyvoRia.Model.IRowBase {
 		public Row() { }
-		public Row(object p0, object p1) { }
 		public Row(int p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
+		public Row(object p0, object p1) { }
 		public virtual void AssignCellFormatIndex(int p0) { }
 		public virtual void AssignHeightIndex(int p0) { }
 		public virtual void AssignInfoIndex(int p0) { }
@@ -6708,7 +6764,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Index { get; set; }
 		public virtual dynamic InfoIndex { get; set; }
 		public virtual dynamic Protection { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
+		public virtual dynamic Sheet { get; set; }
 	}
 	public partial class RowsChangedEventArgs {
 		public RowsChangedEventArgs() { }
@@ -6728,11 +6784,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic TargetNear { get; set; }
 		public virtual dynamic TargetObjectIndexCurrent { get; set; }
 	}
-	public partial class RTree2D<T> {
-		public RTree2D() { }
-		public virtual int Count { get; set; }
-		public virtual DevExpress.SyvoRia.Utils.Trees.Node Root { get; set; }
-	}
 	public partial class RunFontInfo {
 		public RunFontInfo() { }
 		public virtual DevExpress.SyvoRia.Model.RunFontInfo Clone() { return default; }
@@ -6740,41 +6791,48 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.RunFontInfo CreateDefault() { return default; }
 		public virtual DevExpress.Office.Model.ColorModelInfo GetColorModelInfo(DevExpress.SyvoRia.Model.DocumentModel p0) { return default; }
 		public static int GetFontInfoIndex(DevExpress.SyvoRia.Model.DocumentModel p0, string p1, double p2, bool p3, bool p4, DevExpress.Export.Xl.XlScriptType p5, bool p6, DevExpress.Export.Xl.XlUnderlineType p7, int p8) { return default; }
-		public virtual bool Bold { get; set; }
+		public virtual dynamic Bold { get; set; }
 		public virtual int Charset { get; set; }
 		public virtual dynamic ColorIndex { get; set; }
 		public virtual bool Condense { get; set; }
 		public virtual bool Extend { get; set; }
 		public virtual int FontFamily { get; set; }
-		public virtual bool Italic { get; set; }
+		public virtual dynamic Italic { get; set; }
 		public virtual dynamic Name { get; set; }
 		public virtual bool Outline { get; set; }
-		public virtual DevExpress.Export.Xl.XlFontSchemeStyles SchemeStyle { get; set; }
-		public virtual DevExpress.Export.Xl.XlScriptType Script { get; set; }
+		public virtual dynamic SchemeStyle { get; set; }
+		public virtual dynamic Script { get; set; }
 		public virtual bool Shadow { get; set; }
-		public virtual double Size { get; set; }
-		public virtual bool StrikeThrough { get; set; }
+		public virtual dynamic Size { get; set; }
+		public virtual dynamic StrikeThrough { get; set; }
 		public virtual int TextRotation { get; set; }
-		public virtual DevExpress.Export.Xl.XlUnderlineType Underline { get; set; }
+		public virtual dynamic Underline { get; set; }
 	}
-	public partial class ScatterChartStyle {
-		public ScatterChartStyle() { }
-		public static DevExpress.SyvoRia.Model.ScatterChartStyle Line { get; set; }
-		public static DevExpress.SyvoRia.Model.ScatterChartStyle LineMarker { get; set; }
-		public static DevExpress.SyvoRia.Model.ScatterChartStyle Marker { get; set; }
-		public static DevExpress.SyvoRia.Model.ScatterChartStyle Smooth { get; set; }
-		public static DevExpress.SyvoRia.Model.ScatterChartStyle SmoothMarker { get; set; }
+	public enum ScatterChartStyle {
+		Smooth,
+		SmoothMarker,
+		Marker,
+		LineMarker,
+		Line,
 	}
 	public partial class ScatterSeries : DevExpress.SyvoRia.Model.ISeries {
 		public ScatterSeries() { }
 		public ScatterSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
 		public virtual void SetSmoothCore(bool p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataPointCollection DataPoints { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ErrorBarsCollection ErrorBars { get; set; }
+		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.Marker Marker { get; set; }
+		public virtual int Order { get; set; }
+		public virtual dynamic SeriesType { get; set; }
 		public virtual dynamic Smooth { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TrendlineCollection Trendlines { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
+		public virtual dynamic View { get; set; }
 	}
 	public partial class SchemeColorValues {
 		public SchemeColorValues() { }
@@ -6795,10 +6853,9 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.SelectedRangeTypeForBorderPreview Row { get; set; }
 		public static DevExpress.SyvoRia.Model.SelectedRangeTypeForBorderPreview Table { get; set; }
 	}
-	public partial class SelectionType {
-		public SelectionType() { }
-		public static DevExpress.SyvoRia.Model.SelectionType None { get; set; }
-		public static dynamic Single { get; set; }
+	public enum SelectionType {
+		Single,
+		None,
 	}
 	public enum SequenceType {
 		Text,
@@ -6825,7 +6882,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetTextCore(DevExpress.SyvoRia.Model.IChartText p0) { }
 		public virtual void SetValuesCore(DevExpress.SyvoRia.Model.IDataReference p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Model.ISeriesVisitor p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ChartType ChartType { get; set; }
 		public virtual dynamic Index { get; set; }
@@ -6867,18 +6923,21 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Result { get; set; }
 		public virtual float ScaleFactor { get; set; }
 	}
-	public partial class ShapeLayoutInfo : System.IDisposable, DevExpress.SyvoRia.Layout.IShapeLayoutInfo {
+	public partial class ShapeLayoutInfo : DevExpress.SyvoRia.Layout.IShapeLayoutInfo, System.IDisposable {
 		public ShapeLayoutInfo() { }
 		public virtual void Dispose() { }
+		public virtual System.Drawing.Rectangle GetBounds() { return default; }
 		public static DevExpress.SyvoRia.Model.ShapeLayoutInfo GetShapeLayoutInfo(bool p0, bool p1) { return default; }
 		public static DevExpress.SyvoRia.Model.ShapeLayoutInfo GetShapeLayoutInfo(DevExpress.Office.Drawing.ShapeProperties p0, bool p1) { return default; }
 		public virtual bool HitTest(System.Drawing.Point p0) { return default; }
 		public virtual bool SelectionHitTest(System.Drawing.Point p0) { return default; }
+		public virtual void SetSelectionMargin(int p0) { }
+		public virtual void SetupHitTestPen(float p0) { }
 		public virtual System.Drawing.Rectangle InitialBounds { get; set; }
 		public virtual dynamic Paths { get; set; }
 		public virtual dynamic PenInfo { get; set; }
 		public virtual float ScaleFactor { get; set; }
-		public virtual System.Drawing.Drawing2D.Matrix ShapeTransform { get; set; }
+		public virtual dynamic ShapeTransform { get; set; }
 	}
 	public partial class ShapeLocks : DevExpress.Office.Drawing.IDrawingLocks {
 		public ShapeLocks() { }
@@ -6899,8 +6958,8 @@ namespace DevExpress.SyvoRia.Model {
 		public static System.Drawing.RectangleF CorrectTextRectangleForUprightText(System.Drawing.RectangleF p0, float p1) { return default; }
 		public static dynamic CreateMetafilePathInfo(DevExpress.Office.Drawing.DrawingBlipFill p0, DevExpress.SyvoRia.Model.ModelShapeCustomGeometry p1, System.Collections.Generic.List<System.Drawing.Drawing2D.GraphicsPath> p2, object p3) { return default; }
 		public static dynamic CreateShapeTransform(DevExpress.Office.Drawing.ShapeProperties p0, System.Drawing.Rectangle p1, System.Drawing.Drawing2D.Matrix p2) { return default; }
-		public static dynamic CreateShapeTransform(DevExpress.Office.Drawing.Transform2D p0, System.Drawing.Rectangle p1, System.Drawing.Drawing2D.Matrix p2) { return default; }
 		public static System.Drawing.Drawing2D.Matrix CreateShapeTransform(DevExpress.Office.Drawing.Transform2D p0, System.Drawing.Rectangle p1, object p2) { return default; }
+		public static dynamic CreateShapeTransform(DevExpress.Office.Drawing.Transform2D p0, System.Drawing.Rectangle p1, System.Drawing.Drawing2D.Matrix p2) { return default; }
 		public static System.Drawing.Drawing2D.Matrix CreateSpecificTextTransform(System.Drawing.Drawing2D.Matrix p0, System.Drawing.Rectangle p1, float p2, bool p3, bool p4, bool p5) { return default; }
 		public static System.Drawing.Drawing2D.Matrix CreateSpecificTextTransform(System.Drawing.Drawing2D.Matrix p0, System.Drawing.Rectangle p1, object p2, bool p3, bool p4, bool p5) { return default; }
 		public static void Draw(DevExpress.SyvoRia.Model.ShapeLayoutInfo p0, System.Drawing.Graphics p1) { }
@@ -6919,22 +6978,22 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.ShapeStyle p0) { }
 		public virtual void EndUpdate() { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual dynamic EffectColor { get; set; }
+		public virtual DevExpress.Office.DrawingColor EffectColor { get; set; }
 		public virtual int EffectReferenceIdx { get; set; }
-		public virtual dynamic FillColor { get; set; }
+		public virtual DevExpress.Office.DrawingColor FillColor { get; set; }
 		public virtual int FillReferenceIdx { get; set; }
-		public virtual dynamic FontColor { get; set; }
+		public virtual DevExpress.Office.DrawingColor FontColor { get; set; }
 		public virtual dynamic FontReferenceIdx { get; set; }
 		public virtual dynamic Index { get; set; }
-		public virtual dynamic LineColor { get; set; }
+		public virtual DevExpress.Office.DrawingColor LineColor { get; set; }
 		public virtual int LineReferenceIdx { get; set; }
-	}
-	public partial class ShapesWordBreakProvider {
-		public ShapesWordBreakProvider() { }
 	}
 	public partial class SharedFormula : DevExpress.SyvoRia.Model.IChainPrecedent {
 		public SharedFormula() { }
 		public SharedFormula(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CellRange p1) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
 		public virtual dynamic Range { get; set; }
 	}
@@ -6955,26 +7014,19 @@ namespace DevExpress.SyvoRia.Model {
 		public SharedItemComparer() { }
 		public SharedItemComparer(bool p0, DevExpress.Office.SimpleCollection<DevExpress.SyvoRia.Model.IPivotCacheRecordValue> p1) { }
 	}
-	public partial class SharedObjectsSerializationCode {
-		public SharedObjectsSerializationCode() { }
-		public static dynamic VariantValueBoolean { get; set; }
-		public static dynamic VariantValueEmpty { get; set; }
-		public static dynamic VariantValueError { get; set; }
-		public static dynamic VariantValueInlineText { get; set; }
-		public static dynamic VariantValueNumeric { get; set; }
-		public static dynamic VariantValueSharedString { get; set; }
-	}
 	public partial class SharedStringIndex {
 		public SharedStringIndex() { }
 		public SharedStringIndex(object p0) { }
 		public SharedStringIndex(int p0) { }
-		public virtual dynamic ToInt() { return default; }
+		public virtual object ToInt() { return default; }
 	}
 	public partial class SharedStringTable {
 		public SharedStringTable() { }
+		public virtual DevExpress.SyvoRia.Model.ISharedStringItem this[dynamic p0] { get { return default; } set { } }
 		public virtual DevExpress.SyvoRia.Model.ISharedStringItem this[int p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.PlainTextStringItem p0) { }
 		public virtual void Add(DevExpress.SyvoRia.Model.FormattedStringItem p0) { }
+		public virtual DevExpress.SyvoRia.Model.SharedStringIndex RegisterString(string p0) { return default; }
 		public virtual int Count { get; set; }
 	}
 	public partial class Sheet {
@@ -6985,20 +7037,20 @@ namespace DevExpress.SyvoRia.Model {
 		void Disable();
 		DevExpress.SyvoRia.Model.CellRange GetShrinkedRange();
 		void SetAllowExpandCore(bool p0);
-		bool AllowExpand { get; set; }
+		dynamic AllowExpand { get; set; }
 		bool Enabled { get; }
 		dynamic FilterColumns { get; }
-		DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		dynamic Range { get; set; }
 	}
 	public partial class SheetDefinition {
 		public SheetDefinition() { }
 		public virtual DevExpress.SyvoRia.Model.SheetDefinition Clone() { return default; }
 		public virtual dynamic GetSheetStart(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual dynamic ExternalReferenceIndex { get; set; }
+		public virtual int ExternalReferenceIndex { get; set; }
 		public virtual bool Is3DReference { get; set; }
 		public virtual bool IsExternalReference { get; set; }
 		public virtual string SheetNameEnd { get; set; }
-		public virtual string SheetNameStart { get; set; }
+		public virtual dynamic SheetNameStart { get; set; }
 		public virtual bool ValidReference { get; set; }
 	}
 	public partial class SheetDefToOuterAreasReplaceMode {
@@ -7020,9 +7072,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic HeaderFooter { get; set; }
 		public virtual dynamic Margins { get; set; }
 		public virtual dynamic PrinterSettings { get; set; }
-		public virtual dynamic PrintSetup { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PrintSetupBase PrintSetup { get; set; }
 		public virtual dynamic Protection { get; set; }
-		public virtual dynamic TabColorIndex { get; set; }
+		public virtual int TabColorIndex { get; set; }
 	}
 	public partial class SheetProtectionOptionsBase {
 		public SheetProtectionOptionsBase() { }
@@ -7036,19 +7088,20 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.ProtectionCredentials Credentials { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool ObjectsLocked { get; set; }
-		public virtual bool SheetLocked { get; set; }
+		public virtual dynamic SheetLocked { get; set; }
 	}
 	public partial class SheetRemovedFormulaWalker {
 		public SheetRemovedFormulaWalker() { }
 	}
 	public enum SheetType {
 		ChartSheet,
-		RegularWorksheet,
 		Worksheet,
+		RegularWorksheet,
 		External,
 	}
 	public partial class SheetViewSelection {
 		public SheetViewSelection() { }
+		public static implicit operator DevExpress.SyvoRia.Model.SheetViewSelection(DevExpress.SyvoRia.Model.ChartsheetViewSelection p0) { return default; }
 		public virtual void AddSelectedDrawingIndex(object p0) { }
 		public virtual void ClearDrawingSelection() { }
 		public virtual bool ContainsPivotTableInActiveRange() { return default; }
@@ -7073,6 +7126,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class SheetVisibleState {
 		public SheetVisibleState() { }
+		public static implicit operator DevExpress.SyvoRia.Model.SheetVisibleState(DevExpress.SyvoRia.Model.SheetVisibleState p0) { return default; }
 		public static dynamic Hidden { get; set; }
 		public static dynamic Visible { get; set; }
 	}
@@ -7086,6 +7140,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Clear() { }
 		public virtual void CreateAndAddSetItemHistoryItem(int p0, DevExpress.SyvoRia.Model.Row p1) { }
 		public virtual DevExpress.SyvoRia.Model.Row CreateItem(int p0) { return default; }
+		public virtual void ForEach(System.Action<DevExpress.SyvoRia.Model.Row> p0) { }
 		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.Row> GetAllRows(int p0, int p1) { return default; }
 		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.Row> GetAllRowsWithFake(int p0, int p1, bool p2) { return default; }
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetAllVisibleRowsEnumerator(int p0, int p1, bool p2) { return default; }
@@ -7099,6 +7154,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetExistingVisibleRowsEnumerator(int p0, int p1, bool p2, System.Predicate<DevExpress.SyvoRia.Model.Row> p3) { return default; }
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetExistingVisibleRowsEnumerator(int p0, int p1, bool p2) { return default; }
 		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.Row> GetOrCreateAllRows(int p0, int p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.Row GetRow(int p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.Row GetRowForReading(int p0) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.Row> GetRowsForReading(int p0, int p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.Row GetRowWithoutHistory(int p0) { return default; }
@@ -7132,15 +7188,13 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic StartItem { get; set; }
 		public virtual dynamic StyleName { get; set; }
 	}
-	public partial class SlicerCacheCrossFilter {
-		public SlicerCacheCrossFilter() { }
-		public static DevExpress.SyvoRia.Model.SlicerCacheCrossFilter None { get; set; }
-		public static dynamic ShowItemsWithDataAtTop { get; set; }
-		public static DevExpress.SyvoRia.Model.SlicerCacheCrossFilter ShowItemsWithNoData { get; set; }
+	public enum SlicerCacheCrossFilter {
+		ShowItemsWithDataAtTop,
+		ShowItemsWithNoData,
+		None,
 	}
-	public partial class SlicerCacheSortOrder {
-		public SlicerCacheSortOrder() { }
-		public static dynamic Ascending { get; set; }
+	public enum SlicerCacheSortOrder {
+		Ascending,
 	}
 	public partial class SlicerNotifications {
 		public SlicerNotifications() { }
@@ -7168,9 +7222,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic DifferentialFormatIndex { get; set; }
 		public virtual dynamic Type { get; set; }
 	}
-	public partial class SortBy {
-		public SortBy() { }
-		public static dynamic Value { get; set; }
+	public enum SortBy {
+		Value,
 	}
 	public partial class SortCondition {
 		public SortCondition() { }
@@ -7180,15 +7233,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool Descending { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual dynamic Sheet { get; set; }
-		public virtual dynamic SortReference { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange SortReference { get; set; }
 	}
 	public partial class SortConditionInfo {
 		public SortConditionInfo() { }
 		public virtual string CustomList { get; set; }
 		public virtual bool Descending { get; set; }
 		public virtual int IconId { get; set; }
-		public virtual dynamic IconSet { get; set; }
-		public virtual dynamic SortBy { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IconSetType IconSet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SortBy SortBy { get; set; }
 	}
 	public partial class SortState {
 		public SortState() { }
@@ -7199,8 +7252,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetSortRangeCore(DevExpress.SyvoRia.Model.CellRange p0) { }
 		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
-		public virtual dynamic SortConditions { get; set; }
-		public virtual dynamic SortRange { get; set; }
+		public virtual object SortConditions { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange SortRange { get; set; }
 	}
 	public partial class SourceHyperlinkProcessorForRangeCopyOperation {
 		public SourceHyperlinkProcessorForRangeCopyOperation() { }
@@ -7230,7 +7283,7 @@ namespace DevExpress.SyvoRia.Model {
 		public SourceTargetRangesForCopy(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.CellRange p1) { }
 		public SourceTargetRangesForCopy(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
 		protected virtual DevExpress.SyvoRia.Model.SourceTargetRangeForCopyCalculator GetCalculator(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
-		public virtual dynamic First { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CopyOperation.RangeCopyInfo First { get; set; }
 	}
 	public partial class SparklineGroup {
 		public SparklineGroup() { }
@@ -7259,7 +7312,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ShowLowest { get; set; }
 		public virtual dynamic ShowMarkers { get; set; }
 		public virtual dynamic ShowNegative { get; set; }
-		public virtual dynamic Sparklines { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SparklineCollection Sparklines { get; set; }
 		public virtual DevExpress.SyvoRia.Internal.SparklineGroupType Type { get; set; }
 		public virtual bool UseDateAxis { get; set; }
 	}
@@ -7304,19 +7357,16 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression NewExpression { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression OldExpression { get; set; }
 	}
-	public partial class StringExtensions {
-		public StringExtensions() { }
-		public static int CompareInvariantCulture(object p0, object p1) { return default; }
-		public static int CompareInvariantCultureIgnoreCase(object p0, string p1) { return default; }
-		public static int CompareInvariantCultureIgnoreCase(string p0, string p1) { return default; }
-		public static int CompareInvariantCultureIgnoreCase(string p0, object p1) { return default; }
-		public static dynamic ComparerInvariantCultureIgnoreCase { get; set; }
-	}
 	public partial class StyleMatrixElementType {
 		public StyleMatrixElementType() { }
 		public static DevExpress.SyvoRia.Model.StyleMatrixElementType Intense { get; set; }
 		public static DevExpress.SyvoRia.Model.StyleMatrixElementType None { get; set; }
 		public static DevExpress.SyvoRia.Model.StyleMatrixElementType Subtle { get; set; }
+	}
+	public partial class StyleSheet {
+		public StyleSheet() { }
+		public virtual dynamic CellStyles { get; set; }
+		public virtual int DefaultCellFormatIndex { get; set; }
 	}
 	public partial class SubscriptSuperscriptOffsetCalculator {
 		public SubscriptSuperscriptOffsetCalculator() { }
@@ -7329,22 +7379,25 @@ namespace DevExpress.SyvoRia.Model {
 		public Table(DevExpress.SyvoRia.Model.Worksheet p0, string p1, string p2, DevExpress.SyvoRia.Model.CellRange p3, bool p4) { }
 		public virtual event System.EventHandler HasHeadersRowChanged;
 		public virtual event System.EventHandler HasTotalsRowChanged;
-		public virtual void AddColumn(object p0) { }
+		public virtual void AddColumn(DevExpress.Office.Commands.ErrorHandler p0) { }
+		public virtual void AddColumn(DevExpress.SyvoRia.Model.IErrorHandler p0) { }
 		public virtual void AddRows(int p0, object p1) { }
 		public virtual void AssignApplyFlagsIndex(int p0) { }
 		public virtual void AssignTableInfoIndex(int p0) { }
 		public virtual void ChangeHeaders(bool p0, bool p1, bool p2, object p3) { }
 		public virtual dynamic GetBatchUpdateChangeActions() { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRange GetDataRange() { return default; }
+		public virtual dynamic GetDataRange() { return default; }
 		public virtual void InsertColumnCore(DevExpress.SyvoRia.Model.TableColumn p0, int p1) { }
-		public virtual void InsertColumns(object p0, int p1, object p2) { }
-		public virtual void InsertRows(object p0, int p1, object p2) { }
+		public virtual void InsertColumns(object p0, int p1, DevExpress.Office.Commands.ErrorHandler p2) { }
+		public virtual void InsertColumns(dynamic p0, int p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { }
 		public virtual void InsertRows(int p0, int p1, object p2) { }
+		public virtual void InsertRows(object p0, int p1, object p2) { }
 		public virtual void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0) { }
 		public virtual void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { }
-		public virtual void RemoveColumns(object p0, int p1, object p2) { }
-		public virtual void RemoveRows(object p0, int p1, object p2) { }
+		public virtual void RemoveColumns(object p0, int p1, DevExpress.Office.Commands.ErrorHandler p2) { }
+		public virtual void RemoveColumns(dynamic p0, int p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { }
 		public virtual void RemoveRows(int p0, int p1, object p2) { }
+		public virtual void RemoveRows(object p0, int p1, DevExpress.Office.Commands.ErrorHandler p2) { }
 		public virtual bool ReplaceInfo(DevExpress.SyvoRia.Model.TableApplyFlagsIndexAccessor p0, DevExpress.SyvoRia.Model.TableCellStyleApplyFlagsInfo p1, object p2) { return default; }
 		public virtual void SetHasTotalsRow(bool p0) { }
 		public virtual void SetHasTotalsRowCore(bool p0) { }
@@ -7368,7 +7421,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Name { get; set; }
 		public virtual string OriginalName { get; set; }
 		public virtual int QueryTableContentId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		public virtual dynamic Range { get; set; }
 		public virtual bool ShowAutoFilterButton { get; set; }
 		public virtual bool ShowColumnStripes { get; set; }
 		public virtual bool ShowFirstColumn { get; set; }
@@ -7385,6 +7438,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class TableBatchUpdateHelper {
 		public TableBatchUpdateHelper() { }
+		public static implicit operator DevExpress.SyvoRia.Model.TableBatchUpdateHelper(DevExpress.SyvoRia.Model.TableBatchUpdateHelper p0) { return default; }
 	}
 	public partial class TableCellStyleApplyFlagsInfo {
 		public TableCellStyleApplyFlagsInfo() { }
@@ -7400,8 +7454,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class TableColumn {
 		public TableColumn() { }
-		public TableColumn(DevExpress.SyvoRia.Model.Table p0, string p1) { }
 		public TableColumn(DevExpress.SyvoRia.Model.Table p0) { }
+		public TableColumn(DevExpress.SyvoRia.Model.Table p0, string p1) { }
 		public virtual void AssignApplyFlagsIndex(int p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetColumnRangeWithoutHeadersAndTotalsRows() { return default; }
 		public virtual DevExpress.SyvoRia.Model.DifferentialFormat GetDifferentialFormat(int p0) { return default; }
@@ -7421,7 +7475,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Id { get; set; }
 		public virtual string Name { get; set; }
 		public virtual int QueryTableFieldId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Table Table { get; set; }
+		public virtual dynamic Table { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ITableColumnInfoElementFormat TotalsRow { get; set; }
 		public virtual object TotalsRowFormulaProvider { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TotalsRowFunctionType TotalsRowFunction { get; set; }
@@ -7474,8 +7528,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ShowRowStripes { get; set; }
 		public virtual string StyleName { get; set; }
 	}
-	public partial class TableRowEnum {
-		public TableRowEnum() { }
+	public enum TableRowEnum {
 	}
 	public partial class TableSavedDescriptionsBeforeOperationHistoryItem {
 		public TableSavedDescriptionsBeforeOperationHistoryItem() { }
@@ -7507,16 +7560,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual bool HasDefaultTableStyleName { get; set; }
 	}
-	public partial class TableStyleElement {
-		public TableStyleElement() { }
-		public static int FirstRowStripe { get; set; }
-		public static int FirstTotalCell { get; set; }
-		public static int HeaderRow { get; set; }
-		public static int LastTotalCell { get; set; }
-		public static int SecondColumnStripe { get; set; }
-		public static int TotalRow { get; set; }
-		public static int WholeTable { get; set; }
-	}
 	public enum TableStyleElementIndexTableType {
 		Table,
 		Pivot,
@@ -7531,23 +7574,23 @@ namespace DevExpress.SyvoRia.Model {
 	public enum TableStyleElementType {
 		GrandTotalRow,
 		GrandTotalColumn,
-		SecondRowSubheading,
-		FirstRowSubheading,
-		ThirdColumnSubheading,
-		SecondColumnSubheading,
-		BlankRow,
 		ThirdRowSubheading,
-		ThirdSubtotalRow,
+		SecondRowSubheading,
+		ThirdColumnSubheading,
+		FirstRowSubheading,
+		FirstColumnSubheading,
 		SecondSubtotalRow,
 		FirstSubtotalRow,
 		ThirdSubtotalColumn,
-		SecondSubtotalColumn,
 		FirstSubtotalColumn,
-		FirstColumnSubheading,
+		SecondSubtotalColumn,
 		FirstPageFieldValues,
 		FirstPageFieldLabels,
-		FirstColumnStripe,
 		SecondColumnStripe,
+		FirstColumnStripe,
+		BlankRow,
+		SecondColumnSubheading,
+		ThirdSubtotalRow,
 	}
 	public partial class TableStyleFormatBordersOutlineInfo {
 		public TableStyleFormatBordersOutlineInfo() { }
@@ -7583,23 +7626,23 @@ namespace DevExpress.SyvoRia.Model {
 		public TextFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition Condition { get; set; }
-		public virtual dynamic Sheet { get; set; }
+		public virtual object Sheet { get; set; }
 		public virtual string Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression ValueExpression { get; set; }
 	}
 	public partial class TextNumberFormat {
 		public TextNumberFormat() { }
-		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0) { }
 		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0, object p1) { }
+		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0) { }
 	}
 	public partial class TextProperties {
 		public TextProperties() { }
 		public TextProperties(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.TextProperties p0) { }
-		public virtual dynamic BodyProperties { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.Office.Drawing.DrawingTextBodyProperties BodyProperties { get; set; }
+		public virtual dynamic DocumentModel { get; set; }
 		public virtual dynamic ListStyles { get; set; }
-		public virtual DevExpress.Office.DrawingTextParagraphCollection Paragraphs { get; set; }
+		public virtual dynamic Paragraphs { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ModelShape Parent { get; set; }
 	}
 	public partial class TextRectanglePathInfo {
@@ -7614,8 +7657,10 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class TextSequence : DevExpress.SyvoRia.Model.ISequence {
 		public TextSequence() { }
 		public TextSequence(bool p0, string p1, int p2) { }
-		public virtual void AddValue(double p0) { }
+		public virtual void AddValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual dynamic Root { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SequenceType Type { get; set; }
 	}
 	public partial class TextSequenceWithZeros : DevExpress.SyvoRia.Model.TextSequence {
 		public TextSequenceWithZeros() { }
@@ -7626,10 +7671,6 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public enum TextUnderlineType {
 		None,
-	}
-	public partial class TextUtils {
-		public TextUtils() { }
-		public static void DrawString(System.Drawing.Graphics p0, string p1, System.Drawing.Font p2, System.Drawing.Color p3, System.Drawing.Rectangle p4, System.Drawing.Rectangle p5, System.Drawing.StringFormat p6, object p7, object p8) { }
 	}
 	public partial class TileLayoutCalculator<T> {
 		public TileLayoutCalculator() { }
@@ -7646,11 +7687,10 @@ namespace DevExpress.SyvoRia.Model {
 		public TimePeriodFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod p2) { }
 		public virtual dynamic TimePeriod { get; set; }
 	}
-	public partial class Top10FilterType {
-		public Top10FilterType() { }
-		public static DevExpress.SyvoRia.Model.Top10FilterType Count { get; set; }
-		public static dynamic Number { get; set; }
-		public static dynamic Percent { get; set; }
+	public enum Top10FilterType {
+		Count,
+		Percent,
+		Number,
 	}
 	public enum TotalsRowFunctionType {
 		Count,
@@ -7677,40 +7717,40 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class UndoableCollectionAddEventArgs<T> {
 		public UndoableCollectionAddEventArgs() { }
-		public virtual DevExpress.SyvoRia.Model.PivotField Item { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheCalculatedItem Item { get; set; }
 	}
-	public partial class UndoableCollectionAddHistoryItem<T> {
+	public partial class UndoableCollectionAddHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableCollectionAddHistoryItem() { }
-		public UndoableCollectionAddHistoryItem(object p0, object p1, object p2) { }
+		public UndoableCollectionAddHistoryItem(dynamic p0, object p1, object p2) { }
 	}
 	public partial class UndoableCollectionAddRangeEventArgs<T> {
 		public UndoableCollectionAddRangeEventArgs() { }
-		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.PivotField> Collection { get; set; }
+		public virtual dynamic Collection { get; set; }
 	}
-	public partial class UndoableCollectionClearHistoryItem<T> {
+	public partial class UndoableCollectionClearHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableCollectionClearHistoryItem() { }
-		public UndoableCollectionClearHistoryItem(object p0, object p1) { }
+		public UndoableCollectionClearHistoryItem(dynamic p0, object p1) { }
 	}
 	public partial class UndoableCollectionInsertEventArgs<T> {
 		public UndoableCollectionInsertEventArgs() { }
-		public virtual int Index { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotField Item { get; set; }
+		public virtual dynamic Index { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCacheCalculatedItem Item { get; set; }
 	}
-	public partial class UndoableCollectionInsertHistoryItem<T> {
+	public partial class UndoableCollectionInsertHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableCollectionInsertHistoryItem() { }
-		public UndoableCollectionInsertHistoryItem(object p0, object p1, int p2, object p3) { }
+		public UndoableCollectionInsertHistoryItem(dynamic p0, object p1, int p2, object p3) { }
 	}
-	public partial class UndoableCollectionMoveHistoryItem<T> {
+	public partial class UndoableCollectionMoveHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableCollectionMoveHistoryItem() { }
-		public UndoableCollectionMoveHistoryItem(object p0, object p1, int p2, int p3) { }
+		public UndoableCollectionMoveHistoryItem(dynamic p0, object p1, int p2, int p3) { }
 	}
-	public partial class UndoableCollectionRemoveAtHistoryItem<T> {
+	public partial class UndoableCollectionRemoveAtHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableCollectionRemoveAtHistoryItem() { }
-		public UndoableCollectionRemoveAtHistoryItem(object p0, object p1, int p2) { }
+		public UndoableCollectionRemoveAtHistoryItem(dynamic p0, object p1, int p2) { }
 	}
-	public partial class UndoableCollectionSetItemHistoryItem<T> {
+	public partial class UndoableCollectionSetItemHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableCollectionSetItemHistoryItem() { }
-		public UndoableCollectionSetItemHistoryItem(object p0, object p1, int p2, object p3) { }
+		public UndoableCollectionSetItemHistoryItem(dynamic p0, object p1, int p2, object p3) { }
 	}
 	public partial class UndoableIndexBasedObject<T1, T2> {
 		public UndoableIndexBasedObject() { }
@@ -7720,22 +7760,32 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void CopyFrom(object p0) { }
 		public virtual void EndUpdate() { }
 		public virtual DevExpress.SyvoRia.Model.DocumentModelChangeActions GetBatchUpdateChangeActions() { return default; }
-		protected virtual DevExpress.Office.UniqueItemsCache<DevExpress.SyvoRia.Model.ModelShapeInfo> GetCache(DevExpress.Office.IDocumentModel p0) { return default; }
+		protected virtual DevExpress.Office.UniqueItemsCache<DevExpress.SyvoRia.Model.FloatingObjectCommonInfo> GetCache(DevExpress.Office.IDocumentModel p0) { return default; }
+		public virtual float GetRotationAngleInDegrees() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetPropertyValue(System.Func<DevExpress.SyvoRia.Model.HFPictureInfo, float, DevExpress.SyvoRia.Model.DocumentModelChangeActions> p0, float p1) { }
 		public virtual void SetPropertyValue(System.Func<DevExpress.SyvoRia.Model.HFPictureInfo, bool, DevExpress.SyvoRia.Model.DocumentModelChangeActions> p0, bool p1) { }
 		public virtual void SetPropertyValue(System.Func<DevExpress.SyvoRia.Model.ModelShapeInfo, bool, DevExpress.SyvoRia.Model.DocumentModelChangeActions> p0, bool p1) { }
 		public virtual void SetPropertyValue(System.Func<DevExpress.SyvoRia.Model.ModelShapeInfo, string, DevExpress.SyvoRia.Model.DocumentModelChangeActions> p0, string p1) { }
 		public virtual dynamic ActualBorder { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
 		public virtual dynamic Border { get; set; }
+		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
 		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
 		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
 		public virtual dynamic GeometryCalculator { get; set; }
+		public virtual float Height { get; set; }
 		public virtual dynamic HistoryHelper { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual dynamic Info { get; set; }
 		public virtual bool IsUpdateLocked { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; set; }
 		public virtual dynamic ShapesPresetGeometry { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
+		public virtual float Width { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class UndoableNamedItemCollection<T> {
 		public UndoableNamedItemCollection() { }
@@ -7791,88 +7841,23 @@ namespace DevExpress.SyvoRia.Model {
 		public VariantArray() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public static DevExpress.SyvoRia.Model.VariantArray Create(int p0, int p1) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantArray Create(object p0, object p1) { return default; }
-		public virtual void SetValue(int p0, int p1, object p2) { }
+		public static DevExpress.SyvoRia.Model.VariantArray Create(dynamic p0, long p1) { return default; }
+		public virtual dynamic GetValue(int p0, int p1) { return default; }
+		public virtual void SetValue(int p0, int p1, dynamic p2) { }
 		public virtual void SetValue(int p0, int p1, string p2) { }
 		public virtual void SetValue(int p0, int p1, DevExpress.SyvoRia.Model.VariantValue p2) { }
 		public virtual void SetValue(int p0, int p1, int p2) { }
 		public virtual void SetValues(System.Collections.Generic.List<DevExpress.SyvoRia.Model.VariantValue> p0, int p1, int p2) { }
 		public virtual dynamic Count { get; set; }
-		public virtual int Height { get; set; }
+		public virtual long Height { get; set; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.VariantValue> Values { get; set; }
-		public virtual int Width { get; set; }
+		public virtual dynamic Width { get; set; }
 	}
-	public partial class VariantValue {
-		public VariantValue() { }
-		public VariantValue(double p0) { }
-		public VariantValue(object p0) { }
-		public static implicit operator DevExpress.SyvoRia.Model.VariantValue(double p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.VariantValue(string p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.VariantValue(bool p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.VariantValue(int p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Model.VariantValue(float p0) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue ConvertStringToDoubleCore(string p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1, bool p2) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue Create(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue Create(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+	public partial struct VariantValue {
 		public static DevExpress.SyvoRia.Model.VariantValue FromArray(DevExpress.SyvoRia.Model.RangeVariantArray p0) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue FromArray(DevExpress.SyvoRia.Model.VariantArray p0) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue FromArray(DevExpress.SyvoRia.TransposedVariantArray p0) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantValue FromArray(DevExpress.SyvoRia.Model.IVariantArray p0) { return default; }
 		public static DevExpress.SyvoRia.Model.VariantValue FromSharedString(object p0) { return default; }
-		public virtual dynamic GetTextValue(object p0) { return default; }
-		public virtual string GetTextValue(DevExpress.SyvoRia.Model.SharedStringTable p0) { return default; }
-		public virtual void SetDateTime(System.DateTime p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
-		public virtual void SetSharedString(object p0, DevExpress.SyvoRia.Model.SharedStringIndex p1) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToBoolean(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual dynamic ToBoolean(object p0) { return default; }
-		public virtual System.DateTime ToDateTime(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumeric(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumeric(DevExpress.SyvoRia.Model.WorkbookDataContext p0, bool p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumeric(object p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToText(object p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToText(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual dynamic ToText(DevExpress.SyvoRia.Model.NumberFormatContext p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.IVariantArray ArrayValue { get; set; }
-		public static dynamic BaseDate { get; set; }
-		public static System.DateTime BaseDate1904 { get; set; }
-		public virtual dynamic BooleanValue { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRangeValue { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue Empty { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorDivisionByZero { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorGettingData { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorInvalidValueInFunction { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorName { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorNumber { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorReference { get; set; }
-		public virtual dynamic ErrorValue { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue ErrorValueNotAvailable { get; set; }
-		public static object FalseConstant { get; set; }
-		public virtual string InlineTextValue { get; set; }
-		public virtual bool IsArray { get; set; }
-		public virtual bool IsBoolean { get; set; }
-		public virtual bool IsCellRange { get; set; }
-		public virtual bool IsEmpty { get; set; }
-		public virtual bool IsError { get; set; }
-		public virtual bool IsInlineText { get; set; }
-		public virtual bool IsNumeric { get; set; }
-		public virtual bool IsSharedString { get; set; }
-		public virtual bool IsText { get; set; }
-		public static DevExpress.SyvoRia.Model.VariantValue Missing { get; set; }
-		public virtual dynamic NumericValue { get; set; }
-		public virtual dynamic SharedStringIndexValue { get; set; }
-		public static object TrueConstant { get; set; }
-		public virtual dynamic Type { get; set; }
-	}
-	public enum VariantValueType {
-		None,
-		Error,
-		Boolean,
-		InlineText,
-		SharedString,
-		Numeric,
-		CellRange,
-		Empty,
-		Missing,
+		public void SetSharedString(object p0, object p1) { }
+		public dynamic SharedStringIndexValue { get; set; }
 	}
 	public partial class View3DOptions {
 		public View3DOptions() { }
@@ -7894,16 +7879,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetFrom(int p0, object p1, object p2, object p3, object p4) { }
 		public virtual void SetTo(int p0, object p1, object p2, object p3, object p4) { }
 		public virtual dynamic AnchorData { get; set; }
-		public virtual dynamic From { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
 		public virtual int Height { get; set; }
 		public virtual bool LockAspectRatio { get; set; }
 		public virtual bool MoveWithCells { get; set; }
 		public virtual bool SizeWithCells { get; set; }
-		public virtual dynamic To { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
 		public virtual int Width { get; set; }
 	}
-	public partial class VmlCheckedState {
-		public VmlCheckedState() { }
+	public enum VmlCheckedState {
 	}
 	public enum VmlDashStyle {
 		Solid,
@@ -7918,21 +7902,11 @@ namespace DevExpress.SyvoRia.Model {
 		LongDashDotDot,
 		ShortDashDotDot,
 	}
-	public partial class VmlDrawingImportHelper {
-		public VmlDrawingImportHelper() { }
-		public static void SetupDrawingFill(DevExpress.Office.Drawing.ShapeProperties p0, object p1, object p2) { }
-		public static void SetupOutlineProperties(DevExpress.Office.Drawing.ShapeProperties p0, object p1, object p2, object p3, bool p4) { }
+	public enum VmlDrawingType {
+		Rectangle,
+		RoundRectangle,
 	}
-	public partial class VmlDrawingType {
-		public VmlDrawingType() { }
-		public static DevExpress.SyvoRia.Model.VmlDrawingType Rectangle { get; set; }
-		public static DevExpress.SyvoRia.Model.VmlDrawingType RoundRectangle { get; set; }
-	}
-	public partial class VmlDropStyle {
-		public VmlDropStyle() { }
-	}
-	public enum VmlExtensionHandlingBehavior {
-		Edit,
+	public enum VmlDropStyle {
 	}
 	public enum VmlFillType {
 		Solid,
@@ -8019,13 +7993,13 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic CreateCommentShapeType(DevExpress.SyvoRia.Model.DocumentModel p0) { return default; }
 		public virtual int?[] AdjustValues { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlBlackAndWhiteMode BlackAndWhiteMode { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlCoordUnit CoordOrigin { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlCoordUnit CoordSize { get; set; }
+		public virtual DevExpress.Office.Drawing.VmlCoordUnit CoordOrigin { get; set; }
+		public virtual DevExpress.Office.Drawing.VmlCoordUnit CoordSize { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlShapeFillProperties Fill { get; set; }
 		public virtual System.Drawing.Color FillColor { get; set; }
 		public virtual bool? Filled { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlSingleFormulasCollection Formulas { get; set; }
-		public virtual dynamic Id { get; set; }
+		public virtual string Id { get; set; }
 		public virtual string Path { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlShadowEffect ShadowEffect { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlShapePath ShapePath { get; set; }
@@ -8052,7 +8026,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Style { get; set; }
 		public virtual string Text { get; set; }
 		public virtual DevExpress.Export.Xl.XlHorizontalAlignment TextAlign { get; set; }
-		public virtual DevExpress.Export.Xl.XlReadingOrder TextDirection { get; set; }
+		public virtual dynamic TextDirection { get; set; }
 		public virtual dynamic TextStyle { get; set; }
 	}
 	public partial class Workbook {
@@ -8062,30 +8036,20 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic UnitConverter { get; set; }
 	}
 	public partial class WorkbookDataContext {
-		public WorkbookDataContext() { }
-		public virtual bool ContainsSheetDefinition(DevExpress.SyvoRia.Model.SheetDefinition p0) { return default; }
+		public virtual bool ContainsSheetDefinition(object p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue DereferenceValue(DevExpress.SyvoRia.Model.VariantValue p0, bool p1) { return default; }
 		public virtual dynamic DereferenceWithoutCrossing(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue FromDateTime(System.DateTime p0) { return default; }
-		public static System.DateTime FromDateTimeSerial(double p0, object p1) { return default; }
-		public virtual System.DateTime FromDateTimeSerial(object p0) { return default; }
 		public virtual dynamic FromDateTimeSerialForDayOfWeek(int p0) { return default; }
 		public virtual dynamic GetDecimalSymbol() { return default; }
-		public virtual DevExpress.SyvoRia.Model.DefinedNameBase GetDefinedName(object p0, DevExpress.SyvoRia.Model.SheetDefinition p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.DefinedNameBase GetDefinedName(string p0) { return default; }
+		public virtual dynamic GetDefinedName(string p0) { return default; }
+		public virtual dynamic GetDefinedName(object p0, object p1) { return default; }
 		public virtual dynamic GetListSeparator() { return default; }
 		public virtual int GetNumberFormatIndexSafe(string p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.SheetDefinition GetSheetDefinition(object p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.SheetDefinition GetSheetDefinition(int p0) { return default; }
-		public static bool IsErrorDateTimeSerial(double p0, DevExpress.SyvoRia.Model.DateSystem p1) { return default; }
-		public static bool IsErrorDateTimeSerial(object p0, object p1) { return default; }
-		public static bool IsErrorNumberFormatDateTimeSerial(double p0, object p1) { return default; }
+		public virtual dynamic GetSheetDefinition(object p0) { return default; }
+		public virtual dynamic GetSheetDefinition(int p0) { return default; }
 		public static bool IsIdent(string p0) { return default; }
 		public static bool IsValidIdentifier(string p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.ParsedExpression ParseExpression(string p0, object p1, bool p2) { return default; }
-		public virtual dynamic ParseNumberFormat(string p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormat ParseNumberFormatLocal(string p0) { return default; }
-		public virtual void PopCulture() { }
+		public virtual dynamic ParseExpression(string p0, object p1, bool p2) { return default; }
 		public virtual void PopCurrentCell() { }
 		public virtual void PopCurrentRCLetters() { }
 		public virtual void PopCurrentWorkbook() { }
@@ -8094,50 +8058,37 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void PopRelativeToCurrentCell() { }
 		public virtual void PopSharedFormulaProcessing() { }
 		public virtual void PopUseR1C1() { }
-		public virtual void PushCulture(System.Globalization.CultureInfo p0) { }
 		public virtual void PushCurrentCell(int p0, int p1) { }
 		public virtual void PushCurrentCell(object p0) { }
-		public virtual void PushCurrentCell(DevExpress.SyvoRia.Model.CellPosition p0) { }
-		public virtual void PushCurrentCell(DevExpress.SyvoRia.Model.ICell p0) { }
 		public virtual void PushCurrentRCLetters(string p0) { }
 		public virtual void PushCurrentWorkbook(object p0) { }
-		public virtual void PushCurrentWorkbook(DevExpress.SyvoRia.Model.IModelWorkbook p0) { }
-		public virtual void PushCurrentWorksheet(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public virtual void PushCurrentWorksheet(object p0) { }
-		public virtual void PushCurrentWorksheet(DevExpress.SyvoRia.Model.IWorksheet p0) { }
-		public virtual void PushDefinedNameProcessing(DevExpress.SyvoRia.Model.DefinedName p0) { }
+		public virtual void PushDefinedNameProcessing(object p0) { }
 		public virtual void PushRelativeToCurrentCell(bool p0) { }
 		public virtual void PushSharedFormulaProcessing(bool p0) { }
-		public virtual void PushUseR1C1(object p0) { }
 		public virtual void PushUseR1C1(bool p0) { }
-		public virtual int RegisterSheetDefinition(DevExpress.SyvoRia.Model.SheetDefinition p0) { return default; }
-		public virtual string SerialNumberToString(object p0) { return default; }
-		public static double ToDateTimeSerialDouble(System.DateTime p0, DevExpress.SyvoRia.Model.DateSystem p1) { return default; }
+		public virtual void PushUseR1C1(object p0) { }
+		public virtual int RegisterSheetDefinition(object p0) { return default; }
+		public virtual string SerialNumberToString(double p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumericWithoutCrossing(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumericWithoutCrossingCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.FormattedVariantValue TryConvertStringToDateTimeValue(string p0, bool p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.FormattedVariantValue TryConvertStringToDateTimeValue(object p0, bool p1) { return default; }
+		public virtual dynamic TryConvertStringToDateTimeValue(string p0, bool p1) { return default; }
 		public virtual bool ArrayFormulaProcessing { get; set; }
 		public virtual dynamic ComplexNumberParser { get; set; }
-		public virtual System.Globalization.CultureInfo Culture { get; set; }
 		public virtual dynamic CurrentCell { get; set; }
 		public virtual int CurrentColumnIndex { get; set; }
 		public virtual int CurrentFieldIndex { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCache CurrentPivotCache { get; set; }
+		public virtual dynamic CurrentPivotCache { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCellCalculationContext CurrentPivotCellCalculationContext { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTable CurrentPivotTable { get; set; }
+		public virtual dynamic CurrentPivotTable { get; set; }
 		public virtual int CurrentRowIndex { get; set; }
 		public virtual dynamic CurrentWorkbook { get; set; }
 		public virtual dynamic CurrentWorksheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DateSystem DateSystem { get; set; }
 		public virtual bool ImportExportMode { get; set; }
-		public virtual dynamic NumberFormatLocalizer { get; set; }
 		public virtual dynamic RPNContext { get; set; }
-		public virtual dynamic StringTable { get; set; }
-		public virtual bool SuppressSameNumberFormatChecks { get; set; }
 		public virtual dynamic TableSavedDescriptions { get; set; }
 		public virtual bool TransitionFormulaEvaluation { get; set; }
-		public virtual bool UseR1C1ReferenceStyle { get; set; }
+		public virtual dynamic UseR1C1ReferenceStyle { get; set; }
 		public virtual dynamic Workbook { get; set; }
 	}
 	public partial class WorkbookFormulaWalker {
@@ -8158,21 +8109,32 @@ namespace DevExpress.SyvoRia.Model {
 		public Worksheet() { }
 		public Worksheet(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public Worksheet(object p0, string p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.Worksheet(DevExpress.SyvoRia.Model.Worksheet p0) { return default; }
 		public virtual dynamic this[DevExpress.SyvoRia.Model.CellPosition p0] { get { return default; } set { } }
 		public virtual DevExpress.SyvoRia.Model.ICell this[int p0, int p1] { get { return default; } set { } }
+		public virtual void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
+		public virtual void ChangeVisibleStateCore(object p0) { }
+		public virtual void CheckValidName(string p0) { }
+		public virtual void CheckValidNameCore(string p0, DevExpress.SyvoRia.Services.IChartsheetNameCreationService p1) { }
 		public virtual void ClearAll(object p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
 		public virtual void ClearAll(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
 		public virtual void ClearAutoFilter(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
 		public static void ClearAutoFilter(object p0) { }
 		public static void ClearConditionalFormattingsFromRangeCore(object p0, object p1) { }
 		public virtual void ClearContents(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
+		public virtual void ClearDrawingObjectsCollection() { }
 		public virtual void CreateArray(string p0, DevExpress.SyvoRia.Model.CellRange p1) { }
 		public virtual DevExpress.SyvoRia.Model.ICell CreateCellCore(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, DevExpress.SyvoRia.Model.ParsedExpression p1) { return default; }
+		public virtual void DeleteFloatingObject(object p0) { }
+		public virtual dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ICell GetCellForFormatting(object p0, object p1) { return default; }
+		public virtual dynamic GetDrawingObject(int p0) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> GetFilteredRanges(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual System.Drawing.Color GetTabColor() { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetUsedRange() { return default; }
 		public virtual dynamic GetUsedRange(bool p0, bool p1) { return default; }
+		public virtual int GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0) { return default; }
 		public virtual bool HasMergedCells(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual void InsertChart(DevExpress.SyvoRia.Model.Chart p0) { }
 		public virtual void InsertRange(DevExpress.SyvoRia.Model.CellRangeBase p0, object p1, object p2, bool p3, DevExpress.SyvoRia.Model.IErrorHandler p4) { }
@@ -8182,15 +8144,26 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsRowVisible(int p0) { return default; }
 		public static System.Drawing.SizeF NormalizePictureSize(object p0) { return default; }
 		public virtual void OnCellValueChanged(DevExpress.SyvoRia.Model.ICell p0) { }
+		public virtual void Protect(string p0) { }
 		public virtual void RemoveArrayFormulasAndValuesFrom(DevExpress.SyvoRia.Model.CellRange p0) { }
 		public virtual void RemoveDrawing(DevExpress.SyvoRia.Model.Chart p0) { }
 		public virtual void RemoveRows(int p0, int p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { }
 		public virtual void RemoveTable(DevExpress.SyvoRia.Model.Table p0) { }
+		public virtual void Rename(string p0) { }
+		public virtual void RenameCore(string p0) { }
 		public virtual void ResetFilteredRanges() { }
-		public virtual DevExpress.SyvoRia.Model.ICell TryGetCell(int p0, int p1) { return default; }
+		public virtual void SetNameCore(string p0) { }
+		public virtual void SetNameCore(object p0) { }
+		public virtual void SetProperties(DevExpress.SyvoRia.Model.ChartsheetProperties p0) { }
+		public virtual void SetSheetViewSelection(DevExpress.SyvoRia.Model.ChartsheetViewSelection p0) { }
+		public virtual void SetTabColor(System.Drawing.Color p0) { }
+		public virtual void SetVisibleStateAndValidateActiveSheet(DevExpress.SyvoRia.Model.SheetVisibleState p0) { }
 		public static DevExpress.SyvoRia.Model.ICell TryGetCell(object p0, object p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.ICell TryGetCell(int p0, int p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.Table TryGetTable(object p0) { return default; }
 		public virtual void UnhideRows(object p0, object p1) { }
+		public virtual dynamic UnProtect(string p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ISheetVisitor p0) { }
 		public virtual DevExpress.SyvoRia.Model.IAccumulatedOffset AccumulatedOffset { get; set; }
 		public virtual dynamic ActiveView { get; set; }
 		public virtual dynamic ArrayFormulaRanges { get; set; }
@@ -8200,16 +8173,18 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Columns { get; set; }
 		public virtual dynamic Comments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingCollection ConditionalFormattings { get; set; }
-		public virtual DevExpress.SyvoRia.Internal.CustomCellInplaceEditorCollection CustomCellInplaceEditors { get; set; }
+		public virtual DevExpress.SyvoRia.API.Internal.CustomCellInplaceEditorCollection CustomCellInplaceEditors { get; set; }
 		public virtual DevExpress.SyvoRia.Model.WorkbookDataContext DataContext { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataValidationCollection DataValidations { get; set; }
 		public virtual dynamic DefinedNames { get; set; }
+		public virtual dynamic DocumentModel { get; set; }
 		public virtual dynamic DrawingObjects { get; set; }
 		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
 		public virtual dynamic HeaderFooter { get; set; }
-		public virtual dynamic Hyperlinks { get; set; }
-		public virtual dynamic IgnoredErrors { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelHyperlinkCollection Hyperlinks { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.IgnoredErrorCollection IgnoredErrors { get; set; }
 		public virtual bool IsProtected { get; set; }
+		public virtual bool IsSelected { get; set; }
 		public virtual dynamic Margins { get; set; }
 		public virtual int MaxColumnCount { get; set; }
 		public virtual int MaxRowCount { get; set; }
@@ -8218,19 +8193,22 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.PivotTableCollection PivotTables { get; set; }
 		public virtual dynamic PivotTableStaticInfo { get; set; }
 		public virtual dynamic PrintSetup { get; set; }
-		public virtual dynamic Properties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartsheetProperties Properties { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelProtectedRangeCollection ProtectedRanges { get; set; }
 		public virtual dynamic ReferenceEditSelection { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PageBreakCollection RowBreaks { get; set; }
 		public virtual dynamic Rows { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ScenarioCollection Scenarios { get; set; }
-		public virtual dynamic Selection { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartsheetViewSelection Selection { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SharedFormulaCollection SharedFormulas { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
-		public virtual dynamic SheetId { get; set; }
+		public virtual int SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SheetType SheetType { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SlicerCollection Slicers { get; set; }
 		public virtual dynamic SparklineGroups { get; set; }
 		public virtual dynamic Tables { get; set; }
+		public virtual dynamic VisibleState { get; set; }
+		public virtual dynamic VmlDrawing { get; set; }
 		public virtual dynamic WebRanges { get; set; }
 		public virtual dynamic Workbook { get; set; }
 	}
@@ -8274,11 +8252,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual System.Collections.Generic.Dictionary<char, byte> ToDecTranslationTable { get; set; }
 	}
 	public partial class WorksheetFunctionBase {
-		public WorksheetFunctionBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetNumericValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Truncate(object p0) { return default; }
-		public virtual int Code { get; set; }
+		public virtual int Truncate(double p0) { return default; }
 		public virtual dynamic CorrelationMath { get; set; }
 		public virtual dynamic DepreciationCalculator { get; set; }
 		public virtual dynamic DXEncoding { get; set; }
@@ -8286,10 +8260,6 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic FunctionGammaDotDist { get; set; }
 		public virtual dynamic FunctionGammaDotInv { get; set; }
 		public virtual dynamic FunctionTDotDist { get; set; }
-		public virtual bool IsVolatile { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class WorksheetFunctionSingleArgumentBase {
 		public WorksheetFunctionSingleArgumentBase() { }
@@ -8300,12 +8270,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class WorksheetFunctionSingleDoubleArgumentBase {
-		public WorksheetFunctionSingleDoubleArgumentBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetNumericResult(double p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class WorksheetFunctionTwoComplexArgumentsBase {
 		public WorksheetFunctionTwoComplexArgumentsBase() { }
@@ -8315,12 +8279,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Name { get; set; }
 	}
 	public partial class WorksheetGenericFunctionBase {
-		public WorksheetGenericFunctionBase() { }
-		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class WorksheetLogicShiftOperationFunctionBase {
 		public WorksheetLogicShiftOperationFunctionBase() { }
@@ -8374,6 +8332,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class WorksheetProtectionOptions {
 		public WorksheetProtectionOptions() { }
+		public static implicit operator DevExpress.SyvoRia.Model.WorksheetProtectionOptions(DevExpress.SyvoRia.Model.WorksheetProtectionOptions p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.WorksheetProtectionOptions(object p0) { return default; }
 		public virtual bool AutoFiltersLocked { get; set; }
 		public virtual bool DeleteColumnsLocked { get; set; }
 		public virtual bool DeleteRowsLocked { get; set; }

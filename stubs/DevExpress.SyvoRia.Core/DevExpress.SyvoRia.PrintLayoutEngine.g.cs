@@ -1,17 +1,6 @@
 // Stand-in for namespace DevExpress.SyvoRia.PrintLayoutEngine (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.PrintLayoutEngine {
-	public partial class Algorithms {
-		public Algorithms() { }
-		internal static int BinarySearch(object p0, DevExpress.SyvoRia.PrintLayoutEngine.PageSetGrid.PageGridModelIndexComparable p1, int p2, int p3) { return default; }
-		internal static int BinarySearch(System.Collections.Generic.List<DevExpress.SyvoRia.PrintLayoutEngine.PageGrid> p0, DevExpress.SyvoRia.PrintLayoutEngine.PageSetGrid.PageGridModelIndexComparable p1, int p2, int p3) { return default; }
-		public static dynamic BinarySearchReverseOrder<TArg>(System.Collections.Generic.IList<DevExpress.SyvoRia.PrintLayoutEngine.SingleCellTextBox> p0, DevExpress.SyvoRia.PrintLayoutEngine.BoxColumnIndexComparable p1, int p2, int p3) { return default; }
-		public static dynamic BinarySearchReverseOrder<TArg>(DevExpress.Office.Utils.ChunkedList<DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageRowInfo> p0, DevExpress.SyvoRia.PrintLayoutEngine.RowInfoRowIndexComparable p1) { return default; }
-		public static dynamic BinarySearchReverseOrder<TArg>(DevExpress.Office.Utils.ChunkedList<DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageRowInfo> p0, DevExpress.SyvoRia.PrintLayoutEngine.RowInfoRowIndexComparable p1, int p2, int p3) { return default; }
-		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1) { return default; }
-		internal static dynamic BinarySearchReverseOrder<TArg>(System.Collections.Generic.List<DevExpress.SyvoRia.PrintLayoutEngine.RangeFormat> p0, DevExpress.SyvoRia.PrintLayoutEngine.RangeFormatColumnComparable p1) { return default; }
-		internal static dynamic BinarySearchReverseOrder<TArg>(System.Collections.Generic.List<DevExpress.SyvoRia.PrintLayoutEngine.SingleCellTextBox> p0, DevExpress.SyvoRia.PrintLayoutEngine.BoxGridColumnComparable p1) { return default; }
-	}
 	public partial class ChunkedDictionary<T1, T2> {
 		public ChunkedDictionary() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
@@ -82,14 +71,12 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 	}
 	public partial class PageGrid {
 		public PageGrid() { }
-		public virtual DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem this[int p0] { get { return default; } set { } }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem this[short p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem p0) { }
-		public virtual dynamic CalculateExactOrFarItem(dynamic p0) { return default; }
-		public virtual int CalculateExactOrFarItem(int p0) { return default; }
+		public virtual dynamic CalculateExactOrFarItem(int p0) { return default; }
 		public virtual int CalculateExactOrNearItem(int p0) { return default; }
-		public virtual dynamic CalculateExactOrNearItem(dynamic p0) { return default; }
-		public virtual void DetectActualRange(dynamic p0, dynamic p1) { }
+		public virtual void DetectActualRange(int p0, int p1) { }
 		public virtual int LookupFarItem(int p0) { return default; }
 		public virtual int LookupItem(int p0, short p1, short p2) { return default; }
 		public virtual int LookupItem(int p0, int p1, int p2) { return default; }
@@ -97,7 +84,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		public virtual void SetActualIndices(int p0, int p1) { }
 		public virtual int TryCalculateExactOrFarActualItem(int p0) { return default; }
 		public virtual int TryCalculateExactOrNearActualItem(int p0) { return default; }
-		public virtual int TryCalculateIndex(int p0) { return default; }
+		public virtual dynamic TryCalculateIndex(int p0) { return default; }
 		public virtual int TryCalculateIndex(object p0) { return default; }
 		public virtual dynamic ActualExtent { get; set; }
 		public virtual dynamic ActualFirst { get; set; }
@@ -126,8 +113,8 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		public virtual dynamic Scale { get; set; }
 	}
 	public enum RepeatedAreaType {
-		Column,
 		ColumnAndRow,
+		Column,
 		Row,
 	}
 	public partial class VerticalBordersCalculator : DevExpress.SyvoRia.PrintLayoutEngine.PageBordersCalculatorBase {

@@ -1,11 +1,10 @@
 // Stand-in for namespace DevExpress.SyvoRia.Services.Implementation (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Services.Implementation {
-	public partial class CalculationState {
-		public CalculationState() { }
-		public virtual DevExpress.SyvoRia.Services.Implementation.CalculationState Calculated { get; set; }
-		public virtual DevExpress.SyvoRia.Services.Implementation.CalculationState HasDirtyCells { get; set; }
-		public virtual DevExpress.SyvoRia.Services.Implementation.CalculationState MayContainDirtyVolatileCells { get; set; }
+	public enum CalculationState {
+		Calculated,
+		HasDirtyCells,
+		MayContainDirtyVolatileCells,
 	}
 	public partial class CellPrecedentsRTree {
 		public CellPrecedentsRTree() { }
@@ -15,17 +14,13 @@ namespace DevExpress.SyvoRia.Services.Implementation {
 		public virtual System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> Search(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
 		public virtual System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> SearchForRanges(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
 		public virtual System.Collections.Generic.Dictionary<DevExpress.SyvoRia.Model.CellKey, DevExpress.SyvoRia.Model.IChainPrecedent> CellSinglePrecedents { get; set; }
-		public virtual DevExpress.SyvoRia.Model.RTree2D<DevExpress.SyvoRia.Model.IChainPrecedent> InnerTree { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.RTree2D<DevExpress.SyvoRia.Model.IChainPrecedent> InnerTree { get; set; }
 	}
 	public partial class CellsChain {
 		public CellsChain() { }
 		public virtual void Add(DevExpress.SyvoRia.Model.ICell p0) { }
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICell> GetEnumerator() { return default; }
 		public virtual void Reset() { }
-	}
-	public partial class InternalZipArchive {
-		public InternalZipArchive() { }
-		public static DevExpress.SyvoRia.Services.InternalZipFileCollection Open(System.IO.Stream p0) { return default; }
 	}
 	public enum NotificationChecks {
 		All,

@@ -135,9 +135,9 @@ namespace DevExpress.SyvoRia.Services {
 		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1, float p2);
 	}
 	public partial interface IShapeHitTestService {
-		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
 		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
 	}
 	public partial interface IShapeImageService {
 		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);

@@ -4,10 +4,6 @@ namespace DevExpress.SyvoRia.TileLayout {
 	public partial class CalculateGridItems {
 		public CalculateGridItems() { }
 	}
-	public partial class HashCodeHelper {
-		public HashCodeHelper() { }
-		public static int CalcHashCode32(int p0, int p1) { return default; }
-	}
 	public partial interface IConverter {
 	}
 	public partial interface IDrawingBox {
@@ -21,6 +17,14 @@ namespace DevExpress.SyvoRia.TileLayout {
 		int ConvertUnit(int p0);
 		DevExpress.SyvoRia.DisplayTextIndentType PrepareDisplayTextIndent(DevExpress.SyvoRia.DisplayTextIndentType p0);
 	}
+	public partial interface IPane {
+		System.Drawing.Rectangle GetBorderBounds(int p0);
+		DevExpress.SyvoRia.TileLayout.LayoutPosition BottomRight { get; }
+		System.Drawing.Rectangle Bounds { get; }
+		DevExpress.SyvoRia.Model.CellRange Range { get; }
+		DevExpress.SyvoRia.TileLayout.LayoutPosition TopLeft { get; }
+	}
 	public partial interface IShiftableBox {
+		DevExpress.SyvoRia.TileLayout.IShiftableBox CreateShifted(int p0, int p1);
 	}
 }

@@ -9,7 +9,7 @@ namespace DevExpress.SyvoRia.Utils {
 		public Enumerable() { }
 		public Enumerable(System.Func<dynamic> p0) { }
 		public Enumerable(System.Action p0) { }
-		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.VariantValue> GetEnumerator() { return default; }
+		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetEnumerator() { return default; }
 	}
 	public partial class EnumeratorConverter<T1, T2> : System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.AutoFilterColumn>, System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable> {
 		public EnumeratorConverter() { }
@@ -35,8 +35,6 @@ namespace DevExpress.SyvoRia.Utils {
 	public partial interface IRleCollection<T> {
 		dynamic Length { get; }
 	}
-	public partial interface IRleCollectionValueSerializer<T> {
-	}
 	public partial interface ISerializableRleCollection<T> {
 		void Deserialize(DevExpress.Office.History.IHistoryReader p0, object p1);
 		void Serialize(DevExpress.Office.History.IHistoryWriter p0, object p1);
@@ -49,6 +47,7 @@ namespace DevExpress.SyvoRia.Utils {
 	}
 	public partial interface IShiftableCollectionHistoryRouter<T> {
 		void ClearItem(int p0);
+		void SetItem(int p0, T p1);
 		void SetItem(int p0, object p1);
 		void ShiftDown(int p0, int p1);
 		void ShiftUp(int p0, int p1);
@@ -71,13 +70,13 @@ namespace DevExpress.SyvoRia.Utils {
 	public delegate void NameChangedEventHandler(DevExpress.SyvoRia.Model.SlicerCache p0, DevExpress.SyvoRia.Utils.NameChangedEventArgs p1);
 	public partial class PackedValues {
 		public PackedValues() { }
-		public static bool GetBoolBitValue(uint p0, uint p1) { return default; }
 		public static bool GetBoolBitValue(byte p0, byte p1) { return default; }
+		public static bool GetBoolBitValue(uint p0, uint p1) { return default; }
 		public static bool GetBoolBitValue(byte p0, object p1) { return default; }
 		public static dynamic GetIntBitValue(uint p0, int p1, int p2) { return default; }
 		public static dynamic GetIntBitValue(uint p0, int p1) { return default; }
-		public static void SetBoolBitValue(ref uint p0, uint p1, bool p2) { }
 		public static void SetBoolBitValue(ref byte p0, byte p1, bool p2) { }
+		public static void SetBoolBitValue(ref uint p0, uint p1, bool p2) { }
 		public static void SetBoolBitValue(ref byte p0, object p1, bool p2) { }
 		public static void SetIntBitValue(ref uint p0, int p1, int p2, int p3) { }
 		public static void SetIntBitValue(ref uint p0, int p1, short p2) { }
@@ -93,22 +92,22 @@ namespace DevExpress.SyvoRia.Utils {
 		public ShiftableCollectionExistingItemsDirectEnumerator() { }
 		public ShiftableCollectionExistingItemsDirectEnumerator(object p0, int p1, int p2) { }
 	}
-	public partial class ShiftableCollectionIndexedAccessShiftDownHistoryItem<T> {
+	public partial class ShiftableCollectionIndexedAccessShiftDownHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public ShiftableCollectionIndexedAccessShiftDownHistoryItem() { }
 		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
-		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(object p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
+		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
 		public virtual void Execute() { }
 	}
-	public partial class ShiftableCollectionIndexedAccessShiftUpHistoryItem<T> {
+	public partial class ShiftableCollectionIndexedAccessShiftUpHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public ShiftableCollectionIndexedAccessShiftUpHistoryItem() { }
 		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
-		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(object p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
+		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
 		public virtual void Execute() { }
 	}
-	public partial class ShiftableCollectionShiftUpHistoryItem<T> {
+	public partial class ShiftableCollectionShiftUpHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public ShiftableCollectionShiftUpHistoryItem() { }
 		public ShiftableCollectionShiftUpHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
-		public ShiftableCollectionShiftUpHistoryItem(object p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollection<DevExpress.SyvoRia.Model.ICell> p3) { }
+		public ShiftableCollectionShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollection<DevExpress.SyvoRia.Model.ICell> p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class SpreadsheetExceptions {
@@ -124,24 +123,24 @@ namespace DevExpress.SyvoRia.Utils {
 		public virtual void SerializeItem(DevExpress.Office.History.IHistoryWriter p0, object p1) { }
 		public virtual dynamic Implementation { get; set; }
 	}
-	public partial class UndoableRleCollectionInsertRangeHistoryItem<T> {
+	public partial class UndoableRleCollectionInsertRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionInsertRangeHistoryItem() { }
-		public UndoableRleCollectionInsertRangeHistoryItem(object p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
+		public UndoableRleCollectionInsertRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
 	}
-	public partial class UndoableRleCollectionInsertValueHistoryItem<T> {
+	public partial class UndoableRleCollectionInsertValueHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionInsertValueHistoryItem() { }
-		public UndoableRleCollectionInsertValueHistoryItem(object p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
+		public UndoableRleCollectionInsertValueHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
 	}
-	public partial class UndoableRleCollectionRemoveRangeHistoryItem<T> {
+	public partial class UndoableRleCollectionRemoveRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionRemoveRangeHistoryItem() { }
-		public UndoableRleCollectionRemoveRangeHistoryItem(object p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3) { }
+		public UndoableRleCollectionRemoveRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3) { }
 	}
-	public partial class UndoableRleCollectionSetRangeHistoryItem<T> {
+	public partial class UndoableRleCollectionSetRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionSetRangeHistoryItem() { }
-		public UndoableRleCollectionSetRangeHistoryItem(object p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
+		public UndoableRleCollectionSetRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
 	}
-	public partial class UndoableRleCollectionSetRangeValueHistoryItem<T> {
+	public partial class UndoableRleCollectionSetRangeValueHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionSetRangeValueHistoryItem() { }
-		public UndoableRleCollectionSetRangeValueHistoryItem(object p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
+		public UndoableRleCollectionSetRangeValueHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
 	}
 }

@@ -8,10 +8,11 @@ namespace DevExpress.SyvoRia {
 	}
 	public partial class CellValueChangedAction {
 		public CellValueChangedAction() { }
+		public static implicit operator DevExpress.SyvoRia.CellValueChangedAction(DevExpress.SyvoRia.CellValueChangedAction p0) { return default; }
 	}
 	public enum DisplayTextIndentType {
-		Icon,
 		Pivot,
+		Icon,
 		Normal,
 	}
 	public partial class DocumentCapability {
@@ -42,145 +43,6 @@ namespace DevExpress.SyvoRia {
 		public virtual string Name { get; set; }
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
-	public partial class Guard {
-		public Guard() { }
-		public static void ArgumentIsInRange(int p0, int p1, int p2, string p3) { }
-		public static void ArgumentIsNotNullOrEmpty(string p0, string p1) { }
-		public static void ArgumentNonNegative(int p0, string p1) { }
-		public static void ArgumentNonNegative(float p0, string p1) { }
-		public static void ArgumentNonNegative(short p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IDataComponent p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.CellRange p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.FontInfoStringMeasurer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.DocumentLayoutCache p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.InternalSheetBase p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.IList<DevExpress.SyvoRia.PrintLayoutEngine.IPageSet> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.RangeFormatCache p0, string p1) { }
-		public static void ArgumentNotNull(object p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Localization.IInnerSpreadsheetControlOwner p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Services.IDefinedNameValidator p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Spreadsheet.IUsedNameSet p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.DocumentModel p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.DataValidationCollection p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.ISpreadsheetControl p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.RowCellsFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.Page p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.IPageSet p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.List<DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageRowInfo> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.PageSetGridOffsets p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.PageSetGrids p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.RangeFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Forms.ConditionalFormattingRuleViewModelBase p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.List<DevExpress.SyvoRia.Localization.EditGroupInfo> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.CellRangeBase p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Model.ColorModelInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Localization.SpreadsheetView p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.API.Native.Implementation.NativeTable p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.API.Native.Implementation.NativeWorkbook p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.Chartsheet p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Spreadsheet.ChartSheet p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.Comment p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.HFPicture p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.API.Native.Implementation.NativePivotField p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Spreadsheet.Range p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.API.Native.Implementation.NativePivotTable p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Layout.PreliminaryPage p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Drawing.FontInfoMeasurer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Drawing.FontInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Spreadsheet.Sheet p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ICell p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Layout.PageGrid p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IDrawingObject p0, string p1) { }
-		public static void ArgumentNotNull(System.IO.BinaryReader p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Utils.OfficeArtRecordHeader p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ActiveXPictureObject p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ConnectionShapeContainer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ICopiedTableNameProvider p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IActiveXObjectPropertyOwner p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.DifferentialFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ActiveXControlData p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.SlicerFloatingObject p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.FormControlProperties p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ConnectionShape p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.WorkbookDataContext p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.IComparer<DevExpress.Spreadsheet.CellValue> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Import.OpenXml.FormControlCreator p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Utils.OfficeImage p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.PictureInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.DrawingObject p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.Row p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.VmlAnchorData p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IDrawingObjectsContainer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.DocumentCustomProperty p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Spreadsheet.CellValue p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Drawing.IFloatingContainer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ConnectionShapeProperties p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.MergedDifferentialFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.PivotTable p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IErrorHandler p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ChartsheetProperties p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.IDocumentModelPart p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.IList<System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.Row>> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.HFPictureCollection p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Import.ExternalDdeLinkValue p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ExternalWorkbook p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ImportCellFormatInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.TableColumn p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.TableInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.HFPictureInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.DrawingObjectInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IConnectionSiteProvider p0, string p1) { }
-		internal static void ArgumentNotNull(DevExpress.SyvoRia.Model.ConnectorList p0, string p1) { }
-		internal static void ArgumentNotNull(DevExpress.SyvoRia.Model.ConnectionSiteValue p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IDataReference p0, string p1) { }
-		public static void ArgumentNotNull(int[] p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IChart p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.VariantValue> p0, string p1) { }
-		public static void ArgumentNotNull(System.Globalization.CultureInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ModelShapeInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ModelShape p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.SimpleTextBox p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Utils.IRowCellsFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.IBorderLineBoxes p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Utils.IRowCellsFormatEnumerator p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.BorderDirectionBase p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICell> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.BorderSideAccessor p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.SmartArtDiagram p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.PageSetGrid p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.PrintLayoutEngine.IPageBreaksChecker p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.PageBreakCollection p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.Worksheet p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> p0, string p1) { }
-		public static void ArgumentNotNull(System.Action<DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem> p0, string p1) { }
-		public static void ArgumentNotNull(System.Predicate<DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Layout.RangeFormatCache p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.List<DevExpress.SyvoRia.Layout.BorderLineBox> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Layout.RowCellsFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Forms.FormatCellsFormProperties p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Export.SheetDefinitionWalkerXls p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Spreadsheet.WorksheetCopyOptions p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.CopyOperation.SourceSheetDefinitionToTargetCache p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.ICopyEverythingArguments p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.IFormulaModificationPart p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.CopyOperation.DefinedNameValidationState p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.CopyOperation.ExternalReferencesHelper p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.ISet<string> p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.DalratraPrinting.Export.Web.IScriptContainer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.CopyOperation.ExternalReferencesHelperArgs p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Layout.RangeFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.TableStyleCollection p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.SyvoRia.Model.TableStyle p0, string p1) { }
-		public static void ArgumentPositive(int p0, string p1) { }
-		public static void ArgumentPositive(object p0, string p1) { }
-		public static void ArgumentPositive(float p0, string p1) { }
-	}
 	public partial class HighDpiUnitCalculator {
 		public HighDpiUnitCalculator() { }
 		public static int GetCorrectedSize(int p0) { return default; }
@@ -195,7 +57,7 @@ namespace DevExpress.SyvoRia {
 	public partial interface IHelperParsedThing {
 	}
 	public partial interface IIndexedObject {
-		dynamic Index { get; set; }
+		int Index { get; set; }
 	}
 	public partial interface IIndexedObjectColumns {
 		int RowIndex { get; set; }
@@ -209,7 +71,7 @@ namespace DevExpress.SyvoRia {
 	public partial interface IRowFormatProviderEnumerator {
 		bool MoveNext();
 		int ColumnIndex { get; }
-		DevExpress.SyvoRia.PrintLayoutEngine.FormatProvider Current { get; }
+		DevExpress.SyvoRia.Layout.FormatProvider Current { get; }
 	}
 	public partial interface ISpreadsheetControl {
 		dynamic CreateCommand(object p0);
@@ -284,12 +146,12 @@ namespace DevExpress.SyvoRia {
 	}
 	public partial class TransposedVariantArray {
 		public TransposedVariantArray() { }
-		public TransposedVariantArray(object p0) { }
+		public TransposedVariantArray(DevExpress.SyvoRia.Model.IVariantArray p0) { }
 	}
 	public partial class UnitConverter {
 		public UnitConverter() { }
-		public static object DegreeToModelUnits(int p0) { return default; }
-		public static int ModelUnitsToDegree(dynamic p0) { return default; }
+		public static int DegreeToModelUnits(int p0) { return default; }
+		public static int ModelUnitsToDegree(int p0) { return default; }
 	}
 	public partial class WorksheetDatabaseFunctionBase {
 		public WorksheetDatabaseFunctionBase() { }

@@ -24,7 +24,19 @@ namespace DevExpress.SyvoRia.Model {
 		VariantValue this[int index] { get; }
 	}
 
+	public enum ModelCellErrorType {
+		Null,
+		DivisionByZero,
+		Value,
+		Reference,
+		Name,
+		Number,
+		NotAvailable,
+		GettingData,
+	}
+
 	public partial interface ICellError {
+		ModelCellErrorType Type { get; }
 		string Name { get; }
 		VariantValue Value { get; }
 	}
@@ -32,8 +44,10 @@ namespace DevExpress.SyvoRia.Model {
 	// One spreadsheet error (#DIV/0!, #VALUE!, ...).
 	public class CellError : ICellError {
 		readonly string name;
-		public CellError(string name) { this.name = name; }
+		readonly ModelCellErrorType type;
+		public CellError(string name, ModelCellErrorType type) { this.name = name; this.type = type; }
 		public string Name { get { return name; } }
+		public ModelCellErrorType Type { get { return type; } }
 		public VariantValue Value { get { return VariantValue.FromError(this); } }
 		public override string ToString() { return name; }
 	}
@@ -46,14 +60,14 @@ namespace DevExpress.SyvoRia.Model {
 		IVariantArray array;
 		CellRangeBase range;
 
-		public static readonly ICellError NullError = new CellError("#NULL!");
-		public static readonly ICellError DivisionByZeroError = new CellError("#DIV/0!");
-		public static readonly ICellError InvalidValueError = new CellError("#VALUE!");
-		public static readonly ICellError ReferenceError = new CellError("#REF!");
-		public static readonly ICellError NameError = new CellError("#NAME?");
-		public static readonly ICellError NumberError = new CellError("#NUM!");
-		public static readonly ICellError NotAvailableError = new CellError("#N/A");
-		public static readonly ICellError GettingDataError = new CellError("#GETTING_DATA");
+		public static readonly ICellError NullError = new CellError("#NULL!", ModelCellErrorType.Null);
+		public static readonly ICellError DivisionByZeroError = new CellError("#DIV/0!", ModelCellErrorType.DivisionByZero);
+		public static readonly ICellError InvalidValueError = new CellError("#VALUE!", ModelCellErrorType.Value);
+		public static readonly ICellError ReferenceError = new CellError("#REF!", ModelCellErrorType.Reference);
+		public static readonly ICellError NameError = new CellError("#NAME?", ModelCellErrorType.Name);
+		public static readonly ICellError NumberError = new CellError("#NUM!", ModelCellErrorType.Number);
+		public static readonly ICellError NotAvailableError = new CellError("#N/A", ModelCellErrorType.NotAvailable);
+		public static readonly ICellError GettingDataError = new CellError("#GETTING_DATA", ModelCellErrorType.GettingData);
 
 		public VariantValue(double value) : this() { type = VariantValueType.Numeric; numeric = value; }
 		public VariantValue(object value) : this() { this = FromObject(value); }

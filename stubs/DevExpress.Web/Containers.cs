@@ -20,6 +20,9 @@ namespace DevExpress.Web {
 	public enum TabAlign { Left, Right, Center, Justify }
 	public enum TabPosition { Top, Bottom, Left, Right }
 	public enum ItemImagePosition { Left, Right, Top, Bottom }
+	public enum SyncSelectionMode { None, CurrentPath, CurrentPathAndQuery }
+	public class MenuItemStyle : AppearanceItemStyle { }
+	public class MenuStyle : AppearanceStyle { public Unit GutterWidth { get; set; } public Unit SeparatorWidth { get; set; } }
 
 	/// <summary>Content holder of panels, tab pages and popups (markup: PanelContent/ContentControl/PopupControlContentControl).</summary>
 	[ToolboxItem(false)]
@@ -355,12 +358,15 @@ namespace DevExpress.Web {
 		public bool ShowExpandButton { get; set; } = true;
 		public object DataItem { get; set; }
 		public NavBarItemCollection Items { get { return items; } }
+		public ASPxNavBar NavBar { get { return OwnerControl as ASPxNavBar; } }
 		public NavBarGroupHeaderStyle HeaderStyle { get { return headerStyle; } }
 		[TemplateContainer(typeof(NavBarGroupTemplateContainer))] public ITemplate HeaderTemplate { get; set; }
 		[TemplateContainer(typeof(NavBarGroupTemplateContainer))] public ITemplate ContentTemplate { get; set; }
 		internal NavBarGroupTemplateContainer HeaderContainer, ContentContainer;
 	}
 	public class NavBarGroupCollection : Collection<NavBarGroup> {
+		public NavBarGroupCollection() { }
+		public NavBarGroupCollection(IWebControlObject owner) : base(owner) { }
 		public NavBarGroup Add(string text) { var g = new NavBarGroup(text); Add(g); return g; }
 		public NavBarGroup Add(string text, string name) { var g = new NavBarGroup(text, name); Add(g); return g; }
 		public NavBarGroup FindByName(string name) { return ((IEnumerable<NavBarGroup>)this).FirstOrDefault(g => g.Name == name); }
@@ -374,7 +380,8 @@ namespace DevExpress.Web {
 	/// <summary>Nav bar: groups with headers (or header templates) and item links or content templates.</summary>
 	[ParseChildren(true), PersistChildren(false)]
 	public class ASPxNavBar : ASPxWebControl, IPostBackEventHandler {
-		readonly NavBarGroupCollection groups = new NavBarGroupCollection();
+		readonly NavBarGroupCollection groups;
+		public ASPxNavBar() { groups = new NavBarGroupCollection(this); }
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		public NavBarGroupCollection Groups { get { return groups; } }
 		public bool AutoPostBack { get; set; }
@@ -478,6 +485,13 @@ namespace DevExpress.Web {
 			}
 			return null;
 		}
+		public MenuItem FindRecursive(Predicate<MenuItem> match) {
+			foreach(MenuItem i in this) {
+				if(match(i)) return i;
+				if(i.HasChildren) { var f = i.Items.FindRecursive(match); if(f != null) return f; }
+			}
+			return null;
+		}
 		public MenuItem FindByText(string text) {
 			foreach(MenuItem i in this) {
 				if(i.Text == text) return i;
@@ -505,6 +519,14 @@ namespace DevExpress.Web {
 		public ItemImagePosition ItemImagePosition { get; set; }
 		public Orientation Orientation { get; set; }
 		public MenuItem SelectedItem { get; set; }
+		public SyncSelectionMode SyncSelectionMode { get; set; }
+		public bool SelectParentItem { get; set; }
+		public Unit GutterWidth { get; set; }
+		public Unit ItemSpacing { get; set; }
+		public MenuItemStyle ItemStyle { get { return itemStyle; } }
+		readonly MenuItemStyle itemStyle = new MenuItemStyle();
+		public MenuStyle SubMenuStyle { get { return subMenuStyle; } }
+		readonly MenuStyle subMenuStyle = new MenuStyle();
 		public MenuClientSideEvents ClientSideEvents { get { return clientSideEvents ?? (clientSideEvents = new MenuClientSideEvents()); } }
 		MenuClientSideEvents clientSideEvents;
 		protected override ClientSideEvents GetClientSideEvents() { return clientSideEvents; }

@@ -124,6 +124,14 @@ namespace DevExpress.Web {
 				return target == UniqueID;
 			}
 		}
+		/// <summary>Sends the browser to another page (also from a callback).</summary>
+		public static void RedirectOnCallback(string url) { HttpContext.Current.Response.Redirect(url, false); }
+		/// <summary>Asks Internet Explorer for the given document mode.</summary>
+		public static void SetIECompatibilityMode(int version) { HttpContext.Current.Response.AppendHeader("X-UA-Compatible", "IE=" + version); }
+		bool focusRequested;
+		/// <summary>Asks for the input focus; a control not yet on a page gets it when it is rendered.</summary>
+		public new void Focus() { focusRequested = true; if(Page != null) Page.SetFocus(this); }
+		protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); if(focusRequested && Page != null) Page.SetFocus(this); }
 		public bool IsVisible() { Control c = this; while(c != null) { if(!c.Visible) return false; c = c.Parent; } return true; }
 		protected bool IsMvcRender() { return false; }
 		public virtual bool IsClientSideAPIEnabled() { return EnableClientSideAPI || !string.IsNullOrEmpty(ClientInstanceName); }

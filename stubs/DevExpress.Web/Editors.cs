@@ -96,9 +96,15 @@ namespace DevExpress.Web {
 		public string ErrorText { get; set; }
 		public string ValidationGroup { get; set; }
 		public event EventHandler ValueChanged;
-		public event EventHandler Validation;
+		public event EventHandler<ValidationEventArgs> Validation;
 		protected virtual void OnValueChanged(EventArgs e) { if(ValueChanged != null) ValueChanged(this, e); }
-		public virtual bool Validate() { if(Validation != null) Validation(this, EventArgs.Empty); return IsValid; }
+		/// <summary>Raises Validation with the current value; IsValid/ErrorText take the handler's verdict.</summary>
+		public virtual bool Validate() {
+			var e = new ValidationEventArgs(Value, ErrorText);
+			if(Validation != null) Validation(this, e);
+			IsValid = e.IsValid; ErrorText = e.ErrorText;
+			return IsValid;
+		}
 		protected override void OnPreRender(EventArgs e) {
 			base.OnPreRender(e);
 			if(Page != null && Enabled && !ReadOnly) Page.RegisterRequiresPostBack(this);
@@ -386,7 +392,8 @@ namespace DevExpress.Web {
 			base.AddAttributesToRender(writer);
 		}
 		protected override void RenderContents(HtmlTextWriter writer) { }
-		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderClientObject(writer); }
+		/// <summary>The input, then any child controls (e.g. a confirmation popup) after it.</summary>
+		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderChildren(writer); RenderClientObject(writer); }
 	}
 
 	/// <summary>Check box: an input type=checkbox; Value follows Checked.</summary>
@@ -452,4 +459,10 @@ namespace DevExpress.Web {
 		}
 	}
 	public enum CheckState { Checked, Unchecked, Indeterminate }
+	public class ValidationEventArgs : EventArgs {
+		public ValidationEventArgs(object value, string errorText) { Value = value; ErrorText = errorText; IsValid = true; }
+		public object Value { get; set; }
+		public string ErrorText { get; set; }
+		public bool IsValid { get; set; }
+	}
 }

@@ -280,6 +280,7 @@ namespace DevExpress.Web {
 		public ImageProperties DetailCollapsedButton { get { return dc ?? (dc = new ImageProperties()); } } ImageProperties dc;
 		public ImageProperties DetailExpandedButton { get { return de ?? (de = new ImageProperties()); } } ImageProperties de;
 		public ImageProperties HeaderSortUp { get { return hu ?? (hu = new ImageProperties()); } } ImageProperties hu;
+		public ImageProperties FilterRowButton { get { return fr ?? (fr = new ImageProperties()); } } ImageProperties fr;
 		public ImageProperties HeaderSortDown { get { return hd ?? (hd = new ImageProperties()); } } ImageProperties hd;
 	}
 

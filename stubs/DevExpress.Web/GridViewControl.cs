@@ -57,9 +57,15 @@ namespace DevExpress.Web {
 		public object GetFieldValue(string fieldName) { return ASPxGridView.GetFieldValue(dataItem, fieldName); }
 		public object GetFieldValue(int visibleIndex, string fieldName) { return GetFieldValue(fieldName); }
 	}
+	/// <summary>A data cell of the grid's table.</summary>
+	public class GridViewTableDataCell : TableCell {
+		public GridViewTableDataCell(GridViewDataColumn column, int visibleIndex) { DataColumn = column; VisibleIndex = visibleIndex; }
+		public GridViewDataColumn DataColumn { get; private set; }
+		public int VisibleIndex { get; private set; }
+	}
 	public class ASPxGridViewBeforeColumnGroupingSortingEventArgs : EventArgs {
-		public ASPxGridViewBeforeColumnGroupingSortingEventArgs(GridViewColumn column, ColumnSortOrder oldSortOrder, int oldSortIndex, int oldGroupIndex) { Column = column; OldSortOrder = oldSortOrder; OldSortIndex = oldSortIndex; OldGroupIndex = oldGroupIndex; }
-		public GridViewColumn Column { get; private set; }
+		public ASPxGridViewBeforeColumnGroupingSortingEventArgs(GridViewDataColumn column, ColumnSortOrder oldSortOrder, int oldSortIndex, int oldGroupIndex) { Column = column; OldSortOrder = oldSortOrder; OldSortIndex = oldSortIndex; OldGroupIndex = oldGroupIndex; }
+		public GridViewDataColumn Column { get; private set; }
 		public ColumnSortOrder OldSortOrder { get; private set; }
 		public int OldSortIndex { get; private set; }
 		public int OldGroupIndex { get; private set; }
@@ -182,6 +188,7 @@ namespace DevExpress.Web {
 		public event EventHandler StartRowEditing;
 		public event EventHandler BeforeGetCallbackResult;
 		public event EventHandler CustomUnboundColumnData;
+		public event DevExpress.Data.CustomSummaryEventHandler CustomSummaryCalculate;
 
 		internal void OnSelectionChangedInternal() { }
 		internal void ColumnsChanged() { rowContainers.Clear(); ChildControlsCreated = false; }
@@ -306,6 +313,9 @@ namespace DevExpress.Web {
 			dc.SortOrder = order; rows = null; ChildControlsCreated = false;
 			return order;
 		}
+		public int GroupBy(GridViewColumn column) { var dc = column as GridViewDataColumn; if(dc == null) return -1; dc.GroupIndex = GroupCount; rows = null; ChildControlsCreated = false; return dc.GroupIndex; }
+		public int GroupBy(GridViewColumn column, int value) { var dc = column as GridViewDataColumn; if(dc != null) dc.GroupIndex = value; return value; }
+		public void UnGroup(GridViewColumn column) { var dc = column as GridViewDataColumn; if(dc != null) dc.GroupIndex = -1; }
 		public int SortBy(GridViewColumn column, int value) { var dc = column as GridViewDataColumn; if(dc != null) { dc.SortIndex = value; rows = null; } return value; }
 		public void AutoFilterByColumn(GridViewColumn column, string value) {
 			var dc = column as GridViewDataColumn;
@@ -514,6 +524,7 @@ namespace DevExpress.Web {
 				writer.RenderEndTag();
 			}
 			if(PagerEnabled && PageCount > 1) RenderPager(writer);
+			RenderChildren(writer);
 		}
 		Table BuildTable() {
 			var visibleCols = VisibleColumns;
@@ -552,13 +563,13 @@ namespace DevExpress.Web {
 				if(selection.IsRowSelected(i)) tr.MergeStyle(styles.SelectedRow);
 				var key = GetRowKeyValue(row);
 				if(key != null) tr.Attributes["data-key"] = KeyString(key);
-				if(HtmlRowCreated != null) HtmlRowCreated(this, new ASPxGridViewTableRowEventArgs(this, i, row, tr, GridViewRowType.Data));
 				var rowTemplate = RowContainers(i).OfType<GridViewDataRowTemplateContainer>().FirstOrDefault();
 				if(rowTemplate != null) {
 					var cell = new TableCell { ColumnSpan = Math.Max(1, visibleCols.Count) };
 					cell.Controls.Add(new RenderedControl(rowTemplate));
 					tr.Cells.Add(cell);
 				} else foreach(var col in visibleCols) tr.Cells.Add(BuildCell(i, row, col));
+				if(HtmlRowCreated != null) HtmlRowCreated(this, new ASPxGridViewTableRowEventArgs(this, i, row, tr, GridViewRowType.Data));
 				if(HtmlRowPrepared != null) HtmlRowPrepared(this, new ASPxGridViewTableRowEventArgs(this, i, row, tr, GridViewRowType.Data));
 				table.Rows.Add(tr);
 				foreach(var extra in RowContainers(i).Where(c => c is GridViewEditFormTemplateContainer || c is GridViewDetailRowTemplateContainer)) {
@@ -572,7 +583,7 @@ namespace DevExpress.Web {
 			return table;
 		}
 		TableCell BuildCell(int i, object row, GridViewColumn col) {
-			var cell = new TableCell();
+			var cell = new GridViewTableDataCell(col as GridViewDataColumn, i);
 			cell.ApplyStyle(styles.Cell);
 			cell.MergeStyle(col.CellStyle);
 			var dc = col as GridViewDataColumn;
@@ -626,7 +637,11 @@ namespace DevExpress.Web {
 			public RenderedControl(Control inner) { this.inner = inner; }
 			protected override void Render(HtmlTextWriter writer) { inner.RenderControl(writer); }
 		}
-		protected override void RenderChildren(HtmlTextWriter writer) { }
+		/// <summary>Children other than the row and header template containers (e.g. a popup menu) render after the table.</summary>
+		protected override void RenderChildren(HtmlTextWriter writer) {
+			foreach(Control c in Controls)
+				if(!(c is GridViewBaseTemplateContainer) && !(c is GridViewHeaderTemplateContainer)) c.RenderControl(writer);
+		}
 		#endregion
 	}
 	public class GridViewDetailRows {

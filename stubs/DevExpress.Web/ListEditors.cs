@@ -159,13 +159,8 @@ namespace DevExpress.Web {
 			return old != SelectedIndex;
 		}
 		protected void RenderOptions(HtmlTextWriter writer) {
-			foreach(ListEditItem item in items) {
-				writer.AddAttribute(HtmlTextWriterAttribute.Value, item.ValueString);
-				if(IsItemSelected(item)) writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
-				writer.RenderBeginTag(HtmlTextWriterTag.Option);
-				writer.Write(HttpUtility.HtmlEncode(item.Text));
-				writer.RenderEndTag();
-			}
+			foreach(ListEditItem item in items)
+				writer.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(item.ValueString) + "\"" + (IsItemSelected(item) ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(item.Text) + "</option>");
 		}
 		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderClientObject(writer); }
 		/// <summary>The items are kept across postbacks so the posted value finds its item.</summary>
@@ -234,7 +229,7 @@ namespace DevExpress.Web {
 			base.AddAttributesToRender(writer);
 		}
 		protected override void RenderContents(HtmlTextWriter writer) {
-			if(SelectedIndex < 0) { writer.AddAttribute(HtmlTextWriterAttribute.Value, ""); writer.RenderBeginTag(HtmlTextWriterTag.Option); writer.RenderEndTag(); }
+			if(SelectedIndex < 0) writer.Write("<option value=\"\"></option>");
 			RenderOptions(writer);
 		}
 		protected override void RaisePostDataChanged() { base.RaisePostDataChanged(); if(TextChanged != null) TextChanged(this, EventArgs.Empty); }

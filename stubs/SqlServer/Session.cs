@@ -170,8 +170,12 @@ namespace SqlServerStandIn
         void ResetConnection(TdsWriter w, bool keepTransaction)
         {
             while (_approles.Count > 0) { var a = _approles.Pop(); _conn.Dispose(); _conn = a.Previous; }
-            if (!keepTransaction && _tranId != 0) { Exec("ROLLBACK"); _tranId = 0; }
-            Exec("SET @__reset = NULL");
+            if (!keepTransaction)
+            {
+                // MariaDB's own reset: rolls back, drops temporary tables and user variables
+                _conn.ResetConnectionAsync().GetAwaiter().GetResult();
+                _tranId = 0;
+            }
             if (!string.Equals(Database, _loginDatabase, StringComparison.OrdinalIgnoreCase)) UseDatabase(_loginDatabase, w, Database);
             w.EnvChange(18, new byte[0], new byte[0]);
         }
@@ -254,7 +258,19 @@ namespace SqlServerStandIn
                 }
                 w.Done(doneToken, 0, 0); return;
             }
-            var sql = SqlText.Rewrite(text, this);
+            // A table-valued function is a MariaDB procedure of that name returning one result set:
+            // "SELECT * FROM dbo.fnX(args)" becomes "CALL `db_dbo`.`fnX`(args)".
+            var tvf = System.Text.RegularExpressions.Regex.Match(text, @"^\s*SELECT\s+\*\s+FROM\s+((?:\[[^\]]+\]|[\w$#]+)(?:\.(?:\[[^\]]+\]|[\w$#]*)){0,2})\s*(?:\((.*)\))?\s*;?\s*$",
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            ProcInfo fn = null;
+            if (tvf.Success)
+            {
+                var parts = SqlText.SplitName(tvf.Groups[1].Value);
+                fn = GetProc(parts.Length >= 3 ? parts[parts.Length - 3] : "", parts.Length >= 2 ? parts[parts.Length - 2] : "", parts[parts.Length - 1]);
+            }
+            var sql = fn != null
+                ? "CALL `" + fn.MariaDb + "`.`" + fn.Name + "`(" + SqlText.Rewrite(tvf.Groups[2].Value, this) + ")"
+                : SqlText.Rewrite(text, this);
             if (sql.Trim().Length == 0) { w.Done(doneToken, 0, 0); return; }
             using (var cmd = new MySqlCommand(sql, _conn))
             {

@@ -64,6 +64,7 @@ namespace SqlServerStandIn
             (new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase | RegexOptions.Compiled), "UUID()"),
             (new Regex(@"\bLEN\s*\(", RegexOptions.IgnoreCase | RegexOptions.Compiled), "CHAR_LENGTH("),
             (new Regex(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", RegexOptions.IgnoreCase | RegexOptions.Compiled), "LAST_INSERT_ID()"),
+            (new Regex(@"@@ROWCOUNT\b", RegexOptions.IgnoreCase | RegexOptions.Compiled), "ROW_COUNT()"),
             (new Regex(@"\bSCHEMA_NAME\s*\(\s*\)", RegexOptions.IgnoreCase | RegexOptions.Compiled), "'dbo'"),
             (new Regex(@"\bDB_NAME\s*\(\s*\)", RegexOptions.IgnoreCase | RegexOptions.Compiled), "@@__db_name"),
             (new Regex(@"\bDATEPART\s*\(\s*(YEAR|MONTH|DAY|HOUR|MINUTE|SECOND|WEEK|QUARTER)\s*,", RegexOptions.IgnoreCase | RegexOptions.Compiled), "EXTRACT($1 FROM "),

@@ -399,7 +399,7 @@ namespace SqlServerStandIn
         public static TdsType ForColumn(Type clr, string dbTypeName, int size, int precision, int scale)
         {
             dbTypeName = (dbTypeName ?? "").ToUpperInvariant();
-            if (clr == typeof(bool)) return new TdsType { Type = BITN, Len = 1 };
+            if (clr == typeof(bool) || dbTypeName == "BIT" && size <= 1) return new TdsType { Type = BITN, Len = 1 };
             if (clr == typeof(byte)) return new TdsType { Type = INTN, Len = 1 };
             if (clr == typeof(sbyte) || clr == typeof(short)) return new TdsType { Type = INTN, Len = 2 };
             if (clr == typeof(ushort) || clr == typeof(int)) return new TdsType { Type = INTN, Len = 4 };

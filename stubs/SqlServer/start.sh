@@ -1,7 +1,8 @@
 #!/bin/bash
 # Stand-in for SQL Server (can't be had here): installs MariaDB if missing, creates the product's databases from
 # 013_RenvivikDatabase/sql/*.sql, and starts MariaDB and the TDS stand-in on 127.0.0.1,$SQLSERVER_PORT (default 14330).
-# Idempotent: what already runs is left running. "start.sh restart" restarts the stand-in (after a code change).
+# Idempotent: what already runs is left running; a changed stand-in source is rebuilt and restarted ("start.sh restart"
+# forces it). stop.sh stops what this script started.
 set -e
 ROOT=$(cd "$(dirname "$0")/../.." && pwd)
 PORT=${SQLSERVER_PORT:-14330}
@@ -31,6 +32,7 @@ fi
 if ! mariadb-admin ping >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
   (nohup mariadbd-safe --user=mysql >"$RUN/mariadb.log" 2>&1 &)
+  touch "$RUN/started-mariadb"
   i=0; until mariadb-admin ping >/dev/null 2>&1; do i=$((i+1)); [ $i -gt 60 ] && { echo "MariaDB did not start" >&2; exit 1; }; sleep 1; done
 fi
 

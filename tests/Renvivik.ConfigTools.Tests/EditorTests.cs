@@ -39,5 +39,34 @@ namespace Renvivik.ConfigTools.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void EditedValueIsSavedWithABackup()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "cfgtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var file = Path.Combine(dir, "Renvivik.xml");
+            new XDocument(new XElement("CustomSettings", new XElement("DatabaseServer", "dbhost.example"))).Save(file);
+            new RegistryKeyManager("PelnoVio").Save(new Dictionary<string, string> { { "Config File Directory", dir } });
+
+            using (var form = new WindowsApplication1.CreateConfigFile())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                var grid = (DataGridView)form.Controls["dataGridView1"];
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "DatabaseServer");
+                row.Cells[1].Value = "newhost.example";
+                ((Button)form.Controls["createConfigButton"]).PerformClick();
+                Application.DoEvents();
+
+                Assert.StartsWith("Successfully updated Renvivik.xml", form.Controls["resultLabel"].Text);
+                form.Close();
+            }
+
+            Assert.Equal("newhost.example", XDocument.Load(file).Root.Element("DatabaseServer").Value);
+            var backup = Directory.GetFiles(Path.Combine(dir, "XmlBackup")).Single();
+            Assert.Equal("dbhost.example", XDocument.Load(backup).Root.Element("DatabaseServer").Value);
+        }
     }
 }

@@ -67,7 +67,8 @@ namespace SqlServer.Tests
             p.StoredProcName = "dbo.spTestFail";
             p.AddParamItem("Reason", "No such debtor");
             var e = Assert.Throws<SqlException>(() => RenvivikSqlServerConnect.GetSqlDataTable(p));
-            Assert.Equal("", string.Join("|", e.Errors.Cast<SqlError>().Select(x => x.Number + ":" + x.Class + ":" + x.Procedure + ":" + x.Message)));
+            Assert.Equal(50000, e.Number);                               // SIGNAL SQLSTATE '45000' is RAISERROR's 50000
+            Assert.Equal("No such debtor", e.Errors[0].Message);
         }
 
         [Fact]
@@ -77,6 +78,26 @@ namespace SqlServer.Tests
             p.SQLText = "SELECT dbo.fnTenantCode(@name) AS TenantCode";
             p.AddParamItem("name", "Renvivik");
             Assert.Equal("RVK01", RenvivikSqlServerConnect.GetSqlDataTableFromQuery(p).Rows[0]["TenantCode"]);
+        }
+
+        public class Pair { public int Code { get; set; } public string Description { get; set; } }
+
+        [Fact]
+        public void DapperQueryOfAProcedureWithOutput()
+        {
+            var p = Params("StandInTest");
+            p.StoredProcName = "dbo.spTestTypes";
+            p.AddParamItem("IntValue", 3);
+            p.AddParamItem("Name", "Dapper");
+            p.AddParamItem("Message", null, ParameterDirection.Output);
+            var rows = RenvivikSqlServerConnect.Query<dynamic>(p).ToList();
+            Assert.Equal(3, (int)rows[0].IntValue);
+            Assert.Equal("hello Dapper", p["Message"].ParamValue);
+
+            var q = Params("StandInTest");
+            q.SQLText = "SELECT * FROM dbo.fnTestPairs(@Upto)";
+            q.AddParamItem("Upto", 3);
+            Assert.Equal(new[] { 1, 2, 3 }, RenvivikSqlServerConnect.Query<Pair>(q).Select(x => x.Code));
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace SqlServer.Tests
                     foreach (var sql in new[] {
                         "CREATE DATABASE IF NOT EXISTS standintest_dbo",
                         "CREATE TABLE IF NOT EXISTS standintest_dbo.IntList (Value INT NOT NULL)",
-                        "CREATE TABLE IF NOT EXISTS standintest_dbo.Notes (NoteSeq INT AUTO_INCREMENT PRIMARY KEY, Note VARCHAR(100) NOT NULL)",
+                        "CREATE TABLE IF NOT EXISTS standintest_dbo.Notes (NoteSeq INT AUTO_INCREMENT PRIMARY KEY, Note VARCHAR(100) NOT NULL, DoneFlag BIT(1) NOT NULL DEFAULT 0, Amount MONEY NULL)",
                         @"CREATE OR REPLACE PROCEDURE standintest_dbo.spTestTypes (IN IntValue INT, IN BigValue BIGINT, IN SmallValue SMALLINT,
                             IN TinyValue TINYINT UNSIGNED, IN Flag TINYINT(1), IN Amount DECIMAL(12,2), IN Price DECIMAL(19,4), IN Ratio DOUBLE,
                             IN Stamp DATETIME(3), IN DayValue DATE, IN TimeValue TIME(6), IN Stamp2 DATETIME(6), IN Id CHAR(36), IN Name VARCHAR(50),
@@ -54,6 +54,10 @@ namespace SqlServer.Tests
                           COMMENT 'types: Ids=dbo.IntList'
                           BEGIN
                             SELECT SUM(i.Value) * Factor AS Total, COUNT(*) AS Cnt FROM Ids i;
+                          END",
+                        @"CREATE OR REPLACE PROCEDURE standintest_dbo.fnTestPairs (IN Upto INT)
+                          BEGIN
+                            SELECT n.Seq AS Code, CONCAT('item ', n.Seq) AS Description FROM (SELECT 1 AS Seq UNION ALL SELECT 2 UNION ALL SELECT 3) n WHERE n.Seq <= Upto;
                           END",
                         "CREATE USER IF NOT EXISTS 'StandInTestRole'@'%' IDENTIFIED BY 'Role#Pw1'",
                         "GRANT SELECT ON standintest_dbo.* TO 'StandInTestRole'@'%'",
@@ -219,6 +223,19 @@ namespace SqlServer.Tests
         }
 
         [Fact]
+        public void TableValuedFunctionInABatch()
+        {
+            using (var c = Open("StandInTest"))
+            using (var cmd = new SqlCommand("Select * FROM dbo.fnTestPairs(@Upto)", c))
+            {
+                cmd.Parameters.AddWithValue("@Upto", 2);
+                var t = new DataTable();
+                new SqlDataAdapter(cmd).Fill(t);
+                Assert.Equal(new[] { "item 1", "item 2" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Description"]));
+            }
+        }
+
+        [Fact]
         public void TransactionRollsBack()
         {
             using (var c = Open("StandInTest"))
@@ -235,6 +252,13 @@ namespace SqlServer.Tests
                     tx.Rollback();
                 }
                 Assert.Equal(before, Count());
+                using (var cmd = new SqlCommand("INSERT INTO dbo.Notes (Note, DoneFlag, Amount) VALUES ('kept', 1, 12.5); SELECT DoneFlag, Amount FROM dbo.Notes WHERE NoteSeq = SCOPE_IDENTITY()", c))
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(true, r["DoneFlag"]);
+                    Assert.Equal(12.5m, r["Amount"]);
+                }
             }
         }
 
@@ -313,6 +337,7 @@ namespace SqlServer.Tests
             {
                 c.Open();
                 using (var cmd = new SqlCommand("SELECT COUNT(*) FROM dbo.Notes", c)) cmd.ExecuteScalar();   // dbo is StandInTest's again
+                using (var cmd = new SqlCommand("SELECT COUNT(*) FROM Notes", c)) cmd.ExecuteScalar();
                 Assert.Equal("StandInTest", c.Database);
             }
         }

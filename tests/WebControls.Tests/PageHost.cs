@@ -29,9 +29,29 @@ namespace WebControls.Tests
 				return base.GetKnownRequestHeader(index);
 			}
 			public override byte[] GetPreloadedEntityBody() { return body; }
+			public override string MapPath(string virtualPath)
+			{
+				string dir = AppDomain.CurrentDomain.BaseDirectory;
+				return Path.Combine(dir, (virtualPath ?? "").TrimStart('/').Replace('/', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar);
+			}
 			public override int GetPreloadedEntityBodyLength() { return body == null ? 0 : body.Length; }
 			public override bool IsEntireEntityBodyIsPreloaded() { return true; }
 			public override int ReadEntityBody(byte[] buffer, int size) { return 0; }
+		}
+
+		static PageHost()
+		{
+			// Make this app domain look like an ASP.NET application rooted at the test's folder
+			// (what the hosting layer sets up when it creates an application domain).
+			var domain = AppDomain.CurrentDomain;
+			string dir = domain.BaseDirectory.TrimEnd('/', '\\') + "/";
+			domain.SetData(".appDomain", "*");
+			domain.SetData(".appPath", dir);
+			domain.SetData(".appVPath", "/");
+			domain.SetData(".appId", "WebControlsTests");
+			domain.SetData(".domainId", "WebControlsTests");
+			domain.SetData(".hostingVirtualPath", "/");
+			domain.SetData(".hostingInstallDir", System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory());
 		}
 
 		public static string Run(Page page, IDictionary<string, string> form = null)

@@ -49,7 +49,7 @@ namespace WebControls.Tests
 			students.Columns.Add("Surname");
 			students.Rows.Add(1, "Nguyen");
 			students.Rows.Add(2, "Okafor");
-			Grid.BindToDataTable(students, "StudentID|ID", "Surname|Surname");
+			Grid.BindToDataTable(students, "CheckBoxCommandColumn| ", "StudentID|ID", "Surname|Surname");
 
 			var tasks = new DataTable();
 			tasks.Columns.Add("TaskID", typeof(int));
@@ -89,6 +89,34 @@ namespace WebControls.Tests
 			Assert.True(page.Tree.FindNodeByKeyValue("1").Expanded);
 			Assert.Equal("1", page.Tree.FindNodeByKeyValue("3").ParentNode.Key);
 			Assert.Contains("value=\"Ms Rossi\"", html2);
+		}
+	
+		[Fact]
+		public void TreeNodeCollapsesAndGridRowStaysSelectedAcrossPostBacks()
+		{
+			var form = PageHost.HiddenFields(PageHost.Run(new ControlsPage()));
+			form["__EVENTTARGET"] = "treeTasks";
+			form["__EVENTARGUMENT"] = "COLLAPSE|1";
+			form["grdStudents$DXSelInput"] = "2";
+			var page = new ControlsPage();
+			string html = PageHost.Run(page, form);
+
+			Assert.False(page.Tree.FindNodeByKeyValue("1").Expanded);
+			Assert.DoesNotContain("Book the bus", html);
+			Assert.True(page.Grid.Selection.IsRowSelected(1));
+			Assert.False(page.Grid.Selection.IsRowSelected(0));
+			Assert.Equal(1, page.Grid.RowNumberIfSingleSelection);
+
+			form = PageHost.HiddenFields(html);
+			form["__EVENTTARGET"] = "treeTasks";
+			form["__EVENTARGUMENT"] = "EXPAND|1";
+			form["grdStudents$DXSelInput"] = "2";
+			page = new ControlsPage();
+			html = PageHost.Run(page, form);
+
+			Assert.True(page.Tree.FindNodeByKeyValue("1").Expanded);
+			Assert.Contains("Book the bus", html);
+			Assert.Equal(1, page.Grid.SelectedRowsAsDataTable.Rows.Count);
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace Renvivik.Configuration.Manager.Helpers
             {
                 return RenvivikApplication.WebService;
             }
-            else if (File.Exists("{0}\\{1}".IFormat(folder, "Renvivik.SynComPort.Web.dll")))
+            else if (File.Exists("{0}\\{1}".IFormat(folder, "Renvivik.CalnoNor.Web.dll")))
             {
                 return RenvivikApplication.SynCommPortal;
             }

@@ -15,7 +15,7 @@ using Renvivik.CalnoNor.Manager;
 using QUATAVIO.WebControls;
 using DevExpress.Web;
 
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 
 using DevExpress.Web.ASPxTreeList;
@@ -217,7 +217,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                 {
                     actionMessageSubscriberSeq = values["ActionMessageSubscriberSeq"].IToInt();
 
-                    DataTable actionMessageDetails = ActionCentreManager.GetActionMessageDetails(CalnoNorSessionManager.Model.CurrentLoggedInUserID, actionMessageSubscriberSeq, "D");
+                    DataTable actionMessageDetails = ActionCentreManager.GetActionMessageDetails(SynComPortSessionManager.Model.CurrentLoggedInUserID, actionMessageSubscriberSeq, "D");
 
                     if (actionMessageDetails.IGotRows())
                     {

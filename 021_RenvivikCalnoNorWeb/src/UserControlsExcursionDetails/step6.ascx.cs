@@ -45,7 +45,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsExcursionDetails {
         /// </summary>
         private string StudentName {
             get {
-                var list = CalnoNorSessionManager.Model.CurrentPageContactsList.Where(z => z.CommunityID == CalnoNorSessionManager.Model.CurrentStudentID).ToList();
+                var list = SynComPortSessionManager.Model.CurrentPageContactsList.Where(z => z.CommunityID == SynComPortSessionManager.Model.CurrentStudentID).ToList();
                 if (list.Count == 0) {
                     return string.Empty;
                 }

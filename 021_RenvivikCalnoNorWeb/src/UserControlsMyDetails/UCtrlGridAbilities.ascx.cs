@@ -5,7 +5,7 @@ using QUATAVIO.WebControls;
 using DevExpress.Web;
 using Renvivik.Extensions;
 using Renvivik.CalnoNor.Manager;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using System.Web.UI.WebControls;
 using Renvivik.Manager.Saml;
 using Newtonsoft.Json;
@@ -79,7 +79,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
             }
             catch (Exception ex)
             {
-                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, CalnoNorSessionManager.Model.CurrentLoggedInUserID,
+                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, SynComPortSessionManager.Model.CurrentLoggedInUserID,
                    Request.UserAgent, false);
                 saveResult = MyDetailsManager.SetSaveJSONError();
             }

@@ -4,7 +4,7 @@ using System.Data;
 using QUATAVIO.WebControls;
 using Renvivik.Extensions;
 using DevExpress.Web;
-using Renvivik.Common.CalnoNor;
+using Renvivik.Common.SynComPort;
 using Renvivik.CalnoNor.Manager;
 using Renvivik.Utilities;
 using System.Web.UI.WebControls;
@@ -104,7 +104,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
             }
             catch (Exception ex)
             {
-                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, CalnoNorSessionManager.Model.CurrentLoggedInUserID,
+                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, SynComPortSessionManager.Model.CurrentLoggedInUserID,
                    Request.UserAgent, false);
                 saveResult = (MyDetailsManager.SetSaveJSONError());
             }
@@ -147,7 +147,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
 
                     fcl.Add(AddNewlyCreatedRowField("ConsentGivenDate", tableName, seq, now));
                     fcl.Add(AddNewlyCreatedRowField("ModifiedDate", tableName, seq, now));
-                    fcl.Add(AddNewlyCreatedRowField("ConsentGivenBy", tableName, seq, CalnoNorSessionManager.Model.CurrentLoggedInUserID));
+                    fcl.Add(AddNewlyCreatedRowField("ConsentGivenBy", tableName, seq, SynComPortSessionManager.Model.CurrentLoggedInUserID));
                     editedFieldList.AddRange(fcl);
                 }
                 else

@@ -13,7 +13,7 @@ using QUATAVIO.WebControls;
 
 using Renvivik.Extensions;
 using Renvivik.Common.SynComPort;
-using Renvivik.Common.SynComPort.PortalGlobal;
+using static Renvivik.Common.SynComPort.PortalGlobal;
 using Renvivik.CalnoNor.Manager;
 
 #endregion

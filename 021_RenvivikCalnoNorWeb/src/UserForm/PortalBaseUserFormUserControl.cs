@@ -47,7 +47,7 @@ namespace Renvivik.CalnoNor.Web.UserForm
                     break;
             }
 
-            divToContain.Controls.Add(SideMenuManager.ReturnSideMenu(PortalGlobal.PortalTabsEnum.UserForm_Custom1));
+            divToContain.Controls.Add(SideMenuManager.ReturnSideMenu(PortalGlobal.PortalTabsEnum.UserForms));
         }
 
         public string GetResource(string code)

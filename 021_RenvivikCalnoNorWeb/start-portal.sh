@@ -1,0 +1,105 @@
+#!/bin/bash
+# Builds and starts the community portal (021) on this machine: the site root is this folder (markup beside the
+# code-behind), bin/ is built into it; MariaDB with the product's database and the SQL Server stand-in
+# (stubs/SqlServer/start.sh), an SMTP sink (python3-aiosmtpd, mails as files in .build/run/portal/mail/new),
+# the config file creator (010) writing SynCommPortal.xml and its registry value, mono-fastcgi-server4 and nginx.
+# Address: http://127.0.0.1:${PORTAL_PORT:-8080}/login.aspx. Idempotent: what already runs is left running;
+# "start-portal.sh restart" rebuilds and restarts the web host; "start-portal.sh stop" stops what it started.
+set -e
+SITE=$(cd "$(dirname "$0")" && pwd)
+ROOT=$(cd "$SITE/.." && pwd)
+PORT=${PORTAL_PORT:-8080}
+FCGI_PORT=${PORTAL_FCGI_PORT:-9009}
+SMTP_PORT=${PORTAL_SMTP_PORT:-2525}
+RUN="$ROOT/.build/run/portal"
+export MONO_IOMAP=all
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$RUN/registry}"
+mkdir -p "$RUN" "$RUN/mail" "$RUN/config" "$MONO_REGISTRY_PATH"
+listening() { bash -c "exec 3<>/dev/tcp/127.0.0.1/$1" 2>/dev/null; }
+stop_pid() { [ -f "$RUN/$1.pid" ] && kill "$(cat "$RUN/$1.pid")" 2>/dev/null; rm -f "$RUN/$1.pid"; }
+
+if [ "$1" = "stop" ]; then
+  [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
+  stop_pid fastcgi || true; stop_pid smtp || true
+  echo "portal stopped (MariaDB and the SQL Server stand-in keep running)"; exit 0
+fi
+
+# 1. The database: MariaDB, the product's databases (013_RenvivikDatabase/sql) and the SQL Server stand-in.
+bash "$ROOT/stubs/SqlServer/start.sh"
+
+# 2. The SMTP sink: every mail the portal sends lands as one file in $RUN/mail/new (Maildir).
+if ! listening "$SMTP_PORT"; then
+  nohup /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
+  echo $! > "$RUN/smtp.pid"
+  i=0; until listening "$SMTP_PORT"; do i=$((i+1)); [ $i -gt 20 ] && { cat "$RUN/smtp.log" >&2; exit 1; }; sleep 0.5; done
+fi
+
+# 3. The site: bin/ built into the site root (the web host loads the assemblies from there).
+DLL="$SITE/bin/Renvivik.CalnoNor.Web.dll"
+if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/.build" -prune -o -path '*/bin' -prune -o -path '*/obj' -prune -o -name '*.cs' -newer "$DLL" -print | head -1)" ]; then
+  ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$SITE/Renvivik.CalnoNor.Web.csproj" -o "$SITE/bin" -nologo -v q >"$RUN/build.log" 2>&1 \
+    || { grep -E "error" "$RUN/build.log" | sort -u | head -40 >&2; echo "portal build failed, see $RUN/build.log" >&2; exit 1; }
+  stop_pid fastcgi || true
+fi
+
+# 4. The portal's config file, written by the config file creator (010) as for a school: its folder is the
+#    registry value "Config File Directory" (set here to $RUN/config), the tool finds the portal by the web
+#    assembly in ../bin of its working folder and fills the file from the database's accounts.
+CFGTOOL="$RUN/cfgtool/CreateConfigCommandLine.exe"
+if [ ! -f "$CFGTOOL" ]; then
+  ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$ROOT/010_CreateConfigCommandLine/CreateConfigCommandLine.csproj" -o "$RUN/cfgtool" -nologo -v q >"$RUN/cfgtool-build.log" 2>&1 \
+    || { cat "$RUN/cfgtool-build.log" >&2; exit 1; }
+fi
+REGDIR="$MONO_REGISTRY_PATH/LocalMachine/software/wow6432node/prilanex/syncommportal"
+if [ ! -f "$REGDIR/values.xml" ]; then
+  mkdir -p "$REGDIR"
+  printf '<values>\n<value name="Config File Directory"\ntype="string">%s</value>\n</values>\n' "$RUN/config" > "$REGDIR/values.xml"
+fi
+if [ ! -f "$RUN/config/SynCommPortal.xml" ]; then
+  (cd "$SITE/bin" && mono "$CFGTOOL" /SERVERNAME=127.0.0.1,14330 /DBNAME=Renvivik /LOGINTRUSTEDAUTH=N /LOGINUSERNAME=sa "/LOGINPASSWORD=Renvivik#Sa2026" /CONSOLELOG=Y) >"$RUN/cfgtool.log" 2>&1 \
+    || { cat "$RUN/cfgtool.log" >&2; exit 1; }
+  [ -f "$RUN/config/SynCommPortal.xml" ] || { cat "$RUN/cfgtool.log" >&2; echo "SynCommPortal.xml was not written" >&2; exit 1; }
+fi
+
+# 5. The web host: mono-fastcgi-server4 with the site, nginx in front on 127.0.0.1:$PORT.
+if ! listening "$FCGI_PORT"; then
+  (cd "$SITE" && nohup fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" /loglevels=Standard \
+     >"$RUN/fastcgi.log" 2>&1 & echo $! > "$RUN/fastcgi.pid")
+  i=0; until listening "$FCGI_PORT"; do i=$((i+1)); [ $i -gt 30 ] && { cat "$RUN/fastcgi.log" >&2; exit 1; }; sleep 0.5; done
+fi
+cat > "$RUN/nginx.conf" <<EOF
+# nginx in front of mono-fastcgi-server4 for the community portal (written by 021_RenvivikCalnoNorWeb/start-portal.sh)
+daemon on;
+pid $RUN/nginx.pid;
+error_log $RUN/nginx-error.log;
+events { worker_connections 64; }
+http {
+    include /etc/nginx/mime.types;
+    access_log $RUN/nginx-access.log;
+    client_body_temp_path $RUN/nginx-tmp;
+    fastcgi_temp_path $RUN/nginx-tmp;
+    proxy_temp_path $RUN/nginx-tmp;
+    uwsgi_temp_path $RUN/nginx-tmp;
+    scgi_temp_path $RUN/nginx-tmp;
+    server {
+        listen 127.0.0.1:$PORT;
+        root $SITE;
+        index login.aspx;
+        location / {
+            fastcgi_pass 127.0.0.1:$FCGI_PORT;
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            fastcgi_read_timeout 300;
+        }
+    }
+}
+EOF
+mkdir -p "$RUN/nginx-tmp"
+if ! listening "$PORT"; then
+  nginx -c "$RUN/nginx.conf"
+  i=0; until listening "$PORT"; do i=$((i+1)); [ $i -gt 20 ] && { cat "$RUN/nginx-error.log" >&2; exit 1; }; sleep 0.5; done
+fi
+# The first request compiles the markup; wait for it so callers meet a warm site.
+curl -s -o /dev/null -m 300 "http://127.0.0.1:$PORT/login.aspx" || true
+echo "portal on http://127.0.0.1:$PORT/login.aspx (mails in $RUN/mail/new, logs in $RUN)"

@@ -1,0 +1,16 @@
+// Stand-in for namespace DevExpress.DataAccess.Native.ObjectBinding (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.DataAccess.Native.ObjectBinding {
+	public partial class NativeCollectionBase<T1, T2, T3> {
+		public NativeCollectionBase() { }
+		public NativeCollectionBase(object p0) { }
+		protected virtual void ClearModelObjects() { }
+		protected virtual void RemoveModelObjectAt(int p0) { }
+		public virtual int Count { get; set; }
+		public virtual dynamic InnerList { get; set; }
+		public virtual int ModelCollectionCount { get; set; }
+		public virtual dynamic ModelWorksheet { get; set; }
+		public virtual dynamic ObjectDataSourceFillHelper { get; set; }
+		public virtual object Worksheet { get; set; }
+	}
+}
