@@ -72,7 +72,8 @@ namespace Renvivik.Common.SynComPort
             [System.ComponentModel.Description("C")] Student = 2,
             [System.ComponentModel.Description("F")] FutureStudent = 4,
             [System.ComponentModel.Description("P")] PastStudent = 8,
-            [System.ComponentModel.Description("A")] AllMembersTypes = 16
+            [System.ComponentModel.Description("A")] AllMembersTypes = 16,
+            [System.ComponentModel.Description("S")] SGMC = 32 // members whose calendars only they themselves see
         };
         /// <summary>
         /// These are the fields that get constructed and returned after a query of Event Status (EVENTSTATUS)

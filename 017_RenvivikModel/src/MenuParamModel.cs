@@ -12,7 +12,8 @@ namespace Renvivik.Model
         public enum ReutrnDataTypes
         {
             DataTable=0,
-            DataSet =1
+            DataSet =1,
+            Both = 2
         }
         public string CurrentPageName { get; set; }
         private int _loggedinUserID;

@@ -1319,7 +1319,7 @@ namespace Renvivik.CalnoNor.Manager
             {
                 lStrValue = "intro.aspx";
             }
-            MenuItemModel lMenu = null;
+            MenuItem lMenu = null;
             try
             {
                 // The configured home page must match a menu item. If it does not, the first

@@ -209,7 +209,7 @@ namespace Renvivik.CalnoNor.Manager
         public static bool CanSelect(string aXMLKeyName, int adminID = 0)
         {
             // The adminID argument is not used here.
-            string permissions = GetPermissions(aXMLKeyName.ReadXMLString());
+            string permissions = GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName));
             if (permissions.IIsNullOrEmpty())
             {
                 return false;
@@ -220,7 +220,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static bool CanSelect(string aXMLKeyName, bool financeFlag, bool ignoreCacheFlag = false, int adminID = 0)
         {
-            var permissions = GetPermissions(aXMLKeyName.ReadXMLString(), financeFlag, ignoreCacheFlag, adminID);
+            var permissions = GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName), financeFlag, ignoreCacheFlag, adminID);
             if (permissions.Length == 0)
             {
                 return false;
@@ -233,32 +233,32 @@ namespace Renvivik.CalnoNor.Manager
         {
             // The index is read with no length check, so an empty permission string (unknown user)
             // throws here, while CanSelect returns false.
-            return GetPermissions(aXMLKeyName.ReadXMLString())[3] == '1';
+            return GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName))[3] == '1';
         }
 
         public static bool CanDelete(string aXMLKeyName, bool financeFlag, int adminID = 0)
         {
-            return GetPermissions(aXMLKeyName.ReadXMLString(), financeFlag)[3] == '1';
+            return GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName), financeFlag)[3] == '1';
         }
 
         public static bool CanUpdate(string aXMLKeyName, int adminID = 0)
         {
-            return GetPermissions(aXMLKeyName.ReadXMLString())[1] == '1';
+            return GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName))[1] == '1';
         }
 
         public static bool CanUpdate(string aXMLKeyName, bool financeFlag, int adminID = 0)
         {
-            return GetPermissions(aXMLKeyName.ReadXMLString(), financeFlag)[1] == '1';
+            return GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName), financeFlag)[1] == '1';
         }
 
         public static bool CanInsert(string aXMLKeyName, int adminID = 0)
         {
-            return GetPermissions(aXMLKeyName.ReadXMLString())[2] == '1';
+            return GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName))[2] == '1';
         }
 
         public static bool CanInsert(string aXMLKeyName, bool financeFlag, int adminID = 0)
         {
-            return GetPermissions(aXMLKeyName.ReadXMLString(), financeFlag)[2] == '1';
+            return GetPermissions(RenvivikXMLUtils.ReadXMLString(aXMLKeyName), financeFlag)[2] == '1';
         }
 
 

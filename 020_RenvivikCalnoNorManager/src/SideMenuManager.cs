@@ -504,6 +504,11 @@ namespace Renvivik.CalnoNor.Manager
 
         #endregion Enums
 
+        /// <summary>
+        /// Query string name of the selected community member on contact menu links (read back by the pages as "id").
+        /// </summary>
+        private const string IdParamName = "id";
+
         #region CommunityEntry Methods
 
         /// <summary>

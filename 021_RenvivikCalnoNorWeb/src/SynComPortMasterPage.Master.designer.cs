@@ -2,7 +2,7 @@ namespace Renvivik.CalnoNor.Web
 {
     public partial class SynComPortMasterPage
     {
-        protected global::System.Web.UI.HtmlControls.HtmlElement PortalHtmlTag;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl PortalHtmlTag;
 
         protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
 

@@ -37,19 +37,19 @@ namespace DevExpress.Office.Utils {
 		public virtual bool UsePictureBiLevel { get; set; }
 		public virtual bool UsePictureGray { get; set; }
 	}
-	public partial class DrawingBlipBrightness {
+	public partial class DrawingBlipBrightness : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingBlipBrightness() { }
 		public virtual int Value { get; set; }
 	}
-	public partial class DrawingBlipContrast {
+	public partial class DrawingBlipContrast : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingBlipContrast() { }
 		public virtual int Value { get; set; }
 	}
-	public partial class DrawingBlipIdentifier {
+	public partial class DrawingBlipIdentifier : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingBlipIdentifier() { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class DrawingBlipName {
+	public partial class DrawingBlipName : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingBlipName() { }
 		public virtual string Data { get; set; }
 	}
@@ -73,40 +73,48 @@ namespace DevExpress.Office.Utils {
 		public static DevExpress.Office.IDrawingBullet SizeFollowText { get; set; }
 		public static DevExpress.Office.IDrawingBullet TypefaceFollowText { get; set; }
 	}
-	public partial class DrawingBulletAutoNumbered {
+	public partial class DrawingBulletAutoNumbered : DevExpress.Office.IDrawingBullet {
 		public DrawingBulletAutoNumbered() { }
 		public DrawingBulletAutoNumbered(DevExpress.Office.DrawingTextAutoNumberSchemeType p0, short p1) { }
+		public virtual void Visit(object p0) { }
 		public virtual dynamic SchemeType { get; set; }
 		public virtual dynamic StartAt { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
-	public partial class DrawingBulletCharacter {
+	public partial class DrawingBulletCharacter : DevExpress.Office.IDrawingBullet {
 		public DrawingBulletCharacter() { }
 		public DrawingBulletCharacter(string p0) { }
+		public virtual void Visit(object p0) { }
 		public virtual string Character { get; set; }
+		public virtual dynamic Type { get; set; }
 	}
-	public partial class DrawingBulletSizePercentage {
+	public partial class DrawingBulletSizePercentage : DevExpress.Office.IDrawingBullet {
 		public DrawingBulletSizePercentage() { }
 		public DrawingBulletSizePercentage(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Type { get; set; }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class DrawingBulletSizePoints {
+	public partial class DrawingBulletSizePoints : DevExpress.Office.IDrawingBullet {
 		public DrawingBulletSizePoints() { }
 		public DrawingBulletSizePoints(int p0) { }
+		public virtual void Visit(object p0) { }
+		public virtual dynamic Type { get; set; }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class DrawingCropFromBottom {
+	public partial class DrawingCropFromBottom : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingCropFromBottom() { }
 		public virtual float Value { get; set; }
 	}
-	public partial class DrawingCropFromLeft {
+	public partial class DrawingCropFromLeft : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingCropFromLeft() { }
 		public virtual float Value { get; set; }
 	}
-	public partial class DrawingCropFromRight {
+	public partial class DrawingCropFromRight : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingCropFromRight() { }
 		public virtual float Value { get; set; }
 	}
-	public partial class DrawingCropFromTop {
+	public partial class DrawingCropFromTop : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingCropFromTop() { }
 		public virtual float Value { get; set; }
 	}
@@ -180,7 +188,7 @@ namespace DevExpress.Office.Utils {
 		public DrawingShapeHyperlink() { }
 		public virtual dynamic HyperlinkData { get; set; }
 	}
-	public partial class DrawingShapeName {
+	public partial class DrawingShapeName : DevExpress.Office.Utils.IOfficeDrawingProperty {
 		public DrawingShapeName() { }
 		public virtual string Data { get; set; }
 	}
@@ -427,6 +435,7 @@ namespace DevExpress.Office.Utils {
 	}
 	public partial class OfficeImage {
 		public OfficeImage() { }
+		public static implicit operator DevExpress.Office.Utils.OfficeImage(object p0) { return default; }
 		public virtual dynamic Clone(object p0) { return default; }
 		public static DevExpress.Office.Utils.OfficeImage CreateImage(System.Drawing.Image p0) { return default; }
 		public static System.Drawing.Image CreateImage(object p0) { return default; }

@@ -14,7 +14,7 @@ namespace DevExpress.Office {
 		public virtual dynamic Right { get; set; }
 		public virtual dynamic Top { get; set; }
 	}
-	public partial class BatchInitAdapter {
+	public partial class BatchInitAdapter : DevExpress.Utils.IBatchUpdateHandler {
 		public BatchInitAdapter() { }
 		public BatchInitAdapter(DevExpress.Office.IBatchInitHandler p0) { }
 		public virtual DevExpress.Office.IBatchInitHandler BatchInitHandler { get; set; }

@@ -180,8 +180,9 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface ExpressionConditionalFormatting {
 	}
-	public partial class ExternalDataSourceOptions {
+	public partial class ExternalDataSourceOptions : DevExpress.Spreadsheet.DataSourceOptionsBase {
 		public ExternalDataSourceOptions() { }
+		public static implicit operator DevExpress.Spreadsheet.DataSourceOptionsBase(DevExpress.Spreadsheet.ExternalDataSourceOptions p0) { return default; }
 		public virtual bool ImportHeaders { get; set; }
 	}
 	public partial interface FormulaExpressionConditionalFormatting {
@@ -314,8 +315,9 @@ namespace DevExpress.Spreadsheet {
 	public partial class Placement {
 		public Placement() { }
 	}
-	public partial class Range {
+	public partial class Range : DevExpress.SyvoRia.Model.Range {
 		public Range() { }
+		public static implicit operator DevExpress.SyvoRia.Model.Range(DevExpress.Spreadsheet.Range p0) { return default; }
 		public virtual System.Collections.Generic.IList<DevExpress.Spreadsheet.Range> GetMergedRanges() { return default; }
 		public virtual DevExpress.Spreadsheet.Range GetRangeWithAbsoluteReference() { return default; }
 		public virtual bool IsIntersecting(object p0) { return default; }
@@ -332,8 +334,9 @@ namespace DevExpress.Spreadsheet {
 		public virtual object DataSource { get; set; }
 		public virtual object Worksheet { get; set; }
 	}
-	public partial class RangeDataSourceOptions {
+	public partial class RangeDataSourceOptions : DevExpress.Spreadsheet.DataSourceOptionsBase {
 		public RangeDataSourceOptions() { }
+		public static implicit operator DevExpress.Spreadsheet.DataSourceOptionsBase(DevExpress.Spreadsheet.RangeDataSourceOptions p0) { return default; }
 		public virtual System.Collections.Generic.IComparer<DevExpress.Spreadsheet.CellValue> CellValueComparer { get; set; }
 		public virtual DevExpress.Spreadsheet.IDataSourceColumnTypeDetector DataSourceColumnTypeDetector { get; set; }
 		public virtual DevExpress.Spreadsheet.DataSourceEditingOptions EditingOptions { get; set; }
@@ -363,9 +366,10 @@ namespace DevExpress.Spreadsheet {
 		public virtual dynamic Font { get; set; }
 		public virtual dynamic Text { get; set; }
 	}
-	public partial class RichTextRunFont {
+	public partial class RichTextRunFont : DevExpress.Spreadsheet.SpreadsheetFont {
 		public RichTextRunFont() { }
 		public RichTextRunFont(DevExpress.Spreadsheet.SpreadsheetFont p0) { }
+		public static implicit operator DevExpress.Spreadsheet.SpreadsheetFont(DevExpress.Spreadsheet.RichTextRunFont p0) { return default; }
 		public virtual dynamic Bold { get; set; }
 		public virtual dynamic Color { get; set; }
 		public virtual dynamic FontStyle { get; set; }

@@ -1,9 +1,9 @@
 // Stand-in for namespace DevExpress.SyvoRia.API.Native.Implementation (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.API.Native.Implementation {
-	public partial class ApiErrorHandler {
+	public partial class ApiErrorHandler : DevExpress.SyvoRia.Model.IErrorHandler {
 		public ApiErrorHandler() { }
-		public virtual void HandleError(DevExpress.SyvoRia.Model.ModelErrorInfo p0) { }
+		public virtual DevExpress.SyvoRia.Model.ErrorHandlingResult HandleError(DevExpress.SyvoRia.Model.IModelErrorInfo p0) { return default; }
 		public virtual dynamic ErrorDescriptionsTable { get; set; }
 		public static dynamic Instance { get; set; }
 	}
@@ -260,6 +260,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	public partial class NativeWorksheet {
 		public NativeWorksheet() { }
 		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet(object p0) { return default; }
 		public virtual dynamic this[dynamic p0, dynamic p1] { get { return default; } set { } }
 		public virtual void CheckValid() { }
 		public static bool ContainsPivotTable(DevExpress.Spreadsheet.Range p0) { return default; }

@@ -161,6 +161,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ChartPivotFormatCollection {
 		public ChartPivotFormatCollection() { }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.ChartPivotFormatCollection(object p0) { return default; }
 	}
 	public partial class ChartPivotSource {
 		public ChartPivotSource() { }
@@ -678,8 +679,9 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotArea p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotAutoFilter {
+	public partial class PivotAutoFilter : DevExpress.SyvoRia.Model.AutoFilterBase {
 		public PivotAutoFilter() { }
+		public static implicit operator DevExpress.SyvoRia.Model.AutoFilterBase(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotAutoFilter p0) { return default; }
 	}
 	public partial class PivotCacheDimension {
 		public PivotCacheDimension() { }
@@ -754,7 +756,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotCacheRecordBooleanValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordBooleanValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordBooleanValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -770,7 +772,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void Add(DevExpress.SyvoRia.Model.IPivotCacheRecord p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotCacheRecordDateTimeValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordDateTimeValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordDateTimeValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -780,7 +782,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordEmptyValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordEmptyValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordEmptyValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -789,7 +791,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordErrorValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordErrorValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordErrorValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -799,7 +801,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.ICellError Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordFormattedValue {
+	public partial class PivotCacheRecordFormattedValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase {
 		public PivotCacheRecordFormattedValue() { }
 		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue p0) { return default; }
 		public virtual System.Drawing.Color BackgroundColor { get; set; }
@@ -811,7 +813,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Tuples { get; set; }
 		public virtual bool Underline { get; set; }
 	}
-	public partial class PivotCacheRecordNumericValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordNumericValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordNumericValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -821,7 +823,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalBooleanValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalBooleanValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalBooleanValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -831,7 +833,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual bool Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalDateTimeValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalDateTimeValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalDateTimeValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -841,7 +843,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual double Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalEmptyValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalEmptyValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalEmptyValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -851,7 +853,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalErrorValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalErrorValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalErrorValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -861,7 +863,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.ICellError Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalNumericValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalNumericValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalNumericValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -877,9 +879,10 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 	}
-	public partial class PivotCacheRecordValueBase {
+	public partial class PivotCacheRecordValueBase : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase {
 		public PivotCacheRecordValueBase() { }
 		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase p0) { return default; }
 		public virtual string Caption { get; set; }
 		public virtual System.Collections.Generic.List<int> MemberPropertyIndexes { get; set; }
 	}

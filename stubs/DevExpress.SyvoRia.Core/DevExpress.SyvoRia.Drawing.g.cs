@@ -124,8 +124,9 @@ namespace DevExpress.SyvoRia.Drawing {
 		protected virtual DevExpress.SyvoRia.Drawing.PatternLinePainterParametersTable ParametersTable { get; set; }
 		public virtual dynamic PixelGraphics { get; set; }
 	}
-	public partial class SpreadsheetVerticalPatternLinePainter {
+	public partial class SpreadsheetVerticalPatternLinePainter : DevExpress.SyvoRia.Drawing.SpreadsheetPatternLinePainter {
 		public SpreadsheetVerticalPatternLinePainter() { }
 		public SpreadsheetVerticalPatternLinePainter(DevExpress.SyvoRia.Drawing.IPatternLinePaintingSupport p0, object p1) { }
+		public static implicit operator DevExpress.SyvoRia.Drawing.SpreadsheetPatternLinePainter(DevExpress.SyvoRia.Drawing.SpreadsheetVerticalPatternLinePainter p0) { return default; }
 	}
 }

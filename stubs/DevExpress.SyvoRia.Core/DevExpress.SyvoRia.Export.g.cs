@@ -24,11 +24,13 @@ namespace DevExpress.SyvoRia.Export {
 		public virtual dynamic Style { get; set; }
 		public virtual string TagName { get; set; }
 	}
-	public partial class DXHtmlDivision {
+	public partial class DXHtmlDivision : DevExpress.SyvoRia.Export.DXHtmlControl {
 		public DXHtmlDivision() { }
+		public static implicit operator DevExpress.SyvoRia.Export.DXHtmlControl(DevExpress.SyvoRia.Export.DXHtmlDivision p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Export.DXWebControlBase(DevExpress.SyvoRia.Export.DXHtmlDivision p0) { return default; }
 		public virtual dynamic Style { get; set; }
 	}
-	public partial class DXHtmlLiteralControl {
+	public partial class DXHtmlLiteralControl : DevExpress.SyvoRia.Export.DXWebControlBase {
 		public DXHtmlLiteralControl() { }
 	}
 	public partial class DXHtmlTableCell {
@@ -186,6 +188,7 @@ namespace DevExpress.SyvoRia.Export {
 	}
 	public partial class XlsSubstreamExporter {
 		public XlsSubstreamExporter() { }
+		public static implicit operator DevExpress.SyvoRia.Export.XlsSubstreamExporter(DevExpress.SyvoRia.Export.Xls.XlsChartsheetExporter p0) { return default; }
 		public virtual dynamic ExportStyleSheet { get; set; }
 		public virtual dynamic StreamWriter { get; set; }
 	}

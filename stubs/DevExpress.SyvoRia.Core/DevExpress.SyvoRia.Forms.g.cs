@@ -1,7 +1,7 @@
 // Stand-in for namespace DevExpress.SyvoRia.Forms (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Forms {
-	public partial class AverageFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class AverageFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.FormulaConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public AverageFormulaConditionalFormattingViewInfo() { }
 		public AverageFormulaConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.AverageFormulaConditionalFormatting p0) { }
 		public virtual void SetReference(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
@@ -23,7 +23,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public ChartSelectDataCommand(object p0) { }
 		public virtual bool ApplyViewModelParameters(DevExpress.SyvoRia.Forms.ChartSelectDataViewModel p0) { return default; }
 	}
-	public partial class ColorScaleConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class ColorScaleConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public ColorScaleConditionalFormattingViewInfo() { }
 		public ColorScaleConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.ColorScaleConditionalFormatting p0) { }
 		public virtual void SetReference(object p0) { }
@@ -48,7 +48,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public ConditionalFormattingDuplicateValuesRuleCommand() { }
 		public ConditionalFormattingDuplicateValuesRuleCommand(object p0) { }
 	}
-	public partial class ConditionalFormattingRuleViewModelBase {
+	public partial class ConditionalFormattingRuleViewModelBase : DevExpress.SyvoRia.Commands.ICFUnvalidatedCellValues, DevExpress.SyvoRia.Commands.ICFUnvalidatedTextValue, DevExpress.SyvoRia.Commands.ICFUnvalidatedRank, DevExpress.SyvoRia.Commands.ICFUnvalidatedFormula {
 		public ConditionalFormattingRuleViewModelBase() { }
 		public ConditionalFormattingRuleViewModelBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		public virtual dynamic AxisColor { get; set; }
@@ -150,7 +150,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual dynamic Control { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase Range { get; set; }
 	}
-	public partial class DataBarConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class DataBarConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public DataBarConditionalFormattingViewInfo() { }
 		public DataBarConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.DataBarConditionalFormatting p0) { }
 		public virtual void SetReference(object p0) { }
@@ -218,7 +218,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual DevExpress.Export.Xl.XlBorderLineStyle? TopLineStyle { get; set; }
 		public virtual string Underline { get; set; }
 	}
-	public partial class FormulaConditionalFormattingViewInfoBase {
+	public partial class FormulaConditionalFormattingViewInfoBase : DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoBase {
 		public FormulaConditionalFormattingViewInfoBase() { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.ExpressionFormulaConditionalFormatting p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.RangeFormulaConditionalFormatting p0) { }
@@ -236,7 +236,7 @@ namespace DevExpress.SyvoRia.Forms {
 	public partial interface ICommandAwareControl<T> {
 		dynamic CreateCommand(object p0);
 	}
-	public partial class IconSetConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class IconSetConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public IconSetConditionalFormattingViewInfo() { }
 		public IconSetConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.IconSetConditionalFormatting p0) { }
 		public virtual void SetReference(object p0) { }
@@ -314,7 +314,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual void ApplyChanges(DevExpress.SyvoRia.Forms.PivotTableSortOptionsViewModel p0) { }
 		public virtual bool Validate(DevExpress.SyvoRia.Forms.PivotTableSortOptionsViewModel p0) { return default; }
 	}
-	public partial class RankFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class RankFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.FormulaConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public RankFormulaConditionalFormattingViewInfo() { }
 		public RankFormulaConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.RankFormulaConditionalFormatting p0) { }
 		public virtual void SetReference(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
@@ -342,7 +342,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual void ApplyChanges(float p0) { }
 		public virtual bool Validate(float p0) { return default; }
 	}
-	public partial class SpecialFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class SpecialFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.FormulaConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public SpecialFormulaConditionalFormattingViewInfo() { }
 		public SpecialFormulaConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.SpecialFormulaConditionalFormatting p0) { }
 		public virtual void SetReference(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
@@ -1433,7 +1433,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public static DevExpress.SyvoRia.Forms.SyvoRiaFunctionArgumentId ZTestSigma { get; set; }
 		public static DevExpress.SyvoRia.Forms.SyvoRiaFunctionArgumentId ZTestX { get; set; }
 	}
-	public partial class TimePeriodFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
+	public partial class TimePeriodFormulaConditionalFormattingViewInfo : DevExpress.SyvoRia.Forms.FormulaConditionalFormattingViewInfoBase, DevExpress.SyvoRia.Forms.IConditionalFormattingViewInfo {
 		public TimePeriodFormulaConditionalFormattingViewInfo() { }
 		public TimePeriodFormulaConditionalFormattingViewInfo(DevExpress.SyvoRia.Model.TimePeriodFormulaConditionalFormatting p0) { }
 		public virtual void SetReference(DevExpress.SyvoRia.Model.CellRangeBase p0) { }

@@ -6,8 +6,9 @@ namespace DevExpress.SyvoRia.Import.Xls {
 		public virtual float ModelUnitsToPixelsF(float p0, dynamic p1) { return default; }
 		public virtual float PixelsToModelUnits(dynamic p0) { return default; }
 	}
-	public partial class OfficeArtProperties {
+	public partial class OfficeArtProperties : DevExpress.Office.Utils.OfficeArtPropertiesBase {
 		public OfficeArtProperties() { }
+		public static implicit operator DevExpress.Office.Utils.OfficeArtPropertiesBase(DevExpress.SyvoRia.Import.Xls.OfficeArtProperties p0) { return default; }
 		public static DevExpress.SyvoRia.Import.Xls.OfficeArtProperties FromStream(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { return default; }
 		public virtual DevExpress.Office.Utils.DrawingBlipBooleanProperties GetBlipBooleanProperties() { return default; }
 		public virtual dynamic GetDrawingFillBooleanProperties() { return default; }

@@ -113,7 +113,7 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic SupportSubqueryCalcMem { get; set; }
 		public virtual dynamic SupportSubqueryNonVisual { get; set; }
 	}
-	public partial interface IPictureLocks {
+	public partial interface IPictureLocks : DevExpress.Office.Drawing.IDrawingLocks {
 		dynamic NoCrop { get; set; }
 	}
 	public partial interface ISupportsInvertSolidFillFormat {
@@ -338,7 +338,7 @@ namespace DevExpress.SyvoRia.Import {
 		protected virtual void WriteCore(System.IO.BinaryWriter p0) { }
 		public virtual int Size { get; set; }
 	}
-	public partial class XlsCommandStream : System.IDisposable {
+	public partial class XlsCommandStream : System.IO.Stream, System.IDisposable {
 		public XlsCommandStream() { }
 		public XlsCommandStream(DevExpress.SyvoRia.Import.XlsContentBuilder p0, DevExpress.DalratraExport.Xls.XlsReader p1, short[] p2, object p3) { }
 		public virtual void Dispose() { }

@@ -15,7 +15,7 @@ namespace DevExpress.SyvoRia.Internal {
 		public CellRangeExistingVisibleCellsEnumerator() { }
 		public CellRangeExistingVisibleCellsEnumerator(object p0, object p1, object p2) { }
 	}
-	public partial class CustomCellInplaceEditorAddEventArgs {
+	public partial class CustomCellInplaceEditorAddEventArgs : System.EventArgs {
 		public CustomCellInplaceEditorAddEventArgs() { }
 		public CustomCellInplaceEditorAddEventArgs(DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo p0) { }
 		public virtual DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo EditorInfo { get; set; }
@@ -26,7 +26,7 @@ namespace DevExpress.SyvoRia.Internal {
 		Value,
 		Array,
 	}
-	public partial class CustomCellInplaceEditorRemoveEventArgs {
+	public partial class CustomCellInplaceEditorRemoveEventArgs : System.EventArgs {
 		public CustomCellInplaceEditorRemoveEventArgs() { }
 		public CustomCellInplaceEditorRemoveEventArgs(System.Collections.Generic.List<int> p0) { }
 		public virtual System.Collections.Generic.List<int> RemovedIndexes { get; set; }

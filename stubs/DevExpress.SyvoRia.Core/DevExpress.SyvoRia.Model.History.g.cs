@@ -57,32 +57,33 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class BarSeriesShapePropertyChangedHistoryItem {
 		public BarSeriesShapePropertyChangedHistoryItem() { }
 	}
-	public partial class BoundedRangeAfterCutRangeOperationHistoryItem {
+	public partial class BoundedRangeAfterCutRangeOperationHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeAfterCutRangeOperationHistoryItem() { }
 		public BoundedRangeAfterCutRangeOperationHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, object p2, object p3) { }
 		public BoundedRangeAfterCutRangeOperationHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, dynamic p2, dynamic p3) { }
 	}
-	public partial class BoundedRangeBeforeCutRangeOperationHistoryItem {
+	public partial class BoundedRangeBeforeCutRangeOperationHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeBeforeCutRangeOperationHistoryItem() { }
 		public BoundedRangeBeforeCutRangeOperationHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, object p2, object p3) { }
 		public virtual dynamic ColumnOffset { get; set; }
 		public virtual dynamic RowOffset { get; set; }
 	}
-	public partial class BoundedRangeMovedHistoryItem {
+	public partial class BoundedRangeMovedHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeMovedHistoryItem() { }
 		public BoundedRangeMovedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3) { }
 	}
-	public partial class BoundedRangeRowsInsertedHistoryItem {
+	public partial class BoundedRangeRowsInsertedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public BoundedRangeRowsInsertedHistoryItem() { }
 		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.DataSourceRangeBoundTable p1, int p2, int p3, bool p4) { }
 		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3, bool p4) { }
 		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.DataBoundTable p1, int p2, int p3, bool p4) { }
+		public static implicit operator DevExpress.Office.History.HistoryItem(DevExpress.SyvoRia.Model.History.BoundedRangeRowsInsertedHistoryItem p0) { return default; }
 	}
-	public partial class BoundedRangeRowsRemovedHistoryItem {
+	public partial class BoundedRangeRowsRemovedHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeRowsRemovedHistoryItem() { }
 		public BoundedRangeRowsRemovedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3) { }
 	}
-	public partial class BoundedRangeRowVisibilityChangedHistoryItem {
+	public partial class BoundedRangeRowVisibilityChangedHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeRowVisibilityChangedHistoryItem() { }
 		public BoundedRangeRowVisibilityChangedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3, bool p4) { }
 	}

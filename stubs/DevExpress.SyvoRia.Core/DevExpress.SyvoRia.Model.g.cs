@@ -133,9 +133,10 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.AngleQuarter FourthPlus { get; set; }
 		public static dynamic LastQuarter { get; set; }
 	}
-	public partial class AreaSeries : DevExpress.SyvoRia.Model.ISeries {
+	public partial class AreaSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public AreaSeries() { }
 		public AreaSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.SeriesBase(DevExpress.SyvoRia.Model.AreaSeries p0) { return default; }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
@@ -399,6 +400,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class BorderOptionsBorderAccessor {
 		public BorderOptionsBorderAccessor() { }
+		public static implicit operator DevExpress.SyvoRia.Model.BorderOptionsBorderAccessor(DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0) { return default; }
 		public virtual void SetApplyColor(ref DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0, bool p1) { }
 		public virtual void SetApplyLineStyle(ref DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0, bool p1) { }
 	}
@@ -432,9 +434,10 @@ namespace DevExpress.SyvoRia.Model {
 		internal virtual void Insert(DevExpress.SyvoRia.Model.PivotFieldItemsSortedEnumerator.PivotFieldItemSortInfo p0) { }
 		public virtual System.Collections.Generic.Dictionary<int, int> OldToNewIndexesTable { get; set; }
 	}
-	public partial class BubbleSeries : DevExpress.SyvoRia.Model.ISeries {
+	public partial class BubbleSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public BubbleSeries() { }
 		public BubbleSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.SeriesBase(DevExpress.SyvoRia.Model.BubbleSeries p0) { return default; }
 		public virtual void SetBubble3DCore(bool p0) { }
 		public virtual void SetBubbleSizeCore(DevExpress.SyvoRia.Model.IDataReference p0) { }
 		public virtual void SetInvertIfNegativeCore(bool p0) { }
@@ -538,9 +541,7 @@ namespace DevExpress.SyvoRia.Model {
 		public CalculateNewPositionPairResult() { }
 		public CalculateNewPositionPairResult(DevExpress.SyvoRia.Model.PositionPair p0, int p1) { }
 	}
-	public partial class CalculateStyleProperties {
-		public CalculateStyleProperties() { }
-	}
+	public delegate void CalculateStyleProperties();
 	public partial class CalculationChain {
 		public CalculationChain() { }
 		public virtual void CalculateCell(DevExpress.SyvoRia.Model.ICell p0) { }
@@ -593,10 +594,11 @@ namespace DevExpress.SyvoRia.Model {
 		public CellBase() { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue Value { get; set; }
 	}
-	public partial class CellContentSnapshot {
+	public partial class CellContentSnapshot : DevExpress.SyvoRia.Model.IAffectedItem {
 		public CellContentSnapshot() { }
 		public CellContentSnapshot(DevExpress.SyvoRia.Model.ICell p0) { }
 		public CellContentSnapshot(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IAffectedItemsVisitor p0) { }
 	}
 	public enum CellCycleCheckState {
 		CycleDetected,
@@ -723,14 +725,18 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic TopRowIndex { get; set; }
 		public virtual dynamic Worksheet { get; set; }
 	}
-	public partial class CellKey {
+	public partial class CellKey : DevExpress.SyvoRia.Model.ISheetPosition {
 		public CellKey() { }
 		public CellKey(long p0) { }
 		public CellKey(object p0, object p1, object p2) { }
 		public CellKey(object p0, int p1, int p2) { }
 		public virtual DevExpress.SyvoRia.Model.CellPosition GetPosition() { return default; }
 		public virtual long ToLong() { return default; }
+		public virtual int BottomRowIndex { get; set; }
+		public virtual int LeftColumnIndex { get; set; }
+		public virtual int RightColumnIndex { get; set; }
 		public virtual int SheetId { get; set; }
+		public virtual int TopRowIndex { get; set; }
 	}
 	public partial class CellOffset {
 		public CellOffset() { }
@@ -777,7 +783,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.ICell CreateCellOverriddenBorder(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.CellRangesCachedRTree p1) { return default; }
 		public static DevExpress.SyvoRia.Model.ICell CreateFakeCellWithActualBorder(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2, DevExpress.SyvoRia.Model.CellRangesCachedRTree p3, DevExpress.SyvoRia.Model.IActualBorderInfo p4) { return default; }
 	}
-	public partial class CellRange : DevExpress.SyvoRia.Model.CellRangeBase {
+	public partial class CellRange : DevExpress.SyvoRia.Model.CellRangeBase, DevExpress.SyvoRia.Model.ICell, DevExpress.SyvoRia.Model.ISheetPosition {
 		public CellRange() { }
 		public CellRange(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(object p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
@@ -796,6 +802,14 @@ namespace DevExpress.SyvoRia.Model {
 		public CellRange(object p0, DevExpress.SyvoRia.Model.CellPosition p1, object p2) { }
 		public static implicit operator DevExpress.SyvoRia.Model.CellRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.CellRangeBase(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual void ApplyFormat(DevExpress.SyvoRia.Model.CellFormatBase p0) { }
+		public virtual void ApplyFormatIndex(int p0) { }
+		public virtual void AssignValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void AssignValue(double p0) { }
+		public virtual void BeginUpdate() { }
+		public virtual void ChangeFormatIndex(int p0, object p1) { }
+		public virtual void ClearContent() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual dynamic Clone(DevExpress.SyvoRia.Model.Worksheet p0) { return default; }
 		public virtual bool ContainsCell(int p0, int p1) { return default; }
@@ -803,6 +817,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool ContainsCell(object p0, object p1) { return default; }
 		public virtual bool ContainsMergedCells() { return default; }
 		public virtual bool ContainsRange(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+		public virtual void EndUpdate() { }
 		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual bool EqualsPosition(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(DevExpress.SyvoRia.Model.CellUnion p0) { return default; }
@@ -810,6 +825,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ExcludeRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(object p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange Expand(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValue() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValueWithPrecision() { return default; }
 		public virtual dynamic GetAllCellKeysEnumerable() { return default; }
 		public virtual dynamic GetAllCellsEnumerable() { return default; }
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> GetAllCellsEnumerator() { return default; }
@@ -819,6 +836,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GetExistingCellsEnumerable() { return default; }
 		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> GetExistingCellsEnumerator(bool p0) { return default; }
 		public virtual dynamic GetFirstCellUnsafe() { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResult(DevExpress.SyvoRia.Model.NumberFormatParameters p0) { return default; }
+		public virtual dynamic GetFormatResultCore(DevExpress.SyvoRia.Model.NumberFormat p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1) { return default; }
+		public virtual dynamic GetFormula() { return default; }
 		public virtual dynamic GetResized(int p0, int p1, int p2, int p3) { return default; }
 		public virtual dynamic GetResized(int p0, int p1, int p2, object p3) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetSubColumnRange(int p0, int p1) { return default; }
@@ -827,6 +847,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRange GetSubRowRange(int p0, int p1) { return default; }
 		public virtual dynamic GetSubRowRange(object p0, object p1) { return default; }
 		public virtual dynamic GetWithModifiedPositionType(object p0) { return default; }
+		public virtual dynamic HasCircularReferences() { return default; }
 		public virtual bool HasData() { return default; }
 		public virtual bool Includes(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual bool Includes(object p0) { return default; }
@@ -841,24 +862,97 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsColumnRangeInterval() { return default; }
 		public virtual bool IsRelative() { return default; }
 		public virtual bool IsRowRangeInterval() { return default; }
+		public virtual bool IsVisible() { return default; }
 		public virtual bool IsWholeWorksheetRange() { return default; }
 		public static DevExpress.SyvoRia.Model.CellRange PrepareCellRangeBaseValue(dynamic p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { return default; }
+		public virtual void ReplaceFormulaByValue(string p0) { }
+		public virtual void ReplaceFormulaByValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void ReplaceValueByValueCore(string p0) { }
+		public virtual void ReplaceValueByValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { }
 		public virtual void Resize(int p0, int p1, int p2, int p3) { }
+		public virtual void SetCellFormatIndex(short p0) { }
+		public virtual void SetFormattedValueClearExistingFormatting(DevExpress.SyvoRia.Model.FormattedVariantValue p0, bool p1) { }
+		public virtual void SetFormula(DevExpress.SyvoRia.Model.Formula p0) { }
+		public virtual void SetFormulaBody(string p0) { }
+		public virtual void SetTextSmart(string p0) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0) { }
 		public static dynamic TryCreate(DevExpress.SyvoRia.Model.ICellTable p0, string p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange TryExcludeSubtotalRow() { return default; }
 		public virtual dynamic TryGetCellRelative(int p0, int p1) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic ActualAlignment { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualApplyInfo ActualApplyInfo { get; set; }
+		public virtual System.Drawing.Color ActualBackgroundColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get; set; }
+		public virtual dynamic ActualFill { get; set; }
+		public virtual dynamic ActualFont { get; set; }
+		public virtual dynamic ActualFormat { get; set; }
+		public virtual string ActualFormatString { get; set; }
+		public virtual dynamic ActualProtection { get; set; }
+		public virtual dynamic Alignment { get; set; }
+		public virtual bool ApplyAlignment { get; set; }
+		public virtual bool ApplyBorder { get; set; }
+		public virtual bool ApplyFill { get; set; }
+		public virtual bool ApplyFont { get; set; }
+		public virtual bool ApplyNumberFormat { get; set; }
+		public virtual bool ApplyProtection { get; set; }
+		public virtual dynamic Border { get; set; }
+		public virtual System.Drawing.Color BottomColor { get; set; }
+		public virtual int BottomColorIndex { get; set; }
+		public virtual dynamic BottomLineStyle { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellPosition BottomRight { get; set; }
 		public virtual int BottomRowIndex { get; set; }
 		public virtual int CellCount { get; set; }
+		public virtual dynamic ColumnIndex { get; set; }
+		public virtual dynamic ConditionalFormatAccumulator { get; set; }
+		public virtual DevExpress.SyvoRia.Model.WorkbookDataContext Context { get; set; }
+		public virtual System.Drawing.Color DiagonalColor { get; set; }
+		public virtual dynamic DiagonalDownLineStyle { get; set; }
+		public virtual dynamic DiagonalUpLineStyle { get; set; }
+		public virtual string DisplayText { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual dynamic FillChanger { get; set; }
+		public virtual dynamic Font { get; set; }
+		public virtual int FormatIndex { get; set; }
+		public virtual dynamic FormatInfo { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FormulaBase Formula { get; set; }
+		public virtual string FormulaBody { get; set; }
+		public virtual dynamic FormulaInfo { get; set; }
+		public virtual bool HasContent { get; set; }
+		public virtual bool HasError { get; set; }
+		public virtual bool HasFormula { get; set; }
+		public virtual bool HasNoValue { get; set; }
+		public virtual bool HasVisibleFill { get; set; }
 		public virtual int Height { get; set; }
+		public virtual bool IsDateTime { get; set; }
 		public virtual bool IsMerged { get; set; }
+		public virtual dynamic Key { get; set; }
+		public virtual System.Drawing.Color LeftColor { get; set; }
+		public virtual int LeftColorIndex { get; set; }
 		public virtual int LeftColumnIndex { get; set; }
+		public virtual dynamic LeftLineStyle { get; set; }
+		public virtual int NumberFormatIndex { get; set; }
+		public virtual uint PackedFormat { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition Position { get; set; }
+		public virtual dynamic Protection { get; set; }
 		public virtual dynamic RangeType { get; set; }
+		public virtual System.Drawing.Color RightColor { get; set; }
+		public virtual int RightColorIndex { get; set; }
 		public virtual int RightColumnIndex { get; set; }
-		public virtual dynamic SheetId { get; set; }
+		public virtual dynamic RightLineStyle { get; set; }
+		public virtual dynamic RowIndex { get; set; }
+		public virtual dynamic Sheet { get; set; }
+		public virtual int SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellStyleBase Style { get; set; }
+		public virtual string Text { get; set; }
+		public virtual System.Drawing.Color TopColor { get; set; }
+		public virtual int TopColorIndex { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellPosition TopLeft { get; set; }
+		public virtual dynamic TopLineStyle { get; set; }
 		public virtual dynamic TopRight { get; set; }
 		public virtual int TopRowIndex { get; set; }
+		public virtual dynamic Value { get; set; }
 		public virtual int Width { get; set; }
 		public virtual dynamic Worksheet { get; set; }
 	}
@@ -1050,7 +1144,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class ChangeChartSeriesHistoryItem {
 		public ChangeChartSeriesHistoryItem() { }
 	}
-	public partial class Chart : DevExpress.SyvoRia.Model.IDrawingObject {
+	public partial class Chart : DevExpress.SyvoRia.Model.IDrawingObject, DevExpress.SyvoRia.Model.IChart {
 		public Chart() { }
 		public Chart(DevExpress.SyvoRia.Model.DrawingObject p0) { }
 		public Chart(DevExpress.SyvoRia.Model.Worksheet p0) { }
@@ -1065,6 +1159,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints() { return default; }
 		public virtual DevExpress.SyvoRia.Model.ChartReferencedRanges GetReferencedRanges() { return default; }
 		public virtual float GetRotationAngleInDegrees() { return default; }
+		public virtual void Invalidate() { }
 		public virtual void MoveOnDrag(float p0, float p1, float p2) { }
 		public virtual void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0) { }
 		public virtual void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { }
@@ -1106,12 +1201,12 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartPivotSource PivotSource { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PlotArea PlotArea { get; set; }
 		public virtual dynamic PlotVisibleOnly { get; set; }
-		public virtual DevExpress.SyvoRia.Model.AxisGroup PrimaryAxes { get; set; }
+		public virtual dynamic PrimaryAxes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PrintSettings PrintSettings { get; set; }
 		public virtual dynamic PrintsWithSheet { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorType ResizingBehavior { get; set; }
-		public virtual DevExpress.SyvoRia.Model.AxisGroup SecondaryAxes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ChartViewSeriesDirection SeriesDirection { get; set; }
+		public virtual dynamic SecondaryAxes { get; set; }
+		public virtual dynamic SeriesDirection { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceOptions SideWall { get; set; }
 		public virtual dynamic Style { get; set; }
@@ -1377,7 +1472,7 @@ namespace DevExpress.SyvoRia.Model {
 		public ColorScalePointData() { }
 		public ColorScalePointData(DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p0, System.Drawing.Color p1) { }
 	}
-	public partial class Column {
+	public partial class Column : DevExpress.SyvoRia.Model.IActualBorderInfo {
 		public Column() { }
 		public Column(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
 		public virtual void AssignCellFormatIndex(int p0) { }
@@ -1387,7 +1482,13 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ActualProtection { get; set; }
 		public virtual bool ApplyProtection { get; set; }
 		public virtual bool ApplyStyle { get; set; }
+		public virtual System.Drawing.Color BottomColor { get; set; }
+		public virtual int BottomColorIndex { get; set; }
+		public virtual dynamic BottomLineStyle { get; set; }
 		public static dynamic CellFormatIndexAccessor { get; set; }
+		public virtual System.Drawing.Color DiagonalColor { get; set; }
+		public virtual dynamic DiagonalDownLineStyle { get; set; }
+		public virtual dynamic DiagonalUpLineStyle { get; set; }
 		public virtual int EndIndex { get; set; }
 		public virtual int FormatIndex { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellFormat FormatInfo { get; set; }
@@ -1396,9 +1497,18 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic InfoIndex { get; set; }
 		public virtual bool IsHidden { get; set; }
 		public virtual bool IsVisible { get; set; }
+		public virtual System.Drawing.Color LeftColor { get; set; }
+		public virtual int LeftColorIndex { get; set; }
+		public virtual dynamic LeftLineStyle { get; set; }
 		public virtual dynamic Protection { get; set; }
+		public virtual System.Drawing.Color RightColor { get; set; }
+		public virtual int RightColorIndex { get; set; }
+		public virtual dynamic RightLineStyle { get; set; }
 		public virtual dynamic Sheet { get; set; }
 		public virtual int StartIndex { get; set; }
+		public virtual System.Drawing.Color TopColor { get; set; }
+		public virtual int TopColorIndex { get; set; }
+		public virtual dynamic TopLineStyle { get; set; }
 		public virtual dynamic WidthIndex { get; set; }
 	}
 	public partial class ColumnCollection {
@@ -1451,6 +1561,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class Comment {
 		public Comment() { }
 		public Comment(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, int p2, int p3) { }
+		public static implicit operator DevExpress.SyvoRia.Model.Comment(DevExpress.SyvoRia.Model.Comment p0) { return default; }
 		public virtual string GetNormalizedLineBreaksPlainText() { return default; }
 		public virtual string GetPlainText() { return default; }
 		public virtual void SetPlainText(string p0) { }
@@ -1677,12 +1788,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 		public virtual dynamic CriterionAnd { get; set; }
 	}
-	public partial class CustomFunction {
+	public partial class CustomFunction : DevExpress.SyvoRia.Model.ISpreadsheetFunction {
 		public CustomFunction() { }
 		public CustomFunction(DevExpress.Spreadsheet.Functions.ICustomFunction p0, DevExpress.SyvoRia.Model.FunctionParameterCollection p1) { }
 		public static bool ValidateName(string p0) { return default; }
+		public virtual dynamic IsVolatile { get; set; }
 		public virtual string Name { get; set; }
 		public virtual DevExpress.Spreadsheet.Functions.ICustomFunction NativeCustomFunction { get; set; }
+		public virtual dynamic Parameters { get; set; }
+		public virtual dynamic ReturnDataType { get; set; }
 	}
 	public partial class CustomFunctionDescription {
 		public CustomFunctionDescription() { }
@@ -1769,7 +1883,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 		public virtual int DefaultIndex { get; set; }
 	}
-	public partial class DataLabel {
+	public partial class DataLabel : DevExpress.SyvoRia.Model.DataLabelBase {
 		public DataLabel() { }
 		public DataLabel(DevExpress.SyvoRia.Model.IChart p0, int p1) { }
 		public virtual void SetIndexInitial(int p0) { }
@@ -1798,7 +1912,7 @@ namespace DevExpress.SyvoRia.Model {
 	public enum DataLabelPosition {
 		Default,
 	}
-	public partial class DataLabels {
+	public partial class DataLabels : DevExpress.SyvoRia.Model.DataLabelBase {
 		public DataLabels() { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetSeparatorCore(string p0) { }
@@ -1909,10 +2023,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool StartInsideLeapYearIntervalExcludingBoundYears { get; set; }
 		public virtual bool StartIsLeapIntervalStartYear { get; set; }
 	}
-	public partial class DaysCountBasisActual {
+	public partial class DaysCountBasisActual : DevExpress.SyvoRia.Model.DayCountBasisBase {
 		public DaysCountBasisActual() { }
 	}
-	public partial class DaysCountBasisUS360 {
+	public partial class DaysCountBasisUS360 : DevExpress.SyvoRia.Model.DayCountBasisBase {
 		public DaysCountBasisUS360() { }
 	}
 	public partial class DdeExternalWorkbook {
@@ -2131,10 +2245,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientFillInfoCache { get; set; }
 		public virtual DevExpress.Office.GradientStopInfoCache GradientStopInfoCache { get; set; }
 	}
-	public partial class DocumentModel : DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook {
+	public partial class DocumentModel : DevExpress.SyvoRia.Commands.DocumentModel, DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel {
 		public DocumentModel() { }
 		public virtual event System.EventHandler CalculationCompleted;
 		public virtual event System.EventHandler ContentVersionChanged;
+		public static implicit operator DevExpress.SyvoRia.Commands.DocumentModel(DevExpress.SyvoRia.Model.DocumentModel p0) { return default; }
 		public virtual void ApplyChanges(object p0) { }
 		public virtual void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
 		public virtual void BeginSetContent() { }
@@ -2151,8 +2266,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.Chartsheet CreateChartsheet() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Chartsheet CreateChartsheet(string p0) { return default; }
 		public static DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, string p1) { return default; }
-		public virtual DevExpress.Office.Utils.OfficeReferenceImage CreateImage(System.IO.Stream p0) { return default; }
-		public virtual DevExpress.Office.Utils.OfficeImage CreateImage(System.Drawing.Image p0) { return default; }
+		public virtual dynamic CreateImage(System.IO.MemoryStream p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet CreateWorksheet() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet CreateWorksheet(string p0) { return default; }
 		public virtual void DecrementCycleReferenceCellsCounter() { }
@@ -2279,8 +2393,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool SuppressAutoStartCalculation { get; set; }
 		public virtual bool SuppressCellCreation { get; set; }
 		public virtual bool SuppressCellValueAssignment { get; set; }
-		public virtual DevExpress.Office.DocumentModelUnitToLayoutUnitConverter ToDocumentLayoutUnitConverter { get; set; }
-		public virtual DevExpress.Office.DocumentModelUnitConverter UnitConverter { get; set; }
+		public virtual dynamic ToDocumentLayoutUnitConverter { get; set; }
+		public virtual dynamic UnitConverter { get; set; }
 		public virtual dynamic VbaProjectContent { get; set; }
 		public virtual dynamic ViewOptions { get; set; }
 		public virtual string XmlMapsContent { get; set; }
@@ -2568,8 +2682,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic ActualAlignment { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualApplyInfo ActualApplyInfo { get; set; }
 		public virtual System.Drawing.Color ActualBackgroundColor { get; set; }
-		public virtual dynamic ActualBorder { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get; set; }
+		public virtual dynamic ActualFill { get; set; }
 		public virtual dynamic ActualFont { get; set; }
 		public virtual dynamic ActualFormat { get; set; }
 		public virtual string ActualFormatString { get; set; }
@@ -2666,8 +2782,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic ActualAlignment { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualApplyInfo ActualApplyInfo { get; set; }
 		public virtual System.Drawing.Color ActualBackgroundColor { get; set; }
-		public virtual dynamic ActualBorder { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get; set; }
+		public virtual dynamic ActualFill { get; set; }
 		public virtual dynamic ActualFont { get; set; }
 		public virtual dynamic ActualFormat { get; set; }
 		public virtual string ActualFormatString { get; set; }
@@ -3011,7 +3129,6 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class FunctionParameter {
 		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FunctionParameterOption p1, DevExpress.SyvoRia.Model.FakeParameterType p2) { }
-		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FakeParameterType p1) { }
 	}
 	public enum FunctionParameterOption {
 		DoNotDereferenceEmptyValueAsZero,
@@ -3376,7 +3493,7 @@ namespace DevExpress.SyvoRia.Model {
 		OddHeaderCenter,
 		EvenFooterCenter,
 	}
-	public partial class HFPictureCollectionRemoveEventArgs {
+	public partial class HFPictureCollectionRemoveEventArgs : System.EventArgs {
 		public HFPictureCollectionRemoveEventArgs() { }
 		public HFPictureCollectionRemoveEventArgs(DevExpress.SyvoRia.Model.HeaderFooterType p0) { }
 	}
@@ -3570,7 +3687,7 @@ namespace DevExpress.SyvoRia.Model {
 		int RowCount { get; }
 		DevExpress.SyvoRia.Model.Table Table { get; }
 	}
-	public partial interface ICell : DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable, DevExpress.SyvoRia.Model.IActualBorderInfo, DevExpress.SyvoRia.Model.IChainPrecedent {
+	public partial interface ICell : DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable, DevExpress.SyvoRia.Model.IActualBorderInfo, DevExpress.SyvoRia.Model.IChainPrecedent, DevExpress.SyvoRia.Model.IActualFormat {
 		void ApplyFormat(DevExpress.SyvoRia.Model.CellFormatBase p0);
 		void ApplyFormatIndex(int p0);
 		void AssignValue(DevExpress.SyvoRia.Model.VariantValue p0);
@@ -3847,7 +3964,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IDocumentModelPart {
 		DevExpress.Office.IDocumentModel DocumentModel { get; }
 	}
-	public partial interface IDocumentModelPartWithApplyChanges {
+	public partial interface IDocumentModelPartWithApplyChanges : DevExpress.SyvoRia.Model.IDocumentModelPart {
 		void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0);
 		dynamic DocumentModel { get; }
 	}
@@ -4047,18 +4164,16 @@ namespace DevExpress.SyvoRia.Model {
 		public InsertRangeCommand() { }
 		public virtual dynamic ExpandTable { get; set; }
 	}
-	public partial class InsertRemoveRangeNotificationContextBase {
-		public InsertRemoveRangeNotificationContextBase() { }
-		public InsertRemoveRangeNotificationContextBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetVisitor() { return default; }
-		protected internal virtual void OnAfterProcessing() { }
-		internal virtual void Read(DevExpress.Office.History.IHistoryReader p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
-		internal virtual void Write(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
-		public virtual dynamic DataContext { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
-		public virtual bool SuppressTableChecks { get; set; }
-		protected virtual byte TypeCode { get; set; }
-		public virtual dynamic Visitor { get; set; }
+	public partial interface InsertRemoveRangeNotificationContextBase {
+		DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetVisitor();
+		void OnAfterProcessing();
+		void Read(DevExpress.Office.History.IHistoryReader p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
+		void Write(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
+		dynamic DataContext { get; }
+		DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		bool SuppressTableChecks { get; set; }
+		byte TypeCode { get; }
+		dynamic Visitor { get; }
 	}
 	public partial class InsertRowsColumnsCommandBase {
 		public InsertRowsColumnsCommandBase() { }
@@ -4078,7 +4193,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Result { get; set; }
 		public virtual string Style { get; set; }
 	}
-	public partial interface InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer {
+	public partial interface InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.SyvoRia.Model.IDocumentModelPart {
 		public static implicit operator DevExpress.SyvoRia.Model.InternalSheetBase(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.Chartsheet(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
 		void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0);
@@ -4149,20 +4264,24 @@ namespace DevExpress.SyvoRia.Model {
 		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		void AddPageSetBox(DevExpress.SyvoRia.Model.IDrawingObject p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
+		void AddPageSetBox(T p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
+		System.Drawing.Rectangle CreateBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> CreatePageRangeBuilder();
 		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
 		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		void Setup(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
+		void Setup(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
+		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 	}
 	public partial interface IParsedThing {
 		void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
@@ -4523,9 +4642,10 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public enum LegendPosition {
 	}
-	public partial class LineSeries : DevExpress.SyvoRia.Model.ISeries {
+	public partial class LineSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public LineSeries() { }
 		public LineSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.SeriesBase(DevExpress.SyvoRia.Model.LineSeries p0) { return default; }
 		public virtual void SetSmoothCore(bool p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
@@ -5085,9 +5205,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRange CellRange { get; set; }
 		public virtual dynamic SheetDefinitionIndex { get; set; }
 	}
-	public partial class ParsedThingArea3dRel : DevExpress.SyvoRia.Model.IParsedThing {
+	public partial class ParsedThingArea3dRel : DevExpress.SyvoRia.Model.ParsedThingAreaN, DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingArea3dRel() { }
 		public ParsedThingArea3dRel(DevExpress.SyvoRia.Model.CellOffset p0, DevExpress.SyvoRia.Model.CellOffset p1, int p2) { }
+		public static implicit operator DevExpress.SyvoRia.Model.ParsedThingAreaN(DevExpress.SyvoRia.Model.ParsedThingArea3dRel p0) { return default; }
 		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		protected internal virtual DevExpress.SyvoRia.Model.CellRange PreEvaluateReference(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
 		public virtual dynamic DataType { get; set; }
@@ -5232,8 +5353,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Position { get; set; }
 		public virtual dynamic SheetDefinitionIndex { get; set; }
 	}
-	public partial class ParsedThingRef3dRel : DevExpress.SyvoRia.Model.IParsedThing {
+	public partial class ParsedThingRef3dRel : DevExpress.SyvoRia.Model.ParsedThingRefRel, DevExpress.SyvoRia.Model.IParsedThing {
 		public ParsedThingRef3dRel() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ParsedThingRefRel(DevExpress.SyvoRia.Model.ParsedThingRef3dRel p0) { return default; }
 		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic DataType { get; set; }
 		public virtual ushort SheetDefinitionIndex { get; set; }
@@ -5436,9 +5558,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool VaryColors { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class PieSeries : DevExpress.SyvoRia.Model.ISeries {
+	public partial class PieSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public PieSeries() { }
 		public PieSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.SeriesBase(DevExpress.SyvoRia.Model.PieSeries p0) { return default; }
 		public virtual void SetExplosionCore(int p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
@@ -5733,7 +5856,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual double GroupInterval { get; set; }
 		public virtual double StartValue { get; set; }
 	}
-	public partial class PivotCacheRecordCharacterValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordCharacterValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordCharacterValue() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -5743,7 +5866,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalCharacterValue : DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalCharacterValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalCharacterValue() { }
 		public PivotCacheRecordOrdinalCharacterValue(string p0) { }
 		public virtual dynamic Clone() { return default; }
@@ -5861,10 +5984,11 @@ namespace DevExpress.SyvoRia.Model {
 	public enum PivotDataConsolidateFunction {
 		Sum,
 	}
-	public partial class PivotDataField {
+	public partial class PivotDataField : DevExpress.SyvoRia.Model.PivotFieldReference {
 		public PivotDataField() { }
 		public PivotDataField(DevExpress.SyvoRia.Model.PivotTable p0, int p1) { }
 		public PivotDataField(DevExpress.SyvoRia.Model.PivotTable p0, object p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.PivotFieldReference(DevExpress.SyvoRia.Model.PivotDataField p0) { return default; }
 		public virtual void CopyFromNoHistory(DevExpress.SyvoRia.Model.PivotDataField p0) { }
 		public virtual void SetBaseField(int p0) { }
 		public virtual void SetBaseFieldCore(int p0) { }
@@ -5889,6 +6013,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotDataKey {
 		public PivotDataKey() { }
 		public PivotDataKey(int[] p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.PivotDataKey(int[] p0) { return default; }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual DevExpress.SyvoRia.Model.PivotDataKey Clone() { return default; }
 		public virtual int[] Items { get; set; }
@@ -6072,9 +6197,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Add(DevExpress.SyvoRia.Model.IPivotLayoutItem p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotPageField {
+	public partial class PivotPageField : DevExpress.SyvoRia.Model.PivotFieldReference {
 		public PivotPageField() { }
 		public PivotPageField(DevExpress.SyvoRia.Model.PivotTable p0, int p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.PivotFieldReference(DevExpress.SyvoRia.Model.PivotPageField p0) { return default; }
 		public virtual void SetHierarchyDisplayNameCore(string p0) { }
 		public virtual void SetHierarchyIndexCore(int p0) { }
 		public virtual void SetHierarchyUniqueNameCore(string p0) { }
@@ -6434,9 +6560,10 @@ namespace DevExpress.SyvoRia.Model {
 		TableStyleDark10,
 		TableStyleDark11,
 	}
-	public partial class PrepareTargetParsedExpressionVisitor {
+	public partial class PrepareTargetParsedExpressionVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
 		public PrepareTargetParsedExpressionVisitor() { }
 		public PrepareTargetParsedExpressionVisitor(DevExpress.SyvoRia.Model.WorkbookDataContext p0, DevExpress.SyvoRia.Model.ICellTable p1, DevExpress.SyvoRia.Model.ICopyEverythingArguments p2, DevExpress.SyvoRia.Model.ICopyDefinedNamePart p3) { }
+		public static implicit operator DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor(DevExpress.SyvoRia.Model.PrepareTargetParsedExpressionVisitor p0) { return default; }
 		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingTable p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellPositionOffset Offset { get; set; }
 	}
@@ -6522,9 +6649,10 @@ namespace DevExpress.SyvoRia.Model {
 		Filled,
 		Standard,
 	}
-	public partial class RadarSeries : DevExpress.SyvoRia.Model.ISeries {
+	public partial class RadarSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public RadarSeries() { }
 		public RadarSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.SeriesBase(DevExpress.SyvoRia.Model.RadarSeries p0) { return default; }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
@@ -6539,6 +6667,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class Range {
 		public Range() { }
+		public static DevExpress.SyvoRia.Model.ICellTable Worksheet { get; set; }
 	}
 	public partial class RangeBordersFormattingHelper {
 		public RangeBordersFormattingHelper() { }
@@ -6655,9 +6784,12 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual bool GetDefaultValue() { return default; }
 		protected virtual bool GetValueForDifferentValues() { return default; }
 	}
-	public partial class RangeVariantArray {
+	public partial class RangeVariantArray : DevExpress.SyvoRia.Model.IVariantArray {
 		public RangeVariantArray() { }
 		public RangeVariantArray(DevExpress.SyvoRia.Model.CellRange p0) { }
+		public virtual dynamic GetValue(int p0, int p1) { return default; }
+		public virtual long Height { get; set; }
+		public virtual dynamic Width { get; set; }
 	}
 	public partial class RankFormulaConditionalFormatting {
 		public RankFormulaConditionalFormatting() { }
@@ -6696,23 +6828,30 @@ namespace DevExpress.SyvoRia.Model {
 		ShiftCellsUp,
 		EntireRow,
 	}
-	public partial class RemovedDefaultRPNVisitor {
+	public partial class RemovedDefaultRPNVisitor : DevExpress.SyvoRia.Model.ReferenceThingsRPNVisitor {
 		public RemovedDefaultRPNVisitor() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ReferenceThingsRPNVisitor(DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetChangingRange() { return default; }
 		public static DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetInsertWalker(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0, object p1) { return default; }
 		public virtual dynamic ProcessCellRange(dynamic p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ReplaceThingsVisitorResult ProcessRefCalledOutside(DevExpress.SyvoRia.Model.ParsedThingRef p0) { return default; }
 	}
-	public partial class RemoveRangeNotificationContext {
+	public partial class RemoveRangeNotificationContext : DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase, DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase, DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase {
 		public RemoveRangeNotificationContext() { }
 		public static implicit operator DevExpress.SyvoRia.Model.RemoveRangeNotificationContext(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { return default; }
 		public static DevExpress.SyvoRia.Model.RemoveRangeNotificationContext Create(object p0, bool p1, bool p2, bool p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
 		public static DevExpress.SyvoRia.Model.RemoveRangeNotificationContext Create(DevExpress.SyvoRia.Model.RemoveCellMode p0, bool p1, bool p2, bool p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
+		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetVisitor() { return default; }
 		public virtual void OnAfterProcessing() { }
+		public virtual void Read(DevExpress.Office.History.IHistoryReader p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public virtual dynamic DataContext { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellRange InitialRange { get; set; }
 		public virtual DevExpress.SyvoRia.Model.RemoveCellMode Mode { get; set; }
-		public virtual dynamic Range { get; set; }
-		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor Visitor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		public virtual bool SuppressTableChecks { get; set; }
+		public virtual byte TypeCode { get; set; }
+		public virtual dynamic Visitor { get; set; }
 	}
 	public partial class ReplacementHFTagInfo {
 		public ReplacementHFTagInfo() { }
@@ -6725,6 +6864,8 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class ReplaceThingsPRNVisitor {
 		public ReplaceThingsPRNVisitor() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor(DevExpress.SyvoRia.Model.CopyOperation.ChartFormulaWalker p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor(DevExpress.SyvoRia.Model.CopyOperation.RenameSheetDefinitionFormulaWalker p0) { return default; }
 		public virtual dynamic Process(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ReplaceThingsVisitorResult Process(object p0) { return default; }
 		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingTable p0) { }
@@ -6737,34 +6878,116 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool FormulaChanged { get; set; }
 		public virtual bool IsValidFormula { get; set; }
 	}
-	public partial class Row : DevExpress.SyvoRia.Model.IRowBase {
+	public partial class Row : DevExpress.SyvoRia.Model.IRowBase, DevExpress.SyvoRia.Model.IActualBorderInfo, DevExpress.SyvoRia.Model.ICell {
 		public Row() { }
 		public Row(int p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
 		public Row(object p0, object p1) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
+		public virtual void ApplyFormat(DevExpress.SyvoRia.Model.CellFormatBase p0) { }
+		public virtual void ApplyFormatIndex(int p0) { }
 		public virtual void AssignCellFormatIndex(int p0) { }
 		public virtual void AssignHeightIndex(int p0) { }
 		public virtual void AssignInfoIndex(int p0) { }
+		public virtual void AssignValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void AssignValue(double p0) { }
+		public virtual void BeginUpdate() { }
+		public virtual void ChangeFormatIndex(int p0, object p1) { }
 		public virtual void ChangeIndexCore(object p0, int p1, object p2) { }
+		public virtual void ClearContent() { }
+		public virtual void EndUpdate() { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValue() { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ExtractValueWithPrecision() { return default; }
 		public virtual dynamic GetBatchUpdateChangeActions() { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatResult GetFormatResult(DevExpress.SyvoRia.Model.NumberFormatParameters p0) { return default; }
+		public virtual dynamic GetFormatResultCore(DevExpress.SyvoRia.Model.NumberFormat p0, DevExpress.SyvoRia.Model.NumberFormatParameters p1) { return default; }
+		public virtual dynamic GetFormula() { return default; }
+		public virtual dynamic HasCircularReferences() { return default; }
+		public virtual bool IsVisible() { return default; }
 		public virtual void ReplaceCellCollection(DevExpress.SyvoRia.Model.CopyOperation.CompositeCellCollection p0) { }
 		public virtual void ReplaceCellCollection(DevExpress.SyvoRia.Model.ShiftableCellCollection p0) { }
 		public virtual DevExpress.SyvoRia.Model.ICellCollection ReplaceCellCollection(DevExpress.SyvoRia.Model.CopyOperation.CellCollectionProxyThatStoreRemovedItems p0) { return default; }
 		public virtual void ReplaceCellCollection(DevExpress.SyvoRia.Model.ICellCollection p0) { }
+		public virtual void ReplaceFormulaByValue(string p0) { }
+		public virtual void ReplaceFormulaByValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void ReplaceValueByValueCore(string p0) { }
+		public virtual void ReplaceValueByValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { }
+		public virtual void SetCellFormatIndex(short p0) { }
+		public virtual void SetFormattedValueClearExistingFormatting(DevExpress.SyvoRia.Model.FormattedVariantValue p0, bool p1) { }
+		public virtual void SetFormula(DevExpress.SyvoRia.Model.Formula p0) { }
+		public virtual void SetFormulaBody(string p0) { }
+		public virtual void SetTextSmart(string p0) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
+		public virtual void TransactedSetFormula(DevExpress.SyvoRia.Model.ArrayFormula p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual dynamic ActualAlignment { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualApplyInfo ActualApplyInfo { get; set; }
+		public virtual System.Drawing.Color ActualBackgroundColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get; set; }
+		public virtual dynamic ActualFill { get; set; }
+		public virtual dynamic ActualFont { get; set; }
+		public virtual dynamic ActualFormat { get; set; }
+		public virtual string ActualFormatString { get; set; }
 		public virtual dynamic ActualProtection { get; set; }
+		public virtual dynamic Alignment { get; set; }
+		public virtual bool ApplyAlignment { get; set; }
+		public virtual bool ApplyBorder { get; set; }
+		public virtual bool ApplyFill { get; set; }
+		public virtual bool ApplyFont { get; set; }
+		public virtual bool ApplyNumberFormat { get; set; }
 		public virtual bool ApplyProtection { get; set; }
 		public virtual bool ApplyStyle { get; set; }
+		public virtual dynamic Border { get; set; }
+		public virtual System.Drawing.Color BottomColor { get; set; }
+		public virtual int BottomColorIndex { get; set; }
+		public virtual dynamic BottomLineStyle { get; set; }
 		public static dynamic CellFormatIndexAccessor { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ICellCollection Cells { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual dynamic ColumnIndex { get; set; }
+		public virtual dynamic ConditionalFormatAccumulator { get; set; }
+		public virtual DevExpress.SyvoRia.Model.WorkbookDataContext Context { get; set; }
+		public virtual System.Drawing.Color DiagonalColor { get; set; }
+		public virtual dynamic DiagonalDownLineStyle { get; set; }
+		public virtual dynamic DiagonalUpLineStyle { get; set; }
+		public virtual string DisplayText { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual dynamic FillChanger { get; set; }
 		public virtual int FirstColumnIndex { get; set; }
+		public virtual dynamic Font { get; set; }
 		public virtual int FormatIndex { get; set; }
 		public virtual dynamic FormatInfo { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FormulaBase Formula { get; set; }
+		public virtual string FormulaBody { get; set; }
+		public virtual dynamic FormulaInfo { get; set; }
+		public virtual bool HasContent { get; set; }
+		public virtual bool HasError { get; set; }
+		public virtual bool HasFormula { get; set; }
+		public virtual bool HasNoValue { get; set; }
 		public virtual bool HasVisibleFill { get; set; }
 		public virtual dynamic HeightIndex { get; set; }
 		public virtual int Index { get; set; }
 		public virtual dynamic InfoIndex { get; set; }
+		public virtual bool IsDateTime { get; set; }
+		public virtual dynamic Key { get; set; }
+		public virtual System.Drawing.Color LeftColor { get; set; }
+		public virtual int LeftColorIndex { get; set; }
+		public virtual dynamic LeftLineStyle { get; set; }
+		public virtual int NumberFormatIndex { get; set; }
+		public virtual uint PackedFormat { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition Position { get; set; }
 		public virtual dynamic Protection { get; set; }
+		public virtual System.Drawing.Color RightColor { get; set; }
+		public virtual int RightColorIndex { get; set; }
+		public virtual dynamic RightLineStyle { get; set; }
+		public virtual dynamic RowIndex { get; set; }
 		public virtual dynamic Sheet { get; set; }
+		public virtual dynamic SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellStyleBase Style { get; set; }
+		public virtual string Text { get; set; }
+		public virtual System.Drawing.Color TopColor { get; set; }
+		public virtual int TopColorIndex { get; set; }
+		public virtual dynamic TopLineStyle { get; set; }
+		public virtual dynamic Value { get; set; }
+		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial class RowsChangedEventArgs {
 		public RowsChangedEventArgs() { }
@@ -6815,9 +7038,10 @@ namespace DevExpress.SyvoRia.Model {
 		LineMarker,
 		Line,
 	}
-	public partial class ScatterSeries : DevExpress.SyvoRia.Model.ISeries {
+	public partial class ScatterSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
 		public ScatterSeries() { }
 		public ScatterSeries(DevExpress.SyvoRia.Model.IChartView p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.SeriesBase(DevExpress.SyvoRia.Model.ScatterSeries p0) { return default; }
 		public virtual void SetSmoothCore(bool p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
@@ -7034,6 +7258,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic Rows { get; set; }
 	}
 	public partial interface SheetAutoFilter {
+		public static implicit operator DevExpress.SyvoRia.Model.AutoFilterBase(DevExpress.SyvoRia.Model.SheetAutoFilter p0) { return default; }
 		void Disable();
 		DevExpress.SyvoRia.Model.CellRange GetShrinkedRange();
 		void SetAllowExpandCore(bool p0);
@@ -7374,7 +7599,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static int CalculateSubscriptOrSuperScriptOffset(object p0, DevExpress.Office.Drawing.FontInfo p1, DevExpress.Export.Xl.XlScriptType p2, DevExpress.Export.Xl.XlVerticalAlignment p3) { return default; }
 		public static int CalculateSubscriptOrSuperScriptOffset(object p0, DevExpress.SyvoRia.Model.IActualRunFontInfo p1, object p2) { return default; }
 	}
-	public partial class Table {
+	public partial class Table : DevExpress.SyvoRia.Model.ITableBase {
 		public Table() { }
 		public Table(DevExpress.SyvoRia.Model.Worksheet p0, string p1, string p2, DevExpress.SyvoRia.Model.CellRange p3, bool p4) { }
 		public virtual event System.EventHandler HasHeadersRowChanged;
@@ -7385,8 +7610,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void AssignApplyFlagsIndex(int p0) { }
 		public virtual void AssignTableInfoIndex(int p0) { }
 		public virtual void ChangeHeaders(bool p0, bool p1, bool p2, object p3) { }
+		public virtual DevExpress.SyvoRia.Model.ActualTableStyleCellFormatting GetActualCellFormatting(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public virtual dynamic GetBatchUpdateChangeActions() { return default; }
 		public virtual dynamic GetDataRange() { return default; }
+		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.TableStyleFormatRangeInfo> GetStyleElementFormattingInfoes() { return default; }
 		public virtual void InsertColumnCore(DevExpress.SyvoRia.Model.TableColumn p0, int p1) { }
 		public virtual void InsertColumns(object p0, int p1, DevExpress.Office.Commands.ErrorHandler p2) { }
 		public virtual void InsertColumns(dynamic p0, int p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { }
@@ -7431,6 +7658,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic TableInfo { get; set; }
 		public virtual dynamic TableInfoIndex { get; set; }
 		public virtual bool TotalsRowCreated { get; set; }
+		public virtual dynamic WholeRange { get; set; }
 		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial interface TableAutoFilter {
@@ -7630,10 +7858,22 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression ValueExpression { get; set; }
 	}
-	public partial class TextNumberFormat {
+	public partial class TextNumberFormat : DevExpress.SyvoRia.Model.INumberFormat {
 		public TextNumberFormat() { }
 		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0, object p1) { }
 		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0) { }
+		public virtual void AppendFormat(System.Text.StringBuilder p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat Clone() { return default; }
+		public virtual void DecreaseDecimal() { }
+		public virtual bool EnclosedInParenthesesForPositive() { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatResult Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatDesignator GetDesignators(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
+		public virtual bool HasColorForPositiveOrNegative() { return default; }
+		public virtual void IncreaseDecimal() { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue Round(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual bool IsTimeFormat { get; set; }
+		public virtual int SimpleFormatCount { get; set; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatType Type { get; set; }
 	}
 	public partial class TextProperties {
 		public TextProperties() { }
@@ -7645,7 +7885,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Paragraphs { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ModelShape Parent { get; set; }
 	}
-	public partial class TextRectanglePathInfo {
+	public partial class TextRectanglePathInfo : DevExpress.SyvoRia.Drawing.PathInfoBase {
 		public TextRectanglePathInfo() { }
 		public virtual System.Drawing.Drawing2D.Matrix TextTransform { get; set; }
 	}
@@ -7854,7 +8094,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Width { get; set; }
 	}
 	public partial struct VariantValue {
-		public static DevExpress.SyvoRia.Model.VariantValue FromArray(DevExpress.SyvoRia.Model.RangeVariantArray p0) { return default; }
 		public static DevExpress.SyvoRia.Model.VariantValue FromSharedString(object p0) { return default; }
 		public void SetSharedString(object p0, object p1) { }
 		public dynamic SharedStringIndexValue { get; set; }
@@ -8105,7 +8344,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsLocked { get; set; }
 		public virtual bool LockStructure { get; set; }
 	}
-	public partial class Worksheet : DevExpress.SyvoRia.Model.InternalSheetBase, DevExpress.SyvoRia.Model.InternalSheetBase, DevExpress.SyvoRia.Model.IDrawingObjectsContainer {
+	public partial class Worksheet : DevExpress.SyvoRia.Model.InternalSheetBase, DevExpress.SyvoRia.Model.InternalSheetBase, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.SyvoRia.Model.IDocumentModelPart, DevExpress.SyvoRia.Model.ICellTable {
 		public Worksheet() { }
 		public Worksheet(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public Worksheet(object p0, string p1) { }
@@ -8128,6 +8367,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, DevExpress.SyvoRia.Model.ParsedExpression p1) { return default; }
 		public virtual void DeleteFloatingObject(object p0) { }
 		public virtual dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.ICellBase GetCell(int p0, int p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ICell GetCellForFormatting(object p0, object p1) { return default; }
 		public virtual dynamic GetDrawingObject(int p0) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> GetFilteredRanges(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
@@ -8177,7 +8417,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.WorkbookDataContext DataContext { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DataValidationCollection DataValidations { get; set; }
 		public virtual dynamic DefinedNames { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
 		public virtual dynamic DrawingObjects { get; set; }
 		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
 		public virtual dynamic HeaderFooter { get; set; }
@@ -8203,7 +8443,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SharedFormulaCollection SharedFormulas { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
 		public virtual int SheetId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.SheetType SheetType { get; set; }
+		public virtual dynamic SheetType { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SlicerCollection Slicers { get; set; }
 		public virtual dynamic SparklineGroups { get; set; }
 		public virtual dynamic Tables { get; set; }

@@ -15,13 +15,14 @@ namespace DevExpress.SyvoRia.Services {
 		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.IChainPrecedent> GetPrecedents() { return default; }
 		public virtual DevExpress.SyvoRia.Model.ISheetPosition AffectedRange { get; set; }
 	}
-	public partial class CellPrecedentsHolderList {
+	public partial class CellPrecedentsHolderList : DevExpress.SyvoRia.Services.CellPrecedentsHolderBase {
 		public CellPrecedentsHolderList() { }
 		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.ICell p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
 		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.CellRange p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
 		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.ISheetPosition p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
+		public static implicit operator DevExpress.SyvoRia.Services.CellPrecedentsHolderBase(DevExpress.SyvoRia.Services.CellPrecedentsHolderList p0) { return default; }
 	}
-	public partial class CellPrecedentsHolderSingle {
+	public partial class CellPrecedentsHolderSingle : DevExpress.SyvoRia.Services.CellPrecedentsHolderBase {
 		public CellPrecedentsHolderSingle() { }
 		public CellPrecedentsHolderSingle(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.IChainPrecedent p1) { }
 	}

@@ -1,9 +1,7 @@
 // Stand-in for namespace DevExpress.SyvoRia.TileLayout (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.TileLayout {
-	public partial class CalculateGridItems {
-		public CalculateGridItems() { }
-	}
+	public delegate void CalculateGridItems(int p0, int p1, DevExpress.SyvoRia.TileLayout.GridItems p2);
 	public partial interface IConverter {
 	}
 	public partial interface IDrawingBox {

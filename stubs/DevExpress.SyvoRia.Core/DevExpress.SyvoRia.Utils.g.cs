@@ -21,9 +21,9 @@ namespace DevExpress.SyvoRia.Utils {
 		int StartIndex { get; }
 	}
 	public partial interface IMultipleDictionaryItem<T> {
-		dynamic Add(object p0);
-		dynamic GetPrimaryItem();
-		dynamic Remove(object p0);
+		dynamic Add(T p0);
+		T GetPrimaryItem();
+		dynamic Remove(T p0);
 	}
 	public partial class IndicesChecker {
 		public IndicesChecker() { }
@@ -40,22 +40,21 @@ namespace DevExpress.SyvoRia.Utils {
 		void Serialize(DevExpress.Office.History.IHistoryWriter p0, object p1);
 	}
 	public partial interface IShiftableCollection<T> {
-		dynamic GetItem(int p0);
+		T GetItem(int p0);
 		int LookUpLeafBinarySearch(int p0);
-		void SetItem(int p0, object p1);
+		void SetItem(int p0, T p1);
 		dynamic Leafs { get; }
 	}
 	public partial interface IShiftableCollectionHistoryRouter<T> {
 		void ClearItem(int p0);
 		void SetItem(int p0, T p1);
-		void SetItem(int p0, object p1);
 		void ShiftDown(int p0, int p1);
 		void ShiftUp(int p0, int p1);
 	}
 	public partial interface IShiftableCollectionIndexedAccess<T> {
-		dynamic GetItem(int p0);
+		T GetItem(int p0);
 		int LookUpLeaf(int p0);
-		void SetItem(int p0, object p1);
+		void SetItem(int p0, T p1);
 		dynamic Leafs { get; }
 	}
 	public partial interface ISpreadsheetChildObject {

@@ -113,7 +113,7 @@ namespace DevExpress.SyvoRia {
 		public virtual dynamic RowIndex { get; set; }
 		public virtual dynamic Width { get; set; }
 	}
-	public partial class PivotSxNameThingItemMoveVisitor {
+	public partial class PivotSxNameThingItemMoveVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
 		public PivotSxNameThingItemMoveVisitor() { }
 		public PivotSxNameThingItemMoveVisitor(int p0, int p1) { }
 	}
@@ -144,9 +144,12 @@ namespace DevExpress.SyvoRia {
 		public Style() { }
 		public static dynamic TextAlignment { get; set; }
 	}
-	public partial class TransposedVariantArray {
+	public partial class TransposedVariantArray : DevExpress.SyvoRia.Model.IVariantArray {
 		public TransposedVariantArray() { }
 		public TransposedVariantArray(DevExpress.SyvoRia.Model.IVariantArray p0) { }
+		public virtual dynamic GetValue(int p0, int p1) { return default; }
+		public virtual long Height { get; set; }
+		public virtual dynamic Width { get; set; }
 	}
 	public partial class UnitConverter {
 		public UnitConverter() { }

@@ -25,6 +25,7 @@ namespace SqlServerStandIn
         public string Database;              // SQL Server database name as the client knows it
         long _tranId;                         // current transaction descriptor, 0 = none
         long _tranCounter;
+        string _tranName = "";
         readonly Stack<(byte[] Cookie, MySqlConnection Previous)> _approles = new Stack<(byte[], MySqlConnection)>();
 
         public Session(TcpClient client) { _client = client; _ts = new TdsStream(client.GetStream()); }
@@ -198,15 +199,18 @@ namespace SqlServerStandIn
                         int iso = r.U8();
                         var iname = new[] { null, "READ UNCOMMITTED", "READ COMMITTED", "REPEATABLE READ", "SERIALIZABLE", "SERIALIZABLE" };
                         if (iso > 0 && iso < iname.Length) Exec("SET TRANSACTION ISOLATION LEVEL " + iname[iso]);
+                        _tranName = r.End ? "" : r.BVarChar();
                         BeginTransaction(w);
                         break;
                     }
                 case 7: // TM_COMMIT_XACT
                 case 8: // TM_ROLLBACK_XACT
                     {
-                        if (!r.End) r.BVarChar();
+                        var savepoint = r.End ? "" : r.BVarChar();
                         int flags = r.End ? 0 : r.U8();
-                        if (_tranId != 0)
+                        if (type == 8 && savepoint.Length > 0 && savepoint != _tranName && _tranId != 0)
+                            Exec("ROLLBACK TO SAVEPOINT `" + savepoint.Replace("`", "``") + "`");   // SqlTransaction.Rollback(name)
+                        else if (_tranId != 0)
                         {
                             Exec(type == 7 ? "COMMIT" : "ROLLBACK");
                             w.EnvChange(type == 7 ? 9 : 10, new byte[0], BitConverter.GetBytes(_tranId));

@@ -8,6 +8,7 @@ ROOT=$(cd "$(dirname "$0")/../.." && pwd)
 PORT=${SQLSERVER_PORT:-14330}
 RUN="$ROOT/.build/run/sqlserver"
 mkdir -p "$RUN"
+exec 9>"$RUN/lock"; flock 9          # one start at a time (test fixtures may call it together)
 
 # 1. MariaDB (Debian's mariadb-server), in SQL Server's manner: MSSQL sql_mode, names without case.
 if ! command -v mariadbd >/dev/null 2>&1; then

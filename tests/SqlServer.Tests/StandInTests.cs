@@ -31,7 +31,7 @@ namespace SqlServer.Tests
                     foreach (var sql in new[] {
                         "CREATE DATABASE IF NOT EXISTS standintest_dbo",
                         "CREATE TABLE IF NOT EXISTS standintest_dbo.IntList (Value INT NOT NULL)",
-                        "CREATE TABLE IF NOT EXISTS standintest_dbo.Notes (NoteSeq INT AUTO_INCREMENT PRIMARY KEY, Note VARCHAR(100) NOT NULL, DoneFlag BIT(1) NOT NULL DEFAULT 0, Amount MONEY NULL)",
+                        "CREATE OR REPLACE TABLE standintest_dbo.Notes (NoteSeq INT AUTO_INCREMENT PRIMARY KEY, Note VARCHAR(100) NOT NULL, DoneFlag BIT(1) NOT NULL DEFAULT 0, Amount DECIMAL(19,4) NULL)",
                         @"CREATE OR REPLACE PROCEDURE standintest_dbo.spTestTypes (IN IntValue INT, IN BigValue BIGINT, IN SmallValue SMALLINT,
                             IN TinyValue TINYINT UNSIGNED, IN Flag TINYINT(1), IN Amount DECIMAL(12,2), IN Price DECIMAL(19,4), IN Ratio DOUBLE,
                             IN Stamp DATETIME(3), IN DayValue DATE, IN TimeValue TIME(6), IN Stamp2 DATETIME(6), IN Id CHAR(36), IN Name VARCHAR(50),
@@ -249,6 +249,16 @@ namespace SqlServer.Tests
                         cmd.Parameters.AddWithValue("@n", "rolled back");
                         Assert.Equal(1, cmd.ExecuteNonQuery());
                     }
+                    tx.Rollback();
+                }
+                Assert.Equal(before, Count());
+                using (var tx = c.BeginTransaction("outer"))
+                {
+                    using (var cmd = new SqlCommand("INSERT INTO dbo.Notes (Note) VALUES ('rolled back')", c, tx)) cmd.ExecuteNonQuery();
+                    tx.Save("half");
+                    using (var cmd = new SqlCommand("INSERT INTO dbo.Notes (Note) VALUES ('rolled back')", c, tx)) cmd.ExecuteNonQuery();
+                    tx.Rollback("half");
+                    Assert.Equal(before + 1, Count());
                     tx.Rollback();
                 }
                 Assert.Equal(before, Count());
