@@ -1,13 +1,14 @@
 #!/bin/bash
-# Builds and starts the community portal (021) on this machine: the site root is this folder (markup beside the
-# code-behind), bin/ is built into it; MariaDB with the product's database and the SQL Server stand-in
+# Builds and starts the community portal (021) on this machine: the site root is src/ (markup beside the code-behind,
+# so the code's "~/userControls/..." paths meet their files), bin/ is built into it; MariaDB with the product's database and the SQL Server stand-in
 # (stubs/SqlServer/start.sh), an SMTP sink (python3-aiosmtpd, mails as files in .build/run/portal/mail/new),
 # the config file creator (010) writing SynCommPortal.xml and its registry value, mono-fastcgi-server4 and nginx.
 # Address: http://127.0.0.1:${PORTAL_PORT:-8080}/login.aspx. Idempotent: what already runs is left running;
 # "start-portal.sh restart" rebuilds and restarts the web host; "start-portal.sh stop" stops what it started.
 set -e
-SITE=$(cd "$(dirname "$0")" && pwd)
-ROOT=$(cd "$SITE/.." && pwd)
+PART=$(cd "$(dirname "$0")" && pwd)
+SITE="$PART/src"
+ROOT=$(cd "$PART/.." && pwd)
 PORT=${PORTAL_PORT:-8080}
 FCGI_PORT=${PORTAL_FCGI_PORT:-9009}
 SMTP_PORT=${PORTAL_SMTP_PORT:-2525}
@@ -37,7 +38,7 @@ fi
 # 3. The site: bin/ built into the site root (the web host loads the assemblies from there).
 DLL="$SITE/bin/Renvivik.CalnoNor.Web.dll"
 if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/.build" -prune -o -path '*/bin' -prune -o -path '*/obj' -prune -o -name '*.cs' -newer "$DLL" -print | head -1)" ]; then
-  ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$SITE/Renvivik.CalnoNor.Web.csproj" -o "$SITE/bin" -nologo -v q >"$RUN/build.log" 2>&1 \
+  ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$PART/Renvivik.CalnoNor.Web.csproj" -o "$SITE/bin" -nologo -v q >"$RUN/build.log" 2>&1 \
     || { grep -E "error" "$RUN/build.log" | sort -u | head -40 >&2; echo "portal build failed, see $RUN/build.log" >&2; exit 1; }
   stop_pid fastcgi || true
 fi

@@ -73,7 +73,8 @@ namespace Renvivik.Common.SynComPort
             [System.ComponentModel.Description("F")] FutureStudent = 4,
             [System.ComponentModel.Description("P")] PastStudent = 8,
             [System.ComponentModel.Description("A")] AllMembersTypes = 16,
-            [System.ComponentModel.Description("S")] SGMC = 32 // members whose calendars only they themselves see
+            [System.ComponentModel.Description("S")] SGMC = 32, // members whose calendars only they themselves see
+            [System.ComponentModel.Description("T")] Teacher = 64 // a staff member (My Details shows staff details for a parent who is also staff)
         };
         /// <summary>
         /// These are the fields that get constructed and returned after a query of Event Status (EVENTSTATUS)
@@ -84,6 +85,10 @@ namespace Renvivik.Common.SynComPort
             Pending = 1,
             Attend = 2,
             Apology = 3,
+            Completed = 4, // the event is over: attendance can no longer change
+            LockedAttend = 5, // attendance confirmed and locked
+            OnlinePaymentNotReceived = 6, // attending, the online payment not yet received
+            ReadyForNextProcess = 7, // attending, ready to be imported
         };
 
         /// <summary>

@@ -54,6 +54,12 @@ namespace Renvivik.CalnoNor.Manager
         public static bool IsPortalApprovedOnlyPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.MyDetails, PortalGlobal.PortalTabsEnum.ContactUs);
 
         /// <summary>
+        /// <para>Pages that show no community member menu: pages not about a community member, and the introduction page unless the side menu is set to show there.</para>
+        /// </summary>
+        public static bool IsNoMenuPage => PageManager.IsNonCommunityMemberPageFlag
+            || (PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.Introduction && !SideMenuManager.ShowOnIntroPageFlag);
+
+        /// <summary>
         /// This method allows you to obtain a MenuParamModel with all the parameters needed to load the portal menu correctly.
         /// While it's called from a webform and will use CurrentPageEnum, on a working class (entrytool, menueditor, etc)
         /// you will want to override additional variables in this model such as CurrentPageName, dType, loggedInUserName...

@@ -390,7 +390,7 @@ namespace Renvivik.CalnoNor.Web
             {
                 PassedInOnlinePaymentOptionLevelTwoSeq = PageManager.GetQueryStringValue("OnlinePaymentOptionLevelTwoSeq").IToInt();
                 isSSLEnabledFlag = PageManager.IsServerSslEnabledFlag();
-                uxMakePaymentAmount.SetupTransactionType(PortalGlobal.TransactionType.EventTicketPurchase);
+                uxMakePaymentAmount.SetupTransactionType(PortalGlobal.TransactionType.Event);
 
                 customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.Events);
 
@@ -423,9 +423,9 @@ namespace Renvivik.CalnoNor.Web
                         // Accepted status text becomes the attending button caption. If either
                         // status is missing, its caption stays empty and the matching button gets
                         // no handler.
-                        if (eventStatusSynergyMeaning == PortalGlobal.EventStatusSynergyMeaning.Confirmed)
+                        if (eventStatusSynergyMeaning == PortalGlobal.EventStatusSynergyMeaning.Apology)
                             EventStatusApologyDescription = description;
-                        else if (eventStatusSynergyMeaning == PortalGlobal.EventStatusSynergyMeaning.Accepted)
+                        else if (eventStatusSynergyMeaning == PortalGlobal.EventStatusSynergyMeaning.Attend)
                             EventStatusAttendingDescription = description;
                     }
                 }
@@ -444,7 +444,7 @@ namespace Renvivik.CalnoNor.Web
         private void SetEventTransaction()
         {
             var currentTransaction = SynComPortSessionManager.Model.Transaction;
-            if (currentTransaction == null || currentTransaction.TransactionType != PortalGlobal.TransactionType.EventTicketPurchase)
+            if (currentTransaction == null || currentTransaction.TransactionType != PortalGlobal.TransactionType.Event)
                 return;
 
             var eventTransactionModel = currentTransaction as EventTransactionModel;
@@ -479,7 +479,7 @@ namespace Renvivik.CalnoNor.Web
             if (communityStudentsFilterSeq == 0)
                 communityStudentsFilterSeq = SynComPortSessionManager.Model.CurrentLoggedInUserID;
 
-            DataTable dataTable = EventsManager.GetEvents(communityStudentsFilterSeq, dateEditFromDate.SelectedDate, null, comboBoxStatus.SelectedValue, isSelAll, PassedInOnlinePaymentOptionLevelTwoSeq, PaymentManager.GetPaymentTypeCode(PortalGlobal.TransactionType.EventTicketPurchase));
+            DataTable dataTable = EventsManager.GetEvents(communityStudentsFilterSeq, dateEditFromDate.SelectedDate, null, comboBoxStatus.SelectedValue, isSelAll, PassedInOnlinePaymentOptionLevelTwoSeq, PaymentManager.GetPaymentTypeCode(PortalGlobal.TransactionType.Event));
 
             // The category heading and the "show all" button appear only when the page was opened
             // for a payment category and that category returned events. The heading text comes

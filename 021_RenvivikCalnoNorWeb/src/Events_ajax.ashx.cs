@@ -61,7 +61,7 @@ namespace Renvivik.CalnoNor.Web
                     }
 
                     // Update event status if it is confirmed as attending and event code setting
-                    if (EventsManager.GetEventStatusSynergyMeaning(code) == EventStatusSynergyMeaning.LockedAttend)
+                    if (EventsManager.GetEventStatusSynergyMeaning(code) == PortalGlobal.EventStatusSynergyMeaning.LockedAttend)
                     {
                         EventCommunityAttendeeCurrentModel m = new EventCommunityAttendeeCurrentModel
                         {

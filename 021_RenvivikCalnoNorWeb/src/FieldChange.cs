@@ -54,7 +54,7 @@ namespace Renvivik.CalnoNor.Web {
             this.NewValue = MyDetailsManager.SetValueObject(newValueObj);
             if ((this.TableSeq == 0) && (this.RelatedXfriCommunityDetailSeq.HasValue == false) && (this.IsPendingValueFlag == false))
             {
-                this.ActionType = FieldActionTypeEnum.Create;
+                this.ActionType = FieldActionTypeEnum.Insert;
                 this.CurrentValue = string.Empty;
             }
             else

@@ -121,7 +121,7 @@ namespace Renvivik.CalnoNor.Web
                                 message = message.Replace("{TransactionRef}", receiptOnlineID);
 
                                 // Keep track of which debtor payment methods online was being used for this transaction
-                                if (transaction.TransactionType == PortalGlobal.TransactionType.DebtorTransaction)
+                                if (transaction.TransactionType == PortalGlobal.TransactionType.Debtor)
                                 {
                                     var debtorPaymentMethodsOnlineSeq = ((DebtorTransactionModel)transaction).DebtorPaymentMethodsOnlineSeq;
                                     message = message.Replace("{DebtorPaymentMethodsOnlineSeq}", ObjectX.IToString(debtorPaymentMethodsOnlineSeq));

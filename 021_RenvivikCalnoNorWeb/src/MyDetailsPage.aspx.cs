@@ -301,7 +301,7 @@ namespace Renvivik.CalnoNor.Web
             // splitting on ", " recovers each flag; for example "Parent, Teacher" gives two
             // values.
             var loggedInContactTypeValues = myContactType.ToString().Split(new[] { ", " }, StringSplitOptions.None).Select(v => (PortalGlobal.CommunityMemberTypes)Enum.Parse(typeof(PortalGlobal.CommunityMemberTypes), v));
-            var isParentAndStaff = loggedInContactTypeValues.Contains(PortalGlobal.CommunityMemberTypes.Parent) && loggedInContactTypeValues.Contains(PortalGlobal.CommunityMemberTypes.Teacher);
+            var isParentAndStaff = loggedInContactTypeValues.Contains(PortalGlobal.CommunityMemberTypes.StudentContact) && loggedInContactTypeValues.Contains(PortalGlobal.CommunityMemberTypes.Teacher);
             foreach (PortalGlobal.CommunityMemberTypes value in loggedInContactTypeValues)
             {
                 // The result is comma separated with no spaces, for example "teacher,student".
@@ -310,7 +310,7 @@ namespace Renvivik.CalnoNor.Web
                     loggedInContactType += ",";
                 }
                 // if parent and staff, remove the parent flag from the XML as it will jumble up results. Only display for staff, not seen by students.
-                loggedInContactType += (!isParentAndStaff || (value != PortalGlobal.CommunityMemberTypes.Parent)) ? value.GetStringValue() : null;
+                loggedInContactType += (!isParentAndStaff || (value != PortalGlobal.CommunityMemberTypes.StudentContact)) ? value.GetStringValue() : null;
             }
 
             var menuItemSelected = PageManager.GetQueryStringValue("item").IToString();
@@ -518,7 +518,7 @@ namespace Renvivik.CalnoNor.Web
                 string tablename = row["TableName"].IToString();
                 // A null ActionType defaults to Add. A text that is not a defined enum name throws
                 // from Enum.Parse.
-                PortalGlobal.FieldActionTypeEnum detailchangetype = (PortalGlobal.FieldActionTypeEnum)Enum.Parse(typeof(PortalGlobal.FieldActionTypeEnum), row["ActionType"].IToString(PortalGlobal.FieldActionTypeEnum.Add.IToString()));
+                PortalGlobal.FieldActionTypeEnum detailchangetype = (PortalGlobal.FieldActionTypeEnum)Enum.Parse(typeof(PortalGlobal.FieldActionTypeEnum), row["ActionType"].IToString(PortalGlobal.FieldActionTypeEnum.Insert.IToString()));
                 int tableSequenceNo = row["TableSeq"].IToInt();
                 // Field name is the key, so two unactioned rows for the same field make Add throw
                 // ArgumentException.

@@ -134,7 +134,7 @@ namespace Renvivik.CalnoNor.Web
                 Seq = seq,
                 NewValue = MyDetailsManager.SetValueObject(newValue),
                 TableSeq = 0,
-                ActionType = PortalGlobal.FieldActionTypeEnum.Create,
+                ActionType = PortalGlobal.FieldActionTypeEnum.Insert,
             };
         }
 

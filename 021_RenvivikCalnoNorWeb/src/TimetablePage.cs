@@ -32,7 +32,7 @@ namespace Renvivik.CalnoNor.Web
 		protected Panel bodyPanel;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl cHeading;
 		protected Label for_stu;
-		protected Calendar calendar1;
+		protected System.Web.UI.WebControls.Calendar calendar1;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl noDataLabel;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl heading_label;
 		protected Label res_com;

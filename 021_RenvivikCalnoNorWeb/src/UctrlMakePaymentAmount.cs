@@ -328,7 +328,7 @@ namespace Renvivik.CalnoNor.Web
 						}
 						ExcursionsManager.ClearExcursionDetailsCache();
 						break;
-					case PortalGlobal.TransactionType.GL:
+					case PortalGlobal.TransactionType.GeneralLedger:
 						SynComPortSessionManager.Model.Transaction = new GLTransactionModel();
 						DataTable dtGL = PaymentManager.GetPaymentOptionsLevelThree(furtherDetailSeq, subjectSeq, false);
 						GLTransactionModel objTrans = (GLTransactionModel)SynComPortSessionManager.Model.Transaction;
@@ -413,7 +413,7 @@ namespace Renvivik.CalnoNor.Web
 					subjectSeq = SynComPortSessionManager.Model.Transaction.OnlinePaymentOptionLevelTwoSeq;
 				}
 
-				PaymentManager.SetOnlinePaymentMerchantSeq(subjectSeq, eventSeq, PortalGlobal.TransactionType.Undefined);
+				PaymentManager.SetOnlinePaymentMerchantSeq(subjectSeq, eventSeq, PortalGlobal.TransactionType.None);
 				
 				SynComPortSessionManager.Model.Transaction.Description = description;
 				SynComPortSessionManager.Model.Transaction.LongDescription = GetLongDescription();

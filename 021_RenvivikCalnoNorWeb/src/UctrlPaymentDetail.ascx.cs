@@ -11,6 +11,7 @@ using System.Web.UI.WebControls;
 using QUATAVIO.WebControls;
 using DevExpress.Web;
 using Renvivik.Common.SynComPort;
+using static Renvivik.Common.SynComPort.PortalGlobal;
 using Renvivik.Extensions;
 using Renvivik.Model;
 using Renvivik.CalnoNor.Manager;
@@ -285,7 +286,7 @@ namespace Renvivik.CalnoNor.Web
 
             int onlinePaymentMerchantsSeq = 0;
 
-            DataTable dataTable = PaymentManager.GetPaymentOptionsLevelTwo(TransactionType.Payment);
+            DataTable dataTable = PaymentManager.GetPaymentOptionsLevelTwo(TransactionType.Debtor);
             if (dataTable.IGotRows())
             {
                 onlinePaymentMerchantsSeq = dataTable.Rows[0]["OnlinePaymentMerchantsSeq"].IToInt(0);
@@ -671,7 +672,7 @@ namespace Renvivik.CalnoNor.Web
         {
             int onlinePaymentMerchantsSeq = -1;
 
-            DataTable dataTable = PaymentManager.GetPaymentOptionsLevelTwo(TransactionType.Payment);
+            DataTable dataTable = PaymentManager.GetPaymentOptionsLevelTwo(TransactionType.Debtor);
 
             if (dataTable.IGotRows())
             {
@@ -734,7 +735,7 @@ namespace Renvivik.CalnoNor.Web
 
             TransactionModel model = SynComPortSessionManager.Model.Transaction;
 
-            if (model.TransactionType == TransactionType.Payment)
+            if (model.TransactionType == TransactionType.Debtor)
             {
                 DataRow existingPaymentOptionsInfoRow = this.GetExistingPaymentOptionRow();
                 if (existingPaymentOptionsInfoRow != null)

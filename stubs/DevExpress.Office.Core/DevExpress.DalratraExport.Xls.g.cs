@@ -14,12 +14,17 @@ namespace DevExpress.DalratraExport.Xls {
 	public partial class XlsCFRuleTemplate {
 		public XlsCFRuleTemplate() { }
 	}
-	public partial class XlsCommandDataCollectorBase {
+	public partial class XlsCommandDataCollectorBase : DevExpress.SyvoRia.Import.IXlsCommand {
 		public XlsCommandDataCollectorBase() { }
 		public virtual void Execute(object p0) { }
+		public virtual void Execute(DevExpress.SyvoRia.Import.XlsContentBuilder p0) { }
 		protected virtual bool GetCompleted() { return default; }
+		public virtual DevExpress.SyvoRia.Import.IXlsCommand GetInstance() { return default; }
 		public virtual int GetMaxDataSize() { return default; }
 		protected virtual short GetSize() { return default; }
+		public virtual void PutData(byte[] p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1) { }
+		protected virtual void ReadCore(DevExpress.DalratraExport.Xls.XlsReader p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1) { }
+		protected virtual void ReadData(DevExpress.DalratraExport.Xls.XlsReader p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1) { }
 		protected virtual void WriteCore(System.IO.BinaryWriter p0) { }
 		public virtual int Size { get; set; }
 		public virtual dynamic XlsContentType { get; set; }

@@ -541,7 +541,7 @@ namespace DevExpress.Office.Drawing {
 	public partial class GradientTileRectPropertyChangedHistoryItem {
 		public GradientTileRectPropertyChangedHistoryItem() { }
 	}
-	public partial class GroupShapeProperties {
+	public partial class GroupShapeProperties : DevExpress.SyvoRia.Services.ShapePropertiesBase {
 		public GroupShapeProperties() { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual DevExpress.Office.Drawing.Transform2D ChildTransform2D { get; set; }
@@ -559,7 +559,6 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic Saturation { get; set; }
 	}
 	public partial interface IColorTransformVisitor {
-		void Visit(object p0);
 		void Visit(DevExpress.Office.Utils.LuminanceModulationColorTransform p0);
 		void Visit(DevExpress.Office.Utils.LuminanceOffsetColorTransform p0);
 		void Visit(DevExpress.Office.Utils.LuminanceColorTransform p0);
@@ -571,9 +570,27 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Utils.AlphaColorTransform p0);
 		void Visit(DevExpress.Office.Drawing.ShadeColorTransform p0);
 		void Visit(DevExpress.Office.Utils.TintColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.InverseGammaColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GammaColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BlueModulationColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BlueOffsetColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BlueColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GreenModulationColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GreenOffsetColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GreenColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RedModulationColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RedOffsetColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RedColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SaturationModulationColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SaturationOffsetColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SaturationColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GrayscaleColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.InverseColorTransform p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ComplementColorTransform p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IConnector {
-		dynamic Clone();
+		DevExpress.SyvoRia.Model.ConnectionShapeContainer Clone();
 		void ForceDisconnect(int p0);
 		void ForceMove(float p0, float p1);
 		float GetAllowedOffsetX(float p0);
@@ -589,7 +606,7 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Drawing.DrawingBlip p0);
 		void Visit(DevExpress.Office.Utils.DrawingBulletCharacter p0);
 		void Visit(DevExpress.Office.Utils.DrawingBulletAutoNumbered p0);
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 		void VisitBulletColorFollowText();
 		void VisitBulletSizeFollowText();
 		void VisitBulletTypefaceFollowText();
@@ -629,7 +646,7 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Drawing.AlphaModulateEffect p0);
 		void Visit(DevExpress.Office.Drawing.AlphaInverseEffect p0);
 		void Visit(DevExpress.Office.Drawing.AlphaBiLevelEffect p0);
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IDrawingFill {
 		void Visit(object p0);
@@ -641,7 +658,7 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Drawing.DrawingPatternFill p0);
 		void Visit(DevExpress.Office.Drawing.DrawingSolidFill p0);
 		void Visit(DevExpress.Office.Utils.DrawingFill p0);
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IDrawingLocks {
 	}
@@ -650,11 +667,11 @@ namespace DevExpress.Office.Drawing {
 	public partial interface IDrawingText3DVisitor {
 		void Visit(DevExpress.Office.Utils.DrawingText3DFlatText p0);
 		void Visit(DevExpress.Office.Utils.Shape3DProperties p0);
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IDrawingTextAutoFitVisitor {
 		void Visit(DevExpress.Office.Drawing.DrawingTextNormalAutoFit p0);
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 		void VisitAutoFitNone();
 		void VisitAutoFitShape();
 	}
@@ -667,41 +684,41 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Utils.DrawingTextLineBreak p0);
 		void Visit(DevExpress.Office.Utils.DrawingTextField p0);
 		void Visit(DevExpress.Office.Drawing.DrawingTextRun p0);
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface IFloatingContainer {
-		void ApplyToDrawingObject(object p0);
-		void CheckAnchorPoints(object p0);
-		void EnlargeHeight(object p0, float p1, bool p2);
-		void EnlargeWidth(object p0, float p1, bool p2);
-		object GetAnchorData(object p0);
-		object GetAnchorType(object p0);
-		float GetCoordinateX(object p0);
-		float GetCoordinateY(object p0);
-		object GetFrom(object p0);
-		float GetHeight(object p0);
-		object GetResizingAnchorType();
-		object GetResizingBehavior(object p0);
-		object GetTo(object p0);
-		float GetWidth(object p0);
-		void Move(object p0, float p1, float p2);
-		void MoveOnDrag(object p0, float p1, float p2, float p3);
-		void NormalizeAnchorPoints(object p0);
-		void OnRangeInserting(object p0);
-		void OnRangeRemoving(object p0);
-		void ReduceHeight(object p0, float p1, bool p2);
-		void ReduceWidth(object p0, float p1, bool p2);
-		void SetAnchorType(object p0, object p1);
-		void SetCoordinateX(object p0, float p1);
-		void SetCoordinateY(object p0, float p1);
-		void SetFrom(object p0, object p1);
-		void SetHeight(object p0, float p1);
-		void SetIndependentHeight(object p0, float p1);
-		void SetIndependentWidth(object p0, float p1);
-		void SetResizingBehavior(object p0, object p1);
-		void SetRotation(object p0, int p1);
-		void SetTo(object p0, object p1);
-		void SetWidth(object p0, float p1);
+		void ApplyToDrawingObject(DevExpress.SyvoRia.Model.DrawingObject p0);
+		void CheckAnchorPoints(DevExpress.SyvoRia.Model.DrawingObject p0);
+		void EnlargeHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
+		void EnlargeWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
+		DevExpress.SyvoRia.Model.AnchorData GetAnchorData(DevExpress.SyvoRia.Model.DrawingObject p0);
+		DevExpress.SyvoRia.Model.AnchorType GetAnchorType(DevExpress.SyvoRia.Model.DrawingObject p0);
+		float GetCoordinateX(DevExpress.SyvoRia.Model.DrawingObject p0);
+		float GetCoordinateY(DevExpress.SyvoRia.Model.DrawingObject p0);
+		DevExpress.SyvoRia.Model.AnchorPoint GetFrom(DevExpress.SyvoRia.Model.DrawingObject p0);
+		float GetHeight(DevExpress.SyvoRia.Model.DrawingObject p0);
+		DevExpress.SyvoRia.Model.AnchorType GetResizingAnchorType();
+		DevExpress.SyvoRia.Model.AnchorType GetResizingBehavior(DevExpress.SyvoRia.Model.DrawingObject p0);
+		DevExpress.SyvoRia.Model.AnchorPoint GetTo(DevExpress.SyvoRia.Model.DrawingObject p0);
+		float GetWidth(DevExpress.SyvoRia.Model.DrawingObject p0);
+		void Move(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, float p2);
+		void MoveOnDrag(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, float p2, float p3);
+		void NormalizeAnchorPoints(DevExpress.SyvoRia.Model.DrawingObject p0);
+		void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0);
+		void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0);
+		void ReduceHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
+		void ReduceWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
+		void SetAnchorType(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorType p1);
+		void SetCoordinateX(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
+		void SetCoordinateY(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
+		void SetFrom(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorPoint p1);
+		void SetHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
+		void SetIndependentHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
+		void SetIndependentWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
+		void SetResizingBehavior(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorType p1);
+		void SetRotation(DevExpress.SyvoRia.Model.DrawingObject p0, int p1);
+		void SetTo(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorPoint p1);
+		void SetWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
 		DevExpress.Office.Drawing.ISupportsNoChangeAspect Locks { get; set; }
 	}
 	public partial class InnerShadowEffect : DevExpress.Office.Drawing.IDrawingEffect {
@@ -716,7 +733,13 @@ namespace DevExpress.Office.Drawing {
 		void Visit(object p0);
 	}
 	public partial interface IPathInstructionWalker {
-		void Visit(object p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathQuadraticBezier p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathMove p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathLine p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathCubicBezier p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathClose p0);
+		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathArc p0);
+		void Visit(DevExpress.SyvoRia.Model.PivotCacheRecordSharedItemsIndexValue p0);
 	}
 	public partial interface ISupportsFloatingContainerNotifications {
 	}
@@ -779,7 +802,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual DevExpress.Office.DrawingColor Color { get; set; }
 		public virtual dynamic Info { get; set; }
 	}
-	public partial class Outline {
+	public partial class Outline : DevExpress.SyvoRia.DocumentFormats.Sdm.IStrokeUnderline {
 		public Outline() { }
 		public Outline(object p0) { }
 		public virtual void BeginUpdate() { }
@@ -805,6 +828,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual DevExpress.Office.Drawing.ArrowheadSize TailLength { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadType TailType { get; set; }
 		public virtual DevExpress.Office.Drawing.ArrowheadSize TailWidth { get; set; }
+		public virtual dynamic Type { get; set; }
 		public virtual dynamic Width { get; set; }
 	}
 	public enum OutlineCompoundType {
@@ -1069,13 +1093,14 @@ namespace DevExpress.Office.Drawing {
 		CalloutBorderAndAccent3,
 		Custom,
 	}
-	public partial class ShapeProperties {
+	public partial class ShapeProperties : DevExpress.SyvoRia.Services.ShapePropertiesBase {
 		public ShapeProperties() { }
 		public ShapeProperties(object p0) { }
 		public ShapeProperties(object p0, object p1) { }
 		public ShapeProperties(DevExpress.Office.IDocumentModel p0) { }
 		public ShapeProperties(DevExpress.Office.IDocumentModel p0, DevExpress.Office.Drawing.Transform2D p1) { }
 		public virtual event System.EventHandler<DevExpress.Office.OfficePropertyChangedEventArgs> PropertyChanged;
+		public static implicit operator DevExpress.SyvoRia.Services.ShapePropertiesBase(DevExpress.Office.Drawing.ShapeProperties p0) { return default; }
 		public virtual void CopyFrom(DevExpress.Office.Drawing.ShapeProperties p0) { }
 		public virtual void CopyFrom(object p0) { }
 		public virtual dynamic GetShapeGeometry() { return default; }

@@ -20,7 +20,6 @@ namespace DevExpress.Office.History {
 	public partial class ActionByteHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionByteHistoryItem() { }
 		public ActionByteHistoryItem(dynamic p0, byte p1, byte p2, System.Action<byte> p3) { }
-		public ActionByteHistoryItem(object p0, byte p1, byte p2, System.Action<byte> p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class ActionDoubleHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -34,8 +33,6 @@ namespace DevExpress.Office.History {
 	public partial class ActionIntHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionIntHistoryItem() { }
 		public ActionIntHistoryItem(dynamic p0, int p1, int p2, System.Action<int> p3) { }
-		public ActionIntHistoryItem(object p0, int p1, int p2, System.Action<dynamic> p3) { }
-		public ActionIntHistoryItem(object p0, int p1, int p2, System.Action<int> p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class ActionLongHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -52,8 +49,6 @@ namespace DevExpress.Office.History {
 	}
 	public partial class ActionStringHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionStringHistoryItem() { }
-		public ActionStringHistoryItem(dynamic p0, string p1, string p2, System.Action<string> p3) { }
-		public ActionStringHistoryItem(object p0, string p1, string p2, System.Action<string> p3) { }
 		public ActionStringHistoryItem(object p0, object p1, string p2, object p3) { }
 		public virtual void Execute() { }
 	}

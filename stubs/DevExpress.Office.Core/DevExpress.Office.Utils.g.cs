@@ -16,7 +16,7 @@ namespace DevExpress.Office.Utils {
 		public AlphaOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class ChunkedList<T> {
+	public partial class ChunkedList<T> : System.Collections.Generic.IList<DevExpress.SyvoRia.PrintLayoutEngine.SingleCellTextBox>, System.Collections.Generic.IList<DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox>, System.Collections.Generic.IList<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> {
 		public ChunkedList() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void Add(object p0) { }
@@ -253,7 +253,7 @@ namespace DevExpress.Office.Utils {
 		public DrawingUnderlineFill() { }
 		public static object FollowsText { get; set; }
 	}
-	public partial class EnumeratorAdapter<T1, T2> {
+	public partial class EnumeratorAdapter<T1, T2> : System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.ICustomXmlPart>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.ChartSheet>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.CustomCellInplaceEditor>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.PivotItem>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.PivotField> {
 		public EnumeratorAdapter() { }
 		public EnumeratorAdapter(object p0) { }
 	}

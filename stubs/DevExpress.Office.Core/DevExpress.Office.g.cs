@@ -222,14 +222,16 @@ namespace DevExpress.Office {
 		FollowsText,
 		FillClone,
 	}
-	public partial class ElementDestination<T> {
+	public partial class ElementDestination<T> : DevExpress.Office.Destination {
 		public ElementDestination() { }
 		public ElementDestination(object p0) { }
+		public static implicit operator DevExpress.Office.Destination(DevExpress.Office.ElementDestination<T> p0) { return default; }
 		protected virtual DevExpress.Office.Destination ProcessCurrentElement(System.Xml.XmlReader p0) { return default; }
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
 		public virtual bool ProcessText(System.Xml.XmlReader p0) { return default; }
 		public virtual dynamic DXUnitType { get; set; }
+		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
 		public virtual dynamic Importer { get; set; }
 		public virtual dynamic OpenXmlImportRelationHelper { get; set; }
 	}
@@ -268,7 +270,7 @@ namespace DevExpress.Office {
 		dynamic ToDocumentLayoutUnitConverter { get; }
 		dynamic UnitConverter { get; }
 	}
-	public partial interface IDocumentModelPart {
+	public partial interface IDocumentModelPart : DevExpress.SyvoRia.Model.IDocumentModelPart {
 		DevExpress.Office.IDocumentModel DocumentModel { get; }
 	}
 	public partial interface IDocumentModelUnitConverter {
@@ -279,7 +281,7 @@ namespace DevExpress.Office {
 		dynamic Type { get; }
 	}
 	public partial interface IDrawingMLTextShape {
-		dynamic TextProperties { get; }
+		DevExpress.SyvoRia.Model.TextProperties TextProperties { get; }
 		DevExpress.Office.Drawing.Transform2D Transform2D { get; }
 		bool UseShapeTextRectangle { get; }
 	}
@@ -297,7 +299,7 @@ namespace DevExpress.Office {
 	public partial interface IIndexAccessor<T1, T2, T3> {
 	}
 	public partial interface IOfficeShape {
-		object GetCalculatedGeometry();
+		DevExpress.SyvoRia.Model.ModelShapeCustomGeometry GetCalculatedGeometry();
 		DevExpress.Office.Drawing.IDrawingLocks Locks { get; }
 	}
 	public partial interface ISupportsBinaryReadWrite {
@@ -306,14 +308,23 @@ namespace DevExpress.Office {
 	}
 	public partial interface ISupportsCopyFrom<T> {
 		void CopyFrom(T p0);
-		void CopyFrom(object p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.ConnectionShapeContainer p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.TableSlicerCache p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.SimpleTextBox p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.SmartArtDiagram p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.FormControlBase p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.ModelShape p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.ConnectionShape p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.ModelShapeBase p0);
+		void CopyFrom(DevExpress.SyvoRia.Model.SlicerFloatingObject p0);
 	}
 	public partial interface ISupportsSizeOf {
 		int SizeOf();
 	}
-	public partial class LeafElementDestination<T> {
+	public partial class LeafElementDestination<T> : DevExpress.Office.Destination {
 		public LeafElementDestination() { }
 		public LeafElementDestination(object p0) { }
+		public static implicit operator DevExpress.Office.Destination(DevExpress.Office.LeafElementDestination<T> p0) { return default; }
 		protected virtual DevExpress.Office.Destination ProcessCurrentElement(System.Xml.XmlReader p0) { return default; }
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
@@ -421,22 +432,27 @@ namespace DevExpress.Office {
 		public virtual void Add(object p0) { }
 		public virtual void AddCore(object p0) { }
 		public virtual void AddCore(int p0) { }
+		public virtual int AddCore(DevExpress.SyvoRia.Model.DateGrouping p0) { return default; }
 		public virtual void AddInternal(DevExpress.Office.Drawing.DrawingGradientStop p0) { }
 		public virtual void AddInternal(object p0) { }
 		public virtual void AddRangeCore(object p0) { }
+		public virtual void AddRangeCore(System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.DateGrouping> p0) { }
 		public virtual void AddWithoutHistoryAndNotifications(object p0) { }
 		public virtual void Clear() { }
 		public virtual void ClearCore() { }
 		public virtual dynamic DeserializeItem(dynamic p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.SparklineGroup DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
 		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
 		public virtual int IndexOf(object p0) { return default; }
 		public virtual void Insert(int p0, object p1) { }
 		public virtual void InsertCore(int p0, object p1) { }
 		public virtual void Move(int p0, int p1) { }
 		public virtual void RegisterItem(DevExpress.Office.History.IHistoryWriter p0, object p1) { }
+		protected virtual void RegisterItem(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.AxisBase p1) { }
 		public virtual void Remove(object p0) { }
 		public virtual void RemoveAt(int p0) { }
 		public virtual void RemoveAtCore(int p0) { }
+		protected virtual void SerializeItem(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.AxisBase p1) { }
 		public virtual dynamic Capacity { get; set; }
 		public virtual int Count { get; set; }
 		public virtual dynamic DocumentModel { get; set; }
@@ -460,6 +476,7 @@ namespace DevExpress.Office {
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void AddItem(object p0) { }
 		public virtual int AppendItem(object p0) { return default; }
+		protected virtual DevExpress.SyvoRia.Model.ErrorBarsInfo CreateDefaultItem(DevExpress.Office.IDocumentModelUnitConverter p0) { return default; }
 		public virtual int GetItemIndex(object p0) { return default; }
 		protected virtual void InitItems(DevExpress.Office.IDocumentModelUnitConverter p0) { }
 		public virtual int Count { get; set; }

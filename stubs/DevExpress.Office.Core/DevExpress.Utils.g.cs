@@ -58,22 +58,6 @@ namespace DevExpress.Utils {
 		public static void ArgumentNonNegative(int p0, string p1) { }
 		public static void ArgumentNonNegative(float p0, string p1) { }
 		public static void ArgumentNotNull(object p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.DataAccess.IDataComponent p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Commands.Internal.DataObjectPasteSource p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Utils.IRowCellsFormat p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Utils.IRowCellsFormatEnumerator p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Drawing.FontInfoMeasurer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Drawing.FontInfo p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Model.ColorModelInfo p0, string p1) { }
-		public static void ArgumentNotNull(System.IO.BinaryReader p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Utils.OfficeArtRecordHeader p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.DalratraPrinting.Export.Web.IScriptContainer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Utils.OfficeImage p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.Drawing.IFloatingContainer p0, string p1) { }
-		public static void ArgumentNotNull(DevExpress.Office.IDocumentModelPart p0, string p1) { }
-		public static void ArgumentNotNull(int[] p0, string p1) { }
-		public static void ArgumentNotNull(System.Globalization.CultureInfo p0, string p1) { }
-		public static void ArgumentNotNull(System.Collections.Generic.ISet<string> p0, string p1) { }
 		public static void ArgumentPositive(int p0, string p1) { }
 		public static void ArgumentPositive(object p0, string p1) { }
 		public static void ArgumentPositive(float p0, string p1) { }
@@ -92,7 +76,7 @@ namespace DevExpress.Utils {
 	public partial interface IBatchUpdateHandler {
 	}
 	public partial interface IRowCellsFormat {
-		dynamic GetFormatProviderEnumerator();
+		DevExpress.SyvoRia.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
 	}
 	public partial interface IRowCellsFormatEnumerator {
 		void Dispose();

@@ -112,6 +112,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativeDrawingObject(object p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p1) { }
 		public NativeDrawingObject(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p1) { }
 		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativeDrawingObject(DevExpress.SyvoRia.API.Native.Implementation.NativeDrawingObject p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.API.Native.Implementation.NativeShape(DevExpress.SyvoRia.API.Native.Implementation.NativeDrawingObject p0) { return default; }
 		public virtual void CheckValid() { }
 		public virtual System.Collections.Generic.IReadOnlyList<DevExpress.Spreadsheet.Shape> GetChildren() { return default; }
 		public virtual void IncrementRotation(int p0) { }

@@ -1,7 +1,7 @@
 // Stand-in for namespace DevExpress.SyvoRia.Commands.Internal (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Commands.Internal {
-	public partial class ApplyFormulaConditionalFormattingCommand<T> {
+	public partial class ApplyFormulaConditionalFormattingCommand<T> : DevExpress.SyvoRia.Commands.IConditionalFormattingCommand {
 		public ApplyFormulaConditionalFormattingCommand() { }
 		public ApplyFormulaConditionalFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Forms.ConditionalFormattingHighlightCellsRuleViewModel p0) { return default; }

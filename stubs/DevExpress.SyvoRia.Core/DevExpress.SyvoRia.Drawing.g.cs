@@ -37,12 +37,12 @@ namespace DevExpress.SyvoRia.Drawing {
 		public EmptyPainter() { }
 		public static implicit operator DevExpress.Office.Drawing.Painter(DevExpress.SyvoRia.Drawing.EmptyPainter p0) { return default; }
 	}
-	public partial class GdiFontCache {
+	public partial class GdiFontCache : DevExpress.Office.Layout.FontCache {
 		public GdiFontCache() { }
 		public GdiFontCache(DevExpress.Office.Layout.DocumentLayoutUnitConverter p0, bool p1, bool p2) { }
 		protected virtual DevExpress.Office.Drawing.FontInfoMeasurer CreateFontInfoMeasurer(DevExpress.Office.Layout.DocumentLayoutUnitConverter p0) { return default; }
 	}
-	public partial class GdiFontCacheManager {
+	public partial class GdiFontCacheManager : DevExpress.Office.Layout.FontCacheManager {
 		public GdiFontCacheManager() { }
 		public GdiFontCacheManager(DevExpress.Office.Layout.DocumentLayoutUnitConverter p0, bool p1, bool p2) { }
 		public virtual DevExpress.Office.Layout.FontCacheManager Clone(DevExpress.Office.Layout.DocumentLayoutUnitConverter p0, bool p1, bool p2) { return default; }

@@ -1,7 +1,7 @@
 // Stand-in for namespace DevExpress.SyvoRia.Export.OpenXml (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Export.OpenXml {
-	public partial class OpenXmlExporter {
+	public partial class OpenXmlExporter : DevExpress.SyvoRia.Export.IThemeOpenXmlExporter {
 		public OpenXmlExporter() { }
 		public OpenXmlExporter(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Export.OpenXmlDocumentExporterOptions p1) { }
 		public virtual void AddDrawingRelationsPackageContent() { }

@@ -11,7 +11,7 @@ namespace DevExpress.SyvoRia.Export {
 			public virtual dynamic Location { get; set; }
 		}
 	}
-	public partial class DocumentExporterOptions {
+	public partial class DocumentExporterOptions : DevExpress.SyvoRia.Localization.IExporterOptions {
 		public DocumentExporterOptions() { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Localization.IExporterOptions p0) { }
 		public virtual void OnChanged(string p0, string p1, string p2) { }

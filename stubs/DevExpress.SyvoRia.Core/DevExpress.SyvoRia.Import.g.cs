@@ -40,10 +40,11 @@ namespace DevExpress.SyvoRia.Import {
 		public static string CleanUp(string p0) { return default; }
 		public static bool IsValidCodeName(string p0) { return default; }
 	}
-	public partial class CommonDrawingObjectsDestination {
+	public partial class CommonDrawingObjectsDestination : DevExpress.Office.Destination {
 		public CommonDrawingObjectsDestination() { }
 		public CommonDrawingObjectsDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 		public CommonDrawingObjectsDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.DrawingObject p1) { }
+		public static implicit operator DevExpress.Office.Destination(DevExpress.SyvoRia.Import.CommonDrawingObjectsDestination p0) { return default; }
 		public static void AddCommonHandlers(DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> p0) { }
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
@@ -52,8 +53,9 @@ namespace DevExpress.SyvoRia.Import {
 		protected virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
 		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
 	}
-	public partial class CompositeOfficeDrawingPartBase {
+	public partial class CompositeOfficeDrawingPartBase : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public CompositeOfficeDrawingPartBase() { }
+		public static implicit operator DevExpress.Office.Utils.OfficeDrawingPartBase(DevExpress.SyvoRia.Import.CompositeOfficeDrawingPartBase p0) { return default; }
 		public virtual void Write(DevExpress.SyvoRia.Import.Xls.XlsChunkWriter p0) { }
 		public virtual void WriteHeader(System.IO.BinaryWriter p0) { }
 		public virtual int HeaderInstanceInfo { get; set; }
@@ -150,7 +152,7 @@ namespace DevExpress.SyvoRia.Import {
 		public NumberPoint(int p0, string p1, string p2) { }
 		public virtual string FormatCode { get; set; }
 	}
-	public partial class OpenXmlDocumentImporterOptions {
+	public partial class OpenXmlDocumentImporterOptions : DevExpress.SyvoRia.Localization.IImporterOptions {
 		public OpenXmlDocumentImporterOptions() { }
 		protected internal virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
 	}
@@ -328,7 +330,7 @@ namespace DevExpress.SyvoRia.Import {
 		protected virtual void WriteCore(System.IO.BinaryWriter p0) { }
 		public virtual int Size { get; set; }
 	}
-	public partial class XlsCommandRecordBase {
+	public partial class XlsCommandRecordBase : DevExpress.SyvoRia.Import.IXlsCommand {
 		public XlsCommandRecordBase() { }
 		protected virtual void CheckPosition(DevExpress.DalratraExport.Xls.XlsReader p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1, long p2, long p3) { }
 		public virtual DevExpress.SyvoRia.Import.IXlsCommand GetInstance() { return default; }

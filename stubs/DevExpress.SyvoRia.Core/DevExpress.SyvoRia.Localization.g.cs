@@ -1154,7 +1154,7 @@ namespace DevExpress.SyvoRia.Localization {
 		Msg_ResolveDefinedNameConflictWithTableName,
 		Msg_NoCellsWereFound,
 	}
-	public partial class TextDocumentExporterOptionsBase {
+	public partial class TextDocumentExporterOptionsBase : DevExpress.SyvoRia.Localization.IExporterOptions {
 		public TextDocumentExporterOptionsBase() { }
 		protected virtual DevExpress.SyvoRia.Localization.TextDocumentExporterOptionsBase CreateInstance() { return default; }
 		public virtual DevExpress.SyvoRia.Localization.CellReferenceStyle CellReferenceStyle { get; set; }

@@ -328,9 +328,7 @@ namespace DevExpress.SyvoRia.Model {
 	public delegate void BaseOptionChangedEventHandler(object sender, System.EventArgs e);
 	public partial class BasicExpressionCreator {
 		public BasicExpressionCreator() { }
-		public static void CreateCellRangeExpression(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.BasicExpressionCreatorParameter p2, object p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { }
 		public static void CreateCellRangeExpression(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.BasicExpressionCreatorParameter p2, object p3, object p4) { }
-		public static void CreateCellRangeExpression(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.BasicExpressionCreatorParameter p2, object p3, object p4) { }
 		public static dynamic CreateExpressionForVariantValue(DevExpress.SyvoRia.Model.VariantValue p0, object p1, object p2) { return default; }
 		public static dynamic CreateExpressionForVariantValue(object p0, object p1, object p2) { return default; }
 	}
@@ -2004,7 +2002,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.SequenceType Type { get; set; }
 	}
-	public partial class DayCountBasis360Base {
+	public partial class DayCountBasis360Base : DevExpress.SyvoRia.Model.DayCountBasisBase {
 		public DayCountBasis360Base() { }
 		public virtual System.DateTime ConvertToDate(int p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public virtual System.DateTime ConvertToDate1900(int p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
@@ -2036,7 +2034,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string FilePath { get; set; }
 		public virtual dynamic Sheets { get; set; }
 	}
-	public partial class DefaultVariantValueComparer {
+	public partial class DefaultVariantValueComparer : System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.VariantValue> {
 		public DefaultVariantValueComparer() { }
 		public DefaultVariantValueComparer(DevExpress.SyvoRia.Model.SharedStringTable p0) { }
 		public virtual int Compare(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.VariantValue p1) { return default; }
@@ -3090,9 +3088,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
-	public partial class FunctionMaxMinResultBase {
+	public partial class FunctionMaxMinResultBase : DevExpress.SyvoRia.Model.FunctionResult {
 		public FunctionMaxMinResultBase() { }
 		public FunctionMaxMinResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0, int p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionMaxMinResultBase p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ArrayOrRangeProcessing { get; set; }
@@ -3144,9 +3143,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Name { get; set; }
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
-	public partial class FunctionPercentileResult {
+	public partial class FunctionPercentileResult : DevExpress.SyvoRia.Model.FunctionResult {
 		public FunctionPercentileResult() { }
 		public FunctionPercentileResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionPercentileResult p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValueCore(int p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.VariantValue SetPercentile(double p0) { return default; }
@@ -3221,7 +3221,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Name { get; set; }
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
-	public partial class FunctionStdevaResult {
+	public partial class FunctionStdevaResult : DevExpress.SyvoRia.Model.FunctionResult {
 		public FunctionStdevaResult() { }
 		public FunctionStdevaResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
 		protected virtual byte ErrorValue { get; set; }
@@ -3240,9 +3240,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual double Mean { get; set; }
 		public virtual double Variance { get; set; }
 	}
-	public partial class FunctionSumResultBase {
+	public partial class FunctionSumResultBase : DevExpress.SyvoRia.Model.FunctionResult {
 		public FunctionSumResultBase() { }
 		public FunctionSumResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+		public static implicit operator DevExpress.SyvoRia.Model.FunctionResult(DevExpress.SyvoRia.Model.FunctionSumResultBase p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
@@ -4079,7 +4080,6 @@ namespace DevExpress.SyvoRia.Model {
 		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, DevExpress.SyvoRia.Model.CellStyleBase p1);
 		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, string p1);
 		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, System.Drawing.Color p1);
-		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, object p1);
 	}
 	public partial interface IFormatStringAccessor {
 		string FormatString { get; set; }
@@ -4164,16 +4164,18 @@ namespace DevExpress.SyvoRia.Model {
 		public InsertRangeCommand() { }
 		public virtual dynamic ExpandTable { get; set; }
 	}
-	public partial interface InsertRemoveRangeNotificationContextBase {
-		DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetVisitor();
-		void OnAfterProcessing();
-		void Read(DevExpress.Office.History.IHistoryReader p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
-		void Write(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
-		dynamic DataContext { get; }
-		DevExpress.SyvoRia.Model.CellRange Range { get; set; }
-		bool SuppressTableChecks { get; set; }
-		byte TypeCode { get; }
-		dynamic Visitor { get; }
+	public partial class InsertRemoveRangeNotificationContextBase {
+		public InsertRemoveRangeNotificationContextBase() { }
+		public InsertRemoveRangeNotificationContextBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetVisitor() { return default; }
+		protected internal virtual void OnAfterProcessing() { }
+		internal virtual void Read(DevExpress.Office.History.IHistoryReader p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		internal virtual void Write(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public virtual dynamic DataContext { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		public virtual bool SuppressTableChecks { get; set; }
+		protected virtual byte TypeCode { get; set; }
+		public virtual dynamic Visitor { get; set; }
 	}
 	public partial class InsertRowsColumnsCommandBase {
 		public InsertRowsColumnsCommandBase() { }
@@ -4193,43 +4195,46 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Result { get; set; }
 		public virtual string Style { get; set; }
 	}
-	public partial interface InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.SyvoRia.Model.IDocumentModelPart {
+	public partial class InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.SyvoRia.Model.IDocumentModelPart {
+		public InternalSheetBase() { }
+		public InternalSheetBase(DevExpress.SyvoRia.Model.DocumentModel p0, int p1) { }
 		public static implicit operator DevExpress.SyvoRia.Model.InternalSheetBase(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.Chartsheet(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
-		void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0);
-		void ChangeVisibleStateCore(object p0);
-		void CheckValidName(string p0);
-		void CheckValidNameCore(string p0, DevExpress.SyvoRia.Services.IChartsheetNameCreationService p1);
-		void ClearDrawingObjectsCollection();
-		dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1);
-		DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0);
-		System.Drawing.Color GetTabColor();
-		dynamic GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0);
-		void Protect(string p0);
-		void Rename(string p0);
-		void RenameCore(string p0);
-		void SetNameCore(string p0);
-		void SetNameCore(object p0);
-		void SetProperties(DevExpress.SyvoRia.Model.ChartsheetProperties p0);
-		void SetSheetViewSelection(DevExpress.SyvoRia.Model.ChartsheetViewSelection p0);
-		void SetTabColor(System.Drawing.Color p0);
-		void SetVisibleStateAndValidateActiveSheet(DevExpress.SyvoRia.Model.SheetVisibleState p0);
-		dynamic UnProtect(string p0);
-		void Visit(DevExpress.SyvoRia.Model.ISheetVisitor p0);
-		DevExpress.SyvoRia.Model.IAccumulatedOffset AccumulatedOffset { get; }
-		dynamic DocumentModel { get; set; }
-		dynamic DrawingObjects { get; }
-		dynamic DrawingObjectsByZOrderCollections { get; set; }
-		bool IsProtected { get; }
-		bool IsSelected { get; set; }
-		string Name { get; set; }
-		DevExpress.SyvoRia.Model.ChartsheetProperties Properties { get; }
-		DevExpress.SyvoRia.Model.ChartsheetViewSelection Selection { get; }
-		int SheetId { get; }
-		DevExpress.SyvoRia.Model.SheetType SheetType { get; }
-		dynamic VisibleState { get; set; }
-		dynamic VmlDrawing { get; set; }
-		dynamic Workbook { get; }
+		public virtual void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
+		public virtual void ChangeVisibleStateCore(object p0) { }
+		protected internal virtual void CheckValidName(string p0) { }
+		public virtual void CheckValidNameCore(string p0, DevExpress.SyvoRia.Services.IChartsheetNameCreationService p1) { }
+		public virtual void ClearDrawingObjectsCollection() { }
+		public virtual void DeleteFloatingObject(object p0) { }
+		public virtual dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1) { return default; }
+		protected virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0) { return default; }
+		public virtual System.Drawing.Color GetTabColor() { return default; }
+		public virtual int GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0) { return default; }
+		public virtual void Protect(string p0) { }
+		public virtual void Rename(string p0) { }
+		protected virtual void RenameCore(string p0) { }
+		public virtual void SetNameCore(string p0) { }
+		public virtual void SetNameCore(object p0) { }
+		public virtual void SetProperties(DevExpress.SyvoRia.Model.ChartsheetProperties p0) { }
+		public virtual void SetSheetViewSelection(DevExpress.SyvoRia.Model.ChartsheetViewSelection p0) { }
+		public virtual void SetTabColor(System.Drawing.Color p0) { }
+		public virtual void SetVisibleStateAndValidateActiveSheet(DevExpress.SyvoRia.Model.SheetVisibleState p0) { }
+		public virtual dynamic UnProtect(string p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ISheetVisitor p0) { }
+		internal virtual DevExpress.SyvoRia.Model.IAccumulatedOffset AccumulatedOffset { get; set; }
+		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
+		public virtual dynamic DrawingObjects { get; set; }
+		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
+		public virtual bool IsProtected { get; set; }
+		public virtual bool IsSelected { get; set; }
+		public virtual string Name { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartsheetProperties Properties { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartsheetViewSelection Selection { get; set; }
+		public virtual int SheetId { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SheetType SheetType { get; set; }
+		public virtual dynamic VisibleState { get; set; }
+		public virtual dynamic VmlDrawing { get; set; }
+		public virtual dynamic Workbook { get; set; }
 	}
 	public partial interface INumberFormat {
 		DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat this[int p0] { get; }
@@ -4270,8 +4275,8 @@ namespace DevExpress.SyvoRia.Model {
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> CreatePageRangeBuilder();
-		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
+		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox> CreatePageRangeBuilder();
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
 		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
@@ -4668,22 +4673,23 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string GetDataMemberFromPosition(object p0) { return default; }
 		public virtual DevExpress.SyvoRia.Commands.FilterInfo GetFilterInfoByDataMember(string p0) { return default; }
 	}
-	public partial class MailMergeProcessor {
+	public partial class MailMergeProcessor : DevExpress.SyvoRia.OneSheetMailmergeProcessor {
 		public MailMergeProcessor() { }
 		public MailMergeProcessor(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.MailMergeOptions p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { }
-		public virtual void ApplyTemplateWorkbookProtection(DevExpress.SyvoRia.Model.DocumentModel p0) { }
-		public virtual void CreateProtectedRangesTree() { }
-		public virtual void DetectFunctionRangePositions() { }
+		public static implicit operator DevExpress.SyvoRia.OneSheetMailmergeProcessor(DevExpress.SyvoRia.Model.MailMergeProcessor p0) { return default; }
+		public static void ApplyTemplateWorkbookProtection(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public static void CreateProtectedRangesTree() { }
+		public static void DetectFunctionRangePositions() { }
 		public virtual void GenerateContent(object p0) { }
 		public virtual void GenerateContent(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase GetRangeByCellRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.DocumentModel> Process() { return default; }
 		protected virtual void ProcessDetailRange(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRange p1) { }
-		public virtual dynamic DataAdapter { get; set; }
+		public static dynamic DataAdapter { get; set; }
 		protected virtual bool NeedFinishList { get; set; }
 		public virtual dynamic Parameters { get; set; }
 		public virtual dynamic RootInfo { get; set; }
-		public virtual dynamic TemplateSheet { get; set; }
+		public static dynamic TemplateSheet { get; set; }
 	}
 	public partial class Margins {
 		public Margins() { }
@@ -6130,7 +6136,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic Grand { get; set; }
 		public static dynamic Subheading1 { get; set; }
 	}
-	public partial class PivotGroupedByMonthSharedItemComparer<T> {
+	public partial class PivotGroupedByMonthSharedItemComparer<T> : System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.SlicerCacheItem> {
 		public PivotGroupedByMonthSharedItemComparer() { }
 		public PivotGroupedByMonthSharedItemComparer(bool p0) { }
 	}
@@ -6698,7 +6704,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetValueForColumnInterval(object p0, DevExpress.SyvoRia.Model.CellIntervalRange p1) { }
 		public virtual dynamic ModelWorksheet { get; set; }
 	}
-	public partial class RangeCopyOperation {
+	public partial class RangeCopyOperation : DevExpress.SyvoRia.Model.IRangeCopySharedFormulaPart {
 		public RangeCopyOperation() { }
 		public RangeCopyOperation(DevExpress.SyvoRia.Model.SourceTargetRangesForCopy p0, object p1) { }
 		public RangeCopyOperation(DevExpress.SyvoRia.Model.SourceTargetRangesForCopy p0, DevExpress.SyvoRia.Model.ModelPasteSpecialFlags p1) { }
@@ -7094,7 +7100,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic TickLabelSkip { get; set; }
 		public virtual dynamic TickMarkSkip { get; set; }
 	}
-	public partial class SeriesBase {
+	public partial class SeriesBase : DevExpress.SyvoRia.Model.ISeries {
 		public SeriesBase() { }
 		public SeriesBase(DevExpress.SyvoRia.Model.IChartView p0) { }
 		public virtual DevExpress.SyvoRia.Model.ISeries CloneTo(DevExpress.SyvoRia.Model.IChartView p0) { return default; }
@@ -7106,15 +7112,16 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetTextCore(DevExpress.SyvoRia.Model.IChartText p0) { }
 		public virtual void SetValuesCore(DevExpress.SyvoRia.Model.IDataReference p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Model.ISeriesVisitor p0) { }
-		public virtual dynamic Arguments { get; set; }
+		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Arguments { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ChartType ChartType { get; set; }
 		public virtual dynamic Index { get; set; }
-		public virtual dynamic Order { get; set; }
+		public virtual int Order { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ChartSeriesType SeriesType { get; set; }
+		public virtual dynamic SeriesType { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
-		public virtual dynamic Text { get; set; }
-		public virtual dynamic Values { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
 		public virtual dynamic View { get; set; }
 	}
 	public partial class SeriesFormulaDataWalker {
@@ -7234,7 +7241,7 @@ namespace DevExpress.SyvoRia.Model {
 		public SharedFormulaRef(DevExpress.SyvoRia.Model.ICell p0) { }
 		public static implicit operator DevExpress.SyvoRia.Model.FormulaBase(DevExpress.SyvoRia.Model.SharedFormulaRef p0) { return default; }
 	}
-	public partial class SharedItemComparer<T> {
+	public partial class SharedItemComparer<T> : System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.SlicerCacheItem> {
 		public SharedItemComparer() { }
 		public SharedItemComparer(bool p0, DevExpress.Office.SimpleCollection<DevExpress.SyvoRia.Model.IPivotCacheRecordValue> p1) { }
 	}
@@ -7554,7 +7561,7 @@ namespace DevExpress.SyvoRia.Model {
 		public SpecialFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingSpecialCondition p2) { }
 		public virtual dynamic Condition { get; set; }
 	}
-	public partial class SpreadsheetCellPositionHistoryItem {
+	public partial class SpreadsheetCellPositionHistoryItem : DevExpress.Office.History.HistoryItem {
 		public SpreadsheetCellPositionHistoryItem() { }
 		public SpreadsheetCellPositionHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public virtual void Execute() { }
@@ -7571,7 +7578,7 @@ namespace DevExpress.SyvoRia.Model {
 		public SpreadsheetEmptyHistory() { }
 		public SpreadsheetEmptyHistory(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 	}
-	public partial class SpreadsheetParsedExpressionHistoryItem {
+	public partial class SpreadsheetParsedExpressionHistoryItem : DevExpress.Office.History.HistoryItem {
 		public SpreadsheetParsedExpressionHistoryItem() { }
 		public SpreadsheetParsedExpressionHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
 		public SpreadsheetParsedExpressionHistoryItem(object p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
@@ -7863,7 +7870,7 @@ namespace DevExpress.SyvoRia.Model {
 		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0, object p1) { }
 		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0) { }
 		public virtual void AppendFormat(System.Text.StringBuilder p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat Clone() { return default; }
+		public virtual DevExpress.SyvoRia.Model.INumberFormat Clone() { return default; }
 		public virtual void DecreaseDecimal() { }
 		public virtual bool EnclosedInParenthesesForPositive() { return default; }
 		public virtual DevExpress.SyvoRia.Model.NumberFormatResult Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) { return default; }
@@ -8027,7 +8034,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual float Width { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
-	public partial class UndoableNamedItemCollection<T> {
+	public partial class UndoableNamedItemCollection<T> : DevExpress.Office.UndoableClonableCollection<DevExpress.SyvoRia.Model.SlicerCache> {
 		public UndoableNamedItemCollection() { }
 		public UndoableNamedItemCollection(DevExpress.Office.IDocumentModelPart p0) { }
 		public virtual DevExpress.SyvoRia.Model.SlicerCache DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }

@@ -31,7 +31,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 	}
 	public partial interface IBorderLineBoxes {
 		void Add(DevExpress.SyvoRia.PrintLayoutEngine.BorderLineBox p0);
-		dynamic Count { get; }
+		int Count { get; }
 	}
 	public partial interface IBorders {
 	}

@@ -83,7 +83,6 @@ namespace DevExpress.SyvoRia.Utils {
 	public partial class RleCollection<T> {
 		public RleCollection() { }
 		public RleCollection(int p0, object p1) { }
-		public RleCollection(object p0, bool p1) { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual dynamic GetIndexRangeEnumerable(bool p0, int p1, object p2) { return default; }
 	}

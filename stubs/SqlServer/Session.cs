@@ -199,14 +199,14 @@ namespace SqlServerStandIn
                         int iso = r.U8();
                         var iname = new[] { null, "READ UNCOMMITTED", "READ COMMITTED", "REPEATABLE READ", "SERIALIZABLE", "SERIALIZABLE" };
                         if (iso > 0 && iso < iname.Length) Exec("SET TRANSACTION ISOLATION LEVEL " + iname[iso]);
-                        _tranName = r.End ? "" : r.BVarChar();
+                        _tranName = r.End ? "" : TmName(r);
                         BeginTransaction(w);
                         break;
                     }
                 case 7: // TM_COMMIT_XACT
                 case 8: // TM_ROLLBACK_XACT
                     {
-                        var savepoint = r.End ? "" : r.BVarChar();
+                        var savepoint = r.End ? "" : TmName(r);
                         int flags = r.End ? 0 : r.U8();
                         if (type == 8 && savepoint.Length > 0 && savepoint != _tranName && _tranId != 0)
                             Exec("ROLLBACK TO SAVEPOINT `" + savepoint.Replace("`", "``") + "`");   // SqlTransaction.Rollback(name)
@@ -220,13 +220,16 @@ namespace SqlServerStandIn
                         break;
                     }
                 case 9: // TM_SAVE_XACT
-                    Exec("SAVEPOINT `" + r.BVarChar().Replace("`", "``") + "`");
+                    Exec("SAVEPOINT `" + TmName(r).Replace("`", "``") + "`");
                     break;
                 default:
                     throw new SqlError(50000, 16, "Transaction request " + type + " is not supported by the stand-in.");
             }
             w.Done(TdsWriter.TokDone, 0, 0);
         }
+
+        /// <summary>A transaction name in a TM request: its length byte counts bytes, not characters.</summary>
+        static string TmName(TdsReader r) => r.Ucs2(r.U8() / 2);
 
         void BeginTransaction(TdsWriter w)
         {

@@ -1,7 +1,11 @@
 using System.Data;
+using Renvivik.Common;
+using Renvivik.Common.PelnoVio;
 using Renvivik.Database;
 using Renvivik.Extensions;
 using Renvivik.Model;
+using Renvivik.Utilities;
+using log4net;
 
 namespace Renvivik.Manager
 {

@@ -233,7 +233,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
 					// MedicalConditionCode and NotifiedBy. Existing rows already hold them. These
 					// are appended after index 5, so the fixed positions above stay valid.
 					if ((activeFlagRowField.TableSeq == 0) &&
-						(checkboxMedicalConditionActiveFlagChange == PortalGlobal.FieldActionTypeEnum.New))
+						(checkboxMedicalConditionActiveFlagChange == PortalGlobal.FieldActionTypeEnum.Insert))
 					{
 						var newMedicalConditionSeq = activeFlagRowField.Seq;
 

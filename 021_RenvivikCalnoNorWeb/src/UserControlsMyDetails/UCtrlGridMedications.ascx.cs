@@ -486,7 +486,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
                 if (!linkedMedicalConditionsSeq.IIsNullOrEmpty(true))
                 {
 
-                    fieldChanges.Add(SetLinkField(Renvivik.Common.SynComPort.PortalGlobal.FieldActionTypeEnum.LinkTable, medicationsSeq, linkedMedicalConditionsSeq));
+                    fieldChanges.Add(SetLinkField(Renvivik.Common.SynComPort.PortalGlobal.FieldActionTypeEnum.Link, medicationsSeq, linkedMedicalConditionsSeq));
                 }
             }
 
@@ -497,7 +497,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
                 if (!unlinkedMedicalConditionsSeq.IIsNullOrEmpty(true))
                 {
 
-                    fieldChanges.Add(SetLinkField(Renvivik.Common.SynComPort.PortalGlobal.FieldActionTypeEnum.UnLinkTable, medicationsSeq, unlinkedMedicalConditionsSeq));
+                    fieldChanges.Add(SetLinkField(Renvivik.Common.SynComPort.PortalGlobal.FieldActionTypeEnum.Unlink, medicationsSeq, unlinkedMedicalConditionsSeq));
                 }
             }
 
@@ -548,8 +548,8 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
         {
             // Any action other than LinkTable is worded as an unlink. For example: "Unlink
             // medication from medical condition".
-            string linkActionText = linkType == FieldActionTypeEnum.LinkTable ? "Link" : "Unlink";
-            string directionOfLinkActionText = linkType == FieldActionTypeEnum.LinkTable ? "to" : "from";
+            string linkActionText = linkType == FieldActionTypeEnum.Link ? "Link" : "Unlink";
+            string directionOfLinkActionText = linkType == FieldActionTypeEnum.Link ? "to" : "from";
 
             return "{0} medication {1} medical condition".IFormat(linkActionText, directionOfLinkActionText);
         }
@@ -558,7 +558,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
         {
             // The text reads "name --> code" for a link or "name X code" for an unlink. Either
             // part falls back to "Unknown" when it cannot be found.
-            string directionOfLinkActionText = linkType == FieldActionTypeEnum.LinkTable ? "-->" : "X";
+            string directionOfLinkActionText = linkType == FieldActionTypeEnum.Link ? "-->" : "X";
 
             string medicationName = ((ASPxGridView)GridMedications).GetRowValuesByKeyValue(medicationSeq, TABLE_NAME).IToString();
             medicationName = medicationName.IIsNullOrEmpty(true) ? "Unknown" : medicationName;

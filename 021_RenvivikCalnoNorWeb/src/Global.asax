@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Renvivik.CalnoNor.Web.Global" Language="C#" %>
