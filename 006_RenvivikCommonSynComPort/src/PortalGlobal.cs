@@ -112,6 +112,7 @@ namespace Renvivik.Common.SynComPort
 
         public enum LoginMode
         {
+            Anonymous = 0, // no sign-in configured: visitors are not signed in
             WindowsNetworkLoginName = 1,
             WindowsCommunityID = 2,
             DatabaseCommunityID = 4,

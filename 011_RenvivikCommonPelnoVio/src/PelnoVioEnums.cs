@@ -63,7 +63,8 @@ namespace Renvivik.Common.PelnoVio
             /// </summary>
             Original = 0,
             FastOnly = 1,
-            Both = 2
+            Both = 2,
+            Auto = 3
         }
         #endregion UseResultsFast
         #region PrintStudentReportsAjaxActions

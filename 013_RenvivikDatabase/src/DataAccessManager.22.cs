@@ -289,7 +289,7 @@ namespace Renvivik.Database
             return GetLookupDataTable(aSQLQueryOrProc, DatabaseType.Finance, aConn);
         }
 
-        public static DataTable GetLookupReportResultTypeMaskExpanded(string aResultTypeCode, int? aSubjectAssessmentAreaGUID, int? aStaffAssessmentMarkbookSeq)
+        public static DataTable GetLookupReportResultTypeMaskExpanded(string aResultTypeCode = null, int? aSubjectAssessmentAreaGUID = null, int? aStaffAssessmentMarkbookSeq = null)
         {
             var oParams = GetRenvivikSqlParams("dbo.LookupReportResultTypeMaskExpanded");
 

@@ -346,7 +346,7 @@ namespace Renvivik.Database
             return result;
         }
 
-        public static DataTable GetTagList(string aLoginName, int? aId)
+        public static DataTable GetTagList(string aLoginName, int? aId = null)
         {
             const string spName = "dbo.spsTags";
             Dictionary<string, object> @params = new Dictionary<string, object>(2)

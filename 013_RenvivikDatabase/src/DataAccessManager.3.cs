@@ -533,7 +533,7 @@ namespace Renvivik.Database
             return null;
         }
 
-        public static DataTable RunStoredProc(string procName, Dictionary<string, object> inputParams, bool returnDataTable, ConnectionProperties conn)
+        public static DataTable RunStoredProc(string procName, Dictionary<string, object> inputParams, bool returnDataTable = false, ConnectionProperties conn = null)
         {
             var param = GetRenvivikSqlParams(procName, conn);
             // IAny skips both null and empty dictionaries, so a call with no inputs still executes

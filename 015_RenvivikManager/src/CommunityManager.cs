@@ -675,16 +675,18 @@ namespace Renvivik.Manager
             // Convert.ToDateTime throws on a DBNull SourceDate. A DBNull Document is sent as null,
             // and large is always null.
             return DataAccessManager.InsertDocmanRecord(
-                                                itemID: aID,
-                                                description: aMainDataSet.Tables["Docman"].Rows[0]["Description"].ToString(),
-                                                sourceCode: aMainDataSet.Tables["Docman"].Rows[0]["SourceCode"].ToString(),
-                                                sourceDate: Convert.ToDateTime(aMainDataSet.Tables["Docman"].Rows[0]["SourceDate"]),
-                                                sourceRef: aMainDataSet.Tables["Docman"].Rows[0]["SourceRef"].ToString(),
-                                                sourcePath: aMainDataSet.Tables["Docman"].Rows[0]["SourcePath"].ToString(),
-                                                document: aMainDataSet.Tables["Docman"].Rows[0]["Document"] != DBNull.Value ? aMainDataSet.Tables["Docman"].Rows[0]["Document"] as byte[] : null,
-                                                documentType: aMainDataSet.Tables["Docman"].Rows[0]["DocumentType"].ToString(),
-                                                large: null,
-                                                classificationCode: aMainDataSet.Tables["Docman"].Rows[0]["ClassificationCode"].ToString());
+                                                aID: aID,
+                                                aDescription: aMainDataSet.Tables["Docman"].Rows[0]["Description"].ToString(),
+                                                aSourceCode: aMainDataSet.Tables["Docman"].Rows[0]["SourceCode"].ToString(),
+                                                aSourceDate: Convert.ToDateTime(aMainDataSet.Tables["Docman"].Rows[0]["SourceDate"]),
+                                                aSourceRef: aMainDataSet.Tables["Docman"].Rows[0]["SourceRef"].ToString(),
+                                                aSourcePath: aMainDataSet.Tables["Docman"].Rows[0]["SourcePath"].ToString(),
+                                                aDocument: aMainDataSet.Tables["Docman"].Rows[0]["Document"] != DBNull.Value ? aMainDataSet.Tables["Docman"].Rows[0]["Document"] as byte[] : null,
+                                                aDocumentType: aMainDataSet.Tables["Docman"].Rows[0]["DocumentType"].ToString(),
+                                                aDocumentThumbnail: null,
+                                                aClassificationCode: aMainDataSet.Tables["Docman"].Rows[0]["ClassificationCode"].ToString(),
+                                                aDocumentCreatedByID: null, aDocumentCreatedDate: null, aDocumentModifiedByID: null, aDocumentModifiedDate: null,
+                                                aConn: null, aMastertDocumentsSeq: null, aReuseFlag: null, keepConnectionManagerMedia: null);
         }
 
 
@@ -699,17 +701,17 @@ namespace Renvivik.Manager
                 // The document and large blobs are passed as null, so only metadata fields and
                 // modifiedBy (the session user) are sent.
                 DataAccessManager.UpdateDocmanRecord(
-                                            recordSeq: Seq,
-                                            modifiedBy: SessionManager.Model.UserName,
-                                            description: MainDataSet.Tables["Docman"].Rows[0]["Description"].ToString(),
-                                            sourceCode: MainDataSet.Tables["Docman"].Rows[0]["SourceCode"].ToString(),
-                                            sourceDate: Convert.ToDateTime(MainDataSet.Tables["Docman"].Rows[0]["SourceDate"]),
-                                            sourceRef: MainDataSet.Tables["Docman"].Rows[0]["SourceRef"].ToString(),
-                                            sourcePath: MainDataSet.Tables["Docman"].Rows[0]["SourcePath"].ToString(),
-                                            documentType: MainDataSet.Tables["Docman"].Rows[0]["DocumentType"].ToString(),
-                                            classificationCode: MainDataSet.Tables["Docman"].Rows[0]["ClassificationCode"].ToString(),
-                                            document: (byte[])null,
-                                            large: (byte[])null);
+                                            atDocumentsSeq: Seq,
+                                            aLoginName: SessionManager.Model.UserName,
+                                            aDescription: MainDataSet.Tables["Docman"].Rows[0]["Description"].ToString(),
+                                            aSourceCode: MainDataSet.Tables["Docman"].Rows[0]["SourceCode"].ToString(),
+                                            aSourceDate: Convert.ToDateTime(MainDataSet.Tables["Docman"].Rows[0]["SourceDate"]),
+                                            aSourceRef: MainDataSet.Tables["Docman"].Rows[0]["SourceRef"].ToString(),
+                                            aSourcePath: MainDataSet.Tables["Docman"].Rows[0]["SourcePath"].ToString(),
+                                            aDocumentType: MainDataSet.Tables["Docman"].Rows[0]["DocumentType"].ToString(),
+                                            aClassificationCode: MainDataSet.Tables["Docman"].Rows[0]["ClassificationCode"].ToString(),
+                                            aDocument: (byte[])null,
+                                            aDocumentThumbnail: (byte[])null);
             }
         }
 

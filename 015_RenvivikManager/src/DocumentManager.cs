@@ -196,22 +196,22 @@ namespace Renvivik.Manager
         public static int InsertDocmanRecord(bool reuseExisting, string filename, string description, int id, string reference, string classificationCode, ConnectionProperties conn, int? masterSeq, IKeepConnectionManagerMedia keepConnectionManager)
         {
             return DataAccessManager.InsertDocmanRecord(
-                id: id,
-                description: description,
-                sourceCode: null,
-                sourceDate: null,
-                sourceNo: null,
-                sourceUpdated: null,
-                sourceUpdatedBy: "",
-                sourceUpdatedDate: null,
-                sourceReference: reference,
-                sourcePath: filename,
-                document: System.IO.File.ReadAllBytes(filename),
-                documentType: Path.GetExtension(filename).ToUpper().Replace(".", ""),
-                thumbnail: null,
-                classificationCode: classificationCode, conn: conn, masterSeq: masterSeq,
-                reuseExistingDocmanRecord: reuseExisting,
-                keepConnectionManager: keepConnectionManager);
+                aID: id,
+                aDescription: description,
+                aSourceCode: null,
+                aSourceDate: null,
+                aDocumentCreatedByID: null,
+                aDocumentCreatedDate: null,
+                aDocumentModifiedByID: null,
+                aDocumentModifiedDate: null,
+                aSourceRef: reference,
+                aSourcePath: filename,
+                aDocument: System.IO.File.ReadAllBytes(filename),
+                aDocumentType: Path.GetExtension(filename).ToUpper().Replace(".", ""),
+                aDocumentThumbnail: null,
+                aClassificationCode: classificationCode, aConn: conn, aMastertDocumentsSeq: masterSeq,
+                aReuseFlag: reuseExisting,
+                keepConnectionManagerMedia: keepConnectionManager);
         }
 
         public static DataTable GetDocumentClassificationWithInsertPermissions()

@@ -418,7 +418,7 @@ namespace Renvivik.Manager
                         QUATAVIORoundPanel roundPanel = new QUATAVIORoundPanel();
                         roundPanel.HeaderText = tabHeaderText;
                         roundPanel.Width = Unit.Percentage(100);
-                        roundPanel.View = View.GroupBox;
+                        roundPanel.View = DevExpress.Web.View.GroupBox;
                         roundPanel.HeaderStyle.BorderBottom.BorderWidth = Unit.Pixel(0);
                         roundPanel.Controls.Add(render);
                         roundPanel.CssClass += " dynamicRoundPanel";

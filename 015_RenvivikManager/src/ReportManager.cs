@@ -1074,11 +1074,11 @@ namespace Renvivik.Manager
 					break;
 
 				case ExportFormatType.WordForWindows:
-					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.Word;
+					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.WORD;
 					break;
 
 				case ExportFormatType.Excel:
-					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.Excel;
+					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.EXCEL;
 					break;
 
 				case ExportFormatType.NoFormat:
@@ -1090,7 +1090,7 @@ namespace Renvivik.Manager
 					break;
 
 				case ExportFormatType.ExcelRecord:
-					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.Excel;
+					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.EXCEL;
 					break;
 
 				case ExportFormatType.EditableRTF:
@@ -1106,7 +1106,7 @@ namespace Renvivik.Manager
 					break;
 
 				case ExportFormatType.ExcelWorkbook:
-					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.Excel;
+					renderFormatSsrs = SynSSRSExecuteReportModel.TRenderFormat.EXCEL;
 					break;
 			}
 
@@ -1567,7 +1567,7 @@ namespace Renvivik.Manager
 		        ret = DataAccessManager.RunStoredProc("spsReportingUserDetail", new Dictionary<string, object>()
 		        {
 		            { "@SchemaName", SessionManager.Model.DatabaseSchemaFinance }
-		        }, nonQueryFlag: true);
+		        }, returnDataTable: true);
                 CacheManager.Add(applicationKey, ret, CacheScope.Application);
 		    }
 			return ret;

@@ -1485,11 +1485,11 @@ namespace Renvivik.Manager
             int? rtnTagCount = null;
 
             if (e == null) return rtnTagCount;
-            if (e.Mode != QUATAVIOGridViewArgs.EventMode.TagShow && e.Mode != QUATAVIOGridViewArgs.EventMode.TagRow && e.Mode != QUATAVIOGridViewArgs.EventMode.UntagShow && e.Mode != QUATAVIOGridViewArgs.EventMode.UntagRow) return rtnTagCount;
+            if (e.Mode != QUATAVIOGridViewArgs.EventMode.TagAll && e.Mode != QUATAVIOGridViewArgs.EventMode.TagRecord && e.Mode != QUATAVIOGridViewArgs.EventMode.UnTagAll && e.Mode != QUATAVIOGridViewArgs.EventMode.UnTagRecord) return rtnTagCount;
             if (e.BoundDataTable == null) return rtnTagCount;
             if (e.BoundDataTable.Rows.Count <= 0) return rtnTagCount;
 
-            if (e.Mode == QUATAVIOGridViewArgs.EventMode.TagRow || e.Mode == QUATAVIOGridViewArgs.EventMode.UntagRow)
+            if (e.Mode == QUATAVIOGridViewArgs.EventMode.TagRecord || e.Mode == QUATAVIOGridViewArgs.EventMode.UnTagRecord)
             {
                 if (e.SelectedRowNumber < 0 || e.BoundDataTable.Rows.Count - 1 < e.SelectedRowNumber) return rtnTagCount;
             }
@@ -1500,7 +1500,7 @@ namespace Renvivik.Manager
             if (cid == "") return rtnTagCount;
 
             int input = -1;
-            if (e.Mode == QUATAVIOGridViewArgs.EventMode.TagRow || e.Mode == QUATAVIOGridViewArgs.EventMode.UntagRow)
+            if (e.Mode == QUATAVIOGridViewArgs.EventMode.TagRecord || e.Mode == QUATAVIOGridViewArgs.EventMode.UnTagRecord)
             {
                 // Row modes need an integer key. A non-numeric value in the key column cancels the
                 // action and returns null.
@@ -1509,16 +1509,16 @@ namespace Renvivik.Manager
 
             switch (e.Mode)
             {
-                case QUATAVIOGridViewArgs.EventMode.TagRow:
+                case QUATAVIOGridViewArgs.EventMode.TagRecord:
                     TagListManager.AddTag(input, true);
                     break;
-                case QUATAVIOGridViewArgs.EventMode.TagShow:
+                case QUATAVIOGridViewArgs.EventMode.TagAll:
                     TagListManager.AddTag(cid, e.BoundDataTable);
                     break;
-                case QUATAVIOGridViewArgs.EventMode.UntagRow:
+                case QUATAVIOGridViewArgs.EventMode.UnTagRecord:
                     TagListManager.DeleteTag(input);
                     break;
-                case QUATAVIOGridViewArgs.EventMode.UntagShow:
+                case QUATAVIOGridViewArgs.EventMode.UnTagAll:
                     TagListManager.DeleteTag(cid, e.BoundDataTable);
                     break;
             }

@@ -21,6 +21,11 @@ namespace Renvivik.Model
 		LogoutRequest_Post = FormRequest,
 		LogoutRequest_Redirect = QueryRequest,
 		Artifact = QueryArtefact,
-		NoRequest = Unknown
+		NoRequest = Unknown,
+		// Logout messages the login control names apart; _Unbind cannot tell them from the login ones,
+		// so it never returns these.
+		SAMLLogoutResponseBoundByPostBinding = 6,
+		SAMLLogoutResponseBoundByArtifactBinding = 7,
+		SAMLLogoutRequestBoundByArtifactBinding = 8
 	}
 }

@@ -28,6 +28,11 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="key">The key which will be used to retrieve the object from the cache.</param>
         /// <param name="value">The actual value that will be stored in the cache.</param>
         /// <param name="scope">The scope of the cache value.  This determines how long the item will persist and the association with the current user.</param>
+        public static void Insert(string key, object value)
+        {
+            Insert(key, value, CacheScope.Session);
+        }
+
         public static void Insert(string key, object value, CacheScope scope)
         {
             // A null value is never stored, so callers cannot cache "no result"; a later Get

@@ -315,6 +315,11 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="aID"></param>
         /// <param name="aReplaceSpaceFlag"></param>
         /// <returns></returns>
+        public static String GetCommunityFullName(int aID)
+        {
+            return GetCommunityFullName(aID, false);
+        }
+
         public static String GetCommunityFullName(int aID, bool aReplaceSpaceFlag)
         {
             String strCommunityFullName = String.Empty;

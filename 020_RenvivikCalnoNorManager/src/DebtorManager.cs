@@ -409,6 +409,12 @@ namespace Renvivik.CalnoNor.Manager
         /// With no rows, the parsed string is empty and Enum.Parse throws. A stored code that does
         /// not match a DebtorEmailCode member in upper case also throws.
         /// </summary>
+        public static DebtorEmailCode GetEmailPreferredCode(int debtorID)
+        {
+            // The debtor's own record (no debtor student).
+            return GetEmailPreferredCode(debtorID, 0);
+        }
+
         public static DebtorEmailCode GetEmailPreferredCode(int debtorID, int debtorStudentID)
         {
             DataTable vTable = GetCommunityDetails(debtorID, debtorStudentID);

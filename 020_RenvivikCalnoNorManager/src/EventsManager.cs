@@ -54,6 +54,12 @@ namespace Renvivik.CalnoNor.Manager
             return PortalGlobal.EventStatusSynergyMeaning.Default;
         }
 
+        public static DataTable GetEvents(int id, DateTime? fromDate, DateTime? toDate, string eventStatus, bool includeChildren, int onlinePaymentOptionLevelTwoSeq, string refPaymentTypeCode)
+        {
+            // All events (no single event), excursions not included.
+            return GetEvents(id, fromDate, toDate, eventStatus, includeChildren, onlinePaymentOptionLevelTwoSeq, refPaymentTypeCode, 0, false);
+        }
+
         public static DataTable GetEvents(int id, DateTime? fromDate, DateTime? toDate, string eventStatus, bool includeChildren, int onlinePaymentOptionLevelTwoSeq, string refPaymentTypeCode, int eventsSeq, bool isExcursion)
         {
             // The finance database code is looked up only when the payments live update flag is

@@ -106,6 +106,11 @@ namespace Renvivik.CalnoNor.Manager
         /// <param name="aException"></param>
         /// <param name="userID"></param>
         /// <param name="userAgent"></param>
+        public static void AddExceptionLog(string url, Exception aException, int userID, string userAgent)
+        {
+            AddExceptionLog(url, aException, userID, userAgent, false);
+        }
+
         public static void AddExceptionLog(string url, Exception aException, int userID, string userAgent, bool callbackFlag)
         {
             SynComPortDataAccessManager.AddExceptionLog(url, aException, userID, userAgent, callbackFlag);

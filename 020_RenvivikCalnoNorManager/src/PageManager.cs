@@ -598,6 +598,10 @@ namespace Renvivik.CalnoNor.Manager {
 			RedirectToLogOutPath(LogoutPage);
 		}
 
+		public static void RedirectToLogInPage(bool returnToCurrentPageFlag) {
+			RedirectToLogInPage(returnToCurrentPageFlag, false);
+		}
+
 		public static void RedirectToLogInPage(bool returnToCurrentPageFlag, bool showErrorFlag) {
 			// optionally return to the current page once the user has logged back in.
 			string currentPageParam = string.Empty;
@@ -1021,7 +1025,8 @@ namespace Renvivik.CalnoNor.Manager {
 		public enum BannerDisplayMode {
 			warning,
 			maintenance,
-			reminder
+			reminder,
+			information
 		}
 
 		public static void DisplayMessageBanner(BannerDisplayMode Mode, bool showOnloginPage, string HTMLMessage, bool showAdminLogin) {

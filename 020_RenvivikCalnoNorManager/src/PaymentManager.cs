@@ -86,7 +86,8 @@ namespace Renvivik.CalnoNor.Manager
             BankCodeInvalid,            
             SystemProcessTransaction,
             UserNotDebtor,
-            NoOnlinePaymentOptionLevelThreeSeq
+            NoOnlinePaymentOptionLevelThreeSeq,
+            SpecificError // the message is the extra text alone
         }
 
         /// <summary>
@@ -98,6 +99,8 @@ namespace Renvivik.CalnoNor.Manager
             None,
             Dialect,
             NAB,
+            EPathway,
+            Stripe,
         }
 
         #endregion
@@ -1205,6 +1208,7 @@ namespace Renvivik.CalnoNor.Manager
                 case ErrorType.SystemProcessTransaction: errorMsg = "System process"; break;
                 case ErrorType.UserNotDebtor: errorMsg = "You are not a debtor"; break;
                 case ErrorType.NoOnlinePaymentOptionLevelThreeSeq: errorMsg = "No OnlinePaymentOptionLevelThreeSeq has beeen selected"; break;
+                case ErrorType.SpecificError: return extraText;
             }
 
             if (!extraText.IIsNullOrEmpty(true))

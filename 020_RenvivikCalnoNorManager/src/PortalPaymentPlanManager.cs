@@ -156,7 +156,8 @@ namespace Renvivik.CalnoNor.Manager
             DiscountAvailable,
             AllowPaymentDiscountFlag,
             OutStandingBalance,
-            FeeCodeFlag
+            FeeCodeFlag,
+            PaymentPlanOnlyFlag
         };
 
         #endregion

@@ -5,7 +5,7 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Authentication Failure</title>
-    <link rel="stylesheet" type="text/css" href="css/portal.css" />
+    <link rel="stylesheet" type="text/css" href="CSS/portal.css" />
 </head>
 <body>
     <form id="formAuthenticationFail" runat="server">

@@ -171,17 +171,17 @@ namespace Renvivik.CalnoNor.Web
                 {
                     if (!PaymentManager.IsCreditCardEnabledFlag())
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.OnlinePaymentNotAvaliable, ""));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoCreditCardEnabled, ""));
                     }
 
                     if (!PaymentManager.IsProviderValidForOnlinePayments(surchargedLevel2))
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NABProviderSetup, ""));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.ProviderNotSupported, ""));
                     }
 
                     if (!PaymentManager.IsBankCodeSetCorrectlyFlag())
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NABIncorrectBankCode, ""));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.BankCodeInvalid, ""));
                     }
                 }
             }
@@ -261,7 +261,7 @@ namespace Renvivik.CalnoNor.Web
                         bool isProviderValidForOnlinePayments = PaymentManager.IsProviderValidForOnlinePayments(transaction.OnlinePaymentOptionLevelTwoSeq);
                         if (!isProviderValidForOnlinePayments)
                         {
-                            throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NABProviderSetup, ""));
+                            throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.ProviderNotSupported, ""));
                         }
 
                         this.placeHolderMain.Visible = true;

@@ -357,6 +357,70 @@ namespace Renvivik.CalnoNor.Web
             IsShowResultFlag = true;
         }
 
+        /// <summary>
+        /// The grid row (template container) whose button raised the event.
+        /// </summary>
+        private static GridViewDataItemTemplateContainer GetRowContainer(object sender)
+        {
+            return (GridViewDataItemTemplateContainer)((Control)sender).NamingContainer;
+        }
+
+        /// <summary>
+        /// Opens the bank form to update the stored method of the clicked row ("EDITCRN"), for that
+        /// method's debtor and student.
+        /// </summary>
+        private void SetExistingPaymentMethod(ASPxGridView grid, object sender)
+        {
+            int rowIndex = GetRowContainer(sender).VisibleIndex;
+            int debtorID = grid.GetRowValues(rowIndex, "DebtorID").IToInt();
+            int debtorStudentID = grid.GetRowValues(rowIndex, "DebtorStudentID").IToInt();
+
+            SynComPortSessionManager.Model.DebtorID = debtorID;
+            SynComPortSessionManager.Model.CurrentDebtorStudentID = debtorStudentID;
+            SynComPortSessionManager.Model.Transaction = new DebtorTransactionModel(debtorID, debtorStudentID)
+            {
+                PaymentMethodSeq = grid.GetRowValues(rowIndex, "PaymentMethodSeq").IToInt(),
+                DebtorPaymentMethodsOnlineSeq = grid.GetRowValues(rowIndex, "DebtorPaymentMethodsOnlineSeq").IToInt(),
+                OnlinePaymentMerchantsSeq = grid.GetRowValues(rowIndex, "OnlinePaymentMerchantsSeq").IToInt()
+            };
+            SynComPortSessionManager.Model.CRNAction = "EDITCRN";
+
+            SetAddEditPaymentDetails();
+        }
+
+        /// <summary>
+        /// Removes the stored method of the clicked row (marked deleted by the data layer) and shows
+        /// the page again.
+        /// </summary>
+        private void DeletePaymentMethod(object sender, ASPxGridView grid)
+        {
+            int rowIndex = GetRowContainer(sender).VisibleIndex;
+
+            DebtorManager.DeletePaymentMethod(grid.GetRowValues(rowIndex, "DebtorPaymentMethodsOnlineSeq").IToInt(),
+                                              grid.GetRowValues(rowIndex, "DebtorID").IToInt(),
+                                              grid.GetRowValues(rowIndex, "DebtorStudentID").IToInt(),
+                                              grid.GetRowValues(rowIndex, "PaymentMethodSeq").IToInt());
+            RedisplayPage();
+        }
+
+        /// <summary>
+        /// Makes the stored method of the clicked row the automatic payment option (or stops it
+        /// being one) and shows the page again.
+        /// </summary>
+        private void SetPaymentMethodActive(object sender, bool activeFlag)
+        {
+            GridViewDataItemTemplateContainer container = GetRowContainer(sender);
+            ASPxGridView grid = container.Grid;
+            int rowIndex = container.VisibleIndex;
+
+            DebtorManager.SetPaymentMethodActive(grid.GetRowValues(rowIndex, "DebtorID").IToInt(),
+                                                 grid.GetRowValues(rowIndex, "DebtorStudentID").IToInt(),
+                                                 grid.GetRowValues(rowIndex, "PaymentMethodSeq").IToInt(),
+                                                 grid.GetRowValues(rowIndex, "CRN").IToString(),
+                                                 activeFlag ? 1 : 0);
+            RedisplayPage();
+        }
+
         #endregion
 
         #region Setup
@@ -391,7 +455,7 @@ namespace Renvivik.CalnoNor.Web
 
                 if (PaymentManager.IsAllPaymentTypesDisabled())
                 {
-                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.AllPaymentsDisabled));
+                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoPaymentMethodsEnabled));
                 }
 
                 if (!PaymentManager.IsManagedStoredCardCardsSetupCorrectly())
@@ -613,7 +677,7 @@ namespace Renvivik.CalnoNor.Web
             // an error.
             if (creditCardGrid.DataSource == null && directDebitGrid.DataSource == null)
             {
-                throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoPaymentMethods));
+                throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoPaymentMethodsEnabled));
             }
 
             return true;

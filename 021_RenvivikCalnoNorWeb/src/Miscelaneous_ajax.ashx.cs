@@ -51,14 +51,14 @@ namespace Renvivik.CalnoNor.Web
 
                         switch (DebtorManager.GetEmailPreferredCode(DebtorId))
                         {
-                            case DebtorEmailCode.None:
-                            case DebtorEmailCode.Default:
+                            case DebtorEmailCode.D:
+                            case DebtorEmailCode.ED:
                                 msgDefaultEmail = CommunityManager.UpdateCommunityDefaultEmail(DebtorId, defaultEmailAddress);
                                 break;
-                            case DebtorEmailCode.Home:
+                            case DebtorEmailCode.EH:
                                 msgDefaultEmail = CommunityManager.UpdateCommunityHomeEmail(DebtorId, defaultEmailAddress);
                                 break;
-                            case DebtorEmailCode.Occupation:
+                            case DebtorEmailCode.EO:
                                 msgDefaultEmail = CommunityManager.UpdateCommunityOccupationEmail(DebtorId, defaultEmailAddress);
                                 break;
                         }

@@ -434,6 +434,59 @@ namespace Renvivik.CalnoNor.Web
         }
 
         /// <summary>
+        /// Callback of a section's panel ("callbackpanel_{section}"). The parameter names the
+        /// ActionTypeEnum: OneToOneFields saves the section's changed fields, OneToOneFieldsCancel
+        /// puts the stored (or pending) values back. The JSON result goes back in cpResponse.
+        /// </summary>
+        protected void callbackpanelMyDetails_Callback(object sender, CallbackEventArgsBase e)
+        {
+            QUATAVIOAspxCallbackPanel panel = (QUATAVIOAspxCallbackPanel)sender;
+            string section = panel.ID.Replace("callbackpanel_", string.Empty);
+            string result = string.Empty;
+
+            try
+            {
+                // The section's edit controls: IDs with the field prefix (labels and validators left out).
+                List<Control> fieldControls = new List<Control>();
+                void CollectFieldControls(Control parent)
+                {
+                    foreach (Control child in parent.Controls)
+                    {
+                        if (child.ID != null && child.ID.StartsWith(CONTROL_PREFIX) && !(child is BaseValidator))
+                        {
+                            fieldControls.Add(child);
+                        }
+                        CollectFieldControls(child);
+                    }
+                }
+                CollectFieldControls(panel);
+
+                PortalGlobal.ActionTypeEnum actionType = (PortalGlobal.ActionTypeEnum)Enum.Parse(typeof(PortalGlobal.ActionTypeEnum), e.Parameter.IToString("0"));
+                switch (actionType)
+                {
+                    case PortalGlobal.ActionTypeEnum.OneToOneFields:
+                        Dictionary<string, FieldChange> changedValues = GetChangedFieldsOneToOne(fieldControls);
+                        result = Save(GetChangedFieldsXML(MyDetailsMemberId, section == "medical", changedValues), changedValues.Count);
+                        break;
+                    case PortalGlobal.ActionTypeEnum.OneToOneFieldsCancel:
+                        CancelControlValues(fieldControls);
+                        break;
+                }
+
+                SetTooltipIcons(section, fieldControls.Select(c => c.ID.Replace(CONTROL_PREFIX, string.Empty)).ToList());
+            }
+            catch (Exception ex)
+            {
+                ExceptionManager.AddExceptionLog(PageManager.GetCurrentPageName(), ex, SynComPortSessionManager.Model.CurrentLoggedInUserID, Request.UserAgent, false);
+                result = MyDetailsManager.SetSaveJSONError();
+            }
+            finally
+            {
+                panel.JSProperties["cpResponse"] = result;
+            }
+        }
+
+        /// <summary>
         /// Sets up the confirm values for my details dependent on the existence of previous confirmations.
         /// </summary>
         private void SetMyDetailsConfirmValues()
@@ -632,6 +685,51 @@ namespace Renvivik.CalnoNor.Web
                 xField.Add(new XElement("Seq", fieldchanges.Seq));
 
                 xRoot.Add(xField);
+            }
+
+            return xRoot;
+        }
+
+        /// <summary>
+        /// Builds the XML of the changes a My Details grid (user control) sends: every field not
+        /// marked IgnoreSaveFlag, with its link-table change where it has one.
+        /// </summary>
+        private XElement GetChangedFieldsXMLGridView(int communityID, bool medicalFlag, List<FieldChange> fields, out int changedValuesCount)
+        {
+            XElement xRoot = new XElement(
+                "ChangedFields",
+                new XAttribute("CommunityID", communityID),
+                new XAttribute("MedicalFlag", medicalFlag));
+
+            changedValuesCount = 0;
+            foreach (FieldChange fieldchanges in fields)
+            {
+                if (fieldchanges.IgnoreSaveFlag)
+                {
+                    continue;
+                }
+
+                XElement xField = new XElement(
+                    "Field",
+                    new XAttribute("Name", fieldchanges.Name));
+
+                xField.Add(new XElement("CurrentValue", fieldchanges.CurrentValue));
+                xField.Add(new XElement("NewValue", fieldchanges.NewValue));
+                xField.Add(new XElement("TableName", fieldchanges.TableName));
+                xField.Add(new XElement("ActionType", fieldchanges.ActionType));
+                xField.Add(new XElement("Seq", fieldchanges.Seq));
+                xField.Add(new XElement("TableSeq", fieldchanges.TableSeq));
+                if (fieldchanges.RelatedXfriCommunityDetailSeq.HasValue)
+                {
+                    xField.Add(new XElement("RelatedXfriCommunityDetailSeq", fieldchanges.RelatedXfriCommunityDetailSeq.Value));
+                }
+                if (fieldchanges.LinkFieldChange != null)
+                {
+                    xField.Add(fieldchanges.LinkFieldChange.GetXML());
+                }
+
+                xRoot.Add(xField);
+                changedValuesCount++;
             }
 
             return xRoot;

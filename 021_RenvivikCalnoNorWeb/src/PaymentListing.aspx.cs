@@ -40,12 +40,12 @@ namespace Renvivik.CalnoNor.Web
 
                     if (!PaymentManager.IsCreditCardEnabledFlag())
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.CreditCardNotSetup));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoCreditCardEnabled));
                     }
 
                     if (!PaymentManager.IsPaymentTypeOthersSetupCorrectly())
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.PaymentOptionsNotEnabled));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.OtherTypesPaymentNotSetup));
                     }
                 }
                 catch (Exception ex)
@@ -148,7 +148,7 @@ namespace Renvivik.CalnoNor.Web
                 DataTable paymentOptionsDataTable = PaymentManager.GetPaymentOptions(SynComPortSessionManager.Model.CurrentLoggedInUserID);
                 if (!paymentOptionsDataTable.IGotRows())
                 {
-                    ProcessSystemError(new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.PaymentOptionsNotEnabled)));
+                    ProcessSystemError(new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoPaymentMethodsAvailable)));
                     placeholderContent.Visible = false;
                     return;
                 }

@@ -157,7 +157,7 @@ namespace Renvivik.CalnoNor.Web
                     {
                         if (!PaymentManager.IsCreditCardEnabledFlag())
                         {
-                            throw new Exception(PaymentManager.GetPaymentErrorMessage(Renvivik.CalnoNor.Manager.PaymentManager.ErrorType.PaymentsDisabled, ""));
+                            throw new Exception(PaymentManager.GetPaymentErrorMessage(Renvivik.CalnoNor.Manager.PaymentManager.ErrorType.NoCreditCardEnabled, ""));
                         }
                     }
                 }
@@ -261,7 +261,7 @@ namespace Renvivik.CalnoNor.Web
             else if (!this.AllowPortalPaymentPlansFlag)
             {
                 placeholderContent.Visible = false;
-                customHTMLTopLiteral.Text = ConfigManager.GetConfigValue("CommunityPortal|Pages|PaymentPlans|DebtorDisabledHTML", @"<h1 class='header'>Renvivik Community Portal Payment Plans</h1><p>Payment Plans has been disabled, please contact us via the contact us page for more information.</p>");
+                customHTMLTopLiteral.Text = ConfigManager.GetConfigValue<string>("CommunityPortal|Pages|PaymentPlans|DebtorDisabledHTML", @"<h1 class='header'>Renvivik Community Portal Payment Plans</h1><p>Payment Plans has been disabled, please contact us via the contact us page for more information.</p>");
             }
 
             if (!this.ChargingBegun || !this.LinkInstalmentsAndPlansFlag)

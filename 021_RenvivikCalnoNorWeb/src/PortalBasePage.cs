@@ -73,11 +73,11 @@ namespace Renvivik.CalnoNor.Web
                 string settingFindString = "CommunityPortal";
                 coreAPIURL = ConfigManager.GetCoreAPIURL().GetOriginFullURL();
 
-                string addedURLs_scriptsrc = ConfigManager.GetConfigValue($"{settingFindString}|ContentSecPolicy|script-src", "");
-                string addedURLs_imagesrc = ConfigManager.GetConfigValue($"{settingFindString}|ContentSecPolicy|img-src", "");
-                string addedURLs_connectsrc = ConfigManager.GetConfigValue($"{settingFindString}|ContentSecPolicy|connect-src", "");
-                string addedURLs_stylesrc = ConfigManager.GetConfigValue($"{settingFindString}|ContentSecPolicy|style-src", "");
-                string addedURLs_framesrc = ConfigManager.GetConfigValue($"{settingFindString}|ContentSecPolicy|frame-src", "");
+                string addedURLs_scriptsrc = ConfigManager.GetConfigValue<string>($"{settingFindString}|ContentSecPolicy|script-src", "");
+                string addedURLs_imagesrc = ConfigManager.GetConfigValue<string>($"{settingFindString}|ContentSecPolicy|img-src", "");
+                string addedURLs_connectsrc = ConfigManager.GetConfigValue<string>($"{settingFindString}|ContentSecPolicy|connect-src", "");
+                string addedURLs_stylesrc = ConfigManager.GetConfigValue<string>($"{settingFindString}|ContentSecPolicy|style-src", "");
+                string addedURLs_framesrc = ConfigManager.GetConfigValue<string>($"{settingFindString}|ContentSecPolicy|frame-src", "");
 
                 //'self' : matches the current origin. Due to exceptions in older browsers and subtleties when combining multiple CSP, explicitly including the current host as a source is generally recommended
                 //'unsafe-inline' : Scripts provided inline inside <script> elements and event handlers

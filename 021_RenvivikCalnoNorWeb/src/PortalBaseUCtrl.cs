@@ -1,4 +1,3 @@
-using QUATAVIO.WebControls.v95;
 
 using Renvivik.Common.SynComPort;
 using Renvivik.Utilities;

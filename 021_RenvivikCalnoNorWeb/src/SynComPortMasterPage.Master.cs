@@ -207,7 +207,7 @@ namespace Renvivik.CalnoNor.Web
             // Header, menu and page checks run only when authentication is not anonymous or a user
             // is signed in. An anonymous visitor with no session gets only the script values
             // below.
-            if (ConfigManager.GetAuthenticationMode() != AuthenticationMode.Anonymous || SynComPortSessionManager.Model.CurrentLoggedInUserID != 0)
+            if (ConfigManager.GetAuthenticationMode() != (int)LoginMode.Anonymous || SynComPortSessionManager.Model.CurrentLoggedInUserID != 0)
             {
 
                 if (PageManager.IsPageFinancial() && PaymentManager.IsPaymentOptionsSetInTestMode())
@@ -286,7 +286,7 @@ namespace Renvivik.CalnoNor.Web
                 String userControl = "~/site/UserForm/CommunityPortalHeader.ascx";
                 // The site-specific header user form replaces the default portal header when it
                 // exists.
-                if (UserFormsManager.UserFromExists(userControl, out userControl))
+                if (UserFormsManager.UserFromExists(userControl, ref userControl))
                 {
                     HeaderDiv.Controls.Add(this.LoadControl("~/site/UserForm/CommunityPortalHeader.ascx"));
                 }

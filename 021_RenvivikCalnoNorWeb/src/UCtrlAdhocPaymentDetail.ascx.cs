@@ -181,7 +181,7 @@ namespace Renvivik.CalnoNor.Web
             catch(Exception e)
             {
                 success = false;
-                SetPaymentErrorNotify(PaymentManager.ErrorType.FailedCreatingSecurityHash, this.errorNotifyTxt, e, e.Message);
+                SetPaymentErrorNotify(PaymentManager.ErrorType.FingerprintCreation, this.errorNotifyTxt, e, e.Message);
             }
             finally
             {
@@ -206,7 +206,7 @@ namespace Renvivik.CalnoNor.Web
                 }
                 catch(Exception e)
                 {
-                    SetPaymentErrorNotify(PaymentManager.ErrorType.FailedCreatingSecurityHash, this.errorNotifyTxt, e, e.Message);
+                    SetPaymentErrorNotify(PaymentManager.ErrorType.FingerprintCreation, this.errorNotifyTxt, e, e.Message);
                     this.placeholderCreditCardAdhoc.Visible = false;
 
                     return false;
@@ -221,7 +221,7 @@ namespace Renvivik.CalnoNor.Web
                 }
                 catch (Exception e)
                 {
-                    SetPaymentErrorNotify(PaymentManager.ErrorType.EPSTimestampInvalid, this.errorNotifyTxt, e);
+                    SetPaymentErrorNotify(PaymentManager.ErrorType.Timestamp, this.errorNotifyTxt, e);
                     return false;
                 }
                 finally
@@ -260,7 +260,7 @@ namespace Renvivik.CalnoNor.Web
             }
             catch(Exception e)
             {
-                SetPaymentErrorNotify(PaymentManager.ErrorType.PaymentTransactionNotCreated, this.errorNotifyTxt, e);
+                SetPaymentErrorNotify(PaymentManager.ErrorType.NABCredentialsMissing, this.errorNotifyTxt, e);
                 this.placeholderCreditCardAdhoc.Visible = false;
 
                 return string.Empty;
@@ -330,7 +330,7 @@ namespace Renvivik.CalnoNor.Web
             string paymentResponse = StringX.IFormat("{0} - {1}", HttpUtility.HtmlEncode(this.ResponseCode), HttpUtility.HtmlEncode(this.ResponseText));
 
             // Setup for the error display..
-            SetPaymentErrorNotify(PaymentManager.ErrorType.PaymentUnsuccessful, this.errorNotifyTxt, e, paymentResponse);
+            SetPaymentErrorNotify(PaymentManager.ErrorType.ProcessPaymentResponse, this.errorNotifyTxt, e, paymentResponse);
         }
 
         private void SetPaymentErrorNotify(PaymentManager.ErrorType type, Label errorNotifyTxtLabel, Exception exception, string extraTxt = "")

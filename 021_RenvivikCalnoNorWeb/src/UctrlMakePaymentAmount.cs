@@ -304,7 +304,7 @@ namespace Renvivik.CalnoNor.Web
 				// Debtor logic
 				if (typeSelected != PortalGlobal.TransactionType.Debtor && furtherDetailSeq == 0)
 				{
-					throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.MissingFurtherDetailSeqForPayment, ""));
+					throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoOnlinePaymentOptionLevelThreeSeq, ""));
 				}
 
 			}
@@ -751,7 +751,7 @@ namespace Renvivik.CalnoNor.Web
 
 				if (ShowPlaceholderVoluntaryContribution)
 				{
-					string debtorIDTotalOwingScript = RenvivikStringUtils.CreateDocumentOnReadyScript($"_Syn.MakeAPaymentPopup.SetDebtorStudentIDs({debtorIDTotalOwingValue.IToJSON()});");
+					string debtorIDTotalOwingScript = RenvivikStringUtils.CreateDocumentOnReadyScript($"_Syn.MakeAPaymentPopup.SetDebtorStudentIDs({debtorIdTotalOwingValue.IToJSON()});");
 					this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "totalOwing", debtorIDTotalOwingScript, true);
 				}
 			}

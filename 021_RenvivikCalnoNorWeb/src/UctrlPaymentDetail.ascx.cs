@@ -73,7 +73,7 @@ namespace Renvivik.CalnoNor.Web
                 }
                 catch { }
                 
-                return PaymentManager.CRNAction.None;
+                return PaymentManager.CRNAction.Nothing;
             }
         }
         public string IssuingBank
@@ -96,7 +96,7 @@ namespace Renvivik.CalnoNor.Web
             get
             {
                 return (SynComPortSessionManager.Model.Transaction.PaymentMethodSeq.IToInt(0) > 0 &&
-                        this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod);
+                        this.UserAction == PaymentManager.CRNAction.EDITCRN);
             }
         }
 
@@ -238,7 +238,7 @@ namespace Renvivik.CalnoNor.Web
             }
             catch (Exception ex)
             {
-                SetPaymentErrorNotify(Renvivik.CalnoNor.Manager.PaymentManager.ErrorType.DataValidation, this.errorNotifyTxt, ex, "");
+                SetPaymentErrorNotify(Renvivik.CalnoNor.Manager.PaymentManager.ErrorType.Validation, this.errorNotifyTxt, ex, "");
 
                 return;
             }
@@ -379,7 +379,7 @@ namespace Renvivik.CalnoNor.Web
             catch (Exception exc)
             {
                 bOk = false;
-                this.SetPaymentErrorNotify(PaymentManager.ErrorType.Fingerprint, this.errorNotifyTxt, exc, exc.Message);
+                this.SetPaymentErrorNotify(PaymentManager.ErrorType.FingerprintCreation, this.errorNotifyTxt, exc, exc.Message);
             } //End catch
             finally
             {
@@ -405,11 +405,11 @@ namespace Renvivik.CalnoNor.Web
                         !Regex.IsMatch(responseBody, RenvivikStringUtils.GetRegexPattern(RenvivikStringUtils.RegexPatterns.Numbers))          // Check if it's a number
                      )
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.Fingerprint));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.FingerprintCreation));
                     }
                     else if (responseBody.ToLower().Contains("timestamp"))
                     {
-                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.TimeStamp));
+                        throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.Timestamp));
                     }
                 }
                 catch (Exception ex)
@@ -441,13 +441,13 @@ namespace Renvivik.CalnoNor.Web
 
                 if (crn.IIsNullOrEmpty(true))
                 {
-                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.CRN));
+                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.CRNObtain));
                 }
 
                 var merchantModel = PaymentManager.GetMerchantCredentialsAccountPayment(SynComPortSessionManager.Model.Transaction.OnlinePaymentMerchantsSeq);
                 if (merchantModel == null)
                 {
-                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.MerchantCredentialEmpty));
+                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NABCredentialsMissing));
                 }
 
                 string merchant = merchantModel.MerchantID;
@@ -455,11 +455,11 @@ namespace Renvivik.CalnoNor.Web
                 if (merchant.IIsNullOrEmpty(true) ||
                     password.IIsNullOrEmpty(true))
                 {
-                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.BankMandatoryFields));
+                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NABCredentialsMissing));
                 }
 
                 var action = this.UserAction;
-                if (action == PaymentManager.CRNAction.None)
+                if (action == PaymentManager.CRNAction.Nothing)
                 {
                     throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.CRNAction));
                 }
@@ -518,7 +518,7 @@ namespace Renvivik.CalnoNor.Web
             int debtorID = this.DebtorID;
             DataTable dtPaymentInfo = null;
 
-            if (this.UserAction == PaymentManager.CRNAction.Get)
+            if (this.UserAction == PaymentManager.CRNAction.ADDCRN)
             {
                 if (SynComPortSessionManager.Model.Transaction.CRN.IIsNullOrEmpty(true))
                 {
@@ -530,7 +530,7 @@ namespace Renvivik.CalnoNor.Web
                     crn = SynComPortSessionManager.Model.Transaction.CRN;
                 }
             }
-            else if (this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod)
+            else if (this.UserAction == PaymentManager.CRNAction.EDITCRN)
             {
                 DebtorTransactionModel debtorTransModel = SynComPortSessionManager.Model.Transaction as DebtorTransactionModel;
                 dtPaymentInfo = DebtorManager.GetPaymentMethodOnline(debtorID, debtorStudentID, paymentMethodSeq, onlineOnly: false,
@@ -543,7 +543,7 @@ namespace Renvivik.CalnoNor.Web
                     crn = dtPaymentInfo.Rows[0].IGetVal("CRN", string.Empty);
                 }
             }
-            else if (this.UserAction == PaymentManager.CRNAction.Delete)
+            else if (this.UserAction == PaymentManager.CRNAction.DELETECRN)
             {
                 throw new Exception("Deleting CRN is not supported yet");
             }
@@ -565,7 +565,7 @@ namespace Renvivik.CalnoNor.Web
                 HideDebtorDropdown = false;
             }
 
-            if (HideDebtorDropdown && UserAction == PaymentManager.CRNAction.Get)
+            if (HideDebtorDropdown && UserAction == PaymentManager.CRNAction.ADDCRN)
             {
                 bool showDebtorsDropdown = false;
                 HidePaymentTypes();
@@ -705,12 +705,12 @@ namespace Renvivik.CalnoNor.Web
                 // make sure this page is passed in via query string
                 if (this.ResultPageURL.IIsNullOrEmpty(true))
                 {
-                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.ResultPageURL));
+                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoResultPageURL));
                 }
 
                 if (PaymentManager.IsAllPaymentTypesDisabled())
                 {
-                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.DisabledAllPaymentOptions));
+                    throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.NoPaymentMethodsEnabled));
                 }
             }
             catch (Exception exc)
@@ -748,8 +748,8 @@ namespace Renvivik.CalnoNor.Web
             errorNotifyTxt.Visible = false;
             //Going throug CRN get from Make Payment (External Option?)
             //Come from CRN get form Installment option selector when for a new payment method or an update to a credit card
-            if (this.UserAction == PaymentManager.CRNAction.Get ||
-                (this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod && this.isCreditCardFlag))
+            if (this.UserAction == PaymentManager.CRNAction.ADDCRN ||
+                (this.UserAction == PaymentManager.CRNAction.EDITCRN && this.isCreditCardFlag))
             {
                 if ((model.OnlinePaymentOptionLevelTwoSeq > 0 || model.OnlinePaymentMerchantsSeq > 0))
                 {
@@ -786,27 +786,27 @@ namespace Renvivik.CalnoNor.Web
 
             //After everything got setup, insert a new row into the database for being used into the next step
             //Only new payment method will have new a row inserted
-            if (this.UserAction == PaymentManager.CRNAction.Get)
+            if (this.UserAction == PaymentManager.CRNAction.ADDCRN)
             {
                 SetNewRowInDatabase();
             }
 
             //Update Existing Payment Method
-            if (this.UserAction != PaymentManager.CRNAction.Get)
+            if (this.UserAction != PaymentManager.CRNAction.ADDCRN)
             {
                 String script = RenvivikStringUtils.CreateDocumentOnReadyScript("_Syn.Payment.FeePaymentOption.HidePaymentTypeOptions();");
                 this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "hidePaymentType", script, true);
             }
 
-            if (this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod ||
-                this.UserAction == PaymentManager.CRNAction.Get)
+            if (this.UserAction == PaymentManager.CRNAction.EDITCRN ||
+                this.UserAction == PaymentManager.CRNAction.ADDCRN)
             {
                 buttonPrevious.Text = "Cancel";
 
                 buttonNextCreditCard.Text = nextDirectDebitBtn.Text = "Save";
 
                 //Updating existing row
-                if (this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod)
+                if (this.UserAction == PaymentManager.CRNAction.EDITCRN)
                 {
                     editPaymentOptionInfoPlaceholder.Visible = true;
                 }
@@ -877,7 +877,7 @@ namespace Renvivik.CalnoNor.Web
                     this.radioButtonListPaymentType.Items.Add(eftBankAccountItem);
                 }
             }
-            else if (this.UserAction != PaymentManager.CRNAction.UpdatePaymentMethod)
+            else if (this.UserAction != PaymentManager.CRNAction.EDITCRN)
             {
                 this.radioButtonListPaymentType.Items.Remove(eftBankAccountItem);
             }
@@ -936,7 +936,7 @@ namespace Renvivik.CalnoNor.Web
 
             this.isCreditCardFlag = prefillFromQueryStringFlag ? !PageManager.GetQueryStringValue("creditCardType").IIsNullOrEmpty(true) : existingPaymentOptionsInfoRow.IGetVal("PaymentType", string.Empty).ToUpper() == "CARDBANK";
 
-            if (this.UserAction == PaymentManager.CRNAction.UpdatePaymentMethod)
+            if (this.UserAction == PaymentManager.CRNAction.EDITCRN)
             {
                 string oldType = isCreditCardFlag ? "credit card" : "direct debit";
                 string newType = isCreditCardFlag ? "direct debit" : "credit card";

@@ -221,7 +221,7 @@ namespace Renvivik.CalnoNor.Web
             {
                 hasError = false;
                 placeholderCreditCardContainer.Visible = false;
-                SetPaymentErrorNotify(PaymentManager.ErrorType.CannotMakePayment, errorNotifyTxt, e, e.Message);
+                SetPaymentErrorNotify(PaymentManager.ErrorType.ProcessPaymentRequest, errorNotifyTxt, e, e.Message);
 
             }
             finally
@@ -272,7 +272,7 @@ namespace Renvivik.CalnoNor.Web
                 catch (Exception e)
                 {
                     var extraErrorMsg = "{0} - {1}".IFormat(new object[] { ResponseCode, ResponseText });
-                    SetPaymentErrorNotify(PaymentManager.ErrorType.CouldNotParseNABResponse, errorNotifyTxt, e, extraErrorMsg);
+                    SetPaymentErrorNotify(PaymentManager.ErrorType.ProcessPaymentResponse, errorNotifyTxt, e, extraErrorMsg);
                     SetCardInRowSelected();
                     return false;
                 }
@@ -306,7 +306,7 @@ namespace Renvivik.CalnoNor.Web
             }
             catch (Exception e)
             {
-                SetPaymentErrorNotify(PaymentManager.ErrorType.MerchantDetailsError, errorNotifyTxt, e);
+                SetPaymentErrorNotify(PaymentManager.ErrorType.NABCredentialsMissing, errorNotifyTxt, e);
                 return string.Empty;
             }
 

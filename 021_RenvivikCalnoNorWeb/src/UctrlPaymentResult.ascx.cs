@@ -10,7 +10,6 @@ using Renvivik.Extensions;
 using Renvivik.CalnoNor.Manager;
 using Renvivik.CalnoNor.Web.userControls;
 using Renvivik.Model;
-using Renvivik.Utilities.SQLUtils;
 
 namespace Renvivik.CalnoNor.Web
 {

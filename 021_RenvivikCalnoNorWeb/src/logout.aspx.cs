@@ -15,7 +15,6 @@ using Renvivik.Model.SAML;
 using Renvivik.CalnoNor.Manager;
 using Renvivik.CalnoNor.Web.userControls;
 using Renvivik.Utilities;
-using Authentication = Renvivik.Manager.Saml.Authentication;
 
 namespace Renvivik.CalnoNor.Web
 {
@@ -43,14 +42,14 @@ namespace Renvivik.CalnoNor.Web
                 if (SynComPortSessionManager.Model.PortalConfigSettingsRecord.MultiTenantApplicationFlag
                     && SynComPortSessionManager.Model.TenantCode.IIsNullOrEmpty()
                     && SynComPortSessionManager.Model.CurrentLoggedInUserID == 0
-                    && !authMode.IIsIn(CustomAuthModeEnum.SAML_OpenSAML2, CustomAuthModeEnum.SAML2))
+                    && !authMode.IIsIn(LoginModeSAMLBasedSSO14, LoginModeSAMLBasedSSOAAD15))
                 {
                     const string sessionTimeout =
                         "Your session has timed out. Please log in again using the specific Tenant Code URL";
                     displayMessage = sessionTimeout;
                 }
 
-                if (authMode.IIsIn(CustomAuthModeEnum.SAML_OpenSAML2, CustomAuthModeEnum.SAML2))
+                if (authMode.IIsIn(LoginModeSAMLBasedSSO14, LoginModeSAMLBasedSSOAAD15))
                 {
                     var currentSession = SynComPortSessionManager.Model;
 

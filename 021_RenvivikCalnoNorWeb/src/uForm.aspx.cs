@@ -13,7 +13,6 @@ using Renvivik.Common;
 using Renvivik.Extensions;
 using Renvivik.CalnoNor.Manager;
 using Renvivik.CalnoNor.Web.userControls;
-using Renvivik.Utilities.SQLUtils;
 
 namespace Renvivik.CalnoNor.Web
 {

@@ -7,8 +7,9 @@ namespace Renvivik.Utilities
 {
     /// <summary>
     /// Symmetric encryption of short texts (passwords, query strings, token keys) under a key
-    /// string: AES-256-CBC with a random salt and IV, the keys derived from the key string with
-    /// PBKDF2, and an HMAC-SHA256 over the whole, so a wrong key or altered text throws a
+    /// string: AES-256-CBC with a salt and IV drawn from an HMAC of the text under the key string (the same text
+    /// and key always give the same result: callers compare encrypted passwords), the keys derived from the key
+    /// string with PBKDF2, and an HMAC-SHA256 over the whole, so a wrong key or altered text throws a
     /// CryptographicException. The result is Base64 text.
     /// Encrypt/Decrypt without a key use the product's common key; Syn* take the key of the
     /// caller (an application id, the data scrambler key, ...).
@@ -29,9 +30,10 @@ namespace Renvivik.Utilities
         {
             if (string.IsNullOrEmpty(plainText)) return string.Empty;
 
-            byte[] salt = new byte[SaltSize];
-            using (var rng = RandomNumberGenerator.Create())
-                rng.GetBytes(salt);
+            byte[] saltAndIV;
+            using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(passPhrase ?? string.Empty)))
+                saltAndIV = hmac.ComputeHash(Encoding.UTF8.GetBytes(plainText));
+            byte[] salt = saltAndIV.Take(SaltSize).ToArray();
 
             byte[] encKey, macKey;
             DeriveKeys(passPhrase, salt, out encKey, out macKey);
@@ -39,7 +41,7 @@ namespace Renvivik.Utilities
             using (var aes = Aes.Create())
             {
                 aes.Key = encKey;
-                aes.GenerateIV();
+                aes.IV = saltAndIV.Skip(SaltSize).Take(16).ToArray();
                 byte[] plain = Encoding.UTF8.GetBytes(plainText);
                 byte[] cipher;
                 using (var enc = aes.CreateEncryptor())

@@ -7,7 +7,7 @@ namespace Renvivik.Interface
     /// </summary>
     public interface IConfigFileSettings
     {
-        string FileName { get; }
+        string FileName { get; set; }
     }
 
     /// <summary>
@@ -15,9 +15,9 @@ namespace Renvivik.Interface
     /// </summary>
     public interface IConfigFileSynergyOne
     {
-        string DatabaseServer { get; }
-        string DatabaseName { get; }
-        string ReportDatabaseServer { get; }
+        string DatabaseServer { get; set; }
+        string DatabaseName { get; set; }
+        string ReportDatabaseServer { get; set; }
     }
 
     public interface IConfigFileSynergyOneFinance
@@ -46,13 +46,13 @@ namespace Renvivik.Interface
         bool SingleDatabaseFlag { get; }
         bool MultiTenantApplicationFlag { get; }
         bool MultiSubnetFailoverEnabledFlag { get; }
-        string DatabaseUserName { get; }
-        string DatabasePassword { get; }
-        string DatabaseUserNameFin { get; }
-        string DatabasePasswordFin { get; }
+        string DatabaseUserName { get; set; }
+        string DatabasePassword { get; set; }
+        string DatabaseUserNameFin { get; set; }
+        string DatabasePasswordFin { get; set; }
         string DatabaseSchemaFinance { get; }
-        bool FinancePermissionFlag { get; }
-        string FinanceEntityDescription { get; }
+        bool FinancePermissionFlag { get; set; }
+        string FinanceEntityDescription { get; set; }
         string DomainNamePrefix { get; }
         string OverrideUserName { get; }
         string OverridePasswordDecrypted { get; }
@@ -103,24 +103,24 @@ namespace Renvivik.Interface
     /// </summary>
     public interface IConfigFileWebService
     {
-        string WebServiceSQLUserName { get; }
-        string WebServiceSQLPasswordDecrypted { get; }
+        string WebServiceSQLUserName { get; set; }
+        string WebServiceSQLPasswordDecrypted { get; set; }
         string WebServiceRegSQLUserName { get; }
         string WebServiceRegSQLPasswordDecrypted { get; }
-        string OriginalWebServiceSQLUserName { get; }
-        string OriginalWebServiceSQLPasswordDecrypted { get; }
-        string OriginalWebServiceSQLServerName { get; }
+        string OriginalWebServiceSQLUserName { get; set; }
+        string OriginalWebServiceSQLPasswordDecrypted { get; set; }
+        string OriginalWebServiceSQLServerName { get; set; }
     }
 
     public interface IConfigFileReport
     {
         string ReportsPath { get; }
-        string ReportUserName { get; }
-        string ReportPassword { get; }
-        string ReportPasswordDecrypted { get; }
-        string ReportFinanceUserName { get; }
-        string ReportFinancePassword { get; }
-        string ReportFinancePasswordDecrypted { get; }
+        string ReportUserName { get; set; }
+        string ReportPassword { get; set; }
+        string ReportPasswordDecrypted { get; set; }
+        string ReportFinanceUserName { get; set; }
+        string ReportFinancePassword { get; set; }
+        string ReportFinancePasswordDecrypted { get; set; }
     }
 
     public interface IConfigFileDebug

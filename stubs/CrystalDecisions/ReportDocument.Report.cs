@@ -51,6 +51,9 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
         public TableLogOnInfo LogOnInfo { get; private set; } = new TableLogOnInfo();
 
+        /// <summary>The table's qualified name in its database (e.g. "dbo.Table").</summary>
+        public string Location { get; set; } = "";
+
         public void ApplyLogOnInfo(TableLogOnInfo logonInfo)
         {
             LogOnInfo = logonInfo;

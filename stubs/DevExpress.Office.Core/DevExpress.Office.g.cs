@@ -308,15 +308,6 @@ namespace DevExpress.Office {
 	}
 	public partial interface ISupportsCopyFrom<T> {
 		void CopyFrom(T p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.ConnectionShapeContainer p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.TableSlicerCache p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.SimpleTextBox p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.SmartArtDiagram p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.FormControlBase p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.ModelShape p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.ConnectionShape p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.ModelShapeBase p0);
-		void CopyFrom(DevExpress.SyvoRia.Model.SlicerFloatingObject p0);
 	}
 	public partial interface ISupportsSizeOf {
 		int SizeOf();

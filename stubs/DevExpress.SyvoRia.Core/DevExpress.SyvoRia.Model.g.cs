@@ -4076,10 +4076,6 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IFormatModifier<T> {
 		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, T p1);
-		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, bool p1);
-		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, DevExpress.SyvoRia.Model.CellStyleBase p1);
-		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, string p1);
-		void Modify(DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable p0, System.Drawing.Color p1);
 	}
 	public partial interface IFormatStringAccessor {
 		string FormatString { get; set; }
@@ -4237,19 +4233,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Workbook { get; set; }
 	}
 	public partial interface INumberFormat {
-		DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat this[int p0] { get; }
-		void AppendFormat(System.Text.StringBuilder p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
-		DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat Clone();
-		void DecreaseDecimal();
-		bool EnclosedInParenthesesForPositive();
-		DevExpress.SyvoRia.Model.NumberFormatResult Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1);
-		DevExpress.SyvoRia.Model.NumberFormatDesignator GetDesignators(DevExpress.SyvoRia.Model.WorkbookDataContext p0);
-		bool HasColorForPositiveOrNegative();
-		void IncreaseDecimal();
-		DevExpress.SyvoRia.Model.VariantValue Round(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
-		bool IsTimeFormat { get; }
-		int SimpleFormatCount { get; }
-		DevExpress.SyvoRia.Model.NumberFormatType Type { get; }
 	}
 	public partial interface INumberFormatStringMeasurer {
 		int MeasureStringWidth(string p0);
@@ -4265,27 +4248,11 @@ namespace DevExpress.SyvoRia.Model {
 		bool IsReverseOrder { get; }
 	}
 	public partial interface IPageSetComplexCellBoxCalculator<T> {
-		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
-		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
-		void AddPageSetBox(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
-		void AddPageSetBox(DevExpress.SyvoRia.Model.IDrawingObject p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		void AddPageSetBox(T p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
-		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		System.Drawing.Rectangle CreateBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
 		System.Drawing.Rectangle CreateBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox> CreatePageRangeBuilder();
-		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
-		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
-		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
-		void Setup(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
-		void Setup(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
+		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox> CreatePageRangeBuilder();
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
 		void Setup(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
-		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.MergedCellsTextBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(DevExpress.SyvoRia.Model.IDrawingObject p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 	}
 	public partial interface IParsedThing {

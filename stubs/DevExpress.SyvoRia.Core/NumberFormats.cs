@@ -61,6 +61,25 @@ namespace DevExpress.SyvoRia.Model {
 	public static partial class CultureInfoExtensions {
 		public static int GetLCID(this CultureInfo culture) { return culture.LCID; }
 		public static CultureInfo CreateSpecificCulture(string name) { return CultureInfo.CreateSpecificCulture(name); }
+		public static string GetDateSeparator(this CultureInfo culture) { return culture.DateTimeFormat.DateSeparator; }
+		public static string GetTimeSeparator(this CultureInfo culture) { return culture.DateTimeFormat.TimeSeparator; }
+	}
+
+	// What every number format offers 007's callers: its kind, its sections, formatting and rounding of a value.
+	public partial interface INumberFormat : DevExpress.Office.ICloneable<INumberFormat> {
+		NumberFormatType Type { get; }
+		bool IsTimeFormat { get; }
+		int SimpleFormatCount { get; }
+		SimpleNumberFormat this[int index] { get; }
+		NumberFormatType GetType(VariantValue value, WorkbookDataContext context);
+		NumberFormatDesignator GetDesignators(WorkbookDataContext context);
+		void AppendFormat(StringBuilder builder, WorkbookDataContext context);
+		NumberFormatResult Format(VariantValue value, NumberFormatContext context);
+		VariantValue Round(VariantValue value, WorkbookDataContext context);
+		void IncreaseDecimal();
+		void DecreaseDecimal();
+		bool HasColorForPositiveOrNegative();
+		bool EnclosedInParenthesesForPositive();
 	}
 
 	// The designator letters and system formats of one culture, as 007's NumberFormatLocalizer builds them.

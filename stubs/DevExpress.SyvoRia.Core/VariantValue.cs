@@ -127,6 +127,15 @@ namespace DevExpress.SyvoRia.Model {
 
 		public string GetTextValue(SharedStringTable stringTable) { return text; }
 
+		public static bool operator ==(VariantValue left, VariantValue right) { return left.Equals(right); }
+		public static bool operator !=(VariantValue left, VariantValue right) { return !left.Equals(right); }
+		public override bool Equals(object obj) {
+			if (!(obj is VariantValue)) return false;
+			VariantValue other = (VariantValue)obj;
+			return type == other.type && numeric == other.numeric && text == other.text && error == other.error && array == other.array && range == other.range;
+		}
+		public override int GetHashCode() { return type.GetHashCode() ^ numeric.GetHashCode() ^ (text != null ? text.GetHashCode() : 0); }
+
 		// Text that a number converts to: up to 15 significant digits, as the spreadsheet shows it.
 		static string NumberToText(double value, CultureInfo culture) {
 			return value.ToString("G15", culture ?? CultureInfo.InvariantCulture);

@@ -5,9 +5,9 @@ using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model.DataValidation;
+using static DevExpress.SyvoRia.Model.DataValidation;
 using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.SyvoRia.Model.ConditionalFormatting;
 using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
 using DevExpress.SyvoRia.DocumentFormats.Sdm.Import;
 namespace DevExpress.SyvoRia.Model {

@@ -1,5 +1,5 @@
 using System;
-using DevExpress.SyvoRia.Model.DataValidation;
+using static DevExpress.SyvoRia.Model.DataValidation;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Model.DomCompatibility;
 namespace DevExpress.SyvoRia.Model {

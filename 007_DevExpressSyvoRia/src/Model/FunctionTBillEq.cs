@@ -1,6 +1,6 @@
 #region #Using Directives
 using System;
-using DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.SyvoRia.Model.ConditionalFormatting;
 #endregion
 
 namespace DevExpress.SyvoRia.Model {

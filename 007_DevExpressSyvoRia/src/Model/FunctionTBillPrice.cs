@@ -1,5 +1,5 @@
 #region #Using Directives
-using DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.SyvoRia.Model.ConditionalFormatting;
 #endregion
 
 namespace DevExpress.SyvoRia.Model {

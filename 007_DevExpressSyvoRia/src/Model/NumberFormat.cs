@@ -282,6 +282,9 @@ namespace DevExpress.SyvoRia.Model {
 		/// Text given through this constructor is always marked as possibly containing wide
 		/// characters.
 		/// </summary>
+		public NumberFormatResult(bool isError) {
+			IsError = isError;
+		}
 		public NumberFormatResult(string text) {
 			builder.Append(text);
 			containsWideChars = true;

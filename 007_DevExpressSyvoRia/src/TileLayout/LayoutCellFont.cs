@@ -3,7 +3,7 @@ using System.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.DataValidation;
+using static DevExpress.SyvoRia.Model.DataValidation;
 namespace DevExpress.SyvoRia.TileLayout
 {
     /// <summary>

@@ -72,7 +72,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration
 
         private void RenderEditMenu()
         {
-            divMenuItemsContainer.Controls.Add(VisualManager.ReturnHorizontalMenu(true));
+            divMenuItemsContainer.Controls.Add((System.Web.UI.Control)VisualManager.ReturnHorizontalMenu(true));
 
             //Get campus and year level.
             RenderCampusYearLevelCntols(LookupTableManager.Get("LookupCampusAndYearLevel", null));

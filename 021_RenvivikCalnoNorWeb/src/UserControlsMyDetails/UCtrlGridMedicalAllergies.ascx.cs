@@ -7,13 +7,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Renvivik.Common.SynComPort;
-using Renvivik.Common.SynComPort.Enums;
 using Renvivik.Extensions;
 using DevExpress.Web;
 using Renvivik.Manager;
-using Renvivik.Manager.Model;
 using Renvivik.CalnoNor.Manager;
-using Renvivik.CalnoNor.Manager.Daos;
 using Newtonsoft.Json;
 using QUATAVIO.WebControls;
 

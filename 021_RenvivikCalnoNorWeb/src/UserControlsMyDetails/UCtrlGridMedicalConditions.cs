@@ -15,7 +15,6 @@ using Renvivik.CalnoNor.Manager;
 using Renvivik.Common.SynComPort;
 using QUATAVIO.WebControls;
 using DevExpress.Web;
-using Renvivik.CalnoNor.Module;
 using Renvivik.Utilities;
 
 namespace Renvivik.CalnoNor.Web.UserControlsMyDetails

@@ -64,5 +64,13 @@ namespace Renvivik.CalnoNor.Web.userControls
             this.ULBreadCrumbs.Controls.Add(item.Item());
             this._items[index] = item;
         }
+
+        /// <summary>
+        /// Add a Breadcrumb Step with the default styles; activeBreadCrumb marks the current step.
+        /// </summary>
+        public void AddBreadCrumb(string id, string text, int index, bool enabled, bool activeBreadCrumb = false)
+        {
+            this.AddBreadCrumb(id, text, index, enabled, string.Empty, string.Empty, activeBreadCrumb);
+        }
     }
 }

@@ -109,13 +109,13 @@ namespace Renvivik.CalnoNor.Web.userControls
 						var idpUnboundRequestType = Renvivik.Manager.Saml.SamlSPManager.UnbindRequest(Request.IToISynHttpRequest());
 						switch (idpUnboundRequestType)
 						{
-							case SAMLUnboundRequestType.SAMLLoginResponseByArtifactBinding:
+							case SAMLUnboundRequestType.Artifact:
 								idpResponse = new Renvivik.Manager.Saml.SamlLoginManager(SynComPortSessionManager.Model.PortalConfigSettingsRecord, SynComPortSessionManager.Model).ResponseFromIDP(Request.IToISynHttpRequest(), RenvivikCommon.SamlBinding.Artifact, SynComPortSessionManager.Model.PortalConfigSettingsRecord);
 								SetupMultiTenantApplication(idpResponse.TenantCode);
 								claimAttributeValue = Renvivik.Manager.Saml.SamlLoginHelper.GetLoginClaimAttribute(idpResponse, SynComPortSessionManager.Model.PortalConfigSettingsRecord.SAMLClaimAttributeName);
 								RegisterUserLogin(RetrieveUserID(claimAttributeValue), idpResponse.RelayState);
 								break;
-							case SAMLUnboundRequestType.SAMLLoginResponseByPostBinding:
+							case SAMLUnboundRequestType.RESP_POST:
 								idpResponse = new Renvivik.Manager.Saml.SamlLoginManager(SynComPortSessionManager.Model.PortalConfigSettingsRecord, SynComPortSessionManager.Model).ResponseFromIDP(Request.IToISynHttpRequest(), RenvivikCommon.SamlBinding.Post, SynComPortSessionManager.Model.PortalConfigSettingsRecord);
 								SetupMultiTenantApplication(idpResponse.TenantCode);
 								claimAttributeValue = Renvivik.Manager.Saml.SamlLoginHelper.GetLoginClaimAttribute(idpResponse, SynComPortSessionManager.Model.PortalConfigSettingsRecord.SAMLClaimAttributeName);

@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Renvivik.CalnoNor.Web.userControls.templates;
 
 namespace Renvivik.CalnoNor.Web.userControls
 {

@@ -2,7 +2,7 @@ namespace DevExpress.SyvoRia.Model.CopyOperation {
 	using System.Collections.Generic;
 	using DevExpress.Office.Model;
 	using DevExpress.SyvoRia.Forms;
-	using DevExpress.SyvoRia.Model.ConditionalFormatting;
+	using static DevExpress.SyvoRia.Model.ConditionalFormatting;
 	using DevExpress.Utils;
 	#region ReusablePartsForRangeCopy
 	/// <summary>

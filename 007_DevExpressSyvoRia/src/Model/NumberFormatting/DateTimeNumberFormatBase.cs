@@ -399,6 +399,9 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
             Reset();
         }
 
+        public DoubleRepresentation(double number) : this(number, 0, 0) {
+        }
+
         public DoubleRepresentation(int number) {
             if (number == 0) {
                 Reset();

@@ -9,7 +9,6 @@ using DevExpress.SyvoRia;
 using DevExpress.SyvoRia.Fonts;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.FormulaParser;
 using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.Office.Drawing;

@@ -23,7 +23,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
     using DevExpress.SyvoRia.Export.Open;
     using DevExpress.SyvoRia.Formulas;
     using DevExpress.SyvoRia.Model;
-    using DevExpress.SyvoRia.Model.DataValidation;
+    using static DevExpress.SyvoRia.Model.DataValidation;
     using DevExpress.SyvoRia.Services;
     using DevExpress.SyvoRia.Services.Implementation;
     using DevExpress.SyvoRia.Utils;

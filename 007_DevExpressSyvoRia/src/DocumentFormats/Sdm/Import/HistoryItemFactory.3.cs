@@ -2,7 +2,6 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import
 {
 	using DevExpress.SyvoRia.Model;
 	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.SyvoRia.DocumentLayout;
 	using DevExpress.SyvoRia.Localization;
 	using DevExpress.Office.History;
 	partial class HistoryItemFactory

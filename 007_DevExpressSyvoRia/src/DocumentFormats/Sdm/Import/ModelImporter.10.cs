@@ -11,7 +11,6 @@ using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
 using DevExpress.Compression;
 using DevExpress.SyvoRia.DataSources;
 using DevExpress.SyvoRia.Model.HistoryItems;
-using DevExpress.Data.Utils.FormulaParser;
 using DevExpress.Office.History;
 
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {

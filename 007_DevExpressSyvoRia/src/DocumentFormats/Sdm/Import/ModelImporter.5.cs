@@ -20,7 +20,7 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Localization;
 using DevExpress.SyvoRia.DocumentFormats.OpenXml.Export;
 using DevExpress.SyvoRia.DocumentFormats.OpenXml.Import;
-using DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.SyvoRia.Model.ConditionalFormatting;
 using DevExpress.SyvoRia.Services.Implementation;
 using DevExpress.SyvoRia.Utils.Trees;
 using DevExpress.SyvoRia.CellStructures;

@@ -1,0 +1,40 @@
+// Example for 007 (DevExpress.SyvoRia): evaluates some of 007's worksheet functions and formats numbers and
+// dates through 007's NumberFormatting classes, printing each result.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using DevExpress.SyvoRia.Model;
+
+namespace DevExpress.SyvoRia.Example {
+	public static class Program {
+		public static int Main() {
+			WorkbookDataContext context = new WorkbookDataContext(CultureInfo.GetCultureInfo("en-US"), DateSystem.Date1900);
+			foreach (string line in Run(context))
+				Console.WriteLine(line);
+			return 0;
+		}
+
+		public static VariantValue Evaluate(WorksheetFunctionBase function, WorkbookDataContext context, params VariantValue[] arguments) {
+			return function.Evaluate(new List<VariantValue>(arguments), context);
+		}
+
+		public static string Format(string formatCode, VariantValue value, WorkbookDataContext context) {
+			NumberFormat format = context.ParseNumberFormat(formatCode);
+			return format.Format(value, context).Text;
+		}
+
+		public static IEnumerable<string> Run(WorkbookDataContext context) {
+			yield return "SQRT(16) = " + Evaluate(new FunctionSqrt(), context, 16);
+			yield return "NORM.S.DIST(1, TRUE) = " + Evaluate(new FunctionNormSDist(), context, 1, true);
+			yield return "PMT(0.08/12, 10, 10000) = " + Evaluate(new FunctionPmt(), context, 0.08 / 12, 10, 10000);
+			yield return "YEAR(45292) = " + Evaluate(new FunctionYear(), context, 45292);
+			yield return "CONCATENATE(\"Renvivik\", \" \", \"School\") = " + Evaluate(new FunctionConcatenate(), context, "Renvivik", " ", "School");
+			yield return "SQRT(\"abc\") = " + Evaluate(new FunctionSqrt(), context, "abc");
+			yield return "1234567.891 as \"#,##0.00\" = " + Format("#,##0.00", 1234567.891, context);
+			yield return "0.256 as \"0.0%\" = " + Format("0.0%", 0.256, context);
+			yield return "1234.5 as General = " + Format("General", 1234.5, context);
+			yield return "45292 as \"d-mmm-yyyy\" = " + Format("d-mmm-yyyy", 45292, context);
+			yield return "45292.75 as \"yyyy-mm-dd hh:mm\" = " + Format("yyyy-mm-dd hh:mm", 45292.75, context);
+		}
+	}
+}

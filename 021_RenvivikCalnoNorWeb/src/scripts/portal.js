@@ -1,0 +1,91 @@
+// The community portal's client script in its plainest working form: the functions the pages and the managers'
+// generated markup call (menu clicks, action centre tile, sign-out, overlay banner, idle time-out with its heartbeat).
+(function (g) {
+    // A small element selector for the few calls the generated scripts make: $(selector).show() / .hide() / .attr(name).
+    if (!g.$) {
+        g.$ = function (selector) {
+            var els = typeof selector === 'string' ? Array.prototype.slice.call(document.querySelectorAll(selector)) : [selector];
+            return {
+                show: function () { els.forEach(function (e) { e.style.display = ''; }); return this; },
+                hide: function () { els.forEach(function (e) { e.style.display = 'none'; }); return this; },
+                attr: function (name) { return els.length ? els[0].getAttribute(name) : undefined; }
+            };
+        };
+    }
+    var syn = g._Syn = g._Syn || {};
+
+    syn.toggle = function (id) {
+        var e = document.getElementById(id);
+        if (e) { e.style.display = e.style.display === 'none' ? '' : 'none'; }
+    };
+    syn.closeOverlayBanner = function () {
+        var e = document.querySelector('.siteoverlaybannerWrapper');
+        if (e) { e.style.display = 'none'; }
+    };
+
+    // Menu items: onclick="_Syn.menuConfig.PublicEvents().MenuItemSelection_OnClick({...})" with the item's parameters.
+    syn.menuConfig = syn.menuConfig || {
+        PublicEvents: function () {
+            return {
+                MenuItemSelection_OnClick: function (item) {
+                    var url = item && (item.URL || item.Url || item.RawURL || item.PageUrl);
+                    if (url) { g.location.href = url; }
+                }
+            };
+        }
+    };
+
+    // Action centre tile: shows the user's message counts (the tile's data comes with the page).
+    syn.ActionCentre = syn.ActionCentre || {
+        Init: function (userId, tileId) {
+            var tile = tileId ? document.getElementById(tileId) : null;
+            if (tile) { tile.setAttribute('data-user', userId); }
+        }
+    };
+
+    // Idle time-out: the popup shows one minute before the session ends; "Stay signed in" calls the heartbeat handler
+    // (which touches the session), "Log in again" goes to the login page.
+    syn.IdleTimeOut = {
+        timeoutMinutes: 20, warnAt: null, endAt: null, timer: null,
+        Init: function (minutes) {
+            var self = this;
+            self.timeoutMinutes = minutes || 20;
+            self.reset();
+            self.timer = g.setInterval(function () { self.tick(); }, 1000);
+        },
+        reset: function () {
+            var now = Date.now();
+            this.endAt = now + this.timeoutMinutes * 60000;
+            this.warnAt = this.endAt - 60000;
+        },
+        popup: function () { return document.querySelector('[id$="popupIdleTimeout"]'); },
+        tick: function () {
+            var now = Date.now(), p = this.popup(), counter = document.querySelector('[id$="labelTimeoutCounter"]');
+            if (now >= this.warnAt && p) { p.style.display = ''; }
+            if (counter) { counter.textContent = Math.max(0, Math.round((this.endAt - now) / 1000)) + ' s'; }
+            if (now >= this.endAt) { g.clearInterval(this.timer); this.Redirect(); }
+        },
+        ExtendSession: function () {
+            var self = this, xhr = new XMLHttpRequest();
+            xhr.open('POST', 'SessionHeartbeat_Ajax.ashx', true);
+            xhr.onload = function () { if (xhr.status === 200) { self.reset(); var p = self.popup(); if (p) { p.style.display = 'none'; } } else { self.Redirect(); } };
+            xhr.send();
+        },
+        Redirect: function () { g.location.href = 'logout.aspx'; }
+    };
+
+    // Heartbeat for token sign-ins (LoginManager.SetHeartbeatTimer): keeps the session alive while the page is open.
+    syn.Heartbeat = function (seconds) {
+        g.setInterval(function () {
+            var xhr = new XMLHttpRequest();
+            xhr.open('POST', 'SessionHeartbeat_Ajax.ashx', true);
+            xhr.send();
+        }, (seconds || 60) * 1000);
+    };
+
+    // Sign-out menu item under Windows authentication.
+    g.WindowsAuth_Logout = function () {
+        try { document.execCommand('ClearAuthenticationCache'); } catch (e) { }
+        g.location.href = 'logout.aspx';
+    };
+})(window);
