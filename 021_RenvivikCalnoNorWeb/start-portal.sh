@@ -14,7 +14,8 @@ FCGI_PORT=${PORTAL_FCGI_PORT:-9009}
 SMTP_PORT=${PORTAL_SMTP_PORT:-2525}
 RUN="$ROOT/.build/run/portal"
 export MONO_IOMAP=all
-export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$RUN/registry}"
+# the portal keeps its own registry folder, so tools run elsewhere (tests) cannot move its config file
+export MONO_REGISTRY_PATH="$RUN/registry"
 mkdir -p "$RUN" "$RUN/mail" "$RUN/config" "$MONO_REGISTRY_PATH"
 listening() { bash -c "exec 3<>/dev/tcp/127.0.0.1/$1" 2>/dev/null; }
 stop_pid() { [ -f "$RUN/$1.pid" ] && kill "$(cat "$RUN/$1.pid")" 2>/dev/null; rm -f "$RUN/$1.pid"; }

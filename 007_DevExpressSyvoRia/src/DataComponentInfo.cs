@@ -1,10 +1,8 @@
 using System;
 using System.Xml.Linq;
-using DevExpress.Charts.Native;
 using DevExpress.DataAccess;
 using DevExpress.DataAccess.EntityFramework;
 using DevExpress.Spreadsheet;
-using DevExpress.Charts.DataAccessWrappers;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Model;
 

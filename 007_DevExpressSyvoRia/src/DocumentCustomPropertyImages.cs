@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Resources;
 using DevExpress.Data.Utils;
 using DevExpress.Utils;
-using DevExpress.Utils.Design;
 using DevExpress.Utils.Svg;
 namespace DevExpress.SyvoRia {
 	public static class DocumentCustomPropertyImages {

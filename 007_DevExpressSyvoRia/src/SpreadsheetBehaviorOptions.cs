@@ -2,7 +2,6 @@ namespace DevExpress.SyvoRia
 {
     using DevExpress.Office;
     using DevExpress.Utils.Controls;
-    using DevExpress.DalratraRichEdit;
     using System;
     using System.ComponentModel;
     using System.Runtime.InteropServices;

@@ -5,8 +5,6 @@ using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
-using DevExpress.Utils.Drawing;
-using DevExpress.DalratraRichEdit;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Utils.Serializing;
 namespace DevExpress.SyvoRia {

@@ -46,6 +46,18 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.Students (
     StudentStatus       VARCHAR(10)   NOT NULL DEFAULT 'C'   -- C current, F future, P past
 );
 
+-- The school's years and semesters; one is the portal's current one.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.FileSemesters (
+    FileYear            INT           NOT NULL,
+    FileSemester        INT           NOT NULL,
+    Description         VARCHAR(100)  NULL,
+    StartDate           DATE          NULL,
+    EndDate             DATE          NULL,
+    SystemCurrentFlag   TINYINT(1)    NOT NULL DEFAULT 0,
+    CommPortalCurrentFlag TINYINT(1)  NOT NULL DEFAULT 0,
+    PRIMARY KEY (FileYear, FileSemester)
+);
+
 -- Which students a contact (parent) may see in the portal.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.StudentContacts (
     StudentID           INT           NOT NULL,
@@ -84,7 +96,8 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunitySecurityTokens (
 );
 CREATE TABLE IF NOT EXISTS renvivik_dbo.PortalHandOverCredentials (
     HandOverGUID        CHAR(36)      NOT NULL PRIMARY KEY,
-    ID                  INT           NOT NULL,
+    CommunityID         INT           NOT NULL,
+    StudentID           INT           NULL,
     RedirectURL         VARCHAR(1000) NULL,
     ExpiryDate          DATETIME      NOT NULL
 );
@@ -93,10 +106,12 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.PortalHandOverCredentials (
 CREATE TABLE IF NOT EXISTS renvivik_dbo.xreplSchoolLogins (
     SchoolCode          VARCHAR(20)   NOT NULL PRIMARY KEY,
     SchoolName          VARCHAR(200)  NOT NULL,
-    DatabaseServer      VARCHAR(128)  NOT NULL,
+    ServerName          VARCHAR(128)  NOT NULL,
     DatabaseName        VARCHAR(128)  NOT NULL,
-    SchemaName          VARCHAR(128)  NOT NULL DEFAULT 'dbo',
-    Template            VARCHAR(100)  NULL,
+    ReportServerName    VARCHAR(128)  NULL,
+    UserName            VARCHAR(128)  NOT NULL,
+    Password            VARCHAR(512)  NOT NULL,   -- RenvivikEncryptUtils.SynEncrypt of the SQL login's password
+    TemplateSchoolCode  VARCHAR(20)   NULL,
     ActiveFlag          TINYINT(1)    NOT NULL DEFAULT 1
 );
 
@@ -237,13 +252,13 @@ END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsPortalHandOverCredentials (IN GUID CHAR(36))
 BEGIN
-    SELECT h.HandOverGUID, h.ID, h.RedirectURL, h.ExpiryDate
+    SELECT h.HandOverGUID, h.CommunityID, h.StudentID, h.RedirectURL, h.ExpiryDate
     FROM renvivik_dbo.PortalHandOverCredentials h WHERE h.HandOverGUID = GUID AND h.ExpiryDate >= NOW();
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsxreplSchoolLogins (IN SchoolCode VARCHAR(20))
 BEGIN
-    SELECT x.SchoolCode, x.SchoolName, x.DatabaseServer, x.DatabaseName, x.SchemaName, x.Template
+    SELECT x.SchoolCode, x.SchoolName, x.ServerName, x.DatabaseName, x.ReportServerName, x.UserName, x.Password, x.TemplateSchoolCode
     FROM renvivik_dbo.xreplSchoolLogins x WHERE x.SchoolCode = SchoolCode AND x.ActiveFlag = 1;
 END //
 
@@ -280,8 +295,8 @@ END //
 -- A member's family: the member, the spouse and the students the member is a portal contact of.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalFamilyNames (IN UserID INT)
 BEGIN
-    SELECT f.ID, f.Surname, f.Given1, f.Preferred, IFNULL(f.NameExternal, CONCAT(f.Given1, ' ', f.Surname)) AS NameExternal,
-           f.StudentFlag, f.YearLevel
+    SELECT f.ID, f.Surname, f.Given1, IFNULL(f.Preferred, f.Given1) AS Given, f.Preferred,
+           IFNULL(f.NameExternal, CONCAT(f.Given1, ' ', f.Surname)) AS NameExternal, f.StudentFlag, f.YearLevel
     FROM (SELECT c.ID, c.Surname, c.Given1, c.Preferred, c.NameExternal, 0 AS StudentFlag, NULL AS YearLevel, 0 AS Ord
           FROM renvivik_dbo.Community c WHERE c.ID = UserID
           UNION ALL
@@ -351,15 +366,26 @@ BEGIN
     ORDER BY c.Given1;
 END //
 
+-- Years and semesters (only the portal's current one with CommPortalCurrentFlag = 1).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsFileSemester (IN CommPortalCurrentFlag TINYINT(1), IN FileYear INT)
+    COMMENT 'defaults: CommPortalCurrentFlag=0, FileYear=NULL'
+BEGIN
+    SELECT f.FileYear, f.FileSemester, f.Description, f.StartDate, f.EndDate, f.SystemCurrentFlag, f.CommPortalCurrentFlag
+    FROM renvivik_dbo.FileSemesters f
+    WHERE (IFNULL(CommPortalCurrentFlag, 0) = 0 OR f.CommPortalCurrentFlag = 1) AND (FileYear IS NULL OR f.FileYear = FileYear)
+    ORDER BY f.FileYear DESC, f.FileSemester DESC;
+END //
+
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsConfigUsersByID (IN ID INT)
 BEGIN
     SELECT u.ConfigUserID, u.ID, u.LoginName, u.UserName, u.ActiveFlag FROM renvivik_dbo.ConfigUsers u WHERE u.ID = ID AND u.ActiveFlag = 1;
 END //
 
+-- The member ID of a staff login (NULL when the login is unknown or inactive).
 CREATE OR REPLACE FUNCTION renvivik_dbo.fnGetConfigUserID (UserName VARCHAR(100)) RETURNS INT
     READS SQL DATA
 BEGIN
-    RETURN IFNULL((SELECT u.ConfigUserID FROM renvivik_dbo.ConfigUsers u WHERE u.LoginName = UserName LIMIT 1), 0);
+    RETURN (SELECT u.ID FROM renvivik_dbo.ConfigUsers u WHERE u.LoginName = UserName AND u.ActiveFlag = 1 LIMIT 1);
 END //
 
 -- The rights of a staff login on a resource ("Module|Resource"): 1 or 0 for select, update, insert, delete.

@@ -1,11 +1,12 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's seed — one school with a parent (community member) and two students, and an admin user; the
 -- portal's pages and their attributes; the config values the sign-in and the mails need.
--- Sign-ins (authentication mode 4: the user name is the community ID; the admin signs in on login.aspx?admin=1):
+-- Sign-ins (authentication mode 4: the user name is the community ID; an admin signs in with a staff login):
 --   parent   1001  Parent#2026   (Jane Citizen, jane.citizen@example.org; students 2001 Sam and 2002 Alex)
 --   student  2001  Student#2026
---   admin    900   Admin#2026    (Pat Admin, staff login "admin", right SYS|CommunityPortalMaint)
+--   admin    admin Admin#2026    on login.aspx?admin=1 (staff login "admin" of member 900 Pat Admin)
 --   token sign-in: intro.aspx?tok=6f1c2a52-8a0e-4d2b-9a55-1f3c7b0e2d01 (parent 1001)
+--   handover sign-in: intro.aspx?SynHO=0b8d3f7e-5c21-4e9a-8f60-2a4d9c1e7b35 (parent 1001 showing student 2001)
 -- Passwords are RenvivikEncryptUtils.Encrypt (022) of the plain text under the product's common key.
 -- Re-runnable: rows are added only if missing (a password changed through the portal stays changed).
 
@@ -17,6 +18,9 @@ VALUES (1001, 'Mrs', 'Citizen', 'Jane', 'Jane', 'Mrs Jane Citizen', 'jane.citize
        (2002, NULL, 'Citizen', 'Alex', 'Alex', 'Alex Citizen', 'alex.citizen@students.example.org', 'acitizen', NULL, NULL),
        (900, 'Mr', 'Admin', 'Pat', 'Pat', 'Mr Pat Admin', 'pat.admin@school.example.org', 'admin',
         'AkM7QpMfiz+wWIpjx/J/xvhU6WNzxONFLPGHf9OqHm7qUMS8WoNtvZX3DDc2jfcAHbfGIDSKsRm/5YhoeAIrRvdEyeG6Iaoxx3X5LqDckYg=', NULL);
+
+INSERT IGNORE INTO renvivik_dbo.FileSemesters (FileYear, FileSemester, Description, StartDate, EndDate, SystemCurrentFlag, CommPortalCurrentFlag)
+VALUES (2026, 1, '2026 Semester 1', '2026-01-27', '2026-06-26', 0, 0), (2026, 2, '2026 Semester 2', '2026-07-13', '2026-12-11', 1, 1);
 
 INSERT IGNORE INTO renvivik_dbo.Students (ID, FileYear, FileSemester, YearLevel, Campus, StudentStatus)
 VALUES (2001, 2026, 1, '7', 'S', 'C'), (2002, 2026, 1, '10', 'S', 'C');
@@ -30,10 +34,13 @@ VALUES ('admin', 'SYS|CommunityPortalMaint', 1, 1, 1, 1), ('admin', 'DEB|DebtorM
 
 INSERT IGNORE INTO renvivik_dbo.CommunitySecurityTokens (SecurityTokenGuid, ID, ExpiryDate)
 VALUES ('6f1c2a52-8a0e-4d2b-9a55-1f3c7b0e2d01', 1001, '2099-12-31 00:00:00');
+INSERT IGNORE INTO renvivik_dbo.PortalHandOverCredentials (HandOverGUID, CommunityID, StudentID, RedirectURL, ExpiryDate)
+VALUES ('0b8d3f7e-5c21-4e9a-8f60-2a4d9c1e7b35', 1001, 2001, NULL, '2099-12-31 00:00:00');
 
 -- The school (for ?tc= on a multi-tenant portal): this database.
-INSERT IGNORE INTO renvivik_dbo.xreplSchoolLogins (SchoolCode, SchoolName, DatabaseServer, DatabaseName, SchemaName, Template)
-VALUES ('RVK01', 'Renvivik College', '127.0.0.1,14330', 'Renvivik', 'dbo', NULL);
+INSERT IGNORE INTO renvivik_dbo.xreplSchoolLogins (SchoolCode, SchoolName, ServerName, DatabaseName, ReportServerName, UserName, Password, TemplateSchoolCode)
+VALUES ('RVK01', 'Renvivik College', '127.0.0.1,14330', 'Renvivik', '127.0.0.1,14330', 'RenvivikPortalUser',
+        'Y7jTssauPQTvd3QEObGBZaTYWEAuSxgbugvXNUb8Yv0TJMKYlfzDjJb2s018mxFS07BcRW3nJAqv9bcTg9mUp3vuztZOwVvm/zN/Dluvly0=', NULL);
 
 -- The portal's pages.
 INSERT IGNORE INTO renvivik_dbo.RefWebItemAttributeType (AttributeType, AttributeValueType, Description)
@@ -79,4 +86,9 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
         'Forgotten-password mail: body'),
     ('CommunityPortal', 'CustomHTML', 'Login', 'Top', '', 'String', '<h2>Welcome to the [SchoolName] Community Portal</h2>', 'Login page: top'),
     ('CommunityPortal', 'CustomHTML', 'Login', 'Bottom', '', 'String', '<p>Contact the school office if you cannot sign in.</p>', 'Login page: bottom'),
-    ('CommunityPortal', 'MaintenanceMode', 'MaintenanceModeOverride', '', '', 'Bool', 'False', 'True keeps everyone but admins out');
+    ('CommunityPortal', 'MaintenanceMode', 'MaintenanceModeOverride', '', '', 'Bool', 'False', 'True keeps everyone but admins out'),
+    ('CommunityPortal', 'EncryptURLQueryString', 'EnabledFlag', '', '', 'Bool', 'False', 'Encrypt the query strings of the portal''s links'),
+    ('CommunityPortal', 'Students', 'EnableMedia', '', '', 'Bool', 'False', 'Students see media'),
+    ('CommunityPortal', 'Styles', 'ReportsNewWindow', '', '', 'Bool', 'False', 'Reports open in a new window'),
+    ('CommunityPortal', 'Styles', 'ShowHeader', '', '', 'Bool', 'True', 'Show the page header'),
+    ('CommunityPortal', 'Styles', 'ShowMenu', '', '', 'Bool', 'True', 'Show the menu');

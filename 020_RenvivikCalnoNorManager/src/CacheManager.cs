@@ -46,7 +46,7 @@ namespace Renvivik.CalnoNor.Manager
                 //Set the time that the object will live in the cache
                 HttpContext.Current.Cache.Insert(key, value, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 10, 0), System.Web.Caching.CacheItemPriority.BelowNormal, null);
             }
-            else if (scope == CacheScope.Application)
+            else if (scope == CacheScope.Application || scope == CacheScope.All)
             {
                 //Set the time that the object will live in the cache
                 HttpContext.Current.Cache.Insert(key, value, null, DateTime.Now.AddMinutes(30), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);

@@ -17,5 +17,16 @@ namespace Renvivik.CalnoNor.Manager
 		Session,
 		[System.ComponentModel.Description("ApplicationScope")]
 		Application,
+		/// <summary>
+		/// For the current request only: nothing is kept in the shared cache under it.
+		/// </summary>
+		[System.ComponentModel.Description("RequestScope")]
+		Request,
+		/// <summary>
+		/// Every scope: clearing it empties the cache; an item inserted with it lives as long as an
+		/// application item.
+		/// </summary>
+		[System.ComponentModel.Description("")]
+		All,
 	}
 }

@@ -244,8 +244,8 @@ namespace Renvivik.CalnoNor.Manager
 
         /// <summary>
         /// Signs in the member a Renvivik hand-over record (the "SynHO" key) names and returns the
-        /// page to go to: the home page, showing the record's student when it names one. An
-        /// unknown key gives "".
+        /// page to go to: the record's redirect URL, else the home page; the record's student is
+        /// selected when it names one. An unknown or expired key gives "".
         /// </summary>
         public static string ProcessRenvivikHandoverRequest(string handoverKey)
         {
@@ -277,6 +277,11 @@ namespace Renvivik.CalnoNor.Manager
                 SynComPortSessionManager.Model.SelectedCommunityID = row["StudentID"].IToInt(0);
             }
 
+            if (handover.Columns.Contains("RedirectURL") && !row["RedirectURL"].IToString("").IIsNullOrEmpty(true))
+            {
+                return row["RedirectURL"].IToString("");
+            }
+
             return PageManager.GetHomePage(false);
         }
 
@@ -305,10 +310,16 @@ namespace Renvivik.CalnoNor.Manager
 
         /// <summary>
         /// The member's stored password, still encrypted (compare with RenvivikEncryptUtils.Encrypt
-        /// of what was typed).
+        /// of what was typed). No member (id 0 from an unknown login name) has no password, so null
+        /// matches nothing typed, not even an empty password.
         /// </summary>
         public static string GetPasswordForThisID(int userID)
         {
+            if (userID <= 0)
+            {
+                return null;
+            }
+
             return SynComPortDataAccessManager.GetPasswordForThisID(userID);
         }
 
@@ -351,18 +362,11 @@ namespace Renvivik.CalnoNor.Manager
 
         /// <summary>
         /// True when the session was signed in by an admin (a member with a Renvivik user
-        /// account), also while that admin acts as another member.
+        /// account, noted by RegisterUserLogin), also while that admin acts as another member.
         /// </summary>
         public static bool GetUserAdminFlag()
         {
-            PortalSessionModel model = SynComPortSessionManager.Model;
-            if (model.PersistantAdminID > 0)
-            {
-                return true;
-            }
-
-            int userID = model.CurrentLoggedInUserID;
-            return userID > 0 && SynComPortDataAccessManager.GetConfigUsers(userID).IGotRows();
+            return SynComPortSessionManager.Model.PersistantAdminID > 0;
         }
 
         /// <summary>

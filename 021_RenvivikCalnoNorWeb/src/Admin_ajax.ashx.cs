@@ -40,8 +40,8 @@ namespace Renvivik.CalnoNor.Web
                 {
                     case TAction.reloadConfig:
                         CacheManager.Clear();
-                        CacheManager.ClearCacheScope(CacheScope.Global);
-                        CacheManager.ClearCacheScope(CacheScope.LoggedInUser);
+                        CacheManager.ClearCacheScope(CacheScope.Application);
+                        CacheManager.ClearCacheScope(CacheScope.Session);
                         PaymentManager.ResetPaymentSessionVariables();
 
                         //update user session
@@ -89,8 +89,8 @@ namespace Renvivik.CalnoNor.Web
                         //Update DB field
                         SideMenuManager.UpdateSideMenuCSV(Regex.Replace(PageName, @"\s", ""), CSValue);
 
-                        CacheManager.ClearCacheScope(CacheScope.Global);
-                        CacheManager.ClearCacheScope(CacheScope.LoggedInUser);
+                        CacheManager.ClearCacheScope(CacheScope.Application);
+                        CacheManager.ClearCacheScope(CacheScope.Session);
                         break;
 
                     case TAction.SideMenuGetCommunityType:
@@ -108,8 +108,8 @@ namespace Renvivik.CalnoNor.Web
                         string yearLevel = ObjectX.IToString(Request["CSValue"]);
                         bool IsShow = ObjectX.IToBool(Request["enabled"], false);
                         SideMenuManager.UpdateYearLevelVisibility(webPageUrl, yearLevel, IsShow);
-                        CacheManager.ClearCacheScope(CacheScope.Global);
-                        CacheManager.ClearCacheScope(CacheScope.LoggedInUser);
+                        CacheManager.ClearCacheScope(CacheScope.Application);
+                        CacheManager.ClearCacheScope(CacheScope.Session);
                         break;
 
                     case TAction.YearLevelVisibility:

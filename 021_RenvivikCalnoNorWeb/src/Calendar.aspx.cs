@@ -76,7 +76,7 @@ namespace Renvivik.CalnoNor.Web
         private void InitializeComponent()
         {
             if (!IsPostBack && !ConfigManager.GetCalendarEnabledFlag())
-                throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.CalendarNotEnabled));
+                throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.CalendarDisabled));
 
             this.Load += new System.EventHandler(Page_Load);
         }

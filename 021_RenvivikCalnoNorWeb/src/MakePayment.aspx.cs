@@ -139,7 +139,7 @@ namespace Renvivik.CalnoNor.Web
 
                 if (!isPortalAdmin)
                 {
-                    throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.PageAuthenticationError, ""));
+                    throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage, ""));
                 }
                 this.PreviousPageURL = PageManager.GetOriginOrHomePage();
                 

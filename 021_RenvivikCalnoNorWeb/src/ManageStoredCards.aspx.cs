@@ -48,7 +48,7 @@ namespace Renvivik.CalnoNor.Web
                 // postbacks.
                 if(!(SecurityManager.IsAdminImpersonateAllowManageStoredCardPage()))
                 {
-                    throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AccessAdministrationRightsRequired));
+                    throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage));
                 }
                 // Any non-empty "reset" value clears the payment session before the page builds.
                 if(!PageManager.GetQueryStringValue("reset").IIsNullOrEmpty())

@@ -195,7 +195,7 @@ namespace Renvivik.CalnoNor.Web
                             }
 
                             //insert the newly gotten data into the cache
-                            CacheManager.Insert(cacheKey, MyDetailsManager.GetConfirmationDetails(SynComPortSessionManager.Model.CurrentLoggedInUserID),CacheScope.LoggedInUser);
+                            CacheManager.Insert(cacheKey, MyDetailsManager.GetConfirmationDetails(SynComPortSessionManager.Model.CurrentLoggedInUserID),CacheScope.Session);
                         }
                         catch (Exception ex)
                         {

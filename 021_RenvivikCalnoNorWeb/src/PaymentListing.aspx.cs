@@ -35,7 +35,7 @@ namespace Renvivik.CalnoNor.Web
                 {
                     if (!SecurityManager.IsAdminImpersonateAllowPaymentPlansPage())
                     {
-                        throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ImpersonateUsergetPortalConfigSettingsByPortalId, ""));
+                        throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage, ""));
                     }
 
                     if (!PaymentManager.IsCreditCardEnabledFlag())

@@ -36,7 +36,7 @@ namespace Renvivik.CalnoNor.Web
         private bool _chargingBegun = false;
         private bool _NoInstallmentsFlag = false;
         private bool _SelectPaymentPlanOnlyFlag = false;
-        private PortalPaymentPlanManager.NoDiscountReason _reasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.NoReason;
+        private PortalPaymentPlanManager.NoDiscountReason _reasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.DiscountAvailable;
         private string noDiscountReason = string.Empty;
         private decimal _discountBasis = 0.0M;
         private bool _activePlansFlag = false;
@@ -151,7 +151,7 @@ namespace Renvivik.CalnoNor.Web
                     if (SynComPortSessionManager.Model.IsCurrentUserAnAdmin &&
                         !SecurityManager.IsAdminImpersonateAllowPaymentPlansPage())
                     {
-                        throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ImpersonationNotAllowedFor, ""));
+                        throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage, ""));
                     }
                     else
                     {
@@ -216,11 +216,11 @@ namespace Renvivik.CalnoNor.Web
 
             if (this.DebtorDiscountFlag)
             {
-                this.ReasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.NoReason;
+                this.ReasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.DiscountAvailable;
             }
             if(noDiscountReason.ToLower() == "feecode")
             {
-                this.ReasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.FeeCode;
+                this.ReasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.FeeCodeFlag;
             }
             if (PortalPaymentPlanManager.GetDebtorPaymentPlanOnlyFlag(DebtorID, DebtorStudentID))
             {
@@ -228,7 +228,7 @@ namespace Renvivik.CalnoNor.Web
             }
             if (PortalPaymentPlanManager.GetNoDiscountForDebtorOwingFlag && this.TotalOwingPriorYears > 0.0M)
             {
-                this.ReasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.DebtorOwings;
+                this.ReasonForNoDiscount = PortalPaymentPlanManager.NoDiscountReason.OutStandingBalance;
             }
 
             this.dtReviewMessages = new DataTable();
@@ -1160,7 +1160,7 @@ namespace Renvivik.CalnoNor.Web
 
 
             if (!DebtorSelectionsModel.SelfAdministerFlag 
-                || this._reasonForNoDiscount == PortalPaymentPlanManager.NoDiscountReason.FeeCode
+                || this._reasonForNoDiscount == PortalPaymentPlanManager.NoDiscountReason.FeeCodeFlag
                 )
             {
                 div.Attributes.Add("class", "discountOption Selected");
@@ -1188,7 +1188,7 @@ namespace Renvivik.CalnoNor.Web
             HtmlInputCheckBox input =
                (HtmlInputCheckBox)ListViewSelfAdministerdMethod.FindControl("DiscountOptions2_CB");
             if (DebtorSelectionsModel.SelfAdministerFlag 
-                && this._reasonForNoDiscount != PortalPaymentPlanManager.NoDiscountReason.FeeCode
+                && this._reasonForNoDiscount != PortalPaymentPlanManager.NoDiscountReason.FeeCodeFlag
                 )
             {
                 div.Attributes.Add("class", "discountOption Selected");

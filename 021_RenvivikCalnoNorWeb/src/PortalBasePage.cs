@@ -148,7 +148,7 @@ namespace Renvivik.CalnoNor.Web
                     if (CommunityManager.IsFamilyMember(Convert.ToInt32(sCIDFromID)) == false)
                     {
                         SynComPortSessionManager.Model.SelectedCommunityID = LoginManager.GetUserID();
-                        ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.Unauthorized, sCIDFromID));
+                        ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.InvalidID, sCIDFromID));
                     }
                     else
                     {
@@ -161,7 +161,7 @@ namespace Renvivik.CalnoNor.Web
                 {
                     if (CommunityManager.IsFamilyMember(PageManager.GetQueryStringValue("sn").IToInt(-1)) == false)
                     {
-                        ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.Unauthorized, PageManager.GetQueryStringValue("sn").ToString()));
+                        ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.InvalidID, PageManager.GetQueryStringValue("sn").ToString()));
                     }
                     else
                     {

@@ -170,12 +170,12 @@ namespace Renvivik.CalnoNor.Web
 				// Runs before the tenant and template path is built, so a name with rooted or ".."
 				// segments is rejected first.
 				if (!IsReportNameInsideReportsFolder(reportFileName))
-					throw new ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ReportFileNotFound , reportFileName ));
+					throw new ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.CouldNotLoadFile , reportFileName ));
 
 				documentPath = ReportManager.GetReportFilePath(reportFileName, ConfigManager.GetReportsPath(), SynComPortSessionManager.Model.TenantCode, SynComPortSessionManager.Model.Template);
 
 				if (!File.Exists(documentPath ))
-                    throw new ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.ReportFileNotFound , documentPath ));
+                    throw new ApplicationException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.CouldNotLoadFile , documentPath ));
 
                 crdoc.Load(documentPath );
 

@@ -27,7 +27,7 @@ namespace Renvivik.CalnoNor.Web
             }
             else
             {
-                ExceptionManager.OnAuthenticationFailException(null, RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AUTHENTICATION_FAIL));
+                ExceptionManager.OnAuthenticationFailException(null, RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AuthenticationFailureMissingSignOn));
             }
         }
     }

@@ -212,7 +212,7 @@ namespace Renvivik.CalnoNor.Web
 
                 if (PageManager.IsPageFinancial() && PaymentManager.IsPaymentOptionsSetInTestMode())
                 {
-                    PageManager.DisplayMessageBanner(PageManager.BannerDisplayMode.Information, false, "<strong style='color:yellow;'>Please Note: </strong> Online Payments is in Test Mode.", false);
+                    PageManager.DisplayMessageBanner(PageManager.BannerDisplayMode.information, false, "<strong style='color:yellow;'>Please Note: </strong> Online Payments is in Test Mode.", false);
                 }
 
                 if (!PageManager.IsPageEnabled)
@@ -393,7 +393,7 @@ namespace Renvivik.CalnoNor.Web
                 }
                 PageManager.DisplayMessageBanner
                 (
-                    PageManager.BannerDisplayMode.Warning,
+                    PageManager.BannerDisplayMode.warning,
                     true,
                     SystemManager.getActiveMaintenenceMessage(false).IToString(),
                     floatingMessageFlag

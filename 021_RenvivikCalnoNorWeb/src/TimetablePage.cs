@@ -75,7 +75,7 @@ namespace Renvivik.CalnoNor.Web
 			// timetable data is loaded.
 			if (SynComPortSessionManager.Model.CurrentStudentID == 0)
 				ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(
-					RenvivikStringUtils.PortalErrorMessage.NoStudentIDInSession,
+					RenvivikStringUtils.PortalErrorMessage.NoStudentsForID,
 					LoginManager.GetUserID().ToString()));
 			
 			LoadData();

@@ -194,7 +194,7 @@ namespace Renvivik.CalnoNor.Web
 			}
 
 			decimal transactionAmount = 0;
-			if (provider == PaymentManager.Provider.BPay && paymentAmount > 0)
+			if (provider == PaymentManager.Provider.Dialect && paymentAmount > 0)
 			{
 				string debtorReferenceNumber = DebtorManager.GetBPayReference(debtorId, debtorStudentId);
 				if (paymentAmount > 0)
@@ -778,7 +778,7 @@ namespace Renvivik.CalnoNor.Web
                         newTotalowing = decimal.Add(newTotalowing,amountVolContributionValue);
 			}
 
-			if (provider == PaymentManager.Provider.BPay) //On Dialect
+			if (provider == PaymentManager.Provider.Dialect) //On Dialect
 			{
 				if (showTotalOwingOverdueMessage && amountVolContributionValue > 0 & ShowPlaceholderVoluntaryContribution)
 				{

@@ -144,7 +144,7 @@ namespace Renvivik.CalnoNor.Web
             if (!IsViewableFlag)
             {
                 string impersonateName = CommunityManager.GetCommunityNameByID(SynComPortSessionManager.Model.PersistantAdminID);
-                ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.Impersonation_Page_Denied, impersonateName));
+                ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage, impersonateName));
                 return;
             }
             try
@@ -282,7 +282,7 @@ namespace Renvivik.CalnoNor.Web
                 else
                 {
                     PaymentManager.Provider provider = PaymentManager.GetPaymentProviderName(PortalGlobal.TransactionType.Debtor);
-                    if (provider == PaymentManager.Provider.SubscriberNotSet)
+                    if (provider == PaymentManager.Provider.None)
                         this.buttonMakePayment.Visible = false;
                     else if (provider == PaymentManager.Provider.EPathway)
                     {

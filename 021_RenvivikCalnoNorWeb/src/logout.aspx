@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="logout.aspx.cs" Inherits="Renvivik.CalnoNor.Web.logout" %>
-<%@ Register Src="~/UCtrlError.ascx" TagName="UCtrlError" TagPrefix="syn" %>
+<%@ Register Src="~/UCtrlError.ascx" TagName="UCtrlError" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -18,7 +18,7 @@
         <div id="BodyDiv" runat="server" class="BodyDiv">
             <div id="DivNonLayoutContent" runat="server" class="DivNonLayoutContent"></div>
             <div id="portalErrorMessage" runat="server" class="portalErrorMessage"></div>
-            <syn:UCtrlError ID="UCtrlError" runat="server" />
+            <uc:UCtrlError ID="UCtrlError" runat="server" />
             <div id="divLogoutMessage" runat="server" class="LogoutMessage">
                 <table id="TablePageTable" runat="server" class="PageTable">
                     <tr>

@@ -33,7 +33,7 @@ namespace Renvivik.CalnoNor.Web
                     // default to the logged in user
                     // if the selected community is not valid
                     SynComPortSessionManager.Model.SelectedCommunityID = LoginManager.GetUserID();
-                    ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.InvalidCommunityId  , ObjectX.IToString(communityID)));
+                    ExceptionManager.HandleException(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.InvalidID  , ObjectX.IToString(communityID)));
                 }
                 else
                 {

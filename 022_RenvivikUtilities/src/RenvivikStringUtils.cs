@@ -312,7 +312,7 @@ namespace Renvivik.Utilities
         /// <param name="targetNumber">The number to fill with zeroes</param>
         /// <param name="numberLength">The number length required</param>
         /// <returns>The specified number filled with zeros if required, otherwise the original number</returns>
-        public static string ZeroFill(int targetNumber, int numberLength)
+        public static string ZeroFill(this int targetNumber, int numberLength)
         {
             string result = targetNumber.ToString();
 
@@ -349,7 +349,7 @@ namespace Renvivik.Utilities
         /// <param name="minDigits">Minimum number of digits. Optional parameter ; default is no minimum</param>
         /// <param name="maxDigits">Maximum number of digits. Optional parameter ; default max is unlimited</param>
         /// <returns>True or false depending on validation results</returns>
-        public static bool IsDigitsOnlyFlag(string val, int minDigits = 0, int maxDigits = 0)
+        public static bool IsDigitsOnlyFlag(this string val, int minDigits = 0, int maxDigits = 0)
         {
             // maxDigits is only used when minDigits > 0. For example min 2, max 4 builds
             // ^[0-9]{2,4}$, and with no minimum the pattern is ^[0-9]+$, so an empty string fails.
@@ -377,7 +377,7 @@ namespace Renvivik.Utilities
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static string ReplacQuerystringCustomVals(string s)
+        public static string ReplacQuerystringCustomVals(this string s)
         {
             if (string.IsNullOrEmpty(s))
             {
@@ -407,7 +407,7 @@ namespace Renvivik.Utilities
         /// </summary>
         /// <param name="script">The script.</param>
         /// <returns></returns>
-        public static string CreateDocumentOnReadyScript(string script)
+        public static string CreateDocumentOnReadyScript(this string script)
         {
             string s = script;
             // Doubled braces are escapes for string.Format and come out as literal { and }.

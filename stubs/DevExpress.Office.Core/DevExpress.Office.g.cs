@@ -432,7 +432,7 @@ namespace DevExpress.Office {
 		public virtual void Clear() { }
 		public virtual void ClearCore() { }
 		public virtual dynamic DeserializeItem(dynamic p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.SparklineGroup DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
+		public virtual T DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
 		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
 		public virtual int IndexOf(object p0) { return default; }
 		public virtual void Insert(int p0, object p1) { }
@@ -467,7 +467,7 @@ namespace DevExpress.Office {
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void AddItem(object p0) { }
 		public virtual int AppendItem(object p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.ErrorBarsInfo CreateDefaultItem(DevExpress.Office.IDocumentModelUnitConverter p0) { return default; }
+		protected virtual T CreateDefaultItem(DevExpress.Office.IDocumentModelUnitConverter p0) { return default; }
 		public virtual int GetItemIndex(object p0) { return default; }
 		protected virtual void InitItems(DevExpress.Office.IDocumentModelUnitConverter p0) { }
 		public virtual int Count { get; set; }

@@ -42,6 +42,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public virtual void Disable() { }
 		public virtual bool Enabled { get; set; }
 		public virtual dynamic ModelAutoFilter { get; set; }
+		public virtual DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet NativeWorksheet { get; set; }
 	}
 	public partial class NativeAutoFilterColumn : DevExpress.Spreadsheet.AutoFilterColumn {
 		public NativeAutoFilterColumn() { }

@@ -7,7 +7,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Forms.ConditionalFormattingHighlightCellsRuleViewModel p0) { return default; }
 		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Commands.ConditionalFormattingTopBottomRuleViewModel p0) { return default; }
 		protected virtual DevExpress.SyvoRia.Model.FormulaConditionalFormatting CreateConditionalFormatting(DevExpress.SyvoRia.Forms.ConditionalFormattingAverageRuleViewModel p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Forms.ConditionalFormattingAverageRuleViewModel CreateViewModelCore() { return default; }
+		protected virtual T CreateViewModelCore() { return default; }
 		public virtual string GetLocalized(object p0) { return default; }
 		protected virtual void ShowForm(DevExpress.SyvoRia.Forms.ConditionalFormattingHighlightCellsRuleViewModel p0) { }
 		protected virtual void ShowForm(DevExpress.SyvoRia.Commands.ConditionalFormattingTopBottomRuleViewModel p0) { }

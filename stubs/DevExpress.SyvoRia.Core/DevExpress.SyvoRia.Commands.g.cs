@@ -80,35 +80,6 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class DocumentModel {
 		public DocumentModel() { }
-		public static void BeginUpdate() { }
-		public static void BeginUpdateFromUI() { }
-		public static void ChangeInnerModified(bool p0) { }
-		public virtual bool CheckRangeAccess(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
-		public static void EndUpdate() { }
-		public static void EndUpdateFromUI() { }
-		public virtual DevExpress.SyvoRia.Model.InternalSheetBase GetActiveSheetCore() { return default; }
-		public static dynamic GetDefaultRunFontInfo() { return default; }
-		public static dynamic GetService<TArg>() { return default; }
-		public static void InnerApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
-		public static void RaiseCellValueChangedProgrammatically(DevExpress.SyvoRia.Model.CellContentSnapshot p0) { }
-		public static void SetActiveSheetIndex(int p0, bool p1) { }
-		public static DevExpress.SyvoRia.Model.Chartsheet ActiveChartsheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Worksheet ActiveSheet { get; set; }
-		public static int ActiveSheetIndex { get; set; }
-		public virtual dynamic BehaviorOptions { get; set; }
-		public static dynamic Cache { get; set; }
-		public static dynamic Chartsheets { get; set; }
-		public static System.Globalization.CultureInfo Culture { get; set; }
-		public static dynamic DataComponentInfos { get; set; }
-		public static DevExpress.SyvoRia.Model.WorkbookDataContext DataContext { get; set; }
-		public static dynamic History { get; set; }
-		public static dynamic MailMergeDataSource { get; set; }
-		public static dynamic Properties { get; set; }
-		public static bool ReferenceEditMode { get; set; }
-		public static dynamic SheetOrderCollection { get; set; }
-		public static dynamic Sheets { get; set; }
-		public static dynamic ToDocumentLayoutUnitConverter { get; set; }
-		public static DevExpress.Office.DocumentModelUnitConverter UnitConverter { get; set; }
 	}
 	public partial class EditingFillCommandBase {
 		public EditingFillCommandBase() { }
@@ -352,6 +323,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public PageSetupMarginsCommandBase() { }
 		public PageSetupMarginsCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		protected virtual DevExpress.SyvoRia.Commands.MarginsInfo CreatePredefinedValue() { return default; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
@@ -367,6 +339,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public PasteContentBase(DevExpress.SyvoRia.ISpreadsheetControl p0, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p1) { }
 		protected internal virtual DevExpress.SyvoRia.Model.PasteContentWorksheetCommand CreateInnerCommandCore(DevExpress.SyvoRia.Commands.IPasteSelectionParameters p0) { return default; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.SyvoRia.Commands.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
@@ -469,7 +442,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public SpreadsheetChangeSelectedCellsFormattingCommand() { }
 		public SpreadsheetChangeSelectedCellsFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		protected virtual DevExpress.SyvoRia.Model.IFormatModifier<bool> CreateFormatPropertyModifier() { return default; }
-		protected internal virtual bool GetActiveCellValue(DevExpress.SyvoRia.Model.ICell p0) { return default; }
+		protected internal virtual T GetActiveCellValue(DevExpress.SyvoRia.Model.ICell p0) { return default; }
 		protected internal virtual bool GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<bool> p0) { return default; }
 		protected internal virtual string GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<string> p0) { return default; }
 		protected internal virtual void UpdateUIState(DevExpress.Utils.Commands.ICommandUIState p0, bool p1) { }
@@ -479,6 +452,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual dynamic Control { get; set; }
 		public virtual string Description { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
@@ -507,6 +481,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.SyvoRia.Commands.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
@@ -909,6 +884,7 @@ namespace DevExpress.SyvoRia.Commands {
 		protected internal virtual void ModifyDrawing(int p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
 		protected virtual DevExpress.SyvoRia.DocumentCapability Capability { get; set; }
+		public virtual DevExpress.SyvoRia.Commands.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic LargeScale { get; set; }
@@ -973,6 +949,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.SyvoRia.Commands.DocumentModel DocumentModel { get; set; }
 		protected virtual bool ExpandsSelection { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual dynamic InnerControl { get; set; }

@@ -121,6 +121,7 @@ namespace DevExpress.SyvoRia.Export {
 		protected virtual void WritePrintSize() { }
 		public virtual void WritePrintSizeCore(object p0) { }
 		protected virtual void WriteViewScale() { }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic XlsChartPrintSize { get; set; }
 	}
 	public partial class XlsCommandChartSpaceProperties {
@@ -180,10 +181,14 @@ namespace DevExpress.SyvoRia.Export {
 		public XlsCondFmtGroupExporterBase() { }
 		public XlsCondFmtGroupExporterBase(DevExpress.SyvoRia.Export.XlsCondFmtExporter p0) { }
 		protected virtual DevExpress.SyvoRia.Import.Xls.XlsCommandConditionalFormat CreateRootCommand() { return default; }
+		protected virtual int GetRecordCount(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> p0) { return default; }
 		public virtual void WriteCF(object p0) { }
 		public virtual void WriteCF12(object p0) { }
 		public virtual void WriteCFEx(int p0, object p1, bool p2, int p3) { }
+		protected virtual void WriteExtensionsCore(int p0, System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> p1) { }
 		public virtual void WriteFormattingGroupCore(object p0) { }
+		protected virtual void WriteFormattingGroupCore(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> p0) { }
+		protected virtual void WriteFormattingRule(DevExpress.SyvoRia.Model.ConditionalFormatting p0) { }
 		public virtual dynamic XlsCFExportHelper { get; set; }
 	}
 	public partial class XlsSubstreamExporter {

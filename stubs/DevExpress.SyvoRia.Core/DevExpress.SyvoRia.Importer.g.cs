@@ -23,19 +23,6 @@ namespace DevExpress.SyvoRia.Importer {
 	public partial class DecodeXmlChars {
 		public DecodeXmlChars() { }
 	}
-	public partial class DocumentModel {
-		public DocumentModel() { }
-		public static dynamic Cache { get; set; }
-		public static dynamic CommentAuthors { get; set; }
-		public static dynamic CustomData { get; set; }
-		public static dynamic DataContext { get; set; }
-		public static dynamic DataModel { get; set; }
-		public static dynamic ExternalLinks { get; set; }
-		public static string MetadataContent { get; set; }
-		public static dynamic SlicerCaches { get; set; }
-		public static dynamic StyleSheet { get; set; }
-		public static dynamic UnitConverter { get; set; }
-	}
 	public partial class DocumentRootFolder {
 		public DocumentRootFolder() { }
 	}

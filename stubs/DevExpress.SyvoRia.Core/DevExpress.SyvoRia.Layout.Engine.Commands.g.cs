@@ -15,6 +15,7 @@ namespace DevExpress.SyvoRia.Layout.Engine.Commands {
 		protected virtual bool ShouldCommitCellValue(string p0, DevExpress.SyvoRia.Model.ICell p1) { return default; }
 		public virtual bool ShouldCommitCellValue(string p0, object p1) { return default; }
 		public virtual bool AttemptToChangeLockedCells { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition CellPosition { get; set; }
 		public virtual dynamic CircularReferenceFound { get; set; }
 		public virtual dynamic ColumnBestFitMode { get; set; }
 		public virtual dynamic CommitMode { get; set; }

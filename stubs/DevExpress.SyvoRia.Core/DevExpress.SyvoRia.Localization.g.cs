@@ -39,6 +39,7 @@ namespace DevExpress.SyvoRia.Localization {
 		protected internal virtual void CommitChanges(System.Drawing.Point p0) { }
 		public virtual dynamic Box { get; set; }
 		public virtual dynamic CurrentPoint { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic SpreadsheetCursors { get; set; }
 		public virtual dynamic StartPoint { get; set; }
 	}
@@ -129,6 +130,7 @@ namespace DevExpress.SyvoRia.Localization {
 		public FormatNumberIncreaseDecreaseDecimalCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		protected internal virtual string ProcessFormat(string p0) { return default; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
@@ -137,6 +139,9 @@ namespace DevExpress.SyvoRia.Localization {
 		public FormControllerParameters() { }
 		public FormControllerParameters(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		public virtual dynamic Control { get; set; }
+	}
+	public partial class FormulaParser {
+		public FormulaParser() { }
 	}
 	public partial class Function {
 		public Function() { }
@@ -263,6 +268,7 @@ namespace DevExpress.SyvoRia.Localization {
 		public virtual DevExpress.SyvoRia.Model.Table TryGetSelectedTable() { return default; }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
@@ -286,6 +292,7 @@ namespace DevExpress.SyvoRia.Localization {
 		protected internal virtual void PerformModifyModel() { }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
 		public virtual string MenuCaption { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }

@@ -695,6 +695,7 @@ namespace DevExpress.SyvoRia.Model.History {
 		public virtual void WriteObjects(DevExpress.Office.History.IHistoryWriter p0, bool p1) { }
 		public virtual dynamic RectangleUtils { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class SurfaceOptionsThicknessPropertyChangedHistoryItem {
 		public SurfaceOptionsThicknessPropertyChangedHistoryItem() { }

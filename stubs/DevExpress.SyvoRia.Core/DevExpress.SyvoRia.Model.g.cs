@@ -218,7 +218,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Top10FilterValue { get; set; }
 		public virtual int TopOrBottomDoubleValue { get; set; }
 	}
-	public partial class AverageFormulaConditionalFormatting {
+	public partial class AverageFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public AverageFormulaConditionalFormatting() { }
 		public AverageFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition p2, int p3) { }
 		public virtual dynamic Condition { get; set; }
@@ -569,10 +569,12 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual DevExpress.Export.Xl.XlBorderLineStyle GetActualBorderTopLineStyle() { return default; }
 		public virtual dynamic ConditionalFormatAccumulator { get; set; }
 		public virtual dynamic DifferentialFormatPropertyDescriptor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual bool HasContent { get; set; }
 		public virtual bool HasFormula { get; set; }
 		public virtual dynamic Position { get; set; }
 		public virtual int StyleIndex { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class CellAlignmentInfo {
 		public CellAlignmentInfo() { }
@@ -1426,6 +1428,7 @@ namespace DevExpress.SyvoRia.Model {
 		public ClearRangeFormatCommand(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
 		protected internal virtual void ExecuteCore() { }
 		public virtual dynamic Range { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public enum ClipboardFormat {
 	}
@@ -1445,7 +1448,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static int ConvertColorIndex(int p0, DevExpress.SyvoRia.Model.DocumentModel p1, DevExpress.SyvoRia.Model.DocumentModel p2) { return default; }
 		public static dynamic ConvertColorIndex(dynamic p0, dynamic p1, dynamic p2) { return default; }
 	}
-	public partial class ColorScaleConditionalFormatting {
+	public partial class ColorScaleConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public ColorScaleConditionalFormatting() { }
 		public ColorScaleConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
 		public ColorScaleConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ColorScalePointData[] p2) { }
@@ -1596,6 +1599,25 @@ namespace DevExpress.SyvoRia.Model {
 		public ComplexNumberFormat() { }
 		public virtual DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
+	}
+	public partial class ConditionalFormatting {
+		public ConditionalFormatting() { }
+		public virtual void InvalidateOrMarkDeleted() { }
+		public virtual void SetCellRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
+		public virtual void SetCellRangeNoHistoryAndRebindComparer(object p0) { }
+		public virtual void SetPriorityCore(int p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoCreator p0) { }
+		public virtual bool Visit(DevExpress.SyvoRia.Model.ConditionalFormatUpdaterBase p0) { return default; }
+		public virtual bool Visit(DevExpress.SyvoRia.Model.ConditionalFormattingCalculationVisitor p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
+		public virtual int ConditionalFormattingIndex { get; set; }
+		public virtual int DifferentialFormatIndex { get; set; }
+		public virtual bool IsPivot { get; set; }
+		public virtual bool IsValid { get; set; }
+		public virtual int Priority { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
+		public virtual bool StopIfTrue { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingRuleType Type { get; set; }
 	}
 	public partial class ConditionalFormattingAverageCondition {
 		public ConditionalFormattingAverageCondition() { }
@@ -1824,10 +1846,11 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual DevExpress.SyvoRia.Model.IModelErrorInfo CheckTargetRangeIntersectMultipleTables(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		protected virtual bool ShouldAskToUnmergeCells(System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> p0, DevExpress.SyvoRia.Model.CellRange p1, bool p2) { return default; }
 	}
-	public partial class DataBarConditionalFormatting {
+	public partial class DataBarConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public DataBarConditionalFormatting() { }
 		public DataBarConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p2, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p3, object p4) { }
 		public DataBarConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormatting(DevExpress.SyvoRia.Model.DataBarConditionalFormatting p0) { return default; }
 		public virtual dynamic Evaluate(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual void SetBoundIndex(object p0, int p1) { }
 		public virtual System.Drawing.Color AxisColor { get; set; }
@@ -1966,6 +1989,21 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class DataTableInfo {
 		public DataTableInfo() { }
+	}
+	public partial class DataValidation {
+		public DataValidation() { }
+		public DataValidation(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
+		public virtual void SetExpression1Core(DevExpress.SyvoRia.Model.ParsedExpression p0) { }
+		public virtual void SetExpression2Core(DevExpress.SyvoRia.Model.ParsedExpression p0) { }
+		public virtual void SetFormulas(string p0, object p1) { }
+		public virtual void SetIndexInitial(int p0) { }
+		public virtual bool ValidateValue(dynamic p0, dynamic p1) { return default; }
+		public virtual bool AllowBlank { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression1 { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression2 { get; set; }
+		public virtual dynamic Index { get; set; }
+		public virtual dynamic Sheet { get; set; }
 	}
 	public partial class DataValidationCollection {
 		public DataValidationCollection() { }
@@ -2188,38 +2226,44 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ElementIndex { get; set; }
 		public virtual dynamic Info { get; set; }
 	}
-	public enum DifferentialFormatSecondFlags {
-		ApplyFillPatternType,
-		ApplyFillForeColor,
-		ApplyFillBackColor,
-		Create,
-		ApplyBorderFormat,
-		ApplyFillFormat,
-		FillType,
-		IsDefault,
-		ApplyLeftLineStyle,
-		ApplyRightLineStyle,
-		ApplyVerticalLineStyle,
-		ApplyTopLineStyle,
-		ApplyBottomLineStyle,
-		ApplyHorizontalLineStyle,
-		HasVisibleFill,
-		ApplyOutline,
-		ApplyBottomColor,
-		ApplyTopColor,
-		ApplyLeftColor,
-		ApplyRightColor,
-		LeftBorderAccessor,
-		RightBorderAccessor,
-		TopBorderAccessor,
-		BottomBorderAccessor,
-		VerticalBorderAccessor,
-		HorizontalBorderAccessor,
-		ApplyDiagonalUp,
-		ApplyDiagonalDown,
-		DiagonalBorderAccessor,
-		ApplyHorizontalColor,
-		ApplyVerticalColor,
+	public partial class DifferentialFormatSecondFlags {
+		public DifferentialFormatSecondFlags() { }
+		public static explicit operator DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags(int p0) { return default; }
+		public static implicit operator bool(DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags(bool p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags(DevExpress.SyvoRia.Model.ModelFillType p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.ModelFillType(DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyBorderFormat { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyBottomColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyBottomLineStyle { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyDiagonalDown { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyDiagonalUp { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyFillBackColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyFillForeColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyFillFormat { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyFillPatternType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyHorizontalColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyHorizontalLineStyle { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyLeftColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyLeftLineStyle { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyOutline { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyRightColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyRightLineStyle { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyTopColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyTopLineStyle { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyVerticalColor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyVerticalLineStyle { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags BottomBorderAccessor { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags Create { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags DiagonalBorderAccessor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags FillType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags HasVisibleFill { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags HorizontalBorderAccessor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags IsDefault { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags LeftBorderAccessor { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags RightBorderAccessor { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags TopBorderAccessor { get; set; }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags VerticalBorderAccessor { get; set; }
 	}
 	public partial class DifferentialFormattingInfo {
 		public DifferentialFormattingInfo() { }
@@ -2243,7 +2287,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientFillInfoCache { get; set; }
 		public virtual DevExpress.Office.GradientStopInfoCache GradientStopInfoCache { get; set; }
 	}
-	public partial class DocumentModel : DevExpress.SyvoRia.Commands.DocumentModel, DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel {
+	public partial class DocumentModel : DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel {
 		public DocumentModel() { }
 		public virtual event System.EventHandler CalculationCompleted;
 		public virtual event System.EventHandler ContentVersionChanged;
@@ -2275,7 +2319,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void EnsureOperationIsNotCancelled() { }
 		public virtual DevExpress.SyvoRia.Model.InternalSheetBase GetActiveSheetCore() { return default; }
 		public virtual DevExpress.Office.Drawing.FontInfo GetDefaultFontInfo() { return default; }
-		public static dynamic GetDefaultRunFontInfo() { return default; }
+		public virtual dynamic GetDefaultRunFontInfo() { return default; }
 		public virtual DevExpress.SyvoRia.Model.IModelWorkbook GetExternalWorkbookByIndex(object p0) { return default; }
 		public static System.Collections.Generic.List<DevExpress.SyvoRia.Model.InternalSheetBase> GetSelectedSheets() { return default; }
 		public virtual dynamic GetService<TArg>() { return default; }
@@ -2321,11 +2365,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetActiveSheetIndex(int p0, bool p1) { }
 		public virtual void SetActiveSheetIndexWithoutEvents(int p0) { }
 		public virtual void ValidateFirstDisplayedTabIndex() { }
-		public static DevExpress.SyvoRia.Model.Chartsheet ActiveChartsheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Chartsheet ActiveChartsheet { get; set; }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual int ActiveSheetIndex { get; set; }
 		public static dynamic AffectedItemsRepository { get; set; }
-		public static dynamic BehaviorOptions { get; set; }
+		public virtual dynamic BehaviorOptions { get; set; }
 		public virtual dynamic Cache { get; set; }
 		public virtual dynamic CalculationChain { get; set; }
 		public virtual dynamic CellOptions { get; set; }
@@ -2589,7 +2633,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool MoveNext() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Column Current { get; set; }
 	}
-	public partial class ExpressionFormulaConditionalFormatting {
+	public partial class ExpressionFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public ExpressionFormulaConditionalFormatting() { }
 		public ExpressionFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingExpressionCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
@@ -2929,15 +2973,18 @@ namespace DevExpress.SyvoRia.Model {
 		public Formula(DevExpress.SyvoRia.Model.ICell p0) { }
 		public static implicit operator DevExpress.SyvoRia.Model.FormulaBase(DevExpress.SyvoRia.Model.Formula p0) { return default; }
 	}
-	public enum FormulaBase {
-		IsFormula,
-		CalculateAlwaysMask,
-		FormulaTypeMask,
-		InitializeFromBinary,
-		Expression,
-		GetFormulaFormat,
-		Type,
-		GetPrecedents,
+	public partial class FormulaBase : DevExpress.SyvoRia.Model.ParsedExpression {
+		public FormulaBase() { }
+		public static explicit operator DevExpress.SyvoRia.Model.FormulaBase(int p0) { return default; }
+		public static implicit operator DevExpress.SyvoRia.Model.FormulaType(DevExpress.SyvoRia.Model.FormulaBase p0) { return default; }
+		public static DevExpress.SyvoRia.Model.FormulaBase CalculateAlwaysMask { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FormulaBase Expression { get; set; }
+		public static DevExpress.SyvoRia.Model.FormulaBase FormulaTypeMask { get; set; }
+		public static DevExpress.SyvoRia.Model.FormulaBase GetFormulaFormat { get; set; }
+		public static DevExpress.SyvoRia.Model.FormulaBase GetPrecedents { get; set; }
+		public static DevExpress.SyvoRia.Model.FormulaBase InitializeFromBinary { get; set; }
+		public static DevExpress.SyvoRia.Model.FormulaBase IsFormula { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FormulaBase Type { get; set; }
 	}
 	public partial class FormulaCalculator {
 		public FormulaCalculator() { }
@@ -2947,8 +2994,9 @@ namespace DevExpress.SyvoRia.Model {
 		public static int FuncSubtotalCode { get; set; }
 		public static dynamic FunctionProvider { get; set; }
 	}
-	public partial class FormulaConditionalFormatting {
+	public partial class FormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public FormulaConditionalFormatting() { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormatting(DevExpress.SyvoRia.Model.FormulaConditionalFormatting p0) { return default; }
 		public virtual bool Evaluate(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.VariantValue p1) { return default; }
 		public virtual bool Evaluate(object p0, object p1) { return default; }
 		public virtual void Visit(DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoCreator p0) { }
@@ -3860,10 +3908,11 @@ namespace DevExpress.SyvoRia.Model {
 		System.Drawing.PointF CalculateConnectionSite(int p0);
 		int CalculateConnectionSiteAngle(int p0);
 	}
-	public partial class IconSetConditionalFormatting {
+	public partial class IconSetConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public IconSetConditionalFormatting() { }
 		public IconSetConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, object p2, DevExpress.SyvoRia.Model.ConditionalFormattingValueObject[] p3) { }
 		public IconSetConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
+		public static implicit operator DevExpress.SyvoRia.Model.ConditionalFormatting(DevExpress.SyvoRia.Model.IconSetConditionalFormatting p0) { return default; }
 		public virtual int EvaluateIconIndex(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.VariantValue p2) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingCustomIcon GetIcon(int p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ConditionalFormattingValueObject GetPointValue(int p0) { return default; }
@@ -4180,6 +4229,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual DevExpress.SyvoRia.Model.CellIntervalRange CreateRange(int p0, int p1) { return default; }
 		protected virtual bool RaiseExecutingEvent(int p0, int p1) { return default; }
 		protected virtual DevExpress.SyvoRia.Model.InsertCellMode Mode { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class InsertTableCommand {
 		public InsertTableCommand() { }
@@ -4187,9 +4237,11 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual void ApplyTableProperties(DevExpress.SyvoRia.Model.Table p0) { }
 		public virtual void ExecuteCore() { }
 		public virtual void Validate() { }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic Range { get; set; }
 		public virtual dynamic Result { get; set; }
 		public virtual string Style { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.SyvoRia.Model.IDocumentModelPart {
 		public InternalSheetBase() { }
@@ -4250,8 +4302,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IPageSetComplexCellBoxCalculator<T> {
 		void AddPageSetBox(T p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		System.Drawing.Rectangle CreateBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox> CreatePageRangeBuilder();
-		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.LongTextCellBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
+		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.Model.IDrawingObject> CreatePageRangeBuilder();
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.IDrawingObject> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
 		void Setup(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 	}
@@ -5063,6 +5115,9 @@ namespace DevExpress.SyvoRia.Model {
 		Numeric,
 		DateTime,
 	}
+	public partial class Numbers {
+		public Numbers() { }
+	}
 	public enum NumeralSystem {
 	}
 	public partial class NumericSequence : DevExpress.SyvoRia.Model.ISequence {
@@ -5628,6 +5683,7 @@ namespace DevExpress.SyvoRia.Model {
 		public PivotCacheCollectionErrorHandledCommand(DevExpress.SyvoRia.Model.PivotCacheCollection p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
 		protected internal virtual void ExecuteCore() { }
 		protected internal virtual bool Validate() { return default; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 	}
 	public partial class PivotCacheDiscreteGroupingProperties {
@@ -5900,8 +5956,10 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual void ExecuteCore() { }
 		public virtual bool HandleError(DevExpress.SyvoRia.Model.ModelErrorInfo p0) { return default; }
 		protected internal virtual bool Validate() { return default; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 		public virtual dynamic HistoryHelper { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCache PivotCache { get; set; }
 		public virtual dynamic PivotCacheGroupItemsCalculator { get; set; }
 		public virtual dynamic RefreshInfo { get; set; }
 		protected virtual DevExpress.SyvoRia.Model.PivotTableOutOfDateState State { get; set; }
@@ -6151,6 +6209,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void RemoveSortingByDataFieldWhenFieldRemovedFromKeyFields(int p0) { }
 		public virtual void RemoveValuesFakeField() { }
 		public virtual void RemoveValuesFakeFieldIfNotEnoughDataFields() { }
+		public virtual DevExpress.SyvoRia.Model.PivotTable PivotTable { get; set; }
 	}
 	public partial class PivotLayoutCellInfo {
 		public PivotLayoutCellInfo() { }
@@ -6369,6 +6428,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual void ExecuteCore() { }
 		public virtual bool HandleError(DevExpress.SyvoRia.Model.ModelErrorInfo p0) { return default; }
 		protected internal virtual bool Validate() { return default; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 		public virtual dynamic PivotTable { get; set; }
 		public virtual dynamic RangeGroupingBy { get; set; }
@@ -6580,6 +6640,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool CenterHorizontally { get; set; }
 		public virtual bool CenterVertically { get; set; }
 		public virtual int Copies { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual bool Draft { get; set; }
 		public virtual dynamic FirstPageNumber { get; set; }
 		public virtual dynamic HorizontalDpi { get; set; }
@@ -6730,12 +6791,13 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class RangeFormatsValuePropertyAccessor<T> {
 		public RangeFormatsValuePropertyAccessor() { }
 		public RangeFormatsValuePropertyAccessor(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<DevExpress.Export.Xl.XlUnderlineType> CreateModifier() { return default; }
+		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<bool> CreateModifier() { return default; }
 		protected internal virtual bool GetDefaultPropertyValue() { return default; }
 		public virtual dynamic GetValue() { return default; }
 		public virtual bool SetValue(DevExpress.SyvoRia.Model.IGradientStopCollection p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 	}
-	public partial class RangeFormulaConditionalFormatting {
+	public partial class RangeFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public RangeFormulaConditionalFormatting() { }
 		public RangeFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3, DevExpress.SyvoRia.Model.ParsedExpression p4) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
@@ -6749,13 +6811,13 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class RangeMergedCellsPropertyAccessor<T> {
 		public RangeMergedCellsPropertyAccessor() { }
 		public RangeMergedCellsPropertyAccessor(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected internal virtual bool CalculateValueCore(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
-		protected internal virtual bool CalculateValueCore(DevExpress.SyvoRia.Model.CellFormatBase p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
+		protected internal virtual T CalculateValueCore(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
+		protected internal virtual T CalculateValueCore(DevExpress.SyvoRia.Model.CellFormatBase p0, DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase p1) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase CreateModifier(string p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase CreateModifier(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.CellFormatPropertyModifierBase CreateModifier(bool p0) { return default; }
-		protected virtual bool GetDefaultValue() { return default; }
-		protected virtual bool GetValueForDifferentValues() { return default; }
+		protected virtual T GetDefaultValue() { return default; }
+		protected virtual T GetValueForDifferentValues() { return default; }
 	}
 	public partial class RangeVariantArray : DevExpress.SyvoRia.Model.IVariantArray {
 		public RangeVariantArray() { }
@@ -7085,7 +7147,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Index { get; set; }
 		public virtual int Order { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
-		public virtual dynamic SeriesType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ChartSeriesType SeriesType { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
@@ -7523,7 +7585,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRange OriginalRange { get; set; }
 		public virtual bool ShouldMultiplySparklines { get; set; }
 	}
-	public partial class SpecialFormulaConditionalFormatting {
+	public partial class SpecialFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public SpecialFormulaConditionalFormatting() { }
 		public SpecialFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingSpecialCondition p2) { }
 		public virtual dynamic Condition { get; set; }
@@ -7823,7 +7885,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsFirstStripe { get; set; }
 		public virtual dynamic IsLastOutline { get; set; }
 	}
-	public partial class TextFormulaConditionalFormatting {
+	public partial class TextFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
 		public TextFormulaConditionalFormatting() { }
 		public TextFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }

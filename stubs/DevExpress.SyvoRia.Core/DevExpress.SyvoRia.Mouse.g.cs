@@ -16,6 +16,7 @@ namespace DevExpress.SyvoRia.Mouse {
 		public virtual void OnMouseUp(System.Windows.Forms.MouseEventArgs p0) { }
 		public virtual void SetMouseCursor(object p0) { }
 		public virtual void SetMouseCursor(DevExpress.SyvoRia.Layout.SpreadsheetCursor p0) { }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic MouseHandler { get; set; }
 		public virtual dynamic SpreadsheetCursors { get; set; }
 		public virtual bool StopClickTimerOnStart { get; set; }

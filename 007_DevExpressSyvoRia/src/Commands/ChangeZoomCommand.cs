@@ -3,7 +3,6 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Utils.Commands;
-using DevExpress.Spreadsheet.Commands;
 namespace DevExpress.SyvoRia.Commands {
 	#region ChangeZoomCommandBase
 	/// <summary>

@@ -1,4 +1,3 @@
-using DevExpress.Compatibility.System;
 using System.Data.Common;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;

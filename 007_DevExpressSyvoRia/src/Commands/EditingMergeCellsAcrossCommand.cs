@@ -3,7 +3,6 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
 using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Commands.Runtime;
 using DevExpress.SyvoRia.Forms;
 using DevExpress.SyvoRia.Layout;
 using DevExpress.SyvoRia.Localization;
@@ -11,7 +10,6 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Office;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Formatting;  
 #endregion
 
 namespace DevExpress.SyvoRia.Commands {

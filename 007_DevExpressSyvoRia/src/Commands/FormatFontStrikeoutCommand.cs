@@ -2,12 +2,10 @@ using System.Windows.Forms;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Office.History;
 using DevExpress.Office;
-using DevExpress.Utils.Drawing;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Office.Localization;
 

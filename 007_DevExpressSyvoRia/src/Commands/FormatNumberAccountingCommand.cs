@@ -7,7 +7,6 @@ using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
-using DevExpress.Utils.Drawing;
 namespace DevExpress.SyvoRia.Commands {
     #region ChangeSelectedCellsNumberFormatGalleryCommand
     /// <summary>

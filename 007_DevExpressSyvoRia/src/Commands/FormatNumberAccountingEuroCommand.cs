@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model.History;

@@ -1,7 +1,6 @@
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;
 

@@ -8,7 +8,6 @@ using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Mouse;
-using DevExpress.SyvoRia.Commands.CustomConditionalFormatting;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Utils.Serializing;
 using DevExpress.SyvoRia.Services.Implementation;

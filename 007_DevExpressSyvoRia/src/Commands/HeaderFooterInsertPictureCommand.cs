@@ -17,7 +17,6 @@ using DevExpress.SyvoRia.Internal;
 using ErrorHandler = DevExpress.Office.Commands.ErrorHandler;
 using ConditionalAttribute = System.Diagnostics.ConditionalAttribute;
 using Debug = System.Diagnostics.Debug;
-using DevExpress.Office.Import;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Utils;
 

@@ -1,4 +1,3 @@
-using DevExpress.Data.Filtering;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Localization;

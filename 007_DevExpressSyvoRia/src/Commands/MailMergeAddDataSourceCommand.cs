@@ -6,9 +6,6 @@ using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Office.History;
 using DevExpress.Utils.Commands;
-using DevExpress.DataAccess.Wizard.Services;
-using DevExpress.DataAccess.Native.Excel;
-using DevExpress.DataAccess.Excel;
 using DevExpress.SyvoRia.Services;
 namespace DevExpress.SyvoRia.Commands
 {

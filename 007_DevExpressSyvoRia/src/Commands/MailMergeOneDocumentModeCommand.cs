@@ -2,7 +2,6 @@ using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.Utils.Commands;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
-using DevExpress.Data.Utils.ServiceLocator;
 using DevExpress.Data.Utils;
 
 namespace DevExpress.SyvoRia.Commands {

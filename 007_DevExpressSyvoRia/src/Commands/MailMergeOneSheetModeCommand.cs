@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;
-using DevExpress.Data.Utils.ServiceLocator;
 using DevExpress.Data.Utils;
 using DevExpress.SyvoRia.Services;
 using DevExpress.Utils.Commands;

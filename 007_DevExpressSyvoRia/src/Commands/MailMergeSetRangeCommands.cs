@@ -3,7 +3,6 @@
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NativeSupport;
 #endregion
 namespace DevExpress.SyvoRia.Commands {
 	#region SetGroupFooterCommand

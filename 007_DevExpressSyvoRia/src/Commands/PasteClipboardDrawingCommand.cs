@@ -8,7 +8,6 @@ using DevExpress.Office;
 using DevExpress.Office.Services;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Commands.DialogCommands;
 namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// Pastes a drawing object from the clipboard into the active sheet.

@@ -1,9 +1,7 @@
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.Data.Filtering;
 using DevExpress.Data;
-using DevExpress.SyvoRia.Formulas;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Services;
 using DevExpress.SyvoRia.Services.Implementation;

@@ -13,7 +13,6 @@ using DevExpress.Office.Export;
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.Services;
-using DevExpress.DalratraRichEdit;
 using DevExpress.SyvoRia;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Menu;
@@ -24,10 +23,7 @@ using DevExpress.SyvoRia.Forms;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Layout;
 using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Handlers;
-using DevExpress.SyvoRia.Base;
 using DevExpress.Utils.Commands;
-using DevExpress.Office.PieceTable;
 using DevExpress.Utils;
 #endregion
 

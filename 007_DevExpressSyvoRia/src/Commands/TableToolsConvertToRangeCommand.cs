@@ -7,7 +7,6 @@ namespace DevExpress.SyvoRia.Commands {
 	using DevExpress.SyvoRia.Services;
 	using DevExpress.Office.History;
 	using DevExpress.Utils.Commands;
-	using DevExpress.Spreadsheet.Commands;
 	#region TableToolsConvertToRangeCommand
 	/// <summary>
 	/// Converts the selected table back to a plain cell range through the model command, keeping

@@ -3,7 +3,6 @@ namespace DevExpress.SyvoRia.Commands {
 	using DevExpress.SyvoRia.Services;
 	using DevExpress.SyvoRia.Localization;
 	using DevExpress.Utils.Commands;
-	using DevExpress.Spreadsheet.Commands;
 	using DevExpress.SyvoRia.Forms;
 	#region ViewShowGridlinesCommand
 	/// <summary>

@@ -3,7 +3,6 @@ namespace DevExpress.SyvoRia.Commands {
 	using DevExpress.SyvoRia.Services;
 	using DevExpress.SyvoRia.Localization;
 	using DevExpress.Utils.Commands;
-	using DevExpress.Spreadsheet.Commands;
 	#region ViewShowHeadingsCommand
 	/// <summary>
 	/// Toggles row and column headings for the active sheet's view. Checked mirrors

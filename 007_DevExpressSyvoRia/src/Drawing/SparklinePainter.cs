@@ -2,12 +2,9 @@ namespace DevExpress.SyvoRia.Drawing {
 	using System;
 	using System.Drawing;
 	using System.Linq;
-	using DevExpress.Charts.Native;
 	using DevExpress.Data;
 	using DevExpress.Office.Layout;
-	using DevExpress.Sparkline.Core;
 	using DevExpress.Utils;
-	using DevExpress.Utils.Drawing;
 	using DevExpress.SyvoRia.Internal;
 	using DevExpress.SyvoRia.Model;
 	#region SparklinePainter

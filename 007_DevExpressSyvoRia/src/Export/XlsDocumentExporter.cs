@@ -1,4 +1,3 @@
-using DevExpress.Compression;
 using System;
 using System.ComponentModel;
 using System.Data;

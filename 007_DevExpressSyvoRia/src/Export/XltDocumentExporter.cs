@@ -1,4 +1,3 @@
-using DevExpress.Compression;
 using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;

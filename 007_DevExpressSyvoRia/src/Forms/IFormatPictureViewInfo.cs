@@ -1,7 +1,5 @@
 using DevExpress.Office.Drawing;
-using DevExpress.Office.Drawing.Interfaces;
 using DevExpress.Office.Utils;
-using DevExpress.Utils.Menu;
 using DevExpress.SyvoRia.Model;
 namespace DevExpress.SyvoRia.Forms {
 	#region IFormatPictureViewInfo

@@ -6,8 +6,6 @@ namespace DevExpress.SyvoRia.Forms {
 	using DevExpress.Office.Utils;
 	using DevExpress.SyvoRia.Commands;
 	using DevExpress.SyvoRia.Commands.Internal;
-	using DevExpress.Office.Utils.Commands;
-	using DevExpress.SyvoRia.FormulaEditor;
 	#region PivotTableSortOptionsViewModel
 	/// <summary>
 	/// Dialog state for sorting one field of a summary table: manual, ascending or descending,

@@ -1,5 +1,4 @@
 namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.Office.Utils.Commands;
 	using DevExpress.Utils;
 	using System.Collections.Generic;
 	#region SheetActivationViewModel

@@ -7,7 +7,6 @@ using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.Export;
-using DevExpress.Office.Import;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.Office.Internal;
 

@@ -9,7 +9,6 @@ using DevExpress.SyvoRia.Import.Xls;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.Export;
-using DevExpress.Office.Import;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.Office.Internal;
 

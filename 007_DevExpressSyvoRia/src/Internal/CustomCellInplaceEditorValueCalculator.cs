@@ -1,5 +1,4 @@
 namespace DevExpress.SyvoRia.Internal {
-	using DevExpress.Data.Helpers;
 	using DevExpress.SyvoRia.Model;
 	using System;
 	using System.Collections.Generic;

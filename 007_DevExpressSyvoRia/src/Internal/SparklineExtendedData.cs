@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using DevExpress.Sparkline;
-using DevExpress.Sparkline.Core;
 namespace DevExpress.SyvoRia.Internal {
     /// <summary>
     /// Keeps the list it is given rather than a copy, so later changes to that list show through

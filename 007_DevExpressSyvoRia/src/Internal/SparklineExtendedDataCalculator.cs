@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Sparkline;
-using DevExpress.Sparkline.Core;
 using DevExpress.SyvoRia.Model;
 namespace DevExpress.SyvoRia.Internal {
 	/// <summary>

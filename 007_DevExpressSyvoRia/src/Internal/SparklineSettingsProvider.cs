@@ -1,7 +1,5 @@
 using System;
 using DevExpress.Office.Layout;
-using DevExpress.Sparkline;
-using DevExpress.Sparkline.Core;
 using DevExpress.SyvoRia.Model;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;

@@ -6,7 +6,6 @@ using DevExpress.Export.Xl;
 using DevExpress.Office.Model;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
-using DevExpress.Office.Utils.Export;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Export;
 using ModelDifferentialFormattingInfo = DevExpress.SyvoRia.Model.DifferentialFormattingInfo;
@@ -14,7 +13,6 @@ using ExportDifferentialFormattingInfo = DevExpress.Export.Xl.XlFormattingInfo;
 using DevExpress.Utils;
 using System.Collections.Generic;
 using DevExpress.Office;
-using DevExpress.Office.Import;
 
 #endregion
 

@@ -2,7 +2,6 @@ namespace DevExpress.SyvoRia.Layout {
 	using System.Drawing;
 	using DevExpress.Utils;
 	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Native;
 	/// <summary>
 	/// Pairs a sparkline and its group with the rectangle it occupies in the layout.
 	/// </summary>

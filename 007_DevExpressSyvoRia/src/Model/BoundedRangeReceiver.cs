@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using DevExpress.Data;
-using DevExpress.Data.Helpers;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.API.Native.Implementation;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
-using DevExpress.Utils.Extensions;
 using DevExpress.SyvoRia.API.Native.Implementation;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model.CopyOperation;

@@ -5,7 +5,6 @@ using DevExpress.Office.Drawing;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.Data.Browsing;
 #endregion
 namespace DevExpress.SyvoRia.Model {
 	/// <summary>

@@ -7,7 +7,6 @@ using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Utils.UnitConverter;
-using DevExpress.SyvoRia.Compatibility;
 namespace DevExpress.SyvoRia.Model {
 	/// <summary>
 	/// Clears a range by pasting an empty copy of it from a blank sheet, then removing the cells

@@ -9,7 +9,6 @@ using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Request;
 using DevExpress.SyvoRia.Layout;
 namespace DevExpress.SyvoRia.Model {
 	#region TableCommandBase

@@ -86,8 +86,8 @@ namespace DevExpress.SyvoRia.Model {
 			if(sourceFlags.ApplyFillBackColor)
 				targetFill.SetBackColor(documentModel, targetFlags, sourceFill.BackColorIndex, DXColor.Empty);
 			if(sourceFlags.ApplyFillPatternType) {
-				Export.Xl.XlPatternType patternType = sourceFill.PatternType;
-				bool noFill = patternType == Export.Xl.XlPatternType.None;
+				DevExpress.Export.Xl.XlPatternType patternType = sourceFill.PatternType;
+				bool noFill = patternType == DevExpress.Export.Xl.XlPatternType.None;
 				// A None pattern on a target that has no pattern fill yet marks type, fore and
 				// back color as set, so later formats cannot fill them.
 				if(noFill && !hasPatternFill) {

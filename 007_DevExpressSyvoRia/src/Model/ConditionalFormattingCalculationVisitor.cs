@@ -1,13 +1,9 @@
 using System;
-using DevExpress.SyvoRia.Model.LayoutFormatting;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
 using System.Drawing;
 using DevExpress.Office;
-using DevExpress.DalratraExport.Implementation;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.TileLayout.Borders;
-using DevExpress.SyvoRia.Formulas;
 using DevExpress.Office.Model;
 namespace DevExpress.SyvoRia.Model {
     /// <summary>

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Common;
 using DevExpress.SyvoRia.Model.CopyOperation;
 using DevExpress.SyvoRia.Model.History;
 using ModelInsertRowRange = DevExpress.SyvoRia.Model.InsertRangeNotificationContext;

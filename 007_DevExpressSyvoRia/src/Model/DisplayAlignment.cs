@@ -3,7 +3,6 @@ using System.Linq;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.DalratraPrinting;
 using DevExpress.Export.Xl;
-using DevExpress.Spreadsheet.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Export;
 using DevExpress.Office.Model;

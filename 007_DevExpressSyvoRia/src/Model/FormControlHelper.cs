@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.DalratraPrinting;
-using DevExpress.Office.Export.OpenXml;
-using DevExpress.Office.Export.Vml;
 using DevExpress.Office.Utils;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Office.PInvoke;
-using DevExpress.Office.Crypto;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Internal;
 

@@ -48,8 +48,8 @@ namespace DevExpress.SyvoRia.Model {
 			SetBooleanValue(MaskLocked, true);
 			SetBooleanValue(MaskAutoPict, true);
 			SetBooleanValue(MaskPrintObject, true);
-			this.TextHAlign = Export.Xl.XlHorizontalAlignment.Left;
-			this.TextVAlign = Export.Xl.XlVerticalAlignment.Top;
+			this.TextHAlign = DevExpress.Export.Xl.XlHorizontalAlignment.Left;
+			this.TextVAlign = DevExpress.Export.Xl.XlVerticalAlignment.Top;
 			this.dropLines = 8;
 			this.increment = 1;
 			this.dx = 80;
@@ -78,8 +78,8 @@ namespace DevExpress.SyvoRia.Model {
 		public int Page { get; set; }
 		public int Selection { get; set; }
 		public SelectionType SelectionType { get; set; }
-		public Export.Xl.XlHorizontalAlignment TextHAlign { get; set; }
-		public Export.Xl.XlVerticalAlignment TextVAlign { get; set; }
+		public DevExpress.Export.Xl.XlHorizontalAlignment TextHAlign { get; set; }
+		public DevExpress.Export.Xl.XlVerticalAlignment TextVAlign { get; set; }
 		public ClipboardFormat ClipboardFormat { get; set; }
 		public bool AutoFill { get { return GetBooleanValue(MaskAutoFill); } set { SetBooleanValue(MaskAutoFill, value); } }
 		public bool AutoLine { get { return GetBooleanValue(MaskAutoLine); } set { SetBooleanValue(MaskAutoLine, value); } }

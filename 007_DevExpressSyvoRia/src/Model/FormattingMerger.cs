@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DevExpress.Export.Xl;
 using DevExpress.Office;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model.LayoutFormatting;
 using DevExpress.SyvoRia.TileLayout;
 namespace DevExpress.SyvoRia.Model {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using static DevExpress.SyvoRia.Model.DataValidation;
 using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model.DomCompatibility;
 namespace DevExpress.SyvoRia.Model {
 	#region FormulaInfo
 	/// <summary>

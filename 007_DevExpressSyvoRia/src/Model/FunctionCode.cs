@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DevExpress.Office.Model;
-using DevExpress.Services;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Office.History;
 using IDocumentModel = DevExpress.SyvoRia.Model.DocumentModel;

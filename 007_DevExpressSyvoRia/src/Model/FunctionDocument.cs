@@ -3,12 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using DevExpress.Compatibility.System.Drawing;
-using DevExpress.SyvoRia.Compatibility;
-using DevExpress.SyvoRia.Implementations;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Utils.Internal;
-using DevExpress.SyvoRia.MailMerge.Expression;
 
 
 namespace DevExpress.SyvoRia.Model {

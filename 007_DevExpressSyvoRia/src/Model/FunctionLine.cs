@@ -4,7 +4,6 @@ using DevExpress.Office.Model;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Services;
 using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Localization;
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionColumn

@@ -1,8 +1,6 @@
 namespace DevExpress.SyvoRia.Model {
 	using System;
-	using DevExpress.Compression;
 	using DevExpress.SyvoRia.Export.Xl;
-	using DevExpress.SyvoRia.Compatibility;
 	using DevExpress.SyvoRia.Compatibility.Formula;
 	public class FunctionQuartile : FunctionPercentile {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,4 +1,3 @@
-using DevExpress.SyvoRia.Model.OfficeMath;
 using DevExpress.SyvoRia.Utils.Commands.Internal;
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionYear

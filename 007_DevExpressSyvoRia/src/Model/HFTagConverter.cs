@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using DevExpress.SyvoRia.Localization;
 using System.Text.RegularExpressions;
-using DevExpress.SyvoRia.Model.HeaderFooterFormatting;
 namespace DevExpress.SyvoRia.Model {
 	#region HFTagConverter (static class)
 	public static class HFTagConverter {

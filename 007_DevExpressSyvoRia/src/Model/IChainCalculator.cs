@@ -1,4 +1,3 @@
-using DevExpress.SyvoRia.Model.NativeFormats;
 namespace DevExpress.SyvoRia.Model {
 	public interface IChainCalculator {
 		bool Calculating { get; }

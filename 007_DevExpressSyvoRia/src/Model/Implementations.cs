@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Formulas.Converters;
 
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionDAverage

@@ -4,8 +4,6 @@ using System.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Office.Drawing;
 using System.Diagnostics;
-using DevExpress.Office.Carriers;
-using DevExpress.Office.Geometry;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Office;

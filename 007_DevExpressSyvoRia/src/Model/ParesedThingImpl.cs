@@ -3,9 +3,6 @@ namespace DevExpress.SyvoRia.Model {
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Utils;
 	using DevExpress.SyvoRia.Commands.Internal;
-	using DevExpress.SyvoRia.Formulas;
-	using DevExpress.SyvoRia.Formulas.Converters;
-	using DevExpress.SyvoRia.Formulas.Functions;
 	/// <summary>
 	/// Area reference that resolves like its base class but never yields cells outside
 	/// restrictiveRange.

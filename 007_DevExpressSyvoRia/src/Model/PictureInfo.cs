@@ -8,7 +8,6 @@ using DevExpress.Office;
 using System.Drawing;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
-using DevExpress.Services;
 using DevExpress.Office.History;
 #endregion
 

@@ -2,8 +2,6 @@ namespace DevExpress.SyvoRia.Model {
 	using System;
 	using System.Collections.Generic;
 	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.Compatibility.System.Text.RegularExpressions;
-	using DevExpress.Data.Filtering;
 	using DevExpress.Office.Services;
 	using DevExpress.Office.History;
 	#region PivotCellCalculationInfo

@@ -1,5 +1,4 @@
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.History;
 using DevExpress.SyvoRia.Model.History;
 
 namespace DevExpress.SyvoRia.Model {

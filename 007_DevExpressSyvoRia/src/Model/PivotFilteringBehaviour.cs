@@ -1,4 +1,3 @@
-using DevExpress.Office.PivotTables;
 
 namespace DevExpress.SyvoRia.Model {
 	#region PivotFilteringBehaviour (class)

@@ -1,4 +1,3 @@
-using DevExpress.Office.PivotTables;
 using System.Collections.Generic;
 
 namespace DevExpress.SyvoRia.Model {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Data.PivotGrid;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Services;
 

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.TileLayout;
-using DevExpress.SyvoRia.Model.LayoutFormatting;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.TileLayout.Borders;
 namespace DevExpress.SyvoRia.Model {
     public class PrecalculatedRangeFormatBuilder {
         #region Fields

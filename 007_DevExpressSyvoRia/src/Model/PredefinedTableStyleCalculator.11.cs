@@ -7,7 +7,6 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.Office.History;
 using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Commands.Numbers;
 using DevExpress.Office.Services;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Utils;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Collections;
 using DevExpress.SyvoRia.Utils.Internal;
-using DevExpress.SyvoRia.Utils.Fonts;
 
 using DevExpress.Export.Xl;
 

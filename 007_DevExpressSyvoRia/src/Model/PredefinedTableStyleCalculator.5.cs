@@ -40,42 +40,42 @@ namespace DevExpress.SyvoRia.Model {
 			Dictionary<BorderIndex, BorderElementInfo> borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
 			// Element 0 draws only horizontal lines, and they use the fill value 0.799981688894314
 			// rather than the 0.599993896298105 used for the borders of elements 5 and 7.
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.799981688894314)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.799981688894314)));
 			AssignBorderInfo(0, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
 			// Elements 1 and 2 get a thin top and bottom border in the plain style colour, with no
 			// second argument. Elements 26 and 27 below repeat the same pair.
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
 			AssignBorderInfo(1, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
 			AssignBorderInfo(2, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
 			// Element 5 uses a thin top and bottom border with the value 0.599993896298105.
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
 			AssignBorderInfo(5, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
 			// Element 7 is the only element given all six sides, including the inner vertical and
 			// horizontal lines. All of them use 0.599993896298105.
-			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5), 0.599993896298105)));
 			AssignBorderInfo(7, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
 			// Elements 26 and 27 get the same top and bottom pair as elements 1 and 2, in the
 			// plain style colour.
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
 			AssignBorderInfo(26, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(5))));
 			AssignBorderInfo(27, borderInfo);
 		}
 		/// <summary>
@@ -96,35 +96,35 @@ namespace DevExpress.SyvoRia.Model {
 			// A new dictionary is used for each element, because Dictionary.Add throws on a key
 			// that is already present.
 			Dictionary<BorderIndex, BorderElementInfo> borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.799981688894314)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.799981688894314)));
 			AssignBorderInfo(0, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
 			AssignBorderInfo(1, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
 			AssignBorderInfo(2, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
 			AssignBorderInfo(5, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6), 0.599993896298105)));
 			AssignBorderInfo(7, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
 			AssignBorderInfo(26, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(6))));
 			AssignBorderInfo(27, borderInfo);
 		}
 		/// <summary>
@@ -145,35 +145,35 @@ namespace DevExpress.SyvoRia.Model {
 			// A new dictionary is used for each element, because Dictionary.Add throws on a key
 			// that is already present.
 			Dictionary<BorderIndex, BorderElementInfo> borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.799981688894314)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.799981688894314)));
 			AssignBorderInfo(0, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
 			AssignBorderInfo(1, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
 			AssignBorderInfo(2, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
 			AssignBorderInfo(5, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7), 0.599993896298105)));
 			AssignBorderInfo(7, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
 			AssignBorderInfo(26, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(7))));
 			AssignBorderInfo(27, borderInfo);
 		}
 		/// <summary>
@@ -194,35 +194,35 @@ namespace DevExpress.SyvoRia.Model {
 			// A new dictionary is used for each element, because Dictionary.Add throws on a key
 			// that is already present.
 			Dictionary<BorderIndex, BorderElementInfo> borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.799981688894314)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.799981688894314)));
 			AssignBorderInfo(0, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
 			AssignBorderInfo(1, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
 			AssignBorderInfo(2, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
 			AssignBorderInfo(5, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
-			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Left, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Right, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Vertical, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
+			borderInfo.Add(BorderIndex.Horizontal, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8), 0.599993896298105)));
 			AssignBorderInfo(7, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
 			AssignBorderInfo(26, borderInfo);
 			borderInfo = new Dictionary<BorderIndex, BorderElementInfo>();
-			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
-			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Top, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
+			borderInfo.Add(BorderIndex.Bottom, BorderElementInfo.Create(DevExpress.Export.Xl.XlBorderLineStyle.Thin, ColorModelInfo.Create(new ThemeColorIndex(8))));
 			AssignBorderInfo(27, borderInfo);
 		}
 	}

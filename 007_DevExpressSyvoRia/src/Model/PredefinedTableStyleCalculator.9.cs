@@ -1,21 +1,17 @@
 using System.Collections.Generic;
 using DevExpress.SyvoRia.Model.NumberFormatting;
 using DevExpress.Export.Xl;
-using DevExpress.Office.Import;
 using DevExpress.Office.Export;
 using DevExpress.Office.History;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Drawing;
-using DevExpress.Office.Graphics;
 using DevExpress.Office.PInvoke;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.History;
 using System.Collections.Generic;
 using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Commands.CellCommands;
 namespace DevExpress.SyvoRia.Model {
     #region PredefinedTableStyleCalculator
     public partial class PredefinedTableStyleCalculator {

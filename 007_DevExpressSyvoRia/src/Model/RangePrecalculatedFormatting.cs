@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model.LayoutFormatting;
 namespace DevExpress.SyvoRia.Model {
     /// <summary>
     /// Per-range lookup from cell keys to formatting keys. The table formats are collected here

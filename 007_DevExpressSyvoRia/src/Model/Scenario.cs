@@ -2,7 +2,6 @@ using System;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Formulas;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Utils;
 namespace DevExpress.SyvoRia.Model {

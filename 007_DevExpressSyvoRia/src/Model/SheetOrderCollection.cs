@@ -10,7 +10,6 @@ using DevExpress.SyvoRia.Model.History;
 using System.ComponentModel.Design.Serialization;
 using DevExpress.Office.Drawing;
 using DevExpress.Charts.Model;
-using DevExpress.Charts.Native;
 using DevExpress.Office;
 using System.Diagnostics;
 using TColor = System.Drawing.Color;

@@ -1,12 +1,10 @@
 using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.History;
-using DevExpress.Office.Import;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.DalratraRichEdit.Export;
 using DevExpress.SyvoRia.Export;
 using DevExpress.SyvoRia.Import;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Formulas;
 
 namespace DevExpress.SyvoRia.Model {
 	public class SparklineGroupCollection : UndoableCollection<SparklineGroup>, ISupportsResetState {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Office.Services;
-using DevExpress.DalratraRichEdit.Import.Doc;
-using DevExpress.DalratraRichEdit.Import.Html;
 using DevExpress.SyvoRia.Export;
 using DevExpress.SyvoRia.Services;
 using DevExpress.SyvoRia.Services.Implementation;

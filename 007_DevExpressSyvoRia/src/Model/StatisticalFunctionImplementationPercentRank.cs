@@ -3,18 +3,15 @@ using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.Utils;
 using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Formulas;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Services;
 using DevExpress.SyvoRia.Forms;
 using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Utils.Zip;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.DalratraPrinting;
-using DevExpress.DalratraPrinting.Export;
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionPercentRankExcResult
 	public class FunctionPercentRankExcResult : FunctionPercentRankResult {

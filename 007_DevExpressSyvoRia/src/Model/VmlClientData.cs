@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.Office.Serialization;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Utils;
 using DevExpress.Export.Xl;

@@ -1,6 +1,5 @@
 #region Using Directives
 
-using DevExpress.SyvoRia.Utils.Native;
 using DevExpress.SyvoRia.Model;
 
 using DevExpress.SyvoRia.Layout;

@@ -1,8 +1,4 @@
-using DevExpress.Charts.Native;
-using DevExpress.Pdf;
-using DevExpress.Pdf.Native;
 using DevExpress.Utils;
-using DevExpress.Utils.Design;
 using DevExpress.DalratraPrinting;
 using DevExpress.SyvoRia.Model;
 

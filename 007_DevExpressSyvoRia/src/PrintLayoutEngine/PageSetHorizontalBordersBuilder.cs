@@ -1,6 +1,5 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.Office.Layout.Details;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Model;

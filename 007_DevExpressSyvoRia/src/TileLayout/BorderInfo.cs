@@ -9,8 +9,6 @@ using DevExpress.Office.History;
 using DevExpress.Office.Layout.Text;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.DalratraRichEdit.Layout;
-using DevExpress.DalratraRichEdit.Utils;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Export.Xl;

@@ -12,7 +12,6 @@ namespace DevExpress.SyvoRia.TileLayout {
 	using DevExpress.SyvoRia.Model.History;
 	using DevExpress.SyvoRia.Commands.Internal;
 	using DevExpress.SyvoRia.Export;
-	using DevExpress.Portable;
 	using DevExpress.Utils;
 	using DevExpress.Office.Utils;
 	using DevExpress.Export.Xl;

@@ -212,7 +212,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 							{
 								//Cleared to auto Logon!!
 								SynComPortSessionManager.Model.IsCurrentUserAnAdmin = LoginManager.GetUserAdminFlag();
-								CacheManager.ClearCacheScope(CacheScope.System);
+								CacheManager.ClearCacheScope(CacheScope.Application);
 								PageManager.Redirect(PageManager.GetHomePage(true), true);
 							}
 						}
@@ -370,7 +370,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 			{
 				if (TextBoxNewPassword.Text != TextboxConfirmNewPassword.Text)
 				{
-					ProcessUserError(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.NewAndConfirmedPasswordsInequal));
+					ProcessUserError(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.MismatchPasswordConfirmed));
 					return;
 				}
 
@@ -387,7 +387,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 					SynComPortSessionManager.Model.UserLogin = TextBoxUserName.Text;
 					SynComPortSessionManager.Model.UserPassword = textBox2.Text;
 					LoginManager.RegisterUserLogin();
-					CacheManager.ClearCacheScope(CacheScope.System);
+					CacheManager.ClearCacheScope(CacheScope.Application);
 					PageManager.Redirect(PageManager.GetHomePage(false));
 				}
 			}
@@ -418,7 +418,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 				password = RenvivikEncryptUtils.Encrypt(textBox2.Text);
 				if (LoginManager.GetPasswordForThisID(userId) != password)
 				{
-					ProcessUserError(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.UserNameAndPasswordDoesNotExist, userName));
+					ProcessUserError(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.InvalidCredntials, userName));
 				}
 				else
 				{
@@ -475,7 +475,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 			SynComPortSessionManager.Model.IsCurrentUserAnAdmin = LoginManager.GetUserAdminFlag();
 			if ((!SystemManager.InMaintenanceMode()) || (SynComPortSessionManager.Model.IsCurrentUserAnAdmin))
 			{
-				CacheManager.ClearCacheScope(CacheScope.System);
+				CacheManager.ClearCacheScope(CacheScope.Application);
 				PageManager.GetRedirectionPageOrHomePage(true, startPage);
 			}
 			else

@@ -1,4 +1,3 @@
-using DevExpress.Office.Forms;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;

@@ -1,14 +1,11 @@
 using System.Xml;
-using DevExpress.Office.Drawing.OpenXml.Export;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Export.OpenXml;
 using DevExpress.Office;
-using DevExpress.Office.OpenXml.Export;
 
 namespace DevExpress.SyvoRia.Export.OpenXml {
 	using System.Xml;
 	using DevExpress.Office;
-	using DevExpress.Office.Drawing.OpenXml.Export;
 
 	/// <summary>
 	/// Writes the theme under a clipboardTheme root element instead of the regular theme root, with

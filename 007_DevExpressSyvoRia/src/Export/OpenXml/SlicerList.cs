@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Office.Export;
-using DevExpress.Office.OpenXml.Export;
 using DevExpress.SyvoRia.Model;
-using DevExpress.Office.UndoEngine;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.NativeFormatBuilders;
 using DevExpress.Office.Model;
 
 namespace DevExpress.SyvoRia.Export.OpenXml {

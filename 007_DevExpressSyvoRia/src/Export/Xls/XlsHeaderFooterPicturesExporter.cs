@@ -7,7 +7,6 @@ using DevExpress.Office.Utils;
 using System.IO;
 using DevExpress.SyvoRia.Export.OpenXml;
 using DevExpress.Office.Drawing;
-using DevExpress.Portable.Collections;
 using DevExpress.Office.Historical;
 
 namespace DevExpress.SyvoRia.Export.Xls {

@@ -9,9 +9,6 @@ using DevExpress.SyvoRia.Model;
 using DocumentFormat.OpenXml;
 #endif
 using DevExpress.Data;
-using DevExpress.Office.NumberConverters;
-using DevExpress.SyvoRia.Model.NumberConverters;
-using DevExpress.Office.Export.OpenXml;
 namespace DevExpress.SyvoRia.Import.OpenXml {
 	#region CellProtectionDestination
 	public class CellProtectionDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {

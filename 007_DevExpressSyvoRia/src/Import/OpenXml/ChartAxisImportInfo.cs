@@ -1,7 +1,6 @@
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.DalratraPrinting.Export.Pdf;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Model;
 using System;

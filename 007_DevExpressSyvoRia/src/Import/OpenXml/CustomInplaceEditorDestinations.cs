@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using DevExpress.Office;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.Numbers;
 using DevExpress.SyvoRia.Export.OpenXml;
 using DevExpress.SyvoRia.Internal;
 using System.Globalization;

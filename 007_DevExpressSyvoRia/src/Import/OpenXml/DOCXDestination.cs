@@ -7,12 +7,10 @@ using DevExpress.Office;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.NumberConverters;
 using DevExpress.Office.Model;
 #if OPENXML_SUPPORTED
 using DocumentFormat.OpenXml;
 #endif
-using DevExpress.Office.Export.OpenXml;
 namespace DevExpress.SyvoRia.Import.OpenXml {
 	#region DrawingColumnOffset
 	public class DrawingColumnOffsetDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using DevExpress.Office;
 using DevExpress.Office.Import.OpenXml;
-using DevExpress.DalratraRichEdit.Model;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Model;
 namespace DevExpress.SyvoRia.Import.OpenXml { 

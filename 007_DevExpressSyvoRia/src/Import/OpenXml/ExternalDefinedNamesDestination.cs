@@ -5,7 +5,6 @@ using DevExpress.SyvoRia.Internal;
 using DevExpress.Office.Model;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Model.External;
-using DevExpress.Office.Export.OpenXml;
 namespace DevExpress.SyvoRia.Import.OpenXml {
 	#region ExternalDefinedNamesDestination
 	/// <summary>

@@ -4,9 +4,7 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using System.Xml;
 	using DevExpress.Office;
 	using DevExpress.Office.History;
-	using DevExpress.Office.Import;
 	using DevExpress.Office.Import.OpenXml;
-	using DevExpress.Office.DalratraExport.Implementation;
 	using DevExpress.Utils;
 	using DevExpress.DalratraPrinting.Native;
 	using DevExpress.SyvoRia.Internal;

@@ -7,8 +7,6 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using DevExpress.Office.History;
 	using DevExpress.Office.Utils;
 	using DevExpress.Office.Model;
-	using DevExpress.Office.Import;
-	using DevExpress.Office.Import.Xml;
 	using DevExpress.SyvoRia.Model;
 	using DevExpress.SyvoRia.Model.History;
 	using DevExpress.SyvoRia.Internal;
@@ -18,7 +16,6 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using DevExpress.SyvoRia.Export.OpenXml;
 	using DevExpress.SyvoRia.Commands.Internal;
 	using DevExpress.Data;
-	using DevExpress.Data.Helpers;
 	using DevExpress.Utils;
 	using DevExpress.SyvoRia.Layout;
 	using DevExpress.SyvoRia.Layout.Engine;
@@ -26,11 +23,9 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using DevExpress.SyvoRia;
 	using DevExpress.Office.Export;
 	using DevExpress.SyvoRia.Printing;
-	using DevExpress.SyvoRia.Export.Implementations;
 	using DevExpress.Utils.Zip;
 	using DevExpress.Office.Utils;
 	using DevExpress.Office.PInvoke;
-	using DevExpress.DataAccess.ExpressionEditor;
 	using DevExpress.SyvoRia.Services;
 	using DevExpress.SyvoRia.API.Native.Implementation;
   using DevExpress.Export.Xl;

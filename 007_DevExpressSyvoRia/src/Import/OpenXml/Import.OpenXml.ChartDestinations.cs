@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.ChartContent;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.Office;
 using DevExpress.SyvoRia.Services;

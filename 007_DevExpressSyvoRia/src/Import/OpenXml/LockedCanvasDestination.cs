@@ -1,6 +1,5 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.Office.Import;
 using DevExpress.Office.Import.OpenXml;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Model;

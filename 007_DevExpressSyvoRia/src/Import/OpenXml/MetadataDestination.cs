@@ -3,7 +3,6 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using DevExpress.Office;
 	using DevExpress.Office.Utils;
 	using DevExpress.SyvoRia.Internal;
-	using DevExpress.Office.Import;
 	using DevExpress.Office.Import.OpenXml;
 	using DevExpress.SyvoRia.Model;
 	#region MetadataDestination

@@ -4,14 +4,11 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
 using DevExpress.Office;
 using DevExpress.SyvoRia.Model;
-using DevExpress.Data.Browsing;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Import.OpenXml;
 using DevExpress.Utils;
-using DevExpress.Compression;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Formulas;
 
 
 namespace DevExpress.SyvoRia.Import.OpenXml {

@@ -1,14 +1,12 @@
 using DevExpress.Charts.Model;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.Office.Import;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.History;
 using DevExpress.SyvoRia.Import.Xls;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Model;

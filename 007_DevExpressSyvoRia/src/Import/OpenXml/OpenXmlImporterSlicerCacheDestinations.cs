@@ -3,7 +3,6 @@ using System.Xml;
 using DevExpress.SyvoRia.Export.OpenXml;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.Office.Import;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Internal;

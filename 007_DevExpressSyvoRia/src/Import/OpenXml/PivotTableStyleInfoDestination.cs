@@ -8,7 +8,6 @@ using DevExpress.SyvoRia.Model.History;
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
-using DevExpress.Office.Import;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;

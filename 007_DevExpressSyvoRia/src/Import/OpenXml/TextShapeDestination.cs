@@ -1,6 +1,5 @@
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.Office.Import;
 using DevExpress.SyvoRia.Import.OpenXml;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Model;

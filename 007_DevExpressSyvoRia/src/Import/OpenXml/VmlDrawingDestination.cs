@@ -1,7 +1,6 @@
 #region Using Directives
 using System;
 using System.Xml;
-using DevExpress.Office.Export.OpenXml;
 using Res = DevExpress.SyvoRia.Localization.SyvoRiaStringId;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Office.History;

@@ -13,9 +13,6 @@ namespace DevExpress.SyvoRia.Import.Xls {
 	using global::System.Linq;
 	using global::System.Text;
 	using global::System.Xml;
-	using DevExpress.Compatibility.System.Drawing;
-	using DevExpress.Office.Drawing.Printing;
-	using DevExpress.Office.Export.OpenXml;
 	using DevExpress.Office.Import.Binary;
 	using DevExpress.Office.Utils;
 	using DevExpress.Office.Model;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Compatibility;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Export.OpenXml;
 

@@ -1,6 +1,5 @@
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
-using DevExpress.Office.Geometry;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 namespace DevExpress.SyvoRia.Import.Xls {

@@ -6,7 +6,6 @@ using System.IO;
 
 using DevExpress.DalratraExport.Xls;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Compatibility;
 
 using DevExpress.Office.Utils; 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.Charts.Native;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
 namespace DevExpress.SyvoRia.Model.CopyOperation {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DevExpress.Office.Services;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Extensions;
 using DevExpress.SyvoRia.Model.External;
 using DevExpress.SyvoRia.Model.Internal.ExpressionParsing;
 namespace DevExpress.SyvoRia.Model.CopyOperation {

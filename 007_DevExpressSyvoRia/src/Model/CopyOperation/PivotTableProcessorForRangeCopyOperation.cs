@@ -1,5 +1,4 @@
 namespace DevExpress.SyvoRia.Model.CopyOperation {
-	using DevExpress.SyvoRia.Model.CopyOperation.CreatingAreas;
 	using System;
 	using System.Collections.Generic;
 	/// <summary>

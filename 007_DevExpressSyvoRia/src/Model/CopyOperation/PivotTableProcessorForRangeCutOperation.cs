@@ -1,5 +1,4 @@
 namespace DevExpress.SyvoRia.Model.CopyOperation {
-	using DevExpress.SyvoRia.Model.CopyOperation.CreatingAreas;
 	using System.Collections.Generic;
 	/// <summary>
 	/// On a cut within one worksheet, the existing pivot table is moved, not recreated.

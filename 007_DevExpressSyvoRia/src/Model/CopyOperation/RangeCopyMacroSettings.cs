@@ -1,6 +1,5 @@
 using System;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.Export.Macro;
 using DevExpress.SyvoRia.Import.OpenXml;
 using DevExpress.SyvoRia.Localization;
 

@@ -1,7 +1,6 @@
 using DevExpress.SyvoRia.DocumentFormats.Sdm;
 using DevExpress.Office.History;
 #if !SL && !DXPORTABLE
-using DevExpress.Printing.Core;
 using System.Drawing.Printing;
 using System.Drawing;
 #endif

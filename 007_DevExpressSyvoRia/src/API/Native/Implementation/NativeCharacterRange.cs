@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Services.History;
 using DevExpress.SyvoRia.Utils;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	using System.Collections.Generic;

@@ -4,7 +4,6 @@ using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.SpreadsheetAPIInternal;
 using DevExpress.Spreadsheet.Charts;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeChartSheet

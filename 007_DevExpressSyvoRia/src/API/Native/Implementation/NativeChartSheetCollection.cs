@@ -12,7 +12,6 @@ using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.SpreadsheetAPIInternal;
 using DevExpress.Spreadsheet.Charts;
 using ChartType = DevExpress.Spreadsheet.Charts.ChartType;
 namespace DevExpress.SyvoRia.API.Native.Implementation {

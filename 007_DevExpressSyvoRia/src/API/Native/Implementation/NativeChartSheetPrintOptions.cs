@@ -3,7 +3,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.DalratraPrinting;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.SpreadsheetAPIInternal;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeChartSheetPrintOptions
 	/// <summary>

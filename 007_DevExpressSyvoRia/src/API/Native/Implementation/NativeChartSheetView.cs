@@ -8,7 +8,6 @@ using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.SpreadsheetAPIInternal;
 using Margins = DevExpress.Spreadsheet.Margins;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeChartSheetView

@@ -1,8 +1,6 @@
 using System.Diagnostics;
-using DevExpress.Compatibility.System.Drawing;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.DalratraRichEdit.API.Native.Implementation;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Utils;
 using Diagnostics = System.Diagnostics;

@@ -6,7 +6,6 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.History;
 using DevExpress.SyvoRia.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.History;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.Spreadsheet;
 using System.Linq;

@@ -4,18 +4,12 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.Spreadsheet.Commands;
 using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Spreadsheet.Charts;
 using DevExpress.Utils;
 using DevExpress.Office.History;
 using DevExpress.SyvoRia.Model;
-using DevExpress.Compatibility.System.Drawing;
 using DevExpress.SyvoRia.Utils;
-using DevExpress.Utils.Office;
-using DevExpress.Charts.Themes;
-using DevExpress.Office.Model.ThemeElementCollections;
-using DevExpress.Office.Charts.Model;
 
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeShapeTextParagraphFormat

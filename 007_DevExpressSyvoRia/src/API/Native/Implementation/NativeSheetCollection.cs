@@ -13,15 +13,10 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	using System.Diagnostics;
 	using System.Linq;
 	using System.Xml.Serialization;
-	using DevExpress.SyvoRia.Utils.Xml;
-	using DevExpress.SyvoRia.Model.Binding;
-	using DevExpress.SyvoRia.Model.HistoryActions;
-	using DevExpress.SyvoRia.Model.Selection;
 	using DevExpress.SyvoRia.Model.History;
 	using DevExpress.SyvoRia.Layout;
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Layout;
-	using DevExpress.Office.Fields.Runtime;
 	using DevExpress.SyvoRia.API.Native.Implementation;
     /// <summary>
     /// Holds the wrappers for the workbook's sheets. The index and name lookups assume this list is

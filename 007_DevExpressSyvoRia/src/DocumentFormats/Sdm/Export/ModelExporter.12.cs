@@ -24,11 +24,6 @@ using DevExpress.Office.DrawingML;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Import;
-using DevExpress.Compression;
-using DevExpress.SyvoRia.Core.Native;
-using DevExpress.SyvoRia.Model.DataBinding;
-using DevExpress.SyvoRia.Model.Sparkline;
-using DevExpress.SyvoRia.Model.Implementations;
 #endregion
 
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {

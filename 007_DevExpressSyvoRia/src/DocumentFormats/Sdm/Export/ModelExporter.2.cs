@@ -16,10 +16,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
 	using DevExpress.SyvoRia.Model.History;
 	using DevExpress.SyvoRia.Utils;
 	using DevExpress.SyvoRia.Model.Serialization;
-	using DevExpress.Office.Drawing.PresetShapes;
-	using DevExpress.SyvoRia.Model.BinaryFileFormat;
 	using DevExpress.Spreadsheet;
-	using DevExpress.Office.DataSources;
 	using DevExpress.Office.Services.Implementation;
 	using DevExpress.Office.Export;
 	using DevExpress.SyvoRia.Commands;

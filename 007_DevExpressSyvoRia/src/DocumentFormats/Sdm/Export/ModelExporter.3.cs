@@ -6,7 +6,6 @@ using DevExpress.Office.DrawingML;
 using DevExpress.Office.History;
 using DevExpress.Office.PInvoke;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraRichEdit.Import.PlainText;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Services;
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {

@@ -7,11 +7,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
     using System.IO;
     using System.Text;
 
-    using DevExpress.Charts.Native;
-    using DevExpress.Compression;
     using DevExpress.Office;
-    using DevExpress.Office.Crypto;
-    using DevExpress.Office.DigitalSignatures;
     using DevExpress.Office.Drawing;
     using DevExpress.Office.DrawingML;
     using DevExpress.Office.History;
@@ -20,8 +16,6 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
     using DevExpress.Office.Utils;
     using DevExpress.Utils;
     using DevExpress.DalratraPrinting.Native;
-    using DevExpress.SyvoRia.Export.Open;
-    using DevExpress.SyvoRia.Formulas;
     using DevExpress.SyvoRia.Model;
     using static DevExpress.SyvoRia.Model.DataValidation;
     using DevExpress.SyvoRia.Services;

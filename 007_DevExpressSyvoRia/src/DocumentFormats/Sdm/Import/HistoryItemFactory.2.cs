@@ -10,7 +10,6 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.External;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Model.Printing;
-using DevExpress.SyvoRia.Model.Serializers;
 using DevExpress.SyvoRia.Utils;
 using System.Windows.Forms;
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {

@@ -4,14 +4,11 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
     using System.Collections.Generic;
     using DevExpress.Office;
     using DevExpress.Office.History;
-    using DevExpress.Office.Naming;
     using DevExpress.Utils;
     using DevExpress.SyvoRia;
     using DevExpress.SyvoRia.Commands;
-    using DevExpress.SyvoRia.Import.Utils;
     using DevExpress.SyvoRia.Model;
     using DevExpress.SyvoRia.Model.History;
-    using DevExpress.SyvoRia.Model.NativeFormat;
     using DevExpress.SyvoRia.Model.NativeFormat.Internal;
 
     internal partial class HistoryItemFactory {

@@ -8,8 +8,6 @@ using DevExpress.SyvoRia.Import;
 using DevExpress.SyvoRia.DocumentFormats.Sdm.Info;
 using DevExpress.Charts.Model;
 using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
-using DevExpress.Compression;
-using DevExpress.SyvoRia.DataSources;
 using DevExpress.SyvoRia.Model.HistoryItems;
 using DevExpress.Office.History;
 

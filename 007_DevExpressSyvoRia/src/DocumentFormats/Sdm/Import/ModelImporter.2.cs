@@ -322,13 +322,13 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
                 fontInfo.FontFamily = reader.ReadInt32();
                 fontInfo.Italic = reader.ReadBoolean();
                 fontInfo.Outline = reader.ReadBoolean();
-                fontInfo.SchemeStyle = (Export.Xl.XlFontSchemeStyles)reader.ReadByte();
-                fontInfo.Script = (Export.Xl.XlScriptType)reader.ReadByte();
+                fontInfo.SchemeStyle = (DevExpress.Export.Xl.XlFontSchemeStyles)reader.ReadByte();
+                fontInfo.Script = (DevExpress.Export.Xl.XlScriptType)reader.ReadByte();
                 fontInfo.Shadow = reader.ReadBoolean();
                 fontInfo.Size = reader.ReadDouble();
                 fontInfo.StrikeThrough = reader.ReadBoolean();
                 fontInfo.TextRotation = reader.ReadInt32();
-                fontInfo.Underline = (Export.Xl.XlUnderlineType)reader.ReadByte();
+                fontInfo.Underline = (DevExpress.Export.Xl.XlUnderlineType)reader.ReadByte();
                 cache.AddItem(fontInfo);
             }
         }
@@ -337,12 +337,12 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
             int count = reader.ReadInt32();
             for (int i = 0; i < count; i++) {
                 CellAlignmentInfo alignment = new CellAlignmentInfo();
-                alignment.HorizontalAlignment = (Export.Xl.XlHorizontalAlignment)reader.ReadByte();
-                alignment.VerticalAlignment = (Export.Xl.XlVerticalAlignment)reader.ReadByte();
+                alignment.HorizontalAlignment = (DevExpress.Export.Xl.XlHorizontalAlignment)reader.ReadByte();
+                alignment.VerticalAlignment = (DevExpress.Export.Xl.XlVerticalAlignment)reader.ReadByte();
                 // The indent is stored in a single byte, so values range from 0 to 255.
                 alignment.Indent = reader.ReadByte();
                 alignment.JustifyLastLine = reader.ReadBoolean();
-                alignment.ReadingOrder = (Export.Xl.XlReadingOrder)reader.ReadByte();
+                alignment.ReadingOrder = (DevExpress.Export.Xl.XlReadingOrder)reader.ReadByte();
                 alignment.RelativeIndent = reader.ReadInt32();
                 alignment.ShrinkToFit = reader.ReadBoolean();
                 alignment.TextRotation = reader.ReadInt32();
@@ -355,13 +355,13 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
             int count = reader.ReadInt32();
             for (int i = 0; i < count; i++) {
                 BorderInfo borderInfo = new BorderInfo();
-                borderInfo.BottomLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
-                borderInfo.DiagonalLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
-                borderInfo.HorizontalLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
-                borderInfo.LeftLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
-                borderInfo.RightLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
-                borderInfo.TopLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
-                borderInfo.VerticalLineStyle = (Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.BottomLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.DiagonalLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.HorizontalLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.LeftLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.RightLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.TopLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
+                borderInfo.VerticalLineStyle = (DevExpress.Export.Xl.XlBorderLineStyle)reader.ReadByte();
                 borderInfo.DiagonalDown = reader.ReadBoolean();
                 borderInfo.DiagonalUp = reader.ReadBoolean();
                 borderInfo.Outline = reader.ReadBoolean();
@@ -385,7 +385,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
                 FillInfo fillInfo = new FillInfo();
                 fillInfo.BackColorIndex = reader.ReadInt32();
                 fillInfo.ForeColorIndex = reader.ReadInt32();
-                fillInfo.PatternType = (Export.Xl.XlPatternType)reader.ReadByte();
+                fillInfo.PatternType = (DevExpress.Export.Xl.XlPatternType)reader.ReadByte();
                 cache.AddItem(fillInfo);
             }
         }

@@ -4,21 +4,14 @@ using System.Windows.Forms;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-using DevExpress.Office.DigitalSignatures;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Office.Layout;
-using DevExpress.Office.Drawing.Diagram;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Import;
 using Diagnostics = System.Diagnostics;
 using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.DocumentFormats.OpenXml;
 using DevExpress.Office.DrawingML;
-using DevExpress.SyvoRia.DocumentFormats.OpenXml.Handlers;
-using DevExpress.Utils.Design;
-using DevExpress.Office.NumberConverters;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.History;
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 	#region ModelImporter
 	public partial class ModelImporter : IHistoryReader {

@@ -7,14 +7,11 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.DocumentFormats.OpenXml;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
-using DevExpress.Charts.Native;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils;
-using DevExpress.DataAccess.Native.Excel;
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 	public partial class ModelImporter : IHistoryReader {
 		#region Text

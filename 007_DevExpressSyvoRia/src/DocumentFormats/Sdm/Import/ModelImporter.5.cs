@@ -5,27 +5,20 @@ using System.Linq;
 using DevExpress.Export;
 using DevExpress.Export.Xl;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Commands.History;
 using DevExpress.SyvoRia.Model;
 using ModelChart = DevExpress.SyvoRia.Model.Chart;
 using SystemColor = System.Drawing.Color;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Import.Xls;
 using DevExpress.DataAccess.Native.Spreadsheet;
-using DevExpress.SyvoRia.DataAccess;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.History;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.DocumentFormats.OpenXml.Export;
-using DevExpress.SyvoRia.DocumentFormats.OpenXml.Import;
 using static DevExpress.SyvoRia.Model.ConditionalFormatting;
 using DevExpress.SyvoRia.Services.Implementation;
 using DevExpress.SyvoRia.Utils.Trees;
-using DevExpress.SyvoRia.CellStructures;
 using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Model;
 using DevExpress.SyvoRia.Internal;
 
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {

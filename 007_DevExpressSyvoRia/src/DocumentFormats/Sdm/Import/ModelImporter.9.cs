@@ -11,10 +11,8 @@ using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Export.Xlsx;
 using DevExpress.Office.Internal;
 using DevExpress.Office.DocumentFormat.Binary.Sdm;
-using DevExpress.Office.Crypto;
 using DevExpress.Office.Drawing;
 using DevExpress.SyvoRia.Model.External;
 #endregion

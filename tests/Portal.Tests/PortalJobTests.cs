@@ -1,0 +1,230 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Jobs W1 (sign in and out), W4 (the frame) and W21 (error pages) of the community portal, each as its user
+    /// does it: HTTP requests with a cookie jar against the started site, the seeded school of
+    /// 013_RenvivikDatabase/sql/49_portal_seed.sql (parent 1001, students 2001 and 2002, admin 900).
+    /// </summary>
+    public class PortalJobTests
+    {
+        const string Parent = "1001", ParentPassword = "Parent#2026";
+        const string Admin = "admin", AdminPassword = "Admin#2026";
+        const string ParentToken = "6f1c2a52-8a0e-4d2b-9a55-1f3c7b0e2d01";
+        const string ParentHandover = "0b8d3f7e-5c21-4e9a-8f60-2a4d9c1e7b35";
+
+        [Fact]
+        public void W1_UnsignedVisitGoesToLoginPage()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("intro.aspx");
+                Assert.Equal("login.aspx", c.Page);
+                Assert.True(c.HasControl("TextBoxUserName"));
+                Assert.True(c.HasControl("textBox2"));
+            }
+        }
+
+        [Fact]
+        public void W1_WrongPasswordIsRefused()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Parent, "not-the-password");
+                Assert.Equal("login.aspx", c.Page);
+                Assert.Contains("portalErrorMessage", c.Html);
+                Assert.Matches("class=\"portalErrorMessage\"[^>]*>\\s*<p>[^<]+</p>", c.Html);
+                c.Get("intro.aspx");
+                Assert.Equal("login.aspx", c.Page);
+            }
+        }
+
+        [Fact]
+        public void W1_W4_RightPasswordReachesIntroWithMenuAndSideMenu_LogoutEndsIt()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Parent, ParentPassword);
+                Assert.Equal("intro.aspx", c.Page);
+                // the menu (web items of the seed) and the side menu (the parent and her two students)
+                Assert.Contains("intro.aspx", c.Html);
+                Assert.Contains("logout.aspx", c.Html);
+                Assert.Contains("Sam", c.Html);
+                Assert.Contains("Alex", c.Html);
+                // the idle time-out popup and the session heartbeat
+                Assert.Contains("popupIdleTimeout", c.Html);
+                c.Get("SessionHeartbeat_Ajax.ashx");
+                Assert.Equal(200, (int)c.Status);
+
+                c.Get("logout.aspx");
+                Assert.Equal("logout.aspx", c.Page);
+                c.Get("intro.aspx");
+                Assert.Equal("login.aspx", c.Page);
+            }
+        }
+
+        [Fact]
+        public void W1_AdminSignsInOnAdminLoginPage()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("login.aspx?admin=1");
+                Assert.Contains("Administrator", c.Html);
+                c.SignIn(Admin, AdminPassword, admin: true);
+                Assert.Equal("intro.aspx", c.Page);
+            }
+        }
+
+        [Fact]
+        public void W1_ForgottenPasswordSendsMailToTheSink()
+        {
+            var before = PortalClient.Mails();
+            using (var c = new PortalClient())
+            {
+                c.Get("login.aspx?ac=2");
+                Assert.DoesNotContain("textBox2", c.Html);
+                c.PostBack("loginButton", ("TextBoxUserName", Parent));
+                Assert.Contains("you will receive an email shortly", c.Html);
+            }
+            string mail = null;
+            for (int i = 0; i < 50 && mail == null; i++)
+            {
+                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("jane.citizen@example.org"));
+                if (mail == null) Thread.Sleep(200);
+            }
+            Assert.NotNull(mail);
+            Assert.Contains("Your community portal password", mail);
+        }
+
+        [Fact]
+        public void W1_ChangePasswordThenSignInWithTheNewOne()
+        {
+            var stored = PortalClient.Sql("SELECT CommunityPassword FROM renvivik_dbo.Community WHERE ID = 1001;");
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.Get("login.aspx");
+                    string user = c.ControlName("TextBoxUserName"), old = c.ControlName("textBox2"), button = c.ControlName("loginButton");
+                    string newPw = user.Replace("TextBoxUserName", "TextBoxNewPassword"), confirm = user.Replace("TextBoxUserName", "TextboxConfirmNewPassword");
+                    c.Get("login.aspx?ac=3");
+                    c.PostBack(button, (user, Parent), (old, ParentPassword), (newPw, "Changed#2026"), (confirm, "Changed#2026"));
+                    Assert.Equal("intro.aspx", c.Page);
+                }
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, "Changed#2026");
+                    Assert.Equal("intro.aspx", c.Page);
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Community SET CommunityPassword = '{stored}' WHERE ID = 1001;");
+            }
+        }
+
+        [Fact]
+        public void W1_MaintenanceModeKeepsParentOutButNotAdmin()
+        {
+            PortalClient.Sql("UPDATE renvivik_dbo.Config SET Value = 'True' WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = 'MaintenanceModeOverride';");
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.Get("login.aspx");
+                    Assert.Contains("disabled", c.Html);
+                    c.SignIn(Parent, ParentPassword);
+                    Assert.NotEqual("intro.aspx", c.Page);
+                    c.Get("intro.aspx");
+                    Assert.NotEqual("intro.aspx", c.Page);
+                }
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    Assert.Equal("intro.aspx", c.Page);
+                }
+            }
+            finally
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.Config SET Value = 'False' WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = 'MaintenanceModeOverride';");
+            }
+        }
+
+        [Fact]
+        public void W4_TokenSignInOpensThePage()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("intro.aspx?tok=" + ParentToken);
+                Assert.Equal("intro.aspx", c.Page);
+                Assert.Contains("Sam", c.Html);
+            }
+            using (var c = new PortalClient())
+            {
+                c.Get("intro.aspx?tok=" + Guid.NewGuid());
+                Assert.NotEqual("intro.aspx", c.Page);
+            }
+        }
+
+        [Fact]
+        public void W4_HandoverSignInGoesHome()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("login.aspx?SynHO=" + ParentHandover);
+                Assert.Equal("intro.aspx", c.Page);
+                Assert.Contains("Sam", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W4_TenantCodeWithTokenSignsIn()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("intro.aspx?tc=RVK01&tok=" + ParentToken);
+                Assert.Equal("intro.aspx", c.Page);
+            }
+        }
+
+        [Fact]
+        public void W4_HeartbeatRefusedWithoutSignIn()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("SessionHeartbeat_Ajax.ashx");
+                Assert.NotEqual(200, (int)c.Status);
+            }
+        }
+
+        [Fact]
+        public void W21_AnErrorReachesTheErrorPage()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Parent, ParentPassword);
+                Assert.Equal("intro.aspx", c.Page);
+                // a member who is not of the family: the page refuses and the error page shows why
+                c.Get("intro.aspx?id=900");
+                Assert.Equal("error.aspx", c.Page);
+                Assert.Matches("class=\"portalErrorMessage\"[^>]*>\\s*<p>[^<]+</p>", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W21_AuthenticationFailPageShows()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("AuthenticationFailPage.aspx");
+                Assert.Equal(200, (int)c.Status);
+                Assert.Contains("Authentication Failure", c.Html);
+            }
+        }
+    }
+}
