@@ -80,6 +80,30 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class DocumentModel {
 		public DocumentModel() { }
+		public static void BeginUpdate() { }
+		public virtual void BeginUpdateFromUI() { }
+		public virtual void ChangeInnerModified(bool p0) { }
+		public virtual bool CheckRangeAccess(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+		public static void EndUpdate() { }
+		public virtual void EndUpdateFromUI() { }
+		public virtual dynamic GetActiveSheetCore() { return default; }
+		public virtual dynamic GetService<TArg>() { return default; }
+		public virtual void InnerApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
+		public virtual void SetActiveSheetIndex(int p0, bool p1) { }
+		public virtual DevExpress.SyvoRia.Model.Chartsheet ActiveChartsheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet ActiveSheet { get; set; }
+		public virtual int ActiveSheetIndex { get; set; }
+		public virtual dynamic BehaviorOptions { get; set; }
+		public virtual dynamic Chartsheets { get; set; }
+		public static dynamic DataComponentInfos { get; set; }
+		public virtual dynamic History { get; set; }
+		public static dynamic MailMergeDataSource { get; set; }
+		public virtual dynamic Properties { get; set; }
+		public virtual bool ReferenceEditMode { get; set; }
+		public virtual dynamic SheetOrderCollection { get; set; }
+		public virtual dynamic Sheets { get; set; }
+		public virtual dynamic ToDocumentLayoutUnitConverter { get; set; }
+		public virtual dynamic UnitConverter { get; set; }
 	}
 	public partial class EditingFillCommandBase {
 		public EditingFillCommandBase() { }
@@ -441,7 +465,7 @@ namespace DevExpress.SyvoRia.Commands {
 	public partial class SpreadsheetChangeSelectedCellsFormattingCommand<T> {
 		public SpreadsheetChangeSelectedCellsFormattingCommand() { }
 		public SpreadsheetChangeSelectedCellsFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual DevExpress.SyvoRia.Model.IFormatModifier<bool> CreateFormatPropertyModifier() { return default; }
+		protected virtual DevExpress.SyvoRia.Model.IFormatModifier<System.Drawing.Color> CreateFormatPropertyModifier() { return default; }
 		protected internal virtual T GetActiveCellValue(DevExpress.SyvoRia.Model.ICell p0) { return default; }
 		protected internal virtual bool GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<bool> p0) { return default; }
 		protected internal virtual string GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<string> p0) { return default; }

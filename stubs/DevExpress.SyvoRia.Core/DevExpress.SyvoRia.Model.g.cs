@@ -2287,7 +2287,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientFillInfoCache { get; set; }
 		public virtual DevExpress.Office.GradientStopInfoCache GradientStopInfoCache { get; set; }
 	}
-	public partial class DocumentModel : DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel {
+	public partial class DocumentModel : DevExpress.SyvoRia.Commands.DocumentModel, DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel {
 		public DocumentModel() { }
 		public virtual event System.EventHandler CalculationCompleted;
 		public virtual event System.EventHandler ContentVersionChanged;
@@ -4302,8 +4302,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IPageSetComplexCellBoxCalculator<T> {
 		void AddPageSetBox(T p0, System.Drawing.Rectangle p1, DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes p2, DevExpress.SyvoRia.PrintLayoutEngine.PageContent p3);
 		System.Drawing.Rectangle CreateBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p1, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryPageSetGrid p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p4);
-		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.Model.IDrawingObject> CreatePageRangeBuilder();
-		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.IDrawingObject> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
+		DevExpress.SyvoRia.PrintLayoutEngine.PageRangeBuilderBase<DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox> CreatePageRangeBuilder();
+		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.PrintLayoutEngine.SparklineBox> GetPreliminaryEnumerable(DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p0);
 		void Setup(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PreliminaryDocumentLayout p1);
 		DevExpress.SyvoRia.PrintLayoutEngine.ClipGridIndexes TryCreateClipBounds(T p0, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p1, DevExpress.SyvoRia.PrintLayoutEngine.PageGridOffset p2, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p3, DevExpress.SyvoRia.PrintLayoutEngine.PageGrid p4);
 	}
@@ -6791,7 +6791,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class RangeFormatsValuePropertyAccessor<T> {
 		public RangeFormatsValuePropertyAccessor() { }
 		public RangeFormatsValuePropertyAccessor(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<bool> CreateModifier() { return default; }
+		protected internal virtual DevExpress.SyvoRia.Model.FormatBasePropertyModifier<float> CreateModifier() { return default; }
 		protected internal virtual bool GetDefaultPropertyValue() { return default; }
 		public virtual dynamic GetValue() { return default; }
 		public virtual bool SetValue(DevExpress.SyvoRia.Model.IGradientStopCollection p0) { return default; }
@@ -8036,7 +8036,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void CopyFrom(object p0) { }
 		public virtual void EndUpdate() { }
 		public virtual DevExpress.SyvoRia.Model.DocumentModelChangeActions GetBatchUpdateChangeActions() { return default; }
-		protected virtual DevExpress.Office.UniqueItemsCache<DevExpress.SyvoRia.Model.FloatingObjectCommonInfo> GetCache(DevExpress.Office.IDocumentModel p0) { return default; }
+		protected virtual DevExpress.Office.UniqueItemsCache<DevExpress.SyvoRia.Model.ModelShapeInfo> GetCache(DevExpress.Office.IDocumentModel p0) { return default; }
 		public virtual float GetRotationAngleInDegrees() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetPropertyValue(System.Func<DevExpress.SyvoRia.Model.HFPictureInfo, float, DevExpress.SyvoRia.Model.DocumentModelChangeActions> p0, float p1) { }

@@ -71,7 +71,7 @@ namespace DevExpress.SyvoRia {
 	public partial interface IRowFormatProviderEnumerator {
 		bool MoveNext();
 		int ColumnIndex { get; }
-		DevExpress.SyvoRia.PrintLayoutEngine.FormatProvider Current { get; }
+		DevExpress.SyvoRia.Layout.FormatProvider Current { get; }
 	}
 	public partial interface ISpreadsheetControl {
 		dynamic CreateCommand(object p0);
