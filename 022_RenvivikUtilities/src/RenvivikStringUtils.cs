@@ -830,6 +830,15 @@ namespace Renvivik.Utilities
                     // at the end. The empty string also matches.
                     pattern = @"^(?:[A-Za-z0-9+/]{4})*(?:[A-Za-z0-9+/]{2}==|[A-Za-z0-9+/]{3}=)?$";
                     break;
+                case RegexPatterns.Numbers:
+                    // Digits only, at least one.
+                    pattern = @"^[0-9]+$";
+                    break;
+                case RegexPatterns.Hash128:
+                    // A hash (e.g. a payment gateway's fingerprint) written in hexadecimal, at most
+                    // 128 digits.
+                    pattern = @"^[0-9A-Fa-f]{1,128}$";
+                    break;
             }
 
             // An enum value without a case returns an empty pattern.
@@ -922,12 +931,38 @@ namespace Renvivik.Utilities
             ActionCentreDisabled,
 
             [Description("Calendar is not enabled")]
-            CalendarDisabled
+            CalendarDisabled,
+
+            [Description("The page {0} is not enabled.")]
+            PAGE_DISABLED,                          // {0} = page title
+
+            [Description("Community member {0} was not found in the portal.")]
+            CommunityNotFoundInPortal,              // {0} = community ID
+
+            [Description("{0} was called without its debtor (dbid) and debtor student (dsid) parameters.")]
+            Missing_Querystring_DebtorId_DebtorStudentId_Param, // {0} = page name
+
+            [Description("Administrator does not have group security permission to make an event payment when impersonating user")]
+            AdminImpersonateNotAllowedToCreateEventTransaction,
+
+            [Description("The old password does not match.")]
+            OldPasswordDoesNotMatch,
+
+            [Description("Could not send the email. Error message : {0}")]
+            MailMessageCreate_Auth,                 // {0} = error message
+
+            [Description("Your email could not be sent. Error message : {0}")]
+            SendEmail,                              // {0} = error message
+
+            [Description("The report could not be displayed. Error message : {0}")]
+            ReportFileUnspecifiedError              // {0} = error message
         }
 
         public enum RegexPatterns
         {
-            Base64
+            Base64,
+            Numbers,
+            Hash128
         }
 
         #endregion

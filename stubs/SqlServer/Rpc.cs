@@ -39,7 +39,6 @@ namespace SqlServerStandIn
                 }
                 bool more = !r.End;
                 if (more) r.U8();
-                long mark = w.Ms.Length;
                 try { OneRpc(name, procId, ps, w, more); }
                 catch (Exception e)
                 {

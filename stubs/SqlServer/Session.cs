@@ -66,7 +66,6 @@ namespace SqlServerStandIn
         /// <summary>Runs a request; a failure becomes an ERROR token and a DONE with the error bit.</summary>
         void Guard(TdsWriter w, byte doneToken, Action a)
         {
-            long mark = w.Ms.Length;
             try { a(); }
             catch (Exception e)
             {

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server (can't be had here): the few plain rewrites that turn the program's T-SQL text into MariaDB SQL
-// ([brackets], db.schema.object names, TOP, ISNULL, GETDATE, LEN, DATEPART, SCHEMA_NAME(), SELECT alias = expr, SET NOCOUNT …).
+// ([brackets], db.schema.object names, TOP, ISNULL, GETDATE, LEN, DATEPART, CONVERT/CAST types, SCHEMA_NAME(), SELECT alias = expr, SET NOCOUNT …).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -104,6 +104,71 @@ namespace SqlServerStandIn
             return res;
         }
 
+        /// <summary>A T-SQL type as MariaDB's CAST takes it.</summary>
+        static string CastType(string t)
+        {
+            var m = Regex.Match(t.Trim(), @"^`?(\w+)`?\s*(\(\s*([\w\s,]*)\))?$");
+            if (!m.Success) return t;
+            string name = m.Groups[1].Value.ToUpperInvariant(), args = m.Groups[3].Value.Trim();
+            switch (name)
+            {
+                case "VARCHAR": case "NVARCHAR": case "CHAR": case "NCHAR": case "TEXT": case "NTEXT": case "XML": case "SYSNAME":
+                    return args.Length == 0 || args.Equals("MAX", StringComparison.OrdinalIgnoreCase) ? "CHAR" : "CHAR(" + args + ")";
+                case "INT": case "INTEGER": case "BIGINT": case "SMALLINT": case "TINYINT": return "SIGNED";
+                case "BIT": return "UNSIGNED";
+                case "MONEY": case "SMALLMONEY": return "DECIMAL(19,4)";
+                case "DECIMAL": case "NUMERIC": return args.Length == 0 ? "DECIMAL(18,0)" : "DECIMAL(" + args + ")";
+                case "FLOAT": case "REAL": return "DOUBLE";
+                case "DATETIME": case "SMALLDATETIME": return "DATETIME(3)";
+                case "DATETIME2": case "DATETIMEOFFSET": return "DATETIME(6)";
+                case "DATE": return "DATE";
+                case "TIME": return "TIME(6)";
+                case "UNIQUEIDENTIFIER": return "CHAR(36)";
+                case "VARBINARY": case "BINARY": case "IMAGE": return args.Length == 0 || args.Equals("MAX", StringComparison.OrdinalIgnoreCase) ? "BINARY" : "BINARY(" + args + ")";
+            }
+            return t;
+        }
+
+        /// <summary>T-SQL CONVERT(type, expr[, style]) → CAST(expr AS type); CAST(expr AS type) with MariaDB's type names.</summary>
+        static string ConvertAndCast(string sql)
+        {
+            var re = new Regex(@"\b(CONVERT|CAST)\s*\(", RegexOptions.IgnoreCase);
+            int from = 0;
+            while (true)
+            {
+                var m = re.Match(sql, from);
+                if (!m.Success) return sql;
+                int open = m.Index + m.Length, depth = 0, close = -1;
+                var commas = new List<int>();
+                for (int k = open; k < sql.Length; k++)
+                {
+                    char ch = sql[k];
+                    if (ch == '\'') { k = sql.IndexOf('\'', k + 1); if (k < 0) return sql; continue; }
+                    if (ch == '(') depth++;
+                    else if (ch == ')') { if (depth == 0) { close = k; break; } depth--; }
+                    else if (ch == ',' && depth == 0) commas.Add(k);
+                }
+                if (close < 0) return sql;
+                string inner = sql.Substring(open, close - open), repl = null;
+                if (m.Groups[1].Value.Equals("CONVERT", StringComparison.OrdinalIgnoreCase) && commas.Count >= 1)
+                {
+                    string type = sql.Substring(open, commas[0] - open);
+                    string expr = sql.Substring(commas[0] + 1, (commas.Count > 1 ? commas[1] : close) - commas[0] - 1);
+                    var mapped = CastType(type);
+                    if (mapped != type) repl = "CAST(" + expr.Trim() + " AS " + mapped + ")";
+                }
+                else if (m.Groups[1].Value.Equals("CAST", StringComparison.OrdinalIgnoreCase))
+                {
+                    var am = Regex.Match(inner, @"^(.*)\sAS\s+([^()]+(\([^()]*\))?)\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    if (am.Success && CastType(am.Groups[2].Value) != am.Groups[2].Value.Trim())
+                        repl = "CAST(" + am.Groups[1].Value + " AS " + CastType(am.Groups[2].Value) + ")";
+                }
+                if (repl == null) { from = open; continue; }
+                sql = sql.Substring(0, m.Index) + repl + sql.Substring(close + 1);
+                from = m.Index + "CAST(".Length;
+            }
+        }
+
         public static string Rewrite(string text, Session session)
         {
             var sb = new StringBuilder();
@@ -128,7 +193,7 @@ namespace SqlServerStandIn
                 });
                 sb.Append(c);
             }
-            var sql = sb.ToString();
+            var sql = ConvertAndCast(sb.ToString());
             var top = Top.Match(sql);
             if (top.Success)
             {

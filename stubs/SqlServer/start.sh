@@ -32,7 +32,7 @@ if ! cmp -s "$RUN/standin.cnf" "$CNF"; then
 fi
 if ! mariadb-admin ping >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
-  (nohup mariadbd-safe --user=mysql >"$RUN/mariadb.log" 2>&1 &)
+  (nohup mariadbd-safe --user=mysql >"$RUN/mariadb.log" 2>&1 9>&- &)
   touch "$RUN/started-mariadb"
   i=0; until mariadb-admin ping >/dev/null 2>&1; do i=$((i+1)); [ $i -gt 60 ] && { echo "MariaDB did not start" >&2; exit 1; }; sleep 1; done
 fi
@@ -45,12 +45,12 @@ done
 
 # 3. The TDS stand-in.
 DLL="$RUN/bin/SqlServerStandIn.dll"
-if [ ! -f "$DLL" ] || [ -n "$(find "$ROOT/stubs/SqlServer" -name '*.cs' -newer "$DLL" | head -1)" ] || [ "$1" = "restart" ]; then
-  dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -c Release -o "$RUN/bin" -p:ARTIFACTS_TAG=standin -nologo -v q >"$RUN/build.log" 2>&1 || { cat "$RUN/build.log" >&2; exit 1; }
+if [ ! -f "$DLL" ] || [ -n "$(find "$ROOT/stubs/SqlServer" \( -path '*/obj' -o -path '*/bin' \) -prune -o \( -name '*.cs' -o -name '*.csproj' \) -newer "$DLL" -print | head -1)" ] || [ "$1" = "restart" ]; then
+  dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -c Release -o "$RUN/bin" -p:ARTIFACTS_TAG=standin -nologo -v q --disable-build-servers >"$RUN/build.log" 2>&1 9>&- || { cat "$RUN/build.log" >&2; exit 1; }
   [ -f "$RUN/pid" ] && kill "$(cat "$RUN/pid")" 2>/dev/null && sleep 1 || true
 fi
 if ! bash -c "exec 3<>/dev/tcp/127.0.0.1/$PORT" 2>/dev/null; then
-  nohup dotnet "$DLL" --port "$PORT" >"$RUN/standin.log" 2>&1 &
+  nohup dotnet "$DLL" --port "$PORT" >"$RUN/standin.log" 2>&1 9>&- &
   echo $! > "$RUN/pid"
   i=0; until bash -c "exec 3<>/dev/tcp/127.0.0.1/$PORT" 2>/dev/null; do i=$((i+1)); [ $i -gt 30 ] && { cat "$RUN/standin.log" >&2; exit 1; }; sleep 1; done
 fi

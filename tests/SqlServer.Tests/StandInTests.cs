@@ -211,6 +211,13 @@ namespace SqlServer.Tests
                     cmd.Parameters.AddWithValue("@v", "99");                 // sent as sp_executesql
                     Assert.Equal("Renvivik", cmd.ExecuteScalar());
                 }
+                using (var cmd = new SqlCommand("SELECT CONVERT(VARCHAR(MAX), 12) AS A, CAST('2024-03-01' AS DATETIME) AS B, CONVERT(INT, '7', 0) AS C", c))
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(new DateTime(2024, 3, 1), r["B"]);
+                    Assert.Equal(7L, Convert.ToInt64(r["C"]));
+                }
                 using (var cmd = new SqlCommand("SELECT CheckSynUserCanConnect = 1", c))
                 using (var r = cmd.ExecuteReader())
                 {
@@ -240,7 +247,7 @@ namespace SqlServer.Tests
         {
             using (var c = Open("StandInTest"))
             {
-                int Count() { using (var cmd = new SqlCommand("SELECT COUNT(*) FROM dbo.Notes WHERE Note = 'rolled back'", c)) return Convert.ToInt32(cmd.ExecuteScalar()); }
+                int Count(SqlTransaction t = null) { using (var cmd = new SqlCommand("SELECT COUNT(*) FROM dbo.Notes WHERE Note = 'rolled back'", c, t)) return Convert.ToInt32(cmd.ExecuteScalar()); }
                 int before = Count();
                 using (var tx = c.BeginTransaction())
                 {
@@ -258,7 +265,7 @@ namespace SqlServer.Tests
                     tx.Save("half");
                     using (var cmd = new SqlCommand("INSERT INTO dbo.Notes (Note) VALUES ('rolled back')", c, tx)) cmd.ExecuteNonQuery();
                     tx.Rollback("half");
-                    Assert.Equal(before + 1, Count());
+                    Assert.Equal(before + 1, Count(tx));
                     tx.Rollback();
                 }
                 Assert.Equal(before, Count());

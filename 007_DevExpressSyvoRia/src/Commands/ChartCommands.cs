@@ -4,7 +4,6 @@ using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.DataProviders.Internal;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;

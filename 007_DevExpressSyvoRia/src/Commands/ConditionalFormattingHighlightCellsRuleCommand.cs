@@ -5,7 +5,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Serializing;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Forms.Internal.Validation;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;

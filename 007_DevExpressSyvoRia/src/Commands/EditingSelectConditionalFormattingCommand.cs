@@ -2,7 +2,6 @@
 using DevExpress.Office.Utils;
 using DevExpress.Office.Services.Implementation;
 using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Forms.Internal;
 using DevExpress.SyvoRia.Model;
 using System.Collections.Generic;
 using DevExpress.Utils.Commands;

@@ -1,7 +1,6 @@
 #region Using Directives
 using DevExpress.Office.Utils;
 using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Forms.Internal;
 using DevExpress.SyvoRia.Model;
 using System.Collections.Generic;
 using DevExpress.Utils.Commands;

@@ -3,7 +3,6 @@ using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Forms.Internal;
 using DevExpress.SyvoRia.Model;
 using System;
 using DevExpress.SyvoRia.Localization;

@@ -4,7 +4,6 @@ using DevExpress.Office.Services;
 using DevExpress.Office.Services.Implementation;
 using DevExpress.Utils.Commands;
 using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Forms.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using DevExpress.Data;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Services;
 using DevExpress.SyvoRia.Services.Implementation;
+using PivotField = DevExpress.SyvoRia.Model.PivotField;
 namespace DevExpress.SyvoRia.Commands {
 	#region PivotAddSortingByItemNameCommand
 	/// <summary>

@@ -16,6 +16,8 @@ using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.Export;
 using DevExpress.Office;
 using DevExpress.SyvoRia.Commands;
+using AutoFilterColumn = DevExpress.Spreadsheet.AutoFilterColumn;
+using SheetAutoFilter = DevExpress.SyvoRia.Model.SheetAutoFilter;
 namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// Each relative-date command supplies only its id, caption, description and DynamicFilterType.

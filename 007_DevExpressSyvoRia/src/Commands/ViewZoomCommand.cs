@@ -2,7 +2,6 @@
 using System;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Forms.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
 using Commands = System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Commands.SpreadsheetCommand>;

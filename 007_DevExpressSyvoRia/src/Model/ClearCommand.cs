@@ -6,7 +6,6 @@ using DevExpress.Utils.Zip;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Utils.UnitConverter;
 namespace DevExpress.SyvoRia.Model {
 	/// <summary>
 	/// Clears a range by pasting an empty copy of it from a blank sheet, then removing the cells

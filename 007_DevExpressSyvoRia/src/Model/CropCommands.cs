@@ -4,7 +4,6 @@ using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils.UnitConverter;
 using DevExpress.Spreadsheet;
 #endregion
 namespace DevExpress.SyvoRia.Model {

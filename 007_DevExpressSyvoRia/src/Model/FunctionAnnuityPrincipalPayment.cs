@@ -1,5 +1,4 @@
 using System;
-using DevExpress.SyvoRia.Utils.Commands.Internal;
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionAnnuityPrincipalPaymentBase
 	/// <summary>

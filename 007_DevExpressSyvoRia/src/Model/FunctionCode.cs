@@ -7,7 +7,6 @@ using DevExpress.Office.History;
 using IDocumentModel = DevExpress.SyvoRia.Model.DocumentModel;
 
 namespace DevExpress.SyvoRia.Model {
-	using DevExpress.Office.Model.Internal;
 	using DevExpress.Office.PInvoke;
 	using DevExpress.Office.Utils;
 	using DevExpress.Utils;

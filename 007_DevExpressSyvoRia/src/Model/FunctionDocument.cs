@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DevExpress.SyvoRia.Localization;
-using DevExpress.Utils.Internal;
 
 
 namespace DevExpress.SyvoRia.Model {

@@ -1,7 +1,6 @@
 namespace DevExpress.SyvoRia.Model {
 	using System;
 	using DevExpress.SyvoRia.Export.Xl;
-	using DevExpress.SyvoRia.Compatibility.Formula;
 	public class FunctionQuartile : FunctionPercentile {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 		public override string Name { get { return "QUARTILE"; } }

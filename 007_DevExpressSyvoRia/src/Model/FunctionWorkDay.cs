@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils.Commands.Internal;
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionWorkDay
 	public class FunctionWorkDay : FunctionWorkdayIntl {

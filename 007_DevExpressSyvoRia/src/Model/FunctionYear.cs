@@ -1,4 +1,3 @@
-using DevExpress.SyvoRia.Utils.Commands.Internal;
 namespace DevExpress.SyvoRia.Model {
 	#region FunctionYear
 	public class FunctionYear : FunctionDatePartBase {

@@ -7,7 +7,6 @@ namespace DevExpress.SyvoRia.Model {
 
 	using DevExpress.Office.History;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Model.Internal;
 	using DevExpress.Office.Layout;
 	using DevExpress.Utils;
 	/// <summary>

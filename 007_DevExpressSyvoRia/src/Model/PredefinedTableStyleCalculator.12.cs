@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Collections;
-using DevExpress.SyvoRia.Utils.Internal;
 
 using DevExpress.Export.Xl;
 

@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using DevExpress.Utils.Serializing;
 using DevExpress.Utils;
-using DevExpress.Utils.Internal;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
 using DevExpress.Export.Xl;

@@ -1,5 +1,4 @@
 using DevExpress.SyvoRia.Model;
-using DevExpress.Utils.Internal;
 
 namespace DevExpress.SyvoRia.PrintLayoutEngine {
 	#region CachedDisplayFormatBuilder

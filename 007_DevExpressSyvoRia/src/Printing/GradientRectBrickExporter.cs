@@ -1,3 +1,4 @@
+using GradientStopInfo = DevExpress.SyvoRia.Model.GradientStopInfo;
 namespace DevExpress.SyvoRia.Printing {
 	using System;
 	using System.Linq;

@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using DevExpress.SyvoRia.Commands.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Forms.Internal;
 namespace DevExpress.SyvoRia.Commands.Internal {
 	#region SpreadsheetInsertSymbolViewModel
 	public class SpreadsheetInsertSymbolViewModel : InsertSymbolViewModel {

@@ -5,6 +5,7 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
+using Margins = DevExpress.SyvoRia.Model.Margins;
 
 namespace DevExpress.SyvoRia.Layout.Engine {
 	#region PageClientSizeCalculator

@@ -7,7 +7,6 @@ using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Services;
 using DevExpress.SyvoRia.Commands;
 using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Commands.Internal.ViewCommands;
 using DevExpress.SyvoRia.Import.OpenXml;
 using DevExpress.Utils;
 using DevExpress.Utils.Zip;

@@ -4,7 +4,6 @@ using DevExpress.Office.Services;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Model.External;
-using DevExpress.SyvoRia.Model.Internal.ExpressionParsing;
 namespace DevExpress.SyvoRia.Model.CopyOperation {
     public class ExternalReferencesHelperArgs {
         public WorkbookDataContext ContextWhereGetSourceSheetDefinition { get; set; }

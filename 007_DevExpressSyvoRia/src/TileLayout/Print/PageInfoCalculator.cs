@@ -7,6 +7,7 @@ using DevExpress.SyvoRia.Model;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using Margins = DevExpress.SyvoRia.Model.Margins;
 
 namespace DevExpress.SyvoRia.TileLayout.Print {
 	#region PageInfoCalculator

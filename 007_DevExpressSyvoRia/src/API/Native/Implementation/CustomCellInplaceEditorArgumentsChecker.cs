@@ -3,6 +3,7 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
+using Range = DevExpress.Spreadsheet.Range;
 
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region CustomCellInplaceEditorArgumentsChecker

@@ -1,6 +1,7 @@
 using System;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Model;
+using Range = DevExpress.Spreadsheet.Range;
 namespace DevExpress.SyvoRia.API.Native.Implementation
 {
 	#region DefaultColumnTypeDetector

@@ -4,6 +4,7 @@ using System.Collections;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Model;
+using Cell = DevExpress.SyvoRia.Model.Cell;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// <summary>
 	/// Walks the data validations in order, yielding each cell whose value fails its rule; the

@@ -11,6 +11,7 @@ using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
 using DataBoundTable = DevExpress.SyvoRia.Model.DataBoundTable;
 using DataSourceRangeBoundTable = DevExpress.SyvoRia.Model.DataSourceRangeBoundTable;
+using Cell = DevExpress.SyvoRia.Model.Cell;
 
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// <summary>

@@ -2,7 +2,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Utils.Commands;
-using DevExpress.SyvoRia.Utils.Commands.Internal;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeCellCollection
 	class NativeCellCollection : NativeRange, CellCollection {

@@ -14,6 +14,7 @@ using DevExpress.SyvoRia.Commands;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet.Charts;
 using ChartType = DevExpress.Spreadsheet.Charts.ChartType;
+using Range = DevExpress.Spreadsheet.Range;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeChartSheetCollection
 	/// <summary>

@@ -2,6 +2,8 @@ using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.Utils;
+using CustomCellInplaceEditorType = DevExpress.Spreadsheet.CustomCellInplaceEditorType;
+using Range = DevExpress.Spreadsheet.Range;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	using System;
 	using System.Globalization;

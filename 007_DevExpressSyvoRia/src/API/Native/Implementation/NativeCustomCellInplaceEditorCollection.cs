@@ -8,6 +8,8 @@ using DevExpress.SyvoRia.Internal;
 using CustomCellInplaceEditorCollection = DevExpress.Spreadsheet.CustomCellInplaceEditorCollection;
 using CustomCellInplaceEditorType = DevExpress.Spreadsheet.CustomCellInplaceEditorType;
 using EnumeratorAdapter = DevExpress.Office.Utils.EnumeratorAdapter<DevExpress.Spreadsheet.CustomCellInplaceEditor, DevExpress.SyvoRia.API.Native.Implementation.NativeCustomCellInplaceEditor>;
+using Cell = DevExpress.SyvoRia.Model.Cell;
+using Range = DevExpress.Spreadsheet.Range;
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeCustomCellInplaceEditorCollection
 	/// <summary>

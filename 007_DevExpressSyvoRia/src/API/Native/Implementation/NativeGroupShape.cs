@@ -5,6 +5,7 @@ using DevExpress.Spreadsheet;
 using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Model;
+using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
 
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// <summary>

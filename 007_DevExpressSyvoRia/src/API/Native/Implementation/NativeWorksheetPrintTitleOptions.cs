@@ -6,6 +6,7 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.PrintLayoutEngine;
 using DevExpress.SyvoRia.Utils;
 using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using Range = DevExpress.Spreadsheet.Range;
 
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// <summary>

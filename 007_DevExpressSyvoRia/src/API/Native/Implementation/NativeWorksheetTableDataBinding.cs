@@ -2,6 +2,7 @@ using DevExpress.SyvoRia.Model;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Localization;
 using DataSourceRangeBoundTable = DevExpress.SyvoRia.Model.DataSourceRangeBoundTable;
+using Table = DevExpress.SyvoRia.Model.Table;
 
 namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// <summary>

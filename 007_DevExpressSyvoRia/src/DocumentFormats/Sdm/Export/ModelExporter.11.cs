@@ -20,6 +20,7 @@ using DevExpress.Utils.Text;
 using DevExpress.Office.DrawingML;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Export.Html;
+using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
 #endregion
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
 	#region ModelExporter

@@ -24,6 +24,8 @@ using DevExpress.Office.DrawingML;
 using DevExpress.Spreadsheet;
 using DevExpress.SyvoRia.Utils;
 using DevExpress.SyvoRia.Import;
+using Comment = DevExpress.SyvoRia.Model.Comment;
+using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
 #endregion
 
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {

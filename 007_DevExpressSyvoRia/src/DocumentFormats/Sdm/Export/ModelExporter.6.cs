@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
     using DevExpress.Charts.Model;
-    using DevExpress.Data.DalratraReports.Wizard.Presenter;
-    using DevExpress.Data.DalratraReports.Wizard.Views;
     using DevExpress.Office.Layout;
     using DevExpress.Utils;
     using DevExpress.SyvoRia.Commands;

@@ -9,7 +9,6 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
     using DevExpress.SyvoRia.Commands;
     using DevExpress.SyvoRia.Model;
     using DevExpress.SyvoRia.Model.History;
-    using DevExpress.SyvoRia.Model.NativeFormat.Internal;
 
     internal partial class HistoryItemFactory {
         /// <summary>

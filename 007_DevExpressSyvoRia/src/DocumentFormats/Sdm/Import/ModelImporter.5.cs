@@ -10,7 +10,6 @@ using ModelChart = DevExpress.SyvoRia.Model.Chart;
 using SystemColor = System.Drawing.Color;
 using DevExpress.Utils;
 using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.DataAccess.Native.Spreadsheet;
 using DevExpress.Office.History;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;

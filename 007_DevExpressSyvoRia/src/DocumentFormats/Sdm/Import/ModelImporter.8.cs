@@ -21,6 +21,8 @@ using DevExpress.Office.Model.History;
 using DevExpress.Utils;
 using System.Numerics;
 using DevExpress.Services.Implementation;
+using Table = DevExpress.SyvoRia.Model.Table;
+using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
 #endregion
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 	#region ModelImporter

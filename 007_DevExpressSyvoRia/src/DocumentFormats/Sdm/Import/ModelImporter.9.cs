@@ -15,6 +15,7 @@ using DevExpress.Office.Internal;
 using DevExpress.Office.DocumentFormat.Binary.Sdm;
 using DevExpress.Office.Drawing;
 using DevExpress.SyvoRia.Model.External;
+using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
 #endregion
 
 namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {

@@ -1,7 +1,0 @@
-// Stand-in for namespace DevExpress.SyvoRia.Export.Xl (DevExpress library code that was not shipped and can't be had).
-// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Export.Xl {
-	public partial class XlPatternType {
-		public XlPatternType() { }
-	}
-}
