@@ -17,6 +17,10 @@ namespace Renvivik.Utilities
     public static class RenvivikEncryptUtils
     {
         private const string DefaultKey = "{ENCRYPTION-KEY-PLACEHOLDER}";
+        // The data scrambler key, with which the config editor (009) decrypts the database's application passwords, is
+        // the common key: the config file creator (010) copies those passwords unchanged into config files, where the
+        // applications decrypt them with the common key.
+        private const string DataScramblerKey = "<DATA_SCRAMBLER_KEY>";
         private const int SaltSize = 16;
         private const int MacSize = 32;
         private const int Iterations = 10000;
@@ -29,6 +33,7 @@ namespace Renvivik.Utilities
         public static string Encrypt(string plainText, string passPhrase)
         {
             if (string.IsNullOrEmpty(plainText)) return string.Empty;
+            if (passPhrase == DataScramblerKey) passPhrase = DefaultKey;
 
             byte[] saltAndIV;
             using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(passPhrase ?? string.Empty)))
@@ -63,6 +68,7 @@ namespace Renvivik.Utilities
         public static string Decrypt(string cipherText, string passPhrase)
         {
             if (string.IsNullOrEmpty(cipherText)) return string.Empty;
+            if (passPhrase == DataScramblerKey) passPhrase = DefaultKey;
 
             byte[] all = Convert.FromBase64String(cipherText);
             if (all.Length < SaltSize + 16 + 16 + MacSize)
