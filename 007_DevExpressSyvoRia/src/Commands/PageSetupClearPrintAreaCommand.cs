@@ -1,6 +1,5 @@
 using DevExpress.Utils.Commands;
 using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Options;
 using DevExpress.SyvoRia.Model;
 namespace DevExpress.SyvoRia.Commands {
     #region PageSetupClearPrintAreaCommand

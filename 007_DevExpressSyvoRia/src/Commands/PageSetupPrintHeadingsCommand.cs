@@ -4,7 +4,6 @@ using DevExpress.Utils.Commands;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
 using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Options;
 namespace DevExpress.SyvoRia.Commands {
     /// <summary>
     /// Toggles whether row and column headings are printed for the active sheet.

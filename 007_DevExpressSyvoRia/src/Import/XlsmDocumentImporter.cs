@@ -11,6 +11,7 @@ using DevExpress.Spreadsheet;
 using DevExpress.Office.Export;
 using DevExpress.SyvoRia.Internal;
 using DevExpress.Office.Internal;
+using IDocumentModel = DevExpress.Office.IDocumentModel;
 
 namespace DevExpress.SyvoRia.Import {
 	#region XlsmDocumentImporterOptions

@@ -1,7 +1,6 @@
 using System.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.SyvoRia.Model;
-using CellTextBoxBase = DevExpress.SyvoRia.PrintLayoutEngine.CellTextBoxBase;
 namespace DevExpress.SyvoRia.Layout {
 	#region ComplexCellTextBox
 	/// <summary>

@@ -6,7 +6,6 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.SyvoRia.Layout.Engine;
 using DevExpress.SyvoRia.Model;
-using CellTextBoxBase = DevExpress.SyvoRia.PrintLayoutEngine.CellTextBoxBase;
 using FontInfo = DevExpress.Office.Drawing.FontInfo;
 namespace DevExpress.SyvoRia.Layout {
 	#region DisplayFormatBuilder

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.SyvoRia.Model;
-using CellTextBoxBase = DevExpress.SyvoRia.PrintLayoutEngine.CellTextBoxBase;
 namespace DevExpress.SyvoRia.Layout {
 	#region SingleCellTextBox
 	/// <summary>

@@ -1,5 +1,6 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
+using IDocumentModelPart = DevExpress.Office.IDocumentModelPart;
 namespace DevExpress.SyvoRia.Model
 {
 	public abstract class ErrorHandledWorksheetCommand : SpreadsheetModelCommand

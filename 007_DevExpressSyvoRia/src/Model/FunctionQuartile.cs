@@ -1,6 +1,5 @@
 namespace DevExpress.SyvoRia.Model {
 	using System;
-	using DevExpress.SyvoRia.Export.Xl;
 	public class FunctionQuartile : FunctionPercentile {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 		public override string Name { get { return "QUARTILE"; } }

@@ -5,7 +5,6 @@ using DevExpress.Utils;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils.Serializing;
 using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Export.Xl;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model.History;
 using DevExpress.SyvoRia.Model.NumberFormatting;

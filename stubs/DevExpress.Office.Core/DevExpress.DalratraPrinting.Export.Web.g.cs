@@ -1,0 +1,14 @@
+// Stand-in for namespace DevExpress.DalratraPrinting.Export.Web (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.DalratraPrinting.Export.Web {
+	public partial class DXWebUnit {
+		public DXWebUnit() { }
+		public DXWebUnit(double p0, object p1) { }
+		public static dynamic Pixel(object p0) { return default; }
+		public static dynamic Pixel(int p0) { return default; }
+	}
+	public partial interface IScriptContainer {
+		void RegisterCommonCssStyle(string p0, string p1);
+		string RegisterCssClass(string p0);
+	}
+}

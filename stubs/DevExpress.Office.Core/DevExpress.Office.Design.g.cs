@@ -1,0 +1,19 @@
+// Stand-in for namespace DevExpress.Office.Design (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Office.Design {
+	public partial class Internal {
+		public Internal() { }
+		public static dynamic UnitPrecisionDictionary { get; set; }
+		public partial class UIUnit {
+			public UIUnit() { }
+			public UIUnit(float p0, object p1, dynamic p2) { }
+			public virtual float Value { get; set; }
+		}
+		public partial class UIUnitConverter {
+			public UIUnitConverter() { }
+			public UIUnitConverter(dynamic p0) { }
+			public virtual float ToTwipsUnitF(DevExpress.Office.Design.Internal.UIUnit p0) { return default; }
+			public virtual DevExpress.Office.Design.Internal.UIUnit ToUIUnit(int p0, object p1) { return default; }
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for namespace DevExpress.Office.DrawingML (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Office.DrawingML {
+	public enum DocumentModelChangeActions {
+	}
+	public partial class DrawingTextAutoFit {
+		public DrawingTextAutoFit() { }
+		public static dynamic Automatic { get; set; }
+		public static dynamic None { get; set; }
+		public static dynamic Shape { get; set; }
+	}
+}

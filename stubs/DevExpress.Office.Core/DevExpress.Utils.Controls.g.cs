@@ -1,0 +1,12 @@
+// Stand-in for namespace DevExpress.Utils.Controls (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Utils.Controls {
+	public partial class BaseOptions {
+		public BaseOptions() { }
+		public virtual event System.EventHandler ChangedCore;
+		public virtual void Assign(DevExpress.Utils.Controls.BaseOptions p0) { }
+		public virtual void BeginUpdate() { }
+		public virtual void EndUpdate() { }
+		public virtual void Reset() { }
+	}
+}

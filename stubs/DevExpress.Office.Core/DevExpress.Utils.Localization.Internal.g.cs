@@ -1,0 +1,8 @@
+// Stand-in for namespace DevExpress.Utils.Localization.Internal (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Utils.Localization.Internal {
+	public partial class DefaultActiveLocalizerProvider<T> {
+		public DefaultActiveLocalizerProvider() { }
+		public DefaultActiveLocalizerProvider(object p0) { }
+	}
+}

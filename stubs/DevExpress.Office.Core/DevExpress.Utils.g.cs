@@ -1,0 +1,108 @@
+// Stand-in for namespace DevExpress.Utils (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Utils {
+	public partial class Algorithms {
+		public Algorithms() { }
+		public static int BinarySearch(object p0, object p1, int p2, int p3) { return default; }
+		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1, int p2, int p3) { return default; }
+		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1) { return default; }
+		public static int BinarySearchReverseOrder(object p0, object p1) { return default; }
+	}
+	public partial class Command {
+		public Command() { }
+	}
+	public enum DXCollectionUniquenessProviderType {
+		HashtableProvider,
+	}
+	public partial class DXColor {
+		public DXColor() { }
+		public static System.Drawing.Color Blend(object p0, object p1) { return default; }
+		public static System.Drawing.Color FromArgb(int p0) { return default; }
+		public static bool IsEmpty(System.Drawing.Color p0) { return default; }
+		public static bool IsEmpty(object p0) { return default; }
+		public static bool IsTransparentColor(System.Drawing.Color p0) { return default; }
+		public static bool IsTransparentOrEmpty(System.Drawing.Color p0) { return default; }
+		public static bool IsTransparentOrEmpty(object p0) { return default; }
+		public static dynamic Black { get; set; }
+		public static System.Drawing.Color Empty { get; set; }
+		public static System.Drawing.Color Red { get; set; }
+		public static dynamic Transparent { get; set; }
+		public static dynamic White { get; set; }
+	}
+	public partial class DXEncoding {
+		public DXEncoding() { }
+		public static dynamic Default { get; set; }
+	}
+	public partial class DXMarshal {
+		public DXMarshal() { }
+		public static int SizeOf(System.Type p0) { return default; }
+	}
+	public partial class EncryptionOptions {
+		public EncryptionOptions() { }
+	}
+	public partial class EncryptionType {
+		public EncryptionType() { }
+	}
+	public partial class GradientRectBrick {
+		public GradientRectBrick() { }
+		public virtual dynamic DocumentModel { get; set; }
+		public virtual dynamic GradientFillInfo { get; set; }
+		public virtual bool NoClip { get; set; }
+	}
+	public partial class Guard {
+		public Guard() { }
+		public static void ArgumentIsInRange(int p0, int p1, int p2, string p3) { }
+		public static void ArgumentIsNotNullOrEmpty(string p0, string p1) { }
+		public static void ArgumentNonNegative(short p0, string p1) { }
+		public static void ArgumentNonNegative(int p0, string p1) { }
+		public static void ArgumentNonNegative(float p0, string p1) { }
+		public static void ArgumentNotNull(object p0, string p1) { }
+		public static void ArgumentPositive(int p0, string p1) { }
+		public static void ArgumentPositive(object p0, string p1) { }
+		public static void ArgumentPositive(float p0, string p1) { }
+	}
+	public partial class HashCodeHelper {
+		public HashCodeHelper() { }
+		public static int CalcHashCode(int[] p0) { return default; }
+		public static int CalcHashCode32(int p0, int p1) { return default; }
+		public static int Calculate(int p0, byte p1) { return default; }
+		public static int CombineInt32List(int p0, System.Collections.Generic.List<int> p1) { return default; }
+	}
+	public partial interface IBatchUpdateable {
+		dynamic ActualBorder { get; }
+		dynamic Border { get; }
+	}
+	public partial interface IBatchUpdateHandler {
+	}
+	public partial interface IRowCellsFormat {
+		DevExpress.SyvoRia.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
+	}
+	public partial interface IRowCellsFormatEnumerator : System.Collections.IEnumerator {
+		void Dispose();
+		bool MoveNext();
+		DevExpress.Utils.IRowCellsFormat Current { get; }
+		int RowIndex { get; }
+	}
+	public enum RealTimeDataRefreshMode {
+		ByTimer,
+	}
+	public partial class SafeXml {
+		public SafeXml() { }
+		public static dynamic CreateDocument(string p0, object p1) { return default; }
+		public static dynamic CreateDocument(System.IO.MemoryStream p0, System.Xml.XmlResolver p1, System.Action<System.Xml.XmlReaderSettings> p2) { return default; }
+	}
+	public partial class StringExtensions {
+		public StringExtensions() { }
+		public static int CompareInvariantCulture(object p0, object p1) { return default; }
+		public static int CompareInvariantCultureIgnoreCase(object p0, string p1) { return default; }
+		public static int CompareInvariantCultureIgnoreCase(string p0, string p1) { return default; }
+		public static int CompareInvariantCultureIgnoreCase(string p0, object p1) { return default; }
+		public static dynamic ComparerInvariantCultureIgnoreCase { get; set; }
+	}
+	public partial class SvgBitmap {
+		public SvgBitmap() { }
+		public static DevExpress.Utils.SvgBitmap FromStream(System.IO.Stream p0) { return default; }
+		public virtual System.Drawing.Image Render(object p0, object p1, object p2, object p3) { return default; }
+		public virtual System.Drawing.Image Render(System.Drawing.Size p0, object p1, object p2, object p3) { return default; }
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for namespace DevExpress.Spreadsheet.Charts (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Spreadsheet.Charts {
+	public partial class ChartObject {
+		public ChartObject() { }
+	}
+	public partial class ChartType {
+		public ChartType() { }
+		public static DevExpress.Spreadsheet.Charts.ChartType ColumnClustered { get; set; }
+	}
+}

@@ -1,0 +1,38 @@
+// Stand-in for namespace DevExpress.Spreadsheet.Drawings (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Spreadsheet.Drawings {
+	public partial class GradientStopInfo {
+		public GradientStopInfo() { }
+		public virtual System.Drawing.Color Color { get; set; }
+		public virtual double Position { get; set; }
+	}
+	public partial class LineJoinStyle {
+		public LineJoinStyle() { }
+	}
+	public partial class OutlineEndCapStyle {
+		public OutlineEndCapStyle() { }
+	}
+	public enum ShapeLineCompoundType {
+		Single,
+	}
+	public partial class ShapeLineDashing {
+		public ShapeLineDashing() { }
+		public static DevExpress.Spreadsheet.Drawings.ShapeLineDashing Solid { get; set; }
+	}
+	public enum ShapeLineEndCapStyle {
+		Flat,
+	}
+	public enum ShapeLineJoinStyle {
+		Round,
+		Miter,
+	}
+	public partial interface ShapeOutline {
+	}
+	public partial interface ShapePictureFill {
+	}
+	public partial interface ShapeRectangleOffset {
+	}
+	public partial class TileAlignType {
+		public TileAlignType() { }
+	}
+}

@@ -1,0 +1,29 @@
+// Stand-in for namespace DevExpress.Spreadsheet.Functions (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.Spreadsheet.Functions {
+	public partial interface CustomFunctionCollection : System.Collections.IEnumerable {
+	}
+	public partial class EvaluationContext {
+		public EvaluationContext() { }
+		public virtual int Column { get; set; }
+		public virtual System.Globalization.CultureInfo Culture { get; set; }
+		public virtual int Row { get; set; }
+		public virtual DevExpress.Spreadsheet.Worksheet Sheet { get; set; }
+	}
+	public partial interface ICustomFunction {
+		DevExpress.Spreadsheet.ParameterValue Evaluate(System.Collections.Generic.IList<DevExpress.Spreadsheet.ParameterValue> p0, DevExpress.Spreadsheet.Functions.EvaluationContext p1);
+		string Name { get; }
+		DevExpress.Spreadsheet.Functions.ParameterInfo[] Parameters { get; }
+	}
+	public partial interface ICustomFunctionDescriptionsRegisterService {
+	}
+	public enum ParameterAttributes {
+		OptionalUnlimited,
+		Optional,
+	}
+	public partial class ReplaceNotExistingFunctionsByCustomVisitor {
+		public ReplaceNotExistingFunctionsByCustomVisitor() { }
+		public ReplaceNotExistingFunctionsByCustomVisitor(string p0, DevExpress.SyvoRia.Model.CustomFunction p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { }
+		public virtual void Walk(object p0) { }
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for namespace DevExpress.SyvoRia.Data (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Data {
+	public partial class Length {
+		public Length() { }
+	}
+	public partial class ParsedThingAttrSpaceSemi {
+		public ParsedThingAttrSpaceSemi() { }
+	}
+}

@@ -1,0 +1,50 @@
+// Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+	public partial class AutoFilterColumnCollection {
+		public AutoFilterColumnCollection() { }
+		public virtual DevExpress.SyvoRia.Model.AutoFilterColumn this[int p0] { get { return default; } set { } }
+		public virtual int Count { get; set; }
+	}
+	public partial class DefinedNameCollectionClearedVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
+		public DefinedNameCollectionClearedVisitor() { }
+		public DefinedNameCollectionClearedVisitor(int p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+	}
+	public partial class DefinedNameKey {
+		public DefinedNameKey() { }
+		public DefinedNameKey(object p0, object p1) { }
+		public virtual dynamic Name { get; set; }
+		public virtual dynamic SheetId { get; set; }
+	}
+	public partial class DefinedNameRemovedVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
+		public DefinedNameRemovedVisitor() { }
+		public DefinedNameRemovedVisitor(DevExpress.SyvoRia.Model.DefinedName p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+	}
+	public partial class Xl {
+		public Xl() { }
+		public partial class XlBorderLineStyle {
+			public XlBorderLineStyle() { }
+		}
+		public partial class XlFontSchemeStyles {
+			public XlFontSchemeStyles() { }
+		}
+		public partial class XlHorizontalAlignment {
+			public XlHorizontalAlignment() { }
+		}
+		public partial class XlPatternType {
+			public XlPatternType() { }
+		}
+		public partial class XlReadingOrder {
+			public XlReadingOrder() { }
+		}
+		public partial class XlScriptType {
+			public XlScriptType() { }
+		}
+		public partial class XlUnderlineType {
+			public XlUnderlineType() { }
+		}
+		public partial class XlVerticalAlignment {
+			public XlVerticalAlignment() { }
+		}
+	}
+}

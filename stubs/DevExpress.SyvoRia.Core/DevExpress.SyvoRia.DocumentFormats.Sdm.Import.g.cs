@@ -1,0 +1,26 @@
+// Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+	public partial class AutoFilterColumnCollection {
+		public AutoFilterColumnCollection() { }
+		public virtual void AddCore(DevExpress.SyvoRia.Model.AutoFilterColumn p0) { }
+		public virtual void ClearCore() { }
+	}
+	partial class HistoryItemFactory {
+		public HistoryItemFactory(object p0, DevExpress.SyvoRia.DocumentFormats.Sdm.Import.ModelImporter p1) { }
+		public virtual void InitializeProducers() { }
+		public virtual dynamic model { get; set; }
+		public virtual dynamic reader { get; set; }
+	}
+	public partial interface ICloneable<T> {
+	}
+	public partial interface ISupportsBinaryReadWrite {
+		void Read(System.IO.BinaryReader p0);
+	}
+	public partial interface ISupportsSizeOf {
+	}
+	public partial class UniqueItemsCache<T> {
+		public UniqueItemsCache() { }
+		public virtual void AddItem(object p0) { }
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for namespace DevExpress.SyvoRia.Export.Html (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Export.Html {
+	public partial class HtmlStyleRender {
+		public HtmlStyleRender() { }
+		public static dynamic GetCorrectedFamilyName(object p0) { return default; }
+		public static dynamic GetFontStyle(object p0) { return default; }
+		public static dynamic GetFontWeight(object p0) { return default; }
+		public static void GetHtmlStyle(string p0, float p1, System.Drawing.GraphicsUnit p2, bool p3, bool p4, bool p5, bool p6, System.Drawing.Color p7, System.Drawing.Color p8, bool p9, object p10) { }
+		public static string GetHtmlStyle(string p0, float p1, System.Drawing.GraphicsUnit p2, bool p3, bool p4, bool p5, bool p6, System.Drawing.Color p7, System.Drawing.Color p8, bool p9) { return default; }
+		public static string GetTextDecorationValue(object p0, object p1) { return default; }
+	}
+}

@@ -1,0 +1,51 @@
+// Stand-in for namespace DevExpress.SyvoRia.Layout.Engine (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Layout.Engine {
+	public partial class DocumentLayoutAnchor {
+		public DocumentLayoutAnchor() { }
+		public virtual DevExpress.SyvoRia.Model.CellPosition CellPosition { get; set; }
+		public virtual bool HorizontalFarAlign { get; set; }
+		public virtual bool VerticalFarAlign { get; set; }
+	}
+	public partial class DrawText {
+		public DrawText() { }
+	}
+	public partial interface IGuidProvider {
+	}
+	public partial interface ILogService {
+	}
+	public partial interface IScrollInfo {
+	}
+	public partial class LabelBrickExporter {
+		public LabelBrickExporter() { }
+		protected virtual void DrawBackground(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1) { }
+		protected virtual void DrawText(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1, System.Drawing.StringFormat p2, System.Drawing.Brush p3) { }
+		protected virtual System.Drawing.RectangleF GetClientRect(System.Drawing.RectangleF p0, DevExpress.DalratraPrinting.IGraphics p1) { return default; }
+		public virtual dynamic BrickPaint { get; set; }
+	}
+	public partial class PageGridCalculator {
+		public PageGridCalculator() { }
+		public PageGridCalculator(DevExpress.SyvoRia.Model.Worksheet p0, System.Drawing.Rectangle p1) { }
+		public virtual dynamic InnerCalculator { get; set; }
+		public virtual dynamic MaxDigitWidth { get; set; }
+		public virtual dynamic MaxDigitWidthInPixels { get; set; }
+	}
+	public partial class RefreshAction {
+		public RefreshAction() { }
+		public static dynamic Selection { get; set; }
+		public static dynamic Transforms { get; set; }
+	}
+	public partial class SpreadsheetLabelBrick {
+		public SpreadsheetLabelBrick() { }
+		public virtual float Angle { get; set; }
+		public virtual dynamic Font { get; set; }
+		public virtual bool IsVerticalTextMode { get; set; }
+		public virtual dynamic Text { get; set; }
+		public virtual DevExpress.Office.Layout.DocumentLayoutUnitConverter unitConverter { get; set; }
+	}
+	public partial class TextBrickExporter {
+		public TextBrickExporter() { }
+		protected virtual void DrawBackground(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1) { }
+		protected virtual void DrawText(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1, System.Drawing.StringFormat p2, System.Drawing.Brush p3) { }
+	}
+}

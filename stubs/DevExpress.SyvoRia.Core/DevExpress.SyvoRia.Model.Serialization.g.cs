@@ -1,0 +1,16 @@
+// Stand-in for namespace DevExpress.SyvoRia.Model.Serialization (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Model.Serialization {
+	public enum DrawingEffectType {
+		AlphaCeiling,
+		AlphaFloor,
+		GrayScale,
+		Transform,
+		Tint,
+		SolidColorReplacement,
+		SoftEdge,
+		RelativeOffset,
+		Reflection,
+		PresetShadow,
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for namespace DevExpress.SyvoRia.Model.Sql (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Model.Sql {
+	public partial class SharedObjectsSerializationCode {
+		public SharedObjectsSerializationCode() { }
+		public static dynamic VariantValueBoolean { get; set; }
+		public static dynamic VariantValueEmpty { get; set; }
+		public static dynamic VariantValueError { get; set; }
+		public static dynamic VariantValueInlineText { get; set; }
+		public static dynamic VariantValueNumeric { get; set; }
+		public static dynamic VariantValueSharedString { get; set; }
+	}
+}

@@ -1,0 +1,124 @@
+// Stand-in for namespace DevExpress.SyvoRia.PrintLayoutEngine (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	public partial class ChunkedDictionary<T1, T2> {
+		public ChunkedDictionary() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual void Add(int p0, DevExpress.SyvoRia.PrintLayoutEngine.IBorderBreaks p1) { }
+		public virtual void Add(int p0, object p1) { }
+		public virtual void Clear() { }
+		public virtual bool ContainsKey(int p0) { return default; }
+		public virtual bool TryGetValue(int p0, out DevExpress.SyvoRia.PrintLayoutEngine.IBorderBreaks p1) { p1 = default; return default; }
+		public virtual bool TryGetValue(int p0, out dynamic p1) { p1 = default; return default; }
+		public virtual int Count { get; set; }
+	}
+	public partial class HeaderFooterLayoutCalculator {
+		public HeaderFooterLayoutCalculator() { }
+		public HeaderFooterLayoutCalculator(DevExpress.SyvoRia.Model.Chartsheet p0, System.Drawing.Size p1) { }
+		public HeaderFooterLayoutCalculator(DevExpress.SyvoRia.Model.Worksheet p0, System.Drawing.Size p1) { }
+		public virtual DevExpress.SyvoRia.PrintLayoutEngine.PageHeaderFooterLayout CalculateHeaderFooter() { return default; }
+	}
+	public partial class HorizontalBordersCalculator : DevExpress.SyvoRia.PrintLayoutEngine.PageBordersCalculatorBase {
+		public HorizontalBordersCalculator() { }
+		public HorizontalBordersCalculator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.PrintLayoutEngine.Page p1, object p2, object p3) { }
+	}
+	public partial interface IBorderBreaks {
+		void AddByGridIndex(int p0);
+		bool ContainsGridIndex(int p0);
+		void RemoveContinuousBreaks(int p0);
+		void Sort();
+		bool IsEmpty { get; }
+	}
+	public partial interface IBorderLineBoxes {
+		void Add(DevExpress.SyvoRia.PrintLayoutEngine.BorderLineBox p0);
+		int Count { get; }
+	}
+	public partial interface IBorders {
+	}
+	public partial interface IPageBreaksChecker {
+		bool CheckPageBreak(int p0, int p1);
+	}
+	public partial interface IPageSet : System.Collections.IEnumerable {
+		DevExpress.SyvoRia.PrintLayoutEngine.Page this[int p0] { get; }
+		int Count { get; }
+		DevExpress.SyvoRia.PrintLayoutEngine.PagePrintInfo Info { get; }
+		int PrintableCount { get; }
+		DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; }
+	}
+	public partial interface IPageSetGrid {
+		dynamic this[int p0] { get; }
+	}
+	public partial interface IPageSetPartialBuilder {
+		void Build(DevExpress.SyvoRia.PrintLayoutEngine.DocumentLayout p0, DevExpress.SyvoRia.PrintLayoutEngine.PageSetBuilderContext p1);
+	}
+	public partial interface IRepeatedAreaBuilder {
+	}
+	public partial interface IRepeatedAreaInfo {
+		DevExpress.SyvoRia.PrintLayoutEngine.RepeatedAreaType Type { get; }
+	}
+	public partial class Margins {
+		public Margins() { }
+		public virtual int Bottom { get; set; }
+		public virtual int Left { get; set; }
+		public virtual int Right { get; set; }
+		public virtual int Top { get; set; }
+	}
+	public partial class PageBordersCalculatorBase {
+		public PageBordersCalculatorBase() { }
+		public virtual void CalculateBorders() { }
+		public virtual dynamic GridLinesBorder { get; set; }
+		public virtual dynamic PrintGridLines { get; set; }
+	}
+	public partial class PageGrid {
+		public PageGrid() { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem this[short p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem p0) { }
+		public virtual dynamic CalculateExactOrFarItem(int p0) { return default; }
+		public virtual int CalculateExactOrNearItem(int p0) { return default; }
+		public virtual void DetectActualRange(int p0, int p1) { }
+		public virtual int LookupFarItem(int p0) { return default; }
+		public virtual int LookupItem(int p0, short p1, short p2) { return default; }
+		public virtual int LookupItem(int p0, int p1, int p2) { return default; }
+		public virtual void ScaleGrid(float p0, DevExpress.SyvoRia.IPageGridScaleMethod p1) { }
+		public virtual void SetActualIndices(int p0, int p1) { }
+		public virtual int TryCalculateExactOrFarActualItem(int p0) { return default; }
+		public virtual int TryCalculateExactOrNearActualItem(int p0) { return default; }
+		public virtual dynamic TryCalculateIndex(int p0) { return default; }
+		public virtual int TryCalculateIndex(object p0) { return default; }
+		public virtual dynamic ActualExtent { get; set; }
+		public virtual dynamic ActualFirst { get; set; }
+		public virtual short ActualFirstIndex { get; set; }
+		public virtual dynamic ActualLast { get; set; }
+		public virtual dynamic ActualLastIndex { get; set; }
+		public virtual int Count { get; set; }
+		public virtual int Extent { get; set; }
+		public virtual dynamic First { get; set; }
+		public virtual bool IsEmpty { get; set; }
+		public virtual bool IsValid { get; set; }
+		public virtual dynamic Last { get; set; }
+	}
+	public partial class PageHeaderFooterLayout {
+		public PageHeaderFooterLayout() { }
+	}
+	public enum PagePrintOrder {
+		NOrder,
+		DownThenOver,
+	}
+	public partial class PaginationResult {
+		public PaginationResult() { }
+		public virtual bool Fault { get; set; }
+		public virtual int FreeSpace { get; set; }
+		public virtual int PageCount { get; set; }
+		public virtual dynamic Scale { get; set; }
+	}
+	public enum RepeatedAreaType {
+		ColumnAndRow,
+		Column,
+		Row,
+	}
+	public partial class VerticalBordersCalculator : DevExpress.SyvoRia.PrintLayoutEngine.PageBordersCalculatorBase {
+		public VerticalBordersCalculator() { }
+		public VerticalBordersCalculator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.PrintLayoutEngine.Page p1, object p2, object p3, DevExpress.SyvoRia.PrintLayoutEngine.RowVerticalBorderBreaks p4) { }
+	}
+}

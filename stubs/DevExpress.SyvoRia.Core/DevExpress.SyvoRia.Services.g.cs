@@ -1,0 +1,217 @@
+// Stand-in for namespace DevExpress.SyvoRia.Services (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Services {
+	public partial class CellDependentsTreeBuilder {
+		public CellDependentsTreeBuilder() { }
+		public CellDependentsTreeBuilder(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.ChainBasedCalculationLogic p1) { }
+		public virtual void CalculateChain(bool p0) { }
+		public virtual void ProcessCell(DevExpress.SyvoRia.Model.ICell p0) { }
+		public virtual void ProcessSharedFormula(DevExpress.SyvoRia.Model.SharedFormula p0) { }
+		public virtual void RemoveCellFormula(DevExpress.SyvoRia.Model.ICell p0) { }
+		public virtual void RemoveSharedFormula(DevExpress.SyvoRia.Model.SharedFormula p0) { }
+	}
+	public partial class CellPrecedentsHolderBase {
+		public CellPrecedentsHolderBase() { }
+		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.IChainPrecedent> GetPrecedents() { return default; }
+		public virtual DevExpress.SyvoRia.Model.ISheetPosition AffectedRange { get; set; }
+	}
+	public partial class CellPrecedentsHolderList : DevExpress.SyvoRia.Services.CellPrecedentsHolderBase {
+		public CellPrecedentsHolderList() { }
+		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.ICell p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
+		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.CellRange p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
+		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.ISheetPosition p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
+	}
+	public partial class CellPrecedentsHolderSingle : DevExpress.SyvoRia.Services.CellPrecedentsHolderBase {
+		public CellPrecedentsHolderSingle() { }
+		public CellPrecedentsHolderSingle(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.IChainPrecedent p1) { }
+	}
+	public partial class CellRangeBottomSortComparer {
+		public CellRangeBottomSortComparer() { }
+	}
+	public partial class ChainCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+		public ChainCalculator() { }
+		public ChainCalculator(DevExpress.SyvoRia.Model.DocumentModel p0, object p1) { }
+		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
+		public virtual bool MarkupCalculateAlwaysCells() { return default; }
+		public virtual void Reset() { }
+		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool Calculating { get; set; }
+	}
+	public partial class ChainCustomCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+		public ChainCustomCalculator() { }
+		public ChainCustomCalculator(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, DevExpress.SyvoRia.Services.ICustomCalculationService p2) { }
+		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
+		public virtual bool MarkupCalculateAlwaysCells() { return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool Calculating { get; set; }
+	}
+	public partial class ChainRangeCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+		public ChainRangeCalculator() { }
+		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
+		public static DevExpress.SyvoRia.Services.ChainRangeCalculator GetInstance(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, DevExpress.SyvoRia.Model.CellRangeBase p2) { return default; }
+		public virtual bool MarkupCalculateAlwaysCells() { return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool Calculating { get; set; }
+	}
+	public partial class ChainSingleCellCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+		public ChainSingleCellCalculator() { }
+		public ChainSingleCellCalculator(DevExpress.SyvoRia.Model.DocumentModel p0, object p1) { }
+		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue CalculateSingleCell(DevExpress.SyvoRia.Model.ICell p0, object p1) { return default; }
+		public virtual bool MarkupCalculateAlwaysCells() { return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool Calculating { get; set; }
+	}
+	public partial class ChartsUpdateDataWalker {
+		public ChartsUpdateDataWalker() { }
+	}
+	public partial class CopiedRangeProvider {
+		public CopiedRangeProvider() { }
+	}
+	public partial class DefinedNameStatus {
+		public DefinedNameStatus() { }
+		public static DevExpress.SyvoRia.Services.DefinedNameStatus ExistingName { get; set; }
+		public static DevExpress.SyvoRia.Services.DefinedNameStatus InvalidName { get; set; }
+		public static dynamic TableName { get; set; }
+		public static DevExpress.SyvoRia.Services.DefinedNameStatus UniqueName { get; set; }
+	}
+	public partial class ForceRecalculationCellsWalkerCellsChain {
+		public ForceRecalculationCellsWalkerCellsChain() { }
+		public ForceRecalculationCellsWalkerCellsChain(object p0) { }
+		public virtual void Walk() { }
+	}
+	public partial interface ICalculationLogic {
+	}
+	public partial interface IChartControllerFactoryService {
+		dynamic Factory { get; }
+	}
+	public partial interface IChartImageService {
+		System.Drawing.Image GetImage(DevExpress.SyvoRia.Model.Chart p0, System.Drawing.Rectangle p1);
+	}
+	public partial interface IChartsheetNameCreationService {
+		string GetNormalizedName(string p0, object p1, bool p2);
+		dynamic VerifyName(string p0, object p1);
+	}
+	public partial interface IClipboard {
+	}
+	public partial interface IConflictNameResolveService {
+		string Resolve(string p0, bool p1, DevExpress.SyvoRia.Model.DocumentModel p2, DevExpress.Spreadsheet.IUsedNameSet p3);
+	}
+	public partial interface ICopiedRangeDataForClipboard {
+		dynamic GetData(string p0, DevExpress.SyvoRia.Services.CopiedRangeProvider p1);
+		string[] DataFormatsForCopy { get; }
+	}
+	public partial interface ICustomAssemblyLoadingNotificationService {
+	}
+	public partial interface ICustomCalculationService {
+	}
+	public partial interface IDefinedNameValidator {
+		DevExpress.SyvoRia.Services.DefinedNameStatus Validate(string p0, DevExpress.Spreadsheet.IUsedNameSet p1);
+	}
+	public partial interface IFormatDetectorService {
+	}
+	public partial class InternalZipFile {
+		public InternalZipFile() { }
+		public virtual dynamic FileDataStream { get; set; }
+		public virtual dynamic FileName { get; set; }
+		public virtual dynamic UncompressedSize { get; set; }
+	}
+	public partial class InternalZipFileCollection {
+		public InternalZipFileCollection() { }
+		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Services.InternalZipFile> GetEnumerator() { return default; }
+	}
+	public partial interface IPivotCacheFieldNameCreationService {
+		string GetNewName(string p0, System.Collections.Generic.List<string> p1);
+		string GetNewName(string p0, string[] p1);
+	}
+	public partial interface IPivotCalculatedFieldNameCreationService {
+		string GetNewName(string[] p0);
+		string GetUniqueName(string p0, string[] p1);
+	}
+	public partial interface IRangeCopyArrayFormulaPart {
+		void CreateTargetArrayFormula(DevExpress.SyvoRia.Model.ArrayFormula p0, DevExpress.SyvoRia.Model.CellRange p1);
+		void RemoveSourceArrayFormula(DevExpress.SyvoRia.Model.CellRange p0);
+		void RemoveSourceArrayFormulaCut(object p0);
+		void RetrieveSourceArrayFormula(DevExpress.SyvoRia.Model.ArrayFormula p0);
+		bool ShouldCopyArrayFormulas { get; }
+	}
+	public partial interface IRangeCopyChartPart {
+		void CreateTargetChart(DevExpress.SyvoRia.Model.Chart p0, DevExpress.SyvoRia.Model.CellPositionOffset p1);
+		void MoveChart(DevExpress.SyvoRia.Model.Chart p0, DevExpress.SyvoRia.Model.CellPositionOffset p1);
+		void RemoveSourceChart(DevExpress.SyvoRia.Model.Chart p0);
+	}
+	public partial interface IShapeActualBoundsService {
+		System.Drawing.Rectangle GetActualBounds(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
+		System.Drawing.Rectangle GetActualBounds(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		System.Drawing.Rectangle GetActualBounds(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
+	}
+	public partial interface IShapeCachedImageService {
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1, float p2);
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1, float p2);
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1, float p2);
+	}
+	public partial interface IShapeHitTestService {
+		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
+	}
+	public partial interface IShapeImageService {
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShape p0, System.Drawing.Rectangle p1);
+		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ConnectionShape p0, System.Drawing.Rectangle p1);
+	}
+	public partial interface ISpreadsheetCommandFactoryService {
+		DevExpress.SyvoRia.Commands.SpreadsheetCommand CreateCommand(DevExpress.SyvoRia.Commands.SpreadsheetCommandId p0);
+	}
+	public partial interface IUniqueDefinedNameProvider {
+		string GetNextUniqueName(string p0, DevExpress.Spreadsheet.IUsedNameSet p1, DevExpress.SyvoRia.Services.IDefinedNameValidator p2);
+	}
+	public partial class PackageFile {
+		public PackageFile() { }
+		public PackageFile(object p0, object p1, int p2) { }
+		public virtual dynamic Stream { get; set; }
+	}
+	public partial class PackageFileReader : System.IDisposable {
+		public PackageFileReader() { }
+		public PackageFileReader(System.IO.Stream p0, bool p1) { }
+		public virtual void Dispose() { }
+		public virtual System.IO.BinaryReader GetCachedPackageFileReader(string p0) { return default; }
+	}
+	public partial class PivotCacheCreateCommand {
+		public PivotCacheCreateCommand() { }
+		public PivotCacheCreateCommand(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.IErrorHandler p1, DevExpress.SyvoRia.Model.IPivotCacheSource p2) { }
+		public virtual bool Execute() { return default; }
+		public static bool Validate(DevExpress.SyvoRia.Model.IPivotCacheSource p0, object p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { return default; }
+		public virtual dynamic Result { get; set; }
+	}
+	public partial class ShapePropertiesBase {
+		public ShapePropertiesBase() { }
+		public virtual dynamic Transform2D { get; set; }
+	}
+	public partial class WorkbookFormulaWalkerDataModelCase {
+		public WorkbookFormulaWalkerDataModelCase() { }
+		public WorkbookFormulaWalkerDataModelCase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+		public virtual dynamic Process(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingArea3d p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingArea3dRel p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingAreaErr3d p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingRef3d p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingRef3dRel p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingErr3d p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingNameX p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingUnknownFuncExt p0) { }
+		public virtual dynamic Context { get; set; }
+		public virtual bool FormulaChanged { get; set; }
+		public virtual bool IsValidFormula { get; set; }
+	}
+	public enum WorksheetNameError {
+		None,
+		ExceedAllowedLength,
+		Blank,
+		Duplicate,
+		ContainsProhibitedCharacters,
+		StartOrEndWithSingleQuote,
+	}
+}

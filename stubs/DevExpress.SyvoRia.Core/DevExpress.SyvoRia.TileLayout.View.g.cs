@@ -1,0 +1,15 @@
+// Stand-in for namespace DevExpress.SyvoRia.TileLayout.View (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.TileLayout.View {
+	public enum PanePosition {
+		All,
+		TopLeft,
+		TopRight,
+		Left,
+		BottomLeft,
+		Top,
+		BottomRight,
+		Right,
+		Bottom,
+	}
+}

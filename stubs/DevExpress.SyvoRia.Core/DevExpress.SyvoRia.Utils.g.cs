@@ -1,0 +1,155 @@
+// Stand-in for namespace DevExpress.SyvoRia.Utils (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia.Utils {
+	public partial class DoubleComparer {
+		public DoubleComparer() { }
+		public static int Compare(object p0, object p1) { return default; }
+	}
+	public partial class Enumerable<T> : System.Collections.Generic.List<T> {
+		public Enumerable() { }
+		public Enumerable(System.Func<dynamic> p0) { }
+		public Enumerable(System.Action p0) { }
+		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetEnumerator() { return default; }
+	}
+	public partial class EnumeratorConverter<T1, T2> : System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.AutoFilterColumn>, System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable> {
+		public EnumeratorConverter() { }
+		public EnumeratorConverter(System.Collections.Generic.List<DevExpress.SyvoRia.API.Native.Implementation.NativeAutoFilterColumn>.Enumerator p0, System.Func<DevExpress.SyvoRia.API.Native.Implementation.NativeAutoFilterColumn, DevExpress.Spreadsheet.AutoFilterColumn> p1) { }
+		public EnumeratorConverter(System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> p0, System.Func<DevExpress.SyvoRia.Model.ICellBase, DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable> p1) { }
+		public virtual void Dispose() { }
+		public virtual bool MoveNext() { return default; }
+		public virtual void Reset() { }
+		public virtual DevExpress.Spreadsheet.AutoFilterColumn Current { get; set; }
+		object System.Collections.IEnumerator.Current { get { return Current; } }
+	}
+	public partial interface IIndexRange {
+		int EndIndex { get; }
+		int StartIndex { get; }
+	}
+	public partial interface IMultipleDictionaryItem<T> {
+		DevExpress.SyvoRia.Utils.IMultipleDictionaryItem<T> Add(T p0);
+		T GetPrimaryItem();
+		DevExpress.SyvoRia.Utils.IMultipleDictionaryItem<T> Remove(T p0);
+	}
+	public partial class IndicesChecker {
+		public IndicesChecker() { }
+		public static int MaxColumnCount { get; set; }
+		public static dynamic MaxColumnIndex { get; set; }
+		public static int MaxRowCount { get; set; }
+		public static dynamic MaxRowIndex { get; set; }
+	}
+	public partial interface IRleCollection<T> {
+		dynamic Length { get; }
+	}
+	public partial interface ISerializableRleCollection<T> {
+		void Deserialize(DevExpress.Office.History.IHistoryReader p0, object p1);
+		void Serialize(DevExpress.Office.History.IHistoryWriter p0, object p1);
+	}
+	public partial interface IShiftableCollection<T> : System.Collections.IEnumerable {
+		T GetItem(int p0);
+		int LookUpLeafBinarySearch(int p0);
+		void SetItem(int p0, T p1);
+		DevExpress.SyvoRia.Utils.ShiftableCollectionLeafs<T> Leafs { get; }
+	}
+	public partial interface IShiftableCollectionHistoryRouter<T> {
+		void ClearItem(int p0);
+		void SetItem(int p0, T p1);
+		void ShiftDown(int p0, int p1);
+		void ShiftUp(int p0, int p1);
+	}
+	public partial interface IShiftableCollectionIndexedAccess<T> : System.Collections.IEnumerable {
+		T GetItem(int p0);
+		int LookUpLeaf(int p0);
+		void SetItem(int p0, T p1);
+		DevExpress.SyvoRia.Utils.ShiftableCollectionLeafsIndexedAccess<T> Leafs { get; }
+	}
+	public partial interface ISpreadsheetChildObject {
+		dynamic Parent { get; }
+	}
+	public partial interface ISpreadsheetNamedObject {
+	}
+	public partial class NameChangedEventArgs {
+		public NameChangedEventArgs() { }
+		public NameChangedEventArgs(string p0, string p1) { }
+	}
+	public delegate void NameChangedEventHandler(DevExpress.SyvoRia.Model.SlicerCache p0, DevExpress.SyvoRia.Utils.NameChangedEventArgs p1);
+	public partial class PackedValues {
+		public PackedValues() { }
+		public static bool GetBoolBitValue(byte p0, byte p1) { return default; }
+		public static bool GetBoolBitValue(uint p0, uint p1) { return default; }
+		public static bool GetBoolBitValue(byte p0, object p1) { return default; }
+		public static dynamic GetIntBitValue(uint p0, int p1, int p2) { return default; }
+		public static dynamic GetIntBitValue(uint p0, int p1) { return default; }
+		public static void SetBoolBitValue(ref byte p0, byte p1, bool p2) { }
+		public static void SetBoolBitValue(ref uint p0, uint p1, bool p2) { }
+		public static void SetBoolBitValue(ref byte p0, object p1, bool p2) { }
+		public static void SetIntBitValue(ref uint p0, int p1, int p2, int p3) { }
+		public static void SetIntBitValue(ref uint p0, int p1, short p2) { }
+	}
+	public partial class RleCollection<T> : DevExpress.SyvoRia.Utils.IRleCollection<T> {
+		public RleCollection() { }
+		public RleCollection(int p0, object p1) { }
+		public virtual dynamic this[int p0] { get { return default; } set { } }
+		public virtual dynamic GetIndexRangeEnumerable(bool p0, int p1, object p2) { return default; }
+		public virtual dynamic Length { get; set; }
+	}
+	public partial class ShiftableCollectionExistingItemsDirectEnumerator<T> : System.Collections.Generic.IEnumerator<T> {
+		public ShiftableCollectionExistingItemsDirectEnumerator() { }
+		public ShiftableCollectionExistingItemsDirectEnumerator(object p0, int p1, int p2) { }
+		public virtual void Dispose() { }
+		public virtual bool MoveNext() { return default; }
+		public virtual void Reset() { }
+		public virtual dynamic Current { get; set; }
+		object System.Collections.IEnumerator.Current { get { return Current; } }
+	}
+	public partial class ShiftableCollectionIndexedAccessShiftDownHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public ShiftableCollectionIndexedAccessShiftDownHistoryItem() { }
+		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
+		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
+		public virtual void Execute() { }
+	}
+	public partial class ShiftableCollectionIndexedAccessShiftUpHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public ShiftableCollectionIndexedAccessShiftUpHistoryItem() { }
+		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
+		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
+		public virtual void Execute() { }
+	}
+	public partial class ShiftableCollectionShiftUpHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public ShiftableCollectionShiftUpHistoryItem() { }
+		public ShiftableCollectionShiftUpHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
+		public ShiftableCollectionShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollection<DevExpress.SyvoRia.Model.ICell> p3) { }
+		public virtual void Execute() { }
+	}
+	public partial class SpreadsheetExceptions {
+		public SpreadsheetExceptions() { }
+		public static void ThrowArgumentException(object p0) { }
+		public static void ThrowArgumentOutOfRangeException(object p0, string p1) { }
+		public static void ThrowInvalidOperationException(object p0) { }
+		public static void ThrowInvalidOperationException(DevExpress.SyvoRia.Localization.SyvoRiaStringId p0) { }
+	}
+	public partial class UndoableRleCollection<T> {
+		public UndoableRleCollection() { }
+		public virtual dynamic DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
+		public virtual void SerializeItem(DevExpress.Office.History.IHistoryWriter p0, object p1) { }
+		public virtual dynamic Implementation { get; set; }
+	}
+	public partial class UndoableRleCollectionInsertRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public UndoableRleCollectionInsertRangeHistoryItem() { }
+		public UndoableRleCollectionInsertRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
+	}
+	public partial class UndoableRleCollectionInsertValueHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public UndoableRleCollectionInsertValueHistoryItem() { }
+		public UndoableRleCollectionInsertValueHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
+	}
+	public partial class UndoableRleCollectionRemoveRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public UndoableRleCollectionRemoveRangeHistoryItem() { }
+		public UndoableRleCollectionRemoveRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3) { }
+	}
+	public partial class UndoableRleCollectionSetRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public UndoableRleCollectionSetRangeHistoryItem() { }
+		public UndoableRleCollectionSetRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
+	}
+	public partial class UndoableRleCollectionSetRangeValueHistoryItem<T> : DevExpress.Office.History.HistoryItem {
+		public UndoableRleCollectionSetRangeValueHistoryItem() { }
+		public UndoableRleCollectionSetRangeValueHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
+	}
+}

@@ -1,0 +1,169 @@
+// Stand-in for namespace DevExpress.SyvoRia (DevExpress library code that was not shipped and can't be had).
+// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+namespace DevExpress.SyvoRia {
+	public partial class CellEditorCommitMode {
+		public CellEditorCommitMode() { }
+		public static dynamic Always { get; set; }
+		public static dynamic Auto { get; set; }
+	}
+	public partial class CellValueChangedAction {
+		public CellValueChangedAction() { }
+	}
+	public enum DisplayTextIndentType {
+		Pivot,
+		Icon,
+		Normal,
+	}
+	public partial class DocumentCapability {
+		public DocumentCapability() { }
+		public static dynamic Default { get; set; }
+		public static DevExpress.SyvoRia.DocumentCapability Enabled { get; set; }
+		public static dynamic Hidden { get; set; }
+	}
+	public partial class FormulaAutoCompleteSearchMode {
+		public FormulaAutoCompleteSearchMode() { }
+		public static dynamic StartsWith { get; set; }
+	}
+	public partial class FunctionDateIntlBase {
+		public FunctionDateIntlBase() { }
+		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue GetWeekdays(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1, int[] p2, bool p3) { return default; }
+		public virtual bool IsWorkdayCore(int[] p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue ToSerialNumber(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual int Code { get; set; }
+		public virtual string Name { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
+		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
+	}
+	public partial class FunctionWorkdayIntl {
+		public FunctionWorkdayIntl() { }
+		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual int Code { get; set; }
+		public virtual string Name { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
+	}
+	public partial class HighDpiUnitCalculator {
+		public HighDpiUnitCalculator() { }
+		public static int GetCorrectedSize(int p0) { return default; }
+		public static dynamic GetScaleFactor() { return default; }
+	}
+	public partial interface IClipboardProvider {
+		void Clear();
+		bool ContainsData(string p0);
+		System.Windows.Forms.IDataObject GetDataObject();
+		void SetDataObject(object p0, bool p1);
+	}
+	public partial interface IHelperParsedThing {
+	}
+	public partial interface IIndexedObject {
+		dynamic Index { get; set; }
+	}
+	public partial interface IIndexedObjectColumns {
+		int RowIndex { get; set; }
+	}
+	public partial interface IPageGridScaleMethod {
+	}
+	public partial interface IPivotCalculatedItemNameCreationService {
+		string GetNewName(string[] p0);
+		string GetUniqueName(string p0, string[] p1);
+	}
+	public partial interface IRowFormatProviderEnumerator : System.Collections.IEnumerator {
+		bool MoveNext();
+		int ColumnIndex { get; }
+		DevExpress.SyvoRia.PrintLayoutEngine.FormatProvider Current { get; }
+	}
+	public partial interface ISpreadsheetControl {
+		dynamic CreateCommand(object p0);
+		void ShowAddDataSourceForm(System.Action<object> p0);
+		void ShowConditionalFormattingRulesManagerForm(DevExpress.SyvoRia.Forms.ConditionalFormattingRulesManagerViewModel p0);
+		void ShowFormatPictureForm(DevExpress.SyvoRia.Forms.FormatPictureViewModel p0);
+		bool ShowInsertHFPictureDialog(bool p0);
+		void ShowInsertSheetForm(DevExpress.SyvoRia.Forms.InsertSheetViewModel p0);
+		void ShowMailMergePreviewForm();
+		void ShowNewEditConditionalFormattingRuleForm(DevExpress.SyvoRia.Forms.NewConditionalFormattingRuleViewModel p0);
+		bool ShowOkCancelMessage(string p0);
+		void ShowOutlineSettingsForm(DevExpress.SyvoRia.Model.OutlineSettingsViewModel p0);
+		void ShowSelectDataMemberForm(DevExpress.SyvoRia.Commands.SelectDataMemberViewModel p0);
+		void ShowSheetActivationForm(DevExpress.SyvoRia.Forms.SheetActivationViewModel p0);
+		void ShowSimpleFilterForm(DevExpress.SyvoRia.Localization.SimpleFilterViewModel p0);
+		System.Windows.Forms.DialogResult ShowSortWarningDialog();
+		void ShowTop10FilterForm(DevExpress.SyvoRia.Localization.Top10FilterViewModel p0);
+		void ShowViewZoomForm(DevExpress.SyvoRia.Forms.ViewZoomViewModel p0);
+		void ShowWarningMessage(string p0);
+		bool ShowYesNoMessage(string p0);
+		dynamic Document { get; }
+		dynamic InnerControl { get; }
+		dynamic InnerDocumentServer { get; }
+		System.Drawing.Rectangle LayoutViewBounds { get; }
+	}
+	public partial interface ISpreadsheetPasteSource {
+	}
+	public partial class NodeBase {
+		public NodeBase() { }
+		public NodeBase(int p0, int p1, int p2, int p3) { }
+		public NodeBase(object p0, object p1, object p2, object p3) { }
+		public virtual void ChangeCoordinate(DevExpress.SyvoRia.Utils.Trees.Node p0) { }
+		public virtual void ChangeCoordinate(object p0) { }
+		public virtual dynamic Union(DevExpress.SyvoRia.Utils.Trees.Node p0, DevExpress.SyvoRia.Utils.Trees.Node p1) { return default; }
+		public virtual dynamic ColumnIndex { get; set; }
+		public virtual dynamic Height { get; set; }
+		public virtual dynamic LastColumnIndex { get; set; }
+		public virtual dynamic LastRowIndex { get; set; }
+		public virtual dynamic RowIndex { get; set; }
+		public virtual dynamic Width { get; set; }
+	}
+	public partial class PivotSxNameThingItemMoveVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
+		public PivotSxNameThingItemMoveVisitor() { }
+		public PivotSxNameThingItemMoveVisitor(int p0, int p1) { }
+	}
+	public partial class PivotTableErrorHandledCommand {
+		public PivotTableErrorHandledCommand() { }
+		public PivotTableErrorHandledCommand(DevExpress.SyvoRia.Model.PivotTable p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
+		public virtual bool Execute() { return default; }
+		protected internal virtual void ExecuteCore() { }
+		public virtual bool HandleError(DevExpress.SyvoRia.Model.ModelErrorInfo p0) { return default; }
+		protected internal virtual bool Validate() { return default; }
+		public virtual dynamic DataContext { get; set; }
+		public virtual dynamic DocumentModel { get; set; }
+		public virtual dynamic ErrorHandler { get; set; }
+		public virtual dynamic HistoryHelper { get; set; }
+		public virtual dynamic PivotAxis { get; set; }
+		public virtual dynamic PivotSubtotalType { get; set; }
+		public virtual dynamic PivotTable { get; set; }
+	}
+	public partial class ShiftableCollectionAfterModificationEventArgs {
+		public ShiftableCollectionAfterModificationEventArgs() { }
+		public ShiftableCollectionAfterModificationEventArgs(int p0, int p1) { }
+	}
+	public delegate void ShiftableCollectionAfterModificationEventHandler(object p0, DevExpress.SyvoRia.ShiftableCollectionAfterModificationEventArgs p1);
+	public partial class SpreadsheetDecryptionError {
+		public SpreadsheetDecryptionError() { }
+	}
+	public partial class Style {
+		public Style() { }
+		public static dynamic TextAlignment { get; set; }
+	}
+	public partial class TransposedVariantArray : DevExpress.SyvoRia.Model.IVariantArray {
+		public TransposedVariantArray() { }
+		public TransposedVariantArray(DevExpress.SyvoRia.Model.IVariantArray p0) { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue this[int p0] { get { return default; } set { } }
+		public virtual dynamic GetValue(int p0, int p1) { return default; }
+		public virtual int Count { get; set; }
+		public virtual long Height { get; set; }
+		public virtual dynamic Width { get; set; }
+	}
+	public partial class UnitConverter {
+		public UnitConverter() { }
+		public static int DegreeToModelUnits(int p0) { return default; }
+		public static int ModelUnitsToDegree(int p0) { return default; }
+	}
+	public partial class WorksheetDatabaseFunctionBase {
+		public WorksheetDatabaseFunctionBase() { }
+		protected virtual DevExpress.SyvoRia.Model.VariantValue CalculateFieldIndex(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.VariantValue p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
+		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
+		public virtual int Code { get; set; }
+		public virtual string Name { get; set; }
+		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
+		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
+	}
+}
