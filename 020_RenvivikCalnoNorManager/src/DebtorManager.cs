@@ -463,9 +463,10 @@ namespace Renvivik.CalnoNor.Manager
         }
 
         /// <summary>
-        /// The fixed arguments leave the payment type null, so every type is returned.
+        /// The fixed arguments leave the payment type null, so every type is returned. onlineOnly has no
+        /// counterpart in finance.spsDebtorPaymentMethodsOnline (every row it returns is an online method).
         /// </summary>
-        public static DataTable GetPaymentMethodOnline(int debtorID, int? debtorStudentID, int? paymentMethodSeq, bool showHiddenFlag, int? onlinePaymentMerchantsSeq, int debtorPaymentMethodsOnlineSeq)
+        public static DataTable GetPaymentMethodOnline(int debtorID, int? debtorStudentID, int? paymentMethodSeq = null, bool showHiddenFlag = false, int? onlinePaymentMerchantsSeq = null, int debtorPaymentMethodsOnlineSeq = 0, bool onlineOnly = false)
         {
             return SynComPortDataAccessManager.GetDebtorPaymentMethodOnline(debtorID,
                                                                             debtorStudentID,

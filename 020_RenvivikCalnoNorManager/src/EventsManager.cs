@@ -30,6 +30,14 @@ namespace Renvivik.CalnoNor.Manager
                     return "ATTEND";
                 case PortalGlobal.EventStatusSynergyMeaning.Pending:
                     return "PENDING";
+                case PortalGlobal.EventStatusSynergyMeaning.Completed:
+                    return "COMPLETED";
+                case PortalGlobal.EventStatusSynergyMeaning.LockedAttend:
+                    return "LOCKEDATTEND";
+                case PortalGlobal.EventStatusSynergyMeaning.OnlinePaymentNotReceived:
+                    return "ONLINEPAYMENTNOTRECEIVED";
+                case PortalGlobal.EventStatusSynergyMeaning.ReadyForNextProcess:
+                    return "READYFORNEXTPROCESS";
                 // Any other enum value, including Default, becomes "DEFAULT", which the string
                 // overload maps back to Default.
                 default:
@@ -49,6 +57,14 @@ namespace Renvivik.CalnoNor.Manager
                     return PortalGlobal.EventStatusSynergyMeaning.Attend;
                 case "PENDING":
                     return PortalGlobal.EventStatusSynergyMeaning.Pending;
+                case "COMPLETED":
+                    return PortalGlobal.EventStatusSynergyMeaning.Completed;
+                case "LOCKEDATTEND":
+                    return PortalGlobal.EventStatusSynergyMeaning.LockedAttend;
+                case "ONLINEPAYMENTNOTRECEIVED":
+                    return PortalGlobal.EventStatusSynergyMeaning.OnlinePaymentNotReceived;
+                case "READYFORNEXTPROCESS":
+                    return PortalGlobal.EventStatusSynergyMeaning.ReadyForNextProcess;
             }
             // Unknown or empty codes become Default rather than throwing.
             return PortalGlobal.EventStatusSynergyMeaning.Default;

@@ -465,7 +465,10 @@ namespace Renvivik.CalnoNor.Manager
             red,
             grey,
             blue,
-            darkblue
+            darkblue,
+            Default, // no colour class: the icon keeps the text colour
+            AlertSuccess, // same class as green
+            InvertError // same class as red
         }
 
         /// <summary>
@@ -506,15 +509,18 @@ namespace Renvivik.CalnoNor.Manager
             switch (eIconType)
             {
                 case IconCSS.tick:
+                case IconCSS.BaseIcon:
                     _cssClass.Append(" si-tick-outline ");
                     break;
                 case IconCSS.cross:
+                case IconCSS.Right:
                     _cssClass.Append(" si-cross-outline ");
                     break;
                 case IconCSS.info:
                     _cssClass.Append(" si-info-outline ");
                     break;
                 case IconCSS.quest:
+                case IconCSS.Large:
                     _cssClass.Append(" si-quest-outline ");
                     break;
                 case IconCSS.warn:
@@ -529,9 +535,11 @@ namespace Renvivik.CalnoNor.Manager
             switch (eColor)
             {
                 case ColorCSS.green:
+                case ColorCSS.AlertSuccess:
                     _strColor = " green";
                     break;
                 case ColorCSS.red:
+                case ColorCSS.InvertError:
                     _strColor = " red";
                     break;
                 case ColorCSS.grey:
@@ -559,7 +567,10 @@ namespace Renvivik.CalnoNor.Manager
             info,
             quest,
             warn,
-            add
+            add,
+            BaseIcon, // the tick, in the true position of ReturnIcons
+            Right, // the cross, in the false position
+            Large // the question mark, in the null position
         }
 
         public static DataSet GetExcursionAttendeeConsents()

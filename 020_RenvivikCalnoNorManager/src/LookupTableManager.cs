@@ -74,6 +74,19 @@ namespace Renvivik.CalnoNor.Manager
             return GetDataTable("dbo.LookupCreditCard", qsParams);
         }
 
+        /// <summary>
+        /// Every card type (any code). getAll false keeps only the types used on the community
+        /// portal; true sends the portal flag off so the procedure does not filter on it.
+        /// </summary>
+        public static DataTable GetCreditCardType(bool getAll)
+        {
+            Dictionary<string, object> qsParams = new Dictionary<string, object>();
+            qsParams.Add("@Code", string.Empty);
+            qsParams.Add("@UseOnCommPortalFlag", !getAll);
+            qsParams.Add("@ShowSurchargeInDescriptionFlag", true);
+            return GetDataTable("dbo.LookupCreditCard", qsParams);
+        }
+
         public static DataTable GetBanks()
         {
             return GetDataTable("dbo.LookupBank");

@@ -19,7 +19,7 @@ namespace Renvivik.CalnoNor.Manager {
 			return pageEnum.IIsIn(PortalTabsEnum.NoTab, PortalTabsEnum.Default, PortalTabsEnum.Login, PortalTabsEnum.Logout, PortalTabsEnum.LogoutPortal7,
 				PortalTabsEnum.ErrorPage, PortalTabsEnum.ChangePassword, PortalTabsEnum.signon, PortalTabsEnum.Email, PortalTabsEnum.showpic,
 				PortalTabsEnum.ReportDisplayPage, PortalTabsEnum.AdminConfiguration, PortalTabsEnum.AdminAbout, PortalTabsEnum.AdminUserManagement,
-				PortalTabsEnum.AdminCacheList, PortalTabsEnum.AdminHandler, PortalTabsEnum.NSub);
+				PortalTabsEnum.AdminCacheList, PortalTabsEnum.AdminHandler, PortalTabsEnum.NSub, PortalTabsEnum.AuthenticationFail);
 		}
 
 		/// <summary>

@@ -178,6 +178,9 @@ namespace Renvivik.CalnoNor.Manager {
 				case "error.aspx":
 					pageEnum = PortalTabsEnum.ErrorPage;
 					break;
+				case "authenticationfailpage.aspx":
+					pageEnum = PortalTabsEnum.AuthenticationFail;
+					break;
 				case "userform.aspx":
 					pageEnum = PortalTabsEnum.UserForms;
 					break;

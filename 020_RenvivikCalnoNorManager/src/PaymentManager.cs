@@ -87,6 +87,9 @@ namespace Renvivik.CalnoNor.Manager
             SystemProcessTransaction,
             UserNotDebtor,
             NoOnlinePaymentOptionLevelThreeSeq,
+            PaymentLiveUpdateFailure,
+            NABManagedStoredCardCardsNotSetupCorrectly,
+            ModeNotSetupForManagedStoredCards,
             SpecificError // the message is the extra text alone
         }
 
@@ -1208,6 +1211,9 @@ namespace Renvivik.CalnoNor.Manager
                 case ErrorType.SystemProcessTransaction: errorMsg = "System process"; break;
                 case ErrorType.UserNotDebtor: errorMsg = "You are not a debtor"; break;
                 case ErrorType.NoOnlinePaymentOptionLevelThreeSeq: errorMsg = "No OnlinePaymentOptionLevelThreeSeq has beeen selected"; break;
+                case ErrorType.PaymentLiveUpdateFailure: errorMsg = "Payment could not be updated in the finance system.  Please contact {0}".IFormat(ConfigManager.GetSchoolName()); break;
+                case ErrorType.NABManagedStoredCardCardsNotSetupCorrectly: errorMsg = "Managed stored cards have not been set up correctly.  Please contact {0}".IFormat(ConfigManager.GetSchoolName()); break;
+                case ErrorType.ModeNotSetupForManagedStoredCards: errorMsg = "Payment mode has not been set up for managed stored cards.  Please contact {0}".IFormat(ConfigManager.GetSchoolName()); break;
                 case ErrorType.SpecificError: return extraText;
             }
 

@@ -291,7 +291,7 @@ namespace Renvivik.CalnoNor.Web
             {
                 onlinePaymentMerchantsSeq = dataTable.Rows[0]["OnlinePaymentMerchantsSeq"].IToInt(0);
             }
-            PaymentManager.SetOnlinePaymentMerchantSeq(transactionType: SynComPortSessionManager.Model.Transaction.TransactionType, onlinePaymentMerchantsSeq: onlinePaymentMerchantsSeq);
+            PaymentManager.SetOnlinePaymentMerchantSeq(0, onlinePaymentMerchantsSeq, SynComPortSessionManager.Model.Transaction.TransactionType);
             this.UseCreditCardOnly = PortalPaymentPlanManager.IsPaymentPlanSelfAdminister(debtorID, debtorStudentID) && PageManager.CurrentPageEnum != PortalTabsEnum.PaymentPlans &&
                                        !ConfigManager.GetPaymentDirectDebitEnabledFlag();
 
@@ -679,7 +679,7 @@ namespace Renvivik.CalnoNor.Web
                 onlinePaymentMerchantsSeq = dataTable.Rows[0]["OnlinePaymentMerchantsSeq"].IToInt(-1);
             }
 
-             PaymentManager.SetOnlinePaymentMerchantSeq(transferPaymentMethodSeq: 0, onlinePaymentMerchantsSeq: onlinePaymentMerchantsSeq, transactionType: transactionType);
+             PaymentManager.SetOnlinePaymentMerchantSeq(0, onlinePaymentMerchantsSeq, transactionType);
         }
 
         private void ShowPaymentTypes()
