@@ -200,7 +200,7 @@ namespace WindowsApplication1
             this.dataGridViewSelectDatabase.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this.dataGridViewSelectDatabase.RowHeadersVisible = false;
             this.dataGridViewSelectDatabase.RowHeadersWidth = 20;
-            this.dataGridViewSelectDatabase.RowTemplate.Height = 10;
+            this.dataGridViewSelectDatabase.RowTemplate.Height = 30;
             this.dataGridViewSelectDatabase.ScrollBars = System.Windows.Forms.ScrollBars.Horizontal;
             this.dataGridViewSelectDatabase.ShowEditingIcon = false;
             this.dataGridViewSelectDatabase.Size = new System.Drawing.Size(594, 257);

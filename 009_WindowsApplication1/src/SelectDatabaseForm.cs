@@ -156,8 +156,9 @@ namespace WindowsApplication1
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Hiding rather than closing keeps the instance alive, so the caller can still read
-            // NewDatabaseSelectedFlag and selection.
-            Hide();
+            // NewDatabaseSelectedFlag and selection. (The dialog result hides it as Hide does, and on Mono also
+            // gives the editor its input back.)
+            DialogResult = DialogResult.Cancel;
         }
 
         private void btnConnect_Click(object sender, EventArgs e)
@@ -216,10 +217,10 @@ namespace WindowsApplication1
                 };
 
                 // The flag and the names are set before the login lookup, so they remain set even
-                // if that lookup throws. Hide runs only after it returns.
+                // if that lookup throws. The dialog ends only after it returns.
                 NewDatabaseSelectedFlag = true;
                 SetzUserLoginDetails(selectedDatabaseName);
-                Hide();
+                DialogResult = DialogResult.OK;
             }
         }
 
