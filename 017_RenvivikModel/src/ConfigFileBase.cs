@@ -16,7 +16,7 @@ namespace Renvivik.Model
     /// Base for settings read from an XML file. The constructor loads the first record into members
     /// that have the same names as its columns.
     /// </summary>
-    public abstract class ConfigFileBase : IConfigFileSettings
+    public abstract class ConfigFileBase : RenvivikBaseRecord, IConfigFileSettings
     {
         private static readonly ILog _log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -129,66 +129,6 @@ namespace Renvivik.Model
                 if (typeToBeReflected != null) { reflectType = typeToBeReflected; }
 
                 LoadRecord(dsConfigFile.Tables[0].Rows[0], reflectType);
-            }
-        }
-
-        /// <summary>
-        /// Each column sets the member with the same name. A failure on one column is logged and
-        /// does not stop the rest.
-        /// </summary>
-        private void LoadRecord(DataRow aDataRow, Type typeToBeReflected)
-        {
-            // This accessor writes to this, so this must be an instance of the reflected type.
-            TypeAccessor setMember = TypeAccessor.Create(typeToBeReflected);
-
-            foreach (DataColumn aDataColumn in aDataRow.Table.Columns)
-            {
-                if (aDataColumn != null)
-                {
-                    string columnName = aDataColumn.ColumnName;
-
-                    if (!columnName.IIsNullOrEmpty())
-                    {
-                        try
-                        {
-                            object currentValue = aDataRow[aDataColumn];
-                            string currentString = currentValue.IToString();
-
-                            // Columns whose names end in Flag are turned into bool, accepting 0 or
-                            // false and 1, -1 or true. Other text goes through IToBool.
-                            if (columnName.EndsWith("Flag"))
-                            {
-                                if (currentString.IIsIn("0", "false", "False"))
-                                {
-                                    currentValue = false;
-                                }
-                                else if (currentString.IIsIn("1", "-1", "True", "true"))
-                                {
-                                    currentValue = true;
-                                }
-                                else
-                                {
-                                    currentValue = currentString.IToBool();
-                                }
-                            }
-
-                            setMember[this, columnName] = currentValue;
-                        }
-                        catch (ArgumentOutOfRangeException)
-                        {
-                            _log.ErrorFormat("Member '{0}' not found whilst reading config file record. Skipping.", columnName);
-                        }
-                        catch (Exception ex)
-                        {
-                            StringBuilder sbLogEntry = new StringBuilder();
-                            sbLogEntry.AppendLine();
-                            sbLogEntry.AppendLine("\t\t Message Title : {0}".IFormat("Unknown error whilst reading config file record propname: '{0}'. Skipping.".IFormat(columnName)));
-                            sbLogEntry.AppendLine("\t\t Message : {0}".IFormat(ex.Message));
-                            sbLogEntry.AppendLine("\t\t Stack Trace : {0}".IFormat(ex.StackTrace));
-                            _log.Error(sbLogEntry.ToString());
-                        }
-                    }
-                }
             }
         }
     }

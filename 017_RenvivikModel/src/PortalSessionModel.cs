@@ -429,9 +429,9 @@ namespace Renvivik.Model
 
         public bool MultiTenantFlag
         {
-            // This reads the backing field directly rather than the lazy property, so it throws if
-            // the config record has never been assigned or read.
-            get { return m_PortalConfigSettingsRecord.MultiTenantApplicationFlag; }
+            // Read through the lazy property: a session model made fresh by a logout has no record yet
+            // (the logout page's header asks for the site folder before anything reads the config).
+            get { return PortalConfigSettingsRecord.MultiTenantApplicationFlag; }
         }
 
         public string SAML_SessionIndex

@@ -9,13 +9,12 @@ using Renvivik.Extensions;
 namespace Renvivik.Model
 {
     /// <summary>
-    /// A record whose properties are filled from a data row, one column to the property of the same
-    /// name, as ConfigFileBase fills a config file's row.
+    /// A record whose properties are filled from a data row (a database row, or a config file's first
+    /// row as ConfigFileBase reads it), one column to the property of the same name.
     /// </summary>
     [Serializable]
     public abstract class RenvivikBaseRecord
     {
-        [NonSerialized]
         private static readonly ILog _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         protected RenvivikBaseRecord()
@@ -33,59 +32,67 @@ namespace Renvivik.Model
         }
 
         /// <summary>
-        /// Columns with no property of their name are skipped. Columns whose names end in Flag
-        /// become bool (0/false, 1/-1/true, else IToBool); DBNull leaves the property as it is.
+        /// Each column sets the member with the same name. A failure on one column is logged and
+        /// does not stop the rest.
         /// </summary>
         protected void LoadRecord(DataRow aDataRow, Type typeToBeReflected)
         {
             if (aDataRow == null) { return; }
 
-            TypeAccessor setMember = TypeAccessor.Create(typeToBeReflected ?? GetType());
+            // This accessor writes to this, so this must be an instance of the reflected type.
+            TypeAccessor setMember = TypeAccessor.Create(typeToBeReflected);
 
             foreach (DataColumn aDataColumn in aDataRow.Table.Columns)
             {
-                string columnName = aDataColumn.ColumnName;
-
-                if (columnName.IIsNullOrEmpty()) { continue; }
-
-                try
+                if (aDataColumn != null)
                 {
-                    object currentValue = aDataRow[aDataColumn];
+                    string columnName = aDataColumn.ColumnName;
 
-                    if (currentValue == DBNull.Value) { continue; }
-
-                    string currentString = currentValue.IToString();
-
-                    if (columnName.EndsWith("Flag"))
+                    if (!columnName.IIsNullOrEmpty())
                     {
-                        if (currentString.IIsIn("0", "false", "False"))
+                        try
                         {
-                            currentValue = false;
+                            object currentValue = aDataRow[aDataColumn];
+
+                            // DBNull (a NULL column of a database row) leaves the member as it is.
+                            if (currentValue == DBNull.Value) { continue; }
+
+                            string currentString = currentValue.IToString();
+
+                            // Columns whose names end in Flag are turned into bool, accepting 0 or
+                            // false and 1, -1 or true. Other text goes through IToBool.
+                            if (columnName.EndsWith("Flag"))
+                            {
+                                if (currentString.IIsIn("0", "false", "False"))
+                                {
+                                    currentValue = false;
+                                }
+                                else if (currentString.IIsIn("1", "-1", "True", "true"))
+                                {
+                                    currentValue = true;
+                                }
+                                else
+                                {
+                                    currentValue = currentString.IToBool();
+                                }
+                            }
+
+                            setMember[this, columnName] = currentValue;
                         }
-                        else if (currentString.IIsIn("1", "-1", "True", "true"))
+                        catch (ArgumentOutOfRangeException)
                         {
-                            currentValue = true;
+                            _log.DebugFormat("Member '{0}' not found whilst reading record {1}. Skipping.", columnName, GetType().Name);
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            currentValue = currentString.IToBool();
+                            StringBuilder sbLogEntry = new StringBuilder();
+                            sbLogEntry.AppendLine();
+                            sbLogEntry.AppendLine("\t\t Message Title : {0}".IFormat("Unknown error whilst reading config file record propname: '{0}'. Skipping.".IFormat(columnName)));
+                            sbLogEntry.AppendLine("\t\t Message : {0}".IFormat(ex.Message));
+                            sbLogEntry.AppendLine("\t\t Stack Trace : {0}".IFormat(ex.StackTrace));
+                            _log.Error(sbLogEntry.ToString());
                         }
                     }
-
-                    setMember[this, columnName] = currentValue;
-                }
-                catch (ArgumentOutOfRangeException)
-                {
-                    _log.DebugFormat("Member '{0}' not found whilst reading record {1}. Skipping.", columnName, GetType().Name);
-                }
-                catch (Exception ex)
-                {
-                    StringBuilder sbLogEntry = new StringBuilder();
-                    sbLogEntry.AppendLine();
-                    sbLogEntry.AppendLine("\t\t Message Title : {0}".IFormat("Unknown error whilst reading record propname: '{0}'. Skipping.".IFormat(columnName)));
-                    sbLogEntry.AppendLine("\t\t Message : {0}".IFormat(ex.Message));
-                    sbLogEntry.AppendLine("\t\t Stack Trace : {0}".IFormat(ex.StackTrace));
-                    _log.Error(sbLogEntry.ToString());
                 }
             }
         }

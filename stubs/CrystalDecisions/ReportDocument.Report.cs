@@ -16,9 +16,6 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public string RecordSelectionFormula { get; set; } = "";
 
-        /// <summary>The user name and password given for every table's database.</summary>
-        public string LogonUserName { get; private set; }
-
         public Database Database { get { return database; } }
 
         public ReportDefinition ReportDefinition { get { return reportDefinition; } }
@@ -27,7 +24,6 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void SetDatabaseLogon(string user, string password)
         {
-            LogonUserName = user;
         }
 
         public Stream ExportToStream(ExportFormatType formatType)

@@ -34,8 +34,6 @@ namespace DebenuPDFLibraryDLL1115
             instanceID = dll.CreateLibrary();
         }
 
-        public int LibraryVersionID() { return 1115; }
-
         public int LoadFromFile(string fileName, string password)
         {
             if (!File.Exists(fileName)) return 0;

@@ -126,7 +126,6 @@ namespace DevExpress.Pdf.Native {
 		}
 	}
 	public class PdfEditorSettings {
-		public PdfRectangle EditorBounds { get; set; }
 	}
 	public class PdfMouseAction {
 		/// <summary>

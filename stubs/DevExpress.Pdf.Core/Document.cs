@@ -86,7 +86,6 @@ namespace DevExpress.Pdf {
 		}
 	}
 	public class PdfForm {
-		public PdfRectangle BBox { get; set; }
 	}
 	public class PdfRGBColor {
 		public double R { get; }

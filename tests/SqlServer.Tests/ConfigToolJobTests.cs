@@ -32,8 +32,8 @@ namespace SqlServer.Tests
                 k.Flush();                              // the key path as RegistryKeyManager spells it; Mono writes its registry out lazily
             // the tool as its user runs it: mono CreateConfigCommandLine.exe … from the install's bin folder
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CreateConfigCommandLine.exe");
-            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" /servername=" + StandInTests.Server + " /dbname=Renvivik /loginusername="
-                + StandInTests.Login + " \"/loginpassword=" + password + "\" /consolelog=N")
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" /servername=" + StandIn.Server + " /dbname=Renvivik /loginusername="
+                + StandIn.Login + " \"/loginpassword=" + password + "\" /consolelog=N")
             { WorkingDirectory = bin, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (var p = Process.Start(psi))
@@ -46,7 +46,7 @@ namespace SqlServer.Tests
         [Fact]
         public void WritesThePortalAccountReadFromTheDatabase()
         {
-            var (rc, file, install) = RunCreateConfig(StandInTests.Password);
+            var (rc, file, install) = RunCreateConfig(StandIn.Password);
             Assert.Equal(0, rc);
             Assert.NotNull(file);
             var root = XDocument.Load(file).Root;

@@ -12,10 +12,10 @@ namespace SqlServer.Tests
     /// <summary>The stand-in through the program's own way to SQL Server, 008's RenvivikSqlServerConnect.</summary>
     public class RenvivikSqlServerConnectTests
     {
-        static RenvivikSqlParameters Params(string database, string password = StandInTests.Password)
+        static RenvivikSqlParameters Params(string database, string password = StandIn.Password)
         {
-            StandInTests.MakeFixtures();
-            return new RenvivikSqlParameters(database, StandInTests.Server, false, StandInTests.Login, password) { IgnoreApproleFlag = true };
+            StandIn.MakeFixtures();
+            return new RenvivikSqlParameters(database, StandIn.Server, false, StandIn.Login, password) { IgnoreApproleFlag = true };
         }
 
         [Fact]
