@@ -4,7 +4,8 @@
 # (stubs/SqlServer/start.sh), an SMTP sink (python3-aiosmtpd, mails as files in .build/run/portal/mail/new),
 # the config file creator (010) writing SynCommPortal.xml and its registry value, mono-fastcgi-server4 and nginx.
 # Address: http://127.0.0.1:${PORTAL_PORT:-8080}/login.aspx. Idempotent: what already runs is left running;
-# "start-portal.sh restart" rebuilds and restarts the web host; "start-portal.sh stop" stops what it started.
+# the site is rebuilt (and its web host restarted) when a .cs file is newer than its assembly or with "restart";
+# "start-portal.sh stop" stops what it started. (Mono 6.8's MONO_IOMAP maps backslashes, not letter case: see 3b.)
 set -e
 PART=$(cd "$(dirname "$0")" && pwd)
 SITE="$PART/src"
@@ -16,9 +17,13 @@ RUN="$ROOT/.build/run/portal"
 export MONO_IOMAP=all
 # the portal keeps its own registry folder, so tools run elsewhere (tests) cannot move its config file
 export MONO_REGISTRY_PATH="$RUN/registry"
-mkdir -p "$RUN" "$RUN/mail" "$RUN/config" "$MONO_REGISTRY_PATH"
+mkdir -p "$RUN" "$RUN/mail/tmp" "$RUN/mail/new" "$RUN/mail/cur" "$RUN/config" "$MONO_REGISTRY_PATH"
 listening() { bash -c "exec 3<>/dev/tcp/127.0.0.1/$1" 2>/dev/null; }
-stop_pid() { [ -f "$RUN/$1.pid" ] && kill "$(cat "$RUN/$1.pid")" 2>/dev/null; rm -f "$RUN/$1.pid"; }
+stop_pid() {   # stops a process this script started and waits until it has gone
+  local pid; pid=$(cat "$RUN/$1.pid" 2>/dev/null) || return 0; rm -f "$RUN/$1.pid"
+  kill "$pid" 2>/dev/null || return 0
+  for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || return 0; sleep 0.2; done
+}
 
 if [ "$1" = "stop" ]; then
   [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
@@ -43,6 +48,12 @@ if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/
     || { grep -E "error" "$RUN/build.log" | sort -u | head -40 >&2; echo "portal build failed, see $RUN/build.log" >&2; exit 1; }
   stop_pid fastcgi || true
 fi
+
+# 3b. Letter case: the code names some files in another case than they have (Windows paths are case-blind, Linux's
+#     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx.
+for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx"; do
+  [ -e "$SITE/${alias%%:*}" ] || { mkdir -p "$(dirname "$SITE/${alias%%:*}")"; ln -s "${alias#*:}" "$SITE/${alias%%:*}"; }
+done
 
 # 4. The portal's config file, written by the config file creator (010) as for a school: its folder is the
 #    registry value "Config File Directory" (set here to $RUN/config), the tool finds the portal by the web

@@ -318,7 +318,7 @@ END //
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalStudentNames (IN UserID INT, IN PageName VARCHAR(100))
     COMMENT 'defaults: PageName=NULL'
 BEGIN
-    SELECT s.ID, s.Surname, s.Given1, s.Preferred, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)) AS NameExternal,
+    SELECT s.ID, s.ID AS StudentID, s.Surname, s.Given1, s.Preferred, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)) AS NameExternal,
            st.YearLevel, st.Campus, st.FileYear, st.FileSemester
     FROM renvivik_dbo.Community s
     JOIN renvivik_dbo.Students st ON st.ID = s.ID
@@ -327,33 +327,40 @@ BEGIN
     ORDER BY s.Given1;
 END //
 
--- The side menu's members (ContactModel): the member (as contact) and each student the member may see.
+-- The side menu's members (ContactModel): the member (as contact) and each student the member may see. The rows go
+-- through a typed table so the flags come back as bit and the years as int, as ContactModel reads them.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalContactsMenu (IN UserID INT)
 BEGIN
-    SELECT m.CommunityID, m.StudentID, m.Surname, m.Given1, m.NameExternal, m.SpouseID, m.StudentFlag,
-           CASE WHEN m.StudentStatus = 'F' THEN 1 ELSE 0 END AS FutureStudentFlag,
-           CASE WHEN m.StudentStatus = 'P' THEN 1 ELSE 0 END AS PastStudentFlag,
-           m.StudentContactFlag, m.PortalApprovalFlag, m.ReportsFlag, m.NormalMailFlag,
-           IFNULL(m.StudentStatus, '') AS CFP, m.FileYear AS CFPDisplayYear,
-           m.FileYear AS CurrentFileYearStudent, m.FileSemester AS CurrentFileSemesterStudent,
-           m.YearLevel, m.Campus AS StudentCampus
-    FROM (SELECT c.ID AS CommunityID, 0 AS StudentID, c.Surname, c.Given1,
-                 IFNULL(c.NameExternal, CONCAT(c.Given1, ' ', c.Surname)) AS NameExternal, IFNULL(c.SpouseID, 0) AS SpouseID,
-                 CASE WHEN st.ID IS NULL THEN 0 ELSE 1 END AS StudentFlag,
-                 CASE WHEN EXISTS (SELECT 1 FROM renvivik_dbo.StudentContacts x WHERE x.ContactID = c.ID) THEN 1 ELSE 0 END AS StudentContactFlag,
-                 1 AS PortalApprovalFlag, 1 AS ReportsFlag, 1 AS NormalMailFlag,
-                 st.StudentStatus, st.FileYear, st.FileSemester, st.YearLevel, st.Campus, 0 AS Ord
-          FROM renvivik_dbo.Community c LEFT JOIN renvivik_dbo.Students st ON st.ID = c.ID
-          WHERE c.ID = UserID
-          UNION ALL
-          SELECT s.ID, s.ID, s.Surname, s.Given1, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)), IFNULL(s.SpouseID, 0),
-                 1, 0, sc.PortalApprovalFlag, sc.ReportsFlag, sc.NormalMailFlag,
-                 st.StudentStatus, st.FileYear, st.FileSemester, st.YearLevel, st.Campus, 1
-          FROM renvivik_dbo.StudentContacts sc
-          JOIN renvivik_dbo.Community s ON s.ID = sc.StudentID
-          JOIN renvivik_dbo.Students st ON st.ID = sc.StudentID
-          WHERE sc.ContactID = UserID) m
-    ORDER BY m.Ord, m.Given1;
+    DECLARE cy, cs INT;
+    SELECT f.FileYear, f.FileSemester INTO cy, cs FROM renvivik_dbo.FileSemesters f
+    WHERE f.CommPortalCurrentFlag = 1 ORDER BY f.FileYear DESC, f.FileSemester DESC LIMIT 1;
+    DROP TEMPORARY TABLE IF EXISTS tmpContactsMenu;
+    CREATE TEMPORARY TABLE tmpContactsMenu (
+        CommunityID INT, StudentID INT, Surname VARCHAR(100), Given1 VARCHAR(100), NameExternal VARCHAR(200), SpouseID INT,
+        StudentFlag TINYINT(1), FutureStudentFlag TINYINT(1), PastStudentFlag TINYINT(1), StudentContactFlag TINYINT(1),
+        PortalApprovalFlag TINYINT(1), ReportsFlag TINYINT(1), NormalMailFlag TINYINT(1), CFP VARCHAR(10), CFPDisplayYear INT,
+        CurrentFileYearStudent INT, CurrentFileSemesterStudent INT, YearLevel VARCHAR(10), StudentCampus VARCHAR(10), Ord INT);
+    INSERT INTO tmpContactsMenu
+    SELECT c.ID, 0, c.Surname, c.Given1, IFNULL(c.NameExternal, CONCAT(c.Given1, ' ', c.Surname)), IFNULL(c.SpouseID, 0),
+           st.ID IS NOT NULL, IFNULL(st.StudentStatus = 'F', 0), IFNULL(st.StudentStatus = 'P', 0),
+           EXISTS (SELECT 1 FROM renvivik_dbo.StudentContacts x WHERE x.ContactID = c.ID),
+           1, 1, 1, IFNULL(st.StudentStatus, ''), IFNULL(st.FileYear, cy),
+           IFNULL(st.FileYear, IFNULL(cy, 0)), IFNULL(st.FileSemester, IFNULL(cs, 0)), st.YearLevel, st.Campus, 0
+    FROM renvivik_dbo.Community c LEFT JOIN renvivik_dbo.Students st ON st.ID = c.ID
+    WHERE c.ID = UserID;
+    INSERT INTO tmpContactsMenu
+    SELECT s.ID, s.ID, s.Surname, s.Given1, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)), IFNULL(s.SpouseID, 0),
+           1, st.StudentStatus = 'F', st.StudentStatus = 'P', 0, sc.PortalApprovalFlag, sc.ReportsFlag, sc.NormalMailFlag,
+           st.StudentStatus, st.FileYear, st.FileYear, st.FileSemester, st.YearLevel, st.Campus, 1
+    FROM renvivik_dbo.StudentContacts sc
+    JOIN renvivik_dbo.Community s ON s.ID = sc.StudentID
+    JOIN renvivik_dbo.Students st ON st.ID = sc.StudentID
+    WHERE sc.ContactID = UserID;
+    SELECT m.CommunityID, m.StudentID, m.Surname, m.Given1, m.NameExternal, m.SpouseID, m.StudentFlag, m.FutureStudentFlag,
+           m.PastStudentFlag, m.StudentContactFlag, m.PortalApprovalFlag, m.ReportsFlag, m.NormalMailFlag, m.CFP, m.CFPDisplayYear,
+           m.CurrentFileYearStudent, m.CurrentFileSemesterStudent, m.YearLevel, m.StudentCampus
+    FROM tmpContactsMenu m ORDER BY m.Ord, m.Given1;
+    DROP TEMPORARY TABLE tmpContactsMenu;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentContactsOfParent (IN ParentID INT, IN IncludeParent TINYINT(1))

@@ -4,7 +4,7 @@
 -- dbo.spsExceptionLog, dbo.spiMessageLog, dbo.fnIsModuleInstalled, dbo.spsMyDetailsConfirmationPortal,
 -- dbo.spgCommPortalReplaceText, dbo.spsLocalisationResources, dbo.spsPortalMenu (web items and their attributes),
 -- dbo.spsWebItemAttribute, dbo.spsRefWebItemAttributeType, dbo.spsGetWebItemSeq, dbo.spsCommPortalMenu,
--- dbo.spsCommPortalSideMenuPagesCommunityType.
+-- dbo.spsCommPortalSideMenuPagesCommunityType, dbo.spsActionMessageCountsPortal, dbo.spgSysEmaiLGetBodyText.
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
 
@@ -101,6 +101,15 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.WebItemAttribute (
     YearLevelCampus          VARCHAR(20)   NULL,
     YearLevelGroup           VARCHAR(20)   NULL,
     UNIQUE KEY UX_WebItemAttribute (WebItemSeq, AttributeType, YearLevelCampus, YearLevelGroup)
+);
+
+-- The action centre of each member: whether it is on, and the member's message counts.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.ActionCentreMembers (
+    ID                       INT           NOT NULL PRIMARY KEY,
+    ActionCentreEnabledFlag  TINYINT(1)    NOT NULL DEFAULT 0,
+    ActionCentreActiveFlag   TINYINT(1)    NOT NULL DEFAULT 0,
+    UnreadCount              INT           NOT NULL DEFAULT 0,
+    TaskCount                INT           NOT NULL DEFAULT 0
 );
 
 -- Which members a page's side menu lists ("A" all, "S" students, "P" parents, ...), by page name.
@@ -247,6 +256,23 @@ BEGIN
     FROM renvivik_dbo.WebItems w
     WHERE IFNULL(GetAllPagesFlag, 0) = 1 OR w.EnabledFlag = 1
     ORDER BY w.SortOrder;
+END //
+
+-- A member's action centre flags and message counts (off, with no messages, for a member without a row).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsActionMessageCountsPortal (IN ID INT)
+BEGIN
+    SELECT ID AS ID, IFNULL(a.ActionCentreEnabledFlag, 0) AS ActionCentreEnabledFlag, IFNULL(a.ActionCentreActiveFlag, 0) AS ActionCentreActiveFlag,
+           IFNULL(a.UnreadCount, 0) AS UnreadCount, IFNULL(a.TaskCount, 0) AS TaskCount
+    FROM (SELECT 1 AS One) x LEFT JOIN renvivik_dbo.ActionCentreMembers a ON a.ID = ID;
+END //
+
+-- The body of a system mail as sent: the raw body with the recipient put in ([RecipientEmail], [RecipientID]).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spgSysEmaiLGetBodyText (IN EmailBodyRaw TEXT, IN IsHtmlFlag TINYINT(1), IN RecipientID INT,
+    IN RecipientEmailAddress VARCHAR(200), OUT OutputText TEXT)
+    COMMENT 'defaults: IsHtmlFlag=1, RecipientID=0, RecipientEmailAddress=NULL'
+BEGIN
+    SET OutputText = REPLACE(REPLACE(IFNULL(EmailBodyRaw, ''), '[RecipientEmail]', IFNULL(RecipientEmailAddress, '')),
+                             '[RecipientID]', IFNULL(CAST(RecipientID AS CHAR), ''));
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalSideMenuPagesCommunityType (IN PageFilter VARCHAR(100))

@@ -73,6 +73,7 @@ INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Valu
 -- Config values the sign-in, the frame and the mails read (the portal's SMTP sink: start-portal.sh).
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
     ('CommunityPortal', 'SchoolName', '', '', '', 'String', 'Renvivik College', 'Name of the school'),
+    ('Middleware', 'Core', 'URL', '', '', 'String', 'http://127.0.0.1:8090/', 'Address of the Core API'),
     ('CommunityPortal', 'SMTP', 'ServerName', '', '', 'String', '127.0.0.1', 'SMTP server of the portal''s mails'),
     ('CommunityPortal', 'SMTP', 'ServerPort', '', '', 'Int', '2525', 'SMTP port'),
     ('CommunityPortal', 'SMTP', 'ServerUserName', '', '', 'String', '', 'SMTP user (none)'),
@@ -84,6 +85,7 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Email', 'ForgotPassword', 'BodyText', '', 'String',
         '<p>Dear [Name],</p><p>Your community portal sign-in is <b>[UserName]</b> and your password is <b>[Password]</b>.</p><p>[SchoolName]</p>',
         'Forgotten-password mail: body'),
+    ('CommunityPortal', 'Login', 'ForgottenPassword', 'SendToSpouse', 'EnabledFlag', 'Bool', 'False', 'Forgotten-password mail also to the spouse'),
     ('CommunityPortal', 'CustomHTML', 'Login', 'Top', '', 'String', '<h2>Welcome to the [SchoolName] Community Portal</h2>', 'Login page: top'),
     ('CommunityPortal', 'CustomHTML', 'Login', 'Bottom', '', 'String', '<p>Contact the school office if you cannot sign in.</p>', 'Login page: bottom'),
     ('CommunityPortal', 'MaintenanceMode', 'MaintenanceModeOverride', '', '', 'Bool', 'False', 'True keeps everyone but admins out'),
@@ -91,4 +93,5 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Students', 'EnableMedia', '', '', 'Bool', 'False', 'Students see media'),
     ('CommunityPortal', 'Styles', 'ReportsNewWindow', '', '', 'Bool', 'False', 'Reports open in a new window'),
     ('CommunityPortal', 'Styles', 'ShowHeader', '', '', 'Bool', 'True', 'Show the page header'),
-    ('CommunityPortal', 'Styles', 'ShowMenu', '', '', 'Bool', 'True', 'Show the menu');
+    ('CommunityPortal', 'Styles', 'ShowMenu', '', '', 'Bool', 'True', 'Show the menu'),
+    ('CommunityPortal', 'Styles', 'SideMenu', 'IntroPageFlag', '', 'Bool', 'True', 'The introduction page shows the side menu');

@@ -1,7 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="login.aspx.cs" Inherits="Renvivik.CalnoNor.Web.login" Title="Login" %>
-<%@ Register Src="~/userControls/uctrlLogin.ascx" TagName="UctrlLogin" TagPrefix="uc" %>
-<%-- The master page shows the login box (it loads userControls/uctrlLogin.ascx on the login page); this page's own copy
-     stays hidden. --%>
+<%-- The master page shows the login box: on the login page it loads userControls/uctrlLogin.ascx itself, after its form
+     is initialised (the box sets the focus, which needs the form). A second copy here (the designer's uxLogin) would
+     initialise before the form and fail, so the page adds none of its own. --%>
 <asp:Content ID="ContentLogin" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
-    <uc:UctrlLogin ID="uxLogin" runat="server" Visible="false" />
 </asp:Content>

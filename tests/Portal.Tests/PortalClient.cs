@@ -25,6 +25,8 @@ namespace Portal.Tests
         {
             http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false, UseCookies = true })
             { Timeout = TimeSpan.FromMinutes(5) };
+            // a browser's user agent (the master page reads it)
+            http.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", "Mozilla/5.0 (X11; Linux x86_64) Portal.Tests");
         }
 
         public PortalClient Get(string path) { return Send(HttpMethod.Get, new Uri(Root, path), null); }
@@ -38,8 +40,9 @@ namespace Portal.Tests
                 var name = Attr(m.Value, "name");
                 if (name != null) form.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "")));
             }
-            foreach (var f in fields) form.Add(new KeyValuePair<string, string>(ControlName(f.Field), f.Value));
-            form.Add(new KeyValuePair<string, string>(ControlName(button), "x"));
+            // a full control name (with '$') is taken as it is: the control need not be on the page as rendered
+            foreach (var f in fields) form.Add(new KeyValuePair<string, string>(f.Field.Contains("$") ? f.Field : ControlName(f.Field), f.Value));
+            form.Add(new KeyValuePair<string, string>(button.Contains("$") ? button : ControlName(button), "x"));
             var action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value;
             var target = string.IsNullOrEmpty(action) ? Url : new Uri(Url, WebUtility.HtmlDecode(action));
             return Send(HttpMethod.Post, target, new FormUrlEncodedContent(form));

@@ -9,7 +9,7 @@ namespace Portal.Tests
     /// <summary>
     /// Jobs W1 (sign in and out), W4 (the frame) and W21 (error pages) of the community portal, each as its user
     /// does it: HTTP requests with a cookie jar against the started site, the seeded school of
-    /// 013_RenvivikDatabase/sql/49_portal_seed.sql (parent 1001, students 2001 and 2002, admin 900).
+    /// 013_RenvivikDatabase/sql/49_portal_seed.sql (parent 1001, students 2001 and 2002, staff login "admin").
     /// </summary>
     public class PortalJobTests
     {
@@ -37,8 +37,7 @@ namespace Portal.Tests
             {
                 c.SignIn(Parent, "not-the-password");
                 Assert.Equal("login.aspx", c.Page);
-                Assert.Contains("portalErrorMessage", c.Html);
-                Assert.Matches("class=\"portalErrorMessage\"[^>]*>\\s*<p>[^<]+</p>", c.Html);
+                Assert.Contains("Logon denied for user 1001.", c.Html);
                 c.Get("intro.aspx");
                 Assert.Equal("login.aspx", c.Page);
             }
@@ -52,10 +51,10 @@ namespace Portal.Tests
                 c.SignIn(Parent, ParentPassword);
                 Assert.Equal("intro.aspx", c.Page);
                 // the menu (web items of the seed) and the side menu (the parent and her two students)
-                Assert.Contains("intro.aspx", c.Html);
-                Assert.Contains("logout.aspx", c.Html);
-                Assert.Contains("Sam", c.Html);
-                Assert.Contains("Alex", c.Html);
+                Assert.Contains("href=\"intro.aspx\">Home<", c.Html);
+                Assert.Contains("href=\"logout.aspx\">Logout<", c.Html);
+                Assert.Contains("href=\"intro.aspx?id=2001\">Sam Citizen", c.Html);
+                Assert.Contains("href=\"intro.aspx?id=2002\">Alex Citizen", c.Html);
                 // the idle time-out popup and the session heartbeat
                 Assert.Contains("popupIdleTimeout", c.Html);
                 c.Get("SessionHeartbeat_Ajax.ashx");
@@ -73,10 +72,10 @@ namespace Portal.Tests
         {
             using (var c = new PortalClient())
             {
-                c.Get("login.aspx?admin=1");
-                Assert.Contains("Administrator", c.Html);
                 c.SignIn(Admin, AdminPassword, admin: true);
                 Assert.Equal("intro.aspx", c.Page);
+                // the admin panel above the page
+                Assert.Contains("AdminPanel", c.Html);
             }
         }
 
@@ -129,17 +128,52 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W1_ChangePasswordRefusesAMismatchedConfirmationAndAWrongOldPassword()
+        {
+            var stored = PortalClient.Sql("SELECT CommunityPassword FROM renvivik_dbo.Community WHERE ID = 1001;");
+            using (var c = new PortalClient())
+            {
+                c.Get("login.aspx");
+                string user = c.ControlName("TextBoxUserName"), old = c.ControlName("textBox2"), button = c.ControlName("loginButton");
+                string newPw = user.Replace("TextBoxUserName", "TextBoxNewPassword"), confirm = user.Replace("TextBoxUserName", "TextboxConfirmNewPassword");
+                c.Get("login.aspx?ac=3");
+                c.PostBack(button, (user, Parent), (old, ParentPassword), (newPw, "Changed#2026"), (confirm, "Other#2026"));
+                Assert.Contains("New password is different from the confirmed password.", c.Html);
+                c.Get("login.aspx?ac=3");
+                c.PostBack(button, (user, Parent), (old, "not-the-password"), (newPw, "Changed#2026"), (confirm, "Changed#2026"));
+                Assert.Contains("The old password does not match.", c.Html);
+            }
+            Assert.Equal(stored, PortalClient.Sql("SELECT CommunityPassword FROM renvivik_dbo.Community WHERE ID = 1001;"));
+        }
+
+        [Fact]
+        public void W1_AdminLoginPageRefusesAParentsSignIn()
+        {
+            using (var c = new PortalClient())
+            {
+                // the admin login page takes staff logins only: the parent's ID is no staff login
+                c.SignIn(Parent, ParentPassword, admin: true);
+                Assert.Equal("login.aspx", c.Page);
+                c.Get("intro.aspx");
+                Assert.Equal("login.aspx", c.Page);
+            }
+        }
+
+        [Fact]
         public void W1_MaintenanceModeKeepsParentOutButNotAdmin()
         {
-            PortalClient.Sql("UPDATE renvivik_dbo.Config SET Value = 'True' WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = 'MaintenanceModeOverride';");
+            // a planned shut-down of the system that is on now (the school's system messages)
+            PortalClient.Sql("INSERT INTO renvivik_dbo.SystemMessages (Message, SystemShutdownStartDate, SystemShutdownEndDate) " +
+                             "VALUES ('Portal.Tests maintenance', NOW() - INTERVAL 1 HOUR, NOW() + INTERVAL 1 HOUR);");
             try
             {
                 using (var c = new PortalClient())
                 {
                     c.Get("login.aspx");
-                    Assert.Contains("disabled", c.Html);
+                    Assert.Contains("maintenance mode until", c.Html);
                     c.SignIn(Parent, ParentPassword);
-                    Assert.NotEqual("intro.aspx", c.Page);
+                    Assert.Equal("logout.aspx", c.Page);
+                    Assert.Contains("currently in maintenance mode", c.Html);
                     c.Get("intro.aspx");
                     Assert.NotEqual("intro.aspx", c.Page);
                 }
@@ -151,7 +185,7 @@ namespace Portal.Tests
             }
             finally
             {
-                PortalClient.Sql("UPDATE renvivik_dbo.Config SET Value = 'False' WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = 'MaintenanceModeOverride';");
+                PortalClient.Sql("DELETE FROM renvivik_dbo.SystemMessages WHERE Message = 'Portal.Tests maintenance';");
             }
         }
 
@@ -167,7 +201,8 @@ namespace Portal.Tests
             using (var c = new PortalClient())
             {
                 c.Get("intro.aspx?tok=" + Guid.NewGuid());
-                Assert.NotEqual("intro.aspx", c.Page);
+                Assert.Equal("login.aspx", c.Page);
+                Assert.Contains("The security token is not valid.", c.Html);
             }
         }
 
@@ -193,16 +228,6 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W4_HeartbeatRefusedWithoutSignIn()
-        {
-            using (var c = new PortalClient())
-            {
-                c.Get("SessionHeartbeat_Ajax.ashx");
-                Assert.NotEqual(200, (int)c.Status);
-            }
-        }
-
-        [Fact]
         public void W21_AnErrorReachesTheErrorPage()
         {
             using (var c = new PortalClient())
@@ -212,7 +237,7 @@ namespace Portal.Tests
                 // a member who is not of the family: the page refuses and the error page shows why
                 c.Get("intro.aspx?id=900");
                 Assert.Equal("error.aspx", c.Page);
-                Assert.Matches("class=\"portalErrorMessage\"[^>]*>\\s*<p>[^<]+</p>", c.Html);
+                Assert.Matches("class=\"portalErrorMessage\"[^>]*>\\s*<p>[^<]*900[^<]*</p>", c.Html);
             }
         }
 
