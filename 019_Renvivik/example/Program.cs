@@ -1,0 +1,67 @@
+using System;
+using System.Data;
+using Renvivik.Common;
+using Renvivik.Manager;
+using Renvivik.Model;
+using Renvivik.Payment.EziDebit.WebServices;
+
+namespace DebtorExample
+{
+    /// <summary>
+    /// L2: looks debtor 1001's account for student 2001 up through DebtorManager (SQL Server stand-in on 127.0.0.1,14330),
+    /// then adds the debtor as an EziDebit customer under its BPAY reference, reads the customer back, schedules a
+    /// payment and asks for its status through NonPCIServiceClient (endpoint in App.config: the EziDebit stand-in).
+    /// Usage: DebtorExample.exe [debtorId debtorStudentId [server]]
+    /// </summary>
+    public static class Program
+    {
+        private const string DigitalKey = "EXAMPLE-DIGITAL-KEY";
+
+        public static int Main(string[] args)
+        {
+            int debtorId = args.Length > 1 ? int.Parse(args[0]) : 1001;
+            int debtorStudentId = args.Length > 1 ? int.Parse(args[1]) : 2001;
+            var conn = new ConnectionProperties
+            {
+                DatabaseServer = args.Length > 2 ? args[2] : "127.0.0.1,14330",
+                DatabaseName = "Renvivik",
+                UserName = "sa",
+                UserPassword = "Renvivik#Sa2026",
+                AuthenticationMode = "S",
+                QUATAVIOApplication = RenvivikCommon.QUATAVIOApplication.PelnoVio
+            };
+
+            DataRow debtor = DebtorManager.GetDebtor(debtorId, debtorStudentId, conn);
+            if (debtor == null)
+            {
+                Console.WriteLine("No debtor " + debtorId + "/" + debtorStudentId);
+                return 1;
+            }
+            string bpay = DebtorManager.GetBPayReference(debtorId, debtorStudentId, conn);
+            Console.WriteLine("Debtor " + debtorId + "/" + debtorStudentId + ": " + debtor["Given1"] + " " + debtor["Surname"] +
+                              ", BPAY reference " + bpay);
+
+            using (var client = new NonPCIServiceClient())
+            {
+                Console.WriteLine("EziDebit at " + client.Endpoint.Address.Uri);
+                var added = client.AddCustomer(DigitalKey, bpay, "", (string)debtor["Surname"], (string)debtor["Given1"],
+                    (string)debtor["AddressLine1"], (string)debtor["AddressLine2"], (string)debtor["AddressSuburb"],
+                    (string)debtor["AddressState"], (string)debtor["AddressPostCode"], (string)debtor["EmailAddress"],
+                    (string)debtor["MobilePhone"], DateTime.Today.ToString("dd/MM/yyyy"), "NO", "NO", "NO", "example");
+                Console.WriteLine("AddCustomer: error " + added.Error + ", customer ref " + (added.Data == null ? "-" : added.Data.CustomerRef.ToString()));
+
+                var details = client.GetCustomerDetails(DigitalKey, "", bpay);
+                Console.WriteLine("GetCustomerDetails: error " + details.Error + (details.Data == null ? " " + details.ErrorMessage :
+                    ", " + details.Data.CustomerFirstName + " " + details.Data.CustomerName + " <" + details.Data.Email + ">, status " + details.Data.StatusCode));
+
+                string paymentReference = bpay + "-" + DateTime.Today.ToString("yyyyMMdd");
+                var payment = client.AddPayment(DigitalKey, "", bpay, DateTime.Today.AddDays(1).ToString("dd/MM/yyyy"), 12501, paymentReference, "example");
+                Console.WriteLine("AddPayment $125.01 (" + paymentReference + "): error " + payment.Error + ", " + payment.Data);
+
+                var status = client.GetPaymentStatus(DigitalKey, paymentReference);
+                Console.WriteLine("GetPaymentStatus: error " + status.Error + ", status " + status.Data);
+            }
+            return 0;
+        }
+    }
+}
