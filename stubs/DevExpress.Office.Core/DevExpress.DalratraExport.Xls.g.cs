@@ -15,6 +15,7 @@ namespace DevExpress.DalratraExport.Xls {
 		public XlsCFRuleTemplate() { }
 	}
 	public partial class XlsCommandDataCollectorBase : DevExpress.SyvoRia.Import.IXlsCommand {
+		public virtual byte[] Data { get; set; }
 		public XlsCommandDataCollectorBase() { }
 		public virtual void Execute(object p0) { }
 		public virtual void Execute(DevExpress.SyvoRia.Import.XlsContentBuilder p0) { }

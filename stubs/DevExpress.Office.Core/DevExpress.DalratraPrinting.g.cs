@@ -37,7 +37,7 @@ namespace DevExpress.DalratraPrinting {
 		public virtual dynamic Bricks { get; set; }
 		public virtual dynamic PrintingSystem { get; set; }
 	}
-	public partial class VisualBrick {
+	public partial class VisualBrick : DevExpress.DalratraPrinting.Brick {
 		public VisualBrick() { }
 		public virtual bool NoClip { get; set; }
 		public static dynamic Padding { get; set; }

@@ -3,9 +3,9 @@
 namespace DevExpress.Export {
 	public partial class Binary {
 		public Binary() { }
-		public static dynamic BinaryHyperlinkObject { get; set; }
-		public partial class BinaryHyperlinkObject {
+		public partial class BinaryHyperlinkObject : DevExpress.SyvoRia.Export.Binary.BinaryHyperlinkObject {
 			public BinaryHyperlinkObject() { }
+			public static BinaryHyperlinkObject FromData(byte[] p0) { return default; }
 			public virtual bool HasMoniker { get; set; }
 		}
 	}

@@ -14,7 +14,7 @@ namespace DevExpress.Office.Drawing {
 		public AdjustablePoint(DevExpress.Office.Drawing.AdjustableCoordinate p0, DevExpress.Office.Drawing.AdjustableCoordinate p1) { }
 		public AdjustablePoint(string p0, string p1) { }
 		public virtual dynamic AdjustableType { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual dynamic X { get; set; }
 		public virtual dynamic Y { get; set; }
 	}
@@ -172,7 +172,7 @@ namespace DevExpress.Office.Drawing {
 	public partial class DrawingContainerEffectTypeChangedHistoryItem {
 		public DrawingContainerEffectTypeChangedHistoryItem() { }
 	}
-	public partial class DrawingEffectCollection {
+	public partial class DrawingEffectCollection : DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.IDrawingEffect> {
 		public DrawingEffectCollection() { }
 		public virtual void ForEach(System.Action<DevExpress.Office.Drawing.IDrawingEffect> p0) { }
 		public System.Collections.Generic.IEnumerator<DevExpress.Office.Drawing.IDrawingEffect> GetEnumerator() { return default; }
@@ -260,7 +260,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic Anchor { get; set; }
 		public virtual bool AnchorCenter { get; set; }
 		public virtual DevExpress.Office.IDrawingTextAutoFit AutoFit { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual bool FromWordArt { get; set; }
 		public virtual dynamic HorizontalOverflow { get; set; }
 		public virtual dynamic Index { get; set; }
@@ -303,7 +303,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual string Bookmark { get; set; }
 		public virtual dynamic Caps { get; set; }
 		public virtual DevExpress.Office.DrawingTextFont ComplexScript { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.Office.DrawingTextFont EastAsian { get; set; }
 		public virtual DevExpress.Office.Drawing.ContainerEffect Effects { get; set; }
 		public virtual dynamic Fill { get; set; }
@@ -755,14 +755,14 @@ namespace DevExpress.Office.Drawing {
 		public ModelShapeConnection() { }
 		public ModelShapeConnection(string p0, string p1, string p2) { }
 		public virtual dynamic Angle { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual dynamic X { get; set; }
 		public virtual dynamic Y { get; set; }
 	}
 	public partial class ModelShapeGuide {
 		public ModelShapeGuide() { }
 		public ModelShapeGuide(string p0, string p1) { }
-		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual dynamic Formula { get; set; }
 		public virtual string Name { get; set; }
 	}
@@ -772,7 +772,7 @@ namespace DevExpress.Office.Drawing {
 	public partial class ModelShapePath {
 		public ModelShapePath() { }
 		public ModelShapePath(DevExpress.Office.IDocumentModelPart p0) { }
-		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual bool ExtrusionOK { get; set; }
 		public virtual dynamic FillMode { get; set; }
 		public virtual long Height { get; set; }
@@ -1100,7 +1100,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual dynamic CustomGeometry { get; set; }
 		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual dynamic EffectStyle { get; set; }
 		public virtual dynamic Fill { get; set; }
 		public virtual dynamic Index { get; set; }
@@ -1142,10 +1142,16 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic Hue { get; set; }
 	}
 	public partial class Transform2D {
+		public virtual DevExpress.Office.Drawing.Transform2D Clone() { return default; }
+		public virtual dynamic Parent { get; set; }
+		public virtual void CheckRotationAndSwapBox() { }
+		public virtual event System.EventHandler<DevExpress.Office.OfficePropertyChangedEventArgs> PropertyChanged;
+		public virtual void Write(System.IO.BinaryWriter p0) { }
+		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0) { }
 		public Transform2D() { }
 		public Transform2D(object p0) { }
 		public virtual void CopyFrom(DevExpress.Office.Drawing.Transform2D p0) { }
-		public virtual int GetRotationAngleInDegrees() { return default; }
+		public virtual float GetRotationAngleInDegrees() { return default; }
 		public virtual void Read(System.IO.BinaryReader p0) { }
 		public virtual void SetCxCore(object p0) { }
 		public virtual void SetCxCore(float p0) { }

@@ -13,16 +13,18 @@ namespace DevExpress.Office.Layout {
 		public virtual int Pixels96DPIToLayoutUnits(int p0, object p1) { return default; }
 		public virtual int Pixels96DPIToLayoutUnits(int p0) { return default; }
 		public virtual dynamic Pixels96DPIToLayoutUnitsF(int p0, object p1) { return default; }
-		public virtual System.Drawing.Rectangle PixelsToLayoutUnits(int p0) { return default; }
+		public virtual int PixelsToLayoutUnits(int p0) { return default; }
 		public virtual int PixelsToLayoutUnits(int p0, object p1) { return default; }
 		public virtual int PixelsToLayoutUnits(object p0, object p1) { return default; }
-		public virtual System.Drawing.Rectangle PixelsToLayoutUnits(object p0) { return default; }
+		public virtual System.Drawing.Rectangle PixelsToLayoutUnits(System.Drawing.Rectangle p0) { return default; }
+		public virtual System.Drawing.Size PixelsToLayoutUnits(System.Drawing.Size p0) { return default; }
+		public virtual System.Drawing.Point PixelsToLayoutUnits(System.Drawing.Point p0) { return default; }
 		public virtual float PixelsToLayoutUnitsF(int p0) { return default; }
 		public virtual dynamic PixelsToLayoutUnitsF(int p0, object p1) { return default; }
 		public virtual dynamic PointsToLayoutUnitsF(float p0) { return default; }
 		public virtual dynamic TwipsToLayoutUnits(int p0) { return default; }
-		public virtual dynamic GraphicsPageScale { get; set; }
-		public virtual dynamic GraphicsPageUnit { get; set; }
+		public virtual float GraphicsPageScale { get; set; }
+		public virtual System.Drawing.GraphicsUnit GraphicsPageUnit { get; set; }
 	}
 	public partial class FontCache {
 		public FontCache() { }

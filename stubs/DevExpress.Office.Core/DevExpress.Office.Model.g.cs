@@ -31,7 +31,7 @@ namespace DevExpress.Office.Model {
 	public partial class DocumentModelBase<T> {
 		public DocumentModelBase() { }
 		public static dynamic Dpi { get; set; }
-		public static dynamic DpiX { get; set; }
+		public static float DpiX { get; set; }
 		public static float DpiY { get; set; }
 	}
 	public partial class DrawingObjectIdGenerator {
@@ -70,11 +70,11 @@ namespace DevExpress.Office.Model {
 	}
 	public delegate void UndoableCollectionAddEventHandler(object sender, System.EventArgs e);
 	public delegate void UndoableCollectionAddRangeEventHandler(object sender, System.EventArgs e);
-	public delegate void UndoableCollectionClearEventHandler(object sender, System.EventArgs e);
+	public delegate void UndoableCollectionClearEventHandler(object sender);
 	public delegate void UndoableCollectionInsertEventHandler(object sender, System.EventArgs e);
-	public partial class UndoableCollectionRemoveAtEventArgs {
+	public partial class UndoableCollectionRemoveAtEventArgs : System.EventArgs {
 		public UndoableCollectionRemoveAtEventArgs() { }
-		public virtual dynamic Index { get; set; }
+		public virtual int Index { get; set; }
 	}
-	public delegate void UndoableCollectionRemoveAtEventHandler(object sender, System.EventArgs e);
+	public delegate void UndoableCollectionRemoveAtEventHandler(object sender, DevExpress.Office.Model.UndoableCollectionRemoveAtEventArgs e);
 }

@@ -253,13 +253,13 @@ namespace DevExpress.Office.Utils {
 		public DrawingUnderlineFill() { }
 		public static dynamic FollowsText { get; set; }
 	}
-	public partial class EnumeratorAdapter<T1, T2> : System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.ICustomXmlPart>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.ChartSheet>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.CustomCellInplaceEditor>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.PivotItem>, System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.PivotField> {
-		public EnumeratorAdapter() { }
-		public EnumeratorAdapter(object p0) { }
-		public virtual void Dispose() { }
-		public virtual bool MoveNext() { return default; }
-		public virtual void Reset() { }
-		public virtual DevExpress.Spreadsheet.ICustomXmlPart Current { get; set; }
+	public partial class EnumeratorAdapter<T1, T2> : System.Collections.Generic.IEnumerator<T1> where T2 : T1 {
+		readonly System.Collections.Generic.IEnumerator<T2> inner;
+		public EnumeratorAdapter(System.Collections.Generic.IEnumerator<T2> inner) { this.inner = inner; }
+		public virtual void Dispose() { inner.Dispose(); }
+		public virtual bool MoveNext() { return inner.MoveNext(); }
+		public virtual void Reset() { inner.Reset(); }
+		public virtual T1 Current { get { return inner.Current; } }
 		object System.Collections.IEnumerator.Current { get { return Current; } }
 	}
 	public partial class Exceptions {
@@ -325,7 +325,7 @@ namespace DevExpress.Office.Utils {
 		public LuminanceOffsetColorTransform(int p0) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class OfficeArtBlipStoreContainer {
+	public partial class OfficeArtBlipStoreContainer : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtBlipStoreContainer() { }
 		public static DevExpress.Office.Utils.OfficeArtBlipStoreContainer FromStream(System.IO.BinaryReader p0, System.IO.BinaryReader p1, DevExpress.Office.Utils.OfficeArtRecordHeader p2) { return default; }
 		public virtual void Write(System.IO.BinaryWriter p0, System.IO.BinaryWriter p1) { }
@@ -338,10 +338,10 @@ namespace DevExpress.Office.Utils {
 	public partial class OfficeArtClientAnchorBase : DevExpress.Office.Utils.OfficeArtClientAnchorHeaderFooter {
 		public OfficeArtClientAnchorBase() { }
 	}
-	public partial class OfficeArtClientAnchorChart {
+	public partial class OfficeArtClientAnchorChart : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtClientAnchorChart() { }
 	}
-	public partial class OfficeArtClientAnchorHeaderFooter {
+	public partial class OfficeArtClientAnchorHeaderFooter : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtClientAnchorHeaderFooter() { }
 		public virtual dynamic Height { get; set; }
 		public virtual dynamic Width { get; set; }
@@ -378,14 +378,14 @@ namespace DevExpress.Office.Utils {
 		public virtual int StartShapeConnectionSiteId { get; set; }
 		public virtual int StartShapeId { get; set; }
 	}
-	public partial class OfficeArtFileDrawingRecord {
+	public partial class OfficeArtFileDrawingRecord : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtFileDrawingRecord() { }
 		public OfficeArtFileDrawingRecord(int p0) { }
 		public static DevExpress.Office.Utils.OfficeArtFileDrawingRecord FromStream(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { return default; }
 		public virtual dynamic LastShapeIdentifier { get; set; }
 		public virtual int NumberOfShapes { get; set; }
 	}
-	public partial class OfficeArtPropertiesBase {
+	public partial class OfficeArtPropertiesBase : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtPropertiesBase() { }
 	}
 	public partial class OfficeArtRecordHeader {
@@ -396,7 +396,7 @@ namespace DevExpress.Office.Utils {
 		public virtual int TypeCode { get; set; }
 		public virtual int Version { get; set; }
 	}
-	public partial class OfficeArtShapeGroupCoordinateSystem {
+	public partial class OfficeArtShapeGroupCoordinateSystem : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtShapeGroupCoordinateSystem() { }
 	}
 	public partial class OfficeArtShapeRecord : DevExpress.Office.Utils.OfficeDrawingPartBase {
@@ -412,7 +412,7 @@ namespace DevExpress.Office.Utils {
 		public virtual bool IsDeleted { get; set; }
 		public virtual int ShapeIdentifier { get; set; }
 	}
-	public partial class OfficeArtSolverContainer {
+	public partial class OfficeArtSolverContainer : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public OfficeArtSolverContainer() { }
 		public static DevExpress.Office.Utils.OfficeArtSolverContainer FromStream(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { return default; }
 		public virtual DevExpress.Office.Utils.OfficeArtFConnectionRule GetConnectionRule(object p0) { return default; }
@@ -428,7 +428,7 @@ namespace DevExpress.Office.Utils {
 		public static System.Windows.Forms.IDataObject GetDataObject() { return default; }
 		public static void SetDataObject(object p0, bool p1) { }
 	}
-	public partial class OfficeDrawingPartBase : DevExpress.Office.Utils.OfficeArtShapeGroupCoordinateSystem {
+	public partial class OfficeDrawingPartBase {
 		public OfficeDrawingPartBase() { }
 		protected virtual int GetSize() { return default; }
 		public virtual void Write(System.IO.BinaryWriter p0) { }
@@ -439,6 +439,7 @@ namespace DevExpress.Office.Utils {
 		public virtual dynamic OfficeArtExceptions { get; set; }
 	}
 	public partial class OfficeImage {
+		public virtual byte[] GetImageBytes(DevExpress.Office.OfficeImageFormat p0) { return default; }
 		public OfficeImage() { }
 		public virtual dynamic Clone(object p0) { return default; }
 		public static DevExpress.Office.Utils.OfficeImage CreateImage(System.Drawing.Image p0) { return default; }

@@ -25,6 +25,7 @@ namespace DevExpress.Office {
 		public virtual dynamic GetOperatorText(object p0) { return default; }
 	}
 	public partial class BlipDib {
+		public virtual DevExpress.Office.Utils.OfficeImage Image { get; set; }
 		public BlipDib() { }
 		public BlipDib(DevExpress.Office.Utils.OfficeImage p0) { }
 		public BlipDib(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { }
@@ -38,7 +39,7 @@ namespace DevExpress.Office {
 		public ColorDestination() { }
 		public ColorDestination(object p0, DevExpress.Office.Model.ColorModelInfo p1) { }
 	}
-	public partial class ColorTransformCollection {
+	public partial class ColorTransformCollection : DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.ColorTransformBase> {
 		public ColorTransformCollection() { }
 		public virtual void Add(DevExpress.Office.Drawing.ShadeColorTransform p0) { }
 		public System.Collections.Generic.IEnumerator<DevExpress.Office.Drawing.ColorTransformBase> GetEnumerator() { return default; }
@@ -144,11 +145,17 @@ namespace DevExpress.Office {
 		public virtual float RealOffsetX { get; set; }
 		public virtual float RealOffsetY { get; set; }
 	}
-	public partial class DrawingObjectsCollection {
+	public partial class DrawingObjectsCollection : DevExpress.Office.UndoableCollection<DevExpress.SyvoRia.Model.IDrawingObject> {
+		public virtual dynamic SolverContainer { get; set; }
 		public DrawingObjectsCollection() { }
-		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual dynamic GetDrawingObjectById(int p0) { return default; }
-		public virtual int Count { get; set; }
+		public virtual event System.EventHandler<DevExpress.Office.Drawing.DrawingObjectsCollectionChangedEventArgs> DrawingAdded;
+		public virtual event System.EventHandler<DevExpress.Office.Drawing.DrawingInsertedEventArgs> DrawingInserted;
+		public virtual event System.EventHandler<DevExpress.Office.Drawing.DrawingObjectsCollectionChangedEventArgs> DrawingRemoved;
+		public virtual void ForEach(System.Action<DevExpress.SyvoRia.Model.IDrawingObject> p0) { InnerList.ForEach(p0); }
+		public virtual void Insert(int p0, DevExpress.SyvoRia.Model.IDrawingObject p1, int p2) { InsertCore(p0, p1); }
+		public virtual int GetMaxDrawingId() { return default; }
+		public virtual void RegisterConnectionShapes() { }
+		public virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObjectById(int p0) { return default; }
 	}
 	public enum DrawingPatternType {
 		LightUpwardDiagonal,
@@ -194,7 +201,7 @@ namespace DevExpress.Office {
 		public virtual DevExpress.Office.Drawing.DrawingTextParagraphProperties this[int p0] { get { return default; } set { } }
 		public virtual DevExpress.Office.Drawing.DrawingTextParagraphProperties DefaultParagraphStyle { get; set; }
 	}
-	public partial class DrawingTextParagraphCollection {
+	public partial class DrawingTextParagraphCollection : DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.DrawingTextParagraph> {
 		public DrawingTextParagraphCollection() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.Office.Drawing.DrawingTextParagraph p0) { }
@@ -229,7 +236,6 @@ namespace DevExpress.Office {
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
 		public virtual bool ProcessText(System.Xml.XmlReader p0) { return default; }
-		public virtual dynamic DXUnitType { get; set; }
 		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
 		public virtual dynamic Importer { get; set; }
 		public virtual dynamic OpenXmlImportRelationHelper { get; set; }
@@ -262,15 +268,15 @@ namespace DevExpress.Office {
 	}
 	public partial interface IDocumentModel {
 		void BeginUpdate();
-		dynamic CreateImage(System.IO.MemoryStream p0);
+		DevExpress.Office.Utils.OfficeReferenceImage CreateImage(System.IO.Stream p0);
 		void EndUpdate();
 		dynamic History { get; }
-		object MainPart { get; }
+		DevExpress.Office.IDocumentModelPart MainPart { get; }
 		dynamic ToDocumentLayoutUnitConverter { get; }
 		dynamic UnitConverter { get; }
 	}
 	public partial interface IDocumentModelPart {
-		dynamic GetService<TArg>();
+		TArg GetService<TArg>();
 		DevExpress.SyvoRia.Model.Worksheet ActiveSheet { get; }
 		dynamic DataContext { get; }
 		DevExpress.Office.IDocumentModel DocumentModel { get; }
@@ -278,7 +284,7 @@ namespace DevExpress.Office {
 		dynamic PivotTables { get; }
 		DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; }
 		int SheetId { get; }
-		dynamic Tables { get; }
+		DevExpress.SyvoRia.Model.TableCollection Tables { get; }
 		DevExpress.SyvoRia.Model.DocumentModel Workbook { get; }
 	}
 	public partial interface IDocumentModelUnitConverter {
@@ -386,15 +392,17 @@ namespace DevExpress.Office {
 		public virtual long Y { get; set; }
 		public virtual long Z { get; set; }
 	}
-	public partial class SimpleCollection<T> {
+	public partial class SimpleCollection<T> : System.Collections.Generic.IEnumerable<T> {
+		public virtual System.Collections.Generic.List<T> InnerList { get; } = new System.Collections.Generic.List<T>();
 		public SimpleCollection() { }
-		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void Add(object p0) { }
-		public virtual void Clear() { }
-		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
-		public virtual void Insert(int p0, object p1) { }
-		public virtual void RemoveAt(int p0) { }
-		public virtual int Count { get; set; }
+		public virtual T this[int p0] { get { return InnerList[p0]; } set { InnerList[p0] = value; } }
+		public virtual int Add(T p0) { InnerList.Add(p0); return InnerList.Count - 1; }
+		public virtual void Clear() { InnerList.Clear(); }
+		public System.Collections.Generic.IEnumerator<T> GetEnumerator() { return InnerList.GetEnumerator(); }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+		public virtual void Insert(int p0, T p1) { InnerList.Insert(p0, p1); }
+		public virtual void RemoveAt(int p0) { InnerList.RemoveAt(p0); }
+		public virtual int Count { get { return InnerList.Count; } }
 	}
 	public partial class Spreadsheet {
 		public Spreadsheet() { }
@@ -412,50 +420,43 @@ namespace DevExpress.Office {
 		public virtual void WriteEndElement() { }
 		public virtual void WriteStartElement(string p0, string p1, string p2) { }
 	}
-	public partial class UndoableClonableCollection<T> {
-		public UndoableClonableCollection() { }
+	public abstract partial class UndoableClonableCollection<T> : DevExpress.Office.UndoableCollection<T> {
+		public UndoableClonableCollection(object p0) : base(p0) { }
+		public abstract DevExpress.Office.UndoableClonableCollection<T> GetNewCollection(DevExpress.Office.IDocumentModelPart p0);
+		public abstract T GetCloneItem(T p0, DevExpress.Office.IDocumentModelPart p1);
 	}
-	public partial class UndoableCollection<T> {
+	public partial class UndoableCollection<T> : DevExpress.Office.SimpleCollection<T> {
 		public UndoableCollection() { }
-		public UndoableCollection(object p0) { }
-		public virtual event System.EventHandler OnAdd;
-		public virtual event System.EventHandler OnAddRange;
-		public virtual event System.Action<object> OnClear;
-		public virtual event System.EventHandler OnInsert;
-		public virtual event System.Action<object, DevExpress.Office.Model.UndoableCollectionRemoveAtEventArgs> OnRemoveAt;
-		public static implicit operator DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.IDrawingEffect>(DevExpress.Office.UndoableCollection<T> p0) { return default; }
-		public static implicit operator DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.ColorTransformBase>(DevExpress.Office.UndoableCollection<T> p0) { return default; }
-		public static implicit operator DevExpress.Office.UndoableCollection<DevExpress.Office.Drawing.DrawingTextParagraph>(DevExpress.Office.UndoableCollection<T> p0) { return default; }
-		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void Add(object p0) { }
-		public virtual void AddCore(object p0) { }
-		public virtual void AddCore(int p0) { }
-		public virtual int AddCore(DevExpress.SyvoRia.Model.DateGrouping p0) { return default; }
-		public virtual void AddInternal(DevExpress.Office.Drawing.DrawingGradientStop p0) { }
-		public virtual void AddInternal(object p0) { }
-		public virtual void AddRangeCore(object p0) { }
-		public virtual void AddRangeCore(System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.DateGrouping> p0) { }
-		public virtual void AddWithoutHistoryAndNotifications(object p0) { }
-		public virtual void Clear() { }
-		public virtual void ClearCore() { }
-		public virtual dynamic DeserializeItem(dynamic p0) { return default; }
+		public UndoableCollection(object p0) { DocumentModelPart = p0 as DevExpress.Office.IDocumentModelPart; }
+		public virtual event DevExpress.Office.Model.UndoableCollectionAddEventHandler OnAdd;
+		public virtual event DevExpress.Office.Model.UndoableCollectionAddRangeEventHandler OnAddRange;
+		public virtual event DevExpress.Office.Model.UndoableCollectionClearEventHandler OnClear;
+		public virtual event DevExpress.Office.Model.UndoableCollectionInsertEventHandler OnInsert;
+		public virtual event DevExpress.Office.Model.UndoableCollectionRemoveAtEventHandler OnRemoveAt;
+		public override int Add(T p0) { return AddCore(p0); }
+		public virtual int AddCore(T p0) { InnerList.Add(p0); return InnerList.Count - 1; }
+		public virtual void AddInternal(T p0) { AddCore(p0); }
+		public virtual void AddRange(System.Collections.Generic.IEnumerable<T> p0) { AddRangeCore(p0); }
+		public virtual void AddRangeCore(System.Collections.Generic.IEnumerable<T> p0) { InnerList.AddRange(p0); }
+		public virtual void AddWithoutHistoryAndNotifications(T p0) { InnerList.Add(p0); }
+		public override void Clear() { ClearCore(); }
+		public virtual void ClearCore() { InnerList.Clear(); }
 		public virtual T DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
-		public System.Collections.Generic.IEnumerator<dynamic> GetEnumerator() { return default; }
-		public virtual int IndexOf(object p0) { return default; }
-		public virtual void Insert(int p0, object p1) { }
-		public virtual void InsertCore(int p0, object p1) { }
+		public virtual int IndexOf(T p0) { return InnerList.IndexOf(p0); }
+		public virtual bool Contains(T p0) { return InnerList.Contains(p0); }
+		public override void Insert(int p0, T p1) { InsertCore(p0, p1); }
+		public virtual void InsertCore(int p0, T p1) { InnerList.Insert(p0, p1); }
 		public virtual void Move(int p0, int p1) { }
-		public virtual void RegisterItem(DevExpress.Office.History.IHistoryWriter p0, object p1) { }
-		protected virtual void RegisterItem(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.AxisBase p1) { }
-		public virtual void Remove(object p0) { }
-		public virtual void RemoveAt(int p0) { }
-		public virtual void RemoveAtCore(int p0) { }
-		protected virtual void SerializeItem(DevExpress.Office.History.IHistoryWriter p0, DevExpress.SyvoRia.Model.AxisBase p1) { }
-		public virtual dynamic Capacity { get; set; }
-		public virtual int Count { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
-		public virtual dynamic InnerList { get; set; }
+		protected virtual void RegisterItem(DevExpress.Office.History.IHistoryWriter p0, T p1) { }
+		public virtual bool Remove(T p0) { int i = IndexOf(p0); if (i < 0) return false; RemoveAt(i); return true; }
+		public override void RemoveAt(int p0) { RemoveAtCore(p0); }
+		public virtual void RemoveAtCore(int p0) { InnerList.RemoveAt(p0); }
+		protected virtual void SerializeItem(DevExpress.Office.History.IHistoryWriter p0, T p1) { }
+		public virtual int Capacity { get { return InnerList.Capacity; } set { InnerList.Capacity = value; } }
+		public virtual dynamic DocumentModel { get { return DocumentModelPart != null ? DocumentModelPart.DocumentModel : null; } }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
+		public virtual T First { get { return InnerList.Count > 0 ? InnerList[0] : default(T); } }
+		public virtual T Last { get { return InnerList.Count > 0 ? InnerList[InnerList.Count - 1] : default(T); } }
 		protected virtual bool SupportsHistoryObjects { get; set; }
 	}
 	public partial class UndoableStringCollection {

@@ -1,6 +1,12 @@
 // Stand-in for namespace DevExpress.Utils (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.Utils {
+	public static partial class ArrayHelper {
+		public static void ForEach<T>(System.Collections.Generic.IEnumerable<T> items, System.Action<T> action) {
+			foreach (T item in items)
+				action(item);
+		}
+	}
 	public partial class Algorithms {
 		public Algorithms() { }
 		public static int BinarySearch(object p0, object p1, int p2, int p3) { return default; }
@@ -9,6 +15,8 @@ namespace DevExpress.Utils {
 		public static int BinarySearchReverseOrder(object p0, object p1) { return default; }
 	}
 	public partial class Command {
+		public virtual bool CanExecute() { return default; }
+		public virtual void Execute() { }
 		public Command() { }
 	}
 	public enum DXCollectionUniquenessProviderType {
@@ -43,9 +51,9 @@ namespace DevExpress.Utils {
 	public partial class EncryptionType {
 		public EncryptionType() { }
 	}
-	public partial class GradientRectBrick {
+	public partial class GradientRectBrick : DevExpress.DalratraPrinting.VisualBrick {
 		public GradientRectBrick() { }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic GradientFillInfo { get; set; }
 		public virtual bool NoClip { get; set; }
 	}
@@ -74,15 +82,6 @@ namespace DevExpress.Utils {
 	}
 	public partial interface IBatchUpdateHandler {
 	}
-	public partial interface IRowCellsFormat {
-		DevExpress.SyvoRia.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
-	}
-	public partial interface IRowCellsFormatEnumerator : System.Collections.IEnumerator {
-		void Dispose();
-		bool MoveNext();
-		DevExpress.Utils.IRowCellsFormat Current { get; }
-		int RowIndex { get; }
-	}
 	public enum RealTimeDataRefreshMode {
 		ByTimer,
 	}
@@ -91,13 +90,11 @@ namespace DevExpress.Utils {
 		public static dynamic CreateDocument(string p0, object p1) { return default; }
 		public static dynamic CreateDocument(System.IO.MemoryStream p0, System.Xml.XmlResolver p1, System.Action<System.Xml.XmlReaderSettings> p2) { return default; }
 	}
-	public partial class StringExtensions {
-		public StringExtensions() { }
-		public static int CompareInvariantCulture(object p0, object p1) { return default; }
-		public static int CompareInvariantCultureIgnoreCase(object p0, string p1) { return default; }
-		public static int CompareInvariantCultureIgnoreCase(string p0, string p1) { return default; }
-		public static int CompareInvariantCultureIgnoreCase(string p0, object p1) { return default; }
-		public static dynamic ComparerInvariantCultureIgnoreCase { get; set; }
+	public static partial class StringExtensions {
+		public static int CompareInvariantCulture(this string p0, string p1) { return string.Compare(p0, p1, System.StringComparison.InvariantCulture); }
+		public static int CompareInvariantCultureIgnoreCase(this string p0, string p1) { return string.Compare(p0, p1, System.StringComparison.InvariantCultureIgnoreCase); }
+		public static bool StartsWithInvariantCultureIgnoreCase(this string p0, string p1) { return p0.StartsWith(p1, System.StringComparison.InvariantCultureIgnoreCase); }
+		public static System.StringComparer ComparerInvariantCultureIgnoreCase { get { return System.StringComparer.InvariantCultureIgnoreCase; } }
 	}
 	public partial class SvgBitmap {
 		public SvgBitmap() { }

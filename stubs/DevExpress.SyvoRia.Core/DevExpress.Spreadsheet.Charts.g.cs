@@ -4,8 +4,7 @@ namespace DevExpress.Spreadsheet.Charts {
 	public partial class ChartObject {
 		public ChartObject() { }
 	}
-	public partial class ChartType {
-		public ChartType() { }
-		public static DevExpress.Spreadsheet.Charts.ChartType ColumnClustered { get; set; }
+	public enum ChartType {
+		ColumnClustered
 	}
 }

@@ -6,18 +6,17 @@ namespace DevExpress.Spreadsheet.Drawings {
 		public virtual System.Drawing.Color Color { get; set; }
 		public virtual double Position { get; set; }
 	}
-	public partial class LineJoinStyle {
-		public LineJoinStyle() { }
+	public enum LineJoinStyle {
+		
 	}
-	public partial class OutlineEndCapStyle {
-		public OutlineEndCapStyle() { }
+	public enum OutlineEndCapStyle {
+		
 	}
 	public enum ShapeLineCompoundType {
 		Single,
 	}
-	public partial class ShapeLineDashing {
-		public ShapeLineDashing() { }
-		public static DevExpress.Spreadsheet.Drawings.ShapeLineDashing Solid { get; set; }
+	public enum ShapeLineDashing {
+		Solid
 	}
 	public enum ShapeLineEndCapStyle {
 		Flat,
@@ -32,7 +31,7 @@ namespace DevExpress.Spreadsheet.Drawings {
 	}
 	public partial interface ShapeRectangleOffset {
 	}
-	public partial class TileAlignType {
-		public TileAlignType() { }
+	public enum TileAlignType {
+		
 	}
 }

@@ -3,12 +3,11 @@
 namespace DevExpress.Spreadsheet.Functions {
 	public partial interface CustomFunctionCollection : System.Collections.IEnumerable {
 	}
-	public partial class EvaluationContext {
-		public EvaluationContext() { }
-		public virtual int Column { get; set; }
-		public virtual System.Globalization.CultureInfo Culture { get; set; }
-		public virtual int Row { get; set; }
-		public virtual DevExpress.Spreadsheet.Worksheet Sheet { get; set; }
+	public partial interface EvaluationContext {
+		int Column { get; }
+		System.Globalization.CultureInfo Culture { get; }
+		int Row { get; }
+		DevExpress.Spreadsheet.Worksheet Sheet { get; }
 	}
 	public partial interface ICustomFunction {
 		DevExpress.Spreadsheet.ParameterValue Evaluate(System.Collections.Generic.IList<DevExpress.Spreadsheet.ParameterValue> p0, DevExpress.Spreadsheet.Functions.EvaluationContext p1);

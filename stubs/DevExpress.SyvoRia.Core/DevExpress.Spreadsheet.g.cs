@@ -77,11 +77,11 @@ namespace DevExpress.Spreadsheet {
 		public virtual dynamic IconIndex { get; set; }
 		public virtual dynamic IconSet { get; set; }
 	}
-	public partial class ConditionalFormattingDataBarAxisPosition {
-		public ConditionalFormattingDataBarAxisPosition() { }
+	public enum ConditionalFormattingDataBarAxisPosition {
+		
 	}
-	public partial class ConditionalFormattingDataBarDirection {
-		public ConditionalFormattingDataBarDirection() { }
+	public enum ConditionalFormattingDataBarDirection {
+		
 	}
 	public enum ConditionalFormattingExpressionCondition {
 	}
@@ -133,9 +133,9 @@ namespace DevExpress.Spreadsheet {
 	public partial class DataBindingErrorEventArgs {
 		public DataBindingErrorEventArgs() { }
 		public DataBindingErrorEventArgs(DevExpress.Spreadsheet.DataBindingErrorType p0, object p1, int p2, int p3) { }
-		internal virtual void SetDataBinding(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheetDataBinding p0) { }
+		internal virtual void SetDataBinding(object p0) { }
 	}
-	public delegate void DataBindingErrorEventHandler(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheetDataBinding p0, DevExpress.Spreadsheet.DataBindingErrorEventArgs p1);
+	public delegate void DataBindingErrorEventHandler(object p0, DevExpress.Spreadsheet.DataBindingErrorEventArgs p1);
 	public partial class DataBindingErrorType {
 		public DataBindingErrorType() { }
 		public static DevExpress.Spreadsheet.DataBindingErrorType BindingRangeHasMergedCells { get; set; }
@@ -244,7 +244,19 @@ namespace DevExpress.Spreadsheet {
 	public partial interface IMathAndTrigonometryFunctions {
 	}
 	public partial class InternalAPI {
+		public virtual void OnTableCollectionClear(object p0) { }
+		public virtual void OnBeforeMergedCellsRemoved(object p0, object p1) { }
+		public virtual void OnRangeDataSourceDisposed(object p0, object p1) { }
+		public virtual void RaiseCellValueChanged(object p0, DevExpress.SyvoRia.CellValueChangedAction p1) { }
+		public virtual void LoadDocumentXlsmContent(System.IO.Stream p0, object p1) { }
+		public virtual void LoadDocumentXltmContent(System.IO.Stream p0, object p1) { }
+		public virtual void SaveDocumentCsvContent(System.IO.Stream p0, object p1) { }
+		public virtual void SaveDocumentXlsContent(System.IO.Stream p0, object p1) { }
+		public virtual void SaveDocumentXltxContent(System.IO.Stream p0, object p1) { }
+		public virtual void SaveDocumentXltContent(System.IO.Stream p0, object p1) { }
+		public virtual void SaveDocumentOpenXmlContent(System.IO.Stream p0, object p1) { }
 		public InternalAPI() { }
+		public virtual event System.EventHandler<DevExpress.Spreadsheet.RangeDataSourceDisposedEventArgs> RangeDataSourceDisposed;
 		public virtual event System.Action<object, DevExpress.Spreadsheet.TableAddEventArgs> TableAdd;
 		public virtual event System.Action<object, DevExpress.Spreadsheet.TableCollectionClearEventArgs> TableCollectionClear;
 	}
@@ -279,11 +291,11 @@ namespace DevExpress.Spreadsheet {
 	public partial class Margins {
 		public Margins() { }
 	}
-	public partial class PageOrientation {
-		public PageOrientation() { }
+	public enum PageOrientation {
+		
 	}
-	public partial class ParameterType {
-		public ParameterType() { }
+	public enum ParameterType {
+		
 	}
 	public partial class ParameterValue {
 		public ParameterValue() { }
@@ -292,9 +304,8 @@ namespace DevExpress.Spreadsheet {
 		public static DevExpress.Spreadsheet.ParameterValue ErrorValueNotAvailable { get; set; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ModelVariantValue { get; set; }
 	}
-	public partial class PasteSpecial {
-		public PasteSpecial() { }
-		public static DevExpress.Spreadsheet.PasteSpecial All { get; set; }
+	public enum PasteSpecial {
+		All
 	}
 	public partial interface PivotCalculatedFieldCollection : System.Collections.ICollection, System.Collections.IEnumerable {
 	}
@@ -308,11 +319,12 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface PivotItemReferenceCollection {
 	}
-	public partial class Placement {
-		public Placement() { }
+	public enum Placement {
+		
 	}
-	public partial class Range : DevExpress.SyvoRia.Model.Range {
+	public partial class Range {
 		public Range() { }
+		public static implicit operator DevExpress.Spreadsheet.Range(DevExpress.SyvoRia.Model.Cell p0) { return default; }
 		public virtual System.Collections.Generic.IList<DevExpress.Spreadsheet.Range> GetMergedRanges() { return default; }
 		public virtual DevExpress.Spreadsheet.Range GetRangeWithAbsoluteReference() { return default; }
 		public virtual bool IsIntersecting(object p0) { return default; }
@@ -394,15 +406,14 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class Shape {
 		public Shape() { }
-		public static implicit operator DevExpress.Spreadsheet.Shape(DevExpress.SyvoRia.API.Native.Implementation.NativeShape p0) { return default; }
 		public virtual int Id { get; set; }
 		public virtual dynamic ShapeGeometry { get; set; }
 		public virtual dynamic ShapeType { get; set; }
 	}
 	public partial interface ShapeFill {
 	}
-	public partial class ShapeFillPatternType {
-		public ShapeFillPatternType() { }
+	public enum ShapeFillPatternType {
+		
 	}
 	public enum ShapeFillType {
 		Auto,
@@ -424,12 +435,8 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface ShapeText {
 	}
-	public partial class ShapeTextAutoSizeType {
-		public ShapeTextAutoSizeType() { }
-		public static dynamic Automatic { get; set; }
-		public static dynamic None { get; set; }
-		public static dynamic Normal { get; set; }
-		public static dynamic Shape { get; set; }
+	public enum ShapeTextAutoSizeType {
+		None, Automatic, Normal, Shape
 	}
 	public partial class ShapeTextCapsType : DevExpress.Office.DrawingTextCapsType {
 		public ShapeTextCapsType() { }
@@ -448,10 +455,8 @@ namespace DevExpress.Spreadsheet {
 		DevExpress.Spreadsheet.ShapeTextStrikeType StrikeType { get; set; }
 		DevExpress.Spreadsheet.ShapeTextUnderlineType UnderlineType { get; set; }
 	}
-	public partial class ShapeTextHorizontalAnchorType {
-		public ShapeTextHorizontalAnchorType() { }
-		public static dynamic Center { get; set; }
-		public static dynamic None { get; set; }
+	public enum ShapeTextHorizontalAnchorType {
+		None, Center
 	}
 	public partial class ShapeTextHorizontalOverflowType {
 		public ShapeTextHorizontalOverflowType() { }
@@ -459,9 +464,8 @@ namespace DevExpress.Spreadsheet {
 	public partial class ShapeTextOrientationType {
 		public ShapeTextOrientationType() { }
 	}
-	public partial class ShapeTextParagraphAlignment {
-		public ShapeTextParagraphAlignment() { }
-		public static DevExpress.Spreadsheet.ShapeTextParagraphAlignment Left { get; set; }
+	public enum ShapeTextParagraphAlignment {
+		Left
 	}
 	public partial class ShapeTextParagraphFormat {
 		public ShapeTextParagraphFormat() { }
@@ -512,9 +516,7 @@ namespace DevExpress.Spreadsheet {
 		public SheetCancelEventArgsBase() { }
 		public SheetCancelEventArgsBase(string p0) { }
 	}
-	public partial class SheetCollection : System.Collections.IEnumerable {
-		public SheetCollection() { }
-		public virtual System.Collections.IEnumerator GetEnumerator() { return default; }
+	public partial interface SheetCollection : System.Collections.Generic.IEnumerable<DevExpress.Spreadsheet.Sheet> {
 	}
 	public partial class SheetRemovingEventArgs {
 		public SheetRemovingEventArgs() { }
@@ -618,7 +620,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial interface WorksheetTableDataBinding {
 	}
-	public partial class WorksheetVisibilityType {
-		public WorksheetVisibilityType() { }
+	public enum WorksheetVisibilityType {
+		
 	}
 }

@@ -92,7 +92,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativeConditionalFormatting(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p0, DevExpress.SyvoRia.Model.ColorScaleConditionalFormatting p1) { }
 		public virtual dynamic ModelConditionBase { get; set; }
 	}
-	public partial class NativeConditionalFormattingIconSetValue {
+	public partial class NativeConditionalFormattingIconSetValue : DevExpress.Spreadsheet.ConditionalFormattingIconSetValue {
 		public NativeConditionalFormattingIconSetValue() { }
 		public NativeConditionalFormattingIconSetValue(object p0, object p1, DevExpress.Spreadsheet.ConditionalFormattingValueOperator p2) { }
 	}
@@ -108,7 +108,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public NativeDateAndTimeFunctions() { }
 		internal NativeDateAndTimeFunctions(DevExpress.SyvoRia.API.Native.Implementation.NativeWorkbookFunctions p0) { }
 	}
-	public partial class NativeDrawingObject {
+	public partial class NativeDrawingObject : DevExpress.Spreadsheet.Shape {
 		public NativeDrawingObject() { }
 		public NativeDrawingObject(object p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p1) { }
 		public NativeDrawingObject(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p1) { }
@@ -116,7 +116,6 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public virtual System.Collections.Generic.IReadOnlyList<DevExpress.Spreadsheet.Shape> GetChildren() { return default; }
 		public virtual void IncrementRotation(int p0) { }
 		protected virtual void SetIsValid(bool p0) { }
-		public virtual dynamic ArrayHelper { get; set; }
 		public virtual DevExpress.Spreadsheet.ConnectorFormat ConnectorFormat { get; set; }
 		public virtual DevExpress.Spreadsheet.ShapeFill Fill { get; set; }
 		public virtual bool IsValid { get; set; }
@@ -243,7 +242,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public virtual void Print(int p0, System.Drawing.Printing.PrinterSettings p1) { }
 		public virtual dynamic UnitsToModelUnitsF(float p0) { return default; }
 		public virtual dynamic ChartSheets { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic Model { get; set; }
 		public virtual dynamic ModelWorkbook { get; set; }
 		public virtual dynamic NativeFunctions { get; set; }
@@ -254,7 +253,9 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public virtual dynamic UnitConverter { get; set; }
 		public virtual dynamic Worksheets { get; set; }
 	}
-	public partial class NativeWorksheet {
+	public partial class NativeWorksheet : DevExpress.Spreadsheet.Worksheet {
+		public virtual System.ComponentModel.PropertyDescriptorCollection GetSourceProperties(object p0) { return default; }
+		public virtual dynamic Range { get; set; }
 		public NativeWorksheet() { }
 		public virtual dynamic this[dynamic p0, dynamic p1] { get { return default; } set { } }
 		public virtual void CheckValid() { }
@@ -265,8 +266,8 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase GetModelRangeCheckThisWorksheet(DevExpress.Spreadsheet.Range p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetModelSingleRange(DevExpress.Spreadsheet.Range p0) { return default; }
 		public virtual dynamic Cells { get; set; }
-		public virtual dynamic ModelWorkbook { get; set; }
-		public virtual dynamic ModelWorksheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel ModelWorkbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet ModelWorksheet { get; set; }
 		public virtual DevExpress.SyvoRia.API.Native.Implementation.NativeWorkbook NativeWorkbook { get; set; }
 		public virtual dynamic Tables { get; set; }
 	}

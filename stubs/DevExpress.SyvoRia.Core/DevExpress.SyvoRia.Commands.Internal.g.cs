@@ -19,7 +19,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
 		protected virtual string FormText { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }

@@ -1,6 +1,9 @@
 // Stand-in for namespace DevExpress.SyvoRia.Commands (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Commands {
+	public enum MoveActiveCellModeOnEnterPress {
+		None, Down, Left, Right, Up
+	}
 	public partial class ApplyIconSetConditionalFormattingCommand {
 		public ApplyIconSetConditionalFormattingCommand() { }
 		public ApplyIconSetConditionalFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
@@ -342,9 +345,9 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
 		public virtual DevExpress.SyvoRia.Commands.IPasteSelectionParameters Parameters { get; set; }
 	}
-	public partial class PasteExternalContentCommand {
+	public partial class PasteExternalContentCommand : DevExpress.SyvoRia.Commands.SpreadsheetCommand {
 		public PasteExternalContentCommand() { }
-		public PasteExternalContentCommand(System.Windows.Forms.Control p0, DevExpress.SyvoRia.Mouse.SpreadsheetDataObjectPasteSource p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
+		public PasteExternalContentCommand(DevExpress.SyvoRia.ISpreadsheetControl p0, DevExpress.SyvoRia.Mouse.SpreadsheetDataObjectPasteSource p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 	}
 	public partial class PictureFormatsManagerService {
 		public PictureFormatsManagerService() { }
@@ -460,7 +463,8 @@ namespace DevExpress.SyvoRia.Commands {
 		protected virtual bool UseOfficeImage { get; set; }
 		protected virtual bool UseOfficeTextsAndImage { get; set; }
 	}
-	public partial class SpreadsheetCommand {
+	public partial class SpreadsheetCommand : DevExpress.Utils.Command {
+		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
 		public SpreadsheetCommand() { }
 		public SpreadsheetCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		protected internal virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0) { }
@@ -919,7 +923,7 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual dynamic ActiveView { get; set; }
 		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DocumentServer { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
 		public virtual dynamic HideUnhideRowsColumnsUpdateUIState { get; set; }
@@ -953,7 +957,6 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		public virtual dynamic MoveActiveCellModeOnEnterPress { get; set; }
 		public virtual dynamic Options { get; set; }
 		public virtual dynamic Selection { get; set; }
 	}

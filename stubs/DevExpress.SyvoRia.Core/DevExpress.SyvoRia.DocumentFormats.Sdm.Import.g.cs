@@ -7,7 +7,6 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 		public virtual void ClearCore() { }
 	}
 	partial class HistoryItemFactory {
-		public HistoryItemFactory(object p0, DevExpress.SyvoRia.DocumentFormats.Sdm.Import.ModelImporter p1) { }
 		public virtual void InitializeProducers() { }
 		public virtual dynamic model { get; set; }
 		public virtual dynamic reader { get; set; }

@@ -58,11 +58,13 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
 	}
-	public partial class ArrayFormulaRangesCollection {
+	public partial class ArrayFormulaRangesCollection : System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> {
 		public ArrayFormulaRangesCollection() { }
-		public virtual DevExpress.SyvoRia.Model.CellRange this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.CellRange p0) { }
-		public virtual int Count { get; set; }
+		public virtual void AddInternal(DevExpress.SyvoRia.Model.CellRange p0) { Add(p0); }
+		public virtual bool CheckMultiCellArrayFormulasInRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.ArrayFormula GetArrayFormulaOrPartByRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual int FindArrayFormulaIndexExactRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.ArrayFormula GetArrayFormulaByRangeIndex(int p0) { return default; }
 	}
 	public partial class BandFormatCollection {
 		public BandFormatCollection() { }
@@ -233,6 +235,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
 	}
 	public partial class DataValidationInfo {
+		public virtual void Write(System.IO.BinaryWriter p0) { }
+		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0) { }
 		public DataValidationInfo() { }
 		public virtual void Read(System.IO.BinaryReader p0) { }
 		public virtual string Error { get; set; }
@@ -303,7 +307,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ExternalRow {
 		public ExternalRow() { }
-		public virtual dynamic Cells { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.ExternalCell> Cells { get; set; }
 	}
 	public partial class FillInfoCache {
 		public FillInfoCache() { }
@@ -367,7 +371,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void Clear(dynamic p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class InvalidateAnchorDataBaseHistoryItem {
+	public partial class InvalidateAnchorDataBaseHistoryItem : DevExpress.Office.History.HistoryItem {
 		public InvalidateAnchorDataBaseHistoryItem() { }
 		public InvalidateAnchorDataBaseHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
 		protected virtual DevExpress.SyvoRia.DocumentFormats.Sdm.AnchorDataInvalidatorBase CreateInvalidator(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { return default; }
@@ -437,13 +441,13 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class ManageDataSourcesHistoryItem {
+	public partial class ManageDataSourcesHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ManageDataSourcesHistoryItem() { }
 	}
-	public partial class ManageQueriesHistoryItem {
+	public partial class ManageQueriesHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ManageQueriesHistoryItem() { }
 	}
-	public partial class ManageRelationsHistoryItem {
+	public partial class ManageRelationsHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ManageRelationsHistoryItem() { }
 	}
 	public partial class ManualLayoutPosition {
@@ -533,7 +537,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public ModelProtectedRange(string p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ProtectionCredentials Credentials { get; set; }
-		public virtual bool InnerAccessGranted { get; set; }
+		public virtual bool? InnerAccessGranted { get; set; }
 		public virtual string Name { get; set; }
 		public virtual string SecurityDescriptor { get; set; }
 	}
@@ -1143,7 +1147,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual DevExpress.SyvoRia.Model.Slicer this[int p0] { get { return default; } set { } }
 		public virtual void AddCore(DevExpress.SyvoRia.Model.Slicer p0) { }
 		public virtual int Count { get; set; }
-		public virtual dynamic InnerList { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.Slicer> InnerList { get; } = new System.Collections.Generic.List<DevExpress.SyvoRia.Model.Slicer>();
 	}
 	public enum SqlDataType {
 	}
@@ -1380,6 +1384,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public enum VmlStrokeJoinStyle {
 	}
 	public partial class WorkbookProperties {
+		public virtual void Write(System.IO.BinaryWriter p0) { }
+		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0) { }
 		public WorkbookProperties() { }
 		public virtual void Read(System.IO.BinaryReader p0) { }
 		public virtual dynamic CalculationOptions { get; set; }

@@ -79,12 +79,10 @@ namespace DevExpress.SyvoRia.Drawing {
 	}
 	public partial class LazyGroupBrush {
 		public LazyGroupBrush() { }
-		public LazyGroupBrush(object p0) { }
+		public LazyGroupBrush(Initializer p0) { }
 		public virtual void Dispose() { }
 		public virtual System.Drawing.Brush Value { get; set; }
-		public partial class Initializer {
-			public Initializer() { }
-		}
+		public delegate System.Drawing.Brush Initializer();
 	}
 	public partial class PathInfo {
 		public PathInfo() { }

@@ -91,7 +91,7 @@ namespace DevExpress.SyvoRia.Export.OpenXml {
 		public static System.Collections.Generic.Dictionary<DevExpress.Office.Drawing.VmlExtensionHandlingBehavior, string> VmlExtensionHandlingBehaviorTable { get; set; }
 		public static dynamic VmlTextHAlignTable { get; set; }
 		public static dynamic VmlTextVAlignTable { get; set; }
-		public virtual dynamic Workbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
 		public virtual dynamic XmlContentType { get; set; }
 	}
 }

@@ -102,6 +102,7 @@ namespace DevExpress.SyvoRia.Export {
 		public virtual void Process(DevExpress.SyvoRia.Model.ParsedExpression p0) { }
 	}
 	public partial class XlsChartExporter {
+		public virtual System.IO.BinaryWriter StreamWriter { get; set; }
 		public XlsChartExporter() { }
 		public XlsChartExporter(System.IO.BinaryWriter p0, DevExpress.SyvoRia.Model.Chart p1, DevExpress.SyvoRia.Export.ExportXlsStyleSheet p2) { }
 		protected virtual void WriteChartProtection() { }
@@ -125,7 +126,7 @@ namespace DevExpress.SyvoRia.Export {
 	}
 	public partial class XlsCommandChartSpaceProperties {
 		public XlsCommandChartSpaceProperties() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual bool AlwaysAutoPlotArea { get; set; }
 		public virtual dynamic DispBlankAs { get; set; }
 		public virtual bool ManualPlotArea { get; set; }
@@ -135,7 +136,7 @@ namespace DevExpress.SyvoRia.Export {
 	}
 	public partial class XlsCommandCodeName {
 		public XlsCommandCodeName() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual string Name { get; set; }
 	}
 	public partial class XlsCommandContinue {
@@ -143,33 +144,33 @@ namespace DevExpress.SyvoRia.Export {
 	}
 	public partial class XlsCommandObjectsProtected {
 		public XlsCommandObjectsProtected() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual dynamic Value { get; set; }
 	}
 	public partial class XlsCommandPasswordVerifier {
 		public XlsCommandPasswordVerifier() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual short Value { get; set; }
 	}
 	public partial class XlsCommandProtected {
 		public XlsCommandProtected() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual bool Value { get; set; }
 	}
 	public partial class XlsCommandSheetExtensions {
 		public XlsCommandSheetExtensions() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual dynamic ColorIndex { get; set; }
 	}
 	public partial class XlsCommandSheetViewInformation {
 		public XlsCommandSheetViewInformation() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual bool IsChartSheetCommand { get; set; }
 		public virtual bool SheetTabIsSelected { get; set; }
 	}
 	public partial class XlsCommandSheetViewScale {
 		public XlsCommandSheetViewScale() { }
-		public virtual void Write(System.IO.StreamWriter p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
 		public virtual int Denominator { get; set; }
 		public virtual int Numerator { get; set; }
 	}

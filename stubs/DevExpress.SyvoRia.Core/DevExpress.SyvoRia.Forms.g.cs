@@ -223,7 +223,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual System.Drawing.Color LeftColor { get; set; }
 		public virtual DevExpress.Export.Xl.XlBorderLineStyle? LeftLineStyle { get; set; }
 		public virtual DevExpress.Export.Xl.XlBorderLineStyle LineStyle { get; set; }
-		public virtual dynamic NumberFormatViewModel { get; set; }
+		public virtual DevExpress.SyvoRia.Forms.FormatCellsNumberFormatViewModel NumberFormatViewModel { get; set; }
 		public virtual DevExpress.Export.Xl.XlPatternType? PatternType { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SelectedRangeTypeForBorderPreview RangeType { get; set; }
 		public virtual System.Drawing.Color RightColor { get; set; }
@@ -313,7 +313,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public PasteSpecialCommand() { }
 		public virtual void PasteContent(DevExpress.SyvoRia.Forms.PasteSpecialInfo p0) { }
 	}
-	public partial class PivotReportColumnHeadersBuilder {
+	public partial class PivotReportColumnHeadersBuilder : DevExpress.SyvoRia.Forms.PivotReportHeadersBuilder {
 		public PivotReportColumnHeadersBuilder() { }
 		public PivotReportColumnHeadersBuilder(DevExpress.SyvoRia.Model.PivotTable p0) { }
 	}
@@ -324,7 +324,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public virtual dynamic Fields { get; set; }
 		public virtual int ItemsCount { get; set; }
 	}
-	public partial class PivotReportRowHeadersBuilder {
+	public partial class PivotReportRowHeadersBuilder : DevExpress.SyvoRia.Forms.PivotReportHeadersBuilder {
 		public PivotReportRowHeadersBuilder() { }
 		public PivotReportRowHeadersBuilder(DevExpress.SyvoRia.Model.PivotTable p0) { }
 	}

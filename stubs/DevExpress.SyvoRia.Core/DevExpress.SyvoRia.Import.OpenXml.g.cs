@@ -1,9 +1,6 @@
 // Stand-in for namespace DevExpress.SyvoRia.Import.OpenXml (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Import.OpenXml {
-	public enum CustomCellInplaceEditorType {
-		ComboBox,
-	}
 	public partial class ElementHandler<T> {
 		public ElementHandler() { }
 		public ElementHandler(System.Func<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter, System.Xml.XmlReader, DevExpress.Office.Destination> p0) { }

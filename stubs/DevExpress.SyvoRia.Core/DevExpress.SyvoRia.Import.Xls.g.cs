@@ -55,7 +55,7 @@ namespace DevExpress.SyvoRia.Import.Xls {
 	public partial class XlsChunkWriter : System.IO.BinaryWriter, System.IDisposable {
 		public XlsChunkWriter() { }
 		public XlsChunkWriter(object p0, DevExpress.SyvoRia.Import.Xls.XlsCommandHFPicture p1, DevExpress.SyvoRia.Import.Xls.XlsCommandHFPicture p2) { }
-		public XlsChunkWriter(System.IO.StreamWriter p0, DevExpress.SyvoRia.Import.Xls.XlsCommandPrinterSettings p1, DevExpress.SyvoRia.Export.XlsCommandContinue p2) { }
+		public XlsChunkWriter(object p0, DevExpress.SyvoRia.Import.Xls.XlsCommandPrinterSettings p1, DevExpress.SyvoRia.Export.XlsCommandContinue p2) { }
 		public virtual void BeginRecord(int p0) { }
 		public virtual void Dispose() { }
 		public virtual void Write(object p0) { }

@@ -40,6 +40,8 @@ namespace DevExpress.SyvoRia.Import {
 		public static bool IsValidCodeName(string p0) { return default; }
 	}
 	public partial class CommonDrawingObjectsDestination : DevExpress.Office.Destination {
+		public virtual dynamic Importer { get; set; }
+		public virtual DevExpress.SyvoRia.Model.GroupShape GroupShape { get; set; }
 		public CommonDrawingObjectsDestination() { }
 		public CommonDrawingObjectsDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 		public CommonDrawingObjectsDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.DrawingObject p1) { }
@@ -74,10 +76,13 @@ namespace DevExpress.SyvoRia.Import {
 		public DifferentialFormatDestination() { }
 		public DifferentialFormatDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Import.IDifferentialFormatProcessor p1) { }
 	}
+	public enum DXUnitType {
+		Cm, Mm, Inch, Pica, Pixel, Point
+	}
 	public partial class DXUnit {
 		public DXUnit() { }
 		public DXUnit(string p0) { }
-		public virtual dynamic Type { get; set; }
+		public virtual DevExpress.SyvoRia.Import.DXUnitType Type { get; set; }
 		public virtual float Value { get; set; }
 	}
 	public partial class ExternalDdeConnectionDestination : DevExpress.Office.Destination {
@@ -96,9 +101,9 @@ namespace DevExpress.SyvoRia.Import {
 		public FillDestination() { }
 		public FillDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
 	}
-	public partial class FloatValueTagDestination {
+	public partial class FloatValueTagDestination : DevExpress.Office.Destination {
 		public FloatValueTagDestination() { }
-		public FloatValueTagDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, System.Action p1) { }
+		public FloatValueTagDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, System.Func<float, bool> p1) { }
 	}
 	public partial interface IDifferentialFormatProcessor {
 	}
@@ -281,9 +286,9 @@ namespace DevExpress.SyvoRia.Import {
 		public StringPoint(int p0, string p1) { }
 		public virtual dynamic Value { get; set; }
 	}
-	public partial class StringValueTagDestination {
+	public partial class StringValueTagDestination : DevExpress.Office.Destination {
 		public StringValueTagDestination() { }
-		public StringValueTagDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, System.Action p1) { }
+		public StringValueTagDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, System.Func<string, bool> p1) { }
 	}
 	public partial class StyleSheetExtDestination : DevExpress.Office.Destination {
 		public StyleSheetExtDestination() { }
@@ -365,10 +370,10 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic CurrentDrawingObjectsContainer { get; set; }
 		public virtual dynamic CurrentDrawingObjectsContainerStack { get; set; }
 		public virtual dynamic CurrentSheet { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DrawingGroup { get; set; }
 		public virtual DevExpress.SyvoRia.Import.Xls.OfficeArtDrawingGroupContainer DrawingGroupHF { get; set; }
-		public virtual dynamic DrawingObjects { get; set; }
+		public virtual DevExpress.Office.DrawingObjectsCollection DrawingObjects { get; set; }
 		public virtual DevExpress.SyvoRia.Import.Xls.OfficeArtDrawingObjectsContainer DrawingObjectsHF { get; set; }
 		public virtual dynamic Options { get; set; }
 		public virtual dynamic PrinterSettings { get; set; }

@@ -25,7 +25,7 @@ namespace DevExpress.SyvoRia.Internal {
 		public CustomCellInplaceEditorAddEventArgs(DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo p0) { }
 		public virtual DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo EditorInfo { get; set; }
 	}
-	public delegate void CustomCellInplaceEditorAddEventHandler(object sender, System.EventArgs e);
+	public delegate void CustomCellInplaceEditorAddEventHandler(object sender, DevExpress.SyvoRia.Internal.CustomCellInplaceEditorAddEventArgs e);
 	public enum CustomCellInplaceEditorExpressionType {
 		Formula,
 		Value,
@@ -36,8 +36,9 @@ namespace DevExpress.SyvoRia.Internal {
 		public CustomCellInplaceEditorRemoveEventArgs(System.Collections.Generic.List<int> p0) { }
 		public virtual System.Collections.Generic.List<int> RemovedIndexes { get; set; }
 	}
-	public delegate void CustomCellInplaceEditorRemoveEventHandler(object sender, System.EventArgs e);
+	public delegate void CustomCellInplaceEditorRemoveEventHandler(object sender, DevExpress.SyvoRia.Internal.CustomCellInplaceEditorRemoveEventArgs e);
 	public enum CustomCellInplaceEditorType {
+		ComboBox,
 	}
 	public partial class HotZone {
 		public HotZone() { }
@@ -68,7 +69,7 @@ namespace DevExpress.SyvoRia.Internal {
 		public virtual event System.EventHandler DocumentLoaded;
 		public virtual event System.EventHandler EmptyDocumentCreated;
 		public virtual dynamic ActiveView { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 	}
 	public partial interface ISparklineColors {

@@ -19,8 +19,8 @@ namespace DevExpress.SyvoRia.Layout.Engine.Commands {
 		public virtual dynamic CircularReferenceFound { get; set; }
 		public virtual dynamic ColumnBestFitMode { get; set; }
 		public virtual dynamic CommitMode { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		protected virtual bool IsFormula { get; set; }
-		public virtual dynamic Sheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
 	}
 }

@@ -7,16 +7,15 @@ namespace DevExpress.SyvoRia.Layout.Engine {
 		public virtual bool HorizontalFarAlign { get; set; }
 		public virtual bool VerticalFarAlign { get; set; }
 	}
-	public partial class DrawText {
-		public DrawText() { }
-	}
+	public delegate void DrawText(DevExpress.DalratraPrinting.IGraphics gr, System.Drawing.RectangleF rect, System.Drawing.StringFormat sf, System.Drawing.Brush brush);
 	public partial interface IGuidProvider {
 	}
 	public partial interface ILogService {
+		void LogMessage(DevExpress.Office.Services.LogCategory p0, string p1);
 	}
 	public partial interface IScrollInfo {
 	}
-	public partial class LabelBrickExporter {
+	public partial class LabelBrickExporter : DevExpress.SyvoRia.Layout.Engine.TextBrickExporter {
 		public LabelBrickExporter() { }
 		protected virtual void DrawBackground(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1) { }
 		protected virtual void DrawText(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1, System.Drawing.StringFormat p2, System.Drawing.Brush p3) { }
@@ -35,7 +34,7 @@ namespace DevExpress.SyvoRia.Layout.Engine {
 		public static dynamic Selection { get; set; }
 		public static dynamic Transforms { get; set; }
 	}
-	public partial class SpreadsheetLabelBrick {
+	public partial class SpreadsheetLabelBrick : DevExpress.SyvoRia.Printing.TextBrick {
 		public SpreadsheetLabelBrick() { }
 		public virtual float Angle { get; set; }
 		public virtual dynamic Font { get; set; }
@@ -43,7 +42,8 @@ namespace DevExpress.SyvoRia.Layout.Engine {
 		public virtual dynamic Text { get; set; }
 		public virtual DevExpress.Office.Layout.DocumentLayoutUnitConverter unitConverter { get; set; }
 	}
-	public partial class TextBrickExporter {
+	public partial class TextBrickExporter : DevExpress.SyvoRia.Printing.VisualBrickExporter {
+		public virtual DevExpress.SyvoRia.Printing.TextBrick TextBrick { get; set; }
 		public TextBrickExporter() { }
 		protected virtual void DrawBackground(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1) { }
 		protected virtual void DrawText(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1, System.Drawing.StringFormat p2, System.Drawing.Brush p3) { }

@@ -1,11 +1,35 @@
 // Stand-in for namespace DevExpress.SyvoRia.Layout (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.Layout {
+	public partial interface IRowCellsFormat {
+		DevExpress.SyvoRia.Layout.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
+	}
+	public partial interface IRowCellsFormatEnumerator : System.Collections.IEnumerator {
+		void Dispose();
+		new bool MoveNext();
+		new DevExpress.SyvoRia.Layout.IRowCellsFormat Current { get; }
+		int RowIndex { get; }
+	}
+	public partial interface IRowFormatProviderEnumerator : System.Collections.IEnumerator {
+		new bool MoveNext();
+		int ColumnIndex { get; }
+		new DevExpress.SyvoRia.Layout.FormatProvider Current { get; }
+	}
+	public partial interface IDrawingBoxVisitor {
+		void Visit(DevExpress.SyvoRia.Layout.PictureBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.ChartBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.ShapeBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.GroupShapeBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.UnsupportedChartBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.SlicerBox p0);
+		void Visit(DevExpress.SyvoRia.Layout.SimpleDrawingBox p0);
+	}
 	public partial class BorderLine {
 		public BorderLine() { }
 		public virtual void Draw(DevExpress.SyvoRia.Drawing.SpreadsheetHorizontalPatternLinePainter p0, System.Drawing.Point p1, System.Drawing.Point p2, System.Drawing.Color p3, int p4) { }
 	}
 	public partial class CancellableMouseHandlerStateBase {
+		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
 		public CancellableMouseHandlerStateBase() { }
 		public CancellableMouseHandlerStateBase(DevExpress.SyvoRia.Mouse.SpreadsheetMouseHandler p0, DevExpress.SyvoRia.Layout.SpreadsheetHitTestResult p1) { }
 		protected internal virtual DevExpress.SyvoRia.Layout.SpreadsheetCursor CalculateMouseCursor() { return default; }
@@ -58,7 +82,7 @@ namespace DevExpress.SyvoRia.Layout {
 	}
 	public partial class DocumentLayout {
 		public DocumentLayout() { }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual int FourPixelsPadding { get; set; }
 		public virtual dynamic Pages { get; set; }
 		public virtual dynamic ScrollInfo { get; set; }
@@ -152,8 +176,8 @@ namespace DevExpress.SyvoRia.Layout {
 	public partial class ModelWorksheetView {
 		public ModelWorksheetView() { }
 		public static dynamic DefaultItem { get; set; }
-		public virtual dynamic FrozenCell { get; set; }
-		public virtual dynamic TopLeftCell { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition FrozenCell { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition TopLeftCell { get; set; }
 		public virtual int ZoomScale { get; set; }
 		public virtual dynamic ZoomScaleNormal { get; set; }
 	}
@@ -193,9 +217,8 @@ namespace DevExpress.SyvoRia.Layout {
 		public Pages() { }
 		public static void Add(DevExpress.SyvoRia.TileLayout.Print.Page p0) { }
 	}
-	public partial class Panes {
+	public partial class Panes : System.Collections.Generic.List<DevExpress.SyvoRia.TileLayout.View.Pane> {
 		public Panes() { }
-		public static void ForEach(System.Func<dynamic, dynamic> p0) { }
 	}
 	public partial class ParsedThingVariantValue {
 		public ParsedThingVariantValue() { }

@@ -5,9 +5,8 @@ namespace DevExpress.SyvoRia.Localization {
 		public CellMergeCommand() { }
 		public CellMergeCommand(object p0, DevExpress.SyvoRia.Model.CellRangeBase p1, bool p2, object p3, object p4) { }
 	}
-	public partial class CellReferenceStyle {
-		public CellReferenceStyle() { }
-		public virtual dynamic A1 { get; set; }
+	public enum CellReferenceStyle {
+		A1, R1C1
 	}
 	public partial class CellUnmergeCommand {
 		public CellUnmergeCommand() { }
@@ -32,6 +31,7 @@ namespace DevExpress.SyvoRia.Localization {
 		public ChartViewWithVaryColors() { }
 	}
 	public partial class CommentMouseHandlerStateBase {
+		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
 		public CommentMouseHandlerStateBase() { }
 		public CommentMouseHandlerStateBase(DevExpress.SyvoRia.Mouse.SpreadsheetMouseHandler p0, DevExpress.SyvoRia.Layout.SpreadsheetHitTestResult p1) { }
 		protected internal virtual DevExpress.SyvoRia.Layout.SpreadsheetCursor CalculateMouseCursor() { return default; }
@@ -73,6 +73,7 @@ namespace DevExpress.SyvoRia.Localization {
 		public EditGroupInfo() { }
 	}
 	public partial class EditingMergeCellsCommandBase {
+		public virtual dynamic Selection { get; set; }
 		public EditingMergeCellsCommandBase() { }
 		public EditingMergeCellsCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
 		protected internal virtual void BeforeModifying() { }

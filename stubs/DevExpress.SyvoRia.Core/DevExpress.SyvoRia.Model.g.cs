@@ -47,6 +47,7 @@ namespace DevExpress.SyvoRia.Model {
 		RowColumn,
 	}
 	public partial class AnchorData {
+		public virtual DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; set; }
 		public AnchorData() { }
 		public AnchorData(DevExpress.SyvoRia.Model.Chartsheet p0, object p1) { }
 		public static DevExpress.SyvoRia.Model.AnchorPoint AnchorPointCalculator(DevExpress.SyvoRia.Model.InternalSheetBase p0, DevExpress.SyvoRia.Model.AnchorPoint p1, float p2, float p3) { return default; }
@@ -79,7 +80,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic AnchorType { get; set; }
 		public virtual float CoordinateX { get; set; }
 		public virtual float CoordinateY { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic From { get; set; }
 		public virtual float Height { get; set; }
 		public virtual bool InvalidFromColumn { get; set; }
@@ -87,7 +88,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool InvalidToColumn { get; set; }
 		public virtual bool InvalidToRow { get; set; }
 		public virtual dynamic ResizingBehavior { get; set; }
-		public virtual dynamic Sheet { get; set; }
 		public virtual dynamic To { get; set; }
 		public virtual float Width { get; set; }
 	}
@@ -148,6 +148,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic View { get; set; }
 	}
 	public partial class ArrayFormula : DevExpress.SyvoRia.Model.FormulaBase {
+		public virtual string GetBody(DevExpress.SyvoRia.Model.ICell p0) { return default; }
 		public ArrayFormula() { }
 		public ArrayFormula(DevExpress.SyvoRia.Model.CellRange p0, string p1) { }
 		public ArrayFormula(DevExpress.SyvoRia.Model.ICell p0) { }
@@ -157,10 +158,10 @@ namespace DevExpress.SyvoRia.Model {
 		public ArrayFormulaPart() { }
 		public ArrayFormulaPart(DevExpress.SyvoRia.Model.ICell p0) { }
 	}
-	public partial class ArrayFormulaRangeAndExpressionChangedHistoryItem {
+	public partial class ArrayFormulaRangeAndExpressionChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ArrayFormulaRangeAndExpressionChangedHistoryItem() { }
 	}
-	public partial class ArrayFormulaRangeChangedHistoryItem {
+	public partial class ArrayFormulaRangeChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ArrayFormulaRangeChangedHistoryItem() { }
 	}
 	public partial class AssertingErrorHandler : DevExpress.SyvoRia.Model.IErrorHandler {
@@ -200,7 +201,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.Office.MultiIndexBatchUpdateHelper BatchUpdateHelper { get; set; }
 		public virtual dynamic ColumnId { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CustomFilterCollection CustomFilters { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic FilterByTopOrder { get; set; }
 		public virtual dynamic FilterCriteria { get; set; }
 		public virtual dynamic FormatIndex { get; set; }
@@ -212,13 +213,14 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Top10FilterValue { get; set; }
 		public virtual int TopOrBottomDoubleValue { get; set; }
 	}
-	public partial class AverageFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class AverageFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public AverageFormulaConditionalFormatting() { }
 		public AverageFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition p2, int p3) { }
 		public virtual dynamic Condition { get; set; }
 		public virtual dynamic StdDev { get; set; }
 	}
 	public partial class AxisBase {
+		public virtual DevExpress.SyvoRia.Model.AxisBase CloneTo(object p0) { return default; }
 		public AxisBase() { }
 		public virtual void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0) { }
 		public virtual void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0) { }
@@ -228,7 +230,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetPositionCore(DevExpress.SyvoRia.Model.AxisPosition p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual DevExpress.SyvoRia.Model.AxisDataType AxisType { get; set; }
-		public virtual dynamic CrossesAxis { get; set; }
+		public virtual DevExpress.SyvoRia.Model.AxisBase CrossesAxis { get; set; }
 		public virtual dynamic CrossesValue { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties MajorGridlines { get; set; }
@@ -315,11 +317,11 @@ namespace DevExpress.SyvoRia.Model {
 		Cone,
 		Box,
 	}
-	public partial class BaseOptionChangedEventArgs {
+	public partial class BaseOptionChangedEventArgs : System.EventArgs {
 		public BaseOptionChangedEventArgs() { }
 		public BaseOptionChangedEventArgs(string p0, object p1, object p2) { }
 	}
-	public delegate void BaseOptionChangedEventHandler(object sender, System.EventArgs e);
+	public delegate void BaseOptionChangedEventHandler(object sender, DevExpress.SyvoRia.Model.BaseOptionChangedEventArgs e);
 	public partial class BasicExpressionCreator {
 		public BasicExpressionCreator() { }
 		public static void CreateCellRangeExpression(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.BasicExpressionCreatorParameter p2, object p3, object p4) { }
@@ -417,13 +419,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual System.Drawing.Brush Brush { get; set; }
 		public virtual dynamic IsPermanent { get; set; }
 	}
-	public partial class BTreeSorter<T> {
+	public partial class BTreeSorter<T> : System.Collections.Generic.IEnumerable<T> {
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 		public BTreeSorter() { }
-		public BTreeSorter(object p0, bool p1) { }
-		internal BTreeSorter(DevExpress.SyvoRia.Model.PivotFieldItemsSortedEnumerator.PivotFieldItemSortInfoComparer p0) { }
-		internal virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.PivotFieldItemsSortedEnumerator.PivotFieldItemSortInfo> GetEnumerator() { return default; }
-		public virtual void Insert(object p0) { }
-		internal virtual void Insert(DevExpress.SyvoRia.Model.PivotFieldItemsSortedEnumerator.PivotFieldItemSortInfo p0) { }
+		public BTreeSorter(System.Collections.Generic.IComparer<T> p0, bool p1) { }
+		public BTreeSorter(System.Collections.Generic.IComparer<T> p0) { }
+
+		public virtual System.Collections.Generic.IEnumerator<T> GetEnumerator() { return default; }
+		public virtual void Insert(T p0) { }
+
 		public virtual System.Collections.Generic.Dictionary<int, int> OldToNewIndexesTable { get; set; }
 	}
 	public partial class BubbleSeries : DevExpress.SyvoRia.Model.SeriesBase, DevExpress.SyvoRia.Model.ISeries {
@@ -547,7 +551,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic TickLabelSkip { get; set; }
 		public virtual dynamic TickMarkSkip { get; set; }
 	}
-	public partial class Cell : DevExpress.Spreadsheet.Range {
+	public partial class Cell : DevExpress.SyvoRia.Model.CellBase {
 		public Cell() { }
 		public Cell(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
 		protected virtual int GetActualBorderBottomColorIndex() { return default; }
@@ -657,7 +661,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual System.Drawing.Color DiagonalColor { get; set; }
 		public virtual dynamic DiagonalDownLineStyle { get; set; }
 		public virtual dynamic DiagonalUpLineStyle { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.IFillInfo Fill { get; set; }
 		public virtual dynamic FillChanger { get; set; }
 		public virtual dynamic FillIndex { get; set; }
@@ -692,9 +696,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 		public virtual dynamic DefaultItem { get; set; }
 	}
-	public partial class CellIntervalRange : DevExpress.SyvoRia.Model.CellRangeBase {
+	public partial class CellIntervalRange : DevExpress.SyvoRia.Model.CellRange {
 		public CellIntervalRange() { }
-		public static implicit operator DevExpress.SyvoRia.Model.CellRange(DevExpress.SyvoRia.Model.CellIntervalRange p0) { return default; }
 		public static dynamic CreateAllWorksheetRange(DevExpress.SyvoRia.Model.Worksheet p0) { return default; }
 		public static DevExpress.SyvoRia.Model.CellIntervalRange CreateColumnInterval(DevExpress.SyvoRia.Model.Worksheet p0, int p1, object p2, int p3, object p4) { return default; }
 		public static DevExpress.SyvoRia.Model.CellRange CreateColumnInterval(DevExpress.SyvoRia.Model.Worksheet p0, object p1, object p2, object p3, object p4) { return default; }
@@ -705,15 +708,8 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.CellRangeBase CreateRowInterval(object p0, object p1, object p2, object p3, object p4) { return default; }
 		public virtual dynamic GetWithModifiedPositionType(object p0, object p1) { return default; }
 		public virtual bool IsWholeWorksheetRange() { return default; }
-		public virtual dynamic BottomRight { get; set; }
-		public virtual dynamic BottomRowIndex { get; set; }
 		public virtual bool IsColumnInterval { get; set; }
 		public virtual bool IsRowInterval { get; set; }
-		public virtual dynamic LeftColumnIndex { get; set; }
-		public virtual dynamic RightColumnIndex { get; set; }
-		public virtual dynamic TopLeft { get; set; }
-		public virtual dynamic TopRowIndex { get; set; }
-		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial class CellKey : DevExpress.SyvoRia.Model.ISheetPosition {
 		public CellKey() { }
@@ -737,6 +733,9 @@ namespace DevExpress.SyvoRia.Model {
 		Specific,
 	}
 	public partial class CellPosition {
+		public virtual bool OutOfLimits() { return default; }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
+		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0) { }
 		public CellPosition() { }
 		public CellPosition(int p0, object p1) { }
 		public CellPosition(object p0, object p1) { }
@@ -773,7 +772,8 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.ICell CreateCellOverriddenBorder(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.CellRangesCachedRTree p1) { return default; }
 		public static DevExpress.SyvoRia.Model.ICell CreateFakeCellWithActualBorder(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2, DevExpress.SyvoRia.Model.CellRangesCachedRTree p3, DevExpress.SyvoRia.Model.IActualBorderInfo p4) { return default; }
 	}
-	public partial class CellRange : DevExpress.SyvoRia.Model.CellRangeBase, DevExpress.SyvoRia.Model.ICell, DevExpress.SyvoRia.Model.ISheetPosition {
+	public partial class CellRange : DevExpress.SyvoRia.Model.CellRangeBase, DevExpress.SyvoRia.Model.ISheetPosition {
+		public virtual DevExpress.SyvoRia.Model.CellPositionOffset GetCellPositionOffsetReverse(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public CellRange() { }
 		public CellRange(DevExpress.SyvoRia.Model.ICellTable p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 		public CellRange(DevExpress.SyvoRia.Model.ICellTable p0, dynamic p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
@@ -938,6 +938,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class CellRangeBase {
+		public virtual string ToString(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
 		public CellRangeBase() { }
 		public virtual dynamic Clone() { return default; }
 		public virtual bool ContainsCell(object p0, object p1) { return default; }
@@ -976,20 +977,25 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.CellRangeBase TryParse(string p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
 		public virtual dynamic AreasCount { get; set; }
 		public virtual dynamic BottomLeft { get; set; }
-		public virtual dynamic BottomRight { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition BottomRight { get; set; }
 		public virtual int BottomRowIndex { get; set; }
 		public virtual int CellCount { get; set; }
 		public virtual int Height { get; set; }
 		public virtual int LeftColumnIndex { get; set; }
 		public virtual dynamic RangeType { get; set; }
 		public virtual int RightColumnIndex { get; set; }
-		public virtual dynamic TopLeft { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellPosition TopLeft { get; set; }
 		public virtual int TopRowIndex { get; set; }
 		public virtual int Width { get; set; }
-		public virtual dynamic Worksheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
-	public partial class CellRangeForReadingEnumerator {
+	public partial class CellRangeForReadingEnumerator : System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> {
 		public CellRangeForReadingEnumerator() { }
+		public virtual DevExpress.SyvoRia.Model.ICellBase Current { get { return default; } }
+		object System.Collections.IEnumerator.Current { get { return Current; } }
+		public virtual bool MoveNext() { return default; }
+		public virtual void Reset() { }
+		public virtual void Dispose() { }
 		public CellRangeForReadingEnumerator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellPosition p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
 	}
 	public partial class CellRangeProtectionValidator {
@@ -1019,6 +1025,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual DevExpress.SyvoRia.Model.CellRangeBase GetItemRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 	}
 	public partial class CellReferenceParser {
+		public static string ToString(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
 		public CellReferenceParser() { }
 		public static dynamic ColumnIndexToString(int p0) { return default; }
 	}
@@ -1035,7 +1042,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsReversedCellsEnumerator { get; set; }
 		public virtual dynamic RowsEnumerable { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ICell SourceCell { get; set; }
-		public virtual dynamic SourceRange { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange SourceRange { get; set; }
 		public virtual dynamic TargetCell { get; set; }
 		public virtual dynamic TargetRange { get; set; }
 		public virtual dynamic WorksheetSource { get; set; }
@@ -1089,7 +1096,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase ExcludeRange(object p0) { return default; }
 		public virtual bool HasIntersectedRanges() { return default; }
 		public virtual bool HasNonConsistentRanges() { return default; }
-		public virtual dynamic InnerCellRanges { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRangeBase> InnerCellRanges { get; set; }
 		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial class CellValueFormatter {
@@ -1120,7 +1127,7 @@ namespace DevExpress.SyvoRia.Model {
 		public ChangeAllSeriesOrdersCommand() { }
 		public static void Execute(DevExpress.SyvoRia.Model.IErrorHandler p0, object p1) { }
 	}
-	public partial class ChangeChartSeriesHistoryItem {
+	public partial class ChangeChartSeriesHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ChangeChartSeriesHistoryItem() { }
 	}
 	public partial class Chart : DevExpress.SyvoRia.Model.IDrawingObject, DevExpress.SyvoRia.Model.IChart {
@@ -1163,7 +1170,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual float CoordinateY { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.DataTableOptions DataTable { get; set; }
 		public virtual dynamic DispBlanksAs { get; set; }
-		public virtual DevExpress.Office.IDocumentModelPart DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceOptions Floor { get; set; }
@@ -1205,6 +1212,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static DevExpress.SyvoRia.Model.ChartAppearanceColorInfo Create(int p0) { return default; }
 	}
 	public partial class ChartAppearanceMarkersForDataPointsBuilder {
+		public virtual int Style { get; set; }
 		public ChartAppearanceMarkersForDataPointsBuilder() { }
 		protected internal virtual DevExpress.SyvoRia.Model.ChartAppearanceColorInfo GetLineColorInfo() { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.StyleMatrixElementType GetThemedFill() { return default; }
@@ -1329,11 +1337,8 @@ namespace DevExpress.SyvoRia.Model {
 		Ref,
 		Rich,
 	}
-	public partial class ChartType {
-		public ChartType() { }
-		public static dynamic ColumnClustered { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartType StockVolumeHighLowClose { get; set; }
-		public static DevExpress.SyvoRia.Model.ChartType StockVolumeOpenHighLowClose { get; set; }
+	public enum ChartType {
+		ColumnClustered, StockVolumeHighLowClose, StockVolumeOpenHighLowClose
 	}
 	public partial class ChartUndoableCollection<T> {
 		public ChartUndoableCollection() { }
@@ -1582,10 +1587,21 @@ namespace DevExpress.SyvoRia.Model {
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.CommentRun> GetEnumerator() { return default; }
 		public virtual int Count { get; set; }
 	}
-	public partial class ComplexNumberFormat {
+	public partial class ComplexNumberFormat : System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat>, DevExpress.SyvoRia.Model.INumberFormat {
 		public ComplexNumberFormat() { }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat this[int p0] { get { return default; } set { } }
-		public virtual int Count { get; set; }
+		public virtual void AppendFormat(System.Text.StringBuilder p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public virtual DevExpress.SyvoRia.Model.INumberFormat Clone() { return default; }
+		public virtual void DecreaseDecimal() { }
+		public virtual bool EnclosedInParenthesesForPositive() { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatResult Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatDesignator GetDesignators(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatType GetType(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual bool HasColorForPositiveOrNegative() { return default; }
+		public virtual void IncreaseDecimal() { }
+		public virtual DevExpress.SyvoRia.Model.VariantValue Round(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
+		public virtual bool IsTimeFormat { get; set; }
+		public virtual int SimpleFormatCount { get; set; }
+		public virtual DevExpress.SyvoRia.Model.NumberFormatType Type { get; set; }
 	}
 	public partial class ConditionalFormatting {
 		public ConditionalFormatting() { }
@@ -1594,6 +1610,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetCellRangeNoHistoryAndRebindComparer(object p0) { }
 		public virtual void SetPriorityCore(int p0) { }
 		public virtual void Visit(DevExpress.SyvoRia.Forms.ConditionalFormattingViewInfoCreator p0) { }
+		public virtual bool Visit(DevExpress.SyvoRia.Model.IConditionalFormattingVisitor p0) { return default; }
 		public virtual bool Visit(DevExpress.SyvoRia.Model.ConditionalFormatUpdaterBase p0) { return default; }
 		public virtual bool Visit(DevExpress.SyvoRia.Model.ConditionalFormattingCalculationVisitor p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
@@ -1636,11 +1653,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic IconIndex { get; set; }
 		public virtual dynamic IconSet { get; set; }
 	}
-	public partial class ConditionalFormattingDataBarAxisPosition {
-		public ConditionalFormattingDataBarAxisPosition() { }
+	public enum ConditionalFormattingDataBarAxisPosition {
+		
 	}
-	public partial class ConditionalFormattingDataBarDirection {
-		public ConditionalFormattingDataBarDirection() { }
+	public enum ConditionalFormattingDataBarDirection {
+		
 	}
 	public enum ConditionalFormattingExpressionCondition {
 		ExpressionIsTrue,
@@ -1865,6 +1882,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ErrorType { get; set; }
 	}
 	public partial class DataComponentInfoList {
+		public virtual int Add(DevExpress.SyvoRia.DataComponentInfo p0) { return default; }
 		public DataComponentInfoList() { }
 		public virtual void InnerAdd(DevExpress.SyvoRia.DataComponentInfo p0) { }
 		public virtual void InnerRemove(int p0) { }
@@ -2037,7 +2055,7 @@ namespace DevExpress.SyvoRia.Model {
 		public DaysCountBasisUS360() { }
 		protected internal override double GetAverageDaysInYear(int p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
 	}
-	public partial class DdeExternalWorkbook {
+	public partial class DdeExternalWorkbook : DevExpress.SyvoRia.Model.ExternalWorkbook {
 		public DdeExternalWorkbook() { }
 		public DdeExternalWorkbook(object p0) { }
 		public DdeExternalWorkbook(DevExpress.SyvoRia.Model.DocumentModel p0) { }
@@ -2067,7 +2085,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsXlmMacro { get; set; }
 		public virtual string Name { get; set; }
 		public virtual dynamic ScopedSheetId { get; set; }
-		public virtual dynamic Workbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
 	}
 	public partial class DefinedNameBase {
 		public DefinedNameBase() { }
@@ -2081,6 +2099,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ScopedSheetId { get; set; }
 	}
 	public partial class DefinedNameCollection {
+		public virtual bool Contains(string p0) { return default; }
 		public DefinedNameCollection() { }
 		public virtual dynamic this[string p0] { get { return default; } set { } }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
@@ -2198,6 +2217,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class DifferentialFormatSecondFlags {
 		public DifferentialFormatSecondFlags() { }
+		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags Create(int p0) { return default; }
 		public static explicit operator DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags(int p0) { return default; }
 		public static implicit operator bool(DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags p0) { return default; }
 		public static implicit operator DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags(bool p0) { return default; }
@@ -2224,7 +2244,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyVerticalColor { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags ApplyVerticalLineStyle { get; set; }
 		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags BottomBorderAccessor { get; set; }
-		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags Create { get; set; }
 		public static DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags DiagonalBorderAccessor { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags FillType { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DifferentialFormatSecondFlags HasVisibleFill { get; set; }
@@ -2257,7 +2276,20 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GradientFillInfoCache { get; set; }
 		public virtual DevExpress.Office.GradientStopInfoCache GradientStopInfoCache { get; set; }
 	}
-	public partial class DocumentModel : DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel {
+	public partial class DocumentModel : DevExpress.SyvoRia.Model.IDocumentModelSkinColorProvider, DevExpress.SyvoRia.Model.IModelWorkbook, DevExpress.Office.IDocumentModel, DevExpress.Office.IDocumentModelPart {
+		public virtual dynamic CustomFunctionProvider { get; set; }
+		TArg DevExpress.Office.IDocumentModelPart.GetService<TArg>() { return default; }
+		DevExpress.SyvoRia.Model.Worksheet DevExpress.Office.IDocumentModelPart.ActiveSheet { get { return default; } }
+		dynamic DevExpress.Office.IDocumentModelPart.DataContext { get { return default; } }
+		DevExpress.Office.IDocumentModel DevExpress.Office.IDocumentModelPart.DocumentModel { get { return this; } }
+		dynamic DevExpress.Office.IDocumentModelPart.History { get { return default; } }
+		dynamic DevExpress.Office.IDocumentModelPart.PivotTables { get { return default; } }
+		DevExpress.SyvoRia.Model.SharedStringTable DevExpress.Office.IDocumentModelPart.SharedStringTable { get { return default; } }
+		int DevExpress.Office.IDocumentModelPart.SheetId { get { return default; } }
+		DevExpress.SyvoRia.Model.TableCollection DevExpress.Office.IDocumentModelPart.Tables { get { return default; } }
+		DevExpress.SyvoRia.Model.DocumentModel DevExpress.Office.IDocumentModelPart.Workbook { get { return this; } }
+		public virtual event System.EventHandler DocumentCleared;
+		public virtual bool IsSetContentMode { get; set; }
 		public DocumentModel() { }
 		public virtual event System.EventHandler CalculationCompleted;
 		public virtual event System.EventHandler ContentVersionChanged;
@@ -2273,11 +2305,13 @@ namespace DevExpress.SyvoRia.Model {
 		public static bool CheckRangeAccess(object p0) { return default; }
 		public virtual bool CheckRangeAccess(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.IModelErrorInfo CheckTableName(object p0) { return default; }
-		public static void ClearCopiedRange() { }
+		public virtual void ClearCopiedRange() { }
 		public static DevExpress.SyvoRia.Model.Chartsheet CreateChartsheet() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Chartsheet CreateChartsheet(string p0) { return default; }
-		public static DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, string p1) { return default; }
-		public virtual dynamic CreateImage(System.IO.MemoryStream p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, string p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.DefinedName CreateDefinedName(string p0, DevExpress.SyvoRia.Model.ParsedExpression p1) { return default; }
+		public virtual DevExpress.Office.Utils.OfficeReferenceImage CreateImage(System.IO.Stream p0) { return default; }
+		public virtual DevExpress.Office.Utils.OfficeImage CreateImage(System.Drawing.Image p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet CreateWorksheet() { return default; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet CreateWorksheet(string p0) { return default; }
 		public virtual void DecrementCycleReferenceCellsCounter() { }
@@ -2291,7 +2325,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GetDefaultRunFontInfo() { return default; }
 		public virtual DevExpress.SyvoRia.Model.ExternalWorkbook GetExternalWorkbookByIndex(object p0) { return default; }
 		public static System.Collections.Generic.List<DevExpress.SyvoRia.Model.InternalSheetBase> GetSelectedSheets() { return default; }
-		public virtual dynamic GetService<TArg>() { return default; }
+		public virtual TArg GetService<TArg>() { return default; }
 		public virtual DevExpress.SyvoRia.Model.IWorksheet GetSheetByName(string p0) { return default; }
 		public virtual dynamic GetSheets() { return default; }
 		public virtual int GetSheetsCount() { return default; }
@@ -2350,7 +2384,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ContentVersion { get; set; }
 		public virtual dynamic CopiedRangeProvider { get; set; }
 		public virtual dynamic Culture { get; set; }
-		public virtual dynamic CustomData { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CustomData> CustomData { get; set; }
 		public virtual System.Collections.Generic.Dictionary<string, DevExpress.SyvoRia.Model.CustomFunctionDescription> CustomFunctionsDescriptions { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CustomUIXmlContent CustomUIXmlContent { get; set; }
 		public virtual dynamic CustomXmlParts { get; set; }
@@ -2366,15 +2400,15 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.ModelDocumentCustomProperties DocumentCustomProperties { get; set; }
 		public virtual dynamic DocumentSaveOptions { get; set; }
 		public virtual dynamic Dpi { get; set; }
-		public static dynamic DpiX { get; set; }
-		public static dynamic DpiY { get; set; }
+		public static float DpiX { get; set; }
+		public static float DpiY { get; set; }
 		public virtual dynamic DrawingCache { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ExternalLinkCollection ExternalLinks { get; set; }
 		public virtual dynamic FontCache { get; set; }
 		public static bool HasCircularReferences { get; set; }
 		public virtual dynamic History { get; set; }
 		public virtual dynamic ImageCache { get; set; }
-		public virtual dynamic InternalAPI { get; set; }
+		public virtual DevExpress.Spreadsheet.InternalAPI InternalAPI { get; set; }
 		public virtual bool IsNormalHistory { get; set; }
 		public virtual bool IsUpdateLocked { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PrecalculatedFormattingCache LayoutCellFormatCache { get; set; }
@@ -2382,9 +2416,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.Office.Layout.DocumentLayoutUnitConverter LayoutUnitConverter { get; set; }
 		public static string MailMergeDataMember { get; set; }
 		public virtual dynamic MailMergeDataSource { get; set; }
-		public virtual DevExpress.SyvoRia.OneSheetMailmergeProcessor MailMergeProcessor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.MailMergeProcessor MailMergeProcessor { get; set; }
 		public virtual dynamic MailOptions { get; set; }
-		public virtual object MainPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart MainPart { get; set; }
 		public virtual int MaxDigitWidth { get; set; }
 		public virtual string MetadataContent { get; set; }
 		public virtual dynamic OfficeTheme { get; set; }
@@ -2397,7 +2431,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
 		public virtual dynamic SheetCount { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SheetDefinitionCollection SheetDefinitions { get; set; }
-		public virtual dynamic SheetOrderCollection { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SheetOrderCollection SheetOrderCollection { get; set; }
 		public virtual dynamic Sheets { get; set; }
 		public static dynamic ShowMailMergeRanges { get; set; }
 		public virtual System.Drawing.Color SkinBackColor { get; set; }
@@ -2473,7 +2507,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Container { get; set; }
 		public virtual dynamic CoordinateX { get; set; }
 		public virtual dynamic CoordinateY { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DrawingInfoIndex { get; set; }
 		public virtual dynamic FloatingContainerParent { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
@@ -2491,7 +2525,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ResizingBehavior { get; set; }
 		public virtual DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorPoint To { get; set; }
-		public virtual dynamic Transform2D { get; set; }
+		public virtual DevExpress.Office.Drawing.Transform2D Transform2D { get; set; }
 		public virtual dynamic Width { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
@@ -2533,7 +2567,12 @@ namespace DevExpress.SyvoRia.Model {
 	public enum DropStyle {
 		Combo,
 	}
-	public partial class DXCollectionBase<T> {
+	public partial class DXCollectionBase<T> : System.Collections.Generic.IEnumerable<T> {
+		public virtual int IndexOf(T p0) { return default; }
+		public System.Collections.Generic.IEnumerator<T> GetEnumerator() { return ((System.Collections.Generic.IEnumerable<T>)new T[0]).GetEnumerator(); }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+		public virtual T Find(System.Predicate<T> p0) { return default; }
+		public virtual int Add(T p0) { return default; }
 		public DXCollectionBase() { }
 		public static implicit operator DevExpress.SyvoRia.Model.DXCollectionBase<DevExpress.SyvoRia.Model.TableColumn>(DevExpress.SyvoRia.Model.DXCollectionBase<T> p0) { return default; }
 	}
@@ -2608,7 +2647,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.Column Current { get; set; }
 		object System.Collections.IEnumerator.Current { get { return Current; } }
 	}
-	public partial class ExpressionFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class ExpressionFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public ExpressionFormulaConditionalFormatting() { }
 		public ExpressionFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingExpressionCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
@@ -2635,16 +2674,18 @@ namespace DevExpress.SyvoRia.Model {
 		public ExternalLink(DevExpress.SyvoRia.Model.ExternalWorkbook p0) { }
 		public ExternalLink(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public virtual bool IsDataSource { get; set; }
-		public virtual dynamic Workbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ExternalWorkbook Workbook { get; set; }
 	}
 	public partial class ExternalLinkCollection {
+		public virtual int IndexOf(string p0) { return default; }
 		public ExternalLinkCollection() { }
 		public virtual DevExpress.SyvoRia.Model.ExternalLink this[int p0] { get { return default; } set { } }
 		public virtual void Add(DevExpress.SyvoRia.Model.ExternalLink p0, bool p1) { }
 		public virtual int Count { get; set; }
 		public virtual dynamic InnerList { get; set; }
 	}
-	public partial class ExternalWorkbook {
+	public partial class ExternalWorkbook : DevExpress.SyvoRia.Model.IModelWorkbook {
+		public virtual DevExpress.SyvoRia.Model.IWorksheet GetSheetByName(string p0) { return default; }
 		public ExternalWorkbook() { }
 		public ExternalWorkbook(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public virtual dynamic DefinedNames { get; set; }
@@ -2659,10 +2700,11 @@ namespace DevExpress.SyvoRia.Model {
 		public ExternalWorksheet(object p0, string p1) { }
 		public virtual dynamic DefinedNames { get; set; }
 		public virtual bool RefreshFailed { get; set; }
-		public virtual dynamic Rows { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.ExternalRow> Rows { get; set; }
 		public virtual int SheetId { get; set; }
 	}
 	public partial class FakeCell : DevExpress.SyvoRia.Model.ICell {
+		int DevExpress.SyvoRia.IIndexedObject.Index { get; set; }
 		public FakeCell() { }
 		public FakeCell(DevExpress.SyvoRia.Model.CellPosition p0, object p1) { }
 		public FakeCell(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
@@ -2767,6 +2809,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void CopyActualFormattingFromFakeCellToCellSameModels(DevExpress.SyvoRia.Model.FakeCell p0, DevExpress.SyvoRia.Model.ICell p1) { }
 	}
 	public partial class FakeCellWithRowFormatting : DevExpress.SyvoRia.Model.ICell {
+		int DevExpress.SyvoRia.IIndexedObject.Index { get; set; }
 		public FakeCellWithRowFormatting() { }
 		public FakeCellWithRowFormatting(int p0, DevExpress.SyvoRia.Model.Row p1) { }
 		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
@@ -2910,7 +2953,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void EndUpdate() { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual string Content { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.RunFontInfo Font { get; set; }
 		public virtual dynamic Index { get; set; }
 	}
@@ -2953,11 +2996,11 @@ namespace DevExpress.SyvoRia.Model {
 		public static implicit operator DevExpress.SyvoRia.Model.FormulaType(DevExpress.SyvoRia.Model.FormulaBase p0) { return default; }
 		public static DevExpress.SyvoRia.Model.FormulaBase CalculateAlwaysMask { get; set; }
 		public virtual DevExpress.SyvoRia.Model.FormulaBase Expression { get; set; }
-		public static DevExpress.SyvoRia.Model.FormulaBase FormulaTypeMask { get; set; }
-		public static DevExpress.SyvoRia.Model.FormulaBase GetFormulaFormat { get; set; }
-		public static DevExpress.SyvoRia.Model.FormulaBase GetPrecedents { get; set; }
-		public static DevExpress.SyvoRia.Model.FormulaBase InitializeFromBinary { get; set; }
-		public static DevExpress.SyvoRia.Model.FormulaBase IsFormula { get; set; }
+		public const int FormulaTypeMask = 0;
+		public virtual int GetFormulaFormat() { return default; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRangeBase> GetPrecedents(DevExpress.SyvoRia.Model.ICell p0) { return default; }
+		public virtual void InitializeFromBinary(byte[] p0, DevExpress.SyvoRia.Model.Worksheet p1) { }
+		public static bool IsFormula(string p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.FormulaBase Type { get; set; }
 	}
 	public partial class FormulaCalculator {
@@ -3001,9 +3044,7 @@ namespace DevExpress.SyvoRia.Model {
 		ArrayPart,
 		Shared,
 	}
-	public partial class Function<T1, T2> {
-		public Function() { }
-	}
+	public delegate T1 Function<T1, T2>(T2 arg);
 	public partial class FunctionAnnuityBase {
 		public virtual dynamic AnnuityType { get; set; }
 	}
@@ -3087,12 +3128,12 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionGcdResult : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionGcdResult() { }
-		public FunctionGcdResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+
+		public FunctionGcdResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
 	}
 	public partial class FunctionLcmResult : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionLcmResult() { }
-		public FunctionLcmResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+
+		public FunctionLcmResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
 	}
 	public partial class FunctionLinest {
 		public FunctionLinest() { }
@@ -3110,8 +3151,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionMaxMinResultBase : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionMaxMinResultBase() { }
-		public FunctionMaxMinResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0, int p1) { }
+
+		public FunctionMaxMinResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0, int p1) : base(p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ArrayOrRangeProcessing { get; set; }
@@ -3124,6 +3165,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
 	public partial class FunctionModeResult {
+		public virtual System.Collections.Generic.Dictionary<double, int> Numbers { get; } = new System.Collections.Generic.Dictionary<double, int>();
 		public FunctionModeResult() { }
 		public FunctionModeResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
 		protected virtual DevExpress.SyvoRia.Model.VariantValue ModeCore(int p0, double p1) { return default; }
@@ -3147,6 +3189,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionParameter {
+		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FakeParameterType p1) : this(p0) { }
 		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FunctionParameterOption p1, DevExpress.SyvoRia.Model.FakeParameterType p2) { }
 	}
 	public enum FunctionParameterOption {
@@ -3164,8 +3207,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
 	public partial class FunctionPercentileResult : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionPercentileResult() { }
-		public FunctionPercentileResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+
+		public FunctionPercentileResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValueCore(int p0) { return default; }
 		protected internal virtual DevExpress.SyvoRia.Model.VariantValue SetPercentile(double p0) { return default; }
@@ -3179,13 +3222,14 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
 	public partial class FunctionPercentRankResult {
+		public virtual double Number { get; set; }
 		public FunctionPercentRankResult() { }
 		public FunctionPercentRankResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
 		protected virtual double GetResult() { return default; }
 		public virtual bool ArrayContainsNumber { get; set; }
 		public virtual int LesserThanNumberCount { get; set; }
-		internal virtual System.Number MaxLesserNumber { get; set; }
-		public virtual dynamic MinGreaterNumber { get; set; }
+		public virtual double MaxLesserNumber { get; set; }
+		public virtual double MinGreaterNumber { get; set; }
 		public virtual int NumberCount { get; set; }
 	}
 	public partial class FunctionRank {
@@ -3241,13 +3285,13 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
 	}
 	public partial class FunctionStdevaResult : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionStdevaResult() { }
-		public FunctionStdevaResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+
+		public FunctionStdevaResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
 		protected virtual byte ErrorValue { get; set; }
 	}
 	public partial class FunctionStdevResult : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionStdevResult() { }
-		public FunctionStdevResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+
+		public FunctionStdevResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
@@ -3260,8 +3304,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual double Variance { get; set; }
 	}
 	public partial class FunctionSumResultBase : DevExpress.SyvoRia.Model.FunctionResult {
-		public FunctionSumResultBase() { }
-		public FunctionSumResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
+
+		public FunctionSumResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
 		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
@@ -3349,6 +3393,8 @@ namespace DevExpress.SyvoRia.Model {
 		public static dynamic Create(DevExpress.SyvoRia.Model.DocumentModel p0, double p1, System.Drawing.Color p2) { return default; }
 		public virtual dynamic ColorIndex { get; set; }
 		public virtual dynamic Position { get; set; }
+		public virtual System.Drawing.Color GetColor(object p0) { return default; }
+		public virtual System.Drawing.Color Color { get; set; }
 	}
 	public partial class GraphicDestination : DevExpress.Office.Destination {
 		public GraphicDestination() { }
@@ -3400,7 +3446,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.AnchorPointPair GetActualAnchorPoints() { return default; }
 		public virtual DevExpress.Office.Utils.OfficeImage GetCachedImage(System.Drawing.Rectangle p0) { return default; }
 		public virtual dynamic GetCachedSize() { return default; }
-		public virtual dynamic GetDrawingObject(int p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.IDrawingObject[] GetInnerObjects() { return default; }
 		public virtual dynamic GetRenderBounds() { return default; }
 		public virtual float GetRotationAngleInDegrees() { return default; }
@@ -3421,17 +3467,17 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetIndexInCollection(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetRotation(object p0) { }
-		public virtual void Visit(object p0) { }
-		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0) { }
+
 		public virtual void Visit(DevExpress.SyvoRia.Layout.Engine.DrawingBoxFactory p0) { }
 		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
 		public virtual bool CanRotate { get; set; }
 		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
 		public virtual float CoordinateX { get; set; }
 		public virtual float CoordinateY { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
-		public virtual dynamic DrawingObjects { get; set; }
+		public virtual DevExpress.Office.DrawingObjectsCollection DrawingObjects { get; set; }
 		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
@@ -3504,10 +3550,8 @@ namespace DevExpress.SyvoRia.Model {
 	public delegate void HFPictureCollectionRemoveEventHandler(object sender, System.EventArgs e);
 	public partial class HistoryHelper {
 		public HistoryHelper() { }
-		public static void ApplyHistory(DevExpress.SyvoRia.Model.History.ActionPivotCacheHistoryItem p0) { }
-		public static void SetValue(dynamic p0, string p1, string p2, System.Action<string> p3) { }
-		public static void SetValue(DevExpress.Office.IDocumentModel p0, int p1, int p2, System.Action<int> p3) { }
-		public static void SetValue(DevExpress.Office.IDocumentModel p0, bool p1, bool p2, System.Action<bool> p3) { }
+		public static void ApplyHistory(DevExpress.Office.History.HistoryItem p0) { }
+		public static void SetValue<T>(DevExpress.Office.IDocumentModel p0, T p1, T p2, System.Action<T> p3) { }
 	}
 	public partial class HorizontalInsideBordersPropertyAccessor<T> {
 		public HorizontalInsideBordersPropertyAccessor() { }
@@ -3598,9 +3642,9 @@ namespace DevExpress.SyvoRia.Model {
 		dynamic ActualProtection { get; }
 	}
 	public partial interface IActualGradientFillInfo {
-		dynamic Convergence { get; }
+		DevExpress.SyvoRia.Model.MergedConvergence Convergence { get; }
 		double Degree { get; }
-		dynamic GradientStops { get; }
+		DevExpress.SyvoRia.Model.IGradientStopCollection GradientStops { get; }
 		DevExpress.SyvoRia.Model.ModelGradientFillType Type { get; }
 	}
 	public partial interface IActualRunFontInfo {
@@ -3623,7 +3667,7 @@ namespace DevExpress.SyvoRia.Model {
 		void Visit(DevExpress.SyvoRia.Model.RowsRemovedSnapshot p0);
 	}
 	public partial interface IAutoFilterValue {
-		dynamic Value { get; }
+		DevExpress.SyvoRia.Model.VariantValue Value { get; }
 	}
 	public partial interface IAutoFilterValueProvider {
 	}
@@ -3756,7 +3800,7 @@ namespace DevExpress.SyvoRia.Model {
 		void AssignValueCore(DevExpress.SyvoRia.Model.VariantValue p0);
 		void SetValue(string p0);
 		dynamic ColumnIndex { get; }
-		dynamic Position { get; }
+		DevExpress.SyvoRia.Model.CellPosition Position { get; }
 		dynamic RowIndex { get; }
 		dynamic Value { get; }
 	}
@@ -3838,6 +3882,7 @@ namespace DevExpress.SyvoRia.Model {
 		int StyleIndex { get; }
 	}
 	public partial interface IColumnWidthCalculationService {
+		int CalculateHeaderHeight(DevExpress.SyvoRia.Model.Worksheet p0);
 		int CalculateColumnWidth(DevExpress.SyvoRia.Model.Worksheet p0, int p1, float p2, float p3);
 		int CalculateDefaultRowHeight(DevExpress.SyvoRia.Model.Worksheet p0);
 		int CalculateMaxDigitWidthInLayoutUnits(object p0);
@@ -3962,23 +4007,14 @@ namespace DevExpress.SyvoRia.Model {
 		int this[int p0] { get; }
 		dynamic GetSharedItemsReferredToThisGroupItem(int p0);
 	}
-	public partial interface IDocumentModelPartWithApplyChanges {
+	public partial interface IDocumentModelPartWithApplyChanges : DevExpress.Office.IDocumentModelPart {
 		void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0);
-		DevExpress.Office.IDocumentModel DocumentModel { get; }
+		new DevExpress.Office.IDocumentModel DocumentModel { get; }
 	}
 	public partial interface IDocumentModelSkinColorProvider {
 		System.Drawing.Color SkinBackColor { get; }
 		System.Drawing.Color SkinForeColor { get; }
 		System.Drawing.Color SkinGridlineColor { get; }
-	}
-	public partial interface IDrawingBoxVisitor {
-		void Visit(DevExpress.SyvoRia.TileLayout.PictureBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.ChartBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.ShapeBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.GroupShapeBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.UnsupportedChartBox p0);
-		void Visit(DevExpress.SyvoRia.TileLayout.SlicerBox p0);
-		void Visit(DevExpress.SyvoRia.Layout.PictureBox p0);
 	}
 	public partial interface IDrawingObject {
 		void EnlargeHeight(float p0);
@@ -4011,9 +4047,9 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IDrawingObjectsContainer {
 		void DeleteFloatingObject(object p0);
-		dynamic GetDrawingObject(int p0);
+		DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0);
 		int GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0);
-		dynamic DrawingObjects { get; }
+		DevExpress.Office.DrawingObjectsCollection DrawingObjects { get; }
 		dynamic DrawingObjectsByZOrderCollections { get; }
 	}
 	public partial interface IDrawingObjectVisitor {
@@ -4110,7 +4146,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IGroupingPropertiesInfo {
 		bool BaseItemIsCalculated(DevExpress.SyvoRia.Model.PivotCache p0, DevExpress.SyvoRia.Model.IPivotCacheField p1, int p2);
 		bool ValidateKey(int p0);
-		bool ValidateKey(int p0, int p1);
 	}
 	public enum ImageSizeMode {
 		StretchImage,
@@ -4167,7 +4202,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
 		public virtual bool SuppressTableChecks { get; set; }
 		protected virtual byte TypeCode { get; set; }
-		public virtual dynamic Visitor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor Visitor { get; set; }
 	}
 	public partial class InsertRowsColumnsCommandBase {
 		public InsertRowsColumnsCommandBase() { }
@@ -4191,6 +4226,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class InternalSheetBase : DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.Office.IDocumentModelPart {
+		public virtual bool ReadOnly { get; set; }
+		public virtual TArg GetService<TArg>() { return default; }
 		public InternalSheetBase() { }
 		public InternalSheetBase(DevExpress.SyvoRia.Model.DocumentModel p0, int p1) { }
 		public virtual void ApplyChanges(DevExpress.SyvoRia.Model.DocumentModelChangeActions p0) { }
@@ -4201,6 +4238,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void DeleteFloatingObject(object p0) { }
 		public virtual dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1) { return default; }
 		protected virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0) { return default; }
+		DevExpress.SyvoRia.Model.IDrawingObject DevExpress.SyvoRia.Model.IDrawingObjectsContainer.GetDrawingObject(int p0) { return GetDrawingObject(p0); }
 		public virtual System.Drawing.Color GetTabColor() { return default; }
 		public virtual int GetZOrder(DevExpress.SyvoRia.Model.IDrawingObject p0) { return default; }
 		public virtual void Protect(string p0) { }
@@ -4218,7 +4256,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.Worksheet ActiveSheet { get; set; }
 		public virtual dynamic DataContext { get; set; }
 		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
-		public virtual dynamic DrawingObjects { get; set; }
+		public virtual DevExpress.Office.DrawingObjectsCollection DrawingObjects { get; set; }
 		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
 		public virtual dynamic History { get; set; }
 		public virtual bool IsProtected { get; set; }
@@ -4226,11 +4264,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Name { get; set; }
 		public virtual dynamic PivotTables { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ChartsheetProperties Properties { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ChartsheetViewSelection Selection { get; set; }
+		public virtual DevExpress.SyvoRia.Model.SheetViewSelectionBase Selection { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
 		public virtual int SheetId { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SheetType SheetType { get; set; }
-		public virtual dynamic Tables { get; set; }
+		public virtual DevExpress.SyvoRia.Model.TableCollection Tables { get; set; }
 		public virtual dynamic VisibleState { get; set; }
 		public virtual dynamic VmlDrawing { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
@@ -4246,7 +4284,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Invalidate() { }
 		public virtual DevExpress.Office.Drawing.ISupportsInvalidate Target { get; set; }
 	}
-	public partial interface IOrderedEnumerator<T> : System.Collections.IEnumerator, DevExpress.SyvoRia.Model.IShiftableEnumerator {
+	public partial interface IOrderedEnumerator<T> : System.Collections.Generic.IEnumerator<T>, DevExpress.SyvoRia.Model.IShiftableEnumerator {
 		int CurrentValueOrder { get; }
 		bool IsReverseOrder { get; }
 	}
@@ -4261,7 +4299,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IParsedThing {
 		void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1);
 	}
-	public partial interface IPivotAutoFilterValue {
+	public partial interface IPivotAutoFilterValue : DevExpress.SyvoRia.Model.IAutoFilterValue {
 	}
 	public partial interface IPivotCacheField {
 		dynamic GetCalculatedFieldAffectedFieldIndices();
@@ -4410,6 +4448,9 @@ namespace DevExpress.SyvoRia.Model {
 		System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetExistingRowsEnumerator(int p0, int p1, bool p2, System.Predicate<DevExpress.SyvoRia.Model.Row> p3);
 	}
 	public partial interface IRowsVisibility {
+		int GetHiddenRowsCount(int p0, int p1);
+		int GetLastVisibleRowIndex();
+		System.Collections.Generic.IEnumerable<int> GetRowIndexEnumerable(int p0, int p1, bool p2);
 		int GetFirstVisibleRowIndex(int p0, int p1);
 		dynamic GetHistoryTarget();
 		int GetNextRowIndexOfSameVisibility(int p0);
@@ -4458,17 +4499,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface ISharedStringItem {
 		dynamic Content { get; }
 		bool IsPlainText { get; }
-	}
-	public partial interface ISheetLayout {
-		void Dispose();
-		DevExpress.SyvoRia.TileLayout.View.Pane GetPane(System.Drawing.Point p0);
-		int IndexOf(DevExpress.SyvoRia.TileLayout.View.Pane p0);
-		DevExpress.SyvoRia.Layout.GroupItemsPage Groups { get; }
-		DevExpress.SyvoRia.Layout.HeaderPage Headers { get; }
-		System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.TileLayout.Print.Page> Pages { get; }
-		float ScaleFactor { get; }
-		DevExpress.SyvoRia.Layout.Engine.IScrollInfo ScrollInfo { get; }
-		DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; }
 	}
 	public partial interface ISheetPosition {
 		int BottomRowIndex { get; }
@@ -4578,7 +4608,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial interface IVariantArray {
 		dynamic GetValue(int p0, int p1);
-		long Height { get; }
+		int Height { get; }
 		dynamic Width { get; }
 	}
 	public partial interface IWorksheet {
@@ -4817,9 +4847,9 @@ namespace DevExpress.SyvoRia.Model {
 		public static double? DefaultDegree { get; set; }
 		public static System.Drawing.Color DefaultFirstColor { get; set; }
 		public static System.Drawing.Color DefaultSecondColor { get; set; }
-		public virtual dynamic Degree { get; set; }
-		public virtual dynamic GradientStops { get; set; }
-		public virtual dynamic Type { get; set; }
+		public virtual double? Degree { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IGradientStopCollection GradientStops { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ModelGradientFillType? Type { get; set; }
 	}
 	public enum ModelCalculationMode {
 		Manual,
@@ -4946,12 +4976,8 @@ namespace DevExpress.SyvoRia.Model {
 		Pattern,
 		Solid,
 	}
-	public partial class ModelGradientFillType {
-		public ModelGradientFillType() { }
-		public virtual bool HasValue { get; set; }
-		public static DevExpress.SyvoRia.Model.ModelGradientFillType Linear { get; set; }
-		public static dynamic Path { get; set; }
-		public virtual dynamic Value { get; set; }
+	public enum ModelGradientFillType {
+		Linear, Path
 	}
 	public partial class ModelHyperlink {
 		public ModelHyperlink() { }
@@ -5190,7 +5216,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		protected internal virtual DevExpress.SyvoRia.Model.CellRange PreEvaluateReference(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
 		public virtual dynamic DataType { get; set; }
-		public virtual ushort SheetDefinitionIndex { get; set; }
+		public virtual int SheetDefinitionIndex { get; set; }
 	}
 	public partial class ParsedThingAreaErr3d {
 		public ParsedThingAreaErr3d() { }
@@ -5335,7 +5361,7 @@ namespace DevExpress.SyvoRia.Model {
 		public ParsedThingRef3dRel() { }
 		public virtual void Evaluate(System.Collections.Generic.Stack<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
 		public virtual dynamic DataType { get; set; }
-		public virtual ushort SheetDefinitionIndex { get; set; }
+		public virtual int SheetDefinitionIndex { get; set; }
 	}
 	public partial class ParsedThingRefBase {
 		public ParsedThingRefBase() { }
@@ -5399,6 +5425,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingFuncVar p0) { }
 	}
 	public partial class PasteContentWorksheetCommand {
+		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 		public PasteContentWorksheetCommand() { }
 		public PasteContentWorksheetCommand(DevExpress.SyvoRia.Model.InternalSheetBase p0, DevExpress.SyvoRia.Model.IErrorHandler p1, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p2) { }
 		protected internal virtual System.IO.Stream GetContentStream() { return default; }
@@ -5427,9 +5454,7 @@ namespace DevExpress.SyvoRia.Model {
 		public PenInfo(System.Drawing.Pen p0, object p1, bool p2) { }
 		public virtual System.Drawing.Pen Pen { get; set; }
 	}
-	public partial class PerformClear {
-		public PerformClear() { }
-	}
+	public delegate bool PerformClear(DevExpress.SyvoRia.Model.ICell cell);
 	public partial class Picture : DevExpress.SyvoRia.Model.IDrawingObject {
 		public Picture() { }
 		public Picture(DevExpress.SyvoRia.Model.DrawingObject p0) { }
@@ -5460,14 +5485,14 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetPictureFormulaCore(DevExpress.SyvoRia.Model.ParsedExpression p0) { }
 		public virtual void SetPictureFormulaCore(object p0) { }
-		public virtual void Visit(object p0) { }
-		public virtual void Visit(object p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.IDrawingObjectVisitor p0) { }
+
 		public virtual void Visit(DevExpress.SyvoRia.Layout.Engine.DrawingBoxFactory p0) { }
 		public virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
 		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
 		public virtual float CoordinateX { get; set; }
 		public virtual float CoordinateY { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObjectType DrawingType { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
@@ -5543,7 +5568,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetFieldPositionCore(int p0) { }
 		public virtual void SetOutlineCore(bool p0) { }
 		public virtual int? Field { get; set; }
-		public virtual int FieldPosition { get; set; }
+		public virtual int? FieldPosition { get; set; }
 		public virtual bool IsDataOnly { get; set; }
 		public virtual bool IsOutline { get; set; }
 		public virtual uint PackedValues { get; set; }
@@ -5553,7 +5578,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotAreaReference {
 		public PivotAreaReference() { }
 		public PivotAreaReference(DevExpress.SyvoRia.Model.DocumentModel p0) { }
-		public virtual int Field { get; set; }
+		public virtual long? Field { get; set; }
 		public virtual bool IsSelected { get; set; }
 		public virtual int PackedValues { get; set; }
 		public virtual dynamic SharedItemsIndex { get; set; }
@@ -5570,7 +5595,7 @@ namespace DevExpress.SyvoRia.Model {
 	public partial class PivotCache {
 		public PivotCache() { }
 		public PivotCache(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.IPivotCacheSource p1) { }
-		public static void NotifyRelatedPivotTables(object p0, object p1, System.Action p2) { }
+		public virtual void NotifyRelatedPivotTables(object p0, object p1, System.Func<DevExpress.SyvoRia.Model.PivotTable, bool> p2 = null) { }
 		public virtual void Refresh(object p0) { }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheFieldsCollection CacheFields { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheHierarchyCollection CacheHierarchies { get; set; }
@@ -5579,7 +5604,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic CreatedVersion { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimensionMapCollection DimensionMaps { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimensionCollection Dimensions { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual bool EnableRefresh { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheKpiCollection Kpis { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheMeasureGroupCollection MeasureGroups { get; set; }
@@ -5611,6 +5636,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheCollectionErrorHandledCommand {
+		public virtual DevExpress.SyvoRia.Model.PivotCacheCollection PivotCaches { get; set; }
 		public PivotCacheCollectionErrorHandledCommand() { }
 		public PivotCacheCollectionErrorHandledCommand(DevExpress.SyvoRia.Model.PivotCacheCollection p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
 		protected internal virtual void ExecuteCore() { }
@@ -5638,14 +5664,12 @@ namespace DevExpress.SyvoRia.Model {
 		public PivotCacheErrorHandledCommand() { }
 		public PivotCacheErrorHandledCommand(DevExpress.SyvoRia.Model.IErrorHandler p0, object p1) { }
 		public PivotCacheErrorHandledCommand(DevExpress.SyvoRia.Model.IErrorHandler p0, DevExpress.SyvoRia.Model.PivotCache p1) { }
-		public virtual void Execute() { }
+		public virtual bool Execute() { return default; }
 		protected internal virtual void ExecuteCore() { }
 		protected internal virtual bool Validate() { return default; }
-		public virtual dynamic DocumentModel { get; set; }
-		public virtual dynamic ErrorHandler { get; set; }
-		public virtual dynamic HistoryHelper { get; set; }
-		public virtual dynamic PivotAxis { get; set; }
-		public virtual dynamic PivotCache { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCache PivotCache { get; set; }
 	}
 	public partial class PivotCacheField : DevExpress.SyvoRia.Model.IPivotCacheField {
 		public PivotCacheField() { }
@@ -5690,6 +5714,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.PivotCacheRangeGroupingProperties RangeGroupingProperties { get; set; }
 	}
 	public partial class PivotCacheFieldsCollection {
+		public virtual void Add(DevExpress.SyvoRia.Model.IPivotCacheField p0) { }
+		public virtual int GetSharedItemIndex(DevExpress.SyvoRia.Model.IPivotCacheRecord p0, int p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.IPivotCacheRecordValue GetValue(DevExpress.SyvoRia.Model.IPivotCacheRecord p0, int p1) { return default; }
 		public PivotCacheFieldsCollection() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual void AddCore(DevExpress.SyvoRia.Model.IPivotCacheField p0) { }
@@ -5698,7 +5725,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Insert(int p0, DevExpress.SyvoRia.Model.PivotCacheField p1) { }
 		public virtual void RemoveAt(int p0) { }
 		public virtual int Count { get; set; }
-		public virtual dynamic InnerList { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.PivotCacheField> InnerList { get; set; }
 	}
 	public partial class PivotCacheFieldUsageCollection {
 		public PivotCacheFieldUsageCollection() { }
@@ -5891,7 +5918,6 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual bool Validate() { return default; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
-		public virtual dynamic HistoryHelper { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCache PivotCache { get; set; }
 		public virtual dynamic PivotCacheGroupItemsCalculator { get; set; }
 		public virtual dynamic RefreshInfo { get; set; }
@@ -5969,7 +5995,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Name { get; set; }
 		public virtual dynamic NumberFormatIndex { get; set; }
 		public virtual dynamic Parent { get; set; }
-		public virtual dynamic PivotTable { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotTable PivotTable { get; set; }
 		public virtual dynamic ShowDataAs { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotDataConsolidateFunction Subtotal { get; set; }
 	}
@@ -6125,13 +6151,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual uint PackedValues { get; set; }
 		public virtual dynamic Parent { get; set; }
 	}
-	public partial class PivotItemCollection {
+	public partial class PivotItemCollection : DevExpress.Office.UndoableCollection<DevExpress.SyvoRia.Model.PivotItem> {
 		public PivotItemCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotItem this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotItem p0) { }
-		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.PivotItem> GetEnumerator() { return default; }
-		public virtual void RemoveAt(int p0) { }
-		public virtual int Count { get; set; }
 		public virtual int DataItemsCount { get; set; }
 	}
 	public partial class PivotKeyFieldCommandBase {
@@ -6197,6 +6218,7 @@ namespace DevExpress.SyvoRia.Model {
 		public PivotSxNameThingMoveVisitor(int p0) { }
 	}
 	public partial class PivotTable : DevExpress.SyvoRia.Model.ITableBase {
+		public virtual bool HasHiddenItems() { return default; }
 		public PivotTable() { }
 		public PivotTable(DevExpress.SyvoRia.Model.DocumentModel p0, string p1, DevExpress.SyvoRia.Model.PivotTableLocation p2, DevExpress.SyvoRia.Model.PivotCache p3) { }
 		public virtual void BeginTransaction(object p0) { }
@@ -6229,7 +6251,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetVacatedStyleCore(string p0) { }
 		public virtual string AltText { get; set; }
 		public virtual string AltTextSummary { get; set; }
-		public virtual dynamic Cache { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotCache Cache { get; set; }
 		public virtual dynamic CalculatedCache { get; set; }
 		public virtual dynamic CalculationInfo { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotChartFormatsCollection ChartFormats { get; set; }
@@ -6269,6 +6291,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic WholeRange { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
+	public enum PivotAxis {
+		None, Rows, Columns, Pages, Values
+	}
 	public enum PivotTableAxis {
 		Row,
 		Column,
@@ -6276,12 +6301,13 @@ namespace DevExpress.SyvoRia.Model {
 		Page,
 		None,
 	}
-	public partial class PivotTableCollection {
+	public partial class PivotTableCollection : DevExpress.Office.UndoableCollection<DevExpress.SyvoRia.Model.PivotTable> {
+		public virtual DevExpress.SyvoRia.Model.PivotTable this[string p0] { get { return default; } }
 		public PivotTableCollection() { }
 		public virtual DevExpress.SyvoRia.Model.PivotTable this[int p0] { get { return default; } set { } }
 		public virtual DevExpress.SyvoRia.Model.IModelErrorInfo CanRangesRemove(object p0, bool p1, object p2) { return default; }
 		public virtual DevExpress.SyvoRia.Model.IModelErrorInfo CanRangesRemove(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.CellRange> p0, bool p1, object p2) { return default; }
-		public virtual bool ContainsItemsInRange(DevExpress.SyvoRia.Model.CellRange p0, bool p1) { return default; }
+		public virtual bool ContainsItemsInRange(DevExpress.SyvoRia.Model.CellRangeBase p0, bool p1) { return default; }
 		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.PivotTable> GetEnumerator() { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.PivotTable> GetItems(DevExpress.SyvoRia.Model.CellRange p0, bool p1) { return default; }
 		public virtual System.Collections.Generic.IList<DevExpress.SyvoRia.Model.PivotTable> GetRangesItems(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.CellRange> p0, bool p1) { return default; }
@@ -6361,7 +6387,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected internal virtual bool Validate() { return default; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
-		public virtual dynamic PivotTable { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotTable PivotTable { get; set; }
 		public virtual dynamic RangeGroupingBy { get; set; }
 	}
 	public partial class PivotTop10FilterBase {
@@ -6626,10 +6652,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.IDataReference Values { get; set; }
 		public virtual dynamic View { get; set; }
 	}
-	public partial class Range {
-		public Range() { }
-		public static DevExpress.SyvoRia.Model.ICellTable Worksheet { get; set; }
-	}
 	public partial class RangeBordersFormattingHelper {
 		public RangeBordersFormattingHelper() { }
 		public static bool HasBorderFormatting(DevExpress.SyvoRia.Model.ICell p0) { return default; }
@@ -6637,6 +6659,7 @@ namespace DevExpress.SyvoRia.Model {
 		public static bool HasBorderFormatting(DevExpress.SyvoRia.Model.Column p0) { return default; }
 	}
 	public partial class RangeBordersModifier {
+		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
 		public RangeBordersModifier() { }
 		public RangeBordersModifier(int p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.MergedBorderInfo p2) { }
 		public virtual void Apply(DevExpress.SyvoRia.Model.RangeFormatModifierCollection p0) { }
@@ -6644,8 +6667,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void PrepareCellBorderInfo(DevExpress.SyvoRia.Model.BorderInfo p0, object p1, object p2, object p3, DevExpress.SyvoRia.Model.RangeFormatModifierCollection p4, object p5, bool p6) { }
 		public virtual void PrepareDefaultBorderInfo(DevExpress.SyvoRia.Model.BorderInfo p0, object p1) { }
 		public virtual void SetBordersCore(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.BorderInfo p1) { }
-		public virtual dynamic Index { get; set; }
-		public virtual dynamic Range { get; set; }
+		public virtual int Index { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
 	}
 	public partial class RangeBordersPropertyAccessor<T> {
 		public RangeBordersPropertyAccessor() { }
@@ -6691,7 +6714,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool ShouldCopyColumnWidthClearAll { get; set; }
 		public virtual bool ShouldCopyRowHeightClearAll { get; set; }
 		public virtual bool ShouldSkipFilteredRows { get; set; }
-		public virtual dynamic SourceRange { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange SourceRange { get; set; }
 		public virtual bool SuppressPivotTableRemoving { get; set; }
 		public virtual bool SuppressSparklineRemoving { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TableColumnNamesClearOperation TableColumnNamesCorrectedOperation { get; set; }
@@ -6725,7 +6748,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool SetValue(DevExpress.SyvoRia.Model.IGradientStopCollection p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 	}
-	public partial class RangeFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class RangeFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public RangeFormulaConditionalFormatting() { }
 		public RangeFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3, DevExpress.SyvoRia.Model.ParsedExpression p4) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
@@ -6753,10 +6776,10 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.VariantValue this[int p0] { get { return default; } set { } }
 		public virtual dynamic GetValue(int p0, int p1) { return default; }
 		public virtual int Count { get; set; }
-		public virtual long Height { get; set; }
+		public virtual int Height { get; set; }
 		public virtual dynamic Width { get; set; }
 	}
-	public partial class RankFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class RankFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public RankFormulaConditionalFormatting() { }
 		public RankFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p2, int p3) { }
 		public virtual dynamic Condition { get; set; }
@@ -6797,10 +6820,10 @@ namespace DevExpress.SyvoRia.Model {
 		public RemovedDefaultRPNVisitor() { }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetChangingRange() { return default; }
 		public static DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor GetInsertWalker(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0, object p1) { return default; }
-		public virtual dynamic ProcessCellRange(dynamic p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase ProcessCellRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ReplaceThingsVisitorResult ProcessRefCalledOutside(DevExpress.SyvoRia.Model.ParsedThingRef p0) { return default; }
 	}
-	public partial class RemoveRangeNotificationContext : DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase, DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase, DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase {
+	public partial class RemoveRangeNotificationContext : DevExpress.SyvoRia.Model.InsertRemoveRangeNotificationContextBase {
 		public RemoveRangeNotificationContext() { }
 		public static DevExpress.SyvoRia.Model.RemoveRangeNotificationContext Create(object p0, bool p1, bool p2, bool p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
 		public static DevExpress.SyvoRia.Model.RemoveRangeNotificationContext Create(DevExpress.SyvoRia.Model.RemoveCellMode p0, bool p1, bool p2, bool p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
@@ -6814,7 +6837,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
 		public virtual bool SuppressTableChecks { get; set; }
 		public virtual byte TypeCode { get; set; }
-		public virtual dynamic Visitor { get; set; }
+		public virtual DevExpress.SyvoRia.Model.RemovedDefaultRPNVisitor Visitor { get; set; }
 	}
 	public partial class ReplacementHFTagInfo {
 		public ReplacementHFTagInfo() { }
@@ -7220,15 +7243,15 @@ namespace DevExpress.SyvoRia.Model {
 		public Sheet() { }
 		public static dynamic Rows { get; set; }
 	}
-	public partial interface SheetAutoFilter {
-		public static implicit operator DevExpress.SyvoRia.Model.AutoFilterBase(DevExpress.SyvoRia.Model.SheetAutoFilter p0) { return default; }
-		void Disable();
-		DevExpress.SyvoRia.Model.CellRange GetShrinkedRange();
-		void SetAllowExpandCore(bool p0);
-		dynamic AllowExpand { get; set; }
-		bool Enabled { get; }
-		dynamic FilterColumns { get; }
-		dynamic Range { get; set; }
+	public partial class SheetAutoFilter : DevExpress.SyvoRia.Model.AutoFilterBase {
+
+		public virtual void Disable() { }
+		public virtual DevExpress.SyvoRia.Model.CellRange GetShrinkedRange() { return default; }
+		public virtual void SetAllowExpandCore(bool p0) { }
+		public virtual bool AllowExpand { get; set; }
+
+
+
 	}
 	public partial class SheetDefinition {
 		public SheetDefinition() { }
@@ -7287,9 +7310,17 @@ namespace DevExpress.SyvoRia.Model {
 		RegularWorksheet,
 		External,
 	}
-	public partial class SheetViewSelection {
-		public SheetViewSelection() { }
-		public static implicit operator DevExpress.SyvoRia.Model.SheetViewSelection(DevExpress.SyvoRia.Model.ChartsheetViewSelection p0) { return default; }
+	public partial class SheetViewSelection : DevExpress.SyvoRia.Model.SheetViewSelectionBase {
+		public virtual void SetSelection(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
+		public virtual void Read(System.IO.BinaryReader p0) { }
+		public virtual void Write(System.IO.BinaryWriter p0) { }
+		public virtual void Read(DevExpress.Office.History.IHistoryReader p0) { }
+		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0) { }
+		public virtual DevExpress.SyvoRia.Model.CellRangeBase AsRange() { return default; }
+		public virtual DevExpress.SyvoRia.Model.CellRange GetActualCellRange(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
+		public virtual void SetSelection(DevExpress.SyvoRia.Model.CellRange p0) { }
+		public SheetViewSelection() : base(null) { }
+		public override DevExpress.SyvoRia.Model.Chart SelectedChart { get { return default; } }
 		public virtual void AddSelectedDrawingIndex(object p0) { }
 		public virtual void ClearDrawingSelection() { }
 		public virtual bool ContainsPivotTableInActiveRange() { return default; }
@@ -7308,9 +7339,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsDefaultContainer { get; set; }
 		public virtual bool IsDrawingMultiSelection { get; set; }
 		public virtual bool IsDrawingSelected { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Chart SelectedChart { get; set; }
 		public virtual dynamic SelectedDrawingIndexes { get; set; }
-		public virtual dynamic SelectedRanges { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> SelectedRanges { get; set; }
 	}
 	public enum SheetVisibleState {
 		Visible,
@@ -7326,6 +7356,14 @@ namespace DevExpress.SyvoRia.Model {
 		object System.Collections.IEnumerator.Current { get { return Current; } }
 	}
 	public partial class ShiftableRowCollection : DevExpress.SyvoRia.Model.IRowCollection {
+		public virtual bool Contains(DevExpress.SyvoRia.Model.Row p0) { return default; }
+		public virtual bool Contains(int p0) { return default; }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+		System.Collections.IEnumerable DevExpress.SyvoRia.Model.IRowCollectionBase.GetExistingRows(int p0, int p1, bool p2) { return GetExistingRows(p0, p1, p2); }
+		System.Collections.IEnumerator DevExpress.SyvoRia.Model.IRowCollectionBase.GetExistingRowsEnumerator(int p0, int p1) { return GetExistingRowsEnumerator(p0, p1); }
+		System.Collections.IEnumerator DevExpress.SyvoRia.Model.IRowCollectionBase.GetExistingRowsEnumerator(int p0, int p1, bool p2) { return GetExistingRowsEnumerator(p0, p1, p2); }
+		System.Collections.IEnumerable DevExpress.SyvoRia.Model.IRowCollectionBase.GetExistingVisibleRows(int p0, int p1, bool p2) { return GetExistingVisibleRows(p0, p1, p2); }
+		DevExpress.SyvoRia.Model.IRowBase DevExpress.SyvoRia.Model.IRowCollectionBase.TryGetRow(int p0) { return TryGetRow(p0); }
 		public ShiftableRowCollection() { }
 		public virtual DevExpress.SyvoRia.Model.Row this[int p0] { get { return default; } set { } }
 		public virtual void CheckForEmptyRows(int p0, int p1) { }
@@ -7465,7 +7503,7 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual void Calculate(DevExpress.SyvoRia.Model.CopyOperation.RangeCopyInfo p0) { }
 		public virtual int GetGrowthSize(DevExpress.SyvoRia.Model.GrowthDirectionOfConjugatedRanges p0, DevExpress.SyvoRia.Model.CellRange p1) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CopyOperation.RangeCopyInfo> Process(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
-		public virtual dynamic SourceRange { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRange SourceRange { get; set; }
 		public virtual int SourceRangeHeight { get; set; }
 		public virtual int SourceRangeWidth { get; set; }
 	}
@@ -7478,6 +7516,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CopyOperation.RangeCopyInfo First { get; set; }
 	}
 	public partial class SparklineGroup {
+		public virtual void OnRangeInserting(object p0, object p1) { }
 		public SparklineGroup() { }
 		public SparklineGroup(DevExpress.SyvoRia.Model.Worksheet p0) { }
 		public virtual bool OnRangeRemoving(object p0, object p1) { return default; }
@@ -7486,7 +7525,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic ColorIndexes { get; set; }
 		public virtual dynamic ColorOf { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase DateRange { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual dynamic LineWeightInPoints { get; set; }
@@ -7516,7 +7555,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.CellRange OriginalRange { get; set; }
 		public virtual bool ShouldMultiplySparklines { get; set; }
 	}
-	public partial class SpecialFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class SpecialFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public SpecialFormulaConditionalFormatting() { }
 		public SpecialFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingSpecialCondition p2) { }
 		public virtual dynamic Condition { get; set; }
@@ -7605,7 +7644,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.Office.MultiIndexBatchUpdateHelper BatchUpdateHelper { get; set; }
 		public virtual dynamic BorderFormatIndexes { get; set; }
 		public virtual dynamic CellFormatIndexes { get; set; }
-		public virtual dynamic Columns { get; set; }
+		public virtual DevExpress.SyvoRia.Model.TableColumnInfoCollection Columns { get; set; }
 		public virtual dynamic Comment { get; set; }
 		public virtual dynamic DifferentialFormatIndexes { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
@@ -7631,7 +7670,8 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface TableAutoFilter {
 		dynamic Range { get; }
 	}
-	public partial class TableBatchUpdateHelper {
+	public partial class TableBatchUpdateHelper : DevExpress.Office.MultiIndexBatchUpdateHelper {
+		public virtual dynamic ApplyFlagsInfo { get; set; }
 		public TableBatchUpdateHelper() { }
 	}
 	public partial class TableCellStyleApplyFlagsInfo {
@@ -7639,7 +7679,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Clone() { return default; }
 		public virtual int PackedValues { get; set; }
 	}
-	public partial class TableCollection {
+	public partial class TableCollection : DevExpress.Office.UndoableCollection<DevExpress.SyvoRia.Model.Table> {
+		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.Table> GetItems(DevExpress.SyvoRia.Model.CellRangeBase p0, bool p1) { return default; }
+		public virtual bool ContainsItemsInRange(DevExpress.SyvoRia.Model.CellRangeBase p0, bool p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.Table TryGetItem(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
+		public virtual bool TryGetItemByName(string p0, out DevExpress.SyvoRia.Model.Table p1) { p1 = default; return default; }
 		public TableCollection() { }
 		public virtual DevExpress.SyvoRia.Model.Table this[int p0] { get { return default; } set { } }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.Table> GetItems(DevExpress.SyvoRia.Model.CellPosition p0, DevExpress.SyvoRia.Model.CellPosition p1, bool p2) { return default; }
@@ -7669,7 +7713,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Id { get; set; }
 		public virtual string Name { get; set; }
 		public virtual int QueryTableFieldId { get; set; }
-		public virtual dynamic Table { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Table Table { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ITableColumnInfoElementFormat TotalsRow { get; set; }
 		public virtual dynamic TotalsRowFormulaProvider { get; set; }
 		public virtual DevExpress.SyvoRia.Model.TotalsRowFunctionType TotalsRowFunction { get; set; }
@@ -7678,7 +7722,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.Office.IDocumentModelPart Worksheet { get; set; }
 		public virtual DevExpress.SyvoRia.Model.XmlColumnProperties XmlProperties { get; set; }
 	}
-	public partial class TableColumnInfoCollection {
+	public partial class TableColumnInfoCollection : DevExpress.SyvoRia.Model.DXCollectionBase<DevExpress.SyvoRia.Model.TableColumn> {
 		public TableColumnInfoCollection() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
 		public virtual bool ContainsName(string p0) { return default; }
@@ -7696,7 +7740,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Columns { get; set; }
 		public virtual bool ShouldCorrectColumnFormulas { get; set; }
 		public virtual bool ShouldUpdateColumnCells { get; set; }
-		public virtual dynamic Table { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Table Table { get; set; }
 		public virtual dynamic TableRange { get; set; }
 	}
 	public partial class TableColumnRenameOperation {
@@ -7704,7 +7748,7 @@ namespace DevExpress.SyvoRia.Model {
 		public TableColumnRenameOperation(DevExpress.SyvoRia.Model.TableColumn p0, string p1) { }
 		public virtual void Execute() { }
 		public virtual System.Collections.Generic.Dictionary<string, string> RenamedColumnNames { get; set; }
-		public virtual dynamic Table { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Table Table { get; set; }
 	}
 	public partial class TableConvertedToRangeFormulaWalker {
 		public TableConvertedToRangeFormulaWalker() { }
@@ -7724,10 +7768,10 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public enum TableRowEnum {
 	}
-	public partial class TableSavedDescriptionsBeforeOperationHistoryItem {
+	public partial class TableSavedDescriptionsBeforeOperationHistoryItem : DevExpress.Office.History.HistoryItem {
 		public TableSavedDescriptionsBeforeOperationHistoryItem() { }
 	}
-	public partial class TableSavedDescriptionsHistoryItem {
+	public partial class TableSavedDescriptionsHistoryItem : DevExpress.Office.History.HistoryItem {
 		public TableSavedDescriptionsHistoryItem() { }
 	}
 	public partial class TableStyle {
@@ -7815,7 +7859,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool IsFirstStripe { get; set; }
 		public virtual dynamic IsLastOutline { get; set; }
 	}
-	public partial class TextFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class TextFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public TextFormulaConditionalFormatting() { }
 		public TextFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition p2, DevExpress.SyvoRia.Model.ParsedExpression p3) { }
 		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
@@ -7848,7 +7892,7 @@ namespace DevExpress.SyvoRia.Model {
 		public TextProperties(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public virtual void CopyFrom(DevExpress.SyvoRia.Model.TextProperties p0) { }
 		public virtual DevExpress.Office.Drawing.DrawingTextBodyProperties BodyProperties { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ListStyles { get; set; }
 		public virtual dynamic Paragraphs { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ModelShape Parent { get; set; }
@@ -7880,7 +7924,8 @@ namespace DevExpress.SyvoRia.Model {
 	public enum TextUnderlineType {
 		None,
 	}
-	public partial class TileLayoutCalculator<T> {
+	public partial class TileLayoutCalculator<T> where T : DevExpress.SyvoRia.TileLayout.TileLayout {
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public TileLayoutCalculator() { }
 		public TileLayoutCalculator(DevExpress.SyvoRia.TileLayout.View.WorksheetLayout p0, DevExpress.SyvoRia.TileLayout.NormalLayoutCalculatorBehaviour p1) { }
 		public TileLayoutCalculator(DevExpress.SyvoRia.TileLayout.Print.WorksheetLayout p0, DevExpress.SyvoRia.TileLayout.PrintingLayoutCalculatorBehaviour p1) { }
@@ -7889,12 +7934,12 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual void ExpandByLongText(DevExpress.SyvoRia.TileLayout.LayoutCoordinate p0) { }
 		protected virtual DevExpress.SyvoRia.TileLayout.LayoutCoordinate GetMaxAvailableColumnPosition() { return default; }
 		public virtual DevExpress.SyvoRia.TileLayout.GridCalculator GridCalculator { get; set; }
-		public virtual dynamic Layout { get; set; }
+		public virtual T Layout { get; set; }
 		public virtual DevExpress.SyvoRia.Layout.PageInfo PageInfo { get; set; }
 		public virtual DevExpress.SyvoRia.Layout.ScaleFactor ScaleFactor { get; set; }
-		public virtual dynamic Sheet { get; set; }
+		public virtual DevExpress.SyvoRia.Model.Worksheet Sheet { get; set; }
 	}
-	public partial class TimePeriodFormulaConditionalFormatting : DevExpress.SyvoRia.Model.ConditionalFormatting {
+	public partial class TimePeriodFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public TimePeriodFormulaConditionalFormatting() { }
 		public TimePeriodFormulaConditionalFormatting(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod p2) { }
 		public virtual dynamic TimePeriod { get; set; }
@@ -7927,7 +7972,7 @@ namespace DevExpress.SyvoRia.Model {
 		public TriStateFlowControlValue() { }
 		public static DevExpress.SyvoRia.Model.TriStateFlowControlValue Break { get; set; }
 	}
-	public partial class UndoableCollectionAddEventArgs<T> {
+	public partial class UndoableCollectionAddEventArgs<T> : System.EventArgs {
 		public UndoableCollectionAddEventArgs() { }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheCalculatedItem Item { get; set; }
 	}
@@ -7935,7 +7980,7 @@ namespace DevExpress.SyvoRia.Model {
 		public UndoableCollectionAddHistoryItem() { }
 		public UndoableCollectionAddHistoryItem(dynamic p0, object p1, object p2) { }
 	}
-	public partial class UndoableCollectionAddRangeEventArgs<T> {
+	public partial class UndoableCollectionAddRangeEventArgs<T> : System.EventArgs {
 		public UndoableCollectionAddRangeEventArgs() { }
 		public virtual dynamic Collection { get; set; }
 	}
@@ -7943,7 +7988,7 @@ namespace DevExpress.SyvoRia.Model {
 		public UndoableCollectionClearHistoryItem() { }
 		public UndoableCollectionClearHistoryItem(dynamic p0, object p1) { }
 	}
-	public partial class UndoableCollectionInsertEventArgs<T> {
+	public partial class UndoableCollectionInsertEventArgs<T> : System.EventArgs {
 		public UndoableCollectionInsertEventArgs() { }
 		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PivotCacheCalculatedItem Item { get; set; }
@@ -7984,12 +8029,11 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Border { get; set; }
 		public virtual DevExpress.Office.Drawing.IFloatingContainer Container { get; set; }
 		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
-		public virtual dynamic DocumentModelPart { get; set; }
+		public virtual DevExpress.Office.IDocumentModelPart DocumentModelPart { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
 		public virtual DevExpress.SyvoRia.Model.AnchorPoint From { get; set; }
 		public virtual dynamic GeometryCalculator { get; set; }
 		public virtual float Height { get; set; }
-		public virtual dynamic HistoryHelper { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual dynamic Info { get; set; }
 		public virtual bool IsUpdateLocked { get; set; }
@@ -7999,12 +8043,8 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual float Width { get; set; }
 		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
 	}
-	public partial class UndoableNamedItemCollection<T> : DevExpress.Office.UndoableClonableCollection<DevExpress.SyvoRia.Model.SlicerCache> {
-		public UndoableNamedItemCollection() { }
-		public UndoableNamedItemCollection(DevExpress.Office.IDocumentModelPart p0) { }
-		public virtual DevExpress.SyvoRia.Model.SlicerCache DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.SlicerCache GetCloneItem(DevExpress.SyvoRia.Model.SlicerCache p0, DevExpress.Office.IDocumentModelPart p1) { return default; }
-		public virtual DevExpress.Office.UndoableClonableCollection<DevExpress.SyvoRia.Model.SlicerCache> GetNewCollection(DevExpress.Office.IDocumentModelPart p0) { return default; }
+	public abstract partial class UndoableNamedItemCollection<T> : DevExpress.Office.UndoableClonableCollection<T> {
+		public UndoableNamedItemCollection(object p0) : base(p0) { }
 	}
 	public partial class Units {
 		public Units() { }
@@ -8061,7 +8101,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void SetValue(int p0, int p1, int p2) { }
 		public virtual void SetValues(System.Collections.Generic.List<DevExpress.SyvoRia.Model.VariantValue> p0, int p1, int p2) { }
 		public virtual int Count { get; set; }
-		public virtual long Height { get; set; }
+		public virtual int Height { get; set; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.VariantValue> Values { get; set; }
 		public virtual dynamic Width { get; set; }
 	}
@@ -8139,7 +8179,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlStrokeJoinStyle JoinStyle { get; set; }
 		public virtual DevExpress.SyvoRia.Model.VmlLineStyle LineStyle { get; set; }
 		public virtual float Opacity { get; set; }
-		public virtual bool Stroked { get; set; }
+		public virtual bool? Stroked { get; set; }
 		public virtual dynamic StrokeWeight { get; set; }
 		public virtual string Title { get; set; }
 	}
@@ -8156,6 +8196,7 @@ namespace DevExpress.SyvoRia.Model {
 		Single,
 	}
 	public partial class VmlShape {
+		public virtual string Type { get; set; }
 		public VmlShape() { }
 		public VmlShape(DevExpress.SyvoRia.Model.InternalSheetBase p0) { }
 		public VmlShape(DevExpress.SyvoRia.Model.Worksheet p0) { }
@@ -8227,7 +8268,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic FontColor { get; set; }
 		public virtual dynamic FontFace { get; set; }
 		public virtual dynamic FontItalic { get; set; }
-		public virtual int FontSize { get; set; }
+		public virtual float FontSize { get; set; }
 		public virtual bool FontStrikethrough { get; set; }
 		public virtual bool FontSubscript { get; set; }
 		public virtual bool FontSuperscript { get; set; }
@@ -8242,7 +8283,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class Workbook {
 		public Workbook() { }
-		public static dynamic GetService<TArg>() { return default; }
+		public static TArg GetService<TArg>() { return default; }
 		public static dynamic Chartsheets { get; set; }
 		public static dynamic UnitConverter { get; set; }
 	}
@@ -8300,7 +8341,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic TableSavedDescriptions { get; set; }
 		public virtual bool TransitionFormulaEvaluation { get; set; }
 		public virtual dynamic UseR1C1ReferenceStyle { get; set; }
-		public virtual dynamic Workbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
 	}
 	public partial class WorkbookFormulaWalker {
 		public WorkbookFormulaWalker() { }
@@ -8317,6 +8358,18 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool LockStructure { get; set; }
 	}
 	public partial class Worksheet : DevExpress.SyvoRia.Model.InternalSheetBase, DevExpress.SyvoRia.Model.IDrawingObjectsContainer, DevExpress.SyvoRia.Model.ICellTable, DevExpress.Office.IDocumentModelPart, DevExpress.SyvoRia.Model.IDocumentModelPartWithApplyChanges {
+		public virtual bool CheckProtection(DevExpress.SyvoRia.Model.ICell p0, bool p1) { return default; }
+		public virtual bool CheckProtection(DevExpress.SyvoRia.Model.CellPosition p0, bool p1) { return default; }
+		public virtual void CheckingChangingPartOfArray(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
+		public virtual bool CheckProtection(DevExpress.SyvoRia.Model.CellRangeBase p0, bool p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.ICell GetCellOrCreate(int p0, int p1) { return default; }
+		public virtual void RemoveArrayFormulasFromCollectionInsideRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
+		public virtual void LocateFormulaToMultipleCells(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.CellPosition p1, string p2, bool p3) { }
+		public virtual void CheckArrayFormulaChangingMergedCellsTablesOrPivots(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
+		public virtual void CheckingChangingUncoveredMergedCell(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Localization.SyvoRiaStringId p1) { }
+		public virtual void TryBestFitColumn(DevExpress.SyvoRia.Model.ICell p0, object p1) { }
+		public virtual bool ShowColumnHeaders { get; set; }
+		public virtual bool ShowRowHeaders { get; set; }
 		public Worksheet() { }
 		public Worksheet(DevExpress.SyvoRia.Model.DocumentModel p0) { }
 		public Worksheet(object p0, string p1) { }
@@ -8342,7 +8395,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic GenerateSheetNameCore(DevExpress.SyvoRia.Services.IChartsheetNameCreationService p0, object p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ICellBase GetCell(int p0, int p1) { return default; }
 		public virtual DevExpress.SyvoRia.Model.ICell GetCellForFormatting(object p0, object p1) { return default; }
-		public virtual dynamic GetDrawingObject(int p0) { return default; }
+		public virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0) { return default; }
 		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> GetFilteredRanges(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
 		public virtual System.Drawing.Color GetTabColor() { return default; }
 		public virtual DevExpress.SyvoRia.Model.CellRange GetUsedRange() { return default; }
@@ -8379,9 +8432,9 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Visit(DevExpress.SyvoRia.Model.ISheetVisitor p0) { }
 		public virtual DevExpress.SyvoRia.Model.IAccumulatedOffset AccumulatedOffset { get; set; }
 		public virtual dynamic ActiveView { get; set; }
-		public virtual dynamic ArrayFormulaRanges { get; set; }
+		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ArrayFormulaRangesCollection ArrayFormulaRanges { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SheetAutoFilter AutoFilter { get; set; }
-		public virtual dynamic BoundedRanges { get; set; }
+		public virtual DevExpress.SyvoRia.Model.BoundedRangesCollection BoundedRanges { get; set; }
 		public virtual dynamic ColumnBreaks { get; set; }
 		public virtual dynamic Columns { get; set; }
 		public virtual dynamic Comments { get; set; }
@@ -8391,7 +8444,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.Model.DataValidationCollection DataValidations { get; set; }
 		public virtual dynamic DefinedNames { get; set; }
 		public virtual DevExpress.Office.IDocumentModel DocumentModel { get; set; }
-		public virtual dynamic DrawingObjects { get; set; }
+		public virtual DevExpress.Office.DrawingObjectsCollection DrawingObjects { get; set; }
 		public virtual dynamic DrawingObjectsByZOrderCollections { get; set; }
 		public virtual dynamic HeaderFooter { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelHyperlinkCollection Hyperlinks { get; set; }
@@ -8410,37 +8463,42 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelProtectedRangeCollection ProtectedRanges { get; set; }
 		public virtual dynamic ReferenceEditSelection { get; set; }
 		public virtual DevExpress.SyvoRia.Model.PageBreakCollection RowBreaks { get; set; }
-		public virtual dynamic Rows { get; set; }
+		public virtual DevExpress.SyvoRia.Model.ShiftableRowCollection Rows { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ScenarioCollection Scenarios { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ChartsheetViewSelection Selection { get; set; }
+		public new virtual DevExpress.SyvoRia.Model.SheetViewSelection Selection { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SharedFormulaCollection SharedFormulas { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
 		public virtual int SheetId { get; set; }
 		public virtual dynamic SheetType { get; set; }
 		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SlicerCollection Slicers { get; set; }
 		public virtual dynamic SparklineGroups { get; set; }
-		public virtual dynamic Tables { get; set; }
+		public new virtual DevExpress.SyvoRia.Model.TableCollection Tables { get; set; }
 		public virtual dynamic VisibleState { get; set; }
 		public virtual dynamic VmlDrawing { get; set; }
 		public virtual dynamic WebRanges { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
 	}
-	public partial class WorksheetCollectionBase<T> {
+	public partial class WorksheetCollectionBase<T> : System.Collections.Generic.IEnumerable<T> where T : DevExpress.SyvoRia.Model.InternalSheetBase {
+		public virtual int GetSheetIndexByName(string p0) { return default; }
+		public virtual System.Collections.Generic.List<string> GetSheetNames() { return default; }
+		public virtual T GetById(int p0) { return default; }
+		public virtual bool Contains(string p0) { return default; }
+		public virtual int IndexOf(string p0) { return default; }
+		public virtual bool Contains(T p0) { return default; }
 		public WorksheetCollectionBase() { }
-		public WorksheetCollectionBase(DevExpress.SyvoRia.Model.DocumentModel p0) { }
-		public virtual DevExpress.SyvoRia.Model.InternalSheetBase this[int p0] { get { return default; } set { } }
-		public virtual int Add(DevExpress.SyvoRia.Model.Chartsheet p0) { return default; }
+		public WorksheetCollectionBase(DevExpress.SyvoRia.Model.DocumentModel p0) { Workbook = p0; }
+		public virtual T this[int p0] { get { return default; } set { } }
+		public virtual int Add(T p0) { return default; }
 		public virtual void Clear() { }
-		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.InternalSheetBase> GetEnumerator() { return default; }
-		public virtual int IndexOf(DevExpress.SyvoRia.Model.InternalSheetBase p0) { return default; }
-		public virtual int IndexOf(DevExpress.SyvoRia.Model.Chartsheet p0) { return default; }
-		public virtual void Insert(int p0, DevExpress.SyvoRia.Model.InternalSheetBase p1) { }
-		public virtual void Insert(int p0, DevExpress.SyvoRia.Model.Chartsheet p1) { }
-		public virtual bool Remove(DevExpress.SyvoRia.Model.Chartsheet p0) { return default; }
+		public System.Collections.Generic.IEnumerator<T> GetEnumerator() { return default; }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+		public virtual int IndexOf(T p0) { return default; }
+		public virtual void Insert(int p0, T p1) { }
+		public virtual bool Remove(T p0) { return default; }
 		public virtual void RemoveAt(int p0) { }
-		public virtual bool RemoveCore(DevExpress.SyvoRia.Model.Chartsheet p0) { return default; }
+		public virtual bool RemoveCore(T p0) { return default; }
 		public virtual int Count { get; set; }
-		public virtual dynamic Workbook { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
 	}
 	public partial class WorksheetComplexFunctionSingleArgumentBase {
 		public WorksheetComplexFunctionSingleArgumentBase() { }

@@ -1,15 +1,35 @@
 // Stand-in for namespace DevExpress.SyvoRia.PrintLayoutEngine (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia.PrintLayoutEngine {
+	public partial interface IRowCellsFormat {
+		DevExpress.SyvoRia.PrintLayoutEngine.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
+	}
+	public partial interface IRowCellsFormatEnumerator : System.Collections.IEnumerator {
+		void Dispose();
+		new bool MoveNext();
+		new DevExpress.SyvoRia.PrintLayoutEngine.IRowCellsFormat Current { get; }
+		int RowIndex { get; }
+	}
+	public partial interface IRowFormatProviderEnumerator : System.Collections.IEnumerator {
+		new bool MoveNext();
+		int ColumnIndex { get; }
+		new DevExpress.SyvoRia.PrintLayoutEngine.FormatProvider Current { get; }
+	}
+	public partial interface IDrawingBoxVisitor {
+		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.PictureBox p0);
+		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.ChartBox p0);
+		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.ShapeBox p0);
+		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.GroupShapeBox p0);
+		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.UnsupportedChartBox p0);
+		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.SlicerBox p0);
+	}
 	public partial class ChunkedDictionary<T1, T2> {
 		public ChunkedDictionary() { }
-		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void Add(int p0, DevExpress.SyvoRia.PrintLayoutEngine.IBorderBreaks p1) { }
-		public virtual void Add(int p0, object p1) { }
+		public virtual T2 this[T1 p0] { get { return default; } set { } }
+		public virtual void Add(T1 p0, T2 p1) { }
 		public virtual void Clear() { }
-		public virtual bool ContainsKey(int p0) { return default; }
-		public virtual bool TryGetValue(int p0, out DevExpress.SyvoRia.PrintLayoutEngine.IBorderBreaks p1) { p1 = default; return default; }
-		public virtual bool TryGetValue(int p0, out dynamic p1) { p1 = default; return default; }
+		public virtual bool ContainsKey(T1 p0) { return default; }
+		public virtual bool TryGetValue(T1 p0, out T2 p1) { p1 = default; return default; }
 		public virtual int Count { get; set; }
 	}
 	public partial class HeaderFooterLayoutCalculator {
@@ -23,6 +43,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		public HorizontalBordersCalculator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.PrintLayoutEngine.Page p1, object p2, object p3) { }
 	}
 	public partial interface IBorderBreaks {
+		void AddRange(DevExpress.SyvoRia.PrintLayoutEngine.IBorderBreaks p0);
 		void AddByGridIndex(int p0);
 		bool ContainsGridIndex(int p0);
 		void RemoveContinuousBreaks(int p0);
@@ -46,7 +67,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; }
 	}
 	public partial interface IPageSetGrid {
-		dynamic this[int p0] { get; }
+		DevExpress.SyvoRia.PrintLayoutEngine.PageGrid this[int p0] { get; }
 	}
 	public partial interface IPageSetPartialBuilder {
 		void Build(DevExpress.SyvoRia.PrintLayoutEngine.DocumentLayout p0, DevExpress.SyvoRia.PrintLayoutEngine.PageSetBuilderContext p1);

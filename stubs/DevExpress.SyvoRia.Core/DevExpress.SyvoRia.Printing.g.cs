@@ -52,7 +52,7 @@ namespace DevExpress.SyvoRia.Printing {
 		public static System.Drawing.StringAlignment GetRotatedAlignment(object p0, float p1) { return default; }
 		public virtual System.Drawing.StringFormat StringFormat { get; set; }
 	}
-	public partial class SpreadsheetTextBrick {
+	public partial class SpreadsheetTextBrick : DevExpress.SyvoRia.Printing.TextBrick {
 		public SpreadsheetTextBrick() { }
 		public virtual System.Drawing.Color BackColor { get; set; }
 		public virtual System.Drawing.Color BorderColor { get; set; }
@@ -62,7 +62,7 @@ namespace DevExpress.SyvoRia.Printing {
 		public virtual string Text { get; set; }
 		public virtual DevExpress.Office.Layout.DocumentLayoutUnitConverter unitConverter { get; set; }
 	}
-	public partial class TextBrick : DevExpress.DalratraPrinting.Brick {
+	public partial class TextBrick : DevExpress.DalratraPrinting.VisualBrick {
 		public TextBrick() { }
 		public virtual System.Drawing.Color BackColor { get; set; }
 		public virtual dynamic Font { get; set; }
@@ -72,11 +72,13 @@ namespace DevExpress.SyvoRia.Printing {
 		public virtual string Text { get; set; }
 	}
 	public partial class VisualBrickExporter {
+		public virtual DevExpress.DalratraPrinting.VisualBrick Brick { get; set; }
 		public VisualBrickExporter() { }
 		protected virtual void DrawBackground(DevExpress.DalratraPrinting.IGraphics p0, System.Drawing.RectangleF p1) { }
 	}
-	public partial class WordFormatter {
+	public partial class WordFormatter : System.IDisposable {
 		public WordFormatter() { }
+		public virtual void Dispose() { }
 		public WordFormatter(float p0, float p1, System.Drawing.Font p2, System.Drawing.StringFormat p3, System.Drawing.GraphicsUnit p4) { }
 		public WordFormatter(float p0, float p1, System.Drawing.Font p2, System.Drawing.StringFormat p3, System.Drawing.GraphicsUnit p4, DevExpress.DalratraPrinting.Native.Measurer p5, int p6) { }
 		public WordFormatter(float p0, float p1, System.Drawing.Font p2, System.Drawing.StringFormat p3, System.Drawing.GraphicsUnit p4, DevExpress.DalratraPrinting.Native.Measurer p5, int p6, bool p7) { }

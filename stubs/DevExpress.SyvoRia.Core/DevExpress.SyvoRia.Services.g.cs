@@ -25,7 +25,8 @@ namespace DevExpress.SyvoRia.Services {
 		public CellPrecedentsHolderSingle() { }
 		public CellPrecedentsHolderSingle(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.IChainPrecedent p1) { }
 	}
-	public partial class CellRangeBottomSortComparer {
+	public partial class CellRangeBottomSortComparer : System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.CellRangeBase> {
+		public virtual int Compare(DevExpress.SyvoRia.Model.CellRangeBase x, DevExpress.SyvoRia.Model.CellRangeBase y) { return default; }
 		public CellRangeBottomSortComparer() { }
 	}
 	public partial class ChainCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
@@ -62,8 +63,18 @@ namespace DevExpress.SyvoRia.Services {
 		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
 		public virtual bool Calculating { get; set; }
 	}
-	public partial class ChartsUpdateDataWalker {
+	public partial class ChartsUpdateDataWalker : DevExpress.SyvoRia.Model.IDrawingObjectVisitor {
 		public ChartsUpdateDataWalker() { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.Picture p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.Chart p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ModelShape p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.GroupShape p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ConnectionShape p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.FormControlBase p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.SmartArtDiagram p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.SlicerFloatingObject p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.ChartEx p0) { }
+		public virtual void Visit(DevExpress.SyvoRia.Model.SimpleTextBox p0) { }
 	}
 	public partial class CopiedRangeProvider {
 		public CopiedRangeProvider() { }

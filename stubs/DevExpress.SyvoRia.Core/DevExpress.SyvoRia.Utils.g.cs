@@ -5,20 +5,20 @@ namespace DevExpress.SyvoRia.Utils {
 		public DoubleComparer() { }
 		public static int Compare(object p0, object p1) { return default; }
 	}
-	public partial class Enumerable<T> : System.Collections.Generic.List<T> {
-		public Enumerable() { }
-		public Enumerable(System.Func<dynamic> p0) { }
-		public Enumerable(System.Action p0) { }
-		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.Row> GetEnumerator() { return default; }
+	public partial class Enumerable<T> : System.Collections.Generic.IEnumerable<T> {
+		readonly System.Func<System.Collections.Generic.IEnumerator<T>> createEnumerator;
+		public Enumerable(System.Func<System.Collections.Generic.IEnumerator<T>> createEnumerator) { this.createEnumerator = createEnumerator; }
+		public System.Collections.Generic.IEnumerator<T> GetEnumerator() { return createEnumerator(); }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
-	public partial class EnumeratorConverter<T1, T2> : System.Collections.Generic.IEnumerator<DevExpress.Spreadsheet.AutoFilterColumn>, System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable> {
-		public EnumeratorConverter() { }
-		public EnumeratorConverter(System.Collections.Generic.List<DevExpress.SyvoRia.API.Native.Implementation.NativeAutoFilterColumn>.Enumerator p0, System.Func<DevExpress.SyvoRia.API.Native.Implementation.NativeAutoFilterColumn, DevExpress.Spreadsheet.AutoFilterColumn> p1) { }
-		public EnumeratorConverter(System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> p0, System.Func<DevExpress.SyvoRia.Model.ICellBase, DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable> p1) { }
-		public virtual void Dispose() { }
-		public virtual bool MoveNext() { return default; }
-		public virtual void Reset() { }
-		public virtual DevExpress.Spreadsheet.AutoFilterColumn Current { get; set; }
+	public partial class EnumeratorConverter<T1, T2> : System.Collections.Generic.IEnumerator<T2> {
+		readonly System.Collections.Generic.IEnumerator<T1> inner;
+		readonly System.Func<T1, T2> convert;
+		public EnumeratorConverter(System.Collections.Generic.IEnumerator<T1> inner, System.Func<T1, T2> convert) { this.inner = inner; this.convert = convert; }
+		public virtual void Dispose() { inner.Dispose(); }
+		public virtual bool MoveNext() { return inner.MoveNext(); }
+		public virtual void Reset() { inner.Reset(); }
+		public virtual T2 Current { get { return convert(inner.Current); } }
 		object System.Collections.IEnumerator.Current { get { return Current; } }
 	}
 	public partial interface IIndexRange {
@@ -44,7 +44,7 @@ namespace DevExpress.SyvoRia.Utils {
 		void Deserialize(DevExpress.Office.History.IHistoryReader p0, object p1);
 		void Serialize(DevExpress.Office.History.IHistoryWriter p0, object p1);
 	}
-	public partial interface IShiftableCollection<T> : System.Collections.IEnumerable {
+	public partial interface IShiftableCollection<T> : System.Collections.IEnumerable where T : DevExpress.SyvoRia.IIndexedObject {
 		T GetItem(int p0);
 		int LookUpLeafBinarySearch(int p0);
 		void SetItem(int p0, T p1);
@@ -56,7 +56,7 @@ namespace DevExpress.SyvoRia.Utils {
 		void ShiftDown(int p0, int p1);
 		void ShiftUp(int p0, int p1);
 	}
-	public partial interface IShiftableCollectionIndexedAccess<T> : System.Collections.IEnumerable {
+	public partial interface IShiftableCollectionIndexedAccess<T> : System.Collections.IEnumerable where T : DevExpress.SyvoRia.IIndexedObjectColumns {
 		T GetItem(int p0);
 		int LookUpLeaf(int p0);
 		void SetItem(int p0, T p1);
@@ -98,7 +98,7 @@ namespace DevExpress.SyvoRia.Utils {
 		public virtual void Dispose() { }
 		public virtual bool MoveNext() { return default; }
 		public virtual void Reset() { }
-		public virtual dynamic Current { get; set; }
+		public virtual T Current { get; set; }
 		object System.Collections.IEnumerator.Current { get { return Current; } }
 	}
 	public partial class ShiftableCollectionIndexedAccessShiftDownHistoryItem<T> : DevExpress.Office.History.HistoryItem {
@@ -126,7 +126,7 @@ namespace DevExpress.SyvoRia.Utils {
 		public static void ThrowInvalidOperationException(object p0) { }
 		public static void ThrowInvalidOperationException(DevExpress.SyvoRia.Localization.SyvoRiaStringId p0) { }
 	}
-	public partial class UndoableRleCollection<T> {
+	public partial class UndoableRleCollection<T> : DevExpress.Utils.Serializing.IRleCollectionValueSerializer<T> {
 		public UndoableRleCollection() { }
 		public virtual dynamic DeserializeItem(DevExpress.Office.History.IHistoryReader p0) { return default; }
 		public virtual void SerializeItem(DevExpress.Office.History.IHistoryWriter p0, object p1) { }

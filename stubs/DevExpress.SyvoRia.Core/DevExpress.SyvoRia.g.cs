@@ -6,8 +6,8 @@ namespace DevExpress.SyvoRia {
 		public static dynamic Always { get; set; }
 		public static dynamic Auto { get; set; }
 	}
-	public partial class CellValueChangedAction {
-		public CellValueChangedAction() { }
+	public enum CellValueChangedAction {
+		
 	}
 	public enum DisplayTextIndentType {
 		Pivot,
@@ -56,7 +56,7 @@ namespace DevExpress.SyvoRia {
 	public partial interface IHelperParsedThing {
 	}
 	public partial interface IIndexedObject {
-		dynamic Index { get; set; }
+		int Index { get; set; }
 	}
 	public partial interface IIndexedObjectColumns {
 		int RowIndex { get; set; }
@@ -67,12 +67,9 @@ namespace DevExpress.SyvoRia {
 		string GetNewName(string[] p0);
 		string GetUniqueName(string p0, string[] p1);
 	}
-	public partial interface IRowFormatProviderEnumerator : System.Collections.IEnumerator {
-		bool MoveNext();
-		int ColumnIndex { get; }
-		DevExpress.SyvoRia.PrintLayoutEngine.FormatProvider Current { get; }
-	}
 	public partial interface ISpreadsheetControl {
+		void BeginUpdate();
+		void EndUpdate();
 		dynamic CreateCommand(object p0);
 		void ShowAddDataSourceForm(System.Action<object> p0);
 		void ShowConditionalFormattingRulesManagerForm(DevExpress.SyvoRia.Forms.ConditionalFormattingRulesManagerViewModel p0);
@@ -101,16 +98,15 @@ namespace DevExpress.SyvoRia {
 	public partial class NodeBase {
 		public NodeBase() { }
 		public NodeBase(int p0, int p1, int p2, int p3) { }
-		public NodeBase(object p0, object p1, object p2, object p3) { }
 		public virtual void ChangeCoordinate(DevExpress.SyvoRia.Utils.Trees.Node p0) { }
 		public virtual void ChangeCoordinate(object p0) { }
 		public virtual dynamic Union(DevExpress.SyvoRia.Utils.Trees.Node p0, DevExpress.SyvoRia.Utils.Trees.Node p1) { return default; }
-		public virtual dynamic ColumnIndex { get; set; }
-		public virtual dynamic Height { get; set; }
+		public virtual int ColumnIndex { get; set; }
+		public virtual int Height { get; set; }
 		public virtual dynamic LastColumnIndex { get; set; }
 		public virtual dynamic LastRowIndex { get; set; }
-		public virtual dynamic RowIndex { get; set; }
-		public virtual dynamic Width { get; set; }
+		public virtual int RowIndex { get; set; }
+		public virtual int Width { get; set; }
 	}
 	public partial class PivotSxNameThingItemMoveVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
 		public PivotSxNameThingItemMoveVisitor() { }
@@ -124,12 +120,10 @@ namespace DevExpress.SyvoRia {
 		public virtual bool HandleError(DevExpress.SyvoRia.Model.ModelErrorInfo p0) { return default; }
 		protected internal virtual bool Validate() { return default; }
 		public virtual dynamic DataContext { get; set; }
-		public virtual dynamic DocumentModel { get; set; }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
-		public virtual dynamic HistoryHelper { get; set; }
-		public virtual dynamic PivotAxis { get; set; }
 		public virtual dynamic PivotSubtotalType { get; set; }
-		public virtual dynamic PivotTable { get; set; }
+		public virtual DevExpress.SyvoRia.Model.PivotTable PivotTable { get; set; }
 	}
 	public partial class ShiftableCollectionAfterModificationEventArgs {
 		public ShiftableCollectionAfterModificationEventArgs() { }
@@ -149,7 +143,7 @@ namespace DevExpress.SyvoRia {
 		public virtual DevExpress.SyvoRia.Model.VariantValue this[int p0] { get { return default; } set { } }
 		public virtual dynamic GetValue(int p0, int p1) { return default; }
 		public virtual int Count { get; set; }
-		public virtual long Height { get; set; }
+		public virtual int Height { get; set; }
 		public virtual dynamic Width { get; set; }
 	}
 	public partial class UnitConverter {

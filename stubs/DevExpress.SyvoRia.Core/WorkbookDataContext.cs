@@ -11,6 +11,7 @@ namespace DevExpress.SyvoRia.Model {
 	public enum DateSystem {
 		Date1900,
 		Date1904,
+		DateBase1900 = Date1900, // the name DayCountBasisBase uses for the 1900 system
 	}
 
 	public partial class WorkbookDataContext {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Collections;
 
 using DevExpress.Export.Xl;
 

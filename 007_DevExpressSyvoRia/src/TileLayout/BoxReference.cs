@@ -3,7 +3,7 @@ namespace DevExpress.SyvoRia.TileLayout {
 	/// <summary>
 	/// Holds a box together with the offset of the tile that holds it.
 	/// </summary>
-	public abstract class BoxReference<T> where T : IShiftableBox {
+	public abstract partial class BoxReference<T> where T : IShiftableBox {
 		T box;
 		int hostTileOffsetX;
 		int hostTileOffsetY;

@@ -6,7 +6,6 @@ using DevExpress.Data.Utils;
 using DevExpress.DataAccess.Native.ObjectBinding;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Internal;
 using DevExpress.SyvoRia.Localization;
 using DevExpress.SyvoRia.Model;
 using DataBoundTable = DevExpress.SyvoRia.Model.DataBoundTable;
