@@ -18,11 +18,6 @@ namespace DevExpress.Office.Utils {
 	}
 	public partial class ChunkedList<T> : System.Collections.Generic.List<T> {
 		public ChunkedList() { }
-		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void Add(object p0) { }
-		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.PrintLayoutEngine.Page> GetEnumerator() { return default; }
-		public virtual void Remove(object p0) { }
-		public virtual int Count { get; set; }
 	}
 	public partial class CombinedHashCode {
 		public CombinedHashCode() { }

@@ -10,6 +10,21 @@ namespace DevExpress.Utils {
 	public partial class Algorithms {
 		public Algorithms() { }
 		public static int BinarySearch(object p0, object p1, int p2, int p3) { return default; }
+		// List.BinarySearch over a list by a probe that compares itself with each item (positive: the item lies after the probe).
+		public static int BinarySearch<T>(System.Collections.Generic.IList<T> list, System.IComparable<T> probe) {
+			int lo = 0, hi = list.Count - 1;
+			while (lo <= hi) {
+				int mid = lo + (hi - lo) / 2;
+				int order = probe.CompareTo(list[mid]);
+				if (order == 0)
+					return mid;
+				if (order < 0)
+					lo = mid + 1;
+				else
+					hi = mid - 1;
+			}
+			return ~lo;
+		}
 		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1, int p2, int p3) { return default; }
 		public static dynamic BinarySearchReverseOrder<TArg>(object p0, object p1) { return default; }
 		public static int BinarySearchReverseOrder(object p0, object p1) { return default; }

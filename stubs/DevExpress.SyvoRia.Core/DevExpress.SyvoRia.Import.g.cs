@@ -220,8 +220,8 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic RelsControlNamespace { get; set; }
 		public virtual dynamic RelsThemeNamespace { get; set; }
 		public virtual dynamic SheetIdsTable { get; set; }
-		public virtual dynamic SmartArtDataModelExtensionPaths { get; set; }
-		public virtual dynamic SmartArtDataModelExtensionRelations { get; set; }
+		public virtual System.Collections.Generic.Dictionary<string, DevExpress.SyvoRia.Model.SmartArtDiagram> SmartArtDataModelExtensionPaths { get; set; } = new System.Collections.Generic.Dictionary<string, DevExpress.SyvoRia.Model.SmartArtDiagram>();
+		public virtual System.Collections.Generic.Dictionary<string, string> SmartArtDataModelExtensionRelations { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
 		public virtual dynamic SmartArtRelations { get; set; }
 		public virtual dynamic TableIdsTable { get; set; }
 		public virtual dynamic VmlDrawingNamespace { get; set; }

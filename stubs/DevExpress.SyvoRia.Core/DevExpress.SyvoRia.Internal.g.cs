@@ -70,7 +70,12 @@ namespace DevExpress.SyvoRia.Internal {
 		public virtual event System.EventHandler EmptyDocumentCreated;
 		public virtual dynamic ActiveView { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual dynamic ErrorHandler { get; set; }
+		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
+		public virtual bool AllowShowingForms { get; set; }
+		public virtual dynamic Options { get; set; }
+		public virtual dynamic Owner { get; set; }
+		public virtual void CorruptDocumentLayout() { }
+		public virtual void RaiseUpdateUI() { }
 	}
 	public partial interface ISparklineColors {
 		dynamic First { get; }

@@ -188,6 +188,7 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class InnerSpreadsheetDocumentServer {
 		public InnerSpreadsheetDocumentServer() { }
+		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
 		public virtual void ResetPrintableImplementation(bool p0, int p1) { }
 	}
 	public partial class InsertChartAreaCommandBase {

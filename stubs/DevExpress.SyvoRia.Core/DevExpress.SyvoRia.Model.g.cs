@@ -1457,8 +1457,20 @@ namespace DevExpress.SyvoRia.Model {
 		public ColorScalePointData() { }
 		public ColorScalePointData(DevExpress.SyvoRia.Model.ConditionalFormattingValueObject p0, System.Drawing.Color p1) { }
 	}
-	public partial class Column : DevExpress.SyvoRia.Model.IActualBorderInfo {
+	public partial class Column : DevExpress.SyvoRia.Model.IActualBorderInfo, DevExpress.SyvoRia.Model.IFormatBaseBatchUpdateable {
 		public Column() { }
+		public virtual void BeginUpdate() { }
+		public virtual void EndUpdate() { }
+		public virtual DevExpress.SyvoRia.Model.IActualBorderInfo ActualBorder { get { return this; } }
+		public virtual dynamic Alignment { get; set; }
+		public virtual bool ApplyAlignment { get; set; }
+		public virtual bool ApplyBorder { get; set; }
+		public virtual bool ApplyFill { get; set; }
+		public virtual bool ApplyFont { get; set; }
+		public virtual bool ApplyNumberFormat { get; set; }
+		public virtual dynamic Border { get; set; }
+		public virtual dynamic FillChanger { get; set; }
+		public virtual dynamic Font { get; set; }
 		public Column(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
 		public virtual void AssignCellFormatIndex(int p0) { }
 		public virtual void AssignInfoIndex(int p0) { }
@@ -7868,24 +7880,19 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Value { get; set; }
 		public virtual DevExpress.SyvoRia.Model.ParsedExpression ValueExpression { get; set; }
 	}
-	public partial class TextNumberFormat : DevExpress.SyvoRia.Model.INumberFormat {
+	public partial class TextNumberFormat : DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat {
 		public TextNumberFormat() { }
-		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0, object p1) { }
-		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0) { }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat this[int p0] { get { return default; } set { } }
-		public virtual void AppendFormat(System.Text.StringBuilder p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
-		public virtual DevExpress.SyvoRia.Model.INumberFormat Clone() { return default; }
-		public virtual void DecreaseDecimal() { }
-		public virtual bool EnclosedInParenthesesForPositive() { return default; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatResult Format(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatDesignator GetDesignators(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatType GetType(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual bool HasColorForPositiveOrNegative() { return default; }
-		public virtual void IncreaseDecimal() { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue Round(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual bool IsTimeFormat { get; set; }
-		public virtual int SimpleFormatCount { get; set; }
-		public virtual DevExpress.SyvoRia.Model.NumberFormatType Type { get; set; }
+		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0, object p1) : base(p0, p1 as DevExpress.SyvoRia.Model.NumberFormatting.NumberFormatDisplayLocaleId) { }
+		public TextNumberFormat(System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement> p0) : this(p0, null) { }
+		public override DevExpress.SyvoRia.Model.NumberFormatType Type { get { return DevExpress.SyvoRia.Model.NumberFormatType.Text; } }
+		public override DevExpress.SyvoRia.Model.NumberFormatType GetType(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return Type; }
+		public override DevExpress.SyvoRia.Model.NumberFormatResult FormatCore(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.NumberFormatContext p1) {
+			DevExpress.SyvoRia.Model.NumberFormatResult result = new DevExpress.SyvoRia.Model.NumberFormatResult();
+			foreach (DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement element in this)
+				element.Format(p0, p1, result);
+			return result;
+		}
+		public override DevExpress.SyvoRia.Model.NumberFormatting.SimpleNumberFormat Clone() { return new TextNumberFormat(new System.Collections.Generic.List<DevExpress.SyvoRia.Model.NumberFormatting.INumberFormatElement>(this), Locale); }
 	}
 	public partial class TextProperties {
 		public TextProperties() { }

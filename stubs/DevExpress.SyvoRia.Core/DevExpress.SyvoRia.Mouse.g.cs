@@ -10,6 +10,7 @@ namespace DevExpress.SyvoRia.Mouse {
 	public partial class SpreadsheetMouseHandlerState {
 		public SpreadsheetMouseHandlerState() { }
 		public SpreadsheetMouseHandlerState(DevExpress.SyvoRia.Mouse.SpreadsheetMouseHandler p0) { }
+		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
 		public virtual void OnMouseDown(System.Windows.Forms.MouseEventArgs p0) { }
 		public virtual void OnMouseMove(System.Windows.Forms.MouseEventArgs p0) { }
 		protected virtual void OnMouseMoveCore(System.Windows.Forms.MouseEventArgs p0, System.Drawing.Point p1, DevExpress.SyvoRia.Layout.SpreadsheetHitTestResult p2) { }

@@ -1,10 +1,9 @@
 // Stand-in for namespace DevExpress.SyvoRia (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.SyvoRia {
-	public partial class CellEditorCommitMode {
-		public CellEditorCommitMode() { }
-		public static dynamic Always { get; set; }
-		public static dynamic Auto { get; set; }
+	public enum CellEditorCommitMode {
+		Auto,
+		Always,
 	}
 	public enum CellValueChangedAction {
 		
@@ -14,15 +13,13 @@ namespace DevExpress.SyvoRia {
 		Icon,
 		Normal,
 	}
-	public partial class DocumentCapability {
-		public DocumentCapability() { }
-		public static dynamic Default { get; set; }
-		public static DevExpress.SyvoRia.DocumentCapability Enabled { get; set; }
-		public static dynamic Hidden { get; set; }
+	public enum DocumentCapability {
+		Default,
+		Enabled,
+		Hidden,
 	}
-	public partial class FormulaAutoCompleteSearchMode {
-		public FormulaAutoCompleteSearchMode() { }
-		public static dynamic StartsWith { get; set; }
+	public enum FormulaAutoCompleteSearchMode {
+		StartsWith,
 	}
 	public partial class FunctionDateIntlBase {
 		public FunctionDateIntlBase() { }
@@ -89,8 +86,8 @@ namespace DevExpress.SyvoRia {
 		void ShowWarningMessage(string p0);
 		bool ShowYesNoMessage(string p0);
 		dynamic Document { get; }
-		dynamic InnerControl { get; }
-		dynamic InnerDocumentServer { get; }
+		DevExpress.SyvoRia.Internal.InnerSpreadsheetControl InnerControl { get; }
+		DevExpress.SyvoRia.Localization.InnerSpreadsheetDocumentServer InnerDocumentServer { get; }
 		System.Drawing.Rectangle LayoutViewBounds { get; }
 	}
 	public partial interface ISpreadsheetPasteSource {

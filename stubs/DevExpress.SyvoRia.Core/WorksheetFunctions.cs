@@ -204,7 +204,7 @@ namespace DevExpress.SyvoRia.Model {
 		public double CountPeriods { get; set; }
 		public double PresentValue { get; set; }
 		public double FutureValue { get; set; }
-		public int Type { get; set; }
+		public double Type { get; set; }
 		public double Period { get; set; }
 		public double StartPeriod { get; set; }
 		public double EndPeriod { get; set; }

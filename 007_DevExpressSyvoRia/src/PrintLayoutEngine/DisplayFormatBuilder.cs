@@ -63,7 +63,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 				return;
 			// Cell is dereferenced only when a value type was set, which happens only if a cell
 			// exists.
-			VariantValue cellValue = Options.CellValueType == CellValueType.Empty ? VariantValue.Empty : Cell.Value;
+			VariantValue cellValue = Options.CellValueType == VariantValueType.None ? VariantValue.Empty : Cell.Value;
 			conditionalFormattingsUpdater.Init(Sheet, Position, cellValue, cfIndexes);
 			Options.HasConditionalFormat = true;
 		}

@@ -191,7 +191,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 			DisplayFormatOptions options = displayFormatBuilder.Options;
 			// A box is created for cells with a value or formula, or for empty cells with a
 			// visible fill.
-			bool hasContent = provider.HasCell && (options.HasFormula || options.CellValueType != CellValueType.Empty);
+			bool hasContent = provider.HasCell && (options.HasFormula || options.CellValueType != VariantValueType.Empty);
 			if (hasContent || displayFormat.Fill.IsVisible) {
 				SingleCellTextBox box = CreateSingleBox(cache, gridColumnIndex, position, provider, displayFormat);
 				singleBoxes.Add(box);

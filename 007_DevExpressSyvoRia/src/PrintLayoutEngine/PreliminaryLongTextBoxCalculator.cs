@@ -84,7 +84,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 			result.X -= cache.TwoPixelsPadding;
 			result.Width += cache.FourPixelsPadding;
 			result.Y -= TextBoundsCalculator.CalculateSubscriptOrSuperScriptOffset(documentModel, fontInfo, fontScript, alignment.Vertical);
-			return TextBoundsCalculator.ApplyHorizontalAlignment(documentModel, result, alignment.Horizontal, -Math.Max(0, alignment.Indent), indentType);
+			return TextBoundsCalculator.ApplyHorizontalAlignment(documentModel, result, alignment.Horizontal, -Math.Max(0, (int)alignment.Indent), indentType);
 		}
 		static Rectangle GetCorrectedTextBoundsByAlignment(Rectangle textBounds, int textWidth, XlHorizontalAlignment alignment) {
 			Rectangle result = textBounds;

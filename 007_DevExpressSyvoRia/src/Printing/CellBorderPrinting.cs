@@ -82,7 +82,7 @@ namespace DevExpress.SyvoRia.Printing {
 				}
 				bool haveRangeFormat = false;
 				if (tileCell.HasRangeFormat) {
-					List<LayoutRangeFormat> rangeFormats = tile.GetRangeFormats(position);
+					IEnumerable<LayoutRangeFormat> rangeFormats = tile.GetRangeFormats(position);
 					foreach (LayoutRangeFormat format in rangeFormats) {
 						fill |= HasFill(format.Fill);
 						if (format.Borders != null) {

@@ -60,7 +60,7 @@ namespace DevExpress.SyvoRia.Printing {
 		/// Resolves a stop's colour through the document model's shared gradient stop cache.
 		/// </summary>
 		static Color GetStopColor(DevExpress.SyvoRia.Model.DocumentModel documentModel, IGradientStopCollection stops,  int index) {
-			GradientStopInfo stopInfo = stops.GetInfo(documentModel.Cache.GradientStopInfoCache, index);
+			DevExpress.SyvoRia.Model.GradientStopInfo stopInfo = stops.GetInfo(documentModel.Cache.GradientStopInfoCache, index);
 			return stopInfo.GetColor(documentModel);
 		}
 	} 

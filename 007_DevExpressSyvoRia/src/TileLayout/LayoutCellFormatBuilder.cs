@@ -352,7 +352,7 @@ namespace DevExpress.SyvoRia.TileLayout {
 			bool[] visitedItems = new bool[count];
 			for(int i = 0; i < count; i++) {
 				ConditionalFormatting conditionalFormatting = conditionFormattings[i];
-				if(conditionalFormatting.Type == ConditionalFormattingRuleType.Expression) {
+				if(conditionalFormatting.Type == ConditionalFormattingType.Expression) {
 					if(conditionalFormatting.StopIfTrue) {
 						ApplyConditionalFormatting(conditionalFormatting, tile, true);
 						visitedItems[i] = true;

@@ -22,7 +22,7 @@ namespace DevExpress.SyvoRia.Utils {
 		/// position.
 		/// </summary>
 		public int LookUpLeafBinarySearch(int startIndex) {
-			return BinarySearch(new ShiftableCollectionLeafComparable<T>(startIndex));
+			return DevExpress.Utils.Algorithms.BinarySearch(this, new ShiftableCollectionLeafComparable<T>(startIndex));
 		}
 
 		/// <summary>

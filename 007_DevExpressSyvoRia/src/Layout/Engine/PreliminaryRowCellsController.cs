@@ -99,7 +99,7 @@ namespace DevExpress.SyvoRia.Layout.Engine {
 			// An existing cell with a formula or a non-text value always gets a box; any other
 			// cell gets one only if its format is visible.
 			bool needCreateSingleBox = provider.HasCell && (displayFormatOptions.HasFormula ||
-				displayFormatOptions.CellValueType != CellValueType.Text);
+				displayFormatOptions.CellValueType != VariantValueType.InlineText && displayFormatOptions.CellValueType != VariantValueType.SharedString);
 			if (needCreateSingleBox || layoutCalculator.CheckVisibleFormat(displayFormat)) {
 				SingleCellTextBox singleCellBox = CreateSingleBox(gridColumnIndex, position, provider, displayFormat);
 				singleBoxes.Add(singleCellBox);

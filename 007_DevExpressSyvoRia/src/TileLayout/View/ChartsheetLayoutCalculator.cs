@@ -78,7 +78,7 @@ namespace DevExpress.SyvoRia.TileLayout.View {
 				chartSize.Width,
 				chartSize.Height);
 		}
-		DrawingBox CreateDrawingBox(Rectangle bounds) {
+		IDrawingBox CreateDrawingBox(Rectangle bounds) {
 			DrawingBoxFactory boxFactory = new DrawingBoxFactory(bounds);
 			Chartsheet.InnerDrawingObject.Visit(boxFactory);
 			return boxFactory.Result;

@@ -154,7 +154,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 		IDrawingObject ReadSlicerFloatingObject(Worksheet sheet) {
 			int floatingObjectId = reader.ReadInt32();
 			DrawingObject drawingObject = CreateDrawingObject(sheet);
-			SlicerFloatingObject slicerFloatingObject = new SlicerFloatingObject(drawingObject, null);
+			SlicerFloatingObject slicerFloatingObject = new SlicerFloatingObject(drawingObject, (Slicer)null);
 			RegisterHistoryTarget(floatingObjectId, slicerFloatingObject);
 			ReadDrawingObject(slicerFloatingObject.DrawingObject);
 			slicerFloatingObject.SetIndexInitial(reader.ReadInt32());
