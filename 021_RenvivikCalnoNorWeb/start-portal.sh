@@ -50,8 +50,8 @@ if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/
 fi
 
 # 3b. Letter case: the code names some files in another case than they have (Windows paths are case-blind, Linux's
-#     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx.
-for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx"; do
+#     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx, the calendar icon and menu to Calendar.aspx.
+for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx"; do
   [ -e "$SITE/${alias%%:*}" ] || { mkdir -p "$(dirname "$SITE/${alias%%:*}")"; ln -s "${alias#*:}" "$SITE/${alias%%:*}"; }
 done
 
@@ -74,9 +74,10 @@ if [ ! -f "$RUN/config/SynCommPortal.xml" ]; then
   [ -f "$RUN/config/SynCommPortal.xml" ] || { cat "$RUN/cfgtool.log" >&2; echo "SynCommPortal.xml was not written" >&2; exit 1; }
 fi
 
-# 5. The web host: mono-fastcgi-server4 with the site, nginx in front on 127.0.0.1:$PORT.
+# 5. The web host: mono-fastcgi-server4 with the site, nginx in front on 127.0.0.1:$PORT. The server is started as a
+#    simple command in the background, so its pid is the one "stop" ends (not that of a subshell around it).
 if ! listening "$FCGI_PORT"; then
-  (cd "$SITE" && nohup fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" /loglevels=Standard \
+  (cd "$SITE" || exit 1; nohup fastcgi-mono-server4 "/applications=/:$SITE" "/socket=tcp:127.0.0.1:$FCGI_PORT" /loglevels=Standard \
      >"$RUN/fastcgi.log" 2>&1 & echo $! > "$RUN/fastcgi.pid")
   i=0; until listening "$FCGI_PORT"; do i=$((i+1)); [ $i -gt 30 ] && { cat "$RUN/fastcgi.log" >&2; exit 1; }; sleep 0.5; done
 fi

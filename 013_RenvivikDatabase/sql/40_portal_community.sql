@@ -318,7 +318,7 @@ END //
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalStudentNames (IN UserID INT, IN PageName VARCHAR(100))
     COMMENT 'defaults: PageName=NULL'
 BEGIN
-    SELECT s.ID, s.ID AS StudentID, s.Surname, s.Given1, s.Preferred, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)) AS NameExternal,
+    SELECT s.ID, s.ID AS StudentID, s.Surname, s.Given1, s.Given1 AS Given, s.Preferred, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)) AS NameExternal,
            st.YearLevel, st.Campus, st.FileYear, st.FileSemester
     FROM renvivik_dbo.Community s
     JOIN renvivik_dbo.Students st ON st.ID = s.ID

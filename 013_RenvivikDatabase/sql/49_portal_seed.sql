@@ -59,6 +59,11 @@ VALUES ('StudentContactEnabled', 'bool', 'Student contacts (parents) may open th
 INSERT IGNORE INTO renvivik_dbo.WebItems (WebItemSeq, PageName, PageURL, ParentWebItemSeq, SortOrder, EnabledFlag, SystemFlag, TypeCode)
 VALUES (1, 'Home', 'intro.aspx', 0, 10, 1, 1, 'PAGE'),
        (2, 'My Account', 'myaccount.aspx', 0, 20, 1, 1, 'PAGE'),
+       (3, 'Calendar', 'Calendar.aspx', 0, 30, 1, 1, 'PAGE'),
+       (4, 'Timetable', 'tmtbl.aspx', 0, 40, 1, 1, 'PAGE'),
+       (5, 'Absences', 'absences.aspx', 0, 50, 1, 1, 'PAGE'),
+       (6, 'Attendances', 'attendances.aspx', 0, 60, 1, 1, 'PAGE'),
+       (7, 'Documents', 'docs.aspx', 0, 70, 1, 1, 'PAGE'),
        (99, 'Logout', 'logout.aspx', 0, 990, 1, 1, 'PAGE');
 
 INSERT IGNORE INTO renvivik_dbo.WebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag, YearLevelCampus, YearLevelGroup)
@@ -66,9 +71,15 @@ VALUES (1, 'StudentContactEnabled', '1', 1, '', ''), (1, 'StudentEnabled', '1', 
        (1, 'GuardianEnabled', '1', 1, '', ''), (1, 'PastStudentEnabled', '1', 1, '', ''), (1, 'FutureStudentEnabled', '1', 1, '', ''),
        (1, 'AllowCurrentFlag', '1', 1, '', ''), (1, 'AllowFutureFlag', '1', 1, '', ''), (1, 'AllowPastFlag', '1', 1, '', ''), (1, 'AllowPortalFlag', '0', 1, '', ''),
        (2, 'StudentContactEnabled', '1', 1, '', ''), (2, 'StudentEnabled', '1', 1, '', ''), (2, 'CommunityMemberOnlyFlag', '1', 1, '', ''),
+       (3, 'StudentContactEnabled', '1', 1, '', ''), (3, 'StudentEnabled', '1', 1, '', ''), (3, 'CommunityMemberOnlyFlag', '1', 1, '', ''),
+       (4, 'StudentContactEnabled', '1', 1, '', ''), (4, 'StudentEnabled', '1', 1, '', ''), (4, 'AllowCurrentFlag', '1', 1, '', ''),
+       (5, 'StudentContactEnabled', '1', 1, '', ''), (5, 'StudentEnabled', '1', 1, '', ''), (5, 'AllowCurrentFlag', '1', 1, '', ''),
+       (6, 'StudentContactEnabled', '1', 1, '', ''), (6, 'StudentEnabled', '1', 1, '', ''), (6, 'AllowCurrentFlag', '1', 1, '', ''),
+       (7, 'StudentContactEnabled', '1', 1, '', ''), (7, 'StudentEnabled', '1', 1, '', ''), (7, 'CommunityMemberOnlyFlag', '1', 1, '', ''),
+       (7, 'AllowCurrentFlag', '1', 1, '', ''),
        (99, 'StudentContactEnabled', '1', 1, '', ''), (99, 'StudentEnabled', '1', 1, '', ''), (99, 'CommunityMemberOnlyFlag', '1', 1, '', '');
 
-INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Value) VALUES ('Introduction', 'A'), ('MyAccount', 'A');
+INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Value) VALUES ('Introduction', 'A'), ('MyAccount', 'A'), ('TimeTable', 'C'), ('Absences', 'C'), ('Attendances', 'C'), ('Docs', 'A');
 
 -- Config values the sign-in, the frame and the mails read (the portal's SMTP sink: start-portal.sh).
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES

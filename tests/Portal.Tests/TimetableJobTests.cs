@@ -1,0 +1,37 @@
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W6 of the community portal: a student's timetable (tmtbl.aspx) from the menu and the side menu, with the seed
+    /// of 013_RenvivikDatabase/sql/51_timetable.sql (student 2001 in a five-day cycle from Monday 2 February 2026).
+    /// </summary>
+    public class TimetableJobTests
+    {
+        [Fact]
+        public void W6_ParentSeesHerStudentsDayAndCycle()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                Assert.Contains("href=\"tmtbl.aspx\">Timetable<", c.Html);
+                c.Get("tmtbl.aspx");
+                Assert.Contains("href=\"tmtbl.aspx?id=2001\"", c.Html);
+
+                // Tuesday 15 December 2026 is day 2 of the cycle
+                c.Get("tmtbl.aspx?id=2001&dt=2026-12-15");
+                Assert.Equal("tmtbl.aspx", c.Page);
+                Assert.Contains("for&nbsp;Sam&nbsp;Citizen", c.Html);
+                Assert.Contains("Current Day 2", c.Html);
+                Assert.Contains("Year 7 Visual Art", c.Html);
+                // the whole cycle below: day 1's first period
+                Assert.Contains("Year 7 English<br /><span>B12 / Ms Rivers</span>", c.Html);
+
+                // a Saturday is no day of the cycle
+                c.Get("tmtbl.aspx?id=2001&dt=2026-12-19");
+                Assert.Contains("There is no timetable for the selected day.", c.Html);
+                Assert.DoesNotContain("Year 7 Visual Art", c.Html);
+            }
+        }
+    }
+}
