@@ -388,11 +388,12 @@ BEGIN
     SELECT u.ConfigUserID, u.ID, u.LoginName, u.UserName, u.ActiveFlag FROM renvivik_dbo.ConfigUsers u WHERE u.ID = ID AND u.ActiveFlag = 1;
 END //
 
--- The member ID of a staff login (NULL when the login is unknown or inactive).
+-- The member ID of a staff login (NULL when the login is unknown or inactive); '' names the signed-in login.
 CREATE OR REPLACE FUNCTION renvivik_dbo.fnGetConfigUserID (UserName VARCHAR(100)) RETURNS INT
     READS SQL DATA
 BEGIN
-    RETURN (SELECT u.ID FROM renvivik_dbo.ConfigUsers u WHERE u.LoginName = UserName AND u.ActiveFlag = 1 LIMIT 1);
+    RETURN (SELECT u.ID FROM renvivik_dbo.ConfigUsers u
+            WHERE u.LoginName = IF(UserName = '', SUBSTRING_INDEX(USER(), '@', 1), UserName) AND u.ActiveFlag = 1 LIMIT 1);
 END //
 
 -- The rights of a staff login on a resource ("Module|Resource"): 1 or 0 for select, update, insert, delete.
