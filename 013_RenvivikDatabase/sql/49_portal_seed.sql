@@ -64,6 +64,9 @@ VALUES (1, 'Home', 'intro.aspx', 0, 10, 1, 1, 'PAGE'),
        (5, 'Absences', 'absences.aspx', 0, 50, 1, 1, 'PAGE'),
        (6, 'Attendances', 'attendances.aspx', 0, 60, 1, 1, 'PAGE'),
        (7, 'Documents', 'docs.aspx', 0, 70, 1, 1, 'PAGE'),
+       (8, 'Results', 'stures.aspx', 0, 80, 1, 1, 'PAGE'),
+       (9, 'Self Assessment', 'selfassessment.aspx', 0, 90, 1, 1, 'PAGE'),
+       (10, 'Contact Us', 'contacts.aspx', 0, 100, 1, 1, 'PAGE'),
        (99, 'Logout', 'logout.aspx', 0, 990, 1, 1, 'PAGE');
 
 INSERT IGNORE INTO renvivik_dbo.WebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag, YearLevelCampus, YearLevelGroup)
@@ -77,9 +80,12 @@ VALUES (1, 'StudentContactEnabled', '1', 1, '', ''), (1, 'StudentEnabled', '1', 
        (6, 'StudentContactEnabled', '1', 1, '', ''), (6, 'StudentEnabled', '1', 1, '', ''), (6, 'AllowCurrentFlag', '1', 1, '', ''),
        (7, 'StudentContactEnabled', '1', 1, '', ''), (7, 'StudentEnabled', '1', 1, '', ''), (7, 'CommunityMemberOnlyFlag', '1', 1, '', ''),
        (7, 'AllowCurrentFlag', '1', 1, '', ''),
+       (8, 'StudentContactEnabled', '1', 1, '', ''), (8, 'StudentEnabled', '1', 1, '', ''), (8, 'AllowCurrentFlag', '1', 1, '', ''),
+       (9, 'StudentEnabled', '1', 1, '', ''), (9, 'AllowCurrentFlag', '1', 1, '', ''),
+       (10, 'StudentContactEnabled', '1', 1, '', ''), (10, 'StudentEnabled', '1', 1, '', ''), (10, 'AllowCurrentFlag', '1', 1, '', ''),
        (99, 'StudentContactEnabled', '1', 1, '', ''), (99, 'StudentEnabled', '1', 1, '', ''), (99, 'CommunityMemberOnlyFlag', '1', 1, '', '');
 
-INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Value) VALUES ('Introduction', 'A'), ('MyAccount', 'A'), ('TimeTable', 'C'), ('Absences', 'C'), ('Attendances', 'C'), ('Docs', 'A');
+INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Value) VALUES ('Introduction', 'A'), ('MyAccount', 'A'), ('TimeTable', 'C'), ('Absences', 'C'), ('Attendances', 'C'), ('Docs', 'A'), ('Results', 'C'), ('SelfAssessment', 'C'), ('ContactUs', 'C');
 
 -- Config values the sign-in, the frame and the mails read (the portal's SMTP sink: start-portal.sh).
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES

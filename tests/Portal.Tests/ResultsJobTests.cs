@@ -1,0 +1,54 @@
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W5 of the community portal: a student's results (stures.aspx) by class, with the seed of
+    /// 013_RenvivikDatabase/sql/55_results.sql (student 2001: English with two results and an overall comment,
+    /// Mathematics with one, in 2026 semester 1), and the student's self-assessment (selfassessment.aspx: the English
+    /// area "My Reflection" whose comment she writes).
+    /// </summary>
+    public class ResultsJobTests
+    {
+        [Fact]
+        public void W5_ParentSeesHerStudentsResultsByClassAndTheStudentWritesHerSelfAssessment()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                Assert.Contains("href=\"stures.aspx\">Results<", c.Html);
+                c.Get("stures.aspx?id=2001");
+                Assert.Equal("stures.aspx", c.Page);
+                // the class list with each class's teacher, then the results of each class
+                Assert.Contains("Ms J Harper", c.Html);
+                Assert.Contains("class=\"class_cell\" colspan=\"4\">Year&nbsp;7&nbsp;English<", c.Html);
+                Assert.Contains("Persuasive Essay<br><div class='comnt_txt'>A well-argued essay.<", c.Html);
+                Assert.Contains("class=\"res_grd_cell\">B+<", c.Html);
+                Assert.Contains("Sam reads widely and writes with confidence.", c.Html);
+                Assert.Contains("Algebra Test", c.Html);
+
+                // one class only
+                c.Get("stures.aspx?scs=502");
+                Assert.Contains("Algebra Test", c.Html);
+                Assert.DoesNotContain("Persuasive Essay", c.Html);
+            }
+
+            // the student's self-assessment: she writes her comment and it is kept
+            using (var c = new PortalClient())
+            {
+                c.SignIn("2001", "Student#2026");
+                Assert.Contains("href=\"selfassessment.aspx\">Self Assessment<", c.Html);
+                c.Get("selfassessment.aspx");
+                Assert.Equal("selfassessment.aspx", c.Page);
+                Assert.Contains("Year 7 English", c.Html);
+                Assert.Contains("What did you enjoy most in English this semester?", c.Html);
+
+                var comment = "I enjoyed the debates " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+                c.PostBack("buttonSaveAllStudentComments", ("memoStudentComment", comment));
+                Assert.Contains("Your comments have been saved.", c.Html);
+                c.Get("selfassessment.aspx");
+                Assert.Contains(comment, c.Html);
+            }
+        }
+    }
+}
