@@ -67,6 +67,7 @@ VALUES (1, 'Home', 'intro.aspx', 0, 10, 1, 1, 'PAGE'),
        (8, 'Results', 'stures.aspx', 0, 80, 1, 1, 'PAGE'),
        (9, 'Self Assessment', 'selfassessment.aspx', 0, 90, 1, 1, 'PAGE'),
        (10, 'Contact Us', 'contacts.aspx', 0, 100, 1, 1, 'PAGE'),
+       (11, 'Class Contacts', 'studentparentcontacts.aspx', 0, 105, 1, 1, 'PAGE'),
        (99, 'Logout', 'logout.aspx', 0, 990, 1, 1, 'PAGE');
 
 INSERT IGNORE INTO renvivik_dbo.WebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag, YearLevelCampus, YearLevelGroup)
@@ -83,9 +84,10 @@ VALUES (1, 'StudentContactEnabled', '1', 1, '', ''), (1, 'StudentEnabled', '1', 
        (8, 'StudentContactEnabled', '1', 1, '', ''), (8, 'StudentEnabled', '1', 1, '', ''), (8, 'AllowCurrentFlag', '1', 1, '', ''),
        (9, 'StudentEnabled', '1', 1, '', ''), (9, 'AllowCurrentFlag', '1', 1, '', ''),
        (10, 'StudentContactEnabled', '1', 1, '', ''), (10, 'StudentEnabled', '1', 1, '', ''), (10, 'AllowCurrentFlag', '1', 1, '', ''),
+       (11, 'StudentContactEnabled', '1', 1, '', ''), (11, 'AllowCurrentFlag', '1', 1, '', ''),
        (99, 'StudentContactEnabled', '1', 1, '', ''), (99, 'StudentEnabled', '1', 1, '', ''), (99, 'CommunityMemberOnlyFlag', '1', 1, '', '');
 
-INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Value) VALUES ('Introduction', 'A'), ('MyAccount', 'A'), ('TimeTable', 'C'), ('Absences', 'C'), ('Attendances', 'C'), ('Docs', 'A'), ('Results', 'C'), ('SelfAssessment', 'C'), ('ContactUs', 'C');
+INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Value) VALUES ('Introduction', 'A'), ('MyAccount', 'A'), ('TimeTable', 'C'), ('Absences', 'C'), ('Attendances', 'C'), ('Docs', 'A'), ('Results', 'C'), ('SelfAssessment', 'C'), ('ContactUs', 'C'), ('StudentParentContacts', 'C');
 
 -- Config values the sign-in, the frame and the mails read (the portal's SMTP sink: start-portal.sh).
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES

@@ -20,7 +20,7 @@ namespace Portal.Tests
                 // student 2001 is in year 7: its contacts under their heading, then the other contacts
                 Assert.Contains("Academic &amp; Co-Curricular", c.Html);
                 Assert.Contains("Year 7 Coordinator", c.Html);
-                Assert.Contains("<span class='gray_lbl'>Mr D Nguyen</span></td><td class=\"res_ttl_cell\" align=\"right\">03 9555 0107</td>", c.Html);
+                Assert.Contains("Mr D Nguyen</a></span></td><td class=\"res_ttl_cell\" align=\"right\">03 9555 0107</td>", c.Html);
                 Assert.Contains("Ms J Harper", c.Html);
                 Assert.DoesNotContain("Mrs P Walsh", c.Html);
                 Assert.Contains("Other Contacts", c.Html);

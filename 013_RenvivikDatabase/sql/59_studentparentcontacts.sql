@@ -1,0 +1,99 @@
+-- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
+-- Area: the portal's student–parent contacts page (job W13, studentparentcontacts.aspx) — what CommunityManager and
+-- StudentManager (020) send through SynComPortDataAccessManager (013):
+--   dbo.spsStudentContactsPortalFlags (CommunityID, StudentID): the member's sharing choices for the student's year group
+--     (ShareHomePhoneFlag, ShareMobileFlag, ShareEmailFlag, ShareHomeAddressFlag) with what would be shared (phone,
+--     mobile, email, address);
+--   dbo.spuPortalParentContacts (CommunityID, StudentID, FileYear, ShareEmailFlag, ShareMobileFlag, ShareHomePhoneFlag,
+--     ShareHomeAddressFlag, ModifiedByID): saves them;
+--   dbo.spsStudentContactsPortal (StudentID, FileYear, OUT cfgSameYearLevel, OUT cfgSameCampus, OUT cfgSameSubSchool):
+--     the contacts of the student's peers who share, read as StudentID, StudentName, Name, Email, Mobile, Phone, Address,
+--     YearLevelDesc, CampusDesc, YearLevelSort, CampusSort; the flags say whether only the same year level / campus /
+--     sub-school are listed;
+--   dbo.spsYearLevelDescription (YearLevelCode): the year level's description.
+-- Then the seed: a second family in year 7 that shares its email and mobile.
+-- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
+-- Re-runnable: tables are created only if missing, routines are replaced.
+
+-- What a contact shares with the families of the student's year group in a year.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.PortalParentContacts (
+    CommunityID              INT           NOT NULL,
+    StudentID                INT           NOT NULL,
+    FileYear                 INT           NOT NULL,
+    ShareEmailFlag           TINYINT(1)    NOT NULL DEFAULT 0,
+    ShareMobileFlag          TINYINT(1)    NOT NULL DEFAULT 0,
+    ShareHomePhoneFlag       TINYINT(1)    NOT NULL DEFAULT 0,
+    ShareHomeAddressFlag     TINYINT(1)    NOT NULL DEFAULT 0,
+    ModifiedByID             INT           NULL,
+    ModifiedDate             DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    PRIMARY KEY (CommunityID, StudentID, FileYear)
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsYearLevelDescription (IN YearLevelCode INT)
+BEGIN
+    SELECT CAST(YearLevelCode AS CHAR) AS Description;
+END //
+
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentContactsPortalFlags (IN CommunityID INT, IN StudentID INT)
+BEGIN
+    SELECT IFNULL(pc.ShareHomePhoneFlag, 0) AS ShareHomePhoneFlag, IFNULL(pc.ShareMobileFlag, 0) AS ShareMobileFlag,
+           IFNULL(pc.ShareEmailFlag, 0) AS ShareEmailFlag, IFNULL(pc.ShareHomeAddressFlag, 0) AS ShareHomeAddressFlag,
+           IFNULL(p.HomePhone, '') AS phone, IFNULL(p.MobilePhone, '') AS mobile, IFNULL(c.DefaultEmail, '') AS email, '' AS address
+    FROM renvivik_dbo.Community c
+    LEFT JOIN renvivik_dbo.CommunityPhones p ON p.ID = c.ID
+    LEFT JOIN renvivik_dbo.PortalParentContacts pc ON pc.CommunityID = c.ID AND pc.StudentID = StudentID
+         AND pc.FileYear = (SELECT MAX(x.FileYear) FROM renvivik_dbo.PortalParentContacts x WHERE x.CommunityID = c.ID AND x.StudentID = StudentID)
+    WHERE c.ID = CommunityID;
+END //
+
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spuPortalParentContacts (IN CommunityID INT, IN StudentID INT, IN FileYear INT,
+    IN ShareEmailFlag TINYINT(1), IN ShareMobileFlag TINYINT(1), IN ShareHomePhoneFlag TINYINT(1), IN ShareHomeAddressFlag TINYINT(1),
+    IN ModifiedByID INT)
+BEGIN
+    INSERT INTO renvivik_dbo.PortalParentContacts (CommunityID, StudentID, FileYear, ShareEmailFlag, ShareMobileFlag, ShareHomePhoneFlag,
+                                                   ShareHomeAddressFlag, ModifiedByID)
+    VALUES (CommunityID, StudentID, FileYear, ShareEmailFlag, ShareMobileFlag, ShareHomePhoneFlag, ShareHomeAddressFlag, ModifiedByID)
+    ON DUPLICATE KEY UPDATE ShareEmailFlag = VALUES(ShareEmailFlag), ShareMobileFlag = VALUES(ShareMobileFlag),
+        ShareHomePhoneFlag = VALUES(ShareHomePhoneFlag), ShareHomeAddressFlag = VALUES(ShareHomeAddressFlag),
+        ModifiedByID = VALUES(ModifiedByID), ModifiedDate = CURRENT_TIMESTAMP;
+END //
+
+-- The peers are the students of the same year level and campus in the year (the school lists only those).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentContactsPortal (IN StudentID INT, IN FileYear INT, OUT cfgSameYearLevel TINYINT(1),
+    OUT cfgSameCampus TINYINT(1), OUT cfgSameSubSchool TINYINT(1))
+BEGIN
+    DECLARE yl VARCHAR(10);
+    DECLARE cp VARCHAR(10);
+    SET cfgSameYearLevel = 1, cfgSameCampus = 1, cfgSameSubSchool = 1;
+    SELECT s.YearLevel, s.Campus INTO yl, cp FROM renvivik_dbo.Students s WHERE s.ID = StudentID LIMIT 1;
+    SELECT s.ID AS StudentID, IFNULL(st.NameExternal, CONCAT(st.Given1, ' ', st.Surname)) AS StudentName,
+           IFNULL(c.NameExternal, CONCAT(c.Given1, ' ', c.Surname)) AS Name,
+           CASE WHEN pc.ShareEmailFlag = 1 THEN IFNULL(c.DefaultEmail, '') ELSE '' END AS Email,
+           CASE WHEN pc.ShareMobileFlag = 1 THEN IFNULL(p.MobilePhone, '') ELSE '' END AS Mobile,
+           CASE WHEN pc.ShareHomePhoneFlag = 1 THEN IFNULL(p.HomePhone, '') ELSE '' END AS Phone,
+           '' AS Address,
+           CONCAT('Year ', s.YearLevel) AS YearLevelDesc, IFNULL(s.Campus, '') AS CampusDesc,
+           CAST(s.YearLevel AS INT) AS YearLevelSort, IFNULL(s.Campus, '') AS CampusSort
+    FROM renvivik_dbo.PortalParentContacts pc
+    JOIN renvivik_dbo.Students s ON s.ID = pc.StudentID
+    JOIN renvivik_dbo.Community st ON st.ID = s.ID
+    JOIN renvivik_dbo.Community c ON c.ID = pc.CommunityID
+    LEFT JOIN renvivik_dbo.CommunityPhones p ON p.ID = c.ID
+    WHERE pc.FileYear = FileYear AND s.YearLevel = yl AND IFNULL(s.Campus, '') = IFNULL(cp, '')
+      AND (pc.ShareEmailFlag = 1 OR pc.ShareMobileFlag = 1 OR pc.ShareHomePhoneFlag = 1 OR pc.ShareHomeAddressFlag = 1)
+    ORDER BY StudentName, Name;
+END //
+
+DELIMITER ;
+
+-- Seed: the Example family (parent 1002, student 2003 in year 7) shares its email and mobile in 2026.
+INSERT IGNORE INTO renvivik_dbo.Community (ID, Title, Surname, Given1, Preferred, NameExternal, DefaultEmail, NetworkLoginName, CommunityPassword, SpouseID)
+VALUES (1002, 'Mr', 'Example', 'Tom', 'Tom', 'Mr Tom Example', 'tom.example@example.org', NULL, NULL, NULL),
+       (2003, NULL, 'Example', 'Kim', 'Kim', 'Kim Example', NULL, NULL, NULL, NULL);
+INSERT IGNORE INTO renvivik_dbo.Students (ID, FileYear, FileSemester, YearLevel, Campus, StudentStatus) VALUES (2003, 2026, 1, '7', 'S', 'C');
+INSERT IGNORE INTO renvivik_dbo.StudentContacts (StudentID, ContactID, PortalApprovalFlag, ReportsFlag, NormalMailFlag) VALUES (2003, 1002, 1, 1, 1);
+INSERT IGNORE INTO renvivik_dbo.CommunityPhones (ID, HomePhone, MobilePhone, BusinessPhone) VALUES (1002, '03 9555 2222', '0400 333 444', NULL);
+INSERT IGNORE INTO renvivik_dbo.PortalParentContacts (CommunityID, StudentID, FileYear, ShareEmailFlag, ShareMobileFlag, ShareHomePhoneFlag, ShareHomeAddressFlag, ModifiedByID)
+VALUES (1002, 2003, 2026, 1, 1, 0, 0, 1002);
