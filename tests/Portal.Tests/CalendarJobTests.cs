@@ -16,6 +16,11 @@ namespace Portal.Tests
             {
                 c.SignIn("1001", "Parent#2026");
                 Assert.Equal("intro.aspx", c.Page);
+                // the calendar is the selected member's: she picks herself on the side menu (which one the first
+                // page selects depends on the order the menu's pages were checked in)
+                var self = Regex.Match(c.Html, "name=\"Mrs Jane Citizen-1001\" href=\"([^\"]+)\"");
+                Assert.True(self.Success, "no side menu entry for the parent");
+                c.Get(self.Groups[1].Value);
                 var icon = Regex.Match(c.Html, "<a class=\"CalendarIcon\" href=\"([^\"]+)\"");
                 Assert.True(icon.Success, "no calendar icon on the frame");
 
