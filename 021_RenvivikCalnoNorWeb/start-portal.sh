@@ -5,15 +5,15 @@
 # the config file creator (010) writing SynCommPortal.xml and its registry value, mono-fastcgi-server4 and nginx.
 # Address: http://127.0.0.1:${PORTAL_PORT:-8080}/login.aspx. Idempotent: what already runs is left running;
 # the site is rebuilt (and its web host restarted) when a .cs file is newer than its assembly or with "restart";
-# "start-portal.sh stop" stops what it started. (Mono 6.8's MONO_IOMAP maps backslashes, not letter case: see 3b.)
+# "start-portal.sh stop" stops what it started. PORTAL_SITE and PORTAL_RUN (with the ports) start a second instance. (Mono 6.8's MONO_IOMAP maps backslashes, not letter case: see 3b.)
 set -e
 PART=$(cd "$(dirname "$0")" && pwd)
-SITE="$PART/src"
+SITE=${PORTAL_SITE:-$PART/src}
 ROOT=$(cd "$PART/.." && pwd)
 PORT=${PORTAL_PORT:-8080}
 FCGI_PORT=${PORTAL_FCGI_PORT:-9009}
 SMTP_PORT=${PORTAL_SMTP_PORT:-2525}
-RUN="$ROOT/.build/run/portal"
+RUN=${PORTAL_RUN:-$ROOT/.build/run/portal}
 export MONO_IOMAP=all
 # the portal keeps its own registry folder, so tools run elsewhere (tests) cannot move its config file
 export MONO_REGISTRY_PATH="$RUN/registry"
