@@ -27,6 +27,8 @@ CREATE TABLE IF NOT EXISTS renvivik_media.tDocuments (
     StudentReportsArchiveFlag TINYINT(1)   NOT NULL DEFAULT 0,
     CommPortalVisibleFlag    TINYINT(1)    NOT NULL DEFAULT 1
 );
+-- The file itself (viewdoc.aspx sends it).
+ALTER TABLE renvivik_media.tDocuments ADD COLUMN IF NOT EXISTS Document LONGBLOB NULL;
 
 DELIMITER //
 
@@ -50,6 +52,20 @@ BEGIN
     ORDER BY c.SortOrder, c.ClassificationCode, d.DocumentCreatedDate DESC;
 END //
 
+-- One document with its file (viewdoc.aspx), and one of the student reports archive (sra=1), which holds the archived
+-- reports among the documents.
+CREATE OR REPLACE PROCEDURE renvivik_media.spsDocumentBlobs (IN tDocumentsSeq INT)
+BEGIN
+    SELECT d.tDocumentsSeq, d.ID, d.Description, d.DocumentType, d.Document
+    FROM renvivik_media.tDocuments d WHERE d.tDocumentsSeq = tDocumentsSeq;
+END //
+
+CREATE OR REPLACE PROCEDURE renvivik_media.spgStudentReportsArchive (IN StudentReportsArchiveSeq INT)
+BEGIN
+    SELECT d.tDocumentsSeq AS StudentReportsArchiveSeq, d.ID, d.Description, d.DocumentType, d.Document
+    FROM renvivik_media.tDocuments d WHERE d.tDocumentsSeq = StudentReportsArchiveSeq AND d.StudentReportsArchiveFlag = 1;
+END //
+
 DELIMITER ;
 
 -- Seed: student 2001's semester report and her enrolment form of 2020, the parent's newsletter (an address only).
@@ -59,3 +75,10 @@ INSERT IGNORE INTO renvivik_media.tDocuments (tDocumentsSeq, ID, ClassificationC
 VALUES (1, 2001, 'REPORTS', '2026 Semester 1 Report', 'PDF', '2026-06-30 10:00', 0, NULL, 1),
        (2, 2001, 'FORMS', 'Enrolment Form', 'PDF', '2020-02-10 09:00', 0, NULL, 0),
        (3, 1001, 'NEWS', 'Term 4 Newsletter', 'URL', '2026-10-12 09:00', 1, 'https://school.example.org/news/term4', 0);
+-- the report's and the form's files (a one-page PDF each), and a document of another family (member 2999)
+INSERT IGNORE INTO renvivik_media.tDocuments (tDocumentsSeq, ID, ClassificationCode, Description, DocumentType, DocumentCreatedDate)
+VALUES (900, 2999, 'FORMS', 'Another Family Form', 'PDF', '2026-02-10 09:00');
+UPDATE renvivik_media.tDocuments
+SET Document = CONCAT('%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n2 0 obj<</Type/Pages/Kids[3 0 R]/Count 1>>endobj\n',
+                      '3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 595 842]>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF\n')
+WHERE tDocumentsSeq IN (1, 2, 900) AND Document IS NULL;

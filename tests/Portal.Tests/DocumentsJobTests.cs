@@ -26,6 +26,15 @@ namespace Portal.Tests
                 Assert.Contains("Enrolment Form", c.Html);
                 Assert.DoesNotContain("Term 4 Newsletter", c.Html);
 
+                // the report opens in the browser (viewdoc.aspx), and downloads with dl=1
+                c.Get("viewdoc.aspx?documentSeq=1&sra=1");
+                Assert.StartsWith("%PDF-", c.Html);
+                Assert.Contains("Content-Type: application/pdf", c.ContentHeaders);
+                Assert.Contains("Content-Disposition: inline; filename=\"2026 Semester 1 Report.pdf\"", c.ContentHeaders);
+                c.Get("viewdoc.aspx?documentSeq=2&dl=1");
+                Assert.Contains("Content-Disposition: attachment; filename=\"Enrolment Form.pdf\"", c.ContentHeaders);
+                c.Get("docs.aspx?id=2001");
+
                 // the last year only: the form of 2020 goes
                 c.PostBack("refreshButton", ("dateRangeDropDownList", "1Y"));
                 Assert.Matches("<option selected=\"selected\" value=\"1Y\">", c.Html);
@@ -34,6 +43,22 @@ namespace Portal.Tests
                 // the parent's own: an address only, opened where it is
                 c.Get("docs.aspx?id=1001");
                 Assert.Contains("<a href=\"https://school.example.org/news/term4\">Open</a>", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W14_DocumentOfAnotherFamilyOrNotInTheArchiveIsNotSent()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("viewdoc.aspx?documentSeq=1&sra=1");
+                Assert.Equal("login.aspx", c.Page);
+                c.SignIn("1001", "Parent#2026");
+                c.Get("viewdoc.aspx?documentSeq=900");
+                Assert.DoesNotContain("%PDF-", c.Html);
+                // the enrolment form is a document, not an archived report
+                c.Get("viewdoc.aspx?documentSeq=2&sra=1");
+                Assert.DoesNotContain("%PDF-", c.Html);
             }
         }
     }

@@ -20,6 +20,8 @@ namespace Portal.Tests
         public Uri Url { get; private set; }
         public string Html { get; private set; }
         public HttpStatusCode Status { get; private set; }
+        /// <summary>The last answer's content headers (Content-Type, Content-Disposition), as text.</summary>
+        public string ContentHeaders { get; private set; }
 
         public PortalClient()
         {
@@ -72,6 +74,7 @@ namespace Portal.Tests
                     Status = resp.StatusCode;
                     Url = uri;
                     Html = resp.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                    ContentHeaders = resp.Content.Headers.ToString();
                     int code = (int)resp.StatusCode;
                     if (code >= 300 && code < 400 && resp.Headers.Location != null)
                     {
