@@ -27,7 +27,7 @@ stop_pid() {   # stops a process this script started and waits until it has gone
 
 if [ "$1" = "stop" ]; then
   [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
-  stop_pid fastcgi || true; stop_pid smtp || true
+  stop_pid fastcgi || true; stop_pid smtp || true; stop_pid nab || true
   echo "portal stopped (MariaDB and the SQL Server stand-in keep running)"; exit 0
 fi
 
@@ -41,6 +41,14 @@ if ! listening "$SMTP_PORT"; then
   i=0; until listening "$SMTP_PORT"; do i=$((i+1)); [ $i -gt 20 ] && { cat "$RUN/smtp.log" >&2; exit 1; }; sleep 0.5; done
 fi
 
+# 2b. The payment gateway: the NAB Transact stand-in (stubs/NabTransact, declines every card) on the port the database's
+#     config names (CommunityPortal|Payment|NAB|Test|…: 127.0.0.1:18091); one for all instances.
+if ! listening 18091; then
+  ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$ROOT/stubs/NabTransact/NabTransact.csproj" -o "$RUN/nab" -nologo -v q >"$RUN/nab-build.log" 2>&1 \
+    && { nohup mono "$RUN/nab/NabTransactStandIn.exe" 18091 >"$RUN/nab.log" 2>&1 & echo $! > "$RUN/nab.pid"; } \
+    || echo "the NAB Transact stand-in did not build, see $RUN/nab-build.log" >&2
+fi
+
 # 3. The site: bin/ built into the site root (the web host loads the assemblies from there).
 DLL="$SITE/bin/Renvivik.CalnoNor.Web.dll"
 if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/.build" -prune -o -path '*/bin' -prune -o -path '*/obj' -prune -o -name '*.cs' -newer "$DLL" -print | head -1)" ]; then
@@ -50,8 +58,9 @@ if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/
 fi
 
 # 3b. Letter case: the code names some files in another case than they have (Windows paths are case-blind, Linux's
-#     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx, the calendar icon and menu to Calendar.aspx.
-for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx"; do
+#     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx, the calendar icon and menu to Calendar.aspx,
+#     the custom styles are read from ~/Site/css of the ~/Site/CSS folder the code makes.
+for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx" "Site/css:CSS"; do
   [ -e "$SITE/${alias%%:*}" ] || { mkdir -p "$(dirname "$SITE/${alias%%:*}")"; ln -s "${alias#*:}" "$SITE/${alias%%:*}"; }
 done
 

@@ -278,7 +278,7 @@ CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalCommunity (IN ID INT, IN S
     COMMENT 'defaults: ID=NULL, SearchString=NULL, ConstitFilter=NULL, CommunityLoginsOnlyFlag=0, IDCSV=NULL'
 BEGIN
     SELECT c.ID, c.Title, c.Surname, c.Given1, c.Preferred, IFNULL(c.NameExternal, CONCAT(c.Given1, ' ', c.Surname)) AS NameExternal,
-           c.DefaultEmail, c.NetworkLoginName, c.NetworkLoginName AS LoginName, 'Community' AS LoginType,
+           c.DefaultEmail, c.NetworkLoginName, c.NetworkLoginName AS LoginName, c.NetworkLoginName AS NetworkLogin, 'Community' AS LoginType,
            c.SpouseID, sp.Surname AS SpouseSurname, sp.Given1 AS SpouseGiven1, sp.DefaultEmail AS SpouseDefaultEmail,
            NULL AS Photo, c.LastPortalLoginDate
     FROM renvivik_dbo.Community c
@@ -350,7 +350,7 @@ BEGIN
     WHERE c.ID = UserID;
     INSERT INTO tmpContactsMenu
     SELECT s.ID, s.ID, s.Surname, s.Given1, IFNULL(s.NameExternal, CONCAT(s.Given1, ' ', s.Surname)), IFNULL(s.SpouseID, 0),
-           1, st.StudentStatus = 'F', st.StudentStatus = 'P', 0, sc.PortalApprovalFlag, sc.ReportsFlag, sc.NormalMailFlag,
+           st.StudentStatus = 'C', st.StudentStatus = 'F', st.StudentStatus = 'P', 0, sc.PortalApprovalFlag, sc.ReportsFlag, sc.NormalMailFlag,
            st.StudentStatus, st.FileYear, st.FileYear, st.FileSemester, st.YearLevel, st.Campus, 1
     FROM renvivik_dbo.StudentContacts sc
     JOIN renvivik_dbo.Community s ON s.ID = sc.StudentID

@@ -155,8 +155,8 @@ BEGIN
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spiMessageLog (IN Workstation VARCHAR(100), IN ProgramCode VARCHAR(100), IN Message TEXT,
-    IN Response TEXT, IN TraceType VARCHAR(50))
-    COMMENT 'defaults: Workstation=NULL, Response=NULL, TraceType=NULL'
+    IN Response TEXT, IN TraceType VARCHAR(50), IN PelnoVioFlag TINYINT(1))
+    COMMENT 'defaults: Workstation=NULL, Response=NULL, TraceType=NULL, PelnoVioFlag=0'
 BEGIN
     INSERT INTO renvivik_dbo.MessageLog (Workstation, ProgramCode, Message, Response, TraceType)
     VALUES (Workstation, ProgramCode, Message, Response, TraceType);

@@ -76,6 +76,16 @@ namespace Renvivik.Model
                                     currentValue = currentString.IToBool();
                                 }
                             }
+                            // A config file's row holds text only: a number member takes the text
+                            // converted (AuthenticationMode "14"); text that is no number is skipped below.
+                            else if (currentValue is string)
+                            {
+                                Type memberType = MemberType(setMember, columnName);
+                                if (memberType != null && memberType != typeof(string) && typeof(IConvertible).IsAssignableFrom(memberType))
+                                {
+                                    currentValue = Convert.ChangeType(currentString, memberType, System.Globalization.CultureInfo.InvariantCulture);
+                                }
+                            }
 
                             setMember[this, columnName] = currentValue;
                         }
@@ -95,6 +105,15 @@ namespace Renvivik.Model
                     }
                 }
             }
+        }
+
+        private static Type MemberType(TypeAccessor accessor, string name)
+        {
+            foreach (Member member in accessor.GetMembers())
+            {
+                if (member.Name == name) { return Nullable.GetUnderlyingType(member.Type) ?? member.Type; }
+            }
+            return null;
         }
     }
 }

@@ -23,9 +23,10 @@ namespace Renvivik.Model
 		Artifact = QueryArtefact,
 		NoRequest = Unknown,
 		// Logout messages the login control names apart; _Unbind cannot tell them from the login ones,
-		// so it never returns these.
+		// so it never returns the first two. The login control answers the third by sending its login
+		// request to the IdP: it is a visit with no SAML message (Unknown).
 		SAMLLogoutResponseBoundByPostBinding = 6,
 		SAMLLogoutResponseBoundByArtifactBinding = 7,
-		SAMLLogoutRequestBoundByArtifactBinding = 8
+		SAMLLogoutRequestBoundByArtifactBinding = Unknown
 	}
 }

@@ -71,7 +71,11 @@ namespace Renvivik.CalnoNor.Web
                 throw new HttpException((int)HttpStatusCode.Unauthorized, "Not signed in.");
             }
 
-            CheckUserID(new AjaxResponse());
+            // the community IDs are in the request's params when they are a JSON object (admin.ashx sends plain values)
+            if (Request["params"].IToString().TrimStart().StartsWith("{"))
+            {
+                CheckUserID(new AjaxResponse());
+            }
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Renvivik.Utilities
     /// and key always give the same result: callers compare encrypted passwords), the keys derived from the key
     /// string with PBKDF2, and an HMAC-SHA256 over the whole, so a wrong key or altered text throws a
     /// CryptographicException. The result is Base64 text.
-    /// Encrypt/Decrypt without a key use the product's common key; Syn* take the key of the
+    /// Encrypt/Decrypt without a key (or with an empty one) use the product's common key; Syn* take the key of the
     /// caller (an application id, the data scrambler key, ...).
     /// </summary>
     public static class RenvivikEncryptUtils
@@ -21,6 +21,9 @@ namespace Renvivik.Utilities
         // the common key: the config file creator (010) copies those passwords unchanged into config files, where the
         // applications decrypt them with the common key.
         private const string DataScramblerKey = "<DATA_SCRAMBLER_KEY>";
+        // The portal's config file key (the admin about page) is the key the portal reads that file's passwords with
+        // (PortalConfigSettingsRecord: SynDecrypt with the common key).
+        private const string PortalIniKey = "<PORTAL_INI_KEY>";
         private const int SaltSize = 16;
         private const int MacSize = 32;
         private const int Iterations = 10000;
@@ -33,7 +36,7 @@ namespace Renvivik.Utilities
         public static string Encrypt(string plainText, string passPhrase)
         {
             if (string.IsNullOrEmpty(plainText)) return string.Empty;
-            if (passPhrase == DataScramblerKey) passPhrase = DefaultKey;
+            if (string.IsNullOrEmpty(passPhrase) || passPhrase == DataScramblerKey || passPhrase == PortalIniKey) passPhrase = DefaultKey;
 
             byte[] saltAndIV;
             using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(passPhrase ?? string.Empty)))
@@ -68,7 +71,7 @@ namespace Renvivik.Utilities
         public static string Decrypt(string cipherText, string passPhrase)
         {
             if (string.IsNullOrEmpty(cipherText)) return string.Empty;
-            if (passPhrase == DataScramblerKey) passPhrase = DefaultKey;
+            if (string.IsNullOrEmpty(passPhrase) || passPhrase == DataScramblerKey || passPhrase == PortalIniKey) passPhrase = DefaultKey;
 
             byte[] all = Convert.FromBase64String(cipherText);
             if (all.Length < SaltSize + 16 + 16 + MacSize)

@@ -203,7 +203,8 @@ namespace Renvivik.Common
         {
             Request,
             Response,
-            SamlAuthRequest,
+            // the login request (AuthnRequest) travels as a SAMLRequest like any other request
+            SamlAuthRequest = Request,
         }
 
         public enum SamlRequestAuthnContext

@@ -280,7 +280,7 @@ namespace DevExpress.Web {
 			get { return Value is DateTime ? (DateTime)Value : DateTime.MinValue; }
 			set { Value = value == DateTime.MinValue ? (object)null : value; }
 		}
-		public override object Value { get { return ViewState["Value"]; } set { ViewState["Value"] = value is DateTime || value == null ? value : Convert.ToDateTime(value, CultureInfo.CurrentCulture); } }
+		public override object Value { get { return ViewState["Value"]; } set { ViewState["Value"] = value is DateTime || value == null ? value : value == DBNull.Value ? null : Convert.ToDateTime(value, CultureInfo.CurrentCulture); } }
 		string EffectiveFormat { get { return !string.IsNullOrEmpty(EditFormatString) ? EditFormatString : EditFormat == EditFormat.DateTime ? "g" : "d"; } }
 		public override string Text {
 			get { return Value is DateTime ? ((DateTime)Value).ToString(EffectiveFormat, CultureInfo.CurrentCulture) : ""; }
@@ -402,7 +402,8 @@ namespace DevExpress.Web {
 		readonly InternalCheckBoxImageProperties checkedImage = new InternalCheckBoxImageProperties(), uncheckedImage = new InternalCheckBoxImageProperties();
 		public ASPxCheckBox() : base(HtmlTextWriterTag.Span) { }
 		public bool Checked { get { return (bool)(ViewState["Checked"] ?? false); } set { ViewState["Checked"] = value; } }
-		public override object Value { get { return Checked; } set { Checked = value != null && value != DBNull.Value && Convert.ToBoolean(value, CultureInfo.InvariantCulture); } }
+		// a value other than the checked value (true) leaves the box unchecked, e.g. a key the menu editors keep in it
+		public override object Value { get { return Checked; } set { bool b; Checked = value is bool ? (bool)value : value != null && value != DBNull.Value && (value is string ? bool.TryParse((string)value, out b) && b : Convert.ToBoolean(value, CultureInfo.InvariantCulture)); } }
 		public string Text { get { return (string)ViewState["Text"] ?? ""; } set { ViewState["Text"] = value; } }
 		public CheckState CheckState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value == CheckState.Checked; } }
 		public bool AllowGrayed { get; set; }

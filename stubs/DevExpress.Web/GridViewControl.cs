@@ -296,7 +296,7 @@ namespace DevExpress.Web {
 		public void CollapseAll() { }
 		public void ExpandRow(int visibleIndex) { }
 		public void CollapseRow(int visibleIndex) { }
-		public void DetailRowsExpand(int visibleIndex) { expandedDetailRows.Add(visibleIndex); }
+		public void DetailRowsExpand(int visibleIndex) { if(expandedDetailRows.Add(visibleIndex)) ChildControlsCreated = false; }
 		public void DetailRowsCollapse(int visibleIndex) { expandedDetailRows.Remove(visibleIndex); }
 		public GridViewDetailRows DetailRows { get { return detailRows ?? (detailRows = new GridViewDetailRows(this)); } }
 		GridViewDetailRows detailRows;
@@ -435,6 +435,8 @@ namespace DevExpress.Web {
 			expandedDetailRows.Clear();
 			foreach(var i in (int[])s[4]) expandedDetailRows.Add(i);
 		}
+		/// <summary>A grid with a DataSourceID binds itself when it loads (its DataBound handlers run), as a data-bound control does.</summary>
+		protected override void OnLoad(EventArgs e) { base.OnLoad(e); if(dataSource == null && !string.IsNullOrEmpty(DataSourceID)) DataBind(); }
 		protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); if(Page != null) Page.RegisterRequiresPostBack(this); }
 		string SelectionInputName { get { return UniqueID + "$DXSelInput"; } }
 		bool HasSelectColumn { get { return columns.OfType<GridViewCommandColumn>().Any(c => c.Visible && c.ShowSelectCheckbox); } }
@@ -451,7 +453,8 @@ namespace DevExpress.Web {
 			return changed;
 		}
 		void IPostBackDataHandler.RaisePostDataChangedEvent() { if(SelectionChanged != null) SelectionChanged(this, EventArgs.Empty); }
-		/// <summary>Postback arguments: PAGE|n, SORT|columnIndex, SELECT|visibleIndex, FOCUS|visibleIndex, CUSTOM|parameter.</summary>
+		/// <summary>Postback arguments: PAGE|n, SORT|columnIndex, SELECT|visibleIndex, FOCUS|visibleIndex, CUSTOM|parameter,
+		/// DETAILROW|visibleIndex (expands or collapses the row's detail row: the client's ExpandDetailRow/CollapseDetailRow).</summary>
 		void IPostBackEventHandler.RaisePostBackEvent(string eventArgument) { PerformCommand(eventArgument); }
 		void PerformCommand(string arg) {
 			arg = arg ?? "";
@@ -476,6 +479,14 @@ namespace DevExpress.Web {
 					break;
 				case "CUSTOM":
 					if(CustomCallback != null) CustomCallback(this, new ASPxGridViewCustomCallbackEventArgs(rest));
+					break;
+				case "DETAILROW":
+					if(int.TryParse(rest, out n)) {
+						bool expanded = expandedDetailRows.Add(n);
+						if(!expanded) expandedDetailRows.Remove(n);
+						ChildControlsCreated = false;
+						if(DetailRowExpandedChanged != null) DetailRowExpandedChanged(this, new ASPxGridViewDetailRowEventArgs(n, expanded));
+					}
 					break;
 			}
 			if(AfterPerformCallback != null) AfterPerformCallback(this, new ASPxGridViewAfterPerformCallbackEventArgs(cmd, new[] { rest }));

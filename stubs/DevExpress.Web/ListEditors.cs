@@ -34,6 +34,7 @@ namespace DevExpress.Web {
 			get { var o = Owner; return o != null ? o.IsItemSelected(this) : GetBoolProperty("Selected", false); }
 			set { var o = Owner; if(o != null) o.SetItemSelected(this, value); else SetBoolProperty("Selected", false, value); }
 		}
+		internal bool SelectedBeforeAdded { get { return GetBoolProperty("Selected", false); } }
 		public override string ToString() { return Text; }
 		internal string ValueString { get { return Value == null ? "" : Convert.ToString(Value, CultureInfo.InvariantCulture); } }
 	}
@@ -57,6 +58,11 @@ namespace DevExpress.Web {
 		public int IndexOfValue(object value) { return IndexOf(FindByValue(value)); }
 		public int IndexOfText(string text) { return IndexOf(FindByText(text)); }
 		public void RemoveAt(int index, bool dummy) { RemoveAt(index); }
+		/// <summary>An item selected before it was added (new ListEditItem { Selected = true }) is selected in its editor.</summary>
+		protected override void OnInsertComplete(int index, object value) {
+			var item = (ListEditItem)value;
+			if(Editor != null && item.SelectedBeforeAdded) Editor.SetItemSelected(item, true);
+		}
 	}
 	public class ListBoxColumn : CollectionItem {
 		public ListBoxColumn() { }
@@ -89,14 +95,16 @@ namespace DevExpress.Web {
 		public string ImageUrlField { get; set; }
 		public string TextFormatString { get { return (string)ViewState["TextFormatString"] ?? ""; } set { ViewState["TextFormatString"] = value; } }
 		public Type ValueType { get { return (Type)ViewState["ValueType"] ?? typeof(string); } set { ViewState["ValueType"] = value; } }
-		public virtual int SelectedIndex { get { return (int)(ViewState["SelectedIndex"] ?? -1); } set { ViewState["SelectedIndex"] = value < items.Count ? value : -1; } }
+		// an index set before the items are bound (markup SelectedIndex="0") is kept until DataBind makes them
+		public virtual int SelectedIndex { get { return (int)(ViewState["SelectedIndex"] ?? -1); } set { ViewState["SelectedIndex"] = value < items.Count || items.Count == 0 ? value : -1; } }
 		public ListEditItem SelectedItem {
 			get { int i = SelectedIndex; return i >= 0 && i < items.Count ? items[i] : null; }
 			set { SelectedIndex = value == null ? -1 : items.IndexOf(value); }
 		}
 		public override object Value {
 			get { var i = SelectedItem; return i == null ? null : ConvertValue(i.Value); }
-			set { SelectedIndex = value == null ? -1 : items.IndexOf(items.FindByValue(value)); }
+			// a value set before the items are bound (a template's Value='<%# ... %>') is selected when DataBind makes them
+			set { if(items.Count == 0) ViewState["PendingValue"] = value; SelectedIndex = value == null ? -1 : items.IndexOf(items.FindByValue(value)); }
 		}
 		protected object ConvertValue(object v) {
 			if(v == null || v == DBNull.Value || ValueType == null || ValueType.IsInstanceOfType(v)) return v;
@@ -122,6 +130,7 @@ namespace DevExpress.Web {
 			IEnumerable data = ResolveData();
 			if(data != null) {
 				object selected = ViewState["SelectedIndex"] != null ? Value : null;
+				int pending = selected == null ? SelectedIndex : -1;
 				items.Clear();
 				var columns = GetColumns();
 				foreach(object row in data) {
@@ -132,7 +141,9 @@ namespace DevExpress.Web {
 					if(!string.IsNullOrEmpty(ImageUrlField)) item.ImageUrl = Convert.ToString(item.GetFieldValue(ImageUrlField));
 					items.Add(item);
 				}
-				SelectedIndex = selected == null ? -1 : items.IndexOf(items.FindByValue(selected));
+				SelectedIndex = selected == null ? (pending < items.Count ? pending : -1) : items.IndexOf(items.FindByValue(selected));
+				if(SelectedIndex < 0 && ViewState["PendingValue"] != null) SelectedIndex = items.IndexOf(items.FindByValue(ViewState["PendingValue"]));
+				ViewState["PendingValue"] = null;
 			}
 			OnDataBound(EventArgs.Empty);
 		}

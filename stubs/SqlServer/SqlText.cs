@@ -53,7 +53,8 @@ namespace SqlServerStandIn
         static readonly Regex ThreePart = new Regex(@"(?<![\w.@`$#])(" + Ident + @")\.(" + Ident + @")?\.(" + Ident + ")", RegexOptions.Compiled);
         static readonly Regex TwoPart = new Regex(@"(?<![\w.@`$#])(" + Ident + @")\.(" + Ident + @")(?![\w`.])", RegexOptions.Compiled);
         static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+)\s*\)?\s+", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-        static readonly Regex SelectAlias = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)([A-Za-z_]\w*)\s*=(?!=)\s*", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        static readonly Regex SelectAlias = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)`?([A-Za-z_]\w*)`?\s*=(?!=)\s*", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        static readonly Regex Declare = new Regex(@"^\s*DECLARE\s+(@\w+)\s+\w+(?:\s*\([^)]*\))?\s*=\s*([^\r\n;]+?)\s*;?[ \t]*(?:\r?\n|$)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
         static readonly Regex SetOption = new Regex(@"\bSET\s+(NOCOUNT|ANSI_NULLS|QUOTED_IDENTIFIER|ARITHABORT|ANSI_WARNINGS|ANSI_PADDING|CONCAT_NULL_YIELDS_NULL|XACT_ABORT|FMTONLY|NO_BROWSETABLE|TEXTSIZE|DATEFORMAT|LANGUAGE|DEADLOCK_PRIORITY|LOCK_TIMEOUT)\s+[\w-]+\s*;?", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         static readonly (Regex, string)[] Plain = {
@@ -171,6 +172,10 @@ namespace SqlServerStandIn
 
         public static string Rewrite(string text, Session session)
         {
+            // DECLARE @v type = value (leading a batch) → SET @v = value; a MariaDB user variable the rest reads
+            var declare = Declare.Match(text);
+            if (declare.Success)
+                return "SET " + declare.Groups[1].Value + " = " + Rewrite(declare.Groups[2].Value, session) + "; " + Rewrite(text.Substring(declare.Length), session);
             var sb = new StringBuilder();
             foreach (var (code, seg) in Segments(text))
             {

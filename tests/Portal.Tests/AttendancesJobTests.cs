@@ -1,10 +1,12 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W7 of the community portal: a student's attendance list (attendances.aspx) with its summaries, with the seed of
-    /// 013_RenvivikDatabase/sql/53_attendances.sql (student 2001's rolls of 2026 semester 1).
+    /// Job W7 of the community portal: a student's attendance list (attendances.aspx) with its summaries and the attendance
+    /// pivot (attendances2.aspx), with the seed of 013_RenvivikDatabase/sql/53_attendances.sql (student 2001's rolls of
+    /// 2026 semester 1).
     /// </summary>
     public class AttendancesJobTests
     {
@@ -29,6 +31,46 @@ namespace Portal.Tests
                 Assert.DoesNotContain("Orthodontist", c.Html);
                 Assert.DoesNotContain("Mon. 09/03/2026", c.Html);
                 Assert.Contains("Mon. 16/03/2026", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W7_ParentSeesHerStudentsAttendanceSummarisedInThePivot()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                Assert.Contains("href=\"attendances2.aspx\">Attendance Summary<", c.Html);
+                c.Get("attendances2.aspx?id=2001");
+                Assert.Equal("attendances2.aspx", c.Page);
+                Assert.Contains("for Sam", c.Html);
+                // she picks semester 1
+                c.PostBack("refreshButton", ("fileSemesterDdl", "1"));
+                var pivot = Regex.Match(c.Html, "<table class=\"dxpgTable\">.*?</table>", RegexOptions.Singleline).Value;
+                // cycle starts down, cycle days across, each day's code: absent, present, partly absent
+                Assert.Contains("<th>Cycle Start</th><th>1 - Mon</th><th>2 - Tue</th></tr>", pivot);
+                Assert.Contains("<tr><th>09/03/2026</th><td>A</td><td>/</td></tr>", pivot);
+                Assert.Contains("<tr><th>16/03/2026</th><td>P</td><td></td></tr>", pivot);
+                Assert.Contains("Partial absence", c.Html);
+                // periods present of possible, by class
+                Assert.Matches("Year 7 Science</td><td[^>]*>0</td><td[^>]*>2</td>", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W7_PivotOffersSemestersUpToTheCurrentAndAllTakesTheWholeYear()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("attendances2.aspx?id=2001");
+                // the semesters offered run up to the portal's current one (1), with ALL before them
+                Assert.Contains("<option value=\"ALL\">ALL</option>", c.Html);
+                Assert.Contains("<option selected=\"selected\" value=\"1\">1</option>", c.Html);
+                Assert.DoesNotContain("<option value=\"2\">", c.Html);
+                // "ALL" is no semester: the whole year
+                c.PostBack("refreshButton", ("fileSemesterDdl", "ALL"));
+                Assert.Contains("<tr><th>09/03/2026</th><td>A</td><td>/</td></tr>", c.Html);
             }
         }
     }

@@ -33,6 +33,12 @@ namespace Portal.Tests
 
         public PortalClient Get(string path) { return Send(HttpMethod.Get, new Uri(Root, path), null); }
 
+        /// <summary>Posts a form of just these fields to the page (as another site's auto-posting form does, e.g. a SAML IdP's).</summary>
+        public PortalClient Post(string path, params (string Field, string Value)[] fields)
+        {
+            return Send(HttpMethod.Post, new Uri(Root, path), new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Field, f.Value))));
+        }
+
         /// <summary>Posts the current page's form back with the named fields (matched by the end of their control name) and the clicked button.</summary>
         public PortalClient PostBack(string button, params (string Field, string Value)[] fields)
         {
@@ -50,10 +56,69 @@ namespace Portal.Tests
             return Send(HttpMethod.Post, target, new FormUrlEncodedContent(form));
         }
 
+        /// <summary>Posts the current page's form back as multipart/form-data with a file in the named upload field (an
+        /// asp:FileUpload), the named fields and the clicked button.</summary>
+        public PortalClient PostBackFile(string button, string fileField, string fileName, byte[] file, params (string Field, string Value)[] fields)
+        {
+            var form = new MultipartFormDataContent();
+            foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Attr(m.Value, "name");
+                if (name != null) form.Add(new StringContent(WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "")), Quote(name));
+            }
+            foreach (var f in fields) form.Add(new StringContent(f.Value), Quote(f.Field.Contains("$") ? f.Field : ControlName(f.Field)));
+            form.Add(new StringContent("x"), Quote(button.Contains("$") ? button : ControlName(button)));
+            form.Add(new ByteArrayContent(file), Quote(fileField.Contains("$") ? fileField : ControlName(fileField)), Quote(fileName));
+            var action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value;
+            var target = string.IsNullOrEmpty(action) ? Url : new Uri(Url, WebUtility.HtmlDecode(action));
+            return Send(HttpMethod.Post, target, form);
+        }
+
+        // the web host reads a part's name and file name only in quotes
+        static string Quote(string s) { return "\"" + s + "\""; }
+
+        /// <summary>Posts the current page's form back as __doPostBack(target, argument) does (a grid's command, an auto-postback list).</summary>
+        public PortalClient PostBackEvent(string target, string argument, params (string Field, string Value)[] fields)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Attr(m.Value, "name");
+                if (name != null && name != "__EVENTTARGET" && name != "__EVENTARGUMENT") form.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "")));
+            }
+            form.Add(new KeyValuePair<string, string>("__EVENTTARGET", target.Contains("$") ? target : ControlName(target)));
+            form.Add(new KeyValuePair<string, string>("__EVENTARGUMENT", argument));
+            foreach (var f in fields) form.Add(new KeyValuePair<string, string>(f.Field.Contains("$") ? f.Field : ControlName(f.Field), f.Value));
+            var action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value;
+            var targetUri = string.IsNullOrEmpty(action) ? Url : new Uri(Url, WebUtility.HtmlDecode(action));
+            return Send(HttpMethod.Post, targetUri, new FormUrlEncodedContent(form));
+        }
+
+        /// <summary>An ASP.NET callback of the current page (WebForm_DoCallback: the form with __CALLBACKID / __CALLBACKPARAM, as a
+        /// callback panel's PerformCallback sends it); returns the answer's text and stays on the page.</summary>
+        public string Callback(string target, string argument, params (string Field, string Value)[] fields)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Attr(m.Value, "name");
+                if (name != null && name != "__EVENTTARGET" && name != "__EVENTARGUMENT") form.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "")));
+            }
+            foreach (var f in fields) form.Add(new KeyValuePair<string, string>(f.Field.Contains("$") ? f.Field : ControlName(f.Field), f.Value));
+            form.Add(new KeyValuePair<string, string>("__CALLBACKID", target.Contains("$") ? target : ControlName(target)));
+            form.Add(new KeyValuePair<string, string>("__CALLBACKPARAM", argument));
+            var action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value;
+            var targetUri = string.IsNullOrEmpty(action) ? Url : new Uri(Url, WebUtility.HtmlDecode(action));
+            string page = Html; Uri url = Url;
+            string answer = Send(HttpMethod.Post, targetUri, new FormUrlEncodedContent(form)).Html;
+            Html = page; Url = url;
+            return answer;
+        }
+
         /// <summary>The full name of a rendered control whose name ends with $id (or is id), e.g. ctl00$ctl05$TextBoxUserName.</summary>
         public string ControlName(string id)
         {
-            var names = Regex.Matches(Html, "name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value)
+            var names = Regex.Matches(Html, "(?<![-\\w])name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value)
                 .Where(n => n == id || n.EndsWith("$" + id)).Distinct().ToList();
             if (names.Count == 0) throw new InvalidOperationException($"no control {id} on {Url}:\n{Html}");
             return names[0];
@@ -61,7 +126,7 @@ namespace Portal.Tests
 
         public bool HasControl(string id)
         {
-            return Regex.IsMatch(Html, "name=\"([^\"]*\\$)?" + Regex.Escape(id) + "\"");
+            return Regex.IsMatch(Html, "(?<![-\\w])name=\"([^\"]*\\$)?" + Regex.Escape(id) + "\"");
         }
 
         PortalClient Send(HttpMethod method, Uri uri, HttpContent content)

@@ -30,7 +30,8 @@ namespace Renvivik.CalnoNor.Web.D2LWebService {
         
         /// <remarks/>
         [System.Diagnostics.DebuggerStepThroughAttribute()]
-        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://desire2learn.com/ValidateGuid", RequestNamespace="http://desire2learn.com/", ResponseNamespace="http://desire2learn.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
         public ValidationReply ValidateGuid(string GuidValue, GuidType GuidType, string InstitutionCode, string KeyValue, string IdentityInfo) {
             object[] results = this.Invoke("ValidateGuid", new object[] {
                         GuidValue,

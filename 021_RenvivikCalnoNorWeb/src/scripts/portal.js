@@ -1,14 +1,15 @@
 // The community portal's client script in its plainest working form: the functions the pages and the managers'
 // generated markup call (menu clicks, action centre tile, sign-out, overlay banner, idle time-out with its heartbeat).
 (function (g) {
-    // A small element selector for the few calls the generated scripts make: $(selector).show() / .hide() / .attr(name).
+    // A small element selector for the few calls the generated scripts make: $(selector).show() / .hide() / .attr(name), $(document).ready(f).
     if (!g.$) {
         g.$ = function (selector) {
             var els = typeof selector === 'string' ? Array.prototype.slice.call(document.querySelectorAll(selector)) : [selector];
             return {
                 show: function () { els.forEach(function (e) { e.style.display = ''; }); return this; },
                 hide: function () { els.forEach(function (e) { e.style.display = 'none'; }); return this; },
-                attr: function (name) { return els.length ? els[0].getAttribute(name) : undefined; }
+                attr: function (name) { return els.length ? els[0].getAttribute(name) : undefined; },
+                ready: function (f) { if (document.readyState === 'loading') { document.addEventListener('DOMContentLoaded', f); } else { f(); } return this; }
             };
         };
     }
@@ -35,11 +36,23 @@
         }
     };
 
-    // Action centre tile: shows the user's message counts (the tile's data comes with the page).
+    // Action centre tile: links to actioncentre.aspx and shows the user's message counts, asked from ActionCentre_Ajax.ashx
+    // (procedure code C#654D: spsActionMessageCountsPortal).
     syn.ActionCentre = syn.ActionCentre || {
         Init: function (userId, tileId) {
             var tile = tileId ? document.getElementById(tileId) : null;
-            if (tile) { tile.setAttribute('data-user', userId); }
+            if (!tile) { return; }
+            tile.setAttribute('data-user', userId);
+            var xhr = new XMLHttpRequest();
+            xhr.open('POST', 'ActionCentre_Ajax.ashx', true);
+            xhr.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+            xhr.onload = function () {
+                if (xhr.status !== 200) { return; }
+                var rows = []; try { rows = JSON.parse(JSON.parse(xhr.responseText).Data); } catch (e) { }
+                var link = tile.querySelector('a');
+                if (rows.length && link) { link.textContent = 'Action Centre (' + rows[0].UnreadCount + ' unread, ' + rows[0].TaskCount + ' tasks)'; }
+            };
+            xhr.send('action=runproc&procname=' + encodeURIComponent('C#654D') + '&getdataflag=true&params=%7B%7D');
         }
     };
 

@@ -1,0 +1,46 @@
+-- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
+-- Area: the portal's miscellaneous and Core API handlers (job W20: Miscelaneous_ajax.ashx, Ajax/CoreAPI_Ajax.ashx) — what
+-- SynComPortDataAccessManager (013) sends for them: dbo.spsCommunitySpouseID (GetSpouseID, also asked by the menu's
+-- debtor check), dbo.spiCommunityDefaultEmail (UpdateCommunityDefaultEmail: ID, DefaultEmailAddress, OUT ErrorMessage —
+-- a message instead of a change when the address is not one), dbo.spsReqTokenKey (GetCurrentUserTokenKey: CommunityId,
+-- OUT TokenKey — the member's key the Core API token request carries; a member without one gets a new one).
+-- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
+-- Re-runnable: tables are created only if missing, routines are replaced.
+
+-- The key of each member for the Core API's token requests.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityTokenKeys (
+    ID                  INT           NOT NULL PRIMARY KEY,
+    TokenKey            CHAR(36)      NOT NULL,
+    CreatedDate         DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DELIMITER //
+
+-- A member's spouse (one row; none when the member is unknown).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommunitySpouseID (IN ID INT)
+BEGIN
+    SELECT c.ID, IFNULL(c.SpouseID, 0) AS SpouseID FROM renvivik_dbo.Community c WHERE c.ID = ID;
+END //
+
+-- Sets a member's default email address; an address that is not one leaves it and says why.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spiCommunityDefaultEmail (IN ID INT, IN DefaultEmailAddress VARCHAR(200), OUT ErrorMessage VARCHAR(500))
+BEGIN
+    SET ErrorMessage = NULL;
+    IF DefaultEmailAddress IS NULL OR DefaultEmailAddress NOT REGEXP '^[^@[:space:]]+@[^@[:space:]]+[.][^@[:space:]]+$' THEN
+        SET ErrorMessage = CONCAT('''', IFNULL(DefaultEmailAddress, ''), ''' is not a valid email address.');
+    ELSEIF NOT EXISTS (SELECT 1 FROM renvivik_dbo.Community c WHERE c.ID = ID) THEN
+        SET ErrorMessage = 'The community member does not exist.';
+    ELSE
+        UPDATE renvivik_dbo.Community c SET c.DefaultEmail = DefaultEmailAddress WHERE c.ID = ID;
+    END IF;
+END //
+
+-- The member's Core API token key (made on first request).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsReqTokenKey (IN CommunityId VARCHAR(20), OUT TokenKey VARCHAR(36))
+BEGIN
+    INSERT IGNORE INTO renvivik_dbo.CommunityTokenKeys (ID, TokenKey)
+    SELECT c.ID, UUID() FROM renvivik_dbo.Community c WHERE CAST(c.ID AS CHAR) = CommunityId;
+    SET TokenKey = (SELECT k.TokenKey FROM renvivik_dbo.CommunityTokenKeys k WHERE CAST(k.ID AS CHAR) = CommunityId);
+END //
+
+DELIMITER ;

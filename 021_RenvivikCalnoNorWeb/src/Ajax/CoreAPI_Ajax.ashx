@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CoreAPI_Ajax.cs" Class="Renvivik.CalnoNor.Web.Ajax.CoreAPI_Ajax" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="NSubs.ashx.cs" Class="Renvivik.CalnoNor.Web.NSubs" %>

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="false" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="MyDetailsPage.aspx.cs" Inherits="Renvivik.CalnoNor.Web.MyDetailsPage" Title="My Details" %>
+<asp:Content ID="ContentMyDetails" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
+    <div class="MyDetailsPage">
+        <div id="customHTMLTopLiteral" runat="server"></div>
+        <div id="divMyDetailsParentDisclaimer" runat="server" class="myDetailsParentDisclaimer"></div>
+        <asp:Literal ID="customHTMLTooltipTemplate" runat="server"></asp:Literal>
+        <dx:ASPxGlobalEvents ID="globalEvents" runat="server"></dx:ASPxGlobalEvents>
+        <asp:PlaceHolder ID="placeholderDynamicDetails" runat="server"></asp:PlaceHolder>
+        <asp:Literal ID="customHTMLBottomLiteral" runat="server"></asp:Literal>
+        <syn:QUATAVIOAspxHiddenField ID="hiddenfieldMyDetails" runat="server"></syn:QUATAVIOAspxHiddenField>
+    </div>
+</asp:Content>

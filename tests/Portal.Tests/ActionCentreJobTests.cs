@@ -1,0 +1,166 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W17 of the community portal: the Action Centre (actioncentre.aspx with UserControlsActionCentre, ActionCentre_Ajax.ashx),
+    /// opened from the frame's action centre tile, with the seed of 013_RenvivikDatabase/sql/67_actioncentre.sql (parent 1001:
+    /// an unread info and alert, a read info, a task, and a workflow task whose enrolment workflow has a deposit waiting for it;
+    /// student 2001: an info of his own). The list and a message's details are the page's callback panels, as its script asks them.
+    /// </summary>
+    public class ActionCentreJobTests
+    {
+        const string Ajax = "ActionCentre_Ajax.ashx";
+
+        static string ListPanel(PortalClient c) { return Regex.Match(c.Html, "class=\"ActionCentre\" data-callback=\"([^\"]+)\"").Groups[1].Value; }
+        static string DetailsPanel(PortalClient c) { return Regex.Match(c.Html, "class=\"ActionCentreDetails\" data-callback=\"([^\"]+)\"").Groups[1].Value; }
+
+        /// <summary>The message list as the page's script asks it (the "New" box ticked, as the page first shows it).</summary>
+        static string NewMessages(PortalClient c) { return c.Callback(ListPanel(c), "", ("checkboxDisplayNew", "on")); }
+
+        static void RunProc(PortalClient c, string code, string paramsJson, bool getData = false)
+        {
+            c.Post(Ajax, ("action", "runproc"), ("procname", code), ("getdataflag", getData ? "true" : "false"), ("params", paramsJson));
+        }
+
+        static void Restore()
+        {
+            PortalClient.Sql("UPDATE renvivik_dbo.ActionMessageSubscribers SET ActionedDateTime = NULL WHERE ActionMessageSubscriberSeq IN (1, 2, 6);"
+                + " UPDATE renvivik_dbo.Tasks SET Status = 'N', StartDate = NULL, ClosedDate = NULL, PercentComplete = 0 WHERE TasksSeq IN (11, 12);"
+                + " UPDATE renvivik_dbo.ActionMessages SET ActionedDateTime = NULL, ActionedByID = NULL WHERE ActionMessageSeq = 5;"
+                + " CALL renvivik_dbo.spuActionCentreMemberCounts(1001); CALL renvivik_dbo.spuActionCentreMemberCounts(2001);");
+        }
+
+        [Fact]
+        public void W17_ParentOpensTheActionCentreFromTheTileSeesHerMessagesAndWorkflowAndMarksOneRead()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    // the frame's tile links to the action centre and asks the handler for her counts
+                    Assert.Contains("_Syn.ActionCentre.Init(1001,", c.Html);
+                    Assert.Contains("<a class=\"ActionCentreLink\" href=\"actioncentre.aspx\">", c.Html);
+                    RunProc(c, "C#654D", "{}", getData: true);
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Contains("\\u0022UnreadCount\\u0022:2,\\u0022TaskCount\\u0022:2", c.Html);
+
+                    c.Get("actioncentre.aspx");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("actioncentre.aspx", c.Page);
+                    Assert.Contains("_Syn.ActionCentreMaint.Init();", c.Html);
+
+                    // her new messages: the unread info and alert, the task and the workflow task, newest first; not the read
+                    // one, not her son's
+                    string list = NewMessages(c);
+                    Assert.StartsWith("0|", list);
+                    Assert.Equal(new[] { "2", "1", "4", "5" }, Regex.Matches(list, "keyValue=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+                    Assert.Contains("Library book overdue", list);
+                    Assert.Contains("Images/ActionCentre/alert16.bmp", list);
+                    Assert.DoesNotContain("Term dates", list);
+                    Assert.DoesNotContain("Music recital", list);
+
+                    // the workflow task's details: its tabs and the enrolment workflow tree from its root
+                    string details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"5\"}");
+                    Assert.Contains("<span class='actionHeader'>Enrolment 2027</span>", details);
+                    Assert.Contains("Not Started (Due: 20/12/2026)", details);
+                    Assert.Contains(">Workflow</a>", details);
+                    Assert.Contains("Related Tasks (1)", details);
+                    Assert.Contains("Enrolment 2027: Alex Citizen, Year 11", details);
+                    Assert.Contains("Pay the enrolment deposit", details);
+                    // ticking the tree's "Status" and "Allocated to" shows those columns only
+                    string workflow = Regex.Match(c.Html, "data-workflow=\"([^\"]+)\"").Groups[1].Value;
+                    string tree = c.Callback(workflow, "CUSTOMCALLBACK|{\"TaskSeq\":\"11\",\"Status\":\"true\",\"AllocatedTo\":\"true\","
+                        + "\"LinkedRecord\":\"false\",\"EstimatedDuration\":\"false\",\"PercentComplete\":\"false\"}");
+                    Assert.Contains("Jane Citizen", tree);
+                    Assert.Contains("In Progress", tree);
+                    Assert.DoesNotContain("Subject selection", tree);
+
+                    // the info's details offer "Mark as read"; the handler marks it for her
+                    details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"1\"}");
+                    Assert.Contains("School photos", details);
+                    Assert.Contains("buttonMarkThisInfoRead", details);
+                    RunProc(c, "A#987B", "{\"ActionMessageSubscriberSeq\":1}");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("1", PortalClient.Sql("SELECT COUNT(*) FROM renvivik_dbo.ActionMessageSubscribers WHERE ActionMessageSubscriberSeq = 1 AND ActionedDateTime IS NOT NULL"));
+
+                    c.Get("actioncentre.aspx");
+                    Assert.DoesNotContain("keyValue=\"1\"", NewMessages(c));
+                    details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"1\"}");
+                    Assert.Contains(">Read</span>", details);
+                    Assert.DoesNotContain("buttonMarkThisInfoRead", details);
+                    RunProc(c, "C#654D", "{}", getData: true);
+                    Assert.Contains("\\u0022UnreadCount\\u0022:1,", c.Html);
+                }
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void W17_MarkingReadOnlyTouchesTheSignedInMembersOwnMessages()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    // subscriber row 6 is her son's: the handler puts her own ID to the call, so nothing changes
+                    RunProc(c, "A#987B", "{\"ActionMessageSubscriberSeq\":6}");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("0", PortalClient.Sql("SELECT COUNT(*) FROM renvivik_dbo.ActionMessageSubscribers WHERE ActionMessageSubscriberSeq = 6 AND ActionedDateTime IS NOT NULL"));
+                    // nor can she see its details
+                    c.Get("actioncentre.aspx");
+                    Assert.DoesNotContain("Music recital", c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"6\"}"));
+                }
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void W17_TaskWaitingForAnotherCannotStartUntilThatOneIsCompleted()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    // the deposit waits for the subject selection
+                    RunProc(c, "A#123B", "{\"TasksSeq\":12,\"Status\":\"I\",\"StartDate\":\"2026-12-14T09:00:00\"}");
+                    Assert.Equal(500, (int)c.Status);
+                    Assert.Contains("The task depends on tasks that are not completed.", c.Html);
+                    Assert.Equal("N", PortalClient.Sql("SELECT Status FROM renvivik_dbo.Tasks WHERE TasksSeq = 12"));
+
+                    // completing the selection (the workflow message's Complete) closes its message and frees the deposit
+                    RunProc(c, "A#123B", "{\"TasksSeq\":11,\"Status\":\"C\",\"ClosedDate\":\"2026-12-14T09:00:00\",\"PercentComplete\":100}");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("1001", PortalClient.Sql("SELECT ActionedByID FROM renvivik_dbo.ActionMessages WHERE ActionMessageSeq = 5"));
+                    c.Get("actioncentre.aspx");
+                    Assert.DoesNotContain("keyValue=\"5\"", NewMessages(c));
+                    RunProc(c, "A#123B", "{\"TasksSeq\":12,\"Status\":\"I\",\"StartDate\":\"2026-12-14T09:00:00\"}");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("I", PortalClient.Sql("SELECT Status FROM renvivik_dbo.Tasks WHERE TasksSeq = 12"));
+                }
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void W17_HandlerRefusesAnUnknownProcedureCodeAndAStrangerWhoIsNotSignedIn()
+        {
+            using (var c = new PortalClient())
+            {
+                RunProc(c, "C#654D", "{}", getData: true);
+                Assert.NotEqual(200, (int)c.Status);
+                Assert.DoesNotContain("UnreadCount", c.Html);
+
+                c.SignIn("1001", "Parent#2026");
+                RunProc(c, "X#000Y", "{}");
+                Assert.Equal(400, (int)c.Status);
+                Assert.Contains("Stored Proc X#000Y not found", c.Html);
+            }
+        }
+    }
+}

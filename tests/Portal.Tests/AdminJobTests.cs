@@ -1,0 +1,328 @@
+using System.IO;
+using System.Linq;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W18 of the community portal: the administration pages (adminabout.aspx, admincachelist.aspx,
+    /// adminconfiguration.aspx, adminusermanagement.aspx, the admin handler admin.ashx) and the guest list import
+    /// (importobject.aspx), with the seed of 013_RenvivikDatabase/sql/69_admin.sql (parent 1001's booking 501 of three
+    /// places at Presentation Night).
+    /// </summary>
+    public class AdminJobTests
+    {
+        const string Admin = "admin", AdminPassword = "Admin#2026";
+        const string Parent = "1001", ParentPassword = "Parent#2026";
+        // the side menu settings of the configuration page save themselves when a posted form changes them
+        const string SelectSideMenu = "SELECT GROUP_CONCAT(CONCAT(Key4, '=', Value) ORDER BY Key4) FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'SideMenu';";
+
+        static int CacheKeyCount(PortalClient c)
+        {
+            c.Get("admincachelist.aspx");
+            Assert.Equal("admincachelist.aspx", c.Page);
+            return int.Parse(Regex.Match(c.Html, "Key Count: (\\d+)").Groups[1].Value);
+        }
+
+        [Fact]
+        public void W18_AdminSeesTheAboutPageAndTheCacheListAndClearsTheCache()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Admin, AdminPassword, admin: true);
+                c.Get("adminabout.aspx");
+                Assert.Equal("adminabout.aspx", c.Page);
+                Assert.Contains("SynCommPortal.xml", c.Html);
+                Assert.Contains("<td>RenvivikPortalUser</td>", c.Html);
+                // the database password of the config file is shown as stars only
+                Assert.Matches("<td>SQL User Password</td><td>\\*+</td>", c.Html);
+
+                c.Get("intro.aspx");
+                int before = CacheKeyCount(c);
+                Assert.True(before > 5, "the cache list shows the portal's cached values");
+                c.Post("admin.ashx", ("action", "reloadConfig"));
+                Assert.Equal(200, (int)c.Status);
+                Assert.Contains("\"StatusCode\":200", c.Html);
+                Assert.True(CacheKeyCount(c) < before, "the admin handler cleared the cache");
+            }
+        }
+
+        [Fact]
+        public void W18_AdminChangesTheMaintenanceMessagesOnTheConfigurationPage_TheyAreStored()
+        {
+            const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = '{0}';";
+            string offline = PortalClient.Sql(string.Format(Select, "OfflineMessage")), online = PortalClient.Sql(string.Format(Select, "OnlineMessage"));
+            string sideMenu = PortalClient.Sql(SelectSideMenu);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    c.Get("adminconfiguration.aspx");
+                    Assert.Equal("adminconfiguration.aspx", c.Page);
+                    Assert.Contains("Currently this website is in maintenance mode until", c.Html);
+                    // as a browser posts the form: with the check boxes that are ticked (the side menu settings post back on change)
+                    c.PostBack("buttonSaveMaintenance", TickedBoxes(c).Concat(new[] { ("textboxOfflineMessage", "Back at 9am on Monday."), ("textboxOnlineMessage", "Welcome back.") }).ToArray());
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Contains("Back at 9am on Monday.", c.Html);
+                }
+                Assert.Equal("Back at 9am on Monday.", PortalClient.Sql(string.Format(Select, "OfflineMessage")));
+                Assert.Equal("Welcome back.", PortalClient.Sql(string.Format(Select, "OnlineMessage")));
+                Assert.Equal(sideMenu, PortalClient.Sql(SelectSideMenu));
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Config SET Value = '{offline.Replace("'", "''")}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = 'OfflineMessage';" +
+                                 $"UPDATE renvivik_dbo.Config SET Value = '{online.Replace("'", "''")}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = 'OnlineMessage';");
+            }
+        }
+
+        [Fact]
+        public void W18_AdminEditsAPagesHtmlInThePageHtmlEditor_ItIsStored()
+        {
+            const string Select = "SELECT CONCAT(Value, ' / ', Comment) FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'CustomHTML' AND Key3 = 'ImportObject' AND Key4 = 'Top';";
+            string stored = PortalClient.Sql(Select), sideMenu = PortalClient.Sql(SelectSideMenu);
+            const string Key = "CommunityPortal|CustomHTML|ImportObject|Top|";
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    c.Get("adminconfiguration.aspx");
+                    Assert.Contains("<option value=\"" + Key + "\">Import Object</option>", c.Html);
+                    // the callback panel's commands, as its client script sends them
+                    string panel = Regex.Match(c.Html, "id=\"([^\"]*_CallBackPanelDashBoard)\"").Groups[1].Value.Replace('_', '$');
+                    string answer = c.Callback(panel, "{\"command\":\"pagecomboboxvalue\",\"value\":\"" + Key + "\"}", TickedBoxes(c));
+                    Assert.Contains("&lt;h2&gt;Guest list of your booking&lt;/h2&gt;</textarea>", answer);
+                    c.Callback(panel, "{\"command\":\"savecommand\",\"value\":\"" + Key + "\"}",
+                        TickedBoxes(c).Concat(new[] { ("htmlEditor", "<h2>Your guests</h2>"), ("textboxComments", "Guest list: top") }).ToArray());
+                }
+                Assert.Equal("<h2>Your guests</h2> / Guest list: top", PortalClient.Sql(Select));
+                Assert.Equal(sideMenu, PortalClient.Sql(SelectSideMenu));
+            }
+            finally
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.Config SET Value = '<h2>Guest list of your booking</h2>', Comment = 'Guest list import page: top' " +
+                                 "WHERE Key1 = 'CommunityPortal' AND Key2 = 'CustomHTML' AND Key3 = 'ImportObject' AND Key4 = 'Top';");
+            }
+            Assert.Equal(stored, PortalClient.Sql(Select));
+        }
+
+        [Fact]
+        public void W18_AdminFindsAndImpersonatesTheParent_SeesThePortalAsHer_ThenGoesBack()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Admin, AdminPassword, admin: true);
+                c.Get("adminusermanagement.aspx");
+                c.PostBack("ButtonRefreshResults", ("TextBoxSearchFilter", "Citizen"));
+                Assert.Contains("<td>Mrs Jane Citizen</td>", c.Html);
+                Assert.Contains("adminusermanagement.aspx?switch=1001", c.Html);
+
+                c.Get("adminusermanagement.aspx?switch=1001");
+                Assert.Matches("You're currently logged in as <strong style='color:\\w*;'>Jane Citizen \\(1001\\)</strong>", c.Html);
+                Assert.Contains("Impersonating: Mrs Jane Citizen", c.Html);
+
+                // the portal as she sees it: her family on the side menu, the admin panel above it
+                c.Get("intro.aspx");
+                Assert.Equal("intro.aspx", c.Page);
+                Assert.Matches("href=\"intro.aspx\\?id=2001\"[^>]*>Sam Citizen", c.Html);
+                Assert.Contains("Impersonating: Mrs Jane Citizen", c.Html);
+
+                c.Get("adminusermanagement.aspx?switch=900");
+                Assert.Contains("AdminPanel", c.Html);
+                Assert.DoesNotContain("Impersonating:", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W18_NonAdminIsKeptOutOfTheAdminPagesAndTheAdminHandler()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Parent, ParentPassword);
+                foreach (var page in new[] { "adminabout.aspx", "admincachelist.aspx", "adminconfiguration.aspx", "adminusermanagement.aspx?switch=1002" })
+                {
+                    c.Get(page);
+                    Assert.Equal("login.aspx", c.Page);
+                }
+                c.SignIn(Parent, ParentPassword);
+                c.Post("admin.ashx", ("action", "reloadConfig"));
+                Assert.Equal(400, (int)c.Status);
+                Assert.Contains("You have no privileges to perform such an action.", c.Html);
+            }
+            using (var c = new PortalClient())
+            {
+                c.Post("admin.ashx", ("action", "reloadConfig"));
+                Assert.Equal(401, (int)c.Status);
+            }
+        }
+
+        [Fact]
+        public void W18_AdminHandlerTakesAPlainFlagAsItsParams_CrystalReportsSwitchedOffAndOn()
+        {
+            // admin.ashx's flags come as params=true/false, not as the JSON object the handlers' member check reads
+            const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'EnableCrystalReport';";
+            string stored = PortalClient.Sql(Select);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    c.Post("admin.ashx", ("action", "SetCrystalReportKeyValue"), ("params", "false"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("False", PortalClient.Sql(Select));
+                    c.Post("admin.ashx", ("action", "SetCrystalReportKeyValue"), ("params", "true"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("True", PortalClient.Sql(Select));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Config SET Value = '{stored}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'EnableCrystalReport';");
+            }
+        }
+
+        [Fact]
+        public void W18_AdminHandlerSetsAPagesYearLevelFilter_AndKeepsTheSystemMenuItems()
+        {
+            const string Select = "SELECT CONCAT(a.AttributeValue, ' ', a.ActiveFlag) FROM renvivik_dbo.WebItemAttribute a JOIN renvivik_dbo.WebItems w ON w.WebItemSeq = a.WebItemSeq " +
+                                  "WHERE w.PageURL = 'Calendar.aspx' AND a.AttributeType = 'YearLevelFilter';";
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    c.Post("admin.ashx", ("action", "UpdateYearLevel"), ("PageName", "calendar.aspx"), ("CSValue", "7_S,8_S"), ("enabled", "true"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("7_S,8_S 1", PortalClient.Sql(Select));
+
+                    c.Post("admin.ashx", ("action", "RemoveMenuItem"), ("webttemseq", "3"));
+                    Assert.Equal(500, (int)c.Status);
+                    Assert.Contains("A system menu item cannot be removed.", c.Html);
+                    Assert.Equal("Calendar", PortalClient.Sql("SELECT PageName FROM renvivik_dbo.WebItems WHERE WebItemSeq = 3;"));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.WebItemAttribute WHERE WebItemSeq = 3 AND AttributeType = 'YearLevelFilter';");
+            }
+        }
+
+        [Fact]
+        public void W18_AdminHandlerRefusesAMissingOrUnknownAction()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Admin, AdminPassword, admin: true);
+                c.Post("admin.ashx", ("params", "{}"));
+                Assert.Equal(500, (int)c.Status);
+                Assert.Contains("No action was present in the request.", c.Html);
+                c.Post("admin.ashx", ("action", "dropDatabase"));
+                Assert.Equal(500, (int)c.Status);
+                Assert.Contains("\"StatusCode\":500", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W18_ParentImportsHerGuestListFromExcel_OnlyAsManyGuestsAsPlacesBooked()
+        {
+            // four guests for three booked places: the fourth is left out
+            var xlsx = Workbook("Sheet1", new[] { "Title", "FirstName", "Surname" },
+                new[] { "Mr", "Bob", "Guest" }, new[] { "Ms", "Ann", "Lee" }, new[] { "Dr", "Raj", "Patel" }, new[] { "Mx", "Extra", "Person" });
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Get("importobject.aspx");
+                    Assert.Equal("importobject.aspx", c.Page);
+                    Assert.Contains("<option value=\"501\" selected=\"selected\">Presentation Night - Table 4</option>", c.Html);
+                    Assert.Contains("The first 3 row(s) from Excel will be used", c.Html);
+
+                    c.PostBackFile("uploadButton", "excelUpload", "guests.xlsx", xlsx, ("ObjectBookingsMasterSeqCb", "501"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("importobject.aspx", c.Page);
+                    Assert.Contains("<td>Bob</td>", c.Html);
+                    Assert.Contains("<td>Patel</td>", c.Html);
+                    Assert.DoesNotContain("Extra", c.Html);
+                }
+                Assert.Equal("1 Mr Bob Guest\n2 Ms Ann Lee\n3 Dr Raj Patel", PortalClient.Sql(
+                    "SELECT CONCAT_WS(' ', RowNumber, Title, Given1, Surname) FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501 ORDER BY RowNumber;"));
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;");
+            }
+        }
+
+        [Fact]
+        public void W18_AColumnTheImportDoesNotKnowStopsTheAutomaticImport_TheParentMapsTheColumnsHerself()
+        {
+            var xlsx = Workbook("Sheet1", new[] { "FirstName", "Surname", "Shoe size" }, new[] { "Bob", "Guest", "9" }, new[] { "Ann", "Lee", "7" });
+            const string Select = "SELECT GROUP_CONCAT(CONCAT_WS(' ', RowNumber, Given1, Surname, Comment) ORDER BY RowNumber SEPARATOR ', ') FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;";
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Get("importobject.aspx");
+                    c.PostBackFile("uploadButton", "excelUpload", "guests.xlsx", xlsx, ("ObjectBookingsMasterSeqCb", "501"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Equal(200, (int)c.Status);
+                    // nothing imported yet: the fields' columns are offered, the known ones chosen
+                    Assert.Equal("NULL", PortalClient.Sql(Select));
+                    Assert.Contains("Excel columns for each field", c.Html);
+                    Assert.Matches("Given1Ddl\"[^>]*>\\s*<option value=\"N/A\">N/A</option>\\s*<option selected=\"selected\" value=\"FirstName\">", c.Html);
+
+                    c.PostBack("importButton", ("ObjectBookingsMasterSeqCb", "501"), ("Given1Ddl", "FirstName"), ("SurnameDdl", "Surname"), ("CommentDdl", "Shoe size"));
+                    Assert.Equal("importobject.aspx", c.Page);
+                }
+                Assert.Equal("1 Bob Guest 9, 2 Ann Lee 7", PortalClient.Sql(Select));
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;");
+            }
+        }
+
+        /// <summary>The ticked check boxes of the current page, as a browser posts them.</summary>
+        static (string Field, string Value)[] TickedBoxes(PortalClient c)
+        {
+            return Regex.Matches(c.Html, "<input[^>]*type=\"checkbox\"[^>]*>").Cast<Match>()
+                .Where(m => m.Value.Contains("checked=\"checked\""))
+                .Select(m => (Regex.Match(m.Value, "(?<![-\\w])name=\"([^\"]+)\"").Groups[1].Value, "on")).ToArray();
+        }
+
+        /// <summary>A one-sheet .xlsx workbook of inline strings, the first row its column names.</summary>
+        static byte[] Workbook(string sheet, params string[][] rows)
+        {
+            var data = new StringBuilder();
+            for (int r = 0; r < rows.Length; r++)
+            {
+                data.Append($"<row r=\"{r + 1}\">");
+                for (int col = 0; col < rows[r].Length; col++)
+                    data.Append($"<c r=\"{(char)('A' + col)}{r + 1}\" t=\"inlineStr\"><is><t>{rows[r][col]}</t></is></c>");
+                data.Append("</row>");
+            }
+            var parts = new[]
+            {
+                ("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>"),
+                ("_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>"),
+                ("xl/workbook.xml", $"<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"{sheet}\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>"),
+                ("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>"),
+                ("xl/worksheets/sheet1.xml", $"<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>{data}</sheetData></worksheet>"),
+            };
+            using (var ms = new MemoryStream())
+            {
+                using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                    foreach (var (name, xml) in parts)
+                        using (var w = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false)))
+                            w.Write(xml);
+                return ms.ToArray();
+            }
+        }
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W20 of the community portal: the miscellaneous handler (Miscelaneous_ajax.ashx: session keep-alive, the member's
+    /// default email address, ...) and the Core API handler (Ajax/CoreAPI_Ajax.ashx: the Core API's address and a token
+    /// for the signed-in member from its token endpoint), with 013_RenvivikDatabase/sql/70_misc.sql. They answer a
+    /// signed-in member and refuse an unsigned caller.
+    /// </summary>
+    public class MiscHandlersJobTests
+    {
+        const string Parent = "1001", ParentPassword = "Parent#2026";
+        const string SelectEmail = "SELECT DefaultEmail FROM renvivik_dbo.Community WHERE ID = 1001;";
+
+        [Fact]
+        public void W20_SignedInMemberKeepsHerSessionAliveAndGetsTheCoreApiAddress_UnsignedCallerIsRefused()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Post("Miscelaneous_ajax.ashx", ("action", "KeepSessionAlive"));
+                Assert.Equal(401, (int)c.Status);
+                c.Post("Ajax/CoreAPI_Ajax.ashx", ("action", "getAPIURL"));
+                Assert.Equal(401, (int)c.Status);
+
+                c.SignIn(Parent, ParentPassword);
+                c.Post("Miscelaneous_ajax.ashx", ("action", "KeepSessionAlive"));
+                Assert.Equal(200, (int)c.Status);
+                Assert.Contains("\"StatusCode\":200", c.Html);
+                c.Post("Ajax/CoreAPI_Ajax.ashx", ("action", "getAPIURL"));
+                Assert.Equal(200, (int)c.Status);
+                Assert.Equal("{\"data\":\"http://127.0.0.1:8090/\"}", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W20_MemberSetsHerDefaultEmailAddress_AnAddressThatIsNotOneIsRefusedAndNothingChanges()
+        {
+            string stored = PortalClient.Sql(SelectEmail);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateCommunityMemberDefaultAddress"), ("params", "{\"EmailAddress\":\"jane@citizen.example.org\"}"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("jane@citizen.example.org", PortalClient.Sql(SelectEmail));
+
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateCommunityMemberDefaultAddress"), ("params", "{\"EmailAddress\":\"jane at home\"}"));
+                    Assert.Equal(400, (int)c.Status);
+                    Assert.Contains("is not a valid email address.", c.Html);
+                    Assert.Equal("jane@citizen.example.org", PortalClient.Sql(SelectEmail));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Community SET DefaultEmail = '{stored}' WHERE ID = 1001;");
+            }
+        }
+
+        [Fact]
+        public void W20_ParentUpdatesTheEmailAddressHerDebtorAccountMailsTo()
+        {
+            // her debtor account (65_finance.sql) mails to her default address (preferred email code D)
+            string stored = PortalClient.Sql(SelectEmail);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateDebtorEmailAddress"), ("params", "{\"EmailAddress\":\"accounts@citizen.example.org\"}"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("accounts@citizen.example.org", PortalClient.Sql(SelectEmail));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Community SET DefaultEmail = '{stored}' WHERE ID = 1001;");
+            }
+        }
+
+        [Fact]
+        public void W20_HandlerRefusesACommunityIdOutsideTheMembersFamily()
+        {
+            string stored = PortalClient.Sql(SelectEmail);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    // her own student is in focus: the request is done
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateCommunityMemberDefaultAddress"),
+                        ("params", "{\"CurrentUser\":1001,\"SelectedUser\":2001,\"EmailAddress\":\"jane@family.example.org\"}"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("jane@family.example.org", PortalClient.Sql(SelectEmail));
+                    // another family's members (1002, 2003) are not: refused before the action, nothing changes
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateCommunityMemberDefaultAddress"),
+                        ("params", "{\"CurrentUser\":1002,\"SelectedUser\":2003,\"EmailAddress\":\"someone@else.example.org\"}"));
+                    Assert.Equal(500, (int)c.Status);
+                    Assert.Contains("security checks could not be passed", c.Html);
+                    Assert.Equal("jane@family.example.org", PortalClient.Sql(SelectEmail));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Community SET DefaultEmail = '{stored}' WHERE ID = 1001;");
+            }
+        }
+
+        [Fact]
+        public void W20_MemberGetsACoreApiTokenFromTheTokenEndpoint_WithHerIdAndEncryptedKey()
+        {
+            // the Core API's token endpoint (the address the config value Middleware|Core|URL names)
+            NameValueCollection asked = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:8090/");
+                listener.Start();
+                var serve = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    using (var reader = new StreamReader(ctx.Request.InputStream))
+                        asked = HttpUtility.ParseQueryString(reader.ReadToEnd());
+                    asked["path"] = ctx.Request.Url.AbsolutePath;
+                    var answer = Encoding.UTF8.GetBytes("{\"access_token\":\"tok-1001\",\"token_type\":\"bearer\",\"expires_in\":3600}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                });
+
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Post("Ajax/CoreAPI_Ajax.ashx", ("action", "getAPIToken"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Contains("\"AccessToken\":\"tok-1001\"", c.Html);
+                    Assert.Contains("\"Type\":\"bearer\"", c.Html);
+                }
+                Assert.True(serve.Wait(TimeSpan.FromSeconds(10)), "the portal asked the token endpoint");
+            }
+            Assert.Equal("/Token", asked["path"]);
+            Assert.Equal("password", asked["grant_type"]);
+            Assert.Contains("\"UserID\":\"1001\"", asked["additional"]);
+            // the member's token key goes encrypted, never as stored
+            string key = PortalClient.Sql("SELECT TokenKey FROM renvivik_dbo.CommunityTokenKeys WHERE ID = 1001;");
+            Assert.False(string.IsNullOrEmpty(key));
+            Assert.Contains("\"Token\":\"", asked["additional"]);
+            Assert.DoesNotContain(key, asked["additional"]);
+        }
+
+        [Fact]
+        public void W20_UnknownActionGetsAnEmptyAnswer()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Parent, ParentPassword);
+                c.Post("Ajax/CoreAPI_Ajax.ashx", ("action", "nothing"));
+                Assert.Equal(200, (int)c.Status);
+                Assert.Equal("", c.Html);
+            }
+        }
+    }
+}

@@ -1,0 +1,196 @@
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W12 of the community portal: My Details (mydetails.aspx) with its medical grids and the confirmation of
+    /// details, with the seed of 013_RenvivikDatabase/sql/64_mydetails.sql (student 2001's doctor, conditions,
+    /// medications, allergies). A section is saved as its callback panel's callback (parameter 1, OneToOneFields) and
+    /// confirmed through Miscelaneous_ajax.ashx. Each test removes the change requests and confirmations it made.
+    /// </summary>
+    public class MyDetailsJobTests
+    {
+        const string Panel = "ctl00$masterPageContentPlaceHolder$callbackpanel_personal";
+
+        static string Mark() { return PortalClient.Sql("SELECT IFNULL(MAX(ChangeRequestSeq), 0), (SELECT IFNULL(MAX(MyDetailsConfirmationsSeq), 0) FROM renvivik_dbo.MyDetailsConfirmations) FROM renvivik_dbo.CommunityMyDetailsChangeRequests;"); }
+
+        static void Restore(string mark)
+        {
+            var m = mark.Split('\t');
+            PortalClient.Sql($"DELETE FROM renvivik_dbo.CommunityMyDetailsChanges WHERE ChangeRequestSeq > {m[0]};" +
+                             $"DELETE FROM renvivik_dbo.CommunityMyDetailsChangeRequests WHERE ChangeRequestSeq > {m[0]};" +
+                             $"DELETE FROM renvivik_dbo.MyDetailsConfirmations WHERE MyDetailsConfirmationsSeq > {m[1]};");
+        }
+
+        static string Changes(string mark)
+        {
+            return PortalClient.Sql("SELECT GROUP_CONCAT(CONCAT_WS('|', ID, FieldName, CurrentValue, NewValue, ActionType) ORDER BY ChangeSeq SEPARATOR ';') " +
+                                    $"FROM renvivik_dbo.CommunityMyDetailsChanges WHERE ChangeRequestSeq > {mark.Split('\t')[0]};");
+        }
+
+        static string Value(PortalClient c, string field)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(c.Html, "name=\"[^\"]*\\$syn_" + field + "\" value=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        [Fact]
+        public void W12_ParentSeesDetailsAndMedicalGridsChangesHerMobileAndConfirms()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    Assert.Contains("href=\"mydetails.aspx\">My Details<", c.Html);
+
+                    // her student's medical details: the doctor, then the grids of the seed
+                    c.Get("mydetails.aspx?id=2001&item=medical");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("Dr A Patel", Value(c, "DoctorName"));
+                    Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedicalConditions[^\"]*\">Asthma</label>", c.Html);
+                    Assert.Contains(">Exercise-induced asthma</textarea>", c.Html);
+                    Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedications[^\"]*\">Ventolin</label>", c.Html);
+                    Assert.Contains(">4 puffs as needed</textarea>", c.Html);
+                    Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Peanuts</label>", c.Html);
+                    Assert.Contains(">Anaphylaxis to peanuts</textarea>", c.Html);
+                    Assert.Matches("value=\"on\" /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Bee stings</label>", c.Html);
+
+                    // her own details: she changes her mobile and saves the section
+                    c.Get("mydetails.aspx?id=1001");
+                    Assert.Equal("0400 111 222", Value(c, "MobilePhone"));
+                    c.Callback(Panel, "1", ("syn_MobilePhone", "0400 999 000"));
+                    Assert.Equal("1001|MobilePhone|0400 111 222|0400 999 000|Update", Changes(mark));
+                    Assert.Equal("1001", PortalClient.Sql($"SELECT OriginatorUserID FROM renvivik_dbo.CommunityMyDetailsChangeRequests WHERE ChangeRequestSeq > {mark.Split('\t')[0]};"));
+
+                    // the school has not actioned it yet: the form shows the new value and that it awaits the school
+                    c.Get("mydetails.aspx?id=1001");
+                    Assert.Equal("0400 999 000", Value(c, "MobilePhone"));
+                    Assert.Contains("Change sent, awaiting the school (now 0400 111 222)", c.Html);
+
+                    // she confirms the section (the confirm button's ajax call, with the member and section of hiddenfieldConfirm)
+                    var confirm = WebUtility.HtmlDecode(Regex.Match(c.Html, "name=\"[^\"]*\\$hiddenfieldConfirm\" value=\"([^\"]*)\"").Groups[1].Value);
+                    Assert.Equal("{\"MyDetailsMemberId\":1001,\"ConfirmationFlagID\":1}", confirm);
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "InsertMydetailsConfirmation"),
+                        ("params", "{\"MyDetailsMemberID\":1001,\"ConfirmationFlagID\":1,\"Snapshot\":\"Mobile%200400%20999%20000\"}"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("1001\t1\t1001\t1001\tCommunity Portal\tMobile 0400 999 000", PortalClient.Sql(
+                        "SELECT ID, ConfirmationFlagID, ConfirmedBy, ModifiedBy, ManualReason, Snapshot FROM renvivik_dbo.MyDetailsConfirmations " +
+                        $"WHERE MyDetailsConfirmationsSeq > {mark.Split('\t')[1]};"));
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        static string RowField(PortalClient c, int row, string id)
+        {
+            return Regex.Match(c.Html, "name=\"([^\"]*\\$GridMedicalAllergies\\$cell" + row + "_0\\$" + id + ")\"").Groups[1].Value;
+        }
+
+        const string AllergiesGrid = "ctl00$masterPageContentPlaceHolder$uxGridMedicalAllergies$GridMedicalAllergies";
+
+        [Fact]
+        public void TickingAnAllergyInTheMedicalGridSendsItAsAnInsertWithItsType()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("mydetails.aspx?id=2001&item=medical");
+                    Assert.Contains("<option value=\"SEV\" selected=\"selected\">Severe</option>", c.Html);
+                    // edit mode, then save: peanuts as they are, bee stings ticked with a description
+                    c.Callback(AllergiesGrid, "{\"GridAction\":1}");
+                    c.Callback(AllergiesGrid, "{\"GridAction\":3}",
+                        (RowField(c, 0, "checkboxMedicalAllergiesActivateFlag"), "on"), (RowField(c, 0, "comboboxMedicalAllergiesSeverity"), "SEV"),
+                        (RowField(c, 1, "checkboxMedicalAllergiesActivateFlag"), "on"), (RowField(c, 1, "memoMedicalAllergiesAllergyDescription"), "Swelling"));
+                    Assert.Equal("2001|ActiveFlag|True|True|Update;2001|SeverityCode|SEV|SEV|Update;2001|AllergyDescription|Anaphylaxis to peanuts|Anaphylaxis to peanuts|Update;" +
+                                 "2001|AllergyTreatment|EpiPen, call 000|EpiPen, call 000|Update;" +
+                                 "2001|ActiveFlag||True|Insert;2001|SeverityCode|||Insert;2001|AllergyDescription||Swelling|Insert;2001|AllergyTreatment|||Insert;" +
+                                 "2001|MedicalAllergyTypeCode||BEE|Insert", Changes(mark));
+                    Assert.Equal("1\t1001", PortalClient.Sql($"SELECT MedicalFlag, OriginatorUserID FROM renvivik_dbo.CommunityMyDetailsChangeRequests WHERE ChangeRequestSeq > {mark.Split('\t')[0]};"));
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        [Fact]
+        public void AnAllergySheNeverHadLeftUntickedIsNotSent()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("mydetails.aspx?id=2001&item=medical");
+                    c.Callback(AllergiesGrid, "{\"GridAction\":3}",
+                        (RowField(c, 0, "checkboxMedicalAllergiesActivateFlag"), "on"), (RowField(c, 0, "comboboxMedicalAllergiesSeverity"), "MILD"));
+                    var changes = Changes(mark);
+                    Assert.Contains("2001|SeverityCode|SEV|MILD|Update", changes);
+                    Assert.DoesNotContain("Insert", changes);
+                    Assert.DoesNotContain("BEE", changes);
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        [Fact]
+        public void SavingASectionWithoutChangesSendsNoChangeRequest()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("mydetails.aspx?id=1001");
+                    c.Callback(Panel, "1", ("syn_MobilePhone", "0400 111 222"));
+                    Assert.Equal("0", PortalClient.Sql($"SELECT COUNT(*) FROM renvivik_dbo.CommunityMyDetailsChangeRequests WHERE ChangeRequestSeq > {mark.Split('\t')[0]};"));
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        [Fact]
+        public void PuttingBackTheStoredValueOverAPendingChangeIsSentAsAChange()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("mydetails.aspx?id=1001");
+                    c.Callback(Panel, "1", ("syn_HomePhone", "03 9555 9999"));
+                    c.Get("mydetails.aspx?id=1001");
+                    Assert.Equal("03 9555 9999", Value(c, "HomePhone"));
+                    // the stored value again: equal to what is stored, but not to the pending change
+                    c.Callback(Panel, "1", ("syn_HomePhone", "03 9555 1234"));
+                    Assert.Equal("1001|HomePhone|03 9555 1234|03 9555 9999|Update;1001|HomePhone|03 9555 1234|03 9555 1234|Update", Changes(mark));
+                    c.Get("mydetails.aspx?id=1001");
+                    Assert.Equal("03 9555 1234", Value(c, "HomePhone"));
+                    Assert.DoesNotContain("Change sent, awaiting the school", c.Html);
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        [Fact]
+        public void AnotherFamilysMemberCannotBeOpened()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("mydetails.aspx?id=2003");
+                Assert.Equal("error.aspx", c.Page);
+                Assert.Contains("Invalid ID (2003).", c.Html);
+                Assert.DoesNotContain("Kim", c.Html);
+            }
+        }
+    }
+}

@@ -1,0 +1,277 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// Job W16 of the community portal: payments (payments.aspx, makepayment.aspx), with the seed of
+    /// 013_RenvivikDatabase/sql/66_payments.sql (the school fees option paid through the NAB merchant, card types) and
+    /// 65_finance.sql (parent 1001's ledgers). The bank is the NAB Transact stand-in (stubs/NabTransact, 127.0.0.1:18091),
+    /// which declines every card.
+    /// </summary>
+    public class PaymentsJobTests
+    {
+        const string Comment = "PaymentsJobTests";
+
+        [Fact]
+        public void W16_ParentPaysHerFeesAccountByCardAndTheBanksDeclineIsShownAndRecorded()
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    Assert.Contains("href=\"payments.aspx\">Payments<", c.Html);
+                    c.Get("payments.aspx");
+                    Assert.Equal("payments.aspx", c.Page);
+                    Assert.Contains("School fees account", c.Html);
+                    Assert.Contains("Uniform shop", c.Html);
+
+                    // the fees account option opens Make a payment: how much, for which of her students
+                    c.Get(Regex.Match(c.Html, "href=\"([^\"]*MakePayment.aspx)\"").Groups[1].Value);
+                    Assert.Equal("makepayment.aspx", c.Page);
+                    Assert.Matches("<option value=\"1001/2001\"[^>]*>Sam Citizen</option>", c.Html);
+                    EnterAmount(c, "150.00");
+                    Assert.Contains("School fees account", c.Html);
+                    Assert.Contains("Amount to pay: <span id=\"ctl00_masterPageContentPlaceHolder_amountToPay\" class=\"amountToPay\">150.00</span>", c.Html);
+
+                    // the card type is picked (the page asks the bank for the form's fingerprint), then the card goes to the bank
+                    Submit(c, null, null, ("cardType", "VISA"));
+                    Assert.Matches("^[0-9a-f]{40}$", Hidden(c, "EPS_FINGERPRINT"));
+                    string reference = Hidden(c, "EPS_REFERENCEID");
+                    string bank = Regex.Match(c.Html, "SetAdhocFormActionURL\\('([^']+)'\\)").Groups[1].Value;
+                    Submit(c, bank, null, ("cardType", "VISA"), ("EPS_CARDTYPE", "VISA"), ("EPS_CARDNUMBER", "4444333322221111"),
+                        ("EPS_EXPIRYMONTH", "12"), ("EPS_EXPIRYYEAR", "28"), ("EPS_CCV", "123"));
+
+                    // back from the bank: the decline is shown and the attempt is recorded with the bank's answer
+                    Assert.Equal("makepayment.aspx", c.Page);
+                    Assert.Contains("isAdhocResult=true", c.Url.Query);
+                    Assert.Contains("Payment process failed: 05 - Do Not Honour", c.Html);
+                    Assert.Equal("150.00\t05 - Do Not Honour\t444433...111\tVISA\t0",
+                        PortalClient.Sql($"SELECT TotalAmount, OnlineProcessedBankStatus, CreditCardReference, CreditCardType, ReceiptNumber FROM renvivik_dbo.ReceiptsOnline WHERE Reference = '{reference}' AND ID = 1001;"));
+                }
+                finally
+                {
+                    PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+                }
+            }
+        }
+
+        [Fact]
+        public void W16_ParentStoresACardForHerStudentsAccountAndTheBankRefusesIt()
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    PortalClient.Sql("DELETE FROM renvivik_finance.DebtorPaymentMethodsOnline WHERE DebtorID = 1001;");
+                    // no stored card yet: the page asks for which account, then for the card, whose form goes to the bank
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("managestoredcards.aspx");
+                    Assert.Equal("managestoredcards.aspx", c.Page);
+                    Assert.Matches("<option value=\"1001/2001\"[^>]*>Sam Citizen</option>", c.Html);
+                    Submit(c, c.Url.ToString(), "btnDebtorSelectionNext", ("dropdownDebtors", "1001/2001"));
+                    string crn = Hidden(c, "EPS_CRN");
+                    Assert.Equal("ADDCRN", Hidden(c, "EPS_ACTION"));
+                    Assert.Matches("^[0-9]+$", Hidden(c, "EPS_FINGERPRINT"));
+                    Assert.StartsWith("1001", crn);
+                    // the form posts to the bank's stored-card address
+                    Submit(c, null, null, ("comboBoxCardType", "VISA"), ("cardHolderName", "Jane Citizen"), ("cardIssuingBank", "NAB"),
+                        ("EPS_CARDNUMBER", "4444333322221111"), ("EPS_EXPIRYMONTH", "12"), ("EPS_EXPIRYYEAR", "28"));
+
+                    // back from the bank: its refusal is shown, and the form starts again
+                    Assert.Equal("managestoredcards.aspx", c.Page);
+                    Assert.Contains("action=ADDCRN", c.Url.Query);
+                    Assert.Contains("Error: 05 - Declined", c.Html);
+                    Assert.Matches("<option value=\"1001/2001\"[^>]*>Sam Citizen</option>", c.Html);
+                }
+                finally
+                {
+                    PortalClient.Sql("DELETE FROM renvivik_finance.DebtorPaymentMethodsOnline WHERE DebtorID = 1001;");
+                }
+            }
+        }
+
+        [Fact]
+        public void AUniformItemIsPaidThroughTheSameCardFormAndItsDeclineRecorded()
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    // the uniform shop's popup (payments.aspx) names the option and the item chosen, a general ledger payment
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("payments.aspx");
+                    Submit(c, null, "buttonNext", ("hiddenFieldTransactionType",
+                        "{\"TransactionType\":\"GL\",\"Total\":\"25.00\",\"Description\":\"Uniform shop\",\"OnlinePaymentOptionLevelTwoSeq\":2,\"OnlinePaymentOptionLevelThreeSeq\":2}"),
+                        ("memoComment", Comment));
+                    Assert.Equal("makepayment.aspx", c.Page);
+                    Assert.Contains("Uniform shop", c.Html);
+                    Assert.Contains("class=\"amountToPay\">25.00</span>", c.Html);
+                    Submit(c, null, null, ("cardType", "MC"));
+                    string reference = Hidden(c, "EPS_REFERENCEID");
+                    string bank = Regex.Match(c.Html, "SetAdhocFormActionURL\\('([^']+)'\\)").Groups[1].Value;
+                    Submit(c, bank, null, ("cardType", "MC"), ("EPS_CARDTYPE", "MC"), ("EPS_CARDNUMBER", "5555444433331111"),
+                        ("EPS_EXPIRYMONTH", "06"), ("EPS_EXPIRYYEAR", "29"), ("EPS_CCV", "321"));
+                    Assert.Contains("Payment process failed: 05 - Do Not Honour", c.Html);
+                    Assert.Equal("25.00\t05 - Do Not Honour\tMC",
+                        PortalClient.Sql($"SELECT TotalAmount, OnlineProcessedBankStatus, CreditCardType FROM renvivik_dbo.ReceiptsOnline WHERE Reference = '{reference}';"));
+                }
+                finally
+                {
+                    PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+                }
+            }
+        }
+
+        [Fact]
+        public void W16_PaymentPlansOfferNoPlanWhileNoChargesAreFound()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("paymentplans.aspx");
+                Assert.Equal("paymentplans.aspx", c.Page);
+                Assert.Contains("Step 1 : Select Plan", c.Html);
+                Assert.Contains("Payment Plans are disabled as no charges could be found to create a payment plan.", c.Html);
+                // the plan choice is not offered
+                Assert.DoesNotContain("GridViewBalanceSummary", c.Html);
+            }
+        }
+
+        [Fact]
+        public void AnAmountWithThousandsSeparatorsIsTakenAsItsNumber()
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("makepayment.aspx");
+                    EnterAmount(c, "1,250.50");
+                    Assert.Equal("makepayment.aspx", c.Page);
+                    Assert.Contains("class=\"amountToPay\">1,250.50</span>", c.Html);
+                }
+                finally
+                {
+                    PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+                }
+            }
+        }
+
+        [Fact]
+        public void CancellingAPaymentForgetsItAndAsksForTheAmountAgain()
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("makepayment.aspx");
+                    EnterAmount(c, "150.00");
+                    Assert.Contains("class=\"amountToPay\">150.00</span>", c.Html);
+                    Submit(c, null, "buttonCancel");
+                    c.Get("makepayment.aspx");
+                    Assert.Contains("uxMakePaymentAmount$buttonNext", c.Html);
+                    Assert.DoesNotContain("EPS_REFERENCEID", c.Html);
+                    Assert.Contains("class=\"amountToPay\">0.00</span>", c.Html);
+                }
+                finally
+                {
+                    PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData("-20.00")]
+        [InlineData("twenty")]
+        [InlineData("0")]
+        public void ANegativeOrUnreadableAmountStartsNoCardPayment(string amount)
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("makepayment.aspx");
+                    EnterAmount(c, amount);
+                    // nothing to pay: the receipt page, not the card form; no attempt is recorded
+                    Assert.Equal("paymentreceipt.aspx", c.Page);
+                    Assert.Equal("0", PortalClient.Sql($"SELECT COUNT(*) FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';"));
+                }
+                finally
+                {
+                    PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+                }
+            }
+        }
+
+        [Fact]
+        public void ACardTypeWithASurchargeAddsItsPercentageToTheAmount()
+        {
+            using (var c = new PortalClient())
+            {
+                try
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("makepayment.aspx");
+                    EnterAmount(c, "150.00");
+                    // American Express carries 1.5%: 2.25 on 150.00; the bank is asked for 152.25
+                    Submit(c, null, null, ("cardType", "AMEX"));
+                    Assert.Contains("class=\"amountToPay\">152.25</span>", c.Html);
+                    Assert.Contains("Surcharge: <span id=\"ctl00_masterPageContentPlaceHolder_labelSurchargeAmount\">2.25</span>", c.Html);
+                    Assert.Equal("152.25", Hidden(c, "EPS_AMOUNT"));
+                }
+                finally
+                {
+                    PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+                }
+            }
+        }
+
+        /// <summary>The amount popup's Next: the popup's script puts the option and the amount in its hidden field.</summary>
+        static void EnterAmount(PortalClient c, string amount)
+        {
+            string transaction = "{\"TransactionType\":\"DEB\",\"Total\":\"" + amount + "\",\"Description\":\"School fees account\"}";
+            Submit(c, null, "buttonNext", ("hiddenFieldTransactionType", transaction), ("dropdownDebtorStudents", "1001/2001"), ("memoComment", Comment));
+        }
+
+        static string Hidden(PortalClient c, string id)
+        {
+            var m = Regex.Match(c.Html, "name=\"[^\"]*\\$" + id + "\"[^>]* value=\"([^\"]*)\"");
+            return WebUtility.HtmlDecode(m.Groups[1].Value);
+        }
+
+        /// <summary>
+        /// Sends the page's form as the browser does: its hidden fields, the given fields in place of those of the same name,
+        /// the clicked button; to the page itself (a postback) or to another address (the bank's form action).
+        /// </summary>
+        static void Submit(PortalClient c, string url, string button, params (string Field, string Value)[] fields)
+        {
+            var form = new List<(string Field, string Value)>();
+            foreach (Match m in Regex.Matches(c.Html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Regex.Match(m.Value, "name=\"([^\"]*)\"");
+                var value = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+                if (name.Success) form.Add((name.Groups[1].Value, WebUtility.HtmlDecode(value.Groups[1].Value)));
+            }
+            foreach (var f in fields)
+            {
+                string name = c.ControlName(f.Field);
+                form.RemoveAll(x => x.Field == name);
+                form.Add((name, f.Value));
+            }
+            if (button != null) form.Add((c.ControlName(button), "x"));
+            if (url == null)
+            {
+                var action = Regex.Match(c.Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value;
+                url = new System.Uri(c.Url, WebUtility.HtmlDecode(action)).ToString();
+            }
+            c.Post(url, form.ToArray());
+        }
+    }
+}
