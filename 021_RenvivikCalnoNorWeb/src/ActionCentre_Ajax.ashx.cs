@@ -48,7 +48,7 @@ namespace Renvivik.CalnoNor.Web {
                         storedProcParams.Add("ID", Manager.SynComPortSessionManager.Model.CurrentLoggedInUserID);
                     } else {
                         storedProcParams = JsonConvert.DeserializeObject<Dictionary<string, object>>(Request["params"].IToString());
-                        if (storedProcParams.Where(x => x.Key.ToLower().IIsIn("id", "studentid", "communityid") ==true).IToBool(false)) {
+                        if (storedProcParams.Where(x => x.Key.ToLower().IIsIn("id", "studentid", "communityid") ==true).Any()) {
                             throw new Exception("Bad Data passed, you cannot pass (id, studentid, communityid");
                         }
                     }                    

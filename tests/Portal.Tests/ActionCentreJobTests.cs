@@ -148,7 +148,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_HandlerRefusesAnUnknownProcedureCodeAndAStrangerWhoIsNotSignedIn()
+        public void W17_HandlerRefusesAnUnknownProcedureCodeAMemberIdSentByTheCallerAndAStrangerWhoIsNotSignedIn()
         {
             using (var c = new PortalClient())
             {
@@ -160,6 +160,12 @@ namespace Portal.Tests
                 RunProc(c, "X#000Y", "{}");
                 Assert.Equal(400, (int)c.Status);
                 Assert.Contains("Stored Proc X#000Y not found", c.Html);
+
+                // a member's id is the handler's own to set: one sent with a task's values is refused
+                RunProc(c, "A#123B", "{\"TasksSeq\":12,\"Status\":\"I\",\"ID\":2001}");
+                Assert.Equal(500, (int)c.Status);
+                Assert.Contains("Bad Data passed", c.Html);
+                Assert.Equal("N", PortalClient.Sql("SELECT Status FROM renvivik_dbo.Tasks WHERE TasksSeq = 12"));
             }
         }
     }
