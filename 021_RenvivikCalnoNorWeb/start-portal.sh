@@ -27,7 +27,7 @@ stop_pid() {   # stops a process this script started and waits until it has gone
 
 if [ "$1" = "stop" ]; then
   [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
-  stop_pid fastcgi || true; stop_pid smtp || true; stop_pid nab || true
+  stop_pid fastcgi || true; stop_pid smtp || true; stop_pid nab || true; stop_pid d2l || true; stop_pid coreapi || true; stop_pid samlidp || true
   echo "portal stopped (MariaDB and the SQL Server stand-in keep running)"; exit 0
 fi
 
@@ -49,6 +49,18 @@ if ! listening 18091; then
     || echo "the NAB Transact stand-in did not build, see $RUN/nab-build.log" >&2
 fi
 
+# 2c. The sign-in and API services: the D2L GUID service stand-in (stubs/D2L, W3's sign-on) and the Core API token server
+#     stand-in (stubs/CoreApi, W20's token) on the ports the database's config names (CommunityPortal|Authentication|
+#     SingleSignOn|WebServiceURL: 127.0.0.1:18096; Middleware|Core|URL: 127.0.0.1:8090); one each for all instances.
+for standin in "D2L d2l 18096" "CoreApi coreapi 8090"; do
+  read -r name run port <<<"$standin"
+  if ! listening "$port"; then
+    ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$ROOT/stubs/$name/$name.csproj" -o "$RUN/$run" -nologo -v q >"$RUN/$run-build.log" 2>&1 \
+      && { nohup mono "$RUN/$run/${name}StandIn.exe" "$port" >"$RUN/$run.log" 2>&1 & echo $! > "$RUN/$run.pid"; } \
+      || echo "the $name stand-in did not build, see $RUN/$run-build.log" >&2
+  fi
+done
+
 # 3. The site: bin/ built into the site root (the web host loads the assemblies from there).
 DLL="$SITE/bin/Renvivik.CalnoNor.Web.dll"
 if [ ! -f "$DLL" ] || [ "$1" = "restart" ] || [ -n "$(find "$ROOT" -path "$ROOT/.build" -prune -o -path '*/bin' -prune -o -path '*/obj' -prune -o -name '*.cs' -newer "$DLL" -print | head -1)" ]; then
@@ -59,8 +71,9 @@ fi
 
 # 3b. Letter case: the code names some files in another case than they have (Windows paths are case-blind, Linux's
 #     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx, the calendar icon and menu to Calendar.aspx,
-#     the custom styles are read from ~/Site/css of the ~/Site/CSS folder the code makes.
-for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx" "Site/css:CSS"; do
+#     the custom styles are read from ~/Site/css of the ~/Site/CSS folder the code makes, the class contacts page links
+#     Scripts/StudentParentContacts.js of the scripts folder.
+for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx" "Site/css:CSS" "Scripts:scripts"; do
   [ -e "$SITE/${alias%%:*}" ] || { mkdir -p "$(dirname "$SITE/${alias%%:*}")"; ln -s "${alias#*:}" "$SITE/${alias%%:*}"; }
 done
 
@@ -82,6 +95,27 @@ if [ ! -f "$RUN/config/SynCommPortal.xml" ]; then
     || { cat "$RUN/cfgtool.log" >&2; exit 1; }
   [ -f "$RUN/config/SynCommPortal.xml" ] || { cat "$RUN/cfgtool.log" >&2; echo "SynCommPortal.xml was not written" >&2; exit 1; }
 fi
+
+# 4b. SAML sign-on to try (W2): the SAML identity provider stand-in (stubs/SamlIdP, signs a member in by login name) on
+#     127.0.0.1:18097, one for all instances, and a second config file SamlIdP.xml beside SynCommPortal.xml naming it (login
+#     mode 14), used only through login.aspx?cfg=SamlIdP (SynCommPortal.xml and the database stay as they are); the IdP's
+#     certificate and the portal's own SAML signing key (made here once, test-only, no password) go into the site's App_Data.
+IDP="$ROOT/.build/run/samlidp"
+if ! listening 18097; then
+  ARTIFACTS_TAG=${ARTIFACTS_TAG:-portal} dotnet build "$ROOT/stubs/SamlIdP/SamlIdP.csproj" -o "$IDP" -nologo -v q >"$RUN/samlidp-build.log" 2>&1 \
+    && { nohup mono "$IDP/SamlIdPStandIn.exe" 18097 "$IDP" >"$RUN/samlidp.log" 2>&1 & echo $! > "$RUN/samlidp.pid"; } \
+    || echo "the SAML IdP stand-in did not build, see $RUN/samlidp-build.log" >&2
+  i=0; until listening 18097 || [ $i -gt 20 ]; do i=$((i+1)); sleep 0.5; done
+fi
+mkdir -p "$SITE/App_Data"; cp "$IDP/idp.cer" "$SITE/App_Data/SamlIdP.cer" 2>/dev/null || true
+[ -f "$SITE/App_Data/SamlIdP-sp.pfx" ] || { openssl req -x509 -newkey rsa:2048 -nodes -subj "/CN=Renvivik portal SAML signing (test only)" -days 36500 \
+  -keyout "$RUN/saml-sp.key" -out "$RUN/saml-sp.crt" 2>/dev/null && openssl pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 \
+  -passout pass: -inkey "$RUN/saml-sp.key" -in "$RUN/saml-sp.crt" -out "$SITE/App_Data/SamlIdP-sp.pfx"; }
+sed -e "s|<AuthenticationMode>[^<]*<|<AuthenticationMode>14<|" -e "s|<SAMLLoginDestination>[^<]*<|<SAMLLoginDestination>http://127.0.0.1:18097/sso<|" \
+    -e "s|<SAMLLogoutDestination>[^<]*<|<SAMLLogoutDestination>http://127.0.0.1:18097/slo<|" -e "s|<SAMLIDPUserHomePageUrl>[^<]*<|<SAMLIDPUserHomePageUrl>http://127.0.0.1:18097/<|" \
+    -e "s|<SAMLLoginX509CertificatePath>[^<]*<|<SAMLLoginX509CertificatePath>~/App_Data/SamlIdP.cer<|" \
+    -e "s|<SAMLLogoutX509CertificatePath>[^<]*<|<SAMLLogoutX509CertificatePath>~/App_Data/SamlIdP-sp.pfx<|" \
+    -e "s|<SAMLSPIssuer>[^<]*<|<SAMLSPIssuer>http://127.0.0.1:$PORT/login.aspx?cfg=SamlIdP<|" "$RUN/config/SynCommPortal.xml" > "$RUN/config/SamlIdP.xml"
 
 # 5. The web host: mono-fastcgi-server4 with the site, nginx in front on 127.0.0.1:$PORT. The server is started as a
 #    simple command in the background, so its pid is the one "stop" ends (not that of a subshell around it).

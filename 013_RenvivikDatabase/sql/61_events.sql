@@ -91,6 +91,21 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.EventConsents (
     RequiredFlag             TINYINT(1)    NOT NULL DEFAULT 0,
     SortOrder                INT           NOT NULL DEFAULT 0
 );
+-- The immunisations an excursion requires (read by dbo.spsMedicalImmunisationCommPortal, 64_mydetails.sql, which makes
+-- the table too).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.EventImmunisations (
+    EventsSeq                INT           NOT NULL,
+    ImmunisationCode         VARCHAR(20)   NOT NULL,
+    RequiredFlag             TINYINT(1)    NOT NULL DEFAULT 1,
+    PRIMARY KEY (EventsSeq, ImmunisationCode)
+);
+-- A student's dietary and physical requirements (the wizard's step 4).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityRequirements (
+    ID                       INT           NOT NULL PRIMARY KEY,
+    DietaryRequirementDescription VARCHAR(100) NULL,
+    DietaryRequirements      VARCHAR(4000) NULL,
+    PhysicalRequirements     VARCHAR(4000) NULL
+);
 CREATE TABLE IF NOT EXISTS renvivik_dbo.FormItems (
     Application              VARCHAR(50)   NOT NULL,
     Form                     VARCHAR(50)   NOT NULL,
@@ -184,8 +199,9 @@ BEGIN
     FROM renvivik_dbo.Events e WHERE e.EventsSeq = EventsSeq;
 END //
 
--- An excursion for a student: its details, the student's medical details and requirements (none kept here: the
--- my-details pages own them), and its location.
+-- An excursion for a student: its details, the student's medical details (none kept here: the my-details pages own
+-- them), requirements (with what the excursion asks: 'Not Selected' when the student has no dietary requirement), and
+-- its location.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsExcursionDetailsPortal (IN EventsSeq INT, IN StudentId INT)
     COMMENT 'defaults: StudentId=0'
 BEGIN
@@ -193,8 +209,10 @@ BEGIN
            IFNULL(e.AttireDescription, '') AS attireDescription, e.EventDate, e.EventEndDate, e.RSVPDate
     FROM renvivik_dbo.Events e WHERE e.EventsSeq = EventsSeq;
     SELECT CAST(NULL AS CHAR(20)) AS MedicareNo, CAST(NULL AS CHAR(10)) AS BloodGroup FROM DUAL WHERE 1 = 0;
-    SELECT CAST(NULL AS CHAR(100)) AS Description, CAST(NULL AS CHAR(100)) AS DietaryRequirements,
-           CAST(NULL AS CHAR(100)) AS PhysicalRequirements, 0 AS VerifyDietaryRequirements FROM DUAL WHERE 1 = 0;
+    SELECT IFNULL(r.DietaryRequirementDescription, 'Not Selected') AS Description, IFNULL(r.DietaryRequirements, '') AS DietaryRequirements,
+           IFNULL(r.PhysicalRequirements, '') AS PhysicalRequirements, e.VerifyDietaryRequirements
+    FROM renvivik_dbo.Events e LEFT JOIN renvivik_dbo.CommunityRequirements r ON r.ID = StudentId
+    WHERE e.EventsSeq = EventsSeq;
     SELECT l.LocationCode, l.LocationDescription, IFNULL(l.LocationAddress, '') AS LocationAddress, IFNULL(l.LocationHTML, '') AS LocationHTML
     FROM renvivik_dbo.Events e JOIN renvivik_dbo.luLocations l ON l.LocationCode = e.LocationCode
     WHERE e.EventsSeq = EventsSeq;
@@ -277,7 +295,8 @@ DELIMITER ;
 
 -- Seed: the statuses; the school hall; Presentation Night for both students (pending), the Athletics Carnival
 -- (Alex has sent an apology); the Year 10 camp, an excursion for both students asking an overall consent and two more
--- (the medical one required); Sam's museum visit, asking his medical details to be confirmed first.
+-- (the medical one required); Sam's museum visit, asking his medical details to be confirmed first; Sam's snow trip,
+-- asking every check of the wizard (medical, immunisations with tetanus and MMR required, requirements, abilities).
 INSERT IGNORE INTO renvivik_dbo.luCommunityEventStatus (Code, Description, SynergyMeaning, SortOrder)
 VALUES ('PEND', 'Pending', 'PENDING', 10), ('ATT', 'Attending', 'ATTEND', 20), ('APOL', 'Apology', 'APOLOGY', 30),
        ('CONF', 'Confirmed', 'LOCKEDATTEND', 40), ('COMP', 'Completed', 'COMPLETED', 50),
@@ -296,19 +315,29 @@ VALUES (1, 'PRESNIGHT', 'Presentation Night', CURDATE() + INTERVAL 20 DAY + INTE
         CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 43 DAY, 'Three days of outdoor education in Canberra.',
         'Hiking boots, a warm jacket and a sleeping bag.', 'CANB', 0, 1, 1, 0, 1),
        (4, 'SCIMUS', 'Science Museum Visit', CURDATE() + INTERVAL 15 DAY + INTERVAL 9 HOUR, CURDATE() + INTERVAL 15 DAY + INTERVAL 15 HOUR,
-        CURDATE() + INTERVAL 8 DAY, CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 15 DAY, 'A day at the Science Museum.', NULL, NULL, 0, 0, 0, 0, 1)
+        CURDATE() + INTERVAL 8 DAY, CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 15 DAY, 'A day at the Science Museum.', NULL, NULL, 0, 0, 0, 0, 1),
+       (5, 'SNOWTRIP', 'Snow Trip - Mt Buller', CURDATE() + INTERVAL 50 DAY, CURDATE() + INTERVAL 52 DAY, CURDATE() + INTERVAL 30 DAY,
+        CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 52 DAY, 'Two days of skiing at Mt Buller.', 'Warm waterproof clothing.', NULL, 0, 0, 0, 0, 1)
 ON DUPLICATE KEY UPDATE EventCode = VALUES(EventCode), EventDescription = VALUES(EventDescription), EventDate = VALUES(EventDate),
     EventEndDate = VALUES(EventEndDate), RSVPDate = VALUES(RSVPDate), WebDateFrom = VALUES(WebDateFrom), WebDateTo = VALUES(WebDateTo),
     WebComment = VALUES(WebComment), AttireDescription = VALUES(AttireDescription), LocationCode = VALUES(LocationCode), ExcursionFlag = VALUES(ExcursionFlag);
 INSERT IGNORE INTO renvivik_dbo.CommunityEventsCurrent (ID, EventsSeq, EventStatus, AmountPaid)
-VALUES (2001, 1, 'PEND', 0), (2002, 1, 'PEND', 0), (2002, 2, 'APOL', 0), (2001, 3, 'PEND', 0), (2002, 3, 'PEND', 0), (2001, 4, 'PEND', 0);
+VALUES (2001, 1, 'PEND', 0), (2002, 1, 'PEND', 0), (2002, 2, 'APOL', 0), (2001, 3, 'PEND', 0), (2002, 3, 'PEND', 0), (2001, 4, 'PEND', 0),
+       (2001, 5, 'PEND', 0);
 -- The museum visit asks the parent to confirm Sam's medical conditions and allergies first.
 UPDATE renvivik_dbo.Events SET VerifyMedicalConditionsFlag = 1, VerifyAllergiesFlag = 1 WHERE EventsSeq = 4;
+-- The snow trip asks every check: Sam has had MMR but not tetanus, which it requires; he is vegetarian.
+UPDATE renvivik_dbo.Events SET VerifyMedicalConditionsFlag = 1, VerifyImmunisationsFlag = 1, VerifyDietaryRequirements = 1,
+    ShowPhysicalRequirements = 1, VerifyAbilitiesFlag = 1 WHERE EventsSeq = 5;
+INSERT IGNORE INTO renvivik_dbo.EventImmunisations (EventsSeq, ImmunisationCode, RequiredFlag) VALUES (5, 'MMR', 1), (5, 'TET', 1);
+INSERT IGNORE INTO renvivik_dbo.CommunityRequirements (ID, DietaryRequirementDescription, DietaryRequirements, PhysicalRequirements)
+VALUES (2001, 'Vegetarian', 'No meat or fish.', 'Uses his inhaler before exercise.');
 INSERT IGNORE INTO renvivik_dbo.EventConsents (EventConsentSeq, EventsSeq, EventConsentDescription, OverallFlag, RequiredFlag, SortOrder)
 VALUES (1, 3, 'I give permission for my child to attend the Year 10 Camp in Canberra.', 1, 0, 10),
        (2, 3, 'I consent to my child being photographed during the camp.', 0, 0, 20),
        (3, 3, 'I consent to emergency medical treatment being given to my child.', 0, 1, 30),
-       (4, 4, 'I give permission for my child to visit the Science Museum.', 1, 0, 10);
+       (4, 4, 'I give permission for my child to visit the Science Museum.', 1, 0, 10),
+       (5, 5, 'I give permission for my child to go on the snow trip.', 1, 0, 10);
 
 -- The My Details forms the wizard may ask to confirm (shown, editable).
 INSERT IGNORE INTO renvivik_dbo.FormItems (Application, Form, Page, Section, Field, HideFlag, ReadOnlyFlag)
@@ -320,7 +349,8 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'CustomHTML', 'Events', 'Top', '', 'String', '<h2>[SchoolName] events</h2>', 'Events page: top'),
     ('CommunityPortal', 'CustomHTML', 'Events', 'Grid', 'SoldOut', 'String', '<span class="soldOut">(sold out)</span>', 'Events page: mark of a sold-out event'),
     ('CommunityPortal', 'Pages', 'Events', 'ConfirmRespondApology', '', 'String', 'Send an apology for this event?', 'Events page: question before an apology'),
-    ('CommunityPortal', 'CustomHTML', 'ExcursionDetails', 'Top', '', 'String', '<h2>Excursions</h2>', 'Excursions page: top');
+    ('CommunityPortal', 'CustomHTML', 'ExcursionDetails', 'Top', '', 'String', '<h2>Excursions</h2>', 'Excursions page: top'),
+    ('CommunityPortal', 'Pages', 'ExcursionDetails', 'ImmunisationRequiredText', '', 'String', 'This excursion requires immunisations not yet recorded:', 'Excursions page: the required immunisations not recorded');
 
 -- The pages' menu items: Events for every member, Excursions for the students of a family.
 INSERT IGNORE INTO renvivik_dbo.WebItems (WebItemSeq, PageName, PageURL, ParentWebItemSeq, SortOrder, EnabledFlag, SystemFlag, TypeCode)

@@ -95,6 +95,13 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.MyDetailsConfirmations (
     ManualReason             VARCHAR(200)  NULL,
     Snapshot                 TEXT          NULL
 );
+-- The immunisations an excursion requires (also made by 61_events.sql, which seeds them, with the same columns).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.EventImmunisations (
+    EventsSeq                INT           NOT NULL,
+    ImmunisationCode         VARCHAR(20)   NOT NULL,
+    RequiredFlag             TINYINT(1)    NOT NULL DEFAULT 1,
+    PRIMARY KEY (EventsSeq, ImmunisationCode)
+);
 -- The My Details form settings (also made by 61_events.sql for the excursion wizard, with the same columns).
 CREATE TABLE IF NOT EXISTS renvivik_dbo.FormItems (
     Application              VARCHAR(50)   NOT NULL,
@@ -216,15 +223,18 @@ BEGIN
     WHERE l.Kind = 'MedicalConditionType';
 END //
 
+-- Read by My Details' grid (by name) and by the excursion wizard's step 3, which also reads RequiredFlag (the
+-- excursion EventsSeq requires it, EventImmunisations) and the name as the sixth column.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMedicalImmunisationCommPortal (IN ID INT, IN EventsSeq INT)
     COMMENT 'defaults: EventsSeq=0'
 BEGIN
     SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq, IFNULL(i.ItemSeq, 0) AS MedicalImmunisationSeq,
-           l.Code AS ImmunisationCode, l.Description AS ImmunisationDescription,
-           CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag,
-           IFNULL(DATE_FORMAT(i.ItemDate, '%Y-%m-%d'), '') AS AdministeredDate, NULL AS RelatedXfriCommunityDetailSeq
+           l.Code AS ImmunisationCode, CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag,
+           IFNULL(DATE_FORMAT(i.ItemDate, '%Y-%m-%d'), '') AS AdministeredDate, l.Description AS ImmunisationDescription,
+           CASE WHEN r.RequiredFlag = 1 THEN 'True' ELSE 'False' END AS RequiredFlag, NULL AS RelatedXfriCommunityDetailSeq
     FROM renvivik_dbo.luMyDetails l
     LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
+    LEFT JOIN renvivik_dbo.EventImmunisations r ON r.EventsSeq = IFNULL(EventsSeq, 0) AND r.ImmunisationCode = l.Code
     WHERE l.Kind = 'MedicalImmunisation';
 END //
 

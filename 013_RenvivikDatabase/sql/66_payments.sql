@@ -529,3 +529,7 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'CustomHTML', 'ManageStoredCards', 'Top', '', 'String', '<h2>Stored cards</h2>', 'Stored cards page: top'),
     ('CommunityPortal', 'CustomHTML', 'PaymentPlans', 'Top', '', 'String', '<h2>Payment plans</h2>', 'Payment plans page: top'),
     ('CommunityPortal', 'Pages', 'MakePayment', 'SaveDetailsForNextTimeLabel', '', 'String', 'Save my card for next time', 'Make a payment: store the card');
+
+-- The payment receipt page (paymentreceipt.aspx): its top.
+INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
+    ('CommunityPortal', 'CustomHTML', 'PaymentReceipt', 'Top', '', 'String', '<h2>Payment receipt</h2>', 'Payment receipt page: top');

@@ -13,13 +13,15 @@ namespace Renvivik.CalnoNor.Manager {
 
 		/// <summary>
 		/// Pages that are not about a community member: sign-in and sign-out, errors, the admin
-		/// pages and the handlers. They get no contacts check and no side menu.
+		/// pages, the handlers and the payment receipt and result pages (about the session's payment,
+		/// reached only from the payment pages). They get no contacts check and no side menu.
 		/// </summary>
 		public static bool IsPageNonCommunityMemberPageFlag(PortalTabsEnum pageEnum) {
 			return pageEnum.IIsIn(PortalTabsEnum.NoTab, PortalTabsEnum.Default, PortalTabsEnum.Login, PortalTabsEnum.Logout, PortalTabsEnum.LogoutPortal7,
 				PortalTabsEnum.ErrorPage, PortalTabsEnum.ChangePassword, PortalTabsEnum.signon, PortalTabsEnum.Email, PortalTabsEnum.showpic,
 				PortalTabsEnum.ReportDisplayPage, PortalTabsEnum.AdminConfiguration, PortalTabsEnum.AdminAbout, PortalTabsEnum.AdminUserManagement,
-				PortalTabsEnum.AdminCacheList, PortalTabsEnum.AdminHandler, PortalTabsEnum.NSub, PortalTabsEnum.AuthenticationFail);
+				PortalTabsEnum.AdminCacheList, PortalTabsEnum.AdminHandler, PortalTabsEnum.NSub, PortalTabsEnum.AuthenticationFail,
+				PortalTabsEnum.PaymentReceipt, PortalTabsEnum.PaymentResult);
 		}
 
 		/// <summary>

@@ -12,7 +12,8 @@
             <tr><td><syn:QUATAVIOAspxCheckBox ID="CheckboxShareAddress" runat="server" AutoPostBack="true" Text="Home address"></syn:QUATAVIOAspxCheckBox></td><td><span id="spanShareAddressPreview" runat="server"></span></td></tr>
         </table>
         <div id="ShareSettingsNotesHTML" runat="server"></div>
-        <syn:QUATAVIOAspxTextBox ID="TextBoxContactsFilter" runat="server"></syn:QUATAVIOAspxTextBox>
+        <syn:QUATAVIOAspxTextBox ID="TextBoxContactsFilter" runat="server" onkeyup="_Syn.StudentParentContacts.Filter()"></syn:QUATAVIOAspxTextBox>
+        <input type="button" value="Print" onclick="_Syn.StudentParentContacts.Print()" />
         <div id="ContactsGridHeading" runat="server" class="class_cell"></div>
         <syn:QUATAVIOGridView ID="GridViewContacts" runat="server" AutoGenerateColumns="false" KeyFieldName="StudentID"
             OnHtmlDataCellPrepared="GridViewContacts_HtmlDataCellPrepared" OnBeforeColumnSortingGrouping="GridViewContacts_BeforeColumnSortingGrouping">

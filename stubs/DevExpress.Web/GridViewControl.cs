@@ -220,8 +220,9 @@ namespace DevExpress.Web {
 		}
 		IEnumerable ResolveData() {
 			object ds = dataSource;
+			// a grid without data of its own asks for it first (a detail grid sets its DataSource from its master row here)
+			if(ds == null && BeforePerformDataSelect != null) { BeforePerformDataSelect(this, EventArgs.Empty); ds = dataSource; }
 			if(ds == null && !string.IsNullOrEmpty(DataSourceID)) {
-				if(BeforePerformDataSelect != null) BeforePerformDataSelect(this, EventArgs.Empty);
 				Control c = NamingContainer;
 				IDataSource dsc = null;
 				while(c != null && dsc == null) { dsc = c.FindControl(DataSourceID) as IDataSource; c = c.NamingContainer; }
@@ -283,7 +284,15 @@ namespace DevExpress.Web {
 		}
 		public object GetRowValuesByKeyValue(object keyValue, params string[] fieldNames) { int i = FindVisibleIndexByKeyValue(keyValue); return i < 0 ? null : GetRowValues(i, fieldNames); }
 		public object GetMasterRowKeyValue() { return null; }
-		public object GetMasterRowFieldValues(params string[] fieldNames) { return null; }
+		/// <summary>A detail grid's master row values (those of the detail row it stands in), as GetRowValues gives them.</summary>
+		public object GetMasterRowFieldValues(params string[] fieldNames) {
+			Control p = Parent;
+			while(p != null && !(p is GridViewDetailRowTemplateContainer)) p = p.Parent;
+			object master = p == null ? null : ((GridViewDetailRowTemplateContainer)p).DataItem;
+			if(master == null) return null;
+			if(fieldNames.Length == 1 && !fieldNames[0].Contains(';')) return GetFieldValue(master, fieldNames[0]);
+			return fieldNames.SelectMany(f => f.Split(';')).Select(f => GetFieldValue(master, f)).ToArray();
+		}
 		public List<object> GetSelectedFieldValues(params string[] fieldNames) {
 			var result = new List<object>();
 			for(int i = 0; i < VisibleRowCount; i++) if(selection.IsRowSelected(i)) result.Add(GetRowValues(i, fieldNames));

@@ -1,9 +1,6 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace Portal.Tests
@@ -12,71 +9,39 @@ namespace Portal.Tests
     /// Job W3 of the community portal: Desire2Learn sign-on. D2L opens signon.aspx?guid=...&amp;username=..., which hands on
     /// to SignOn/D2LSignOnPage.aspx (config of 013_RenvivikDatabase/sql/71_signon.sql); the page asks D2L's GUID web service
     /// (the D2LWebServiceV2 proxy) whether the guid is good, then signs the member in. The D2L server is not part of the
-    /// product: the test plays its GUID service on the address the config names (127.0.0.1:18096).
+    /// product: its GUID service is the D2L stand-in (stubs/D2L, started by start-portal.sh) on the address the config
+    /// names; the test gets a guid from it as D2L does for its user, and the stand-in answers OK only for a guid it issued
+    /// to that user, once, for the school's institution code and key.
     /// </summary>
     public class D2LJobTests
     {
-        const string GuidServiceUrl = "http://127.0.0.1:18096/d2l/";
-        const string GoodGuid = "3f2b6c1e-9d4a-4e8b-a7c5-0d1e2f3a4b5c";
-
-        /// <summary>D2L's GUID web service (SOAP): answers ValidateGuid with OK for the good guid of the school's institute, else INVALID_GUID.</summary>
-        sealed class D2LGuidService : IDisposable
+        /// <summary>A guid D2L issues for its user (the stand-in's GenerateExpiringGuid, beside the address the config names).</summary>
+        static string IssueGuid(string userName)
         {
-            readonly HttpListener listener = new HttpListener();
-            public string LastRequest;
-            public int Calls;
-
-            public D2LGuidService()
-            {
-                listener.Prefixes.Add(GuidServiceUrl);
-                listener.Start();
-                Task.Run(() =>
-                {
-                    while (listener.IsListening)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = listener.GetContext(); } catch { return; }
-                        using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) LastRequest = reader.ReadToEnd();
-                        Calls++;
-                        var reply = LastRequest.Contains("<GuidValue>" + GoodGuid + "</GuidValue>") && LastRequest.Contains("<InstitutionCode>RENVIVIK</InstitutionCode>") ? "OK" : "INVALID_GUID";
-                        var body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-                            "<ValidateGuidResponse xmlns=\"http://desire2learn.com/\"><ValidateGuidResult>" + reply + "</ValidateGuidResult></ValidateGuidResponse></soap:Body></soap:Envelope>");
-                        ctx.Response.ContentType = "text/xml; charset=utf-8";
-                        ctx.Response.OutputStream.Write(body, 0, body.Length);
-                        ctx.Response.Close();
-                    }
-                });
-            }
-
-            public void Dispose() { listener.Stop(); listener.Close(); }
+            string service = PortalClient.Sql("SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Authentication' " +
+                "AND Key3 = 'SingleSignOn' AND Key4 = 'WebServiceURL';");
+            using (var web = new WebClient())
+                return Regex.Match(web.DownloadString(service + "/GenerateExpiringGuid?UserName=" + Uri.EscapeDataString(userName)), "[0-9a-f-]{36}").Value;
         }
 
         [Fact]
         public void W3_D2LSignOnWithAGoodGuidSignsTheParentInAndOpensTheAskedPage()
         {
-            using (var d2l = new D2LGuidService())
             using (var c = new PortalClient())
             {
-                c.Get("signon.aspx?guid=" + GoodGuid + "&username=1001&page=docs.aspx");
+                c.Get("signon.aspx?guid=" + IssueGuid("1001") + "&username=1001&page=docs.aspx");
                 Assert.Equal("docs.aspx", c.Page);
                 Assert.Contains("CurrentUserID: 1001", c.Html);
-                // what the portal asked D2L: the guid for single sign-on, its institute and key, the user
-                Assert.Equal(1, d2l.Calls);
-                Assert.Contains("<GuidType>SSO</GuidType>", d2l.LastRequest);
-                Assert.Contains("<KeyValue>D2L_SSO</KeyValue>", d2l.LastRequest);
-                Assert.Contains("<UserName>1001</UserName>", d2l.LastRequest);
-                Assert.Contains("<IdentityInfo>renvivik-d2l-key</IdentityInfo>", d2l.LastRequest);
             }
         }
 
         [Fact]
         public void W3_UserNameThatIsALoginNameSignsInItsMember()
         {
-            using (var d2l = new D2LGuidService())
             using (var c = new PortalClient())
             {
                 // D2L may pass the network login name instead of the community ID
-                c.Get("signon.aspx?guid=" + GoodGuid + "&username=jcitizen");
+                c.Get("signon.aspx?guid=" + IssueGuid("jcitizen") + "&username=jcitizen");
                 Assert.Equal("intro.aspx", c.Page);
                 Assert.Contains("CurrentUserID: 1001", c.Html);
             }
@@ -85,11 +50,9 @@ namespace Portal.Tests
         [Fact]
         public void W3_GuidD2LDoesNotValidateIsRefused()
         {
-            using (var d2l = new D2LGuidService())
             using (var c = new PortalClient())
             {
                 c.Get("signon.aspx?guid=" + Guid.NewGuid() + "&username=1001");
-                Assert.Equal(1, d2l.Calls);
                 Assert.Equal("login.aspx", c.Page);
                 Assert.Contains("D2L Web service validation was not OK", c.Html);
                 Assert.Contains("responseCode: INVALID_GUID", c.Html);
@@ -99,13 +62,42 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_SignOnWithoutAGuidIsRefusedWithoutAskingD2L()
+        public void W3_GuidIssuedForAnotherUserDoesNotSignInTheUserNamed()
         {
-            using (var d2l = new D2LGuidService())
+            using (var c = new PortalClient())
+            {
+                // the user name is the query's: the portal must ask D2L for that user, not take the guid alone
+                c.Get("signon.aspx?guid=" + IssueGuid("2001") + "&username=1001");
+                Assert.Equal("login.aspx", c.Page);
+                Assert.Contains("responseCode: INVALID_GUID", c.Html);
+                c.Get("intro.aspx");
+                Assert.Equal("login.aspx", c.Page);
+            }
+        }
+
+        [Fact]
+        public void W3_GuidSignsInOnceOnly()
+        {
+            string guid = IssueGuid("1001");
+            using (var c = new PortalClient())
+            {
+                c.Get("signon.aspx?guid=" + guid + "&username=1001");
+                Assert.Contains("CurrentUserID: 1001", c.Html);
+            }
+            using (var c = new PortalClient())
+            {
+                c.Get("signon.aspx?guid=" + guid + "&username=1001");
+                Assert.Equal("login.aspx", c.Page);
+                Assert.Contains("responseCode: INVALID_GUID", c.Html);
+            }
+        }
+
+        [Fact]
+        public void W3_SignOnWithoutAGuidIsRefused()
+        {
             using (var c = new PortalClient())
             {
                 c.Get("signon.aspx?username=1001");
-                Assert.Equal(0, d2l.Calls);
                 // the page throws before its own error handling (error code 1): the host answers with the error
                 Assert.Equal(500, (int)c.Status);
                 Assert.Contains("SignOn failure : D2L query string parameters where not passed.", c.Html);
@@ -117,10 +109,9 @@ namespace Portal.Tests
         [Fact]
         public void W3_PageOutsideThePortalIsNotFollowedAfterSignOn()
         {
-            using (var d2l = new D2LGuidService())
             using (var c = new PortalClient())
             {
-                c.Get("signon.aspx?guid=" + GoodGuid + "&username=1001&page=" + Uri.EscapeDataString("//elsewhere.example/x"));
+                c.Get("signon.aspx?guid=" + IssueGuid("1001") + "&username=1001&page=" + Uri.EscapeDataString("//elsewhere.example/x"));
                 Assert.Equal("127.0.0.1", c.Url.Host);
                 Assert.Equal("intro.aspx", c.Page);
             }

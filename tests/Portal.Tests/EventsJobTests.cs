@@ -9,7 +9,7 @@ namespace Portal.Tests
     /// with the consent wizard of UserControlsExcursionDetails), with the seed of 013_RenvivikDatabase/sql/61_events.sql:
     /// Presentation Night for both students (pending), the Athletics Carnival (Alex's apology), the Year 10 camp, an
     /// excursion asking an overall consent, a photo consent and a required medical consent, and Sam's museum visit, asking
-    /// his medical details (64_mydetails.sql) to be confirmed first.
+    /// his medical details (64_mydetails.sql) to be confirmed first, and his snow trip, asking every check of the wizard.
     /// </summary>
     public class EventsJobTests
     {
@@ -151,6 +151,34 @@ namespace Portal.Tests
                 Assert.Contains("I give permission for my child to visit the Science Museum.", c.Html);
             }
             Assert.Equal("0", PortalClient.Sql("SELECT COUNT(*) FROM renvivik_dbo.EventAttendeeConsents WHERE EventsSeq = 4 AND AttendeeID = 2001"));
+        }
+
+        [Fact]
+        public void W9_ExcursionAskingEveryCheckGoesThroughEachStepAndNamesTheRequiredImmunisationNotGiven()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("ExcursionDetails.aspx?Event=5&Step=1&id=2001");
+                Assert.Contains("Two days of skiing at Mt Buller.", c.Html);
+                c.PostBack("ButtonNextStep");
+                Assert.EndsWith("step=2", c.Url.Query);
+                c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep2", "on"));
+                // step 3: both immunisations are required, Sam has had MMR only
+                Assert.EndsWith("step=3", c.Url.Query);
+                Assert.Contains("This excursion requires immunisations not yet recorded: Tetanus.</div>", c.Html);
+                Assert.Contains("<td>Measles, mumps, rubella</td><td>True</td><td>2014-05-02</td>", c.Html);
+                c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep3", "on"));
+                Assert.EndsWith("step=4", c.Url.Query);
+                Assert.Contains("value=\"Vegetarian\"", c.Html);
+                Assert.Contains(">Uses his inhaler before exercise.</textarea>", c.Html);
+                c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep4", "on"));
+                Assert.EndsWith("step=5", c.Url.Query);
+                Assert.Contains("Swims 200 m", c.Html);
+                c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep5", "on"));
+                Assert.EndsWith("step=6", c.Url.Query);
+                Assert.Contains("I give permission for my child to go on the snow trip.", c.Html);
+            }
         }
 
         [Fact]

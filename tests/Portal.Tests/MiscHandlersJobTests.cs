@@ -1,10 +1,4 @@
 using System;
-using System.Collections.Specialized;
-using System.IO;
-using System.Net;
-using System.Text;
-using System.Threading.Tasks;
-using System.Web;
 using Xunit;
 
 namespace Portal.Tests
@@ -117,42 +111,21 @@ namespace Portal.Tests
         [Fact]
         public void W20_MemberGetsACoreApiTokenFromTheTokenEndpoint_WithHerIdAndEncryptedKey()
         {
-            // the Core API's token endpoint (the address the config value Middleware|Core|URL names)
-            NameValueCollection asked = null;
-            using (var listener = new HttpListener())
+            // the Core API's token endpoint (the address the config value Middleware|Core|URL names) is the Core API
+            // stand-in (stubs/CoreApi, started by start-portal.sh): it grants a token only when the key the portal sends
+            // decrypts with the product's common key to the member's key in the database
+            using (var c = new PortalClient())
             {
-                listener.Prefixes.Add("http://127.0.0.1:8090/");
-                listener.Start();
-                var serve = Task.Run(() =>
-                {
-                    var ctx = listener.GetContext();
-                    using (var reader = new StreamReader(ctx.Request.InputStream))
-                        asked = HttpUtility.ParseQueryString(reader.ReadToEnd());
-                    asked["path"] = ctx.Request.Url.AbsolutePath;
-                    var answer = Encoding.UTF8.GetBytes("{\"access_token\":\"tok-1001\",\"token_type\":\"bearer\",\"expires_in\":3600}");
-                    ctx.Response.ContentType = "application/json";
-                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-                    ctx.Response.Close();
-                });
-
-                using (var c = new PortalClient())
-                {
-                    c.SignIn(Parent, ParentPassword);
-                    c.Post("Ajax/CoreAPI_Ajax.ashx", ("action", "getAPIToken"));
-                    Assert.Equal(200, (int)c.Status);
-                    Assert.Contains("\"AccessToken\":\"tok-1001\"", c.Html);
-                    Assert.Contains("\"Type\":\"bearer\"", c.Html);
-                }
-                Assert.True(serve.Wait(TimeSpan.FromSeconds(10)), "the portal asked the token endpoint");
+                c.SignIn(Parent, ParentPassword);
+                c.Post("Ajax/CoreAPI_Ajax.ashx", ("action", "getAPIToken"));
+                Assert.Equal(200, (int)c.Status);
+                Assert.Matches("\"AccessToken\":\"[A-Za-z0-9_-]{20,}\"", c.Html);
+                Assert.Contains("\"Type\":\"bearer\"", c.Html);
+                // the member's token key was made for her and is not handed out
+                string key = PortalClient.Sql("SELECT TokenKey FROM renvivik_dbo.CommunityTokenKeys WHERE ID = 1001;");
+                Assert.False(string.IsNullOrEmpty(key));
+                Assert.DoesNotContain(key, c.Html);
             }
-            Assert.Equal("/Token", asked["path"]);
-            Assert.Equal("password", asked["grant_type"]);
-            Assert.Contains("\"UserID\":\"1001\"", asked["additional"]);
-            // the member's token key goes encrypted, never as stored
-            string key = PortalClient.Sql("SELECT TokenKey FROM renvivik_dbo.CommunityTokenKeys WHERE ID = 1001;");
-            Assert.False(string.IsNullOrEmpty(key));
-            Assert.Contains("\"Token\":\"", asked["additional"]);
-            Assert.DoesNotContain(key, asked["additional"]);
         }
 
         [Fact]

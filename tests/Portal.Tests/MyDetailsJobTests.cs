@@ -55,6 +55,9 @@ namespace Portal.Tests
                     Assert.Contains(">Exercise-induced asthma</textarea>", c.Html);
                     Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedications[^\"]*\">Ventolin</label>", c.Html);
                     Assert.Contains(">4 puffs as needed</textarea>", c.Html);
+                    // the small grids of each row's detail: the condition's medications and the medication's conditions
+                    Assert.Matches("GridMedicalConditions_DXDetailRow0_gridviewMedications_[^\"]*_hyperlinkMedication_0\">Ventolin</a>", c.Html);
+                    Assert.Matches("GridMedications_DXDetailRow0_gridviewMedicalConditions_[^\"]*_hyperlinkMedicalCondition_0\">Asthma</a>", c.Html);
                     Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Peanuts</label>", c.Html);
                     Assert.Contains(">Anaphylaxis to peanuts</textarea>", c.Html);
                     Assert.Matches("value=\"on\" /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Bee stings</label>", c.Html);

@@ -128,6 +128,61 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W16_TheReceiptPageRefusesTheDeclinedPaymentAndTheAmountWithNothingToPay()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    // nothing to pay: the amount popup sends the family to the receipt page, which has no approval to show
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("makepayment.aspx");
+                    EnterAmount(c, "0");
+                    Assert.Equal("paymentreceipt.aspx", c.Page);
+                    Assert.Contains("<h2>Payment receipt</h2>", c.Html);
+                    Assert.Contains("class=\"portalErrorMessage\"><p>Payment process failed</p>", c.Html);
+                    Assert.DoesNotContain("Receipt reference:", c.Html);
+                }
+                using (var c = new PortalClient())
+                {
+                    // a card the bank declines: back from the bank, then on the receipt page the bank's answer, no receipt
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("makepayment.aspx");
+                    EnterAmount(c, "150.00");
+                    Submit(c, null, null, ("cardType", "VISA"));
+                    string reference = Hidden(c, "EPS_REFERENCEID");
+                    string bank = Regex.Match(c.Html, "SetAdhocFormActionURL\\('([^']+)'\\)").Groups[1].Value;
+                    Submit(c, bank, null, ("cardType", "VISA"), ("EPS_CARDTYPE", "VISA"), ("EPS_CARDNUMBER", "4444333322221111"),
+                        ("EPS_EXPIRYMONTH", "12"), ("EPS_EXPIRYYEAR", "28"), ("EPS_CCV", "123"));
+                    Assert.Contains("Payment process failed: 05 - Do Not Honour", c.Html);
+                    c.Get("PaymentReceipt.aspx");
+                    Assert.Equal("paymentreceipt.aspx", c.Page);
+                    Assert.Contains("class=\"portalErrorMessage\"><p>Payment process failed: 05 - Do Not Honour</p>", c.Html);
+                    Assert.DoesNotContain("Receipt reference:", c.Html);
+                    Assert.Equal("05 - Do Not Honour\t0",
+                        PortalClient.Sql($"SELECT OnlineProcessedBankStatus, ReceiptNumber FROM renvivik_dbo.ReceiptsOnline WHERE Reference = '{reference}';"));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"DELETE FROM renvivik_dbo.ReceiptsOnline WHERE Comment = '{Comment}';");
+            }
+        }
+
+        [Fact]
+        public void ThePaymentPlansResultPageOpenedDirectlySendsTheFamilyHome()
+        {
+            // the result page commits payment plan selections only when the payment plans or stored cards page sent the family
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("PaymentResult.aspx?IsCreditCardFlag=true");
+                Assert.Equal("intro.aspx", c.Page);
+                Assert.DoesNotContain("Accepted, ", c.Html);
+            }
+        }
+
+        [Fact]
         public void W16_PaymentPlansOfferNoPlanWhileNoChargesAreFound()
         {
             using (var c = new PortalClient())

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -14,10 +15,11 @@ namespace Portal.Tests
 {
     /// <summary>
     /// Job W2 of the community portal: SAML single sign-on and single log-out (login mode 14) through login.aspx and
-    /// logout.aspx (016's SamlLoginManager / SamlLogoutManager). The test plays the identity provider: the school's
-    /// SAML config is a second config file beside the portal's SynCommPortal.xml (the portal loads it for one session
-    /// with ?cfg=, so the shared database and the other sessions stay in their own login mode), naming the IdP on this
-    /// machine and the certificate of the test's signing key; the IdP's answers are signed with System.Security.Cryptography.Xml.
+    /// logout.aspx (016's SamlLoginManager / SamlLogoutManager). The school's SAML config is a second config file beside the
+    /// portal's SynCommPortal.xml (the portal loads it for one session with ?cfg=, so the shared database and the other sessions
+    /// stay in their own login mode): she signs on and off through the SAML identity provider stand-in (stubs/SamlIdP) with the
+    /// SamlIdP.xml that start-portal.sh writes; for the refused answers the test plays the identity provider with its own config,
+    /// naming the certificate of the test's signing key, and signs them with System.Security.Cryptography.Xml.
     /// </summary>
     public class SamlJobTests : IDisposable
     {
@@ -27,11 +29,10 @@ namespace Portal.Tests
         static readonly X509Certificate2 IdpKey = new X509Certificate2(Convert.FromBase64String(
             "MIIJYQIBAzCCCScGCSqGSIb3DQEHAaCCCRgEggkUMIIJEDCCA8cGCSqGSIb3DQEHBqCCA7gwggO0AgEAMIIDrQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQIwsuwAVKW4csCAggAgIIDgJ8n845jTcq45VQELHLzuYyppECtAXsR+fMnfpIr9JYCmg2fX+ggL2R+vXLrMqKO61NV6GO1+1auOUdCgMEgddB7q7dJCRPmvA+mxunE7h/Pe5s8uxwmIsIE67TkjuZrObPLpr1DpXL3pmHhw+dhh6fbAr5Cd0tz51PBY5QPsET7JhaLXGWvzdma63x+drQIJ6mEWKG44TCReYXZs9l5lvoIN3F4ihVSE2bvRWd48+WHDoKeMaS3mVRV93DsZXPcIKcP3YA0hrLf6rAk7NeuOLpVVIFxuppipffNNTQioIliuEJJQGWHBetVlRSrUezPkgzK/eeD/9OpKAbix6tigMeJbO/XhwDrwp1xfVYXUeK35NosYMBHikfOxfivZGB8DvqKKMzdPI5CKgJ8sPW/VmqR+1XtOFVPKcS4NJfkEe16BNq4JmFWo2z/CeIIliUEaqAfK6Z9zflAY5YaO9RTiTb8L1fzKbDp3pN0gYQ8x04LzhxMOp7s0FikXKKK7IhxlCbEM+DorHmjV7bGGOB+MRRwCSCJhgma1dMFH8I8d66Xf6jJfj2Y1Io7y0QVU7jFJZTv1mbmXQ/alU6C/RDJ8/CeB7t43CINRHciOdPdM2kW12rzmy/2zmnGSGvl4DeSHQ179Ukf/i0Rgs/b9lyMXZwJE95LbUnIguDv5iZp9MoHYp6/Yi9fqfbk1IS4eKfPZ3WuhL2IqnKSSJe93ddZhA9TxZt0+o5EqhV3XT3LjtDoJ5VVsw/s524xHZ86FCQJ0PmFc4nh4PgKxEkfEbqRw9dEPGArdB7bi5L6SEFmldHg411YrrKmsz6ypWXuvzu4faNNO39EZ9ieK03G1oq20cdGZ8HbCBNXJVys0072MVUjyTha2PCPvlPjnOKcPP4T1M5yPT0YLfy8kq08j1qVUa8iA9Cx41ZDX6rLnNxdf7UBSUBzJa4x6LiRRxHUnQzqF5dDA1EJ+Rx/tNQ6y07ieGZ9giLL0kV9tn/nUOrCDwmwmIAJAAlSwOyqHX7qTm2Eef5p6kQx+AHaT9m1fZzMcwZ8IrgFyeNyw2JVs01h+ZN6dnFHBm4y0LPOcqVycMT6P0rb1o5TkftgBQtqjSH/Hw8fvauRYk57qwLzpXZ0kIymGUk9woF0PH0jc6MBniOrWnSTOU45Xjkk1dd4ETFbF+bJLnWCSqa5WBphGHFTmPETMIIFQQYJKoZIhvcNAQcBoIIFMgSCBS4wggUqMIIFJgYLKoZIhvcNAQwKAQKgggTuMIIE6jAcBgoqhkiG9w0BDAEDMA4ECDkd6ybXeXUiAgIIAASCBMjJmgiyt7Q3EY8PB/Q53TzRQWGpcjlBYLG/gs56KkMeet6P3zlqBQDRsgzEFld2X569/T+aNEIAkn8I8l4mr017ktUoB1aFe3in1nwx4olTqVBacWUjisMa/AMDJnRF1cPSadk/CdhemjrQxOkq8qlTZDUMS7v8e9k0Empd08uMY5UvOuUHBhmJL9uUDBd7nNYfWNA2NVCOou2tnkMjJpv6gHuIfSNBJSuhRzg1+iT5lPtULshn+xlQ/C+lvptl0S9BLRsgcuQ1vgfYxYxZ9ukQ3V06lbYHneaF8Zc08KkEsoxvrT4et3zdHT0jRLmO/xSnLzkr1fhxdRQPoq+ft01AvhRX6jsMnnSrfqfmqZAf9/pLRRksQ+uaUV40AQ4DMdFXKFeNV2WWzKfScRLuWH7Neml4Xt3Ssls7qleiWhcnZIgYeHdWPpGf5Wy027gJW8NMcyyyHvGEIp66R5jOylvInx1QNfCnEteJO9tYQERqr8tlkvUwGuA0ifRXqm5uzTS4vNjX+SlnatdhpU0ByzF3dwS3SBE20OLossBCIC8o3Vb+7TlhfOcKuoTLHz6wbxd21EAK5bxGFEUpvWuUrEYSz8AqLFHP1TZ0eTBucl/sizka3S//5B71fVxNVL6KCBDH3rOpqzeW+BAKd7aTvwrjuvMMTWT7KNR02bbMZLj1V5somUrUjKhxzqKmfyaDCSXxSRXmV+DoRQfTPwfgLunOjG1Xuwg7c+TDV1fvVExnq/rDhg/9FjMkcZRNdQNCaX0SKFpO3WbTppkjbqVkKr1qZ+KfHEj6Rxp7XO1x9TDS8NsmD3tVpVLUbF5vvnGFpa05Q0mfyHYHTXvvCDl2GSYxj6PDvPGTT0HvCu1OdgB0TZjPUq2ZQIVOIE2mntPT+q12vD4t+1N4UUYhFBLPNL4hAmKwUUsmnF+fT9Ea6HcA9gbSjik7oA2n6pBfwWiUkHw17YXX9CRq1iKclhUKSpYungxKcc3YcHlqI2eDUVLv1lk5rgICzOWZO+DA7BmTK513ObFTm3pIaLW/cNcGCS/YgDls0DkWzW+j1F0TjJanWE1Xbjg6rOWmA15sD+HbuGUo7PV98hQyHi2cSVbRUW4HNO5roRm/MSwiKwGKvz7DRx7xUiWlFPQ/H2aAzVmKmFtFFo1GDF1XfRYdLHuHp1wY5WuMmfyQEPXJvpREGZfuI+dtoAjvCJAzEw/65tKZLT7XndKlkcqUa8ksz16Oay90TDlx1iW2Jy6/FjOFR84XWtCpT/SDczgvvqIsgVd5HMdWDe1rnsuA/3PeRvrrBMvsurXM2aBMfiv9+wOtSfENcHc35jRjJ8bTQQVx6kmXfAspD49VRe+xO132p8Pqd+4TSqcNnvyMI/tcjFxmD82j2V3X451HVIkAA+8k3KgR8ZkxrHhdADr57z4x30dvM0QExa9OVTsGzomPZc4BlyBP6HrTE1AVyXMxBgdwSkD+RAi7/xs6O5xHB0r0lzfMXCLcfrsuoFiFwLZscOOqxQwzyqo1TIV9w4IWOgrKBG7vJ/szbNdCC13bmrsB5EuJh9JHjBZIWmkaB81ZZ2hIdNyODHJJnmwCmvNKkvzoHurhjq+Im3/tClaNWap3ekpu+QZ+tWzF48ELJ3IxJTAjBgkqhkiG9w0BCRUxFgQUAEFcvkuwpujtNr92m2RW9/r5sDIwMTAhMAkGBSsOAwIaBQAEFOG56bs6C+rsfhlAGj2lw+8o3eDvBAgL9gstoiVaGgICCAA="),
             "Portal.Tests", X509KeyStorageFlags.Exportable);
-        // The portal's own (service provider's) key that signs its LogoutRequest: a pfx without password (CN=Portal.Tests SAML SP).
-        static readonly byte[] SpPfx = Convert.FromBase64String(
-            "MIIJYQIBAzCCCScGCSqGSIb3DQEHAaCCCRgEggkUMIIJEDCCA8cGCSqGSIb3DQEHBqCCA7gwggO0AgEAMIIDrQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQIj0GOYntEKEYCAggAgIIDgHydq+WxV8bjkCcziaYMkAWNPgFVlr8M2B6bUZtBKzvnGa8Hc0bOiBbIDXAAS2Ih/zdvRsk7IR9kKOU/d0y6N+ld1mQ1l9aenKP77cfb1FxS7LGSbYzTJPiTc1xsVAgbtrr/YcbNfxSXFVnd4qjvvPoR4+gWiA4DC3P3mzldeMNxTq2h74ai8fFEhUMDJXKlky2dj+DoHOrQCt7nBHgLUzHzdtwmiJebS0iEIQlQqwHOqmSMK9S10+JJ4vaFWibpriQcX7FygzWJoEwUbultzaNEEC7ia7hVrPbGyvvV5XXafTrLdCCr9/p8UITfQ/uqZTaqoUTjU1BiTMsRy9X7AN8pbnLJUI868gt9aZwxnolptAqy6rd4+5ntHzBmQMGEEPJNPkiyog6kZlYcetbmVXbVDqgPG++s2ArGlpGtqoevVAWCvQQg2xS/U+IECvMwLPpbESGN6ikRNeIjZzPJ9AozmmtlzghjQoWa2/HY9UiMQDoMrIHktB4d/W5uwscJXkKMDvCjBlFSHE6FbKdlFPL9G5lTAZB49vEnazcVIkecRpzFjnMqcwFBEXtJ9+Ba63treOtl+Y5BCtxsrUXlBVujWXLyKBhe7A1Wzj3Ue57JtBlmsd2na2ufPe2qhSZEOiq47L+KwdJ+lZQlk4vFI88yDUSqSfGkYa377nsyREi/TBfC+Vti0SMYZewb5GKjAx+biAEmXyKQaLmhBQPH/0sSqNk3nLc51u6TDsyQOIilsIwGAZKQTBqY7glVk0mubjTNGx0nlk6yB5292dcOQguXLsdv2nZih/+aMHCNsPer50qwphCuYt+3jksx/784mkpIwdCw6WK5fDUr9wCPYWIaLm68ezTIk1RFO5WuB5aoN0sXugLG1DBwa4E7WOBwk8CUz+VSrkS1MuoJJFtfPH50xjK4RW9xeJgS7KrRpoMQ47Y16/vpUyoO5A3Gjjx6HgCENt0F5WvtdeHQuxviemFkdQqVM5eXjL6xuSZWvQhdGiD6RWZGs1NQP/5PtrV86u7fyylbVqziaJaXuEkT210qsP2L8NbIzqrH2z3x0MVNgr4+uWYMKc4aUIlX9N7be6FzkCA73B2kO5JBS50+pLjl92LHUx+kJtbFbBtMzcPLc6cHmshOt8pnke2Ej6bbz8siUt81quf8rotJDF487psKoLPwh0oA4V2alELrMrbTMIIFQQYJKoZIhvcNAQcBoIIFMgSCBS4wggUqMIIFJgYLKoZIhvcNAQwKAQKgggTuMIIE6jAcBgoqhkiG9w0BDAEDMA4ECICWJN+4lLVaAgIIAASCBMjT5MvTGcuXO6IYqwfobxA2th5uWWTiKnVCpwAC+Siz2hlrDF9OFRknkCowKw/ulK9SoSAhtAy7tB+B6nqtyi3TdMYyT93zu9Xji43Pq8ltJhEVMainPmQd0rfbD96SoT5EeXgTGWpsOklbz0L0ZEmbZ5NNcQ1+hipcRlLZp/hw3yuhEWlHj8wKNQtB1+KbAHlvQ6YqLvncnKuXRReY4UuP0zQcaoiB8TFGtHK44gWDSJviZiBtQyPbeMTdwn3aMpLVvtth49yhDk1wDXGbMZMN2wVbBDVIjTopf8nmBY5GU0A4q4nRwYC5JkmfYM2MsL93AYUADSELPc3QvJwBgp+TUgqQbGgqU+J/1rUL6RewhkQe0wijTE2N0HRbOVJFXxOM40fg0gL8f2E7jL3ABA7CR8yJ0cwCBdW5ah1Q/Z5ItlP/OwPVmkbX3HLjqqEtPMuu2OUCqeHhAcT1maryS+UpciC8FvWgKYBw7ztoKAWupUMR2eWR7eqFlUiNOMgxi+71oavbTBYc52tupfHUNqHxDAxFtQ9E4q3ze6W8JlN37RlT6CCuBdQhZ09y2LR5SMMtlyTyWdeWcOJsezNRPZYYWGwiaWJ8KIW7muBeIC8qM3flflXaop7STLvJx0iK8de4OKhNQYxi+CaCX949qOmq2589FWOFv7xWGj4sgQWkus9/p/38X526kh+9p5YlzO5/T5FhN7slDyYN2eWOaOu0l+mD+3LTvW2x3cHDV9+wFUoNQlfEH3FT4YXEcsQjatLnawmciaHB6ZGDfA6Ac2rZ2L9EyfeEi47t9xl8KwHBcKuFPDZXCEobspkkh+z3pOdli+x01wJSY2XFsWo0GCoWs7Ev0HwQDlt0YmEygWZDHrA05MPpYVuO2LTspiPjyap1tj9KJW1ZUbU+Et12Oy9Cjs58SdLDnfEYhxgheQ299Sx8BGEF5qtICeJqRvfs9b4d3xa46uS66QayIVP4zNvqUEpBVDdbCB+4AsysZo8GfePBsrOjb+P/hPGQrpkhtH5MDXZQAEaU0OKPRqSyFBhpQWh+6C5qyugTF6xZvLVADTfW22um+VwvA+A0CUCWG6hXq/ThndNH6Y3B6nEpBwbRc3Zsv9n60bB5j8GD4+oKFj3/cRhq2D3BGi0QK12gqOul/Kf2tp1cmtblbiBR1Yi8wzFjlEdJjV3+aO/1hETvSiGAjMJo2nU5JNmF2onDkMmbSL3ZN6xUreOq4Yq1eeoZwIbnWxy68nQOZrw/TatytyEFT/f3/u9wM2FGqqHH3AnSV8wmYb0HxkV0eDcQL3aLA0NRcGbchyw8zITeF4Uex3ArRCPGLShesR6nsV2aEJh3v1ZWDtvwPFg4VYrsL+n+e8vlNKTQefUk2NWmYqm3tT/WcDpcyVjGTRTQzgrLsk2gKpJeHQ5GzvvnDDd6szEeOUFNPg1JJaVys6QBcVKcuRwNvLV28SWM1vWrsa+ne1cgHOk0bSc4mr08dW416sB4tJSJXal+yyReBolbnDLFAsj+Zv7xCpKLjvLS+cZPqGVBelY2t9grofR/J2YTX+5EtjB7QLCfUUqm6VupP9/saVT0Ekdm25aBieoObmdwsLCSXdfhwJOrPC64e+KF/4eX5fqoKQdJpyAxJTAjBgkqhkiG9w0BCRUxFgQU6OGsNvGbJ/3JraFNEgO2mvO/uLYwMTAhMAkGBSsOAwIaBQAEFIkiha1gMCbqPrnb2wfxwBirH9maBAhZEjfaW2tusAICCAA=");
-
-        readonly string configFile, certFile, spPfxFile;
+        const string IdpCfg = "SamlIdP";   // the config start-portal.sh writes, naming the IdP stand-in on 127.0.0.1:18097
+        static readonly Uri IdpStandIn = new Uri("http://127.0.0.1:18097/");
+        static string IdpAcs => new Uri(PortalClient.Root, "login.aspx?cfg=" + IdpCfg).ToString();
+        readonly string configFile, certFile, siteDir;
         static string Idp(string path) { return new Uri(PortalClient.Root, "PortalTestsIdP/" + path).ToString(); }
         static string Acs => new Uri(PortalClient.Root, "login.aspx").ToString();
 
@@ -42,62 +43,56 @@ namespace Portal.Tests
             var root = Path.GetFullPath(Path.Combine(PortalClient.MailDir, "..", "..", "..", "..", ".."));
             int k = PortalClient.Root.Port - 8080;
             var configDir = Path.Combine(root, ".build", "run", k == 0 ? "portal" : "portal" + k, "config");
-            var siteDir = k == 0 ? Path.Combine(root, "021_RenvivikCalnoNorWeb", "src") : Path.Combine(root, ".build", "site" + k);
+            siteDir = k == 0 ? Path.Combine(root, "021_RenvivikCalnoNorWeb", "src") : Path.Combine(root, ".build", "site" + k);
             var xml = File.ReadAllText(Path.Combine(configDir, "SynCommPortal.xml"));
             foreach (var (name, value) in new[] {
-                ("AuthenticationMode", "14"), ("SAMLLoginBinding", "REDIRECT"), ("SAMLLogoutBinding", "REDIRECT"),
-                ("SAMLLoginDestination", Idp("sso")), ("SAMLLogoutDestination", Idp("slo")), ("SAMLIDPUserHomePageUrl", Idp("")),
-                ("SAMLLoginX509CertificatePath", "~/App_Data/" + Cfg + ".cer"),
-                ("SAMLLogoutX509CertificatePath", "~/App_Data/" + Cfg + "-sp.pfx"), ("SAMLLogoutX509CertificatePrivateKeyPassword", ""),
-                ("SAMLSPIssuer", Acs), ("SAMLClaimAttributeName", "NameID") })
+                ("AuthenticationMode", "14"), ("SAMLLoginBinding", "REDIRECT"),
+                ("SAMLLoginDestination", Idp("sso")), ("SAMLIDPUserHomePageUrl", Idp("")),
+                ("SAMLLoginX509CertificatePath", "~/App_Data/" + Cfg + ".cer"), ("SAMLSPIssuer", Acs), ("SAMLClaimAttributeName", "NameID") })
                 xml = Regex.Replace(xml, "<" + name + ">[^<]*</" + name + ">", "<" + name + ">" + WebUtility.HtmlEncode(value) + "</" + name + ">");
             configFile = Path.Combine(configDir, Cfg + ".xml");
             File.WriteAllText(configFile, xml);
             Directory.CreateDirectory(Path.Combine(siteDir, "App_Data"));
             certFile = Path.Combine(siteDir, "App_Data", Cfg + ".cer");
             File.WriteAllBytes(certFile, IdpKey.Export(X509ContentType.Cert));
-            spPfxFile = Path.Combine(siteDir, "App_Data", Cfg + "-sp.pfx");
-            File.WriteAllBytes(spPfxFile, SpPfx);
         }
 
         public void Dispose()
         {
             File.Delete(configFile);
             File.Delete(certFile);
-            File.Delete(spPfxFile);
         }
 
         [Fact]
-        public void W2_UnsignedVisitGoesToTheIdPWithAnAuthnRequest_SignedResponseSignsTheParentIn_LogoutSendsALogoutRequest()
+        public void W2_UnsignedVisitGoesToTheIdPWithAnAuthnRequest_SheSignsOnThereAndIsSignedIn_LogoutSignsHerOutThereToo()
         {
             using (var c = new PortalClient())
             {
-                c.Get("login.aspx?cfg=" + Cfg);
+                c.Get("login.aspx?cfg=" + IdpCfg);
                 var authn = SamlRequest(c);
                 Assert.Equal("AuthnRequest", authn.DocumentElement.LocalName);
-                Assert.Equal(Acs, authn.DocumentElement.GetAttribute("AssertionConsumerServiceURL"));
-                Assert.Equal(Acs, authn.DocumentElement["Issuer", "urn:oasis:names:tc:SAML:2.0:assertion"].InnerText);
+                Assert.Equal(IdpAcs, authn.DocumentElement.GetAttribute("AssertionConsumerServiceURL"));
+                Assert.Equal(IdpAcs, authn.DocumentElement["Issuer", "urn:oasis:names:tc:SAML:2.0:assertion"].InnerText);
 
-                // the IdP signs the parent in and posts its Response back to the assertion consumer
-                c.Post("login.aspx", ("SAMLResponse", IdpResponse(ParentNameID, authn.DocumentElement.GetAttribute("ID"), IdpKey.GetRSAPrivateKey(), null)), ("RelayState", ""));
+                // she gives the IdP her login name; its answer posts the signed Response to the assertion consumer by itself
+                Submit(c, ("LoginName", ParentNameID));
+                var sessionIndex = Regex.Match(Encoding.UTF8.GetString(Convert.FromBase64String(Hidden(c, "SAMLResponse"))), "SessionIndex=\"([^\"]+)\"").Groups[1].Value;
+                Submit(c);
                 Assert.Equal("intro.aspx", c.Page);
                 Assert.Contains("CurrentUserID: 1001", c.Html);
 
-                // single log-out: the portal ends her session and sends the IdP its LogoutRequest for her
-                c.Get("logout.aspx?cfg=" + Cfg);
+                // single log-out: the portal ends her session and sends the IdP its LogoutRequest for her, signed with its key
+                c.Get("logout.aspx?cfg=" + IdpCfg);
                 var logout = SamlRequest(c);
                 Assert.Equal("LogoutRequest", logout.DocumentElement.LocalName);
-                Assert.Equal(Idp("slo"), logout.DocumentElement.GetAttribute("Destination"));
+                Assert.Equal(new Uri(IdpStandIn, "slo").ToString(), logout.DocumentElement.GetAttribute("Destination"));
                 Assert.Equal(ParentNameID, logout.DocumentElement["NameID", "urn:oasis:names:tc:SAML:2.0:assertion"].InnerText);
-                Assert.Equal("PortalTests-session", logout.DocumentElement["SessionIndex", "urn:oasis:names:tc:SAML:2.0:protocol"].InnerText);
+                Assert.Equal(sessionIndex, logout.DocumentElement["SessionIndex", "urn:oasis:names:tc:SAML:2.0:protocol"].InnerText);
                 var signature = new SignedXml(logout);
                 signature.LoadXml((XmlElement)logout.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
-                Assert.True(signature.CheckSignature(new X509Certificate2(SpPfx, ""), true), "the LogoutRequest is not signed with the portal's key");
-                // the IdP has ended her sign-on too and posts its LogoutResponse back
-                c.Post("logout.aspx?cfg=" + Cfg, ("SAMLResponse", Convert.ToBase64String(Encoding.UTF8.GetBytes(
-                    "<samlp:LogoutResponse xmlns:samlp=\"urn:oasis:names:tc:SAML:2.0:protocol\" xmlns:saml=\"urn:oasis:names:tc:SAML:2.0:assertion\" ID=\"_r" + Guid.NewGuid().ToString("N") +
-                    "\" Version=\"2.0\" InResponseTo=\"" + logout.DocumentElement.GetAttribute("ID") + "\"><saml:Issuer>" + Idp("") + "</saml:Issuer>" +
-                    "<samlp:Status><samlp:StatusCode Value=\"urn:oasis:names:tc:SAML:2.0:status:Success\"/></samlp:Status></samlp:LogoutResponse>"))), ("RelayState", ""));
+                Assert.True(signature.CheckSignature(new X509Certificate2(Path.Combine(siteDir, "App_Data", IdpCfg + "-sp.pfx"), ""), true), "the LogoutRequest is not signed with the portal's key");
+                // the IdP has ended her sign-on too; its answer posts the LogoutResponse back to the portal's logout page
+                Submit(c);
                 Assert.Equal("logout.aspx", c.Page);
                 Assert.Contains("You have been logged out", c.Html);
                 c.Get("intro.aspx");
@@ -110,12 +105,13 @@ namespace Portal.Tests
         {
             using (var c = new PortalClient())
             {
-                c.Get("login.aspx?cfg=" + Cfg);
+                c.Get("login.aspx?cfg=" + IdpCfg);
                 // the page she asked for goes to the IdP as the relay state and comes back with the Response
                 c.Get("docs.aspx?id=2001");
                 var relayState = Uri.UnescapeDataString(Regex.Match(c.Url.Query, "[?&]RelayState=([^&]*)").Groups[1].Value);
                 Assert.Equal("docs.aspx?id=2001", relayState);
-                c.Post("login.aspx", ("SAMLResponse", IdpResponse(ParentNameID, null, IdpKey.GetRSAPrivateKey(), null)), ("RelayState", relayState));
+                Submit(c, ("LoginName", ParentNameID));
+                Submit(c);
                 Assert.Equal("docs.aspx", c.Page);
                 Assert.Contains("CurrentUserID: 1001", c.Html);
             }
@@ -155,7 +151,7 @@ namespace Portal.Tests
         /// <summary>The SAMLRequest the portal redirected the browser to the IdP with (HTTP-Redirect binding: deflated, base64).</summary>
         static XmlDocument SamlRequest(PortalClient c)
         {
-            Assert.StartsWith(Idp(""), c.Url.GetLeftPart(UriPartial.Path));
+            Assert.StartsWith(IdpStandIn.ToString(), c.Url.GetLeftPart(UriPartial.Path));
             var m = Regex.Match(c.Url.Query, "[?&]SAMLRequest=([^&]+)");
             Assert.True(m.Success, "no SAMLRequest in " + c.Url);
             using (var inflate = new DeflateStream(new MemoryStream(Convert.FromBase64String(Uri.UnescapeDataString(m.Groups[1].Value))), CompressionMode.Decompress))
@@ -165,6 +161,18 @@ namespace Portal.Tests
                 doc.LoadXml(reader.ReadToEnd());
                 return doc;
             }
+        }
+
+        /// <summary>Submits the IdP's page's form (its sign-in form, its self-posting answer) with its hidden fields and these, as the browser does.</summary>
+        static void Submit(PortalClient c, params (string Field, string Value)[] fields)
+        {
+            var form = Regex.Matches(c.Html, "<input type=\"hidden\" name=\"([^\"]*)\"").Cast<Match>().Select(m => (m.Groups[1].Value, Hidden(c, m.Groups[1].Value)));
+            c.Post(new Uri(c.Url, WebUtility.HtmlDecode(Regex.Match(c.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value)).ToString(), form.Concat(fields).ToArray());
+        }
+
+        static string Hidden(PortalClient c, string name)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(c.Html, "<input type=\"hidden\" name=\"" + name + "\" value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         /// <summary>The IdP's Response (HTTP-POST binding): the Response element signed (enveloped signature after its Issuer).</summary>

@@ -53,6 +53,12 @@ namespace Portal.Tests
                     // the choice is kept: opened again, the boxes show it
                     c.Get("studentparentcontacts.aspx?id=2001");
                     Assert.Contains("name=\"" + c.ControlName("CheckboxShareMobile") + "\" value=\"on\" checked=\"checked\"", c.Html);
+                    // the page's filter and print functions come from the script it links (Scripts/, the folder is scripts)
+                    Assert.Contains("onkeyup=\"_Syn.StudentParentContacts.Filter()\"", c.Html);
+                    Assert.Contains("src=\"Scripts/StudentParentContacts.js\"", c.Html);
+                    c.Get("Scripts/StudentParentContacts.js");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.StartsWith("// Client script of the class contacts page", c.Html);
                 }
             }
             finally { Restore(before); }

@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="step3.ascx.cs" Inherits="Renvivik.CalnoNor.Web.UserControlsExcursionDetails.step3" %>
 <div class="excursionStep3">
     <div id="TextPanelTop" runat="server">Please check the immunisations and healthcare details held for +studentname.</div>
-    <div id="TextPanelImmunisation" runat="server" visible="false" class="excursionWarning">+message +immunisations</div>
+    <div id="TextPanelImmunisation" runat="server" visible="false" class="excursionWarning">+message+immunisations</div>
     <div id="divMedicalImmunisation" runat="server" class="excursionSection">
         <h3>Immunisations <asp:HyperLink ID="hyperlinkImmunisationsEdit" runat="server" Text="Edit" /></h3>
         <syn:QUATAVIOGridView ID="GridViewMedicalImmunisation" runat="server" AutoGenerateColumns="false" KeyFieldName="Seq">
