@@ -9,7 +9,7 @@
 --   dbo.spsEventDetails (EventsSeq); dbo.spsExcursionDetailsPortal (EventsSeq, StudentId): Details, MedicalDetails,
 --       Requirements, Location; dbo.spsExcursionAttendeeConsents (EventsSeq, StudentID): the overall consent, then the
 --       additional ones; dbo.spiExcursionAttendeeConsents (...): stores a consent; dbo.spuCommunityEventsCurrent;
---   dbo.spspvCommunityEventsCurrentAttributes; dbo.LookupFormItems (which My Details forms the wizard shows).
+--   dbo.spspvCommunityEventsCurrentAttributes; dbo.LookupFormItems (64_mydetails.sql: which My Details forms the wizard shows).
 -- The frame of a financial page (events.aspx) also asks dbo.spsOnlinePaymentMerchants: 66_payments.sql.
 -- Then the seed: events and an excursion of the seeded family (49_portal_seed.sql) and the pages' menu items.
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
@@ -91,8 +91,7 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.EventConsents (
     RequiredFlag             TINYINT(1)    NOT NULL DEFAULT 0,
     SortOrder                INT           NOT NULL DEFAULT 0
 );
--- The immunisations an excursion requires (read by dbo.spsMedicalImmunisationCommPortal, 64_mydetails.sql, which makes
--- the table too).
+-- The immunisations an excursion requires (read by dbo.spsMedicalImmunisationCommPortal, 64_mydetails.sql).
 CREATE TABLE IF NOT EXISTS renvivik_dbo.EventImmunisations (
     EventsSeq                INT           NOT NULL,
     ImmunisationCode         VARCHAR(20)   NOT NULL,
@@ -106,6 +105,7 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityRequirements (
     DietaryRequirements      VARCHAR(4000) NULL,
     PhysicalRequirements     VARCHAR(4000) NULL
 );
+-- The portal's form settings, which dbo.LookupFormItems (64_mydetails.sql) reads: made here, as the wizard's seed fills it.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.FormItems (
     Application              VARCHAR(50)   NOT NULL,
     Form                     VARCHAR(50)   NOT NULL,
@@ -273,22 +273,6 @@ BEGIN
            0 AS SortOrder, '' AS Comment, 0 AS Flag, 0.0 AS AttributeUnitPrice, 0 AS CommunityEventsCurrentAttributesSeq, 0 AS Quantity,
            0.0 AS OverrideExtendedCost, 0 AS OverrideExtendedCostFlag, 0.0 AS ExtendedCost, 0.0 AS TotalCost
     FROM DUAL WHERE 1 = 0;
-END //
-
--- The portal's form settings (MyDetailsManager.GetLookupMenuItems / GetLookupFormItems): per page, section and field
--- whether it is hidden or read-only; the wizard shows a My Details form only when the excursion asks for its checks.
--- Created here only when the my-details pages' own file has not made it.
-CREATE PROCEDURE IF NOT EXISTS renvivik_dbo.LookupFormItems (IN Application VARCHAR(50), IN Form VARCHAR(50), IN Page VARCHAR(50),
-    IN Section VARCHAR(100), IN Field VARCHAR(100))
-    COMMENT 'defaults: Page=NULL, Section=NULL, Field=NULL'
-BEGIN
-    SELECT f.Page, f.Section, f.Field, f.HideFlag, f.ReadOnlyFlag
-    FROM renvivik_dbo.FormItems f
-    WHERE f.Application = Application AND f.Form = Form
-      AND (IFNULL(Page, '') = '' AND f.Field = '' OR IFNULL(Page, '') <> '' AND f.Page = Page)
-      AND (IFNULL(Section, '') = '' OR f.Section = Section)
-      AND (IFNULL(Field, '') = '' OR f.Field = Field)
-    ORDER BY f.Page, f.Section, f.Field;
 END //
 
 DELIMITER ;

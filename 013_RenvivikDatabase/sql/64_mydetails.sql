@@ -95,24 +95,7 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.MyDetailsConfirmations (
     ManualReason             VARCHAR(200)  NULL,
     Snapshot                 TEXT          NULL
 );
--- The immunisations an excursion requires (also made by 61_events.sql, which seeds them, with the same columns).
-CREATE TABLE IF NOT EXISTS renvivik_dbo.EventImmunisations (
-    EventsSeq                INT           NOT NULL,
-    ImmunisationCode         VARCHAR(20)   NOT NULL,
-    RequiredFlag             TINYINT(1)    NOT NULL DEFAULT 1,
-    PRIMARY KEY (EventsSeq, ImmunisationCode)
-);
--- The My Details form settings (also made by 61_events.sql for the excursion wizard, with the same columns).
-CREATE TABLE IF NOT EXISTS renvivik_dbo.FormItems (
-    Application              VARCHAR(50)   NOT NULL,
-    Form                     VARCHAR(50)   NOT NULL,
-    Page                     VARCHAR(50)   NOT NULL,
-    Section                  VARCHAR(100)  NOT NULL DEFAULT '',
-    Field                    VARCHAR(100)  NOT NULL DEFAULT '',
-    HideFlag                 TINYINT(1)    NOT NULL DEFAULT 0,
-    ReadOnlyFlag             TINYINT(1)    NOT NULL DEFAULT 0,
-    PRIMARY KEY (Application, Form, Page, Section, Field)
-);
+-- dbo.EventImmunisations and dbo.FormItems are made by 61_events.sql, which loads first and seeds them.
 
 DELIMITER //
 
@@ -308,7 +291,7 @@ BEGIN
 END //
 
 -- The portal's form settings (MyDetailsManager.GetLookupMenuItems / GetLookupFormItems): per page, section and field
--- whether it is hidden or read-only (the same procedure 61_events.sql makes when this file has not run).
+-- whether it is hidden or read-only (the excursion wizard reads it too).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.LookupFormItems (IN Application VARCHAR(50), IN Form VARCHAR(50), IN Page VARCHAR(50),
     IN Section VARCHAR(100), IN Field VARCHAR(100))
     COMMENT 'defaults: Page=NULL, Section=NULL, Field=NULL'
