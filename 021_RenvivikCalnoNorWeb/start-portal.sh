@@ -95,6 +95,8 @@ if [ ! -f "$RUN/config/SynCommPortal.xml" ]; then
     || { cat "$RUN/cfgtool.log" >&2; exit 1; }
   [ -f "$RUN/config/SynCommPortal.xml" ] || { cat "$RUN/cfgtool.log" >&2; echo "SynCommPortal.xml was not written" >&2; exit 1; }
 fi
+# the report designs (repdis.aspx) are the site's Reports folder
+sed -i "s|<ReportsPath>[^<]*<|<ReportsPath>$SITE/Reports<|" "$RUN/config/SynCommPortal.xml"
 
 # 4b. SAML sign-on to try (W2): the SAML identity provider stand-in (stubs/SamlIdP, signs a member in by login name) on
 #     127.0.0.1:18097, one for all instances, and a second config file SamlIdP.xml beside SynCommPortal.xml naming it (login

@@ -16,8 +16,12 @@
 --     66_payments.sql);
 --   finance.spsDebtorStatementBalancesRecipients, media.spsDebtorStatementsDocuments,
 --     media.spiDebtorStatementsDocumentsPreviewLog: a statement's recipient, its stored PDF and who viewed it;
---   finance.GeneralLedgerPostingControl / finance.BankingConfig: a receipt's stationery (the receipt report's name);
---   dbo.LookupDebtorInstalmentFrequency and finance.spuDebtorInstalmentFrequency (finajax.ashx).
+--   finance.GeneralLedgerPostingControl / finance.BankingConfig: a receipt's stationery (the receipt report's name),
+--     finance.vCashReceiptsEntry: what the receipt report prints (021 src/Reports), dbo.spsConfigReports: a report's set-up,
+--     dbo.spsReportingUserDetail: the accounts reports run under;
+--   dbo.LookupDebtorInstalmentFrequency and finance.spuDebtorInstalmentFrequency (finajax.ashx);
+--   finance.spiDebtorAutoTuition: the tuition billing run, what it would charge (WhatIfFlag, the page's "Total
+--     Billable") or its posting; finance.spsFinanceUserProcExsists: whether a finance procedure a user form names exists.
 -- The ledger holds charges (positive) and receipts (negative); a transaction printed on a statement carries its
 -- StatementNumber, one not yet notified has none; a charge dated after the day asked for is an instalment not yet
 -- charged. Seed dates are relative to the year the database is laid out in (this year and last), so the page's
@@ -112,6 +116,47 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.luDebtorInstalmentFrequency (
     InstalmentDays             INT          NOT NULL DEFAULT 0,
     InstalmentMonths           INT          NOT NULL DEFAULT 0,
     ActiveFlag                 TINYINT(1)   NOT NULL DEFAULT 1
+);
+
+-- The printed receipt's data (the receipt report reads it, selecting one receipt by its posting and number): each receipt
+-- of a debtor ledger with whom it was received from and the bank it was banked to.
+CREATE OR REPLACE VIEW renvivik_finance.vCashReceiptsEntry AS
+SELECT t.PostingNumber AS ReceiptPostingNumber, t.ReceiptNumber, t.TransactionDate AS ReceiptDate, t.DebtorID, t.DebtorStudentID,
+       CONCAT(d.Given1, ' ', d.Surname) AS ReceivedFrom, t.PortalDescription AS Description, -t.TransactionAmount AS Amount,
+       t.PaymentMethod, g.BankCode
+FROM renvivik_finance.DebtorTransactions t
+JOIN renvivik_finance.Debtors d ON d.DebtorID = t.DebtorID AND d.DebtorStudentID = t.DebtorStudentID
+LEFT JOIN renvivik_finance.GeneralLedgerPostingControl g ON g.PostingNumber = t.PostingNumber
+WHERE t.TransactionType = 'REC';
+
+-- The reports the school has set up (the report display reads whether a report runs on the report server).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.ConfigReports (
+    ReportCode                 VARCHAR(50)   NOT NULL PRIMARY KEY,
+    Description                VARCHAR(200)  NOT NULL,
+    Module                     VARCHAR(20)   NULL,
+    CrystalFlag                TINYINT(1)    NOT NULL DEFAULT 1,
+    UseReportServerFlag        TINYINT(1)    NOT NULL DEFAULT 0,
+    FinanceFlag                TINYINT(1)    NOT NULL DEFAULT 0
+);
+
+-- The database accounts reports run under, per finance schema (passwords encrypted); none set: reports run under the
+-- portal's own account.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.ReportingUserDetail (
+    SchemaName                          VARCHAR(50)   NOT NULL PRIMARY KEY,
+    CrystaldboReportPortalUserName      VARCHAR(100)  NOT NULL,
+    CrystaldboReportPortalPassword      VARCHAR(500)  NOT NULL,
+    CrystalFinanceReportPortalUserName  VARCHAR(100)  NOT NULL,
+    CrystalFinanceReportPortalPassword  VARCHAR(500)  NOT NULL
+);
+
+-- The tuition a year level is charged each semester (the billing run's fee schedule).
+CREATE TABLE IF NOT EXISTS renvivik_finance.TuitionFees (
+    FileYear                   INT           NOT NULL,
+    FileSemester               INT           NOT NULL,
+    YearLevel                  VARCHAR(10)   NOT NULL,
+    Description                VARCHAR(200)  NOT NULL,
+    Amount                     DECIMAL(12,2) NOT NULL,
+    PRIMARY KEY (FileYear, FileSemester, YearLevel)
 );
 
 DELIMITER //
@@ -292,6 +337,68 @@ BEGIN
     ORDER BY f.SortOrder, f.Code;
 END //
 
+-- The tuition billing run: each student of a debtor ledger (one debtor and student, or all) is charged the fee of his
+-- year level for the year and semester (all semesters when none is given). WhatIfFlag: only answer what would be
+-- charged; else the charges are posted to the ledgers under a new posting (PostingNumber).
+CREATE OR REPLACE PROCEDURE renvivik_finance.spiDebtorAutoTuition (IN FileYear INT, IN FileSemester INT, IN PostingDate DATETIME,
+    IN PostingDescription VARCHAR(200), IN ProcessDate DATETIME, IN TransactionDate DATETIME, IN Period INT, IN WhatIfFlag TINYINT(1),
+    IN ChargeYear11Flag TINYINT(1), IN ChargeYear12Flag TINYINT(1), IN IncludeNotChargedAsSibFlag TINYINT(1), IN StudentCampus VARCHAR(10),
+    IN YearLevelFrom INT, IN YearLevelTo INT, IN AllTuitionVariationTypesFlag TINYINT(1), IN TuitionVariationType VARCHAR(20),
+    IN TuitionVariationIncludeFlag TINYINT(1), IN ClosePostingFlag TINYINT(1), IN SpecialBillingType VARCHAR(20),
+    IN ClearSpecialBillingTypeFlag TINYINT(1), IN ProcessEntryDateFlag TINYINT(1), IN DebtorID INT, IN DebtorStudentID INT,
+    OUT PostingNumber INT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS AutoTuition;
+    CREATE TEMPORARY TABLE AutoTuition AS
+    SELECT d.DebtorID, d.DebtorStudentID, s.ID AS StudentID, s.YearLevel, f.FileYear, f.FileSemester,
+           CONCAT(f.Description, ' ', f.FileYear, ' semester ', f.FileSemester) AS TransactionDescription, f.Amount AS TransactionAmount
+    FROM renvivik_finance.Debtors d
+    JOIN renvivik_dbo.Students s ON s.ID = d.DebtorStudentID AND s.StudentStatus = 'C'
+    JOIN renvivik_finance.TuitionFees f ON f.YearLevel = s.YearLevel AND f.FileYear = IFNULL(FileYear, YEAR(NOW()))
+         AND (FileSemester IS NULL OR f.FileSemester = FileSemester)
+    WHERE d.ActiveFlag = 1 AND (DebtorID IS NULL OR d.DebtorID = DebtorID) AND (DebtorStudentID IS NULL OR d.DebtorStudentID = DebtorStudentID)
+      AND (IFNULL(StudentCampus, '') = '' OR s.Campus = StudentCampus)
+      AND (YearLevelFrom IS NULL OR s.YearLevel + 0 >= YearLevelFrom) AND (YearLevelTo IS NULL OR s.YearLevel + 0 <= YearLevelTo)
+      AND (IFNULL(ChargeYear11Flag, 1) = 1 OR s.YearLevel <> '11') AND (IFNULL(ChargeYear12Flag, 1) = 1 OR s.YearLevel <> '12');
+    SET PostingNumber = NULL;
+    IF IFNULL(WhatIfFlag, 1) = 0 AND EXISTS (SELECT 1 FROM AutoTuition) THEN
+        SELECT IFNULL(MAX(g.PostingNumber), 0) + 1 INTO PostingNumber FROM renvivik_finance.GeneralLedgerPostingControl g;
+        INSERT INTO renvivik_finance.GeneralLedgerPostingControl (PostingNumber, PostingDate, PostingDescription)
+        VALUES (PostingNumber, IFNULL(PostingDate, NOW()), IFNULL(PostingDescription, 'Tuition fees'));
+        INSERT INTO renvivik_finance.DebtorTransactions (TransactionSeq, DebtorID, DebtorStudentID, TransactionDate, TransactionType,
+            PortalDescription, TransactionAmount, PostingNumber)
+        SELECT (SELECT IFNULL(MAX(t.TransactionSeq), 0) FROM renvivik_finance.DebtorTransactions t)
+                   + ROW_NUMBER() OVER (ORDER BY a.DebtorID, a.DebtorStudentID, a.FileSemester),
+               a.DebtorID, a.DebtorStudentID, IFNULL(TransactionDate, NOW()), 'INV', a.TransactionDescription, a.TransactionAmount, PostingNumber
+        FROM AutoTuition a;
+    END IF;
+    SELECT a.DebtorID, a.DebtorStudentID, a.StudentID, a.YearLevel, a.FileYear, a.FileSemester, a.TransactionDescription, a.TransactionAmount
+    FROM AutoTuition a ORDER BY a.DebtorID, a.DebtorStudentID, a.FileSemester;
+    DROP TEMPORARY TABLE AutoTuition;
+END //
+
+-- A report's set-up by its code (the report file's name); IsHotReportsFlag: asked for by a report run at once.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsConfigReports (IN ReportCode VARCHAR(50), IN IsHotReportsFlag TINYINT(1))
+BEGIN
+    SELECT r.ReportCode AS Resource1, r.Description, r.Module, r.CrystalFlag, r.UseReportServerFlag, r.FinanceFlag
+    FROM renvivik_dbo.ConfigReports r WHERE r.ReportCode = ReportCode;
+END //
+
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsReportingUserDetail (IN SchemaName VARCHAR(50))
+BEGIN
+    SELECT u.SchemaName, u.CrystaldboReportPortalUserName, u.CrystaldboReportPortalPassword, u.CrystalFinanceReportPortalUserName,
+           u.CrystalFinanceReportPortalPassword
+    FROM renvivik_dbo.ReportingUserDetail u WHERE u.SchemaName = SchemaName;
+END //
+
+-- Whether a finance procedure a user form runs exists (a row when it does), named with or without its schema.
+CREATE OR REPLACE PROCEDURE renvivik_finance.spsFinanceUserProcExsists (IN ProcName VARCHAR(200))
+BEGIN
+    SELECT r.ROUTINE_NAME FROM information_schema.ROUTINES r
+    WHERE r.ROUTINE_SCHEMA = 'renvivik_finance' AND r.ROUTINE_TYPE = 'PROCEDURE'
+      AND r.ROUTINE_NAME = SUBSTRING_INDEX(REPLACE(REPLACE(ProcName, '[', ''), ']', ''), '.', -1);
+END //
+
 -- The ledger's own instalment frequency; Message says why nothing was changed (empty when it was).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spuDebtorInstalmentFrequency (IN DebtorID INT, IN DebtorStudentID INT,
     IN DebtorInstalmentFreq VARCHAR(10), OUT Message VARCHAR(200))
@@ -324,8 +431,20 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Pages', 'Finance', 'VoluntaryContributionAmount', '', 'String', '0', 'Voluntary contribution added to the amount owing (0: none)'),
     ('CommunityPortal', 'Students', 'Finance', 'ShowTotalOwingOverdueFlag', '', 'Bool', 'True', 'Finance page shows the total owing/overdue'),
     ('CommunityPortal', 'Students', 'Finance', 'ShowChargesNotYetNotified', '', 'Bool', 'True', 'Finance page shows charges not yet notified and the overall balance'),
-    ('CommunityPortal', 'Students', 'Finance', 'InstallmentModification', 'AllowFlag', 'Bool', 'False', 'Debtors may change their instalment frequency'),
+    ('CommunityPortal', 'Students', 'Finance', 'InstallmentModification', 'AllowFlag', 'Bool', 'True', 'Debtors may change their instalment frequency'),
     ('CommunityPortal', 'Styles', 'EnableCrystalReport', '', '', 'Bool', 'True', 'Receipts link to their printed receipt');
+-- the instalment selector was off in this database's first seed
+UPDATE renvivik_dbo.Config SET Value = 'True'
+WHERE Key1 = 'CommunityPortal' AND Key2 = 'Students' AND Key3 = 'Finance' AND Key4 = 'InstallmentModification' AND Key5 = 'AllowFlag';
+
+-- This year's tuition per semester (students of 49_portal_seed.sql: Sam in year 7, Alex in year 10).
+INSERT IGNORE INTO renvivik_finance.TuitionFees (FileYear, FileSemester, YearLevel, Description, Amount)
+VALUES (2026, 1, '7', 'Tuition fees year 7', 3000.00), (2026, 2, '7', 'Tuition fees year 7', 3000.00),
+       (2026, 1, '10', 'Tuition fees year 10', 3600.00), (2026, 2, '10', 'Tuition fees year 10', 3600.00);
+
+-- The printed receipts (021 src/Reports), one per receipt stationery.
+INSERT IGNORE INTO renvivik_dbo.ConfigReports (ReportCode, Description, Module, UseReportServerFlag, FinanceFlag)
+VALUES ('rcpt', 'Receipt', 'FIN', 0, 1), ('rcptA', 'Receipt (operating account stationery)', 'FIN', 0, 1);
 
 -- The banks receipts are banked to and their receipt stationery, and the postings of the seeded receipts.
 INSERT IGNORE INTO renvivik_finance.BankingConfig (BankCode, Description, ReceiptStationeryCode) VALUES ('CBA', 'Operating account', 'A'), ('NAB', 'Fees account', NULL);

@@ -8,10 +8,11 @@
 --   dbo.LookupCreditCard, dbo.LookupRefOnlinePaymentGatewayProviderSuccessCodes, finance.spsBankCodePaymentCommPortal,
 --   finance.fnrPORTAL_DebtorStudentValidDebtorIds, finance.spsDebtorVoluntaryContributions,
 --   finance.spsDebtorCommunityDetails, finance.spgDebtorCRN, finance.spiDebtorPaymentMethodsOnline,
---   finance.spsDebtorPaymentMethodsOnline (the debtor's ledgers and balances: 65_finance.sql); the payment plans'
+--   finance.spsDebtorPaymentMethodsOnline, spuDebtorPaymentMethodsOnline, spdDebtorPaymentMethodOnline,
+--   spuDebtorPaymentMethodsOnlineActiveSeq (the debtor's ledgers and balances: 65_finance.sql); the payment plans'
 --   finance.spsPaymentPlans, spsGetBalanceOwingForPaymentPlans, spsGetPaymentPlansDiscountsFlag,
 --   spsGetDebtorPaymentPlanOnlyFlag, spsGetDebtorAllowPortalPaymentPlansFlag, spsGetPaymentPlansOutStandingChargesFlag,
---   spsVoluntaryContributionPlanOption, spsDebtorVoluntaryContributionPlan.
+--   spsVoluntaryContributionPlanOption, spsDebtorVoluntaryContributionPlan, spuPortalPaymentPlans.
 -- The gateway is NAB Transact (the merchant's GatewayProviderCode): its addresses are config values pointing at the
 -- stand-in stubs/NabTransact on 127.0.0.1:18091, which declines every payment.
 -- Procedure parameters carry the SQL Server names without '@'. Columns inside procedures are always qualified.
@@ -359,7 +360,9 @@ BEGIN
 END //
 
 -- A debtor's stored online payment methods (credit cards "CARDBANK", direct debit "EFT"); OwnerFlag: stored by the
--- signed-in member; CreditCardExpiry "MM/YY".
+-- signed-in member; CreditCardExpiry "MM/YY"; DebtorActiveSeq 1: the account's automatic payment option;
+-- DebtorPaymentActivatedByCommunityID: another member who made one of the account's methods its automatic option. A
+-- method still pending at the bank (V) is listed only when asked for by its number.
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorPaymentMethodsOnline (IN DebtorPaymentMethodsOnlineSeq INT, IN DebtorID INT,
     IN DebtorStudentID INT, IN PaymentMethodSeq INT, IN PaymentType VARCHAR(10), IN AllowAutoPaymentFlag TINYINT(1),
     IN ShowHiddenFlag TINYINT(1), IN LoggedInUserID INT, IN OnlinePaymentMerchantsSeq INT, IN ShowDistinctFlag TINYINT(1),
@@ -370,7 +373,11 @@ BEGIN
            CONCAT(LPAD(p.CreditCardExpiryMonth, 2, '0'), '/', LPAD(p.CreditCardExpiryYear, 2, '0')) AS CreditCardExpiry,
            p.CreditCardType, IFNULL(l.Description, p.CreditCardType) AS CreditCardTypeDescription, p.CreditCardName,
            p.CreditCardExpiryMonth, p.CreditCardExpiryYear, p.OnlinePaymentMerchantsSeq, p.ActiveFlag, p.HiddenFlag,
-           p.ProcessStatus, CASE WHEN IFNULL(p.OwnerID, p.DebtorID) = LoggedInUserID THEN 1 ELSE 0 END AS OwnerFlag
+           p.ProcessStatus, CASE WHEN IFNULL(p.OwnerID, p.DebtorID) = LoggedInUserID THEN 1 ELSE 0 END AS OwnerFlag,
+           p.ActiveFlag AS DebtorActiveSeq, p.CreditCardIssuingBank, p.EFTAccountBSB, p.EFTAccountNumber, p.EFTBranchName, p.EFTBankName,
+           IFNULL((SELECT a.ModifiedByPortalID FROM renvivik_finance.DebtorPaymentMethodsOnline a WHERE a.DebtorID = p.DebtorID
+                   AND a.DebtorStudentID = p.DebtorStudentID AND a.ActiveFlag = 1 AND a.HiddenFlag = 0
+                   AND a.ModifiedByPortalID <> LoggedInUserID LIMIT 1), 0) AS DebtorPaymentActivatedByCommunityID
     FROM renvivik_finance.DebtorPaymentMethodsOnline p
     LEFT JOIN renvivik_dbo.Community c ON c.ID = p.DebtorStudentID
     LEFT JOIN renvivik_dbo.LookupCreditCards l ON l.Code = p.CreditCardType
@@ -381,15 +388,80 @@ BEGIN
       AND (IFNULL(DebtorPaymentMethodsOnlineSeq, 0) = 0 OR p.DebtorPaymentMethodsOnlineSeq = DebtorPaymentMethodsOnlineSeq)
       AND (OnlinePaymentMerchantsSeq IS NULL OR p.OnlinePaymentMerchantsSeq = OnlinePaymentMerchantsSeq)
       AND (IFNULL(ShowHiddenFlag, 0) = 1 OR p.HiddenFlag = 0)
+      AND (p.ProcessStatus <> 'V' OR IFNULL(PaymentMethodSeq, 0) > 0 OR IFNULL(DebtorPaymentMethodsOnlineSeq, 0) > 0)
     ORDER BY p.DebtorStudentID, p.PaymentMethodSeq;
+END //
+
+-- A method back from the bank (or edited): its details, stored (C) and, when asked, the account's automatic option. The
+-- same card or account already stored for the account is refused (Output "Duplicate …").
+CREATE OR REPLACE PROCEDURE renvivik_finance.spuDebtorPaymentMethodsOnline (IN DebtorID INT, IN DebtorStudentID INT,
+    IN PaymentMethodSeq INT, IN DebtorActiveSeq INT, IN PaymentType VARCHAR(10), IN Drawer VARCHAR(100), IN CreditCardType VARCHAR(10),
+    IN CreditCardReference VARCHAR(50), IN CreditCardExpiryMonth INT, IN CreditCardExpiryYear INT, IN CreditCardIssuingBank VARCHAR(100),
+    IN EFTAccountBSB VARCHAR(10), IN EFTAccountNumber VARCHAR(20), IN EFTBranchName VARCHAR(100), IN EFTBankName VARCHAR(100),
+    IN AllowAutoPaymentFlag TINYINT(1), IN AutoPaymentSplitPercent DECIMAL(9,4), IN AutoPaymentSplitAmount DECIMAL(19,2),
+    IN Comment VARCHAR(500), IN OnlinePaymentMerchantsSeq INT, IN ModifiedByPortalID INT, IN OwnerID INT, IN CreatedByID INT,
+    OUT Output VARCHAR(200))
+BEGIN
+    SET Output = '';
+    IF EXISTS (SELECT 1 FROM renvivik_finance.DebtorPaymentMethodsOnline p WHERE p.DebtorID = DebtorID
+               AND p.DebtorStudentID = DebtorStudentID AND p.PaymentMethodSeq <> PaymentMethodSeq AND p.HiddenFlag = 0
+               AND p.ProcessStatus <> 'V'
+               AND (IFNULL(CreditCardReference, '') <> '' AND p.CreditCardReference = CreditCardReference
+                    AND p.CreditCardExpiryMonth = CreditCardExpiryMonth AND p.CreditCardExpiryYear = CreditCardExpiryYear
+                    OR IFNULL(EFTAccountNumber, '') <> '' AND p.EFTAccountBSB = EFTAccountBSB AND p.EFTAccountNumber = EFTAccountNumber)) THEN
+        SET Output = 'Duplicate payment method: this card or account is already stored.';
+    ELSE
+        IF IFNULL(DebtorActiveSeq, 0) > 0 THEN
+            UPDATE renvivik_finance.DebtorPaymentMethodsOnline p SET p.ActiveFlag = 0
+            WHERE p.DebtorID = DebtorID AND p.DebtorStudentID = DebtorStudentID AND p.PaymentMethodSeq <> PaymentMethodSeq;
+        END IF;
+        UPDATE renvivik_finance.DebtorPaymentMethodsOnline p
+        SET p.PaymentType = IFNULL(PaymentType, p.PaymentType), p.Drawer = IFNULL(Drawer, p.Drawer), p.CreditCardName = IFNULL(Drawer, p.CreditCardName),
+            p.CreditCardType = IFNULL(CreditCardType, p.CreditCardType), p.CreditCardReference = IFNULL(CreditCardReference, p.CreditCardReference),
+            p.CreditCardExpiryMonth = IFNULL(CreditCardExpiryMonth, p.CreditCardExpiryMonth),
+            p.CreditCardExpiryYear = IFNULL(CreditCardExpiryYear, p.CreditCardExpiryYear),
+            p.CreditCardIssuingBank = IFNULL(CreditCardIssuingBank, p.CreditCardIssuingBank), p.EFTAccountBSB = IFNULL(EFTAccountBSB, p.EFTAccountBSB),
+            p.EFTAccountNumber = IFNULL(EFTAccountNumber, p.EFTAccountNumber), p.EFTBranchName = IFNULL(EFTBranchName, p.EFTBranchName),
+            p.EFTBankName = IFNULL(EFTBankName, p.EFTBankName), p.AllowAutoPaymentFlag = IFNULL(AllowAutoPaymentFlag, p.AllowAutoPaymentFlag),
+            p.AutoPaymentSplitPercent = IFNULL(AutoPaymentSplitPercent, p.AutoPaymentSplitPercent),
+            p.AutoPaymentSplitAmount = IFNULL(AutoPaymentSplitAmount, p.AutoPaymentSplitAmount), p.Comment = IFNULL(Comment, p.Comment),
+            p.OnlinePaymentMerchantsSeq = IFNULL(NULLIF(OnlinePaymentMerchantsSeq, 0), p.OnlinePaymentMerchantsSeq),
+            p.ActiveFlag = CASE WHEN DebtorActiveSeq IS NULL THEN p.ActiveFlag WHEN DebtorActiveSeq > 0 THEN 1 ELSE 0 END,
+            p.OwnerID = IFNULL(OwnerID, p.OwnerID), p.ModifiedByPortalID = IFNULL(ModifiedByPortalID, p.ModifiedByPortalID), p.ProcessStatus = 'C'
+        WHERE p.DebtorID = DebtorID AND p.DebtorStudentID = DebtorStudentID AND p.PaymentMethodSeq = PaymentMethodSeq;
+        IF ROW_COUNT() = 0 THEN
+            SET Output = CONCAT('No payment method ', IFNULL(PaymentMethodSeq, ''), ' of debtor account ', DebtorID, '/', DebtorStudentID, '.');
+        END IF;
+    END IF;
+END //
+
+-- A stored method the member deletes: kept, hidden from the lists and no longer used for automatic payments.
+CREATE OR REPLACE PROCEDURE renvivik_finance.spdDebtorPaymentMethodOnline (IN DebtorPaymentMethodsOnlineSeq INT, IN DebtorID INT,
+    IN DebtorStudentID INT, IN PaymentMethodSeq INT, IN ModifiedByPortalID INT)
+BEGIN
+    UPDATE renvivik_finance.DebtorPaymentMethodsOnline p SET p.HiddenFlag = 1, p.ActiveFlag = 0, p.ModifiedByPortalID = ModifiedByPortalID
+    WHERE p.DebtorPaymentMethodsOnlineSeq = DebtorPaymentMethodsOnlineSeq AND p.DebtorID = DebtorID
+      AND p.DebtorStudentID = DebtorStudentID AND p.PaymentMethodSeq = PaymentMethodSeq;
+END //
+
+-- The account's automatic payment option: one method made it (DebtorActiveSeq > 0, the others stop), one stops
+-- (DebtorActiveSeq 0), or all stop (PaymentMethodSeq -1).
+CREATE OR REPLACE PROCEDURE renvivik_finance.spuDebtorPaymentMethodsOnlineActiveSeq (IN DebtorID INT, IN DebtorStudentID INT,
+    IN PaymentMethodSeq INT, IN DebtorActiveSeq INT, IN ModifiedByPortalID INT)
+BEGIN
+    UPDATE renvivik_finance.DebtorPaymentMethodsOnline p
+    SET p.ActiveFlag = CASE WHEN p.PaymentMethodSeq = PaymentMethodSeq AND DebtorActiveSeq > 0 THEN 1 ELSE 0 END,
+        p.ModifiedByPortalID = ModifiedByPortalID
+    WHERE p.DebtorID = DebtorID AND p.DebtorStudentID = DebtorStudentID
+      AND (PaymentMethodSeq = -1 OR p.PaymentMethodSeq = PaymentMethodSeq OR DebtorActiveSeq > 0 AND p.ActiveFlag = 1);
 END //
 
 DELIMITER ;
 
 -- Payment plans (paymentplans.aspx): the plans the school offers a debtor account this year, its choice, the
--- instalments they spread, voluntary contributions. The school offers no plan here (the tables stay empty): the page
--- says so. finance.spsPaymentPlans answers four result sets: the selectable plans, the account's current plan, the
--- plans' review messages, the account's plan no longer selectable.
+-- instalments they spread, voluntary contributions (none offered here). finance.spsPaymentPlans answers four result
+-- sets: the selectable plans, the account's current plan, the plans' review messages, the account's plan no longer
+-- selectable. A plan's instalments spread what the account owes today and the charges still to come.
 CREATE TABLE IF NOT EXISTS renvivik_finance.PaymentPlans (
     PaymentPlanSeq          INT            NOT NULL PRIMARY KEY,
     Description             VARCHAR(200)   NOT NULL,
@@ -402,6 +474,8 @@ CREATE TABLE IF NOT EXISTS renvivik_finance.PaymentPlans (
     SchoolReview            VARCHAR(1000)  NULL,
     SelfReview              VARCHAR(1000)  NULL
 );
+-- Whether a plan's instalment figure is shown less its discount.
+ALTER TABLE renvivik_finance.PaymentPlans ADD COLUMN IF NOT EXISTS UseDiscountedPaymentAmountFlag TINYINT(1) NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS renvivik_finance.DebtorPaymentPlans (
     DebtorID            INT         NOT NULL,
@@ -413,18 +487,34 @@ CREATE TABLE IF NOT EXISTS renvivik_finance.DebtorPaymentPlans (
     PRIMARY KEY (DebtorID, DebtorStudentID)
 );
 
+-- Each plan selection made on the portal, as the member saw it (MethodAtSelection 1: she pays each instalment herself).
+CREATE TABLE IF NOT EXISTS renvivik_finance.PortalPaymentPlansSelections (
+    PortalPaymentPlansSelectionsSeq  INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DebtorID                         INT           NOT NULL,
+    DebtorStudentID                  INT           NOT NULL,
+    PaymentPlanSeq                   INT           NOT NULL,
+    MethodAtSelection                TINYINT(1)    NOT NULL,
+    BalanceAtSelection               VARCHAR(50)   NULL,
+    SelectionsDiscountFigure         VARCHAR(50)   NULL,
+    InstalmentFigure                 VARCHAR(50)   NULL,
+    ModifiedByID                     INT           NULL,
+    SelectedDate                     DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
 DELIMITER //
 
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsPaymentPlans (IN DebtorID INT, IN DebtorStudentID INT, IN FileYear INT,
     IN PortalFlag TINYINT(1), IN ActiveFlag TINYINT(1))
     COMMENT 'defaults: ActiveFlag=NULL'
 BEGIN
-    SELECT p.PaymentPlanSeq, p.Description, p.FileYear, p.NumberOfInstalments, p.SchoolDiscountPercent, p.SelfDiscountPercent
+    SELECT p.PaymentPlanSeq, p.Description, p.FileYear, p.NumberOfInstalments, p.NumberOfInstalments AS Instalments,
+           p.SchoolDiscountPercent, p.SelfDiscountPercent, p.SchoolDiscountPercent AS SchoolAdministerDiscount,
+           p.SelfDiscountPercent AS UserAdministerDiscount, p.UseDiscountedPaymentAmountFlag
     FROM renvivik_finance.PaymentPlans p
     WHERE (FileYear IS NULL OR p.FileYear = FileYear) AND (IFNULL(PortalFlag, 0) = 0 OR p.PortalFlag = 1)
       AND (ActiveFlag IS NULL OR p.ActiveFlag = ActiveFlag)
     ORDER BY p.PaymentPlanSeq;
-    SELECT d.PaymentPlanSeq, d.MethodAtSelection, d.AgreedDate, d.SysRolloverFlag, p.Description
+    SELECT d.PaymentPlanSeq, d.MethodAtSelection, d.MethodAtSelection AS SelfAdministerFlag, d.AgreedDate, d.SysRolloverFlag, p.Description
     FROM renvivik_finance.DebtorPaymentPlans d JOIN renvivik_finance.PaymentPlans p ON p.PaymentPlanSeq = d.PaymentPlanSeq AND p.ActiveFlag = 1
     WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = IFNULL(DebtorStudentID, d.DebtorStudentID);
     SELECT p.PaymentPlanSeq, p.SchoolReview, p.SelfReview FROM renvivik_finance.PaymentPlans p WHERE p.ActiveFlag = 1;
@@ -433,12 +523,27 @@ BEGIN
     WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = IFNULL(DebtorStudentID, d.DebtorStudentID);
 END //
 
--- The instalments (InstalmentSeq > 0) and balance lines (InstalmentSeq 0) a plan would spread: this database keeps no
--- instalments, so none (the page then says no charges were found to make a plan of).
+-- What a plan would spread, from the account's ledger (DebtorStudentID 0: all the debtor's accounts): the balance owing
+-- today (InstalmentSeq 0), each charge still to come (InstalmentSeq 1, 2, …) and, unless only the lines are asked for,
+-- their total (InstalmentSeq 9000000: PaymentPlanAmount; DiscountAmountBasis, the charges still to come, is what a
+-- plan's discount applies to).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsGetBalanceOwingForPaymentPlans (IN DebtorID INT, IN DebtorStudentID INT, IN LineItemsOnlyFlag TINYINT(1))
 BEGIN
-    SELECT CAST('' AS CHAR(20)) AS AmountType, 0 AS InstalmentSeq, CAST('' AS CHAR(200)) AS Description, CAST(0 AS DECIMAL(19,2)) AS Amount
-    FROM renvivik_finance.PaymentPlans p WHERE 1 = 0;
+    DECLARE Owing, ToCome DECIMAL(19,2);
+    SELECT IFNULL(SUM(CASE WHEN t.TransactionDate <= NOW() THEN t.TransactionAmount END), 0),
+           IFNULL(SUM(CASE WHEN t.TransactionDate > NOW() THEN t.TransactionAmount END), 0) INTO Owing, ToCome
+    FROM renvivik_finance.DebtorTransactions t
+    WHERE t.DebtorID = DebtorID AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID);
+    SELECT 'amount' AS AmountType, 0 AS InstalmentSeq, CAST('Balance owing today' AS CHAR(200)) AS Description, Owing AS Amount,
+           Owing AS PaymentPlanAmount, CAST(0 AS DECIMAL(19,2)) AS DiscountAmountBasis
+    UNION ALL
+    SELECT 'amount', ROW_NUMBER() OVER (ORDER BY t.TransactionDate, t.TransactionSeq),
+           CONCAT(t.PortalDescription, ' (due ', DATE_FORMAT(t.TransactionDate, '%d/%m/%Y'), ')'), t.TransactionAmount,
+           t.TransactionAmount, t.TransactionAmount
+    FROM renvivik_finance.DebtorTransactions t
+    WHERE t.DebtorID = DebtorID AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID) AND t.TransactionDate > NOW()
+    UNION ALL
+    SELECT 'amount', 9000000, 'Total for your plan', Owing + ToCome, Owing + ToCome, ToCome FROM DUAL WHERE IFNULL(LineItemsOnlyFlag, 0) = 0;
 END //
 
 -- No discount when no plan is offered (flag, reason).
@@ -460,11 +565,15 @@ BEGIN
     WHERE d.DebtorID = DebtorID AND (d.DebtorStudentID = DebtorStudentID OR IFNULL(DebtorStudentID, 0) = 0) LIMIT 1;
 END //
 
--- A row once the account's agreed plan has begun to be charged (the plan can then no longer be changed).
+-- A row once the account's agreed plan has begun to be charged, a charge since it was agreed (the plan can then no
+-- longer be changed).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsGetPaymentPlansOutStandingChargesFlag (IN DebtorID INT, IN DebtorStudentID INT)
 BEGIN
     SELECT d.PaymentPlanSeq FROM renvivik_finance.DebtorPaymentPlans d
-    WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = DebtorStudentID AND d.AgreedDate <= NOW();
+    WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = DebtorStudentID
+      AND EXISTS (SELECT 1 FROM renvivik_finance.DebtorTransactions t WHERE t.DebtorID = d.DebtorID
+                  AND (d.DebtorStudentID = 0 OR t.DebtorStudentID = d.DebtorStudentID) AND t.TransactionAmount > 0
+                  AND t.TransactionDate >= d.AgreedDate AND t.TransactionDate <= NOW());
 END //
 
 -- Voluntary contributions offered with the plans (none here).
@@ -473,6 +582,24 @@ CREATE OR REPLACE PROCEDURE renvivik_finance.spsVoluntaryContributionPlanOption 
 BEGIN
     SELECT 0 AS VoluntaryContributionPlanSeq, 0 AS VoluntaryContributionPlanOptionSeq, CAST('' AS CHAR(200)) AS Description,
            CAST(0 AS DECIMAL(19,2)) AS DefaultAnnualContributionAmount FROM DUAL WHERE 1 = 0;
+END //
+
+-- A plan chosen (AdministerOption 1: she pays each instalment herself): the account's plan from now, and the selection
+-- as she saw it.
+CREATE OR REPLACE PROCEDURE renvivik_finance.spuPortalPaymentPlans (IN PaymentPlanSeq INT, IN DebtorID INT, IN DebtorStudentID INT,
+    IN AdministerOption TINYINT(1), IN BalanceAtSelection VARCHAR(50), IN SelectionsDiscountFigure VARCHAR(50),
+    IN InstalmentFigure VARCHAR(50), OUT Message VARCHAR(500), OUT SavedSelectionSeq INT)
+BEGIN
+    INSERT INTO renvivik_finance.DebtorPaymentPlans (DebtorID, DebtorStudentID, PaymentPlanSeq, MethodAtSelection, AgreedDate, SysRolloverFlag)
+    VALUES (DebtorID, DebtorStudentID, PaymentPlanSeq, IFNULL(AdministerOption, 1), NOW(), 0)
+    ON DUPLICATE KEY UPDATE PaymentPlanSeq = VALUES(PaymentPlanSeq), MethodAtSelection = VALUES(MethodAtSelection),
+        AgreedDate = VALUES(AgreedDate), SysRolloverFlag = 0;
+    INSERT INTO renvivik_finance.PortalPaymentPlansSelections (DebtorID, DebtorStudentID, PaymentPlanSeq, MethodAtSelection,
+        BalanceAtSelection, SelectionsDiscountFigure, InstalmentFigure, ModifiedByID)
+    VALUES (DebtorID, DebtorStudentID, PaymentPlanSeq, IFNULL(AdministerOption, 1), BalanceAtSelection, SelectionsDiscountFigure,
+        InstalmentFigure, DebtorID);
+    SET SavedSelectionSeq = LAST_INSERT_ID();
+    SET Message = '';
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorVoluntaryContributionPlan (IN DebtorID INT, IN DebtorStudentID INT)
@@ -497,6 +624,24 @@ VALUES ('VISA', 'Visa', 1, 0, 0), ('MC', 'MasterCard', 1, 0, 0), ('AMEX', 'Ameri
 INSERT IGNORE INTO renvivik_dbo.RefOnlinePaymentGatewayProviderSuccessCodes (Code, GatewayProviderCode)
 VALUES ('00 - Approved', 'NAB'), ('08 - Approved', 'NAB'), ('11 - Approved', 'NAB');
 INSERT IGNORE INTO renvivik_finance.BankCodes (BankCode, Description, CommPortalPaymentsFlag) VALUES ('NAB1', 'NAB operating account', 1);
+-- Jane's Visa card, stored at the bank under its CRN for Sam's account.
+INSERT IGNORE INTO renvivik_finance.DebtorPaymentMethodsOnline (DebtorPaymentMethodsOnlineSeq, DebtorID, DebtorStudentID, PaymentMethodSeq,
+    PaymentType, CRN, Drawer, CreditCardReference, CreditCardType, CreditCardName, CreditCardExpiryMonth, CreditCardExpiryYear,
+    OnlinePaymentMerchantsSeq, ProcessStatus, OwnerID, CreditCardIssuingBank, AllowAutoPaymentFlag, ModifiedByPortalID)
+VALUES (1, 1001, 2001, 1, 'CARDBANK', '100102001001', 'Jane Citizen', '444433...111', 'VISA', 'Jane Citizen', 12, 29, 1, 'C', 1001, 'NAB', 1, 1001);
+
+-- This year's payment plans: in full (2.5% off what is still to be charged when she pays it herself), by term, by month.
+INSERT IGNORE INTO renvivik_finance.PaymentPlans (PaymentPlanSeq, Description, FileYear, NumberOfInstalments, SchoolDiscountPercent,
+    SelfDiscountPercent, UseDiscountedPaymentAmountFlag, SchoolReview, SelfReview)
+SELECT 1, 'Pay in full', YEAR(NOW()), 1, 0, 2.5, 1,
+       'Plan {PaymentPlanNumber}: we will deduct {PaymentFigure}[debitSys] of the {FullAmountOwing} owing.',
+       'Plan {PaymentPlanNumber}: you pay {PaymentFigure} yourself of the {FullAmountOwing} owing.<span class="discountInfo"> Your discount: {DiscountValue}.</span>'
+UNION ALL SELECT 2, 'Termly instalments', YEAR(NOW()), 4, 0, 0, 0,
+       'Plan {PaymentPlanNumber}: we will deduct {PaymentFigure} each term[debitSys] of the {FullAmountOwing} owing.',
+       'Plan {PaymentPlanNumber}: you pay {PaymentFigure} yourself each term of the {FullAmountOwing} owing.'
+UNION ALL SELECT 3, 'Monthly instalments', YEAR(NOW()), 10, 0, 0, 0,
+       'Plan {PaymentPlanNumber}: we will deduct {PaymentFigure} each month[debitSys] of the {FullAmountOwing} owing.',
+       'Plan {PaymentPlanNumber}: you pay {PaymentFigure} yourself each month of the {FullAmountOwing} owing.';
 
 -- The payment pages and their menu items (finance pages a debtor opens for herself), the config values they read.
 INSERT IGNORE INTO renvivik_dbo.WebItems (WebItemSeq, PageName, PageURL, ParentWebItemSeq, SortOrder, EnabledFlag, SystemFlag, TypeCode)

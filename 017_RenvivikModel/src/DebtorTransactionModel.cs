@@ -30,7 +30,7 @@ public class DebtorTransactionModel : TransactionModel
 	/// </summary>
 	public DebtorTransactionModel(int debtorID, int debtorStudentID)
 	{
-		TransactionType = PortalGlobal.TransactionType.Donation;
+		TransactionType = PortalGlobal.TransactionType.Debtor;
 
 		DebtorID = debtorID;
 		DebtorStudentID = debtorStudentID;

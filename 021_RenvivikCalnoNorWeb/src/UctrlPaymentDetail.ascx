@@ -19,6 +19,7 @@
                 <label>Account</label>
                 <syn:QUATAVIOComboBox ID="dropdownDebtors" runat="server" ValueField="DebtorIDFull" TextField="DebtorName" />
             </asp:PlaceHolder>
+            <syn:QUATAVIOButton ID="btnDebtorSelectionNext" runat="server" Text="Next" OnClick="btnDebtorSelectionNext_OnClick" PostBackUrl="~/ManageStoredCards.aspx" />
         </asp:PlaceHolder>
         <asp:PlaceHolder ID="placeholderStep2" runat="server">
             <div id="paymentTypeDiv" runat="server" class="paymentType">
@@ -30,7 +31,7 @@
             <asp:PlaceHolder ID="editPaymentOptionInfoPlaceholder" runat="server" Visible="false">
                 <div id="HTMLeditInfoText" runat="server" class="editInfoText"></div>
             </asp:PlaceHolder>
-            <asp:PlaceHolder ID="placeHolderCreditCard" runat="server">
+            <asp:PlaceHolder ID="placeHolderCreditCard" runat="server"><div class="paymentTypeCreditCard">
                 <label>Card type</label>
                 <syn:QUATAVIOComboBox ID="comboBoxCardType" runat="server" ValueField="Code" TextField="Description" />
                 <label>Card holder name</label>
@@ -50,8 +51,11 @@
                     </Items>
                 </syn:QUATAVIOComboBox>
                 <syn:QUATAVIOComboBox ID="EPS_EXPIRYYEAR" runat="server" />
-            </asp:PlaceHolder>
-            <asp:PlaceHolder ID="placeholderDirectDebit" runat="server">
+                <%-- The form's action is the bank's (ManageStoredCards.aspx.cs): the card's Save sends the card there; the
+                     buttons that the page itself answers post back to it. --%>
+                <dx:ASPxButton ID="buttonNextCreditCard" runat="server" Text="Next" AutoPostBack="false" ClientSideEvents-Click="function(s, e) { _Syn.Payment.FeePaymentOption.SubmitCreditCard(s, e); }" />
+            </div></asp:PlaceHolder>
+            <asp:PlaceHolder ID="placeholderDirectDebit" runat="server"><div class="paymentTypeDirectDebit">
                 <asp:PlaceHolder ID="customHTMLTopPlaceholder" runat="server"><asp:Label ID="customHtmlTopTxt" runat="server"></asp:Label></asp:PlaceHolder>
                 <label>Financial institution</label>
                 <dx:ASPxTextBox ID="ddFinancialInstitution" runat="server" OnValidation="ddFinancialInstitution_OnValidation" />
@@ -64,13 +68,11 @@
                 <label>Account number</label>
                 <dx:ASPxTextBox ID="ddAccountNo" runat="server" OnValidation="ddAccountNo_OnValidation" />
                 <asp:PlaceHolder ID="customHTMLBottomPlaceholder" runat="server"><asp:Label ID="customHtmlBottomTxt" runat="server"></asp:Label></asp:PlaceHolder>
-            </asp:PlaceHolder>
+                <dx:ASPxButton ID="nextDirectDebitBtn" runat="server" Text="Next" OnClick="nextDirectDebitBtn_OnClick" PostBackUrl="~/ManageStoredCards.aspx" />
+            </div></asp:PlaceHolder>
         </asp:PlaceHolder>
         <asp:PlaceHolder ID="buttonPlaceholder" runat="server">
-            <dx:ASPxButton ID="buttonNextCreditCard" runat="server" Text="Next" AutoPostBack="false" />
-            <syn:QUATAVIOButton ID="btnDebtorSelectionNext" runat="server" Text="Next" OnClick="btnDebtorSelectionNext_OnClick" />
-            <dx:ASPxButton ID="nextDirectDebitBtn" runat="server" Text="Next" OnClick="nextDirectDebitBtn_OnClick" />
-            <syn:QUATAVIOButton ID="buttonPrevious" runat="server" Text="Previous" OnClick="buttonPrevious_OnClick" />
+            <syn:QUATAVIOButton ID="buttonPrevious" runat="server" Text="Previous" OnClick="buttonPrevious_OnClick" PostBackUrl="~/ManageStoredCards.aspx" CausesValidation="false" />
         </asp:PlaceHolder>
     </asp:PlaceHolder>
 </div>

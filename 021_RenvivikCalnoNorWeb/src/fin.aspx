@@ -1,5 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="false" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="fin.aspx.cs" Inherits="Renvivik.CalnoNor.Web.FinancePage" Title="Finance" %>
 <%@ Register Src="~/UctrlMakePaymentAmount.ascx" TagName="UctrlMakePaymentAmount" TagPrefix="uc" %>
+<asp:Content ID="ContentFinanceHead" ContentPlaceHolderID="head" runat="server">
+    <script type="text/javascript" src="scripts/finance.js"></script>
+</asp:Content>
 <asp:Content ID="ContentFinance" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
     <div class="FinancePage">
         <asp:Literal ID="customHTMLTopLiteral" runat="server"></asp:Literal>

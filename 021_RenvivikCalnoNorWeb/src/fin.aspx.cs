@@ -233,13 +233,10 @@ namespace Renvivik.CalnoNor.Web
                     }
                     FillBalances();
 
-                    // When reports open in a new window, the button opens the latest statement on
-                    // the client side and returns false. That stops the postback.
-                    if (m_RepNewWinFlag)
-                    {
-                        string url = PageManager.FormatPortalUrl(string.Format("repdis.aspx?md=1&id={0}&rt=debstw&statementNumber={1}", _debtorID, _lastStatementNumber));
-                        fin_but.OnClientClick = string.Format("window.open('{0}','_blank'); return false;", url);
-                    }
+                    // The button opens the latest statement on the client side (in a new window when
+                    // reports open in one) and returns false. That stops the postback.
+                    string url = PageManager.FormatPortalUrl(string.Format("repdis.aspx?md=1&id={0}&rt=debstw&statementNumber={1}", _debtorID, _lastStatementNumber));
+                    fin_but.OnClientClick = string.Format(m_RepNewWinFlag ? "window.open('{0}','_blank'); return false;" : "window.location.href = '{0}'; return false;", url);
                 }
             }
             catch (Exception ex)
@@ -579,7 +576,9 @@ namespace Renvivik.CalnoNor.Web
                     {
                         Text = "Save",
                         CssClass = "fin_InstallmentTuitionButton",
-                        ID = "tuitionSaveButton"
+                        ID = "tuitionSaveButton",
+                        // saved through finajax.ashx for the ledger shown
+                        OnClientClick = "_Syn.Finance.SaveInstallmentFrequency(this); return false;"
                     };
                     cell.Controls.Add(saveButton);
                     row.Cells.Add(cell);
