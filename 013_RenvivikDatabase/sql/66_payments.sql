@@ -524,7 +524,7 @@ BEGIN
 END //
 
 -- What a plan would spread, from the account's ledger (DebtorStudentID 0: all the debtor's accounts): the balance owing
--- today (InstalmentSeq 0), each charge still to come (InstalmentSeq 1, 2, …) and, unless only the lines are asked for,
+-- today (InstalmentSeq 0, once the account has been charged at all), each charge still to come (InstalmentSeq 1, 2, …) and, unless only the lines are asked for,
 -- their total (InstalmentSeq 9000000: PaymentPlanAmount; DiscountAmountBasis, the charges still to come, is what a
 -- plan's discount applies to).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsGetBalanceOwingForPaymentPlans (IN DebtorID INT, IN DebtorStudentID INT, IN LineItemsOnlyFlag TINYINT(1))
@@ -536,6 +536,8 @@ BEGIN
     WHERE t.DebtorID = DebtorID AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID);
     SELECT 'amount' AS AmountType, 0 AS InstalmentSeq, CAST('Balance owing today' AS CHAR(200)) AS Description, Owing AS Amount,
            Owing AS PaymentPlanAmount, CAST(0 AS DECIMAL(19,2)) AS DiscountAmountBasis
+    FROM DUAL WHERE EXISTS (SELECT 1 FROM renvivik_finance.DebtorTransactions t WHERE t.DebtorID = DebtorID
+                            AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID) AND t.TransactionAmount > 0)
     UNION ALL
     SELECT 'amount', ROW_NUMBER() OVER (ORDER BY t.TransactionDate, t.TransactionSeq),
            CONCAT(t.PortalDescription, ' (due ', DATE_FORMAT(t.TransactionDate, '%d/%m/%Y'), ')'), t.TransactionAmount,

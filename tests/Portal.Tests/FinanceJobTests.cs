@@ -153,15 +153,23 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void AReceiptRunsUpToItsReportFileNamedByItsBanksStationery()
+        public void W15_AReceiptOpensAsAPdfOfItsRowWithItsAmount()
         {
             using (var c = OpenFinance(2001))
             {
-                // receipt 65003 was banked to the operating account (stationery A): the report engine's file rcptA.rpt is
-                // looked for (the engine itself and its report files are not part of this system)
-                c.Get("repdis.aspx?md=2&rt=rcpt&rn=65003&rpn=6501&transSeq=6506");
-                Assert.Equal("error.aspx", c.Page);
-                Assert.Matches("Could not load file : [^<]*\\\\rcptA\\.rpt", c.Html);
+                // receipt 65003 was banked to the operating account (stationery A): the report rcptA.rpt prints it
+                var link = Regex.Match(c.Html, "href='(repdis\\.aspx\\?md=2&rt=rcpt&rn=65003&rpn=6501&transSeq=6506)'");
+                Assert.True(link.Success, "no receipt link for 65003");
+                c.Get(link.Groups[1].Value);
+                Assert.Equal("repdis.aspx", c.Page);
+                Assert.Contains("Content-Type: application/pdf", c.ContentHeaders);
+                Assert.StartsWith("%PDF-", c.Html);
+                Assert.Contains("(rcptA.rpt) Tj", c.Html);
+                Assert.Contains("(    ReceiptNumber: 65003) Tj", c.Html);
+                Assert.Contains("(    Amount: 500.00) Tj", c.Html);
+                Assert.Contains("(    PaymentMethod: EFTPOS) Tj", c.Html);
+                // the receipt's selection reads that receipt only
+                Assert.DoesNotContain("65001", c.Html);
             }
         }
 

@@ -183,18 +183,71 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_PaymentPlansOfferNoPlanWhileNoChargesAreFound()
+        public void W16_APlanSpreadingHerLedgerIsOfferedChosenAndSaved()
         {
-            using (var c = new PortalClient())
+            const string Clear = "DELETE FROM renvivik_finance.DebtorPaymentPlans WHERE DebtorID = 1001; DELETE FROM renvivik_finance.PortalPaymentPlansSelections WHERE DebtorID = 1001;";
+            try
             {
-                c.SignIn("1001", "Parent#2026");
-                c.Get("paymentplans.aspx");
-                Assert.Equal("paymentplans.aspx", c.Page);
-                Assert.Contains("Step 1 : Select Plan", c.Html);
-                Assert.Contains("Payment Plans are disabled as no charges could be found to create a payment plan.", c.Html);
-                // the plan choice is not offered
-                Assert.DoesNotContain("GridViewBalanceSummary", c.Html);
+                using (var c = new PortalClient())
+                {
+                    // what a plan spreads: what she owes today and the instalment still to come; each plan's instalment of it
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("paymentplans.aspx");
+                    Assert.Equal("paymentplans.aspx", c.Page);
+                    Assert.Contains("Tuition instalment (due ", c.Html);
+                    Assert.Matches("Total for your plan</td><td[^>]*>\\$2,710\\.50<", c.Html);
+                    Assert.Matches("Termly instalments\\s*<span[^>]*>\\$677\\.62</span>", c.Html);
+
+                    // she picks the termly plan and pays each instalment herself (the plans panel's callback), then continues
+                    string plans = c.Callback("ctl00$masterPageContentPlaceHolder$CallbackPanelPlans", "{\"method\":true,\"plan\":2}");
+                    Assert.Matches("PaymentOption_2_1\" onclick=\"[^\"]*\" class=\"paymentOption Selected\"", plans);
+                    c.Get("PaymentResult.aspx?DebtorID=1001&DebtorStudentID=0&action=CLIENTPAY&Origin=paymentplans.aspx", "paymentplans.aspx");
+                    Assert.Equal("paymentresult.aspx", c.Page);
+                    Assert.Contains("Accepted, your selections have been submitted", c.Html);
+                    Assert.Contains("Plan 2: you pay $677.62 yourself each term of the $2,710.50 owing.", c.Html);
+                    Assert.Equal("2\t1", PortalClient.Sql("SELECT PaymentPlanSeq, MethodAtSelection FROM renvivik_finance.DebtorPaymentPlans WHERE DebtorID = 1001;"));
+                    Assert.Equal("$2,710.50\t677.62", PortalClient.Sql("SELECT BalanceAtSelection, InstalmentFigure FROM renvivik_finance.PortalPaymentPlansSelections WHERE DebtorID = 1001;"));
+                }
             }
+            finally { PortalClient.Sql(Clear); }
+        }
+
+        [Fact]
+        public void W16_ParentEditsAStoredCardThroughTheBanksFormAndDeletesIt()
+        {
+            // Jane's Visa card of the seed, stored for Sam's account
+            const string Card = "DELETE FROM renvivik_finance.DebtorPaymentMethodsOnline WHERE DebtorID = 1001; " +
+                "INSERT INTO renvivik_finance.DebtorPaymentMethodsOnline (DebtorPaymentMethodsOnlineSeq, DebtorID, DebtorStudentID, PaymentMethodSeq, PaymentType, CRN, " +
+                "Drawer, CreditCardReference, CreditCardType, CreditCardName, CreditCardExpiryMonth, CreditCardExpiryYear, OnlinePaymentMerchantsSeq, ProcessStatus, OwnerID, " +
+                "CreditCardIssuingBank, AllowAutoPaymentFlag, ModifiedByPortalID) VALUES (1, 1001, 2001, 1, 'CARDBANK', '100102001001', 'Jane Citizen', '444433...111', " +
+                "'VISA', 'Jane Citizen', 12, 29, 1, 'C', 1001, 'NAB', 1, 1001);";
+            try
+            {
+                PortalClient.Sql(Card);
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("managestoredcards.aspx");
+                    Assert.Contains("<td>Sam Citizen</td><td>Visa</td><td>444433...111</td><td>12/29</td>", c.Html);
+
+                    // Edit: the bank's stored-card form for this card's CRN, its details filled in
+                    Submit(c, c.Url.ToString(), "editBtn");
+                    Assert.Equal("http://127.0.0.1:18091/crn/manage", Regex.Match(c.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+                    Assert.Equal("EDITCRN", Hidden(c, "EPS_ACTION"));
+                    Assert.Equal("100102001001", Hidden(c, "EPS_CRN"));
+                    Assert.Matches("^[0-9]+$", Hidden(c, "EPS_FINGERPRINT"));
+                    Assert.StartsWith("http://127.0.0.1:8080/ManageStoredCards.aspx?DebtorID=1001&DebtorStudentID=2001&action=EDITCRN", Hidden(c, "EPS_RESULTURL"));
+                    Assert.Matches("<option value=\"VISA\"[^>]*>Visa</option>", c.Html);
+                    Assert.Matches("name=\"[^\"]*\\$cardHolderName\" value=\"Jane Citizen\"", c.Html);
+
+                    // Delete: the card is kept but hidden, and no longer listed
+                    c.Get("managestoredcards.aspx");
+                    Submit(c, c.Url.ToString(), "deleteBtn");
+                    Assert.DoesNotContain("444433...111", c.Html);
+                    Assert.Equal("1\t0\t1001", PortalClient.Sql("SELECT HiddenFlag, ActiveFlag, ModifiedByPortalID FROM renvivik_finance.DebtorPaymentMethodsOnline WHERE DebtorID = 1001;"));
+                }
+            }
+            finally { PortalClient.Sql(Card); }
         }
 
         [Fact]

@@ -33,6 +33,9 @@ namespace Portal.Tests
 
         public PortalClient Get(string path) { return Send(HttpMethod.Get, new Uri(Root, path), null); }
 
+        /// <summary>Opens a page as a link or script of another page does (the request names that page as its referrer).</summary>
+        public PortalClient Get(string path, string referrer) { return Send(HttpMethod.Get, new Uri(Root, path), null, new Uri(Root, referrer)); }
+
         /// <summary>Posts a form of just these fields to the page (as another site's auto-posting form does, e.g. a SAML IdP's).</summary>
         public PortalClient Post(string path, params (string Field, string Value)[] fields)
         {
@@ -129,11 +132,12 @@ namespace Portal.Tests
             return Regex.IsMatch(Html, "(?<![-\\w])name=\"([^\"]*\\$)?" + Regex.Escape(id) + "\"");
         }
 
-        PortalClient Send(HttpMethod method, Uri uri, HttpContent content)
+        PortalClient Send(HttpMethod method, Uri uri, HttpContent content, Uri referrer = null)
         {
             for (int hop = 0; hop < 10; hop++)
             {
                 var req = new HttpRequestMessage(method, uri) { Content = content };
+                req.Headers.Referrer = referrer;
                 using (var resp = http.SendAsync(req).GetAwaiter().GetResult())
                 {
                     Status = resp.StatusCode;
