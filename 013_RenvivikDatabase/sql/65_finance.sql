@@ -117,6 +117,8 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.luDebtorInstalmentFrequency (
     InstalmentMonths           INT          NOT NULL DEFAULT 0,
     ActiveFlag                 TINYINT(1)   NOT NULL DEFAULT 1
 );
+-- the discount a frequency earns (the instalment selector names it)
+ALTER TABLE renvivik_dbo.luDebtorInstalmentFrequency ADD COLUMN IF NOT EXISTS DiscountPercent DECIMAL(5,2) NOT NULL DEFAULT 0;
 
 -- The printed receipt's data (the receipt report reads it, selecting one receipt by its posting and number): each receipt
 -- of a debtor ledger with whom it was received from and the bank it was banked to.
@@ -298,14 +300,15 @@ BEGIN
     WHERE s.DebtorID = DebtorId AND s.CommPortalVisibleFlag = 1;
 END //
 
--- The recipient row of a statement of a ledger for the viewer (ID), authorised ones only when AuthorisedFlag is set.
+-- The recipient row of a statement of a ledger for the viewer (ID), authorised ones only when AuthorisedFlag is set;
+-- DebtorStudentID 0: the statement's own ledger of the debtor (the latest statement is opened by its number).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorStatementBalancesRecipients (IN StatementNumber INT, IN DebtorID INT,
     IN DebtorStudentID INT, IN ID INT, IN AuthorisedFlag TINYINT(1))
     COMMENT 'defaults: ID=NULL, AuthorisedFlag=0'
 BEGIN
     SELECT r.DebtorStatementBalancesRecipientsSeq, r.StatementNumber, r.DebtorID, r.DebtorStudentID, r.RecipientID
     FROM renvivik_finance.DebtorStatementBalancesRecipients r
-    WHERE r.StatementNumber = StatementNumber AND r.DebtorID = DebtorID AND r.DebtorStudentID = DebtorStudentID
+    WHERE r.StatementNumber = StatementNumber AND r.DebtorID = DebtorID AND (IFNULL(DebtorStudentID, 0) = 0 OR r.DebtorStudentID = DebtorStudentID)
       AND (ID IS NULL OR r.RecipientID = ID) AND (IFNULL(AuthorisedFlag, 0) = 0 OR r.AuthorisedFlag = 1)
     ORDER BY r.DebtorStatementBalancesRecipientsSeq;
 END //
@@ -331,7 +334,8 @@ END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.LookupDebtorInstalmentFrequency ()
 BEGIN
-    SELECT f.Code, f.Description, f.SortOrder, f.DefaultInstalmentCount, f.InstalmentDays, f.InstalmentMonths, f.ActiveFlag
+    SELECT f.Code, f.Description, f.SortOrder, f.DefaultInstalmentCount, f.InstalmentDays, f.InstalmentMonths, f.ActiveFlag,
+           f.DiscountPercent
     FROM renvivik_dbo.luDebtorInstalmentFrequency f
     WHERE f.ActiveFlag = 1
     ORDER BY f.SortOrder, f.Code;
