@@ -10,9 +10,12 @@
     <asp:PlaceHolder ID="placeholderTotalOwing" runat="server" Visible="false">
         <div id="TotalOwingOverdueLabel" runat="server"></div>
     </asp:PlaceHolder>
-    <asp:PlaceHolder ID="placeHolderFundActivity" runat="server" Visible="false">
-        <label>Fund / activity</label>
-        <syn:QUATAVIOComboBox ID="dropdownFundActivity" runat="server" />
+    <asp:PlaceHolder ID="placeHolderFundActivity" runat="server">
+        <%-- a payment option's items, offered by the popup's script (payments.js) --%>
+        <div class="fundActivity" style="display:none">
+            <label>Fund / activity</label>
+            <syn:QUATAVIOComboBox ID="dropdownFundActivity" runat="server" />
+        </div>
     </asp:PlaceHolder>
     <asp:PlaceHolder ID="placeHolderEvents" runat="server" Visible="false">
         <asp:Label ID="labelTicketsNotAvailableMessage" runat="server"></asp:Label>

@@ -3,6 +3,7 @@
 <%@ Register Src="~/uCtrlEventsExcursionsLocation.ascx" TagName="UCtrlEventsExcursionsLocation" TagPrefix="uc" %>
 <asp:Content ID="ContentEventsHead" ContentPlaceHolderID="head" runat="server">
     <script type="text/javascript" src="scripts/events.js"></script>
+    <script type="text/javascript" src="scripts/payments.js"></script>
 </asp:Content>
 <asp:Content ID="ContentEvents" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
     <div class="EventsPage">

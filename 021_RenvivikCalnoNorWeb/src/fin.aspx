@@ -2,6 +2,7 @@
 <%@ Register Src="~/UctrlMakePaymentAmount.ascx" TagName="UctrlMakePaymentAmount" TagPrefix="uc" %>
 <asp:Content ID="ContentFinanceHead" ContentPlaceHolderID="head" runat="server">
     <script type="text/javascript" src="scripts/finance.js"></script>
+    <script type="text/javascript" src="scripts/payments.js"></script>
 </asp:Content>
 <asp:Content ID="ContentFinance" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
     <div class="FinancePage">

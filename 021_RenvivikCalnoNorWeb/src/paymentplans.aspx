@@ -1,6 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="false" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="PaymentPlans.aspx.cs" Inherits="Renvivik.CalnoNor.Web.PaymentPlans" Title="Payment plans" %>
 <%@ Register Src="~/userControls/UserCtrlBreadCrumbs.ascx" TagName="UserCtrlBreadCrumbs" TagPrefix="uc" %>
 <%@ Register Src="~/UCtrlEmailRequirement.ascx" TagName="UCtrlEmailRequirement" TagPrefix="uc" %>
+<asp:Content ID="ContentPaymentPlansHead" ContentPlaceHolderID="head" runat="server">
+    <script type="text/javascript" src="scripts/payments.js"></script>
+</asp:Content>
 <asp:Content ID="ContentPaymentPlans" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
     <div class="PortalPaymentPlans">
         <syn:QUATAVIOAspxLoadingPanel ID="LoadingPanelPortalPaymentPlans" runat="server" ClientInstanceName="LoadingPanelPortalPaymentPlans" />
