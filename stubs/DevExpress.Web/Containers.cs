@@ -73,7 +73,7 @@ namespace DevExpress.Web {
 		}
 		string ICallbackEventHandler.GetCallbackResult() {
 			var sw = new StringWriter();
-			using(var w = new HtmlTextWriter(sw)) RenderContents(w);
+			using(var w = new HtmlTextWriter(sw)) { RenderContents(w); RenderClientObject(w); }
 			return sw.ToString();
 		}
 	}
@@ -177,6 +177,7 @@ namespace DevExpress.Web {
 			for(int i = 0; i < tabs.Count; i++) {
 				if(!tabs[i].Visible) continue;
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, i == ActiveTabIndex ? "dxtc-tab dxtc-activeTab" : "dxtc-tab");
+				writer.AddAttribute("data-index", i.ToString());
 				writer.RenderBeginTag(HtmlTextWriterTag.Li);
 				string href = !string.IsNullOrEmpty(tabs[i].NavigateUrl) ? ResolveClientUrl(tabs[i].NavigateUrl)
 					: Page != null && AutoPostBack ? "javascript:" + Page.ClientScript.GetPostBackEventReference(this, i.ToString()) : "#";

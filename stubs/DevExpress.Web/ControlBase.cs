@@ -9,6 +9,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Utils;
 
+[assembly: WebResource("DevExpress.Web.ASPx.js", "text/javascript")]
+
 namespace DevExpress.Web {
 	public interface IWebControl {
 		void EnsureChildControls();
@@ -131,7 +133,13 @@ namespace DevExpress.Web {
 		bool focusRequested;
 		/// <summary>Asks for the input focus; a control not yet on a page gets it when it is rendered.</summary>
 		public new void Focus() { focusRequested = true; if(Page != null) Page.SetFocus(this); }
-		protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); if(focusRequested && Page != null) Page.SetFocus(this); }
+		/// <summary>The page gets the controls' client script (ASPx.js, a web resource of this assembly).</summary>
+		protected override void OnPreRender(EventArgs e) {
+			base.OnPreRender(e);
+			if(Page == null) return;
+			if(focusRequested) Page.SetFocus(this);
+			Page.ClientScript.RegisterClientScriptResource(typeof(ASPxWebControl), "DevExpress.Web.ASPx.js");
+		}
 		public bool IsVisible() { Control c = this; while(c != null) { if(!c.Visible) return false; c = c.Parent; } return true; }
 		protected bool IsMvcRender() { return false; }
 		public virtual bool IsClientSideAPIEnabled() { return EnableClientSideAPI || !string.IsNullOrEmpty(ClientInstanceName); }
@@ -154,20 +162,23 @@ namespace DevExpress.Web {
 			base.AddAttributesToRender(writer);
 			if(!string.IsNullOrEmpty(ClientInstanceName)) writer.AddAttribute("data-dx-name", ClientInstanceName);
 			if(!ClientEnabled) writer.AddAttribute("data-dx-disabled", "true");
+			// a control disabled on the client renders disabled (a list's or check box's own inputs take it in its render)
+			if(!ClientEnabled && IsEnabled && TagKey != HtmlTextWriterTag.Select) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			if(!ClientVisible) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
 			if(!string.IsNullOrEmpty(Cursor)) writer.AddStyleAttribute(HtmlTextWriterStyle.Cursor, Cursor);
 		}
-		/// <summary>Writes the client object: name, JS properties and event handlers, for the project's own scripts.</summary>
+		/// <summary>Writes the client object (ASPx.CreateControl of ASPx.js): client ID, name, JS properties, event handlers,
+		/// the unique ID its callbacks and postbacks name, and what kind of callback target it is.</summary>
 		protected void RenderClientObject(HtmlTextWriter writer) {
 			var events = GetClientSideEvents();
-			if(string.IsNullOrEmpty(ClientInstanceName) && jsProperties.Count == 0) return;
 			var ser = new System.Web.Script.Serialization.JavaScriptSerializer();
 			var sb = new System.Text.StringBuilder();
+			string kind = this is ASPxGridView ? "grid" : this is ASPxCallback ? "callback" : "";
 			sb.Append("window.ASPx && ASPx.CreateControl && ASPx.CreateControl(")
 				.Append(ser.Serialize(ClientID)).Append(',').Append(ser.Serialize(ClientInstanceName)).Append(',')
 				.Append(ser.Serialize(jsProperties.ToDictionary(p => p.Key, p => p.Value == null ? null : p.Value.ToString()))).Append(",{");
 			if(events != null) sb.Append(string.Join(",", events.All.Where(e => !string.IsNullOrEmpty(e.Value)).Select(e => ser.Serialize(e.Key) + ":" + e.Value)));
-			sb.Append("});");
+			sb.Append("},").Append(ser.Serialize(UniqueID)).Append(',').Append(ser.Serialize(kind)).Append(");");
 			writer.Write("<script type=\"text/javascript\">" + sb + "</script>");
 		}
 	}

@@ -63,7 +63,6 @@ namespace DevExpress.Web {
 		protected override void AddAttributesToRender(HtmlTextWriter writer) {
 			if(!string.IsNullOrEmpty(NavigateUrl) && Enabled) writer.AddAttribute(HtmlTextWriterAttribute.Href, ResolveClientUrl(NavigateUrl));
 			if(!string.IsNullOrEmpty(Target)) writer.AddAttribute(HtmlTextWriterAttribute.Target, Target);
-			if(clientSideEvents != null && !string.IsNullOrEmpty(clientSideEvents.Click)) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "(" + clientSideEvents.Click + ")(this, {});");
 			base.AddAttributesToRender(writer);
 		}
 		protected override void RenderContents(HtmlTextWriter writer) {
@@ -81,7 +80,6 @@ namespace DevExpress.Web {
 		protected override void AddAttributesToRender(HtmlTextWriter writer) {
 			writer.AddAttribute(HtmlTextWriterAttribute.Src, ResolveClientUrl(ImageUrl));
 			writer.AddAttribute(HtmlTextWriterAttribute.Alt, AlternateText);
-			if(clientSideEvents != null && !string.IsNullOrEmpty(clientSideEvents.Click)) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "(" + clientSideEvents.Click + ")(this, {});");
 			base.AddAttributesToRender(writer);
 		}
 	}
@@ -91,6 +89,7 @@ namespace DevExpress.Web {
 		public string AssociatedControlID { get; set; }
 		public bool Wrap { get; set; } = true;
 		protected override void RenderContents(HtmlTextWriter writer) { writer.Write(EncodeHtml ? HttpUtility.HtmlEncode(Text) : Text); }
+		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderClientObject(writer); }
 	}
 
 	public class CallbackEventArgsBase : EventArgs {

@@ -112,11 +112,16 @@ namespace DevExpress.Web {
 		protected string PostBackScript() {
 			return AutoPostBack && Page != null ? Page.ClientScript.GetPostBackEventReference(this, "") : null;
 		}
+		/// <summary>An editor disabled on the client (its inputs post nothing) posts a marker, until the client enables it.</summary>
+		public override void RenderControl(HtmlTextWriter writer) {
+			base.RenderControl(writer);
+			if(!ClientEnabled && Visible) writer.Write("<input type=\"hidden\" id=\"" + ClientID + "_DXDisabled\" name=\"" + UniqueID + "$DXDisabled\" value=\"1\"/>");
+		}
 		/// <summary>Turns the posted text into the editor's value; returns whether it changed.</summary>
 		protected abstract bool LoadPostValue(string postedValue, NameValueCollection postCollection);
 		protected virtual void RaisePostDataChanged() { OnValueChanged(EventArgs.Empty); }
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection) {
-			if(!Enabled || ReadOnly) return false;
+			if(!Enabled || ReadOnly || postCollection[UniqueID + "$DXDisabled"] != null) return false;
 			return LoadPostValue(postCollection[postDataKey], postCollection);
 		}
 		void IPostBackDataHandler.RaisePostDataChangedEvent() { RaisePostDataChanged(); }
@@ -386,8 +391,7 @@ namespace DevExpress.Web {
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, AutoPostBack && UseSubmitBehavior ? "submit" : "button");
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
 			writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
-			if(!string.IsNullOrEmpty(ClientSideEvents.Click)) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "(" + ClientSideEvents.Click + ")(window['" + ClientInstanceName + "'], {processOnServer:true});");
-			else if(AutoPostBack && !UseSubmitBehavior && Page != null) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, ""));
+			if(AutoPostBack && !UseSubmitBehavior && Page != null) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, ""));
 			if(!string.IsNullOrEmpty(PostBackUrl)) writer.AddAttribute("formaction", ResolveClientUrl(PostBackUrl));
 			base.AddAttributesToRender(writer);
 		}
@@ -429,7 +433,7 @@ namespace DevExpress.Web {
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, InputName);
 			writer.AddAttribute(HtmlTextWriterAttribute.Value, InputValue);
 			if(Checked) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
-			if(!Enabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+			if(!Enabled || !ClientEnabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			string pb = PostBackScript();
 			if(pb != null) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, pb);
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);

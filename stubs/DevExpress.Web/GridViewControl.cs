@@ -516,7 +516,7 @@ namespace DevExpress.Web {
 			if(callbackResult != null) return callbackResult;
 			if(BeforeGetCallbackResult != null) BeforeGetCallbackResult(this, EventArgs.Empty);
 			var sw = new StringWriter();
-			using(var w = new HtmlTextWriter(sw)) RenderContents(w);
+			using(var w = new HtmlTextWriter(sw)) { RenderContents(w); RenderClientObject(w); }
 			return sw.ToString();
 		}
 		/// <summary>Runs a custom data callback as the client would (for server code and tests).</summary>
@@ -583,6 +583,7 @@ namespace DevExpress.Web {
 				if(selection.IsRowSelected(i)) tr.MergeStyle(styles.SelectedRow);
 				var key = GetRowKeyValue(row);
 				if(key != null) tr.Attributes["data-key"] = KeyString(key);
+				tr.Attributes["data-index"] = i.ToString();
 				var rowTemplate = RowContainers(i).OfType<GridViewDataRowTemplateContainer>().FirstOrDefault();
 				if(rowTemplate != null) {
 					var cell = new TableCell { ColumnSpan = Math.Max(1, visibleCols.Count) };

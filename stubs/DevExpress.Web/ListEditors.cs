@@ -234,7 +234,7 @@ namespace DevExpress.Web {
 		protected override IList<ListBoxColumn> GetColumns() { return columns.Count > 0 ? columns.ToList() : null; }
 		protected override void AddAttributesToRender(HtmlTextWriter writer) {
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
-			if(!Enabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+			if(!Enabled || !ClientEnabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			string pb = PostBackScript();
 			if(pb != null) writer.AddAttribute(HtmlTextWriterAttribute.Onchange, pb);
 			base.AddAttributesToRender(writer);
@@ -279,7 +279,7 @@ namespace DevExpress.Web {
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
 			writer.AddAttribute(HtmlTextWriterAttribute.Size, Rows.ToString());
 			if(Multi) writer.AddAttribute(HtmlTextWriterAttribute.Multiple, "multiple");
-			if(!Enabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+			if(!Enabled || !ClientEnabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 			base.AddAttributesToRender(writer);
 		}
 		protected override void RenderContents(HtmlTextWriter writer) { RenderOptions(writer); }
@@ -300,7 +300,7 @@ namespace DevExpress.Web {
 				writer.AddAttribute(HtmlTextWriterAttribute.Name, ItemName(i));
 				writer.AddAttribute(HtmlTextWriterAttribute.Value, item.ValueString);
 				if(IsItemSelected(item)) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
-				if(!Enabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+				if(!Enabled || !ClientEnabled || ReadOnly) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
 				writer.RenderBeginTag(HtmlTextWriterTag.Input);
 				writer.RenderEndTag();
 				writer.AddAttribute(HtmlTextWriterAttribute.For, ClientID + "_RB" + i);

@@ -25,13 +25,6 @@
             }
         }
     };
-    // The events grid's client side: Details expands a row's detail row by posting the grid's DETAILROW command back.
-    g.gridEvents = g.gridEvents || {
-        ExpandDetailRow: function (visibleIndex) {
-            var grid = document.querySelector('[data-dx-name="gridEvents"]');
-            if (grid) { g.__doPostBack(grid.id.replace(/_/g, '$'), 'DETAILROW|' + visibleIndex); }
-        }
-    };
     // The attend button: shows the payment popup for the event (its options come as the event's JSON).
     syn.MakeAPaymentPopup = syn.MakeAPaymentPopup || {
         ShowMakePaymentPopupForEvents: function (transactionType, categoryDescription, onlinePaymentOptionLevelTwoSeq, activityLabel, amountPaid, eventInfo) {
