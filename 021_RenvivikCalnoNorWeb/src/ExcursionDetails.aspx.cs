@@ -133,6 +133,14 @@ namespace Renvivik.CalnoNor.Web
             (stepControl as step5)?.UpdateStudentName(studentName);
         }
 
+        /// <summary>On the consent step Next starts disabled until the overall consent is ticked (step 6's client script enables it).</summary>
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            if (stepControl is step6 s6)
+                ButtonNextStep.ClientEnabled = s6.checkboxOverallConsent.SelectedItems.Any();
+        }
+
         /// <summary>
         /// Next: a confirming step needs its box ticked; step 6 stores the consents (the overall one and every required
         /// one must be ticked) and ends the wizard, or goes on to the payment step when the excursion is paid online.

@@ -59,6 +59,7 @@
     p.ShowAtPos = function (x, y) {
         var m = this.main, self = this;
         m.style.position = 'absolute'; m.style.left = x + 'px'; m.style.top = y + 'px'; m.style.zIndex = 10000;
+        m.style.background = '#fff'; m.style.border = '1px solid #888';
         this.Show();
         setTimeout(function () { document.addEventListener('click', function () { self.Hide(); }, { once: true }); }, 0);
     };

@@ -69,6 +69,7 @@ namespace DevExpress.Web {
 			if(!string.IsNullOrEmpty(ImageUrl)) writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(ImageUrl)) + "\" alt=\"" + HttpUtility.HtmlAttributeEncode(Text) + "\"/>");
 			else writer.Write(EncodeHtml ? HttpUtility.HtmlEncode(Text) : Text);
 		}
+		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderClientObject(writer); }
 	}
 	public class ASPxImage : ASPxWebControl {
 		public ASPxImage() : base(HtmlTextWriterTag.Img) { }
@@ -82,6 +83,7 @@ namespace DevExpress.Web {
 			writer.AddAttribute(HtmlTextWriterAttribute.Alt, AlternateText);
 			base.AddAttributesToRender(writer);
 		}
+		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderClientObject(writer); }
 	}
 	public class ASPxLabel : ASPxWebControl {
 		public ASPxLabel() : base(HtmlTextWriterTag.Span) { }

@@ -1,5 +1,6 @@
 // The community portal's client script in its plainest working form: the functions the pages and the managers'
-// generated markup call (menu clicks, action centre tile, sign-out, overlay banner, idle time-out with its heartbeat).
+// generated markup call (menu clicks, action centre tile, sign-out, overlay banner, idle time-out with its heartbeat),
+// and those the product's grid and editor controls (001) call.
 (function (g) {
     // A small element selector for the few calls the generated scripts make: $(selector).show() / .hide() / .attr(name), $(document).ready(f).
     if (!g.$) {
@@ -94,6 +95,35 @@
             xhr.open('POST', 'SessionHeartbeat_Ajax.ashx', true);
             xhr.send();
         }, (seconds || 60) * 1000);
+    };
+
+    // The grids' right-click menu (001 QUATAVIOGridView): the menu shows at the mouse with the grid's record count and
+    // remembers the row; export, email and RALBETO items post the grid's menu command back ("QUATAVIOGridPopupMenu|item|grid"
+    // with the row), tag and untag send it as the grid's data callback (the tag count comes back).
+    syn.OnClientContextMenu = function (s, e, menu, grid, countText) {
+        var count = menu.GetMainElement().querySelector('li[data-name="RecordCountMenuItem"] > a');
+        if (count) { count.textContent = countText.replace('{0}', grid.GetVisibleRowsOnPage()); }
+        menu.rowIndex = e.index;
+        menu.ShowAtPos(e.htmlEvent.pageX, e.htmlEvent.pageY);
+    };
+    syn.OnMenuItemClick = function (s, e, tagAll, tagRecord, unTagAll, unTagRecord, grid, id, uniqueID) {
+        var item = e.item.name, command = 'QUATAVIOGridPopupMenu|' + item + '|' + uniqueID;
+        e.processOnServer = false;
+        s.Hide();
+        if (item === 'RecordCountMenuItem') { return; }
+        if ([tagAll, tagRecord, unTagAll, unTagRecord].indexOf(item) >= 0) { g.ASPx.Callback(uniqueID, 'DATA|' + command + '|' + s.rowIndex, function () { }); }
+        else { g.ASPx.PostBack(command, String(s.rowIndex)); }
+    };
+    // A grid export that found no data (QUATAVIOGridView.GetExportVisibleDataTable).
+    g._SynRightClickExportError = function (message) { g.alert(message.replace(/<br\s*\/?>/g, '\n')); };
+
+    // A sticky check box (001 QUATAVIOAspxCheckBox with StickyEnableAjax) keeps its value for the browser session under
+    // its sticky session key (StickyConstants: "StickyControl|" and the control's ID).
+    syn.CDAASPxSticky = function (id, checked) { g.sessionStorage.setItem('StickyControl|' + id, String(checked)); };
+    // A combo box that stores its selection (001 QUATAVIOComboBox.StoreInClientSessionKey without AutoPostBack): the
+    // selected value is kept under its key for the browser session.
+    syn.Session = {
+        UpdateControlSelectedValueInSession: function (comboBox, key) { g.sessionStorage.setItem(key, String(comboBox.GetValue()).toLowerCase()); }
     };
 
     // Sign-out menu item under Windows authentication.
