@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using OpenQA.Selenium;
+using OpenQA.Selenium.Chrome;
+using OpenQA.Selenium.Interactions;
+using Xunit;
+
+namespace Portal.Tests
+{
+    /// <summary>
+    /// The portal in a browser (the DevExpress.Web stand-in's client side and the portal's shared client functions):
+    /// headless Chromium driven by Debian's chromedriver, clicking as a person does.
+    /// </summary>
+    public class BrowserJobTests
+    {
+        [Fact]
+        public void W8_ParentExportsTheCalendarAsCsvFromTheGridsRightClickMenu()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "portal-browser-" + Guid.NewGuid().ToString("N")), downloads = Path.Combine(work, "downloads");
+            Directory.CreateDirectory(downloads);
+            var options = new ChromeOptions { BinaryLocation = "/usr/bin/chromium" };
+            options.AddArguments("--headless", "--no-sandbox", "--disable-gpu", "--disable-quic", "--no-first-run", "--disable-background-networking",
+                "--disable-component-update", "--disable-sync", "--user-data-dir=" + Path.Combine(work, "profile"));
+            options.AddUserProfilePreference("download.default_directory", downloads);
+            try
+            {
+                using (var driver = new ChromeDriver(ChromeDriverService.CreateDefaultService("/usr/bin", "chromedriver"), options, TimeSpan.FromMinutes(2)))
+                {
+                    driver.Navigate().GoToUrl(new Uri(PortalClient.Root, "login.aspx"));
+                    driver.FindElement(By.CssSelector("input[type=text]")).SendKeys("1001");
+                    driver.FindElement(By.CssSelector("input[type=password]")).SendKeys("Parent#2026");
+                    driver.FindElement(By.CssSelector("input[type=submit]")).Click();
+                    // she picks herself on the side menu, then the frame's calendar icon
+                    driver.FindElement(By.CssSelector("a[name='Mrs Jane Citizen-1001']")).Click();
+                    driver.FindElement(By.CssSelector("a.CalendarIcon")).Click();
+                    Assert.EndsWith("/Calendar.aspx", driver.Url, StringComparison.OrdinalIgnoreCase);
+
+                    // the grid's right-click menu (its ContextMenu event and _Syn.OnClientContextMenu) shows at the row with the record count
+                    new Actions(driver).ContextClick(driver.FindElement(By.CssSelector("tr.dxgvDataRow"))).Perform();
+                    var exportCsv = driver.FindElement(By.CssSelector("li[data-name='ExportCSVMenuItem'] > a"));
+                    Assert.True(exportCsv.Displayed, "the grid's menu did not show");
+                    Assert.Equal("Record Count: 2", driver.FindElement(By.CssSelector("li[data-name='RecordCountMenuItem'] > a")).Text);
+
+                    // Export to CSV (_Syn.OnMenuItemClick) posts the grid's menu command back: the browser downloads the grid's rows
+                    exportCsv.Click();
+                    string csv = null;
+                    for (int i = 0; i < 60 && csv == null; i++)
+                    {
+                        Thread.Sleep(500);
+                        csv = Directory.GetFiles(downloads, "*.csv").Select(File.ReadAllText).FirstOrDefault();
+                    }
+                    Assert.NotNull(csv);
+                    Assert.Contains("Year 7 Music Recital", csv);
+                    Assert.Contains("Presentation Night", csv);
+                    Assert.False(exportCsv.Displayed, "the menu stayed open");
+                }
+            }
+            finally { Directory.Delete(work, true); }
+        }
+    }
+}
