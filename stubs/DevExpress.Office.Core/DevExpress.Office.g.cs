@@ -404,9 +404,13 @@ namespace DevExpress.Office {
 		public virtual void RemoveAt(int p0) { InnerList.RemoveAt(p0); }
 		public virtual int Count { get { return InnerList.Count; } }
 	}
-	public partial class Spreadsheet {
-		public Spreadsheet() { }
-		public static dynamic DateSystem { get; set; }
+	public static partial class Spreadsheet {
+		// The date systems under the name Office's callers use: values of the one DateSystem enum of the
+		// calculation context (WorkbookDataContext.DateSystem).
+		public static class DateSystem {
+			public const DevExpress.SyvoRia.Model.DateSystem Date1900 = DevExpress.SyvoRia.Model.DateSystem.Date1900;
+			public const DevExpress.SyvoRia.Model.DateSystem Date1904 = DevExpress.SyvoRia.Model.DateSystem.Date1904;
+		}
 	}
 	public partial class TextBoundaries {
 		public TextBoundaries() { }

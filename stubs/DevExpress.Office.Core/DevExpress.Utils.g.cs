@@ -52,9 +52,9 @@ namespace DevExpress.Utils {
 		public static dynamic Transparent { get; set; }
 		public static dynamic White { get; set; }
 	}
-	public partial class DXEncoding {
-		public DXEncoding() { }
-		public static dynamic Default { get; set; }
+	public static partial class DXEncoding {
+		// The ANSI code page the spreadsheet's CHAR and CODE work in (Windows-1252).
+		public static System.Text.Encoding Default { get; } = System.Text.Encoding.GetEncoding(1252);
 	}
 	public partial class DXMarshal {
 		public DXMarshal() { }

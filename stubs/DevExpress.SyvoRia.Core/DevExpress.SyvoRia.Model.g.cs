@@ -917,7 +917,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual uint PackedFormat { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellPosition Position { get; set; }
 		public virtual dynamic Protection { get; set; }
-		public virtual dynamic RangeType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeType RangeType { get; set; }
 		public virtual System.Drawing.Color RightColor { get; set; }
 		public virtual int RightColorIndex { get; set; }
 		public virtual int RightColumnIndex { get; set; }
@@ -982,7 +982,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int CellCount { get; set; }
 		public virtual int Height { get; set; }
 		public virtual int LeftColumnIndex { get; set; }
-		public virtual dynamic RangeType { get; set; }
+		public virtual DevExpress.SyvoRia.Model.CellRangeType RangeType { get; set; }
 		public virtual int RightColumnIndex { get; set; }
 		public virtual DevExpress.SyvoRia.Model.CellPosition TopLeft { get; set; }
 		public virtual int TopRowIndex { get; set; }
@@ -1775,9 +1775,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingNameX p0) { }
 		public virtual dynamic ThingsWithExternalSheetDefinitions { get; set; }
 	}
-	public partial class CouponFrequency {
-		public CouponFrequency() { }
-	}
 	public partial class CreateChartCommand : DevExpress.SyvoRia.Model.CreateEmptyChartCommand {
 		public CreateChartCommand() { }
 		public CreateChartCommand(DevExpress.SyvoRia.Model.Chartsheet p0, object p1, DevExpress.SyvoRia.Model.ChartType p2, DevExpress.SyvoRia.Model.CellRange p3) { }
@@ -2038,34 +2035,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void AddValue(DevExpress.SyvoRia.Model.VariantValue p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue NextValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
 		public virtual DevExpress.SyvoRia.Model.SequenceType Type { get; set; }
-	}
-	public partial class DayCountBasis360Base : DevExpress.SyvoRia.Model.DayCountBasisBase {
-		public DayCountBasis360Base() { }
-		public virtual System.DateTime ConvertToDate(int p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual System.DateTime ConvertToDate1900(int p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int CorrectDayCount(System.DateTime p0, System.DateTime p1, int p2) { return default; }
-		public virtual int DaysInMonth(int p0, int p1) { return default; }
-		protected internal override double GetAverageDaysInYear(int p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		protected virtual int GetDaysCore1900(int p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		protected virtual int GetDaysCore1904(int p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		public virtual int GetDaysResult(System.DateTime p0, System.DateTime p1, int p2, int p3) { return default; }
-		public virtual bool IsLastDayOfMonth(int p0, int p1, int p2) { return default; }
-		public virtual void ProcessSkippedLeapYearInterval(System.DateTime p0, System.DateTime p1) { }
-		public virtual dynamic DateTimeConstants { get; set; }
-		public virtual bool EndInsideLeapInterval { get; set; }
-		public virtual bool EndInsideLeapYearIntervalExcludingBoundYears { get; set; }
-		public virtual bool EndIsLeapIntervalStartYear { get; set; }
-		public virtual bool StartInsideLeapInterval { get; set; }
-		public virtual bool StartInsideLeapYearIntervalExcludingBoundYears { get; set; }
-		public virtual bool StartIsLeapIntervalStartYear { get; set; }
-	}
-	public partial class DaysCountBasisActual : DevExpress.SyvoRia.Model.DayCountBasisBase {
-		public DaysCountBasisActual() { }
-		protected internal override double GetAverageDaysInYear(int p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-	}
-	public partial class DaysCountBasisUS360 : DevExpress.SyvoRia.Model.DayCountBasisBase {
-		public DaysCountBasisUS360() { }
-		protected internal override double GetAverageDaysInYear(int p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
 	}
 	public partial class DdeExternalWorkbook : DevExpress.SyvoRia.Model.ExternalWorkbook {
 		public DdeExternalWorkbook() { }
@@ -2438,7 +2407,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic PrintOptions { get; set; }
 		public virtual dynamic Properties { get; set; }
 		public virtual dynamic QueryTablesContent { get; set; }
-		public virtual dynamic RealTimeDataManager { get; set; }
+		public virtual DevExpress.SyvoRia.Model.RealTimeDataManager RealTimeDataManager { get; set; } = new DevExpress.SyvoRia.Model.RealTimeDataManager();
 		public virtual bool ReferenceEditMode { get; set; }
 		public virtual DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; set; }
 		public virtual dynamic SheetCount { get; set; }
@@ -2970,10 +2939,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual dynamic Index { get; set; }
 	}
 	public partial class FormattedVariantValue {
-		public FormattedVariantValue() { }
-		public virtual bool IsEmpty { get; set; }
 		public virtual dynamic NumberFormatId { get; set; }
-		public virtual dynamic Value { get; set; }
 	}
 	public enum FormattingOwnerType {
 		All,
@@ -3057,130 +3023,9 @@ namespace DevExpress.SyvoRia.Model {
 		Shared,
 	}
 	public delegate T1 Function<T1, T2>(T2 arg);
-	public partial class FunctionAnnuityBase {
-		public virtual dynamic AnnuityType { get; set; }
-	}
-	public partial class FunctionAverageIfs {
-		public FunctionAverageIfs() { }
-		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionCeilingMath {
-		public FunctionCeilingMath() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetNumericResult(double p0, double p1, int p2) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionConfidence {
-		public FunctionConfidence() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
 	public partial class FunctionCountIfResult {
 		public FunctionCountIfResult() { }
 		public FunctionCountIfResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-	}
-	public partial class FunctionCouponBase {
-		public FunctionCouponBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(int p0, int p1, DevExpress.SyvoRia.Model.CouponFrequency p2, int p3, DevExpress.SyvoRia.Model.WorkbookDataContext p4) { return default; }
-		public virtual int Code { get; set; }
-		public virtual dynamic CouponCalculationHelper { get; set; }
-		public virtual string Name { get; set; }
-	}
-	public partial class FunctionCovar {
-		public FunctionCovar() { }
-		public virtual int Code { get; set; }
-		protected virtual int InitialCount { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionDollarDe {
-		public FunctionDollarDe() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(double p0, int p1, int p2) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionFDotInv {
-		public FunctionFDotInv() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(double p0, double p1, double p2) { return default; }
-		public virtual dynamic GetResultCore(double p0, double p1, double p2) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-	}
-	public partial class FunctionFDotTest {
-		public FunctionFDotTest() { }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-	}
-	public partial class FunctionFloor {
-		public FunctionFloor() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetNumericResult(double p0, double p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionGammaLn {
-		public FunctionGammaLn() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateArgument(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public static double GetResult(double p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionGcdResult : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionGcdResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
-	}
-	public partial class FunctionLcmResult : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionLcmResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
-	}
-	public partial class FunctionLinest {
-		public FunctionLinest() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.VariantValue p1, bool p2, bool p3) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual dynamic RegressionMath { get; set; }
-	}
-	public partial class FunctionLogInvCompatibility {
-		public FunctionLogInvCompatibility() { }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionMaxMinResultBase : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionMaxMinResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0, int p1) : base(p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ArrayOrRangeProcessing { get; set; }
-		public virtual dynamic Context { get; set; }
-	}
-	public partial class FunctionMode {
-		public FunctionMode() { }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionModeResult {
-		public virtual System.Collections.Generic.Dictionary<double, int> Numbers { get; } = new System.Collections.Generic.Dictionary<double, int>();
-		public FunctionModeResult() { }
-		public FunctionModeResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue ModeCore(int p0, double p1) { return default; }
 	}
 	public partial class FunctionMultiArgImResult {
 		public FunctionMultiArgImResult() { }
@@ -3192,87 +3037,19 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class FunctionNormDist {
 	}
-	public partial class FunctionNormSInvCompatibility {
-		public FunctionNormSInvCompatibility() { }
-		public static double GetResult(double p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
 	public partial class FunctionParameter {
 		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FakeParameterType p1) : this(p0) { }
-		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FunctionParameterOption p1, DevExpress.SyvoRia.Model.FakeParameterType p2) { }
+		public FunctionParameter(DevExpress.SyvoRia.Model.OperandDataType p0, DevExpress.SyvoRia.Model.FunctionParameterOption p1, DevExpress.SyvoRia.Model.FakeParameterType p2) : this(p0, p1) { }
 	}
+	[System.Flags]
 	public enum FunctionParameterOption {
-		DoNotDereferenceEmptyValueAsZero,
-		NonRequired,
-		NonRequiredUnlimited,
-		NonRequiredUnlimitedWithSkip,
-		RequiredUnlimited,
-	}
-	public partial class FunctionPercentile {
-		public FunctionPercentile() { }
-		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionPercentileResult : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionPercentileResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValueCore(int p0) { return default; }
-		protected internal virtual DevExpress.SyvoRia.Model.VariantValue SetPercentile(double p0) { return default; }
-		public virtual dynamic ListNumbers { get; set; }
-		public virtual double Percentile { get; set; }
-	}
-	public partial class FunctionPercentRank {
-		public FunctionPercentRank() { }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionPercentRankResult {
-		public virtual double Number { get; set; }
-		public FunctionPercentRankResult() { }
-		public FunctionPercentRankResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-		protected virtual double GetResult() { return default; }
-		public virtual bool ArrayContainsNumber { get; set; }
-		public virtual int LesserThanNumberCount { get; set; }
-		public virtual double MaxLesserNumber { get; set; }
-		public virtual double MinGreaterNumber { get; set; }
-		public virtual int NumberCount { get; set; }
-	}
-	public partial class FunctionRank {
-		public FunctionRank() { }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
+		DoNotDereferenceEmptyValueAsZero = 1,
+		NonRequired = 2,
+		NonRequiredUnlimited = 4,
+		NonRequiredUnlimitedWithSkip = 8,
+		RequiredUnlimited = 16,
 	}
 	public partial class FunctionResult {
-	}
-	public partial class FunctionRoundBase {
-		public FunctionRoundBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual double ReducePrecision(double p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue Round(double p0, int p1) { return default; }
-		protected virtual double RoundCore(double p0) { return default; }
-		public virtual double Truncate(double p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionSerialNumberBase {
-		public FunctionSerialNumberBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToSerialNumber(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue ToSerialNumberCore(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class FunctionSkewPResult {
 		public FunctionSkewPResult() { }
@@ -3281,113 +3058,13 @@ namespace DevExpress.SyvoRia.Model {
 		protected virtual double Variance(double p0) { return default; }
 		public virtual double Count { get; set; }
 	}
-	public partial class FunctionStDev {
-		public FunctionStDev() { }
-		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionStdeva {
-		public FunctionStdeva() { }
-		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionStdevaResult : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionStdevaResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
-		protected virtual byte ErrorValue { get; set; }
-	}
-	public partial class FunctionStdevResult : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionStdevResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
-		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ArrayProcessing { get; set; }
-		public virtual bool CellRangeProcessing { get; set; }
-		public virtual dynamic Context { get; set; }
-		public virtual int Count { get; set; }
-		public virtual double Mean { get; set; }
-		public virtual double Variance { get; set; }
-	}
-	public partial class FunctionSumResultBase : DevExpress.SyvoRia.Model.FunctionResult {
-
-		public FunctionSumResultBase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) : base(p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetFinalValue() { return default; }
-		public virtual bool ProcessConvertedValue(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ShouldProcessValueCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual bool ArrayOrRangeProcessing { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue Error { get; set; }
-		public virtual bool ProcessErrorValues { get; set; }
-		protected internal virtual bool StopOnError { get; set; }
-	}
-	public partial class FunctionSumX2PY2 {
-		public FunctionSumX2PY2() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetResult(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1, int p2) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionsUsingYearFracBase {
-		public FunctionsUsingYearFracBase() { }
-		protected virtual bool CheckValid(int p0, int p1, int p2, double p3, double p4) { return default; }
-		public virtual bool CheckValidCore(int p0, int p1, int p2, double p3, double p4) { return default; }
-		protected virtual bool CheckYearFrac(double p0, double p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue DateToSerialNumber(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetBasis(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetFinalResult(double p0, double p1, double p2) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetResult(int p0, int p1, double p2, double p3, int p4, DevExpress.SyvoRia.Model.WorkbookDataContext p5) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-	}
-	public partial class FunctionTBillBase {
-		public FunctionTBillBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(double p0, double p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-	}
-	public partial class FunctionTDotInv {
-		public FunctionTDotInv() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual double GetResult(double p0, double p1) { return default; }
-		public virtual double GetResult(double p0, int p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class FunctionTrend {
-		public FunctionTrend() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.VariantValue p1, DevExpress.SyvoRia.Model.VariantValue p2, bool p3) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual dynamic RegressionMath { get; set; }
-	}
 	public partial class FunctionUidAttribute : System.Attribute {
 		public FunctionUidAttribute() { }
 		public FunctionUidAttribute(string p0) { }
 	}
-	public partial class FunctionWeibullDotDist {
-		public FunctionWeibullDotDist() { }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-	}
 	public partial class FunctionWithLocalizedName {
 		public FunctionWithLocalizedName() { }
 		public virtual DevExpress.SyvoRia.Model.ISpreadsheetFunction Function { get; set; }
-		public virtual string Name { get; set; }
-	}
-	public partial class FunctionZDotTest {
-		public FunctionZDotTest() { }
-		public virtual int Code { get; set; }
 		public virtual string Name { get; set; }
 	}
 	public partial class GradientFillInfo {
@@ -4618,11 +4295,6 @@ namespace DevExpress.SyvoRia.Model {
 	public partial interface IUpdateSheetNameInFormulasAtBatchSheetCopyHelper {
 		bool IsSheetWillBeExternalSheet(string p0);
 	}
-	public partial interface IVariantArray {
-		dynamic GetValue(int p0, int p1);
-		int Height { get; }
-		dynamic Width { get; }
-	}
 	public partial interface IWorksheet {
 		string Name { get; }
 	}
@@ -5145,12 +4817,13 @@ namespace DevExpress.SyvoRia.Model {
 		public OpenXmlRelationCollection() { }
 		public virtual int Count { get; set; }
 	}
+	[System.Flags]
 	public enum OperandDataType {
-		Default,
-		Value,
-		Reference,
-		None,
-		Array,
+		None = 0,
+		Value = 1,
+		Reference = 2,
+		Array = 4,
+		Default = 8,
 	}
 	public partial class OutlineSettingsViewModel {
 		public OutlineSettingsViewModel() { }
@@ -6786,10 +6459,10 @@ namespace DevExpress.SyvoRia.Model {
 		public RangeVariantArray() { }
 		public RangeVariantArray(DevExpress.SyvoRia.Model.CellRange p0) { }
 		public virtual DevExpress.SyvoRia.Model.VariantValue this[int p0] { get { return default; } set { } }
-		public virtual dynamic GetValue(int p0, int p1) { return default; }
+		public virtual DevExpress.SyvoRia.Model.VariantValue GetValue(int p0, int p1) { return default; }
 		public virtual int Count { get; set; }
 		public virtual int Height { get; set; }
-		public virtual dynamic Width { get; set; }
+		public virtual int Width { get; set; }
 	}
 	public partial class RankFormulaConditionalFormatting : DevExpress.SyvoRia.Model.FormulaConditionalFormatting {
 		public RankFormulaConditionalFormatting() { }
@@ -8096,22 +7769,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual string Value { get; set; }
 		public virtual dynamic ValueExpression { get; set; }
 	}
-	public partial class VariantArray : DevExpress.SyvoRia.Model.IVariantArray {
-		public VariantArray() { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue this[int p0] { get { return default; } set { } }
-		public static DevExpress.SyvoRia.Model.VariantArray Create(int p0, int p1) { return default; }
-		public static DevExpress.SyvoRia.Model.VariantArray Create(dynamic p0, long p1) { return default; }
-		public virtual dynamic GetValue(int p0, int p1) { return default; }
-		public virtual void SetValue(int p0, int p1, dynamic p2) { }
-		public virtual void SetValue(int p0, int p1, string p2) { }
-		public virtual void SetValue(int p0, int p1, DevExpress.SyvoRia.Model.VariantValue p2) { }
-		public virtual void SetValue(int p0, int p1, int p2) { }
-		public virtual void SetValues(System.Collections.Generic.List<DevExpress.SyvoRia.Model.VariantValue> p0, int p1, int p2) { }
-		public virtual int Count { get; set; }
-		public virtual int Height { get; set; }
-		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.VariantValue> Values { get; set; }
-		public virtual dynamic Width { get; set; }
-	}
 	public partial struct VariantValue {
 		public static DevExpress.SyvoRia.Model.VariantValue FromSharedString(object p0) { return default; }
 		public void SetSharedString(object p0, object p1) { }
@@ -8296,10 +7953,6 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	public partial class WorkbookDataContext {
 		public virtual bool ContainsSheetDefinition(object p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue DereferenceValue(DevExpress.SyvoRia.Model.VariantValue p0, bool p1) { return default; }
-		public virtual dynamic DereferenceWithoutCrossing(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual dynamic FromDateTimeSerialForDayOfWeek(int p0) { return default; }
-		public virtual dynamic GetDecimalSymbol() { return default; }
 		public virtual dynamic GetDefinedName(string p0) { return default; }
 		public virtual dynamic GetDefinedName(object p0, object p1) { return default; }
 		public virtual dynamic GetListSeparator() { return default; }
@@ -8329,11 +7982,7 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual void PushUseR1C1(object p0) { }
 		public virtual int RegisterSheetDefinition(object p0) { return default; }
 		public virtual string SerialNumberToString(double p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumericWithoutCrossing(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToNumericWithoutCrossingCore(DevExpress.SyvoRia.Model.VariantValue p0) { return default; }
-		public virtual dynamic TryConvertStringToDateTimeValue(string p0, bool p1) { return default; }
 		public virtual bool ArrayFormulaProcessing { get; set; }
-		public virtual dynamic ComplexNumberParser { get; set; }
 		public virtual dynamic CurrentCell { get; set; }
 		public virtual int CurrentColumnIndex { get; set; }
 		public virtual int CurrentFieldIndex { get; set; }
@@ -8507,101 +8156,13 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual int Count { get; set; }
 		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
 	}
-	public partial class WorksheetComplexFunctionSingleArgumentBase {
-		public WorksheetComplexFunctionSingleArgumentBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetNumericResult(DevExpress.SyvoRia.Utils.SpreadsheetComplex p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
 	public partial class WorksheetDataBinding {
 		public WorksheetDataBinding() { }
 		public virtual dynamic Range { get; set; }
 	}
-	public partial class WorksheetDoubleArgumentNotationFunctionBase {
-		public WorksheetDoubleArgumentNotationFunctionBase() { }
-		protected virtual byte BaseFrom { get; set; }
-		protected virtual byte BaseTo { get; set; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual System.Collections.Generic.Dictionary<char, byte> OctToDecTranslationTable { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		protected virtual System.Collections.Generic.Dictionary<char, byte> ToDecTranslationTable { get; set; }
-	}
-	public partial class WorksheetFunctionBase {
-		public virtual int Truncate(double p0) { return default; }
-		public virtual dynamic CorrelationMath { get; set; }
-		public virtual dynamic DepreciationCalculator { get; set; }
-		public virtual dynamic DXEncoding { get; set; }
-		public virtual dynamic FunctionFDotDist { get; set; }
-		public static dynamic FunctionGammaDotDist { get; set; }
-		public virtual dynamic FunctionGammaDotInv { get; set; }
-		public virtual dynamic FunctionTDotDist { get; set; }
-	}
-	public partial class WorksheetFunctionSingleArgumentBase {
-		public WorksheetFunctionSingleArgumentBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateArgument(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
 	public partial class WorksheetFunctionSingleDoubleArgumentBase {
 	}
-	public partial class WorksheetFunctionTwoComplexArgumentsBase {
-		public WorksheetFunctionTwoComplexArgumentsBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateArguments(DevExpress.SyvoRia.Utils.SpreadsheetComplex p0, DevExpress.SyvoRia.Utils.SpreadsheetComplex p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		public virtual char GetConsistentSuffix(DevExpress.SyvoRia.Utils.SpreadsheetComplex p0, DevExpress.SyvoRia.Utils.SpreadsheetComplex p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-	}
 	public partial class WorksheetGenericFunctionBase {
-	}
-	public partial class WorksheetLogicShiftOperationFunctionBase {
-		public WorksheetLogicShiftOperationFunctionBase() { }
-		public virtual string ConvertToBin(long p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetNumberValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(long p0, long p1) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetSecondNumberValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual dynamic GetZeroPrefix(int p0) { return default; }
-		public virtual int Code { get; set; }
-		protected virtual bool IsLeftShift { get; set; }
-		public virtual long maxNumber { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class WorksheetNotationFunctionBase {
-		public WorksheetNotationFunctionBase() { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ConvertToDec(string p0, int p1, object p2) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual long GetMaxValue(byte p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetNumberValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetStringResultFromDec(long p0, int p1, byte p2) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetTextValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual dynamic OctToDecTranslationTable { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
-	public partial class WorksheetNumericFunctionSingleArgumentBase {
-		public WorksheetNumericFunctionSingleArgumentBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateArgument(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue EvaluateArgument(double p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual double GetNumericResult(double p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class WorksheetParameterlessFunctionBase {
-		public WorksheetParameterlessFunctionBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue GetResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public static DevExpress.SyvoRia.Model.FunctionParameterCollection EmptyParametersList { get; set; }
-		public virtual bool IsVolatile { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class WorksheetProtectionInfo {
 		public WorksheetProtectionInfo() { }
@@ -8626,16 +8187,6 @@ namespace DevExpress.SyvoRia.Model {
 		public virtual bool SelectUnlockedCellsLocked { get; set; }
 		public virtual bool SheetLocked { get; set; }
 		public virtual bool SortLocked { get; set; }
-	}
-	public partial class WorksheetStatisticalFunctionBase {
-		public WorksheetStatisticalFunctionBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		protected virtual System.Collections.Generic.IComparer<double> GetComparer() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetNthOrderResult(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 	public partial class XlsCommentsHelper {
 		public XlsCommentsHelper() { }

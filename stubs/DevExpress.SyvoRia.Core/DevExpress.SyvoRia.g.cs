@@ -21,24 +21,6 @@ namespace DevExpress.SyvoRia {
 	public enum FormulaAutoCompleteSearchMode {
 		StartsWith,
 	}
-	public partial class FunctionDateIntlBase {
-		public FunctionDateIntlBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue GetWeekdays(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1, int[] p2, bool p3) { return default; }
-		public virtual bool IsWorkdayCore(int[] p0, int p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToSerialNumber(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
-	}
-	public partial class FunctionWorkdayIntl {
-		public FunctionWorkdayIntl() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue EvaluateCore(System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-	}
 	public partial class HighDpiUnitCalculator {
 		public HighDpiUnitCalculator() { }
 		public static int GetCorrectedSize(int p0) { return default; }
@@ -134,27 +116,9 @@ namespace DevExpress.SyvoRia {
 		public Style() { }
 		public static dynamic TextAlignment { get; set; }
 	}
-	public partial class TransposedVariantArray : DevExpress.SyvoRia.Model.IVariantArray {
-		public TransposedVariantArray() { }
-		public TransposedVariantArray(DevExpress.SyvoRia.Model.IVariantArray p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue this[int p0] { get { return default; } set { } }
-		public virtual dynamic GetValue(int p0, int p1) { return default; }
-		public virtual int Count { get; set; }
-		public virtual int Height { get; set; }
-		public virtual dynamic Width { get; set; }
-	}
 	public partial class UnitConverter {
 		public UnitConverter() { }
 		public static int DegreeToModelUnits(int p0) { return default; }
 		public static int ModelUnitsToDegree(int p0) { return default; }
-	}
-	public partial class WorksheetDatabaseFunctionBase {
-		public WorksheetDatabaseFunctionBase() { }
-		protected virtual DevExpress.SyvoRia.Model.VariantValue CalculateFieldIndex(DevExpress.SyvoRia.Model.CellRange p0, DevExpress.SyvoRia.Model.VariantValue p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { return default; }
-		protected virtual DevExpress.SyvoRia.Model.FunctionResult CreateInitialFunctionResult(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { return default; }
-		public virtual int Code { get; set; }
-		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.FunctionParameterCollection Parameters { get; set; }
-		public virtual DevExpress.SyvoRia.Model.OperandDataType ReturnDataType { get; set; }
 	}
 }

@@ -1,8 +1,10 @@
 // Stand-in for the spreadsheet engine's VariantValue (DevExpress.SyvoRia core, not shipped and can't be had):
 // one cell value - number, text, boolean, error, array, cell range or empty - with the conversions
-// 007's worksheet functions call (ToNumeric, ToBoolean, ToText) following the spreadsheet rules.
+// 007's worksheet functions call (ToNumeric, ToBoolean, ToText) following the spreadsheet rules, and the
+// array values (VariantArray, TransposedVariantArray).
 // Written from 007's callers; what only the rest of the engine would do stays plain.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace DevExpress.SyvoRia.Model {
@@ -19,9 +21,47 @@ namespace DevExpress.SyvoRia.Model {
 		Missing,
 	}
 
+	// An array value, row by row: Count values in Height rows of Width.
 	public partial interface IVariantArray {
 		int Count { get; }
 		VariantValue this[int index] { get; }
+		int Width { get; }
+		int Height { get; }
+		VariantValue GetValue(int row, int column);
+	}
+
+	public partial class VariantArray : IVariantArray {
+		public VariantArray() { Values = new List<VariantValue>(); }
+		public static VariantArray Create(int width, int height) {
+			VariantArray result = new VariantArray();
+			result.SetValues(new List<VariantValue>(new VariantValue[width * height]), height, width);
+			for (int i = 0; i < result.Values.Count; i++)
+				result.Values[i] = VariantValue.Empty;
+			return result;
+		}
+		public List<VariantValue> Values { get; set; }
+		public int Width { get; set; }
+		public int Height { get; set; }
+		public int Count { get { return Values.Count; } }
+		public VariantValue this[int index] { get { return Values[index]; } set { Values[index] = value; } }
+		public VariantValue GetValue(int row, int column) { return Values[row * Width + column]; }
+		public void SetValue(int row, int column, VariantValue value) { Values[row * Width + column] = value; }
+		public void SetValues(List<VariantValue> values, int height, int width) {
+			Values = values;
+			Height = height;
+			Width = width;
+		}
+	}
+
+	// An array read with rows and columns swapped (TRANSPOSE).
+	public partial class TransposedVariantArray : IVariantArray {
+		readonly IVariantArray source;
+		public TransposedVariantArray(IVariantArray source) { this.source = source; }
+		public int Width { get { return source.Height; } }
+		public int Height { get { return source.Width; } }
+		public int Count { get { return source.Count; } }
+		public VariantValue this[int index] { get { return GetValue(index / Width, index % Width); } }
+		public VariantValue GetValue(int row, int column) { return source.GetValue(column, row); }
 	}
 
 	public enum ModelCellErrorType {
