@@ -29,6 +29,14 @@ namespace DevExpress.SyvoRia.Example {
 			yield return "PMT(0.08/12, 10, 10000) = " + Evaluate(new FunctionPmt(), context, 0.08 / 12, 10, 10000);
 			yield return "YEAR(45292) = " + Evaluate(new FunctionYear(), context, 45292);
 			yield return "CONCATENATE(\"Renvivik\", \" \", \"School\") = " + Evaluate(new FunctionConcatenate(), context, "Renvivik", " ", "School");
+			yield return "MONTH(45292) = " + Evaluate(new FunctionMonth(), context, 45292);
+			yield return "DAY(45306) = " + Evaluate(new FunctionDay(), context, 45306);
+			yield return "SLN(30000, 7500, 10) = " + Evaluate(new FunctionSln(), context, 30000, 7500, 10);
+			yield return "FACT(5) = " + Evaluate(new FunctionFact(), context, 5);
+			yield return "ROUNDUP(3.14159, 3) = " + Evaluate(new FunctionRoundUp(), context, 3.14159, 3);
+			yield return "ISBLANK(empty cell) = " + Evaluate(new FunctionIsBlank(), context, VariantValue.Empty);
+			yield return "LEN(\"Renvivik School\") = " + Evaluate(new FunctionLen(), context, "Renvivik School");
+			yield return "PI() = " + Evaluate(new FunctionPi(), context);
 			yield return "SQRT(\"abc\") = " + Evaluate(new FunctionSqrt(), context, "abc");
 			yield return "1234567.891 as \"#,##0.00\" = " + Format("#,##0.00", 1234567.891, context);
 			yield return "0.256 as \"0.0%\" = " + Format("0.0%", 0.256, context);

@@ -17,6 +17,14 @@ namespace SyvoRia.Tests {
 			Assert.Contains("PMT(0.08/12, 10, 10000) = -1037.03208935916", lines);
 			Assert.Contains("45292 as \"d-mmm-yyyy\" = 1-Jan-2024", lines);
 			Assert.Contains("SQRT(\"abc\") = #VALUE!", lines);
+			Assert.Contains("MONTH(45292) = 1", lines);
+			Assert.Contains("DAY(45306) = 15", lines);
+			Assert.Contains("SLN(30000, 7500, 10) = 2250", lines);
+			Assert.Contains("FACT(5) = 120", lines);
+			Assert.Contains("ROUNDUP(3.14159, 3) = 3.142", lines);
+			Assert.Contains("ISBLANK(empty cell) = TRUE", lines);
+			Assert.Contains("LEN(\"Renvivik School\") = 15", lines);
+			Assert.Contains("PI() = 3.14159265358979", lines);
 		}
 
 		[Fact]
