@@ -155,14 +155,13 @@ BEGIN
     SET PasswordEncrypted = (SELECT c.CommunityPassword FROM renvivik_dbo.Community c WHERE c.ID = ID);
 END //
 
--- Sets a new (encrypted) password; the old one goes to the history. Message is empty on success.
+-- Sets a new (encrypted) password (the caller keeps the old one through spiCommPortalPasswordHistory). Message is
+-- empty on success.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spuCommPortalPassword (IN ID INT, IN PasswordEncrypted VARCHAR(512), OUT Message VARCHAR(1000))
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM renvivik_dbo.Community c WHERE c.ID = ID) THEN
         SET Message = 'Community member not found.';
     ELSE
-        INSERT INTO renvivik_dbo.CommunityPasswordHistory (ID, PreviousPassword)
-        SELECT c.ID, c.CommunityPassword FROM renvivik_dbo.Community c WHERE c.ID = ID AND c.CommunityPassword IS NOT NULL;
         UPDATE renvivik_dbo.Community c SET c.CommunityPassword = PasswordEncrypted WHERE c.ID = ID;
         SET Message = '';
     END IF;

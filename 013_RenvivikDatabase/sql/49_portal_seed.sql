@@ -108,6 +108,7 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'CustomHTML', 'Login', 'Top', '', 'String', '<h2>Welcome to the [SchoolName] Community Portal</h2>', 'Login page: top'),
     ('CommunityPortal', 'CustomHTML', 'Login', 'Bottom', '', 'String', '<p>Contact the school office if you cannot sign in.</p>', 'Login page: bottom'),
     ('CommunityPortal', 'MaintenanceMode', 'MaintenanceModeOverride', '', '', 'Bool', 'False', 'True keeps everyone but admins out'),
+    ('CommunityPortal', 'MaintenanceMode', 'LogoutUserMode', '', '', 'Bool', 'False', 'True signs out who is signed in (not admins) when maintenance starts'),
     ('CommunityPortal', 'EncryptURLQueryString', 'EnabledFlag', '', '', 'Bool', 'False', 'Encrypt the query strings of the portal''s links'),
     ('CommunityPortal', 'Students', 'EnableMedia', '', '', 'Bool', 'False', 'Students see media'),
     ('CommunityPortal', 'Styles', 'ReportsNewWindow', '', '', 'Bool', 'False', 'Reports open in a new window'),

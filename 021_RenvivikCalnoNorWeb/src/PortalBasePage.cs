@@ -57,7 +57,7 @@ namespace Renvivik.CalnoNor.Web
             Response.Headers.Add("Content-Security-Policy", csp);
 
             string logout = PageManager.GetQueryStringValue("logout");
-            if (logout == "true" && PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.NoTab)
+            if (logout.IToBool(false) && PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.NoTab)
             {
                 LoginManager.LogOut(true);
             }

@@ -104,6 +104,8 @@ namespace Portal.Tests
         public void W1_ChangePasswordThenSignInWithTheNewOne()
         {
             var stored = PortalClient.Sql("SELECT CommunityPassword FROM renvivik_dbo.Community WHERE ID = 1001;");
+            const string History = "SELECT COUNT(*) FROM renvivik_dbo.CommunityPasswordHistory WHERE ID = 1001 AND PreviousPassword = '{0}';";
+            int kept = int.Parse(PortalClient.Sql(string.Format(History, stored)));
             try
             {
                 using (var c = new PortalClient())
@@ -115,6 +117,8 @@ namespace Portal.Tests
                     c.PostBack(button, (user, Parent), (old, ParentPassword), (newPw, "Changed#2026"), (confirm, "Changed#2026"));
                     Assert.Equal("intro.aspx", c.Page);
                 }
+                // one change keeps the old password once in her password history
+                Assert.Equal(kept + 1, int.Parse(PortalClient.Sql(string.Format(History, stored))));
                 using (var c = new PortalClient())
                 {
                     c.SignIn(Parent, "Changed#2026");
@@ -186,6 +190,39 @@ namespace Portal.Tests
             finally
             {
                 PortalClient.Sql("DELETE FROM renvivik_dbo.SystemMessages WHERE Message = 'Portal.Tests maintenance';");
+            }
+        }
+
+        [Fact]
+        public void W1_MaintenanceSwitchedOnByTheAdminSignsOutASignedInParentOnHerNextPage()
+        {
+            // a maintenance window announced for tomorrow (the school's system messages) makes the introduction page check
+            PortalClient.Sql("INSERT INTO renvivik_dbo.SystemMessages (Message, SystemShutdownStartDate, SystemShutdownEndDate) " +
+                             "VALUES ('Portal.Tests announced', NOW() + INTERVAL 1 DAY, NOW() + INTERVAL 2 DAY);");
+            using (var parent = new PortalClient())
+            using (var admin = new PortalClient())
+            {
+                try
+                {
+                    parent.SignIn(Parent, ParentPassword);
+                    Assert.Equal("intro.aspx", parent.Page);
+                    admin.SignIn(Admin, AdminPassword, admin: true);
+                    admin.Post("admin.ashx", ("action", "SetMaintenanceModeKeyValue"), ("params", "true"));
+                    admin.Post("admin.ashx", ("action", "SetMaintenanceModeUserLogoutMode"), ("params", "true"));
+                    Assert.Equal(200, (int)admin.Status);
+
+                    parent.Get("intro.aspx?id=2002");
+                    Assert.Equal("login.aspx", parent.Page);
+                    Assert.Contains("maintenance mode", parent.Html);
+                    parent.Get("intro.aspx");
+                    Assert.StartsWith("login.aspx?returnurl", parent.Url.PathAndQuery.TrimStart('/').ToLowerInvariant());
+                }
+                finally
+                {
+                    admin.Post("admin.ashx", ("action", "SetMaintenanceModeKeyValue"), ("params", "false"));
+                    admin.Post("admin.ashx", ("action", "SetMaintenanceModeUserLogoutMode"), ("params", "false"));
+                    PortalClient.Sql("DELETE FROM renvivik_dbo.SystemMessages WHERE Message = 'Portal.Tests announced';");
+                }
             }
         }
 
