@@ -38,11 +38,12 @@ END //
 
 DELIMITER ;
 
--- Seed: the calendar is on, with its top text; two appointments today (the page shows from today to the year's end,
+-- Seed: the calendar is on, with its top text and its sub menu's text; two appointments today (the page shows from today to the year's end,
 -- so each run of this file moves them to the day it runs): one for the school, one for student 2001.
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
     ('System', 'Calendar', 'Enabled', '', '', 'Bool', 'True', 'The portal shows the school calendar'),
-    ('CommunityPortal', 'CustomHTML', 'Calendar', 'Top', '', 'String', '<h2>[SchoolName] calendar</h2>', 'Calendar page: top');
+    ('CommunityPortal', 'CustomHTML', 'Calendar', 'Top', '', 'String', '<h2>[SchoolName] calendar</h2>', 'Calendar page: top'),
+    ('CommunityPortal', 'Pages', 'Calendar', 'TopMenu', 'SchoolCalendarText', 'String', 'School Calendar', 'Calendar page: its sub menu''s entry');
 INSERT INTO renvivik_dbo.CalendarAppointments (CalendarAppointmentSeq, ID, StartDateTime, EndDateTime, Subject, Location)
 VALUES (1, NULL, CURDATE() + INTERVAL 18 HOUR + INTERVAL 30 MINUTE, CURDATE() + INTERVAL 21 HOUR, 'Presentation Night', 'School Hall'),
        (2, 2001, CURDATE() + INTERVAL 15 HOUR + INTERVAL 30 MINUTE, CURDATE() + INTERVAL 16 HOUR + INTERVAL 30 MINUTE, 'Year 7 Music Recital', 'Music Room'),

@@ -37,5 +37,24 @@ namespace Portal.Tests
                 Assert.Single(Regex.Matches(c.Html, System.DateTime.Now.ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture)));
             }
         }
+
+        [Fact]
+        public void W4_CalendarShowsItsSubMenu_AlexPickedOnTheSideMenuSeesHisAppointments()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                var alex = Regex.Match(c.Html, "name=\"Alex Citizen-2002\" href=\"([^\"]+)\"");
+                Assert.True(alex.Success, "no side menu entry for Alex");
+                c.Get(alex.Groups[1].Value);
+                c.Get(Regex.Match(c.Html, "<a class=\"CalendarIcon\" href=\"([^\"]+)\"").Groups[1].Value);
+                Assert.Equal("calendar.aspx", c.Page);
+                // the frame's sub menu of the calendar page: the school calendar entry
+                Assert.Matches("(?i)<div id=\"ctl00_SubMenuDiv\" class=\"SubMenuDiv\"><ul class=\"studentHoz\"><li onclick=\"window.location = &#39;Calendar.aspx\\?id=0&#39;\"[^>]*>School Calendar</li>", c.Html);
+                // the school's appointment, not his sister's
+                Assert.Contains("Presentation Night", c.Html);
+                Assert.DoesNotContain("Year 7 Music Recital", c.Html);
+            }
+        }
     }
 }
