@@ -145,6 +145,8 @@ http {
         location / {
             fastcgi_pass 127.0.0.1:$FCGI_PORT;
             include /etc/nginx/fastcgi_params;
+            # the host with this server's port (Debian's fastcgi_params pass \$host, without it): the site's own redirects keep the port
+            fastcgi_param HTTP_HOST \$host:\$server_port;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
             fastcgi_read_timeout 300;

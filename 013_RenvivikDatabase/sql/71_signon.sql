@@ -7,7 +7,8 @@
 -- W3, Desire2Learn sign-on (signon.aspx -> SignOn/D2LSignOnPage.aspx): what LoginManager.GetD2LInstallCodeAndKey (020)
 -- reads through SynComPortDataAccessManager (013): dbo.spsRenvivikTrustedVendors (the trusted vendor of a code: its
 -- D2L institute code, server variable name, verification key and vendor token), and the config values that name the
--- sign-on page, D2L's GUID web service (on this machine: the D2L server is not part of the product) and its version.
+-- sign-on page, D2L's GUID web service (on this machine: the D2L server is not part of the product) and its version;
+-- and the page a failed sign-on goes to outside login modes 4 and 9 (ExceptionManager.OnAuthenticationFailException, W21).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
 
@@ -44,4 +45,5 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Authentication', 'SingleSignOn', 'WebServiceURL', '', 'String', 'http://127.0.0.1:18096/d2l/Guid.asmx', 'Desire2Learn GUID web service that validates a sign-on guid'),
     ('CommunityPortal', 'Authentication', 'SingleSignOn', 'TrustedVendor', 'Code', 'String', 'D2L', 'Trusted vendor (CommPortalTrustedVendors) of the sign-on'),
     ('CommunityPortal', 'Authentication', 'Desire2Learn', 'WebServiceMethod', 'version', 'Int', '2', 'Desire2Learn GUID web service: 1 legacy, 2 current'),
+    ('CommunityPortal', 'Authentication', 'NonDBAuthenticationFailure', 'RedirectPage', '', 'String', '~/AuthenticationFailPage.aspx', 'A failed sign-on outside login modes 4 and 9 goes to this page'),
     ('FeatureToggle', 'SAML', '24hrIssueInstant', 'Enabled', '', 'Bool', 'True', 'SAML messages: IssueInstant as a 24-hour time');

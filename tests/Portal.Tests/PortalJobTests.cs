@@ -279,13 +279,17 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W21_AuthenticationFailPageShows()
+        public void W21_FailedSignOnInSamlModeEndsOnTheAuthenticationFailPage()
         {
             using (var c = new PortalClient())
             {
-                c.Get("AuthenticationFailPage.aspx");
+                // SAML mode (login mode 14, the portal's SamlIdP.xml): a D2L sign-on whose guid D2L does not know
+                c.Get("signon.aspx?cfg=SamlIdP&guid=" + Guid.NewGuid() + "&username=1001");
                 Assert.Equal(200, (int)c.Status);
+                Assert.Equal("authenticationfailpage.aspx", c.Page);
+                Assert.Equal(PortalClient.Root.Authority, c.Url.Authority);
                 Assert.Contains("Authentication Failure", c.Html);
+                Assert.Contains("D2L Web service validation was not OK", c.Html);
             }
         }
     }
