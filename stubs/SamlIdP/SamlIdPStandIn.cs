@@ -8,12 +8,16 @@
 //   …/slo with SAMLRequest (the portal's LogoutRequest): a signed LogoutResponse (Success), posted by a self-submitting form
 //     to the portal's single-logout service, logout.aspx beside the assertion consumer login.aspx that the request's Issuer
 //     names (with the Issuer's query, e.g. ?cfg=SamlIdP), as the portal's SP metadata would name it;
-//   …/: a page saying what this is.
+//   …/slo with no message, from the sign-out link of its page: the log-out started here, a signed LogoutRequest for the
+//     member it signed in (NameID, SessionIndex) posted the same way to that logout.aspx;
+//   …/slo with SAMLResponse (the portal's LogoutResponse to that request): a page saying the portal's answer;
+//   …/: a page saying what this is, with the sign-out link while it has signed someone in.
 // Its signing key is shipped test-only material (a self-signed certificate, CN=Renvivik SAML IdP stand-in (test only), made
 // for this stand-in, no real secret); at its start it writes the certificate as idp.cer into the folder it is given, for the
 // portal's SAMLLoginX509CertificatePath.
-// It keeps no user list and no sessions: the portal decides whether the login name is one of its members; the
-// LogoutRequest's signature is not checked.
+// It keeps no user list: the portal decides whether the login name is one of its members; the LogoutRequest's signature
+// is not checked. Its sign-on session is the browser's cookie SamlIdPSession (login name, SessionIndex, the portal's
+// Issuer), set when it signs someone in and ended by a log-out.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -33,6 +37,7 @@ namespace SamlIdP.StandIn
     public sealed class SamlIdPStandIn : IDisposable
     {
         private const string Protocol = "urn:oasis:names:tc:SAML:2.0:protocol", Assertion = "urn:oasis:names:tc:SAML:2.0:assertion";
+        private const string SessionCookie = "SamlIdPSession";
         private readonly HttpListener _listener = new HttpListener();
         private readonly RSA _key;
         // the IdP's signing key and certificate: a pfx without password (test-only, CN=Renvivik SAML IdP stand-in (test only))
@@ -73,6 +78,7 @@ namespace SamlIdP.StandIn
                     if (ctx.Request.HttpMethod == "POST")
                         using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) fields.Add(HttpUtility.ParseQueryString(r.ReadToEnd()));
                     string path = ctx.Request.Url.AbsolutePath.ToLowerInvariant().TrimEnd('/');
+                    string[] session = Session(ctx);
                     if (path == "/sso" && (fields["LoginName"] ?? "").Trim().Length > 0)
                         SignIn(ctx, Decode(fields["SAMLRequest"]).DocumentElement, fields["LoginName"].Trim(), fields["RelayState"] ?? "");
                     else if (path == "/sso")
@@ -82,10 +88,18 @@ namespace SamlIdP.StandIn
                             "<form method=\"post\" action=\"/sso\">" + Hidden("SAMLRequest", fields["SAMLRequest"]) + Hidden("RelayState", fields["RelayState"]) +
                             "<label>Login name <input type=\"text\" name=\"LoginName\" autofocus=\"autofocus\" /></label> <input type=\"submit\" value=\"Sign in\" /></form>"));
                     }
+                    else if (path == "/slo" && fields["SAMLResponse"] != null)
+                    {
+                        var status = Decode(fields["SAMLResponse"]).GetElementsByTagName("StatusCode", Protocol)[0] as XmlElement;
+                        Write(ctx, "text/html", Page("Signed out", "<p>The portal answered the log-out: " + Html(status?.GetAttribute("Value")) + ".</p>"));
+                    }
+                    else if (path == "/slo" && fields["SAMLRequest"] == null && session != null)
+                        StartSignOut(ctx, session);
                     else if (path == "/slo")
                         SignOut(ctx, Decode(fields["SAMLRequest"]).DocumentElement, fields["RelayState"] ?? "");
                     else if (path == "")
-                        Write(ctx, "text/html", Page("School sign-in", "<p>The portal's sign-in service on this machine: its sign-on starts at the portal's login page.</p>"));
+                        Write(ctx, "text/html", Page("School sign-in", "<p>The portal's sign-in service on this machine: its sign-on starts at the portal's login page.</p>" +
+                            (session == null ? "" : "<p>Signed in as " + Html(session[0]) + " to " + Html(session[2]) + ": <a href=\"/slo\">Sign out</a></p>")));
                     else
                     {
                         ctx.Response.StatusCode = 404;
@@ -105,25 +119,58 @@ namespace SamlIdP.StandIn
         private void SignIn(HttpListenerContext ctx, XmlElement request, string loginName, string relayState)
         {
             string acs = Consumer(request), id = "_" + Guid.NewGuid().ToString("N"), now = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
+            string sessionIndex = "_s" + Guid.NewGuid().ToString("N");
             var doc = Xml("<samlp:Response xmlns:samlp=\"" + Protocol + "\" xmlns:saml=\"" + Assertion + "\" ID=\"" + id + "\" Version=\"2.0\" IssueInstant=\"" + now +
                 "\" Destination=\"" + Esc(acs) + "\" InResponseTo=\"" + Esc(request.GetAttribute("ID")) + "\"><saml:Issuer>" + Esc(Address) + "</saml:Issuer>" +
                 "<samlp:Status><samlp:StatusCode Value=\"urn:oasis:names:tc:SAML:2.0:status:Success\"/></samlp:Status>" +
                 "<saml:Assertion ID=\"_a" + id + "\" Version=\"2.0\" IssueInstant=\"" + now + "\"><saml:Issuer>" + Esc(Address) + "</saml:Issuer>" +
                 "<saml:Subject><saml:NameID Format=\"urn:oasis:names:tc:SAML:2.0:nameid-format:persistent\">" + Esc(loginName) + "</saml:NameID></saml:Subject>" +
-                "<saml:AuthnStatement AuthnInstant=\"" + now + "\" SessionIndex=\"_s" + Guid.NewGuid().ToString("N") + "\"/></saml:Assertion></samlp:Response>");
-            PostTo(ctx, acs, Sign(doc, id), relayState);
+                "<saml:AuthnStatement AuthnInstant=\"" + now + "\" SessionIndex=\"" + sessionIndex + "\"/></saml:Assertion></samlp:Response>");
+            ctx.Response.AppendCookie(new Cookie(SessionCookie, Uri.EscapeDataString(loginName + "\n" + sessionIndex + "\n" + request["Issuer", Assertion].InnerText.Trim()), "/"));
+            PostTo(ctx, acs, "SAMLResponse", Sign(doc, id), relayState);
         }
 
         /// <summary>The LogoutResponse to the LogoutRequest, posted to the portal's logout.aspx beside the login.aspx of its Issuer.</summary>
         private void SignOut(HttpListenerContext ctx, XmlElement request, string relayState)
         {
-            var issuer = new UriBuilder(request["Issuer", Assertion].InnerText.Trim());
-            issuer.Path = issuer.Path.Substring(0, issuer.Path.LastIndexOf('/') + 1) + "logout.aspx";
-            string slo = issuer.Uri.ToString(), id = "_" + Guid.NewGuid().ToString("N");
+            string slo = LogoutService(request["Issuer", Assertion].InnerText), id = "_" + Guid.NewGuid().ToString("N");
             var doc = Xml("<samlp:LogoutResponse xmlns:samlp=\"" + Protocol + "\" xmlns:saml=\"" + Assertion + "\" ID=\"" + id + "\" Version=\"2.0\" IssueInstant=\"" +
                 DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ") + "\" Destination=\"" + Esc(slo) + "\" InResponseTo=\"" + Esc(request.GetAttribute("ID")) + "\">" +
                 "<saml:Issuer>" + Esc(Address) + "</saml:Issuer><samlp:Status><samlp:StatusCode Value=\"urn:oasis:names:tc:SAML:2.0:status:Success\"/></samlp:Status></samlp:LogoutResponse>");
-            PostTo(ctx, slo, Sign(doc, id), relayState);
+            EndSession(ctx);
+            PostTo(ctx, slo, "SAMLResponse", Sign(doc, id), relayState);
+        }
+
+        /// <summary>The log-out started here: the LogoutRequest for the member of its session, posted to the portal's logout.aspx.</summary>
+        private void StartSignOut(HttpListenerContext ctx, string[] session)
+        {
+            string slo = LogoutService(session[2]), id = "_" + Guid.NewGuid().ToString("N");
+            var doc = Xml("<samlp:LogoutRequest xmlns:samlp=\"" + Protocol + "\" xmlns:saml=\"" + Assertion + "\" ID=\"" + id + "\" Version=\"2.0\" IssueInstant=\"" +
+                DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ") + "\" Destination=\"" + Esc(slo) + "\"><saml:Issuer>" + Esc(Address) + "</saml:Issuer>" +
+                "<saml:NameID Format=\"urn:oasis:names:tc:SAML:2.0:nameid-format:persistent\">" + Esc(session[0]) + "</saml:NameID>" +
+                "<samlp:SessionIndex>" + Esc(session[1]) + "</samlp:SessionIndex></samlp:LogoutRequest>");
+            EndSession(ctx);
+            PostTo(ctx, slo, "SAMLRequest", Sign(doc, id), "");
+        }
+
+        /// <summary>The portal's single-logout service: logout.aspx beside the login.aspx its Issuer names, with the Issuer's query.</summary>
+        private static string LogoutService(string spIssuer)
+        {
+            var issuer = new UriBuilder(spIssuer.Trim());
+            issuer.Path = issuer.Path.Substring(0, issuer.Path.LastIndexOf('/') + 1) + "logout.aspx";
+            return issuer.Uri.ToString();
+        }
+
+        /// <summary>The member this browser is signed in as here (login name, SessionIndex, the portal's Issuer), or null.</summary>
+        private static string[] Session(HttpListenerContext ctx)
+        {
+            string value = ctx.Request.Cookies[SessionCookie]?.Value;
+            return string.IsNullOrEmpty(value) ? null : Uri.UnescapeDataString(value).Split('\n');
+        }
+
+        private static void EndSession(HttpListenerContext ctx)
+        {
+            ctx.Response.AppendCookie(new Cookie(SessionCookie, "", "/") { Expires = DateTime.UtcNow.AddDays(-1) });
         }
 
         /// <summary>The AuthnRequest's assertion consumer (else its Issuer, the portal's login page).</summary>
@@ -148,11 +195,11 @@ namespace SamlIdP.StandIn
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(doc.OuterXml));
         }
 
-        /// <summary>The HTTP-POST binding: a page whose form posts SAMLResponse and RelayState to the portal by itself.</summary>
-        private static void PostTo(HttpListenerContext ctx, string url, string samlResponse, string relayState)
+        /// <summary>The HTTP-POST binding: a page whose form posts the SAML message (SAMLResponse or SAMLRequest) and RelayState to the portal by itself.</summary>
+        private static void PostTo(HttpListenerContext ctx, string url, string field, string samlMessage, string relayState)
         {
             Write(ctx, "text/html", "<!DOCTYPE html><html><head><title>SAML identity provider stand-in</title></head><body onload=\"document.forms[0].submit()\">" +
-                "<form method=\"post\" action=\"" + Html(url) + "\">" + Hidden("SAMLResponse", samlResponse) + Hidden("RelayState", relayState) +
+                "<form method=\"post\" action=\"" + Html(url) + "\">" + Hidden(field, samlMessage) + Hidden("RelayState", relayState) +
                 "<noscript><input type=\"submit\" value=\"Continue\" /></noscript></form></body></html>");
         }
 

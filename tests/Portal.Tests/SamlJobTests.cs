@@ -101,6 +101,31 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W2_LogOutStartedAtTheIdPEndsHerPortalSession()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("login.aspx?cfg=" + IdpCfg);
+                Submit(c, ("LoginName", ParentNameID));
+                Submit(c);
+                Assert.Contains("CurrentUserID: 1001", c.Html);
+
+                // the IdP's page offers her the log-out; its LogoutRequest goes to the portal's logout page, whose
+                // LogoutResponse comes back to the IdP
+                c.Get(IdpStandIn.ToString());
+                var signOut = Regex.Match(c.Html, "Signed in as " + ParentNameID + " to [^<]*<a href=\"([^\"]+)\">Sign out</a>");
+                Assert.True(signOut.Success, "the IdP offers no log-out:\n" + c.Html);
+                c.Get(new Uri(IdpStandIn, signOut.Groups[1].Value).ToString());
+                Assert.Equal("LogoutRequest", Regex.Match(Encoding.UTF8.GetString(Convert.FromBase64String(Hidden(c, "SAMLRequest"))), "<samlp:(\\w+)").Groups[1].Value);
+                Submit(c);
+                Assert.Equal(new Uri(IdpStandIn, "slo").ToString(), c.Url.GetLeftPart(UriPartial.Path));
+                Assert.Contains("The portal answered the log-out: Success.", c.Html);
+                c.Get("intro.aspx");
+                Assert.NotEqual("intro.aspx", c.Page);
+            }
+        }
+
+        [Fact]
         public void W2_SheLandsOnThePageSheAskedForBeforeSigningOn()
         {
             using (var c = new PortalClient())
