@@ -170,7 +170,7 @@
                     h.preventDefault();
                     if (selectionsAllowed()) { refreshPlans(/DiscountOptions2_CB$/.test(id), plans().Get('SelectedPlanSeq')); }
                 } else if (/\$ButtonSubmitOptions$/.test(name)) {
-                    if (!g.CheckBoxTCAgree.GetChecked()) { g.alert(document.querySelector('[id$="agreeTextLabel"]').textContent); return; }
+                    if (!g.CheckBoxTCAgree.GetChecked()) { g.alert('Please tick "' + byId('agreeTextLabel').textContent + '" first.'); return; }
                     var review = byId('divReviewMessageTemplate').innerHTML.replace('[debitSys]', '');
                     byId('PConfirmSelectionText').innerHTML = review;
                     g.PopUpPaymentPlansConfirm.Show();
@@ -189,6 +189,24 @@
         }
     };
 
+    // The email address popup (UCtrlEmailRequirement) of the payment plans page: Save and close stores the address as
+    // the member's default one or, for a debtor, as her debtor account's preferred one (Miscelaneous_ajax.ashx).
+    var emailAction = 'UpdateCommunityMemberDefaultAddress';
+    g.SetEmailRequirementIsDebtorFlag = function (isDebtor) { emailAction = isDebtor ? 'UpdateDebtorEmailAddress' : 'UpdateCommunityMemberDefaultAddress'; };
+    document.addEventListener('click', function (h) {
+        if (!/\$buttonSaveAndClose$/.test(h.target.name || '')) { return; }
+        var address = byName('textboxEmailAddress').value;
+        if (!address || address !== byName('textboxVerifyEmailAddress').value) { g.alert('Please enter the same email address twice.'); return; }
+        var xhr = new XMLHttpRequest();
+        xhr.open('POST', 'Miscelaneous_ajax.ashx', true);
+        xhr.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+        xhr.onload = function () {
+            if (xhr.status === 200) { g.popupEmailRequirement.Hide(); return; }
+            try { g.alert(JSON.parse(xhr.responseText).ServerMessage); } catch (e) { g.alert('The email address could not be saved.'); }
+        };
+        xhr.send('action=' + emailAction + '&EmailAddress=' + encodeURIComponent(address));
+    });
+
     document.addEventListener('DOMContentLoaded', function () {
         // a new payment method: the fields of the type chosen (card or bank account)
         var types = document.querySelectorAll('.PaymentDetail .paymentType input[type=radio]');
@@ -199,6 +217,9 @@
         }
         Array.prototype.forEach.call(types, function (radio) { radio.addEventListener('change', showType); });
         if (types.length) { showType(); }
+        // the payment popup's Cancel closes it
+        var cancel = byName('uxMakePaymentAmount$buttonCancel');
+        if (cancel) { cancel.addEventListener('click', function () { var p = byId('_popupPayment'); if (p) { p.style.display = 'none'; } }); }
 
         // The amount popup (its Next posts back): the amount entered goes in the popup's hidden field as the payment's
         // Total, as the server reads it.
