@@ -92,7 +92,7 @@ namespace Renvivik.CalnoNor.Web
                 }
 
                 // Warns before leaving the page while in the payment plan flow.
-                ClientScript.RegisterStartupScript(this.Page.GetType(), "PageLeave", "LeavePageWarn()", true);
+                ClientScript.RegisterStartupScript(this.Page.GetType(), "PageLeave", "LeavePageWarn();", true);
             }
         }
 

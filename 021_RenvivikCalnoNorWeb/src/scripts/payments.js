@@ -189,6 +189,13 @@
         }
     };
 
+    // The stored cards page reached from the payment plans: leaving it other than through its buttons (a link) asks first.
+    g.LeavePageWarn = function () {
+        var byButton = false;
+        document.addEventListener('click', function (h) { if (h.target.closest('input, button')) { byButton = true; } }, true);
+        g.addEventListener('beforeunload', function (h) { if (!byButton) { h.preventDefault(); h.returnValue = ''; } });
+    };
+
     // The email address popup (UCtrlEmailRequirement) of the payment plans page: Save and close stores the address as
     // the member's default one or, for a debtor, as her debtor account's preferred one (Miscelaneous_ajax.ashx).
     var emailAction = 'UpdateCommunityMemberDefaultAddress';
