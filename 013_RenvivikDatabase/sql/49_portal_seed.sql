@@ -109,7 +109,7 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'CustomHTML', 'Login', 'Bottom', '', 'String', '<p>Contact the school office if you cannot sign in.</p>', 'Login page: bottom'),
     ('CommunityPortal', 'MaintenanceMode', 'MaintenanceModeOverride', '', '', 'Bool', 'False', 'True keeps everyone but admins out'),
     ('CommunityPortal', 'EncryptURLQueryString', 'EnabledFlag', '', '', 'Bool', 'False', 'Encrypt the query strings of the portal''s links'),
-    ('CommunityPortal', 'Students', 'EnableMedia', '', '', 'Bool', 'False', 'Students see media'),
+    ('CommunityPortal', 'Students', 'EnableMedia', '', '', 'Bool', 'True', 'Students see media'),
     ('CommunityPortal', 'Styles', 'ReportsNewWindow', '', '', 'Bool', 'False', 'Reports open in a new window'),
     ('CommunityPortal', 'Styles', 'ShowHeader', '', '', 'Bool', 'True', 'Show the page header'),
     ('CommunityPortal', 'Styles', 'ShowMenu', '', '', 'Bool', 'True', 'Show the menu'),

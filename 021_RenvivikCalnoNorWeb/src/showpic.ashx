@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="showpic.cs" Class="Renvivik.CalnoNor.Web.showpic" %>
