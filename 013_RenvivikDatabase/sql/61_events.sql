@@ -208,7 +208,9 @@ BEGIN
     SELECT e.EventsSeq, e.EventCode, e.EventDescription, IFNULL(e.WebComment, '') AS WebComment,
            IFNULL(e.AttireDescription, '') AS attireDescription, e.EventDate, e.EventEndDate, e.RSVPDate
     FROM renvivik_dbo.Events e WHERE e.EventsSeq = EventsSeq;
-    SELECT CAST(NULL AS CHAR(20)) AS MedicareNo, CAST(NULL AS CHAR(10)) AS BloodGroup FROM DUAL WHERE 1 = 0;
+    SELECT m.*, m.MedicareNumber AS MedicareNo, e.VerifyMedicareDetails, e.VerifyHealthInsurance, e.VerifyDoctorDetails,
+           e.VerifyDentistDetails, e.VerifyEmergencyContactDetails
+    FROM renvivik_dbo.Events e JOIN renvivik_dbo.CommunityMedical m ON m.ID = StudentId WHERE e.EventsSeq = EventsSeq;
     SELECT IFNULL(r.DietaryRequirementDescription, 'Not Selected') AS Description, IFNULL(r.DietaryRequirements, '') AS DietaryRequirements,
            IFNULL(r.PhysicalRequirements, '') AS PhysicalRequirements, e.VerifyDietaryRequirements
     FROM renvivik_dbo.Events e LEFT JOIN renvivik_dbo.CommunityRequirements r ON r.ID = StudentId

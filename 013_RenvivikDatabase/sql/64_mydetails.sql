@@ -30,6 +30,31 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityMedical (
     DoctorPhone              VARCHAR(50)   NULL,
     MedicareNumber           VARCHAR(20)   NULL
 );
+-- The rest of a member's healthcare details, which the excursion wizard's step 3 shows (dbo.spsExcursionDetailsPortal,
+-- 61_events.sql): blood group, Medicare card, health insurance, ambulance and health care cards, doctors, dentist and
+-- three emergency contacts.
+ALTER TABLE renvivik_dbo.CommunityMedical
+    ADD COLUMN IF NOT EXISTS BloodGroup VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS MedicareLineNo VARCHAR(5) NULL,
+    ADD COLUMN IF NOT EXISTS MedicareExpiryDate DATE NULL, ADD COLUMN IF NOT EXISTS PrivateInsuranceFlag TINYINT(1) NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS PrivateInsuranceFund VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS PrivateInsuranceNo VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS PrivateCoverageLevel VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS PrivateInsuranceExtraCoverFlag TINYINT(1) NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS PrivateHealthFundExpiryDate DATE NULL, ADD COLUMN IF NOT EXISTS AmbulanceFlag TINYINT(1) NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS AmbulanceNo VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS HealthCareCardFlag TINYINT(1) NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS HealthCareCardNo VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS HealthCareCardExpiryDate DATE NULL,
+    ADD COLUMN IF NOT EXISTS DoctorPhoneAlt VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS DoctorSpecialisation VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS DoctorAddress VARCHAR(500) NULL, ADD COLUMN IF NOT EXISTS Doctor2Name VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Doctor2Phone VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Doctor2PhoneAlt VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS Doctor2Specialisation VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Doctor2Address VARCHAR(500) NULL,
+    ADD COLUMN IF NOT EXISTS DentistName VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS DentistPhone VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS DentistPhoneAlt VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS DentistAddress VARCHAR(500) NULL,
+    ADD COLUMN IF NOT EXISTS EmergencyName VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS EmergencyPhone VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS EmergencyPhoneAlt VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS EmergencyRelatDescription VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS EmergencyAddress VARCHAR(500) NULL, ADD COLUMN IF NOT EXISTS Emergency2Name VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Emergency2Phone VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Emergency2PhoneAlt VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS Emergency2RelatDescription VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Emergency2Address VARCHAR(500) NULL,
+    ADD COLUMN IF NOT EXISTS Emergency3Name VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Emergency3Phone VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS Emergency3PhoneAlt VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Emergency3RelatDescription VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Emergency3Address VARCHAR(500) NULL;
 -- A change request sent from My Details (the XML as sent) and its fields, for the school to action.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityMyDetailsChangeRequests (
     ChangeRequestSeq         INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -344,6 +369,18 @@ VALUES ('MedicalAllergyType', 'PEANUT', 'Peanuts', NULL, 10), ('MedicalAllergyTy
 
 INSERT IGNORE INTO renvivik_dbo.CommunityMedical (ID, DoctorName, DoctorPhone, MedicareNumber)
 VALUES (2001, 'Dr A Patel', '03 9555 7000', '2950 12345 1');
+-- Sam's blood group, Medicare card and first emergency contact (filled once), which the snow trip (61_events.sql) asks
+-- his parent to check with his doctor; the wizard shows the doctor and emergency contact fields of the form settings.
+UPDATE renvivik_dbo.CommunityMedical SET BloodGroup = 'O+', MedicareLineNo = '2', MedicareExpiryDate = '2029-03-31',
+    EmergencyName = 'Mr Ben Citizen', EmergencyPhone = '0400 555 666', EmergencyRelatDescription = 'Uncle'
+WHERE ID = 2001 AND BloodGroup IS NULL;
+UPDATE renvivik_dbo.Events SET VerifyMedicareDetails = 1, VerifyDoctorDetails = 1, VerifyEmergencyContactDetails = 1, ShowBloodType = 1
+WHERE EventsSeq = 5;
+INSERT IGNORE INTO renvivik_dbo.FormItems (Application, Form, Page, Section, Field, HideFlag, ReadOnlyFlag)
+VALUES ('Portal', 'MyDetails', 'immunisationshealthcare', 'medicalcontacts', 'DoctorName', 0, 0),
+       ('Portal', 'MyDetails', 'immunisationshealthcare', 'medicalcontacts', 'DoctorPhone', 0, 0),
+       ('Portal', 'MyDetails', 'immunisationshealthcare', 'emergencycontacts', 'EmergencyName', 0, 0),
+       ('Portal', 'MyDetails', 'immunisationshealthcare', 'emergencycontacts', 'EmergencyPhone', 0, 0);
 INSERT IGNORE INTO renvivik_dbo.CommunityMedicalItems (ID, Kind, Code, ActiveFlag, SeverityCode, ConfidentialFlag, Details, Treatment, OtherTreatment, ItemDate, Level, AdministrationCode, TypeCode, MedicalConditionCode)
 VALUES (2001, 'MedicalAllergyType', 'PEANUT', 1, 'SEV', 0, 'Anaphylaxis to peanuts', 'EpiPen, call 000', NULL, NULL, NULL, NULL, NULL, NULL),
        (2001, 'MedicalConditionType', 'ASTHMA', 1, 'MILD', 0, 'Exercise-induced asthma', 'Ventolin, 4 puffs', NULL, NULL, NULL, NULL, NULL, NULL),
