@@ -11,7 +11,7 @@
 --     YearLevelDesc, CampusDesc, YearLevelSort, CampusSort; the flags say whether only the same year level / campus /
 --     sub-school are listed;
 --   dbo.spsYearLevelDescription (YearLevelCode): the year level's description.
--- Then the seed: a second family in year 7 that shares its email and mobile.
+-- Then the seed: a second family in year 7 that shares its email and mobile, and the two families' home addresses.
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
 
@@ -29,7 +29,25 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.PortalParentContacts (
     PRIMARY KEY (CommunityID, StudentID, FileYear)
 );
 
+-- A member's home address (under the AddressID dbo.spsCommunityAddressID gives: the member's ID).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityAddresses (
+    ID                       INT           NOT NULL PRIMARY KEY,
+    HomeAddress1             VARCHAR(200)  NULL,
+    HomeAddress2             VARCHAR(200)  NULL,
+    HomeSuburb               VARCHAR(100)  NULL,
+    HomeState                VARCHAR(10)   NULL,
+    HomePostCode             VARCHAR(10)   NULL
+);
+
 DELIMITER //
+
+-- A home address on one line: "12 Example Street, Carlton VIC 3053".
+CREATE OR REPLACE FUNCTION renvivik_dbo.fnCommunityHomeAddress (CommunityID INT) RETURNS VARCHAR(700)
+BEGIN
+    RETURN (SELECT CONCAT_WS(', ', NULLIF(a.HomeAddress1, ''), NULLIF(a.HomeAddress2, ''),
+                             NULLIF(CONCAT_WS(' ', NULLIF(a.HomeSuburb, ''), NULLIF(a.HomeState, ''), NULLIF(a.HomePostCode, '')), ''))
+            FROM renvivik_dbo.CommunityAddresses a WHERE a.ID = CommunityID);
+END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsYearLevelDescription (IN YearLevelCode INT)
 BEGIN
@@ -40,7 +58,8 @@ CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentContactsPortalFlags (IN Commu
 BEGIN
     SELECT IFNULL(pc.ShareHomePhoneFlag, 0) AS ShareHomePhoneFlag, IFNULL(pc.ShareMobileFlag, 0) AS ShareMobileFlag,
            IFNULL(pc.ShareEmailFlag, 0) AS ShareEmailFlag, IFNULL(pc.ShareHomeAddressFlag, 0) AS ShareHomeAddressFlag,
-           IFNULL(p.HomePhone, '') AS phone, IFNULL(p.MobilePhone, '') AS mobile, IFNULL(c.DefaultEmail, '') AS email, '' AS address
+           IFNULL(p.HomePhone, '') AS phone, IFNULL(p.MobilePhone, '') AS mobile, IFNULL(c.DefaultEmail, '') AS email,
+           IFNULL(renvivik_dbo.fnCommunityHomeAddress(c.ID), '') AS address
     FROM renvivik_dbo.Community c
     LEFT JOIN renvivik_dbo.CommunityPhones p ON p.ID = c.ID
     LEFT JOIN renvivik_dbo.PortalParentContacts pc ON pc.CommunityID = c.ID AND pc.StudentID = StudentID
@@ -73,7 +92,7 @@ BEGIN
            CASE WHEN pc.ShareEmailFlag = 1 THEN IFNULL(c.DefaultEmail, '') ELSE '' END AS Email,
            CASE WHEN pc.ShareMobileFlag = 1 THEN IFNULL(p.MobilePhone, '') ELSE '' END AS Mobile,
            CASE WHEN pc.ShareHomePhoneFlag = 1 THEN IFNULL(p.HomePhone, '') ELSE '' END AS Phone,
-           '' AS Address,
+           CASE WHEN pc.ShareHomeAddressFlag = 1 THEN IFNULL(renvivik_dbo.fnCommunityHomeAddress(c.ID), '') ELSE '' END AS Address,
            CONCAT('Year ', s.YearLevel) AS YearLevelDesc, IFNULL(s.Campus, '') AS CampusDesc,
            CAST(s.YearLevel AS INT) AS YearLevelSort, IFNULL(s.Campus, '') AS CampusSort
     FROM renvivik_dbo.PortalParentContacts pc
@@ -97,3 +116,5 @@ INSERT IGNORE INTO renvivik_dbo.StudentContacts (StudentID, ContactID, PortalApp
 INSERT IGNORE INTO renvivik_dbo.CommunityPhones (ID, HomePhone, MobilePhone, BusinessPhone) VALUES (1002, '03 9555 2222', '0400 333 444', NULL);
 INSERT IGNORE INTO renvivik_dbo.PortalParentContacts (CommunityID, StudentID, FileYear, ShareEmailFlag, ShareMobileFlag, ShareHomePhoneFlag, ShareHomeAddressFlag, ModifiedByID)
 VALUES (1002, 2003, 2026, 1, 1, 0, 0, 1002);
+INSERT IGNORE INTO renvivik_dbo.CommunityAddresses (ID, HomeAddress1, HomeAddress2, HomeSuburb, HomeState, HomePostCode)
+VALUES (1001, '12 Example Street', NULL, 'Carlton', 'VIC', '3053'), (1002, '8 Sample Avenue', NULL, 'Fitzroy', 'VIC', '3065');
