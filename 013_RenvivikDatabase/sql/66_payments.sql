@@ -320,7 +320,7 @@ END //
 -- account's own), how its instalments are paid automatically (PaymentAutoDeductMethod: N none, the member pays herself).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorCommunityDetails (IN ID INT, IN DebtorStudentID INT)
 BEGIN
-    SELECT d.DebtorID, d.DebtorStudentID, d.Surname, d.Given1, d.EmailAddress, 'D' AS EmailAddressCode,
+    SELECT d.DebtorID, d.DebtorStudentID, d.Surname, d.Given1, d.EmailAddress, d.EmailAddressCode,
            IFNULL((SELECT 'C' FROM renvivik_finance.DebtorPaymentMethodsOnline p WHERE p.DebtorID = d.DebtorID
                    AND p.DebtorStudentID = d.DebtorStudentID AND p.ActiveFlag = 1 LIMIT 1), 'N') AS PaymentAutoDeductMethod
     FROM renvivik_finance.Debtors d

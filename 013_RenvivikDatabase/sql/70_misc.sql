@@ -3,7 +3,9 @@
 -- SynComPortDataAccessManager (013) sends for them: dbo.spsCommunitySpouseID (GetSpouseID, also asked by the menu's
 -- debtor check), dbo.spiCommunityDefaultEmail (UpdateCommunityDefaultEmail: ID, DefaultEmailAddress, OUT ErrorMessage —
 -- a message instead of a change when the address is not one), dbo.spsReqTokenKey (GetCurrentUserTokenKey: CommunityId,
--- OUT TokenKey — the member's key the Core API token request carries; a member without one gets a new one).
+-- OUT TokenKey — the member's key the Core API token request carries; a member without one gets a new one),
+-- dbo.spuCommunityTypeEmail (UpdateCommunityTypeEmail: ID, EmailAddress, EmailType home/occupation, OUT ErrorMessage — the
+-- debtor's address when her debtor account mails to her home or occupation email, EmailAddressCode EH/EO).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
 
@@ -13,6 +15,11 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityTokenKeys (
     TokenKey            CHAR(36)      NOT NULL,
     CreatedDate         DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
+
+-- A member's home and occupation email addresses beside the default one, and where a debtor account's mail goes
+-- (finance.spsDebtorCommunityDetails, 66_payments.sql: ED default, EH home, EO occupation, D the account's own).
+ALTER TABLE renvivik_dbo.Community ADD COLUMN IF NOT EXISTS Email VARCHAR(200) NULL, ADD COLUMN IF NOT EXISTS BusinessEmail VARCHAR(200) NULL;
+ALTER TABLE renvivik_finance.Debtors ADD COLUMN IF NOT EXISTS EmailAddressCode VARCHAR(2) NOT NULL DEFAULT 'D';
 
 DELIMITER //
 
@@ -32,6 +39,23 @@ BEGIN
         SET ErrorMessage = 'The community member does not exist.';
     ELSE
         UPDATE renvivik_dbo.Community c SET c.DefaultEmail = DefaultEmailAddress WHERE c.ID = ID;
+    END IF;
+END //
+
+-- Sets a member's home or occupation email address; an address that is not one leaves it and says why.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spuCommunityTypeEmail (IN ID INT, IN EmailAddress VARCHAR(200), IN EmailType VARCHAR(20), OUT ErrorMessage VARCHAR(500))
+BEGIN
+    SET ErrorMessage = NULL;
+    IF EmailAddress IS NULL OR EmailAddress NOT REGEXP '^[^@[:space:]]+@[^@[:space:]]+[.][^@[:space:]]+$' THEN
+        SET ErrorMessage = CONCAT('''', IFNULL(EmailAddress, ''), ''' is not a valid email address.');
+    ELSEIF NOT EXISTS (SELECT 1 FROM renvivik_dbo.Community c WHERE c.ID = ID) THEN
+        SET ErrorMessage = 'The community member does not exist.';
+    ELSEIF EmailType = 'home' THEN
+        UPDATE renvivik_dbo.Community c SET c.Email = EmailAddress WHERE c.ID = ID;
+    ELSEIF EmailType = 'occupation' THEN
+        UPDATE renvivik_dbo.Community c SET c.BusinessEmail = EmailAddress WHERE c.ID = ID;
+    ELSE
+        SET ErrorMessage = CONCAT('''', IFNULL(EmailType, ''), ''' is not a type of email address.');
     END IF;
 END //
 
