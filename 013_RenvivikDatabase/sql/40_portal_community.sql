@@ -272,7 +272,8 @@ BEGIN
     SET CanSendFlag = IFNULL((SELECT c.SpouseForgottenPasswordFlag FROM renvivik_dbo.Community c WHERE c.ID = ID AND c.SpouseID IS NOT NULL), 0);
 END //
 
--- Members with their spouse: by ID, or by a search of names and sign-in names.
+-- Members with their spouse: by ID, or by a search of names and sign-in names within the constituencies asked
+-- (ConstitFilter: codes of luConstituency, 69_admin.sql; none: every member).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalCommunity (IN ID INT, IN SearchString VARCHAR(200), IN ConstitFilter VARCHAR(200),
     IN CommunityLoginsOnlyFlag TINYINT(1), IN IDCSV VARCHAR(4000))
     COMMENT 'defaults: ID=NULL, SearchString=NULL, ConstitFilter=NULL, CommunityLoginsOnlyFlag=0, IDCSV=NULL'
@@ -288,7 +289,9 @@ BEGIN
        OR (ID IS NULL AND IDCSV IS NULL AND SearchString IS NOT NULL
            AND (c.Surname LIKE CONCAT('%', SearchString, '%') OR c.Given1 LIKE CONCAT('%', SearchString, '%')
                 OR CAST(c.ID AS CHAR) = SearchString OR c.NetworkLoginName LIKE CONCAT('%', SearchString, '%'))
-           AND (IFNULL(CommunityLoginsOnlyFlag, 0) = 0 OR c.CommunityPassword IS NOT NULL))
+           AND (IFNULL(CommunityLoginsOnlyFlag, 0) = 0 OR c.CommunityPassword IS NOT NULL)
+           AND (IFNULL(ConstitFilter, '') = '' OR EXISTS (SELECT 1 FROM renvivik_dbo.CommunityConstituencies cc
+                WHERE cc.ID = c.ID AND FIND_IN_SET(cc.Constit, REPLACE(ConstitFilter, ' ', '')) > 0)))
     ORDER BY c.Surname, c.Given1;
 END //
 

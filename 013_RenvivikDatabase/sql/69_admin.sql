@@ -39,6 +39,15 @@ INSERT INTO renvivik_dbo.luConstituency (Code, Description, SystemFlag, SortOrde
 VALUES ('', 'Not Selected', 1, 0), ('@PC', 'Current Parent', 0, 10), ('@CS', 'Current Student', 0, 20),
        ('@FS', 'Future Student', 0, 30), ('@ST', 'Staff', 0, 40)
 ON DUPLICATE KEY UPDATE Description = VALUES(Description), SystemFlag = VALUES(SystemFlag), SortOrder = VALUES(SortOrder);
+-- The constituencies each member belongs to (user management's search filter, dbo.spsCommPortalCommunity): the seeded
+-- parents, students, the future student and the staff member.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityConstituencies (
+    ID                  INT           NOT NULL,
+    Constit             VARCHAR(10)   NOT NULL,
+    PRIMARY KEY (ID, Constit)
+);
+INSERT IGNORE INTO renvivik_dbo.CommunityConstituencies (ID, Constit)
+VALUES (1001, '@PC'), (1002, '@PC'), (2001, '@CS'), (2002, '@CS'), (2003, '@CS'), (2062, '@FS'), (900, '@ST');
 
 -- Year levels of each campus.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.luYearLevels (
