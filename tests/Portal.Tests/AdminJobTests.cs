@@ -139,6 +139,26 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W18_ConstituencyFilterNarrowsTheMemberSearch()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Admin, AdminPassword, admin: true);
+                c.Get("adminusermanagement.aspx");
+                // the Citizen family: a parent, two current students and a future student (69_admin.sql's CommunityConstituencies)
+                c.PostBack("ButtonRefreshResults", ("TextBoxSearchFilter", "Citizen"), ("ConstituenciesComboBox", "@CS"));
+                Assert.Contains("<td>Sam Citizen</td>", c.Html);
+                Assert.Contains("<td>Alex Citizen</td>", c.Html);
+                Assert.DoesNotContain("<td>Mrs Jane Citizen</td>", c.Html);
+                Assert.DoesNotContain("<td>Zoe Citizen</td>", c.Html);
+                c.PostBack("ButtonRefreshResults", ("TextBoxSearchFilter", "Citizen"), ("ConstituenciesComboBox", "@ST"));
+                Assert.DoesNotContain("Citizen</td>", c.Html);
+                c.PostBack("ButtonRefreshResults", ("TextBoxSearchFilter", "Admin"), ("ConstituenciesComboBox", "@ST"));
+                Assert.Contains("<td>Mr Pat Admin</td>", c.Html);
+            }
+        }
+
+        [Fact]
         public void W18_NonAdminIsKeptOutOfTheAdminPagesAndTheAdminHandler()
         {
             using (var c = new PortalClient())

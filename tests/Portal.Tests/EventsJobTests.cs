@@ -182,6 +182,29 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W9_HealthcareStepShowsSamsStoredBloodGroupMedicareEmergencyContactAndDoctor()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("ExcursionDetails.aspx?Event=5&Step=1&id=2001");
+                c.PostBack("ButtonNextStep");
+                c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep2", "on"));
+                Assert.EndsWith("step=3", c.Url.Query);
+                // what 64_mydetails.sql keeps of Sam (CommunityMedical), in the sections the snow trip asks to check
+                Assert.Matches("id=\"[^\"]*EventBloodType\">O\\+</span>", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxEventMedicareNumber\"[^>]*value=\"2950 12345 1\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxEventMedicareExpires\"[^>]*value=\"31/03/2029\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxEmgName\"[^>]*value=\"Mr Ben Citizen\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxDocName\"[^>]*value=\"Dr A Patel\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxDocPhone\"[^>]*value=\"03 9555 7000\"", c.Html);
+                // health insurance and the dentist are not asked by this excursion
+                Assert.DoesNotContain("TextBoxPrivateHealthFund", c.Html);
+                Assert.DoesNotContain("TextBoxDentistName", c.Html);
+            }
+        }
+
+        [Fact]
         public void W9_ConsentAlreadyGivenIsShownTickedWhenTheExcursionIsOpenedAgain()
         {
             try

@@ -81,6 +81,30 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W20_DebtorWhosePreferredEmailIsHomeGetsHerHomeAddressUpdated_NotHerDefaultOne()
+        {
+            const string SelectEmails = "SELECT CONCAT_WS(',', DefaultEmail, IFNULL(Email, '-')) FROM renvivik_dbo.Community WHERE ID = 1001;";
+            string stored = PortalClient.Sql(SelectEmails);
+            // the school has her debtor account mail to her home email (EmailAddressCode EH)
+            PortalClient.Sql("UPDATE renvivik_finance.Debtors SET EmailAddressCode = 'EH' WHERE DebtorID = 1001;");
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateDebtorEmailAddress"), ("params", "{\"EmailAddress\":\"jane@home.example.org\"}"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal(stored.Split(',')[0] + ",jane@home.example.org", PortalClient.Sql(SelectEmails));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql("UPDATE renvivik_finance.Debtors SET EmailAddressCode = 'D' WHERE DebtorID = 1001;" +
+                                 $"UPDATE renvivik_dbo.Community SET Email = NULLIF('{stored.Split(',')[1]}', '-') WHERE ID = 1001;");
+            }
+        }
+
+        [Fact]
         public void W20_HandlerRefusesACommunityIdOutsideTheMembersFamily()
         {
             string stored = PortalClient.Sql(SelectEmail);

@@ -50,5 +50,25 @@ namespace Portal.Tests
                 Assert.Contains(comment, c.Html);
             }
         }
+
+        [Fact]
+        public void W14_ParentSeesHerStudentsPhotoOnHisResults_ShowpicSendsItAndNoneOutsideHerFamily()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("stures.aspx?id=2001");
+                Assert.Contains("src=\"showpic.ashx?id=2001\"", c.Html);
+                // the photo of the student shown (the seed's thumbnail, media.CommunityPhotos), as a JPEG
+                c.Get("showpic.ashx?id=2001");
+                Assert.Equal(200, (int)c.Status);
+                Assert.Contains("Content-Type: image/JPEG", c.ContentHeaders);
+                Assert.Contains("Content-Length: " + PortalClient.Sql("SELECT LENGTH(Photo) FROM renvivik_media.CommunityPhotos WHERE ID = 2001 AND ImageResolution = 'T';"), c.ContentHeaders);
+                // another family's student: no photo is sent, the error page is shown
+                c.Get("showpic.ashx?id=2003");
+                Assert.Equal("error.aspx", c.Page);
+                Assert.DoesNotContain("image/JPEG", c.ContentHeaders);
+            }
+        }
     }
 }

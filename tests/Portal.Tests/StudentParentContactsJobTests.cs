@@ -65,6 +65,29 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W13_ParentSharesHerHomeAddress_TheYearGroupsListShowsIt()
+        {
+            var before = Snapshot();
+            try
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.PortalParentContacts WHERE CommunityID = 1001;");
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("studentparentcontacts.aspx?id=2001");
+                    // her home address (CommunityAddresses), shown beside the box before she shares it
+                    Assert.Contains(">12 Example Street, Carlton VIC 3053</span>", c.Html);
+                    c.PostBack("CheckboxShareAddress");
+                    Assert.Equal("2001,2026,0,0,0,1", PortalClient.Sql(Saved));
+                    Assert.Matches("<td>Sam Citizen</td><td>Mrs Jane Citizen</td>(<td>(<a[^>]*></a>)?</td>){3}<td>12 Example Street, Carlton VIC 3053</td>", c.Html);
+                    // the Example family does not share theirs
+                    Assert.DoesNotContain("8 Sample Avenue", c.Html);
+                }
+            }
+            finally { Restore(before); }
+        }
+
+        [Fact]
         public void ParentWhoSharesNothingSeesNoClassContactsAndUntickingIsStored()
         {
             var before = Snapshot();
