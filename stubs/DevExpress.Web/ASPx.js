@@ -121,6 +121,8 @@
         });
         if (ev.ContextMenu) {
             m.addEventListener('contextmenu', function (h) {
+                if (h.dxGrid) { return; }   // a grid in a grid's detail row: the inner one's menu
+                h.dxGrid = c;
                 var row = h.target.closest('tr[data-index]'), header = h.target.closest('tr.dxgvHeaderRow');
                 var e = raise(c, 'ContextMenu', { objectType: row ? 'row' : header ? 'header' : 'emptyrow', index: row ? parseInt(row.getAttribute('data-index'), 10) : -1, htmlEvent: h, showBrowserMenu: false });
                 if (!e.showBrowserMenu) { h.preventDefault(); }
@@ -130,7 +132,7 @@
             m.addEventListener('click', function (h) {
                 var li = h.target.closest('li[data-name]'), a = li && li.querySelector('a');
                 if (!li) { return; }
-                var e = raise(c, 'ItemClick', { item: { name: li.getAttribute('data-name'), GetText: function () { return a.textContent; } }, htmlElement: li, htmlEvent: h, processOnServer: true });
+                var e = raise(c, 'ItemClick', { item: { name: li.getAttribute('data-name') }, htmlElement: li, htmlEvent: h, processOnServer: true });
                 if (!e.processOnServer || a.getAttribute('href') === '#') { h.preventDefault(); }
             });
         }

@@ -30,10 +30,10 @@ namespace Portal.Tests
                 // one row per invitee: Presentation Night for both students, pending, each with an active apology button
                 Assert.Matches("Presentation Night</td><td>Alex Citizen</td><td>Pending</td>", c.Html);
                 Assert.Matches("Presentation Night</td><td>Sam Citizen</td><td>Pending</td>", c.Html);
-                Assert.Contains("_Syn.Events.Status.SetApology(2001, &quot;1&quot;, 0)", c.Html);
+                Assert.Contains("_Syn.Events.Status.SetApology(2001, \"1\", 0)", c.Html);
                 // Alex's apology for the carnival is shown, and cannot be sent again
                 Assert.Matches("Athletics Carnival</td><td>Alex Citizen</td><td>Apology</td>", c.Html);
-                Assert.DoesNotContain("SetApology(2002, &quot;2&quot;", c.Html);
+                Assert.DoesNotContain("SetApology(2002, \"2\"", c.Html);
                 // the excursion is not an event
                 Assert.DoesNotContain("Year 10 Camp", c.Html);
 
@@ -235,7 +235,7 @@ namespace Portal.Tests
                     c.Get("events.aspx");
                     Assert.Matches("Presentation Night</td><td>Sam Citizen</td><td>Confirmed</td>", c.Html);
                     // a confirmed attendance takes no apology
-                    Assert.DoesNotContain("SetApology(2001, &quot;1&quot;", c.Html);
+                    Assert.DoesNotContain("SetApology(2001, \"1\"", c.Html);
                 }
             }
             finally

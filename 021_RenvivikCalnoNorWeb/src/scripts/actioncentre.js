@@ -38,7 +38,7 @@
             if (!panel) { return; }
             callback(panel.getAttribute('data-callback'), '', function (html) {
                 var div = document.getElementById(panel.getAttribute('data-callback').replace(/\$/g, '_'));
-                if (div) { div.innerHTML = html; }
+                if (div) { g.ASPx.SetContent(div, html); }
                 Array.prototype.forEach.call(panel.querySelectorAll('td[keyValue]'), function (td) {
                     td.parentNode.style.cursor = 'pointer';
                     td.parentNode.onclick = function () { self.ShowDetails(td.getAttribute('keyValue')); };
@@ -55,7 +55,7 @@
             var self = this;
             callback(id, JSON.stringify({ ActionMessageSubscriberSeq: String(this.subscriberSeq) }), function (html) {
                 var div = document.getElementById(id.replace(/\$/g, '_'));
-                if (div) { div.innerHTML = html; }
+                if (div) { g.ASPx.SetContent(div, html); }
                 Array.prototype.forEach.call(document.querySelectorAll('input[name*="checkboxActionCentreWorkflow"]'), function (box) {
                     box.onchange = function () { self.WorkflowColumns(); };
                 });
