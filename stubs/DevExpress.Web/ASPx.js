@@ -51,7 +51,6 @@
         });
         if (marker) { marker.disabled = enabled; }
     };
-    p.GetVisible = function () { return this.main.style.display !== 'none'; };
     p.SetVisible = function (visible) { this.main.style.display = visible ? '' : 'none'; };
     p.Show = function () { this.SetVisible(true); };
     p.Hide = function () { this.SetVisible(false); };
