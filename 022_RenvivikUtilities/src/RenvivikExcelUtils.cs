@@ -8,13 +8,14 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using ExcelDataReader;
 
 namespace Renvivik.Utilities
 {
     /// <summary>
     /// Reads Excel workbooks the way the Excel OLE DB provider shows them: each sheet is a table named
     /// "{sheet}$", queried with "SELECT * FROM [{sheet}$]". An .xlsx workbook is read straight from its
-    /// Open XML parts (no provider needed); any other workbook (.xls) goes through the ACE OLE DB provider.
+    /// Open XML parts (no provider needed); any other workbook (.xls) is read through ExcelDataReader.
     /// </summary>
     public static class RenvivikExcelUtils
     {
@@ -30,11 +31,11 @@ namespace Renvivik.Utilities
         {
             var result = new Dictionary<Guid, DataTable>();
 
+            DataTable tables = new DataTable("Tables");
+            tables.Columns.Add("TABLE_NAME", typeof(string));
+            tables.Columns.Add("TABLE_TYPE", typeof(string));
             if (IsOpenXml(filePath))
             {
-                DataTable tables = new DataTable("Tables");
-                tables.Columns.Add("TABLE_NAME", typeof(string));
-                tables.Columns.Add("TABLE_TYPE", typeof(string));
                 using (ZipArchive zip = OpenWorkbook(filePath))
                 {
                     foreach (var sheet in GetSheets(zip))
@@ -42,35 +43,38 @@ namespace Renvivik.Utilities
                         tables.Rows.Add(sheet.Key + "$", "TABLE");
                     }
                 }
-                result[OleDbSchemaGuid.Tables] = tables;
             }
             else
             {
-                using (OleDbConnection connection = new OleDbConnection(GetOleDbConnectionString(filePath, true)))
+                using (FileStream stream = File.OpenRead(filePath))
+                using (IExcelDataReader reader = ExcelReaderFactory.CreateBinaryReader(stream))
                 {
-                    connection.Open();
-                    result[OleDbSchemaGuid.Tables] = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+                    do
+                    {
+                        tables.Rows.Add(reader.Name + "$", "TABLE");
+                    } while (reader.NextResult());
                 }
             }
+            result[OleDbSchemaGuid.Tables] = tables;
 
             return result;
         }
 
         /// <summary>
         /// Runs a query against the workbook. With firstRowIsColumnNameFlag the first row names the
-        /// columns, else they are named F1, F2, ... An .xlsx workbook answers "SELECT * FROM [{sheet}$]".
+        /// columns, else they are named F1, F2, ... A workbook answers "SELECT * FROM [{sheet}$]".
         /// </summary>
         public static DataTable RunGeneralQuery(string filePath, bool firstRowIsColumnNameFlag, string query)
         {
+            Match match = Regex.Match(query, @"^\s*SELECT\s+\*\s+FROM\s+\[(?<table>[^\]]+)\]\s*;?\s*$", RegexOptions.IgnoreCase);
+            if (!match.Success)
+            {
+                throw new NotSupportedException("Only SELECT * FROM [sheet$] can be run on a workbook: " + query);
+            }
+
+            string sheetName = match.Groups["table"].Value.TrimEnd('$');
             if (IsOpenXml(filePath))
             {
-                Match match = Regex.Match(query, @"^\s*SELECT\s+\*\s+FROM\s+\[(?<table>[^\]]+)\]\s*;?\s*$", RegexOptions.IgnoreCase);
-                if (!match.Success)
-                {
-                    throw new NotSupportedException("Only SELECT * FROM [sheet$] can be run on an .xlsx workbook: " + query);
-                }
-
-                string sheetName = match.Groups["table"].Value.TrimEnd('$');
                 using (ZipArchive zip = OpenWorkbook(filePath))
                 {
                     var sheet = GetSheets(zip).FirstOrDefault(s => string.Equals(s.Key, sheetName, StringComparison.OrdinalIgnoreCase));
@@ -82,19 +86,35 @@ namespace Renvivik.Utilities
                 }
             }
 
-            DataTable table = new DataTable();
-            using (OleDbConnection connection = new OleDbConnection(GetOleDbConnectionString(filePath, firstRowIsColumnNameFlag)))
-            using (OleDbDataAdapter adapter = new OleDbDataAdapter(query, connection))
+            // Cell values by row as in ReadSheet: strings, numbers, dates and booleans.
+            using (FileStream stream = File.OpenRead(filePath))
+            using (IExcelDataReader reader = ExcelReaderFactory.CreateBinaryReader(stream))
             {
-                adapter.Fill(table);
-            }
-            return table;
-        }
+                while (!string.Equals(reader.Name, sheetName, StringComparison.OrdinalIgnoreCase))
+                {
+                    if (!reader.NextResult())
+                    {
+                        throw new ArgumentException("The workbook has no sheet " + sheetName);
+                    }
+                }
 
-        private static string GetOleDbConnectionString(string filePath, bool firstRowIsColumnNameFlag)
-        {
-            return "Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties=\"Excel 12.0;HDR={1};IMEX=1\""
-                .Replace("{0}", filePath).Replace("{1}", firstRowIsColumnNameFlag ? "YES" : "NO");
+                var rows = new List<Dictionary<int, object>>();
+                int columnCount = 0;
+                while (reader.Read())
+                {
+                    var values = new Dictionary<int, object>();
+                    for (int column = 0; column < reader.FieldCount; column++)
+                    {
+                        if (!reader.IsDBNull(column))
+                        {
+                            values[column] = reader.GetValue(column);
+                            columnCount = Math.Max(columnCount, column + 1);
+                        }
+                    }
+                    rows.Add(values);
+                }
+                return ToDataTable(rows, columnCount, firstRowIsColumnNameFlag);
+            }
         }
 
         private static bool IsOpenXml(string filePath)
@@ -174,6 +194,11 @@ namespace Renvivik.Utilities
                 rows.Add(values);
             }
 
+            return ToDataTable(rows, columnCount, firstRowIsColumnNameFlag);
+        }
+
+        private static DataTable ToDataTable(List<Dictionary<int, object>> rows, int columnCount, bool firstRowIsColumnNameFlag)
+        {
             DataTable table = new DataTable();
             for (int column = 0; column < columnCount; column++)
             {

@@ -288,6 +288,54 @@ namespace Portal.Tests
             }
         }
 
+        [Fact]
+        public void W18_ParentImportsHerGuestListFromAnOldExcelWorkbook()
+        {
+            // guests.xls: a "Sheet1" of Title, FirstName, Surname, Gender, DOB (dates) and Comment, three guests
+            var xls = File.ReadAllBytes(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "guests.xls"));
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Get("importobject.aspx");
+                    c.PostBackFile("uploadButton", "excelUpload", "guests.xls", xls, ("ObjectBookingsMasterSeqCb", "501"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("importobject.aspx", c.Page);
+                    Assert.Contains("<td>Patel</td>", c.Html);
+                }
+                Assert.Equal("1 Mr Bob Guest M 1980-05-01 Vegetarian\n2 Ms Ann Lee F 1975-11-23 \n3 Dr Raj Patel M 1969-02-14 Wheelchair access", PortalClient.Sql(
+                    "SELECT CONCAT_WS(' ', RowNumber, Title, Given1, Surname, Gender, DATE(BirthDate), Comment) FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501 ORDER BY RowNumber;"));
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;");
+            }
+        }
+
+        [Fact]
+        public void W18_AFileThatIsNoWorkbookIsRefused_ThePortalGoesOnServing()
+        {
+            var text = Encoding.ASCII.GetBytes("Title,FirstName,Surname\nMr,Bob,Guest\n");
+            using (var c = new PortalClient())
+            {
+                c.SignIn(Parent, ParentPassword);
+                foreach (var name in new[] { "guests.xlsx", "guests.xls" })
+                {
+                    c.Get("importobject.aspx");
+                    c.PostBackFile("uploadButton", "excelUpload", name, text, ("ObjectBookingsMasterSeqCb", "501"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Equal(500, (int)c.Status);
+                    Assert.Contains("Invalid file signature", c.Html);
+                }
+                // the web host answers on (a provider left to its finalizer ended it seconds later)
+                System.Threading.Thread.Sleep(3000);
+                c.Get("importobject.aspx");
+                Assert.Equal(200, (int)c.Status);
+                Assert.Equal("importobject.aspx", c.Page);
+            }
+            Assert.Equal("NULL", PortalClient.Sql("SELECT MAX(RowNumber) FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;"));
+        }
+
         /// <summary>The ticked check boxes of the current page, as a browser posts them.</summary>
         static (string Field, string Value)[] TickedBoxes(PortalClient c)
         {
