@@ -123,7 +123,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         internal IEnumerable<string> ReadRows(string formula)
         {
             ConnectionInfo info = LogOnInfo.ConnectionInfo;
-            Func<string, string> logon = name => Convert.ToString(info.LogonProperties.FirstOrDefault(p => string.Equals(Convert.ToString(p.Name), name, StringComparison.OrdinalIgnoreCase))?.Value);
+            Func<string, string> logon = name => info.LogonProperties.FirstOrDefault(p => string.Equals(Convert.ToString(p.Name), name, StringComparison.OrdinalIgnoreCase))?.Value as string;
             var connection = new SqlConnectionStringBuilder
             {
                 DataSource = logon("Data Source") ?? info.ServerName,
