@@ -437,9 +437,6 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Students', 'Finance', 'ShowChargesNotYetNotified', '', 'Bool', 'True', 'Finance page shows charges not yet notified and the overall balance'),
     ('CommunityPortal', 'Students', 'Finance', 'InstallmentModification', 'AllowFlag', 'Bool', 'True', 'Debtors may change their instalment frequency'),
     ('CommunityPortal', 'Styles', 'EnableCrystalReport', '', '', 'Bool', 'True', 'Receipts link to their printed receipt');
--- the instalment selector was off in this database's first seed
-UPDATE renvivik_dbo.Config SET Value = 'True'
-WHERE Key1 = 'CommunityPortal' AND Key2 = 'Students' AND Key3 = 'Finance' AND Key4 = 'InstallmentModification' AND Key5 = 'AllowFlag';
 
 -- This year's tuition per semester (students of 49_portal_seed.sql: Sam in year 7, Alex in year 10).
 INSERT IGNORE INTO renvivik_finance.TuitionFees (FileYear, FileSemester, YearLevel, Description, Amount)
