@@ -77,6 +77,14 @@ for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Log
   [ -e "$SITE/${alias%%:*}" ] || { mkdir -p "$(dirname "$SITE/${alias%%:*}")"; ln -s "${alias#*:}" "$SITE/${alias%%:*}"; }
 done
 
+# 3c. jQuery, which the pages' and the managers' scripts are written against: the pinned version from the npm registry,
+#     copied into the site's scripts folder (git-ignored) when that file is not of this version.
+JQUERY_VERSION=3.8.0
+if ! head -c 40 "$SITE/scripts/jquery.min.js" 2>/dev/null | grep -q "jQuery v$JQUERY_VERSION "; then
+  npm install --prefix "$RUN/npm" --no-save --no-audit --no-fund "jquery@$JQUERY_VERSION" >"$RUN/npm.log" 2>&1 || { cat "$RUN/npm.log" >&2; exit 1; }
+  cp "$RUN/npm/node_modules/jquery/dist/jquery.min.js" "$SITE/scripts/jquery.min.js"
+fi
+
 # 4. The portal's config file, written by the config file creator (010) as for a school: its folder is the
 #    registry value "Config File Directory" (set here to $RUN/config), the tool finds the portal by the web
 #    assembly in ../bin of its working folder and fills the file from the database's accounts.

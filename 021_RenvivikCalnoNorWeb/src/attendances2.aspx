@@ -19,6 +19,7 @@
     </dxpg:ASPxPivotGrid>
     <h4>Codes</h4>
     <dx:ASPxGridView ID="absenceCodeGv" runat="server" ClientInstanceName="absenceCodeGv" KeyFieldName="Code" AutoGenerateColumns="false">
+        <SettingsBehavior AllowFocusedRow="true" />
         <Columns>
             <dx:GridViewDataTextColumn FieldName="Code" Caption="Code" />
             <dx:GridViewDataTextColumn FieldName="Description" Caption="Description" />

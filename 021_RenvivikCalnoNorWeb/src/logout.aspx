@@ -5,6 +5,7 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Logged out</title>
+    <script type="text/javascript" src="scripts/jquery.min.js"></script>
     <script type="text/javascript" src="scripts/portal.js"></script>
 </head>
 <body>

@@ -84,6 +84,9 @@
         ASPx.Callback(c.uniqueID, 'DETAILROW|' + visibleIndex, function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
     };
     p.GetVisibleRowsOnPage = function () { return this.main.querySelectorAll(':scope > table > tbody > tr.dxgvDataRow').length; };
+    // grid: the focused row's visible index (-1: none) and a row's key
+    p.GetFocusedRowIndex = function () { var r = this.main.querySelector(':scope > table > tbody > tr.dxgvFocusedRow'); return r ? parseInt(r.getAttribute('data-index'), 10) : -1; };
+    p.GetRowKey = function (visibleIndex) { var r = this.main.querySelector(':scope > table > tbody > tr[data-index="' + visibleIndex + '"]'); return r ? r.getAttribute('data-key') : null; };
 
     // the DOM events of a control's ClientSideEvents
     function bind(c) {

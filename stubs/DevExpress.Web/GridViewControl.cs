@@ -150,7 +150,8 @@ namespace DevExpress.Web {
 		public bool EnableViewState2 { get; set; }
 		public string Caption { get; set; }
 		public int PageIndex { get { return (int)(ViewState["PageIndex"] ?? 0); } set { ViewState["PageIndex"] = value; } }
-		public int FocusedRowIndex { get { return (int)(ViewState["FocusedRowIndex"] ?? -1); } set { ViewState["FocusedRowIndex"] = value; } }
+		/// <summary>The focused row: the first one where the grid allows a focused row and none was set, else -1.</summary>
+		public int FocusedRowIndex { get { return (int)(ViewState["FocusedRowIndex"] ?? (settingsBehavior.AllowFocusedRow ? 0 : -1)); } set { ViewState["FocusedRowIndex"] = value; } }
 		public bool IsEditing { get { return EditingRowVisibleIndex >= 0 || IsNewRowEditing; } }
 		public bool IsNewRowEditing { get; private set; }
 		public int EditingRowVisibleIndex { get { return (int)(ViewState["EditingRow"] ?? -1); } private set { ViewState["EditingRow"] = value; } }

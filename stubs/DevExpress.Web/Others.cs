@@ -59,7 +59,8 @@ namespace DevExpress.Web.ASPxPivotGrid {
 		public string DisplayText { get; set; }
 	}
 	public delegate void PivotCellDisplayTextEventHandler(object sender, PivotCellDisplayTextEventArgs e);
-	/// <summary>Pivot grid (plain): row-area values down, column-area values across, the data field summed in the cells.</summary>
+	/// <summary>Pivot grid (plain): row-area values down, column-area values across, the data field summed in the cells; the column
+	/// values and cells carry their style classes (dxpgColumnFieldValue, dxpgCell) with the CssPostfix, which scripts select on.</summary>
 	[ParseChildren(true), PersistChildren(false)]
 	public class ASPxPivotGrid : ASPxWebControl {
 		readonly PivotGridFieldCollection fields;
@@ -83,8 +84,9 @@ namespace DevExpress.Web.ASPxPivotGrid {
 			var rowKeys = rows.Select(r => get(r, rowField.FieldName)).Distinct().ToList();
 			var colKeys = rows.Select(r => get(r, colField.FieldName)).Distinct().ToList();
 			if(colField.SortMode == PivotSortMode.DisplayText) colKeys.Sort(StringComparer.CurrentCulture);
+			Func<string, string> css = name => " class=\"" + name + (CssPostfix == "" ? "" : "_" + CssPostfix) + "\"";
 			writer.Write("<table class=\"dxpgTable\"><tr><th>" + HttpUtility.HtmlEncode(rowField.Caption) + "</th>");
-			foreach(var c in colKeys) writer.Write("<th>" + HttpUtility.HtmlEncode(c) + "</th>");
+			foreach(var c in colKeys) writer.Write("<th" + css("dxpgColumnFieldValue") + ">" + HttpUtility.HtmlEncode(c) + "</th>");
 			writer.Write("</tr>");
 			foreach(var rk in rowKeys) {
 				writer.Write("<tr><th>" + HttpUtility.HtmlEncode(rk) + "</th>");
@@ -93,7 +95,7 @@ namespace DevExpress.Web.ASPxPivotGrid {
 					object value = cell.Count == 0 ? null : cell.All(v => v is IConvertible && !(v is string)) ? (object)cell.Sum(v => Convert.ToDecimal(v)) : cell.First();
 					var e = new PivotCellDisplayTextEventArgs(value, PivotGridValueType.Value, PivotGridValueType.Value);
 					if(CustomCellDisplayText != null) CustomCellDisplayText(this, e);
-					writer.Write("<td>" + HttpUtility.HtmlEncode(e.DisplayText) + "</td>");
+					writer.Write("<td" + css("dxpgCell") + ">" + HttpUtility.HtmlEncode(e.DisplayText) + "</td>");
 				}
 				writer.Write("</tr>");
 			}

@@ -48,9 +48,11 @@ namespace Portal.Tests
                 c.PostBack("refreshButton", ("fileSemesterDdl", "1"));
                 var pivot = Regex.Match(c.Html, "<table class=\"dxpgTable\">.*?</table>", RegexOptions.Singleline).Value;
                 // cycle starts down, cycle days across, each day's code: absent, present, partly absent
-                Assert.Contains("<th>Cycle Start</th><th>1 - Mon</th><th>2 - Tue</th></tr>", pivot);
-                Assert.Contains("<tr><th>09/03/2026</th><td>A</td><td>/</td></tr>", pivot);
-                Assert.Contains("<tr><th>16/03/2026</th><td>P</td><td></td></tr>", pivot);
+                // (the column values and cells carry the classes the page's script selects on)
+                string th = "<th class=\"dxpgColumnFieldValue_attendances2\">", td = "<td class=\"dxpgCell_attendances2\">";
+                Assert.Contains("<th>Cycle Start</th>" + th + "1 - Mon</th>" + th + "2 - Tue</th></tr>", pivot);
+                Assert.Contains("<tr><th>09/03/2026</th>" + td + "A</td>" + td + "/</td></tr>", pivot);
+                Assert.Contains("<tr><th>16/03/2026</th>" + td + "P</td>" + td + "</td></tr>", pivot);
                 Assert.Contains("Partial absence", c.Html);
                 // periods present of possible, by class
                 Assert.Matches("Year 7 Science</td><td[^>]*>0</td><td[^>]*>2</td>", c.Html);
@@ -70,7 +72,7 @@ namespace Portal.Tests
                 Assert.DoesNotContain("<option value=\"2\">", c.Html);
                 // "ALL" is no semester: the whole year
                 c.PostBack("refreshButton", ("fileSemesterDdl", "ALL"));
-                Assert.Contains("<tr><th>09/03/2026</th><td>A</td><td>/</td></tr>", c.Html);
+                Assert.Contains("<tr><th>09/03/2026</th><td class=\"dxpgCell_attendances2\">A</td><td class=\"dxpgCell_attendances2\">/</td></tr>", c.Html);
             }
         }
     }

@@ -10,13 +10,62 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// The portal in a browser (the DevExpress.Web stand-in's client side and the portal's shared client functions):
+    /// The portal in a browser (the DevExpress.Web stand-in's client side, jQuery and the portal's shared client functions):
     /// headless Chromium driven by Debian's chromedriver, clicking as a person does.
     /// </summary>
     public class BrowserJobTests
     {
         [Fact]
         public void W8_ParentExportsTheCalendarAsCsvFromTheGridsRightClickMenu()
+        {
+            AsTheParent((driver, downloads) =>
+            {
+                // she picks herself on the side menu, then the frame's calendar icon
+                driver.FindElement(By.CssSelector("a[name='Mrs Jane Citizen-1001']")).Click();
+                driver.FindElement(By.CssSelector("a.CalendarIcon")).Click();
+                Assert.EndsWith("/Calendar.aspx", driver.Url, StringComparison.OrdinalIgnoreCase);
+
+                // the grid's right-click menu (its ContextMenu event and _Syn.OnClientContextMenu) shows at the row with the record count
+                new Actions(driver).ContextClick(driver.FindElement(By.CssSelector("tr.dxgvDataRow"))).Perform();
+                var exportCsv = driver.FindElement(By.CssSelector("li[data-name='ExportCSVMenuItem'] > a"));
+                Assert.True(exportCsv.Displayed, "the grid's menu did not show");
+                Assert.Equal("Record Count: 2", driver.FindElement(By.CssSelector("li[data-name='RecordCountMenuItem'] > a")).Text);
+
+                // Export to CSV (_Syn.OnMenuItemClick) posts the grid's menu command back: the browser downloads the grid's rows
+                exportCsv.Click();
+                string csv = null;
+                for (int i = 0; i < 60 && csv == null; i++)
+                {
+                    Thread.Sleep(500);
+                    csv = Directory.GetFiles(downloads, "*.csv").Select(File.ReadAllText).FirstOrDefault();
+                }
+                Assert.NotNull(csv);
+                Assert.Contains("Year 7 Music Recital", csv);
+                Assert.Contains("Presentation Night", csv);
+                Assert.False(exportCsv.Displayed, "the menu stayed open");
+            });
+        }
+
+        [Fact]
+        public void W7_AttendancePivotMarksTheDaysOfTheCodesFocusedCode()
+        {
+            AsTheParent((driver, downloads) =>
+            {
+                // she picks Sam on the side menu, then Attendance Summary on the menu; the frame's action centre tile shows
+                driver.FindElement(By.CssSelector("a[name='Sam Citizen-2001']")).Click();
+                Assert.True(driver.FindElement(By.Id("divActionCentreTileContainer")).Displayed, "the action centre tile did not show");
+                driver.FindElement(By.LinkText("Attendance Summary")).Click();
+                Assert.EndsWith("/attendances2.aspx", driver.Url, StringComparison.OrdinalIgnoreCase);
+
+                // the page's jQuery script: the pivot's days of the codes grid's focused code ("/", its first row) are marked,
+                // and the days across lose their cycle number (it runs when the page is ready: the finds wait for its marks)
+                driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(5);
+                Assert.Equal(new[] { "/" }, driver.FindElements(By.CssSelector("td.attendance2FocusedRow")).Select(e => e.Text).ToArray());
+                Assert.Equal(new[] { "Mon", "Tue" }, driver.FindElements(By.CssSelector("th.dxpgColumnFieldValue_attendances2")).Select(e => e.Text).ToArray());
+            });
+        }
+
+        static void AsTheParent(Action<ChromeDriver, string> steps)
         {
             string work = Path.Combine(Path.GetTempPath(), "portal-browser-" + Guid.NewGuid().ToString("N")), downloads = Path.Combine(work, "downloads");
             Directory.CreateDirectory(downloads);
@@ -32,29 +81,7 @@ namespace Portal.Tests
                     driver.FindElement(By.CssSelector("input[type=text]")).SendKeys("1001");
                     driver.FindElement(By.CssSelector("input[type=password]")).SendKeys("Parent#2026");
                     driver.FindElement(By.CssSelector("input[type=submit]")).Click();
-                    // she picks herself on the side menu, then the frame's calendar icon
-                    driver.FindElement(By.CssSelector("a[name='Mrs Jane Citizen-1001']")).Click();
-                    driver.FindElement(By.CssSelector("a.CalendarIcon")).Click();
-                    Assert.EndsWith("/Calendar.aspx", driver.Url, StringComparison.OrdinalIgnoreCase);
-
-                    // the grid's right-click menu (its ContextMenu event and _Syn.OnClientContextMenu) shows at the row with the record count
-                    new Actions(driver).ContextClick(driver.FindElement(By.CssSelector("tr.dxgvDataRow"))).Perform();
-                    var exportCsv = driver.FindElement(By.CssSelector("li[data-name='ExportCSVMenuItem'] > a"));
-                    Assert.True(exportCsv.Displayed, "the grid's menu did not show");
-                    Assert.Equal("Record Count: 2", driver.FindElement(By.CssSelector("li[data-name='RecordCountMenuItem'] > a")).Text);
-
-                    // Export to CSV (_Syn.OnMenuItemClick) posts the grid's menu command back: the browser downloads the grid's rows
-                    exportCsv.Click();
-                    string csv = null;
-                    for (int i = 0; i < 60 && csv == null; i++)
-                    {
-                        Thread.Sleep(500);
-                        csv = Directory.GetFiles(downloads, "*.csv").Select(File.ReadAllText).FirstOrDefault();
-                    }
-                    Assert.NotNull(csv);
-                    Assert.Contains("Year 7 Music Recital", csv);
-                    Assert.Contains("Presentation Night", csv);
-                    Assert.False(exportCsv.Displayed, "the menu stayed open");
+                    steps(driver, downloads);
                 }
             }
             finally { Directory.Delete(work, true); }

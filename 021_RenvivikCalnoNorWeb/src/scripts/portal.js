@@ -2,18 +2,6 @@
 // generated markup call (menu clicks, action centre tile, sign-out, overlay banner, idle time-out with its heartbeat),
 // and those the product's grid and editor controls (001) call.
 (function (g) {
-    // A small element selector for the few calls the generated scripts make: $(selector).show() / .hide() / .attr(name), $(document).ready(f).
-    if (!g.$) {
-        g.$ = function (selector) {
-            var els = typeof selector === 'string' ? Array.prototype.slice.call(document.querySelectorAll(selector)) : [selector];
-            return {
-                show: function () { els.forEach(function (e) { e.style.display = ''; }); return this; },
-                hide: function () { els.forEach(function (e) { e.style.display = 'none'; }); return this; },
-                attr: function (name) { return els.length ? els[0].getAttribute(name) : undefined; },
-                ready: function (f) { if (document.readyState === 'loading') { document.addEventListener('DOMContentLoaded', f); } else { f(); } return this; }
-            };
-        };
-    }
     var syn = g._Syn = g._Syn || {};
 
     syn.toggle = function (id) {
