@@ -303,8 +303,8 @@ namespace Renvivik.CalnoNor.Web
 
             if (lSheets == null) return;
             if (lSheets.Count <= 0) return;
-            // The chosen name must be one of the workbook's own sheets; it is compared lowercased.
-            if (!lSheets.Exists(s => s.ToLower() == sheetDdl.SelectedValue)) return;
+            // The chosen name must be one of the workbook's own sheets; both are compared lowercased.
+            if (!lSheets.Exists(s => s.ToLower() == sheetDdl.SelectedValue.ToLower())) return;
 
             var lEntireSheet = RenvivikExcelUtils.RunGeneralQuery(ExcelFilePath, excelFirstRowIsColumnName.Checked, string.Format("SELECT * FROM [{0}]", sheetDdl.SelectedValue));
 
@@ -428,8 +428,8 @@ namespace Renvivik.CalnoNor.Web
             finally
             {
                 // Runs on every exit path, including the early returns and the auto-import
-                // redirect.
-                if (File.Exists(ExcelFilePath))
+                // redirect; a workbook whose sheet is still to be chosen is kept for sheetButton_Click.
+                if (File.Exists(ExcelFilePath) && !sheetRow.Visible)
                 {
                     File.Delete(ExcelFilePath);
                 }

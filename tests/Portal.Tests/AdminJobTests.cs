@@ -309,6 +309,34 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W18_AWorkbookWithoutSheet1_TheParentChoosesItsSheetAndItIsRead()
+        {
+            var xlsx = Workbook("Guests", new[] { "Title", "FirstName", "Surname" }, new[] { "Mr", "Bob", "Guest" }, new[] { "Ms", "Ann", "Lee" });
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Get("importobject.aspx");
+                    c.PostBackFile("uploadButton", "excelUpload", "guests.xlsx", xlsx, ("ObjectBookingsMasterSeqCb", "501"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Contains("<option value=\"Guests$\">Guests$</option>", c.Html);
+                    // the upload waits for her choice, which is read with the first row as the column names
+                    c.PostBack("sheetButton", ("ObjectBookingsMasterSeqCb", "501"), ("sheetDdl", "Guests$"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Contains("Excel columns for each field", c.Html);
+                    c.PostBack("importButton", ("ObjectBookingsMasterSeqCb", "501"), ("TitleDdl", "Title"), ("Given1Ddl", "FirstName"), ("SurnameDdl", "Surname"));
+                }
+                Assert.Equal("1 Mr Bob Guest\n2 Ms Ann Lee", PortalClient.Sql(
+                    "SELECT CONCAT_WS(' ', RowNumber, Title, Given1, Surname) FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501 ORDER BY RowNumber;"));
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;");
+            }
+        }
+
+        [Fact]
         public void W18_ParentImportsHerGuestListFromAnOldExcelWorkbook()
         {
             // guests.xls: a "Sheet1" of Title, FirstName, Surname, Gender, DOB (dates) and Comment, three guests
