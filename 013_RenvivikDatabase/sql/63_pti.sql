@@ -4,9 +4,9 @@
 -- SynComPortDataAccessManager (013):
 --   dbo.spsPTInterviewContactSchedule (PTICycleCode, StudentID, ContactID): the interviews of one cycle booked by the
 --     contact (or about the student), ordered by session and time, read as PTISessionSeq, SessionDay, SessionDate,
---     SessionDescriptionFull and ScheduleLine. A blank cycle code (the emailed schedule reads the cycle from a cache
---     entry that only the booking page sets) is the current cycle: the one with the next session from today, else the
---     one with the latest session.
+--     SessionDescriptionFull and ScheduleLine. A blank cycle code (pti_print.aspx without ?cc=; the emailed schedule
+--     reads the cycle the page showed from a cache entry) is the current cycle: the one with the next session from
+--     today, else the one with the latest session.
 -- Then the seed: two cycles (Term 4 2026 with two evenings a week from the day this file runs, and the past Term 2),
 -- parent 1001's bookings in both, one of another family; the schedule page's menu item; its top and bottom text and the
 -- email body (HTML).

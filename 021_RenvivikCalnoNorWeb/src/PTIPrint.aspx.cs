@@ -19,6 +19,7 @@ namespace Renvivik.CalnoNor.Web
         protected Literal ltTpText;
         protected Table tbMain;
         protected Literal ltBtText;
+        protected UserControls.ParentTeacherInterviews.UCtrlEmailSchedule UCtrlEmailSchedule;
         
 		#region Event Handlers
 	
@@ -41,6 +42,8 @@ namespace Renvivik.CalnoNor.Web
             // once per request and Tables.Add does not hit a duplicate name.
             dummyTable = new DataSet("student_pti");
             string cycleCode = System.Web.HttpUtility.UrlDecode(PageManager.GetQueryStringValue("cc"));
+            // the cycle shown is the one the email control's Send mails (PTIManager.EmailPTISchedule)
+            CacheManager.Insert(PTIManager.CycleCodeCacheKey, cycleCode ?? "");
             // Interviews must be loaded before FillPTITable, which reads the "interviews" table by
             // name.
             PopulateInterviews(cycleCode, LoginManager.GetUserID());
@@ -95,6 +98,7 @@ namespace Renvivik.CalnoNor.Web
             // The name must match the one FillPTITable looks up.
             d.TableName = "interviews";
             dummyTable.Tables.Add(d);
+            UCtrlEmailSchedule.RenderInterviewScheduleEmail(d);
         }
         #endregion
         
