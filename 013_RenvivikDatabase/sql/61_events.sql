@@ -10,6 +10,7 @@
 --       Requirements, Location; dbo.spsExcursionAttendeeConsents (EventsSeq, StudentID): the overall consent, then the
 --       additional ones; dbo.spiExcursionAttendeeConsents (...): stores a consent; dbo.spuCommunityEventsCurrent;
 --   dbo.spspvCommunityEventsCurrentAttributes; dbo.LookupFormItems (64_mydetails.sql: which My Details forms the wizard shows).
+--   dbo.spgExcursionConfirmationEmailTemplate (ApproverID, AttendeeID, EventSeq): the consent confirmation mail's fields.
 -- The frame of a financial page (events.aspx) also asks dbo.spsOnlinePaymentMerchants: 66_payments.sql.
 -- Then the seed: events and an excursion of the seeded family (49_portal_seed.sql) and the pages' menu items.
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
@@ -252,6 +253,42 @@ BEGIN
                             ConsentStatusCode = VALUES(ConsentStatusCode), ConsentDate = VALUES(ConsentDate);
 END //
 
+-- The fields of the consent confirmation mail (EmailManager.GetExcursionConsentsConfirmationTemplateFieldsReplaced) for an
+-- attendee's excursion, its approver (who gave the consent) and the school; Attendee* / Approver* are their name forms.
+-- Form, house and tutor group are not kept here.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spgExcursionConfirmationEmailTemplate (IN ApproverID INT, IN AttendeeID INT, IN EventSeq INT)
+BEGIN
+    SELECT e.EventDescription AS ExcursionDescription, IFNULL(e.WebComment, '') AS CommunityPortalContent, e.EventDate,
+           IFNULL(e.EventEndDate, e.EventDate) AS EventEndDate, IFNULL(l.LocationDescription, '') AS LocationDescription,
+           IFNULL(e.AttireDescription, '') AS AttireDescription,
+           IFNULL((SELECT ec.EventConsentDescription FROM renvivik_dbo.EventConsents ec WHERE ec.EventsSeq = e.EventsSeq AND ec.OverallFlag = 1
+                   ORDER BY ec.SortOrder LIMIT 1), '') AS OverallConsentDescription,
+           IFNULL((SELECT c.Value FROM renvivik_dbo.Config c WHERE c.Key1 = 'CommunityPortal' AND c.Key2 = 'SchoolName' AND c.Key3 = '' LIMIT 1), '') AS SchoolName,
+           IFNULL(t.NameExternal, CONCAT_WS(' ', t.Given1, t.Surname)) AS AttendeeNameExternal, CONCAT_WS(' ', t.Given1, t.Surname) AS AttendeeNameInternal,
+           t.Surname AS AttendeeSurname, IFNULL(t.Preferred, t.Given1) AS AttendeePreferred,
+           CONCAT_WS(' ', IFNULL(t.Preferred, t.Given1), t.Surname) AS AttendeePreferredFormal, IFNULL(t.Title, '') AS AttendeeTitle,
+           CONCAT_WS(' ', IFNULL(t.Preferred, t.Given1), t.Surname) AS AttendeeDisplayName,
+           IFNULL(a.NameExternal, CONCAT_WS(' ', a.Given1, a.Surname)) AS ApproverNameExternal, CONCAT_WS(' ', a.Given1, a.Surname) AS ApproverNameInternal,
+           CONCAT_WS(' ', a.Given1, a.Surname) AS ApproverLegalFullName, a.Surname AS ApproverSurname, IFNULL(a.Preferred, a.Given1) AS ApproverPreferred,
+           CONCAT_WS(' ', IFNULL(a.Preferred, a.Given1), a.Surname) AS ApproverPreferredFormal, IFNULL(a.Title, '') AS ApproverTitle,
+           CONCAT_WS(' ', IFNULL(a.Preferred, a.Given1), a.Surname) AS ApproverDisplayName,
+           CONCAT_WS(' ', a.Title, a.Given1, a.Surname) AS ApproverMailNamePrimary,
+           IF(sp.ID IS NULL, CONCAT_WS(' ', a.Title, a.Given1, a.Surname), CONCAT_WS(' ', a.Title, a.Given1, '&', sp.Title, sp.Given1, a.Surname)) AS ApproverMailNameJoint,
+           CONCAT_WS(' ', a.Title, a.Surname) AS ApproverMailSalutationPrimary,
+           IF(sp.ID IS NULL, CONCAT_WS(' ', a.Title, a.Surname), CONCAT_WS(' ', a.Title, '&', sp.Title, a.Surname)) AS ApproverMailSalutationJoint,
+           CAST(NULL AS CHAR(10)) AS AttendeeForm, CAST(NULL AS CHAR(100)) AS AttendeeFormDescription, CAST(NULL AS CHAR(10)) AS AttendeeHouse,
+           CAST(NULL AS CHAR(100)) AS AttendeeHouseDescription, CAST(NULL AS CHAR(10)) AS AttendeeTutor, CAST(NULL AS CHAR(100)) AS AttendeeTutorDescription,
+           CAST(NULL AS CHAR(200)) AS AttendeeTutorName, IFNULL(st.YearLevel, '') AS AttendeeYearLevel, IFNULL(y.Description, '') AS AttendeeYearLevelDescription,
+           DATE_FORMAT(CURDATE(), '%d/%m/%Y') AS DateToday
+    FROM renvivik_dbo.Events e
+    JOIN renvivik_dbo.Community t ON t.ID = AttendeeID
+    JOIN renvivik_dbo.Community a ON a.ID = ApproverID
+    LEFT JOIN renvivik_dbo.Community sp ON sp.ID = a.SpouseID
+    LEFT JOIN renvivik_dbo.luLocations l ON l.LocationCode = e.LocationCode
+    LEFT JOIN renvivik_dbo.Students st ON st.ID = t.ID
+    LEFT JOIN renvivik_dbo.luYearLevels y ON y.Campus = st.Campus AND y.YearLevel = st.YearLevel
+    WHERE e.EventsSeq = EventSeq;
+END //
 -- An invitee's status (and comment) for an event.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spuCommunityEventsCurrent (IN ID INT, IN IDJoint INT, IN EventsSeq INT, IN EventMailName VARCHAR(200),
     IN EventFromDate DATETIME, IN EventToDate DATETIME, IN EventComment VARCHAR(4000), IN EventHours DECIMAL(12,2), IN EventStatus VARCHAR(10),
@@ -314,6 +351,12 @@ UPDATE renvivik_dbo.Events SET VerifyMedicalConditionsFlag = 1, VerifyAllergiesF
 UPDATE renvivik_dbo.Events SET VerifyMedicalConditionsFlag = 1, VerifyImmunisationsFlag = 1, VerifyDietaryRequirements = 1,
     ShowPhysicalRequirements = 1, VerifyAbilitiesFlag = 1 WHERE EventsSeq = 5;
 INSERT IGNORE INTO renvivik_dbo.EventImmunisations (EventsSeq, ImmunisationCode, RequiredFlag) VALUES (5, 'MMR', 1), (5, 'TET', 1);
+-- The camp mails a confirmation of the consent to the parent who gives it.
+UPDATE renvivik_dbo.Events SET ConfirmationEmailFlag = 1 WHERE EventsSeq = 3;
+INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
+    ('CommunityPortal', 'Email', 'Excursion', 'ConsentConfirmation', 'HTMLFlag', 'Bool', 'False', 'Excursion consent confirmation mail: HTML (with the Style key) or plain text'),
+    ('CommunityPortal', 'Email', 'Excursion', 'ConsentConfirmation', 'Subject', 'String', 'Consent given: {ExcursionDescription} for {NameExternal}', 'Excursion consent confirmation mail: subject'),
+    ('CommunityPortal', 'Email', 'Excursion', 'ConsentConfirmation', 'Text', 'String', 'Dear {MailSalutationPrimary+},\r\n\r\nYou have given consent for {Preferred} to attend {ExcursionDescription} from {FromDate} {StartTime} to {ToDate} {EndTime} at {Location}.\r\n\r\n{OverallConsentText}\r\n\r\nAttire: {Attire}\r\n\r\n{SchoolName}', 'Excursion consent confirmation mail: text');
 INSERT IGNORE INTO renvivik_dbo.CommunityRequirements (ID, DietaryRequirementDescription, DietaryRequirements, PhysicalRequirements)
 VALUES (2001, 'Vegetarian', 'No meat or fish.', 'Uses his inhaler before exercise.');
 INSERT IGNORE INTO renvivik_dbo.EventConsents (EventConsentSeq, EventsSeq, EventConsentDescription, OverallFlag, RequiredFlag, SortOrder)

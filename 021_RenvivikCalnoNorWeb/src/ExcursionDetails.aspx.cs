@@ -169,10 +169,16 @@ namespace Renvivik.CalnoNor.Web
                     foreach (ListEditItem item in s6.checkboxlistAdditionalConsents.Items)
                         SaveConsent(item, s6.checkboxlistAdditionalConsents.SelectedItems.Contains(item));
 
+                string mailProblem = ExcursionsManager.GetCurrentExcursion().ConfirmationEmailFlag ? SendConsentConfirmation() : "";
                 bool paymentStepFlag = SynComPortSessionManager.Model.ExcursionMenuTracker.ContainsKey(7);
                 ExcursionsManager.ClearExcursionDetailsCache();
                 if (!paymentStepFlag)
                 {
+                    if (mailProblem != "")
+                    {
+                        labelMessage.Text = mailProblem;
+                        return;
+                    }
                     PageManager.Redirect(PageManager.FormatPortalUrl($"ExcursionDetails.aspx?id={SynComPortSessionManager.Model.SelectedCommunityID}"), true);
                     return;
                 }
@@ -182,6 +188,22 @@ namespace Renvivik.CalnoNor.Web
             int next = steps.FirstOrDefault(k => k > step);
             SynComPortSessionManager.Model.ExcursionStepsCompleted = Math.Max(SynComPortSessionManager.Model.ExcursionStepsCompleted, step);
             PageManager.Redirect(PageManager.FormatPortalUrl($"ExcursionDetails.aspx?step={next}"), true);
+        }
+
+        /// <summary>
+        /// An excursion with ConfirmationEmailFlag mails the consent to the member who gave it; answers why the mail was not sent,
+        /// with its text to print, or "" once sent.
+        /// </summary>
+        private static string SendConsentConfirmation()
+        {
+            var model = SynComPortSessionManager.Model;
+            var mail = EmailManager.GetExcursionConsentsConfirmationTemplateFieldsReplaced(model.CurrentLoggedInUserID, model.SelectedCommunityID, model.ExcursionSeq);
+            bool html = ConfigManager.GetEmailExcursion_ConsentConfirmation_HTMLFlag();
+            if (html)
+                mail.Body = EmailManager.PrepareEmailBodyHTMLText(mail.Body, ConfigManager.GetEmailExcursion_ConsentConfirmation_Style());
+            string problem = EmailManager.SendExcursionConsentConfirmationEmail(mail, model.CurrentLoggedInUserID);
+            return problem == "" ? "" : System.Web.HttpUtility.HtmlEncode(problem) + "<br />"
+                + (html ? mail.Body : System.Web.HttpUtility.HtmlEncode(mail.Body).Replace("\r\n", "<br />"));
         }
 
         /// <summary>An item's value is EventConsentSeq_EventAttendeeConsentSeq[_RequiredFlag].</summary>
