@@ -43,5 +43,9 @@
             <dx:GridViewDataTextColumn FieldName="PresentCount" Caption="Present" />
             <dx:GridViewDataTextColumn FieldName="PossibleCount" Caption="Possible" />
         </Columns>
+        <Settings ShowFooter="true" />
+        <TotalSummary>
+            <dx:ASPxSummaryItem FieldName="PossibleCount" SummaryType="Custom" DisplayFormat="Overall {0:P1}" />
+        </TotalSummary>
     </dx:ASPxGridView>
 </asp:Content>

@@ -123,6 +123,15 @@ namespace DevExpress.Web {
 		protected override void OnChanged() { var g = Owner as ASPxGridView; if(g != null) g.ColumnsChanged(); }
 	}
 
+	/// <summary>A total summary of the grid's footer (Settings.ShowFooter): a Custom one is computed by the CustomSummaryCalculate event.</summary>
+	public class ASPxSummaryItem : CollectionItem {
+		public string FieldName { get { return GetStringProperty("FieldName", ""); } set { SetStringProperty("FieldName", "", value); } }
+		public string ShowInColumn { get { return GetStringProperty("ShowInColumn", ""); } set { SetStringProperty("ShowInColumn", "", value); } }
+		public string DisplayFormat { get { return GetStringProperty("DisplayFormat", ""); } set { SetStringProperty("DisplayFormat", "", value); } }
+		public SummaryItemType SummaryType { get; set; }
+	}
+	public class ASPxSummaryItemCollection : Collection<ASPxSummaryItem> { public ASPxSummaryItemCollection(IWebControlObject owner) : base(owner) { } }
+
 	/// <summary>A cell or row template's container: the data item, its key and its visible index.</summary>
 	public class GridViewBaseTemplateContainer : Control, INamingContainer, IDataItemContainer {
 		public GridViewBaseTemplateContainer(ASPxGridView grid, object dataItem, int visibleIndex) { Grid = grid; DataItem = dataItem; VisibleIndex = visibleIndex; }

@@ -106,6 +106,7 @@ namespace DevExpress.Web {
 		readonly ASPxGridViewLoadingPanelSettings settingsLoadingPanel = new ASPxGridViewLoadingPanelSettings();
 		readonly ASPxGridViewCookiesSettings settingsCookies = new ASPxGridViewCookiesSettings();
 		readonly ASPxGridViewExportSettings settingsExport = new ASPxGridViewExportSettings();
+		readonly ASPxSummaryItemCollection totalSummary;
 		readonly GridViewTemplates templates = new GridViewTemplates();
 		readonly GridViewStyles styles;
 		readonly GridViewPagerStyles stylesPager = new GridViewPagerStyles();
@@ -121,9 +122,11 @@ namespace DevExpress.Web {
 			columns = new GridViewColumnCollection(this);
 			selection = new GridViewSelection(this);
 			styles = new GridViewStyles(this);
+			totalSummary = new ASPxSummaryItemCollection(this);
 		}
 		[PersistenceMode(PersistenceMode.InnerProperty)] public GridViewColumnCollection Columns { get { return columns; } }
 		[PersistenceMode(PersistenceMode.InnerProperty)] public GridViewTemplates Templates { get { return templates; } }
+		[PersistenceMode(PersistenceMode.InnerProperty)] public ASPxSummaryItemCollection TotalSummary { get { return totalSummary; } }
 		[PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewSettings Settings { get { return settings; } }
 		[PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewBehaviorSettings SettingsBehavior { get { return settingsBehavior; } }
 		[PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewPagerSettings SettingsPager { get { return settingsPager; } }
@@ -600,7 +603,30 @@ namespace DevExpress.Web {
 					table.Rows.Add(xr);
 				}
 			}
+			if(settings.ShowFooter) {
+				var fr = new TableRow { CssClass = "dxgvFooter" };
+				foreach(var col in visibleCols) {
+					string field = col is GridViewDataColumn ? ((GridViewDataColumn)col).FieldName : null;
+					var texts = totalSummary.FindAll(t => { string c = t.ShowInColumn != "" ? t.ShowInColumn : t.FieldName; return c == col.Name || c == col.Caption || c == field; })
+						.Select(t => string.Format(t.DisplayFormat == "" ? "{0}" : t.DisplayFormat, GetTotalSummaryValue(t)));
+					fr.Cells.Add(new TableCell { Text = HttpUtility.HtmlEncode(string.Join(" ", texts)) });
+				}
+				table.Rows.Add(fr);
+			}
 			return table;
+		}
+		/// <summary>A Custom total summary's value over every row, from CustomSummaryCalculate (Start, Calculate per row, Finalize);
+		/// no other summary type is computed.</summary>
+		public object GetTotalSummaryValue(ASPxSummaryItem item) {
+			if(item.SummaryType != SummaryItemType.Custom || CustomSummaryCalculate == null) return null;
+			EnsureRows();
+			var e = new CustomSummaryEventArgs { IsTotalSummary = true, Item = item, SummaryProcess = CustomSummaryProcess.Start };
+			CustomSummaryCalculate(this, e);
+			e.SummaryProcess = CustomSummaryProcess.Calculate;
+			for(int i = 0; i < rows.Count; i++) { e.RowHandle = i; e.FieldValue = GetFieldValue(rows[i], item.FieldName); CustomSummaryCalculate(this, e); }
+			e.SummaryProcess = CustomSummaryProcess.Finalize;
+			CustomSummaryCalculate(this, e);
+			return e.TotalValue;
 		}
 		TableCell BuildCell(int i, object row, GridViewColumn col) {
 			var cell = new GridViewTableDataCell(col as GridViewDataColumn, i);

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): the pivot grid, HTML editor and splitter the
 // portal declares (plain: the pivot grid lists its data source's rows, the HTML editor is a textarea, the
-// splitter a set of panes), and the grid's custom summary args (DevExpress.Data).
+// splitter a set of panes), and the grid's summary type and custom summary args (DevExpress.Data).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,6 +14,7 @@ using System.Web.UI.WebControls;
 
 namespace DevExpress.Data {
 	public enum CustomSummaryProcess { Start, Calculate, Finalize }
+	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 	public class CustomSummaryEventArgs : EventArgs {
 		public CustomSummaryProcess SummaryProcess { get; set; }
 		public bool IsTotalSummary { get; set; }
