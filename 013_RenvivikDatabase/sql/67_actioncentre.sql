@@ -8,7 +8,9 @@
 --   dbo.spsxfriCommunityXref, dbo.spsxfriCommunityXrefCommunityMembers (ActionMessageSeq): the fields-changed tab;
 --   dbo.LookupTaskStatus; dbo.spsActionUserPreferences (ID);
 --   and what the ajax handler runs: spuActionMessageSubscriberActioned (ID, ActionMessageSubscriberSeq: mark read),
---       spuTaskItem (TasksSeq, ...: start / complete / save a task), spsActionMessageCountsPortal (42_portal_frame.sql).
+--       spuTaskItem (TasksSeq, ...: start / complete / save a task with its Advanced tab), spuxfriCommunityDetail
+--       (xfriCommunityXrefSeq, AcceptedFlag: a changed field accepted or rejected), sptxfriCommunityDetail (TasksSeq: apply
+--       them), spsActionMessageCountsPortal (42_portal_frame.sql).
 -- Then the seed: messages, tasks and a workflow of parent 1001 (49_portal_seed.sql), the page's menu item and config.
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
@@ -70,6 +72,17 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.ActionMessageSubscribers (
     ID                       INT           NOT NULL,
     SubscriptionType         VARCHAR(20)   NOT NULL,
     ActionedDateTime         DATETIME      NULL
+);
+-- The values a task's message brings for a member's details (the fields-changed tab): AcceptedFlag 1 accepted, 0
+-- rejected, NULL not yet decided; TransferredDate once applied.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.xfriCommunityXref (
+    xfriCommunityXrefSeq     INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ActionMessageSeq         INT           NOT NULL,
+    ID                       INT           NOT NULL,
+    FieldName                VARCHAR(100)  NOT NULL,
+    NewValue                 VARCHAR(500)  NULL,
+    AcceptedFlag             TINYINT(1)    NULL,
+    TransferredDate          DATETIME      NULL
 );
 
 DELIMITER //
@@ -149,8 +162,10 @@ END //
 -- Start, complete or save a task (the Advanced tab): a value left NULL stays as it is. A task whose dependencies are not
 -- closed cannot start or close. Closing a task actions its messages.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spuTaskItem (IN TasksSeq INT, IN Status VARCHAR(10), IN StartDate DATETIME, IN DueDate DATETIME,
-    IN ClosedDate DATETIME, IN PercentComplete INT, IN CurrentEstimate DECIMAL(9,2), IN Elapsed DECIMAL(9,2), IN Description VARCHAR(500))
-    COMMENT 'defaults: Status=NULL, StartDate=NULL, DueDate=NULL, ClosedDate=NULL, PercentComplete=NULL, CurrentEstimate=NULL, Elapsed=NULL, Description=NULL'
+    IN ClosedDate DATETIME, IN PercentComplete INT, IN CurrentEstimate DECIMAL(9,2), IN Elapsed DECIMAL(9,2), IN Description VARCHAR(500),
+    IN TimeUnits VARCHAR(10), IN OriginalEstimate DECIMAL(9,2), IN UseReminderInterval TINYINT(1), IN ReminderDate DATETIME,
+    IN ReminderInterval INT, IN ReminderUnits VARCHAR(10), IN ReminderFrom VARCHAR(10))
+    COMMENT 'defaults: Status=NULL, StartDate=NULL, DueDate=NULL, ClosedDate=NULL, PercentComplete=NULL, CurrentEstimate=NULL, Elapsed=NULL, Description=NULL, TimeUnits=NULL, OriginalEstimate=NULL, UseReminderInterval=NULL, ReminderDate=NULL, ReminderInterval=NULL, ReminderUnits=NULL, ReminderFrom=NULL'
 BEGIN
     IF (Status IN ('I', 'C') OR StartDate IS NOT NULL OR ClosedDate IS NOT NULL) AND EXISTS (
         SELECT 1 FROM renvivik_dbo.TaskDependencies d JOIN renvivik_dbo.Tasks p ON p.TasksSeq = d.DependsOnTasksSeq
@@ -161,7 +176,10 @@ BEGIN
         t.Status = IFNULL(Status, t.Status), t.StartDate = IFNULL(StartDate, t.StartDate), t.DueDate = IFNULL(DueDate, t.DueDate),
         t.ClosedDate = IFNULL(ClosedDate, t.ClosedDate), t.PercentComplete = IFNULL(PercentComplete, t.PercentComplete),
         t.CurrentEstimate = IFNULL(CurrentEstimate, t.CurrentEstimate), t.Elapsed = IFNULL(Elapsed, t.Elapsed),
-        t.Description = IFNULL(Description, t.Description)
+        t.Description = IFNULL(Description, t.Description), t.TimeUnits = IFNULL(TimeUnits, t.TimeUnits),
+        t.OriginalEstimate = IFNULL(OriginalEstimate, t.OriginalEstimate), t.UseReminderInterval = IFNULL(UseReminderInterval, t.UseReminderInterval),
+        t.ReminderDate = IFNULL(ReminderDate, t.ReminderDate), t.ReminderInterval = IFNULL(ReminderInterval, t.ReminderInterval),
+        t.ReminderUnits = IFNULL(ReminderUnits, t.ReminderUnits), t.ReminderFrom = IFNULL(ReminderFrom, t.ReminderFrom)
     WHERE t.TasksSeq = TasksSeq;
     IF Status = 'C' THEN
         UPDATE renvivik_dbo.ActionMessages m SET m.ActionedDateTime = IFNULL(m.ActionedDateTime, NOW()),
@@ -233,18 +251,80 @@ BEGIN
     ORDER BY t.TasksSeq;
 END //
 
--- The fields-changed tab (changes a member asked for, to accept or reject): none are kept here.
+-- The value a member holds now of a field the fields-changed tab names (a column of Community or CommunityPhones).
+CREATE OR REPLACE FUNCTION renvivik_dbo.fnxfriCommunityValue (ID INT, FieldName VARCHAR(100)) RETURNS VARCHAR(500) READS SQL DATA
+BEGIN
+    RETURN (SELECT CASE FieldName WHEN 'Title' THEN c.Title WHEN 'Given1' THEN c.Given1 WHEN 'Preferred' THEN c.Preferred
+                   WHEN 'Surname' THEN c.Surname WHEN 'DefaultEmail' THEN c.DefaultEmail WHEN 'HomePhone' THEN p.HomePhone
+                   WHEN 'MobilePhone' THEN p.MobilePhone WHEN 'BusinessPhone' THEN p.BusinessPhone END
+            FROM renvivik_dbo.Community c LEFT JOIN renvivik_dbo.CommunityPhones p ON p.ID = c.ID WHERE c.ID = ID);
+END //
+
+-- The fields-changed tab: the values a task's message brings for a member's details, not yet applied, beside the value
+-- held now; matched values (the same as held) only with IncludeMatchedFlag.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsxfriCommunityXref (IN ActionMessageSeq INT, IN IncludeMatchedFlag TINYINT(1))
     COMMENT 'defaults: IncludeMatchedFlag=0'
 BEGIN
-    SELECT CAST(NULL AS INT) AS xfriCommunityXrefSeq, CAST(NULL AS CHAR(100)) AS FieldName, CAST(NULL AS CHAR(500)) AS OldValue,
-           CAST(NULL AS CHAR(500)) AS NewValue, CAST(NULL AS INT) AS Accept, CAST(NULL AS INT) AS Reject
-    FROM DUAL WHERE 1 = 0;
+    SELECT x.xfriCommunityXrefSeq, x.FieldName, renvivik_dbo.fnxfriCommunityValue(x.ID, x.FieldName) AS OldValue, x.NewValue
+    FROM renvivik_dbo.xfriCommunityXref x
+    WHERE x.ActionMessageSeq = ActionMessageSeq AND x.TransferredDate IS NULL
+      AND (IFNULL(IncludeMatchedFlag, 0) = 1 OR IFNULL(renvivik_dbo.fnxfriCommunityValue(x.ID, x.FieldName), '') <> IFNULL(x.NewValue, ''))
+    ORDER BY x.xfriCommunityXrefSeq;
 END //
 
+-- The members the changes apply to.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsxfriCommunityXrefCommunityMembers (IN ActionMessageSeq INT)
 BEGIN
-    SELECT CAST(NULL AS INT) AS ID, CAST(NULL AS CHAR(200)) AS MailNamePrimaryPreferred FROM DUAL WHERE 1 = 0;
+    SELECT DISTINCT c.ID, CONCAT_WS(' ', c.Title, IFNULL(c.Preferred, c.Given1), c.Surname) AS MailNamePrimaryPreferred
+    FROM renvivik_dbo.xfriCommunityXref x JOIN renvivik_dbo.Community c ON c.ID = x.ID
+    WHERE x.ActionMessageSeq = ActionMessageSeq
+    ORDER BY c.ID;
+END //
+
+-- A value accepted (1) or rejected (0) in the tab (the handler's C#456D).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spuxfriCommunityDetail (IN xfriCommunityXrefSeq INT, IN AcceptedFlag TINYINT(1))
+BEGIN
+    UPDATE renvivik_dbo.xfriCommunityXref x SET x.AcceptedFlag = AcceptedFlag
+    WHERE x.xfriCommunityXrefSeq = xfriCommunityXrefSeq AND x.TransferredDate IS NULL;
+END //
+
+-- Apply (the handler's E#789F, for the task the page shows): the accepted values of its messages are written to the
+-- members' details, the accepted and rejected ones are done; when no value other than the one held is left undecided
+-- the task is completed.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.sptxfriCommunityDetail (IN TasksSeq INT)
+BEGIN
+    DECLARE seq INT;
+    DECLARE vID INT;
+    DECLARE vField VARCHAR(100);
+    DECLARE vValue VARCHAR(500);
+    SET seq = (SELECT MIN(x.xfriCommunityXrefSeq) FROM renvivik_dbo.xfriCommunityXref x JOIN renvivik_dbo.ActionMessages m ON m.ActionMessageSeq = x.ActionMessageSeq
+               WHERE m.TasksSeq = TasksSeq AND x.AcceptedFlag = 1 AND x.TransferredDate IS NULL);
+    WHILE seq IS NOT NULL DO
+        SELECT x.ID, x.FieldName, x.NewValue INTO vID, vField, vValue FROM renvivik_dbo.xfriCommunityXref x WHERE x.xfriCommunityXrefSeq = seq;
+        IF vField IN ('HomePhone', 'MobilePhone', 'BusinessPhone') THEN
+            INSERT IGNORE INTO renvivik_dbo.CommunityPhones (ID) VALUES (vID);
+            UPDATE renvivik_dbo.CommunityPhones p SET p.HomePhone = IF(vField = 'HomePhone', vValue, p.HomePhone),
+                p.MobilePhone = IF(vField = 'MobilePhone', vValue, p.MobilePhone), p.BusinessPhone = IF(vField = 'BusinessPhone', vValue, p.BusinessPhone)
+            WHERE p.ID = vID;
+        ELSE
+            UPDATE renvivik_dbo.Community c SET c.Title = IF(vField = 'Title', vValue, c.Title), c.Given1 = IF(vField = 'Given1', vValue, c.Given1),
+                c.Preferred = IF(vField = 'Preferred', vValue, c.Preferred), c.Surname = IF(vField = 'Surname', vValue, c.Surname),
+                c.DefaultEmail = IF(vField = 'DefaultEmail', vValue, c.DefaultEmail)
+            WHERE c.ID = vID;
+        END IF;
+        UPDATE renvivik_dbo.xfriCommunityXref x SET x.TransferredDate = NOW() WHERE x.xfriCommunityXrefSeq = seq;
+        SET seq = (SELECT MIN(x.xfriCommunityXrefSeq) FROM renvivik_dbo.xfriCommunityXref x JOIN renvivik_dbo.ActionMessages m ON m.ActionMessageSeq = x.ActionMessageSeq
+                   WHERE m.TasksSeq = TasksSeq AND x.AcceptedFlag = 1 AND x.TransferredDate IS NULL);
+    END WHILE;
+    UPDATE renvivik_dbo.xfriCommunityXref x JOIN renvivik_dbo.ActionMessages m ON m.ActionMessageSeq = x.ActionMessageSeq SET x.TransferredDate = NOW()
+    WHERE m.TasksSeq = TasksSeq AND x.AcceptedFlag = 0 AND x.TransferredDate IS NULL;
+    IF NOT EXISTS (SELECT 1 FROM renvivik_dbo.xfriCommunityXref x JOIN renvivik_dbo.ActionMessages m ON m.ActionMessageSeq = x.ActionMessageSeq
+                   WHERE m.TasksSeq = TasksSeq AND x.TransferredDate IS NULL
+                     AND IFNULL(renvivik_dbo.fnxfriCommunityValue(x.ID, x.FieldName), '') <> IFNULL(x.NewValue, '')) THEN
+        UPDATE renvivik_dbo.xfriCommunityXref x JOIN renvivik_dbo.ActionMessages m ON m.ActionMessageSeq = x.ActionMessageSeq SET x.TransferredDate = NOW()
+        WHERE m.TasksSeq = TasksSeq AND x.TransferredDate IS NULL;
+        CALL renvivik_dbo.spuTaskItem(TasksSeq, 'C', NULL, NULL, NOW(), 100, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL);
+    END IF;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.LookupTaskStatus ()
@@ -261,7 +341,8 @@ DELIMITER ;
 
 -- Seed: the action centre is on; parent 1001 has two unread messages (an info and an alert), one read info, a task
 -- (return a consent form) and a workflow task (Alex's Year 11 subject selections, in the enrolment workflow whose
--- deposit waits for it); student 2001 has an info of his own.
+-- deposit waits for it), and a task to check the details the school received for her (the fields-changed tab: her home
+-- and business phone, and her title as held); student 2001 has an info of his own.
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
     ('System', 'ActionCentre', 'Enabled', '', '', 'Bool', 'True', 'The portal shows the action centre'),
     ('System', 'ActionCentre', 'HtmlStyle', 'Portal', '', 'String', '<style>.ActionMessageHtml{font-family:sans-serif}</style>', 'Style put into HTML message texts');
@@ -269,6 +350,7 @@ INSERT IGNORE INTO renvivik_dbo.LookupTaskStatus (Code, Description, SortOrder) 
 
 INSERT INTO renvivik_dbo.Tasks (TasksSeq, ParentTasksSeq, Description, Status, AllocatedToID, Reference, StartDate, DueDate, ClosedDate, TimeUnits, OriginalEstimate, PercentComplete, UseReminderInterval, ReminderDate)
 VALUES (1, NULL, 'Return the signed Year 7 camp consent form', 'N', 1001, 'Camp 2026', NULL, '2026-12-18', NULL, 'D', 1, 0, 0, '2026-12-16'),
+       (2, NULL, 'Check the contact details received', 'N', 1001, 'Contact details', NULL, '2026-12-21', NULL, 'D', 1, 0, 0, '2026-12-19'),
        (10, NULL, 'Enrolment 2027: Alex Citizen, Year 11', 'I', 900, 'Enrolment 2027', '2026-12-01', '2027-01-20', NULL, 'D', 30, 20, NULL, NULL),
        (11, 10, 'Choose the Year 11 subjects', 'N', 1001, 'Subject selection', NULL, '2026-12-20', NULL, 'D', 2, 0, 0, '2026-12-18'),
        (12, 10, 'Pay the enrolment deposit', 'N', 1001, 'Deposit', NULL, '2027-01-15', NULL, 'D', 1, 0, NULL, NULL)
@@ -283,13 +365,19 @@ VALUES (1, 'USER_Info_I', 'Info', 'School photos', 'Photo day is on Friday', 'St
        (3, 'USER_Info_I', 'Info', 'Term dates', 'Term 1 2027 starts on 28 January', 'The school year 2027 starts on Thursday 28 January.', NULL, 900, 'Portal', NOW() - INTERVAL 10 DAY),
        (4, 'USER_Task_T', 'Task', 'Consent form', 'Return the camp consent form', 'Sign and return the Year 7 camp consent form.', 1, 900, 'Portal', NOW() - INTERVAL 3 DAY),
        (5, 'USER_WorkflowTask_W', 'Workflow', 'Enrolment 2027', 'Choose Alex''s Year 11 subjects', 'Choose the Year 11 subjects for 2027 before the deposit is paid.', 11, 900, 'Portal', NOW() - INTERVAL 4 DAY),
-       (6, 'USER_Info_I', 'Info', 'Music recital', 'Year 7 music recital', 'Sam plays in the recital on Tuesday.', NULL, 900, 'Portal', NOW() - INTERVAL 5 HOUR)
+       (6, 'USER_Info_I', 'Info', 'Music recital', 'Year 7 music recital', 'Sam plays in the recital on Tuesday.', NULL, 900, 'Portal', NOW() - INTERVAL 5 HOUR),
+       (7, 'WSCOMDET_T', 'Task', 'Contact details', 'Check the contact details we received', 'Accept or reject each value we received, then apply them.', 2, 900, 'Portal', NOW() - INTERVAL 6 DAY)
 ON DUPLICATE KEY UPDATE ActionedDateTime = NULL, ActionedByID = NULL, TasksSeq = VALUES(TasksSeq), CreatedDateTime = VALUES(CreatedDateTime);
 INSERT INTO renvivik_dbo.ActionMessageSubscribers (ActionMessageSubscriberSeq, ActionMessageSeq, ID, SubscriptionType, ActionedDateTime)
 VALUES (1, 1, 1001, 'Info', NULL), (2, 2, 1001, 'Alert', NULL), (3, 3, 1001, 'Info', NOW() - INTERVAL 9 DAY),
-       (4, 4, 1001, 'Task', NULL), (5, 5, 1001, 'Workflow', NULL), (6, 6, 2001, 'Info', NULL)
+       (4, 4, 1001, 'Task', NULL), (5, 5, 1001, 'Workflow', NULL), (6, 6, 2001, 'Info', NULL), (7, 7, 1001, 'Task', NULL)
 ON DUPLICATE KEY UPDATE ActionMessageSeq = VALUES(ActionMessageSeq), ID = VALUES(ID), SubscriptionType = VALUES(SubscriptionType),
     ActionedDateTime = VALUES(ActionedDateTime);
+INSERT INTO renvivik_dbo.xfriCommunityXref (xfriCommunityXrefSeq, ActionMessageSeq, ID, FieldName, NewValue, AcceptedFlag, TransferredDate)
+VALUES (1, 7, 1001, 'HomePhone', '03 9555 9876', NULL, NULL), (2, 7, 1001, 'BusinessPhone', '03 9666 0000', NULL, NULL),
+       (3, 7, 1001, 'Title', 'Mrs', NULL, NULL)
+ON DUPLICATE KEY UPDATE ActionMessageSeq = VALUES(ActionMessageSeq), ID = VALUES(ID), FieldName = VALUES(FieldName), NewValue = VALUES(NewValue),
+    AcceptedFlag = NULL, TransferredDate = NULL;
 
 INSERT INTO renvivik_dbo.ActionCentreMembers (ID, ActionCentreEnabledFlag, ActionCentreActiveFlag) VALUES (1001, 1, 1), (2001, 1, 1)
 ON DUPLICATE KEY UPDATE ActionCentreEnabledFlag = 1, ActionCentreActiveFlag = 1;

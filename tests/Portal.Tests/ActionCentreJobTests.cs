@@ -7,8 +7,8 @@ namespace Portal.Tests
     /// <summary>
     /// Job W17 of the community portal: the Action Centre (actioncentre.aspx with UserControlsActionCentre, ActionCentre_Ajax.ashx),
     /// opened from the frame's action centre tile, with the seed of 013_RenvivikDatabase/sql/67_actioncentre.sql (parent 1001:
-    /// an unread info and alert, a read info, a task, and a workflow task whose enrolment workflow has a deposit waiting for it;
-    /// student 2001: an info of his own). The list and a message's details are the page's callback panels, as its script asks them.
+    /// an unread info and alert, a read info, a task, a workflow task whose enrolment workflow has a deposit waiting for it, and
+    /// a task to check the contact details the school received for her; student 2001: an info of his own). The list and a message's details are the page's callback panels, as its script asks them.
     /// </summary>
     public class ActionCentreJobTests
     {
@@ -29,7 +29,13 @@ namespace Portal.Tests
         {
             PortalClient.Sql("UPDATE renvivik_dbo.ActionMessageSubscribers SET ActionedDateTime = NULL WHERE ActionMessageSubscriberSeq IN (1, 2, 6);"
                 + " UPDATE renvivik_dbo.Tasks SET Status = 'N', StartDate = NULL, ClosedDate = NULL, PercentComplete = 0 WHERE TasksSeq IN (11, 12);"
-                + " UPDATE renvivik_dbo.ActionMessages SET ActionedDateTime = NULL, ActionedByID = NULL WHERE ActionMessageSeq = 5;"
+                + " UPDATE renvivik_dbo.Tasks SET Status = 'N', StartDate = NULL, DueDate = '2026-12-18', ClosedDate = NULL, TimeUnits = 'D', OriginalEstimate = 1,"
+                + "   PercentComplete = 0, CurrentEstimate = NULL, Elapsed = NULL, UseReminderInterval = 0, ReminderDate = '2026-12-16', ReminderInterval = NULL,"
+                + "   ReminderUnits = NULL, ReminderFrom = NULL WHERE TasksSeq = 1;"
+                + " UPDATE renvivik_dbo.Tasks SET Status = 'N', ClosedDate = NULL, PercentComplete = 0 WHERE TasksSeq = 2;"
+                + " UPDATE renvivik_dbo.xfriCommunityXref SET AcceptedFlag = NULL, TransferredDate = NULL WHERE ActionMessageSeq = 7;"
+                + " UPDATE renvivik_dbo.CommunityPhones SET HomePhone = '03 9555 1234', BusinessPhone = NULL WHERE ID = 1001;"
+                + " UPDATE renvivik_dbo.ActionMessages SET ActionedDateTime = NULL, ActionedByID = NULL WHERE ActionMessageSeq IN (4, 5, 7);"
                 + " CALL renvivik_dbo.spuActionCentreMemberCounts(1001); CALL renvivik_dbo.spuActionCentreMemberCounts(2001);");
         }
 
@@ -46,18 +52,18 @@ namespace Portal.Tests
                     Assert.Contains("<a class=\"ActionCentreLink\" href=\"actioncentre.aspx\">", c.Html);
                     RunProc(c, "C#654D", "{}", getData: true);
                     Assert.Equal(200, (int)c.Status);
-                    Assert.Contains("\\u0022UnreadCount\\u0022:2,\\u0022TaskCount\\u0022:2", c.Html);
+                    Assert.Contains("\\u0022UnreadCount\\u0022:2,\\u0022TaskCount\\u0022:3", c.Html);
 
                     c.Get("actioncentre.aspx");
                     Assert.Equal(200, (int)c.Status);
                     Assert.Equal("actioncentre.aspx", c.Page);
                     Assert.Contains("_Syn.ActionCentreMaint.Init();", c.Html);
 
-                    // her new messages: the unread info and alert, the task and the workflow task, newest first; not the read
+                    // her new messages: the unread info and alert, the tasks and the workflow task, newest first; not the read
                     // one, not her son's
                     string list = NewMessages(c);
                     Assert.StartsWith("0|", list);
-                    Assert.Equal(new[] { "2", "1", "4", "5" }, Regex.Matches(list, "keyValue=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+                    Assert.Equal(new[] { "2", "1", "4", "5", "7" }, Regex.Matches(list, "keyValue=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
                     Assert.Contains("Library book overdue", list);
                     Assert.Contains("Images/ActionCentre/alert16.bmp", list);
                     Assert.DoesNotContain("Term dates", list);
@@ -94,6 +100,82 @@ namespace Portal.Tests
                     Assert.DoesNotContain("buttonMarkThisInfoRead", details);
                     RunProc(c, "C#654D", "{}", getData: true);
                     Assert.Contains("\\u0022UnreadCount\\u0022:1,", c.Html);
+                }
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void W17_FieldsChangedItemIsListedAcceptedAndApplied()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("actioncentre.aspx");
+                    Assert.Contains("keyValue=\"7\"", NewMessages(c));
+                    // the task's Fields Changed tab: the values received beside hers, not the one she already has (her title),
+                    // and whom they apply to
+                    string details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"7\"}");
+                    Assert.Contains("Fields Changed (2)", details);
+                    Assert.Matches("<td>HomePhone</td><td>03 9555 1234</td><td>03 9555 9876</td><td><span id=\"CheckBoxAccept_1\"", details);
+                    Assert.Matches("<td>BusinessPhone</td><td></td><td>03 9666 0000</td>", details);
+                    Assert.DoesNotContain("<td>Title</td>", details);
+                    Assert.Contains("Mrs Jane Citizen ( ID 1001)", details);
+
+                    // she accepts the home phone and applies it (the tab's Apply): the business phone she left undecided keeps
+                    // the task open
+                    RunProc(c, "C#456D", "{\"xfriCommunityXrefSeq\":1,\"AcceptedFlag\":true}");
+                    Assert.Equal(200, (int)c.Status);
+                    RunProc(c, "E#789F", "{\"TasksSeq\":2}");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("03 9555 9876\tNULL", PortalClient.Sql("SELECT HomePhone, BusinessPhone FROM renvivik_dbo.CommunityPhones WHERE ID = 1001"));
+                    Assert.Equal("N", PortalClient.Sql("SELECT Status FROM renvivik_dbo.Tasks WHERE TasksSeq = 2"));
+                    c.Get("actioncentre.aspx");
+                    details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"7\"}");
+                    Assert.Contains("Fields Changed (1)", details);
+                    Assert.DoesNotContain("<td>HomePhone</td>", details);
+
+                    // she rejects the business phone: nothing is left to decide but her title, which she has, so the task is done
+                    RunProc(c, "C#456D", "{\"xfriCommunityXrefSeq\":2,\"AcceptedFlag\":false}");
+                    RunProc(c, "E#789F", "{\"TasksSeq\":2}");
+                    Assert.Equal("03 9555 9876\tNULL", PortalClient.Sql("SELECT HomePhone, BusinessPhone FROM renvivik_dbo.CommunityPhones WHERE ID = 1001"));
+                    Assert.Equal("C", PortalClient.Sql("SELECT Status FROM renvivik_dbo.Tasks WHERE TasksSeq = 2"));
+                    c.Get("actioncentre.aspx");
+                    Assert.DoesNotContain("keyValue=\"7\"", NewMessages(c));
+                }
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void W17_SavingATaskKeepsItsAdvancedTabFields()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("actioncentre.aspx");
+                    // the task's Save with its Advanced tab: status, dates, time unit, estimates and a reminder two days before it is due
+                    RunProc(c, "A#123B", "{\"TasksSeq\":1,\"Status\":\"I\",\"StartDate\":\"2026-12-14T00:00:00\",\"DueDate\":\"2026-12-23T00:00:00\","
+                        + "\"TimeUnits\":\"H\",\"OriginalEstimate\":3,\"UseReminderInterval\":true,\"ReminderInterval\":2,\"ReminderUnits\":\"D\","
+                        + "\"ReminderFrom\":\"D\",\"PercentComplete\":40,\"CurrentEstimate\":4,\"Elapsed\":1}");
+                    Assert.Equal(200, (int)c.Status);
+                    c.Get("actioncentre.aspx");
+                    string details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"4\"}");
+                    Assert.Contains("In Progress (Due: 23/12/2026)", details);
+                    Assert.Matches("dtAdvancedStartDate\" value=\"14/12/2026\"", details);
+                    Assert.Matches("dtAdvancedDueDate\" value=\"23/12/2026\"", details);
+                    Assert.Matches("<option value=\"I\" selected=\"selected\">In Progress</option>", details);
+                    Assert.Matches("<option value=\"H\" selected=\"selected\">Hours</option>", details);
+                    Assert.Matches("txtAdvancedEstimatedDuration\" value=\"3\"", details);
+                    Assert.Matches("txtAdvancedSetReminderInterval\" value=\"2\"", details);
+                    Assert.Matches("<option value=\"D\" selected=\"selected\">before the due date</option>", details);
+                    Assert.Matches("spnAdvancedTabPercentComplete\" value=\"40\"", details);
+                    Assert.Matches("spnAdvancedTabCurrentEstimate\" value=\"4\"", details);
+                    Assert.Matches("spnAdvancedTabElapsed\" value=\"1\"", details);
                 }
             }
             finally { Restore(); }
