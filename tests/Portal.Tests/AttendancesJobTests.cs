@@ -58,6 +58,19 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W7_ByClassGridShowsTheOverallRateOfPeriodsPresentOfPossible()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("attendances2.aspx?id=2001");
+                c.PostBack("refreshButton", ("fileSemesterDdl", "1"));
+                // English 2 of 3, Mathematics 2 of 3, Science 0 of 2: 4 of 8 over all classes, in the footer's Possible column
+                Assert.Matches("<tr class=\"dxgvFooter\">\\s*<td></td><td></td><td></td><td>Overall 50[.,]0\\s?%</td>", c.Html);
+            }
+        }
+
+        [Fact]
         public void W7_PivotOffersSemestersUpToTheCurrentAndAllTakesTheWholeYear()
         {
             using (var c = new PortalClient())

@@ -1,5 +1,7 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Portal.Tests
@@ -106,6 +108,52 @@ namespace Portal.Tests
             finally
             {
                 PortalClient.Sql("DELETE FROM renvivik_dbo.EventAttendeeConsents WHERE EventsSeq = 3 AND AttendeeID = 2001");
+            }
+        }
+
+        [Fact]
+        public void W9_ConsentToAnExcursionAskingForItMailsTheConfirmationToTheParent()
+        {
+            try
+            {
+                // the camp asks for a confirmation (ConfirmationEmailFlag): it reaches her address
+                var before = PortalClient.Mails();
+                using (var c = OpenConsentStep())
+                {
+                    c.PostBack("ButtonNextStep", (Consent(c, "Overall", 0), "1_0"), (Consent(c, "Additional", 1), "3_0_True"));
+                    Assert.Equal("excursiondetails.aspx", c.Page);
+                }
+                string mail = null;
+                for (int i = 0; i < 50 && mail == null; i++)
+                {
+                    mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("Subject: Consent given:"));
+                    if (mail == null) Thread.Sleep(200);
+                }
+                Assert.NotNull(mail);
+                Assert.Contains("To: jane.citizen@example.org", mail);
+                Assert.Contains("Subject: Consent given: Year 10 Camp - Canberra for Sam Citizen", mail);
+                Assert.Contains("Dear Mrs Citizen,", mail);
+                Assert.Contains("You have given consent for Sam to attend Year 10 Camp - Canberra from ", mail);
+                Assert.Contains(" at Canberra Youth Camp.", mail);
+                Assert.Contains("I give permission for my child to attend the Year 10 Camp in Canberra.", mail);
+
+                // without the flag, the consent is stored and nothing is mailed
+                PortalClient.Sql("DELETE FROM renvivik_dbo.EventAttendeeConsents WHERE EventsSeq = 3 AND AttendeeID = 2001;"
+                    + "UPDATE renvivik_dbo.Events SET ConfirmationEmailFlag = 0 WHERE EventsSeq = 3");
+                before = PortalClient.Mails();
+                using (var c = OpenConsentStep())
+                {
+                    c.PostBack("ButtonNextStep", (Consent(c, "Overall", 0), "1_0"), (Consent(c, "Additional", 1), "3_0_True"));
+                    Assert.Equal("excursiondetails.aspx", c.Page);
+                }
+                Assert.Equal("1", PortalClient.Sql("SELECT ConsentGivenFlag FROM renvivik_dbo.EventAttendeeConsents WHERE EventConsentSeq = 1 AND AttendeeID = 2001"));
+                Thread.Sleep(1000);
+                Assert.DoesNotContain(PortalClient.Mails().Except(before).Select(File.ReadAllText), m => m.Contains("Subject: Consent given:"));
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.EventAttendeeConsents WHERE EventsSeq = 3 AND AttendeeID = 2001;"
+                    + "UPDATE renvivik_dbo.Events SET ConfirmationEmailFlag = 1 WHERE EventsSeq = 3");
             }
         }
 

@@ -84,6 +84,36 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W11_SendMailsTheCycleShownWhichTheEmailControlPreviewsForHerAddress()
+        {
+            var before = PortalClient.Mails();
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("pti_print.aspx?cc=T2-2026");
+                // the control's preview (the body is HTML) and its address box, filled with her address
+                var preview = Regex.Match(c.Html, "<div id=\"[^\"]*DivEmailPreview\"[^>]*>(.*?)</div>", RegexOptions.Singleline).Groups[1].Value;
+                Assert.Contains("<p>Here is your parent teacher interview schedule.</p>", preview);
+                Assert.Contains("3:30 PM - 3:40 PM: Ms J Harper (Room B12) about Alex Citizen<br />", preview);
+                Assert.DoesNotMatch("<textarea[^>]*TextareaEmailPreview", c.Html);
+                Assert.Matches("<input [^>]*name=\"[^\"]*TextBoxAdditionalEmails\"[^>]*value=\"jane.citizen@example.org\"", c.Html);
+
+                c.Post("Miscelaneous_ajax.ashx", ("action", "emailPTISchedule"), ("params", "{\"emails\":\"jane.citizen@example.org\"}"));
+                Assert.Equal(200, (int)c.Status);
+            }
+            string mail = null;
+            for (int i = 0; i < 50 && mail == null; i++)
+            {
+                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("Subject: Your parent teacher interview schedule"));
+                if (mail == null) Thread.Sleep(200);
+            }
+            Assert.NotNull(mail);
+            // the Term 2 cycle shown, not the current one
+            Assert.Contains("3:30 PM - 3:40 PM: Ms J Harper (Room B12) about Alex Citizen<br />", mail);
+            Assert.DoesNotContain("Mr T Okafor", mail);
+        }
+
+        [Fact]
         public void W11_AnEmailWithoutAddressIsRefusedAndNothingIsSent()
         {
             var before = PortalClient.Mails();
