@@ -356,7 +356,9 @@ VALUES (1, NULL, 'Return the signed Year 7 camp consent form', 'N', 1001, 'Camp 
        (12, 10, 'Pay the enrolment deposit', 'N', 1001, 'Deposit', NULL, '2027-01-15', NULL, 'D', 1, 0, NULL, NULL)
 ON DUPLICATE KEY UPDATE ParentTasksSeq = VALUES(ParentTasksSeq), Description = VALUES(Description), Status = VALUES(Status),
     AllocatedToID = VALUES(AllocatedToID), StartDate = VALUES(StartDate), DueDate = VALUES(DueDate), ClosedDate = VALUES(ClosedDate),
-    PercentComplete = VALUES(PercentComplete);
+    PercentComplete = VALUES(PercentComplete), TimeUnits = VALUES(TimeUnits), OriginalEstimate = VALUES(OriginalEstimate), CurrentEstimate = NULL,
+    Elapsed = NULL, UseReminderInterval = VALUES(UseReminderInterval), ReminderDate = VALUES(ReminderDate), ReminderInterval = NULL,
+    ReminderUnits = NULL, ReminderFrom = NULL;
 INSERT IGNORE INTO renvivik_dbo.TaskDependencies (TasksSeq, DependsOnTasksSeq) VALUES (12, 11);
 
 INSERT INTO renvivik_dbo.ActionMessages (ActionMessageSeq, MessageTypeCode, Category, PortalDescription, Summary, MessageText, TasksSeq, OriginatorID, OriginatorSystem, CreatedDateTime)

@@ -29,7 +29,8 @@ namespace Portal.Tests
         {
             PortalClient.Sql("UPDATE renvivik_dbo.ActionMessageSubscribers SET ActionedDateTime = NULL WHERE ActionMessageSubscriberSeq IN (1, 2, 6);"
                 + " UPDATE renvivik_dbo.Tasks SET Status = 'N', StartDate = NULL, ClosedDate = NULL, PercentComplete = 0 WHERE TasksSeq IN (11, 12);"
-                + " UPDATE renvivik_dbo.Tasks SET Status = 'N', StartDate = NULL, DueDate = '2026-12-18', ClosedDate = NULL, TimeUnits = 'D', OriginalEstimate = 1,"
+                + " UPDATE renvivik_dbo.Tasks SET Description = 'Return the signed Year 7 camp consent form', Status = 'N', StartDate = NULL, DueDate = '2026-12-18',"
+                + "   ClosedDate = NULL, TimeUnits = 'D', OriginalEstimate = 1,"
                 + "   PercentComplete = 0, CurrentEstimate = NULL, Elapsed = NULL, UseReminderInterval = 0, ReminderDate = '2026-12-16', ReminderInterval = NULL,"
                 + "   ReminderUnits = NULL, ReminderFrom = NULL WHERE TasksSeq = 1;"
                 + " UPDATE renvivik_dbo.Tasks SET Status = 'N', ClosedDate = NULL, PercentComplete = 0 WHERE TasksSeq = 2;"
@@ -158,10 +159,11 @@ namespace Portal.Tests
                 {
                     c.SignIn("1001", "Parent#2026");
                     c.Get("actioncentre.aspx");
-                    // the task's Save with its Advanced tab: status, dates, time unit, estimates and a reminder two days before it is due
-                    RunProc(c, "A#123B", "{\"TasksSeq\":1,\"Status\":\"I\",\"StartDate\":\"2026-12-14T00:00:00\",\"DueDate\":\"2026-12-23T00:00:00\","
-                        + "\"TimeUnits\":\"H\",\"OriginalEstimate\":3,\"UseReminderInterval\":true,\"ReminderInterval\":2,\"ReminderUnits\":\"D\","
-                        + "\"ReminderFrom\":\"D\",\"PercentComplete\":40,\"CurrentEstimate\":4,\"Elapsed\":1}");
+                    // the task's Save (scripts/actioncentre.js) with its Advanced tab as the editors show it: status, dates, time unit,
+                    // estimates and a reminder two days before it is due; an empty editor sends null
+                    RunProc(c, "A#123B", "{\"TasksSeq\":1,\"Status\":\"I\",\"StartDate\":\"14/12/2026\",\"DueDate\":\"23/12/2026\",\"ClosedDate\":null,"
+                        + "\"TimeUnits\":\"H\",\"OriginalEstimate\":\"3\",\"PercentComplete\":\"40\",\"CurrentEstimate\":\"4\",\"Elapsed\":\"1\","
+                        + "\"UseReminderInterval\":true,\"ReminderDate\":null,\"ReminderInterval\":\"2\",\"ReminderUnits\":\"D\",\"ReminderFrom\":\"D\"}");
                     Assert.Equal(200, (int)c.Status);
                     c.Get("actioncentre.aspx");
                     string details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"4\"}");

@@ -96,8 +96,12 @@
                     <syn:QUATAVIOAspxPanel ID="pnlActionMessageFieldsChanged" runat="server">
                         <PanelCollection><dx:PanelContent runat="server">
                             <syn:QUATAVIOAspxCheckBox ID="chkFieldsChangedShowMatchedValues" runat="server" Text="Show matched values" />
-                            <syn:QUATAVIOButton ID="btnAcceptAll" runat="server" Text="Accept all" AutoPostBack="false" />
-                            <syn:QUATAVIOButton ID="btnRejectAll" runat="server" Text="Reject all" AutoPostBack="false" />
+                            <syn:QUATAVIOButton ID="btnAcceptAll" runat="server" Text="Accept all" AutoPostBack="false">
+                                <ClientSideEvents Click="function(s, e) { _Syn.ActionCentreMaint.FieldsChangedSelectAll('Accept'); }" />
+                            </syn:QUATAVIOButton>
+                            <syn:QUATAVIOButton ID="btnRejectAll" runat="server" Text="Reject all" AutoPostBack="false">
+                                <ClientSideEvents Click="function(s, e) { _Syn.ActionCentreMaint.FieldsChangedSelectAll('Reject'); }" />
+                            </syn:QUATAVIOButton>
                             <syn:QUATAVIOGridView ID="gridviewFieldsChanged" runat="server" ClientInstanceName="gridviewFieldsChanged" AutoGenerateColumns="false"
                                 KeyFieldName="xfriCommunityXrefSeq" OnHtmlDataCellPrepared="gridviewFieldsChanged_HtmlDataCellPrepared" OnCustomCallback="gridviewFieldsChanged_CustomCallback">
                                 <Columns>
@@ -108,7 +112,9 @@
                                     <dx:GridViewDataTextColumn Name="Reject" FieldName="xfriCommunityXrefSeq" Caption="Reject" />
                                 </Columns>
                             </syn:QUATAVIOGridView>
-                            <syn:QUATAVIOButton ID="btnApplyChangeSelections" runat="server" Text="Apply" AutoPostBack="false" />
+                            <syn:QUATAVIOButton ID="btnApplyChangeSelections" runat="server" Text="Apply" AutoPostBack="false">
+                                <ClientSideEvents Click="function(s, e) { _Syn.ActionCentreMaint.FieldsChangedApply(); }" />
+                            </syn:QUATAVIOButton>
                             <syn:QUATAVIOAspxListBox ID="txtChangesApplyTo" runat="server" />
                         </dx:PanelContent></PanelCollection>
                     </syn:QUATAVIOAspxPanel>

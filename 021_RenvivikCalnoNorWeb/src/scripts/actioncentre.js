@@ -1,7 +1,8 @@
 // Client script of the Action Centre (actioncentre.aspx) in its plainest working form: the functions its start-up
 // script and buttons call. The message list and a message's details are the page's callback panels (ASP.NET callbacks:
 // the form with __CALLBACKID / __CALLBACKPARAM); marking read and starting / completing a task go to ActionCentre_Ajax.ashx
-// (action runproc with the handler's procedure codes). A callback's answer is "<n>|" with n characters of page state, then the HTML.
+// (action runproc with the handler's procedure codes). A callback's answer is "<n>|" with n characters of page state, then the HTML,
+// put in with ASPx.SetContent so that the client objects of its controls (tabs, editors, check boxes) are made.
 (function (g) {
     var syn = g._Syn = g._Syn || {};
     function callback(uniqueId, param, done) {
@@ -38,7 +39,7 @@
             if (!panel) { return; }
             callback(panel.getAttribute('data-callback'), '', function (html) {
                 var div = document.getElementById(panel.getAttribute('data-callback').replace(/\$/g, '_'));
-                if (div) { div.innerHTML = html; }
+                if (div) { g.ASPx.SetContent(div, html); }
                 Array.prototype.forEach.call(panel.querySelectorAll('td[keyValue]'), function (td) {
                     td.parentNode.style.cursor = 'pointer';
                     td.parentNode.onclick = function () { self.ShowDetails(td.getAttribute('keyValue')); };
@@ -55,9 +56,12 @@
             var self = this;
             callback(id, JSON.stringify({ ActionMessageSubscriberSeq: String(this.subscriberSeq) }), function (html) {
                 var div = document.getElementById(id.replace(/\$/g, '_'));
-                if (div) { div.innerHTML = html; }
+                if (div) { g.ASPx.SetContent(div, html); }
                 Array.prototype.forEach.call(document.querySelectorAll('input[name*="checkboxActionCentreWorkflow"]'), function (box) {
                     box.onchange = function () { self.WorkflowColumns(); };
+                });
+                Array.prototype.forEach.call(document.querySelectorAll('[data-dx-name^="rbtnAdvancedSetReminder"] input'), function (radio) {
+                    radio.onchange = function () { self.ReminderChoice(); };
                 });
             });
         },
@@ -87,12 +91,52 @@
             var self = this;
             runProc('A#123B', { TasksSeq: self.taskSeq(), Status: 'C', ClosedDate: today(), PercentComplete: 100 }, false, function () { self.Refresh(); self.ShowDetails(); });
         },
+        // the Advanced tab's reminder: on a date, or an interval before the due date / after the start (as BindAdvancedTab enables them)
+        ReminderChoice: function () {
+            var byInterval = g.rbtnAdvancedSetReminderDay.GetChecked();
+            g.dtAdvancedSetReminderDate.SetEnabled(!byInterval);
+            ['txtAdvancedSetReminderInterval', 'cbAdvancedSetReminderDayUnits', 'cbAdvancedSetReminderDayFrom'].forEach(function (n) { g[n].SetEnabled(byInterval); });
+        },
+        // Save: the description and the Advanced tab (an editor left empty keeps its value; dates as the editors show them)
         SaveTask: function () {
             var self = this, memo = document.querySelector('[id$="memoActionMessageDetailDescription"] textarea, textarea[id$="memoActionMessageDetailDescription"]');
-            var params = { TasksSeq: self.taskSeq() };
+            function text(name) { var c = g[name]; return c && c.GetText() !== '' ? c.GetText() : null; }
+            function value(name) { var c = g[name]; return c ? c.GetValue() : null; }
+            var byInterval = g.rbtnAdvancedSetReminderDay.GetChecked();
+            var params = { TasksSeq: self.taskSeq(), Status: value('cbAdvancedTaskStatus'), StartDate: text('dtAdvancedStartDate'),
+                DueDate: text('dtAdvancedDueDate'), ClosedDate: text('dtAdvancedCompletedDate'), TimeUnits: value('cbAdvancedTimeSpentIn'),
+                OriginalEstimate: text('txtAdvancedEstimatedDuration'), PercentComplete: text('spnAdvancedTabPercentComplete'),
+                CurrentEstimate: text('spnAdvancedTabCurrentEstimate'), Elapsed: text('spnAdvancedTabElapsed'),
+                UseReminderInterval: byInterval,
+                ReminderDate: byInterval ? null : text('dtAdvancedSetReminderDate'), ReminderInterval: byInterval ? text('txtAdvancedSetReminderInterval') : null,
+                ReminderUnits: byInterval ? value('cbAdvancedSetReminderDayUnits') : null, ReminderFrom: byInterval ? value('cbAdvancedSetReminderDayFrom') : null };
             if (memo) { params.Description = memo.value; }
             runProc('A#123B', params, false, function () { self.ShowDetails(); });
         },
-        FieldsChangedToggleSelection: function (s, e) { }
+        // Fields Changed: a row's Accept and Reject boxes exclude each other; Accept all / Reject all tick one of them on every row;
+        // Apply stores each row's choice (C#456D) and applies the accepted values to the task's members (E#789F)
+        FieldsChangedToggleSelection: function (s, e) {
+            if (!s.GetChecked()) { return; }
+            var other = g[s.name.replace(/^CheckBox(Accept|Reject)_/, function (m, kind) { return 'CheckBox' + (kind === 'Accept' ? 'Reject' : 'Accept') + '_'; })];
+            if (other) { other.SetChecked(false); }
+        },
+        fieldsChangedKeys: function () {
+            return Array.prototype.map.call(document.querySelectorAll('span.refAccept'), function (e) { return e.id.substring('CheckBoxAccept_'.length); });
+        },
+        FieldsChangedSelectAll: function (kind) {
+            this.fieldsChangedKeys().forEach(function (k) {
+                g['CheckBoxAccept_' + k].SetChecked(kind === 'Accept');
+                g['CheckBoxReject_' + k].SetChecked(kind === 'Reject');
+            });
+        },
+        FieldsChangedApply: function () {
+            var self = this, keys = self.fieldsChangedKeys(), i = 0;
+            (function next() {
+                if (i === keys.length) { runProc('E#789F', { TasksSeq: self.taskSeq() }, false, function () { self.Refresh(); self.ShowDetails(); }); return; }
+                var k = keys[i++], accept = g['CheckBoxAccept_' + k].GetChecked(), reject = g['CheckBoxReject_' + k].GetChecked();
+                if (!accept && !reject) { next(); return; }
+                runProc('C#456D', { xfriCommunityXrefSeq: parseInt(k, 10), AcceptedFlag: accept }, false, next);
+            })();
+        }
     };
 })(window);
