@@ -32,10 +32,10 @@ namespace Portal.Tests
                 // one row per invitee: Presentation Night for both students, pending, each with an active apology button
                 Assert.Matches("Presentation Night</td><td>Alex Citizen</td><td>Pending</td>", c.Html);
                 Assert.Matches("Presentation Night</td><td>Sam Citizen</td><td>Pending</td>", c.Html);
-                Assert.Contains("_Syn.Events.Status.SetApology(2001, &quot;1&quot;, 0)", c.Html);
+                Assert.Contains("_Syn.Events.Status.SetApology(2001, \"1\", 0)", c.Html);
                 // Alex's apology for the carnival is shown, and cannot be sent again
                 Assert.Matches("Athletics Carnival</td><td>Alex Citizen</td><td>Apology</td>", c.Html);
-                Assert.DoesNotContain("SetApology(2002, &quot;2&quot;", c.Html);
+                Assert.DoesNotContain("SetApology(2002, \"2\"", c.Html);
                 // the excursion is not an event
                 Assert.DoesNotContain("Year 10 Camp", c.Html);
 
@@ -230,6 +230,29 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W9_HealthcareStepShowsSamsStoredBloodGroupMedicareEmergencyContactAndDoctor()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("ExcursionDetails.aspx?Event=5&Step=1&id=2001");
+                c.PostBack("ButtonNextStep");
+                c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep2", "on"));
+                Assert.EndsWith("step=3", c.Url.Query);
+                // what 64_mydetails.sql keeps of Sam (CommunityMedical), in the sections the snow trip asks to check
+                Assert.Matches("id=\"[^\"]*EventBloodType\">O\\+</span>", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxEventMedicareNumber\"[^>]*value=\"2950 12345 1\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxEventMedicareExpires\"[^>]*value=\"31/03/2029\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxEmgName\"[^>]*value=\"Mr Ben Citizen\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxDocName\"[^>]*value=\"Dr A Patel\"", c.Html);
+                Assert.Matches("name=\"[^\"]*TextBoxDocPhone\"[^>]*value=\"03 9555 7000\"", c.Html);
+                // health insurance and the dentist are not asked by this excursion
+                Assert.DoesNotContain("TextBoxPrivateHealthFund", c.Html);
+                Assert.DoesNotContain("TextBoxDentistName", c.Html);
+            }
+        }
+
+        [Fact]
         public void W9_ConsentAlreadyGivenIsShownTickedWhenTheExcursionIsOpenedAgain()
         {
             try
@@ -283,7 +306,7 @@ namespace Portal.Tests
                     c.Get("events.aspx");
                     Assert.Matches("Presentation Night</td><td>Sam Citizen</td><td>Confirmed</td>", c.Html);
                     // a confirmed attendance takes no apology
-                    Assert.DoesNotContain("SetApology(2001, &quot;1&quot;", c.Html);
+                    Assert.DoesNotContain("SetApology(2001, \"1\"", c.Html);
                 }
             }
             finally
