@@ -191,7 +191,6 @@ namespace DevExpress.Web {
 		protected override void Render(HtmlTextWriter writer) { base.Render(writer); RenderClientObject(writer); }
 	}
 	public class ASPxTextBox : ASPxTextBoxBase {
-		public new TextBoxClientSideEvents ClientSideEvents { get { return (TextBoxClientSideEvents)base.ClientSideEvents; } }
 	}
 	public class ASPxButtonEdit : ASPxTextBox {
 		public EditButtonCollection Buttons { get { return buttons ?? (buttons = new EditButtonCollection()); } }
@@ -202,7 +201,6 @@ namespace DevExpress.Web {
 		public ASPxMemo() : base(HtmlTextWriterTag.Textarea) { }
 		public int Rows { get { return (int)(ViewState["Rows"] ?? 0); } set { ViewState["Rows"] = value; } }
 		public int Columns { get { return (int)(ViewState["Columns"] ?? 0); } set { ViewState["Columns"] = value; } }
-		public new MemoClientSideEvents ClientSideEvents { get { return (MemoClientSideEvents)base.ClientSideEvents; } }
 		protected override EditClientSideEvents CreateClientSideEvents() { return new MemoClientSideEvents(); }
 		protected override void AddAttributesToRender(HtmlTextWriter writer) {
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
@@ -280,7 +278,6 @@ namespace DevExpress.Web {
 		public DateTime MinDate { get; set; }
 		public DateTime MaxDate { get; set; }
 		public bool UseMaskBehavior { get; set; }
-		public new DateEditClientSideEvents ClientSideEvents { get { return (DateEditClientSideEvents)base.ClientSideEvents; } }
 		protected override EditClientSideEvents CreateClientSideEvents() { return new DateEditClientSideEvents(); }
 		public DateTime Date {
 			get { return Value is DateTime ? (DateTime)Value : DateTime.MinValue; }
@@ -331,7 +328,6 @@ namespace DevExpress.Web {
 		public decimal Increment { get; set; } = 1;
 		public SpinEditNumberType NumberType { get; set; }
 		public string DisplayFormatStringSpin { get; set; }
-		public new SpinEditClientSideEvents ClientSideEvents { get { return (SpinEditClientSideEvents)base.ClientSideEvents; } }
 		protected override EditClientSideEvents CreateClientSideEvents() { return new SpinEditClientSideEvents(); }
 		public override object Value {
 			get { return ViewState["Value"]; }
@@ -415,7 +411,6 @@ namespace DevExpress.Web {
 		public AppearanceStyle CheckBoxStyle { get { return checkBoxStyle; } }
 		public InternalCheckBoxImageProperties CheckedImage { get { return checkedImage; } }
 		public InternalCheckBoxImageProperties UncheckedImage { get { return uncheckedImage; } }
-		public new CheckBoxClientSideEvents ClientSideEvents { get { return (CheckBoxClientSideEvents)base.ClientSideEvents; } }
 		protected override EditClientSideEvents CreateClientSideEvents() { return new CheckBoxClientSideEvents(); }
 		public event EventHandler CheckedChanged;
 		protected virtual string InputType { get { return "checkbox"; } }

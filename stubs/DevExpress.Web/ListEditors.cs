@@ -192,8 +192,7 @@ namespace DevExpress.Web {
 	public class ComboBoxProperties : EditPropertiesBase {
 		public ComboBoxProperties() { }
 		public ComboBoxProperties(IPropertiesOwner owner) : base(owner) { }
-		readonly ComboBoxClientSideEvents clientSideEvents = new ComboBoxClientSideEvents();
-		public new ComboBoxClientSideEvents ClientSideEvents { get { return clientSideEvents; } }
+		protected override EditClientSideEvents CreateClientSideEvents() { return new ComboBoxClientSideEvents(); }
 		public string TextField { get; set; }
 		public string ValueField { get; set; }
 		public Type ValueType { get; set; }
@@ -215,7 +214,7 @@ namespace DevExpress.Web {
 		public ASPxComboBox() : base(HtmlTextWriterTag.Select) { }
 		public ListBoxColumnCollection Columns { get { return columns; } }
 		public ComboBoxProperties Properties { get { return properties ?? (properties = new ComboBoxProperties()); } }
-		public new ComboBoxClientSideEvents ClientSideEvents { get { return Properties.ClientSideEvents; } }
+		protected override EditClientSideEvents CreateClientSideEvents() { return Properties.ClientSideEvents; }
 		protected override ClientSideEvents GetClientSideEvents() { return Properties.ClientSideEvents; }
 		public AnimationType AnimationType { get; set; }
 		public ButtonEditButtonStyle ButtonStyle { get { return buttonStyle; } }

@@ -6,13 +6,14 @@ using System.Web.UI.WebControls;
 
 namespace DevExpress.Web {
 	public class EditPropertiesBase : PropertiesBase {
-		readonly EditClientSideEvents clientSideEvents = new EditClientSideEvents();
+		EditClientSideEvents clientSideEvents;
 		public EditPropertiesBase() { }
 		public EditPropertiesBase(IPropertiesOwner owner) : base(owner) { }
 		public string DisplayFormatString { get { return GetStringProperty("DisplayFormatString", ""); } set { SetStringProperty("DisplayFormatString", "", value); } }
 		public string NullDisplayText { get { return GetStringProperty("NullDisplayText", ""); } set { SetStringProperty("NullDisplayText", "", value); } }
 		public bool EncodeHtml { get { return GetBoolProperty("EncodeHtml", true); } set { SetBoolProperty("EncodeHtml", true, value); } }
-		public EditClientSideEvents ClientSideEvents { get { return clientSideEvents; } }
+		public EditClientSideEvents ClientSideEvents { get { return clientSideEvents ?? (clientSideEvents = CreateClientSideEvents()); } }
+		protected virtual EditClientSideEvents CreateClientSideEvents() { return new EditClientSideEvents(); }
 		public ValidationSettings ValidationSettings { get { return validationSettings ?? (validationSettings = new ValidationSettings()); } }
 		ValidationSettings validationSettings;
 		public Unit Width { get; set; }

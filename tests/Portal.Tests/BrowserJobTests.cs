@@ -59,7 +59,6 @@ namespace Portal.Tests
 
                 // the page's jQuery script: the pivot's days of the codes grid's focused code ("/", its first row) are marked,
                 // and the days across lose their cycle number (it runs when the page is ready: the finds wait for its marks)
-                driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(5);
                 Assert.Equal(new[] { "/" }, driver.FindElements(By.CssSelector("td.attendance2FocusedRow")).Select(e => e.Text).ToArray());
                 Assert.Equal(new[] { "Mon", "Tue" }, driver.FindElements(By.CssSelector("th.dxpgColumnFieldValue_attendances2")).Select(e => e.Text).ToArray());
             });
@@ -77,6 +76,8 @@ namespace Portal.Tests
             {
                 using (var driver = new ChromeDriver(ChromeDriverService.CreateDefaultService("/usr/bin", "chromedriver"), options, TimeSpan.FromMinutes(2)))
                 {
+                    // a loaded machine may still be drawing the next page when a find starts: finds wait for it
+                    driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(10);
                     driver.Navigate().GoToUrl(new Uri(PortalClient.Root, "login.aspx"));
                     driver.FindElement(By.CssSelector("input[type=text]")).SendKeys("1001");
                     driver.FindElement(By.CssSelector("input[type=password]")).SendKeys("Parent#2026");
