@@ -121,7 +121,8 @@ namespace DevExpress.Web {
 		protected abstract bool LoadPostValue(string postedValue, NameValueCollection postCollection);
 		protected virtual void RaisePostDataChanged() { OnValueChanged(EventArgs.Empty); }
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection) {
-			if(!Enabled || ReadOnly || postCollection[UniqueID + "$DXDisabled"] != null) return false;
+			// disabled on the client (its marker posted) and nothing posted: a disabled input posts nothing, the value stays
+			if(!Enabled || ReadOnly || postCollection[UniqueID + "$DXDisabled"] != null && postCollection[postDataKey] == null) return false;
 			return LoadPostValue(postCollection[postDataKey], postCollection);
 		}
 		void IPostBackDataHandler.RaisePostDataChangedEvent() { RaisePostDataChanged(); }

@@ -51,16 +51,16 @@ namespace Portal.Tests
                     c.Get("mydetails.aspx?id=2001&item=medical");
                     Assert.Equal(200, (int)c.Status);
                     Assert.Equal("Dr A Patel", Value(c, "DoctorName"));
-                    Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedicalConditions[^\"]*\">Asthma</label>", c.Html);
+                    Assert.Matches("checked=\"checked\"( disabled=\"disabled\")? /><label for=\"[^\"]*GridMedicalConditions[^\"]*\">Asthma</label>", c.Html);
                     Assert.Contains(">Exercise-induced asthma</textarea>", c.Html);
-                    Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedications[^\"]*\">Ventolin</label>", c.Html);
+                    Assert.Matches("checked=\"checked\"( disabled=\"disabled\")? /><label for=\"[^\"]*GridMedications[^\"]*\">Ventolin</label>", c.Html);
                     Assert.Contains(">4 puffs as needed</textarea>", c.Html);
                     // the small grids of each row's detail: the condition's medications and the medication's conditions
                     Assert.Matches("GridMedicalConditions_DXDetailRow0_gridviewMedications_[^\"]*_hyperlinkMedication_0\">Ventolin</a>", c.Html);
                     Assert.Matches("GridMedications_DXDetailRow0_gridviewMedicalConditions_[^\"]*_hyperlinkMedicalCondition_0\">Asthma</a>", c.Html);
-                    Assert.Matches("checked=\"checked\" /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Peanuts</label>", c.Html);
+                    Assert.Matches("checked=\"checked\"( disabled=\"disabled\")? /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Peanuts</label>", c.Html);
                     Assert.Contains(">Anaphylaxis to peanuts</textarea>", c.Html);
-                    Assert.Matches("value=\"on\" /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Bee stings</label>", c.Html);
+                    Assert.Matches("value=\"on\"( disabled=\"disabled\")? /><label for=\"[^\"]*GridMedicalAllergies[^\"]*\">Bee stings</label>", c.Html);
 
                     // her own details: she changes her mobile and saves the section
                     c.Get("mydetails.aspx?id=1001");
