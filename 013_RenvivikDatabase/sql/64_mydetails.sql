@@ -8,12 +8,13 @@
 --   dbo.spiActionMessagePortalT (ID, CommunityChangeDetails, OriginatorUserID, OUT ErrorMessage): stores a change request
 --     (the <ChangedFields> XML of the page or of a grid) and one row per <Field> for the school to action;
 --   dbo.spsMyDetailsPendingValuePrefix / dbo.spsMyDetailsDatabaseValuePrefix: the prefixes of pending and stored values
---     in the grids' columns ("<pending><db prefix><stored>");
+--     in the grids' columns ("~*<pending>^<stored>"; a row sent and not yet actioned is named "~*<XfriCommunityDetailSeq>");
 --   dbo.spsStudentLegal (ID): the student's legal details (ModifiedDate);
 --   dbo.spsMedicalAllergyCommPortal (ID, showAllFlag), dbo.spsMedicalConditionCommPortal (ID, EventsSeq),
 --   dbo.spsMedicalImmunisationCommPortal (ID, EventsSeq), dbo.spsMedicationCommPortal (ID), dbo.spsConsentCommPortal
 --     (ID, EventsSeq), dbo.spsAbilitiesCommPortal (ID, EventsSeq): the grids' rows (every type of the school's list, with
---     what the member has), the columns the user controls read;
+--     what the member has, and what she sent that the school has not actioned), the columns the user controls read;
+--   dbo.LookupMedicalConditionVisibility (DefaultPortalOnlyFlag): who may see a condition (the portal's default only);
 --   dbo.LookupMedicalAllergyType, LookupMedicalConditionType, LookupMedicalConditionSeverity, LookupMedication,
 --     LookupMedicationAdministration, LookupMedicationType, LookupSkillLevel: Code, Description;
 --   dbo.LookupFormItems (Application, Form, Page, Section, Field): which forms/fields are hidden or read-only;
@@ -95,6 +96,11 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.MyDetailsConfirmations (
     ManualReason             VARCHAR(200)  NULL,
     Snapshot                 TEXT          NULL
 );
+-- A change of a grid row the school has no record of yet: XfriCommunityDetailSeq names that row (its first change), so
+-- the changes sent for it later (their RelatedXfriCommunityDetailSeq) and the grids find it.
+ALTER TABLE renvivik_dbo.CommunityMyDetailsChanges ADD COLUMN IF NOT EXISTS XfriCommunityDetailSeq INT NULL;
+-- The list's entry used where the portal names none (a condition's visibility).
+ALTER TABLE renvivik_dbo.luMyDetails ADD COLUMN IF NOT EXISTS DefaultFlag TINYINT(1) NOT NULL DEFAULT 0;
 -- dbo.EventImmunisations and dbo.FormItems are made by 61_events.sql, which loads first and seeds them.
 
 DELIMITER //
@@ -120,13 +126,17 @@ BEGIN
     ORDER BY ch.FieldName;
 END //
 
--- One row per <Field Name="..."><CurrentValue/><NewValue/><TableName/><ActionType/><Seq/>[<TableSeq/>]</Field>.
+-- One row per <Field Name="..."><CurrentValue/><NewValue/><TableName/><ActionType/><Seq/>[<TableSeq/>]
+-- [<RelatedXfriCommunityDetailSeq/>][<LinkField/>]</Field>. A link (or unlink) of a medication and a condition is kept as
+-- the medication's row (TableSeq, or its XfriCommunityDetailSeq while not actioned) with the condition as its grid names
+-- it in NewValue; the fields of a grid row the school has no record of are named by the first of them.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spiActionMessagePortalT (IN ID INT, IN CommunityChangeDetails TEXT, IN OriginatorUserID INT,
     OUT ErrorMessage VARCHAR(4000))
 BEGIN
     DECLARE n INT;
     DECLARE i INT DEFAULT 1;
     DECLARE req INT;
+    DECLARE f VARCHAR(100);
     SET ErrorMessage = NULL;
     SET n = CAST(ExtractValue(CommunityChangeDetails, 'count(/ChangedFields/Field)') AS INT);
     IF IFNULL(n, 0) = 0 THEN
@@ -136,23 +146,43 @@ BEGIN
         VALUES (ID, ExtractValue(CommunityChangeDetails, '/ChangedFields/@MedicalFlag') = 'true', CommunityChangeDetails, OriginatorUserID);
         SET req = LAST_INSERT_ID();
         WHILE i <= n DO
-            INSERT INTO renvivik_dbo.CommunityMyDetailsChanges (ChangeRequestSeq, ID, FieldName, CurrentValue, NewValue, TableName, ActionType, Seq, TableSeq)
-            VALUES (req, ID,
-                    ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/@Name')),
-                    ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/CurrentValue')),
-                    ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/NewValue')),
-                    ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/TableName')),
-                    IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/ActionType')), ''), 'Update'),
-                    IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/Seq')), ''), 0),
-                    IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT('/ChangedFields/Field[', i, ']/TableSeq')), ''), 0));
+            SET f = CONCAT('/ChangedFields/Field[', i, ']');
+            IF CAST(ExtractValue(CommunityChangeDetails, CONCAT('count(', f, '/LinkField)')) AS INT) > 0 THEN
+                INSERT INTO renvivik_dbo.CommunityMyDetailsChanges (ChangeRequestSeq, ID, FieldName, CurrentValue, NewValue, TableName, ActionType, Seq, TableSeq, XfriCommunityDetailSeq)
+                VALUES (req, ID, ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/Table2FieldName')), '',
+                        IF(IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/Related2XfriCommunityDetailSeq')), ''), 0) > 0,
+                           CONCAT('~*', ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/Related2XfriCommunityDetailSeq'))),
+                           ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/Table2Seq'))),
+                        ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/TableName')),
+                        ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/ActionType')), 0,
+                        IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/Table1Seq')), ''), 0),
+                        NULLIF(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/LinkField/Related1XfriCommunityDetailSeq')), ''), '0'));
+            ELSE
+                INSERT INTO renvivik_dbo.CommunityMyDetailsChanges (ChangeRequestSeq, ID, FieldName, CurrentValue, NewValue, TableName, ActionType, Seq, TableSeq, XfriCommunityDetailSeq)
+                VALUES (req, ID,
+                        ExtractValue(CommunityChangeDetails, CONCAT(f, '/@Name')),
+                        ExtractValue(CommunityChangeDetails, CONCAT(f, '/CurrentValue')),
+                        ExtractValue(CommunityChangeDetails, CONCAT(f, '/NewValue')),
+                        ExtractValue(CommunityChangeDetails, CONCAT(f, '/TableName')),
+                        IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/ActionType')), ''), 'Update'),
+                        IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/Seq')), ''), 0),
+                        IFNULL(NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/TableSeq')), ''), 0),
+                        NULLIF(ExtractValue(CommunityChangeDetails, CONCAT(f, '/RelatedXfriCommunityDetailSeq')), ''));
+            END IF;
             SET i = i + 1;
         END WHILE;
+        UPDATE renvivik_dbo.CommunityMyDetailsChanges c
+        JOIN (SELECT x.TableName, x.Seq, MIN(x.ChangeSeq) AS FirstSeq FROM renvivik_dbo.CommunityMyDetailsChanges x
+              WHERE x.ChangeRequestSeq = req AND x.TableName <> '' AND x.TableSeq = 0 AND x.XfriCommunityDetailSeq IS NULL
+              GROUP BY x.TableName, x.Seq) g ON g.TableName = c.TableName AND g.Seq = c.Seq
+        SET c.XfriCommunityDetailSeq = g.FirstSeq
+        WHERE c.ChangeRequestSeq = req AND c.TableSeq = 0 AND c.XfriCommunityDetailSeq IS NULL;
     END IF;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMyDetailsPendingValuePrefix ()
 BEGIN
-    SELECT '~' AS Prefix;
+    SELECT '~*' AS Prefix;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMyDetailsDatabaseValuePrefix ()
@@ -170,40 +200,119 @@ BEGIN
     SELECT c.ID AS AddressID FROM renvivik_dbo.Community c WHERE c.ID = CommunityID;
 END //
 
--- The grids: each type of the school's list with what the member has of it (no row of hers: MedicalAllergySeq etc. 0).
+-- A grid's value of a member's row (a stored row by its TableSeq, a row the school has no record of by its
+-- XfriCommunityDetailSeq): the stored value, or "~*<sent>^<stored>" while the latest change sent of it is not actioned
+-- (a date sent with its time is the stored day).
+CREATE OR REPLACE FUNCTION renvivik_dbo.fnMyDetailsGridValue (ID INT, TableName VARCHAR(100), TableSeq INT, RowSeq INT,
+    FieldName VARCHAR(100), StoredValue VARCHAR(4000)) RETURNS VARCHAR(4000)
+BEGIN
+    DECLARE sent VARCHAR(4000);
+    SET sent = (SELECT c.NewValue FROM renvivik_dbo.CommunityMyDetailsChanges c
+                WHERE c.ID = ID AND c.TableName = TableName AND c.FieldName = FieldName AND c.ActionedDate IS NULL
+                  AND (IFNULL(TableSeq, 0) > 0 AND c.TableSeq = TableSeq OR IFNULL(TableSeq, 0) = 0 AND c.XfriCommunityDetailSeq = RowSeq)
+                ORDER BY c.ChangeSeq DESC LIMIT 1);
+    IF sent IS NULL OR sent = IFNULL(StoredValue, '') OR sent = CONCAT(StoredValue, ' 00:00:00') THEN
+        RETURN StoredValue;
+    END IF;
+    RETURN CONCAT('~*', sent, '^', IFNULL(StoredValue, ''));
+END //
+
+-- The code of a condition or medication as the grids name it: a stored row by its ItemSeq, a row sent and not yet
+-- actioned ("~*<XfriCommunityDetailSeq>") by the code its change sent.
+CREATE OR REPLACE FUNCTION renvivik_dbo.fnMyDetailsRowCode (ID INT, TableName VARCHAR(100), RowSeq VARCHAR(20)) RETURNS VARCHAR(20)
+BEGIN
+    IF RowSeq LIKE '~*%' THEN
+        RETURN (SELECT c.NewValue FROM renvivik_dbo.CommunityMyDetailsChanges c
+                WHERE c.ID = ID AND c.TableName = TableName AND c.XfriCommunityDetailSeq = SUBSTRING(RowSeq, 3)
+                  AND c.FieldName = IF(TableName = 'Medication', 'Medication', CONCAT(TableName, 'Code'))
+                ORDER BY c.ChangeSeq DESC LIMIT 1);
+    END IF;
+    RETURN (SELECT i.Code FROM renvivik_dbo.CommunityMedicalItems i WHERE i.ID = ID AND i.ItemSeq = RowSeq);
+END //
+
+-- Which condition each medication of the member is for (temporary table tmpMedicationLinks: MedicationSeq,
+-- MedicalConditionSeq as the grids name them, PendingFlag): the stored ones, with the latest link or unlink sent of a
+-- pair and not yet actioned in their place.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.MyDetailsMedicationLinks (IN ID INT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS renvivik_dbo.tmpMedicationLinks, renvivik_dbo.tmpMedicationLinksSent;
+    CREATE TEMPORARY TABLE renvivik_dbo.tmpMedicationLinks AS
+        SELECT CAST(m.ItemSeq AS CHAR(20)) AS MedicationSeq, CAST(c.ItemSeq AS CHAR(20)) AS MedicalConditionSeq, 0 AS PendingFlag
+        FROM renvivik_dbo.CommunityMedicalItems m
+        JOIN renvivik_dbo.CommunityMedicalItems c ON c.ID = m.ID AND c.Kind = 'MedicalConditionType' AND c.Code = m.MedicalConditionCode
+        WHERE m.ID = ID AND m.Kind = 'Medication';
+    CREATE TEMPORARY TABLE renvivik_dbo.tmpMedicationLinksSent AS
+        SELECT IF(x.TableSeq > 0, CAST(x.TableSeq AS CHAR(20)), CONCAT('~*', x.XfriCommunityDetailSeq)) AS MedicationSeq,
+               CAST(x.NewValue AS CHAR(20)) AS MedicalConditionSeq, x.ActionType
+        FROM renvivik_dbo.CommunityMyDetailsChanges x
+        WHERE x.ID = ID AND x.TableName = 'MedicalConditionMedication' AND x.ActionedDate IS NULL
+          AND x.ChangeSeq = (SELECT MAX(y.ChangeSeq) FROM renvivik_dbo.CommunityMyDetailsChanges y
+                             WHERE y.ID = x.ID AND y.TableName = x.TableName AND y.ActionedDate IS NULL AND y.NewValue = x.NewValue
+                               AND y.TableSeq = x.TableSeq AND y.XfriCommunityDetailSeq <=> x.XfriCommunityDetailSeq);
+    DELETE t FROM renvivik_dbo.tmpMedicationLinks t
+    JOIN renvivik_dbo.tmpMedicationLinksSent s ON s.MedicationSeq = t.MedicationSeq AND s.MedicalConditionSeq = t.MedicalConditionSeq;
+    INSERT INTO renvivik_dbo.tmpMedicationLinks (MedicationSeq, MedicalConditionSeq, PendingFlag)
+        SELECT s.MedicationSeq, s.MedicalConditionSeq, 1 FROM renvivik_dbo.tmpMedicationLinksSent s WHERE s.ActionType = 'Link';
+END //
+
+-- The grids: each type of the school's list with what the member has of it (no row of hers: MedicalAllergySeq etc. 0),
+-- and what she sent of it that the school has not actioned (a row sent: "~*<XfriCommunityDetailSeq>", and that in
+-- RelatedXfriCommunityDetailSeq).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMedicalAllergyCommPortal (IN ID INT, IN showAllFlag TINYINT(1))
     COMMENT 'defaults: showAllFlag=1'
 BEGIN
-    SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq, IFNULL(i.ItemSeq, 0) AS MedicalAllergySeq,
+    SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq,
+           COALESCE(CAST(i.ItemSeq AS CHAR), CONCAT('~*', p.RowSeq), '0') AS MedicalAllergySeq,
            l.Code AS MedicalAllergyTypeCode, l.Description AS MedicalAllergyTypeDescription,
-           CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag, IFNULL(i.SeverityCode, '') AS SeverityCode,
-           IFNULL(sv.Description, '') AS SeverityDescription, IFNULL(i.Details, '') AS AllergyDescription,
-           IFNULL(i.Treatment, '') AS AllergyTreatment, NULL AS RelatedXfriCommunityDetailSeq
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalAllergy', i.ItemSeq, p.RowSeq, 'ActiveFlag', CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END) AS ActiveFlag,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalAllergy', i.ItemSeq, p.RowSeq, 'SeverityCode', IFNULL(i.SeverityCode, '')) AS SeverityCode,
+           IFNULL(sv.Description, '') AS SeverityDescription,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalAllergy', i.ItemSeq, p.RowSeq, 'AllergyDescription', IFNULL(i.Details, '')) AS AllergyDescription,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalAllergy', i.ItemSeq, p.RowSeq, 'AllergyTreatment', IFNULL(i.Treatment, '')) AS AllergyTreatment,
+           p.RowSeq AS RelatedXfriCommunityDetailSeq
     FROM renvivik_dbo.luMyDetails l
     LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
     LEFT JOIN renvivik_dbo.luMyDetails sv ON sv.Kind = 'MedicalConditionSeverity' AND sv.Code = i.SeverityCode
-    WHERE l.Kind = 'MedicalAllergyType' AND (IFNULL(showAllFlag, 1) = 1 OR i.ActiveFlag = 1);
+    LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
+               WHERE c.ID = ID AND c.TableName = 'MedicalAllergy' AND c.FieldName = 'MedicalAllergyTypeCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
+               GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+    WHERE l.Kind = 'MedicalAllergyType' AND (IFNULL(showAllFlag, 1) = 1 OR i.ActiveFlag = 1 OR p.RowSeq IS NOT NULL);
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMedicalConditionCommPortal (IN ID INT, IN EventsSeq INT)
     COMMENT 'defaults: EventsSeq=0'
 BEGIN
-    SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq, IFNULL(i.ItemSeq, 0) AS MedicalConditionSeq,
-           l.Code AS MedicalConditionCode, l.Description AS MedicalConditionDescription,
-           CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag, IFNULL(i.SeverityCode, '') AS SeverityCode,
-           IFNULL(sv.Description, '') AS SeverityDescription,
-           CASE WHEN i.ConfidentialFlag = 1 THEN 'True' ELSE 'False' END AS ConfidentialFlag,
-           IFNULL(i.Details, '') AS ConditionDetails, IFNULL(i.Treatment, '') AS EmergencyTreatmentDetails,
-           IFNULL(i.OtherTreatment, '') AS OtherTreatmentDetails,
-           CONCAT('<Medications>', IFNULL((SELECT GROUP_CONCAT(CONCAT('<Medication><MedicationSeq>', m.ItemSeq, '</MedicationSeq><MedicationDescription>',
-                  lm.Description, '</MedicationDescription></Medication>') SEPARATOR '')
-                  FROM renvivik_dbo.CommunityMedicalItems m JOIN renvivik_dbo.luMyDetails lm ON lm.Kind = m.Kind AND lm.Code = m.Code
-                  WHERE m.ID = i.ID AND m.Kind = 'Medication' AND m.MedicalConditionCode = i.Code), ''), '</Medications>') AS MedicationsXML,
-           NULL AS RelatedXfriCommunityDetailSeq
-    FROM renvivik_dbo.luMyDetails l
-    LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
-    LEFT JOIN renvivik_dbo.luMyDetails sv ON sv.Kind = 'MedicalConditionSeverity' AND sv.Code = i.SeverityCode
-    WHERE l.Kind = 'MedicalConditionType';
+    CALL renvivik_dbo.MyDetailsMedicationLinks(ID);
+    SELECT r.Seq, r.MedicalConditionSeq, r.MedicalConditionCode, r.MedicalConditionDescription,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalCondition', r.ItemSeq, r.RowSeq, 'ActiveFlag', r.ActiveFlag) AS ActiveFlag,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalCondition', r.ItemSeq, r.RowSeq, 'SeverityCode', r.SeverityCode) AS SeverityCode,
+           r.SeverityDescription,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalCondition', r.ItemSeq, r.RowSeq, 'ConfidentialFlag', r.ConfidentialFlag) AS ConfidentialFlag,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalCondition', r.ItemSeq, r.RowSeq, 'ConditionDetails', r.ConditionDetails) AS ConditionDetails,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalCondition', r.ItemSeq, r.RowSeq, 'EmergencyTreatmentDetails', r.EmergencyTreatmentDetails) AS EmergencyTreatmentDetails,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalCondition', r.ItemSeq, r.RowSeq, 'OtherTreatmentDetails', r.OtherTreatmentDetails) AS OtherTreatmentDetails,
+           CONCAT('<Medications>', IFNULL((SELECT GROUP_CONCAT(CONCAT('<Medication><MedicationSeq>', t.MedicationSeq, '</MedicationSeq><MedicationDescription>',
+                  IF(t.PendingFlag = 1, CONCAT('~*', lm.Description, '^'), lm.Description), '</MedicationDescription></Medication>') SEPARATOR '')
+                  FROM renvivik_dbo.tmpMedicationLinks t
+                  JOIN renvivik_dbo.luMyDetails lm ON lm.Kind = 'Medication' AND lm.Code = renvivik_dbo.fnMyDetailsRowCode(ID, 'Medication', t.MedicationSeq)
+                  WHERE t.MedicalConditionSeq = r.MedicalConditionSeq), ''), '</Medications>') AS MedicationsXML,
+           r.RowSeq AS RelatedXfriCommunityDetailSeq
+    FROM (SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq, i.ItemSeq, p.RowSeq,
+                 COALESCE(CAST(i.ItemSeq AS CHAR), CONCAT('~*', p.RowSeq), '0') AS MedicalConditionSeq,
+                 l.Code AS MedicalConditionCode, l.Description AS MedicalConditionDescription,
+                 CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag, IFNULL(i.SeverityCode, '') AS SeverityCode,
+                 IFNULL(sv.Description, '') AS SeverityDescription,
+                 CASE WHEN i.ConfidentialFlag = 1 THEN 'True' ELSE 'False' END AS ConfidentialFlag,
+                 IFNULL(i.Details, '') AS ConditionDetails, IFNULL(i.Treatment, '') AS EmergencyTreatmentDetails,
+                 IFNULL(i.OtherTreatment, '') AS OtherTreatmentDetails
+          FROM renvivik_dbo.luMyDetails l
+          LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
+          LEFT JOIN renvivik_dbo.luMyDetails sv ON sv.Kind = 'MedicalConditionSeverity' AND sv.Code = i.SeverityCode
+          LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
+                     WHERE c.ID = ID AND c.TableName = 'MedicalCondition' AND c.FieldName = 'MedicalConditionCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
+                     GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+          WHERE l.Kind = 'MedicalConditionType') r
+    ORDER BY r.Seq;
 END //
 
 -- Read by My Details' grid (by name) and by the excursion wizard's step 3, which also reads RequiredFlag (the
@@ -211,42 +320,73 @@ END //
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMedicalImmunisationCommPortal (IN ID INT, IN EventsSeq INT)
     COMMENT 'defaults: EventsSeq=0'
 BEGIN
-    SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq, IFNULL(i.ItemSeq, 0) AS MedicalImmunisationSeq,
-           l.Code AS ImmunisationCode, CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag,
-           IFNULL(DATE_FORMAT(i.ItemDate, '%Y-%m-%d'), '') AS AdministeredDate, l.Description AS ImmunisationDescription,
-           CASE WHEN r.RequiredFlag = 1 THEN 'True' ELSE 'False' END AS RequiredFlag, NULL AS RelatedXfriCommunityDetailSeq
+    SELECT ROW_NUMBER() OVER (ORDER BY l.SortOrder, l.Code) AS Seq,
+           COALESCE(CAST(i.ItemSeq AS CHAR), CONCAT('~*', p.RowSeq), '0') AS MedicalImmunisationSeq,
+           l.Code AS ImmunisationCode,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalImmunisation', i.ItemSeq, p.RowSeq, 'ActiveFlag', CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END) AS ActiveFlag,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'MedicalImmunisation', i.ItemSeq, p.RowSeq, 'AdministeredDate', IFNULL(DATE_FORMAT(i.ItemDate, '%Y-%m-%d'), '')) AS AdministeredDate,
+           l.Description AS ImmunisationDescription,
+           CASE WHEN r.RequiredFlag = 1 THEN 'True' ELSE 'False' END AS RequiredFlag, p.RowSeq AS RelatedXfriCommunityDetailSeq
     FROM renvivik_dbo.luMyDetails l
     LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
     LEFT JOIN renvivik_dbo.EventImmunisations r ON r.EventsSeq = IFNULL(EventsSeq, 0) AND r.ImmunisationCode = l.Code
+    LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
+               WHERE c.ID = ID AND c.TableName = 'MedicalImmunisation' AND c.FieldName = 'ImmunisationCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
+               GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
     WHERE l.Kind = 'MedicalImmunisation';
 END //
 
+-- Her medications: the stored ones, then those sent and not yet actioned.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMedicationCommPortal (IN ID INT)
 BEGIN
-    SELECT ROW_NUMBER() OVER (ORDER BY i.ItemSeq) AS Seq, CAST(i.ItemSeq AS CHAR) AS MedicationSeq,
-           CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag, i.Code AS Medication, l.Description AS MedicationDescription,
-           IFNULL(i.TypeCode, '') AS MedicationTypeCode, IFNULL(i.Details, '') AS MedicationDetails,
-           IFNULL(i.Level, '') AS MedicationDosageDetails, IFNULL(i.AdministrationCode, '') AS MedicationAdministrationCode,
-           IFNULL(DATE_FORMAT(i.ItemDate, '%Y-%m-%d'), '') AS MedicationExpiryDate, NULL AS RelatedXfriCommunityDetailSeq,
-           CONCAT('<MedicalConditions>', IFNULL(CONCAT('<MedicalCondition><MedicalConditionSeq>', c.ItemSeq, '</MedicalConditionSeq><MedicalConditionCode>',
-                  c.Code, '</MedicalConditionCode><MedicalConditionDescription>', lc.Description, '</MedicalConditionDescription></MedicalCondition>'), ''),
-                  '</MedicalConditions>') AS MedicalConditionsXML
-    FROM renvivik_dbo.CommunityMedicalItems i
-    JOIN renvivik_dbo.luMyDetails l ON l.Kind = i.Kind AND l.Code = i.Code
-    LEFT JOIN renvivik_dbo.CommunityMedicalItems c ON c.ID = i.ID AND c.Kind = 'MedicalConditionType' AND c.Code = i.MedicalConditionCode
-    LEFT JOIN renvivik_dbo.luMyDetails lc ON lc.Kind = c.Kind AND lc.Code = c.Code
-    WHERE i.ID = ID AND i.Kind = 'Medication';
+    CALL renvivik_dbo.MyDetailsMedicationLinks(ID);
+    SELECT ROW_NUMBER() OVER (ORDER BY r.ItemSeq IS NULL, r.ItemSeq, r.RowSeq) AS Seq, r.MedicationSeq,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'ActiveFlag', r.ActiveFlag) AS ActiveFlag,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'Medication', r.Code) AS Medication,
+           l.Description AS MedicationDescription,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'MedicationTypeCode', r.TypeCode) AS MedicationTypeCode,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'MedicationDetails', r.Details) AS MedicationDetails,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'MedicationDosageDetails', r.Dosage) AS MedicationDosageDetails,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'MedicationAdministrationCode', r.AdministrationCode) AS MedicationAdministrationCode,
+           renvivik_dbo.fnMyDetailsGridValue(ID, 'Medication', r.ItemSeq, r.RowSeq, 'MedicationExpiryDate', r.ExpiryDate) AS MedicationExpiryDate,
+           r.RowSeq AS RelatedXfriCommunityDetailSeq,
+           CONCAT('<MedicalConditions>', IFNULL((SELECT GROUP_CONCAT(CONCAT('<MedicalCondition><MedicalConditionSeq>', t.MedicalConditionSeq,
+                  '</MedicalConditionSeq><MedicalConditionCode>', lc.Code, '</MedicalConditionCode><MedicalConditionDescription>',
+                  IF(t.PendingFlag = 1, CONCAT('~*', lc.Description, '^'), lc.Description), '</MedicalConditionDescription></MedicalCondition>') SEPARATOR '')
+                  FROM renvivik_dbo.tmpMedicationLinks t
+                  JOIN renvivik_dbo.luMyDetails lc ON lc.Kind = 'MedicalConditionType' AND lc.Code = renvivik_dbo.fnMyDetailsRowCode(ID, 'MedicalCondition', t.MedicalConditionSeq)
+                  WHERE t.MedicationSeq = r.MedicationSeq), ''), '</MedicalConditions>') AS MedicalConditionsXML
+    FROM (SELECT i.ItemSeq, NULL AS RowSeq, CAST(i.ItemSeq AS CHAR) AS MedicationSeq, i.Code,
+                 CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag, IFNULL(i.TypeCode, '') AS TypeCode,
+                 IFNULL(i.Details, '') AS Details, IFNULL(i.Level, '') AS Dosage, IFNULL(i.AdministrationCode, '') AS AdministrationCode,
+                 IFNULL(DATE_FORMAT(i.ItemDate, '%Y-%m-%d'), '') AS ExpiryDate
+          FROM renvivik_dbo.CommunityMedicalItems i
+          WHERE i.ID = ID AND i.Kind = 'Medication'
+          UNION ALL
+          SELECT NULL, c.XfriCommunityDetailSeq, CONCAT('~*', c.XfriCommunityDetailSeq), '', 'False', '', '', '', '', ''
+          FROM renvivik_dbo.CommunityMyDetailsChanges c
+          WHERE c.ID = ID AND c.TableName = 'Medication' AND c.FieldName = 'ActiveFlag' AND c.ActionType = 'Insert' AND c.TableSeq = 0
+            AND c.ActionedDate IS NULL) r
+    LEFT JOIN renvivik_dbo.luMyDetails l ON l.Kind = 'Medication' AND l.Code = renvivik_dbo.fnMyDetailsRowCode(ID, 'Medication', r.MedicationSeq)
+    ORDER BY Seq;
 END //
 
+-- ConsentSeq is her consent's row (0: none), the given ones first.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsConsentCommPortal (IN ID INT, IN EventsSeq INT)
     COMMENT 'defaults: EventsSeq=0'
 BEGIN
-    SELECT ROW_NUMBER() OVER (ORDER BY i.ActiveFlag DESC, l.SortOrder, l.Code) AS Seq, l.Code AS ConsentSeq, l.Code AS ConsentCode,
-           l.Description AS ConsentDescription, CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END AS ActiveFlag,
-           IFNULL(DATE_FORMAT(i.ModifiedDate, '%Y-%m-%d'), '') AS ModifiedDate, NULL AS RelatedXfriCommunityDetailSeq
-    FROM renvivik_dbo.luMyDetails l
-    LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
-    WHERE l.Kind = 'Consent'
+    SELECT ROW_NUMBER() OVER (ORDER BY (r.ActiveFlag = 'True' OR r.ActiveFlag LIKE '~*True%') DESC, r.SortOrder, r.ConsentCode) AS Seq,
+           r.ConsentSeq, r.ConsentCode, r.ConsentDescription, r.ActiveFlag, r.ModifiedDate, r.RelatedXfriCommunityDetailSeq
+    FROM (SELECT COALESCE(CAST(i.ItemSeq AS CHAR), CONCAT('~*', p.RowSeq), '0') AS ConsentSeq, l.Code AS ConsentCode, l.SortOrder,
+                 l.Description AS ConsentDescription,
+                 renvivik_dbo.fnMyDetailsGridValue(ID, 'Consent', i.ItemSeq, p.RowSeq, 'ActiveFlag', CASE WHEN i.ActiveFlag = 1 THEN 'True' ELSE 'False' END) AS ActiveFlag,
+                 IFNULL(DATE_FORMAT(i.ModifiedDate, '%Y-%m-%d'), '') AS ModifiedDate, p.RowSeq AS RelatedXfriCommunityDetailSeq
+          FROM renvivik_dbo.luMyDetails l
+          LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
+          LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
+                     WHERE c.ID = ID AND c.TableName = 'Consent' AND c.FieldName = 'ConsentCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
+                     GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+          WHERE l.Kind = 'Consent') r
     ORDER BY Seq;
 END //
 
@@ -288,6 +428,14 @@ END //
 CREATE OR REPLACE PROCEDURE renvivik_dbo.LookupSkillLevel ()
 BEGIN
     SELECT l.Code, l.Description FROM renvivik_dbo.luMyDetails l WHERE l.Kind = 'SkillLevel' ORDER BY l.SortOrder, l.Code;
+END //
+-- Who may see a condition she sends (the portal's default only: the list's default entry).
+CREATE OR REPLACE PROCEDURE renvivik_dbo.LookupMedicalConditionVisibility (IN DefaultPortalOnlyFlag TINYINT(1))
+    COMMENT 'defaults: DefaultPortalOnlyFlag=0'
+BEGIN
+    SELECT l.Code, l.Description FROM renvivik_dbo.luMyDetails l
+    WHERE l.Kind = 'MedicalConditionVisibility' AND (IFNULL(DefaultPortalOnlyFlag, 0) = 0 OR l.DefaultFlag = 1)
+    ORDER BY l.SortOrder, l.Code;
 END //
 
 -- The portal's form settings (MyDetailsManager.GetLookupMenuItems / GetLookupFormItems): per page, section and field
@@ -341,6 +489,8 @@ VALUES ('MedicalAllergyType', 'PEANUT', 'Peanuts', NULL, 10), ('MedicalAllergyTy
        ('SkillLevel', 'BEG', 'Beginner', NULL, 10), ('SkillLevel', 'ADV', 'Advanced', NULL, 20),
        ('Consent', 'PHOTO', 'Photographs in school publications', NULL, 10), ('Consent', 'PANADOL', 'Paracetamol may be given', NULL, 20),
        ('Ability', 'SWIM', 'Swimming', 'SKILLLEVEL', 10), ('Ability', 'FIRSTAID', 'First aid certificate', 'BIT', 20);
+INSERT IGNORE INTO renvivik_dbo.luMyDetails (Kind, Code, Description, SortOrder, DefaultFlag)
+VALUES ('MedicalConditionVisibility', 'ALL', 'All staff', 10, 1), ('MedicalConditionVisibility', 'MED', 'Medical staff only', 20, 0);
 
 INSERT IGNORE INTO renvivik_dbo.CommunityMedical (ID, DoctorName, DoctorPhone, MedicareNumber)
 VALUES (2001, 'Dr A Patel', '03 9555 7000', '2950 12345 1');

@@ -692,7 +692,7 @@ namespace Renvivik.CalnoNor.Web
 
         /// <summary>
         /// Builds the XML of the changes a My Details grid (user control) sends: every field not
-        /// marked IgnoreSaveFlag, with its link-table change where it has one.
+        /// marked IgnoreSaveFlag, and every link-table change (a field of its own, marked so).
         /// </summary>
         private XElement GetChangedFieldsXMLGridView(int communityID, bool medicalFlag, List<FieldChange> fields, out int changedValuesCount)
         {
@@ -704,7 +704,7 @@ namespace Renvivik.CalnoNor.Web
             changedValuesCount = 0;
             foreach (FieldChange fieldchanges in fields)
             {
-                if (fieldchanges.IgnoreSaveFlag)
+                if (fieldchanges.IgnoreSaveFlag && fieldchanges.LinkFieldChange == null)
                 {
                     continue;
                 }

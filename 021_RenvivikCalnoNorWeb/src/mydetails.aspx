@@ -1,5 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="false" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="MyDetailsPage.aspx.cs" Inherits="Renvivik.CalnoNor.Web.MyDetailsPage" Title="My Details" %>
 <asp:Content ID="ContentMyDetails" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
+    <%-- a grid value sent and not yet actioned carries the stored one (MyDetailsManager's tooltip); a save's message --%>
+    <style type="text/css">
+        .MyDetailsPage .infoToolTip { display: inline; color: #a05000; }
+        .MyDetailsPage .infoToolTip .tooltipValue:before { content: "Change sent, awaiting the school (now "; }
+        .MyDetailsPage .infoToolTip .tooltipValue:after { content: ")"; }
+        .MyDetailsPage .myDetailsError { color: #c00000; }
+    </style>
     <div class="MyDetailsPage">
         <div id="customHTMLTopLiteral" runat="server"></div>
         <div id="divMyDetailsParentDisclaimer" runat="server" class="myDetailsParentDisclaimer"></div>

@@ -84,6 +84,11 @@
         var c = this;
         ASPx.Callback(c.uniqueID, 'DETAILROW|' + visibleIndex, function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
     };
+    // grid: a new row's edit form (the grid's ADDNEWROW command, answered with its new content)
+    p.AddNewRow = function () {
+        var c = this;
+        ASPx.Callback(c.uniqueID, 'ADDNEWROW|', function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
+    };
     p.GetVisibleRowsOnPage = function () { return this.main.querySelectorAll(':scope > table > tbody > tr.dxgvDataRow').length; };
 
     // the DOM events of a control's ClientSideEvents

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): hidden field, hyperlink, image, label,
 // callback, global events and upload control, rendering plain HTML.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
@@ -33,7 +34,7 @@ namespace DevExpress.Web {
 			var p = savedState as Pair;
 			if(p == null) { base.LoadViewState(savedState); return; }
 			base.LoadViewState(p.First);
-			values = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>((string)p.Second) ?? new Dictionary<string, object>();
+			values = Read((string)p.Second);
 		}
 		protected override void OnPreRender(EventArgs e) { base.OnPreRender(e); if(Page != null) Page.RegisterRequiresPostBack(this); }
 		protected override void AddAttributesToRender(HtmlTextWriter writer) {
@@ -46,10 +47,15 @@ namespace DevExpress.Web {
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection) {
 			string posted = postCollection[postDataKey];
 			if(string.IsNullOrEmpty(posted) || !SyncWithServer) return false;
-			try { values = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(posted) ?? new Dictionary<string, object>(); } catch(ArgumentException) { }
+			try { values = Read(posted); } catch(ArgumentException) { }
 			return false;
 		}
 		void IPostBackDataHandler.RaisePostDataChangedEvent() { }
+		/// <summary>The values of the JSON: an array is an object[], as the client's arrays come to the server.</summary>
+		static Dictionary<string, object> Read(string json) {
+			var read = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(json) ?? new Dictionary<string, object>();
+			return read.ToDictionary(v => v.Key, v => v.Value is ArrayList ? ((ArrayList)v.Value).ToArray() : v.Value);
+		}
 	}
 	public class ASPxHyperLink : ASPxWebControl {
 		public ASPxHyperLink() : base(HtmlTextWriterTag.A) { }

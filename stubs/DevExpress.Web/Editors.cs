@@ -286,7 +286,8 @@ namespace DevExpress.Web {
 			get { return Value is DateTime ? (DateTime)Value : DateTime.MinValue; }
 			set { Value = value == DateTime.MinValue ? (object)null : value; }
 		}
-		public override object Value { get { return ViewState["Value"]; } set { ViewState["Value"] = value is DateTime || value == null ? value : value == DBNull.Value ? null : Convert.ToDateTime(value, CultureInfo.CurrentCulture); } }
+		/// <summary>A DateTime, or null (no date: as Date, DateTime.MinValue is none).</summary>
+		public override object Value { get { return ViewState["Value"]; } set { ViewState["Value"] = value is DateTime ? (DateTime)value == DateTime.MinValue ? null : value : value == null || value == DBNull.Value ? null : Convert.ToDateTime(value, CultureInfo.CurrentCulture); } }
 		string EffectiveFormat { get { return !string.IsNullOrEmpty(EditFormatString) ? EditFormatString : EditFormat == EditFormat.DateTime ? "g" : "d"; } }
 		public override string Text {
 			get { return Value is DateTime ? ((DateTime)Value).ToString(EffectiveFormat, CultureInfo.CurrentCulture) : ""; }

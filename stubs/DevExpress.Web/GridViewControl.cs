@@ -152,7 +152,9 @@ namespace DevExpress.Web {
 		public int PageIndex { get { return (int)(ViewState["PageIndex"] ?? 0); } set { ViewState["PageIndex"] = value; } }
 		public int FocusedRowIndex { get { return (int)(ViewState["FocusedRowIndex"] ?? -1); } set { ViewState["FocusedRowIndex"] = value; } }
 		public bool IsEditing { get { return EditingRowVisibleIndex >= 0 || IsNewRowEditing; } }
-		public bool IsNewRowEditing { get; private set; }
+		/// <summary>A new row is edited: set by AddNewRow, kept by its edit form's posted marker (a callback's answer carries no state).</summary>
+		public bool IsNewRowEditing { get { return newRowEditing ?? (Page != null && Page.Request.Form[UniqueID + "$DXNewRow"] != null); } private set { newRowEditing = value; } }
+		bool? newRowEditing;
 		public int EditingRowVisibleIndex { get { return (int)(ViewState["EditingRow"] ?? -1); } private set { ViewState["EditingRow"] = value; } }
 		/// <summary>True on the request that first shows the grid (not a postback or callback).</summary>
 		public bool IsFirstLoad { get { return Page == null || (!Page.IsPostBack && !Page.IsCallback); } }
@@ -312,7 +314,8 @@ namespace DevExpress.Web {
 		internal HashSet<int> ExpandedDetailRows { get { return expandedDetailRows; } }
 		public void StartEdit(int visibleIndex) { EditingRowVisibleIndex = visibleIndex; if(StartRowEditing != null) StartRowEditing(this, EventArgs.Empty); ChildControlsCreated = false; }
 		public void AddNewRow() { IsNewRowEditing = true; ChildControlsCreated = false; }
-		public void CancelEdit() { EditingRowVisibleIndex = -1; IsNewRowEditing = false; if(CancelRowEditing != null) CancelRowEditing(this, EventArgs.Empty); ChildControlsCreated = false; }
+		/// <summary>Ends editing: the rows' editors keep what was posted until the grid is bound again, the new row's form is no longer rendered.</summary>
+		public void CancelEdit() { EditingRowVisibleIndex = -1; IsNewRowEditing = false; if(CancelRowEditing != null) CancelRowEditing(this, EventArgs.Empty); }
 		public void UpdateEdit() { CancelEdit(); }
 		public void ClearSort() { foreach(var c in columns.OfType<GridViewDataColumn>()) c.UnSort(); rows = null; }
 		public ColumnSortOrder SortBy(GridViewColumn column, ColumnSortOrder order) {
@@ -361,6 +364,13 @@ namespace DevExpress.Web {
 			Controls.Clear();
 			rowContainers.Clear();
 			CreateControlHierarchy();
+			// the new row's edit form comes after every other child, so the children the page's state names keep their places
+			if(templates.EditForm != null && IsNewRowEditing) {
+				var c = new GridViewEditFormTemplateContainer(this, null, -1) { ID = "DXEditFormNew" };
+				templates.EditForm.InstantiateIn(c); Controls.Add(c);
+				rowContainers[-1] = new List<Control> { c };
+				c.DataBind();
+			}
 		}
 		/// <summary>Instantiates the templates of the rows on the current page.</summary>
 		protected virtual void CreateControlHierarchy() {
@@ -398,11 +408,6 @@ namespace DevExpress.Web {
 				}
 				rowContainers[i] = list;
 				foreach(var c in list) c.DataBind();
-			}
-			if(templates.EditForm != null && IsNewRowEditing) {
-				var c = new GridViewEditFormTemplateContainer(this, null, -1) { ID = "DXEditFormNew" };
-				templates.EditForm.InstantiateIn(c); Controls.Add(c);
-				rowContainers[-1] = new List<Control> { c };
 			}
 		}
 		readonly Dictionary<GridViewColumn, Control> headerContainers = new Dictionary<GridViewColumn, Control>();
@@ -463,7 +468,8 @@ namespace DevExpress.Web {
 		}
 		void IPostBackDataHandler.RaisePostDataChangedEvent() { if(SelectionChanged != null) SelectionChanged(this, EventArgs.Empty); }
 		/// <summary>Postback arguments: PAGE|n, SORT|columnIndex, SELECT|visibleIndex, FOCUS|visibleIndex, CUSTOM|parameter,
-		/// DETAILROW|visibleIndex (expands or collapses the row's detail row: the client's ExpandDetailRow/CollapseDetailRow).</summary>
+		/// DETAILROW|visibleIndex (expands or collapses the row's detail row: the client's ExpandDetailRow/CollapseDetailRow),
+		/// ADDNEWROW| (the client's AddNewRow: the new row's edit form, the grid bound again).</summary>
 		void IPostBackEventHandler.RaisePostBackEvent(string eventArgument) { PerformCommand(eventArgument); }
 		void PerformCommand(string arg) {
 			arg = arg ?? "";
@@ -488,6 +494,9 @@ namespace DevExpress.Web {
 					break;
 				case "CUSTOM":
 					if(CustomCallback != null) CustomCallback(this, new ASPxGridViewCustomCallbackEventArgs(rest));
+					break;
+				case "ADDNEWROW":
+					AddNewRow(); DataBind();
 					break;
 				case "DETAILROW":
 					if(int.TryParse(rest, out n)) {
@@ -571,6 +580,15 @@ namespace DevExpress.Web {
 				table.Rows.Add(hr);
 			}
 			int start = VisibleStartIndex, end = PagerEnabled ? Math.Min(VisibleRowCount, start + settingsPager.PageSize) : VisibleRowCount;
+			List<Control> newRow;
+			if(IsNewRowEditing && rowContainers.TryGetValue(-1, out newRow)) {
+				var nc = new TableCell { ColumnSpan = Math.Max(1, visibleCols.Count) };
+				nc.Controls.Add(new RenderedControl(newRow[0]));
+				nc.Controls.Add(new LiteralControl("<input type=\"hidden\" name=\"" + HttpUtility.HtmlAttributeEncode(UniqueID) + "$DXNewRow\" value=\"1\"/>"));
+				var nr = new TableRow { CssClass = "dxgvEditFormNew" };
+				nr.Cells.Add(nc);
+				table.Rows.Add(nr);
+			}
 			if(end <= start) {
 				var er = new TableRow { CssClass = "dxgvEmptyDataRow" };
 				er.Cells.Add(new TableCell { ColumnSpan = Math.Max(1, visibleCols.Count), Text = HttpUtility.HtmlEncode(settingsText.EmptyDataRow ?? "No data to display") });

@@ -1,8 +1,8 @@
 <?xml version="1.0" encoding="utf-8"?>
 <!-- Turns myDetails.xml into the page's markup (parsed by MyDetailsPage with Page.ParseControl) in its plainest working
      form: the menu of the form's items, then for the selected item a callback panel per group ("callbackpanel_<group>")
-     with its syn_<Field> editors (the stored or pending value), the group's grids (ux: user controls), its hidden field
-     ("hiddenfield_<group>"), and the confirmation of the section (confirmDetailsCheckbox, buttonConfirmDetails,
+     with its syn_<Field> editors (the stored or pending value), the group's grids (ux: user controls) with their Edit, Save
+     and Cancel, its hidden field ("hiddenfield_<group>"), and the confirmation of the section (confirmDetailsCheckbox, buttonConfirmDetails,
      hiddenfieldConfirm). The helper methods of HelperMethods are called through the namespace http://www.renvivik.net.au. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:h="http://www.renvivik.net.au"
     xmlns:asp="remove" xmlns:ux="remove" xmlns:syn="remove" xmlns:dx="remove" exclude-result-prefixes="h">
@@ -31,7 +31,8 @@
         <xsl:variable name="section" select="string(@id)" />
         <h2 class="myDetailsSection"><xsl:value-of select="h:GetSectionNameBannerDisplayText($section)" /></h2>
         <xsl:if test="field">
-          <syn:QUATAVIOAspxCallbackPanel ID="callbackpanel_{$section}" runat="server">
+          <div class="myDetailsPart">
+          <syn:QUATAVIOAspxCallbackPanel ID="callbackpanel_{$section}" runat="server" ClientSideEvents-EndCallback="function(s, e) {{ _Syn.MyDetails.EndCallback(s, e); }}">
             <PanelCollection><dx:PanelContent runat="server">
               <table class="myDetailsFields">
                 <xsl:for-each select="field[h:IsFieldVisible($section, string(@id))]">
@@ -46,11 +47,19 @@
               <input type="button" value="Cancel" onclick="_Syn.MyDetails.Cancel(this, '{$section}')" />
             </dx:PanelContent></PanelCollection>
           </syn:QUATAVIOAspxCallbackPanel>
+          <span class="myDetailsMessage"><xsl:text> </xsl:text></span>
+          </div>
         </xsl:if>
         <syn:QUATAVIOAspxHiddenField ID="hiddenfield_{$section}" runat="server" />
         <xsl:for-each select="grid">
-          <h3><xsl:value-of select="@title" /></h3>
-          <xsl:element name="ux:{@control}" namespace="remove"><xsl:attribute name="ID">ux<xsl:value-of select="@control" /></xsl:attribute><xsl:attribute name="runat">server</xsl:attribute></xsl:element>
+          <div class="myDetailsPart">
+            <h3><xsl:value-of select="@title" /></h3>
+            <xsl:element name="ux:{@control}" namespace="remove"><xsl:attribute name="ID">ux<xsl:value-of select="@control" /></xsl:attribute><xsl:attribute name="runat">server</xsl:attribute></xsl:element>
+            <input type="button" value="Edit" onclick="_Syn.MyDetails.GridEdit(this, '{@control}')" />
+            <input type="button" value="Save" onclick="_Syn.MyDetails.GridSave(this, '{@control}')" />
+            <input type="button" value="Cancel" onclick="_Syn.MyDetails.GridCancel(this, '{@control}')" />
+            <span class="myDetailsMessage"><xsl:text> </xsl:text></span>
+          </div>
         </xsl:for-each>
       </xsl:for-each>
       <div class="myDetailsConfirm">

@@ -111,8 +111,8 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
                 fieldChanges.AddRange(SaveExistingRows());
             }
             
-            // Save all changes to the DataSource
-            SaveGridView(fieldChanges, true);
+            // Save all changes to the DataSource; the client shows the result
+            GridMedicalAllergies.JSProperties["cpResponse"] = SaveGridView(fieldChanges, true);
             GridMedicalAllergies.DataBind();
         }
 
