@@ -3,7 +3,7 @@
     <%-- a grid value sent and not yet actioned carries the stored one (MyDetailsManager's tooltip); a save's message --%>
     <style type="text/css">
         .MyDetailsPage .infoToolTip { display: inline; color: #a05000; }
-        .MyDetailsPage .infoToolTip .tooltipValue:before { content: "Change sent, awaiting the school (now "; }
+        .MyDetailsPage .infoToolTip .tooltipValue:before { content: "Sent to the school, not yet actioned (now "; }
         .MyDetailsPage .infoToolTip .tooltipValue:after { content: ")"; }
         .MyDetailsPage .myDetailsError { color: #c00000; }
     </style>

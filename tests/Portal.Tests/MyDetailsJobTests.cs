@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -137,6 +138,69 @@ namespace Portal.Tests
                     Assert.Contains("2001|SeverityCode|SEV|MILD|Update", changes);
                     Assert.DoesNotContain("Insert", changes);
                     Assert.DoesNotContain("BEE", changes);
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        /// <summary>A grid's callback as the browser sends it after an earlier callback of that grid put its answer in the
+        /// page: the page's hidden fields outside the grid, the answer's inside it, and the named fields.</summary>
+        static string GridCallback(PortalClient c, string grid, string answer, string argument, params (string Field, string Value)[] fields)
+        {
+            var form = new List<(string, string)>();
+            foreach (var html in new[] { c.Html, answer })
+                foreach (Match m in Regex.Matches(html, "<input[^>]*type=\"hidden\"[^>]*>"))
+                {
+                    var name = Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+                    if (name.StartsWith("ctl00$") && name.StartsWith(grid + "$") == (html == answer))
+                        form.Add((name, WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value)));
+                    else if (name.StartsWith("__") && html == c.Html && name != "__EVENTTARGET" && name != "__EVENTARGUMENT")
+                        form.Add((name, WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value)));
+                }
+            form.AddRange(fields);
+            form.Add(("__CALLBACKID", grid));
+            form.Add(("__CALLBACKPARAM", argument));
+            return c.Post(c.Url.PathAndQuery.TrimStart('/'), form.ToArray()).Html;
+        }
+
+        // an editor's client object (and its marker while disabled), then what a value sent and not yet actioned shows: the
+        // value the school has
+        const string Script = "<script type=\"text/javascript\">[^<]*</script>(<input type=\"hidden\"[^>]*/>)?";
+        static string Sent(string stored) { return "<div class=\"infoToolTip\" initialValue=\"" + stored + "\""; }
+        const string MedicationsGrid = "ctl00$masterPageContentPlaceHolder$uxGridMedications$GridMedications";
+        const string ConsentsGrid = "ctl00$masterPageContentPlaceHolder$uxGridConsents$GridConsentGiven";
+
+        [Fact]
+        public void AMedicationAddedInItsGridAndAConsentWithdrawnAreSentAndShownAsSentWhenOpenedAgain()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    // a condition's "Add a medication": the medications grid's new row, filled in and saved
+                    c.Get("mydetails.aspx?id=2001&item=medical");
+                    var form = c.Callback(MedicationsGrid, "ADDNEWROW|");
+                    string New(string id) => Regex.Match(form, "name=\"([^\"]*\\$DXEditFormNew\\$" + id + ")\"").Groups[1].Value;
+                    GridCallback(c, MedicationsGrid, form, "CUSTOM|{\"GridAction\":3}", (New("comboboxMedication"), "EPI"),
+                        (New("comboboxMedicationTypeCode"), "EMG"), (New("memoMedicationDosage"), "0.3 mg"));
+                    Assert.StartsWith("2001|ActiveFlag||True|Insert;2001|Medication||EPI|Insert;2001|MedicationTypeCode||EMG|Insert;2001|MedicationDetails|||Insert;" +
+                                      "2001|MedicationDosageDetails||0.3 mg|Insert;2001|MedicationAdministrationCode|||Insert;2001|MedicationExpiryDate|||Insert;", Changes(mark));
+                    c.Get("mydetails.aspx?id=2001&item=medical");
+                    // shown as sent (with what the school has: nothing)
+                    Assert.Matches("checked=\"checked\"( disabled=\"disabled\")? /><label for=\"[^\"]*GridMedications[^\"]*\">EpiPen</label></span>" + Script + Sent("Unchecked"), c.Html);
+                    Assert.Matches(">0.3 mg</textarea>" + Script + Sent("N/A"), c.Html);
+
+                    // the photographs consent she gave, withdrawn in edit mode
+                    c.Get("mydetails.aspx?id=2001&item=requirements");
+                    var edit = c.Callback(ConsentsGrid, "{\"GridAction\":1}");
+                    Assert.DoesNotContain("DXDisabled", edit);
+                    var mark2 = Mark();
+                    GridCallback(c, ConsentsGrid, edit, "CUSTOM|{\"GridAction\":3}");
+                    Assert.StartsWith("2001|ActiveFlag|True|False|Update;2001|ModifiedDate|", Changes(mark2));
+                    c.Get("mydetails.aspx?id=2001&item=requirements");
+                    Assert.Matches("value=\"on\"( disabled=\"disabled\")? /><label for=\"[^\"]*\">Photographs in school publications</label></span>" + Script + Sent("Checked"), c.Html);
                 }
             }
             finally { Restore(mark); }
