@@ -255,6 +255,13 @@ BEGIN
         SELECT s.MedicationSeq, s.MedicalConditionSeq, 1 FROM renvivik_dbo.tmpMedicationLinksSent s WHERE s.ActionType = 'Link';
 END //
 
+-- The rows of a grid sent and not yet actioned, that the school has no record of: by the code sent (FieldName).
+CREATE OR REPLACE VIEW renvivik_dbo.vMyDetailsRowsSent AS
+    SELECT c.ID, c.TableName, c.FieldName, c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq
+    FROM renvivik_dbo.CommunityMyDetailsChanges c
+    WHERE c.TableSeq = 0 AND c.XfriCommunityDetailSeq IS NOT NULL AND c.ActionedDate IS NULL
+    GROUP BY c.ID, c.TableName, c.FieldName, c.NewValue //
+
 -- The grids: each type of the school's list with what the member has of it (no row of hers: MedicalAllergySeq etc. 0),
 -- and what she sent of it that the school has not actioned (a row sent: "~*<XfriCommunityDetailSeq>", and that in
 -- RelatedXfriCommunityDetailSeq).
@@ -273,9 +280,7 @@ BEGIN
     FROM renvivik_dbo.luMyDetails l
     LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
     LEFT JOIN renvivik_dbo.luMyDetails sv ON sv.Kind = 'MedicalConditionSeverity' AND sv.Code = i.SeverityCode
-    LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
-               WHERE c.ID = ID AND c.TableName = 'MedicalAllergy' AND c.FieldName = 'MedicalAllergyTypeCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
-               GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+    LEFT JOIN renvivik_dbo.vMyDetailsRowsSent p ON p.ID = ID AND p.TableName = 'MedicalAllergy' AND p.FieldName = 'MedicalAllergyTypeCode' AND p.Code = l.Code AND i.ItemSeq IS NULL
     WHERE l.Kind = 'MedicalAllergyType' AND (IFNULL(showAllFlag, 1) = 1 OR i.ActiveFlag = 1 OR p.RowSeq IS NOT NULL);
 END //
 
@@ -308,9 +313,7 @@ BEGIN
           FROM renvivik_dbo.luMyDetails l
           LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
           LEFT JOIN renvivik_dbo.luMyDetails sv ON sv.Kind = 'MedicalConditionSeverity' AND sv.Code = i.SeverityCode
-          LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
-                     WHERE c.ID = ID AND c.TableName = 'MedicalCondition' AND c.FieldName = 'MedicalConditionCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
-                     GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+          LEFT JOIN renvivik_dbo.vMyDetailsRowsSent p ON p.ID = ID AND p.TableName = 'MedicalCondition' AND p.FieldName = 'MedicalConditionCode' AND p.Code = l.Code AND i.ItemSeq IS NULL
           WHERE l.Kind = 'MedicalConditionType') r
     ORDER BY r.Seq;
 END //
@@ -330,9 +333,7 @@ BEGIN
     FROM renvivik_dbo.luMyDetails l
     LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
     LEFT JOIN renvivik_dbo.EventImmunisations r ON r.EventsSeq = IFNULL(EventsSeq, 0) AND r.ImmunisationCode = l.Code
-    LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
-               WHERE c.ID = ID AND c.TableName = 'MedicalImmunisation' AND c.FieldName = 'ImmunisationCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
-               GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+    LEFT JOIN renvivik_dbo.vMyDetailsRowsSent p ON p.ID = ID AND p.TableName = 'MedicalImmunisation' AND p.FieldName = 'ImmunisationCode' AND p.Code = l.Code AND i.ItemSeq IS NULL
     WHERE l.Kind = 'MedicalImmunisation';
 END //
 
@@ -383,9 +384,7 @@ BEGIN
                  IFNULL(DATE_FORMAT(i.ModifiedDate, '%Y-%m-%d'), '') AS ModifiedDate, p.RowSeq AS RelatedXfriCommunityDetailSeq
           FROM renvivik_dbo.luMyDetails l
           LEFT JOIN renvivik_dbo.CommunityMedicalItems i ON i.ID = ID AND i.Kind = l.Kind AND i.Code = l.Code
-          LEFT JOIN (SELECT c.NewValue AS Code, MAX(c.XfriCommunityDetailSeq) AS RowSeq FROM renvivik_dbo.CommunityMyDetailsChanges c
-                     WHERE c.ID = ID AND c.TableName = 'Consent' AND c.FieldName = 'ConsentCode' AND c.TableSeq = 0 AND c.ActionedDate IS NULL
-                     GROUP BY c.NewValue) p ON p.Code = l.Code AND i.ItemSeq IS NULL
+          LEFT JOIN renvivik_dbo.vMyDetailsRowsSent p ON p.ID = ID AND p.TableName = 'Consent' AND p.FieldName = 'ConsentCode' AND p.Code = l.Code AND i.ItemSeq IS NULL
           WHERE l.Kind = 'Consent') r
     ORDER BY Seq;
 END //
