@@ -1,5 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="false" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="fin.aspx.cs" Inherits="Renvivik.CalnoNor.Web.FinancePage" Title="Finance" %>
 <%@ Register Src="~/UctrlMakePaymentAmount.ascx" TagName="UctrlMakePaymentAmount" TagPrefix="uc" %>
+<asp:Content ID="ContentFinanceHead" ContentPlaceHolderID="head" runat="server">
+    <script type="text/javascript" src="scripts/finance.js"></script>
+    <script type="text/javascript" src="scripts/payments.js"></script>
+</asp:Content>
 <asp:Content ID="ContentFinance" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
     <div class="FinancePage">
         <asp:Literal ID="customHTMLTopLiteral" runat="server"></asp:Literal>
