@@ -83,6 +83,11 @@
         var c = this;
         ASPx.Callback(c.uniqueID, 'DETAILROW|' + visibleIndex, function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
     };
+    // grid: a new row's edit form (the grid's ADDNEWROW command, answered with its new content)
+    p.AddNewRow = function () {
+        var c = this;
+        ASPx.Callback(c.uniqueID, 'ADDNEWROW|', function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
+    };
     p.GetVisibleRowsOnPage = function () { return this.main.querySelectorAll(':scope > table > tbody > tr.dxgvDataRow').length; };
     // grid: the focused row's visible index (-1: none) and a row's key
     p.GetFocusedRowIndex = function () { var r = this.main.querySelector(':scope > table > tbody > tr.dxgvFocusedRow'); return r ? parseInt(r.getAttribute('data-index'), 10) : -1; };
