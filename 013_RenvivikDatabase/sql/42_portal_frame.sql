@@ -112,7 +112,8 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.ActionCentreMembers (
     TaskCount                INT           NOT NULL DEFAULT 0
 );
 
--- Which members a page's side menu lists ("A" all, "S" students, "P" parents, ...), by page name.
+-- Which members a page's side menu lists ("A" all, "G" parents and guardians, "C" current, "F" future, "P" past students),
+-- by page name; the admin's side menu settings (config CommunityPortal|Pages|<page>|SideMenuCSV) take its place.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.CommPortalSideMenuPagesCommunityType (
     Page                     VARCHAR(100)  NOT NULL PRIMARY KEY,
     Value                    VARCHAR(100)  NOT NULL DEFAULT 'A'
@@ -226,13 +227,16 @@ BEGIN
     ORDER BY a.WebItemSeq, a.WebItemAttributeSeq;
 END //
 
-CREATE OR REPLACE PROCEDURE renvivik_dbo.spsWebItemAttribute ()
+-- The attributes of the web items (of one type, or all), with their page's URL and name.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spsWebItemAttribute (IN AttributeType VARCHAR(100))
+    COMMENT 'defaults: AttributeType=NULL'
 BEGIN
-    SELECT a.WebItemAttributeSeq, a.WebItemSeq, w.PageURL, a.AttributeType, a.AttributeValue,
+    SELECT a.WebItemAttributeSeq, a.WebItemSeq, w.PageURL AS URL, w.PageName AS Text, a.AttributeType, a.AttributeValue,
            IFNULL(t.AttributeValueType, 'string') AS AttributeValueType, a.ActiveFlag, a.YearLevelCampus, a.YearLevelGroup
     FROM renvivik_dbo.WebItemAttribute a
     JOIN renvivik_dbo.WebItems w ON w.WebItemSeq = a.WebItemSeq
     LEFT JOIN renvivik_dbo.RefWebItemAttributeType t ON t.AttributeType = a.AttributeType
+    WHERE AttributeType IS NULL OR a.AttributeType = AttributeType
     ORDER BY a.WebItemSeq, a.WebItemAttributeSeq;
 END //
 
@@ -278,7 +282,8 @@ END //
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommPortalSideMenuPagesCommunityType (IN PageFilter VARCHAR(100))
     COMMENT 'defaults: PageFilter=NULL'
 BEGIN
-    SELECT s.Page, s.Value FROM renvivik_dbo.CommPortalSideMenuPagesCommunityType s
+    SELECT s.Page, IFNULL(c.Value, s.Value) AS Value FROM renvivik_dbo.CommPortalSideMenuPagesCommunityType s
+    LEFT JOIN renvivik_dbo.Config c ON c.Key1 = 'CommunityPortal' AND c.Key2 = 'Pages' AND c.Key3 = s.Page AND c.Key4 = 'SideMenuCSV' AND c.Key5 = ''
     WHERE PageFilter IS NULL OR LOWER(s.Page) = LOWER(PageFilter)
     ORDER BY s.Page;
 END //

@@ -63,7 +63,7 @@ DELIMITER ;
 -- Seed: the uniform order form. Its two source texts are what 021_RenvivikCalnoNorWeb/src/Site/UserForm/ComPortForm680.ascx
 -- and .ascx.cs hold (the files the admin's "Create user forms" writes from them).
 INSERT INTO renvivik_dbo.ConfigResources (ConfigResourcesSeq, Resource1, Resource2, Resource3, Description, UserFormSourceCodeInterface, UserFormSourceCodeProcess, MasterResource1)
-VALUES (680, 'ComPortForm', 'UniformOrder', '', 'Uniform shop order',
+VALUES (680, 'ComPortForm', 'UniformOrder', 'Uniform Order', 'Uniform shop order',
 '<%@ Control Language="C#" AutoEventWireup="true" CodeFile="ComPortForm680.ascx.cs" Inherits="UserForms.ComPortForm680" %>
 <div class="UserForm UniformOrder">
     <h2>Uniform shop order</h2>
@@ -121,7 +121,7 @@ namespace UserForms
     }
 }
 ', 'ComPortuserForm')
-ON DUPLICATE KEY UPDATE Resource1 = VALUES(Resource1), Resource2 = VALUES(Resource2), Description = VALUES(Description),
+ON DUPLICATE KEY UPDATE Resource1 = VALUES(Resource1), Resource2 = VALUES(Resource2), Resource3 = VALUES(Resource3), Description = VALUES(Description),
     UserFormSourceCodeInterface = VALUES(UserFormSourceCodeInterface), UserFormSourceCodeProcess = VALUES(UserFormSourceCodeProcess),
     MasterResource1 = VALUES(MasterResource1);
 

@@ -4,16 +4,19 @@
 -- LookupTableManager, MenuManager, SideMenuManager and ObjectManager (020) send through SynComPortDataAccessManager (013):
 --   dbo.LookupConstituency (IncludeSystemConstitsFlag, UseSecurityFlag): Code, Description (the "Not Selected" row has
 --     the empty code; user management shows it as "Show All");
---   dbo.LookupCampusAndYearLevel (): Campus, Description, SplitStringKey (one row per campus and year level; the key
---     "<year level>_<campus>" names the menu editors' check boxes);
+--   dbo.LookupCampusAndYearLevel (): Campus, Description, SplitStringKey, YearLevel (one row per campus and year level;
+--     the key "<campus>_<year level>" names the menu editors' check boxes, as the side menu's year filter lists them);
 --   finance.GetSynergyJOBDBType () (RunDatabaseFunction, "SELECT finance.GetSynergyJOBDBType()"): the finance
 --     database's job role; "Slave" locks the mail server settings;
 --   dbo.spgGetConfigKeyList (Key1..Key5): the config keys under the given parts (the page HTML editor's
 --     CommunityPortal|CustomHTML keys), with FullKey, Type, Value, Comment, QUATAVIOComment;
 --   the menu editors (admin.ashx, the menu config tool): dbo.spiCreateWebItemMenu (MenuTitle, MenuURL, TypeCode) adds a
 --     custom page or user form to the menu; dbo.spdRemoveMenuWebItem (WebItemSeq) removes a custom one (system items
---     stay); dbo.spmWebItemAttribute (PageUrl, YearLevelList, PageEnabled) keeps a page's year level filter (attribute
---     YearLevelFilter: "<year level>_<campus>" keys); dbo.spiInstallNonSystemWebItems () adds the menu items the old
+--     stay); dbo.spmWebItemAttribute (PageUrl, YearLevelList, PageEnabled) keeps a page's side menu year level filter
+--     (attribute SideMenuYearFilter: "<campus>_<year level>" keys); dbo.spuWebItemAttributeFilter (WebItemSeq,
+--     FilterFlags: table of TWebItemAttributeFilters) sets the year levels a menu item shows for (attributes YearFilter,
+--     one per year level and campus); dbo.spuWebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag) sets
+--     one attribute of a menu item (the menu tool's attribute editor); dbo.spiInstallNonSystemWebItems () adds the menu items the old
 --     config keys CommunityPortal|Menu|<title>|URL name; dbo.spuWebitemsMigration (CleanInstall) imports them, or with
 --     CleanInstall first removes the custom items and switches every system item on again;
 --   config values the general settings read (CommunityPortal|MaintenanceMode|..., CommunityPortal|SMTP|...);
@@ -59,6 +62,13 @@ ON DUPLICATE KEY UPDATE Description = VALUES(Description), SortOrder = VALUES(So
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment)
 VALUES ('CommunityPortal', 'MaintenanceMode', 'OfflineMessage', '', '', 'STR', 'Currently this website is in maintenance mode until [e:date] at [e:time]', 'Shown while the portal is in maintenance mode'),
        ('CommunityPortal', 'MaintenanceMode', 'OnlineMessage', '', '', 'STR', 'The system is scheduled for a maintenance shortly <span id=''timer''></span>. You will not be permitted to login when maintenance is in progress.', 'Shown before a maintenance window');
+
+-- The rows of a menu item's year level filter (a table type: dbo.spuWebItemAttributeFilter reads them).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.TWebItemAttributeFilters (
+    YearLevelGroup      VARCHAR(20)   NOT NULL,
+    YearLevelCampus     VARCHAR(20)   NOT NULL,
+    FilterFlag          TINYINT(1)    NOT NULL
+);
 
 -- Bookable objects (tables of a function, ...), group bookings of places on them, and the guests of each place.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.ObjectTypes (
@@ -132,7 +142,7 @@ END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.LookupCampusAndYearLevel ()
 BEGIN
-    SELECT y.Campus, y.Description, CONCAT(y.YearLevel, '_', y.Campus) AS SplitStringKey, y.YearLevel
+    SELECT y.Campus, y.Description, CONCAT(y.Campus, '_', y.YearLevel) AS SplitStringKey, y.YearLevel
     FROM renvivik_dbo.luYearLevels y
     LEFT JOIN renvivik_dbo.luCampus c ON c.Code = y.Campus
     ORDER BY IFNULL(c.SortOrder, 0), y.Campus, y.SortOrder;
@@ -247,7 +257,33 @@ BEGIN
         SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'The page is not on the menu.';
     END IF;
     INSERT INTO renvivik_dbo.WebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag, YearLevelCampus, YearLevelGroup)
-    VALUES (seq, 'YearLevelFilter', IFNULL(YearLevelList, ''), IFNULL(PageEnabled, 0), '', '')
+    VALUES (seq, 'SideMenuYearFilter', IFNULL(YearLevelList, ''), IFNULL(PageEnabled, 0), '', '')
+    ON DUPLICATE KEY UPDATE AttributeValue = VALUES(AttributeValue), ActiveFlag = VALUES(ActiveFlag);
+END //
+
+-- The year levels a menu item shows for: one YearFilter attribute per year level and campus of FilterFlags (a table of
+-- TWebItemAttributeFilters); an item whose year levels are all off shows for every year level.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spuWebItemAttributeFilter (IN WebItemSeq INT, IN FilterFlags VARCHAR(64))
+    COMMENT 'types: FilterFlags=dbo.TWebItemAttributeFilters'
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM renvivik_dbo.WebItems w WHERE w.WebItemSeq = WebItemSeq) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'The menu item does not exist.';
+    END IF;
+    INSERT INTO renvivik_dbo.WebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag, YearLevelCampus, YearLevelGroup)
+    SELECT WebItemSeq, 'YearFilter', IF(f.FilterFlag, '1', '0'), 1, f.YearLevelCampus, f.YearLevelGroup FROM renvivik_dbo.FilterFlags f
+    ON DUPLICATE KEY UPDATE AttributeValue = VALUES(AttributeValue), ActiveFlag = 1;
+END //
+
+-- One attribute of a menu item (who may open it, ...), set or changed.
+CREATE OR REPLACE PROCEDURE renvivik_dbo.spuWebItemAttribute (IN WebItemSeq INT, IN AttributeType VARCHAR(100), IN AttributeValue VARCHAR(1000),
+    IN ActiveFlag TINYINT(1))
+    COMMENT 'defaults: ActiveFlag=1'
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM renvivik_dbo.WebItems w WHERE w.WebItemSeq = WebItemSeq) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'The menu item does not exist.';
+    END IF;
+    INSERT INTO renvivik_dbo.WebItemAttribute (WebItemSeq, AttributeType, AttributeValue, ActiveFlag, YearLevelCampus, YearLevelGroup)
+    VALUES (WebItemSeq, AttributeType, AttributeValue, IFNULL(ActiveFlag, 1), '', '')
     ON DUPLICATE KEY UPDATE AttributeValue = VALUES(AttributeValue), ActiveFlag = VALUES(ActiveFlag);
 END //
 

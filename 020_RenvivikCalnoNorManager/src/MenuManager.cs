@@ -296,11 +296,11 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         private static MenuItem ReturnCurrentPageMenuItem(MenuItemCollection menuItems, string currentPageURL)
         {
-            // userform.aspx serves several menu entries that differ only by query string, so the
-            // query string is added to tell them apart.
+            // userform.aspx serves several menu entries that differ only by their form, so the form
+            // (its "userform" value, the query string may be encrypted and carry more) tells them apart.
             if (currentPageURL.ToLower() == "userform.aspx")
             {
-                currentPageURL = $"{currentPageURL}?{HttpContext.Current.Request.QueryString}".ToLower();
+                currentPageURL = $"{currentPageURL}?userform={PageManager.GetQueryStringValue("userform")}".ToLower();
             }
 
             MenuItem returnMenuItem = null;

@@ -1330,7 +1330,7 @@ namespace Renvivik.CalnoNor.Manager {
 
 			if (pageFileName.ToLower() == "userform.aspx") {
 				// query so far  = ..menuitemfilename?userform=20 we need userform?userform=20
-				pageFileName = $"{pageFileName}?{HttpContext.Current.Request.QueryString}".ToLower();
+				pageFileName = $"{pageFileName}?userform={GetQueryStringValue("userform")}".ToLower();
 			}
 
 			var MenuItemList = (List<WebMenuItem>)CacheManager.Get(MenuManager.cacheKeyForMenuDataModel());

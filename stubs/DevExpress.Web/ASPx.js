@@ -33,6 +33,9 @@
         return f ? f.value : this.main.textContent;
     };
     p.SetText = function (text) { var f = field(this); if (f) { f.value = text; } else { this.main.textContent = text; } };
+    // combo box: items added on the client (a combo box with EnableSynchronization takes the one posted)
+    p.ClearItems = function () { field(this).options.length = 0; };
+    p.AddItem = function (text, value) { field(this).add(new Option(text, value == null ? text : value)); };
     p.GetChecked = function () { var b = box(this); return !!(b && b.checked); };
     p.SetChecked = function (checked) { var b = box(this); if (b) { b.checked = !!checked; } };
     p.GetSelectedValues = function () {

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using DevExpress.Utils;
 
 namespace DevExpress.Web {
 	public class ListEditItem : CollectionItem {
@@ -95,6 +96,8 @@ namespace DevExpress.Web {
 		public string ImageUrlField { get; set; }
 		public string TextFormatString { get { return (string)ViewState["TextFormatString"] ?? ""; } set { ViewState["TextFormatString"] = value; } }
 		public Type ValueType { get { return (Type)ViewState["ValueType"] ?? typeof(string); } set { ViewState["ValueType"] = value; } }
+		/// <summary>True: an item the client added (AddItem) is taken as posted.</summary>
+		public DefaultBoolean EnableSynchronization { get; set; }
 		// an index set before the items are bound (markup SelectedIndex="0") is kept until DataBind makes them
 		public virtual int SelectedIndex { get { return (int)(ViewState["SelectedIndex"] ?? -1); } set { ViewState["SelectedIndex"] = value < items.Count || items.Count == 0 ? value : -1; } }
 		public ListEditItem SelectedItem {
@@ -166,6 +169,7 @@ namespace DevExpress.Web {
 			if(postedValue == null) return false;
 			int old = SelectedIndex;
 			var item = items.FindByValue(postedValue) ?? (postedValue == "" ? null : items.FindByText(postedValue));
+			if(item == null && postedValue != "" && EnableSynchronization == DefaultBoolean.True) item = items.Add(postedValue, postedValue);
 			SelectedIndex = item == null ? -1 : items.IndexOf(item);
 			return old != SelectedIndex;
 		}

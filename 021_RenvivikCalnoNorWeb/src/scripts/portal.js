@@ -1,5 +1,5 @@
 // The community portal's client script in its plainest working form: the functions the pages and the managers'
-// generated markup call (menu clicks, action centre tile, sign-out, overlay banner, idle time-out with its heartbeat),
+// generated markup call (action centre tile, sign-out, overlay banner, idle time-out with its heartbeat),
 // and those the product's grid and editor controls (001) call.
 (function (g) {
     // A small element selector for the few calls the generated scripts make: $(selector).show() / .hide() / .attr(name), $(document).ready(f).
@@ -23,18 +23,6 @@
     syn.closeOverlayBanner = function () {
         var e = document.querySelector('.siteoverlaybannerWrapper');
         if (e) { e.style.display = 'none'; }
-    };
-
-    // Menu items: onclick="_Syn.menuConfig.PublicEvents().MenuItemSelection_OnClick({...})" with the item's parameters.
-    syn.menuConfig = syn.menuConfig || {
-        PublicEvents: function () {
-            return {
-                MenuItemSelection_OnClick: function (item) {
-                    var url = item && (item.URL || item.Url || item.RawURL || item.PageUrl);
-                    if (url) { g.location.href = url; }
-                }
-            };
-        }
     };
 
     // Action centre tile: links to actioncentre.aspx and shows the user's message counts, asked from ActionCentre_Ajax.ashx
