@@ -97,6 +97,9 @@ namespace UserForms
                 studentDropDownList.DataTextField = "StudentName";
                 studentDropDownList.DataValueField = "StudentID";
                 studentDropDownList.DataBind();
+                // the student chosen on the side menu
+                var chosen = studentDropDownList.Items.FindByValue(API.CurrentStudentID.ToString());
+                if (chosen != null) studentDropDownList.SelectedValue = chosen.Value;
             }
         }
 

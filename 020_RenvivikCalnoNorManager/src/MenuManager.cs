@@ -54,10 +54,11 @@ namespace Renvivik.CalnoNor.Manager
         public static bool IsPortalApprovedOnlyPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.MyDetails, PortalGlobal.PortalTabsEnum.ContactUs);
 
         /// <summary>
-        /// <para>Pages that show no community member menu: pages not about a community member, and the introduction page unless the side menu is set to show there.</para>
+        /// <para>Pages that show no community member menu: pages not about a community member, the introduction page unless the side menu is set to show there, and user forms (a form sets its own: PortalBaseUserFormUserControl.SetMenu).</para>
         /// </summary>
         public static bool IsNoMenuPage => PageManager.IsNonCommunityMemberPageFlag
-            || (PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.Introduction && !SideMenuManager.ShowOnIntroPageFlag);
+            || (PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.Introduction && !SideMenuManager.ShowOnIntroPageFlag)
+            || PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.UserForms;
 
         /// <summary>
         /// This method allows you to obtain a MenuParamModel with all the parameters needed to load the portal menu correctly.

@@ -98,7 +98,7 @@ namespace DevExpress.Web {
 		[Browsable(false)]
 		public Collection Collection { get; internal set; }
 		[Browsable(false)]
-		public int Index { get { return Collection == null ? -1 : Collection.IndexOf(this); } set { } }
+		public int Index { get { return Collection == null ? -1 : Collection.IndexOf(this); } set { if(Collection != null) Collection.MoveItem(this, value); } }
 		protected internal IWebControlObject OwnerControl { get { return Collection == null ? null : Collection.Owner; } }
 		public virtual void Assign(CollectionItem source) { if(source != null && source != this) CopyStateFrom(source); }
 		protected virtual void Changed() { if(Collection != null) Collection.ItemChanged(this); }
@@ -124,6 +124,7 @@ namespace DevExpress.Web {
 		public void Clear() { foreach(var i in items) i.Collection = null; items.Clear(); OnChanged(); }
 		public void RemoveAt(int index) { var i = items[index]; items.RemoveAt(index); i.Collection = null; OnChanged(); }
 		public void Move(int oldIndex, int newIndex) { var i = items[oldIndex]; items.RemoveAt(oldIndex); items.Insert(newIndex, i); OnChanged(); }
+		internal virtual void MoveItem(CollectionItem item, int newIndex) { Move(IndexOf(item), newIndex); }
 		public void Assign(Collection source) {
 			Clear();
 			if(source == null) return;

@@ -59,6 +59,8 @@ namespace DevExpress.Web {
 		public int IndexOfValue(object value) { return IndexOf(FindByValue(value)); }
 		public int IndexOfText(string text) { return IndexOf(FindByText(text)); }
 		public void RemoveAt(int index, bool dummy) { RemoveAt(index); }
+		// the editor's selection (kept by index) stays on its item
+		internal override void MoveItem(CollectionItem item, int newIndex) { var s = Editor == null ? null : Editor.SelectedItem; base.MoveItem(item, newIndex); if(s != null) Editor.SelectedItem = s; }
 		/// <summary>An item selected before it was added (new ListEditItem { Selected = true }) is selected in its editor.</summary>
 		protected override void OnInsertComplete(int index, object value) {
 			var item = (ListEditItem)value;

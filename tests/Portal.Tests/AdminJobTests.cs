@@ -190,15 +190,15 @@ namespace Portal.Tests
         public void W18_AdminHandlerSetsAPagesYearLevelFilter_AndKeepsTheSystemMenuItems()
         {
             const string Select = "SELECT CONCAT(a.AttributeValue, ' ', a.ActiveFlag) FROM renvivik_dbo.WebItemAttribute a JOIN renvivik_dbo.WebItems w ON w.WebItemSeq = a.WebItemSeq " +
-                                  "WHERE w.PageURL = 'Calendar.aspx' AND a.AttributeType = 'YearLevelFilter';";
+                                  "WHERE w.PageURL = 'Calendar.aspx' AND a.AttributeType = 'SideMenuYearFilter';";
             try
             {
                 using (var c = new PortalClient())
                 {
                     c.SignIn(Admin, AdminPassword, admin: true);
-                    c.Post("admin.ashx", ("action", "UpdateYearLevel"), ("PageName", "calendar.aspx"), ("CSValue", "7_S,8_S"), ("enabled", "true"));
+                    c.Post("admin.ashx", ("action", "UpdateYearLevel"), ("PageName", "calendar.aspx"), ("CSValue", "S_7,S_8"), ("enabled", "true"));
                     Assert.Equal(200, (int)c.Status);
-                    Assert.Equal("7_S,8_S 1", PortalClient.Sql(Select));
+                    Assert.Equal("S_7,S_8 1", PortalClient.Sql(Select));
 
                     c.Post("admin.ashx", ("action", "RemoveMenuItem"), ("webttemseq", "3"));
                     Assert.Equal(500, (int)c.Status);
@@ -208,7 +208,92 @@ namespace Portal.Tests
             }
             finally
             {
-                PortalClient.Sql("DELETE FROM renvivik_dbo.WebItemAttribute WHERE WebItemSeq = 3 AND AttributeType = 'YearLevelFilter';");
+                PortalClient.Sql("DELETE FROM renvivik_dbo.WebItemAttribute WHERE WebItemSeq = 3 AND AttributeType = 'SideMenuYearFilter';");
+            }
+        }
+
+        [Fact]
+        public void W18_AdminAddsAMenuItemForTheUniformFormWithTheMenuTool_ItShowsForTheYearLevelsChosen()
+        {
+            const string SelectFilter = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'ShowMenu' AND Key4 = 'StudentFilterEnabled';";
+            string filter = PortalClient.Sql(SelectFilter), sideMenu = PortalClient.Sql(SelectSideMenu), seq = "0";
+            using (var admin = new PortalClient())
+            {
+                admin.SignIn(Admin, AdminPassword, admin: true);
+                try
+                {
+                    admin.Get("adminconfiguration.aspx");
+                    // the new menu item popup's lists (its script fills "Page or form" from them): the site's pages, the forms by name
+                    Assert.Contains("{&quot;UniformShop&quot;:&quot;~/Site/Pages/UniformShop.aspx&quot;}", admin.Html);
+                    Assert.Contains("{&quot;Uniform Order&quot;:&quot;680&quot;}", admin.Html);
+                    // as the popup posts it: the type, the form the script added to the list, the title
+                    admin.PostBack("ButtonSaveNewCustomPage", TickedBoxes(admin).Concat(new[] { ("ComboBoxMenuCreationType", "UserForm"), ("ComboBoxResource", "680"), ("TextBoxCustomPageTitle", "Order uniforms") }).ToArray());
+                    Assert.Equal("adminconfiguration.aspx", admin.Page);
+                    seq = PortalClient.Sql("SELECT WebItemSeq FROM renvivik_dbo.WebItems WHERE PageName = 'Order uniforms';");
+                    Assert.Equal("~/userForm.aspx?userform=680", PortalClient.Sql($"SELECT PageURL FROM renvivik_dbo.WebItems WHERE WebItemSeq = {seq};"));
+
+                    // as the menu tool's script saves them: students may open it (Update), its year levels: year 10, not year 7
+                    admin.Post("admin.ashx", ("action", "runProc"), ("proc", "dbo.spuWebItemAttribute"),
+                        ("procParams", "{\"@WebItemSeq\":" + seq + ",\"@AttributeType\":\"StudentEnabled\",\"@AttributeValue\":\"1\",\"@ActiveFlag\":true}"));
+                    Assert.Equal(200, (int)admin.Status);
+                    const string Flags = "[{'YearLevelGroup':'7','YearLevelCampus':'S','FilterFlag':false},{'YearLevelGroup':'10','YearLevelCampus':'S','FilterFlag':true}]";
+                    admin.Post("admin.ashx", ("action", "runProc"), ("proc", "spuWebItemAttributeFilter"), ("procParams", "{\"@WebItemSeq\":" + seq + ",\"@FilterFlags\":\"" + Flags.Replace("'", "\\\"") + "\"}"));
+                    Assert.Equal(200, (int)admin.Status);
+                    admin.Post("admin.ashx", ("action", "MenuUpdateStudentFilterEnabled"), ("params", "true"));
+                    admin.Post("admin.ashx", ("action", "reloadConfig"));
+
+                    // the parent (Alex is in year 10) has it on her menu and opens the form from it; Sam (year 7) has not
+                    using (var parent = new PortalClient())
+                    {
+                        parent.SignIn(Parent, ParentPassword);
+                        Assert.Contains("href=\"userForm.aspx?userform=680\">Order uniforms<", parent.Html);
+                        parent.Get("userForm.aspx?userform=680");
+                        Assert.Contains("<h2>Uniform shop order</h2>", parent.Html);
+                    }
+                    using (var student = new PortalClient())
+                    {
+                        student.SignIn("2001", "Student#2026");
+                        Assert.Contains(">Home<", student.Html);
+                        Assert.DoesNotContain("Order uniforms", student.Html);
+                    }
+                }
+                finally
+                {
+                    admin.Post("admin.ashx", ("action", "RemoveMenuItem"), ("webttemseq", seq));
+                    PortalClient.Sql(filter == "" ? SelectFilter.Replace("SELECT Value FROM", "DELETE FROM") : $"UPDATE renvivik_dbo.Config SET Value = '{filter}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'ShowMenu' AND Key4 = 'StudentFilterEnabled';");
+                    admin.Post("admin.ashx", ("action", "reloadConfig"));
+                }
+            }
+            Assert.Equal("0", PortalClient.Sql("SELECT COUNT(*) FROM renvivik_dbo.WebItems WHERE PageName = 'Order uniforms';"));
+            Assert.Equal(sideMenu, PortalClient.Sql(SelectSideMenu));
+        }
+
+        [Fact]
+        public void W18_AdminSavesTheMailServerWithoutTouchingThePassword_TheStoredPasswordIsKept()
+        {
+            const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'SMTP' AND Key3 = 'ServerPassword';";
+            const string Given = "function(s,e) { _Syn.AdminSMTP.InitialisePassword(s, '";
+            string stored = PortalClient.Sql(Select);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    c.Get("adminconfiguration.aspx");
+                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPPassword", "Smtp#2026") }).ToArray());
+                    c.Get("adminconfiguration.aspx");
+                    // the password box is given the stored password when the page starts (its Init handler), by the page's own script
+                    Assert.Contains("_Syn.AdminSMTP = {", c.Html);
+                    Assert.Contains(Given + "Smtp#2026'); }", c.Html);
+                    // saved untouched, the box posts what it was given: the password is still Smtp#2026
+                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPPassword", "Smtp#2026") }).ToArray());
+                    c.Get("adminconfiguration.aspx");
+                    Assert.Contains(Given + "Smtp#2026'); }", c.Html);
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Config SET Value = '{stored}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'SMTP' AND Key3 = 'ServerPassword';");
             }
         }
 

@@ -28,13 +28,36 @@ namespace Portal.Tests
                     // the form, filled through the API: who orders, and her current students to order for
                     Assert.Contains("<h2>Uniform shop order</h2>", c.Html);
                     Assert.Contains("Ordered by Mrs Jane Citizen", c.Html);
-                    Assert.Contains("<option value=\"2001\">Sam Citizen</option>", c.Html);
-                    Assert.Contains("<option value=\"2002\">Alex Citizen</option>", c.Html);
+                    Assert.Matches("<option (selected=\"selected\" )?value=\"2001\">Sam Citizen</option>", c.Html);
+                    Assert.Matches("<option (selected=\"selected\" )?value=\"2002\">Alex Citizen</option>", c.Html);
 
                     c.PostBack("orderButton", ("studentDropDownList", "2001"), ("itemsTextBox", "2 x summer shirt (size 12)"));
                     Assert.Equal(200, (int)c.Status);
                     Assert.Equal("Thank you, your order was sent to the uniform shop.", Result(c));
                     Assert.Equal("1001\t2001\t2 x summer shirt (size 12)", PortalClient.Sql("SELECT ID, StudentID, Items FROM renvivik_dbo.UserFormUniformOrders"));
+                }
+            }
+            finally { PortalClient.Sql("DELETE FROM renvivik_dbo.UserFormUniformOrders"); }
+        }
+
+        [Fact]
+        public void W19_ParentChoosesHerSonOnTheFormsSideMenu_TheFormOrdersForHim()
+        {
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("userform.aspx?userform=680");
+                    // the form's own side menu (its students), once; its links carry the form and the member encrypted
+                    Assert.Single(Regex.Matches(c.Html, "name=\"Sam Citizen-2001\""));
+                    c.Get(Regex.Match(c.Html, "name=\"Sam Citizen-2001\" href=\"(userform\\.aspx\\?encrypt[^\"]+)\"").Groups[1].Value);
+                    Assert.Equal("userform.aspx", c.Page);
+                    Assert.Contains("<option selected=\"selected\" value=\"2001\">Sam Citizen</option>", c.Html);
+
+                    c.PostBack("orderButton", ("studentDropDownList", "2001"), ("itemsTextBox", "Blazer (size 12)"));
+                    Assert.Equal("Thank you, your order was sent to the uniform shop.", Result(c));
+                    Assert.Equal("2001\tBlazer (size 12)", PortalClient.Sql("SELECT StudentID, Items FROM renvivik_dbo.UserFormUniformOrders"));
                 }
             }
             finally { PortalClient.Sql("DELETE FROM renvivik_dbo.UserFormUniformOrders"); }

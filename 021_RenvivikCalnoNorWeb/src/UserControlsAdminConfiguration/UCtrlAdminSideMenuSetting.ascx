@@ -4,7 +4,7 @@
     <syn:QUATAVIOAspxCheckBox ID="CheckBoxLeftHandSideMenuFlag" runat="server" Text="Side menu on the left" AutoPostBack="true" OnCheckedChanged="OnCheckedChanged"></syn:QUATAVIOAspxCheckBox>
     <syn:QUATAVIOAspxCheckBox ID="CheckBoxEnableYearLevelFiltering" runat="server" Text="Enable year level filtering" AutoPostBack="true" OnCheckedChanged="OnCheckedChanged"></syn:QUATAVIOAspxCheckBox>
     <label>Page</label>
-    <syn:QUATAVIOComboBox ID="comboBoxMenuType" runat="server" ClientInstanceName="comboBoxMenuType" TextField="PageName" ValueField="PageName" onchange="_Syn.CommunitySideMenuConfig.OnPageChanged();"></syn:QUATAVIOComboBox>
+    <syn:QUATAVIOComboBox ID="comboBoxMenuType" runat="server" ClientInstanceName="comboBoxMenuType" TextField="Page" ValueField="Page" onchange="_Syn.CommunitySideMenuConfig.OnPageChanged();"></syn:QUATAVIOComboBox>
     <span class="SideMenuStatus"></span>
     <div id="MenuTypesAndURLS" runat="server" class="MenuTypesAndURLS" style="display:none"></div>
     <div class="SideMenuCommunityTypes">
