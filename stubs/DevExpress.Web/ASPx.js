@@ -54,7 +54,6 @@
         });
         if (marker) { marker.disabled = enabled; }
     };
-    p.GetVisible = function () { return this.main.style.display !== 'none'; };
     p.SetVisible = function (visible) { this.main.style.display = visible ? '' : 'none'; };
     p.Show = function () { this.SetVisible(true); };
     p.Hide = function () { this.SetVisible(false); };
@@ -124,6 +123,8 @@
         });
         if (ev.ContextMenu) {
             m.addEventListener('contextmenu', function (h) {
+                if (h.dxGrid) { return; }   // a grid in a grid's detail row: the inner one's menu
+                h.dxGrid = c;
                 var row = h.target.closest('tr[data-index]'), header = h.target.closest('tr.dxgvHeaderRow');
                 var e = raise(c, 'ContextMenu', { objectType: row ? 'row' : header ? 'header' : 'emptyrow', index: row ? parseInt(row.getAttribute('data-index'), 10) : -1, htmlEvent: h, showBrowserMenu: false });
                 if (!e.showBrowserMenu) { h.preventDefault(); }
@@ -133,7 +134,7 @@
             m.addEventListener('click', function (h) {
                 var li = h.target.closest('li[data-name]'), a = li && li.querySelector('a');
                 if (!li) { return; }
-                var e = raise(c, 'ItemClick', { item: { name: li.getAttribute('data-name'), GetText: function () { return a.textContent; } }, htmlElement: li, htmlEvent: h, processOnServer: true });
+                var e = raise(c, 'ItemClick', { item: { name: li.getAttribute('data-name') }, htmlElement: li, htmlEvent: h, processOnServer: true });
                 if (!e.processOnServer || a.getAttribute('href') === '#') { h.preventDefault(); }
             });
         }
