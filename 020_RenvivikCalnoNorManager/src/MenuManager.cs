@@ -54,10 +54,11 @@ namespace Renvivik.CalnoNor.Manager
         public static bool IsPortalApprovedOnlyPage => PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.MyDetails, PortalGlobal.PortalTabsEnum.ContactUs);
 
         /// <summary>
-        /// <para>Pages that show no community member menu: pages not about a community member, and the introduction page unless the side menu is set to show there.</para>
+        /// <para>Pages that show no community member menu: pages not about a community member, the introduction page unless the side menu is set to show there, and user forms (a form sets its own: PortalBaseUserFormUserControl.SetMenu).</para>
         /// </summary>
         public static bool IsNoMenuPage => PageManager.IsNonCommunityMemberPageFlag
-            || (PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.Introduction && !SideMenuManager.ShowOnIntroPageFlag);
+            || (PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.Introduction && !SideMenuManager.ShowOnIntroPageFlag)
+            || PageManager.CurrentPageEnum == PortalGlobal.PortalTabsEnum.UserForms;
 
         /// <summary>
         /// This method allows you to obtain a MenuParamModel with all the parameters needed to load the portal menu correctly.
@@ -296,11 +297,11 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         private static MenuItem ReturnCurrentPageMenuItem(MenuItemCollection menuItems, string currentPageURL)
         {
-            // userform.aspx serves several menu entries that differ only by query string, so the
-            // query string is added to tell them apart.
+            // userform.aspx serves several menu entries that differ only by their form, so the form
+            // (its "userform" value, the query string may be encrypted and carry more) tells them apart.
             if (currentPageURL.ToLower() == "userform.aspx")
             {
-                currentPageURL = $"{currentPageURL}?{HttpContext.Current.Request.QueryString}".ToLower();
+                currentPageURL = $"{currentPageURL}?userform={PageManager.GetQueryStringValue("userform")}".ToLower();
             }
 
             MenuItem returnMenuItem = null;
