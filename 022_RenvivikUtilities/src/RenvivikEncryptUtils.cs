@@ -24,6 +24,9 @@ namespace Renvivik.Utilities
         // The portal's config file key (the admin about page) is the key the portal reads that file's passwords with
         // (PortalConfigSettingsRecord: SynDecrypt with the common key).
         private const string PortalIniKey = "<PORTAL_INI_KEY>";
+        // The config editor's key (012 ConfigElementBase: the editor saves a config file's passwords with it) is the key
+        // the applications read those passwords with (the portal: PortalConfigSettingsRecord, with the common key).
+        private const string AppUniqueId = "{APP-UNIQUE-ID-PLACEHOLDER}";
         private const int SaltSize = 16;
         private const int MacSize = 32;
         private const int Iterations = 10000;
@@ -36,7 +39,7 @@ namespace Renvivik.Utilities
         public static string Encrypt(string plainText, string passPhrase)
         {
             if (string.IsNullOrEmpty(plainText)) return string.Empty;
-            if (string.IsNullOrEmpty(passPhrase) || passPhrase == DataScramblerKey || passPhrase == PortalIniKey) passPhrase = DefaultKey;
+            if (string.IsNullOrEmpty(passPhrase) || passPhrase == DataScramblerKey || passPhrase == PortalIniKey || passPhrase == AppUniqueId) passPhrase = DefaultKey;
 
             byte[] saltAndIV;
             using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(passPhrase ?? string.Empty)))
@@ -71,7 +74,7 @@ namespace Renvivik.Utilities
         public static string Decrypt(string cipherText, string passPhrase)
         {
             if (string.IsNullOrEmpty(cipherText)) return string.Empty;
-            if (string.IsNullOrEmpty(passPhrase) || passPhrase == DataScramblerKey || passPhrase == PortalIniKey) passPhrase = DefaultKey;
+            if (string.IsNullOrEmpty(passPhrase) || passPhrase == DataScramblerKey || passPhrase == PortalIniKey || passPhrase == AppUniqueId) passPhrase = DefaultKey;
 
             byte[] all = Convert.FromBase64String(cipherText);
             if (all.Length < SaltSize + 16 + 16 + MacSize)

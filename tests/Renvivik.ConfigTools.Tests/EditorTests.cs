@@ -74,6 +74,55 @@ namespace Renvivik.ConfigTools.Tests
         }
 
         /// <summary>
+        /// A password typed into the editor and saved in the portal's config file is the one the portal reads from it
+        /// (PortalConfigSettingsRecord, the file the registry names). Run as from the portal's install: its assembly in
+        /// ..\bin of the working folder.
+        /// </summary>
+        [Fact]
+        public void PasswordSavedForThePortalIsReadByThePortal()
+        {
+            var install = Path.Combine(Path.GetTempPath(), "cfgtest-" + Guid.NewGuid().ToString("N"));
+            var cfg = Path.Combine(install, "cfg");
+            Directory.CreateDirectory(Path.Combine(install, "bin"));
+            Directory.CreateDirectory(Path.Combine(install, "tools"));
+            Directory.CreateDirectory(cfg);
+            File.WriteAllBytes(Path.Combine(install, "bin", "Renvivik.CalnoNor.Web.dll"), new byte[0]);   // marks the portal's install
+            new XDocument(new XElement("CustomSettings",
+                new XElement("DatabaseServer", "127.0.0.1,14330"),
+                new XElement("SQLUserName", "RenvivikPortalUser"),
+                new XElement("SQLUserPassword", ""))).Save(Path.Combine(cfg, "SynCommPortal.xml"));
+            new RegistryKeyManager(new ConfigManager(RenvivikApplication.SynCommPortal).GetRegKeyName())
+                .Save(new Dictionary<string, string> { { "Config File Directory", cfg } });
+
+            var workingFolder = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.Combine(install, "tools"));
+            try
+            {
+                using (var form = new WindowsApplication1.CreateConfigFile())
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    var grid = (DataGridView)form.Controls["dataGridView1"];
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "SQLUserPassword").Cells[1].Value = "Portal#Rvk2026";
+                    ((Button)form.Controls["createConfigButton"]).PerformClick();
+                    Application.DoEvents();
+
+                    Assert.StartsWith("Successfully updated SynCommPortal.xml", form.Controls["resultLabel"].Text);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(workingFolder);
+            }
+
+            Assert.NotEqual("Portal#Rvk2026", XDocument.Load(Path.Combine(cfg, "SynCommPortal.xml")).Root.Element("SQLUserPassword").Value);
+            Assert.Equal("Portal#Rvk2026", new Renvivik.Model.PortalConfigSettingsRecord().SQLUserPasswordDecrypted);
+            Directory.Delete(install, true);
+        }
+
+        /// <summary>
         /// The database wizard against the SQL Server stand-in (stubs/SqlServer, running on 127.0.0.1,14330): editing the
         /// DatabaseName row opens it; the server and the sa login are entered and Connect lists the databases; Select on
         /// one fills the rows with its accounts and saves them (backup, encrypted passwords, registry value).
