@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Renvivik.Common;
+using Renvivik.Extensions;
 using Renvivik.Manager;
 using Renvivik.Model;
 using Renvivik.Payment.EziDebit.WebServices;
@@ -44,10 +45,11 @@ namespace DebtorExample
             using (var client = new NonPCIServiceClient())
             {
                 Console.WriteLine("EziDebit at " + client.Endpoint.Address.Uri);
-                var added = client.AddCustomer(DigitalKey, bpay, "", (string)debtor["Surname"], (string)debtor["Given1"],
-                    (string)debtor["AddressLine1"], (string)debtor["AddressLine2"], (string)debtor["AddressSuburb"],
-                    (string)debtor["AddressState"], (string)debtor["AddressPostCode"], (string)debtor["EmailAddress"],
-                    (string)debtor["MobilePhone"], DateTime.Today.ToString("dd/MM/yyyy"), "NO", "NO", "NO", "example");
+                // a column the debtor has no value in (DBNull, e.g. no address) is sent empty
+                var added = client.AddCustomer(DigitalKey, bpay, "", debtor["Surname"].IToString(), debtor["Given1"].IToString(),
+                    debtor["AddressLine1"].IToString(), debtor["AddressLine2"].IToString(), debtor["AddressSuburb"].IToString(),
+                    debtor["AddressState"].IToString(), debtor["AddressPostCode"].IToString(), debtor["EmailAddress"].IToString(),
+                    debtor["MobilePhone"].IToString(), DateTime.Today.ToString("dd/MM/yyyy"), "NO", "NO", "NO", "example");
                 Console.WriteLine("AddCustomer: error " + added.Error + ", customer ref " + (added.Data == null ? "-" : added.Data.CustomerRef.ToString()));
 
                 var details = client.GetCustomerDetails(DigitalKey, "", bpay);
