@@ -121,7 +121,7 @@ mkdir -p "$SITE/App_Data"; cp "$IDP/idp.cer" "$SITE/App_Data/SamlIdP.cer" 2>/dev
 [ -f "$SITE/App_Data/SamlIdP-sp.pfx" ] || { openssl req -x509 -newkey rsa:2048 -nodes -subj "/CN=Renvivik portal SAML signing (test only)" -days 36500 \
   -keyout "$RUN/saml-sp.key" -out "$RUN/saml-sp.crt" 2>/dev/null && openssl pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 \
   -passout pass: -inkey "$RUN/saml-sp.key" -in "$RUN/saml-sp.crt" -out "$SITE/App_Data/SamlIdP-sp.pfx"; }
-sed -e "s|<AuthenticationMode>[^<]*<|<AuthenticationMode>14<|" -e "s|<SAMLLoginDestination>[^<]*<|<SAMLLoginDestination>http://127.0.0.1:18097/sso<|" \
+sed -E -e "s|<([A-Za-z0-9_]+) */>|<\1></\1>|g" -e "s|<AuthenticationMode>[^<]*<|<AuthenticationMode>14<|" -e "s|<SAMLLoginDestination>[^<]*<|<SAMLLoginDestination>http://127.0.0.1:18097/sso<|" \
     -e "s|<SAMLLogoutDestination>[^<]*<|<SAMLLogoutDestination>http://127.0.0.1:18097/slo<|" -e "s|<SAMLIDPUserHomePageUrl>[^<]*<|<SAMLIDPUserHomePageUrl>http://127.0.0.1:18097/<|" \
     -e "s|<SAMLLoginX509CertificatePath>[^<]*<|<SAMLLoginX509CertificatePath>~/App_Data/SamlIdP.cer<|" \
     -e "s|<SAMLLogoutX509CertificatePath>[^<]*<|<SAMLLogoutX509CertificatePath>~/App_Data/SamlIdP-sp.pfx<|" \
