@@ -49,9 +49,15 @@ BEGIN
             FROM renvivik_dbo.CommunityAddresses a WHERE a.ID = CommunityID);
 END //
 
+-- The year level's description from the school's year levels (dbo.luYearLevels, 69_admin.sql: one row per campus; the
+-- first campus's by sort order); no row for a year level the school does not have.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsYearLevelDescription (IN YearLevelCode INT)
 BEGIN
-    SELECT CAST(YearLevelCode AS CHAR) AS Description;
+    SELECT y.Description FROM renvivik_dbo.luYearLevels y
+    LEFT JOIN renvivik_dbo.luCampus c ON c.Code = y.Campus
+    WHERE y.YearLevel = CAST(YearLevelCode AS CHAR)
+    ORDER BY IFNULL(c.SortOrder, 0), y.SortOrder
+    LIMIT 1;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentContactsPortalFlags (IN CommunityID INT, IN StudentID INT)
@@ -93,13 +99,15 @@ BEGIN
            CASE WHEN pc.ShareMobileFlag = 1 THEN IFNULL(p.MobilePhone, '') ELSE '' END AS Mobile,
            CASE WHEN pc.ShareHomePhoneFlag = 1 THEN IFNULL(p.HomePhone, '') ELSE '' END AS Phone,
            CASE WHEN pc.ShareHomeAddressFlag = 1 THEN IFNULL(renvivik_dbo.fnCommunityHomeAddress(c.ID), '') ELSE '' END AS Address,
-           CONCAT('Year ', s.YearLevel) AS YearLevelDesc, IFNULL(s.Campus, '') AS CampusDesc,
+           IFNULL(ly.Description, s.YearLevel) AS YearLevelDesc, IFNULL(lc.Description, IFNULL(s.Campus, '')) AS CampusDesc,
            CAST(s.YearLevel AS INT) AS YearLevelSort, IFNULL(s.Campus, '') AS CampusSort
     FROM renvivik_dbo.PortalParentContacts pc
     JOIN renvivik_dbo.Students s ON s.ID = pc.StudentID
     JOIN renvivik_dbo.Community st ON st.ID = s.ID
     JOIN renvivik_dbo.Community c ON c.ID = pc.CommunityID
     LEFT JOIN renvivik_dbo.CommunityPhones p ON p.ID = c.ID
+    LEFT JOIN renvivik_dbo.luYearLevels ly ON ly.Campus = s.Campus AND ly.YearLevel = s.YearLevel
+    LEFT JOIN renvivik_dbo.luCampus lc ON lc.Code = s.Campus
     WHERE pc.FileYear = FileYear AND s.YearLevel = yl AND IFNULL(s.Campus, '') = IFNULL(cp, '')
       AND (pc.ShareEmailFlag = 1 OR pc.ShareMobileFlag = 1 OR pc.ShareHomePhoneFlag = 1 OR pc.ShareHomeAddressFlag = 1)
     ORDER BY StudentName, Name;
@@ -118,3 +126,7 @@ INSERT IGNORE INTO renvivik_dbo.PortalParentContacts (CommunityID, StudentID, Fi
 VALUES (1002, 2003, 2026, 1, 1, 0, 0, 1002);
 INSERT IGNORE INTO renvivik_dbo.CommunityAddresses (ID, HomeAddress1, HomeAddress2, HomeSuburb, HomeState, HomePostCode)
 VALUES (1001, '12 Example Street', NULL, 'Carlton', 'VIC', '3053'), (1002, '8 Sample Avenue', NULL, 'Fitzroy', 'VIC', '3065');
+-- The class list's heading names the year level by its description ("Year 7", dbo.spsYearLevelDescription).
+INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment)
+VALUES ('CommunityPortal', 'Pages', 'StudentParentContacts', 'ContactsGridHeading', '', 'STR', 'Class Contact List for {StudentName}, {StudentYearLevel}',
+        'Class contacts: the heading of the class list ({StudentYearLevel}: the year level''s description)');

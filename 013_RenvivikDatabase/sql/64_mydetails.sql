@@ -120,6 +120,13 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.MyDetailsConfirmations (
     ManualReason             VARCHAR(200)  NULL,
     Snapshot                 TEXT          NULL
 );
+-- A student's legal details (court orders, custody) as the family last submitted them to the school.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.StudentLegal (
+    ID                       INT           NOT NULL PRIMARY KEY,
+    LegalDetails             VARCHAR(4000) NULL,
+    ModifiedByID             INT           NULL,
+    ModifiedDate             DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
 -- dbo.EventImmunisations and dbo.FormItems are made by 61_events.sql, which loads first and seeds them.
 
 DELIMITER //
@@ -175,19 +182,24 @@ BEGIN
     END IF;
 END //
 
+-- The prefixes are settings (CommunityPortal|Pages|MyDetails|PendingValuePrefix / DatabaseValuePrefix, seeded below).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMyDetailsPendingValuePrefix ()
 BEGIN
-    SELECT '~' AS Prefix;
+    SELECT c.Value AS Prefix FROM renvivik_dbo.Config c
+    WHERE c.Key1 = 'CommunityPortal' AND c.Key2 = 'Pages' AND c.Key3 = 'MyDetails' AND c.Key4 = 'PendingValuePrefix' AND c.Key5 = '';
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsMyDetailsDatabaseValuePrefix ()
 BEGIN
-    SELECT '^' AS Prefix;
+    SELECT c.Value AS Prefix FROM renvivik_dbo.Config c
+    WHERE c.Key1 = 'CommunityPortal' AND c.Key2 = 'Pages' AND c.Key3 = 'MyDetails' AND c.Key4 = 'DatabaseValuePrefix' AND c.Key5 = '';
 END //
 
+-- When the student's legal details were last submitted (no row: none were).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentLegal (IN ID INT)
 BEGIN
-    SELECT s.ID, NULL AS ModifiedDate FROM renvivik_dbo.Students s WHERE s.ID = ID AND 1 = 0;
+    SELECT l.ID, l.LegalDetails, DATE_FORMAT(l.ModifiedDate, '%d/%m/%Y') AS ModifiedDate
+    FROM renvivik_dbo.StudentLegal l WHERE l.ID = ID;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommunityAddressID (IN CommunityID INT)
@@ -354,6 +366,14 @@ INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Valu
 
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
     ('CommunityPortal', 'CustomHTML', 'MyDetails', 'Top', '', 'String', '<h1 class=''header''>My Details</h1>', 'My Details page: top');
+-- The grids' pending and stored value prefixes ("<pending><db prefix><stored>"), the legal section's text when nothing was
+-- submitted, and Sam's legal details, submitted on 3 February 2026.
+INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
+    ('CommunityPortal', 'Pages', 'MyDetails', 'PendingValuePrefix', '', 'STR', '~', 'My Details grids: the prefix of a value sent and not yet actioned'),
+    ('CommunityPortal', 'Pages', 'MyDetails', 'DatabaseValuePrefix', '', 'STR', '^', 'My Details grids: the prefix of the stored value after a pending one'),
+    ('CommunityPortal', 'Pages', 'MyDetails', 'Legal', 'NoChangeRecordedMessage', 'STR', 'No legal information has been submitted.', 'My Details legal section: nothing submitted yet');
+INSERT IGNORE INTO renvivik_dbo.StudentLegal (ID, LegalDetails, ModifiedByID, ModifiedDate)
+VALUES (2001, 'Parenting plan: both parents share responsibility; either may collect Sam.', 1001, '2026-02-03 09:30:00');
 
 INSERT IGNORE INTO renvivik_dbo.luMyDetails (Kind, Code, Description, AbilityLevelType, SortOrder)
 VALUES ('MedicalAllergyType', 'PEANUT', 'Peanuts', NULL, 10), ('MedicalAllergyType', 'BEE', 'Bee stings', NULL, 20),

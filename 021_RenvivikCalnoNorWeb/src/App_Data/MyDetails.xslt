@@ -30,6 +30,7 @@
       <xsl:for-each select="menuItem[@name = $MenuItemNameSelected and h:RenderNode($paramContactType, string(@hideContactTypes), string(@showContactTypes))]/group">
         <xsl:variable name="section" select="string(@id)" />
         <h2 class="myDetailsSection"><xsl:value-of select="h:GetSectionNameBannerDisplayText($section)" /></h2>
+        <xsl:for-each select="text"><p class="myDetailsText"><xsl:value-of select="." /></p></xsl:for-each>
         <xsl:if test="field">
           <syn:QUATAVIOAspxCallbackPanel ID="callbackpanel_{$section}" runat="server">
             <PanelCollection><dx:PanelContent runat="server">
