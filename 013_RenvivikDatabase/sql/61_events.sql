@@ -82,6 +82,31 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityEventsCurrent (
     EventComment             VARCHAR(4000) NULL,
     PRIMARY KEY (ID, EventsSeq)
 );
+-- What an event asks of each invitee beside attending (AttributeType Ticket: tickets at a unit price, Checkbox: a yes/no
+-- choice, Text: a comment), and each invitee's answers: tickets bought (Quantity, their cost: ExtendedCost unless the
+-- school overrode it), the box ticked (Flag), the text (Comment).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.EventAttributes (
+    EventAttributesSeq       INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    EventsSeq                INT           NOT NULL,
+    EventAttributesMasterSeq INT           NOT NULL DEFAULT 0,
+    AttributeDescription     VARCHAR(200)  NOT NULL,
+    AttributeType            VARCHAR(20)   NOT NULL,
+    AttributeUnitPrice       DECIMAL(12,2) NOT NULL DEFAULT 0,
+    SortOrder                INT           NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityEventsCurrentAttributes (
+    CommunityEventsCurrentAttributesSeq INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ID                       INT           NOT NULL,
+    EventsSeq                INT           NOT NULL,
+    EventAttributesSeq       INT           NOT NULL,
+    Quantity                 INT           NOT NULL DEFAULT 0,
+    Flag                     TINYINT(1)    NOT NULL DEFAULT 0,
+    Comment                  VARCHAR(4000) NULL,
+    ExtendedCost             DECIMAL(12,2) NOT NULL DEFAULT 0,
+    OverrideExtendedCost     DECIMAL(12,2) NOT NULL DEFAULT 0,
+    OverrideExtendedCostFlag TINYINT(1)    NOT NULL DEFAULT 0,
+    UNIQUE KEY (ID, EventsSeq, EventAttributesSeq)
+);
 -- The consents an excursion asks for: one overall consent (OverallFlag 1) and any additional ones.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.EventConsents (
     EventConsentSeq          INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -176,7 +201,8 @@ BEGIN
            e.VerifyMedicalConditionsFlag, e.VerifyMedicationFlag, e.VerifyAllergiesFlag, e.VerifyOngoingMedicalConsentsFlag,
            e.VerifyImmunisationsFlag, e.VerifyMedicareDetails, e.VerifyHealthInsurance, e.VerifyEmergencyContactDetails,
            e.VerifyDoctorDetails, e.VerifyDentistDetails, e.ShowBloodType, e.ShowPhysicalRequirements, e.VerifyDietaryRequirements,
-           e.VerifyAbilitiesFlag, e.ConfirmationEmailFlag, 0 AS HasAttributes
+           e.VerifyAbilitiesFlag, e.ConfirmationEmailFlag,
+           CASE WHEN EXISTS (SELECT 1 FROM renvivik_dbo.EventAttributes a WHERE a.EventsSeq = e.EventsSeq) THEN 1 ELSE 0 END AS HasAttributes
     FROM renvivik_dbo.Events e
     JOIN renvivik_dbo.CommunityEventsCurrent c ON c.EventsSeq = e.EventsSeq
     JOIN renvivik_dbo.Community m ON m.ID = c.ID
@@ -267,14 +293,22 @@ BEGIN
     WHERE c.ID = ID AND c.EventsSeq = EventsSeq;
 END //
 
--- The ticket, checkbox and text attributes of an invitee for an event (none are kept here).
+-- The ticket, checkbox and text attributes of an event (AttributeTypeIn: of that type only) with the invitee's answers;
+-- TotalCost: what the invitee's tickets of the event cost together. Only current invitees are kept (PastAttendeeFlag).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spspvCommunityEventsCurrentAttributes (IN ID INT, IN EventsSeq INT, IN AttributeTypeIn VARCHAR(50), IN PastAttendeeFlag TINYINT(1))
     COMMENT 'defaults: AttributeTypeIn=NULL, PastAttendeeFlag=0'
 BEGIN
-    SELECT 0 AS EventsSeq, 0 AS ID, 0 AS EventAttributesSeq, 0 AS EventAttributesMasterSeq, '' AS AttributeDescription, '' AS AttributeType,
-           0 AS SortOrder, '' AS Comment, 0 AS Flag, 0.0 AS AttributeUnitPrice, 0 AS CommunityEventsCurrentAttributesSeq, 0 AS Quantity,
-           0.0 AS OverrideExtendedCost, 0 AS OverrideExtendedCostFlag, 0.0 AS ExtendedCost, 0.0 AS TotalCost
-    FROM DUAL WHERE 1 = 0;
+    SELECT a.EventsSeq, ID AS ID, a.EventAttributesSeq, a.EventAttributesMasterSeq, a.AttributeDescription, a.AttributeType, a.SortOrder,
+           IFNULL(v.Comment, '') AS Comment, IFNULL(v.Flag, 0) AS Flag, a.AttributeUnitPrice,
+           IFNULL(v.CommunityEventsCurrentAttributesSeq, 0) AS CommunityEventsCurrentAttributesSeq, IFNULL(v.Quantity, 0) AS Quantity,
+           IFNULL(v.OverrideExtendedCost, 0) AS OverrideExtendedCost, IFNULL(v.OverrideExtendedCostFlag, 0) AS OverrideExtendedCostFlag,
+           IFNULL(v.ExtendedCost, 0) AS ExtendedCost,
+           (SELECT IFNULL(SUM(CASE WHEN t.OverrideExtendedCostFlag = 1 THEN t.OverrideExtendedCost ELSE t.ExtendedCost END), 0)
+            FROM renvivik_dbo.CommunityEventsCurrentAttributes t WHERE t.ID = ID AND t.EventsSeq = a.EventsSeq) AS TotalCost
+    FROM renvivik_dbo.EventAttributes a
+    LEFT JOIN renvivik_dbo.CommunityEventsCurrentAttributes v ON v.ID = ID AND v.EventsSeq = a.EventsSeq AND v.EventAttributesSeq = a.EventAttributesSeq
+    WHERE a.EventsSeq = EventsSeq AND (IFNULL(AttributeTypeIn, '') = '' OR a.AttributeType = AttributeTypeIn)
+    ORDER BY a.SortOrder, a.EventAttributesSeq;
 END //
 
 DELIMITER ;
@@ -310,6 +344,12 @@ ON DUPLICATE KEY UPDATE EventCode = VALUES(EventCode), EventDescription = VALUES
 INSERT IGNORE INTO renvivik_dbo.CommunityEventsCurrent (ID, EventsSeq, EventStatus, AmountPaid)
 VALUES (2001, 1, 'PEND', 0), (2002, 1, 'PEND', 0), (2002, 2, 'APOL', 0), (2001, 3, 'PEND', 0), (2002, 3, 'PEND', 0), (2001, 4, 'PEND', 0),
        (2001, 5, 'PEND', 0);
+-- Presentation Night asks for guest tickets (free), whether a wheelchair space is needed and the guests' names; Sam's
+-- family has two guest tickets.
+INSERT IGNORE INTO renvivik_dbo.EventAttributes (EventAttributesSeq, EventsSeq, EventAttributesMasterSeq, AttributeDescription, AttributeType, AttributeUnitPrice, SortOrder)
+VALUES (1, 1, 1, 'Guest tickets', 'Ticket', 0, 10), (2, 1, 2, 'Wheelchair space needed', 'Checkbox', 0, 20), (3, 1, 3, 'Names of your guests', 'Text', 0, 30);
+INSERT IGNORE INTO renvivik_dbo.CommunityEventsCurrentAttributes (ID, EventsSeq, EventAttributesSeq, Quantity, Flag, Comment)
+VALUES (2001, 1, 1, 2, 0, NULL), (2001, 1, 3, 0, 0, 'Jane and Ben Citizen');
 -- The museum visit asks the parent to confirm Sam's medical conditions and allergies first.
 UPDATE renvivik_dbo.Events SET VerifyMedicalConditionsFlag = 1, VerifyAllergiesFlag = 1 WHERE EventsSeq = 4;
 -- The snow trip asks every check: Sam has had MMR but not tetanus, which it requires; he is vegetarian.

@@ -309,12 +309,21 @@ BEGIN
     SELECT d.DebtorStudentID AS KeyID, d.DebtorID FROM renvivik_finance.Debtors d WHERE d.DebtorID = DebtorId AND d.ActiveFlag = 1;
 END //
 
+-- The voluntary contributions a payment of the account may carry: each active one the portal offers, at the yearly
+-- amount the account chose with its plan (else the option offered by default); none of no amount.
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorVoluntaryContributions (IN DebtorID INT, IN DebtorStudentID INT)
 BEGIN
-    SELECT CAST(NULL AS CHAR(20)) AS ContributionGLCode, CAST(NULL AS CHAR(10)) AS ContributionTaxCode,
-           CAST(0 AS DECIMAL(19,2)) AS ContributionAmount, CAST(NULL AS CHAR(100)) AS ContributionDescription,
-           0 AS ContributionAddTotalFlag, 0 AS ContributionNumber, CAST(NULL AS CHAR(20)) AS FundCode, CAST(NULL AS CHAR(20)) AS AppealCode
-    FROM DUAL WHERE 1 = 0;
+    SELECT v.GLCode AS ContributionGLCode, v.TaxCode AS ContributionTaxCode, o.DefaultAnnualContributionAmount AS ContributionAmount,
+           v.Description AS ContributionDescription, v.AddToTotalFlag AS ContributionAddTotalFlag,
+           CAST(ROW_NUMBER() OVER (ORDER BY v.SortOrder, v.VoluntaryContributionPlanSeq) AS INT) AS ContributionNumber, v.FundCode, v.AppealCode
+    FROM renvivik_finance.VoluntaryContributionPlans v
+    JOIN renvivik_finance.VoluntaryContributionPlanOptions o ON o.VoluntaryContributionPlanSeq = v.VoluntaryContributionPlanSeq
+         AND o.VoluntaryContributionPlanOptionSeq = IFNULL((SELECT MAX(d.VoluntaryContributionPlanOptionSeq) FROM renvivik_finance.DebtorVoluntaryContributions d
+                 WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = DebtorStudentID AND d.VoluntaryContributionPlanSeq = v.VoluntaryContributionPlanSeq),
+             (SELECT MIN(x.VoluntaryContributionPlanOptionSeq) FROM renvivik_finance.VoluntaryContributionPlanOptions x
+              WHERE x.VoluntaryContributionPlanSeq = v.VoluntaryContributionPlanSeq AND x.DefaultFlag = 1 AND x.ActiveFlag = 1))
+    WHERE v.ActiveFlag = 1 AND v.WebFlag = 1 AND o.DefaultAnnualContributionAmount > 0
+    ORDER BY v.SortOrder, v.VoluntaryContributionPlanSeq;
 END //
 
 -- A debtor account's contact details: where its mail goes (EmailAddressCode: ED default, EH home, EO occupation, D the
@@ -487,6 +496,46 @@ CREATE TABLE IF NOT EXISTS renvivik_finance.DebtorPaymentPlans (
     PRIMARY KEY (DebtorID, DebtorStudentID)
 );
 
+-- A debtor account the school lets choose only a plan it administers (finance.spsGetDebtorPaymentPlanOnlyFlag).
+ALTER TABLE renvivik_finance.Debtors ADD COLUMN IF NOT EXISTS PaymentPlanOnlyFlag TINYINT(1) NOT NULL DEFAULT 0;
+
+-- Voluntary contributions the school asks with the payment plans (a building fund, ...): each one's GL account, tax code,
+-- fund and appeal, the text shown beside it (InfoText) and whether a payment adds it by default (AddToTotalFlag); its
+-- options are the annual amounts a family may choose; what an account chose is kept with its plan selection.
+CREATE TABLE IF NOT EXISTS renvivik_finance.VoluntaryContributionPlans (
+    VoluntaryContributionPlanSeq        INT           NOT NULL PRIMARY KEY,
+    Description                         VARCHAR(200)  NOT NULL,
+    InfoText                            VARCHAR(1000) NULL,
+    GLCode                              VARCHAR(20)   NULL,
+    TaxCode                             VARCHAR(10)   NULL,
+    FundCode                            VARCHAR(20)   NULL,
+    AppealCode                          VARCHAR(20)   NULL,
+    AddToTotalFlag                      TINYINT(1)    NOT NULL DEFAULT 0,
+    WebFlag                             TINYINT(1)    NOT NULL DEFAULT 1,
+    ActiveFlag                          TINYINT(1)    NOT NULL DEFAULT 1,
+    SortOrder                           INT           NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS renvivik_finance.VoluntaryContributionPlanOptions (
+    VoluntaryContributionPlanOptionSeq  INT           NOT NULL PRIMARY KEY,
+    VoluntaryContributionPlanSeq        INT           NOT NULL,
+    Description                         VARCHAR(200)  NOT NULL,
+    DefaultAnnualContributionAmount     DECIMAL(19,2) NOT NULL DEFAULT 0,
+    DefaultFlag                         TINYINT(1)    NOT NULL DEFAULT 0,
+    ActiveFlag                          TINYINT(1)    NOT NULL DEFAULT 1,
+    SortOrder                           INT           NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS renvivik_finance.DebtorVoluntaryContributions (
+    DebtorVoluntaryContributionsSeq     INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DebtorID                            INT           NOT NULL,
+    DebtorStudentID                     INT           NOT NULL,
+    VoluntaryContributionPlanSeq        INT           NOT NULL,
+    VoluntaryContributionPlanOptionSeq  INT           NOT NULL,
+    PortalPaymentPlansSelectionsSeq     INT           NULL,
+    InstalmentAmount                    DECIMAL(19,2) NOT NULL DEFAULT 0,
+    ModifiedByID                        INT           NULL,
+    ModifiedDate                        DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
 -- Each plan selection made on the portal, as the member saw it (MethodAtSelection 1: she pays each instalment herself).
 CREATE TABLE IF NOT EXISTS renvivik_finance.PortalPaymentPlansSelections (
     PortalPaymentPlansSelectionsSeq  INT           NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -535,17 +584,35 @@ BEGIN
     FROM renvivik_finance.DebtorTransactions t
     WHERE t.DebtorID = DebtorID AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID);
     SELECT 'amount' AS AmountType, 0 AS InstalmentSeq, CAST('Balance owing today' AS CHAR(200)) AS Description, Owing AS Amount,
-           Owing AS PaymentPlanAmount, CAST(0 AS DECIMAL(19,2)) AS DiscountAmountBasis
+           Owing AS PaymentPlanAmount, CAST(0 AS DECIMAL(19,2)) AS DiscountAmountBasis,
+           CAST('Balance owing today' AS CHAR(1200)) AS `Desc`, CAST('' AS CHAR(50)) AS LabelText, CAST(NULL AS DECIMAL(19,2)) AS SubAmount
     FROM DUAL WHERE EXISTS (SELECT 1 FROM renvivik_finance.DebtorTransactions t WHERE t.DebtorID = DebtorID
                             AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID) AND t.TransactionAmount > 0)
     UNION ALL
     SELECT 'amount', ROW_NUMBER() OVER (ORDER BY t.TransactionDate, t.TransactionSeq),
            CONCAT(t.PortalDescription, ' (due ', DATE_FORMAT(t.TransactionDate, '%d/%m/%Y'), ')'), t.TransactionAmount,
-           t.TransactionAmount, t.TransactionAmount
+           t.TransactionAmount, t.TransactionAmount,
+           CONCAT(t.PortalDescription, ' (due ', DATE_FORMAT(t.TransactionDate, '%d/%m/%Y'), ')'), '', NULL
     FROM renvivik_finance.DebtorTransactions t
     WHERE t.DebtorID = DebtorID AND (IFNULL(DebtorStudentID, 0) = 0 OR t.DebtorStudentID = DebtorStudentID) AND t.TransactionDate > NOW()
     UNION ALL
-    SELECT 'amount', 9000000, 'Total for your plan', Owing + ToCome, Owing + ToCome, ToCome FROM DUAL WHERE IFNULL(LineItemsOnlyFlag, 0) = 0;
+    SELECT 'amount', 9000000, 'Total for your plan', Owing + ToCome, Owing + ToCome, ToCome, 'Total for your plan', '', NULL
+    FROM DUAL WHERE IFNULL(LineItemsOnlyFlag, 0) = 0
+    -- the voluntary contributions offered (9000100 on, LabelText "options:<plan>" gives the choice of its amounts, Desc
+    -- "<description>|<info>", SubAmount the yearly amount the account chose), then the total with them (9000195)
+    UNION ALL
+    SELECT 'donation', 9000100 + ROW_NUMBER() OVER (ORDER BY v.SortOrder, v.VoluntaryContributionPlanSeq), v.Description, NULL, NULL, NULL,
+           CONCAT(v.Description, '|', IFNULL(v.InfoText, '')), CONCAT('options:', v.VoluntaryContributionPlanSeq),
+           (SELECT o.DefaultAnnualContributionAmount FROM renvivik_finance.DebtorVoluntaryContributions d
+            JOIN renvivik_finance.VoluntaryContributionPlanOptions o ON o.VoluntaryContributionPlanOptionSeq = d.VoluntaryContributionPlanOptionSeq
+            WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = IFNULL(DebtorStudentID, 0) AND d.VoluntaryContributionPlanSeq = v.VoluntaryContributionPlanSeq
+            ORDER BY d.DebtorVoluntaryContributionsSeq DESC LIMIT 1)
+    FROM renvivik_finance.VoluntaryContributionPlans v
+    WHERE v.ActiveFlag = 1 AND v.WebFlag = 1 AND IFNULL(LineItemsOnlyFlag, 0) = 0
+    UNION ALL
+    SELECT 'amount', 9000195, 'Total with your contributions', Owing + ToCome, Owing + ToCome, ToCome, 'Total with your contributions', '', NULL
+    FROM DUAL WHERE IFNULL(LineItemsOnlyFlag, 0) = 0
+      AND EXISTS (SELECT 1 FROM renvivik_finance.VoluntaryContributionPlans v WHERE v.ActiveFlag = 1 AND v.WebFlag = 1);
 END //
 
 -- No discount when no plan is offered (flag, reason).
@@ -556,9 +623,12 @@ BEGIN
            '' AS Reason;
 END //
 
+-- Whether the account (DebtorStudentID 0: any of the debtor's accounts) may choose only a plan the school administers.
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsGetDebtorPaymentPlanOnlyFlag (IN DebtorID INT, IN DebtorStudentID INT)
 BEGIN
-    SELECT 0 AS PaymentPlanOnlyFlag;
+    SELECT MAX(d.PaymentPlanOnlyFlag) AS PaymentPlanOnlyFlag FROM renvivik_finance.Debtors d
+    WHERE d.DebtorID = DebtorID AND (d.DebtorStudentID = DebtorStudentID OR IFNULL(DebtorStudentID, 0) = 0)
+    HAVING COUNT(*) > 0;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsGetDebtorAllowPortalPaymentPlansFlag (IN DebtorID INT, IN DebtorStudentID INT)
@@ -578,12 +648,48 @@ BEGIN
                   AND t.TransactionDate >= d.AgreedDate AND t.TransactionDate <= NOW());
 END //
 
--- Voluntary contributions offered with the plans (none here).
+-- The options of the voluntary contributions offered with the plans (ActiveFlag NULL: active or not; WebFlag 1: those the
+-- portal offers).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsVoluntaryContributionPlanOption (IN ActiveFlag TINYINT(1), IN DebtorID INT,
     IN DebtorStudentID INT, IN WebFlag TINYINT(1))
 BEGIN
-    SELECT 0 AS VoluntaryContributionPlanSeq, 0 AS VoluntaryContributionPlanOptionSeq, CAST('' AS CHAR(200)) AS Description,
-           CAST(0 AS DECIMAL(19,2)) AS DefaultAnnualContributionAmount FROM DUAL WHERE 1 = 0;
+    SELECT o.VoluntaryContributionPlanSeq, o.VoluntaryContributionPlanOptionSeq, o.Description, o.DefaultAnnualContributionAmount, o.DefaultFlag
+    FROM renvivik_finance.VoluntaryContributionPlanOptions o
+    JOIN renvivik_finance.VoluntaryContributionPlans v ON v.VoluntaryContributionPlanSeq = o.VoluntaryContributionPlanSeq
+    WHERE (ActiveFlag IS NULL OR (v.ActiveFlag = ActiveFlag AND o.ActiveFlag = ActiveFlag)) AND (IFNULL(WebFlag, 0) = 0 OR v.WebFlag = 1)
+    ORDER BY v.SortOrder, v.VoluntaryContributionPlanSeq, o.SortOrder, o.VoluntaryContributionPlanOptionSeq;
+END //
+
+-- One contribution's options as the plans page offers them: Code "<option>:<yearly amount>", the option chosen by the
+-- account (else the school's default) flagged.
+CREATE OR REPLACE PROCEDURE renvivik_finance.spsGetVoluntaryDonationOptions (IN PlanSeq INT, IN DebtorID INT, IN DebtorStudentID INT)
+BEGIN
+    DECLARE chosen INT DEFAULT (SELECT d.VoluntaryContributionPlanOptionSeq FROM renvivik_finance.DebtorVoluntaryContributions d
+        WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = DebtorStudentID AND d.VoluntaryContributionPlanSeq = PlanSeq
+        ORDER BY d.DebtorVoluntaryContributionsSeq DESC LIMIT 1);
+    SELECT CONCAT(o.VoluntaryContributionPlanOptionSeq, ':', o.DefaultAnnualContributionAmount) AS Code, o.Description,
+           CASE WHEN o.VoluntaryContributionPlanOptionSeq = IFNULL(chosen, -1) OR (chosen IS NULL AND o.DefaultFlag = 1) THEN 1 ELSE 0 END AS DefaultFlag
+    FROM renvivik_finance.VoluntaryContributionPlanOptions o
+    WHERE o.VoluntaryContributionPlanSeq = PlanSeq AND o.ActiveFlag = 1
+    ORDER BY o.SortOrder, o.VoluntaryContributionPlanOptionSeq;
+END //
+
+-- A contribution chosen with a plan selection (the first of a selection's calls clears the account's earlier choices);
+-- option 0: none chosen.
+CREATE OR REPLACE PROCEDURE renvivik_finance.spiDebtorVoluntaryContribution (IN DebtorID INT, IN DebtorStudentID INT,
+    IN VoluntaryContributionPlanSeq INT, IN VoluntaryContributionPlanOptionSeq INT, IN PortalPaymentPlansSelectionsSeq INT,
+    IN ModfiedByID INT, IN InstalmentAmount DECIMAL(19,2), IN RemovePreviousRowsFlag TINYINT(1))
+    COMMENT 'defaults: ModfiedByID=NULL, RemovePreviousRowsFlag=0; types: InstalmentAmount=money'
+BEGIN
+    IF IFNULL(RemovePreviousRowsFlag, 0) = 1 THEN
+        DELETE d FROM renvivik_finance.DebtorVoluntaryContributions d WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = DebtorStudentID;
+    END IF;
+    IF IFNULL(VoluntaryContributionPlanOptionSeq, 0) <> 0 THEN
+        INSERT INTO renvivik_finance.DebtorVoluntaryContributions (DebtorID, DebtorStudentID, VoluntaryContributionPlanSeq,
+            VoluntaryContributionPlanOptionSeq, PortalPaymentPlansSelectionsSeq, InstalmentAmount, ModifiedByID)
+        VALUES (DebtorID, DebtorStudentID, VoluntaryContributionPlanSeq, VoluntaryContributionPlanOptionSeq,
+            PortalPaymentPlansSelectionsSeq, IFNULL(InstalmentAmount, 0), ModfiedByID);
+    END IF;
 END //
 
 -- A plan chosen (AdministerOption 1: she pays each instalment herself): the account's plan from now, and the selection
@@ -604,10 +710,14 @@ BEGIN
     SET Message = '';
 END //
 
+-- The contributions the account chose with its plan: each one's option and yearly amount.
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorVoluntaryContributionPlan (IN DebtorID INT, IN DebtorStudentID INT)
 BEGIN
-    SELECT 0 AS VoluntaryContributionPlanSeq, 0 AS VoluntaryContributionPlanOptionSeq,
-           CAST(0 AS DECIMAL(19,2)) AS DefaultAnnualContributionAmount FROM DUAL WHERE 1 = 0;
+    SELECT d.VoluntaryContributionPlanSeq, d.VoluntaryContributionPlanOptionSeq, o.DefaultAnnualContributionAmount
+    FROM renvivik_finance.DebtorVoluntaryContributions d
+    JOIN renvivik_finance.VoluntaryContributionPlanOptions o ON o.VoluntaryContributionPlanOptionSeq = d.VoluntaryContributionPlanOptionSeq
+    WHERE d.DebtorID = DebtorID AND d.DebtorStudentID = DebtorStudentID
+    ORDER BY d.VoluntaryContributionPlanSeq;
 END //
 
 DELIMITER ;
@@ -644,6 +754,14 @@ UNION ALL SELECT 2, 'Termly instalments', YEAR(NOW()), 4, 0, 0, 0,
 UNION ALL SELECT 3, 'Monthly instalments', YEAR(NOW()), 10, 0, 0, 0,
        'Plan {PaymentPlanNumber}: we will deduct {PaymentFigure} each month[debitSys] of the {FullAmountOwing} owing.',
        'Plan {PaymentPlanNumber}: you pay {PaymentFigure} yourself each month of the {FullAmountOwing} owing.';
+
+-- The building fund, asked with the plans: nothing, $100 or $200 a year (tax deductible).
+INSERT IGNORE INTO renvivik_finance.VoluntaryContributionPlans (VoluntaryContributionPlanSeq, Description, InfoText, GLCode, TaxCode,
+    FundCode, AppealCode, AddToTotalFlag, SortOrder)
+VALUES (1, 'Building Fund (voluntary)', 'Gifts to the building fund are tax deductible.', '2950', 'FRE', 'BLDG', 'BF2026', 0, 10);
+INSERT IGNORE INTO renvivik_finance.VoluntaryContributionPlanOptions (VoluntaryContributionPlanOptionSeq, VoluntaryContributionPlanSeq,
+    Description, DefaultAnnualContributionAmount, DefaultFlag, SortOrder)
+VALUES (1, 1, 'No contribution', 0, 1, 10), (2, 1, '$100 a year', 100.00, 0, 20), (3, 1, '$200 a year', 200.00, 0, 30);
 
 -- The payment pages and their menu items (finance pages a debtor opens for herself), the config values they read.
 INSERT IGNORE INTO renvivik_dbo.WebItems (WebItemSeq, PageName, PageURL, ParentWebItemSeq, SortOrder, EnabledFlag, SystemFlag, TypeCode)

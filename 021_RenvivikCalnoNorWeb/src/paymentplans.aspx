@@ -30,7 +30,9 @@
                         <syn:QUATAVIOGridView ID="GridViewBalanceSummary" runat="server" AutoGenerateColumns="false" KeyFieldName="InstalmentSeq"
                             OnHtmlRowPrepared="GridViewBalanceSummary_HtmlRowPrepared">
                             <Columns>
-                                <dx:GridViewDataTextColumn Name="Description" FieldName="Description" Caption="" />
+                                <dx:GridViewDataTextColumn Name="Desc" FieldName="Desc" Caption=" " />
+                                <dx:GridViewDataTextColumn Name="LabelText" FieldName="LabelText" Caption=" " />
+                                <dx:GridViewDataTextColumn Name="SubAmount" FieldName="SubAmount" Caption=" " />
                                 <dx:GridViewDataTextColumn Name="Amount" FieldName="Amount" Caption="Amount" />
                             </Columns>
                         </syn:QUATAVIOGridView>
@@ -71,9 +73,9 @@
                                             <span id="SpanPlanNumber" runat="server"></span> <%# Eval("Description") %>
                                             <span id="SpanPlanPaymentAmount" runat="server"></span>
                                             <span id="SpanPlanPaymentAmountPostDiscount" runat="server"></span>
-                                            <span id="spanVoluntaryVisualInstalment" runat="server"></span>
-                                            <span id="spanVoluntaryVisualTotal" runat="server"></span>
-                                            <span id="spanVoluntaryVisualEqual" runat="server"></span>
+                                            <span id="spanVoluntaryVisualInstalment" runat="server">+ <%# ReturnDonationsByInstallments(Eval("Instalments").ToString(), Eval("PaymentPlanSeq").ToString()) %> contributions</span>
+                                            <span id="spanVoluntaryVisualEqual" runat="server">=</span>
+                                            <span id="spanVoluntaryVisualTotal" runat="server"><%# DivideByInstallments((int)Eval("Instalments"), (int)Eval("PaymentPlanSeq"), false, true) %></span>
                                         </div>
                                     </ItemTemplate>
                                 </asp:ListView>

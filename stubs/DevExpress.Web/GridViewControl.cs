@@ -591,7 +591,11 @@ namespace DevExpress.Web {
 					tr.Cells.Add(cell);
 				} else foreach(var col in visibleCols) tr.Cells.Add(BuildCell(i, row, col));
 				if(HtmlRowCreated != null) HtmlRowCreated(this, new ASPxGridViewTableRowEventArgs(this, i, row, tr, GridViewRowType.Data));
+				// the row is prepared before its data cells: a row handler may attach the handler of its cells
 				if(HtmlRowPrepared != null) HtmlRowPrepared(this, new ASPxGridViewTableRowEventArgs(this, i, row, tr, GridViewRowType.Data));
+				if(HtmlDataCellPrepared != null)
+					foreach(var cell in tr.Cells.OfType<GridViewTableDataCell>().Where(c => c.DataColumn != null).ToList())
+						HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(this, i, row, cell, cell.DataColumn));
 				table.Rows.Add(tr);
 				foreach(var extra in RowContainers(i).Where(c => c is GridViewEditFormTemplateContainer || c is GridViewDetailRowTemplateContainer)) {
 					var xr = new TableRow();
@@ -616,7 +620,6 @@ namespace DevExpress.Web {
 					string text = GetDisplayText(row, dc);
 					cell.Text = dc.PropertiesEdit.EncodeHtml ? HttpUtility.HtmlEncode(text) : text;
 				}
-				if(HtmlDataCellPrepared != null) HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(this, i, row, cell, dc));
 			} else if(cc != null) {
 				var sb = new System.Text.StringBuilder();
 				if(cc.ShowSelectCheckbox) {
