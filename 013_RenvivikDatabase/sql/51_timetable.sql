@@ -79,7 +79,9 @@ BEGIN
     WHERE s.ID = ID AND s.FileYear = FileYear;
 END //
 
--- A student's periods on a date (none on a day outside the cycle), with the day of the cycle in CurrentDay.
+-- A student's periods on a date (none on a day outside the cycle), with the day of the cycle in CurrentDay; a period whose
+-- roll was marked (StudentAttendance, 53_attendances.sql) names its roll (AttendanceMasterSeq). Substitutes, staff schedules
+-- and medical incidents are not kept here.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsTimetable (IN ID INT, IN FileYear INT, IN FileSemester INT, IN FileType VARCHAR(10),
     IN Date DATETIME, IN IncludeMedicalIncidentsFlag TINYINT(1), IN IncludeStaffScheduleFlag TINYINT(1), OUT CurrentDay SMALLINT,
     IN CommPortalFlag TINYINT(1))
@@ -90,8 +92,11 @@ BEGIN
     SELECT CONCAT(DATE_FORMAT(p.TimeFrom, '%H:%i'), ' - ', DATE_FORMAT(p.TimeTo, '%H:%i')) AS Time,
            IFNULL(c.ClassDescription, p.DefinitionDescription) AS ClassDescription, c.Room, c.StaffMailNamePrimary,
            p.PeriodNumber, p.PeriodNumberSeq, p.PeriodDescription, c.SubjectClassesSeq, c.ClassCode,
-           1 AS StudentsExistFlag, 0 AS SubstituteFlag, 0 AS SubstitutedFlag, 0 AS StaffScheduleFlag, 0 AS MedicalIncidentFlag,
-           NULL AS AttendanceMasterSeq
+           CASE WHEN EXISTS (SELECT 1 FROM renvivik_dbo.StudentTimetable x WHERE x.FileYear = c.FileYear AND x.FileSemester = c.FileSemester
+                             AND x.ClassCode = c.ClassCode) THEN 1 ELSE 0 END AS StudentsExistFlag,
+           0 AS SubstituteFlag, 0 AS SubstitutedFlag, 0 AS StaffScheduleFlag, 0 AS MedicalIncidentFlag,
+           (SELECT MIN(a.AttendanceSeq) FROM renvivik_dbo.StudentAttendance a WHERE a.ID = ID AND a.ClassCode = c.ClassCode
+              AND a.AttendanceDate = CAST(Date AS DATE) AND a.AttendancePeriod = p.PeriodNumber) AS AttendanceMasterSeq
     FROM renvivik_dbo.TimetablePeriods p
     LEFT JOIN renvivik_dbo.StudentTimetable c ON c.ID = ID AND c.FileYear = FileYear AND c.FileSemester = FileSemester
          AND c.DayNumber = CurrentDay AND c.PeriodNumber = p.PeriodNumber

@@ -71,6 +71,12 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.ActionMessageSubscribers (
     SubscriptionType         VARCHAR(20)   NOT NULL,
     ActionedDateTime         DATETIME      NULL
 );
+-- Which messages a member's action centre lists (new ones, read or actioned ones).
+CREATE TABLE IF NOT EXISTS renvivik_dbo.ActionUserPreferences (
+    ID                       INT           NOT NULL PRIMARY KEY,
+    DisplayNewFlag           TINYINT(1)    NOT NULL DEFAULT 1,
+    DisplayReadActionedFlag  TINYINT(1)    NOT NULL DEFAULT 0
+);
 
 DELIMITER //
 
@@ -254,7 +260,7 @@ END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsActionUserPreferences (IN ID INT)
 BEGIN
-    SELECT ID AS ID, 1 AS DisplayNewFlag, 0 AS DisplayReadActionedFlag;
+    SELECT p.ID, p.DisplayNewFlag, p.DisplayReadActionedFlag FROM renvivik_dbo.ActionUserPreferences p WHERE p.ID = ID;
 END //
 
 DELIMITER ;
@@ -293,6 +299,8 @@ ON DUPLICATE KEY UPDATE ActionMessageSeq = VALUES(ActionMessageSeq), ID = VALUES
 
 INSERT INTO renvivik_dbo.ActionCentreMembers (ID, ActionCentreEnabledFlag, ActionCentreActiveFlag) VALUES (1001, 1, 1), (2001, 1, 1)
 ON DUPLICATE KEY UPDATE ActionCentreEnabledFlag = 1, ActionCentreActiveFlag = 1;
+-- Jane lists her new messages and those she has read or actioned.
+INSERT IGNORE INTO renvivik_dbo.ActionUserPreferences (ID, DisplayNewFlag, DisplayReadActionedFlag) VALUES (1001, 1, 1);
 CALL renvivik_dbo.spuActionCentreMemberCounts(1001);
 CALL renvivik_dbo.spuActionCentreMemberCounts(2001);
 
