@@ -37,6 +37,8 @@ CREATE TABLE IF NOT EXISTS renvivik_finance.FinanceConfig (
     DebtorSubLedgerActiveFlag  TINYINT(1)   NOT NULL DEFAULT 0,
     DebtorInstalmentsFrequency VARCHAR(10)  NULL
 );
+-- The database's role in a replication of Synergy jobs (Master or Slave: finance.GetSynergyJOBDBType, 69_admin.sql).
+ALTER TABLE renvivik_finance.FinanceConfig ADD COLUMN IF NOT EXISTS SynergyJOBDBType VARCHAR(20) NOT NULL DEFAULT 'Master';
 
 CREATE TABLE IF NOT EXISTS renvivik_finance.luDebtorSubLedger (
     DebtorStudentID            INT          NOT NULL PRIMARY KEY,

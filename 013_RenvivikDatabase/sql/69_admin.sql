@@ -147,11 +147,12 @@ BEGIN
     ORDER BY IFNULL(c.SortOrder, 0), y.Campus, y.SortOrder;
 END //
 
--- This school runs one finance database of its own (no master/slave replication of Synergy jobs).
+-- The finance database's job role in a replication of Synergy jobs (finance.FinanceConfig: this school's own database is
+-- the master).
 CREATE OR REPLACE FUNCTION renvivik_finance.GetSynergyJOBDBType () RETURNS VARCHAR(20)
-    DETERMINISTIC
+    READS SQL DATA
 BEGIN
-    RETURN 'Master';
+    RETURN (SELECT f.SynergyJOBDBType FROM renvivik_finance.FinanceConfig f ORDER BY f.FinanceConfigSeq LIMIT 1);
 END //
 
 -- The config keys under the parts given (a part left NULL matches any), with their full key "Key1|...|Key5".
