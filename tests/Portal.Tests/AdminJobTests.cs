@@ -159,6 +159,29 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W18_AFinanceDatabaseThatIsASlaveLocksTheMailServerSettings()
+        {
+            const string Role = "UPDATE renvivik_finance.FinanceConfig SET SynergyJOBDBType = '{0}';";
+            const string Locked = "name=\"[^\"]*textboxSMTPServerName\" value=\"[^\"]*\" disabled=\"disabled\"";
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Admin, AdminPassword, admin: true);
+                    c.Get("adminconfiguration.aspx");
+                    Assert.DoesNotMatch(Locked, c.Html);
+                    Assert.Contains("buttonSaveSMTP", c.Html);
+
+                    PortalClient.Sql(string.Format(Role, "Slave"));
+                    c.Get("adminconfiguration.aspx");
+                    Assert.Matches(Locked, c.Html);
+                    Assert.DoesNotContain("buttonSaveSMTP", c.Html);
+                }
+            }
+            finally { PortalClient.Sql(string.Format(Role, "Master")); }
+        }
+
+        [Fact]
         public void W18_NonAdminIsKeptOutOfTheAdminPagesAndTheAdminHandler()
         {
             using (var c = new PortalClient())

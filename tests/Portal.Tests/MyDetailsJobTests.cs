@@ -96,6 +96,20 @@ namespace Portal.Tests
         const string AllergiesGrid = "ctl00$masterPageContentPlaceHolder$uxGridMedicalAllergies$GridMedicalAllergies";
 
         [Fact]
+        public void W12_TheLegalSectionTellsWhenHerStudentsLegalDetailsWereLastSubmitted()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("mydetails.aspx?id=2001&item=legal");
+                Assert.Contains("<p class=\"myDetailsText\">Sam's legal information last submitted on 03/02/2026.</p>", c.Html);
+                // nothing was submitted for Alex: the school's text for that
+                c.Get("mydetails.aspx?id=2002&item=legal");
+                Assert.Contains("<p class=\"myDetailsText\">No legal information has been submitted.</p>", c.Html);
+            }
+        }
+
+        [Fact]
         public void TickingAnAllergyInTheMedicalGridSendsItAsAnInsertWithItsType()
         {
             var mark = Mark();

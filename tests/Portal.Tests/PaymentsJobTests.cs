@@ -195,7 +195,7 @@ namespace Portal.Tests
                     c.Get("paymentplans.aspx");
                     Assert.Equal("paymentplans.aspx", c.Page);
                     Assert.Contains("Tuition instalment (due ", c.Html);
-                    Assert.Matches("Total for your plan</td><td[^>]*>\\$2,710\\.50<", c.Html);
+                    Assert.Matches("Total for your plan</td>(<td[^>]*>(<div></div>)?</td>){2}<td[^>]*>\\$2,710\\.50<", c.Html);
                     Assert.Matches("Termly instalments\\s*<span[^>]*>\\$677\\.62</span>", c.Html);
 
                     // she picks the termly plan and pays each instalment herself (the plans panel's callback), then continues
@@ -207,6 +207,43 @@ namespace Portal.Tests
                     Assert.Contains("Plan 2: you pay $677.62 yourself each term of the $2,710.50 owing.", c.Html);
                     Assert.Equal("2\t1", PortalClient.Sql("SELECT PaymentPlanSeq, MethodAtSelection FROM renvivik_finance.DebtorPaymentPlans WHERE DebtorID = 1001;"));
                     Assert.Equal("$2,710.50\t677.62", PortalClient.Sql("SELECT BalanceAtSelection, InstalmentFigure FROM renvivik_finance.PortalPaymentPlansSelections WHERE DebtorID = 1001;"));
+                }
+            }
+            finally { PortalClient.Sql(Clear); }
+        }
+
+        [Fact]
+        public void W16_ABuildingFundContributionChosenWithHerPlanIsAddedToItsInstalmentsAndKept()
+        {
+            const string Clear = "DELETE FROM renvivik_finance.DebtorPaymentPlans WHERE DebtorID = 1001; DELETE FROM renvivik_finance.PortalPaymentPlansSelections WHERE DebtorID = 1001; " +
+                                 "DELETE FROM renvivik_finance.DebtorVoluntaryContributions WHERE DebtorID = 1001;";
+            const string Total = "Total with your contributions</td>(<td[^>]*>(<div></div>)?</td>){2}<td[^>]*>\\$2,910\\.50<";
+            try
+            {
+                PortalClient.Sql(Clear);
+                using (var c = new PortalClient())
+                {
+                    // the school's building fund is offered beside her balance, with its yearly amounts
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("paymentplans.aspx");
+                    Assert.Contains("Building Fund (voluntary)</td>", c.Html);
+                    Assert.Matches("<option value=\"3:200.00\"[^>]*>\\$200 a year</option>", c.Html);
+                    Assert.Contains("Gifts to the building fund are tax deductible.", c.Html);
+
+                    // she chooses $200 a year with the termly plan (the plans panel's callback): each instalment carries $50
+                    string plans = c.Callback("ctl00$masterPageContentPlaceHolder$CallbackPanelPlans",
+                        "{\"method\":true,\"plan\":2,\"donations\":\"{\\\"ComboboxDonation_1\\\":\\\"3:200.00\\\"}\"}");
+                    Assert.Matches(Total, plans);
+                    Assert.Contains("+ $50.00 contributions", plans);
+                    c.Get("PaymentResult.aspx?DebtorID=1001&DebtorStudentID=0&action=CLIENTPAY&Origin=paymentplans.aspx", "paymentplans.aspx");
+                    Assert.Contains("Plan 2: you pay $727.62 yourself each term of the $2,710.50 owing.", c.Html);
+                    Assert.Equal("1\t3\t50.00", PortalClient.Sql("SELECT VoluntaryContributionPlanSeq, VoluntaryContributionPlanOptionSeq, InstalmentAmount " +
+                                                                 "FROM renvivik_finance.DebtorVoluntaryContributions WHERE DebtorID = 1001;"));
+
+                    // opened again, her choice is kept and counted
+                    c.Get("paymentplans.aspx");
+                    Assert.Matches("<option value=\"3:200.00\" selected=\"selected\">", c.Html);
+                    Assert.Matches(Total, c.Html);
                 }
             }
             finally { PortalClient.Sql(Clear); }

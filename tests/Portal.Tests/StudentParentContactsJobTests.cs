@@ -37,6 +37,8 @@ namespace Portal.Tests
                     c.Get("studentparentcontacts.aspx?id=2001");
                     Assert.Equal("studentparentcontacts.aspx", c.Page);
                     Assert.Contains("<h1 class='header' >Class Contacts for Sam Citizen</h1>", c.Html);
+                    // the class list's heading names his year level as the school describes it
+                    Assert.Contains(">Class Contact List for Sam Citizen, Year 7<", c.Html);
                     Assert.Contains(">jane.citizen@example.org</span>", c.Html);
                     Assert.Contains(">0400 111 222</span>", c.Html);
 

@@ -26,6 +26,12 @@ namespace Portal.Tests
                 Assert.Contains("Year 7 Visual Art", c.Html);
                 // the whole cycle below: day 1's first period
                 Assert.Contains("Year 7 English<br /><span>B12 / Ms Rivers</span>", c.Html);
+                Assert.DoesNotContain("<b>08:50 - 09:50</b>", c.Html);
+
+                // a day whose rolls were marked (53_attendances.sql): those periods are bold
+                c.Get("tmtbl.aspx?id=2001&dt=2026-03-09");
+                Assert.Contains("<td class=\"time_t_cell\"><b>08:50 - 09:50</b></td>", c.Html);
+                Assert.Contains("<span class='tt_recess_lunch_class'>10:50 - 11:10</span>", c.Html);
 
                 // a Saturday is no day of the cycle
                 c.Get("tmtbl.aspx?id=2001&dt=2026-12-19");
