@@ -19,6 +19,7 @@
     </dxpg:ASPxPivotGrid>
     <h4>Codes</h4>
     <dx:ASPxGridView ID="absenceCodeGv" runat="server" ClientInstanceName="absenceCodeGv" KeyFieldName="Code" AutoGenerateColumns="false">
+        <SettingsBehavior AllowFocusedRow="true" />
         <Columns>
             <dx:GridViewDataTextColumn FieldName="Code" Caption="Code" />
             <dx:GridViewDataTextColumn FieldName="Description" Caption="Description" />
@@ -43,5 +44,9 @@
             <dx:GridViewDataTextColumn FieldName="PresentCount" Caption="Present" />
             <dx:GridViewDataTextColumn FieldName="PossibleCount" Caption="Possible" />
         </Columns>
+        <Settings ShowFooter="true" />
+        <TotalSummary>
+            <dx:ASPxSummaryItem FieldName="PossibleCount" SummaryType="Custom" DisplayFormat="Overall {0:P1}" />
+        </TotalSummary>
     </dx:ASPxGridView>
 </asp:Content>
