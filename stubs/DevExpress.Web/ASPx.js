@@ -33,6 +33,9 @@
         return f ? f.value : this.main.textContent;
     };
     p.SetText = function (text) { var f = field(this); if (f) { f.value = text; } else { this.main.textContent = text; } };
+    // combo box: items added on the client (a combo box with EnableSynchronization takes the one posted)
+    p.ClearItems = function () { field(this).options.length = 0; };
+    p.AddItem = function (text, value) { field(this).add(new Option(text, value == null ? text : value)); };
     p.GetChecked = function () { var b = box(this); return !!(b && b.checked); };
     p.SetChecked = function (checked) { var b = box(this); if (b) { b.checked = !!checked; } };
     p.GetSelectedValues = function () {
@@ -82,6 +85,11 @@
     p.ExpandDetailRow = function (visibleIndex) {
         var c = this;
         ASPx.Callback(c.uniqueID, 'DETAILROW|' + visibleIndex, function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
+    };
+    // grid: a new row's edit form (the grid's ADDNEWROW command, answered with its new content)
+    p.AddNewRow = function () {
+        var c = this;
+        ASPx.Callback(c.uniqueID, 'ADDNEWROW|', function (html) { ASPx.SetContent(c.main, html); raise(c, 'EndCallback', {}); });
     };
     p.GetVisibleRowsOnPage = function () { return this.main.querySelectorAll(':scope > table > tbody > tr.dxgvDataRow').length; };
     // grid: the focused row's visible index (-1: none) and a row's key

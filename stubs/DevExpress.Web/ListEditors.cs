@@ -11,6 +11,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using DevExpress.Utils;
 
 namespace DevExpress.Web {
 	public class ListEditItem : CollectionItem {
@@ -58,6 +59,8 @@ namespace DevExpress.Web {
 		public int IndexOfValue(object value) { return IndexOf(FindByValue(value)); }
 		public int IndexOfText(string text) { return IndexOf(FindByText(text)); }
 		public void RemoveAt(int index, bool dummy) { RemoveAt(index); }
+		// the editor's selection (kept by index) stays on its item
+		internal override void MoveItem(CollectionItem item, int newIndex) { var s = Editor == null ? null : Editor.SelectedItem; base.MoveItem(item, newIndex); if(s != null) Editor.SelectedItem = s; }
 		/// <summary>An item selected before it was added (new ListEditItem { Selected = true }) is selected in its editor.</summary>
 		protected override void OnInsertComplete(int index, object value) {
 			var item = (ListEditItem)value;
@@ -95,6 +98,8 @@ namespace DevExpress.Web {
 		public string ImageUrlField { get; set; }
 		public string TextFormatString { get { return (string)ViewState["TextFormatString"] ?? ""; } set { ViewState["TextFormatString"] = value; } }
 		public Type ValueType { get { return (Type)ViewState["ValueType"] ?? typeof(string); } set { ViewState["ValueType"] = value; } }
+		/// <summary>True: an item the client added (AddItem) is taken as posted.</summary>
+		public DefaultBoolean EnableSynchronization { get; set; }
 		// an index set before the items are bound (markup SelectedIndex="0") is kept until DataBind makes them
 		public virtual int SelectedIndex { get { return (int)(ViewState["SelectedIndex"] ?? -1); } set { ViewState["SelectedIndex"] = value < items.Count || items.Count == 0 ? value : -1; } }
 		public ListEditItem SelectedItem {
@@ -166,6 +171,7 @@ namespace DevExpress.Web {
 			if(postedValue == null) return false;
 			int old = SelectedIndex;
 			var item = items.FindByValue(postedValue) ?? (postedValue == "" ? null : items.FindByText(postedValue));
+			if(item == null && postedValue != "" && EnableSynchronization == DefaultBoolean.True) item = items.Add(postedValue, postedValue);
 			SelectedIndex = item == null ? -1 : items.IndexOf(item);
 			return old != SelectedIndex;
 		}
@@ -192,8 +198,7 @@ namespace DevExpress.Web {
 	public class ComboBoxProperties : EditPropertiesBase {
 		public ComboBoxProperties() { }
 		public ComboBoxProperties(IPropertiesOwner owner) : base(owner) { }
-		readonly ComboBoxClientSideEvents clientSideEvents = new ComboBoxClientSideEvents();
-		public new ComboBoxClientSideEvents ClientSideEvents { get { return clientSideEvents; } }
+		protected override EditClientSideEvents CreateClientSideEvents() { return new ComboBoxClientSideEvents(); }
 		public string TextField { get; set; }
 		public string ValueField { get; set; }
 		public Type ValueType { get; set; }
@@ -215,7 +220,7 @@ namespace DevExpress.Web {
 		public ASPxComboBox() : base(HtmlTextWriterTag.Select) { }
 		public ListBoxColumnCollection Columns { get { return columns; } }
 		public ComboBoxProperties Properties { get { return properties ?? (properties = new ComboBoxProperties()); } }
-		public new ComboBoxClientSideEvents ClientSideEvents { get { return Properties.ClientSideEvents; } }
+		protected override EditClientSideEvents CreateClientSideEvents() { return Properties.ClientSideEvents; }
 		protected override ClientSideEvents GetClientSideEvents() { return Properties.ClientSideEvents; }
 		public AnimationType AnimationType { get; set; }
 		public ButtonEditButtonStyle ButtonStyle { get { return buttonStyle; } }
