@@ -121,6 +121,13 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.MyDetailsConfirmations (
     ManualReason             VARCHAR(200)  NULL,
     Snapshot                 TEXT          NULL
 );
+-- A student's legal details (court orders, custody) as the family last submitted them to the school.
+CREATE TABLE IF NOT EXISTS renvivik_dbo.StudentLegal (
+    ID                       INT           NOT NULL PRIMARY KEY,
+    LegalDetails             VARCHAR(4000) NULL,
+    ModifiedByID             INT           NULL,
+    ModifiedDate             DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
 -- A change of a grid row the school has no record of yet: XfriCommunityDetailSeq names that row (its first change), so
 -- the changes sent for it later (their RelatedXfriCommunityDetailSeq) and the grids find it.
 ALTER TABLE renvivik_dbo.CommunityMyDetailsChanges ADD COLUMN IF NOT EXISTS XfriCommunityDetailSeq INT NULL;
@@ -215,9 +222,11 @@ BEGIN
     SELECT '^' AS Prefix;
 END //
 
+-- When the student's legal details were last submitted (no row: none were).
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsStudentLegal (IN ID INT)
 BEGIN
-    SELECT s.ID, NULL AS ModifiedDate FROM renvivik_dbo.Students s WHERE s.ID = ID AND 1 = 0;
+    SELECT l.ID, l.LegalDetails, DATE_FORMAT(l.ModifiedDate, '%d/%m/%Y') AS ModifiedDate
+    FROM renvivik_dbo.StudentLegal l WHERE l.ID = ID;
 END //
 
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spsCommunityAddressID (IN CommunityID INT)
@@ -501,6 +510,11 @@ INSERT IGNORE INTO renvivik_dbo.CommPortalSideMenuPagesCommunityType (Page, Valu
 
 INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
     ('CommunityPortal', 'CustomHTML', 'MyDetails', 'Top', '', 'String', '<h1 class=''header''>My Details</h1>', 'My Details page: top');
+-- The legal section's text when nothing was submitted, and Sam's legal details, submitted on 3 February 2026.
+INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES
+    ('CommunityPortal', 'Pages', 'MyDetails', 'Legal', 'NoChangeRecordedMessage', 'STR', 'No legal information has been submitted.', 'My Details legal section: nothing submitted yet');
+INSERT IGNORE INTO renvivik_dbo.StudentLegal (ID, LegalDetails, ModifiedByID, ModifiedDate)
+VALUES (2001, 'Parenting plan: both parents share responsibility; either may collect Sam.', 1001, '2026-02-03 09:30:00');
 
 INSERT IGNORE INTO renvivik_dbo.luMyDetails (Kind, Code, Description, AbilityLevelType, SortOrder)
 VALUES ('MedicalAllergyType', 'PEANUT', 'Peanuts', NULL, 10), ('MedicalAllergyType', 'BEE', 'Bee stings', NULL, 20),
