@@ -72,8 +72,8 @@ fi
 # 3b. Letter case: the code names some files in another case than they have (Windows paths are case-blind, Linux's
 #     are not): the master page loads ~/UserControls/UctrlLogin.ascx, the login redirects go to ~/Login.aspx, the calendar icon and menu to Calendar.aspx,
 #     the custom styles are read from ~/Site/css of the ~/Site/CSS folder the code makes, the class contacts page links
-#     Scripts/StudentParentContacts.js of the scripts folder.
-for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx" "Site/css:CSS" "Scripts:scripts"; do
+#     Scripts/StudentParentContacts.js of the scripts folder, the action centre its icons from ~/Images/ActionCentre of images.
+for alias in "UserControls/UctrlLogin.ascx:../userControls/uctrlLogin.ascx" "Login.aspx:login.aspx" "Calendar.aspx:calendar.aspx" "Site/css:CSS" "Scripts:scripts" "Images:images"; do
   [ -e "$SITE/${alias%%:*}" ] || { mkdir -p "$(dirname "$SITE/${alias%%:*}")"; ln -s "${alias#*:}" "$SITE/${alias%%:*}"; }
 done
 

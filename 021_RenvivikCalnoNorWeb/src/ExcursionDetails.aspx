@@ -1,4 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="false" MasterPageFile="~/SynComPortMasterPage.Master" CodeBehind="ExcursionDetails.aspx.cs" Inherits="Renvivik.CalnoNor.Web.ExcursionDetails" Title="Excursions" %>
+<asp:Content ID="ContentExcursionDetailsHead" ContentPlaceHolderID="head" runat="server">
+    <%-- step 2 shows My Details' medical grids, whose rows call _Syn.MyDetails --%>
+    <script type="text/javascript" src="scripts/mydetails.js"></script>
+</asp:Content>
 <asp:Content ID="ContentExcursionDetails" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
     <div class="ExcursionDetailsPage">
         <asp:Literal ID="customHTMLTopLiteral" runat="server"></asp:Literal>

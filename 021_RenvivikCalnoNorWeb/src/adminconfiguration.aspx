@@ -4,7 +4,7 @@
 <%@ Register Src="~/UserControlsAdminConfiguration/UCtrlAdminSideMenuSetting.ascx" TagName="UCtrlAdminSideMenuSetting" TagPrefix="uc" %>
 <%@ Register Src="~/UserControlsAdminConfiguration/UCtrlAdminDashboardSetting.ascx" TagName="UCtrlAdminDashboardSetting" TagPrefix="uc" %>
 <asp:Content ID="ContentAdminConfiguration" ContentPlaceHolderID="masterPageContentPlaceHolder" runat="server">
-    <syn:QUATAVIOAspxPageControl ID="PageControlAdminConfiguration" runat="server" AutoPostBack="true">
+    <syn:QUATAVIOAspxPageControl ID="PageControlAdminConfiguration" runat="server">
         <TabPages>
             <dx:TabPage Name="General" Text="General">
                 <ContentCollection>

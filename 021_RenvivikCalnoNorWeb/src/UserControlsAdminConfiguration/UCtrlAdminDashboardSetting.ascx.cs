@@ -90,6 +90,8 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration {
         private void LoadData(string fullkey) {
             var key5List = configKeyList.Copy();
             var overviewCount = 0;
+            // the combo keeps its items across postbacks and callbacks: they are built anew
+            comboBoxFirstKey.Items.Clear();
             AddValueToComboboxTwo("Default");
             foreach (DataRow row in configKeyList.Rows) {
                 if (StringX.IIsNullOrEmpty(row["Key5"].ToString(), true)) {
