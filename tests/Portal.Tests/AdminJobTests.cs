@@ -97,6 +97,8 @@ namespace Portal.Tests
                     string panel = Regex.Match(c.Html, "id=\"([^\"]*_CallBackPanelDashBoard)\"").Groups[1].Value.Replace('_', '$');
                     string answer = c.Callback(panel, "{\"command\":\"pagecomboboxvalue\",\"value\":\"" + Key + "\"}", TickedBoxes(c));
                     Assert.Contains("&lt;h2&gt;Guest list of your booking&lt;/h2&gt;</textarea>", answer);
+                    // the panel's page list comes back with each page once (the list keeps its items across requests)
+                    Assert.Single(Regex.Matches(answer, "<option value=\"" + Regex.Escape(Key) + "\""));
                     c.Callback(panel, "{\"command\":\"savecommand\",\"value\":\"" + Key + "\"}",
                         TickedBoxes(c).Concat(new[] { ("htmlEditor", "<h2>Your guests</h2>"), ("textboxComments", "Guest list: top") }).ToArray());
                 }
