@@ -339,13 +339,15 @@ namespace DevExpress.Web {
 			if(ProcessColumnAutoFilter != null) ProcessColumnAutoFilter(this, new ASPxGridViewAutoFilterEventArgs(dc, value));
 			FilterExpression = string.IsNullOrEmpty(value) ? "" : "Contains([" + dc.FieldName + "], '" + value.Replace("'", "''") + "')";
 		}
-		/// <summary>Binds: re-reads the data source, makes the columns (when auto-generated) and the row templates.</summary>
+		/// <summary>Binds: re-reads the data source, makes the columns (when auto-generated) and the row templates (new
+		/// rows: the state the page posted belongs to the rows it showed, which another callback may have changed since).</summary>
 		public override void DataBind() {
 			OnDataBinding(EventArgs.Empty);
 			rows = null;
 			EnsureAutoColumns();
 			EnsureRows();
 			if(PageIndex >= PageCount) PageIndex = Math.Max(0, PageCount - 1);
+			ClearChildViewState();
 			ChildControlsCreated = false;
 			EnsureChildControls();
 			OnDataBound(EventArgs.Empty);

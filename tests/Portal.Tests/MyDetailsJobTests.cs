@@ -221,6 +221,33 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void AGridOfAPageOpenedBeforeAMedicationWasAddedIsStillEdited()
+        {
+            var mark = Mark();
+            try
+            {
+                using (var c = new PortalClient())
+                using (var other = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("mydetails.aspx?id=2001&item=medical");
+                    // a medication added meanwhile (her other tab): the medications grid has a row more than c's page state tells of
+                    other.SignIn("1001", "Parent#2026");
+                    other.Get("mydetails.aspx?id=2001&item=medical");
+                    var form = other.Callback(MedicationsGrid, "ADDNEWROW|");
+                    GridCallback(other, MedicationsGrid, form, "CUSTOM|{\"GridAction\":3}",
+                        (Regex.Match(form, "name=\"([^\"]*\\$DXEditFormNew\\$comboboxMedication)\"").Groups[1].Value, "EPI"));
+                    Assert.Contains("2001|Medication||EPI|Insert", Changes(mark));
+                    // the allergies of c's page still open for editing
+                    var edit = c.Callback(AllergiesGrid, "CUSTOM|{\"GridAction\":1}");
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Matches("<textarea (?![^>]*disabled)[^>]*>EpiPen, call 000</textarea>", edit);
+                }
+            }
+            finally { Restore(mark); }
+        }
+
+        [Fact]
         public void SavingASectionWithoutChangesSendsNoChangeRequest()
         {
             var mark = Mark();
