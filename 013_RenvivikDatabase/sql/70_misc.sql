@@ -29,15 +29,22 @@ BEGIN
     SELECT c.ID, IFNULL(c.SpouseID, 0) AS SpouseID FROM renvivik_dbo.Community c WHERE c.ID = ID;
 END //
 
+-- Why an email address cannot be stored for a member (NULL: it can): not an address, or no such member.
+CREATE OR REPLACE FUNCTION renvivik_dbo.fnCommunityEmailAddressError (ID INT, EmailAddress VARCHAR(200)) RETURNS VARCHAR(500)
+BEGIN
+    IF EmailAddress IS NULL OR EmailAddress NOT REGEXP '^[^@[:space:]]+@[^@[:space:]]+[.][^@[:space:]]+$' THEN
+        RETURN CONCAT('''', IFNULL(EmailAddress, ''), ''' is not a valid email address.');
+    ELSEIF NOT EXISTS (SELECT 1 FROM renvivik_dbo.Community c WHERE c.ID = ID) THEN
+        RETURN 'The community member does not exist.';
+    END IF;
+    RETURN NULL;
+END //
+
 -- Sets a member's default email address; an address that is not one leaves it and says why.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spiCommunityDefaultEmail (IN ID INT, IN DefaultEmailAddress VARCHAR(200), OUT ErrorMessage VARCHAR(500))
 BEGIN
-    SET ErrorMessage = NULL;
-    IF DefaultEmailAddress IS NULL OR DefaultEmailAddress NOT REGEXP '^[^@[:space:]]+@[^@[:space:]]+[.][^@[:space:]]+$' THEN
-        SET ErrorMessage = CONCAT('''', IFNULL(DefaultEmailAddress, ''), ''' is not a valid email address.');
-    ELSEIF NOT EXISTS (SELECT 1 FROM renvivik_dbo.Community c WHERE c.ID = ID) THEN
-        SET ErrorMessage = 'The community member does not exist.';
-    ELSE
+    SET ErrorMessage = renvivik_dbo.fnCommunityEmailAddressError(ID, DefaultEmailAddress);
+    IF ErrorMessage IS NULL THEN
         UPDATE renvivik_dbo.Community c SET c.DefaultEmail = DefaultEmailAddress WHERE c.ID = ID;
     END IF;
 END //
@@ -45,17 +52,15 @@ END //
 -- Sets a member's home or occupation email address; an address that is not one leaves it and says why.
 CREATE OR REPLACE PROCEDURE renvivik_dbo.spuCommunityTypeEmail (IN ID INT, IN EmailAddress VARCHAR(200), IN EmailType VARCHAR(20), OUT ErrorMessage VARCHAR(500))
 BEGIN
-    SET ErrorMessage = NULL;
-    IF EmailAddress IS NULL OR EmailAddress NOT REGEXP '^[^@[:space:]]+@[^@[:space:]]+[.][^@[:space:]]+$' THEN
-        SET ErrorMessage = CONCAT('''', IFNULL(EmailAddress, ''), ''' is not a valid email address.');
-    ELSEIF NOT EXISTS (SELECT 1 FROM renvivik_dbo.Community c WHERE c.ID = ID) THEN
-        SET ErrorMessage = 'The community member does not exist.';
-    ELSEIF EmailType = 'home' THEN
-        UPDATE renvivik_dbo.Community c SET c.Email = EmailAddress WHERE c.ID = ID;
-    ELSEIF EmailType = 'occupation' THEN
-        UPDATE renvivik_dbo.Community c SET c.BusinessEmail = EmailAddress WHERE c.ID = ID;
-    ELSE
-        SET ErrorMessage = CONCAT('''', IFNULL(EmailType, ''), ''' is not a type of email address.');
+    SET ErrorMessage = renvivik_dbo.fnCommunityEmailAddressError(ID, EmailAddress);
+    IF ErrorMessage IS NULL THEN
+        IF EmailType = 'home' THEN
+            UPDATE renvivik_dbo.Community c SET c.Email = EmailAddress WHERE c.ID = ID;
+        ELSEIF EmailType = 'occupation' THEN
+            UPDATE renvivik_dbo.Community c SET c.BusinessEmail = EmailAddress WHERE c.ID = ID;
+        ELSE
+            SET ErrorMessage = CONCAT('''', IFNULL(EmailType, ''), ''' is not a type of email address.');
+        END IF;
     END IF;
 END //
 
