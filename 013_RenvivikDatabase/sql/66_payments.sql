@@ -326,14 +326,21 @@ BEGIN
     ORDER BY v.SortOrder, v.VoluntaryContributionPlanSeq;
 END //
 
--- A debtor account's contact details: where its mail goes (EmailAddressCode: ED default, EH home, EO occupation, D the
--- account's own), how its instalments are paid automatically (PaymentAutoDeductMethod: N none, the member pays herself).
+-- A debtor account's contact details: where its mail goes (EmailAddress, by EmailAddressCode: ED the member's default
+-- address, EH her home and EO her occupation one in dbo.CommunityEmails, D the account's own or else her default: the
+-- one Miscelaneous_ajax.ashx's UpdateDebtorEmailAddress writes), how its instalments are paid automatically
+-- (PaymentAutoDeductMethod: N none, the member pays herself).
 CREATE OR REPLACE PROCEDURE renvivik_finance.spsDebtorCommunityDetails (IN ID INT, IN DebtorStudentID INT)
 BEGIN
-    SELECT d.DebtorID, d.DebtorStudentID, d.Surname, d.Given1, d.EmailAddress, d.EmailAddressCode,
+    SELECT d.DebtorID, d.DebtorStudentID, d.Surname, d.Given1, d.EmailAddressCode,
+           CASE d.EmailAddressCode
+               WHEN 'EH' THEN (SELECT e.Email FROM renvivik_dbo.CommunityEmails e WHERE e.ID = d.DebtorID AND e.EmailCode = 'H')
+               WHEN 'EO' THEN (SELECT e.Email FROM renvivik_dbo.CommunityEmails e WHERE e.ID = d.DebtorID AND e.EmailCode = 'O')
+               WHEN 'ED' THEN c.DefaultEmail
+               ELSE IFNULL(NULLIF(d.EmailAddress, ''), c.DefaultEmail) END AS EmailAddress,
            IFNULL((SELECT 'C' FROM renvivik_finance.DebtorPaymentMethodsOnline p WHERE p.DebtorID = d.DebtorID
                    AND p.DebtorStudentID = d.DebtorStudentID AND p.ActiveFlag = 1 LIMIT 1), 'N') AS PaymentAutoDeductMethod
-    FROM renvivik_finance.Debtors d
+    FROM renvivik_finance.Debtors d LEFT JOIN renvivik_dbo.Community c ON c.ID = d.DebtorID
     WHERE d.DebtorID = ID AND (d.DebtorStudentID = DebtorStudentID OR IFNULL(DebtorStudentID, 0) = 0)
     ORDER BY d.DebtorStudentID
     LIMIT 1;

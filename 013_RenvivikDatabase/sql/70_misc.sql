@@ -5,7 +5,8 @@
 -- a message instead of a change when the address is not one), dbo.spsReqTokenKey (GetCurrentUserTokenKey: CommunityId,
 -- OUT TokenKey — the member's key the Core API token request carries; a member without one gets a new one),
 -- dbo.spuCommunityTypeEmail (UpdateCommunityTypeEmail: ID, EmailAddress, EmailType home/occupation, OUT ErrorMessage — the
--- debtor's address when her debtor account mails to her home or occupation email, EmailAddressCode EH/EO).
+-- debtor's address when her debtor account mails to her home or occupation email, EmailAddressCode EH/EO: her H or O
+-- address in dbo.CommunityEmails, 57_email.sql).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
 
@@ -16,9 +17,10 @@ CREATE TABLE IF NOT EXISTS renvivik_dbo.CommunityTokenKeys (
     CreatedDate         DATETIME      NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- A member's home and occupation email addresses beside the default one, and where a debtor account's mail goes
--- (finance.spsDebtorCommunityDetails, 66_payments.sql: ED default, EH home, EO occupation, D the account's own).
-ALTER TABLE renvivik_dbo.Community ADD COLUMN IF NOT EXISTS Email VARCHAR(200) NULL, ADD COLUMN IF NOT EXISTS BusinessEmail VARCHAR(200) NULL;
+-- Where a debtor account's mail goes (finance.spsDebtorCommunityDetails, 66_payments.sql: ED default, EH home, EO
+-- occupation, D the account's own or else the default). A member's home and occupation addresses are her H and O
+-- rows of dbo.CommunityEmails; columns an earlier run added for them are dropped.
+ALTER TABLE renvivik_dbo.Community DROP COLUMN IF EXISTS Email, DROP COLUMN IF EXISTS BusinessEmail;
 ALTER TABLE renvivik_finance.Debtors ADD COLUMN IF NOT EXISTS EmailAddressCode VARCHAR(2) NOT NULL DEFAULT 'D';
 
 DELIMITER //
@@ -54,10 +56,10 @@ CREATE OR REPLACE PROCEDURE renvivik_dbo.spuCommunityTypeEmail (IN ID INT, IN Em
 BEGIN
     SET ErrorMessage = renvivik_dbo.fnCommunityEmailAddressError(ID, EmailAddress);
     IF ErrorMessage IS NULL THEN
-        IF EmailType = 'home' THEN
-            UPDATE renvivik_dbo.Community c SET c.Email = EmailAddress WHERE c.ID = ID;
-        ELSEIF EmailType = 'occupation' THEN
-            UPDATE renvivik_dbo.Community c SET c.BusinessEmail = EmailAddress WHERE c.ID = ID;
+        IF EmailType IN ('home', 'occupation') THEN
+            INSERT INTO renvivik_dbo.CommunityEmails (ID, EmailCode, Email)
+            VALUES (ID, IF(EmailType = 'home', 'H', 'O'), EmailAddress)
+            ON DUPLICATE KEY UPDATE Email = VALUES(Email);
         ELSE
             SET ErrorMessage = CONCAT('''', IFNULL(EmailType, ''), ''' is not a type of email address.');
         END IF;

@@ -64,6 +64,58 @@ namespace Portal.Tests
             });
         }
 
+        [Fact]
+        public void W16_ParentWithoutAnEmailAddressSavesOneInThePaymentPlansPopup_AndIsNotAskedAgain()
+        {
+            const string Select = "SELECT CONCAT_WS(',', IFNULL(c.DefaultEmail, '-'), d.EmailAddress) FROM renvivik_dbo.Community c, renvivik_finance.Debtors d WHERE c.ID = 1001 AND d.DebtorID = 1001 AND d.DebtorStudentID = 2001;";
+            const string Flag = "('CommunityPortal', 'Pages', 'PaymentPlans', 'UserEmailRequired', 'EnabledFlag', 'Bool', 'True', 'Payment plans: an email address is required')";
+            string[] stored = PortalClient.Sql(Select).Split(',');
+            // the school requires an address on the payment plans; she has none, nor has her debtor account
+            PortalClient.Sql($"INSERT INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value, Comment) VALUES {Flag};" +
+                             "UPDATE renvivik_dbo.Community SET DefaultEmail = NULL WHERE ID = 1001; UPDATE renvivik_finance.Debtors SET EmailAddress = '' WHERE DebtorID = 1001;");
+            try
+            {
+                ReloadSettings();
+                Func<ChromeDriver, IWebElement> popup = driver => driver.FindElements(By.CssSelector("[id$='popupEmailRequirement']")).FirstOrDefault(e => e.Displayed);
+                AsTheParent((driver, downloads) =>
+                {
+                    driver.FindElement(By.LinkText("Payment Plans")).Click();
+                    Assert.NotNull(popup(driver));
+                    driver.FindElement(By.CssSelector("input[name$='$textboxEmailAddress']")).SendKeys("jane@plans.example.org");
+                    driver.FindElement(By.CssSelector("input[name$='$textboxVerifyEmailAddress']")).SendKeys("jane@plans.example.org");
+                    driver.FindElement(By.CssSelector("input[name$='$buttonSaveAndClose']")).Click();
+                    driver.Manage().Timeouts().ImplicitWait = TimeSpan.Zero;
+                    for (int i = 0; i < 40 && popup(driver) != null; i++) { Thread.Sleep(250); }
+                    Assert.Null(popup(driver));
+                    Assert.Equal("jane@plans.example.org,", PortalClient.Sql(Select));
+                });
+                // signed in again, she is not asked again
+                AsTheParent((driver, downloads) =>
+                {
+                    driver.FindElement(By.LinkText("Payment Plans")).Click();
+                    Assert.EndsWith("/paymentplans.aspx", driver.Url, StringComparison.OrdinalIgnoreCase);
+                    driver.Manage().Timeouts().ImplicitWait = TimeSpan.Zero;
+                    Assert.Null(popup(driver));
+                });
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.Config WHERE Key3 = 'PaymentPlans' AND Key4 = 'UserEmailRequired';" +
+                                 $"UPDATE renvivik_dbo.Community SET DefaultEmail = NULLIF('{stored[0]}', '-') WHERE ID = 1001; UPDATE renvivik_finance.Debtors SET EmailAddress = '{stored[1]}' WHERE DebtorID = 1001;");
+                ReloadSettings();
+            }
+        }
+
+        // the admin reloads the settings: the portal forgets what it cached of them and of the members
+        static void ReloadSettings()
+        {
+            using (var admin = new PortalClient())
+            {
+                admin.SignIn("admin", "Admin#2026", admin: true);
+                admin.Post("admin.ashx", ("action", "reloadConfig"));
+            }
+        }
+
         static void AsTheParent(Action<ChromeDriver, string> steps)
         {
             string work = Path.Combine(Path.GetTempPath(), "portal-browser-" + Guid.NewGuid().ToString("N")), downloads = Path.Combine(work, "downloads");

@@ -83,7 +83,8 @@ namespace Portal.Tests
         [Fact]
         public void W20_DebtorWhosePreferredEmailIsHomeGetsHerHomeAddressUpdated_NotHerDefaultOne()
         {
-            const string SelectEmails = "SELECT CONCAT_WS(',', DefaultEmail, IFNULL(Email, '-')) FROM renvivik_dbo.Community WHERE ID = 1001;";
+            // her home address is her H row of the addresses email.aspx lists (57_email.sql)
+            const string SelectEmails = "SELECT CONCAT_WS(',', c.DefaultEmail, e.Email) FROM renvivik_dbo.Community c JOIN renvivik_dbo.CommunityEmails e ON e.ID = c.ID AND e.EmailCode = 'H' WHERE c.ID = 1001;";
             string stored = PortalClient.Sql(SelectEmails);
             // the school has her debtor account mail to her home email (EmailAddressCode EH)
             PortalClient.Sql("UPDATE renvivik_finance.Debtors SET EmailAddressCode = 'EH' WHERE DebtorID = 1001;");
@@ -100,7 +101,7 @@ namespace Portal.Tests
             finally
             {
                 PortalClient.Sql("UPDATE renvivik_finance.Debtors SET EmailAddressCode = 'D' WHERE DebtorID = 1001;" +
-                                 $"UPDATE renvivik_dbo.Community SET Email = NULLIF('{stored.Split(',')[1]}', '-') WHERE ID = 1001;");
+                                 $"UPDATE renvivik_dbo.CommunityEmails SET Email = '{stored.Split(',')[1]}' WHERE ID = 1001 AND EmailCode = 'H';");
             }
         }
 

@@ -211,7 +211,7 @@
             if (xhr.status === 200) { g.popupEmailRequirement.Hide(); return; }
             try { g.alert(JSON.parse(xhr.responseText).ServerMessage); } catch (e) { g.alert('The email address could not be saved.'); }
         };
-        xhr.send('action=' + emailAction + '&EmailAddress=' + encodeURIComponent(address));
+        xhr.send('action=' + emailAction + '&params=' + encodeURIComponent(JSON.stringify({ EmailAddress: address })));
     });
 
     document.addEventListener('DOMContentLoaded', function () {
