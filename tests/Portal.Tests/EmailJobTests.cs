@@ -1,9 +1,6 @@
 using System;
-using System.IO;
-using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace Portal.Tests
@@ -33,12 +30,7 @@ namespace Portal.Tests
                 c.PostBack("buttonSend", ("tbSubj", "Sam - homework"), ("tbBody", "Could Sam have the week's homework list?"));
                 Assert.Equal("contacts.aspx", c.Page);
             }
-            string mail = null;
-            for (int i = 0; i < 50 && mail == null; i++)
-            {
-                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("To: d.nguyen@school.example.org"));
-                if (mail == null) Thread.Sleep(200);
-            }
+            string mail = PortalClient.NewMail(before, m => m.Contains("To: d.nguyen@school.example.org"));
             Assert.NotNull(mail);
             Assert.Contains("From: jane.citizen@example.org", mail);
             Assert.Contains("Subject: Sam - homework", mail);

@@ -123,12 +123,7 @@ namespace Portal.Tests
                     c.PostBack("ButtonNextStep", (Consent(c, "Overall", 0), "1_0"), (Consent(c, "Additional", 1), "3_0_True"));
                     Assert.Equal("excursiondetails.aspx", c.Page);
                 }
-                string mail = null;
-                for (int i = 0; i < 50 && mail == null; i++)
-                {
-                    mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("Subject: Consent given:"));
-                    if (mail == null) Thread.Sleep(200);
-                }
+                string mail = PortalClient.NewMail(before, m => m.Contains("Subject: Consent given:"));
                 Assert.NotNull(mail);
                 Assert.Contains("To: jane.citizen@example.org", mail);
                 Assert.Contains("Subject: Consent given: Year 10 Camp - Canberra for Sam Citizen", mail);

@@ -1,6 +1,3 @@
-using System.IO;
-using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace Portal.Tests
@@ -29,12 +26,7 @@ namespace Portal.Tests
                 c.PostBack("submitButton11", (mobile, "0400 999 888"), ("FreeTextMultilineTextBox9", "New mobile from Monday"));
                 Assert.Contains("An email with your contact details has been sent to <strong>office@school.example.org</strong>", c.Html);
             }
-            string mail = null;
-            for (int i = 0; i < 50 && mail == null; i++)
-            {
-                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("Subject: Contact details from the community portal"));
-                if (mail == null) Thread.Sleep(200);
-            }
+            string mail = PortalClient.NewMail(before, m => m.Contains("Subject: Contact details from the community portal"));
             Assert.NotNull(mail);
             Assert.Contains("To: office@school.example.org", mail);
             Assert.Contains("MobilePhone: 0400 999 888 (was 0400 111 222) *changed*", mail);

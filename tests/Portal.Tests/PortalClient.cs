@@ -205,5 +205,18 @@ namespace Portal.Tests
         }
 
         public static string[] Mails() { return Directory.Exists(MailDir) ? Directory.GetFiles(MailDir) : new string[0]; }
+
+        /// <summary>The first mail the sink takes after <paramref name="before"/> that <paramref name="match"/> accepts,
+        /// waited for up to 10 s (null: none came).</summary>
+        public static string NewMail(string[] before, Func<string, bool> match)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                string mail = Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(match);
+                if (mail != null) return mail;
+                System.Threading.Thread.Sleep(200);
+            }
+            return null;
+        }
     }
 }

@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace Portal.Tests
@@ -90,12 +87,7 @@ namespace Portal.Tests
                 c.PostBack("loginButton", ("TextBoxUserName", Parent));
                 Assert.Contains("you will receive an email shortly", c.Html);
             }
-            string mail = null;
-            for (int i = 0; i < 50 && mail == null; i++)
-            {
-                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("jane.citizen@example.org"));
-                if (mail == null) Thread.Sleep(200);
-            }
+            string mail = PortalClient.NewMail(before, m => m.Contains("jane.citizen@example.org"));
             Assert.NotNull(mail);
             Assert.Contains("Your community portal password", mail);
         }

@@ -51,12 +51,7 @@ namespace Portal.Tests
                 c.Post("Miscelaneous_ajax.ashx", ("action", "emailPTISchedule"), ("params", "{\"emails\":\"jane.citizen@example.org\"}"));
                 Assert.Equal(200, (int)c.Status);
             }
-            string mail = null;
-            for (int i = 0; i < 50 && mail == null; i++)
-            {
-                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("Subject: Your parent teacher interview schedule"));
-                if (mail == null) Thread.Sleep(200);
-            }
+            string mail = PortalClient.NewMail(before, m => m.Contains("Subject: Your parent teacher interview schedule"));
             Assert.NotNull(mail);
             Assert.Contains("To: jane.citizen@example.org", mail);
             Assert.Contains("Subject: Your parent teacher interview schedule - Renvivik College", mail);
@@ -101,12 +96,7 @@ namespace Portal.Tests
                 c.Post("Miscelaneous_ajax.ashx", ("action", "emailPTISchedule"), ("params", "{\"emails\":\"jane.citizen@example.org\"}"));
                 Assert.Equal(200, (int)c.Status);
             }
-            string mail = null;
-            for (int i = 0; i < 50 && mail == null; i++)
-            {
-                mail = PortalClient.Mails().Except(before).Select(File.ReadAllText).FirstOrDefault(m => m.Contains("Subject: Your parent teacher interview schedule"));
-                if (mail == null) Thread.Sleep(200);
-            }
+            string mail = PortalClient.NewMail(before, m => m.Contains("Subject: Your parent teacher interview schedule"));
             Assert.NotNull(mail);
             // the Term 2 cycle shown, not the current one
             Assert.Contains("3:30 PM - 3:40 PM: Ms J Harper (Room B12) about Alex Citizen<br />", mail);
