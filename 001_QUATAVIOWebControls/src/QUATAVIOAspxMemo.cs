@@ -36,11 +36,11 @@ namespace QUATAVIO.WebControls
             //Fix for google chrome, where we otherwise loose a pixel...
             if (Request.UserAgent != null && Request.UserAgent.Contains("Chrome"))
             {
-                // Empty or percentage widths are left alone; only fixed widths gain 2 pixels, e.g.
+                // Empty, percentage and other non-pixel widths are left alone; only pixel widths gain 2 pixels, e.g.
                 // 300px becomes 302px.
                 if (!Width.IsEmpty)
                 {
-                    if (Width.Type != System.Web.UI.WebControls.UnitType.Percentage)
+                    if (Width.Type == System.Web.UI.WebControls.UnitType.Pixel)
                     {
                         // Convert.ToInt32 rounds a fractional width before the 2 is added.
                         Width = Unit.Pixel(Convert.ToInt32(Width.Value) + 2);
