@@ -23,6 +23,8 @@ namespace QUATAVIO.WebControls
 
         private string jsNameSpaceObject = string.Empty;
 
+        private StringBuilder nsCode;
+
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
@@ -49,12 +51,15 @@ namespace QUATAVIO.WebControls
         }
 
         /// <summary>
-        /// Recurses depth first; each nested collection registers its own startup script under the
-        /// same key, and the page keeps only the first registration for a type and key pair.
+        /// Recurses depth first; nested collections add their entries to one shared object, which
+        /// the outermost call registers once as a startup script.
         /// </summary>
         public void SetClientNameSpace(ControlCollection cList, string nameSpace)
         {
-            StringBuilder lnsCode = new StringBuilder();
+            bool lIsRoot = (this.nsCode == null);
+            if (lIsRoot)
+                this.nsCode = new StringBuilder();
+            StringBuilder lnsCode = this.nsCode;
             foreach (Control lCtl in cList)
             {
                 if (lCtl.HasControls())
@@ -69,6 +74,8 @@ namespace QUATAVIO.WebControls
                     if (p.Name == "ClientInstanceName")
                     {
                         string lCIN = p.GetValue(lCtl).IToString();
+                        if (lCIN.IIsNullOrEmpty())
+                            break;
                         string lName = lCIN;
 
                         // Names already containing the prefix anywhere are kept, so the prefix is
@@ -90,6 +97,10 @@ namespace QUATAVIO.WebControls
                     }
                 }
             }
+
+            if (!lIsRoot)
+                return;
+            this.nsCode = null;
 
             // Doubled braces give literal braces; prefix "ns" yields <script>var nsns = {grid:{
             // name:'ns_grid', control:ns_grid }};</script>.
