@@ -171,7 +171,7 @@ namespace QUATAVIO.WebControls
                 QUATAVIOAspxImage newEditCMD = new QUATAVIOAspxImage();
                 PermissionsModel grantAccess = GetPermissionFlags(gridContainer);
 
-                newEditCMD.ClientVisible = (Settings.CanSelectPopup || grantAccess.UpdateFlag) && (!StringX.IIsNullOrEmpty(Settings.OnClientEdit, true) || Settings.OnClientEdit != defaultClientEvent);
+                newEditCMD.ClientVisible = (Settings.CanSelectPopup || grantAccess.UpdateFlag) && (!StringX.IIsNullOrEmpty(Settings.OnClientEdit, true) && Settings.OnClientEdit != defaultClientEvent);
                 if (newEditCMD.ClientVisible && Settings.EditButtonVisibleFlag == false)
                 {
                     newEditCMD.ClientVisible = false;
@@ -259,7 +259,7 @@ namespace QUATAVIO.WebControls
                     return rtnGrant;
                 }
 
-                DataRow currentRow = ((DataTable)container.Grid.DataSource).Rows[container.VisibleIndex];
+                DataRow currentRow = container.Grid.GetDataRow(container.VisibleIndex);
 
                 return
                     new PermissionsModel
@@ -298,7 +298,7 @@ namespace QUATAVIO.WebControls
                 }
 
                 newCMD.AutoPostBack = false;
-                newCMD.Visible = _settings.CanCreate == _settings.CreateButtonVisibleFlag;
+                newCMD.Visible = _settings.CanCreate && _settings.CreateButtonVisibleFlag;
                 newCMD.ClientEnabled = _settings.CreateClientEnabled;
                 newCMD.ClientInstanceName = _settings.CreateButtonClientInstanceName;
                 newCMD.ID = "buttonClientNewCmd";
