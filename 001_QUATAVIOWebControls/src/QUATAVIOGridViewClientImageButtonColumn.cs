@@ -34,7 +34,7 @@ namespace QUATAVIO.WebControls
         {
             string _OnClientClick = defaultClientEvent;
 
-            static string _OnClientClickParams = string.Empty;
+            string _OnClientClickParams = string.Empty;
 
             public ClientColumnOptions()
             {
