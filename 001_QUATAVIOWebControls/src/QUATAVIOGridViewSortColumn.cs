@@ -28,7 +28,7 @@ namespace QUATAVIO.WebControls
             // which row action runs.
             lButtonMoveUp.ID = "buttonMoveUp";
             lButtonMoveUp.Text = "Move Up";
-            lButtonMoveUp.Image.SpriteProperties.CssClass = "Icons/arrow_grey_up.png";
+            lButtonMoveUp.Image.Url = "Icons/arrow_grey_up.png";
             lButtonMoveUp.Image.ToolTip = "Move Up";
             CustomButtons.Add(lButtonMoveUp);
 
@@ -37,7 +37,7 @@ namespace QUATAVIO.WebControls
             GridViewCommandColumnCustomButton lButtonMoveDown = new GridViewCommandColumnCustomButton();
             lButtonMoveDown.ID = "buttonMoveDown";
             lButtonMoveDown.Text = "Move Down";
-            lButtonMoveDown.Image.SpriteProperties.CssClass = "Icons/arrow_grey_down.png";
+            lButtonMoveDown.Image.Url = "Icons/arrow_grey_down.png";
             lButtonMoveDown.Image.ToolTip = "Move Down";
             CustomButtons.Add(lButtonMoveDown);
         }
