@@ -82,12 +82,12 @@ namespace QUATAVIO.WebControls
                                 hrefTarget = hrefClick.Substring(hrefClick.IndexOf(" target=") + 8).Trim();
                                 if (hrefTarget.IndexOf(" class=") > -1)
                                 {
-                                    hrefTarget = hrefTarget.Substring(1, hrefTarget.IndexOf(" class="));
+                                    hrefTarget = hrefTarget.Substring(0, hrefTarget.IndexOf(" class="));
                                 }
 
                                 if (hrefTarget.IndexOf(" onclick=") > -1)
                                 {
-                                    hrefTarget = hrefTarget.Substring(1, hrefTarget.IndexOf(" onclick="));
+                                    hrefTarget = hrefTarget.Substring(0, hrefTarget.IndexOf(" onclick="));
                                 }
                             }
 
@@ -96,12 +96,19 @@ namespace QUATAVIO.WebControls
                                 clientClickAction = resolve.Substring(resolve.IndexOf(" onclick=") + 9).Trim();
                                 if (clientClickAction.IndexOf(" class=") > -1)
                                 {
-                                    clientClickAction = clientClickAction.Substring(1, clientClickAction.IndexOf(" class="));
+                                    clientClickAction = clientClickAction.Substring(0, clientClickAction.IndexOf(" class="));
                                 }
 
                                 if (clientClickAction.IndexOf(" target=") > -1)
                                 {
-                                    clientClickAction = clientClickAction.Substring(1, clientClickAction.IndexOf(" target="));
+                                    clientClickAction = clientClickAction.Substring(0, clientClickAction.IndexOf(" target="));
+                                }
+
+                                clientClickAction = clientClickAction.Trim();
+                                if (clientClickAction.Length > 1 && (clientClickAction[0] == '\'' || clientClickAction[0] == '"')
+                                    && clientClickAction[clientClickAction.Length - 1] == clientClickAction[0])
+                                {
+                                    clientClickAction = clientClickAction.Substring(1, clientClickAction.Length - 2);
                                 }
                             }
 
@@ -129,7 +136,12 @@ namespace QUATAVIO.WebControls
                             if (i == 1 && splitText[i].IndexOf("img src=") > -1)
                             {
                                 newImg = new System.Web.UI.WebControls.Image();
-                                hrefActual = splitText[i].Substring(8);
+                                hrefActual = splitText[i].Substring(8).Trim();
+                                int urlEnd = hrefActual.StartsWith("'") ? hrefActual.IndexOf("'", 1) : hrefActual.IndexOf(" ");
+                                if (urlEnd > -1)
+                                {
+                                    hrefActual = hrefActual.Substring(0, urlEnd);
+                                }
                                 newImg.ImageUrl = hrefActual.Replace("'", "");
                             }
                             else if (i == 2)
