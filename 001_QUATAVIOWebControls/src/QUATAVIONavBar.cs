@@ -13,7 +13,7 @@ namespace QUATAVIO.WebControls
     {
         /// <summary>
         /// Turns on callbacks with a loading panel, adds a shared class and sets empty client
-        /// handlers for every event.
+        /// handlers for every event that has none.
         /// </summary>
         protected override void OnInit(EventArgs e)
         {
@@ -35,16 +35,16 @@ namespace QUATAVIO.WebControls
             this.ClientInstanceName = (UseUniqueClientInstanceName ? ClientID : ControlCommon.UpdateClientInstanceName(this, ClientInstanceName));
 
             //generic client side events
-            this.ClientSideEvents.BeginCallback = "function(s,e){}";
-            this.ClientSideEvents.CallbackError = "function(s,e){}";
-            this.ClientSideEvents.EndCallback = "function(s,e){}";
+            if (string.IsNullOrEmpty(this.ClientSideEvents.BeginCallback)) this.ClientSideEvents.BeginCallback = "function(s,e){}";
+            if (string.IsNullOrEmpty(this.ClientSideEvents.CallbackError)) this.ClientSideEvents.CallbackError = "function(s,e){}";
+            if (string.IsNullOrEmpty(this.ClientSideEvents.EndCallback)) this.ClientSideEvents.EndCallback = "function(s,e){}";
 
 
 
-            this.ClientSideEvents.ItemClick = "function(s,e){}";
-            this.ClientSideEvents.HeaderClick = "function(s,e){}"; 
-            this.ClientSideEvents.ExpandedChanged = "function(s,e){}"; 
-            this.ClientSideEvents.ExpandedChanging = "function(s,e){}"; 
+            if (string.IsNullOrEmpty(this.ClientSideEvents.ItemClick)) this.ClientSideEvents.ItemClick = "function(s,e){}";
+            if (string.IsNullOrEmpty(this.ClientSideEvents.HeaderClick)) this.ClientSideEvents.HeaderClick = "function(s,e){}"; 
+            if (string.IsNullOrEmpty(this.ClientSideEvents.ExpandedChanged)) this.ClientSideEvents.ExpandedChanged = "function(s,e){}"; 
+            if (string.IsNullOrEmpty(this.ClientSideEvents.ExpandedChanging)) this.ClientSideEvents.ExpandedChanging = "function(s,e){}"; 
             
         }
         
