@@ -143,7 +143,9 @@ namespace QUATAVIO.WebControls
                     }
                     // The last field is whatever follows the final comma. Example: "Code, Name"
                     // gives "A1 / Apple".
-                    lLookItem.Text = lLookItem.Text + " / " + lRow[lString.Trim()].ToString();
+                    fieldName = lString.Trim();
+                    if (fieldName.IndexOf(".") > -1) { fieldName = fieldName.Substring(fieldName.IndexOf(".") + 1).Trim(); }
+                    lLookItem.Text = lLookItem.Text + " / " + lRow[fieldName].ToString();
                 }
                 else
                 {
