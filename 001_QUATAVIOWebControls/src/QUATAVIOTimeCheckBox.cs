@@ -80,6 +80,11 @@ namespace QUATAVIO.WebControls
             // Must run after the children exist, since the text box client name is written into
             // the checkbox handler.
             base.OnLoad(e);
+            EnsureChildControls();
+            if (string.IsNullOrEmpty(m_TextBox.ClientInstanceName))
+            {
+                m_TextBox.ClientInstanceName = m_TextBox.ClientID;
+            }
             m_TextBox.CssPostfix = "QUATAVIOTextBox";
             m_CheckBox.EnableClientSideAPI = true;
             m_TextBox.EnableClientSideAPI = true;
