@@ -140,7 +140,7 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 			// For an unknown column, Filter stays null and Execute does nothing.
 			if (Column == null)
 				return;
-			Filter = HttpUtility.HtmlDecode(string.Join("|", new object[] { filter, 1, filter.Length - 1 }));
+			Filter = HttpUtility.HtmlDecode(filter);
 		}
 	}
 }
