@@ -58,10 +58,10 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 					TreeList.FilterHelper.PrepareAutoFilterEditor(Editor, Column);
 				PrepareEditorCell(style);
 			}
-			// The first visible column spans the indent count. This replaces any span set when the
+			// The first visible column spans the indent count plus its own cell. This replaces any span set when the
 			// cell was created.
 			if(Column == RenderHelper.FirstVisibleColumn)
-				ColumnSpan = RenderHelper.MaxVisibleIndentCount;
+				ColumnSpan = RenderHelper.MaxVisibleIndentCount + 1;
 			PrepareMenuImage();
 			TreeListStyles.AppendDefaultClassName(this);
 			if(EditorTable != null && TreeList.IsAccessibilityCompliantRender())
