@@ -386,7 +386,7 @@ namespace DevExpress.Web.ASPxTreeList {
     }    
     public class TreeListCommandColumnApplyFilterButton : TreeListCommandColumnButton {
         public TreeListCommandColumnApplyFilterButton(TreeListCommandColumn column)
-            : base(column, TreeListCommandColumnButtonType.Cancel) {
+            : base(column, TreeListCommandColumnButtonType.ApplyFilter) {
         }
         [
         NotifyParentProperty(true),
@@ -408,7 +408,7 @@ namespace DevExpress.Web.ASPxTreeList {
     }
     public class TreeListCommandColumnClearFilterButton : TreeListCommandColumnButton {
         public TreeListCommandColumnClearFilterButton(TreeListCommandColumn column)
-            : base(column, TreeListCommandColumnButtonType.Cancel) {
+            : base(column, TreeListCommandColumnButtonType.ClearFilter) {
         }
         [
         NotifyParentProperty(true),
