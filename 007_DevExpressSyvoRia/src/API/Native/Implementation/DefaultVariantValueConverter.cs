@@ -89,8 +89,14 @@ namespace DevExpress.SyvoRia.API.Native.Implementation
 				return Convert.ToDouble(value);
 			// Going through decimal keeps the shortest decimal form of the float. For example,
 			// 0.1f gives 0.1 and not 0.100000001490116.
-			if (type == typeof(float))
-				return Convert.ToDouble(Convert.ToDecimal(value));
+			if (type == typeof(float)) {
+				try {
+					return Convert.ToDouble(Convert.ToDecimal(value));
+				}
+				catch (OverflowException) {
+					return VariantValue.Empty;
+				}
+			}
 			if (type == typeof(short))
 				return Convert.ToDouble(value);
 			if (type == typeof(byte))
