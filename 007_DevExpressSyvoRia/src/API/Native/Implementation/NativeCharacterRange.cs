@@ -417,6 +417,8 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// </summary>
 		IEnumerable<TextRunInfo> GetRunsEnumerable() {
 			int startIndex = GetRunIndex(start);
+			if (startIndex < 0)
+				yield break;
 			int runsCount = richText.Runs.Count;
 			for (int i = startIndex; i < runsCount; i++) {
 				TextRunInfo info = richText.Runs[i];
@@ -437,6 +439,8 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			int lastIndex = SplitRun(start + count);
 			if (lastIndex < 0)
 				lastIndex = richText.Runs.Count;
+			if (firstIndex < 0)
+				firstIndex = lastIndex;
 			return new TextRunInterval(firstIndex, lastIndex);
 		}
 		/// <summary>
