@@ -54,7 +54,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				// culture is restored even if building the value throws.
 				dataContext.PushCulture(CultureInfo.InvariantCulture);
 				try {
-					return new ValueObject(displayText, String.Concat('=', modelEditorInfo.FormulaData.FormulaBody));
+					return new ValueObject(displayText, String.Concat('=', expression.BuildExpressionString(dataContext)));
 				} finally {
 					dataContext.PopCulture();
 				}
