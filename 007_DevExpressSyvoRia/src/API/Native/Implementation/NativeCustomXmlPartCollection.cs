@@ -107,15 +107,16 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			ModelWorkbook.ChangeInnerModified(true);
 		}
 		/// <summary>
-		/// When no entry matches, the loop ends with index equal to Count, and that value is still
-		/// passed to RemoveAt.
+		/// When no entry matches, the loop ends with index equal to Count, and nothing is
+		/// removed.
 		/// </summary>
 		public void Remove(ICustomXmlPart customXmlPart) {
 			int index = 0;
 			for (; index < Count; index++)
 				if (this[index].Equals(customXmlPart))
 					break;
-			RemoveAt(index);
+			if (index < Count)
+				RemoveAt(index);
 		}
 		protected internal void RemoveAtCore(int index) {
 			innerList.RemoveAt(index);
