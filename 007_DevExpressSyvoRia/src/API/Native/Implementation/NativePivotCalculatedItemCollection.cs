@@ -111,19 +111,21 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			UndoableCollectionInsertEventArgs<PivotCacheCalculatedItem> args = e as UndoableCollectionInsertEventArgs<PivotCacheCalculatedItem>;
 			if (args == null)
 				return;
-			// Walks backwards, shifting items after the insertion point up by one, and inserts the
-			// new wrapper at the first item at or before that point.
+			// Walks backwards, shifting items at or after the insertion point up by one, and inserts the
+			// new wrapper after the last item before that point when it belongs to this field.
+			int position = 0;
 			for (int i = innerList.Count - 1; i >= 0; i--) {
 				NativePivotItem item = innerList[i];
-				if (item.ItemIndex > args.Index) {
+				if (item.ItemIndex >= args.Index) {
 					item.ItemIndex++;
 					continue;
 				}
-				if (item.ItemIndex == args.Index)
-					item.ItemIndex++;
-				innerList.Insert(i, CreateNativeObject(args.Item, args.Index));
-				return;
+				position = i + 1;
+				break;
 			}
+			long? itemField = args.Item.PivotArea.References[0].Field;
+			if (itemField == Parent.FieldIndex && itemField != null)
+				innerList.Insert(position, CreateNativeObject(args.Item, args.Index));
 		}
 		void OnClear(object sender) {
 			InvalidateItems();
