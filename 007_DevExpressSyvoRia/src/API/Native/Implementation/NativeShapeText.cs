@@ -256,7 +256,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		}
 		public ShapeTextRange Characters(int start, int count) {
 			Guard.ArgumentNonNegative(start, "Start");
-			Guard.ArgumentNonNegative(start, "Count");
+			Guard.ArgumentNonNegative(count, "Count");
 			// Argument checks run before CheckValid, so a negative start fails with an argument
 			// error even on an invalidated wrapper. The range is stored as start and end, not
 			// start and count.
