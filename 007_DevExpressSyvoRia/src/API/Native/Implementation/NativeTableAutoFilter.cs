@@ -7,8 +7,8 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	#region NativeTableAutoFilter
 	internal class NativeTableAutoFilter : NativeAutoFilterBase, TableAutoFilter {
 		/// <summary>
-		/// The corner is recorded at construction. Apply later finds the table by it, not by the
-		/// current filter range.
+		/// The corner is recorded at construction. Apply finds the table by the current filter
+		/// range instead.
 		/// </summary>
 		readonly DevExpress.SyvoRia.Model.CellPosition tableBottomRight;
 		public NativeTableAutoFilter(ModelTableAutoFilter modelAutoFilter, NativeWorksheet nativeWorksheet) : base(modelAutoFilter, nativeWorksheet) {
@@ -20,7 +20,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			// Does nothing when the filter is already on.
 			if (Enabled)
 				return;
-			DevExpress.SyvoRia.Model.Table table = ModelAutoFilter.Sheet.Tables.TryGetItem(tableBottomRight);
+			DevExpress.SyvoRia.Model.Table table = ModelAutoFilter.Sheet.Tables.TryGetItem(ModelAutoFilter.Range.BottomRight);
 			// Turns the table headers back on, which restores the filter. Errors go to the API
 			// error handler.
 			table.ChangeHeaders(true, true, true, ApiErrorHandler.Instance);
