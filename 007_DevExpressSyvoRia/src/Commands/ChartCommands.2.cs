@@ -45,7 +45,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
 		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
-			ActiveSheet.DeselectAllShapes();
+			if (ActiveSheet != null)
+				ActiveSheet.DeselectAllShapes();
 		}
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			state.Enabled = true;
