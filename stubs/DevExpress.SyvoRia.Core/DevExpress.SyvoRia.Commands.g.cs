@@ -147,6 +147,7 @@ namespace DevExpress.SyvoRia.Commands {
 	public partial class InsertChartColumn3DCommandBase {
 		public InsertChartColumn3DCommandBase() { }
 		public InsertChartColumn3DCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public virtual void ApplyPercentFormatOnValueAxis(DevExpress.SyvoRia.Model.Chart p0, bool p1) { }
 		protected virtual void CreateAxes(DevExpress.SyvoRia.Model.Chart p0) { }
 		public virtual void CreateTwoPrimaryAxes(DevExpress.SyvoRia.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
 		protected virtual DevExpress.SyvoRia.Model.BarChartDirection BarDirection { get; set; }

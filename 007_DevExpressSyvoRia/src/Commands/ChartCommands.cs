@@ -233,8 +233,8 @@ namespace DevExpress.SyvoRia.Commands {
 	#endregion
 	#region InsertChartBar3DCommandBase base for 3D Bar category
 	/// <summary>
-	/// Base for the 3D bar family. It picks presets the same way as the 2D bar base, but it sets up
-	/// the axes without any percent formatting.
+	/// Base for the 3D bar family. It picks presets the same way as the 2D bar base, and it sets up
+	/// the axes and the percent format the same way too.
 	/// </summary>
 	public abstract class InsertChartBar3DCommandBase : InsertChartColumn3DCommandBase {
 		protected InsertChartBar3DCommandBase(ISpreadsheetControl control)
@@ -252,11 +252,12 @@ namespace DevExpress.SyvoRia.Commands {
 			}
 		}
 		/// <summary>
-		/// Unlike the 2D bar base, nothing here touches the value axis format. A PercentStacked
-		/// subclass gets the same axes as a clustered one.
+		/// As in the 2D bar base, a PercentStacked subclass gets the percent format on the value
+		/// axis after the axes are made.
 		/// </summary>
 		protected override void CreateAxes(Chart chart) {
 			CreateTwoPrimaryAxes(chart, false, true, AxisPosition.Left, AxisPosition.Bottom);
+			ApplyPercentFormatOnValueAxis(chart, Grouping == BarChartGrouping.PercentStacked);
 		}
 	}
 	#endregion
