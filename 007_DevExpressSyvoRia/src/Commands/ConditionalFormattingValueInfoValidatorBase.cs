@@ -142,7 +142,7 @@ namespace DevExpress.SyvoRia.Commands {
 		protected virtual IModelErrorInfo CompareValuesCore(ConditionalFormattingValueInfo info1, ConditionalFormattingValueInfo info2) {
 			// Only neighbours of the same non-formula type are compared. A non-numeric value
 			// counts as 0, so "min 5, max text" reports 5 > 0.
-			if (info1.Type != ConditionalFormattingValueObjectType.Formula && info1.Type == info2.Type) {
+			if (info1.Type != ConditionalFormattingValueObjectType.Formula && info1.Type == info2.Type && !info1.IsFormula && !info2.IsFormula) {
 				double value1 = info1.Value.IsNumeric ? info1.Value.NumericValue : 0.0;
 				double value2 = info2.Value.IsNumeric ? info2.Value.NumericValue : 0.0;
 				if (value1 > value2) {
