@@ -19,9 +19,9 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 			}
 		}
 		bool TryMerge(CellRange thisRange, CellRange range) {
-			// E.g. A1:B3 then A4:B6 gives A1:B6; only the right column and row adjacency are
+			// E.g. A1:B3 then A4:B6 gives A1:B6; the left and right columns and row adjacency are
 			// compared.
-			bool merge = thisRange.BottomRight.Column == range.BottomRight.Column && thisRange.BottomRight.Row == range.TopLeft.Row - 1;
+			bool merge = thisRange.TopLeft.Column == range.TopLeft.Column && thisRange.BottomRight.Column == range.BottomRight.Column && thisRange.BottomRight.Row == range.TopLeft.Row - 1;
 			if (merge)
 				thisRange.BottomRight = range.BottomRight;
 			return merge;
