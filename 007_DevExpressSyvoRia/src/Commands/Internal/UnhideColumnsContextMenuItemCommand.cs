@@ -11,9 +11,9 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideColumnsContextMenuItemDescription; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			base.UpdateUIStateCore(state);
-			// While the previous update left the item enabled, the column check is skipped. Only
-			// the base state can turn it off again.
-			state.Enabled &= HideUnhideRowsColumnsUpdateUIState.IsEnabled(ActiveSheet, InnerControl, false) || lastEnabled;
+			// The column check is evaluated on every update, together with
+			// the base state.
+			state.Enabled &= HideUnhideRowsColumnsUpdateUIState.IsEnabled(ActiveSheet, InnerControl, false);
 			state.Visible = state.Enabled;
 			// Remembered for the next update.
 			lastEnabled = state.Enabled;
