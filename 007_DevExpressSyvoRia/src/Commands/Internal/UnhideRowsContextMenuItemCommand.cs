@@ -11,9 +11,9 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideRowsContextMenuItemDescription; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			base.UpdateUIStateCore(state);
-			// The row variant passes true here. After an enabled update, lastEnabled bypasses the
-			// row check, so only the base state can turn the item off.
-			state.Enabled &= HideUnhideRowsColumnsUpdateUIState.IsEnabled(ActiveSheet, InnerControl, true) || lastEnabled;
+			// The row variant passes true here. Both the row check and the base state
+			// can turn the item off on every update.
+			state.Enabled &= HideUnhideRowsColumnsUpdateUIState.IsEnabled(ActiveSheet, InnerControl, true);
 			// A disabled item is also hidden from the context menu.
 			state.Visible = state.Enabled;
 			lastEnabled = state.Enabled;
