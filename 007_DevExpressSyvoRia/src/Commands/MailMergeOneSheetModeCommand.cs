@@ -25,6 +25,7 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			if (!DocumentModel.DefinedNames.Contains("MAILMERGEMODE")) {
+				base.UpdateUIStateCore(state);
 				state.Checked = true;
 				return;
 			}
