@@ -467,7 +467,13 @@ namespace DevExpress.Spreadsheet.Functions {
 			object[] arg = e.Argument as object[];
 			IList<ParameterValue> parameters = arg[0] as IList<ParameterValue>;
 			EvaluationContext context = arg[1] as EvaluationContext;
-			ParameterValue result = EvaluateAsync(parameters, context);
+			ParameterValue result;
+			try {
+				result = EvaluateAsync(parameters, context);
+			}
+			catch (Exception) {
+				result = ParameterValue.ErrorValueNotAvailable;
+			}
 			e.Result = new object[] { result, parameters, context };
 		}
 		internal virtual void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
