@@ -90,9 +90,9 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 		#endregion
 		#region PivotCacheRecordOrdinalEmptyValue
 		PivotCacheRecordOrdinalEmptyValue ReadPivotCacheRecordOrdinalEmptyValue() {
-			// The shared Instance is used here instead of a new object, but the two flag bytes are
-			// still read into it so the next value starts at the right offset in the stream.
-			PivotCacheRecordOrdinalEmptyValue result = PivotCacheRecordOrdinalEmptyValue.Instance;
+			// A new object is used here so each value keeps its own flags, and the two flag bytes are
+			// read into it so the next value starts at the right offset in the stream.
+			PivotCacheRecordOrdinalEmptyValue result = new PivotCacheRecordOrdinalEmptyValue();
 			ReadPivotCacheRecordOrdinalValueBase(result);
 			return result;
 		}
