@@ -284,7 +284,7 @@ namespace DevExpress.SyvoRia.Export.Html {
 		string TransformOrigin() {
 			if (DegreeLessThan)
 				return " bottom left";
-			else if (IsBorder())
+			else if (IsParallelogram)
 				return " bottom right";
 			return " top left";
 		}
