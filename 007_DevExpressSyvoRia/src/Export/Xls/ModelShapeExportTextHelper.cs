@@ -12,8 +12,11 @@ namespace DevExpress.SyvoRia.Export.Xls {
 			// All runs of all paragraphs are concatenated with no separator, so paragraph breaks
 			// are not kept.
 			string text = string.Empty;
+			IDrawingTextRun firstRun = null;
 			foreach (DrawingTextParagraph paragraph in textProperties.Paragraphs) {
 				foreach (IDrawingTextRun run in paragraph.Runs) {
+					if (firstRun == null)
+						firstRun = run;
 					text += run.Text;
 				}
 			}
@@ -29,10 +32,10 @@ namespace DevExpress.SyvoRia.Export.Xls {
 			// default to the reader.
 			if(!bodyProperties.Inset.IsDefault)
 				SetupInset(bodyProperties, vmlTextBox);
-			// Direction and font come only from the first paragraph and its first run; later runs
+			// Direction comes only from the first paragraph and font only from the first run of the text; later runs
 			// with other formatting are flattened to these.
 			DrawingTextParagraphProperties paragraphProperties = textProperties.Paragraphs.First.ParagraphProperties;
-			DrawingTextCharacterProperties runProperties = textProperties.Paragraphs.First.Runs.First.RunProperties;
+			DrawingTextCharacterProperties runProperties = firstRun.RunProperties;
 			SetupTextDirection(paragraphProperties, vmlTextBox);
 			SetupFontProperties(runProperties, vmlTextBox);
 		}
