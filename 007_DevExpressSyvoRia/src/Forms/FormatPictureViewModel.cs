@@ -374,10 +374,17 @@ namespace DevExpress.SyvoRia.Forms {
 
 		/// <summary>
 		/// The unit follows the document culture's region rather than the thread culture:
-		/// centimetres for metric regions, inches for others.
+		/// centimetres for metric regions, inches for others. A culture without a region uses
+		/// the current region.
 		/// </summary>
 		DocumentUnit GetMeasurementUnit() {
-			RegionInfo currentRegion = new RegionInfo(DocumentModel.DataContext.Culture.LCID);
+			RegionInfo currentRegion;
+			try {
+				currentRegion = new RegionInfo(DocumentModel.DataContext.Culture.LCID);
+			}
+			catch (ArgumentException) {
+				currentRegion = RegionInfo.CurrentRegion;
+			}
 			return currentRegion.IsMetric ? DocumentUnit.Centimeter : DocumentUnit.Inch;
 		}
 
