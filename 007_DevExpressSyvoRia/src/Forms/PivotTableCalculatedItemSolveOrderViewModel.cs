@@ -26,9 +26,10 @@ namespace DevExpress.SyvoRia.Forms {
                     return;
                 calculatedItem = value;
                 OnPropertyChanged("CalculatedItem");
-                // MoveDownEnabled and DeleteEnabled also depend on the selection but are not
-                // notified here.
+                // MoveDownEnabled and DeleteEnabled also depend on the selection.
                 OnPropertyChanged("MoveUpEnabled");
+                OnPropertyChanged("MoveDownEnabled");
+                OnPropertyChanged("DeleteEnabled");
             }
         }
         /// <summary>
@@ -45,9 +46,8 @@ namespace DevExpress.SyvoRia.Forms {
 
         public List<string> GetCalculatedItems(PivotTable table) {
             List<string> calculatedItems = new List<string>();
-            // Items come from PivotTable, while names and formulas are resolved against the table
-            // passed in, so both should be the same table.
-            foreach(CalculatedObjectAdapter item in PivotListFormulasCommand.GetItems(PivotTable)) {
+            // Items, names and formulas all come from the table passed in.
+            foreach(CalculatedObjectAdapter item in PivotListFormulasCommand.GetItems(table)) {
                 // Each entry reads as the name followed by " = " and the formula.
                 calculatedItems.Add(item.GetName(table) + " = " + item.GetFormula(table));
             }
