@@ -181,7 +181,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public string SortingFieldIndexAscending {
 			get { return GetSortingFieldStringByInt(sortingFieldIndexAscending); }
 			set {
-				if (SortingFieldIndexAscending == value)
+				if (sortingFieldIndexAscending >= 0 && SortingFieldIndexAscending == value)
 					return;
 				// The form sends the display name, which is mapped back to its table key. An
 				// unknown name raises an internal exception.
@@ -194,7 +194,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public string SortingFieldIndexDescending {
 			get { return GetSortingFieldStringByInt(sortingFieldIndexDescending); }
 			set {
-				if (SortingFieldIndexDescending == value)
+				if (sortingFieldIndexDescending >= 0 && SortingFieldIndexDescending == value)
 					return;
 				this.sortingFieldIndexDescending = GetSortingFieldByString(value);
 				this.SortingDataFieldIndex = sortingFieldIndexDescending;
