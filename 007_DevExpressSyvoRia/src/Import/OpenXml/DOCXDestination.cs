@@ -105,6 +105,8 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 		public override void ProcessElementOpen(XmlReader reader) {
 			string slicerName = Importer.GetWpSTXString(reader, "name");
 			Slicer slicer = drawingObjectInfo.Worksheet.Slicers.InnerList.Find(x => x.Name == slicerName);
+			if (slicer == null)
+				return;
 			var slicerFloatingObject = new SlicerFloatingObject(drawingObjectInfo, slicer);
 			Importer.CurrentDrawingObjectsContainer.DrawingObjects.Add(slicerFloatingObject);
 			slicer.FloatingObject = slicerFloatingObject;
