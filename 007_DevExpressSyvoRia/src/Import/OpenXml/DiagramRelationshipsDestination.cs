@@ -16,10 +16,10 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 			this.drawingObject = drawingObject;
 		}
 		public override void ProcessElementOpen(XmlReader reader) {
-			string dataRelationId = Importer.ReadAttribute(reader, "cs", Importer.RelationsNamespace);
+			string dataRelationId = Importer.ReadAttribute(reader, "dm", Importer.RelationsNamespace);
 			string sytleRelationId = Importer.ReadAttribute(reader, "qs", Importer.RelationsNamespace);
 			string layoutRelationId = Importer.ReadAttribute(reader, "lo", Importer.RelationsNamespace);
-			string colorsRelationId = Importer.ReadAttribute(reader, "dm", Importer.RelationsNamespace);
+			string colorsRelationId = Importer.ReadAttribute(reader, "cs", Importer.RelationsNamespace);
 			// All four ids are required; a diagram that lacks any of them is reported as an
 			// invalid file.
 			if (string.IsNullOrEmpty(dataRelationId) || string.IsNullOrEmpty(sytleRelationId) || string.IsNullOrEmpty(layoutRelationId) || string.IsNullOrEmpty(colorsRelationId))
