@@ -6,9 +6,9 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 		#region Properties
 		public T GroupShape { get { return groupShape; } }
 		/// <summary>
-		/// Each read creates a new drawing object that is left in an update.
+		/// Returns the drawing object of the group shape.
 		/// </summary>
-		protected override DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get { return CreateDrawingObject(); } }
+		protected override DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get { return GroupShape.DrawingObject; } }
 		protected override Model.AnchorType AnchorType { get { return Model.AnchorType.TwoCell; } }
 		#endregion
 		protected static void AddGroupShapePropertiesHandlers(Office.ElementHandlerTable<Internal.SpreadsheetMLBaseImporter> result) {
