@@ -80,10 +80,12 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 		}
 		public override bool ProcessText(System.Xml.XmlReader reader) {
 			string text = reader.Value;
-			// Once a br has been seen, newParagraph stays set, so every later text node is
-			// preceded by a line break, not only the first one after the br.
-			if (newParagraph)
+			// After a br, only the next text node is preceded by a line break; the flag is then
+			// cleared.
+			if (newParagraph) {
 				textBox.Text += "\r\n";
+				newParagraph = false;
+			}
 			textBox.Text += NormalizeText(text);
 			return true;
 		}
