@@ -64,7 +64,7 @@ namespace DevExpress.SyvoRia.Import.Xls {
 		}
 		void ParseHeader(BinaryReader reader) {
 			OfficeArtRecordHeader header = OfficeArtRecordHeader.FromStream(reader);
-			if (header.TypeCode == 0xF006) {
+			if (header.TypeCode == 0xF008) {
 				this.drawingData = OfficeArtFileDrawingRecord.FromStream(reader, header);
 			} else if (header.TypeCode == 0xF003) {
 				this.shapeGroup = OfficeArtShapeGroupContainer.FromStream(reader, header, factory, contentBuilder);
