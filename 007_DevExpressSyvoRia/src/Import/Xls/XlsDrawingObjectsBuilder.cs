@@ -694,7 +694,7 @@ namespace DevExpress.SyvoRia.Import.Xls {
 				list.Use3DShading = !listData.Without3dEffects;
 				// A single-selection list keeps one selected index; multi-selection lists turn the
 				// selection flags into the indexes of the set flags.
-				if (list.SelectionType == SelectionType.None)
+				if (list.SelectionType == SelectionType.Single)
 					list.SelectedItem = listData.SelectedIndex;
 				else
 					list.SelectedItems.AddRange(GetSelectedItems(listData));
