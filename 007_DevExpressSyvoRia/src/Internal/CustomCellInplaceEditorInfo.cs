@@ -27,7 +27,7 @@ namespace DevExpress.SyvoRia.Internal {
 		public bool EqualsInfo(CustomCellInplaceEditorInfo other) {
 			// Only type and expression are compared. Range, number format and the visibility flag
 			// are ignored.
-			return Type == other.Type && Expression.Equals(other.Expression);
+			return Type == other.Type && object.Equals(Expression, other.Expression);
 		}
 		public void InvalidateExpression() {
 			FormulaData = null;
@@ -241,7 +241,7 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public class CustomCellInplaceEditorRangeChangedHistoryItem : Model.History.SpreadsheetHistoryItem {
 		readonly CustomCellInplaceEditorInfo editorInfo;
-		readonly CellRangeBase newRange;
+		CellRangeBase newRange;
 		CellRangeBase oldRange;
 		public CustomCellInplaceEditorRangeChangedHistoryItem(Worksheet worksheet, CustomCellInplaceEditorInfo editorInfo, CellRangeBase newRange) : 
 			base(worksheet) {
@@ -267,6 +267,8 @@ namespace DevExpress.SyvoRia.Internal {
 			writer.WriteCellRangeBase(oldRange);
 		}
 		public override void Read(Office.History.IHistoryReader reader) {
+			base.Read(reader);
+			newRange = reader.ReadCellRangeBase(Workbook);
 			oldRange = reader.ReadCellRangeBase(Workbook);
 		}
 	}
