@@ -95,6 +95,8 @@ namespace DevExpress.SyvoRia.Layout {
 			return CreateForegroundFormatCore(page, box, errorTextProvider, skinColorProvider, indentType, calculateForEmptyText, useScaleFactor);
 		}
 		CellForegroundDisplayFormat CreateForegroundFormatCore(Page page, CellTextBoxBase box, ICellErrorTextProvider errorTextProvider, IDocumentModelSkinColorProvider skinColorProvider, DisplayTextIndentType indentType, bool calculateForEmptyText, bool useScaleFactor){
+			Sheet = page.Sheet;
+			Position = box.GetCellPosition(page);
 			DisplayFormat displayFormat = box.DisplayFormat;
 			CellForegroundDisplayFormat format = new CellForegroundDisplayFormat();
 			DisplayFont font = displayFormat.Font;
@@ -102,7 +104,7 @@ namespace DevExpress.SyvoRia.Layout {
 			format.Bounds = CreateTextBounds(page.DocumentLayout, box.GetBounds(page), displayFormat, indentType, format.FontInfo);
 			format.DiagonalBorders = displayFormat.DiagonalBorders;
 			format.DiagonalBorders.ApplySkinColor(skinColorProvider);
-			ICell cell = box.FormatProvider.TryGetCell(page.Sheet, box.GetCellPosition(page));
+			ICell cell = box.FormatProvider.TryGetCell(Sheet, Position);
 			// Bounds and diagonal borders are still filled in for a missing cell, so the box can
 			// draw them with empty text.
 			if (cell == null) {
