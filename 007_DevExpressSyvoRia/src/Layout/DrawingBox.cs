@@ -130,7 +130,7 @@ namespace DevExpress.SyvoRia.Layout {
 				g.TranslateTransform(newWidth / 2.0f, newHeight / 2.0f);
 				g.RotateTransform(angleDegrees);
 				g.TranslateTransform(-bounds.Width / 2.0f, -bounds.Height / 2.0f);
-				g.DrawImage(inputImage, bounds);
+				g.DrawImage(inputImage, 0, 0, bounds.Width, bounds.Height);
 			}
 			return rotatedBitmap;
 		}
