@@ -85,8 +85,8 @@ namespace DevExpress.SyvoRia.Layout {
 			return IsMerged;
 		}
 		public CellFormatBase TryGetCellFormat(CellFormatCache cache) {
-			// Index 0 gives null here, while the default of -1 is passed through to the cache.
-			if (cellFormatIndex == 0)
+			// Index 0 and the default of -1 give null here.
+			if (cellFormatIndex == 0 || cellFormatIndex == DefaultCellFormatIndex)
 				return null;
 			return cache[cellFormatIndex];
 		}
