@@ -48,7 +48,7 @@ namespace DevExpress.SyvoRia.Layout {
 			// earlier ones are final.
 			while (index < cache.Count && !format.IsUpper(cache[index].TopLeft.Row)) {
 				int items0Count = cache.FindNumberItemsWithEqualsTop(index);
-				List<RangeFormat> items0 = GetPartialReplacingItems(cache, topLeft, bottomRight, incomingProvider, updateProvider, index, items0Count);
+				List<RangeFormat> items0 = GetPartialReplacingItems(cache, topLeft, bottomRight, provider, updateProvider, index, items0Count);
 				index += items0Count;
 				int lastItemIndex = items0.Count - 1;
 				RangeFormat lastItemOfItems0 = items0[lastItemIndex];
