@@ -128,7 +128,7 @@ namespace DevExpress.SyvoRia.Model {
 	#endregion
 	#region ActiveXPictureObject
 	public class ActiveXPictureObject : ISupportsCopyFrom<ActiveXPictureObject> {
-		byte[] binaryContent;
+		byte[] binaryContent = new byte[0];
 		public bool HasBinaryContent {  get { return binaryContent.Length > 0; } }
 		public byte[] BinaryContent {
 			get { return binaryContent; }
