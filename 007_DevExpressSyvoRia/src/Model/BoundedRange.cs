@@ -708,8 +708,7 @@ namespace DevExpress.SyvoRia.Model {
 			ChangesRange change = NeedChangeRange(context.Mode, ßinsertingRange);
 			if (change == ChangesRange.ChangeRows) {
 				if (this.IsEmptyRange) {
-					CellRange worksheetDataRange = GetDataRange();
-					ßinsertingRange = worksheetDataRange.TopRowIndex == ßinsertingRange.TopRowIndex ? ßinsertingRange.GetResized(0, 0, 0, 1) : ßinsertingRange.GetResized(0, -1, 0, 0);
+					ßinsertingRange = TopRowIndex == ßinsertingRange.TopRowIndex ? ßinsertingRange.GetResized(0, 0, 0, 1) : ßinsertingRange.GetResized(0, -1, 0, 0);
 				}
 				int start = ßinsertingRange.TopRowIndex - TopRowIndex;
 				int height = ßinsertingRange.Height;
