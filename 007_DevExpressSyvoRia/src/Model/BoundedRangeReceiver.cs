@@ -518,10 +518,9 @@ namespace DevExpress.SyvoRia.Model
             }
         }
         void ChangeBoundedRangeValue(int inDataSourceRowIndex, PropertyDescriptor property) {
-            // IndexOf returns -1 for an unknown property. That passes this check, but the call
-            // that follows uses the index.
+            // IndexOf returns -1 for an unknown property, which is skipped like an unbound column.
             int inDataSourceColumnIndex = sourceProperties.IndexOf(property);
-            if (inDataSourceColumnIndex >= columnCount)
+            if (inDataSourceColumnIndex < 0 || inDataSourceColumnIndex >= columnCount)
                 return;
             object item = dataSourceAsBindingList[inDataSourceRowIndex];
             if (item == null)
