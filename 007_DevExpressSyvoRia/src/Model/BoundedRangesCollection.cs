@@ -112,8 +112,8 @@ namespace DevExpress.SyvoRia.Model {
 			return null;
 		}
 		public IModelErrorInfo CanTargetRangeChange(CellRange targetRange, CellRange sourceRange, ModelPasteSpecialOptions pasteOptions) {
-			// A paste of only formulas and values is not checked here; other paste flags are.
-			if ((pasteOptions.InnerFlags & ~ModelPasteSpecialFlags.FormulasAndValues) == 0)
+			// A paste that touches neither formulas nor values is not checked here; other pastes are.
+			if ((pasteOptions.InnerFlags & ModelPasteSpecialFlags.FormulasAndValues) == 0)
 				return null;
 			// A paste from another sheet is checked like a plain edit of the target.
 			if (targetRange.Worksheet != sourceRange.Worksheet)
