@@ -95,8 +95,8 @@ namespace DevExpress.SyvoRia.Model {
 		#endregion
 		#region ICloneable<ConnectionShape> Members
 		public ConnectionShape Clone() {
-			// The clone shares this shape's DrawingObject rather than creating a new one.
-			ConnectionShape result = new ConnectionShape(DrawingObject);
+			// The clone gets its own DrawingObject on the same sheet.
+			ConnectionShape result = new ConnectionShape(DrawingObject.Sheet);
 			result.CopyFrom(this);
 			return result;
 		}
