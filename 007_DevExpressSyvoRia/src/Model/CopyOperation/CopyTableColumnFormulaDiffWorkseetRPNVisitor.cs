@@ -18,7 +18,7 @@ namespace DevExpress.SyvoRia.Model.CopyOperation {
 			if (!actualTableNamePairs.TryGetNewTableName(sourceName, out targetName))
 				return;
 			thing.TableName = targetName;
-			FormulaChanged = string.Equals(targetName, sourceName, System.StringComparison.OrdinalIgnoreCase);
+			FormulaChanged |= !string.Equals(targetName, sourceName, System.StringComparison.OrdinalIgnoreCase);
 		}
 	}
 	#endregion
