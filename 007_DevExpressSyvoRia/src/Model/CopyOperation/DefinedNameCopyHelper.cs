@@ -337,7 +337,7 @@ namespace DevExpress.SyvoRia.Model.CopyOperation {
             try {
                 // The name goes to the external workbook level when there is no sheet part or the
                 // name has workbook scope. Otherwise it goes under the external sheet.
-                bool addGlobalExternalDefinedName = string.IsNullOrEmpty(sourceSheetDefinition.SheetNameStart) || sourceDefinedName.ScopedSheetId < 0;
+                bool addGlobalExternalDefinedName = string.IsNullOrEmpty(sourceSheetDefinition.SheetNameStart) || (sourceDefinedName != null && sourceDefinedName.ScopedSheetId < 0);
                 // Both contexts point at the referenced workbook and sheet while the expression is
                 // cloned. The finally block pops them in the reverse order of the pushes.
                 Args.SourceDataContext.PushCurrentWorksheet(sourceReferencedSheet);
