@@ -38,7 +38,7 @@ namespace DevExpress.SyvoRia.Model {
 		}
 		protected internal override void ExecuteCore() {  
 			float originalSize = OriginalSize;
-			CurrentSize = CalculateNewSize(originalSize);
+			CurrentSize = System.Math.Max(MinSizeValue, CalculateNewSize(originalSize));
 			// When the new size equals one pixel, the crop is set so that original = crop +
 			// opposite + size.
 			CurrentCrop = (CurrentSize == MinSizeValue) ? originalSize - OppositeCrop - CurrentSize : cropValue;
