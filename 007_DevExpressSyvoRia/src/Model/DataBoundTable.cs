@@ -36,6 +36,7 @@ namespace DevExpress.SyvoRia.Model {
 		public DataBoundTable(BoundedRangeReceiver boundedRange, Table table)
 			: base(boundedRange) {
 			this.table = table;
+			this.hasTotalsRow = table.HasTotalsRow;
 			if (!HasHeader)
 				SetRangeHeader();
 			SubscribeTableEvents();
