@@ -6,7 +6,7 @@ namespace DevExpress.SyvoRia.Model {
             return 365.0;
         }
         protected internal override int GetDaysInMonth(int month, int year) {
-            return DateTime.DaysInMonth(month, year);
+            return DateTime.DaysInMonth(year, month);
         }
     }
 }
