@@ -107,8 +107,8 @@ namespace DevExpress.SyvoRia.Model {
 		/// </summary>
 		protected double SeriesSum(double value, double[,] coeff) {
 			double x2 = value * value;
-			double p = coeff[0, 0];
-			double q = coeff[1, 0];
+			double p = 0;
+			double q = 0;
 			for (int i = 0; i < 9; i++) {
 				p = coeff[0, i] + (x2 * p);
 				q = coeff[1, i] + (x2 * q);
