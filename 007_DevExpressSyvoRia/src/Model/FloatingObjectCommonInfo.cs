@@ -25,7 +25,7 @@ namespace DevExpress.SyvoRia.Model {
 			return otherInfo != null;
 		}
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return 0;
 		}
 	}
 	public class FloatingObjectCommonInfoCache : UniqueItemsCache<FloatingObjectCommonInfo> {
