@@ -8,6 +8,8 @@ namespace DevExpress.SyvoRia.Model {
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
 		protected override VariantValue GetNumericResult(double argument) {
+			if (argument == 0)
+				return VariantValue.ErrorDivisionByZero;
 			return (VariantValue)(1d / Math.Sinh(argument));
 		}
 		static FunctionParameterCollection PrepareParameters() {
