@@ -54,7 +54,7 @@ namespace DevExpress.SyvoRia.Model {
 				return VariantValue.ErrorNumber;
 			// Example: n = 3 and k = 2 give 3^2 = 9. Math.Pow(0, 0) is 1, so n = 0 and k = 0 give
 			// 1.
-			return (VariantValue)(double)(int)Math.Pow(n, k);
+			return (VariantValue)Math.Pow(n, k);
 		}
 	}
 }
