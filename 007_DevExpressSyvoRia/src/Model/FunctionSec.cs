@@ -8,7 +8,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
 		protected override VariantValue GetNumericResult(double argument) {
-			if (argument / Math.PI / 2 % 2 == 1)
+			if (Math.Abs(argument / (Math.PI / 2) % 2) == 1)
 				return VariantValue.ErrorDivisionByZero;
 			else if (Math.Abs(argument) >= 1.34217728E+08) {
 				return VariantValue.ErrorNumber;
