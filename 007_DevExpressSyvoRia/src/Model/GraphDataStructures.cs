@@ -47,12 +47,15 @@ namespace DevExpress.SyvoRia.Model {
 
 			// Checking the count first avoids allocating an empty list through the lazy
 			// SuccessorKeys getter.
-			if (vertex.SuccessorCount <= 0)
+			if (vertex.SuccessorCount <= 0) {
+				vertices.Remove(key);
 				return true;
+			}
 
 			foreach (TVertexKey successor in vertex.SuccessorKeys) {
 				vertices[successor].PredecessorCount--;
 			}
+			vertices.Remove(key);
 			return true;
 		}
 	}
