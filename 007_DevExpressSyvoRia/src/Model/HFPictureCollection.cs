@@ -92,9 +92,9 @@ namespace DevExpress.SyvoRia.Model {
                 return;
             DocumentModel.BeginUpdate();
             try {
-                // Remove changes the dictionary while it is being enumerated, so with any picture
-                // present the next step of the loop fails.
-                foreach (HFPicture picture in this)
+                // Remove changes the dictionary, so the pictures to remove are enumerated from a
+                // copy of the collection.
+                foreach (HFPicture picture in new List<HFPicture>(this))
                     Remove(picture.Type);
                 foreach (HFPicture picture in other)
                     Add(picture.CloneTo(sheet));
