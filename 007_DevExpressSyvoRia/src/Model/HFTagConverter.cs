@@ -64,7 +64,7 @@ namespace DevExpress.SyvoRia.Model {
 			return string.IsNullOrEmpty(result) ? text : result;
 		}
 		public static string RemoveOriginalPictureTags(string text, bool skipFirst) {
-			return ConvertTagsCore(text, CreateTranslationTable("&G", String.Empty), skipFirst);
+			return ConvertTagsCore(text, CreateTranslationTable("&G", String.Empty), skipFirst) ?? text;
 		}
 		public static string ReplaceTags(string text, string tag, string replacementTag) {
 			if (String.IsNullOrEmpty(text))
