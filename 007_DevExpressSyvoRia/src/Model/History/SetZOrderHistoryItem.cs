@@ -52,6 +52,8 @@ namespace DevExpress.SyvoRia.Model.History {
 		}
 		public override void Read(IHistoryReader reader) {
 			base.Read(reader);
+			reader.ReadInt32();
+			reader.ReadInt32();
 			this.zOrderRange = reader.ReadZOrderRange();
 		}
 		#endregion
@@ -157,6 +159,7 @@ namespace DevExpress.SyvoRia.Model.History {
 		}
 		public override void Read(IHistoryReader reader) {
 			base.Read(reader);
+			NewValue = reader.ReadSingle();
 			OldValue = reader.ReadSingle();
 		}
 		#endregion
@@ -229,6 +232,7 @@ namespace DevExpress.SyvoRia.Model.History {
 		}
 		public override void Read(IHistoryReader reader) {
 			base.Read(reader);
+			NewValue = (AnchorType)reader.ReadByte();
 			OldValue = (AnchorType)reader.ReadByte();
 		}
 		#endregion
@@ -270,6 +274,7 @@ namespace DevExpress.SyvoRia.Model.History {
 		}
 		public override void Read(IHistoryReader reader) {
 			base.Read(reader);
+			NewValue = (AnchorType)reader.ReadByte();
 			OldValue = (AnchorType)reader.ReadByte();
 		}
 		#endregion
@@ -399,6 +404,8 @@ namespace DevExpress.SyvoRia.Model.History {
 		}
 		public override void Read(IHistoryReader reader) {
 			base.Read(reader);
+			NewDrawingObjectId = reader.ReadInt32();
+			NewConnectionSiteId = reader.ReadInt32();
 			OldConnectionSiteId = reader.ReadInt32();
 			this.OldConnection = reader.GetObject(reader.ReadInt32()) as ISupportsConnections;
 			this.NewConnection = reader.GetObject(reader.ReadInt32()) as ISupportsConnections;
@@ -595,6 +602,7 @@ namespace DevExpress.SyvoRia.Model.History {
 		}
 		public override void Read(IHistoryReader reader) {
 			base.Read(reader);
+			this.drawingObjectsIndexes = reader.ReadIntArray();
 			this.zOrders = reader.ReadIntArray();
 			this.groupShape = reader.GetObject(reader.ReadInt32()) as GroupShape;
 			this.groupZOrder = reader.ReadInt32();
