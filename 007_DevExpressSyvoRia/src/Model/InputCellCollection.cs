@@ -76,6 +76,8 @@ namespace DevExpress.SyvoRia.Model {
 				writer.Write(writer.GetObjectId(this.item));
 			}
 			public override void Read(DevExpress.Office.History.IHistoryReader reader) {
+				base.Read(reader);
+				this.index = reader.ReadInt32();
 				this.item = reader.GetObject(reader.ReadInt32()) as InputCell;
 			}
 			#endregion
