@@ -78,7 +78,7 @@ namespace DevExpress.SyvoRia.Model {
 			if (!view.IsContained)
 				return false;
 			ChartDataReference valuesDataReference = values as ChartDataReference;
-			if (arguments == null)
+			if (valuesDataReference == null)
 				return true;
 			VariantValue value = valuesDataReference.CachedValue;
 			if (!value.IsCellRange)
