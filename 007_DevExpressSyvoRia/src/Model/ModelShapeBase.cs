@@ -67,7 +67,7 @@ namespace DevExpress.SyvoRia.Model {
 			table.Add(ShapePreset.Cube, "Cube");
 			table.Add(ShapePreset.Bevel, "Bevel");
 			table.Add(ShapePreset.Donut, "Donut");
-			table.Add(ShapePreset.NoSmoking, "\"No\" Symbol 12");
+			table.Add(ShapePreset.NoSmoking, "\"No\" Symbol");
 			table.Add(ShapePreset.BlockArc, "Block Arc");
 			table.Add(ShapePreset.SmileyFace, "Smiley Face");
 			table.Add(ShapePreset.Heart, "Heart");
