@@ -1906,14 +1906,14 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 		}
 		/// <summary>
 		/// Returns the parsed format for the context's culture, parsing and caching it on first
-		/// use. The second TryGetValue inside the lock stops two threads that both missed the cache
-		/// from adding the same key, which would throw in Dictionary.Add.
+		/// use. The lookup runs inside the lock, so no thread reads the cache while another adds to
+		/// it, and two threads cannot add the same key, which would throw in Dictionary.Add.
 		/// </summary>
 		private NumberFormat GetActualFormat(WorkbookDataContext context) {
 			CultureInfo culture = context.Culture;
 			NumberFormat format;
-			if (!formatTable.TryGetValue(culture, out format)) {
-				lock (obj) {
+			lock (obj) {
+				{
 					if (!formatTable.TryGetValue(culture, out format)) {
 						// Same-format checks are switched off while the local pattern is parsed.
 						// The finally block restores the caller's setting even if parsing throws.
