@@ -29,7 +29,7 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 			// follows the caller's culture.
 			NumberFormat actualFormat = GetActualFormat(context);
 			SimpleNumberFormat simpleFormat = actualFormat.InnerFormat as SimpleNumberFormat;
-			if (simpleFormat.Count != value.Count)
+			if (simpleFormat == null || simpleFormat.Count != value.Count)
 				return false;
 			for (int i = 0; i < simpleFormat.Count; i++) {
 				if (!simpleFormat[i].Equals(value[i]))
