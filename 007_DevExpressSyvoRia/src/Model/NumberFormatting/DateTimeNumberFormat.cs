@@ -11,9 +11,15 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 		#endregion
 		public override NumberFormatResult Format(VariantValue value, NumberFormatContext context) {
 			// The context is changed so that the long date renders month names in the genitive
-			// form; the change persists on the context the caller passes in.
+			// form; the previous names are restored on the context afterwards.
+			var previousMonthNames = context.MonthNames;
 			context.MonthNames = MonthGenitiveNamesProvider.Instance;
-			return base.Format(value, context);
+			try {
+				return base.Format(value, context);
+			}
+			finally {
+				context.MonthNames = previousMonthNames;
+			}
 		}
 		protected override INumberFormat GetCoreFormat() { return CultureDependentSystemLongDateNumberFormat.Instance; }
 		#region IEquatable<NumberFormat> Members
@@ -64,7 +70,7 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 			return -3;
 		}
 		public override bool Equals(object obj) {
-			if (!(obj is DateTimeSystemLongTimeNumberFormat))
+			if (!(obj is DateTimeSystemLongTimeNumberFormat) || (obj is DateTimeSystemLongDateNumberFormat) != (this is DateTimeSystemLongDateNumberFormat))
 				return false;
 			return base.Equals(obj);
 		}
