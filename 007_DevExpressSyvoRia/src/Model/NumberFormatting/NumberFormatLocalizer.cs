@@ -577,8 +577,11 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 				if (c != null)
 					builder.Append(c.Value);
 			}
-			else
+			else {
 				builder.Append("AM/PM");
+				if (c != null)
+					builder.Append(c.Value);
+			}
 			first = -1;
 		}
 		void ConvertSeparators(NumberFormat numberFormat) {
