@@ -372,10 +372,10 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
         }
         Tuple<DoubleRepresentation, int> CalculateExponent(double numericValue) {
             DoubleRepresentation dValue = new DoubleRepresentation(Math.Abs(numericValue));
-            // The exponent is truncated to a multiple of IntegerCount, which gives
+            // The exponent is rounded down to a multiple of IntegerCount, which gives
             // engineering-style output. With IntegerCount 3, an exponent of 7 becomes 6, and the
             // mantissa keeps 10 as its integer part.
-            int exponent = (int)(dValue.Exponent / IntegerCount) * IntegerCount;
+            int exponent = (int)Math.Floor((double)dValue.Exponent / IntegerCount) * IntegerCount;
             dValue.Exponent -= exponent;
             return new Tuple<DoubleRepresentation, int>(dValue.Round(DecimalCount), exponent);
         }
@@ -645,10 +645,10 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
             if (!value.IsNumeric)
                 return value;
             double d = value.NumericValue;
-            Tuple<double, int> appr = CalculateRationalApproximation(Math.Abs(d));
-            // Multiplies by 10^(2·PercentCount) to reverse the percent scaling that this Round
-            // step leaves in place.
-            return (VariantValue)(Math.Sign(d) * (appr.Item1 / appr.Item2) * Math.Pow(10, PercentCount * 2));
+            Tuple<double, int> appr = CalculateRationalApproximation(Math.Abs(d) * Math.Pow(100, PercentCount));
+            // Divides by 10^(2·PercentCount) to reverse the percent scaling applied before the
+            // approximation.
+            return (VariantValue)(Math.Sign(d) * (appr.Item1 / appr.Item2) / Math.Pow(10, PercentCount * 2));
         }
         /// <summary>
         /// Fractions have no decimal places, so adding or removing decimals does nothing here.
