@@ -23,7 +23,7 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
         }
         public NumberFormatDisplayLocaleId Locale { get { return locale; } }
         public bool IsTimeFormat {
-            get { return Type == NumberFormatType.Numeric && TrueForAll(x => (x.Designator & NumberFormatDesignator.DateMask) == NumberFormatDesignator.Default); }
+            get { return Type == NumberFormatType.DateTime && TrueForAll(x => (x.Designator & NumberFormatDesignator.DateMask) == NumberFormatDesignator.Default); }
         }
         #region INumberFormat members
         public int SimpleFormatCount { get { return 1; } }
