@@ -33,7 +33,7 @@ namespace DevExpress.SyvoRia.Model {
 		#endregion
 
 		protected internal override bool Validate() {
-			return base.Validate();
+			return SuppressValidate || base.Validate();
 		}
 
 		protected internal override void ExecuteCore() {
