@@ -46,12 +46,12 @@ namespace DevExpress.SyvoRia.Model{
                 IList<int> indices = PivotCacheField.GetCalculatedFieldAffectedFieldIndices(expToProcess);
                 foreach(int indice in indices) {
                     if(PivotTable.Cache.CacheFields[indice].IsCalculated) {
-                        // Reaching a calculated field a second time, including the starting field,
-                        // counts as a circular reference.
-                        if(fieldIndicesInExpression.Contains(indice))
+                        // Reaching the starting field again counts as a circular reference;
+                        // fields already visited are not followed a second time.
+                        if(indice == fieldIndex)
                             return true;
-                        fieldIndicesInExpression.Add(indice);
-                        orderedFieldIndices.Add(indice);
+                        if(fieldIndicesInExpression.Add(indice))
+                            orderedFieldIndices.Add(indice);
                     }
                 }
             }
