@@ -31,11 +31,11 @@ namespace DevExpress.SyvoRia.Model {
 			base.Visit(thing);
 			ItemPair pair = thing.ItemPair;
 			if (pair != null) {
-				// Positional and other-field flags accumulate once set; the multiple-names flag is
-				// overwritten, so it reflects only the last name visited.
+				// Positional, other-field and multiple-names flags all accumulate once set, so
+				// a later name does not clear them.
 				HasPositionalReferences |= pair.IsRelative || pair.IsPosition;
 				hasReferencesToOtherField |= !fieldIndices.Contains(pair.FieldIndex);
-				HasReferencesToMultipleItemNames = !pair.IsRelative && pair.ItemIndex < 0;
+				HasReferencesToMultipleItemNames |= !pair.IsRelative && pair.ItemIndex < 0;
 			}
 			else {
 				// Without an item pair, the reference is checked by the name's own index and
