@@ -228,6 +228,7 @@ namespace DevExpress.SyvoRia.Model {
 							int parentCacheFieldItemIndex = cacheField.FieldGroup.DiscreteGroupingProperties[partentItem];
 							if (cacheFieldItemIndex != parentCacheFieldItemIndex)
 								return null;
+							partentItem = cacheFieldItemIndex;
 							if (isCalculatedField)
 								groupedKeys.Add(cacheFieldKeyPosition);
 						}
@@ -387,10 +388,14 @@ namespace DevExpress.SyvoRia.Model {
 			PivotCalculatedItemValue pivotCalculatedItemValue = pivotCellDataFieldCalculationInfo as PivotCalculatedItemValue;
 			if (pivotCalculatedItemValue == null)
 				throw new InvalidOperationException();
-			// Once this value holds an error it stays that error. Otherwise the two values are
-			// added as numbers.
-			if (!this.value.IsError)
-				this.value = (VariantValue)(this.value.NumericValue + pivotCalculatedItemValue.value.NumericValue);
+			// Once this value holds an error it stays that error. Otherwise an error in the added
+			// value is taken over, and two numbers are added.
+			if (!this.value.IsError) {
+				if (pivotCalculatedItemValue.value.IsError)
+					this.value = pivotCalculatedItemValue.value;
+				else
+					this.value = (VariantValue)(this.value.NumericValue + pivotCalculatedItemValue.value.NumericValue);
+			}
 		}
 		public VariantValue GetValue(PivotDataConsolidateFunction function) {
 			return value;
