@@ -59,7 +59,7 @@ namespace DevExpress.SyvoRia.Model {
 			double result = 0;
 			foreach (VariantValue value in GetValuesEnumerable()) {
 				if (value.IsNumeric)
-					result += value.NumericValue;
+					result++;
 			}
 			return result;
 		}
