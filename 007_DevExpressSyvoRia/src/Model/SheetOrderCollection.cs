@@ -116,7 +116,7 @@ namespace DevExpress.SyvoRia.Model {
 			IModelErrorInfo notificationResult = CanRemove(selectedSheets.Count);
 			if (notificationResult != null)
 				return notificationResult;
-			removeHelper.UseNotification = false;
+			removeHelper.UseNotification = true;
 			foreach (InternalSheetBase sheet in selectedSheets) {
 				sheet.Visit(removeHelper);
 				if (removeHelper.Result != null)
