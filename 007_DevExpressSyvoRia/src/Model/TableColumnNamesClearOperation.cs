@@ -47,7 +47,7 @@ namespace DevExpress.SyvoRia.Model {
         /// </summary>
         protected override bool ContainsColumnNameCore(string name, int position) {
             for (int i = position + 1; i <= this.rightColumnIndex; i++)
-                if (!this.ClearableHeaderRange.ContainsCell(this.TableLeftColumn + position, this.TopRowIndex) && StringExtensions.CompareInvariantCultureIgnoreCase(name, this.Columns[i].Name) == 0)
+                if (!this.ClearableHeaderRange.ContainsCell(this.TableLeftColumn + i, this.TopRowIndex) && StringExtensions.CompareInvariantCultureIgnoreCase(name, this.Columns[i].Name) == 0)
                     return true;
             return false;
         }
