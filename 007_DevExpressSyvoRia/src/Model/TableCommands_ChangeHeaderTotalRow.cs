@@ -242,11 +242,11 @@ namespace DevExpress.SyvoRia.Model
 		void RemoveTotals(CellRange totalsRow)
 		{
 			ColumnsFormatUpdater.OnRemoveTotals(totalsRow);
-			// Whole rows are removed when the check passes; otherwise cells are shifted up. The
+			// Cells below are shifted up when the check passes; otherwise nothing is shifted. The
 			// finally block always sends the after-notification and pops the pushed context, even
 			// if removal throws.
 			bool canRangeRemove = DocumentModel.CanRangeRemove(totalsRow, RemoveCellMode.ShiftCellsUp, NotificationChecks.SkipProtectedSheetCheck | NotificationChecks.SkipFilteredRowsCheck | NotificationChecks.SkipMergedCellsCheck | NotificationChecks.CheckEditPermissions) == null;
-			RemoveCellMode removeMode = canRangeRemove ? RemoveCellMode.EntireRow : RemoveCellMode.ShiftCellsUp;
+			RemoveCellMode removeMode = canRangeRemove ? RemoveCellMode.ShiftCellsUp : RemoveCellMode.NoShiftOrRangeToPasteCutRange;
 			RemoveRangeNotificationContext context = RemoveRangeNotificationContext.Create(removeMode, true, false, false, DataContext);
 			context.Range = totalsRow;
 			DocumentModel.DataContext.PushNotificationContext(context);
