@@ -234,9 +234,12 @@ namespace DevExpress.SyvoRia.Model {
 		/// </summary>
 		public void CopyFrom(VmlClientData source) {
 			CopyAnchor(source.Anchor);
-			// Overwrites the flags after CopyAnchor, but MoveWithCells and related getters still
-			// read the newly built anchor.
+			// Overwrites the flags after CopyAnchor; MoveWithCells and related getters read the
+			// newly built anchor, so its flags are then taken from the source.
 			packedValues = source.packedValues;
+			this.MoveWithCells = source.MoveWithCells;
+			this.SizeWithCells = source.SizeWithCells;
+			this.LockAspectRatio = source.LockAspectRatio;
 			this.Row = source.Row;
 			this.Column = source.Column;
 			this.ObjectType = source.ObjectType;
