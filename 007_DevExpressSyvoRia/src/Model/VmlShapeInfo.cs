@@ -124,7 +124,6 @@ namespace DevExpress.SyvoRia.Model
             result.Type = "_x0000_t202";
             result.InsetMode = VmlInsetMode.Auto;
             result.FillColor = DXColor.FromArgb(0xFFFFE1);
-            result.InsetMode = VmlInsetMode.Custom;
             result.Filled = null;
             result.StrokeColor = DXColor.Black;
             result.StrokeWeight = unitConverter.PointsToModelUnits(1);
