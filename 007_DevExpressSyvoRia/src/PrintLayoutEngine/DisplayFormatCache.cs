@@ -32,10 +32,15 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 			innerTable.Add(defaultItem, 0);
 		}  
 		/// <summary>
-		/// Only the lookup table is cleared. Items already stored in the list stay put.
+		/// Both the lookup table and the stored items are cleared, except the first item, which
+		/// keeps index 0.
 		/// </summary>
 		public void Clear() {
 			innerTable.Clear();
+			if (cacheObjects.Count > 1)
+				cacheObjects.RemoveRange(1, cacheObjects.Count - 1);
+			if (cacheObjects.Count > 0)
+				innerTable.Add(cacheObjects[0], 0);
 		}
 	}
 }
