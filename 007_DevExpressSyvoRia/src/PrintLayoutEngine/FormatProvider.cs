@@ -81,7 +81,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		/// A cell format index of 0 means there is no format to return.
 		/// </summary>
 		public CellFormatBase TryGetCellFormat(CellFormatCache cache) {
-			if (cellFormatIndex == 0)
+			if (cellFormatIndex == 0 || cellFormatIndex == DefaultCellFormatIndex)
 				return null;
 			return cache[cellFormatIndex];
 		}
