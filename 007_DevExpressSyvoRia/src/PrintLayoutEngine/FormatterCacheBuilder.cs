@@ -134,7 +134,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
             int i = firstIndex;
             while (i < cache.Count && !format.IsUpper(cache[i].TopLeft.Row)) {
                 int formatsNumberWithEqualsTopRow = cache.FindNumberItemsWithEqualsTop(i);
-                List<RangeFormat> rangesIntersection = this.GetPartialReplacingItems(cache, topLeft, bottomRight, formatProvider, updateProvider, i, formatsNumberWithEqualsTopRow);
+                List<RangeFormat> rangesIntersection = this.GetPartialReplacingItems(cache, topLeft, bottomRight, contractProvider, updateProvider, i, formatsNumberWithEqualsTopRow);
                 i += formatsNumberWithEqualsTopRow;
                 int lastIndex = rangesIntersection.Count - 1;
                 RangeFormat lastFormat = rangesIntersection[lastIndex];
