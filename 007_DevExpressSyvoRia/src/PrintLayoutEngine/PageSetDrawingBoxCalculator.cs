@@ -79,12 +79,14 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 			GridPoint topLeft = CreateGridPoint(anchorFrom, gridColumns, gridRows);
 			GridPoint bottomRight = CreateGridPoint(anchorTo, gridColumns, gridRows);
 			// Normalises the corners so a drawing anchored with To before From still yields Column
-			// and Row ranges with top-left <= bottom-right. Each pair is ordered before the next
-			// line reads it, so the Max sees the already-minimised value.
-			topLeft.Column = Math.Min(topLeft.Column, bottomRight.Column);
-			bottomRight.Column = Math.Max(topLeft.Column, bottomRight.Column);
-			topLeft.Row = Math.Min(topLeft.Row, bottomRight.Row);
-			bottomRight.Row = Math.Max(topLeft.Row, bottomRight.Row);
+			// and Row ranges with top-left <= bottom-right. The original top-left values are kept
+			// so the Max compares the unmodified pair.
+			int fromColumn = topLeft.Column;
+			int fromRow = topLeft.Row;
+			topLeft.Column = Math.Min(fromColumn, bottomRight.Column);
+			bottomRight.Column = Math.Max(fromColumn, bottomRight.Column);
+			topLeft.Row = Math.Min(fromRow, bottomRight.Row);
+			bottomRight.Row = Math.Max(fromRow, bottomRight.Row);
 			return new GridPoint[] { topLeft, bottomRight };
 		}
 		public static PointOffset CalculateBottomRightOffset(float scaleFactor, DocumentLayoutUnitConverter unitConverter, AnchorPoint anchorTo, GridPoint gridTo, PreliminaryPageSetGrid gridColumns, PreliminaryPageSetGrid gridRows) {
