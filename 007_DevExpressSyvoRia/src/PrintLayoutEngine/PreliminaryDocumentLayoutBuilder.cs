@@ -121,9 +121,9 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		}
 		PageGridInterval CreatePageGridIntervalCore(PageGrid grid, int firstModelIndex, int lastModelIndex, int pageGridIndex) {
 			int firstIndex = grid.TryCalculateExactOrFarActualItem(firstModelIndex);
-			// A result of 0 or less is treated as not found, so grid item 0 can never start an
+			// A negative result is treated as not found; grid item 0 can start an
 			// interval.
-			if(firstIndex <= 0)
+			if(firstIndex < 0)
 				return PageGridInterval.Empty;
 			PageGridItem firstItem = grid[firstIndex];
 			int firstGridModelIndex = firstItem.ModelIndex;
@@ -132,7 +132,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 			if(firstGridModelIndex > lastModelIndex)
 				return PageGridInterval.Empty;
 			int lastIndex = grid.TryCalculateExactOrNearActualItem(lastModelIndex);
-			if(lastIndex <= 0)
+			if(lastIndex < 0)
 				return PageGridInterval.Empty;
 			PageGridItem lastItem = grid[lastIndex];
 			// The size spans from the near edge of the first item to the far edge of the last,
