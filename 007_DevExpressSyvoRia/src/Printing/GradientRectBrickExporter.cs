@@ -23,13 +23,13 @@ namespace DevExpress.SyvoRia.Printing {
 				gr.FillRectangle(brush, rect);
 		}
 		/// <summary>
-		/// Empty stop list yields the shared transparent brush, which the caller's using block then
+		/// Empty stop list yields a new transparent brush, which the caller's using block then
 		/// disposes.
 		/// </summary>
 		static Brush CreateBrush(DocumentModel documentModel, IGradientFillInfo info, RectangleF bounds) {
 			IGradientStopCollection stops = info.GradientStops;
 			if (stops.Count <= 0)
-				return Brushes.Transparent;
+				return new SolidBrush(Color.Transparent);
 			// Path fills use the first stop as the centre colour and the second as the edge
 			// colour; the centre point is the middle of the convergence box, e.g. Left 0.2, Right
 			// 0.2 on a 100-wide cell gives x = Left + 20.
