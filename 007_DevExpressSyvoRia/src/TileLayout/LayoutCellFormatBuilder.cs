@@ -219,7 +219,7 @@ namespace DevExpress.SyvoRia.TileLayout {
 			foreach(CellRange innerRange in range.GetAreasEnumerable()) {
 				GridRange gridRange = CalculateStartEndPosition(innerRange, hasBorder);
 				if(gridRange.IsEmpty)
-					return;
+					continue;
 				if(hasBorder | hasGradientFill)
 					SetRangeFormat(tile, gridRange, format, formatIndex, hasGradientFill, hasBorder);
 				SetTableFormat(tile, gridRange, formatIndex, hasBorder | hasGradientFill);
@@ -372,6 +372,8 @@ namespace DevExpress.SyvoRia.TileLayout {
 		/// </summary>
 		void ApplyConditionalFormatting(ConditionalFormatting conditionalFormatting, LayoutTile tile, bool saveCFPriority) {
 			CellRangeBase cellRange = GetRangeInTile(conditionalFormatting.CellRange);
+			if(cellRange == null)
+				return;
 			int formatIndex = conditionalFormatting.DifferentialFormatIndex;
 			ConditionalFormattingHelper cfHelper = new ConditionalFormattingHelper(conditionalFormatting, formatIndex, this);
 			foreach(CellRange area in cellRange.GetAreasEnumerable()) {
@@ -497,7 +499,7 @@ namespace DevExpress.SyvoRia.TileLayout {
 		int GetFirstStopIfTrueCFIndex(IList<ConditionalFormatting> conditionFormattings, 
 				LayoutTileCell tileCell, PrecalculatedFormattingKey formatKey, CellPosition cellPosition) {
 			int count = conditionFormattings.Count;
-			for(int i = 0; i < count - 1; i++) {
+			for(int i = 0; i < count; i++) {
 				ConditionalFormatting conditionalFormatting = conditionFormattings[i];
 				if(conditionalFormatting.StopIfTrue && ApplyConditionalFormattingForCell(conditionalFormatting, tileCell, formatKey, cellPosition)) {
 					return i;
