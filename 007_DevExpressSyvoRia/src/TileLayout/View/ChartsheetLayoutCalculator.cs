@@ -73,8 +73,8 @@ namespace DevExpress.SyvoRia.TileLayout.View {
 		/// </summary>
 		Rectangle CalculateChartBounds(Size sheetSize, Size chartSize, int scrollScale, ChartsheetScrollInfo scrollInfo, Rectangle viewBounds) {
 			return new Rectangle(
-				sheetSize.Width < viewBounds.Width ? viewBounds.X + (viewBounds.Width - chartSize.Width) / 2 : (TopLeftMarginScroll - scrollInfo.ScrollColumnIndex) * scrollScale,
-				sheetSize.Height < viewBounds.Height ? viewBounds.Y + (viewBounds.Height - chartSize.Height) / 2 : (TopLeftMarginScroll - scrollInfo.ScrollRowIndex) * scrollScale,
+				sheetSize.Width < viewBounds.Width ? viewBounds.X + (viewBounds.Width - chartSize.Width) / 2 : viewBounds.X + (TopLeftMarginScroll - scrollInfo.ScrollColumnIndex) * scrollScale,
+				sheetSize.Height < viewBounds.Height ? viewBounds.Y + (viewBounds.Height - chartSize.Height) / 2 : viewBounds.Y + (TopLeftMarginScroll - scrollInfo.ScrollRowIndex) * scrollScale,
 				chartSize.Width,
 				chartSize.Height);
 		}
