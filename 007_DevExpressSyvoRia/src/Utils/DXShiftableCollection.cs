@@ -437,6 +437,8 @@ namespace DevExpress.SyvoRia.Utils {
 			ShiftLeafs(endLeafPosition, -count);
 			if (fullyRemovedLeafStartIndex >= 0 && fullyRemovedLeafStartIndex <= fullyRemovedLeafEndIndex) {
 				int fullyRemovedLeafsCount = fullyRemovedLeafEndIndex - fullyRemovedLeafStartIndex + 1;
+				for (int i = fullyRemovedLeafStartIndex; i <= fullyRemovedLeafEndIndex; i++)
+					this.count -= leafs[i].Count;
 				leafs.RemoveRange(fullyRemovedLeafStartIndex, fullyRemovedLeafsCount);
 				ResetCachedIndex();
 			}
