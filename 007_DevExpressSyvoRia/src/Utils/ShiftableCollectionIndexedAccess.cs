@@ -524,6 +524,8 @@ namespace DevExpress.SyvoRia.Utils {
 				// Slots are rebuilt from the earlier of the index and the first dropped leaf's
 				// offset, because that leaf's slots are no longer valid.
 				modelListPosition = Math.Min(index, leafs[fullyRemovedLeafStartIndex].Offset);
+				for (int i = fullyRemovedLeafStartIndex; i <= fullyRemovedLeafEndIndex; i++)
+					this.count -= leafs[i].Count;
 				leafs.RemoveRange(fullyRemovedLeafStartIndex, leavesToRemoveCount);
 			}
 			if (startLeafPosition < 0)
