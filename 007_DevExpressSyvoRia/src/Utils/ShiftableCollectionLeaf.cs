@@ -79,6 +79,14 @@ namespace DevExpress.SyvoRia.Utils {
 			return this.array[innerIndex];
 		}
 
+		int CountExistingItems(int innerIndex, int length) {
+			int result = 0;
+			for(int i = innerIndex; i < innerIndex + length; i++)
+				if(this.array[i] != null)
+					result++;
+			return result;
+		}
+
 		/// <summary>
 		/// modelItemIndex is absolute; the slot is modelItemIndex - Offset. For example, Offset 64
 		/// and index 70 give slot 6. A null item clears the slot. The return value is true when the
@@ -216,7 +224,9 @@ namespace DevExpress.SyvoRia.Utils {
 		/// brought in.
 		/// </summary>
 		public void CopyFrom(ShiftableCollectionLeaf<T> leaf, int sourceIndex, int destinationIndex, int count) {
+			this.count -= CountExistingItems(destinationIndex, count);
 			Array.Copy(leaf.InnerArray, sourceIndex, this.InnerArray, destinationIndex, count);
+			this.count += CountExistingItems(destinationIndex, count);
 			if(firstInnerIndex >= destinationIndex) {
 				if(lastInnerIndex < destinationIndex + count) {
 					firstInnerIndex = destinationIndex;
@@ -254,6 +264,7 @@ namespace DevExpress.SyvoRia.Utils {
 			if(firstInnerIndex >= index) {
 				if(firstInnerIndex < index + count) {
 					if(lastInnerIndex >= index + count) {
+						this.count -= CountExistingItems(index, count);
 						Array.Clear(InnerArray, index, count);
 						UpdateFirstBoundaryIndex(index + count - 1);
 					}
@@ -267,6 +278,7 @@ namespace DevExpress.SyvoRia.Utils {
 			}
 			else {
 				if(lastInnerIndex >= index) {
+					this.count -= CountExistingItems(index, count);
 					Array.Clear(InnerArray, index, count);
 					if(lastInnerIndex < index + count) {
 						UpdateLastBoundaryIndex(index);
