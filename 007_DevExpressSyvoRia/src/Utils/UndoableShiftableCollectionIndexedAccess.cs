@@ -262,6 +262,7 @@ namespace DevExpress.SyvoRia.Utils {
             if (firstInnerIndex >= index) {
                 if (firstInnerIndex < index + count) {
                     if (lastInnerIndex >= index + count) {
+                        this.count -= CountExistingInRange(index, count);
                         Array.Clear(InnerArray, index, count);
                         UpdateFirstBoundaryIndex(index + count - 1);
                     }
@@ -274,10 +275,18 @@ namespace DevExpress.SyvoRia.Utils {
                 }
             }
             else if (lastInnerIndex >= index) {
+                this.count -= CountExistingInRange(index, count);
                 Array.Clear(InnerArray, index, count);
                 if (lastInnerIndex < index + count)
                     UpdateLastBoundaryIndex(index);
             }
+        }
+        int CountExistingInRange(int index, int count) {
+            int result = 0;
+            for (int k = index; k < index + count; k++)
+                if (InnerArray[k] != null)
+                    result++;
+            return result;
         }
         public int RemoveAndResize(int index, int count) {
             if (count == 0)
