@@ -59,11 +59,17 @@ namespace Renvivik.Database.Connect
 
             // This needs an open connection on cmd, since the signature is read from the server.
             SqlCommandBuilder.DeriveParameters(cmd);
-            var parms = cmd.Parameters;
-            // This stores the command's own parameter collection, not a copy. Later changes to
-            // those SqlParameter objects show in the cached entry, but the clone step above reads
-            // only name, size, type and direction.
-            _sqlParameterCollections.AddOrUpdate(cmd.CommandText, cmd.Parameters, (key, oldValue) => parms);
+            var parms = new SqlCommand().Parameters;
+            parms.AddRange(cmd.Parameters.OfType<SqlParameter>().Select(x => new SqlParameter()
+            {
+                ParameterName = x.ParameterName,
+                Size = x.Size,
+                SqlDbType = x.SqlDbType,
+                Direction = x.Direction
+            }).ToArray());
+            // This stores a copy of the derived parameters, so later changes to the command's own
+            // parameters do not reach the cached entry.
+            _sqlParameterCollections.AddOrUpdate(cmd.CommandText, parms, (key, oldValue) => parms);
         }
         /// <summary>
         /// Impersonation lasts only for one call. Every entry point calls this in its finally
@@ -415,12 +421,13 @@ namespace Renvivik.Database.Connect
             // connection is opened.
             if (aParams.IsAsyncCallback) { throw new Exception("Asynchronous db call is not supported in GetSqlDataSetFromProc() because it uses da.fill !"); }
             var conn = GetSqlConnection(aParams);
-            OpenSqlConnection(conn, aParams);
 
             SqlDataAdapter da = new SqlDataAdapter(aParams.StoredProcName, conn);
 
             try
             {
+                OpenSqlConnection(conn, aParams);
+
                 da.SelectCommand.CommandType = CommandType.StoredProcedure;
 
                 // The adapter's own command gets the derived parameters, so each item name must
@@ -701,10 +708,12 @@ namespace Renvivik.Database.Connect
 
                         // ReadOuterXml already moves the reader past the element it returns, so
                         // sibling top-level fragments are appended one after another.
-                        while (reader.Read())
+                        reader.Read();
+                        while (!reader.EOF)
                         {
                             xmlSb.Append(reader.ReadOuterXml());
                         }
+                        reader.Close();
 
                         aParams.XMLOutput = xmlSb.ToString();
                     }
@@ -781,7 +790,7 @@ namespace Renvivik.Database.Connect
 
         /// <summary>
         /// Maps each row to T through Dapper. The procedure name is used when set, otherwise
-        /// SQLText. Output items are read back as strings.
+        /// SQLText. Output items are read back with the type the provider returns.
         /// </summary>
         public static IEnumerable<T> Query<T>(RenvivikSqlParameters inputParams)
         {
@@ -831,8 +840,8 @@ namespace Renvivik.Database.Connect
                     {
                         if (param.ParamDirection == ParameterDirection.Output)
                         {
-                            // Output values are read as string whatever their SQL type.
-                            param.ParamValue = parms.Get<string>(param.ParamName);
+                            // Output values are read with the type the provider returns.
+                            param.ParamValue = parms.Get<object>(param.ParamName);
                         }
                     }
                 }
@@ -932,10 +941,10 @@ namespace Renvivik.Database.Connect
                 }
             }
 
-            // The command type is guessed from the name, not taken from DetermineCommandType. Text
-            // starting with "sp" or "dbo.sp" runs as a procedure, for example "spGetOrders".
-            // Anything else runs as text.
-            var commandType = (sql.StartsWith("sp", StringComparison.CurrentCultureIgnoreCase) || sql.StartsWith("dbo.sp", StringComparison.CurrentCultureIgnoreCase))? CommandType.StoredProcedure: CommandType.Text;
+            // A set StoredProcName always runs as a procedure. Otherwise the command type is
+            // guessed from the text, not taken from DetermineCommandType. Text starting with "sp"
+            // or "dbo.sp" runs as a procedure, for example "spGetOrders". Anything else runs as text.
+            var commandType = (!string.IsNullOrWhiteSpace(aParams.StoredProcName) || sql.StartsWith("sp", StringComparison.CurrentCultureIgnoreCase) || sql.StartsWith("dbo.sp", StringComparison.CurrentCultureIgnoreCase))? CommandType.StoredProcedure: CommandType.Text;
 
             var conn = GetSqlConnection(aParams);            
             var shouldClose = conn != null && !ReferenceEquals(conn, aParams.SqlConnection);
@@ -1029,9 +1038,8 @@ namespace Renvivik.Database.Connect
             }
             catch (Exception exception)
             {
-                // ToDictionary needs unique parameter names. A repeated name throws here, inside
-                // the catch.
-                var paramsDictionary = aParams.ParameterItemArrayList.ToDictionary(ks => ks.ParamName);
+                // Repeated parameter names are logged once, with their first item.
+                var paramsDictionary = aParams.ParameterItemArrayList?.GroupBy(ks => ks.ParamName).ToDictionary(g => g.Key, g => g.First());
                 // The first 6 hex characters of a new Guid, for example "3f9a1c". This id lets a
                 // user's report be matched to this log entry.
                 var errorID = (Guid.NewGuid().ToString("N")).Substring(0, 6);
@@ -1040,7 +1048,7 @@ namespace Renvivik.Database.Connect
                                      "{1}Query to run:{5}{1}Parameters:{2}" +
                                      "{1}stack trace {3}"
                     , exception.Message, Environment.NewLine,
-                    paramsDictionary.Count() < 1 ? "" : paramsDictionary.IToJSON(), exception.StackTrace, errorID, aParams.SQLText);
+                    (paramsDictionary == null || paramsDictionary.Count() < 1) ? "" : paramsDictionary.IToJSON(), exception.StackTrace, errorID, aParams.SQLText);
                 throw;
             }
             finally
@@ -1063,11 +1071,12 @@ namespace Renvivik.Database.Connect
         /// </summary>
         public static Boolean TestConnection(RenvivikSqlParameters aParams)
         {
-            SqlConnection aSqlConn = new SqlConnection(ConstructConnectionString(aParams));
+            SqlConnection aSqlConn = null;
             Boolean lBool = false;
 
             try
             {
+                aSqlConn = new SqlConnection(ConstructConnectionString(aParams));
                 OpenSqlConnection(aSqlConn, aParams);
                 lBool = true;
             }
@@ -1081,7 +1090,7 @@ namespace Renvivik.Database.Connect
                 // failed open.
                 UnSetAppRole(aSqlConn, aParams);
                 UndoImpersonation(aParams);
-                aSqlConn.Close();
+                aSqlConn?.Close();
             }
 
             return lBool;
@@ -1272,19 +1281,33 @@ namespace Renvivik.Database.Connect
 
             SqlConnection aSqlConn = GetSqlConnection(aParams);
 
-            OpenSqlConnection(aSqlConn, aParams);
-
             SqlCommand aSqlCmd;
             String lSqlText = aParams.StoredProcName;
 
-            if (aParams.SQLText != "")
+            try
             {
-                lSqlText = aParams.SQLText;
-                aSqlCmd = GetSqlCommandForRawSQL(lSqlText, aSqlConn);
+                OpenSqlConnection(aSqlConn, aParams);
+
+                if (aParams.SQLText != "")
+                {
+                    lSqlText = aParams.SQLText;
+                    aSqlCmd = GetSqlCommandForRawSQL(lSqlText, aSqlConn);
+                }
+                else
+                {
+                    aSqlCmd = GetSqlCommandForStoredProc(lSqlText, aSqlConn, aParams.SqlTransaction);
+                }
             }
-            else
+            catch
             {
-                aSqlCmd = GetSqlCommandForStoredProc(lSqlText, aSqlConn, aParams.SqlTransaction);
+                if (!ReferenceEquals(aSqlConn, aParams.SqlConnection))
+                {
+                    UnSetAppRole(aSqlConn, aParams);
+                    aSqlConn.Close();
+                    aSqlConn.Dispose();
+                }
+                UndoImpersonation(aParams);
+                throw;
             }
 
             try
@@ -1294,7 +1317,7 @@ namespace Renvivik.Database.Connect
                 {
                     foreach (RenvivikSqlParameterItem lParamSqlParameterItem in aParams.ParameterItemArrayList)
                     {
-                        SqlParameter lParam = aSqlCmd.Parameters.IndexOf(lParamSqlParameterItem.ParamName) > 0 ? aSqlCmd.Parameters[lParamSqlParameterItem.ParamName] : null;
+                        SqlParameter lParam = aSqlCmd.Parameters.IndexOf(lParamSqlParameterItem.ParamName) >= 0 ? aSqlCmd.Parameters[lParamSqlParameterItem.ParamName] : null;
 
                         if (lParam == null)
                         {
