@@ -161,7 +161,10 @@ namespace WindowsApplication1
             SaveConfiguration();
             // Rebuilds the grid from the file, so the grid shows what was saved and changes to
             // Update mode.
-            LoadSettings();
+            if (string.IsNullOrEmpty(errorLabel.Text))
+            {
+                LoadSettings();
+            }
         }
 
         private void refreshButton_Click(object sender, EventArgs e)
@@ -282,6 +285,7 @@ namespace WindowsApplication1
                         catch (Exception)
                         {
                             ShowError("Error: Please check the Service.Suite.exe.config");
+                            return;
                         }
                         ConfigElementsSynServiceSuite configElements = new ConfigElementsSynServiceSuite(XmlFileManager.Load(convertedXDocument));
                         m_configuration = new ConfigManager(RenvivikApplication.SynServiceSuite, dirTextBox.Text, configElements);
