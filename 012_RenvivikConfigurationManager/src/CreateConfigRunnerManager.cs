@@ -111,7 +111,16 @@ namespace Renvivik.Configuration.Manager
 				// is written and the run still returns 0.
 				if (patchCCParams.overwriteCFG)
 				{
-					DatabaseSelectionModel selection = GetDatabaseConnectionDetails(patchCCParams);
+					DatabaseSelectionModel selection;
+					try
+					{
+						selection = GetDatabaseConnectionDetails(patchCCParams);
+					}
+					catch (Exception ex)
+					{
+						LogException(ex.Message);
+						return -1;
+					}
 					_cm.UpdateValuesWithSelectionModel(_cm, selection, patchCCParams.overwriteCFG);
 
 					//backup file
@@ -425,6 +434,10 @@ namespace Renvivik.Configuration.Manager
 
 				//get and update application passwords from database
 				DataRow row = table.Select("SchemaName = 'dbo'").FirstOrDefault();
+				if (row == null)
+				{
+					throw new InvalidOperationException($"No dbo account row was returned for database {patchCCParams.DBName}.");
+				}
 				dsm.RenvivikUserName = row["RenvivikUserName"].IToString("");
 				dsm.RenvivikPasswordEncrypted = row["RenvivikPassword"].IToString("");
 				dsm.CoreAPIUserName = row["CoreAPIUserName"].IToString("");
