@@ -30,9 +30,9 @@ namespace Renvivik.Configuration.Manager.Models
 
 			for (int i = 0; i < args.Length; i++)
 			{
-				// Splitting on '=' with RemoveEmptyEntries means a value that itself contains '='
-				// is cut at the first one. For example "/loginpassword=a=b" gives "a".
-				string[] arg = args[i].Trim().Split(new char[] { '=' }, System.StringSplitOptions.RemoveEmptyEntries);
+				// Splitting on the first '=' only keeps a value that itself contains '=' whole.
+				// For example "/loginpassword=a=b" gives "a=b".
+				string[] arg = args[i].Trim().Split(new char[] { '=' }, 2, System.StringSplitOptions.None);
 				if (arg.Length == 0) continue;
 				string key = arg[0].ToLower();
 
@@ -40,7 +40,7 @@ namespace Renvivik.Configuration.Manager.Models
 				if (key == "?" || key == "help" || key == "/help") { HelpFlag = true; LogToConsoleFlag = true; continue; }
 
 				// A key with no value, such as "/cfg=", is skipped and its default is kept.
-				if (arg.Length <= 1) continue;
+				if (arg.Length <= 1 || arg[1].Length == 0) continue;
 				string value = arg[1];
 
 				switch (key)
