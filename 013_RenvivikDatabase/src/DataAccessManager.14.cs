@@ -298,6 +298,7 @@ namespace Renvivik.Database
             lRenvivikSqlParameters.AddParamItem("@FileSemester", AFileSemester);
             lRenvivikSqlParameters.AddParamItem("@FileType", AFileType);
             lRenvivikSqlParameters.AddParamItem("@PeriodNumber", APerNum);
+            lRenvivikSqlParameters.AddParamItem("@DayNumber", ADayNum);
             lRenvivikSqlParameters.AddParamItem("@TimetableDate", ADate);
             lRenvivikSqlParameters.AddParamItem("@ClassCode", AClassCode);
             lRenvivikSqlParameters.AddParamItem("@ClassCampus", AClassCampus);
@@ -374,6 +375,7 @@ namespace Renvivik.Database
                     p.TableFlag = true;
                     p.TableTypeName = "TStudentIDMapper";
                 });
+            lRenvivikSqlParameters.AddParamItem("@Message", null, ParameterDirection.Output);
 
             var lStudentIDMapperResultsDataSet = GetSqlDataSet(lRenvivikSqlParameters);
 
