@@ -198,7 +198,7 @@ namespace Renvivik.Database
             lSqlParams.AddParamItem("@ClassCampus", aClassCampus);
             lSqlParams.AddParamItem("@ClassCode", aClassCode);
             lSqlParams.AddParamItem("@ID", aID);
-            lSqlParams.AddParamItem("@StudentClassesSeq", aSubjectClassesSeq);
+            lSqlParams.AddParamItem("@SubjectClassesSeq", aSubjectClassesSeq);
             ExecuteSQL(lSqlParams);
         }
 
