@@ -104,9 +104,9 @@ namespace Renvivik.Database
             lSQLParamsStaffSubAllowed.AddParamItem("@ErrorMessage", null, ParameterDirection.Output);
             ExecuteSQL(lSQLParamsStaffSubAllowed);
 
-            // This is a cast, not a conversion. A DBNull output would fail the cast, so the
-            // procedure is expected to return a string or null here.
-            return (string)lSQLParamsStaffSubAllowed.OutputParamValue("@ErrorMessage");
+            // This is a cast, not a conversion. A DBNull output is returned as null, meaning no
+            // message.
+            return lSQLParamsStaffSubAllowed.OutputParamValue("@ErrorMessage") as string;
         }
 
 
