@@ -27,12 +27,12 @@ namespace Renvivik.Database
             sp.AddParamItem("@FileSemester", aFileSemester);
             sp.AddParamItem("@ID", aStudentID);
             sp.AddParamItem("@StudentMessageFlag", aStudentMessageFlag);
-            // The result is cast straight to string. The course charge methods below instead turn
-            // a DBNull @Message into an empty string.
+            // As in the course charge methods below, a DBNull @Message is turned into an empty
+            // string.
             sp.AddParamItem("@Message", null, ParameterDirection.Output);
             ExecuteSQL(sp);
 
-            return (string)sp.OutputParamValue("@Message");
+            return sp.OutputParamValue("@Message") == DBNull.Value ? string.Empty : Convert.ToString(sp.OutputParamValue("@Message"));
         }
         
         /// <summary>
