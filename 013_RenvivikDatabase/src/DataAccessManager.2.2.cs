@@ -402,8 +402,8 @@ namespace Renvivik.Database
                 sp.AddParamItem("@ID", aID);
             }
 
-            // The @AssessmentCode parameter is also added at the later check on an empty string.
-            // For a non-empty code both checks pass, and the same parameter name is added twice.
+            // The @AssessmentCode parameter is added here for a non-empty code. A null code is
+            // still sent as a parameter at the later check.
             if (!string.IsNullOrEmpty(aAssCode))
             {
                 sp.AddParamItem("@AssessmentCode", aAssCode);
@@ -414,7 +414,7 @@ namespace Renvivik.Database
                 sp.AddParamItem("@MarkbookStaffID", aStaffID);
             }
 
-            if (aAssCode != "")
+            if (aAssCode == null)
             {
                 sp.AddParamItem("@AssessmentCode", aAssCode);
             }
