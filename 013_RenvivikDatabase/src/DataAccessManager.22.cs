@@ -466,7 +466,8 @@ namespace Renvivik.Database
         {
             // The schema and function names come from enum names, not user text. The user values
             // travel as query parameters.
-            var table = RunGeneralQuery(String.Format("Select * FROM {0}.{1}", schema.ToString(), fn.ToString()), functionParams);
+            var argList = String.Join(", ", (functionParams ?? Enumerable.Empty<KeyValuePair<string, object>>()).Select(p => p.Key.StartsWith("@") ? p.Key : "@" + p.Key));
+            var table = RunGeneralQuery(String.Format("Select * FROM {0}.{1}({2})", schema.ToString(), fn.ToString(), argList), functionParams);
 
             Dictionary<T, Q> ret = new Dictionary<T, Q>();
             foreach (DataRow x in table.Rows)
