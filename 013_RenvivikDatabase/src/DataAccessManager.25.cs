@@ -320,7 +320,7 @@ namespace Renvivik.Database
             {
                 {"@ID", aID},
                 {"@Date", aDate},
-                {"@PayrollYear ", aPayrollYear},
+                {"@PayrollYear", aPayrollYear},
                 {"@CommitFlag", aCommitFlag},
                 {"@DataSetNo", aDataSetNo},
                 {"@LeaveCode", aLeaveCode},
