@@ -522,7 +522,7 @@ namespace Renvivik.Database
             stParams.AddParamItem("@ItemBarcode", searchModel.barCode);
             stParams.AddParamItem("@LoginName", searchModel.LoginName);
             stParams.AddParamItem("@ItemSize", searchModel.size);
-            stParams.AddParamItem("@CreditorID", searchModel.CreditorName);
+            stParams.AddParamItem("@CreditorID", searchModel.CreditorID);
             stParams.AddParamItem("@CreditorName", searchModel.CreditorName);
             stParams.AddParamItem("@CreditorPayeeName", searchModel.CreditorPayeeName);
             // The three stock flags are sent as their string form, not as bits. The procedure must
