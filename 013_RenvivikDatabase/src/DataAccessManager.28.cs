@@ -31,7 +31,7 @@ namespace Renvivik.Database
             par.AddParamItem(SqlParameters.Preferred, criteria.Preferred);
             par.AddParamItem(SqlParameters.ID, criteria.ID);
             par.AddParamItem(SqlParameters.ContactMade, criteria.ContactMade);
-            par.AddParamItem(SqlParameters.BulkAbsences, criteria.ContactReceived);
+            par.AddParamItem(SqlParameters.BulkAbsences, criteria.BulkCreatedAbsence);
             par.AddParamItem(SqlParameters.ReasonCode, criteria.AbsenceReasonCode);
             // This value is always zero, whatever the criteria hold, so this search never filters
             // on a minimum count of non-attendance periods.
