@@ -297,6 +297,7 @@ namespace Renvivik.Database
             renvivikSqlParams.AddParamItem("@ClassCampus", classCampus);
             renvivikSqlParams.AddParamItem("@BoarderType", boarderType);
             renvivikSqlParams.AddParamItem("@IncludeStudentsLeftFlag", aIncludeStudentsLeftFlag);
+            renvivikSqlParams.AddParamItem("@SportsCoCurricularFileTypeProgramCode", aSportsCoCurricularFileTypeProgramCode);
             renvivikSqlParams.AddParamItem("@IncludeStudentsStoppedFlag", includeStudentsStoppedFlag);
             renvivikSqlParams.AddParamItem("@Surname", surname);
             renvivikSqlParams.AddParamItem("@Preferred", preferred);
