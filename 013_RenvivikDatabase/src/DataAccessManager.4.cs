@@ -219,8 +219,8 @@ namespace Renvivik.Database
         }
 
         /// <summary>
-        /// The output dictionary is not passed by ref, so rebinding it below changes only the local
-        /// copy; the caller's dictionary is cleared and gets none of the output values.
+        /// The output dictionary is not passed by ref, so it is cleared and refilled in place with
+        /// the output values.
         /// </summary>
         public static DataTable RunStoredProcFinance(string aProcName, Dictionary<string, object> aParamInputValuePairs,
             Dictionary<string, object> aParamOutputValuePairs, ConnectionProperties aConn)
@@ -240,7 +240,7 @@ namespace Renvivik.Database
             var tempOut = new Dictionary<string, object>();
             aParamOutputValuePairs.ToList().ForEach(p => tempOut.Add(p.Key, quatavioParams.OutputParamValue(p.Key)));
             aParamOutputValuePairs.Clear();
-            aParamOutputValuePairs = tempOut;
+            tempOut.ToList().ForEach(p => aParamOutputValuePairs.Add(p.Key, p.Value));
 
             return outputDataTable;
         }
@@ -260,12 +260,12 @@ namespace Renvivik.Database
 
 
         /// <summary>
-        /// The connection argument is accepted but not passed to GetRenvivikSqlParamsMedia here.
+        /// The connection argument is passed to GetRenvivikSqlParamsMedia here.
         /// </summary>
         public static DataTable RunStoredProcMedia(string aProcName, Dictionary<string, object> aParamInputValuePairs,
             bool returnDataTable, ConnectionProperties aConn = null)
         {
-            RenvivikSqlParametersPelnoVio quatavioParams = GetRenvivikSqlParamsMedia(aProcName);
+            RenvivikSqlParametersPelnoVio quatavioParams = aConn == null ? GetRenvivikSqlParamsMedia(aProcName) : GetRenvivikSqlParamsMedia(aProcName, aConn);
             foreach (KeyValuePair<string, object> inputParam in aParamInputValuePairs)
             {
                 quatavioParams.AddParamItem(inputParam.Key, inputParam.Value);
@@ -321,13 +321,13 @@ namespace Renvivik.Database
         }
 
         /// <summary>
-        /// Returns null when returnDataTable is false. The connection argument is not passed on to
+        /// Returns null when returnDataTable is false. The connection argument is passed on to
         /// GetRenvivikSqlParamsMedia.
         /// </summary>
         public static DataSet RunStoredProcMediaDataSet(string aProcName, Dictionary<string, object> aParamInputValuePairs,
             bool returnDataTable, ConnectionProperties aConn = null)
         {
-            RenvivikSqlParametersPelnoVio quatavioParams = GetRenvivikSqlParamsMedia(aProcName);
+            RenvivikSqlParametersPelnoVio quatavioParams = aConn == null ? GetRenvivikSqlParamsMedia(aProcName) : GetRenvivikSqlParamsMedia(aProcName, aConn);
             foreach (KeyValuePair<string, object> inputParam in aParamInputValuePairs)
             {
                 quatavioParams.AddParamItem(inputParam.Key, inputParam.Value);
