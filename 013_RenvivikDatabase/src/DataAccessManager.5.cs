@@ -146,6 +146,12 @@ namespace Renvivik.Database
             RenvivikSqlParametersPelnoVio aParams = GetRenvivikSqlParams("dbo.spuObjectBookingsMasterMembers");
             aParams.AddParamItem("@ObjectBookingsMasterMembersSeq", aObjectBookingsMasterMembersSeq);
             aParams.AddParamItem("@ID", aID);
+            aParams.AddParamItem("@Surname", aSurname);
+            aParams.AddParamItem("@Given1", aGiven1);
+            aParams.AddParamItem("@Title", aTitle);
+            aParams.AddParamItem("@Gender", aGender);
+            aParams.AddParamItem("@BirthDate", aBirthDate);
+            aParams.AddParamItem("@Comment", aComment);
 
             ExecuteSQL(aParams);
         }
