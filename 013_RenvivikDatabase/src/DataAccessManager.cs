@@ -320,8 +320,8 @@ namespace Renvivik.Database
             RenvivikSqlParametersPelnoVio aParams = new RenvivikSqlParametersPelnoVio(procName)
             {
                 QUATAVIOApp = conn.QUATAVIOApplication,
-                DatabaseServer = conn.DatabaseServer,
-                DatabaseName = conn.DatabaseName,
+                DatabaseServer = conn.SingleDatabaseFlag ? conn.DatabaseServer : conn.FinanceDatabaseServer,
+                DatabaseName = conn.SingleDatabaseFlag ? conn.DatabaseName : conn.FinanceDatabaseName,
                 UserName = conn.UserName,
                 UserPassword = conn.UserPassword,
                 UserID = conn.UserID,
