@@ -406,12 +406,13 @@ namespace Renvivik.Database
             // Prepare the sql parameters ...
             RenvivikSqlParameters sqlParams = GetRenvivikSqlParameters("dbo.spgCommPortalResultsShowResultDate");
             sqlParams.AddParamItem("@StudentID", aStudentID);
+            sqlParams.AddParamItem("@ShowResultDatesFlag", null, ParameterDirection.Output);
 
             // Execute the query ...
             RenvivikSqlServerConnect.ExecuteSql(sqlParams);
 
             // Get the returned value ...
-            return Convert.ToBoolean(sqlParams.OutputParamValue("ShowResultDatesFlag"));
+            return Convert.ToBoolean(sqlParams.OutputParamValue("@ShowResultDatesFlag"));
         }
 
         public static DataTable GetluYearLevelStudentReportsExtraDataTable(int aStudentID, bool aPostReportsFlag)
