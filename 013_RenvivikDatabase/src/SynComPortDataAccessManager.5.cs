@@ -187,10 +187,12 @@ namespace Renvivik.Database
 
     /// <summary>
     /// The sql argument is passed as the command name, the same slot other methods use for a
-    /// procedure name; dbType is accepted but not used in the body.
+    /// procedure name; dbType selects the finance database for Finance, otherwise the main database.
     /// </summary>
     public static IEnumerable<T> Query<T>(string sql, IEnumerable<KeyValuePair<string, object>> sqlParams = null, RenvivikCommon.DatabaseType dbType = RenvivikCommon.DatabaseType.Renvivik) {
-      RenvivikSqlParameters tmpSqlParams = GetRenvivikSqlParameters(sql);
+      RenvivikSqlParameters tmpSqlParams = dbType == RenvivikCommon.DatabaseType.Finance
+        ? GetRenvivikSqlParametersFinance(sql)
+        : GetRenvivikSqlParameters(sql);
       // IAny guards the parameter sequence, so a null or empty sqlParams adds nothing.
       if (sqlParams.IAny()) {
         tmpSqlParams.AddParams(sqlParams, System.Data.ParameterDirection.Input);
