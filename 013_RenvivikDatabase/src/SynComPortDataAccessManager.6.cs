@@ -57,10 +57,11 @@ namespace Renvivik.Database
             cfgSameSubSchool = true;
             // Starts from true for all three flags, so a missing output parameter keeps the
             // setting on. Each output value is passed to bool.Parse as its string form. If the
-            // procedure returns DBNull, ToString gives an empty string and bool.Parse throws a
-            // FormatException, because it accepts only "True" or "False" in any casing.
+            // procedure returns null or DBNull, the value is skipped and the default is kept,
+            // because bool.Parse accepts only "True" or "False" in any casing.
             foreach (var param in aParam.ParameterItemArrayList.Where(p => p.ParamDirection == ParameterDirection.Output))
             {
+                if (param.ParamValue == null || Convert.IsDBNull(param.ParamValue)) continue;
                 switch (param.ParamName)
                 {
                     case "@cfgSameYearLevel":
