@@ -603,6 +603,7 @@ namespace Renvivik.Database
         {
             var getParams = GetRenvivikSqlParameters("dbo.spgCommPortalGetLastLoginMessage");
             getParams.AddParamItem("@ID", aID);
+            getParams.AddParamItem("@LastLoginStr", null, ParameterDirection.Output);
             RenvivikSqlServerConnect.ExecuteSql(getParams);
             return getParams.OutputParamValue("@LastLoginStr").ToString();
         }
