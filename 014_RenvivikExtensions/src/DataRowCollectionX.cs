@@ -203,7 +203,7 @@ namespace Renvivik.Extensions
 
             }
 
-            foreach (var row in aRowsToDelete)
+            foreach (var row in aRowsToDelete.ToList())
             {
                 drows.Remove(row);
 
