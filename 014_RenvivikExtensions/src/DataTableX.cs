@@ -317,7 +317,7 @@ namespace Renvivik.Extensions
 
         /// <summary>
         /// Returns null if nothing matches; a DBNull key cell makes Field return null for reference
-        /// types and Equals then throws.
+        /// types and that row does not match.
         /// </summary>
         public static DataRow ILookup<TKey>(this DataTable aDt, string aLookupColumnName, TKey aLookupValue)
         {
@@ -326,7 +326,7 @@ namespace Renvivik.Extensions
             return aDt.AsEnumerable().FirstOrDefault(s =>
             {
 
-                var b = s.Field<TKey>(aLookupColumnName).Equals(aLookupValue);
+                var b = EqualityComparer<TKey>.Default.Equals(s.Field<TKey>(aLookupColumnName), aLookupValue);
 
                 return b;
 
