@@ -213,13 +213,13 @@ namespace Renvivik.Extensions
                 if (retrievedType != null) //Cool, we found something
                 {
                     string result = string.Empty;
-                    if (toFormat == string.Empty) //no format info
+                    if (retrievedField != null && toFormat == string.Empty) //no format info
                     {
                         result = retrievedType.InvokeMember("ToString",
                           BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.IgnoreCase
                           , null, retrievedField, null) as string;
                     }
-                    else //format info
+                    else if (retrievedField != null) //format info
                     {
                         result = retrievedType.InvokeMember("ToString",
                           BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.IgnoreCase
@@ -834,7 +834,7 @@ namespace Renvivik.Extensions
         /// </example>
         public static string IToDateTimeNullableFormat(this object o, string format)
         {
-            if (o == null) { return ""; }
+            if (o == null || o is DBNull) { return ""; }
             return ((DateTime)o).ToString(format);
         }
 
@@ -875,13 +875,13 @@ namespace Renvivik.Extensions
 
             foreach (var prop in Obj.GetType().GetProperties())
             {
-                tbl.Columns.Add(new DataColumn(prop.Name, prop.PropertyType));
+                tbl.Columns.Add(new DataColumn(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType));
             }
 
             var row = tbl.NewRow();
             foreach (var prop in Obj.GetType().GetProperties())
             {
-                row[prop.Name] = Obj.GetType().GetProperty(prop.Name).GetValue(Obj, null);
+                row[prop.Name] = Obj.GetType().GetProperty(prop.Name).GetValue(Obj, null) ?? DBNull.Value;
             }
             tbl.Rows.Add(row);
 
