@@ -20,8 +20,14 @@ namespace Renvivik.Extensions
                 throw new Exception("Stream is not defined");
             }
 
+            stream.Position = 0;
             var buffer = new byte[(int)stream.Length];
-            stream.Read(buffer, 0, (int)stream.Length);
+            var offset = 0;
+            int read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
             return buffer;
         }
 
