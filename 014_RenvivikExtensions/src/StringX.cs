@@ -105,8 +105,8 @@ namespace Renvivik.Extensions
 
 		public static string IEncodeHttpUrl(this string s)
 		{
-			// This HTML-encodes the text; it does not percent-encode for use in a URL.
-			return	HttpUtility.HtmlEncode(s);
+			// This percent-encodes the text for use in a URL.
+			return	HttpUtility.UrlEncode(s);
 		}
 
 		/// <summary>
@@ -192,9 +192,8 @@ namespace Renvivik.Extensions
 		/// <returns>System.String.</returns>
 		public static string ITrim(this string input)
 		{
-			// Whitespace-only input is returned untouched rather than trimmed to empty, because
-			// IIsNullOrEmpty trims by default.
-			if (input.IIsNullOrEmpty()) return input;
+			// Null is returned untouched; whitespace-only input is trimmed to empty.
+			if (input == null) return input;
 			return input.Trim();
 		}
 
@@ -210,9 +209,8 @@ namespace Renvivik.Extensions
 
 			if (!isCaseSensitive) options |= RegexOptions.IgnoreCase;
 
-			// value is used as a regex pattern, so characters like ".", "?" or "(" act as regex
-			// syntax, not literals.
-			return Regex.IsMatch(input, "^" + value, options);
+			// value is escaped, so characters like ".", "?" or "(" match as literals.
+			return Regex.IsMatch(input, "^" + Regex.Escape(value), options);
 		}
 
 		/// <summary>
@@ -237,8 +235,8 @@ namespace Renvivik.Extensions
 
 			if (!isCaseSensitive) options |= RegexOptions.IgnoreCase;
 
-			// As with IBeginsWith, value is a regex pattern anchored at the end.
-			return Regex.IsMatch(input, value + "$", options);
+			// As with IBeginsWith, value is matched literally, anchored at the end.
+			return Regex.IsMatch(input, Regex.Escape(value) + "$", options);
 		}
 
 		/// <summary>
@@ -524,9 +522,8 @@ namespace Renvivik.Extensions
 			if (fromPattern.IIsNullOrEmpty()) return aString;
 			if (!aString.Contains(fromPattern)) return "";
 
-			// The +1 skips only one character, so a multi-character pattern leaves its tail:
-			// "a::b" with "::" gives ":b".
-			return aString.Substring(aString.IndexOf(fromPattern) + 1);
+			// The whole pattern is skipped: "a::b" with "::" gives "b".
+			return aString.Substring(aString.IndexOf(fromPattern) + fromPattern.Length);
 		}
 
 		/// <summary>
