@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml.Linq;
 using System.Text;
 using System;
+using System.Linq;
 using Renvivik.Extensions;
 
 namespace Renvivik.Extensions
@@ -45,14 +46,15 @@ namespace Renvivik.Extensions
 		public static string	RemoveXMLNamespacesXDoc(this string xml)
 		{
 			var doc = XDocument.Load(new StringReader(xml));
-			// The root keeps its own namespace name; only the xmlns attribute is blanked.
-			doc.Root.SetAttributeValue("xmlns", "");
+			// The root loses its namespace name and its namespace declarations.
+			doc.Root.Attributes().Where(a => a.IsNamespaceDeclaration).Remove();
+			doc.Root.Name = doc.Root.Name.LocalName;
 
 			foreach (var elem in doc.Root.Descendants())
 			{
-				// Each element takes its parent's namespace, and Descendants runs parents first,
-				// so children get the already-rewritten parent name.
-				elem.Name = elem.Parent.Name.Namespace + elem.Name.LocalName;
+				// Each element loses its namespace name and its namespace declarations.
+				elem.Attributes().Where(a => a.IsNamespaceDeclaration).Remove();
+				elem.Name = elem.Name.LocalName;
 			}
 
 			using (var sw = new System.IO.StringWriter())
