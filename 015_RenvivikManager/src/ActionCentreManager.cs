@@ -145,21 +145,21 @@ namespace Renvivik.Manager
         /// <returns>true/false</returns>
         public static bool IsActionCentreEnabledForCommunityMemberFlag(int UserID)
         {
-            if (SessionManager.Model.IsActionCentreEnabledForUserFlag == null)
+            bool isEnabled = false;
             {
                 DataTable table = GetActionMessageCounts(UserID);
                 if (table.IGotRows())
                 {
                     DataRow row = table.Rows[0];
-                    SessionManager.Model.IsActionCentreEnabledForUserFlag = row["ActionCentreEnabledFlag"].IToBool() && row["ActionCentreActiveFlag"].IToBool();
+                    isEnabled = row["ActionCentreEnabledFlag"].IToBool() && row["ActionCentreActiveFlag"].IToBool();
                 }
                 else
                 {
-                    SessionManager.Model.IsActionCentreEnabledForUserFlag = false;
+                    isEnabled = false;
                 }
             }
 
-            return SessionManager.Model.IsActionCentreEnabledForUserFlag.IToBool();
+            return isEnabled;
         }
         #endregion // IsActionCentreEnabledForCommunityMemberFlag
 
