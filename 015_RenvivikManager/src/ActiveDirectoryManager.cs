@@ -20,7 +20,8 @@ namespace Renvivik.Manager
         /// <returns>true/false</returns>
         public static bool Authenticate(string userNameWithDomain, string password, ref string errorMsg)
         {
-            return Authenticate(userNameWithDomain, password, userNameWithDomain.Substring(0, userNameWithDomain.IndexOf("\\")), ref errorMsg);
+            int separatorIndex = userNameWithDomain.IndexOf("\\");
+            return Authenticate(userNameWithDomain, password, separatorIndex >= 0 ? userNameWithDomain.Substring(0, separatorIndex) : userNameWithDomain, ref errorMsg);
         }
 
         /// <summary>
@@ -42,7 +43,7 @@ namespace Renvivik.Manager
 
                 using (var context = new PrincipalContext(ContextType.Domain, domain))
                 {
-                    succeeded = context.ValidateCredentials(userName, password);
+                    succeeded = (!string.IsNullOrEmpty(password) || SessionManager.Model.ConfigFileDatabase.AuthenticationMethod == Renvivik.Common.RenvivikCommon.AuthenticationMethodEnum.ADNoPassword) && context.ValidateCredentials(userName, password);
                 }
             }
             catch (Exception ex)
