@@ -44,8 +44,8 @@ namespace Renvivik.Manager {
                 string url = "https://portal.example/events";
                 int i = 0;
 
-                CookieContainer c = new System.Net.CookieContainer();
-                var cookies = c.GetCookies(new Uri(url)).Cast<Cookie>();
+                CookieContainer c = handler.CookieContainer;
+                var cookies = c.GetCookies(new Uri(ActionUrl)).Cast<Cookie>();
 
                 foreach (var cookie in cookies) {
                     // Cookies are renamed by position, so the first is "cookie1", the second
