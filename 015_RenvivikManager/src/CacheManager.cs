@@ -26,9 +26,8 @@ namespace Renvivik.Manager
         private static readonly ILog _logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         
         /// <summary>
-        /// Application and session items use sliding expiry of 30 and 10 minutes. The mobile
-        /// absolute expiry is computed once, when the type initialises, from DateTime.Now plus 7200
-        /// minutes (five days), and that same instant is shared by every mobile item added later.
+        /// Application and session items use sliding expiry of 30 and 10 minutes. Mobile items get
+        /// an absolute expiry of 7200 minutes (five days) from the moment each one is added.
         /// </summary>
         private static readonly IReadOnlyDictionary<CacheScope, CacheItemPolicy> CacheScopeToPolicy = new Dictionary<CacheScope, CacheItemPolicy>
         {
@@ -36,6 +35,12 @@ namespace Renvivik.Manager
             {CacheScope.Session, new CacheItemPolicy { SlidingExpiration = new TimeSpan(0,10,0)} },
             {CacheScope.Mobile, new CacheItemPolicy { AbsoluteExpiration = DateTime.Now.AddMinutes(7200) } }
         };
+
+        private static CacheItemPolicy GetPolicy(CacheScope scope)
+        {
+            if (scope == CacheScope.Mobile) return new CacheItemPolicy { AbsoluteExpiration = DateTimeOffset.Now.AddMinutes(7200) };
+            return CacheScopeToPolicy[scope];
+        }
 
         /// <summary>
         /// Logs the whole call stack at the moment of removal, along with the key and the reason.
@@ -81,7 +86,7 @@ namespace Renvivik.Manager
             if (value == null) return;
             if (key == null) return;
 
-            _cache.Set(key, value, CacheScopeToPolicy[scope]);
+            _cache.Set(key, value, GetPolicy(scope));
         }
 
         /// <summary>
@@ -141,10 +146,20 @@ namespace Renvivik.Manager
             // Wrapping the factory in Lazy means that when two callers race, only the value
             // already stored is built, and the factory runs at most once per stored entry.
             Lazy<T> newValue = new Lazy<T>(valueFactory);
-            var oldValue = (Lazy<T>)_cache.AddOrGetExisting(key, newValue, CacheScopeToPolicy[cacheScope]);
+            var oldValue = (Lazy<T>)_cache.AddOrGetExisting(key, newValue, GetPolicy(cacheScope));
             // AddOrGetExisting returns null when the new entry was inserted, so the new Lazy is
             // used in that case.
-            return (oldValue ?? newValue).Value;
+            var stored = oldValue ?? newValue;
+            try
+            {
+                return stored.Value;
+            }
+            catch
+            {
+                // A failed build is not kept, so the next call runs the factory again.
+                if (ReferenceEquals(_cache.Get(key), stored)) _cache.Remove(key);
+                throw;
+            }
         }
 
         /// <summary>
@@ -212,8 +227,8 @@ namespace Renvivik.Manager
         }
 
         /// <summary>
-        /// Null and empty arguments are skipped entirely, so ("a","","b") and ("a","b") give the
-        /// same sub-key "a.b".
+        /// Null and empty arguments still keep their place between dots, so ("a","","b") gives
+        /// the sub-key "a..b".
         /// </summary>
         private static string GenerateSubKey(params string[] args)
         {
@@ -222,7 +237,6 @@ namespace Renvivik.Manager
 
             foreach (var param in args)
             {
-                if (param.IIsNullOrEmpty()) continue;
                 if (firstFlag)
                 {
                     firstFlag = false;
@@ -301,7 +315,7 @@ namespace Renvivik.Manager
         {
             var count = 0;
             // With no tenant code, every entry is removed. Otherwise only keys that contain the
-            // lower-cased tenant code are removed, and that match is case-sensitive.
+            // tenant code, compared case-insensitively, are removed.
             var tenantCode = SessionManager.Model.TenantCode.ToLower();
             foreach (var item in _cache)
             {
@@ -311,7 +325,7 @@ namespace Renvivik.Manager
                     _cache.Remove(item.Key);
                     continue;
                 }
-                if (item.Key.Contains(tenantCode))
+                if (item.Key.ToLower().Contains(tenantCode))
                 {
                     count++;
                     _cache.Remove(item.Key);
