@@ -163,9 +163,9 @@ namespace Renvivik.Manager
                 return "";
             }
 
-            // With the force flag, OccupEmail is returned even if it is empty. Otherwise the
+            // With the force flag, OccupEmail is returned when it is not blank. Otherwise the
             // view's DefaultEmailOccupIfBoth column decides which address is used.
-            if (aForceReturnOccupEmailFlag)
+            if (aForceReturnOccupEmailFlag && !string.IsNullOrWhiteSpace(dt.Rows[0]["OccupEmail"].ToString()))
             {
                 return dt.Rows[0]["OccupEmail"].ToString();
             }
@@ -253,7 +253,8 @@ namespace Renvivik.Manager
             }
             // Only entries that parse as int are kept before joining into the IN list. For
             // example, {"12", "x", "7"} becomes "12,7". A null list returns null without querying.
-            string where = "SELECT c.ID, c.Surname, c.Preferred FROM dbo.Community c WHERE c.ID IN ({0})".IFormat(idList.Where(id => { int parsedID; return int.TryParse(id, out parsedID); }).IToCsv());
+            string ids = idList.Where(id => { int parsedID; return int.TryParse(id, out parsedID); }).IToCsv();
+            string where = "SELECT c.ID, c.Surname, c.Preferred FROM dbo.Community c WHERE c.ID IN ({0})".IFormat(string.IsNullOrEmpty(ids) ? "NULL" : ids);
             return DataAccessManager.RunGeneralQuery(where);
         }
 
@@ -265,7 +266,8 @@ namespace Renvivik.Manager
             }
             // The same int filter as the overload above applies, but the query runs on the
             // supplied connection instead of the default one.
-            string where = "SELECT c.ID, c.Surname, c.Preferred FROM dbo.Community c WHERE c.ID IN ({0})".IFormat(idList.Where(id => { int parsedID; return int.TryParse(id, out parsedID); }).IToCsv());
+            string ids = idList.Where(id => { int parsedID; return int.TryParse(id, out parsedID); }).IToCsv();
+            string where = "SELECT c.ID, c.Surname, c.Preferred FROM dbo.Community c WHERE c.ID IN ({0})".IFormat(string.IsNullOrEmpty(ids) ? "NULL" : ids);
             return DataAccessManager.RunGeneralQuery(where, conn);
         }
 
@@ -324,7 +326,7 @@ namespace Renvivik.Manager
         /////</summary>
         public static DataTable GetJobPositionDataTable(int aID, bool CurrentOnlyFlag, bool ignoreCache)
         {
-            string serviceCacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetJobPositionDataTable", aID.ToString());
+            string serviceCacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetJobPositionDataTable", aID.ToString(), CurrentOnlyFlag.ToString());
 
             DataTable retval = CacheManager.Get(serviceCacheKey) as DataTable;
 
@@ -438,12 +440,12 @@ namespace Renvivik.Manager
         public static DataTable GetKeysDataTable(int aID, bool issuedOnly)
         {
             // This overload reads from the cache first (ignoreCache is false). The key is built
-            // from aID alone.
+            // from aID and issuedOnly.
             return GetKeysDataTable(aID, issuedOnly, false);
         }
         public static DataTable GetKeysDataTable(int aID, bool issuedOnly, bool ignoreCache)
         {
-            string serviceCacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetKeysDataTable", aID.ToString());
+            string serviceCacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetKeysDataTable", aID.ToString(), issuedOnly.ToString());
 
             DataTable retval = CacheManager.Get(serviceCacheKey) as DataTable;
 
@@ -506,7 +508,7 @@ namespace Renvivik.Manager
         {
             // The key part "GetStaffTraining" differs from the method name. Any code that clears
             // this entry must use the same string.
-            string serviceCacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetStaffTraining", staffID.ToString());
+            string serviceCacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetStaffTraining", staffID.ToString(), AppraisalSeq.ToString());
 
             DataTable retval = CacheManager.Get(serviceCacheKey) as DataTable;
 
@@ -1003,7 +1005,7 @@ namespace Renvivik.Manager
         {
             DataTable dt = null;
             //Community page cache key
-            string cacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetCommunity", communityID.ToString());
+            string cacheKey = CacheManager.GenerateApplicationKey("CommunityManager", "GetCommunityMaint", communityID.ToString());
 
             // Refreshing removes the entry and skips the cache read, which forces the query below.
             // Otherwise the cached Application-scope table is returned as is.
