@@ -379,7 +379,7 @@ namespace Renvivik.Manager
                     // Indexed properties are skipped, since GetValue needs index arguments for
                     // them.
                     var value = p.CanRead && p.GetIndexParameters().Length < 1 ? p.GetValue(objectToPopulate, null) : null;
-                    if (value != null)
+                    if (value != null && !value.GetType().IsValueType)
                         PopulateFromConfig(value, processed);
                 }
             }
