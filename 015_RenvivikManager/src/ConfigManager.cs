@@ -1042,6 +1042,11 @@ namespace Renvivik.Manager
         public static void SetSelectionHistoryStudentResultsMaintAssessAreaFilterByResultGroupOrSelection(bool aValue)
         {
             SetSelectionHistoryStudentResultsMaintFlag("AssessAreaFilterByResultGroupOrSelection", aValue);
+            string userName = SessionManager.Model.UserName;
+            if (userName == "")
+                userName = "[USER]";
+            string fullKey = "SelectionHistory|RepStudResults|" + userName + "|AssessAreaFilterByResultGroupOrSelection";
+            CacheManager.Remove(CacheManager.GenerateApplicationKey(nameof(ConfigManager), nameof(GetConfigValue), fullKey, "True"));
         }
 
         public static bool GetSelectionHistoryStudentResultsMaintAssessAreaFilterByResultGroupOrSelection()
@@ -1961,7 +1966,7 @@ namespace Renvivik.Manager
             if (loginName == "")
                 loginName = "[USER]";
             string fullKey = string.Format("SelectionHistory|StaffKiosk|{0}|LeaveEntitlementSelectionSeq", loginName);
-            CacheManager.Add(CacheManager.GenerateApplicationKey(nameof(ConfigManager), nameof(GetConfigValue), fullKey, "-1"), aValue, CacheScope.Session);
+            CacheManager.Add(CacheManager.GenerateApplicationKey(nameof(ConfigManager), nameof(GetConfigValue), fullKey), aValue, CacheScope.Session);
             DataAccessManager.SetConfigValue(fullKey, aValue.ToString(), "INT", "");
         }
 
