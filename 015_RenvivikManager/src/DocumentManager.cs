@@ -184,7 +184,8 @@ namespace Renvivik.Manager
             {
                 if (File.Exists(filePath))
                     File.Delete(filePath);
-                return err.Message;
+                _logger.Error("SavePostedFile > Could not save uploaded file", err);
+                return string.Empty;
 
             }
         }
@@ -412,7 +413,7 @@ namespace Renvivik.Manager
                 string url = string.Empty;
                 if (dr["DocumentType"] != DBNull.Value && dr["DocumentType"].ToString() == "URL")
                 {
-                    url = dr["SourcePath"].ToString();
+                    url = HttpUtility.HtmlAttributeEncode(dr["SourcePath"].ToString());
                     FileExistFlag = true;
                 }
                 else
@@ -490,7 +491,7 @@ namespace Renvivik.Manager
             //Get Lookup table
             DataTable typeLookup = GetLookupDocumentType();
 
-            fileType = fileType.Replace(".", "");
+            fileType = fileType.Replace(".", "").ToLower();
             size = Convert.ToInt16(maxFileSize);
 
             if (typeLookup is null || typeLookup.Rows.Count == 0) { return false; }
