@@ -32,12 +32,7 @@ namespace Renvivik.Manager
         {
             get
             {
-                if (m_UploadVirtualDirectoryPath == null)
-                {
-                    m_UploadVirtualDirectoryPath = "{0}{1}/".IFormat(DocumentManager.UploadDirectory, LoginManager.GetUserID());
-                }
-
-                return m_UploadVirtualDirectoryPath;
+                return "{0}{1}/".IFormat(DocumentManager.UploadDirectory, LoginManager.GetUserID());
             }
         }
 
@@ -45,12 +40,7 @@ namespace Renvivik.Manager
         {
             get
             {
-                if (m_UploadDirectoryPath == null)
-                {
-                    m_UploadDirectoryPath = "{0}{1}/".IFormat(HttpContext.Current.Request.MapPath(DocumentManager.UploadDirectory), LoginManager.GetUserID());
-                }
-
-                return m_UploadDirectoryPath;
+                return "{0}{1}/".IFormat(HttpContext.Current.Request.MapPath(DocumentManager.UploadDirectory), LoginManager.GetUserID());
             }
         }
 
@@ -517,6 +507,7 @@ namespace Renvivik.Manager
                 if (!newValue.ToLower().Contains("www") && !newValue.ToLower().Contains("http"))
                 {
                     var startIndex = newValue.IndexOf("/", 0);
+                    if (startIndex < 0) startIndex = newValue.IndexOf(@"""", 0) + 1;
                     var endIndex = newValue.IndexOf(@"""", startIndex + 1) - startIndex;
                     var fileName = newValue.Substring(startIndex, endIndex);
                     calculatedImagesList.Add(fileName);
