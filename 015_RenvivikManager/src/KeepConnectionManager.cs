@@ -31,6 +31,8 @@ namespace Renvivik.Manager
                 // The app role is unset before the connection is closed.
                 SqlConnection.IUnsetApprole(m_approleCookie);
                 DataAccessManager.CloseSqlConnection(SqlConnection);
+                SqlConnection = null;
+                m_approleCookie = null;
             }
         }  
     }
