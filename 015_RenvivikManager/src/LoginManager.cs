@@ -78,7 +78,7 @@ namespace Renvivik.Manager
 
                         //Log the user in as they are allowed to login
                         string errMessage = "";
-                        LogInUser("", "", true, ref errMessage);
+                        sessionOpenFlag = !LogInUser("", "", true, ref errMessage) || SessionManager.Model.UserID <= 0;
                         userID = SessionManager.Model.UserID;
                     }
                     else
@@ -258,7 +258,7 @@ namespace Renvivik.Manager
             {
                 log("LogInUser > username: {0} window auth: {1} Auth method: {2}".IFormat(aUserName, aWindowsAuthFlag, SessionManager.Model.ConfigFileDatabase.AuthenticationMethod));
                 
-                if (Mode == AuthenticationMode.Default)
+                if (Mode == AuthenticationMode.Default || Mode == AuthenticationMode.Windows)
                 {
                     if (SessionManager.Model.ConfigFileDatabase.AuthenticationMethod == RenvivikCommon.AuthenticationMethodEnum.ADNoPassword
                         //allow AD Authentication with structured login (not Windows) for website logins
