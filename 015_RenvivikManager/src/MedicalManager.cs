@@ -464,7 +464,7 @@ namespace Renvivik.Manager
             if (aCacheScope != null)
             {   // Only caching if a caching scope is passed in
                 // Get the key ready, needed if no data is in cache
-                cacheName = CacheManager.GenerateApplicationKey("LookupTableManager", "GetDataTable", aSQL + KeyValuePair);
+                cacheName = CacheManager.GenerateApplicationKey("LookupTableManager", "GetDataTableFromFinance", aSQL + KeyValuePair);
                 // Get Application cache
                 dt = (DataTable)CacheManager.Get(cacheName);
             }
