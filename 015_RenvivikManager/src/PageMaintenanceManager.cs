@@ -254,7 +254,7 @@ namespace Renvivik.Manager
                                     {
                                         TableCell editableColValue = new TableCell();
                                         editableColValue.CssClass = "editCell";
-                                        object cell = null;
+                                        object cell = new Label() { Text = columnValue.ToString() };
                                         if (columnDataType != DBNull.Value)
                                         {
                                             switch (columnDataType.ToString())
@@ -503,10 +503,14 @@ namespace Renvivik.Manager
                     }
                     break;
                 default:
-                    QUATAVIOTextBox txtCell = (QUATAVIOTextBox)((QUATAVIOButton)sender).Parent.FindControl(maintenanceCols);
+                    QUATAVIOTextBox txtCell = ((QUATAVIOButton)sender).Parent.FindControl(maintenanceCols) as QUATAVIOTextBox;
                     if (txtCell != null)
                     {
                         valueToUpdate = txtCell.Text;
+                    }
+                    else
+                    {
+                        valueToUpdate = columnValue;
                     }
                     break;
             }
