@@ -33,7 +33,7 @@ namespace Renvivik.Manager {
         var lBrowserObj = HttpContext.Current.Request;
         // IE 11 reports itself as Trident/7 with rv:11 instead of "IE", so the browser type alone
         // would not detect it.
-        var isIE11 = Regex.IsMatch(lBrowserObj.UserAgent, "Trident/7.*rv:11");
+        var isIE11 = Regex.IsMatch(lBrowserObj.UserAgent ?? string.Empty, "Trident/7.*rv:11");
         return lBrowserObj.Browser.Type.ToUpper().Contains("IE") || isIE11;
       }
     }
@@ -477,6 +477,10 @@ namespace Renvivik.Manager {
       // Get file names.
       DirectoryInfo lFilesInCSS = new DirectoryInfo(HttpContext.Current.Server.MapPath("~/css/"));
       DirectoryInfo lCustomFilesInCSS = new DirectoryInfo(HttpContext.Current.Server.MapPath("~/Site/css/"));
+      if (!lCustomFilesInCSS.Exists) {
+        return;
+      }
+
       bool lAddCSS = true;
 
       // lAddCSS is reset for each site file, so a name match only excludes that one file.
