@@ -51,6 +51,7 @@ namespace Renvivik.Manager
             smtpClient.Credentials = new NetworkCredential(aEmailMsg.EmailUserName, aEmailMsg.EmailPassword);
             smtpClient.EnableSsl = aEmailMsg.EnableSslFlag;
             string emailDebugHelp = String.Empty;
+            string emailBodyRaw = aEmailMsg.Body;
             for (int i = 0; i < aEmailMsg.To.Count; i++)
             {
                 try
@@ -58,9 +59,9 @@ namespace Renvivik.Manager
                     // Builds a new address from the entry's string form, then reads its Address
                     // and ID. The ID drives the per-recipient merge.
                     RenvivikMailAddress renvivikMailAddress = new RenvivikMailAddress(aEmailMsg.To[i].ToString());
-                    // Body is overwritten with the merged text on every pass, so later recipients
-                    // are merged from the previous recipient's result, not from the raw template.
-                    aEmailMsg.Body = GetSysEmailBodyText(aEmailMsg.Body, aEmailMsg.IsBodyHtml, renvivikMailAddress.Address, renvivikMailAddress.ID, aEmailMsg.PortalFlag);
+                    // Body is overwritten with the merged text on every pass, always merged from
+                    // the raw template.
+                    aEmailMsg.Body = GetSysEmailBodyText(emailBodyRaw, aEmailMsg.IsBodyHtml, renvivikMailAddress.Address, renvivikMailAddress.ID, aEmailMsg.PortalFlag);
                     MailMessage mailMessage = new MailMessage(aEmailMsg.From.ToString(), renvivikMailAddress.Address, aEmailMsg.Subject, aEmailMsg.Body);
                     // Set after the MailMessage is built, so if that constructor throws, the log
                     // shows the previous recipient's addresses.
