@@ -791,13 +791,22 @@ namespace Renvivik.Manager
 											Dictionary<string, object> aParamValuePairs, bool isHotReportsFlag)
 		{
 			SynCrystalReportDocument aCrystalReportDoc = CreateCrystalReport(aReportName, isHotReportsFlag);
-			AssignReportParams(aCrystalReportDoc, aParamValuePairs);
+			try
+			{
+				AssignReportParams(aCrystalReportDoc, aParamValuePairs);
 
-			var stream = aCrystalReportDoc.ExportToStream(ExportFormatType.PortableDocFormat);
-
-			var bytes = new byte[stream.Length];
-			stream.Read(bytes, 0, (int)stream.Length);
-			return (bytes);
+				using (var stream = aCrystalReportDoc.ExportToStream(ExportFormatType.PortableDocFormat))
+				{
+					var bytes = new byte[stream.Length];
+					stream.Read(bytes, 0, (int)stream.Length);
+					return (bytes);
+				}
+			}
+			finally
+			{
+				aCrystalReportDoc.Close();
+				aCrystalReportDoc.Dispose();
+			}
 		}
 
 		public static void ViewHotReport(System.Web.UI.Page aCallingPage, string aReportName, 
@@ -1124,19 +1133,19 @@ namespace Renvivik.Manager
 
 			if (SessionManager.Model.MultiTenantApplicationFlag)
 			{
-				//check template
-				if (!string.IsNullOrEmpty(SessionManager.Model.Template)
-					&& System.IO.File.Exists(pathSiteTemplate))
+				//check tenant (more specific)
+				if (System.IO.File.Exists(pathSiteTenant))
 				{
-					path = pathSiteTemplate;
+					path = pathSiteTenant;
 					foundCustomMultiTenantFilePath = true;
 				}
 
-				//check tenant (more specific)
+				//check template
 				if (!foundCustomMultiTenantFilePath
-					&& System.IO.File.Exists(pathSiteTenant))
+					&& !string.IsNullOrEmpty(SessionManager.Model.Template)
+					&& System.IO.File.Exists(pathSiteTemplate))
 				{
-					path = pathSiteTenant;
+					path = pathSiteTemplate;
 					foundCustomMultiTenantFilePath = true;
 				}
 			}
@@ -1516,7 +1525,7 @@ namespace Renvivik.Manager
 
 		public static IEnumerable<PvStudentResultsReports> GetStudentResultsReports(IEnumerable<KeyValuePair<string, object>> inputParams = null, ConnectionProperties conn = null)
 		{
-            var cacheKey = CacheManager.GenerateApplicationKey(nameof(ReportManager), nameof(GetStudentResultsReports));
+            var cacheKey = CacheManager.GenerateApplicationKey(nameof(ReportManager), nameof(GetStudentResultsReports), JsonConvert.SerializeObject(inputParams));
 		    var ret = (IEnumerable<PvStudentResultsReports>) CacheManager.Get(cacheKey, true);
 		    if (ret == null)
 		    {
@@ -1566,7 +1575,7 @@ namespace Renvivik.Manager
 		    {
 		        ret = DataAccessManager.RunStoredProc("spsReportingUserDetail", new Dictionary<string, object>()
 		        {
-		            { "@SchemaName", SessionManager.Model.DatabaseSchemaFinance }
+		            { "@SchemaName", schemaName }
 		        }, returnDataTable: true);
                 CacheManager.Add(applicationKey, ret, CacheScope.Application);
 		    }
