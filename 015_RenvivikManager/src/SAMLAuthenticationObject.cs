@@ -79,7 +79,7 @@ namespace Renvivik.Manager
       }
       set
       {
-        sessionIndex = value;
+        SessionManager.Model.SAML_SessionIndex = value;
       }
     }
 
