@@ -20,7 +20,7 @@ namespace Renvivik.Manager
             // The user name comes from the session model first, then from a non-blank connection
             // user name, and otherwise falls back to "[USER]".
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !StringX.IIsNullOrEmpty(SessionManager.Model.UserName, true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !StringX.IIsNullOrEmpty(conn.UserName, true))
                 userName = conn.UserName;
@@ -46,7 +46,7 @@ namespace Renvivik.Manager
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !StringX.IIsNullOrEmpty(SessionManager.Model.UserName, true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !StringX.IIsNullOrEmpty(conn.UserName, true))
                 userName = conn.UserName;
