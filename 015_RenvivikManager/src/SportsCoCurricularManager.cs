@@ -191,6 +191,9 @@ namespace Renvivik.Manager
 
             if (aSportsMaintModel == null || aSportsMaintModel.SeqOrID != subjectClassesSeq)
             {
+                if (aSportsMaintModel == null)
+                    aSportsMaintModel = new SportsCoCurricularMaintModel();
+
                 DataTable dt = GetSportsCoCurricularSubjectClassMaintModelDataTable(subjectClassesSeq);
                 if (dt.IGotRows())
                 {
