@@ -40,7 +40,7 @@ namespace Renvivik.Manager
             {
                 int startPos = input.IndexOf(repFrom, pos);
                 int endPos = input.IndexOf(repFrom, pos) + repFrom.Length;
-                // The search resumes from the end of this match, whether or not it is replaced.
+                // The search resumes from the end of this match, or of its replacement if replaced.
                 pos = endPos;
                 char charBefore, charAfter;
                 
@@ -58,6 +58,7 @@ namespace Renvivik.Manager
                 {
                     input = input.Remove(startPos, endPos - startPos);
                     input = input.Insert(startPos, repTo);
+                    pos = startPos + repTo.Length;
                 }
             }
             
