@@ -356,9 +356,9 @@ namespace Renvivik.Manager
         /// <returns></returns>
         public static DataTable GetStudentsDataTable(int aID, SqlConnection aSqlConnection)
         {
-            // Cached per student ID at application scope, so every user and session sees the same
+            // Cached per student ID at session scope, so each user keeps their own filtered
             // table until the entry is cleared. The connection argument is not used.
-            var cacheKey = CacheManager.GenerateApplicationKey(nameof(StudentManager), nameof(GetStudentsDataTable), aID.ToString());
+            var cacheKey = CacheManager.GenerateSessionKey(nameof(StudentManager), nameof(GetStudentsDataTable), aID.ToString());
             var dt = (DataTable)CacheManager.Get(cacheKey);
 
             if (dt == null)
@@ -367,7 +367,7 @@ namespace Renvivik.Manager
 
                 // A null result from the data layer is not a cache hit, so the query runs again on
                 // every later call.
-                CacheManager.Add(cacheKey, dt, CacheScope.Application);
+                CacheManager.Add(cacheKey, dt, CacheScope.Session);
             }
 
             return dt;
@@ -580,7 +580,7 @@ namespace Renvivik.Manager
             string campus, string studentsNotInCoCurricular, string fileTypeProgramCode, string boarderType, string surname, string preferred
             )
         {
-            // The two values in the second-to-last and third-to-last positions are
+            // The two values in the last and second-to-last positions are
             // studentsNotInCoCurricular and fileTypeProgramCode. Only these two of the trailing
             // extra parameters are used by this overload.
             return DataAccessManager.GetStudentsDataTable(FileType.IToString(), FileYear.IToString(), FileSemester.IToString
@@ -588,7 +588,7 @@ namespace Renvivik.Manager
                 string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
                 true, string.Empty, string.Empty, string.Empty, boarderType, string.Empty, string.Empty, false, string.Empty, string.Empty, null, 
                 string.Empty, string.Empty, string.Empty, string.Empty, String.Empty, false, String.Empty, string.Empty,
-                null, false, null, string.Empty, string.Empty, string.Empty, string.Empty, studentsNotInCoCurricular, fileTypeProgramCode, string.Empty);
+                null, false, null, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, studentsNotInCoCurricular, fileTypeProgramCode);
         }
 
         public static DataTable GetStudentsDataTable(int aID)
