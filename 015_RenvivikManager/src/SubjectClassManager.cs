@@ -338,6 +338,10 @@ namespace Renvivik.Manager
     /// </summary>
     private static string SqlNumber(object value)
     {
+      if (value is DBNull)
+      {
+        return "NULL";
+      }
       return Convert.ToDecimal(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
     }
 
