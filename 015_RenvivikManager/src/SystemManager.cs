@@ -112,15 +112,15 @@ namespace Renvivik.Manager {
     #region Semester
 
     /// <summary>
-    /// Cached for the whole application. The key uses inputParams.ToString(), which for most
-    /// collections is just the type name, so different parameter sets can share one cache entry.
-    /// The connection is not part of the key.
+    /// Cached for the whole application. The key is built from the serialized parameter values
+    /// and the connection's server and database, so each parameter set and database has its own cache entry.
     /// </summary>
     public static IEnumerable<ISpsFileSemester> GetFileSemesters(IEnumerable<KeyValuePair<string, object>> inputParams = null, ConnectionProperties conn = null) {
       Func<string> GetKey = () =>
       {
         return CacheManager.GenerateApplicationKey("SystemManager", "GetFileSemesters"
-                        , inputParams == null ? "" : inputParams.ToString());
+                        , (inputParams == null ? "" : JsonConvert.SerializeObject(inputParams))
+                          + "|" + (conn == null ? "" : conn.DatabaseServer + "|" + conn.DatabaseName));
       };
 
       Func<IEnumerable<ISpsFileSemester>> GetData = () =>
