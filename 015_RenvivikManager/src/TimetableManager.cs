@@ -118,8 +118,8 @@ namespace Renvivik.Manager
             {
                 //Get Times
                 var pStaffID = aID;
-                var pFromDate = DateTime.Parse(aDate.ToString("dd/MM/yyyy"));
-                var pToDate = DateTime.Parse(tDate.ToString("dd/MM/yyyy"));
+                var pFromDate = aDate.Date;
+                var pToDate = tDate.Date;
                 pToDate = pToDate.AddDays(1);
 
                 var substitutionsToFill = SubstitutionManager.GetStaffSubstitutesRequested(pStaffID, pFromDate, pToDate.AddSeconds(-1));
@@ -320,7 +320,7 @@ namespace Renvivik.Manager
                             //Two at once
                             var multiPeriodDescription = dataRow["MultiPeriodDescription"] == DBNull.Value ? string.Empty : dataRow["MultiPeriodDescription"].ToString();
                             url = string.Format("{0}&multiPeriodDescription={1}", url, System.Web.HttpUtility.UrlEncode(multiPeriodDescription));
-                            hrefFunction = string.Format("onclick=return OnMultiPeriodSelected('{0}', {1}, {2}, {3}, {4}, {5}, {6}, '{7}');",
+                            hrefFunction = string.Format("onclick=\"{0}\"", System.Web.HttpUtility.HtmlAttributeEncode(string.Format("return OnMultiPeriodSelected('{0}', {1}, {2}, {3}, {4}, {5}, {6}, '{7}');",
                                 System.Web.HttpUtility.JavaScriptStringEncode(url),
                                 (multiPeriodAttendanceMode == "Prompt").ToString().ToLower(),
                                 (int)dataRow["TimeTableTmpSeq"],
@@ -328,12 +328,12 @@ namespace Renvivik.Manager
                                 dataRow["AttendanceMasterSeq"] == DBNull.Value ? 0 : (int)dataRow["AttendanceMasterSeq"],
                                 (markRollAsMultiPeriodFlag).ToString().ToLower(),
                                 (isPrimaryMarkedFlag).ToString().ToLower(),
-                                dateMessageFromPreVerify);
+                                dateMessageFromPreVerify)));
                         }
                         else if(!string.IsNullOrEmpty(dateMessageFromPreVerify))
                         {
                             //warning to show alert that it is pastg a time
-                            hrefFunction = string.Format("onclick=return ConfirmDateOutOfRangeMessage('{0}', '{1}');", System.Web.HttpUtility.JavaScriptStringEncode(url), dateMessageFromPreVerify);
+                            hrefFunction = string.Format("onclick=\"{0}\"", System.Web.HttpUtility.HtmlAttributeEncode(string.Format("return ConfirmDateOutOfRangeMessage('{0}', '{1}');", System.Web.HttpUtility.JavaScriptStringEncode(url), dateMessageFromPreVerify)));
                         }
                         else
                         {
