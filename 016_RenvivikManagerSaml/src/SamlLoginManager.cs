@@ -22,7 +22,7 @@ namespace Renvivik.Manager.Saml
             string ReturnUrl = DictQueryParam["ReturnURL"].IToString();
             if (request.QueryString.ContainsKey("tc"))
             {
-                ReturnUrl += "tc=" + DictQueryParam["tc"].IToString(); ;
+                ReturnUrl += (ReturnUrl.Contains("?") ? "&" : "?") + "tc=" + DictQueryParam["tc"].IToString(); ;
             }
             string relayState = "";
             relayState = ParseRelayState(ReturnUrl);
