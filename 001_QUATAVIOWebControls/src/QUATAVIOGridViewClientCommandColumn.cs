@@ -60,7 +60,7 @@ namespace QUATAVIO.WebControls
                 set { _OnClientSelectPopup = value; }
             }
 
-            static string _OnClientSelectPopupParams = string.Empty;
+            string _OnClientSelectPopupParams = string.Empty;
 
             public string OnClientSelectPopupParams
             {
