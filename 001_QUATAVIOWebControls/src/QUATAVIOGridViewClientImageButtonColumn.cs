@@ -71,7 +71,7 @@ namespace QUATAVIO.WebControls
 
                 QUATAVIOAspxImage newEditCMD = new QUATAVIOAspxImage();
 
-                newEditCMD.Visible = _settings.CanClick && (!StringX.IIsNullOrEmpty(_settings.OnClientClick, true) || _settings.OnClientClick != defaultClientEvent);
+                newEditCMD.Visible = _settings.CanClick && (!StringX.IIsNullOrEmpty(_settings.OnClientClick, true) && _settings.OnClientClick != defaultClientEvent);
                 if (newEditCMD.Visible)
                 {
                     newEditCMD.ID = "ButtonClientClickCmd";
