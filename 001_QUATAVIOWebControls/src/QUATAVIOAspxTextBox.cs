@@ -43,9 +43,9 @@ namespace QUATAVIO.WebControls
             //Create a mask for the its appropriate length
             this.ValidationMain();
 
-            // Empty handlers replace any client handlers set in markup.
-            ClientSideEvents.ValueChanged = "function(s,e){}";
-            ClientSideEvents.TextChanged = "function(s,e){}";
+            // Empty handlers are set only where markup sets none.
+            if (ClientSideEvents.ValueChanged == "") ClientSideEvents.ValueChanged = "function(s,e){}";
+            if (ClientSideEvents.TextChanged == "") ClientSideEvents.TextChanged = "function(s,e){}";
 
             if (this.IgnoreClientsideChangeAlert == true)
             {
