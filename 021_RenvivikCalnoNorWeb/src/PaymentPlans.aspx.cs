@@ -591,7 +591,7 @@ namespace Renvivik.CalnoNor.Web
 
         protected void GridViewBalanceSummary_HtmlRowPrepared(object sender, ASPxGridViewTableRowEventArgs e)
         {
-            _dr = ((DataTable) GridViewBalanceSummary.DataSource).Rows[e.VisibleIndex];
+            _dr = GridViewBalanceSummary.GetDataRow(e.VisibleIndex);
             var type = _dr["AmountType"].IToString().ToLower();
             _rowIntCode = _dr["InstalmentSeq"].IToString().ToLower();
 
