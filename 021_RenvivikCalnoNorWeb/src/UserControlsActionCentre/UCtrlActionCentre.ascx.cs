@@ -115,9 +115,8 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
         protected void gridActionMessages_HtmlDataCellPrepared(object sender, ASPxGridViewTableDataCellEventArgs e)
         {
             string columnName = e.DataColumn.Name;
-            // This depends on DataSource being the DataTable set in BindGrids and on the visible
-            // index matching the row index.
-            DataRow currentRecord = ((DataTable)gridActionMessages.DataSource).Rows[e.VisibleIndex];
+            // This depends on DataSource being the DataTable set in BindGrids.
+            DataRow currentRecord = gridActionMessages.GetDataRow(e.VisibleIndex);
 
             switch (columnName)
             {
