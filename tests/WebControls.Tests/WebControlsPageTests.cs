@@ -64,6 +64,19 @@ namespace WebControls.Tests
 		}
 	}
 
+	/// <summary>The controls page with a time check box, declared with no property set.</summary>
+	public class TimeCheckBoxPage : ControlsPage
+	{
+		public QUATAVIOTimeCheckBox Time;
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			Time = new QUATAVIOTimeCheckBox { ID = "tcbStart" };
+			FindControl("form1").Controls.Add(Time);
+		}
+	}
+
 	public class WebControlsPageTests
 	{
 		[Fact]
@@ -117,6 +130,30 @@ namespace WebControls.Tests
 			Assert.True(page.Tree.FindNodeByKeyValue("1").Expanded);
 			Assert.Contains("Book the bus", html);
 			Assert.Equal(1, page.Grid.SelectedRowsAsDataTable.Rows.Count);
+		}
+
+		[Fact]
+		public void TimeCheckBoxWithNoPropertySetRendersAndNamesItsTextBox()
+		{
+			var page = new TimeCheckBoxPage();
+			string html = PageHost.Run(page);
+
+			string name = page.Time.TextBox.ClientID;
+			Assert.Contains("data-dx-name=\"" + name + "\"", html);
+			Assert.Contains("TimeCheckboxClick(s, '" + name + "')", html);
+		}
+
+		[Fact]
+		public void DropDownListTakesTableQualifiedTextFields()
+		{
+			var years = new DataTable();
+			years.Columns.Add("Code");
+			years.Columns.Add("Description");
+			years.Rows.Add("Y7", "Year 7");
+			var list = new QUATAVIOStandardDropDownList();
+			list.FillLookup("y.Code, y.Description", "y.Code", years);
+
+			Assert.Equal("Y7 / Year 7", list.Items[0].Text);
 		}
 	}
 }
