@@ -115,7 +115,7 @@ namespace DevExpress.SyvoRia.Model {
 		/// state.
 		/// </summary>
 		public ModelShape Clone() {
-			ModelShape clone = new ModelShape(DrawingObject);
+			ModelShape clone = new ModelShape(DrawingObject.Sheet);
 			clone.CopyFrom(this);
 			return clone;
 		}
