@@ -1880,7 +1880,7 @@ namespace DevExpress.SyvoRia.Model.NumberFormatting {
 		public bool AreSame(SimpleNumberFormat value, WorkbookDataContext context) {
 			NumberFormat actualFormat = GetActualFormat(context);
 			SimpleNumberFormat a = actualFormat.InnerFormat as SimpleNumberFormat;
-			if (a.Count != value.Count)
+			if (a == null || a.Count != value.Count)
 				return false;
 			for (int i = 0; i < a.Count; i++) {
 				if (!a[i].Equals(value[i]))
