@@ -373,10 +373,8 @@ namespace Renvivik.Manager
             string cacheKey = null;
             if (aCacheScope != null)
             {
-                // Always builds an application key, even when aCacheScope is Session. The prefix
-                // "GetDataTable" also matches GetDataTable(sql, params), so a Finance query and an
-                // Renvivik query with the same sql and params share one entry.
-                cacheKey = CacheManager.GenerateApplicationKey("LookupTableManager", "GetDataTable", aSQL + aKeyValuePair);
+                // Always builds an application key, even when aCacheScope is Session.
+                cacheKey = CacheManager.GenerateApplicationKey("LookupTableManager", "GetDataTableFromFinance", aSQL + aKeyValuePair);
                 resultDataTable = (DataTable)CacheManager.Get(cacheKey);
             }
 
