@@ -733,10 +733,9 @@ namespace Renvivik.Manager
             if (!aKey.Contains("{0}"))
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
-            // A present session model wins over conn even when its user name is blank; the blank
-            // check further down then substitutes "[USER]".
+            // A session model with a user name wins over conn; a blank name everywhere gives "[USER]".
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !SessionManager.Model.UserName.IIsNullOrEmpty(true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !conn.UserName.IIsNullOrEmpty(true))
                 userName = conn.UserName;
@@ -753,7 +752,7 @@ namespace Renvivik.Manager
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !SessionManager.Model.UserName.IIsNullOrEmpty(true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !conn.UserName.IIsNullOrEmpty(true))
                 userName = conn.UserName;
@@ -770,7 +769,7 @@ namespace Renvivik.Manager
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !SessionManager.Model.UserName.IIsNullOrEmpty(true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !conn.UserName.IIsNullOrEmpty(true))
                 userName = conn.UserName;
@@ -787,7 +786,7 @@ namespace Renvivik.Manager
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !SessionManager.Model.UserName.IIsNullOrEmpty(true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !conn.UserName.IIsNullOrEmpty(true))
                 userName = conn.UserName;
@@ -804,7 +803,7 @@ namespace Renvivik.Manager
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !SessionManager.Model.UserName.IIsNullOrEmpty(true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !conn.UserName.IIsNullOrEmpty(true))
                 userName = conn.UserName;
@@ -825,7 +824,7 @@ namespace Renvivik.Manager
                 throw new Exception("Requires one parameter ({0}) for the username placeholder.");
 
             string userName = "[USER]";
-            if (SessionManager.Model != null)
+            if (SessionManager.Model != null && !SessionManager.Model.UserName.IIsNullOrEmpty(true))
                 userName = SessionManager.Model.UserName;
             else if (conn != null && !conn.UserName.IIsNullOrEmpty(true))
                 userName = conn.UserName;
