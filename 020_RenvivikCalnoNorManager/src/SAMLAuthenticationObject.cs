@@ -51,9 +51,7 @@ namespace Renvivik.CalnoNor.Manager
                 }
 
             }
-            // The setter assigns to the property itself, so calling it recurses until the stack
-            // overflows.
-            set { sessionIndex = value; }
+            set { SynComPortSessionManager.Model.SAML_SessionIndex = value; }
         }
 
         public AuthenticationRequest AuthReq;
