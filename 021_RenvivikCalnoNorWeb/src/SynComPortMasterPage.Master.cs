@@ -540,7 +540,7 @@ namespace Renvivik.CalnoNor.Web
                     (
                         browserType.StartsWith("IE") &&
                         !browserType.EndsWith("10") ||
-                        System.Text.RegularExpressions.Regex.IsMatch(Request.UserAgent, "Trident/7.*rv:11")
+                        System.Text.RegularExpressions.Regex.IsMatch(Request.UserAgent ?? string.Empty, "Trident/7.*rv:11")
                     )
                 )
             {
