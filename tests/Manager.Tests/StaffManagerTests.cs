@@ -107,4 +107,20 @@ namespace Manager.Tests
             Assert.Equal(25, ConfigManager.ServiceSuiteGetConfigValue("PelnoVio|System|NoSuchSetting", 25));
         }
     }
+
+    /// <summary>
+    /// The staff side's cache (CacheManager), under the cached lookups: no database.
+    /// </summary>
+    public class StaffCacheTests
+    {
+        [Fact]
+        public void CachedRead_ThatFailedOnce_IsReadAgainOnTheNextCall()
+        {
+            int reads = 0;
+            Func<string> read = () => { if (++reads == 1) throw new InvalidOperationException("database busy"); return "Senior Campus"; };
+
+            Assert.Throws<InvalidOperationException>(() => CacheManager.GetOrAddExisting("Manager.Tests.Campus", read, CacheScope.Application, false));
+            Assert.Equal("Senior Campus", CacheManager.GetOrAddExisting("Manager.Tests.Campus", read, CacheScope.Application, false));
+        }
+    }
 }
