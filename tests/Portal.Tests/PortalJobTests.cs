@@ -28,6 +28,18 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W1_LoginPageOpensForARequestWithoutAUserAgent()
+        {
+            // a client that sends no User-Agent header (the master page reads it)
+            using (var http = new System.Net.Http.HttpClient())
+            {
+                var answer = http.GetAsync(new Uri(PortalClient.Root, "login.aspx")).Result;
+                Assert.Equal(System.Net.HttpStatusCode.OK, answer.StatusCode);
+                Assert.Contains("TextBoxUserName", answer.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
         public void W1_WrongPasswordIsRefused()
         {
             using (var c = new PortalClient())
