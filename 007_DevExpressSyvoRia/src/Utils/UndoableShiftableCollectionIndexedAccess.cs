@@ -228,7 +228,9 @@ namespace DevExpress.SyvoRia.Utils {
             }
         }
         public void CopyFrom(ShiftableCollectionLeafIndexedAccess<T> leaf, int sourceIndex, int destinationIndex, int count) {
+            this.count -= CountExistingInRange(destinationIndex, count);
             System.Array.Copy(leaf.InnerArray, sourceIndex, InnerArray, destinationIndex, count);
+            this.count += CountExistingInRange(destinationIndex, count);
             // After a copy the boundaries are rescanned only over the written span, because copied
             // nulls can clear slots that used to be occupied.
             if (firstInnerIndex >= destinationIndex) {
