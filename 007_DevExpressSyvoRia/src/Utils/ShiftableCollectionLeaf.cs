@@ -288,7 +288,7 @@ namespace DevExpress.SyvoRia.Utils {
 		}
 		/// <summary>
 		/// Removes slots [index, index+count), closes the gap, and shrinks the array by count.
-		/// Later items move down by count slots. The method always returns 0.
+		/// Later items move down by count slots. The number of removed items is returned.
 		/// </summary>
 		public int RemoveAndResize(int index, int count) {
 			if(count == 0)
@@ -305,7 +305,7 @@ namespace DevExpress.SyvoRia.Utils {
 			Array.Resize(ref this.array, newSize);
 			UpdateBoundaryIndicesAfterRemoveRange(index, count);
 			ShiftItemIndices(index, -count);
-			return 0;
+			return countOfClearingItems;
 		}
 
 		/// <summary>
