@@ -307,7 +307,7 @@ namespace DevExpress.SyvoRia.Utils {
             UpdateBoundaryIndicesAfterRemoveRange(index, count);
             // A negative count renumbers the items from the removal point down to their new slots.
             ShiftItemIndices(index, -count);
-            return 0;
+            return innerCount;
         }
         void UpdateBoundaryIndicesAfterRemoveRange(int index, int count) {
             // Boundaries are fixed up for the removed range. Example: items at slots 2..9 with
