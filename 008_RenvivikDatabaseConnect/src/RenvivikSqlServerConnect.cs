@@ -655,19 +655,34 @@ namespace Renvivik.Database.Connect
         private static Boolean GetSqlXMLInternal(RenvivikSqlParameters aParams)
         {
             var conn = GetSqlConnection(aParams);
-            OpenSqlConnection(conn, aParams);
 
             SqlCommand cmd;
             String sqlText = aParams.StoredProcName;
 
-            if (aParams.SQLText != "")
+            try
             {
-                sqlText = aParams.SQLText;
-                cmd = GetSqlCommandForRawSQL(sqlText, conn); ;
+                OpenSqlConnection(conn, aParams);
+
+                if (aParams.SQLText != "")
+                {
+                    sqlText = aParams.SQLText;
+                    cmd = GetSqlCommandForRawSQL(sqlText, conn); ;
+                }
+                else
+                {
+                    cmd = GetSqlCommandForStoredProc(sqlText, conn);
+                }
             }
-            else
+            catch
             {
-                cmd = GetSqlCommandForStoredProc(sqlText, conn);
+                if (!ReferenceEquals(conn, aParams.SqlConnection))
+                {
+                    UnSetAppRole(conn, aParams);
+                    conn.Close();
+                    conn.Dispose();
+                }
+                UndoImpersonation(aParams);
+                throw;
             }
 
             // The command is exposed on aParams so an async callback can reach it and end the
