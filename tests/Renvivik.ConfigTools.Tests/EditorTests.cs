@@ -73,6 +73,33 @@ namespace Renvivik.ConfigTools.Tests
             Assert.Equal("dbhost.example", XDocument.Load(backup).Root.Element("DatabaseServer").Value);
         }
 
+        [Fact]
+        public void FailedSaveKeepsTheEditedValue()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "cfgtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var file = Path.Combine(dir, "Renvivik.xml");
+            new XDocument(new XElement("CustomSettings", new XElement("DatabaseServer", "dbhost.example"))).Save(file);
+            new RegistryKeyManager("PelnoVio").Save(new Dictionary<string, string> { { "Config File Directory", dir } });
+
+            using (var form = new WindowsApplication1.CreateConfigFile())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                var grid = (DataGridView)form.Controls["dataGridView1"];
+                Func<DataGridViewCell> cell = () => grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "DatabaseServer").Cells[1];
+                cell().Value = "newhost.example";
+                form.Controls["dirTextBox"].Text = Path.Combine(file, "sub", "Renvivik.xml");   // no folder can be made under a file
+                ((Button)form.Controls["createConfigButton"]).PerformClick();
+                Application.DoEvents();
+
+                Assert.StartsWith("Could not create the Directory", form.Controls["errorLabel"].Text);
+                Assert.Equal("newhost.example", cell().Value);
+                form.Close();
+            }
+        }
+
         /// <summary>
         /// A password typed into the editor and saved in the portal's config file is the one the portal reads from it
         /// (PortalConfigSettingsRecord, the file the registry names). Run as from the portal's install: its assembly in
