@@ -87,6 +87,9 @@ namespace SyvoRia.Tests {
 			yield return Case(new FunctionChar(), "é", 233);
 			yield return Case(new FunctionDateValue(), 39682.0, "8/22/2008");
 			yield return Case(new FunctionTranspose(), "{1,2,3}", Column(1, 2, 3));
+			yield return Case(new FunctionCsch(), "#DIV/0!", 0);
+			yield return Case(new FunctionSec(), 1.0, 2 * Math.PI);
+			yield return Case(new FunctionPermutationa(), 1e10, 100, 5);
 		}
 
 		[Theory]

@@ -1,7 +1,9 @@
 using System.Globalization;
 using System.Linq;
+using DevExpress.SyvoRia.API.Native.Implementation;
 using DevExpress.SyvoRia.Example;
 using DevExpress.SyvoRia.Model;
+using DevExpress.SyvoRia.PrintLayoutEngine;
 using Xunit;
 
 namespace SyvoRia.Tests {
@@ -25,6 +27,32 @@ namespace SyvoRia.Tests {
 			Assert.Contains("ISBLANK(empty cell) = TRUE", lines);
 			Assert.Contains("LEN(\"Renvivik School\") = 15", lines);
 			Assert.Contains("PI() = 3.14159265358979", lines);
+		}
+
+		[Fact]
+		public void FloatOutsideDecimalRangeBecomesEmpty() {
+			DefaultVariantValueConverter converter = new DefaultVariantValueConverter(NewContext());
+			Assert.True(converter.TryConvertFromObject(float.NaN).IsEmpty);
+			Assert.True(converter.TryConvertFromObject(1e30f).IsEmpty);
+			Assert.Equal(0.1, converter.TryConvertFromObject(0.1f).NumericValue);
+		}
+
+		[Fact]
+		public void CultureLongTimeKeepsTheSpaceAfterAmPm() {
+			WorkbookDataContext context = new WorkbookDataContext(CultureInfo.GetCultureInfo("ko-KR"), DateSystem.Date1900);
+			NumberFormat longTime = context.NumberFormatLocalizer.Localization.LongTime;
+			Assert.Equal("PM 6:00:00", longTime.Format(0.75, context).Text);
+		}
+
+		[Fact]
+		public void DisplayFormatCacheGivesItemsAddedAfterClearTheirOwnIndex() {
+			DisplayFormatCache<string> cache = new DisplayFormatCache<string>();
+			cache.AddItem("empty");
+			cache.AddItem("bold");
+			cache.Clear();
+			int index = cache.AddItem("italic");
+			Assert.Equal("italic", cache[index]);
+			Assert.Equal("empty", cache[0]);
 		}
 
 		[Fact]
