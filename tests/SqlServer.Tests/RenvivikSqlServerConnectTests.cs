@@ -101,6 +101,15 @@ namespace SqlServer.Tests
         }
 
         [Fact]
+        public void DapperMultiMapRunsAProcedureWhoseNameDoesNotStartWithSp()
+        {
+            var p = Params("StandInTest");
+            p.StoredProcName = "dbo.fnTestPairs";
+            p.AddParamItem("Upto", 2);
+            Assert.Equal(new[] { 1, 2 }, RenvivikSqlServerConnect.Query<Pair, Pair, int>(p, (a, b) => a.Code, "Description"));
+        }
+
+        [Fact]
         public void TestConnectionFailsOnWrongPassword()
         {
             Assert.True(RenvivikSqlServerConnect.TestConnection(Params("master")));
