@@ -44,14 +44,22 @@ namespace Renvivik.ConfigTools.Tests
             }
         }
 
-        [Fact]
-        public void EditedValueIsSavedWithABackup()
+        // A new folder holding Renvivik.xml with one DatabaseServer row, which the registry names as the config folder.
+        static string ConfigFileWithServer(string server)
         {
             var dir = Path.Combine(Path.GetTempPath(), "cfgtest-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             var file = Path.Combine(dir, "Renvivik.xml");
-            new XDocument(new XElement("CustomSettings", new XElement("DatabaseServer", "dbhost.example"))).Save(file);
+            new XDocument(new XElement("CustomSettings", new XElement("DatabaseServer", server))).Save(file);
             new RegistryKeyManager("PelnoVio").Save(new Dictionary<string, string> { { "Config File Directory", dir } });
+            return file;
+        }
+
+        [Fact]
+        public void EditedValueIsSavedWithABackup()
+        {
+            var file = ConfigFileWithServer("dbhost.example");
+            var dir = Path.GetDirectoryName(file);
 
             using (var form = new WindowsApplication1.CreateConfigFile())
             {
@@ -76,11 +84,7 @@ namespace Renvivik.ConfigTools.Tests
         [Fact]
         public void FailedSaveKeepsTheEditedValue()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "cfgtest-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            var file = Path.Combine(dir, "Renvivik.xml");
-            new XDocument(new XElement("CustomSettings", new XElement("DatabaseServer", "dbhost.example"))).Save(file);
-            new RegistryKeyManager("PelnoVio").Save(new Dictionary<string, string> { { "Config File Directory", dir } });
+            var file = ConfigFileWithServer("dbhost.example");
 
             using (var form = new WindowsApplication1.CreateConfigFile())
             {
