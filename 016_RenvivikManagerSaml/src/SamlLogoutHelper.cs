@@ -166,6 +166,12 @@ namespace Renvivik.Manager.Saml
                     throw new Exception("Error SAML206: Unable to determine binding method of SAML logout response.");
             }
 
+            //if a certificate is included, verify the signature of the response document
+            if (certificate != null && binding == RenvivikCommon.SamlBinding.HTTPPost && !ValidateXMLSignatureWithCertificate(certificate, xDoc))
+            {
+                throw new Exception("Error SAML: Signature of logout response could not be verified.");
+            }
+
             //check for status
             XmlNode statusCodeNode = xDoc.SelectSingleNode("/samlp:LogoutResponse/samlp:Status/samlp:StatusCode", GetXMLNamespaceManager(xDoc));
             if (statusCodeNode == null)
