@@ -36,8 +36,7 @@ namespace Renvivik.Manager.Saml
                     certificate = new X509Certificate2(certFileFullPath
                                                        , samlConfiguration.SAMLLogoutX509CertificatePrivateKeyPasswordDecrypted
                                                        , X509KeyStorageFlags.MachineKeySet
-                                                       | X509KeyStorageFlags.Exportable
-                                                       | X509KeyStorageFlags.PersistKeySet);
+                                                       | X509KeyStorageFlags.Exportable);
                 }
                 catch (Exception exception)
                 {
@@ -50,6 +49,11 @@ namespace Renvivik.Manager.Saml
                                                                                   , samlConfiguration.SAMLLogoutBindingEnum)
                                              , logoutRequest.RelayState
                                              , RenvivikCommon.SamlMessageType.Request);
+
+            if (certificate != null)
+            {
+                certificate.Dispose();
+            }
 
             if (samlConfiguration.SAMLLogoutDestination.IIsNullOrEmpty(true))
             {
@@ -69,12 +73,13 @@ namespace Renvivik.Manager.Saml
         {
             var logoutResponse = Unbind(request);
 
-            var certificateFilePath = new SamlHelper().GetFilePath(samlConfiguration.SAMLLogoutX509CertificatePath);
+            //the IDP signs its response with its own key: the certificate that checks its login responses
+            var certificateFilePath = new SamlHelper().GetFilePath(samlConfiguration.SAMLLoginX509CertificatePath);
 
             X509Certificate2 certificate = null;
             if (File.Exists(certificateFilePath))
             {
-                certificate = new X509Certificate2(certificateFilePath, samlConfiguration.SAMLLogoutX509CertificatePrivateKeyPasswordDecrypted);
+                certificate = new X509Certificate2(certificateFilePath);
             }
 
             Saml2Response decodedResponse = SamlLogoutHelper.DecodeLogoutResponse(logoutResponse.Message, certificate, bindingType, configuration);
