@@ -48,9 +48,9 @@ namespace Renvivik.Model.APIClient
         public string EventTableName { get; set; }
 
         /// <summary>
-        /// This property has no setter, so the deserializer cannot assign it.
+        /// This property has a setter, so the deserializer can assign it.
         /// </summary>
-        public decimal EventTotalCost { get; }
+        public decimal EventTotalCost { get; set; }
 
         /// <summary>
         /// Money amounts use decimal to avoid binary rounding.
