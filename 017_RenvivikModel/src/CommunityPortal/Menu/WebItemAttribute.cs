@@ -67,7 +67,7 @@ namespace Renvivik.Model.CommunityPortal.Menu
     {
       // Empty, "0" and "false" give false, while "1" and "true" give true, ignoring case and
       // surrounding spaces.
-      if (_value == string.Empty)
+      if (string.IsNullOrEmpty(_value))
         return false;
       if (_value.Trim() == "1")
         return true;
