@@ -389,6 +389,10 @@ namespace Renvivik.Model
 				if (!string.IsNullOrEmpty(value) && m_FileName != value)
 				{
 					m_FileName = value;
+					m_ReportPasswordDecrypted = "";
+					m_ReportFinancePasswordDecrypted = "";
+					m_WebServiceSQLPasswordDecrypted = "";
+					m_SynCoreAPIPasswordDecrypted = "";
 					LoadFromFile();
 				}
 			}
@@ -831,9 +835,9 @@ namespace Renvivik.Model
 		{
 			get
 			{
+				CheckCfgUrlParam();
 				if (string.IsNullOrEmpty(m_ReportPasswordDecrypted))
 				{
-					CheckCfgUrlParam();
 					m_ReportPasswordDecrypted = SingleDatabaseFlag
 						? RenvivikEncryptUtils.SynDecrypt(m_ReportPassword, "{00000000-0000-0000-0000-000000000000}")
 						: RenvivikEncryptUtils.Decrypt(m_ReportPassword);
@@ -876,9 +880,9 @@ namespace Renvivik.Model
 		{
 			get
 			{
+				CheckCfgUrlParam();
 				if (string.IsNullOrEmpty(m_ReportFinancePasswordDecrypted))
 				{
-					CheckCfgUrlParam();
 					m_ReportFinancePasswordDecrypted = SingleDatabaseFlag
 						? RenvivikEncryptUtils.SynDecrypt(m_ReportFinancePassword, "{00000000-0000-0000-0000-000000000000}")
 						: RenvivikEncryptUtils.Decrypt(m_ReportFinancePassword);
@@ -1759,9 +1763,9 @@ namespace Renvivik.Model
 		{
 			get
 			{
+				CheckCfgUrlParam();
 				if (string.IsNullOrEmpty(m_SynCoreAPIPasswordDecrypted))
 				{
-					CheckCfgUrlParam();
 					m_SynCoreAPIPasswordDecrypted = SingleDatabaseFlag
 						? RenvivikEncryptUtils.SynDecrypt(m_SynCoreAPIPassword, "{00000000-0000-0000-0000-000000000000}")
 						: RenvivikEncryptUtils.Decrypt(m_SynCoreAPIPassword);
