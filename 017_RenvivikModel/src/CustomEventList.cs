@@ -30,7 +30,7 @@ namespace Renvivik.Model
             // A linear scan from the start, so the first matching Id wins.
             for (int i = 0; i < Count; i++)
             {
-                if (this[i].Id == eventId)
+                if (object.Equals(this[i].Id, eventId))
                     return i;
             }
 
