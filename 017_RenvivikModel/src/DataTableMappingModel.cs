@@ -14,8 +14,7 @@ namespace Renvivik.Model
     {
         /// <summary>
         /// Keyed by destination name, with the source column as the value. It is created on the
-        /// first AddMapping call, so GetValue and the AutoAddMapping callback expect at least one
-        /// call before them.
+        /// first AddMapping call, so GetValue expects at least one call before it.
         /// </summary>
         Dictionary<string, string> mappingList;
         public DataTable SourceDt { get; set; }
@@ -69,14 +68,14 @@ namespace Renvivik.Model
             var aMatchingNames = aDestNames.Intersect(SourceDt.IGetColumnNames(), StringComparer.CurrentCultureIgnoreCase);
             foreach (var aFieldName in aMatchingNames)
             {
-                AddMapping(aFieldName, aFieldName);
+                AddMapping(SourceDt.IGetColumnNames().First(s => StringComparer.CurrentCultureIgnoreCase.Equals(s, aFieldName)), aFieldName);
             }
 
             if (aDoneMapping is object)
             {
                 // Lazily evaluated, so the callback sees the mapping as it is when it enumerates
                 // the names, not when this line runs.
-                var aNotMatchingDestNames = aDestNames.Where(s => mappingList.Keys.Contains(s) == false);
+                var aNotMatchingDestNames = aDestNames.Where(s => mappingList == null || mappingList.Keys.Contains(s) == false);
                 aDoneMapping(aNotMatchingDestNames);
             }
         }
