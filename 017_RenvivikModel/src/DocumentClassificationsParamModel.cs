@@ -32,9 +32,8 @@ namespace Renvivik.Model
         {
             get
             {
-                // Values are joined with no separator, for example True followed by False gives
-                // "TrueFalse", so different combinations can produce the same key.
-                return String.Format("{0}{1}{2}{3}{4}{5}{6}", SelectPermissionFlag,
+                // Values are joined with a separator, so a null value keeps its own position in the key.
+                return String.Format("{0}|{1}|{2}|{3}|{4}|{5}|{6}", SelectPermissionFlag,
                     UpdatePermissionFlag,
                     InsertPermissionFlag,
                     DeletePermissionFlag,
