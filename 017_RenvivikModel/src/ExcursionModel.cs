@@ -128,7 +128,7 @@ namespace Renvivik.Model
         {
             get
             {
-                return IsFreeEvent ? false : (OnlinePaymentlevel1ActiveFlag == OnlinePaymentlevel2ActiveFlag) == IsValidPaymentProviderForOnlinePayments;
+                return IsFreeEvent ? false : (OnlinePaymentlevel1ActiveFlag || OnlinePaymentlevel2ActiveFlag) && IsValidPaymentProviderForOnlinePayments;
             }
         }
 
