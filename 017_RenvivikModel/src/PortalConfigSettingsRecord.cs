@@ -20,8 +20,8 @@ namespace Renvivik.Model
         private string m_FullFileName = "";
 
         private string m_DatabaseServer = "localhost";
-        private string m_DatabaseServerFinance = "localhost";
-        private string m_DatabaseServerMedia = "localhost";
+        private string m_DatabaseServerFinance = "";
+        private string m_DatabaseServerMedia = "";
         private string m_DatabaseName = "SynergyOne";
         private string m_DatabaseNameFinance = "SynergyOneFinance";
         private string m_DatabaseNameMedia = "SynergyOneMedia";
@@ -300,22 +300,28 @@ namespace Renvivik.Model
             set { m_DatabaseServer = value; }
         }
 
+        /// <summary>
+        /// The main server unless the file names a finance server; with SingleDatabaseFlag always the main one.
+        /// </summary>
         public string DatabaseServerFinance
         {
             get 
             {
                 CheckCfgUrlParam();
-                return m_DatabaseServer;
+                return SingleDatabaseFlag || string.IsNullOrEmpty(m_DatabaseServerFinance) ? m_DatabaseServer : m_DatabaseServerFinance;
             }
             set { m_DatabaseServerFinance = value; }
         }
 
+        /// <summary>
+        /// The main server unless the file names a media server; with SingleDatabaseFlag always the main one.
+        /// </summary>
         public string DatabaseServerMedia
         {
             get
             {
                 CheckCfgUrlParam();
-                return m_DatabaseServer;
+                return SingleDatabaseFlag || string.IsNullOrEmpty(m_DatabaseServerMedia) ? m_DatabaseServer : m_DatabaseServerMedia;
             }
             set { m_DatabaseServerMedia = value; }
         }
