@@ -18,8 +18,8 @@ namespace Renvivik.Extensions
 			// the decoded values.
 			return new SynMockHttpRequest
 			{
-				Form = request.Form.Cast<string>().Select(key => new KeyValuePair<string, string>(key, request.Form[key])).ToDictionary(pair => pair.Key, pair => pair.Value),
-				QueryString = request.QueryString.Cast<string>().Select(key => new KeyValuePair<string, string>(key, request.QueryString[key])).ToDictionary(pair => pair.Key, pair => pair.Value),
+				Form = request.Form.Cast<string>().Where(key => key != null).Select(key => new KeyValuePair<string, string>(key, request.Form[key])).ToDictionary(pair => pair.Key, pair => pair.Value),
+				QueryString = request.QueryString.Cast<string>().Where(key => key != null).Select(key => new KeyValuePair<string, string>(key, request.QueryString[key])).ToDictionary(pair => pair.Key, pair => pair.Value),
 				QueryStringEncodedUrl = request.QueryString.ToString()
 			};
 		}
