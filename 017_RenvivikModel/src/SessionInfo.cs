@@ -28,10 +28,10 @@ namespace Renvivik.Model
             {
                 if (HttpContext.Current != null)
                     HttpContext.Current.Session[Key] = value;
-
-                // The cache copy is always written, even under a web request, with a 10 minute
-                // sliding expiry; the getter reads only the session while a request exists.
-                _cache.Set(Key, value, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromMinutes(10) }, null);
+                else
+                    // The cache copy is written only without a web request, with a 10 minute
+                    // sliding expiry; the getter reads only the session while a request exists.
+                    _cache.Set(Key, value, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromMinutes(10) }, null);
             }
         }
 
