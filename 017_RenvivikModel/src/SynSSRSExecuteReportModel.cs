@@ -61,14 +61,16 @@ namespace Renvivik.Model
         /// <returns>Report name with render-format-based extension</returns>
         public string GetRenderFileName()
         {
-            // CSV renders to ".txt"; MHTML and HTML40 fall through to ".pdf", so their content
-            // type is reported as PDF.
+            // CSV renders to ".txt"; MHTML renders to ".mht" and HTML40 to ".html", so their
+            // content types follow those extensions.
             var fileExtension =
                 RenderFormat == TRenderFormat.PDF ? ".pdf" :
                 RenderFormat == TRenderFormat.WORD ? ".doc" :
                 RenderFormat == TRenderFormat.EXCEL ? ".xls" :
                 RenderFormat == TRenderFormat.CSV ? ".txt" :
-                RenderFormat == TRenderFormat.XML ? ".xml" : ".pdf";
+                RenderFormat == TRenderFormat.XML ? ".xml" :
+                RenderFormat == TRenderFormat.MHTML ? ".mht" :
+                RenderFormat == TRenderFormat.HTML40 ? ".html" : ".pdf";
 
             return ReportName + fileExtension;
         }
