@@ -232,7 +232,7 @@ namespace Renvivik.Model
 
             if (receiptNode == null) { return; }
 
-            XAttribute errorAttr = receiptNode.Attribute(ATTR_ERROR);
+            XAttribute errorAttr = renvivikXMLRootNode.Attribute(ATTR_ERROR);
 
             if (errorAttr != null)
             {
