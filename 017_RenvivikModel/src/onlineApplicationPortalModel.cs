@@ -70,7 +70,7 @@ namespace Renvivik.Model
 
             if (synMeaning == "Submitted")
             {
-                if (!string.IsNullOrEmpty(FinancePropertiesJSON.ApplicationFee) && UniqueId != "")
+                if (!string.IsNullOrEmpty(FinancePropertiesJSON.ApplicationFee) && !string.IsNullOrEmpty(UniqueId))
                 {
                     if (IsPaidApp == true)
                         internalStatus = "Complete";
