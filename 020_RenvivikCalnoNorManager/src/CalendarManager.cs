@@ -9,9 +9,8 @@ namespace Renvivik.CalnoNor.Manager
     {
         public static DataTable GetCalendarAppointment(int id)
         {
-            // The date is formatted as day-month-year text and parsed again with the server
-            // culture to drop the time part, giving midnight today.
-            DateTime dCurrentDate = Convert.ToDateTime(DateTimeX.IToDateddMMyyyy(DateTime.Now));
+            // The time part is dropped, giving midnight today.
+            DateTime dCurrentDate = DateTime.Now.Date;
             // The range ends at the last second of the current year, so in late December the
             // window is only days long.
             DateTime dNextDateTime = new DateTime(DateTime.Now.Year, 12, 31, 23, 59, 59);
