@@ -74,11 +74,12 @@ namespace Renvivik.CalnoNor.Manager
 
             //save current family members
             int totalRows = aFamilyMembers.Rows.Count;
+            SynComPortSessionManager.Model.FamilyIDAndNameNameValueCollection.Clear();
             for (int i = 0; i < totalRows; i++)
             {
                 DataRow aRow = aFamilyMembers.Rows[i];
-                // The collection is not cleared in this method, so each call adds to whatever it
-                // already holds.
+                // The collection is cleared before this loop, so each call holds only the
+                // current family members.
                 SynComPortSessionManager.Model.FamilyIDAndNameNameValueCollection.Add(aRow["ID"].ToString(),
                     aRow["Given"].ToString());
             }
