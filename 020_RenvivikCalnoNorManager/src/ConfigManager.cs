@@ -94,7 +94,7 @@ namespace Renvivik.CalnoNor.Manager
 
         /// <summary>
         /// All GetConfigValue overloads cache per session. The cache key is "ConfigManager",
-        /// "GetConfigValue" plus the key parts. Apart from the two overloads that add them
+        /// "GetConfigValue" plus the key parts. Apart from the overloads that add them
         /// explicitly, the key does not include the community or user.
         /// </summary>
         public static T GetConfigValue<T>(string Key1, string Key2, string Key3, string Key4, string Key5)
@@ -114,7 +114,7 @@ namespace Renvivik.CalnoNor.Manager
         public static object GetConfigValue(string Key1, string Key2, string Key3, string Key4, string Key5)
         {
             return CacheManager.CacheMethodResult<object>(() => SynComPortDataAccessManager.GetConfigValue(Key1, Key2, Key3, Key4, Key5, SynComPortSessionManager.Model.SelectedCommunityID, SynComPortSessionManager.Model.CurrentLoggedInUserID),
-                CacheScope.Session, false, "ConfigManager", "GetConfigValue", Key1, Key2, Key3, Key4, Key5);
+                CacheScope.Session, false, "ConfigManager", "GetConfigValue", Key1, Key2, Key3, Key4, Key5, SynComPortSessionManager.Model.SelectedCommunityID.IToString(), SynComPortSessionManager.Model.CurrentLoggedInUserID.IToString());
         }
 
 
@@ -518,8 +518,8 @@ namespace Renvivik.CalnoNor.Manager
 
             // The list is still empty when the send-to-all flag is off, when there is no contact
             // list, when the selected contact is not a student contact, or when every student
-            // value was blank. In each of those cases the single cached ToAddress for the session
-            // is used instead.
+            // value was blank. In each of those cases the ToAddress cached for the selected
+            // community is used instead.
             if (lstrEmailAddresses.Count == 0)
             {
                 lstrEmailAddresses.Add(ConfigManager.GetConfigValue(lstrKey1, lstrKey2, lstrKey3, lstrKey4, string.Empty).ToString());
@@ -2109,7 +2109,7 @@ namespace Renvivik.CalnoNor.Manager
                     && string.IsNullOrEmpty(GetSMTPServerUserName())
                     && string.IsNullOrEmpty(GetSMTPServerPassword())
                     && GetSMTPServerPort() <= 0
-                    && !GetSMTPServerTLSMode()) ? true : true;
+                    && !GetSMTPServerTLSMode()) ? true : false;
 
                 CacheManager.Insert(sCacheKey, qflgResult, CacheScope.Application);
                 return qflgResult;
