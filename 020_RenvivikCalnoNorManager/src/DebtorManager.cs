@@ -62,12 +62,12 @@ namespace Renvivik.CalnoNor.Manager
                 vDebtorID = -1;
             }
 
-            // The spouse pass runs only once. The recursive call sets aSpouseLookupFlag, so it
-            // cannot recurse again.
+            // The spouse pass runs only once. It reads the spouse's own debtor row directly, so it
+            // cannot recurse.
             if (vDebtorID == -1 && !aSpouseLookupFlag)
             {
                 int vSideNestedCommunityID = CommunityManager.GetSpouseID(aUserID);
-                vDebtorID = GetDebtorID(vSideNestedCommunityID, true);
+                vDebtorID = DebtorPrimOnlyFlag(vSideNestedCommunityID) ? -1 : SynComPortDataAccessManager.GetDebtorID(vSideNestedCommunityID);
             }
 
             if (vDebtorID == -1)
@@ -132,13 +132,12 @@ namespace Renvivik.CalnoNor.Manager
         #region IsValidStatementId 
 
         /// <summary>
-        /// The cache key holds only the user id, not validatedDebtorId. The statement list is
-        /// therefore fetched with the first debtor id checked in the session. Later calls with
-        /// another debtor id reuse that same list.
+        /// The cache key holds the user id and validatedDebtorId, so each debtor id checked in the
+        /// session has its own statement list.
         /// </summary>
         public static bool ValidateStatementId(int valueToValidate, int validatedDebtorId)
         {
-            string vCacheKey = CacheManager.GenerateKey("debtorManager", "ValidateDebtorId", __ValidateStatementIdsCacheKey, LoginManager.GetUserID().ToString());
+            string vCacheKey = CacheManager.GenerateKey("debtorManager", "ValidateDebtorId", __ValidateStatementIdsCacheKey, LoginManager.GetUserID().ToString(), validatedDebtorId.ToString());
             Dictionary<string, object> vParams = new Dictionary<string, object>();
             vParams.Add("@DebtorId", validatedDebtorId);
 
