@@ -269,9 +269,9 @@ namespace Renvivik.CalnoNor.Manager
             // The custom message and the exception message are joined with a newline plus a br
             // tag. Only one level of inner exception is added; deeper inner exceptions are left
             // out.
-            string finalError = errorMessage + Environment.NewLine + "<br />" + exception.Message;
+            string finalError = exception != null ? errorMessage + Environment.NewLine + "<br />" + exception.Message : errorMessage;
 
-            if (exception.InnerException != null)
+            if (exception != null && exception.InnerException != null)
                 finalError = finalError + Environment.NewLine + "<br />  Inner exception message:" + exception.InnerException.Message;
 
             // The session message is set before the log write and the redirect, so the error page
@@ -289,8 +289,8 @@ namespace Renvivik.CalnoNor.Manager
 
             // The stack trace is built on the same lines as the message, with the first inner
             // exception's trace added after a br tag.
-            var stackTrace = exception.StackTrace;
-            if (exception.InnerException != null)
+            var stackTrace = exception != null ? exception.StackTrace : string.Empty;
+            if (exception != null && exception.InnerException != null)
             {
                 stackTrace = stackTrace + Environment.NewLine + "<br /> Inner stack trace:: " + exception.InnerException.StackTrace;
             }
