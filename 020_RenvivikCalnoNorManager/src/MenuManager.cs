@@ -143,9 +143,9 @@ namespace Renvivik.CalnoNor.Manager
                         if (bIsSubMenu)
                         {
                             // InnerHtml is used here so the bullet entity renders as a bullet, and
-                            // the page name is placed unencoded next to it; top-level items use
+                            // the page name is HTML-encoded next to it; top-level items use
                             // InnerText, which encodes the name.
-                            menuItemLink.InnerHtml = "&#8226; " + webMenuItem["PageName"].IToString("[No Page Name set]");
+                            menuItemLink.InnerHtml = "&#8226; " + HttpUtility.HtmlEncode(webMenuItem["PageName"].IToString("[No Page Name set]"));
                         }
                         else
                         {
@@ -374,10 +374,10 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public static List<WebMenuItem> GetMenuDataModel(MenuParamModel menuParams, ResetCache resetCache = ResetCache.False)
         {
-            // When session data is cached it is returned straight away, so resetCache only has an
-            // effect once that entry is gone.
+            // When session data is cached it is returned straight away unless resetCache asks for
+            // a reload.
             object cachedMenuData = CacheManager.Get(cacheKeyForMenuDataModel());
-            if (cachedMenuData != null)      // Menu is already cached for this user
+            if (cachedMenuData != null && resetCache != ResetCache.True)      // Menu is already cached for this user
             {
                 return cachedMenuData as List<WebMenuItem>;
             }
@@ -532,22 +532,21 @@ namespace Renvivik.CalnoNor.Manager
                         FormatLogoutURLForAuthenticationType(menuItem);
                     }
 
-                    // Children hang only one level deep: Find searches only top-level items, and
-                    // only top-level items are given a Name. A grandchild's parent is a child with
-                    // no Name, so Find returns null and the throw is caught below, ending the rest
-                    // of the render.
+                    // Every item is given a Name and FindRecursive searches all levels, so a child
+                    // is attached under its parent at any depth.
                     if (menuItem.ParentPageSeq != 0 && menuItem.ParentPageSeq.IIsIn(loadedWebItemSeqs.ToArray()))
                     {
                         subMenuItem = new MenuItem(menuItem.PageName) 
                                         { 
-                                            NavigateUrl = menuItem.PageURL
+                                            NavigateUrl = menuItem.PageURL,
+                                            Name = menuItem.WebItemSeq.ToString()
                                         };
 
                         var parentSeq = menuItem.ParentPageSeq;
 
                         Predicate<MenuItem> match = parentItem => parentItem.Name == parentSeq.IToString();
 
-                        aspxMenu.Items.Find(match).Items.Add(subMenuItem);
+                        aspxMenu.Items.FindRecursive(match).Items.Add(subMenuItem);
                     }
                     else
                     {
