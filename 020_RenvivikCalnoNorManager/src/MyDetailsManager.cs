@@ -317,7 +317,7 @@ namespace Renvivik.CalnoNor.Manager
 
             StringBuilder s = new StringBuilder();
             s.Append("<div class=\"infoToolTip\"");
-            s.Append($" initialValue=\"{strVal}\"");
+            s.Append(" initialValue=\"").Append(strVal.Replace("{", "{{").Replace("}", "}}")).Append("\"");
             s.Append(" showIconFlag=\"true\"");
             s.Append(">");
             s.Append("<span class=\"tooltip info darkblue\" ");
