@@ -721,12 +721,12 @@ namespace Renvivik.CalnoNor.Manager
         }
 
         /// <summary>
-        /// The cache key uses only the logged-in user. A second call with a different id in the
-        /// same session gets the first result.
+        /// The cache key uses the logged-in user and the id, so each id is cached separately in
+        /// the session.
         /// </summary>
         public static DataTable GetPaymentOptions(int id)
         {
-            string key = CacheManager.GenerateKey("PaymentManager", "GetPaymentOptions", new string[] { SynComPortSessionManager.Model.CurrentLoggedInUserID.IToString() });
+            string key = CacheManager.GenerateKey("PaymentManager", "GetPaymentOptions", new string[] { SynComPortSessionManager.Model.CurrentLoggedInUserID.IToString(), "id-{0}".IFormat(id) });
             DataTable options = (DataTable)CacheManager.Get(key);
 
             if (options == null)
