@@ -314,10 +314,12 @@ namespace Renvivik.CalnoNor.Manager
             var m = SynComPortSessionManager.Model.InstallmentSelections;
 
             // A selection already held in the session is used first, but only once it carries a
-            // debtor (DebtorID above zero). An empty model falls through to the database lookup.
+            // debtor (DebtorID above zero) matching the requested debtor and student; a zero id, as
+            // ManageStoredCards passes for the session's debtor, matches any. An empty or
+            // different model falls through to the database lookup.
             if (m != null)
             {
-                if (m.DebtorID > 0)
+                if (m.DebtorID > 0 && (debtorID == 0 || m.DebtorID == debtorID) && (debtorStudentID == 0 || m.DebtorStudentID == debtorStudentID))
                 {
                     return m.SelfAdministerFlag;
                 }
