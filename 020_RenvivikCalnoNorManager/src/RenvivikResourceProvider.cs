@@ -54,6 +54,8 @@ namespace Renvivik.CalnoNor.Manager
             /// </summary>
             private static object CultureNeutralKey = new object();
 
+            private static readonly object ResourceCacheLock = new object();
+
             public SqlResourceProvider()
             {
             }
@@ -65,6 +67,8 @@ namespace Renvivik.CalnoNor.Manager
                 // One cache entry holds the dictionaries for every culture, keyed by culture name
                 // or by the sentinel.
                 string dependencyKey = CacheManager.GenerateKey("System", "RenvivikCustomResourceProvider");
+                lock (ResourceCacheLock)
+                {
                 IDictionary resourceCacheContainer = CacheManager.Get(dependencyKey) as IDictionary;
 
                 if (resourceCacheContainer == null)
@@ -86,6 +90,7 @@ namespace Renvivik.CalnoNor.Manager
                 }
 
                 return resourceCache;
+                }
             }
 
             object IResourceProvider.GetObject(string resourceCode, CultureInfo culture)
