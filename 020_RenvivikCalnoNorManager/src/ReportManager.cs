@@ -190,15 +190,15 @@ namespace Renvivik.CalnoNor.Manager
             var model = SynComPortSessionManager.Model;
             if (model.PortalConfigSettingsRecord.MultiTenantApplicationFlag)
             {
-                // These paths are mapped relative to the current request, so the folder they
-                // resolve to depends on the request URL.
-                if (File.Exists(HttpContext.Current.Server.MapPath($"Site/{schema}/Reports/{fileName}")))
+                // These paths are mapped relative to the application root, so the folder they
+                // resolve to does not depend on the request URL.
+                if (File.Exists(HttpContext.Current.Server.MapPath($"~/Site/{schema}/Reports/{fileName}")))
                 {
-                    return HttpContext.Current.Server.MapPath($"Site/{schema}/Reports/{fileName}");
+                    return HttpContext.Current.Server.MapPath($"~/Site/{schema}/Reports/{fileName}");
                 }
-                else if (File.Exists(HttpContext.Current.Server.MapPath($"Site/{template}/Reports/{fileName}")))
+                else if (File.Exists(HttpContext.Current.Server.MapPath($"~/Site/{template}/Reports/{fileName}")))
                 {
-                    return HttpContext.Current.Server.MapPath($"Site/{template}/Reports/{fileName}");
+                    return HttpContext.Current.Server.MapPath($"~/Site/{template}/Reports/{fileName}");
                 }
             }
 
