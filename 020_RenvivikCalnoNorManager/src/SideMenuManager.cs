@@ -320,7 +320,7 @@ namespace Renvivik.CalnoNor.Manager
             var config
                 = GetYearLevelVisibility().Rows
                                             .IAsEnumerable()
-                                            .Where(x => pageName.Contains(x["URL"].ToString().ToLower()) && x["ActiveFlag"].IToBool())
+                                            .Where(x => pageName.ToLower().Contains(x["URL"].ToString().ToLower()) && x["ActiveFlag"].IToBool())
                                             .Select(x => new { Text = x["Text"], YearList = x["AttributeValue"] });
 
             // An empty member list, or no active config for the page, returns a new empty list
