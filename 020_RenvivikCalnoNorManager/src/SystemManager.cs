@@ -229,10 +229,10 @@ namespace Renvivik.CalnoNor.Manager
                 "True"));
             bool displayOnIntroPage = Convert.ToBoolean(ConfigManager.GetConfigValue("CommunityPortal|MaintenanceMode|DisplayOnIntroPage",
                 "True"));
-            // This key is spelt differently from the one ForcedMaintenanceMode reads and defaults
-            // to "True", so the two checks can disagree.
+            // This key is spelt differently from the one ForcedMaintenanceMode reads, so the two
+            // checks can disagree.
             bool overrideMode = Convert.ToBoolean(ConfigManager.GetConfigValue("CommunityPortal|MaintenanceMode|MaintenanceModeoverride",
-                "True"));
+                "False"));
             string messages = string.Empty;
             DataTable sysMsgs = GetSystemMessages();
             bool shutDown = false;
@@ -254,7 +254,7 @@ namespace Renvivik.CalnoNor.Manager
                 }
             }
 
-            if (sysMsgs != null && sysMsgs.Rows.Count > 0)
+            if (shutDown || (sysMsgs != null && sysMsgs.Rows.Count > 0))
             {
                 #region Normal Options of datetime
                 if (!shutDown)
