@@ -165,7 +165,7 @@ namespace Renvivik.CalnoNor.Web
 
                 cell = new TableCell();
                 cell.CssClass = "abs_grd_eventcomment_cell";
-                cell.Text = dRow["EventComment"].ToString();
+                cell.Text = System.Web.HttpUtility.HtmlEncode(dRow["EventComment"].ToString());
 
                 row.Cells.Add(cell);
 
