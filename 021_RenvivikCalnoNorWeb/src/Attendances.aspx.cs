@@ -161,17 +161,20 @@ namespace Renvivik.CalnoNor.Web
                 //Get the absence day format (i.e. day, period, ampm)
                 string lstrAbsenceFormat = AttendancesManager.GetFileTerm();
 
-                // The class list is bound only on the first request, using the year in effect at
-                // that time. A later change to the year box does not rebind the list.
+                // The class list is bound on every request, using the year in effect at that time.
+                // The chosen class is kept when it also exists for that year.
+                string selectedClass = this.semesterClassDropDown.SelectedValue;
+                //populate semester class combo box
+                this.semesterClassDropDown.DataSource = AttendancesManager.GetLookupStudentClassesDataTable(SynComPortSessionManager.Model.CurrentAbsenceYear,
+                    SynComPortSessionManager.Model.CurrentFileSemester, SynComPortSessionManager.Model.CurrentStudentID);
+                this.semesterClassDropDown.DataValueField = "ClassCode";
+                this.semesterClassDropDown.DataTextField = "Description";
+                this.semesterClassDropDown.DataBind();
+                if (this.semesterClassDropDown.Items.FindByValue(selectedClass) != null)
+                    this.semesterClassDropDown.SelectedValue = selectedClass;
+
                 if (!this.IsPostBack)
                 {
-                    //populate semester class combo box
-                    this.semesterClassDropDown.DataSource = AttendancesManager.GetLookupStudentClassesDataTable(SynComPortSessionManager.Model.CurrentAbsenceYear,
-                        SynComPortSessionManager.Model.CurrentFileSemester, SynComPortSessionManager.Model.CurrentStudentID);
-                    this.semesterClassDropDown.DataValueField = "ClassCode";
-                    this.semesterClassDropDown.DataTextField = "Description";
-                    this.semesterClassDropDown.DataBind();
-
                     //set the default value show attendances for the semester class only
                     this.notAttendedCheckBox.Checked = true;
 
@@ -233,8 +236,8 @@ namespace Renvivik.CalnoNor.Web
         /// </summary>
         private void SetupVisuals()
         {
-            // The year comes from the text box, so the caption shows exactly what the user typed.
-            this.forLabel.Text = String.Format("for {0} in {1}", CommunityManager.GetStudentGivenName(SynComPortSessionManager.Model.CurrentStudentID), this.yearTextBox.Text);
+            // The year comes from the text box, so the caption shows what the user typed, HTML encoded.
+            this.forLabel.Text = String.Format("for {0} in {1}", CommunityManager.GetStudentGivenName(SynComPortSessionManager.Model.CurrentStudentID), HttpUtility.HtmlEncode(this.yearTextBox.Text));
 
             //intialise semester label
             string semLabel = ConfigManager.GetFileSemDescription();
