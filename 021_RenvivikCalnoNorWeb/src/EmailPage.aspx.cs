@@ -105,7 +105,7 @@ namespace Renvivik.CalnoNor.Web
       ToName = ToName.Replace("!", "'");
 
       lbFrom.Text = CommunityManager.GetCommunityName(UserID, false);
-      lbTo.Text = ToName;
+      lbTo.Text = HttpUtility.HtmlEncode(ToName);
 
       FromName = CommunityManager.GetCommunityName(UserID, false);
       if (!IsPostBack)
