@@ -185,6 +185,10 @@ namespace Renvivik.CalnoNor.Web
                     }
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 placeHolderContainer.Visible = false;
