@@ -203,8 +203,8 @@ namespace Renvivik.CalnoNor.Web
             XmlDocument XMLDoc = new XmlDocument();
             string xmlLocalPath = Request.MapPath(XmlFile);
             XMLDoc.Load(xmlLocalPath);
-            // Passing true enables XSLT debugging for the compiled transform.
-            XslCompiledTransform Transform = new XslCompiledTransform(true);
+            // XSLT debugging is left off for the compiled transform.
+            XslCompiledTransform Transform = new XslCompiledTransform();
             string xslLocalPath = Request.MapPath(XslFile);
             Transform.Load(xslLocalPath);
 
@@ -903,7 +903,7 @@ namespace Renvivik.CalnoNor.Web
             else if (c is ASPxDateEdit)
             {
                 // A null val throws here, unlike the spin-edit branch, which also checks for null.
-                if (val.GetType() == typeof(DBNull))
+                if (val.GetType() == typeof(DBNull) || val.IToString().IIsNullOrEmpty())
                 {
                     ((ASPxDateEdit)c).Value = null;
                 }
