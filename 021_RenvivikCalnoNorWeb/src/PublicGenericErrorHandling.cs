@@ -59,10 +59,12 @@ namespace Renvivik.CalnoNor.Web
         public static void ProcessSystemError(string errorMessage, string stackTrace, bool logMessage)
         {
 
-            // Casts the current handler to Page and reads its Master, so this only works during a
-            // Web Forms page request that has a master page. Without an error control on the
-            // master there is nowhere to show the message, and nothing is logged.
-            var ectrl = (UCtrlError)((System.Web.UI.Page)System.Web.HttpContext.Current.Handler).Master.FindControl("UCtrlError");
+            // Reads the current handler as a Page and its Master. Outside a Web Forms page request
+            // with a master page, or without an error control on the master, there is nowhere to
+            // show the message, and nothing is logged.
+            var page = System.Web.HttpContext.Current == null ? null : System.Web.HttpContext.Current.Handler as System.Web.UI.Page;
+            if (page == null || page.Master == null) return;
+            var ectrl = (UCtrlError)page.Master.FindControl("UCtrlError");
             if (ectrl == null) return;
             //store the original exception
             if (SynComPortSessionManager.Model.ExcpetionOfendingPage.IIsNullOrEmpty(true) || !PageManager.CurrentPageEnum.IIsIn(PortalGlobal.PortalTabsEnum.Logout,PortalGlobal.PortalTabsEnum.ErrorPage) )
