@@ -210,6 +210,10 @@ namespace Renvivik.CalnoNor.Web
             bool showPrivacyMessageYearLevel;
             bool showPrivacyMessageCampus;
             bool showPrivacyMessageYearGroup;
+            if (SynComPortSessionManager.Model.CurrentLoggedInUserID == -1 || !SynComPortSessionManager.Model.IsValidFamilyCommunityMemberID(studentID))
+            {
+                return string.Empty;
+            }
             DataTable dt = CommunityManager.GetSharedStudentParentContacts(studentID, fileYear, out showPrivacyMessageYearLevel, out showPrivacyMessageCampus, out showPrivacyMessageYearGroup);
 
             string gridFilterStr = ConvertDXFilterToDatatableFilter(filterStr);
