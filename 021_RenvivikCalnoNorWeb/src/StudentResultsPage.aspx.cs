@@ -640,8 +640,8 @@ namespace Renvivik.CalnoNor.Web
                 iRecCount = RenderResultForStudent(iStuID, iRecCount, activeTabIndex);
             }
 
-            // This replaces res_table with a fresh table holding the message. Nothing shown here
-            // adds it to the page.
+            // This replaces res_table with a fresh table holding the message and adds it to the
+            // master results table.
             if (iRecCount <= 0)
             {
                 res_table = new System.Web.UI.WebControls.Table();
@@ -666,6 +666,12 @@ namespace Renvivik.CalnoNor.Web
                 row.Cells.Add(cell);
 
                 res_table.Rows.Add(row);
+
+                row = new System.Web.UI.WebControls.TableRow();
+                cell = new System.Web.UI.WebControls.TableCell();
+                cell.Controls.Add(res_table);
+                row.Cells.Add(cell);
+                resultMasterTable.Rows.Add(row);
             }
         }
 
