@@ -92,7 +92,7 @@ namespace Renvivik.CalnoNor.Web
                 // only make the full check if the user has supplied the integer key.
                 bool matchCurrUser = SynComPortSessionManager.Model.IsValidFamilyCommunityMemberID(jsonReq[ID_CHECK_CURRENTUSER].IToInt());
                 bool matchSelUser = SynComPortSessionManager.Model.IsValidFamilyCommunityMemberID(jsonReq[ID_CHECK_SELECTEDTUSER].IToInt());
-                if (!(matchCurrUser || matchSelUser))
+                if (!(matchCurrUser && matchSelUser))
                 {
                     blPassedChecks = false;
                 }
