@@ -190,7 +190,17 @@ namespace Renvivik.CalnoNor.Web
 
             if (!success) return false;
 
-            HttpWebResponse webResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+            HttpWebResponse webResponse;
+            try
+            {
+                webResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+            }
+            catch (WebException e)
+            {
+                if (e.Response != null) e.Response.Close();
+                SetPaymentErrorNotify(PaymentManager.ErrorType.FingerprintCreation, this.errorNotifyTxt, e, e.Message);
+                return false;
+            }
 
             using (StreamReader responseReader = new StreamReader(webResponse.GetResponseStream()))
             {
