@@ -10,6 +10,7 @@ using Ninject;
 using Renvivik.Extensions;
 using Renvivik.Utilities;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using System.Web.UI;
 using DevExpress.Web;
@@ -612,7 +613,7 @@ namespace Renvivik.CalnoNor.Web
 			{
 				lastPopupOpened = functionName.IToString();
 			}
-			if (lastPopupOpened.IIsNullOrEmpty(true))
+			if (lastPopupOpened.IIsNullOrEmpty(true) || !Regex.IsMatch(lastPopupOpened, @"^[A-Za-z_$][\w$.]*$"))
 			{
 				return;
 			}
@@ -629,11 +630,11 @@ namespace Renvivik.CalnoNor.Web
 				{
 					if (x is string)
 					{
-						script.Append(StringX.IFormat("\"{0}\",", x));
+						script.Append(StringX.IFormat("{0},", System.Web.HttpUtility.JavaScriptStringEncode((string)x, true)));
 					}
 					else if (x is Dictionary<string, object>)
 					{
-						script.Append(StringX.IFormat("{0},", x.IToJSON()));
+						script.Append(StringX.IFormat("{0},", x.IToJSON().Replace("<", "\\u003c")));
 					}
 					else
 					{
