@@ -392,7 +392,16 @@ namespace Renvivik.CalnoNor.Web
             }
 
             // get the response from NAB
-            HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+            HttpWebResponse webResponse;
+            try
+            {
+                webResponse = (HttpWebResponse)webRequest.GetResponse();
+            }
+            catch (Exception exc)
+            {
+                this.SetPaymentErrorNotify(PaymentManager.ErrorType.FingerprintCreation, this.errorNotifyTxt, exc, exc.Message);
+                return false;
+            }
             using (System.IO.StreamReader reader = new System.IO.StreamReader(webResponse.GetResponseStream()))
             {
                 string responseBody = reader.ReadToEnd();
@@ -842,17 +851,17 @@ namespace Renvivik.CalnoNor.Web
             ListItem cardBankItem = this.radioButtonListPaymentType.Items.FindByValue("creditcard");
             if (PaymentManager.IsCreditCardEnabledFlag())
             {
+                if (cardBankItem == null)
+                {
+                    cardBankItem = new ListItem("Credit Card", "creditcard");
+                    this.radioButtonListPaymentType.Items.Add(cardBankItem);
+                }
+
                 if (this.UseCreditCardOnly)
                 {
                     this.placeholderDirectDebit.Visible = false;
                     this.placeHolderCreditCard.Visible = true;
                     cardBankItem.Selected = true;
-                }
-
-                if (cardBankItem == null)
-                {
-                    cardBankItem = new ListItem("Credit Card", "creditcard");
-                    this.radioButtonListPaymentType.Items.Add(cardBankItem);
                 }
             }
             else
@@ -864,17 +873,17 @@ namespace Renvivik.CalnoNor.Web
             ListItem eftBankAccountItem = this.radioButtonListPaymentType.Items.FindByValue("directdebit");
             if (PaymentManager.IsPaymentTypeDirectDebitEnabledFlag())
             {
+                if (eftBankAccountItem == null)
+                {
+                    eftBankAccountItem = new ListItem("Direct Debit to Bank Account", "directdebit");
+                    this.radioButtonListPaymentType.Items.Add(eftBankAccountItem);
+                }
+
                 if (this.UseDirectDebitOnly)
                 {
                     this.placeholderDirectDebit.Visible = true;
                     this.placeHolderCreditCard.Visible = false;
                     eftBankAccountItem.Selected = true;
-                }
-
-                if (eftBankAccountItem == null)
-                {
-                    eftBankAccountItem = new ListItem("Direct Debit to Bank Account", "directdebit");
-                    this.radioButtonListPaymentType.Items.Add(eftBankAccountItem);
                 }
             }
             else if (this.UserAction != PaymentManager.CRNAction.EDITCRN)
