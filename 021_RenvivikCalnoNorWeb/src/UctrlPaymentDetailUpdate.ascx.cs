@@ -60,7 +60,9 @@ namespace Renvivik.CalnoNor.Web
             int? paymentMethodSeq = SynComPortSessionManager.Model.Transaction.PaymentMethodSeq;
             if (paymentMethodSeq == 0) { paymentMethodSeq = null; }
 
-            string queryString = PageManager.GetQueryString();
+            var query = System.Web.HttpUtility.ParseQueryString(PageManager.GetQueryString());
+            foreach (string key in new[] { "pan", "bsb", "accountNumber" }) { query.Remove(key); }
+            string queryString = query.ToString();
             SystemManager.InsertMessage("ProcessBankTransactionDetails", queryString);
             crn = PageManager.GetQueryStringValue("CRN");
             creditCardReference = PageManager.GetQueryStringValue("pan");
@@ -138,6 +140,10 @@ namespace Renvivik.CalnoNor.Web
             }
             else if (action == "EDITCRN")
             {
+                if (!IsNABProcessingSuccessFlag)
+                {
+                    return false;
+                }
                 if (isCreditCardFlag)
                 {
                     //UPD DPM CC
