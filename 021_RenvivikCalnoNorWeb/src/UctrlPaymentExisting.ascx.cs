@@ -231,25 +231,35 @@ namespace Renvivik.CalnoNor.Web
             if (!hasError) { return false; }
 
             #region - WS Response -
-            var response = (HttpWebResponse)request.GetResponse();
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (Exception e)
+            {
+                placeholderCreditCardContainer.Visible = false;
+                SetPaymentErrorNotify(PaymentManager.ErrorType.ProcessPaymentResponse, errorNotifyTxt, e, e.Message);
+                return false;
+            }
 
             using (var streamReader = new System.IO.StreamReader(response.GetResponseStream()))
             {
-                var result = streamReader.ReadToEnd();
-                streamReader.Close();
-
-                bool isSuccessful = false;
-                var xmlDoc = new XmlDocument();
-                xmlDoc.XmlResolver = null;
-                xmlDoc.LoadXml(result);
-                var ele = xmlDoc.DocumentElement;
-                ResponseCode = GetXMLNodeValue(ele, "//responseCode");
-                ResponseText = GetXMLNodeValue(ele, "//responseText");
-                isSuccessful = GetXMLNodeValue(ele, "//successful") == "yes";
-                CreditCardReference = GetXMLNodeValue(ele, "//pan");
-
                 try
                 {
+                    var result = streamReader.ReadToEnd();
+                    streamReader.Close();
+
+                    bool isSuccessful = false;
+                    var xmlDoc = new XmlDocument();
+                    xmlDoc.XmlResolver = null;
+                    xmlDoc.LoadXml(result);
+                    var ele = xmlDoc.DocumentElement;
+                    ResponseCode = GetXMLNodeValue(ele, "//responseCode");
+                    ResponseText = GetXMLNodeValue(ele, "//responseText");
+                    isSuccessful = GetXMLNodeValue(ele, "//successful") == "yes";
+                    CreditCardReference = GetXMLNodeValue(ele, "//pan");
+
                     if (!isSuccessful) { throw new Exception(); }
                     var expiryDate = GetXMLNodeValue(ele, "//expiryDate").Split('/');
                     var expiryMonth = expiryDate[0].IToInt();
