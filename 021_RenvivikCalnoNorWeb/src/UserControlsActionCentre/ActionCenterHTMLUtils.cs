@@ -18,8 +18,10 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                 HtmlAgilityPack.HtmlDocument htmlDoc = new HtmlAgilityPack.HtmlDocument();
                 htmlDoc.LoadHtml(html);
                 // SelectNodes returns null when the HTML has no tr at all, so text that matches
-                // but holds no table row throws here.
-                foreach (var trNode in htmlDoc.DocumentNode.SelectNodes("//tr"))
+                // but holds no table row is passed through without masking.
+                var trNodes = htmlDoc.DocumentNode.SelectNodes("//tr");
+                if (trNodes != null)
+                foreach (var trNode in trNodes)
                 {
                     if (trNode.InnerHtml.Contains("CourtOrderDetails"))
                     {
