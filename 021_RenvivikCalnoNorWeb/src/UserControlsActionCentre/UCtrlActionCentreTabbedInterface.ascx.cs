@@ -64,7 +64,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                 {
                     tabText = "Dependencies (" + dependencies.Rows.Count + ")";
                 }
-                btnAdvancedStart.Enabled = btnAdvancedComplete.Enabled = (gridviewTaskDependencies.VisibleRowCount == 0);
+                if (gridviewTaskDependencies.VisibleRowCount > 0) { btnAdvancedStart.Enabled = btnAdvancedComplete.Enabled = false; }
                 pageControlActionDetail.TabPages.FindByName("Dependencies").Text = tabText;
             }
         }
@@ -557,9 +557,10 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
 
             string messageText = val["MessageText"] == null ? "" : val["MessageText"].IToString();
 
-            if (messageText != "" && messageText.IndexOf("html") >= 0)
+            int htmlTagIndex = messageText.IndexOf("<html>", StringComparison.OrdinalIgnoreCase);
+            if (messageText != "" && htmlTagIndex >= 0)
             {
-                messageText = messageText.Insert(6, MessageStyle);
+                messageText = messageText.Insert(htmlTagIndex + 6, MessageStyle);
 
                 memoActionMessageDetailDescription.ClientVisible = false;
                 divActionMessageDetailDescription.Visible = true;
