@@ -116,7 +116,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration {
         private void LoadPageValues(string fullkey) {
             // First() throws if the key is not in the cached list, and the casts throw on DBNull
             // values.
-            textboxComments.Text = configKeyList.Rows.Cast<DataRow>().Where(dr => (string) dr["FullKey"] == fullkey).Select(dr => (string) dr["Comment"]).First();
+            textboxComments.Text = configKeyList.Rows.Cast<DataRow>().Where(dr => (string) dr["FullKey"] == fullkey).Select(dr => dr["Comment"] as string).First();
             textboxQuatavioComments.Text = configKeyList.Rows.Cast<DataRow>().Where(dr => (string) dr["FullKey"] == fullkey).Select(dr => (string) dr["QUATAVIOComment"]).First();
             htmlEditor.Html = configKeyList.Rows.Cast<DataRow>().Where(dr => (string) dr["FullKey"] == fullkey).Select(dr => (string) dr["Value"]).First();
         }
