@@ -52,7 +52,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration
                 }
             }
 
-            this.textboxSMTPPassword.ClientSideEvents.Init = "function(s,e) { _Syn.AdminSMTP.InitialisePassword(s, '" + HttpUtility.JavaScriptStringEncode(encryptedPassword) + "'); } ";
+            this.textboxSMTPPassword.ClientSideEvents.Init = "function(s,e) { _Syn.AdminSMTP.InitialisePassword(s, '" + HttpUtility.JavaScriptStringEncode(string.Empty) + "'); } ";
 
             this.checkboxSMTPTLSMode.Checked = Renvivik.CalnoNor.Manager.ConfigManager.GetSMTPServerTLSMode().IToBool(false);
             this.spinEditSMTPPortNumber.Number = Renvivik.CalnoNor.Manager.ConfigManager.GetSMTPServerPort();
@@ -86,7 +86,11 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration
         {
             Renvivik.CalnoNor.Manager.ConfigManager.UpdateSMTPServerName(this.textboxSMTPServerName.Text.IToString());
             Renvivik.CalnoNor.Manager.ConfigManager.UpdateSMTPServerUserName(this.textboxSMTPUsername.Value.IToString());
-            Renvivik.CalnoNor.Manager.ConfigManager.UpdateSMTPServerPassword(RenvivikEncryptUtils.Encrypt(this.textboxSMTPPassword.Value.IToString()));
+            // The page does not carry the stored password, so an empty box keeps it, unless the user name is cleared too.
+            if (!this.textboxSMTPPassword.Value.IToString().IIsNullOrEmpty(true) || this.textboxSMTPUsername.Value.IToString().IIsNullOrEmpty(true))
+            {
+                Renvivik.CalnoNor.Manager.ConfigManager.UpdateSMTPServerPassword(RenvivikEncryptUtils.Encrypt(this.textboxSMTPPassword.Value.IToString()));
+            }
             Renvivik.CalnoNor.Manager.ConfigManager.UpdateSMTPServerPort(this.spinEditSMTPPortNumber.Value.IToString());
             Renvivik.CalnoNor.Manager.ConfigManager.UpdateSMTPServerTLSMode(this.checkboxSMTPTLSMode.Checked.IToString());
             Display();
