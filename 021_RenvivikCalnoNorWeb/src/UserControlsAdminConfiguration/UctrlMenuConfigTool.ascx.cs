@@ -190,9 +190,9 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration
                 Dictionary<string, string> uf = new Dictionary<string, string>();
                 foreach (DataRow dr in uForms.Rows)
                 {
-                    // Dictionary.Add throws on a duplicate key, so two user forms with the same
-                    // Resource3 text would fail the whole page load.
-                    uf.Add(dr["Resource3"].IToString().Replace(" ", " "), dr["ConfigResourcesSeq"].IToString());
+                    // Two user forms with the same Resource3 text share one entry; the later row
+                    // replaces the earlier one.
+                    uf[dr["Resource3"].IToString().Replace(" ", " ")] = dr["ConfigResourcesSeq"].IToString();
                 }
 
                 if (uf.Count > 0)
