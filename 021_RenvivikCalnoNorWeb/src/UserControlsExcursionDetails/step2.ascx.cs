@@ -209,7 +209,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsExcursionDetails
                 uxMedicalAllergies.Visible = true;
 
                 uxMedicalAllergies.SetLookups(LookupTableManager.GetMedicalAllergyType(), LookupTableManager.GetMedicalConditionSeverity());
-                uxMedicalAllergies.SetGridDataSource(tblMedicalAllergies);
+                uxMedicalAllergies.SetGridDataSource(dvAllergies.ToTable());
                 uxMedicalAllergies.BindGrid();
 
             }
