@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -128,12 +129,13 @@ namespace Renvivik.CalnoNor.Web.UserControlsExcursionDetails {
 
         /// <summary>
         /// Replaces the "+studentname" placeholder in the intro and checkbox text. HTML encoding is
-        /// turned off so markup in the checkbox text renders, which means the name is inserted
-        /// unencoded.
+        /// turned off so markup in the checkbox text renders, so the name is HTML-encoded before
+        /// it is inserted.
         /// </summary>
         public void UpdateStudentName(string studentName) {
-            this.TextPanelTop.InnerHtml = this.TextPanelTop.InnerHtml.Replace("+studentname", studentName);
-            this.CheckboxStep4.Text = this.CheckboxStep4.Text.Replace("+studentname", studentName);
+            string encodedStudentName = HttpUtility.HtmlEncode(studentName);
+            this.TextPanelTop.InnerHtml = this.TextPanelTop.InnerHtml.Replace("+studentname", encodedStudentName);
+            this.CheckboxStep4.Text = this.CheckboxStep4.Text.Replace("+studentname", encodedStudentName);
             this.CheckboxStep4.EncodeHtml = false;
         }
 
