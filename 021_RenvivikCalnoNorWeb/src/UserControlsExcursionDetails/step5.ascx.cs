@@ -107,8 +107,8 @@ namespace Renvivik.CalnoNor.Web.UserControlsExcursionDetails {
         /// afterwards.
         /// </summary>
         public void UpdateStudentName(string studentName) {
-            this.TextPanelTop.InnerHtml = this.TextPanelTop.InnerHtml.Replace("+studentname", studentName);
-            this.CheckboxStep5.Text = this.CheckboxStep5.Text.Replace("+studentname", studentName);
+            this.TextPanelTop.InnerHtml = this.TextPanelTop.InnerHtml.Replace("+studentname", System.Web.HttpUtility.HtmlEncode(studentName));
+            this.CheckboxStep5.Text = this.CheckboxStep5.Text.Replace("+studentname", System.Web.HttpUtility.HtmlEncode(studentName));
             this.CheckboxStep5.EncodeHtml = false;
         }
 
