@@ -154,11 +154,11 @@ namespace Renvivik.CalnoNor.Web.UserControlsExcursionDetails {
                         this.checkboxlistExcursionAdditionalConsents.Items.Add(listeditemadditionalconsent);
 
                         // If we have an additional consent for parents - make the panel visible.
+                        this.checkboxlistExcursionAdditionalConsents.Visible = true;
                         this.DivAdditionalConsent.Visible = true;
-                    } else {
-                        // A single row with an empty description hides the whole panel, even if
-                        // earlier rows were added. A later valid row shows the panel again but not
-                        // the list.
+                    } else if (this.checkboxlistExcursionAdditionalConsents.Items.Count == 0) {
+                        // A row with an empty description hides the panel only while no consents
+                        // have been added. A later valid row shows the panel and the list again.
                         this.checkboxlistExcursionAdditionalConsents.Visible = false;
                         this.DivAdditionalConsent.Visible = false;
                     }
