@@ -134,15 +134,17 @@ namespace Renvivik.CalnoNor.Web.UserForm
                     DataTable dt = DebtorManager.GetDebtorStudentOrSubLedgerDataTable();
                     // The table is renamed to "students" before it is passed to ValidateDebtorID.
                     dt.TableName = "students";
+                    int debtorID;
                     if (dt.Rows.Count > 0)
                     {
-                        _CurrentUserDebtorID = SecurityManager.ValidateDebtorID(dt, LoginManager.GetUserID());
+                        debtorID = SecurityManager.ValidateDebtorID(dt, LoginManager.GetUserID());
                     }
                     else
                     {
-                        _CurrentUserDebtorID = -1;
+                        debtorID = -1;
                     }
-                    return _CurrentUserDebtorID;
+                    _CurrentUserDebtorID = debtorID;
+                    return debtorID;
                 }
             }
 
