@@ -623,7 +623,7 @@ namespace Renvivik.CalnoNor.Web
 
                 // Below 2 Sections added based on configuration
 
-                if (ConfigManager.GetShowCNYN() && System.Convert.ToDouble(row2["CurrentNotYetNotified"]) > 0)
+                if (ConfigManager.GetShowCNYN() && row2["CurrentNotYetNotified"].IToDouble(0) > 0)
                 {
                     tR = AddTableRow("Charges not yet notified:&nbsp;&nbsp;&nbsp;", "fin_ChargesNotYetNotifiedHeader");
                     tC = new TableCell();
@@ -655,7 +655,7 @@ namespace Renvivik.CalnoNor.Web
                 }
 
 
-                if (System.Convert.ToDouble(row2["Prepaid"]) > 0)
+                if (row2["Prepaid"].IToDouble(0) > 0)
                 {
                     tR = AddTableRow("Prepaid:&nbsp;&nbsp;&nbsp;", "fin_PrepaidHeader");
                     tC = new TableCell();
@@ -670,7 +670,7 @@ namespace Renvivik.CalnoNor.Web
                     blankLineCount += 1;
                 }
 
-                if (System.Convert.ToDouble(row2["InstalmentsNotCharged"]) > 0)
+                if (row2["InstalmentsNotCharged"].IToDouble(0) > 0)
                 {
                     tR = AddTableRow("Instalments not yet charged:&nbsp;&nbsp;&nbsp;", "fin_InstalmentsNotChargedHeader");
                     tC = new TableCell();
