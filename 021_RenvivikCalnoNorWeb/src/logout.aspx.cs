@@ -351,7 +351,7 @@ namespace Renvivik.CalnoNor.Web
                         var kvp in
                             HttpContext.Current.Cache.Cast
                                 <DictionaryEntry>().Select(dict => new { dict, Key = dict.Key.ToString() })
-                                .Where(@t => @t.Key.StartsWith(clearString))
+                                .Where(@t => @t.Key == clearString || @t.Key.StartsWith(clearString + "."))
                                 .ToList().Select(@t => @t.Key))
                     {
                         HttpContext.Current.Cache.Remove(kvp);
