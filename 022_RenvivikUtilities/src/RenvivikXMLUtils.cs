@@ -53,10 +53,11 @@ namespace Renvivik.Utilities
 
                     if (filename == null) throw new Exception("Could not find strings.xml.");
 
-                    stringsXML = new XmlDocument();
+                    var doc = new XmlDocument();
 
 
-                    stringsXML.Load(filename);
+                    doc.Load(filename);
+                    stringsXML = doc;
                     
                     
                 }
@@ -78,9 +79,10 @@ namespace Renvivik.Utilities
             // The cache is replaced immediately. newPath is loaded as given, without MapPath.
             _defaultFilePath = newPath;
 
-            stringsXML = new XmlDocument();
+            var doc = new XmlDocument();
 
-            stringsXML.Load(newPath);
+            doc.Load(newPath);
+            stringsXML = doc;
         }
 
         /// <summary>
