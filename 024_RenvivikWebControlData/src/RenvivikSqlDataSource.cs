@@ -76,11 +76,11 @@ namespace Renvivik.WebControl.Data
                 };
 
         /// <summary>
-        /// These backing fields are static, so setting ApplicationName or DatabaseName on any one
-        /// control changes it for every instance in the application domain, across all requests.
+        /// These backing fields belong to each control, so setting ApplicationName or DatabaseName
+        /// on one control does not change it for any other instance.
         /// </summary>
-        private static AppName _applicationName = AppName.PelnoVio;
-        private static RenvivikCommon.DatabaseType _databaseName = RenvivikCommon.DatabaseType.Unknown;
+        private AppName _applicationName = AppName.PelnoVio;
+        private RenvivikCommon.DatabaseType _databaseName = RenvivikCommon.DatabaseType.Unknown;
 
         #endregion
         #endregion
@@ -93,6 +93,7 @@ namespace Renvivik.WebControl.Data
         public RenvivikSqlDataSource()
         {
             Selecting += new SqlDataSourceSelectingEventHandler(QUATAVIOSqlDataSource_Selecting);
+            Selected += new SqlDataSourceStatusEventHandler(QUATAVIOSqlDataSource_Selected);
             Inserting += new SqlDataSourceCommandEventHandler(QUATAVIOSqlDataSource_Inserting);
             Updating += new SqlDataSourceCommandEventHandler(QUATAVIOSqlDataSource_Updating);
             Deleting += new SqlDataSourceCommandEventHandler(QUATAVIOSqlDataSource_Deleting);
@@ -101,6 +102,14 @@ namespace Renvivik.WebControl.Data
         private void QUATAVIOSqlDataSource_Selecting(object sender, SqlDataSourceSelectingEventArgs e)
         {
             SetConnection(e);
+        }
+
+        private void QUATAVIOSqlDataSource_Selected(object sender, SqlDataSourceStatusEventArgs e)
+        {
+            if (DataSourceMode == SqlDataSourceMode.DataSet && e.Command != null && e.Command.Connection != null)
+            {
+                e.Command.Connection.Close();
+            }
         }
 
         private void QUATAVIOSqlDataSource_Inserting(object sender, SqlDataSourceCommandEventArgs e)
@@ -118,7 +127,7 @@ namespace Renvivik.WebControl.Data
             SetConnection(e);
         }
 
-        private static void SetConnection(SqlDataSourceCommandEventArgs e)
+        private void SetConnection(SqlDataSourceCommandEventArgs e)
         {
             SqlConnection conn = null;
             string sqlStmt = e.Command.CommandText;
