@@ -173,6 +173,22 @@ namespace Portal.Tests
             }
         }
 
+        [Fact]
+        public void W2_LogoutResponseNotSignedByTheIdPIsRefused()
+        {
+            using (var c = new PortalClient())
+            {
+                // a LogoutResponse (Success) posted to the portal's logout page by someone other than the IdP: it carries no signature
+                var logoutResponse = "<samlp:LogoutResponse xmlns:samlp=\"urn:oasis:names:tc:SAML:2.0:protocol\" xmlns:saml=\"urn:oasis:names:tc:SAML:2.0:assertion\" ID=\"_x\" Version=\"2.0\"" +
+                    " IssueInstant=\"" + DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ") + "\"><saml:Issuer>" + Idp("") + "</saml:Issuer>" +
+                    "<samlp:Status><samlp:StatusCode Value=\"urn:oasis:names:tc:SAML:2.0:status:Success\"/></samlp:Status></samlp:LogoutResponse>";
+                c.Post("logout.aspx?cfg=" + IdpCfg, ("SAMLResponse", Convert.ToBase64String(Encoding.UTF8.GetBytes(logoutResponse))), ("RelayState", ""));
+                Assert.Equal("logout.aspx", c.Page);
+                Assert.Contains("Signature of logout response could not be verified", c.Html);
+                Assert.DoesNotContain("You have been logged out", c.Html);
+            }
+        }
+
         /// <summary>The SAMLRequest the portal redirected the browser to the IdP with (HTTP-Redirect binding: deflated, base64).</summary>
         static XmlDocument SamlRequest(PortalClient c)
         {
