@@ -267,6 +267,8 @@ namespace Renvivik.Model
                 if (!String.IsNullOrEmpty(value) && m_FileName != value)
                 {
                     m_FileName = value;
+                    m_SQLUserPasswordDecrypted = null;
+                    m_SAMLLogoutX509CertificatePrivateKeyPasswordDecrypted = null;
 
                     LoadFromFile();
                 }
@@ -403,11 +405,10 @@ namespace Renvivik.Model
         {
             get
             {
-                // CheckCfgUrlParam runs only when the cache is empty. Once a value is cached, a
-                // later "cfg" switch does not refresh it here.
+                // A "cfg" switch to another file empties the cache, so it is checked first.
+                CheckCfgUrlParam();
                 if (string.IsNullOrEmpty(m_SQLUserPasswordDecrypted))
                 {
-                    CheckCfgUrlParam();
                     m_SQLUserPasswordDecrypted = SingleDatabaseFlag ? 
                                                 RenvivikEncryptUtils.SynDecrypt(m_SQLUserPassword) :
                                                 RenvivikEncryptUtils.Decrypt(m_SQLUserPassword);
@@ -843,9 +844,9 @@ namespace Renvivik.Model
         {
             get
             {
+                CheckCfgUrlParam();
                 if (string.IsNullOrEmpty(m_SAMLLogoutX509CertificatePrivateKeyPasswordDecrypted) && !string.IsNullOrEmpty(m_SAMLLogoutX509CertificatePrivateKeyPassword))
                 {
-                    CheckCfgUrlParam();
                     m_SAMLLogoutX509CertificatePrivateKeyPasswordDecrypted = SingleDatabaseFlag ? 
                                                                          RenvivikEncryptUtils.SynDecrypt(m_SAMLLogoutX509CertificatePrivateKeyPassword) : 
                                                                          RenvivikEncryptUtils.Decrypt(m_SAMLLogoutX509CertificatePrivateKeyPassword);
