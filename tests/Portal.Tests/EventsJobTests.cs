@@ -169,6 +169,26 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W9_PaidExcursionWithOneOnlinePaymentOptionAsksForItsPayment()
+        {
+            try
+            {
+                // the museum visit costs $20, paid online through the fees account option (level two only)
+                PortalClient.Sql("UPDATE renvivik_dbo.Events SET Price = 20, OnlinePaymentOptionLevelTwoSeq = 1, ValidPaymentGatewayFlag = 1 WHERE EventsSeq = 4");
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("ExcursionDetails.aspx?Event=4&Step=1&id=2001");
+                    Assert.Contains("<a>Excursion payment</a>", c.Html);
+                }
+            }
+            finally
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.Events SET Price = 0, OnlinePaymentOptionLevelTwoSeq = 0, ValidPaymentGatewayFlag = 0 WHERE EventsSeq = 4");
+            }
+        }
+
+        [Fact]
         public void W9_MedicalDetailsAskedByAnExcursionMustBeConfirmedBeforeItsConsent()
         {
             using (var c = new PortalClient())
