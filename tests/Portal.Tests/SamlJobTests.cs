@@ -143,6 +143,16 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W2_AddressWithAWordWithoutAValueStillGoesToTheIdP()
+        {
+            using (var c = new PortalClient())
+            {
+                c.Get("login.aspx?cfg=" + IdpCfg + "&kiosk");
+                Assert.Equal("AuthnRequest", SamlRequest(c).DocumentElement.LocalName);
+            }
+        }
+
+        [Fact]
         public void W2_ResponseAlteredAfterSigningIsRefused()
         {
             using (var c = new PortalClient())
