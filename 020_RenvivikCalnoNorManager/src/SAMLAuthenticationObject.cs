@@ -434,20 +434,17 @@ namespace Renvivik.CalnoNor.Manager
         }
         private bool multiTenantFlag;
         /// <summary>
-        /// The RelayState "tc" takes priority over the "tc" claim in the response. If neither is
+        /// The "tc" claim in the response takes priority over the RelayState "tc". If neither is
         /// present, the request fails with code 3.
         /// </summary>
         private void SetMultTenantAttributes(NameValueCollection queryStringValues)
         {           
-            if (queryStringValues.HasKeys() && !queryStringValues["tc"].IIsNullOrEmpty())
+            tenantCode = responseObj.GetClaimAttributeValue("tc");
+
+            if (tenantCode.IIsNullOrEmpty() && queryStringValues.HasKeys() && !queryStringValues["tc"].IIsNullOrEmpty())
             {
                 tenantCode = queryStringValues["tc"].IToString();
                 log($"(relaystate tc parameter) Tenant Code updated: {tenantCode}");
-            }
-
-            if (tenantCode.IIsNullOrEmpty())
-            {
-                tenantCode = responseObj.GetClaimAttributeValue("tc");
             }
 
             if (tenantCode.IIsNullOrEmpty())
