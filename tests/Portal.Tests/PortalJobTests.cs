@@ -231,6 +231,28 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W1_MaintenanceSwitchedOnByTheAdminWithNoSystemMessagesSignsOutASignedInParent()
+        {
+            using (var parent = new PortalClient())
+            using (var admin = new PortalClient())
+            {
+                try
+                {
+                    parent.SignIn(Parent, ParentPassword);
+                    admin.SignIn(Admin, AdminPassword, admin: true);
+                    admin.Post("admin.ashx", ("action", "SetMaintenanceModeKeyValue"), ("params", "true"));
+                    Assert.Equal(200, (int)admin.Status);
+                    parent.Get("intro.aspx");
+                    Assert.Equal("login.aspx", parent.Page);
+                }
+                finally
+                {
+                    admin.Post("admin.ashx", ("action", "SetMaintenanceModeKeyValue"), ("params", "false"));
+                }
+            }
+        }
+
+        [Fact]
         public void W4_TokenSignInOpensThePage()
         {
             using (var c = new PortalClient())
