@@ -30,5 +30,21 @@ namespace Portal.Tests
                 Assert.DoesNotContain("Bus broke down", c.Html);
             }
         }
+
+        [Fact]
+        public void W7_AnAbsenceCommentIsShownAsTheTextTheSchoolWrote()
+        {
+            try
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.AbsenceEvents SET EventComment = 'Bus <b>late</b>' WHERE AbsenceEventsSeq = 2;");
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("absences.aspx?id=2001");
+                    Assert.Contains(">Bus &lt;b&gt;late&lt;/b&gt;<", c.Html);
+                }
+            }
+            finally { PortalClient.Sql("UPDATE renvivik_dbo.AbsenceEvents SET EventComment = 'Bus broke down' WHERE AbsenceEventsSeq = 2;"); }
+        }
     }
 }

@@ -125,6 +125,11 @@ namespace Portal.Tests
                     Assert.Equal(500, (int)c.Status);
                     Assert.Contains("security checks could not be passed", c.Html);
                     Assert.Equal("jane@family.example.org", PortalClient.Sql(SelectEmail));
+                    // her own id with another family's student selected is refused too
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateCommunityMemberDefaultAddress"),
+                        ("params", "{\"CurrentUser\":1001,\"SelectedUser\":2003,\"EmailAddress\":\"someone@else.example.org\"}"));
+                    Assert.Equal(500, (int)c.Status);
+                    Assert.Equal("jane@family.example.org", PortalClient.Sql(SelectEmail));
                 }
             }
             finally

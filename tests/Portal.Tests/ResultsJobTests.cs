@@ -70,5 +70,18 @@ namespace Portal.Tests
                 Assert.DoesNotContain("image/JPEG", c.ContentHeaders);
             }
         }
+
+        [Fact]
+        public void W5_ParentIsToldHerStudentWithoutResultsHasNone()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                // Alex (2002) has no classes or results in the seed
+                c.Get("stures.aspx?id=2002");
+                Assert.Equal("stures.aspx", c.Page);
+                Assert.Contains("<span class='err_mes'>There are no results available</span>", c.Html);
+            }
+        }
     }
 }
