@@ -277,6 +277,17 @@ namespace Portal.Tests
                     Assert.Matches("<option value=\"VISA\"[^>]*>Visa</option>", c.Html);
                     Assert.Matches("name=\"[^\"]*\\$cardHolderName\" value=\"Jane Citizen\"", c.Html);
 
+                    // the bank refuses the new card: the stored card stays as it was; the log keeps the answer, not the card
+                    Submit(c, null, null, ("comboBoxCardType", "MC"), ("cardHolderName", "Jane Citizen"), ("cardIssuingBank", "NAB"),
+                        ("EPS_CARDNUMBER", "5555444433331111"), ("EPS_EXPIRYMONTH", "06"), ("EPS_EXPIRYYEAR", "30"));
+                    Assert.Contains("action=EDITCRN", c.Url.Query);
+                    Assert.Contains("Error: 05 - Declined", c.Html);
+                    Assert.Equal("444433...111\t12\t29", PortalClient.Sql("SELECT CreditCardReference, CreditCardExpiryMonth, CreditCardExpiryYear FROM renvivik_finance.DebtorPaymentMethodsOnline WHERE DebtorID = 1001;"));
+                    string log = PortalClient.Sql("SELECT Message FROM renvivik_dbo.MessageLog WHERE ProgramCode = 'ProcessBankTransactionDetails' ORDER BY MessageLogSeq DESC LIMIT 1;");
+                    Assert.Contains("rescode=05", log);
+                    Assert.Contains("CRN=100102001001", log);
+                    Assert.DoesNotContain("555544", log);
+
                     // Delete: the card is kept but hidden, and no longer listed
                     c.Get("managestoredcards.aspx");
                     Submit(c, c.Url.ToString(), "deleteBtn");
