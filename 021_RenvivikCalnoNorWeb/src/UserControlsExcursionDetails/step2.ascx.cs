@@ -180,12 +180,12 @@ namespace Renvivik.CalnoNor.Web.UserControlsExcursionDetails
 
             if (show)
             {
-                string consentsGivenCaption = $"The following ongoing consents have been provided for {StudentName}";
-                string consentsNotGivenCaption = $"The following ongoing consents have not been provided for {StudentName}";
+                string consentsGivenCaption = $"The following ongoing consents have been provided for {HttpUtility.HtmlEncode(StudentName)}";
+                string consentsNotGivenCaption = $"The following ongoing consents have not been provided for {HttpUtility.HtmlEncode(StudentName)}";
                 uxMedicalConsents.Visible = true;
                 uxMedicalConsents.SetGridDataSource(tblMedicalConsents);
                 uxMedicalConsents.BindGrid();
-                // Captions are set after binding, with the student name inserted as given.
+                // Captions are set after binding; they render as HTML, so the student name is encoded.
                 uxMedicalConsents.SetGeneralConsentsCaptions(consentsGivenCaption, consentsNotGivenCaption);
             }
 
