@@ -325,20 +325,26 @@ namespace Portal.Tests
                 {
                     c.SignIn(Admin, AdminPassword, admin: true);
                     c.Get("adminconfiguration.aspx");
-                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPPassword", "Smtp#2026") }).ToArray());
+                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPUsername", "mailer"), ("textboxSMTPPassword", "Smtp#2026") }).ToArray());
+                    string saved = PortalClient.Sql(Select);
+                    Assert.NotEqual("", saved);
                     c.Get("adminconfiguration.aspx");
-                    // the password box is given the stored password when the page starts (its Init handler), by the page's own script
+                    // the page's own script starts the password box empty: the stored password is not in the page
                     Assert.Contains("_Syn.AdminSMTP = {", c.Html);
-                    Assert.Contains(Given + "Smtp#2026'); }", c.Html);
-                    // saved untouched, the box posts what it was given: the password is still Smtp#2026
-                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPPassword", "Smtp#2026") }).ToArray());
-                    c.Get("adminconfiguration.aspx");
-                    Assert.Contains(Given + "Smtp#2026'); }", c.Html);
+                    Assert.Contains(Given + "'); }", c.Html);
+                    Assert.DoesNotContain("Smtp#2026", c.Html);
+                    // saved untouched, the box posts what it was given (nothing): the stored password is kept
+                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPUsername", "mailer"), ("textboxSMTPPassword", "") }).ToArray());
+                    Assert.Equal(saved, PortalClient.Sql(Select));
+                    // with the user name cleared too (a server without sign-in), the empty password is saved
+                    c.PostBack("buttonSaveSMTP", TickedBoxes(c).Concat(new[] { ("textboxSMTPUsername", ""), ("textboxSMTPPassword", "") }).ToArray());
+                    Assert.NotEqual(saved, PortalClient.Sql(Select));
                 }
             }
             finally
             {
                 PortalClient.Sql($"UPDATE renvivik_dbo.Config SET Value = '{stored}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'SMTP' AND Key3 = 'ServerPassword';");
+                PortalClient.Sql("UPDATE renvivik_dbo.Config SET Value = '' WHERE Key1 = 'CommunityPortal' AND Key2 = 'SMTP' AND Key3 = 'ServerUserName';");
             }
         }
 
