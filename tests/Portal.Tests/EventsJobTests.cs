@@ -245,6 +245,31 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void W9_AStudentNameWithMarkupIsShownAsTextOnTheRequirementsAndAbilitiesSteps()
+        {
+            try
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.Community SET NameExternal = 'Sam <b>Citizen</b>' WHERE ID = 2001");
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("ExcursionDetails.aspx?Event=5&Step=1&id=2001");
+                    c.PostBack("ButtonNextStep");
+                    c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep2", "on"));
+                    c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep3", "on"));
+                    Assert.Contains("Please check the requirements held for Sam &lt;b&gt;Citizen&lt;/b&gt;.", c.Html);
+                    Assert.Contains("I confirm the requirements of Sam &lt;b&gt;Citizen&lt;/b&gt; are correct.", c.Html);
+                    c.PostBack("ButtonNextStep", ("ctl00$masterPageContentPlaceHolder$uxStep$CheckboxStep4", "on"));
+                    Assert.Contains("I confirm the abilities of Sam &lt;b&gt;Citizen&lt;/b&gt; are correct.", c.Html);
+                }
+            }
+            finally
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.Community SET NameExternal = 'Sam Citizen' WHERE ID = 2001");
+            }
+        }
+
+        [Fact]
         public void W9_HealthcareStepShowsSamsStoredBloodGroupMedicareEmergencyContactAndDoctor()
         {
             using (var c = new PortalClient())
@@ -288,6 +313,25 @@ namespace Portal.Tests
             finally
             {
                 PortalClient.Sql("DELETE FROM renvivik_dbo.EventAttendeeConsents WHERE EventsSeq = 3 AND AttendeeID = 2001");
+            }
+        }
+
+        [Fact]
+        public void W9_AnAdditionalConsentWithoutADescriptionHidesNoneOfTheOthers()
+        {
+            try
+            {
+                PortalClient.Sql("INSERT INTO renvivik_dbo.EventConsents (EventConsentSeq, EventsSeq, EventConsentDescription, OverallFlag, RequiredFlag, SortOrder) "
+                    + "VALUES (90, 3, '', 0, 0, 25)");
+                using (var c = OpenConsentStep())
+                {
+                    Assert.Matches("checkboxlistExcursionAdditionalConsents\\$0\" value=\"2_", c.Html);
+                    Assert.Matches("checkboxlistExcursionAdditionalConsents\\$1\" value=\"3_", c.Html);
+                }
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.EventConsents WHERE EventConsentSeq = 90");
             }
         }
 
