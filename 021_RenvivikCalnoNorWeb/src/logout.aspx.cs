@@ -147,6 +147,9 @@ namespace Renvivik.CalnoNor.Web
                                     authObj.log("LogoutResponse From IDP is in Post format.", RenvivikCommon.Log4NetTypeEnum.Debug);
                                     responseData = HttpContext.Current.Request.Form["SAMLResponse"].IToString("");
                                     response.LoadXmlFromBase64(responseData);
+                                    string signatureMessage = "";
+                                    if (!response.ValidateSignatureWithCertificate(ref signatureMessage))
+                                        throw new Exception("Error SAML: Signature of logout response could not be verified.");
                                     responseStatus =
                                         response.GetAttributeValue(
                                             "/samlp:LogoutResponse/samlp:Status/samlp:StatusCode",
