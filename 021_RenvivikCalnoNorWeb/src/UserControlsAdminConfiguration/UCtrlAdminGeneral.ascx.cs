@@ -52,7 +52,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsAdminConfiguration
                 }
             }
 
-            this.textboxSMTPPassword.ClientSideEvents.Init = "function(s,e) { _Syn.AdminSMTP.InitialisePassword(s, '" + HttpUtility.JavaScriptStringEncode(string.Empty) + "'); } ";
+            this.textboxSMTPPassword.ClientSideEvents.Init = "function(s,e) { _Syn.AdminSMTP.InitialisePassword(s, ''); } ";
 
             this.checkboxSMTPTLSMode.Checked = Renvivik.CalnoNor.Manager.ConfigManager.GetSMTPServerTLSMode().IToBool(false);
             this.spinEditSMTPPortNumber.Number = Renvivik.CalnoNor.Manager.ConfigManager.GetSMTPServerPort();
