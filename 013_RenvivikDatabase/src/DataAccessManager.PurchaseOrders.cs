@@ -175,7 +175,7 @@ namespace Renvivik.Database
             // The procedure assigns the new order number through this output parameter, and it can
             // only be read after ExecuteSQL has run. -1 is passed to IToInt as the fallback, so
             // callers should treat -1 as "no order number returned".
-            PurchaseOrderID = (int)parms.OutputParamValue("@OrderNumber").IToInt(-1);
+            PurchaseOrderID = parms.OutputParamValue("@OrderNumber").IToInt(-1);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace Renvivik.Database
             ExecuteSQL(parms);
             // Same pattern as order creation: the procedure allocates the requisition sequence,
             // and -1 is the fallback when none comes back.
-            seq = (int)parms.OutputParamValue("@Seq").IToInt(-1);
+            seq = parms.OutputParamValue("@Seq").IToInt(-1);
         }
 
         public static void UpdatePurchaseOrdersRequisition(PurchaseOrderModel model, int seq)

@@ -291,7 +291,7 @@ namespace Renvivik.Database
             // the procedure's default in place.
             if (aMarkbookFlag)
             {
-                sp.AddParamItem("@MarkbookFlag", (bool)aMarkbookFlag);
+                sp.AddParamItem("@MarkbookFlag", aMarkbookFlag);
                 if (aStaffID > 0)
                 {
                     sp.AddParamItem("@MarkbookStaffID", aStaffID);

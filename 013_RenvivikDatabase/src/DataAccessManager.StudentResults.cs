@@ -117,7 +117,7 @@ namespace Renvivik.Database
             DataTable returnDataTable = GetSqlDataTable(sqlParams);
             // @NewTick is read after the result table has been loaded. Reading it earlier would
             // give the placeholder value 0 rather than the value returned by the procedure.
-            newTick = ((Object)sqlParams.OutputParamValue("@NewTick")).IToInt();
+            newTick = sqlParams.OutputParamValue("@NewTick").IToInt();
 
             return returnDataTable;
         }
@@ -137,9 +137,9 @@ namespace Renvivik.Database
             sqlParams.AddParamItem("@Message", "", ParameterDirection.Output);
             ExecuteSQL(sqlParams);
 
-            newTick = ((Object)sqlParams.OutputParamValue("@NewTick")).IToInt();
+            newTick = sqlParams.OutputParamValue("@NewTick").IToInt();
             // Both output values are read only after ExecuteSQL has returned.
-            message = ((Object)sqlParams.OutputParamValue("@Message")).IToString();
+            message = sqlParams.OutputParamValue("@Message").IToString();
         }
         public static void DoStudentResultsCalc(Dictionary<string, object> inputParams, ConnectionProperties conn = null)
         {
@@ -165,7 +165,7 @@ namespace Renvivik.Database
             var result = GetSqlDataTable(sqlParams);
             // The message is trimmed, so a reply made only of spaces reaches the caller as an
             // empty string.
-            message = ((object)sqlParams["@Message"].ParamValue).IToString().Trim();
+            message = sqlParams["@Message"].ParamValue.IToString().Trim();
             return result;
         }
         /// <summary>
@@ -188,7 +188,7 @@ namespace Renvivik.Database
             sqlParams.AddParamItem("@Message", "", ParameterDirection.Output);
 
             ExecuteSQL(sqlParams);
-            message = ((object)sqlParams["@Message"].ParamValue).IToString().Trim();
+            message = sqlParams["@Message"].ParamValue.IToString().Trim();
         }
         /// <summary>
         /// Executes the Student Assessment Results Pivot report for a given set of input parameters.
@@ -208,7 +208,7 @@ namespace Renvivik.Database
             // parameter is not populated until the command has run and its results have been
             // consumed.
             var result =GetSqlDataSet(sqlParams);
-            message = ((object)sqlParams["@Message"].ParamValue).IToString().Trim();
+            message = sqlParams["@Message"].ParamValue.IToString().Trim();
             foreach (DataTable lTableTemp in result.Tables)
             {
                 // Table names come from the TPivotTableName enum in result-set order, so the first
@@ -243,7 +243,7 @@ namespace Renvivik.Database
             sqlParams.AddParamItem("@UserDisplayMask", userDisplayMask);
             sqlParams.AddParamItem("@NewTick", 0, ParameterDirection.Output);
             DataSet returnDataTable = GetSqlDataSet(sqlParams);
-            newTick = ((Object)sqlParams.OutputParamValue("@NewTick")).IToInt();
+            newTick = sqlParams.OutputParamValue("@NewTick").IToInt();
             // Only the first result set is renamed, so the procedure must return at least one
             // table or this line throws. Callers look the table up by the name "MergeOutput".
             returnDataTable.Tables[0].TableName = "MergeOutput";
@@ -271,7 +271,7 @@ namespace Renvivik.Database
             sqlParams.AddParamItem("@UserDisplayMask", userDisplayMask);
             sqlParams.AddParamItem("@NewTick", 0, ParameterDirection.Output);
             System.Data.DataTable returnDataTable = GetSqlDataTable(sqlParams);
-            newTick = ((Object)sqlParams.OutputParamValue("@NewTick")).IToInt();
+            newTick = sqlParams.OutputParamValue("@NewTick").IToInt();
 
             return returnDataTable;
         }
@@ -295,7 +295,7 @@ namespace Renvivik.Database
             });
             sqlParams.AddParamItem("@NewTick", 0, ParameterDirection.Output);
             DataTable returnDataTable = GetSqlDataTable(sqlParams);
-            newTick = ((Object)sqlParams.OutputParamValue("@NewTick")).IToInt();
+            newTick = sqlParams.OutputParamValue("@NewTick").IToInt();
 
             return returnDataTable;
         }

@@ -96,7 +96,7 @@ namespace Renvivik.Database
 
             // The output seeds -1. If the proc doesn't set it, or the value can't be converted,
             // the callback receives -1.
-            oParams.AddParamItem("@tDocumentsSeq", (int)-1, ParameterDirection.Output);
+            oParams.AddParamItem("@tDocumentsSeq", -1, ParameterDirection.Output);
 
             ExecuteSQL(oParams);
 
@@ -180,7 +180,7 @@ namespace Renvivik.Database
             oParams.AddParamItem("@ImageResolution", imageResolution);
             // The ID list is sent as one CSV string. The overload with a single ID uses @UserID
             // instead.
-            return RenvivikSqlServerConnect.GetSqlDataTable((RenvivikSqlParameters)oParams);
+            return RenvivikSqlServerConnect.GetSqlDataTable(oParams);
         }
 
         public static DataTable GetPhotosDataTable(string idCSV, string imageResolution)
@@ -188,7 +188,7 @@ namespace Renvivik.Database
             var oParams = GetRenvivikSqlParamsMedia("media.spsPhoto");
             oParams.AddParamItem("@UserIDCsv", idCSV);
             oParams.AddParamItem("@ImageResolution", imageResolution);
-            return RenvivikSqlServerConnect.GetSqlDataTable((RenvivikSqlParameters)oParams);
+            return RenvivikSqlServerConnect.GetSqlDataTable(oParams);
         }
         #endregion
 
