@@ -422,9 +422,7 @@ namespace Renvivik.Database
 
             sqlparams.AddParamItem("@ID", staffID);
 
-            DataTable timeTable = GetSqlDataTable(sqlparams);
-
-            return timeTable;
+            return GetSqlDataTable(sqlparams);
         }
 
         /// <summary>

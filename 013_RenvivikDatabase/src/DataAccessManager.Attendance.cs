@@ -117,8 +117,7 @@ namespace Renvivik.Database
         {
             var lSQLParamsMaster = GetRenvivikSqlParams("dbo.spswkAttendanceMaster");
             lSQLParamsMaster.AddParamItem("@wkAttendanceMasterSeq", aWkAttendanceMasterSeq);
-            var lMasterDt = GetSqlDataTable(lSQLParamsMaster);
-            return lMasterDt;
+            return GetSqlDataTable(lSQLParamsMaster);
         }
 
         public static System.Data.DataTable GetAbsenceEventsDataTable(int aStuID, int aFileYear)
@@ -126,9 +125,7 @@ namespace Renvivik.Database
             var SQLParamsMaster = GetRenvivikSqlParams("dbo.spsAbsenceEvents");
             SQLParamsMaster.AddParamItem("@ID", aStuID);
             SQLParamsMaster.AddParamItem("@FileYear", aFileYear);
-            System.Data.DataTable masterDT = GetSqlDataTable(SQLParamsMaster);
-
-            return masterDT;
+            return GetSqlDataTable(SQLParamsMaster);
         }
 
         /// <summary>

@@ -313,8 +313,7 @@ namespace Renvivik.Database
 
 			const string Renvivik_Impersonated_Windows_User = "9D1D0BEB-CF85-4D4E-B3EB-834E52D09507";
 			// "as" gives null when the session entry is missing or of another type.
-			var impersonatedUser = HttpContext.Current.Session[Renvivik_Impersonated_Windows_User] as IRenvivikImpersonatedWindowsUser;
-			return impersonatedUser;
+			return HttpContext.Current.Session[Renvivik_Impersonated_Windows_User] as IRenvivikImpersonatedWindowsUser;
 		}
 
 		/// <summary>

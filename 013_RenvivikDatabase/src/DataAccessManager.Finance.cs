@@ -447,8 +447,7 @@ namespace Renvivik.Database
             // executed before this line.
             defaultBusinessCode = stPa.OutputParamValue("@DefaultBusinessUnitCode").ToString();
 
-            var sd = GetSqlDataTable(stPa);
-            return sd;
+            return GetSqlDataTable(stPa);
         }
 
         public static DataTable GetBusinessUnitsDataTable(string businessUnitCode)

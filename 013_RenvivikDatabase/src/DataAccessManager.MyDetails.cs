@@ -54,9 +54,7 @@ namespace Renvivik.Database
             RenvivikSqlParametersPelnoVio renvivikSqlParameters = GetRenvivikSqlParams(procedure);
             renvivikSqlParameters.AddParamItem("@ID", communityID);
 
-            DataTable dataTable = GetSqlDataTable(renvivikSqlParameters);
-
-            return dataTable;
+            return GetSqlDataTable(renvivikSqlParameters);
         }
 
         /// <summary>
@@ -76,10 +74,8 @@ namespace Renvivik.Database
             renvivikSqlParameters.AddParamItem("@ToDate", request.ToDate);
 
             // Execute query and return dataTable
-            DataTable dataTable = GetSqlDataTable(renvivikSqlParameters);
-
+            return GetSqlDataTable(renvivikSqlParameters);
             // End Handler
-            return dataTable;
         }
 
         /// <summary>
@@ -172,9 +168,7 @@ namespace Renvivik.Database
             p.AddParamItem("@EventSeq", eventSeq);
 
             // Execute My Handler
-            DataTable dataTable = GetSqlDataTable(p);
-
-            return dataTable;
+            return GetSqlDataTable(p);
         }
 
         public static void UpdateUpdateOfDetailsSpecialFlags(string gridName, int eventSeq, string requiredFlag)
@@ -384,9 +378,8 @@ namespace Renvivik.Database
             sm.AddParamItem("@TableName", tableName);
             sm.AddParamItem("@FieldName", "SynergyMeaning");
             // Execute query and return dataTable
-            DataTable dataTable = GetSqlDataTable(sm);
+            return GetSqlDataTable(sm);
             // End Handler
-            return dataTable;
         }
 
         /// <summary>

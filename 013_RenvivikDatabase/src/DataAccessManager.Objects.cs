@@ -108,9 +108,7 @@ namespace Renvivik.Database
             ExecuteSQL(lParams);
             // The message is one of the codes listed above; callers compare it as a string, so a
             // null output would throw here on ToString.
-            var lUpdateResult = lParams.OutputParamValue("@Message").ToString();
-
-            return lUpdateResult;
+            return lParams.OutputParamValue("@Message").ToString();
 
         }
 
@@ -162,9 +160,7 @@ namespace Renvivik.Database
             ExecuteSQL(lParams);
             // ToString throws if the procedure leaves the output null, for example when the
             // community has no default type.
-            var lObjectBookingTypes = lParams.OutputParamValue("@ObjectBookingsTypeCode").ToString();
-
-            return lObjectBookingTypes;
+            return lParams.OutputParamValue("@ObjectBookingsTypeCode").ToString();
         }
 
         public static void DeleteObjectBooking(Int32 aObjectBookingsSeq)
@@ -263,17 +259,14 @@ namespace Renvivik.Database
             
             var lParams = GetRenvivikSqlParams("dbo.spsObjectTypeElements");
             lParams.AddParamItem("@ObjectTypesSeqCsv", objectTypeSeqCsv);
-            var lData = GetSqlDataTable(lParams);
-
-            return lData;
+            return GetSqlDataTable(lParams);
         }
 
         public static DataTable GetObjectTypeAttributes(string objectTypeSeqCsv)
         {
             var lParams = GetRenvivikSqlParams("dbo.spsObjectTypeAttributes");
             lParams.AddParamItem("@ObjectTypesSeqCsv", objectTypeSeqCsv);
-            var lData = GetSqlDataTable(lParams);
-            return lData;
+            return GetSqlDataTable(lParams);
         }
 
         public static DataTable GetObjectAttributeValues(string objectTypeAttributesSeqCsv, string selectedObjectTypesCsv)
@@ -505,9 +498,7 @@ namespace Renvivik.Database
             // Convert.ToInt32 gives 0 when the output is DBNull or null.
             var lout = lParams.OutputParamValue("@SystemProcessNumber");
 
-            var lNum = Convert.ToInt32(lout);
-
-            return lNum;
+            return Convert.ToInt32(lout);
         }
 
         /// <summary>

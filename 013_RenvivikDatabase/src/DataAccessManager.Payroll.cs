@@ -145,9 +145,7 @@ namespace Renvivik.Database
                         
             parms.AddParamItem( "@ID", staffID );
             
-            DataTable dt = GetSqlDataTable(parms);
-
-            return dt;
+            return GetSqlDataTable(parms);
         }
         #endregion
 

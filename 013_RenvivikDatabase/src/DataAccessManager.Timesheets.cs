@@ -367,9 +367,7 @@ WHERE ID = {0}
 
             Dictionary<string, object> cmdParams = new Dictionary<string, object>() { { "@ProviderId", providerID } };
 
-            DataTable dt = RunGeneralQuery(sql, cmdParams, conn);
-
-            return dt;
+            return RunGeneralQuery(sql, cmdParams, conn);
         }
 
         public static IEnumerable<SpsVSNUnsentRequest> GetVSNUnsentRequestBatchInfo(ConnectionProperties conn, string providerID) {

@@ -127,8 +127,7 @@ namespace Renvivik.Database
             lRenvivikSqlParameters.AddParamItem("@ClassCampus", aClassCampus);
             lRenvivikSqlParameters.AddParamItem("@ClassCode", aClassCode);
 
-            DataTable lTable = GetSqlDataTable(lRenvivikSqlParameters);
-            return lTable;
+            return GetSqlDataTable(lRenvivikSqlParameters);
         }
 
         public static DataTable GetTimetabledClassesCancelled(string fileType, int fileYear, int fileSemester,
@@ -147,8 +146,7 @@ namespace Renvivik.Database
             lRenvivikSqlParameters.AddParamItem("@AttendancePeriod", attendancePeriod);
             lRenvivikSqlParameters.AddParamItem("@ClassCancelledFlag", classCancelledFlag);
 
-            DataTable lTable = GetSqlDataTable(lRenvivikSqlParameters);
-            return lTable;
+            return GetSqlDataTable(lRenvivikSqlParameters);
         }
 
         /// <summary>
@@ -526,8 +524,7 @@ namespace Renvivik.Database
 			lRenvivikSqlParameters.AddParamItem("@FileYear", "1900");
 			lRenvivikSqlParameters.AddParamItem("@FileSemester", "0");
 
-			DataTable lTable = GetSqlDataTable(lRenvivikSqlParameters);
-			return lTable;
+			return GetSqlDataTable(lRenvivikSqlParameters);
 		}
 
 		public static DataTable GetEmptyStudentsDataTable()
@@ -539,8 +536,7 @@ namespace Renvivik.Database
 			// student having the ID -1.
 			lRenvivikSqlParameters.AddParamItem("@ID", -1);
 
-			DataTable lTable = GetSqlDataTable(lRenvivikSqlParameters);
-			return lTable;
+			return GetSqlDataTable(lRenvivikSqlParameters);
 		}
 
 		public static DataTable GetStudentsDataTable(int aID)
@@ -550,8 +546,7 @@ namespace Renvivik.Database
 
 			lRenvivikSqlParameters.AddParamItem("@ID", aID);
 
-			DataTable lTable = GetSqlDataTable(lRenvivikSqlParameters);
-			return lTable;
+			return GetSqlDataTable(lRenvivikSqlParameters);
 		}
 
         #endregion public

@@ -604,9 +604,7 @@ namespace Renvivik.Database
                 aParams.UserName = schoolCode;
             aParams.AddParamItem("@SchoolCode", schoolCode);
 
-            DataTable dt = GetSqlDataTable(aParams);
-
-            return dt;
+            return GetSqlDataTable(aParams);
         }
         #endregion
     }

@@ -366,9 +366,7 @@ namespace Renvivik.Database
             aParam.AddParamItem("@EventsSeq", EventsSeq);
             aParam.AddParamItem("@StudentID", StudentID);
 
-            DataSet ds = RenvivikSqlServerConnect.GetSqlDataSet(aParam);
-
-            return ds;
+            return RenvivikSqlServerConnect.GetSqlDataSet(aParam);
         }
 
         /// <summary>

@@ -615,8 +615,7 @@ namespace Renvivik.Database
             getParams.AddParamItem("@CanSendFlag", null, ParameterDirection.Output);
             RenvivikSqlServerConnect.ExecuteSql(getParams);
             // A null output is treated as "cannot send".
-            var cSendRtn = Convert.ToBoolean(getParams.OutputParamValue("@CanSendFlag") ?? false);
-            return cSendRtn;
+            return Convert.ToBoolean(getParams.OutputParamValue("@CanSendFlag") ?? false);
         }
 
         /// <summary>
