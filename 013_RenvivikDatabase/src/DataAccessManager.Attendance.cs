@@ -122,10 +122,10 @@ namespace Renvivik.Database
 
         public static System.Data.DataTable GetAbsenceEventsDataTable(int aStuID, int aFileYear)
         {
-            var SQLParamsMaster = GetRenvivikSqlParams("dbo.spsAbsenceEvents");
-            SQLParamsMaster.AddParamItem("@ID", aStuID);
-            SQLParamsMaster.AddParamItem("@FileYear", aFileYear);
-            return GetSqlDataTable(SQLParamsMaster);
+            var SQLParamsAbsenceEvents = GetRenvivikSqlParams("dbo.spsAbsenceEvents");
+            SQLParamsAbsenceEvents.AddParamItem("@ID", aStuID);
+            SQLParamsAbsenceEvents.AddParamItem("@FileYear", aFileYear);
+            return GetSqlDataTable(SQLParamsAbsenceEvents);
         }
 
         /// <summary>
