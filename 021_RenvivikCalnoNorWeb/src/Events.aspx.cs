@@ -261,7 +261,7 @@ namespace Renvivik.CalnoNor.Web
                     break;
 
                 case "EventDescription":
-                    string soldOutText = (string)e.CellValue.IToString();
+                    string soldOutText = e.CellValue.IToString();
                     int TicketsAvailable = gridView.GetRowValues(rowIndex, "TicketsAvailable").IToInt();
                     int maximumAttendanceSoldOut = gridView.GetRowValues(rowIndex, "MaximumAttendance").IToInt();
                     // This uses the same sold-out rule as the PayNowFlag cell, and the two must

@@ -447,7 +447,7 @@ namespace Renvivik.CalnoNor.Web
             customHTMLTopLiteral.Text = topHTML.ToString();
 
             
-            if ( ((DataTable)dtBalanceSummary).AsEnumerable().Where(c => c["instalmentSeq"].IToString() == "0").Count() == 0)
+            if ( dtBalanceSummary.AsEnumerable().Where(c => c["instalmentSeq"].IToString() == "0").Count() == 0)
             {
                 placeholderContent.Visible = false;
                 customHTMLTopLiteral.Text += "<p>{0}</p>".IFormat(Renvivik.CalnoNor.Manager.ConfigManager.GetConfigValue("CommunityPortal|Pages|PaymentPlans|NoDebtorInstalmentsFound", "Payment Plans are disabled as no charges could be found to create a payment plan."));
@@ -1345,7 +1345,7 @@ namespace Renvivik.CalnoNor.Web
                 return string.Format("${0:C2}", 0.ToString("N2"));
             else
             {
-                decimal halfTotal = (decimal)PlanTotalOwing;
+                decimal halfTotal = PlanTotalOwing;
                 if (applyDiscount)
                 {
                     decimal off = Convert.ToDecimal(percentageOff);

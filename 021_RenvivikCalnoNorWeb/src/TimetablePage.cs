@@ -142,7 +142,7 @@ namespace Renvivik.CalnoNor.Web
 
 				// Checks only the daily table. A day with no rows hides the daily and weekly
 				// output and shows the no-data label instead.
-				if (((System.Data.DataTable)_dummyTable.Tables[0]).Rows.Count == 0)
+				if (_dummyTable.Tables[0].Rows.Count == 0)
 				{
 					heading_label.Visible = false;
 					res_com.Visible = false;

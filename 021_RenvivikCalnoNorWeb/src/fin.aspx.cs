@@ -587,7 +587,7 @@ namespace Renvivik.CalnoNor.Web
                 }
 
                 // Add in static text, if there is a balance
-                DataRow row2 = (DataRow)dummyTable.Tables["balance"].Rows[0];
+                DataRow row2 = dummyTable.Tables["balance"].Rows[0];
 
                 if (ConfigManager.GetShowTotalOwingOverdueFlag())
                 {
@@ -696,8 +696,8 @@ namespace Renvivik.CalnoNor.Web
                 // Add in last statement details
                 tR = AddTableRow("Last statement date:&nbsp;&nbsp;&nbsp;", "fin_LastStatementDateHeader");
                 tC = new TableCell();
-                DataTable dt = (DataTable)dummyTable.Tables["lastst"];
-                DataRow lastStatementRow = (dt.Rows.Count > 0) ? (DataRow)dt.Rows[0] : null;
+                DataTable dt = dummyTable.Tables["lastst"];
+                DataRow lastStatementRow = (dt.Rows.Count > 0) ? dt.Rows[0] : null;
 
                 if (lastStatementRow != null && lastStatementRow[0].ToString() != "")
                 {

@@ -109,7 +109,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
                 {
                     case GridActionEnum.EditMode:
 
-                        ((QUATAVIOGridView)GridMedications).DataBind();
+                        GridMedications.DataBind();
                         SetAllControlsEnabled(true);
                         break;
                     case GridActionEnum.Cancel:
@@ -234,7 +234,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
             
             for (int i = GridMedications.VisibleRowCount, j = 0; j < i; j++)
             {
-                ((ASPxGridView)GridMedications.FindDetailRowTemplateControl(j, "gridviewMedicalConditions") as ASPxGridView).DataBind();
+                ((ASPxGridView)GridMedications.FindDetailRowTemplateControl(j, "gridviewMedicalConditions")).DataBind();
             }
         }
 
@@ -560,7 +560,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsMyDetails
             // part falls back to "Unknown" when it cannot be found.
             string directionOfLinkActionText = linkType == FieldActionTypeEnum.Link ? "-->" : "X";
 
-            string medicationName = ((ASPxGridView)GridMedications).GetRowValuesByKeyValue(medicationSeq, TABLE_NAME).IToString();
+            string medicationName = GridMedications.GetRowValuesByKeyValue(medicationSeq, TABLE_NAME).IToString();
             medicationName = medicationName.IIsNullOrEmpty(true) ? "Unknown" : medicationName;
             
             // Codes come from hiddenfieldMedicalConditionsCode, which SetMedicalConditionCodes
