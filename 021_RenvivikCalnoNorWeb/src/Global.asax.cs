@@ -64,8 +64,7 @@ namespace Renvivik.CalnoNor.Web
 
         protected override IKernel CreateKernel()
         {
-            var kernel = new StandardKernel();
-            return kernel;
+            return new StandardKernel();
         }
 
         /// <summary>

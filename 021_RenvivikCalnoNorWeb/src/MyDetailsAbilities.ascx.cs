@@ -21,8 +21,7 @@ namespace Renvivik.CalnoNor.Web
         {
             string at = abilityLevelType.IToString();
             AbilityLevelTypeEnum t = (AbilityLevelTypeEnum)Enum.Parse(typeof(AbilityLevelTypeEnum), at);
-            int multiViewIndex= (int)t;
-            return multiViewIndex;
+            return (int)t;
         }
     }
 }

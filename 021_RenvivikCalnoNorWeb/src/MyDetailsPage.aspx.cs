@@ -646,8 +646,7 @@ namespace Renvivik.CalnoNor.Web
         {
             int changedValuesCount = 0;
             XElement changedValuesXML = GetChangedFieldsXMLGridView(communityID, medicalFlag, fields, out changedValuesCount);
-            string result = Save(changedValuesXML, changedValuesCount);
-            return result;
+            return Save(changedValuesXML, changedValuesCount);
         }
 
         #region Private Methods

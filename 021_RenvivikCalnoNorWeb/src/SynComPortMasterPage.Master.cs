@@ -560,7 +560,6 @@ namespace Renvivik.CalnoNor.Web
             // though the caller matched a specific community ID. This method is reached only after
             // that match, so the table is non-null and has at least one row.
             DataRow dr = dt.Rows[0];
-            String returnString;
             String field;
             DateTime date = DateTime.Now;
             // The overdue message is used only when the current time is later than RequiredDate; a
@@ -570,8 +569,7 @@ namespace Renvivik.CalnoNor.Web
 
             if (!dr.Field<String>(field).IIsNullOrEmpty(true))
             {
-                returnString = dr.Field<String>(field);
-                return returnString;
+                return dr.Field<String>(field);
             }
             else
             {

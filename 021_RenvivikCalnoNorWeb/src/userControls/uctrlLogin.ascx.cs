@@ -345,9 +345,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 			}
 			string recaptchaResponse = requestParameters["g-recaptcha-response"].IToString("");
 
-			ReCaptchaValidationResult reCaptchaResult = await new Recaptcha().Authenticate(privateKey, recaptchaResponse);
-
-			return reCaptchaResult;
+			return await new Recaptcha().Authenticate(privateKey, recaptchaResponse);
 		}
 		//END- Recaptcha
 
