@@ -199,7 +199,7 @@ namespace Renvivik.CalnoNor.Web
 
         // Use ReplyToList to get the 'H>From' working as expected to parents (tech support sign off).
         // But retaining the ability for ACCT.STUDENT logins to send e-mails to e.g. HEAD
-        if (ConfigManager.GetEmailMode() == 3) // Anonymous
+        if (ConfigManager.GetEmailMode() == (int)ConfigEmailMode.portalMailAndDirectEmail) // Anonymous
         {
           // In mode 3 the message goes out from the configured portal address, and replies reach
           // the user through Reply-To.

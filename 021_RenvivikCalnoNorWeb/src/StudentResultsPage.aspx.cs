@@ -1422,11 +1422,11 @@ namespace Renvivik.CalnoNor.Web
                 {
                     // Email modes 1 and 3 link to the portal email page, and mode 2 links straight
                     // to mailto. With student email turned off, no icon shows in any mode.
-                    if (ConfigManager.GetEmailMode().IIsIn(1, 3))
+                    if (ConfigManager.GetEmailMode().IIsIn((int)ConfigEmailMode.portalMailOn, (int)ConfigEmailMode.portalMailAndDirectEmail))
                     {
                         mailIcon = "<a href=" + PageManager.FormatPortalUrl("'email.aspx?ss=" + Extensions.ObjectX.IToString((int)PortalGlobal.PortalTabsEnum.Results, "10") + "&tn=" + mailTo + "&te=" + mailAddress) + "' class='emailPageIcon'><img src='images/mailgif.gif' border=0></a>&nbsp;";
                     }
-                    else if (ConfigManager.GetEmailMode() == 2)
+                    else if (ConfigManager.GetEmailMode() == (int)ConfigEmailMode.directEmailOn)
                     {
                         mailIcon = "<a href='mailto:" + dt.Rows[j]["OccupEmail"].ToString() + "'><img src='images/mailgif.gif' border=0></a>&nbsp;";
                     }

@@ -1,5 +1,6 @@
 using QUATAVIO.WebControls;
 using Renvivik.Common;
+using Renvivik.Common.SynComPort;
 using Renvivik.Extensions;
 using Renvivik.Model;
 using Renvivik.CalnoNor.Manager;
@@ -97,7 +98,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 			//3rd Party SAML authentication stuff
 			try
 			{
-				if (_authMode == 14 || _authMode == 15)	//3rd party SAML auth
+				if (_authMode == PortalGlobal.LoginModeSAMLBasedSSO14 || _authMode == PortalGlobal.LoginModeSAMLBasedSSOAAD15)	//3rd party SAML auth
 				{
 					//Use NEW SAML implementation
 					if (!SynComPortSessionManager.Model.PortalConfigSettingsRecord.UseSAMLLegacyFlag)
@@ -201,12 +202,12 @@ namespace Renvivik.CalnoNor.Web.userControls
 						windowsLogonUser = SynComPortSessionManager.Model.WindowsName;
 						SynComPortSessionManager.Model.IsCurrentUserAnAdmin = LoginManager.GetUserAdminFlag();
 						//Need to check if we auto-CookieLogin if active directory authenticated or server authenticated.. but do not auto-login if the user is NOT an admin and we are in maintenance mode...
-						if ((_authMode.IIsIn(3, 1)) || ((_authMode.IIsIn(2)) && (!string.IsNullOrEmpty(windowsLogonUser))))
+						if ((_authMode.IIsIn(PortalGlobal.LoginModeRegistryTest3, PortalGlobal.LoginModeWindowsAuthMapToNetworkLoginName1)) || ((_authMode.IIsIn(PortalGlobal.LoginModeWindowsAuthMapToCommunityID2)) && (!string.IsNullOrEmpty(windowsLogonUser))))
 						{
 							//Allow #A : Normal Login (not maintenance) & user NOT Admin
 							//Allow #B : Maintenance login & user IS admin
 							bool allowA = !SystemManager.InMaintenanceMode() && !SynComPortSessionManager.Model.IsCurrentUserAnAdmin;
-							bool allowB = (_authMode.IIsIn(1, 2) && SynComPortSessionManager.Model.IsCurrentUserAnAdmin);
+							bool allowB = (_authMode.IIsIn(PortalGlobal.LoginModeWindowsAuthMapToNetworkLoginName1, PortalGlobal.LoginModeWindowsAuthMapToCommunityID2) && SynComPortSessionManager.Model.IsCurrentUserAnAdmin);
 
 							if ((allowA || allowB) && (string.IsNullOrEmpty(PageManager.GetQueryStringValue("maintenancemode")) || PageManager.GetQueryStringValue("maintenancemode") != "1"))
 							{
