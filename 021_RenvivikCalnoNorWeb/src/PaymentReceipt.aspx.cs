@@ -68,19 +68,19 @@ namespace Renvivik.CalnoNor.Web
             switch (transaction)
             {
                 case EventTransactionModel eventTransaction:
-                    uxResultEvent.SetTransactionType(eventTransaction);
+                    uxResultEvent.SetTransaction(eventTransaction);
                     return uxResultEvent;
                 case PledgeTransactionModel pledgeTransaction:
-                    uxResultPledgeReceipt.SetTransactionType(pledgeTransaction);
+                    uxResultPledgeReceipt.SetTransaction(pledgeTransaction);
                     return uxResultPledgeReceipt;
                 case DonationTransactionModel donationTransaction:
-                    uxResultDonation.SetTransactionType(donationTransaction);
+                    uxResultDonation.SetTransaction(donationTransaction);
                     return uxResultDonation;
                 case GLTransactionModel glTransaction:
-                    uxResultGL.SetTransactionType(glTransaction);
+                    uxResultGL.SetTransaction(glTransaction);
                     return uxResultGL;
                 case DebtorTransactionModel debtorTransaction:
-                    uxResultDebtor.SetTransactionType(debtorTransaction);
+                    uxResultDebtor.SetTransaction(debtorTransaction);
                     return uxResultDebtor;
                 default:
                     throw new Exception(PaymentManager.GetPaymentErrorMessage(PaymentManager.ErrorType.ProviderNotSupported));

@@ -18,7 +18,7 @@ namespace Renvivik.CalnoNor.Web
 	{
         #region FIELDS
 
-        public DebtorTransactionModel TransactionType;
+        public DebtorTransactionModel Transaction;
 
         protected PlaceHolder placeholderDisplay;
 
@@ -48,9 +48,9 @@ namespace Renvivik.CalnoNor.Web
             base.Finalise();
         }
 
-        public void SetTransactionType(DebtorTransactionModel transactionType)
+        public void SetTransaction(DebtorTransactionModel transaction)
         {
-            TransactionType = transactionType;
+            Transaction = transaction;
         }
 
         #endregion

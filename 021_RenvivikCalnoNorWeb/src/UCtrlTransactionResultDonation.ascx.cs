@@ -15,7 +15,7 @@ namespace Renvivik.CalnoNor.Web
 	/// </summary>
 	public class UCtrlTransactionResultDonation : UCtrlTransactionResultBase
 	{
-		public DonationTransactionModel TransactionType;
+		public DonationTransactionModel Transaction;
 		protected PlaceHolder placeholderDisplay;
 		protected Label labelTaxDeductible;
 
@@ -49,12 +49,12 @@ namespace Renvivik.CalnoNor.Web
 		}
 
 		/// <summary>
-		/// Sets the type of the transaction.
+		/// Sets the transaction.
 		/// </summary>
-		/// <param name="transactionType">Type of the transaction.</param>
-		public void SetTransactionType(DonationTransactionModel transactionType) 
+		/// <param name="transaction">The transaction.</param>
+		public void SetTransaction(DonationTransactionModel transaction) 
 		{
-			this.TransactionType = transactionType;
+			this.Transaction = transaction;
 		}
 
 		/// <summary>
@@ -63,7 +63,7 @@ namespace Renvivik.CalnoNor.Web
 		private void DisplayTaxDeductibleMessage()
 		{
 			// The fund code comes from the base transaction model, cast to the donation model.
-			// This is not the TransactionType field.
+			// This is not the Transaction field.
 			DataTable dataTable = LookupTableManager.GetLookupFund(((DonationTransactionModel)this.GetTransactionModel()).FundCode);
 
 			// The notice is shown only when the fund lookup returns a row with the flag set.

@@ -17,7 +17,7 @@ namespace Renvivik.CalnoNor.Web
     {
         #region FIELDS
 
-        public EventTransactionModel TransactionType;
+        public EventTransactionModel Transaction;
 
         protected PlaceHolder placeholderDisplay;
         protected Label labelInvitee;
@@ -110,22 +110,22 @@ namespace Renvivik.CalnoNor.Web
             EventsManager.UpdateCurrentAttendeeDetail(GetCommunityCurrentAttendeeModel());
             base.Finalise();
             // Perform additional logic for FreeAndNoPayment parishes
-            if (TransactionType.IsFreeAndNoPaymentProvider)
+            if (Transaction.IsFreeAndNoPaymentProvider)
             {
                 UpdateTable();
             }
             // Update the reserved tickets table to reflect that tickets are paid
-            EventsManager.UpdateTicketsReservedDetailAsPaid(TransactionType.CommunityEventsTicketsSeq, TransactionType.EventsSeq, TransactionType.TicketQuantity);
+            EventsManager.UpdateTicketsReservedDetailAsPaid(Transaction.CommunityEventsTicketsSeq, Transaction.EventsSeq, Transaction.TicketQuantity);
         }
 
         public override void Display()
         {
             // Populate the ticket summary display if there are tickets.
-            if (TransactionType.TicketQuantity > 0)
+            if (Transaction.TicketQuantity > 0)
             {
-                if (TransactionType.TicketAttributesList.Values.Count > 0)
+                if (Transaction.TicketAttributesList.Values.Count > 0)
                 {
-                    repeaterTickets.DataSource = TransactionType.TicketAttributesList.Values;
+                    repeaterTickets.DataSource = Transaction.TicketAttributesList.Values;
                     repeaterTickets.DataBind();
                 }
                 else 
@@ -139,39 +139,39 @@ namespace Renvivik.CalnoNor.Web
             }
 
             // Populate the checkbox attribute summary display
-            if (TransactionType.CheckboxAttributesList != null)
+            if (Transaction.CheckboxAttributesList != null)
             {
-                repeaterCheckboxes.DataSource = TransactionType.CheckboxAttributesList.Values;
+                repeaterCheckboxes.DataSource = Transaction.CheckboxAttributesList.Values;
                 repeaterCheckboxes.DataBind();
             }
 
             // Populate the selection attribute summary display
-            if (TransactionType.TextfieldAttributesList != null)
+            if (Transaction.TextfieldAttributesList != null)
             {
-                repeaterTextfields.DataSource = TransactionType.TextfieldAttributesList.Values;
+                repeaterTextfields.DataSource = Transaction.TextfieldAttributesList.Values;
                 repeaterTextfields.DataBind();
             }
 
             // Populate the invitee name display
-            labelInvitee.Text = TransactionType.InviteeName;
+            labelInvitee.Text = Transaction.InviteeName;
 
             // Make the display visible
             placeholderDisplay.Visible = true;
         }
 
-        public void SetTransactionType(EventTransactionModel transactionType)
+        public void SetTransaction(EventTransactionModel transaction)
         {
-            TransactionType = transactionType;
+            Transaction = transaction;
         }
 
         public EventCommunityAttendeeCurrentModel GetCommunityCurrentAttendeeModel()
         {
             EventCommunityAttendeeCurrentModel model = new EventCommunityAttendeeCurrentModel();
 
-            model.ID = TransactionType.InviteeID;
-            model.EventsSeq = TransactionType.EventsSeq;
-            model.EventStatusCode = TransactionType.EventStatusCodeTable;
-            model.EventComment = (TransactionType.IsFreeAndNoPaymentProvider) ? TransactionType.Receipt.Comment : null;
+            model.ID = Transaction.InviteeID;
+            model.EventsSeq = Transaction.EventsSeq;
+            model.EventStatusCode = Transaction.EventStatusCodeTable;
+            model.EventComment = (Transaction.IsFreeAndNoPaymentProvider) ? Transaction.Receipt.Comment : null;
 
             return model;
         }
@@ -179,17 +179,17 @@ namespace Renvivik.CalnoNor.Web
         private void UpdateTable()
         {
             // Write the tickets, checkbox and selection attributes to the current attributes area
-            if ((TransactionType.IsFreeAndNoPaymentProvider))
+            if ((Transaction.IsFreeAndNoPaymentProvider))
             {
                 // Update Tickets
-                if (TransactionType.TicketAttributesList != null)
+                if (Transaction.TicketAttributesList != null)
                 {
-                    foreach (KeyValuePair<int, EventAttributeTicketsModel> pair in TransactionType.TicketAttributesList)
+                    foreach (KeyValuePair<int, EventAttributeTicketsModel> pair in Transaction.TicketAttributesList)
                     {
                         EventAttributeTicketsModel eventAttributeTicketsModel = pair.Value;
 
                         EventCommunityAttributeCurrentModel model = new EventCommunityAttributeCurrentModel();
-                        model.EventsSeq = TransactionType.EventsSeq;
+                        model.EventsSeq = Transaction.EventsSeq;
                         model.EventAttributesSeq = eventAttributeTicketsModel.AttributesSeq;
                         model.ID = eventAttributeTicketsModel.CommunityID;
                         model.AdditionalQuantity = eventAttributeTicketsModel.Quantity;
@@ -198,14 +198,14 @@ namespace Renvivik.CalnoNor.Web
                 }
 
                 // Update Checkboxes
-                if (TransactionType.CheckboxAttributesList != null)
+                if (Transaction.CheckboxAttributesList != null)
                 {
-                    foreach (KeyValuePair<int, EventAttributeCheckboxModel> pair in TransactionType.CheckboxAttributesList)
+                    foreach (KeyValuePair<int, EventAttributeCheckboxModel> pair in Transaction.CheckboxAttributesList)
                     {
                         EventAttributeCheckboxModel eventAttributeCheckboxModel = pair.Value;
 
                         EventCommunityAttributeCurrentModel model = new EventCommunityAttributeCurrentModel();
-                        model.EventsSeq = TransactionType.EventsSeq;
+                        model.EventsSeq = Transaction.EventsSeq;
                         model.EventAttributesSeq = eventAttributeCheckboxModel.AttributesSeq;
                         model.ID = eventAttributeCheckboxModel.CommunityID;
                         model.Flag = eventAttributeCheckboxModel.Flag;
@@ -214,14 +214,14 @@ namespace Renvivik.CalnoNor.Web
                 }
 
                 // Update selection attributes
-                if (TransactionType.TextfieldAttributesList != null)
+                if (Transaction.TextfieldAttributesList != null)
                 {
-                    foreach (KeyValuePair<int, EventAttributeTextfieldModel> pair in TransactionType.TextfieldAttributesList)
+                    foreach (KeyValuePair<int, EventAttributeTextfieldModel> pair in Transaction.TextfieldAttributesList)
                     {
                         EventAttributeTextfieldModel eventAttributeSelectionModel = pair.Value;
 
                         EventCommunityAttributeCurrentModel model = new EventCommunityAttributeCurrentModel();
-                        model.EventsSeq = TransactionType.EventsSeq;
+                        model.EventsSeq = Transaction.EventsSeq;
                         model.EventAttributesSeq = eventAttributeSelectionModel.AttributesSeq;
                         model.ID = eventAttributeSelectionModel.CommunityID;
                         model.Comment = eventAttributeSelectionModel.Comment;

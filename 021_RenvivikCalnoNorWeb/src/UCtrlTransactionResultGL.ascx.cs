@@ -14,9 +14,9 @@ namespace Renvivik.CalnoNor.Web
 	public class UCtrlTransactionResultGL : UCtrlTransactionResultBase
 	{
 		/// <summary>
-		/// Public field, also set through SetTransactionType.
+		/// Public field, also set through SetTransaction.
 		/// </summary>
-		public GLTransactionModel TransactionType;
+		public GLTransactionModel Transaction;
 		protected PlaceHolder placeholderDisplay;
 
 		/// <summary>
@@ -47,12 +47,12 @@ namespace Renvivik.CalnoNor.Web
 		}
 
 		/// <summary>
-		/// Sets the type of the transaction.
+		/// Sets the transaction.
 		/// </summary>
-		/// <param name="transactionType">Type of the transaction.</param>
-		public void SetTransactionType(GLTransactionModel transactionType) 
+		/// <param name="transaction">The transaction.</param>
+		public void SetTransaction(GLTransactionModel transaction) 
 		{
-			this.TransactionType = transactionType;
+			this.Transaction = transaction;
 		}
 	}
 }

@@ -15,9 +15,9 @@ namespace Renvivik.CalnoNor.Web
 	public class UCtrlTransactionResultPledgeReceipt : UCtrlTransactionResultBase
 	{
 		/// <summary>
-		/// Public field, also set through SetTransactionType.
+		/// Public field, also set through SetTransaction.
 		/// </summary>
-		public PledgeTransactionModel TransactionType;
+		public PledgeTransactionModel Transaction;
 		protected PlaceHolder placeholderDisplay;
 
 		/// <summary>
@@ -49,12 +49,12 @@ namespace Renvivik.CalnoNor.Web
 		}
 
 		/// <summary>
-		/// Sets the type of the transaction.
+		/// Sets the transaction.
 		/// </summary>
-		/// <param name="transactionType">Type of the transaction.</param>
-		public void SetTransactionType(PledgeTransactionModel transactionType) 
+		/// <param name="transaction">The transaction.</param>
+		public void SetTransaction(PledgeTransactionModel transaction) 
 		{
-			this.TransactionType = transactionType;
+			this.Transaction = transaction;
 		}
 	}
 }
