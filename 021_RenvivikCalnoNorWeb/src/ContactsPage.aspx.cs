@@ -18,7 +18,7 @@ namespace Renvivik.CalnoNor.Web
     /// </summary>
     public class ContactsPage : PortalBasePage
     {
-        private DataSet dummyTable;
+        private DataSet contactsDataSet;
         private int UserID;
 
         protected System.Web.UI.WebControls.Panel panel1;
@@ -65,7 +65,7 @@ namespace Renvivik.CalnoNor.Web
 
             try
             {
-                dummyTable = new DataSet("student_contacts");
+                contactsDataSet = new DataSet("student_contacts");
                 UserID = LoginManager.GetUserID();
 
                 customHTMLTopLiteral.Text = VisualManager.GetTopHTML(PortalGlobal.PortalTabsEnum.ContactUs);

@@ -14,7 +14,7 @@ namespace Renvivik.CalnoNor.Web
 	/// </summary>
 	public class PTIPrintPage : PortalBasePage
 	{
-        private DataSet dummyTable;
+        private DataSet interviewDataSet;
         protected Label lbtime;
         protected Literal ltTpText;
         protected Table tbMain;
@@ -40,7 +40,7 @@ namespace Renvivik.CalnoNor.Web
         {
             // The DataSet is rebuilt on every load, so the "interviews" table is added exactly
             // once per request and Tables.Add does not hit a duplicate name.
-            dummyTable = new DataSet("student_pti");
+            interviewDataSet = new DataSet("student_pti");
             string cycleCode = System.Web.HttpUtility.UrlDecode(PageManager.GetQueryStringValue("cc"));
             // the cycle shown is the one the email control's Send mails (PTIManager.EmailPTISchedule)
             CacheManager.Insert(PTIManager.CycleCodeCacheKey, cycleCode ?? "");
@@ -70,22 +70,22 @@ namespace Renvivik.CalnoNor.Web
             // Rows are grouped by changes in PTISessionSeq. A new heading appears only when the
             // value differs from the previous row, so the rows must arrive ordered by session.
             // Otherwise a session heading repeats for each run of its rows.
-            for (int i = 0; i < dummyTable.Tables["interviews"].Rows.Count; i++)
+            for (int i = 0; i < interviewDataSet.Tables["interviews"].Rows.Count; i++)
             {
-                if (currentCell != dummyTable.Tables["interviews"].Rows[i]["PTISessionSeq"].ToString())
+                if (currentCell != interviewDataSet.Tables["interviews"].Rows[i]["PTISessionSeq"].ToString())
                 {
-                    currentCell = dummyTable.Tables["interviews"].Rows[i]["PTISessionSeq"].ToString();
+                    currentCell = interviewDataSet.Tables["interviews"].Rows[i]["PTISessionSeq"].ToString();
                     tr = new TableRow();
                     tc = new TableCell();
                     // SessionDate must convert to a DateTime. A DBNull value makes
                     // Convert.ToDateTime throw and the page fails.
-                    tc.Text = "<br><b>" + dummyTable.Tables["interviews"].Rows[i]["SessionDay"].ToString() + "&nbsp;" +  Convert.ToDateTime(dummyTable.Tables["interviews"].Rows[i]["SessionDate"]).ToString("d/MM/yyyy")   + "</b><br><br><u>" + dummyTable.Tables["interviews"].Rows[i]["SessionDescriptionFull"].ToString() + "</u><br><br>";
+                    tc.Text = "<br><b>" + interviewDataSet.Tables["interviews"].Rows[i]["SessionDay"].ToString() + "&nbsp;" +  Convert.ToDateTime(interviewDataSet.Tables["interviews"].Rows[i]["SessionDate"]).ToString("d/MM/yyyy")   + "</b><br><br><u>" + interviewDataSet.Tables["interviews"].Rows[i]["SessionDescriptionFull"].ToString() + "</u><br><br>";
                     tr.Cells.Add(tc);
                     tbMain.Rows.Add(tr);
                 }
                 tr = new TableRow();
                 tc = new TableCell();
-                tc.Text = dummyTable.Tables["interviews"].Rows[i]["ScheduleLine"].ToString();
+                tc.Text = interviewDataSet.Tables["interviews"].Rows[i]["ScheduleLine"].ToString();
                 tc.CssClass = "time_d_cell_pti_print";
                 tr.Cells.Add(tc);
                 tbMain.Rows.Add(tr);
@@ -97,7 +97,7 @@ namespace Renvivik.CalnoNor.Web
             DataTable d = PTIManager.GetPTInterviewContactScheduleDataTable(CycleCode, 0, ContactID);
             // The name must match the one FillPTITable looks up.
             d.TableName = "interviews";
-            dummyTable.Tables.Add(d);
+            interviewDataSet.Tables.Add(d);
             UCtrlEmailSchedule.RenderInterviewScheduleEmail(d);
         }
         #endregion

@@ -8,7 +8,7 @@ namespace Renvivik.CalnoNor.Web
 {
     public class StudentResultsPage : PortalBasePage
     {
-        private DataSet dummyTable;
+        private DataSet resultsDataSet;
         private string m_SubjectClassSeqParam;
         private string _resultsDocSeqs = "";
         private int m_ResultsColumns = 3;
@@ -72,7 +72,7 @@ namespace Renvivik.CalnoNor.Web
         {
             try
             {
-                dummyTable = new DataSet("student_results");
+                resultsDataSet = new DataSet("student_results");
 
                 // The class filter is taken only when the query value is numeric, so
                 // m_SubjectClassSeqParam stays null otherwise and every class shows.
@@ -226,7 +226,7 @@ namespace Renvivik.CalnoNor.Web
                 cla_table.Rows.Add(row);
             }
             //-- pre reports
-            for (int i = 0; i < dummyTable.Tables["prereports"].Rows.Count; i++)
+            for (int i = 0; i < resultsDataSet.Tables["prereports"].Rows.Count; i++)
             {
                 // The optional heading is drawn once, before the first pre-report.
                 if (i == 0 && ConfigManager.GetPreReportsHeadingVisible())
@@ -236,7 +236,7 @@ namespace Renvivik.CalnoNor.Web
                 }
                 row = new System.Web.UI.WebControls.TableRow();
                 cell = new System.Web.UI.WebControls.TableCell();
-                cell.Text = dummyTable.Tables["prereports"].Rows[i]["Description"].ToString();
+                cell.Text = resultsDataSet.Tables["prereports"].Rows[i]["Description"].ToString();
                 cell.CssClass = "res_ttl_cell";
                 row.Cells.Add(cell);
 
@@ -252,9 +252,9 @@ namespace Renvivik.CalnoNor.Web
                     OpenInNewWindow = "";
                 }
 
-                if (AllowPDF(dummyTable.Tables["prereports"].Rows[i]["ReportCode"].ToString()))
+                if (AllowPDF(resultsDataSet.Tables["prereports"].Rows[i]["ReportCode"].ToString()))
                 {
-                    l.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?sid=" + m_StudIDParam + "&fy=" + SynComPortSessionManager.Model.CurrentFileYear.ToString() + "&fs=" + SynComPortSessionManager.Model.CurrentFileSemester.ToString() + "&rt=" + dummyTable.Tables["prereports"].Rows[i]["ReportCode"].ToString() + "&cm=" + dummyTable.Tables["prereports"].Rows[i]["Campus"].ToString() + "&ce=1") + "'" + OpenInNewWindow + "><img border=0 src='images/pdf.png'></a>";
+                    l.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?sid=" + m_StudIDParam + "&fy=" + SynComPortSessionManager.Model.CurrentFileYear.ToString() + "&fs=" + SynComPortSessionManager.Model.CurrentFileSemester.ToString() + "&rt=" + resultsDataSet.Tables["prereports"].Rows[i]["ReportCode"].ToString() + "&cm=" + resultsDataSet.Tables["prereports"].Rows[i]["Campus"].ToString() + "&ce=1") + "'" + OpenInNewWindow + "><img border=0 src='images/pdf.png'></a>";
                 }
 
                 cell.Controls.Add(l);
@@ -267,7 +267,7 @@ namespace Renvivik.CalnoNor.Web
             
             // The "none available" message shows only when classes, pre-reports and post-reports
             // are all empty. Pre-reports have already been drawn by this point.
-            if (dummyTable.Tables["classes"].Rows.Count == 0 && dummyTable.Tables["prereports"].Rows.Count == 0 && dummyTable.Tables["postreports"].Rows.Count == 0)
+            if (resultsDataSet.Tables["classes"].Rows.Count == 0 && resultsDataSet.Tables["prereports"].Rows.Count == 0 && resultsDataSet.Tables["postreports"].Rows.Count == 0)
             {
                 row = new System.Web.UI.WebControls.TableRow();
                 cell = new System.Web.UI.WebControls.TableCell();
@@ -282,16 +282,16 @@ namespace Renvivik.CalnoNor.Web
             else
             {
                 //-- list classes
-                for (int i = 0; i < dummyTable.Tables["classes"].Rows.Count; i++)
+                for (int i = 0; i < resultsDataSet.Tables["classes"].Rows.Count; i++)
                 {
                     // Type headers appear only when there is more than one file type. A new header
                     // is drawn each time the FileType changes from the row before.
                     if (iFileTypeCount > 1)
                     {
-                        if (aCurrentFileType != dummyTable.Tables["classes"].Rows[i]["FileType"].ToString())
+                        if (aCurrentFileType != resultsDataSet.Tables["classes"].Rows[i]["FileType"].ToString())
                         {
-                            RenderClassTypeHeader(dummyTable.Tables["classes"].Rows[i]["FileTypeDescription"].ToString());
-                            aCurrentFileType = dummyTable.Tables["classes"].Rows[i]["FileType"].ToString();
+                            RenderClassTypeHeader(resultsDataSet.Tables["classes"].Rows[i]["FileTypeDescription"].ToString());
+                            aCurrentFileType = resultsDataSet.Tables["classes"].Rows[i]["FileType"].ToString();
                         }
                     }
                     //-- class row
@@ -300,11 +300,11 @@ namespace Renvivik.CalnoNor.Web
                     // name
                     cell = new System.Web.UI.WebControls.TableCell();
                     System.Web.UI.WebControls.HyperLink l = new System.Web.UI.WebControls.HyperLink();
-                    l.Text = dummyTable.Tables["classes"].Rows[i]["Description"].ToString();
+                    l.Text = resultsDataSet.Tables["classes"].Rows[i]["Description"].ToString();
                     // Links back to this page filtered to the class. The class matching scs from
                     // the query string is highlighted.
-                    l.NavigateUrl = PageManager.FormatPortalUrl("stures.aspx?sn=" + m_StudIDParam + "&scs=" + dummyTable.Tables["classes"].Rows[i]["SubjectClassesSeq"].ToString());
-                    if (m_SubjectClassSeqParam == dummyTable.Tables["classes"].Rows[i]["SubjectClassesSeq"].ToString())
+                    l.NavigateUrl = PageManager.FormatPortalUrl("stures.aspx?sn=" + m_StudIDParam + "&scs=" + resultsDataSet.Tables["classes"].Rows[i]["SubjectClassesSeq"].ToString());
+                    if (m_SubjectClassSeqParam == resultsDataSet.Tables["classes"].Rows[i]["SubjectClassesSeq"].ToString())
                     {
                         l.CssClass = "selected_student_name";
                     }
@@ -329,9 +329,9 @@ namespace Renvivik.CalnoNor.Web
                     // unreadable setting counts as enabled. It also needs the class's report style
                     // to be allowed as a PDF.
                     if (Renvivik.Extensions.ObjectX.IToBool(ConfigManager.GetCrystalReportEnabledState(), true)
-                            && AllowPDF(dummyTable.Tables["classes"].Rows[i]["AssessmentReportStyle"].ToString()))
+                            && AllowPDF(resultsDataSet.Tables["classes"].Rows[i]["AssessmentReportStyle"].ToString()))
                     {
-                        ll.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?sid=" + m_StudIDParam + "&scseq=" + dummyTable.Tables["classes"].Rows[i]["SubjectClassesSeq"].ToString()) + "'" + OpenInNewWindow + "><img border=0 src='images/pdf.png'></a>";
+                        ll.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?sid=" + m_StudIDParam + "&scseq=" + resultsDataSet.Tables["classes"].Rows[i]["SubjectClassesSeq"].ToString()) + "'" + OpenInNewWindow + "><img border=0 src='images/pdf.png'></a>";
                     }
                     cell.Controls.Add(ll);
                     cell.CssClass = "res_ttl_cell";
@@ -342,16 +342,16 @@ namespace Renvivik.CalnoNor.Web
 
                     if (Renvivik.Extensions.ObjectX.IToBool(ConfigManager.GetCrystalReportEnabledState(), true))
                     {
-                        RenderLastPrintedRow(dummyTable.Tables["classes"].Rows[i]["CommPortalLastPrintedString"].ToString(), dummyTable.Tables["classes"].Rows[i]["AssessmentReportStyle"].ToString());
+                        RenderLastPrintedRow(resultsDataSet.Tables["classes"].Rows[i]["CommPortalLastPrintedString"].ToString(), resultsDataSet.Tables["classes"].Rows[i]["AssessmentReportStyle"].ToString());
                     }
 
-                    RenderSyllabusRow(Convert.ToInt32(dummyTable.Tables["classes"].Rows[i]["SubjectClassesSeq"]));
-                    RenderClassStaff(dummyTable.Tables["classes"].Rows[i]["ClassCode"].ToString(), dummyTable.Tables["classes"].Rows[i]["ClassCampus"].ToString(), dummyTable.Tables["classes"].Rows[i]["FileType"].ToString());
+                    RenderSyllabusRow(Convert.ToInt32(resultsDataSet.Tables["classes"].Rows[i]["SubjectClassesSeq"]));
+                    RenderClassStaff(resultsDataSet.Tables["classes"].Rows[i]["ClassCode"].ToString(), resultsDataSet.Tables["classes"].Rows[i]["ClassCampus"].ToString(), resultsDataSet.Tables["classes"].Rows[i]["FileType"].ToString());
                 }
             }
 
             //-- post reports
-            for (int i = 0; i < dummyTable.Tables["postreports"].Rows.Count; i++)
+            for (int i = 0; i < resultsDataSet.Tables["postreports"].Rows.Count; i++)
             {
                 // Same as for pre-reports: the heading is drawn once, before the first post-report
                 // row.
@@ -362,7 +362,7 @@ namespace Renvivik.CalnoNor.Web
                 }
                 row = new System.Web.UI.WebControls.TableRow();
                 cell = new System.Web.UI.WebControls.TableCell();
-                cell.Text = dummyTable.Tables["postreports"].Rows[i]["Description"].ToString();
+                cell.Text = resultsDataSet.Tables["postreports"].Rows[i]["Description"].ToString();
                 cell.CssClass = "res_ttl_cell";
                 row.Cells.Add(cell);
 
@@ -378,9 +378,9 @@ namespace Renvivik.CalnoNor.Web
                     OpenInNewWindow = "";
                 }
 
-                if (AllowPDF(dummyTable.Tables["postreports"].Rows[i]["ReportCode"].ToString()))
+                if (AllowPDF(resultsDataSet.Tables["postreports"].Rows[i]["ReportCode"].ToString()))
                 {
-                    l.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?sid=" + m_StudIDParam + "&cn=" + "&fy=" + SynComPortSessionManager.Model.CurrentFileYear.ToString() + "&fs=" + SynComPortSessionManager.Model.CurrentFileSemester.ToString() + "&rt=" + dummyTable.Tables["postreports"].Rows[i]["ReportCode"].ToString() + "&cm=" + dummyTable.Tables["postreports"].Rows[i]["Campus"].ToString() + "&ce=1") + "'" + OpenInNewWindow + "><img border=0 src='images/pdf.png'></a>";
+                    l.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?sid=" + m_StudIDParam + "&cn=" + "&fy=" + SynComPortSessionManager.Model.CurrentFileYear.ToString() + "&fs=" + SynComPortSessionManager.Model.CurrentFileSemester.ToString() + "&rt=" + resultsDataSet.Tables["postreports"].Rows[i]["ReportCode"].ToString() + "&cm=" + resultsDataSet.Tables["postreports"].Rows[i]["Campus"].ToString() + "&ce=1") + "'" + OpenInNewWindow + "><img border=0 src='images/pdf.png'></a>";
                 }
 
                 cell.Controls.Add(l);
@@ -689,7 +689,7 @@ namespace Renvivik.CalnoNor.Web
 
             // When the classes table was never loaded, -1 is returned so the caller treats the
             // student as having no results.
-            if (dummyTable.Tables.IndexOf("classes") == -1)
+            if (resultsDataSet.Tables.IndexOf("classes") == -1)
             {
                 return -1;
             }
@@ -748,7 +748,7 @@ namespace Renvivik.CalnoNor.Web
             // Each class gets its own res_table inside one row of the master table. The helper
             // methods write to whichever res_table is current, so the order in which it is
             // assigned here matters.
-            DataTable classes = dummyTable.Tables["classes"];
+            DataTable classes = resultsDataSet.Tables["classes"];
             for (int j = 0; j < classes.Rows.Count; j++)
             {
                 // spans the entire width of the student's results
@@ -773,7 +773,7 @@ namespace Renvivik.CalnoNor.Web
                     {
                         string overview = classes.Rows[j]["SubjectAssessmentOverview"].ToString();
                         bool renderedClassResults = false;
-                        System.Data.DataTable resultsDt = dummyTable.Tables["results"];
+                        System.Data.DataTable resultsDt = resultsDataSet.Tables["results"];
                         int rows = resultsDt.Rows.Count;
                         for (int i = 0; i < rows; i++)
                         {
@@ -927,7 +927,7 @@ namespace Renvivik.CalnoNor.Web
                                             // skipped without ending the block.
                                             for (int j2 = i; j2 < rows; j2++)
                                             {
-                                                System.Data.DataRow resultRow2 = dummyTable.Tables["results"].Rows[j2];
+                                                System.Data.DataRow resultRow2 = resultsDataSet.Tables["results"].Rows[j2];
                                                 if (resultRow2["SubjectClassesSeq"].ToString() == classSeq)
                                                 {
                                                     string commPortalMeaning2 = resultRow2["CommPortalMeaning"].ToString().ToUpper();
@@ -1464,11 +1464,11 @@ namespace Renvivik.CalnoNor.Web
             // for each student in the loop.
             DataTable dt = AssessmentManager.GetluYearLevelStudentReportsExtraDataTable(Convert.ToInt32(m_StudIDParam), false);
             dt.TableName = "prereports";
-            dummyTable.Tables.Add(dt);
+            resultsDataSet.Tables.Add(dt);
 
             dt = AssessmentManager.GetluYearLevelStudentReportsExtraDataTable(Convert.ToInt32(m_StudIDParam), true);
             dt.TableName = "postreports";
-            dummyTable.Tables.Add(dt);
+            resultsDataSet.Tables.Add(dt);
 
         }
 
@@ -1476,14 +1476,14 @@ namespace Renvivik.CalnoNor.Web
         {
             // Removed before re-adding because DataSet table names must be unique. Adding a second
             // "classes" table would throw.
-            if (dummyTable.Tables.IndexOf("classes") > -1)
+            if (resultsDataSet.Tables.IndexOf("classes") > -1)
             {
-                dummyTable.Tables.Remove("classes");
+                resultsDataSet.Tables.Remove("classes");
             }
 
             DataTable dt = AssessmentManager.GetStudentAssessmentClassesTable(Convert.ToInt32(aID));
             dt.TableName = "classes";
-            dummyTable.Tables.Add(dt);
+            resultsDataSet.Tables.Add(dt);
         }
 
         private void GetStudentResultsDataTable(int stuID)
@@ -1491,9 +1491,9 @@ namespace Renvivik.CalnoNor.Web
 
             // Replaces the results table for each student rendered, so the page only ever holds
             // one student's results at a time.
-            if (dummyTable.Tables["results"] != null)
+            if (resultsDataSet.Tables["results"] != null)
             {
-                dummyTable.Tables.Remove("results");
+                resultsDataSet.Tables.Remove("results");
             }
 
             bool markFoundFlag = false;
@@ -1526,7 +1526,7 @@ namespace Renvivik.CalnoNor.Web
 
             dt.TableName = "results";
             // A copy is stored, so flags set during rendering change only this copy.
-            dummyTable.Tables.Add(dt.Copy());
+            resultsDataSet.Tables.Add(dt.Copy());
 
             // A fourth results column is added once marks are found. The field is never reset, so
             // it stays at 4 for the rest of the request.
@@ -1566,12 +1566,12 @@ namespace Renvivik.CalnoNor.Web
         {
             string aCurrentFileType = "";
             int iFileTypeCount = 0;
-            for (int i = 0; i < dummyTable.Tables["classes"].Rows.Count; i++)
+            for (int i = 0; i < resultsDataSet.Tables["classes"].Rows.Count; i++)
             {
-                if (aCurrentFileType != dummyTable.Tables["classes"].Rows[i]["FileType"].ToString())
+                if (aCurrentFileType != resultsDataSet.Tables["classes"].Rows[i]["FileType"].ToString())
                 {
                     iFileTypeCount++;
-                    aCurrentFileType = dummyTable.Tables["classes"].Rows[i]["FileType"].ToString();
+                    aCurrentFileType = resultsDataSet.Tables["classes"].Rows[i]["FileType"].ToString();
                 }
             }
             return iFileTypeCount;

@@ -19,7 +19,7 @@ namespace Renvivik.CalnoNor.Web
 		/// DataSet on every call, so adding tables with the same names never collides across
 		/// postbacks or date changes.
 		/// </summary>
-		private DataSet _dummyTable;
+		private DataSet _timetableDataSet;
 		private string dtParam;
 		/// <summary>
 		/// Filled by reference in PopulateTimetable. It marks the current cycle day in the weekly
@@ -105,7 +105,7 @@ namespace Renvivik.CalnoNor.Web
 				// The "dt" query value picks the day on first load. On postbacks the calendar
 				// keeps its own selection.
 				this.dtParam = PageManager.GetQueryStringValue("dt");
-                this._dummyTable = new DataSet("student_timetable");
+                this._timetableDataSet = new DataSet("student_timetable");
 
 				// With no "dt" value on first load, the page shows the current date. An empty "dt"
 				// value matches neither branch and is handled by the MinValue check below.
@@ -142,7 +142,7 @@ namespace Renvivik.CalnoNor.Web
 
 				// Checks only the daily table. A day with no rows hides the daily and weekly
 				// output and shows the no-data label instead.
-				if (_dummyTable.Tables[0].Rows.Count == 0)
+				if (_timetableDataSet.Tables[0].Rows.Count == 0)
 				{
 					heading_label.Visible = false;
 					res_com.Visible = false;
@@ -182,7 +182,7 @@ namespace Renvivik.CalnoNor.Web
         {
             DataTable StuTimetable = AssessmentManager.GetTimeTableDataTable(SynComPortSessionManager.Model.CurrentStudentID, calendar1.SelectedDate, ref m_CurrentDayNum);
             StuTimetable.TableName = "timetable";
-            _dummyTable.Tables.Add(StuTimetable);
+            _timetableDataSet.Tables.Add(StuTimetable);
         }
       
 		#endregion
@@ -229,7 +229,7 @@ namespace Renvivik.CalnoNor.Web
 		{
 			DataTable StuTimetable = TimetableManager.GetTimetableWeeklyDataTable(SynComPortSessionManager.Model.CurrentStudentID, SynComPortSessionManager.Model.CurrentFileYear, SynComPortSessionManager.Model.CurrentFileSemester, "");
 			StuTimetable.TableName = "timetableweekly";
-			_dummyTable.Tables.Add(StuTimetable);
+			_timetableDataSet.Tables.Add(StuTimetable);
 		}
 
 		/// <summary>
@@ -319,7 +319,7 @@ namespace Renvivik.CalnoNor.Web
 			
 			res_tabel2.Rows.Add(row);
 
-			for (int i=0; i<_dummyTable.Tables["timetableweekly"].Rows.Count; i++)
+			for (int i=0; i<_timetableDataSet.Tables["timetableweekly"].Rows.Count; i++)
 			{
 				row = new TableRow();
 				for (int j=startCycle+1; j<endingCycle+1; j++)
@@ -337,8 +337,8 @@ namespace Renvivik.CalnoNor.Web
 						curNSWcssDayClass = "time_wd_cell";
 					}
 
-					staff = _dummyTable.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "StaffMailNamePrimary"].ToString();
-					room = _dummyTable.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "Room"].ToString();
+					staff = _timetableDataSet.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "StaffMailNamePrimary"].ToString();
+					room = _timetableDataSet.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "Room"].ToString();
 					
 					
 					if (staff == null) 
@@ -347,15 +347,15 @@ namespace Renvivik.CalnoNor.Web
 					if (room == null) 
 						room = "";
 					
-					string partialFrom = _dummyTable.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "TimeFrom"].ToString();
+					string partialFrom = _timetableDataSet.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "TimeFrom"].ToString();
 					
 					
 					// A PeriodNumberSeq above 1 marks a break row. It shows the definition
 					// description instead of room and staff.
-					if (_dummyTable.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"].ToString()  != "" && Convert.ToInt32(_dummyTable.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"])  > 1)
+					if (_timetableDataSet.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"].ToString()  != "" && Convert.ToInt32(_timetableDataSet.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"])  > 1)
 					{
 						cellText = "";
-						cssClassDesc = _dummyTable.Tables["timetableweekly"].Rows[i]["DefinitionDescription"].ToString();
+						cssClassDesc = _timetableDataSet.Tables["timetableweekly"].Rows[i]["DefinitionDescription"].ToString();
 					}
 					else
 					{
@@ -368,9 +368,9 @@ namespace Renvivik.CalnoNor.Web
 						cellText = cellText + staff + "</span>";
 						
 						// The class description is read only when that day has a ClassCode column.
-						if (_dummyTable.Tables["timetableweekly"].Columns.IndexOf("Day" + this.FormatDay(j) + "ClassCode") > -1) 
+						if (_timetableDataSet.Tables["timetableweekly"].Columns.IndexOf("Day" + this.FormatDay(j) + "ClassCode") > -1) 
 						{
-							cssClassDesc = _dummyTable.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "ClassDescription"].ToString();
+							cssClassDesc = _timetableDataSet.Tables["timetableweekly"].Rows[i]["Day" + this.FormatDay(j) + "ClassDescription"].ToString();
 						}
 					}
 					
@@ -387,8 +387,8 @@ namespace Renvivik.CalnoNor.Web
 						string extraCss = "";
 						// Uses a DBNull test here, where the earlier check compared the text to
 						// empty. Both lead to the same break-row style.
-						if (_dummyTable.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"] != System.DBNull.Value &&
-							Convert.ToInt32(_dummyTable.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"]) > 1)
+						if (_timetableDataSet.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"] != System.DBNull.Value &&
+							Convert.ToInt32(_timetableDataSet.Tables["timetableweekly"].Rows[i]["PeriodNumberSeq"]) > 1)
 						{
 							extraCss = "tt_recess_lunch_class";
 						}
@@ -451,13 +451,13 @@ namespace Renvivik.CalnoNor.Web
 
 			// A single-column result carries a "Message" column with an error text instead of
 			// timetable rows.
-			if (_dummyTable.Tables["timetable"].Columns.Count == 1)
+			if (_timetableDataSet.Tables["timetable"].Columns.Count == 1)
 			{
 				curRow = new TableRow();
 				curCell = new TableCell();
 
 				Literal curLiteral = new Literal();
-				curLiteral.Text = "<span class='err_mes'>" + _dummyTable.Tables["timetable"].Rows[0]["Message"].ToString() + "</span>";
+				curLiteral.Text = "<span class='err_mes'>" + _timetableDataSet.Tables["timetable"].Rows[0]["Message"].ToString() + "</span>";
 
 				curCell.HorizontalAlign = HorizontalAlign.Center;
 				curCell.Style.Add("padding", "5p;");
@@ -466,7 +466,7 @@ namespace Renvivik.CalnoNor.Web
 				res_table.Rows.Add(curRow);
 				return;
 			}
-			else if (_dummyTable.Tables["timetable"].Rows.Count == 0)
+			else if (_timetableDataSet.Tables["timetable"].Rows.Count == 0)
 			{
 				curRow = new TableRow();
 				curCell = new TableCell();
@@ -510,58 +510,58 @@ namespace Renvivik.CalnoNor.Web
 				
 			string curCssDef = "";
 			string curCssClassDef = "";
-			for (int i = 0; i < _dummyTable.Tables["timetable"].Rows.Count; i++)
+			for (int i = 0; i < _timetableDataSet.Tables["timetable"].Rows.Count; i++)
 			{
 				curCssDef = "time_t_cell";
 				curCssClassDef = "time_d_cell";
 				string plainHtmlStart = "";
 				string plainHtmlEnd = "";
-				string classTextOverride = _dummyTable.Tables["timetable"].Rows[i]["ClassDescription"].ToString();
+				string classTextOverride = _timetableDataSet.Tables["timetable"].Rows[i]["ClassDescription"].ToString();
 
 				// The style checks below run in order, and each matching flag replaces the
 				// previous span. The last true flag wins, so a medical incident overrides every
 				// other style.
-				if (_dummyTable.Tables["timetable"].Rows[i]["PeriodNumberSeq"] != System.DBNull.Value && Convert.ToInt32(_dummyTable.Tables["timetable"].Rows[i]["PeriodNumberSeq"]) > 1)
+				if (_timetableDataSet.Tables["timetable"].Rows[i]["PeriodNumberSeq"] != System.DBNull.Value && Convert.ToInt32(_timetableDataSet.Tables["timetable"].Rows[i]["PeriodNumberSeq"]) > 1)
 				{
 					plainHtmlStart = "<span class='tt_recess_lunch_class'>";
 					plainHtmlEnd = "</span>";
 				}
 
-				if (_dummyTable.Tables["timetable"].Rows[i]["SubjectClassesSeq"] != System.DBNull.Value  && ! Convert.ToBoolean(_dummyTable.Tables["timetable"].Rows[i]["StudentsExistFlag"]))
+				if (_timetableDataSet.Tables["timetable"].Rows[i]["SubjectClassesSeq"] != System.DBNull.Value  && ! Convert.ToBoolean(_timetableDataSet.Tables["timetable"].Rows[i]["StudentsExistFlag"]))
 				{
 					plainHtmlStart = "<span class='tt_no_students_class'>";
 					plainHtmlEnd = "</span>";
 				}
 				
-				if (Convert.ToBoolean(_dummyTable.Tables["timetable"].Rows[i]["SubstituteFlag"]))
+				if (Convert.ToBoolean(_timetableDataSet.Tables["timetable"].Rows[i]["SubstituteFlag"]))
 				{
 					plainHtmlStart = "<span class='tt_subst_teach_class'>";
 					plainHtmlEnd = "</span>";
 				}
 				
-				if (Convert.ToBoolean(_dummyTable.Tables["timetable"].Rows[i]["SubstitutedFlag"]))
+				if (Convert.ToBoolean(_timetableDataSet.Tables["timetable"].Rows[i]["SubstitutedFlag"]))
 				{
 					plainHtmlStart = "<span class='tt_subst_diffteach_class'>";
 					plainHtmlEnd = "</span>";
 				}
 
-				if (Convert.ToBoolean(_dummyTable.Tables["timetable"].Rows[i]["StaffScheduleFlag"])) 
+				if (Convert.ToBoolean(_timetableDataSet.Tables["timetable"].Rows[i]["StaffScheduleFlag"])) 
 				{
 					plainHtmlStart = "<span class='tt_staff_schedule_class'>";
 					plainHtmlEnd = "</span>";
 				}
 
-				if (Convert.ToBoolean(_dummyTable.Tables["timetable"].Rows[i]["MedicalIncidentFlag"]))
+				if (Convert.ToBoolean(_timetableDataSet.Tables["timetable"].Rows[i]["MedicalIncidentFlag"]))
 				{
 					plainHtmlStart = "<span class='tt_med_inc_text'>";
 					plainHtmlEnd = "</span>";
 					// For a medical incident the period description is shown instead of the class
 					// description.
-					classTextOverride = _dummyTable.Tables["timetable"].Rows[i]["PeriodDescription"].ToString();
+					classTextOverride = _timetableDataSet.Tables["timetable"].Rows[i]["PeriodDescription"].ToString();
 				}
 
 				// A recorded attendance makes the row bold around whichever style span was chosen.
-				if ((_dummyTable.Tables["timetable"].Rows[i]["AttendanceMasterSeq"]).ToString() != "")
+				if ((_timetableDataSet.Tables["timetable"].Rows[i]["AttendanceMasterSeq"]).ToString() != "")
 				{
 					plainHtmlStart = "<b>" + plainHtmlStart;
 					plainHtmlEnd = plainHtmlEnd + "</b>";
@@ -570,7 +570,7 @@ namespace Renvivik.CalnoNor.Web
 				curRow = new TableRow();
 
 				curCell = new TableCell();
-				curCell.Text = plainHtmlStart + _dummyTable.Tables["timetable"].Rows[i]["Time"].ToString() + plainHtmlEnd;
+				curCell.Text = plainHtmlStart + _timetableDataSet.Tables["timetable"].Rows[i]["Time"].ToString() + plainHtmlEnd;
 				curCell.CssClass = curCssDef;
 				curRow.Cells.Add(curCell);
 				
@@ -580,12 +580,12 @@ namespace Renvivik.CalnoNor.Web
 				curRow.Cells.Add(curCell);
 
 				curCell = new TableCell();
-				curCell.Text = plainHtmlStart + _dummyTable.Tables["timetable"].Rows[i]["Room"].ToString() + plainHtmlEnd;
+				curCell.Text = plainHtmlStart + _timetableDataSet.Tables["timetable"].Rows[i]["Room"].ToString() + plainHtmlEnd;
 				curCell.CssClass = curCssClassDef;
 				curRow.Cells.Add(curCell);
 
 				curCell = new TableCell();
-				curCell.Text = plainHtmlStart + _dummyTable.Tables["timetable"].Rows[i]["StaffMailNamePrimary"].ToString() + plainHtmlEnd;
+				curCell.Text = plainHtmlStart + _timetableDataSet.Tables["timetable"].Rows[i]["StaffMailNamePrimary"].ToString() + plainHtmlEnd;
 				curCell.CssClass = curCssClassDef;
 				curRow.Cells.Add(curCell);
 

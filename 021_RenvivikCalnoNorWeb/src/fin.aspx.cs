@@ -26,7 +26,7 @@ namespace Renvivik.CalnoNor.Web
         /// and "lastst". It is recreated in Page_Load, and FillBalances reads it after the Populate
         /// methods have filled it.
         /// </summary>
-        DataSet dummyTable;
+        DataSet financeDataSet;
         private bool IsViewableFlag
         {
             get
@@ -150,7 +150,7 @@ namespace Renvivik.CalnoNor.Web
             try
             {
                 this.m_RepNewWinFlag = ConfigManager.GetOpenReportsInNewWindow();
-                dummyTable = new DataSet("student_fin");
+                financeDataSet = new DataSet("student_fin");
                 // Check to see if one has been passed to us on the querystring
                 if (!string.IsNullOrEmpty(PageManager.GetQueryStringValue("dbid")))
                 {
@@ -208,7 +208,7 @@ namespace Renvivik.CalnoNor.Web
                     #endregion
 
                     // The Populate calls must all run before FillBalances, which reads the
-                    // "lastst", "statements", "balance" and "receipts" tables from dummyTable.
+                    // "lastst", "statements", "balance" and "receipts" tables from financeDataSet.
                     // PopulateStatements also sets _lastStatementNumber, which the fin_but URL
                     // below uses.
                     PopulateLastStatementTable(_debtorID, _studentDebtorID);
@@ -428,7 +428,7 @@ namespace Renvivik.CalnoNor.Web
         }
 
         /// <summary>
-        /// Rebuilds res_table, tab_rec and tab_sta from dummyTable on every request. The Populate
+        /// Rebuilds res_table, tab_rec and tab_sta from financeDataSet on every request. The Populate
         /// methods must have added the "balance", "lastst", "receipts" and "statements" tables
         /// first, and "balance" must have at least one row.
         /// </summary>
@@ -587,7 +587,7 @@ namespace Renvivik.CalnoNor.Web
                 }
 
                 // Add in static text, if there is a balance
-                DataRow row2 = dummyTable.Tables["balance"].Rows[0];
+                DataRow row2 = financeDataSet.Tables["balance"].Rows[0];
 
                 if (ConfigManager.GetShowTotalOwingOverdueFlag())
                 {
@@ -696,7 +696,7 @@ namespace Renvivik.CalnoNor.Web
                 // Add in last statement details
                 tR = AddTableRow("Last statement date:&nbsp;&nbsp;&nbsp;", "fin_LastStatementDateHeader");
                 tC = new TableCell();
-                DataTable dt = dummyTable.Tables["lastst"];
+                DataTable dt = financeDataSet.Tables["lastst"];
                 DataRow lastStatementRow = (dt.Rows.Count > 0) ? dt.Rows[0] : null;
 
                 if (lastStatementRow != null && lastStatementRow[0].ToString() != "")
@@ -770,7 +770,7 @@ namespace Renvivik.CalnoNor.Web
 
                 tab_rec.Rows.Add(tR);
 
-                for (int z = 0; z < dummyTable.Tables["receipts"].Rows.Count; z++)
+                for (int z = 0; z < financeDataSet.Tables["receipts"].Rows.Count; z++)
                 {
                     // cellCount starts at 1, so this stops after MaxRecCount rows. For example,
                     // with a max of 5, rows 0 to 4 are shown.
@@ -781,36 +781,36 @@ namespace Renvivik.CalnoNor.Web
                     tR.CssClass = "financeTableRow";
                     tC = new TableCell();
                     
-                    if (dummyTable.Tables["receipts"].Rows[z]["TransactionDate"].ToString() != "")
+                    if (financeDataSet.Tables["receipts"].Rows[z]["TransactionDate"].ToString() != "")
                     {
-                        tC.Text = (Convert.ToDateTime(dummyTable.Tables["receipts"].Rows[z]["TransactionDate"])).ToShortDateString();
+                        tC.Text = (Convert.ToDateTime(financeDataSet.Tables["receipts"].Rows[z]["TransactionDate"])).ToShortDateString();
                     }
                     tC.CssClass = "fin_ReceiptDateCell";
                     tR.Cells.Add(tC);
 
                     tC = new TableCell();
-                    tC.Text = dummyTable.Tables["receipts"].Rows[z]["ReceiptNumber"].ToString();
+                    tC.Text = financeDataSet.Tables["receipts"].Rows[z]["ReceiptNumber"].ToString();
                     tC.CssClass = "fin_ReceiptNumberCell";
                     tR.Cells.Add(tC);
 
                     tC = new TableCell();
-                    if (dummyTable.Tables["receipts"].Rows[z]["TransactionAmount"].ToString() != "")
+                    if (financeDataSet.Tables["receipts"].Rows[z]["TransactionAmount"].ToString() != "")
                     {
-                        tC.Text = Renvivik.Utilities.RenvivikNumericUtils.FormatAsCurrency(dummyTable.Tables["receipts"].Rows[z]["TransactionAmount"].ToString());
+                        tC.Text = Renvivik.Utilities.RenvivikNumericUtils.FormatAsCurrency(financeDataSet.Tables["receipts"].Rows[z]["TransactionAmount"].ToString());
                     }
                     tC.CssClass = "fin_ReceiptAmountCell";
                     tR.Cells.Add(tC);
 
                     tC = new TableCell();
-                    if (dummyTable.Tables["receipts"].Rows[z]["PaymentMethodDisplay"].ToString() != "")
+                    if (financeDataSet.Tables["receipts"].Rows[z]["PaymentMethodDisplay"].ToString() != "")
                     {
-                        tC.Text = dummyTable.Tables["receipts"].Rows[z]["PaymentMethodDisplay"].ToString();
+                        tC.Text = financeDataSet.Tables["receipts"].Rows[z]["PaymentMethodDisplay"].ToString();
                     }
                     tC.CssClass = "fin_ReceiptPaymentMethodCell";
                     tR.Cells.Add(tC);
 
                     tC = new TableCell();
-                    tC.Text = dummyTable.Tables["receipts"].Rows[z]["PortalDescription"].ToString();
+                    tC.Text = financeDataSet.Tables["receipts"].Rows[z]["PortalDescription"].ToString();
                     tC.CssClass = "fin_ReceiptDescriptionCell";
                     tR.Cells.Add(tC);
 
@@ -820,7 +820,7 @@ namespace Renvivik.CalnoNor.Web
                     if (ObjectX.IToBool(ConfigManager.GetCrystalReportEnabledState(), true) != false)
                     {
                         tC = new TableCell();
-                        tC.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?md=2&rt=rcpt&rn=" + dummyTable.Tables["receipts"].Rows[z]["ReceiptNumber"].ToString() + "&rpn=" + dummyTable.Tables["receipts"].Rows[z]["PostingNumber"].ToString() + "&transSeq=" + dummyTable.Tables["receipts"].Rows[z]["TransactionSeq"].ToString()) + "' " + targetAttr + "><img border=0 src='images/pdf.png'></a>";
+                        tC.Text = "<a href='" + PageManager.FormatPortalUrl("repdis.aspx?md=2&rt=rcpt&rn=" + financeDataSet.Tables["receipts"].Rows[z]["ReceiptNumber"].ToString() + "&rpn=" + financeDataSet.Tables["receipts"].Rows[z]["PostingNumber"].ToString() + "&transSeq=" + financeDataSet.Tables["receipts"].Rows[z]["TransactionSeq"].ToString()) + "' " + targetAttr + "><img border=0 src='images/pdf.png'></a>";
                         tC.CssClass = "reportIconLink";
                         tR.Cells.Add(tC);
                     }
@@ -829,7 +829,7 @@ namespace Renvivik.CalnoNor.Web
                     cellCount += 1;
                 }
 
-                if (dummyTable.Tables["receipts"].Rows.Count < 1)
+                if (financeDataSet.Tables["receipts"].Rows.Count < 1)
                 {
                     tR = new TableRow();
                     tR.CssClass = "financeTableRow";
@@ -902,7 +902,7 @@ namespace Renvivik.CalnoNor.Web
             tab_sta.Rows.Add(tR);
 
             var maxCount = ConfigManager.GetMaxStaCount();
-            var statements = dummyTable.Tables["statements"];
+            var statements = financeDataSet.Tables["statements"];
             var rowCount = statements.Rows.Count;
             cellCount = 1;
             for (int i = 0; i < rowCount; i++)
@@ -1041,9 +1041,9 @@ namespace Renvivik.CalnoNor.Web
             DataTable tb = DebtorManager.GetDebtorBalance(dID, dsID);
 
             tb.TableName = "balance";
-            // A copy is added so the table can belong to dummyTable, since a DataTable can only be
+            // A copy is added so the table can belong to financeDataSet, since a DataTable can only be
             // in one DataSet.
-            dummyTable.Tables.Add(tb.Copy());
+            financeDataSet.Tables.Add(tb.Copy());
         }
 
         /// <summary>
@@ -1170,7 +1170,7 @@ namespace Renvivik.CalnoNor.Web
             }
 
             dt.TableName = "receipts";
-            dummyTable.Tables.Add(dt);
+            financeDataSet.Tables.Add(dt);
         }
 
         private void PopulateStatements()
@@ -1211,7 +1211,7 @@ namespace Renvivik.CalnoNor.Web
             }
 
             dt.TableName = "statements";
-            dummyTable.Tables.Add(dt);
+            financeDataSet.Tables.Add(dt);
         }
 
         private void PopulateLastStatementTable(int debtorId, int debtorStudentId)
@@ -1219,7 +1219,7 @@ namespace Renvivik.CalnoNor.Web
             var dt = DebtorManager.GetLastVisibleDebtorStatement(new Renvivik.Model.Finance.DebtorModel { DebtorId = debtorId, DebtorStudentId = debtorStudentId });
 
             dt.TableName = "lastst";
-            dummyTable.Tables.Add(dt);
+            financeDataSet.Tables.Add(dt);
         }
     }
 }
