@@ -238,7 +238,7 @@ namespace Renvivik.CalnoNor.Web
       return aRetVal;
      }
 
-    protected void button1_Click(object sender, System.EventArgs e)
+    protected void buttonSend_Click(object sender, System.EventArgs e)
     {
       bool _EmailSendSuccessfully = false;
       bool usingDefaultEmail = false;

@@ -16,7 +16,7 @@
                         <asp:DropDownList ID="ddMobType" runat="server"><asp:ListItem>Home</asp:ListItem><asp:ListItem>Work</asp:ListItem></asp:DropDownList></td></tr>
                 <tr><td>Message:</td><td><asp:TextBox ID="tbBody" runat="server" TextMode="MultiLine" Rows="12" Width="400px"></asp:TextBox></td></tr>
             </table>
-            <asp:Button ID="buttonSend" runat="server" Text="Send" OnClick="button1_Click" />
+            <asp:Button ID="buttonSend" runat="server" Text="Send" OnClick="buttonSend_Click" />
         </asp:Panel>
     </div>
 </asp:Content>
