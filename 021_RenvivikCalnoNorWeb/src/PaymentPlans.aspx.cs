@@ -1338,29 +1338,29 @@ namespace Renvivik.CalnoNor.Web
             {
                 percentageOff = this.GetDiscountPercentage(DebtorSelectionsModel.SelfAdministerFlag, paymentPlanSeq);
             }
-            decimal perm = 0M;
+            decimal discountAmount = 0M;
             decimal actualInstalmentAmount = 0M;
-            decimal setter = 0M;
+            decimal instalmentAmount = 0M;
             if (NoInstallmentsFlag)
                 return string.Format("${0:C2}", 0.ToString("N2"));
             else
             {
-                decimal halfTotal = PlanTotalOwing;
+                decimal planTotal = PlanTotalOwing;
                 if (applyDiscount)
                 {
                     decimal off = Convert.ToDecimal(percentageOff);
-                    perm = (this.DiscountBasis * off) / 100;
-                    post = Math.Round((halfTotal - perm) / instalments, 2);
+                    discountAmount = (this.DiscountBasis * off) / 100;
+                    post = Math.Round((planTotal - discountAmount) / instalments, 2);
                    
                     
                     if(DebtorSelectionsModel.PaymentPlanSeq == paymentPlanSeq)
                     {                        
-                        this.SetUpHiddenFields("InstalmentFigureBeforeDiscount", (halfTotal / instalments).ToString("C2"));
+                        this.SetUpHiddenFields("InstalmentFigureBeforeDiscount", (planTotal / instalments).ToString("C2"));
                     }
                     if (applyDonations)
                     {
-                        setter = Convert.ToDecimal(post);
-                        retVal = setter.ToString("C2");
+                        instalmentAmount = Convert.ToDecimal(post);
+                        retVal = instalmentAmount.ToString("C2");
                     }
                     else
                         retVal = post.ToString("C2");
@@ -1369,10 +1369,10 @@ namespace Renvivik.CalnoNor.Web
                 }
                 else
                 {
-                    setter = Convert.ToDecimal(halfTotal / instalments);
-                    setter = Math.Round(setter, 2);
-                    actualInstalmentAmount = setter;
-                    retVal = setter.ToString("C2");
+                    instalmentAmount = Convert.ToDecimal(planTotal / instalments);
+                    instalmentAmount = Math.Round(instalmentAmount, 2);
+                    actualInstalmentAmount = instalmentAmount;
+                    retVal = instalmentAmount.ToString("C2");
                 }
 
                 bool isCorrectSelectedPlan = (DebtorSelectionsModel.PaymentPlanSeq == paymentPlanSeq);
@@ -1380,18 +1380,18 @@ namespace Renvivik.CalnoNor.Web
                 if (applyDonations && this._donationDic != null)
                 {
                     decimal donationsTotal = GetDonationsTotal();
-                    setter += Math.Round(donationsTotal / instalments, 2);
+                    instalmentAmount += Math.Round(donationsTotal / instalments, 2);
 
-                    actualInstalmentAmount =setter;
-                    retVal = setter.ToString("C2");
+                    actualInstalmentAmount =instalmentAmount;
+                    retVal = instalmentAmount.ToString("C2");
                 }
                 else if (applyDonations)
                 {
                     var defaultValue =
                         Convert.ToInt32(this.ReturnDonationsByInstallments(instalments.ToString(), paymentPlanSeq.ToString(),true));
                    
-                    setter += Math.Round(Convert.ToDecimal(defaultValue), 2);
-                    retVal = setter.ToString("C2");
+                    instalmentAmount += Math.Round(Convert.ToDecimal(defaultValue), 2);
+                    retVal = instalmentAmount.ToString("C2");
                 }
 
                

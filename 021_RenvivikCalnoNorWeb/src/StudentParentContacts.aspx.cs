@@ -22,7 +22,7 @@ namespace Renvivik.CalnoNor.Web
 {
     public partial class StudentParentContacts : PortalBasePage
     {
-        private ContactModel StudMode;
+        private ContactModel StudentContact;
 
         protected override void OnInit(EventArgs e)
         {
@@ -55,7 +55,7 @@ namespace Renvivik.CalnoNor.Web
                 int stdId = SynComPortSessionManager.Model.CurrentStudentID;
                 int fileyear = SynComPortSessionManager.Model.CurrentFileYear;
 
-                StudMode = SynComPortSessionManager.Model.CurrentPageContactsList.Where(k => k.CommunityID == SynComPortSessionManager.Model.CurrentStudentID).FirstOrDefault();
+                StudentContact = SynComPortSessionManager.Model.CurrentPageContactsList.Where(k => k.CommunityID == SynComPortSessionManager.Model.CurrentStudentID).FirstOrDefault();
 
                 if (SynComPortSessionManager.Model.CurrentStudentID == 0)
                 {
@@ -100,17 +100,17 @@ namespace Renvivik.CalnoNor.Web
         private void SetUpCustomHTML()
         {
             CustomHtml.InnerHtml = ConfigManager.GetConfigValue<string>("CommunityPortal|CustomHTML|StudentParentContacts|TOP"
-              , "<h1 class='header' >Class Contacts for {StudentName}</h1>").Replace("{StudentName}", HttpUtility.HtmlEncode(StudMode.NameExternal));
+              , "<h1 class='header' >Class Contacts for {StudentName}</h1>").Replace("{StudentName}", HttpUtility.HtmlEncode(StudentContact.NameExternal));
 
 
             OptionsHeadingText.InnerText = ConfigManager.GetConfigValue<string>("CommunityPortal|Pages|StudentParentContacts|OptionsHeadingText"
-             , "Share my contact details with {StudentName}  peer year group").Replace("{StudentName}", StudMode.NameExternal);
+             , "Share my contact details with {StudentName}  peer year group").Replace("{StudentName}", StudentContact.NameExternal);
 
             ContactsGridHeading.InnerText = ConfigManager.GetConfigValue<string>("CommunityPortal|Pages|StudentParentContacts|ContactsGridHeading"
-            , "Class Contact List for {StudentName} , Year {StudentYearLevel}").Replace("{StudentName}", StudMode.NameExternal).Replace("{StudentYearLevel}", StudentManager.GetluYearLevelDescription(StudMode.YearLevel).ToString());
+            , "Class Contact List for {StudentName} , Year {StudentYearLevel}").Replace("{StudentName}", StudentContact.NameExternal).Replace("{StudentYearLevel}", StudentManager.GetluYearLevelDescription(StudentContact.YearLevel).ToString());
 
             ShareSettingsNotesHTML.InnerHtml = ConfigManager.GetConfigValue<string>("CommunityPortal|Pages|StudentParentContacts|ShareSettingsNotesHTML"
-           , "<p></p>").Replace("{StudentName}", HttpUtility.HtmlEncode(StudMode.NameExternal)).Replace("{StudentYearLevel}", HttpUtility.HtmlEncode(StudentManager.GetluYearLevelDescription(StudMode.YearLevel).ToString()));
+           , "<p></p>").Replace("{StudentName}", HttpUtility.HtmlEncode(StudentContact.NameExternal)).Replace("{StudentYearLevel}", HttpUtility.HtmlEncode(StudentManager.GetluYearLevelDescription(StudentContact.YearLevel).ToString()));
         }
 
         private void SetupSharedContactPrefs(int communityiD, int studentID, int fileYear)

@@ -1628,17 +1628,17 @@ namespace Renvivik.CalnoNor.Web
         {
             // Keeps the dc filter across the redirect so switching tabs does not change between
             // recent and all results.
-            string warehouse = PageManager.GetQueryStringValue("dc");
-            if (!string.IsNullOrEmpty(warehouse))
+            string queryString = PageManager.GetQueryStringValue("dc");
+            if (!string.IsNullOrEmpty(queryString))
             {
-                warehouse = "?dc=" + warehouse + "&tabIndex=";
+                queryString = "?dc=" + queryString + "&tabIndex=";
             }
             else
             {
-                warehouse = "?tabIndex=";
+                queryString = "?tabIndex=";
             }
-            warehouse += e.Tab.Index;
-            PageManager.Redirect("~/stures.aspx" + warehouse);
+            queryString += e.Tab.Index;
+            PageManager.Redirect("~/stures.aspx" + queryString);
         }
         #endregion
     }

@@ -358,11 +358,11 @@ namespace Renvivik.CalnoNor.Web.userControls
 			int userId = 0;
 			userId = LoginManager.GetUserId(userName, IsAdminLoginMode);
 
-			Task<ReCaptchaValidationResult> tsk2 = null;
+			Task<ReCaptchaValidationResult> recaptchaTask = null;
 			if (SynComPortSessionManager.Model.PortalConfigSettingsRecord.RecaptchaEnabledFlag)
 			{
 				//verify Recaptchas.. despite if login fields are populated or not
-				tsk2 = HandleRecaptcha(Request?.Params);
+				recaptchaTask = HandleRecaptcha(Request?.Params);
 			}
 
 			if (PageManager.GetQueryStringValue("ac") == "3")
@@ -427,17 +427,17 @@ namespace Renvivik.CalnoNor.Web.userControls
 				}
 			}
 
-			if ((tsk2 != null) && SynComPortSessionManager.Model.PortalConfigSettingsRecord.RecaptchaEnabledFlag)
+			if ((recaptchaTask != null) && SynComPortSessionManager.Model.PortalConfigSettingsRecord.RecaptchaEnabledFlag)
 			{
-				tsk2.Wait(TimeSpan.FromSeconds(15));
+				recaptchaTask.Wait(TimeSpan.FromSeconds(15));
 
-				if (!tsk2.IsCompleted)
+				if (!recaptchaTask.IsCompleted)
 				{
 					ProcessSystemError("Recaptcha validation times out");
 					return;
 				}
 
-				var reCaptchaValidationResult = tsk2.Result;
+				var reCaptchaValidationResult = recaptchaTask.Result;
 				if (!reCaptchaValidationResult.Success)
 				{
 					ProcessUserError(string.Format("Recaptcha validation error. Error: {0}", string.Join(",", reCaptchaValidationResult.ErrorCodes)));
@@ -536,13 +536,13 @@ namespace Renvivik.CalnoNor.Web.userControls
 
 		private bool UseAuthMode()
 		{
-			bool FuseAuthMode = ConfigManager.GetRequireAuthentication();
+			bool useAuthMode = ConfigManager.GetRequireAuthentication();
 			if (ConfigManager.GetOutgoingEmailUserName() == "")
 			{
-				FuseAuthMode = false;
+				useAuthMode = false;
 			}
 
-			return FuseAuthMode;
+			return useAuthMode;
 		}
 
 
