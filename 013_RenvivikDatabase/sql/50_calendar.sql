@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's calendar (job W8, calendar.aspx) — what CalendarManager (020) sends through
+-- Area: the portal's calendar (calendar.aspx) — what CalendarManager (020) sends through
 -- SynComPortDataAccessManager.GetCalendarAppointment (013): dbo.spsCalendarAppointmentWeb (ID, FromDateTime, ToDateTime);
 -- the page shows MonthName, Date, DayName, TimeText, Subject and Location, keyed by CalendarAppointmentSeq, and marks the
 -- first row of each day by StartDateGroupBreak = 1. Then the seed of the calendar for the seeded family (49_portal_seed.sql).

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's timetable (job W6, tmtbl.aspx) — what AssessmentManager and TimetableManager (020) send through
+-- Area: the portal's timetable (tmtbl.aspx) — what AssessmentManager and TimetableManager (020) send through
 -- SynComPortDataAccessManager (013): dbo.spsTimetable (a student's periods on one day, OUT CurrentDay: the day of the
 -- cycle), dbo.spgTimetableGroup (the student's timetable group: OUT TimetableGroup, Description, CycleDays,
 -- ActualDaysInWeek, Periods) and dbo.crspStudentWeeklyTimetable (one row per period, the columns DayNN... for each day

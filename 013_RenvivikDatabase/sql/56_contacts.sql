@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's contacts page (job W13, contacts.aspx) — what CommunityManager.GetStudentContacts (020) sends
+-- Area: the portal's contacts page (contacts.aspx) — what CommunityManager.GetStudentContacts (020) sends
 -- through SynComPortDataAccessManager.GetStudentContacts (013): dbo.spsCommPortalContacts (StudentID, YearLevel), two
 -- result sets: the class contacts (read as Heading, SubHeading, StaffId, StaffDisplayName, StaffContactUsEmailAddress,
 -- StaffContactUsPhone; grouped by Heading, then SubHeading) and the other contacts (SubHeading, StaffId,

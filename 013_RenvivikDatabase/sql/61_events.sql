@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's events and excursions (job W9, events.aspx, Events_ajax.ashx, ExcursionDetails.aspx with the
+-- Area: the portal's events and excursions (events.aspx, Events_ajax.ashx, ExcursionDetails.aspx with the
 -- consent wizard of UserControlsExcursionDetails) — what EventsManager, ExcursionsManager and LookupTableManager (020)
 -- send through SynComPortDataAccessManager (013):
 --   dbo.LookupCommunityEventStatusWithSynergyMeaning (SynergyMeaning, Code): Code, Description, SynergyMeaning;

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's electives and co-curricular choices and future applications (job W10, electives.aspx with its
+-- Area: the portal's electives and co-curricular choices and future applications (electives.aspx with its
 -- handler NSubs.ashx, applications.aspx) — what CoCurricularManager, StudentManager and LookupTableManager (020) send
 -- through SynComPortDataAccessManager (013):
 --   dbo.SpsFileSemestersElectiveGroup (UsePortalDateFlag): the elective groups of the semesters, with 1 only those

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's parent–teacher interview schedule, printed and emailed (job W11, pti_print.aspx and the email
+-- Area: the portal's parent–teacher interview schedule, printed and emailed (pti_print.aspx and the email
 -- control UCtrlEmailSchedule with Miscelaneous_ajax.ashx "emailPTISchedule") — what PTIManager (020) sends through
 -- SynComPortDataAccessManager (013):
 --   dbo.spsPTInterviewContactSchedule (PTICycleCode, StudentID, ContactID): the interviews of one cycle booked by the

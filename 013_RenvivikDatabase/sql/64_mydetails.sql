@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's My Details page with its medical grids and the confirmation of details (job W12, mydetails.aspx,
+-- Area: the portal's My Details page with its medical grids and the confirmation of details (mydetails.aspx,
 -- UserControlsMyDetails, Miscelaneous_ajax.ashx) — what CommunityManager, MyDetailsManager, StudentManager,
 -- ExcursionsManager and LookupTableManager (020) send through SynComPortDataAccessManager (013):
 --   dbo.spsCommunityMyDetails (ID): one row, a column per field of the form (the page's syn_<Field> editors);

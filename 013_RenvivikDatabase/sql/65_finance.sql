@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's finance page (job W15: fin.aspx, finajax.ashx, repdis.aspx) — what DebtorManager, FinanceManager
+-- Area: the portal's finance page (fin.aspx, finajax.ashx, repdis.aspx) — what DebtorManager, FinanceManager
 -- and ReportManager (020) send through SynComPortDataAccessManager (013) about a debtor's ledgers (one per debtor and
 -- student, renvivik_finance.Debtors of 30_debtor.sql):
 --   finance.spsCommPortDebtorNames (CommunityID): the debtor's ledgers, read as DebtorID, DebtorStudentID, DisplayName

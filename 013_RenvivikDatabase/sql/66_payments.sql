@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's payments (job W16: payments.aspx, makepayment.aspx, managestoredcards.aspx, paymentplans.aspx) —
+-- Area: the portal's payments (payments.aspx, makepayment.aspx, managestoredcards.aspx, paymentplans.aspx) —
 -- what PaymentManager, DebtorManager and LookupTableManager (020) send through SynComPortDataAccessManager (013):
 --   dbo.spsOnlinePaymentOptions, dbo.spsOnlinePaymentOptionsLevelTwo, dbo.spsOnlinePaymentOptionsLevelThree,
 --   dbo.spsOnlinePaymentMerchants, dbo.spsOnlinePaymentProviderFlag, dbo.spsOnlineMerchantCredential (+ the merchant

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's administration pages (job W18: adminconfiguration.aspx and its four controls, adminabout.aspx,
+-- Area: the portal's administration pages (adminconfiguration.aspx and its four controls, adminabout.aspx,
 -- admincachelist.aspx, adminusermanagement.aspx, importobject.aspx, admin.ashx) — what ConfigManager, SystemManager,
 -- LookupTableManager, MenuManager, SideMenuManager and ObjectManager (020) send through SynComPortDataAccessManager (013):
 --   dbo.LookupConstituency (IncludeSystemConstitsFlag, UseSecurityFlag): Code, Description (the "Not Selected" row has

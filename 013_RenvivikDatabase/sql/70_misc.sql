@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's miscellaneous and Core API handlers (job W20: Miscelaneous_ajax.ashx, Ajax/CoreAPI_Ajax.ashx) — what
+-- Area: the portal's miscellaneous and Core API handlers (Miscelaneous_ajax.ashx, Ajax/CoreAPI_Ajax.ashx) — what
 -- SynComPortDataAccessManager (013) sends for them: dbo.spsCommunitySpouseID (GetSpouseID, also asked by the menu's
 -- debtor check), dbo.spiCommunityDefaultEmail (UpdateCommunityDefaultEmail: ID, DefaultEmailAddress, OUT ErrorMessage —
 -- a message instead of a change when the address is not one), dbo.spsReqTokenKey (GetCurrentUserTokenKey: CommunityId,

@@ -1,14 +1,14 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's sign-on from other systems (jobs W2 and W3).
--- W2, SAML single sign-on (login modes 14/15): the login mode and the IdP's addresses and certificate are items of the
+-- Area: the portal's sign-on from other systems.
+-- SAML single sign-on (login modes 14/15): the login mode and the IdP's addresses and certificate are items of the
 -- portal's config file (SynCommPortal.xml, written by the config tools), not of the database, so nothing here turns
 -- SAML on; the IdP's NameID is the member's Community.NetworkLoginName (seed: parent 1001 is 'jcitizen').
 -- The config value below makes the SAML messages' IssueInstant a 24-hour time.
--- W3, Desire2Learn sign-on (signon.aspx -> SignOn/D2LSignOnPage.aspx): what LoginManager.GetD2LInstallCodeAndKey (020)
+-- Desire2Learn sign-on (signon.aspx -> SignOn/D2LSignOnPage.aspx): what LoginManager.GetD2LInstallCodeAndKey (020)
 -- reads through SynComPortDataAccessManager (013): dbo.spsRenvivikTrustedVendors (the trusted vendor of a code: its
 -- D2L institute code, server variable name, verification key and vendor token), and the config values that name the
 -- sign-on page, D2L's GUID web service (on this machine: the D2L server is not part of the product) and its version;
--- and the page a failed sign-on goes to outside login modes 4 and 9 (ExceptionManager.OnAuthenticationFailException, W21).
+-- and the page a failed sign-on goes to outside login modes 4 and 9 (ExceptionManager.OnAuthenticationFailException).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.
 
