@@ -49,8 +49,8 @@ if ! listening 18091; then
     || echo "the NAB Transact stand-in did not build, see $RUN/nab-build.log" >&2
 fi
 
-# 2c. The sign-in and API services: the D2L GUID service stand-in (stubs/D2L, W3's sign-on) and the Core API token server
-#     stand-in (stubs/CoreApi, W20's token) on the ports the database's config names (CommunityPortal|Authentication|
+# 2c. The sign-in and API services: the D2L GUID service stand-in (stubs/D2L) and the Core API token server
+#     stand-in (stubs/CoreApi) on the ports the database's config names (CommunityPortal|Authentication|
 #     SingleSignOn|WebServiceURL: 127.0.0.1:18096; Middleware|Core|URL: 127.0.0.1:8090); one each for all instances.
 for standin in "D2L d2l 18096" "CoreApi coreapi 8090"; do
   read -r name run port <<<"$standin"
@@ -106,7 +106,7 @@ fi
 # the report designs (repdis.aspx) are the site's Reports folder
 sed -i "s|<ReportsPath>[^<]*<|<ReportsPath>$SITE/Reports<|" "$RUN/config/SynCommPortal.xml"
 
-# 4b. SAML sign-on to try (W2): the SAML identity provider stand-in (stubs/SamlIdP, signs a member in by login name) on
+# 4b. SAML sign-on to try: the SAML identity provider stand-in (stubs/SamlIdP, signs a member in by login name) on
 #     127.0.0.1:18097, one for all instances, and a second config file SamlIdP.xml beside SynCommPortal.xml naming it (login
 #     mode 14), used only through login.aspx?cfg=SamlIdP (SynCommPortal.xml and the database stay as they are); the IdP's
 #     certificate and the portal's own SAML signing key (made here once, test-only, no password) go into the site's App_Data.
