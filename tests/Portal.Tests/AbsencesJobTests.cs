@@ -9,7 +9,7 @@ namespace Portal.Tests
     public class AbsencesJobTests
     {
         [Fact]
-        public void W7_ParentSeesHerStudentsAbsencesOfTheYearAndOfAnotherYear()
+        public void ParentSeesHerStudentsAbsencesOfTheYearAndOfAnotherYear()
         {
             using (var c = new PortalClient())
             {
@@ -32,7 +32,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W7_AnAbsenceCommentIsShownAsTheTextTheSchoolWrote()
+        public void AnAbsenceCommentIsShownAsTheTextTheSchoolWrote()
         {
             try
             {

@@ -41,7 +41,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_ParentOpensTheActionCentreFromTheTileSeesHerMessagesAndWorkflowAndMarksOneRead()
+        public void ParentOpensTheActionCentreFromTheTileSeesHerMessagesAndWorkflowAndMarksOneRead()
         {
             try
             {
@@ -107,7 +107,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_FieldsChangedItemIsListedAcceptedAndApplied()
+        public void FieldsChangedItemIsListedAcceptedAndApplied()
         {
             try
             {
@@ -151,7 +151,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_SavingATaskKeepsItsAdvancedTabFields()
+        public void SavingATaskKeepsItsAdvancedTabFields()
         {
             try
             {
@@ -184,7 +184,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_MarkingReadOnlyTouchesTheSignedInMembersOwnMessages()
+        public void MarkingReadOnlyTouchesTheSignedInMembersOwnMessages()
         {
             try
             {
@@ -204,7 +204,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_TaskWaitingForAnotherCannotStartUntilThatOneIsCompleted()
+        public void TaskWaitingForAnotherCannotStartUntilThatOneIsCompleted()
         {
             try
             {
@@ -232,7 +232,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W17_HandlerRefusesAnUnknownProcedureCodeAMemberIdSentByTheCallerAndAStrangerWhoIsNotSignedIn()
+        public void HandlerRefusesAnUnknownProcedureCodeAMemberIdSentByTheCallerAndAStrangerWhoIsNotSignedIn()
         {
             using (var c = new PortalClient())
             {

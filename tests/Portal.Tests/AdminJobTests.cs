@@ -28,7 +28,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminSeesTheAboutPageAndTheCacheListAndClearsTheCache()
+        public void AdminSeesTheAboutPageAndTheCacheListAndClearsTheCache()
         {
             using (var c = new PortalClient())
             {
@@ -51,7 +51,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminChangesTheMaintenanceMessagesOnTheConfigurationPage_TheyAreStored()
+        public void AdminChangesTheMaintenanceMessagesOnTheConfigurationPage_TheyAreStored()
         {
             const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'MaintenanceMode' AND Key3 = '{0}';";
             string offline = PortalClient.Sql(string.Format(Select, "OfflineMessage")), online = PortalClient.Sql(string.Format(Select, "OnlineMessage"));
@@ -81,7 +81,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminEditsAPagesHtmlInThePageHtmlEditor_ItIsStored()
+        public void AdminEditsAPagesHtmlInThePageHtmlEditor_ItIsStored()
         {
             const string Select = "SELECT CONCAT(Value, ' / ', Comment) FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'CustomHTML' AND Key3 = 'ImportObject' AND Key4 = 'Top';";
             string stored = PortalClient.Sql(Select), sideMenu = PortalClient.Sql(SelectSideMenu);
@@ -114,7 +114,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminFindsAndImpersonatesTheParent_SeesThePortalAsHer_ThenGoesBack()
+        public void AdminFindsAndImpersonatesTheParent_SeesThePortalAsHer_ThenGoesBack()
         {
             using (var c = new PortalClient())
             {
@@ -141,7 +141,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_ConstituencyFilterNarrowsTheMemberSearch()
+        public void ConstituencyFilterNarrowsTheMemberSearch()
         {
             using (var c = new PortalClient())
             {
@@ -161,7 +161,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AFinanceDatabaseThatIsASlaveLocksTheMailServerSettings()
+        public void AFinanceDatabaseThatIsASlaveLocksTheMailServerSettings()
         {
             const string Role = "UPDATE renvivik_finance.FinanceConfig SET SynergyJOBDBType = '{0}';";
             const string Locked = "name=\"[^\"]*textboxSMTPServerName\" value=\"[^\"]*\" disabled=\"disabled\"";
@@ -184,7 +184,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_NonAdminIsKeptOutOfTheAdminPagesAndTheAdminHandler()
+        public void NonAdminIsKeptOutOfTheAdminPagesAndTheAdminHandler()
         {
             using (var c = new PortalClient())
             {
@@ -207,7 +207,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminHandlerTakesAPlainFlagAsItsParams_CrystalReportsSwitchedOffAndOn()
+        public void AdminHandlerTakesAPlainFlagAsItsParams_CrystalReportsSwitchedOffAndOn()
         {
             // admin.ashx's flags come as params=true/false, not as the JSON object the handlers' member check reads
             const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'EnableCrystalReport';";
@@ -232,7 +232,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminHandlerSetsAPagesYearLevelFilter_AndKeepsTheSystemMenuItems()
+        public void AdminHandlerSetsAPagesYearLevelFilter_AndKeepsTheSystemMenuItems()
         {
             const string Select = "SELECT CONCAT(a.AttributeValue, ' ', a.ActiveFlag) FROM renvivik_dbo.WebItemAttribute a JOIN renvivik_dbo.WebItems w ON w.WebItemSeq = a.WebItemSeq " +
                                   "WHERE w.PageURL = 'Calendar.aspx' AND a.AttributeType = 'SideMenuYearFilter';";
@@ -258,7 +258,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminAddsAMenuItemForTheUniformFormWithTheMenuTool_ItShowsForTheYearLevelsChosen()
+        public void AdminAddsAMenuItemForTheUniformFormWithTheMenuTool_ItShowsForTheYearLevelsChosen()
         {
             const string SelectFilter = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'ShowMenu' AND Key4 = 'StudentFilterEnabled';";
             string filter = PortalClient.Sql(SelectFilter), sideMenu = PortalClient.Sql(SelectSideMenu), seq = "0";
@@ -314,7 +314,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminSavesTheMailServerWithoutTouchingThePassword_TheStoredPasswordIsKept()
+        public void AdminSavesTheMailServerWithoutTouchingThePassword_TheStoredPasswordIsKept()
         {
             const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'SMTP' AND Key3 = 'ServerPassword';";
             const string Given = "function(s,e) { _Syn.AdminSMTP.InitialisePassword(s, '";
@@ -349,7 +349,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AdminHandlerRefusesAMissingOrUnknownAction()
+        public void AdminHandlerRefusesAMissingOrUnknownAction()
         {
             using (var c = new PortalClient())
             {
@@ -364,7 +364,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_ParentImportsHerGuestListFromExcel_OnlyAsManyGuestsAsPlacesBooked()
+        public void ParentImportsHerGuestListFromExcel_OnlyAsManyGuestsAsPlacesBooked()
         {
             // four guests for three booked places: the fourth is left out
             var xlsx = Workbook("Sheet1", new[] { "Title", "FirstName", "Surname" },
@@ -396,7 +396,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AColumnTheImportDoesNotKnowStopsTheAutomaticImport_TheParentMapsTheColumnsHerself()
+        public void AColumnTheImportDoesNotKnowStopsTheAutomaticImport_TheParentMapsTheColumnsHerself()
         {
             var xlsx = Workbook("Sheet1", new[] { "FirstName", "Surname", "Shoe size" }, new[] { "Bob", "Guest", "9" }, new[] { "Ann", "Lee", "7" });
             const string Select = "SELECT GROUP_CONCAT(CONCAT_WS(' ', RowNumber, Given1, Surname, Comment) ORDER BY RowNumber SEPARATOR ', ') FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;";
@@ -425,7 +425,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AWorkbookWithoutSheet1_TheParentChoosesItsSheetAndItIsRead()
+        public void AWorkbookWithoutSheet1_TheParentChoosesItsSheetAndItIsRead()
         {
             var xlsx = Workbook("Guests", new[] { "Title", "FirstName", "Surname" }, new[] { "Mr", "Bob", "Guest" }, new[] { "Ms", "Ann", "Lee" });
             try
@@ -453,7 +453,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_ParentImportsHerGuestListFromAnOldExcelWorkbook()
+        public void ParentImportsHerGuestListFromAnOldExcelWorkbook()
         {
             // guests.xls: a "Sheet1" of Title, FirstName, Surname, Gender, DOB (dates) and Comment, three guests
             var xls = File.ReadAllBytes(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "guests.xls"));
@@ -478,7 +478,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W18_AFileThatIsNoWorkbookIsRefused_ThePortalGoesOnServing()
+        public void AFileThatIsNoWorkbookIsRefused_ThePortalGoesOnServing()
         {
             var text = Encoding.ASCII.GetBytes("Title,FirstName,Surname\nMr,Bob,Guest\n");
             using (var c = new PortalClient())

@@ -11,7 +11,7 @@ namespace Portal.Tests
     public class AttendancesJobTests
     {
         [Fact]
-        public void W7_ParentSeesHerStudentsMissedPeriodsThenTheAttendedOnes()
+        public void ParentSeesHerStudentsMissedPeriodsThenTheAttendedOnes()
         {
             using (var c = new PortalClient())
             {
@@ -35,7 +35,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W7_ParentSeesHerStudentsAttendanceSummarisedInThePivot()
+        public void ParentSeesHerStudentsAttendanceSummarisedInThePivot()
         {
             using (var c = new PortalClient())
             {
@@ -60,7 +60,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W7_ByClassGridShowsTheOverallRateOfPeriodsPresentOfPossible()
+        public void ByClassGridShowsTheOverallRateOfPeriodsPresentOfPossible()
         {
             using (var c = new PortalClient())
             {
@@ -73,7 +73,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W7_PivotOffersSemestersUpToTheCurrentAndAllTakesTheWholeYear()
+        public void PivotOffersSemestersUpToTheCurrentAndAllTakesTheWholeYear()
         {
             using (var c = new PortalClient())
             {

@@ -16,7 +16,7 @@ namespace Portal.Tests
     public class BrowserJobTests
     {
         [Fact]
-        public void W8_ParentExportsTheCalendarAsCsvFromTheGridsRightClickMenu()
+        public void ParentExportsTheCalendarAsCsvFromTheGridsRightClickMenu()
         {
             AsTheParent((driver, downloads) =>
             {
@@ -47,7 +47,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W7_AttendancePivotMarksTheDaysOfTheCodesFocusedCode()
+        public void AttendancePivotMarksTheDaysOfTheCodesFocusedCode()
         {
             AsTheParent((driver, downloads) =>
             {
@@ -65,7 +65,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_ParentWithoutAnEmailAddressSavesOneInThePaymentPlansPopup_AndIsNotAskedAgain()
+        public void ParentWithoutAnEmailAddressSavesOneInThePaymentPlansPopup_AndIsNotAskedAgain()
         {
             const string Select = "SELECT CONCAT_WS(',', IFNULL(c.DefaultEmail, '-'), d.EmailAddress) FROM renvivik_dbo.Community c, renvivik_finance.Debtors d WHERE c.ID = 1001 AND d.DebtorID = 1001 AND d.DebtorStudentID = 2001;";
             const string Flag = "('CommunityPortal', 'Pages', 'PaymentPlans', 'UserEmailRequired', 'EnabledFlag', 'Bool', 'True', 'Payment plans: an email address is required')";

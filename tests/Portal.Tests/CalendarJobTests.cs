@@ -10,7 +10,7 @@ namespace Portal.Tests
     public class CalendarJobTests
     {
         [Fact]
-        public void W8_ParentSeesTheSchoolsAndHerStudentsAppointmentsFromTheCalendarIcon()
+        public void ParentSeesTheSchoolsAndHerStudentsAppointmentsFromTheCalendarIcon()
         {
             using (var c = new PortalClient())
             {
@@ -39,7 +39,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W4_CalendarShowsItsSubMenu_AlexPickedOnTheSideMenuSeesHisAppointments()
+        public void CalendarShowsItsSubMenu_AlexPickedOnTheSideMenuSeesHisAppointments()
         {
             using (var c = new PortalClient())
             {

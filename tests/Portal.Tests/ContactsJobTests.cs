@@ -9,7 +9,7 @@ namespace Portal.Tests
     public class ContactsJobTests
     {
         [Fact]
-        public void W13_ParentSeesTheContactsOfHerStudentsYearLevel()
+        public void ParentSeesTheContactsOfHerStudentsYearLevel()
         {
             using (var c = new PortalClient())
             {

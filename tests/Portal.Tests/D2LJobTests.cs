@@ -25,7 +25,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_D2LSignOnWithAGoodGuidSignsTheParentInAndOpensTheAskedPage()
+        public void D2LSignOnWithAGoodGuidSignsTheParentInAndOpensTheAskedPage()
         {
             using (var c = new PortalClient())
             {
@@ -36,7 +36,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_UserNameThatIsALoginNameSignsInItsMember()
+        public void UserNameThatIsALoginNameSignsInItsMember()
         {
             using (var c = new PortalClient())
             {
@@ -48,7 +48,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_GuidD2LDoesNotValidateIsRefused()
+        public void GuidD2LDoesNotValidateIsRefused()
         {
             using (var c = new PortalClient())
             {
@@ -62,7 +62,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_GuidIssuedForAnotherUserDoesNotSignInTheUserNamed()
+        public void GuidIssuedForAnotherUserDoesNotSignInTheUserNamed()
         {
             using (var c = new PortalClient())
             {
@@ -76,7 +76,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_GuidSignsInOnceOnly()
+        public void GuidSignsInOnceOnly()
         {
             string guid = IssueGuid("1001");
             using (var c = new PortalClient())
@@ -93,7 +93,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_SignOnWithoutAGuidIsRefused()
+        public void SignOnWithoutAGuidIsRefused()
         {
             using (var c = new PortalClient())
             {
@@ -107,7 +107,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W3_PageOutsideThePortalIsNotFollowedAfterSignOn()
+        public void PageOutsideThePortalIsNotFollowedAfterSignOn()
         {
             using (var c = new PortalClient())
             {

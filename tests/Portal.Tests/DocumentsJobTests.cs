@@ -10,7 +10,7 @@ namespace Portal.Tests
     public class DocumentsJobTests
     {
         [Fact]
-        public void W14_ParentSeesHerStudentsDocumentsByClassificationAndPeriod()
+        public void ParentSeesHerStudentsDocumentsByClassificationAndPeriod()
         {
             using (var c = new PortalClient())
             {
@@ -47,7 +47,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W14_DocumentOfAnotherFamilyOrNotInTheArchiveIsNotSent()
+        public void DocumentOfAnotherFamilyOrNotInTheArchiveIsNotSent()
         {
             using (var c = new PortalClient())
             {

@@ -28,7 +28,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W10_ParentChoosesElectivesForHerYear10StudentAndSeesHerFutureStudentsApplications()
+        public void ParentChoosesElectivesForHerYear10StudentAndSeesHerFutureStudentsApplications()
         {
             PortalClient.Sql(Clear);
             try
@@ -78,7 +78,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W10_ChoicesOutsideAGroupsRulesAreRefusedAndNothingIsStored()
+        public void ChoicesOutsideAGroupsRulesAreRefusedAndNothingIsStored()
         {
             PortalClient.Sql(Clear);
             try
@@ -109,7 +109,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W10_OnlyTheSelectedStudentWithOpenGroupsIsOfferedElectives()
+        public void OnlyTheSelectedStudentWithOpenGroupsIsOfferedElectives()
         {
             using (var c = new PortalClient())
             {

@@ -13,7 +13,7 @@ namespace Portal.Tests
     public class EmailJobTests
     {
         [Fact]
-        public void W13_ParentEmailsAContactAndTheMailReachesTheSink()
+        public void ParentEmailsAContactAndTheMailReachesTheSink()
         {
             var before = PortalClient.Mails();
             using (var c = new PortalClient())

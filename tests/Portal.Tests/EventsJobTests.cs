@@ -18,7 +18,7 @@ namespace Portal.Tests
         const string Grid = "ctl00$masterPageContentPlaceHolder$gridEvents";
 
         [Fact]
-        public void W9_ParentSeesHerStudentsEventsWithTheirStatusAndDetailsFromTheMenu()
+        public void ParentSeesHerStudentsEventsWithTheirStatusAndDetailsFromTheMenu()
         {
             using (var c = new PortalClient())
             {
@@ -52,7 +52,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_EventWithNoTicketsLeftIsMarkedSoldOutButAnUncappedOneIsNot()
+        public void EventWithNoTicketsLeftIsMarkedSoldOutButAnUncappedOneIsNot()
         {
             try
             {
@@ -74,7 +74,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_ParentGivesConsentForHerStudentsExcursionThroughTheWizard()
+        public void ParentGivesConsentForHerStudentsExcursionThroughTheWizard()
         {
             try
             {
@@ -112,7 +112,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_ConsentToAnExcursionAskingForItMailsTheConfirmationToTheParent()
+        public void ConsentToAnExcursionAskingForItMailsTheConfirmationToTheParent()
         {
             try
             {
@@ -153,7 +153,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_ConsentNotTickedOrWithoutARequiredConsentIsNotGiven()
+        public void ConsentNotTickedOrWithoutARequiredConsentIsNotGiven()
         {
             using (var c = OpenConsentStep())
             {
@@ -169,7 +169,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_PaidExcursionWithOneOnlinePaymentOptionAsksForItsPayment()
+        public void PaidExcursionWithOneOnlinePaymentOptionAsksForItsPayment()
         {
             try
             {
@@ -189,7 +189,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_MedicalDetailsAskedByAnExcursionMustBeConfirmedBeforeItsConsent()
+        public void MedicalDetailsAskedByAnExcursionMustBeConfirmedBeforeItsConsent()
         {
             using (var c = new PortalClient())
             {
@@ -217,7 +217,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_ExcursionAskingEveryCheckGoesThroughEachStepAndNamesTheRequiredImmunisationNotGiven()
+        public void ExcursionAskingEveryCheckGoesThroughEachStepAndNamesTheRequiredImmunisationNotGiven()
         {
             using (var c = new PortalClient())
             {
@@ -245,7 +245,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_AStudentNameWithMarkupIsShownAsTextOnTheRequirementsAndAbilitiesSteps()
+        public void AStudentNameWithMarkupIsShownAsTextOnTheRequirementsAndAbilitiesSteps()
         {
             try
             {
@@ -270,7 +270,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_HealthcareStepShowsSamsStoredBloodGroupMedicareEmergencyContactAndDoctor()
+        public void HealthcareStepShowsSamsStoredBloodGroupMedicareEmergencyContactAndDoctor()
         {
             using (var c = new PortalClient())
             {
@@ -293,7 +293,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_ConsentAlreadyGivenIsShownTickedWhenTheExcursionIsOpenedAgain()
+        public void ConsentAlreadyGivenIsShownTickedWhenTheExcursionIsOpenedAgain()
         {
             try
             {
@@ -317,7 +317,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_AnAdditionalConsentWithoutADescriptionHidesNoneOfTheOthers()
+        public void AnAdditionalConsentWithoutADescriptionHidesNoneOfTheOthers()
         {
             try
             {
@@ -336,7 +336,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_StatusOfAMemberOutsideTheFamilyOrOfAnUnknownStatusIsRefused()
+        public void StatusOfAMemberOutsideTheFamilyOrOfAnUnknownStatusIsRefused()
         {
             using (var c = new PortalClient())
             {
@@ -352,7 +352,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W9_ConfirmedAttendanceIsStoredAndShown()
+        public void ConfirmedAttendanceIsStoredAndShown()
         {
             try
             {

@@ -28,7 +28,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W15_ParentSeesHerBalanceReceiptsAndStatementsAndOpensAStatement()
+        public void ParentSeesHerBalanceReceiptsAndStatementsAndOpensAStatement()
         {
             var lastLog = PortalClient.Sql("SELECT IFNULL(MAX(DebtorStatementsDocumentsPreviewLogSeq), 0) FROM renvivik_media.DebtorStatementsDocumentsPreviewLog;");
             try
@@ -153,7 +153,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W15_AReceiptOpensAsAPdfOfItsRowWithItsAmount()
+        public void AReceiptOpensAsAPdfOfItsRowWithItsAmount()
         {
             using (var c = OpenFinance(2001))
             {

@@ -15,7 +15,7 @@ namespace Portal.Tests
         const string SelectEmail = "SELECT DefaultEmail FROM renvivik_dbo.Community WHERE ID = 1001;";
 
         [Fact]
-        public void W20_SignedInMemberKeepsHerSessionAliveAndGetsTheCoreApiAddress_UnsignedCallerIsRefused()
+        public void SignedInMemberKeepsHerSessionAliveAndGetsTheCoreApiAddress_UnsignedCallerIsRefused()
         {
             using (var c = new PortalClient())
             {
@@ -35,7 +35,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W20_MemberSetsHerDefaultEmailAddress_AnAddressThatIsNotOneIsRefusedAndNothingChanges()
+        public void MemberSetsHerDefaultEmailAddress_AnAddressThatIsNotOneIsRefusedAndNothingChanges()
         {
             string stored = PortalClient.Sql(SelectEmail);
             try
@@ -60,7 +60,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W20_ParentUpdatesTheEmailAddressHerDebtorAccountMailsTo()
+        public void ParentUpdatesTheEmailAddressHerDebtorAccountMailsTo()
         {
             // her debtor account (65_finance.sql) mails to her default address (preferred email code D)
             string stored = PortalClient.Sql(SelectEmail);
@@ -81,7 +81,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W20_DebtorWhosePreferredEmailIsHomeGetsHerHomeAddressUpdated_NotHerDefaultOne()
+        public void DebtorWhosePreferredEmailIsHomeGetsHerHomeAddressUpdated_NotHerDefaultOne()
         {
             // her home address is her H row of the addresses email.aspx lists (57_email.sql)
             const string SelectEmails = "SELECT CONCAT_WS(',', c.DefaultEmail, e.Email) FROM renvivik_dbo.Community c JOIN renvivik_dbo.CommunityEmails e ON e.ID = c.ID AND e.EmailCode = 'H' WHERE c.ID = 1001;";
@@ -106,7 +106,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W20_HandlerRefusesACommunityIdOutsideTheMembersFamily()
+        public void HandlerRefusesACommunityIdOutsideTheMembersFamily()
         {
             string stored = PortalClient.Sql(SelectEmail);
             try
@@ -139,7 +139,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W20_MemberGetsACoreApiTokenFromTheTokenEndpoint_WithHerIdAndEncryptedKey()
+        public void MemberGetsACoreApiTokenFromTheTokenEndpoint_WithHerIdAndEncryptedKey()
         {
             // the Core API's token endpoint (the address the config value Middleware|Core|URL names) is the Core API
             // stand-in (stubs/CoreApi, started by start-portal.sh): it grants a token only when the key the portal sends
@@ -159,7 +159,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W20_UnknownActionGetsAnEmptyAnswer()
+        public void UnknownActionGetsAnEmptyAnswer()
         {
             using (var c = new PortalClient())
             {

@@ -9,7 +9,7 @@ namespace Portal.Tests
     public class MyAccountJobTests
     {
         [Fact]
-        public void W13_ParentSendsHerChangedContactDetailsToTheSchool()
+        public void ParentSendsHerChangedContactDetailsToTheSchool()
         {
             var before = PortalClient.Mails();
             using (var c = new PortalClient())

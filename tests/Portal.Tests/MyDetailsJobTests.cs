@@ -38,7 +38,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W12_ParentSeesDetailsAndMedicalGridsChangesHerMobileAndConfirms()
+        public void ParentSeesDetailsAndMedicalGridsChangesHerMobileAndConfirms()
         {
             var mark = Mark();
             try
@@ -97,7 +97,7 @@ namespace Portal.Tests
         const string AllergiesGrid = "ctl00$masterPageContentPlaceHolder$uxGridMedicalAllergies$GridMedicalAllergies";
 
         [Fact]
-        public void W12_TheLegalSectionTellsWhenHerStudentsLegalDetailsWereLastSubmitted()
+        public void TheLegalSectionTellsWhenHerStudentsLegalDetailsWereLastSubmitted()
         {
             using (var c = new PortalClient())
             {

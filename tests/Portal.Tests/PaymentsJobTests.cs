@@ -17,7 +17,7 @@ namespace Portal.Tests
         const string Comment = "PaymentsJobTests";
 
         [Fact]
-        public void W16_ParentPaysHerFeesAccountByCardAndTheBanksDeclineIsShownAndRecorded()
+        public void ParentPaysHerFeesAccountByCardAndTheBanksDeclineIsShownAndRecorded()
         {
             using (var c = new PortalClient())
             {
@@ -61,7 +61,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_ParentStoresACardForHerStudentsAccountAndTheBankRefusesIt()
+        public void ParentStoresACardForHerStudentsAccountAndTheBankRefusesIt()
         {
             using (var c = new PortalClient())
             {
@@ -128,7 +128,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_TheReceiptPageRefusesTheDeclinedPaymentAndTheAmountWithNothingToPay()
+        public void TheReceiptPageRefusesTheDeclinedPaymentAndTheAmountWithNothingToPay()
         {
             try
             {
@@ -183,7 +183,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_APlanSpreadingHerLedgerIsOfferedChosenAndSaved()
+        public void APlanSpreadingHerLedgerIsOfferedChosenAndSaved()
         {
             const string Clear = "DELETE FROM renvivik_finance.DebtorPaymentPlans WHERE DebtorID = 1001; DELETE FROM renvivik_finance.PortalPaymentPlansSelections WHERE DebtorID = 1001;";
             try
@@ -213,7 +213,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_ABuildingFundContributionChosenWithHerPlanIsAddedToItsInstalmentsAndKept()
+        public void ABuildingFundContributionChosenWithHerPlanIsAddedToItsInstalmentsAndKept()
         {
             const string Clear = "DELETE FROM renvivik_finance.DebtorPaymentPlans WHERE DebtorID = 1001; DELETE FROM renvivik_finance.PortalPaymentPlansSelections WHERE DebtorID = 1001; " +
                                  "DELETE FROM renvivik_finance.DebtorVoluntaryContributions WHERE DebtorID = 1001;";
@@ -250,7 +250,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W16_ParentEditsAStoredCardThroughTheBanksFormAndDeletesIt()
+        public void ParentEditsAStoredCardThroughTheBanksFormAndDeletesIt()
         {
             // Jane's Visa card of the seed, stored for Sam's account
             const string Card = "DELETE FROM renvivik_finance.DebtorPaymentMethodsOnline WHERE DebtorID = 1001; " +

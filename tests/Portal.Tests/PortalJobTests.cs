@@ -16,7 +16,7 @@ namespace Portal.Tests
         const string ParentHandover = "0b8d3f7e-5c21-4e9a-8f60-2a4d9c1e7b35";
 
         [Fact]
-        public void W1_UnsignedVisitGoesToLoginPage()
+        public void UnsignedVisitGoesToLoginPage()
         {
             using (var c = new PortalClient())
             {
@@ -28,7 +28,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_LoginPageOpensForARequestWithoutAUserAgent()
+        public void LoginPageOpensForARequestWithoutAUserAgent()
         {
             // a client that sends no User-Agent header (the master page reads it)
             using (var http = new System.Net.Http.HttpClient())
@@ -40,7 +40,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_WrongPasswordIsRefused()
+        public void WrongPasswordIsRefused()
         {
             using (var c = new PortalClient())
             {
@@ -53,7 +53,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_W4_RightPasswordReachesIntroWithMenuAndSideMenu_LogoutEndsIt()
+        public void RightPasswordReachesIntroWithMenuAndSideMenu_LogoutEndsIt()
         {
             using (var c = new PortalClient())
             {
@@ -77,7 +77,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_AdminSignsInOnAdminLoginPage()
+        public void AdminSignsInOnAdminLoginPage()
         {
             using (var c = new PortalClient())
             {
@@ -89,7 +89,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_ForgottenPasswordSendsMailToTheSink()
+        public void ForgottenPasswordSendsMailToTheSink()
         {
             var before = PortalClient.Mails();
             using (var c = new PortalClient())
@@ -105,7 +105,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_ChangePasswordThenSignInWithTheNewOne()
+        public void ChangePasswordThenSignInWithTheNewOne()
         {
             var stored = PortalClient.Sql("SELECT CommunityPassword FROM renvivik_dbo.Community WHERE ID = 1001;");
             const string History = "SELECT COUNT(*) FROM renvivik_dbo.CommunityPasswordHistory WHERE ID = 1001 AND PreviousPassword = '{0}';";
@@ -136,7 +136,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_ChangePasswordRefusesAMismatchedConfirmationAndAWrongOldPassword()
+        public void ChangePasswordRefusesAMismatchedConfirmationAndAWrongOldPassword()
         {
             var stored = PortalClient.Sql("SELECT CommunityPassword FROM renvivik_dbo.Community WHERE ID = 1001;");
             using (var c = new PortalClient())
@@ -155,7 +155,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_AdminLoginPageRefusesAParentsSignIn()
+        public void AdminLoginPageRefusesAParentsSignIn()
         {
             using (var c = new PortalClient())
             {
@@ -168,7 +168,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_MaintenanceModeKeepsParentOutButNotAdmin()
+        public void MaintenanceModeKeepsParentOutButNotAdmin()
         {
             // a planned shut-down of the system that is on now (the school's system messages)
             PortalClient.Sql("INSERT INTO renvivik_dbo.SystemMessages (Message, SystemShutdownStartDate, SystemShutdownEndDate) " +
@@ -198,7 +198,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_MaintenanceSwitchedOnByTheAdminSignsOutASignedInParentOnHerNextPage()
+        public void MaintenanceSwitchedOnByTheAdminSignsOutASignedInParentOnHerNextPage()
         {
             // a maintenance window announced for tomorrow (the school's system messages) makes the introduction page check
             PortalClient.Sql("INSERT INTO renvivik_dbo.SystemMessages (Message, SystemShutdownStartDate, SystemShutdownEndDate) " +
@@ -231,7 +231,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W1_MaintenanceSwitchedOnByTheAdminWithNoSystemMessagesSignsOutASignedInParent()
+        public void MaintenanceSwitchedOnByTheAdminWithNoSystemMessagesSignsOutASignedInParent()
         {
             using (var parent = new PortalClient())
             using (var admin = new PortalClient())
@@ -253,7 +253,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W4_TokenSignInOpensThePage()
+        public void TokenSignInOpensThePage()
         {
             using (var c = new PortalClient())
             {
@@ -270,7 +270,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W4_HandoverSignInGoesHome()
+        public void HandoverSignInGoesHome()
         {
             using (var c = new PortalClient())
             {
@@ -281,7 +281,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W4_TenantCodeWithTokenSignsIn()
+        public void TenantCodeWithTokenSignsIn()
         {
             using (var c = new PortalClient())
             {
@@ -291,7 +291,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W21_AnErrorReachesTheErrorPage()
+        public void AnErrorReachesTheErrorPage()
         {
             using (var c = new PortalClient())
             {
@@ -305,7 +305,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W21_FailedSignOnInSamlModeEndsOnTheAuthenticationFailPage()
+        public void FailedSignOnInSamlModeEndsOnTheAuthenticationFailPage()
         {
             using (var c = new PortalClient())
             {

@@ -20,7 +20,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W11_ParentPrintsHerInterviewScheduleAndEmailsIt()
+        public void ParentPrintsHerInterviewScheduleAndEmailsIt()
         {
             var before = PortalClient.Mails();
             using (var c = new PortalClient())
@@ -62,7 +62,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W11_ThePrintShowsTheCycleAskedFor()
+        public void ThePrintShowsTheCycleAskedFor()
         {
             using (var c = new PortalClient())
             {
@@ -79,7 +79,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W11_SendMailsTheCycleShownWhichTheEmailControlPreviewsForHerAddress()
+        public void SendMailsTheCycleShownWhichTheEmailControlPreviewsForHerAddress()
         {
             var before = PortalClient.Mails();
             using (var c = new PortalClient())
@@ -104,7 +104,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W11_AnEmailWithoutAddressIsRefusedAndNothingIsSent()
+        public void AnEmailWithoutAddressIsRefusedAndNothingIsSent()
         {
             var before = PortalClient.Mails();
             using (var c = new PortalClient())

@@ -11,7 +11,7 @@ namespace Portal.Tests
     public class ResultsJobTests
     {
         [Fact]
-        public void W5_ParentSeesHerStudentsResultsByClassAndTheStudentWritesHerSelfAssessment()
+        public void ParentSeesHerStudentsResultsByClassAndTheStudentWritesHerSelfAssessment()
         {
             using (var c = new PortalClient())
             {
@@ -52,7 +52,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W14_ParentSeesHerStudentsPhotoOnHisResults_ShowpicSendsItAndNoneOutsideHerFamily()
+        public void ParentSeesHerStudentsPhotoOnHisResults_ShowpicSendsItAndNoneOutsideHerFamily()
         {
             using (var c = new PortalClient())
             {
@@ -72,7 +72,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W5_ParentIsToldHerStudentWithoutResultsHasNone()
+        public void ParentIsToldHerStudentWithoutResultsHasNone()
         {
             using (var c = new PortalClient())
             {

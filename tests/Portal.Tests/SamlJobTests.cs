@@ -64,7 +64,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_UnsignedVisitGoesToTheIdPWithAnAuthnRequest_SheSignsOnThereAndIsSignedIn_LogoutSignsHerOutThereToo()
+        public void UnsignedVisitGoesToTheIdPWithAnAuthnRequest_SheSignsOnThereAndIsSignedIn_LogoutSignsHerOutThereToo()
         {
             using (var c = new PortalClient())
             {
@@ -101,7 +101,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_LogOutStartedAtTheIdPEndsHerPortalSession()
+        public void LogOutStartedAtTheIdPEndsHerPortalSession()
         {
             using (var c = new PortalClient())
             {
@@ -126,7 +126,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_SheLandsOnThePageSheAskedForBeforeSigningOn()
+        public void SheLandsOnThePageSheAskedForBeforeSigningOn()
         {
             using (var c = new PortalClient())
             {
@@ -143,7 +143,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_AddressWithAWordWithoutAValueStillGoesToTheIdP()
+        public void AddressWithAWordWithoutAValueStillGoesToTheIdP()
         {
             using (var c = new PortalClient())
             {
@@ -153,7 +153,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_ResponseAlteredAfterSigningIsRefused()
+        public void ResponseAlteredAfterSigningIsRefused()
         {
             using (var c = new PortalClient())
             {
@@ -168,7 +168,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_ResponseSignedWithAKeyTheConfigDoesNotHoldIsRefused()
+        public void ResponseSignedWithAKeyTheConfigDoesNotHoldIsRefused()
         {
             using (var c = new PortalClient())
             using (var otherKey = RSA.Create())
@@ -184,7 +184,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W2_LogoutResponseNotSignedByTheIdPIsRefused()
+        public void LogoutResponseNotSignedByTheIdPIsRefused()
         {
             using (var c = new PortalClient())
             {

@@ -24,7 +24,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W13_ParentSharesHerEmailAndMobileWithHerStudentsYearGroup()
+        public void ParentSharesHerEmailAndMobileWithHerStudentsYearGroup()
         {
             var before = Snapshot();
             try
@@ -67,7 +67,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W13_ParentSharesHerHomeAddress_TheYearGroupsListShowsIt()
+        public void ParentSharesHerHomeAddress_TheYearGroupsListShowsIt()
         {
             var before = Snapshot();
             try

@@ -9,7 +9,7 @@ namespace Portal.Tests
     public class TimetableJobTests
     {
         [Fact]
-        public void W6_ParentSeesHerStudentsDayAndCycle()
+        public void ParentSeesHerStudentsDayAndCycle()
         {
             using (var c = new PortalClient())
             {

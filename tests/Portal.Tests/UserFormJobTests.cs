@@ -14,7 +14,7 @@ namespace Portal.Tests
         static string Result(PortalClient c) { return Regex.Match(c.Html, "class=\"UserFormResult\">([^<]*)<").Groups[1].Value; }
 
         [Fact]
-        public void W19_ParentOrdersUniformsForHerSonThroughTheUserForm()
+        public void ParentOrdersUniformsForHerSonThroughTheUserForm()
         {
             try
             {
@@ -41,7 +41,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W19_ParentChoosesHerSonOnTheFormsSideMenu_TheFormOrdersForHim()
+        public void ParentChoosesHerSonOnTheFormsSideMenu_TheFormOrdersForHim()
         {
             try
             {
@@ -64,7 +64,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W19_EmptyOrderIsRefusedAndNotStored()
+        public void EmptyOrderIsRefusedAndNotStored()
         {
             try
             {
@@ -81,7 +81,7 @@ namespace Portal.Tests
         }
 
         [Fact]
-        public void W19_UserFormPageWithoutAFormIdOrWithAFormNotOnTheMenuShowsNoForm()
+        public void UserFormPageWithoutAFormIdOrWithAFormNotOnTheMenuShowsNoForm()
         {
             using (var c = new PortalClient())
             {
