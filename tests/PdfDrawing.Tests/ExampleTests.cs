@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PdfDrawing.Tests {
 	/// <summary>
-	/// The job: 003's example runs on Mono and prints what 003's code computed.
+	/// 003's example runs on Mono and prints what 003's code computed.
 	/// </summary>
 	public class ExampleTests {
 		[Fact]

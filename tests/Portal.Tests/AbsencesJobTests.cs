@@ -3,7 +3,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W7 of the community portal: a student's absences (absences.aspx) by year, with the seed of
+    /// The community portal: a student's absences (absences.aspx) by year, with the seed of
     /// 013_RenvivikDatabase/sql/52_absences.sql (student 2001: two absences in 2026, one in 2025).
     /// </summary>
     public class AbsencesJobTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W7 of the community portal: a student's attendance list (attendances.aspx) with its summaries and the attendance
+    /// The community portal: a student's attendance list (attendances.aspx) with its summaries and the attendance
     /// pivot (attendances2.aspx), with the seed of 013_RenvivikDatabase/sql/53_attendances.sql (student 2001's rolls of
     /// 2026 semester 1).
     /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W8 of the community portal: the school calendar (Calendar.aspx), reached from the calendar icon of the frame,
+    /// The community portal: the school calendar (Calendar.aspx), reached from the calendar icon of the frame,
     /// with the seed of 013_RenvivikDatabase/sql/50_calendar.sql (today's appointments of the school and of student 2001).
     /// </summary>
     public class CalendarJobTests

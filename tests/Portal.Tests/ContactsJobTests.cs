@@ -3,7 +3,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W13 of the community portal: the contacts page (contacts.aspx), with the seed of
+    /// The community portal: the contacts page (contacts.aspx), with the seed of
     /// 013_RenvivikDatabase/sql/56_contacts.sql (year 7 and year 10 contacts, the school's reception for all).
     /// </summary>
     public class ContactsJobTests

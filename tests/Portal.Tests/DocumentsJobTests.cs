@@ -3,7 +3,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W14 of the community portal: documents (docs.aspx), one grid per classification, with the seed of
+    /// The community portal: documents (docs.aspx), one grid per classification, with the seed of
     /// 013_RenvivikDatabase/sql/54_documents.sql (student 2001's report of 2026 and enrolment form of 2020, the parent's
     /// newsletter address).
     /// </summary>

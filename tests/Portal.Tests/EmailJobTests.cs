@@ -6,7 +6,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W13 of the community portal: email the school (email.aspx) from a contact's link on contacts.aspx, with the
+    /// The community portal: email the school (email.aspx) from a contact's link on contacts.aspx, with the
     /// seed of 013_RenvivikDatabase/sql/57_email.sql (the parent's addresses, portal mail mode 1); the mail reaches the
     /// SMTP sink.
     /// </summary>

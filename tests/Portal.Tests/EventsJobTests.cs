@@ -7,7 +7,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W9 of the community portal: events (events.aspx with Events_ajax.ashx) and excursions (ExcursionDetails.aspx
+    /// The community portal: events (events.aspx with Events_ajax.ashx) and excursions (ExcursionDetails.aspx
     /// with the consent wizard of UserControlsExcursionDetails), with the seed of 013_RenvivikDatabase/sql/61_events.sql:
     /// Presentation Night for both students (pending), the Athletics Carnival (Alex's apology), the Year 10 camp, an
     /// excursion asking an overall consent, a photo consent and a required medical consent, and Sam's museum visit, asking

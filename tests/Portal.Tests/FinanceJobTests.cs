@@ -5,7 +5,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W15 of the community portal: finance (fin.aspx: balance, receipts, statements, transactions), the report
+    /// The community portal: finance (fin.aspx: balance, receipts, statements, transactions), the report
     /// display (repdis.aspx: a statement, a receipt) and the instalment handler (finajax.ashx), with the seed of
     /// 013_RenvivikDatabase/sql/65_finance.sql (parent 1001's ledgers for Sam 2001 and Alex 2002, another family's 1002/2003).
     /// </summary>

@@ -3,7 +3,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W13 of the community portal: my account (myaccount.aspx), with the seed of
+    /// The community portal: my account (myaccount.aspx), with the seed of
     /// 013_RenvivikDatabase/sql/58_myaccount.sql (the parent's phones, the form's body and the mail to the school's office).
     /// </summary>
     public class MyAccountJobTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W16 of the community portal: payments (payments.aspx, makepayment.aspx), with the seed of
+    /// The community portal: payments (payments.aspx, makepayment.aspx), with the seed of
     /// 013_RenvivikDatabase/sql/66_payments.sql (the school fees option paid through the NAB merchant, card types) and
     /// 65_finance.sql (parent 1001's ledgers). The bank is the NAB Transact stand-in (stubs/NabTransact, 127.0.0.1:18091),
     /// which declines every card.

@@ -4,7 +4,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Jobs W1 (sign in and out), W4 (the frame) and W21 (error pages) of the community portal, each as its user
+    /// Sign in and out, the frame and the error pages of the community portal, each as its user
     /// does it: HTTP requests with a cookie jar against the started site, the seeded school of
     /// 013_RenvivikDatabase/sql/49_portal_seed.sql (parent 1001, students 2001 and 2002, staff login "admin").
     /// </summary>

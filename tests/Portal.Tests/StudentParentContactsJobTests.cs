@@ -5,7 +5,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W13 of the community portal: the class contacts page (studentparentcontacts.aspx), with the seed of
+    /// The community portal: the class contacts page (studentparentcontacts.aspx), with the seed of
     /// 013_RenvivikDatabase/sql/59_studentparentcontacts.sql (the Example family of year 7 shares its email and mobile).
     /// Each test puts the parent's sharing choices back as they were.
     /// </summary>

@@ -3,7 +3,7 @@ using Xunit;
 namespace Portal.Tests
 {
     /// <summary>
-    /// Job W6 of the community portal: a student's timetable (tmtbl.aspx) from the menu and the side menu, with the seed
+    /// The community portal: a student's timetable (tmtbl.aspx) from the menu and the side menu, with the seed
     /// of 013_RenvivikDatabase/sql/51_timetable.sql (student 2001 in a five-day cycle from Monday 2 February 2026).
     /// </summary>
     public class TimetableJobTests
