@@ -66,7 +66,7 @@ namespace Renvivik.Model.APIClient
     /// </summary>
     public class StudentClassesByID_Response
     {
-        public GeneralPersonalInfo2 StudentInfo { get; set; }
+        public GeneralPersonalInfoWithYearLevel StudentInfo { get; set; }
         public List<StudentClassesInfo> StudentClassesInfos { get; set; }
     }
 }

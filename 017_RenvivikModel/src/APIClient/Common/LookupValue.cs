@@ -38,7 +38,7 @@ namespace Renvivik.Model.APIClient.Common
     /// <summary>
     /// A student's ID and names with the year level.
     /// </summary>
-    public class GeneralPersonalInfo2 : GeneralPersonalInfo
+    public class GeneralPersonalInfoWithYearLevel : GeneralPersonalInfo
     {
         public string YearLevel { get; set; }
     }
