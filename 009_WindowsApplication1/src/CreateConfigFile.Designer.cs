@@ -76,7 +76,7 @@ namespace WindowsApplication1
             this.createConfigButton.TabIndex = 51;
             this.createConfigButton.Text = "Create config file";
             this.createConfigButton.UseVisualStyleBackColor = true;
-            this.createConfigButton.Click += new System.EventHandler(this.createConfigButton_Click_1);
+            this.createConfigButton.Click += new System.EventHandler(this.createConfigButton_Click);
             // 
             // label1
             // 
@@ -215,7 +215,7 @@ namespace WindowsApplication1
             this.Name = "CreateConfigFile";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Create or Update Pelnovio Config file";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.CreateConfigFile_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -51,7 +51,7 @@ namespace WindowsApplication1
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void CreateConfigFile_Load(object sender, EventArgs e)
         {
             // Built from the working directory rather than the exe location, e.g. a working
             // directory of C:\App\Tools gives C:\App\bin.
@@ -156,7 +156,7 @@ namespace WindowsApplication1
             Close();
         }
 
-        private void createConfigButton_Click_1(object sender, EventArgs e)
+        private void createConfigButton_Click(object sender, EventArgs e)
         {
             SaveConfiguration();
             // Rebuilds the grid from the file, so the grid shows what was saved and changes to
