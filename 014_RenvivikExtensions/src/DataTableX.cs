@@ -326,9 +326,7 @@ namespace Renvivik.Extensions
             return aDt.AsEnumerable().FirstOrDefault(s =>
             {
 
-                var b = EqualityComparer<TKey>.Default.Equals(s.Field<TKey>(aLookupColumnName), aLookupValue);
-
-                return b;
+                return EqualityComparer<TKey>.Default.Equals(s.Field<TKey>(aLookupColumnName), aLookupValue);
 
             });
 

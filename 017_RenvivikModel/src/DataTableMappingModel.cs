@@ -115,8 +115,7 @@ namespace Renvivik.Model
             }
 
             var curSourceName = mappingList[destName];
-            var sourceValue = SourceDt.ILookup<object, int>(aIDFieldName, aID, curSourceName);
-            return sourceValue;
+            return SourceDt.ILookup<object, int>(aIDFieldName, aID, curSourceName);
         }
     }
 }

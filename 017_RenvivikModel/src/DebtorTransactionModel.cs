@@ -104,14 +104,12 @@ public class DebtorTransactionModel : TransactionModel
 	/// </summary>
 	public static XElement CreateSubNodeDebtor(DebtorTransactionModel debtorTransaction, decimal amount, int debtorID)
 	{
-		var elemDebtorPlayment = new XElement("DebtorPayment",
+		return new XElement("DebtorPayment",
 			new XAttribute("TransactionDate", debtorTransaction.Receipt!.Date.ToString("dd/MM/yyyy")),
 			new XAttribute("TransactionAmount", amount - debtorTransaction.SurchargeAmount),
 			new XAttribute("TransactionType", string.Empty),
 			new XAttribute("DebtorStudentID", debtorTransaction.DebtorStudentID),
 			new XAttribute("DebtorID", debtorID));
-
-		return elemDebtorPlayment;
 	}
 
 	#endregion Create Xml

@@ -42,15 +42,13 @@ public class DonationTransactionModel : TransactionModel, IDonationTransactionPr
 	/// </summary>
 	public static XElement CreateSubNodeDonation(DonationTransactionModel donation)
 	{
-		var elemDonationPlayment = new XElement("DonationPayment",
+		return new XElement("DonationPayment",
 			new XAttribute("ReceiptID", donation.Receipt!.ID),
 			new XAttribute("ReceiptDate", donation.Receipt!.Date.ToString("dd/MM/yyyy")),
 			new XAttribute("ReceiptAmount", donation.Amount - donation.SurchargeAmount),
 			new XAttribute("ReceiptFundCode", donation.FundCode!.IToString()),
 			new XAttribute("ReceiptAppealCode", donation.AppealCode!.IToString()),
 			new XAttribute("ReceiptComments", donation.Receipt!.Comment!.IToString()));
-
-		return elemDonationPlayment;
 	}
 
 	#endregion Create Xml

@@ -40,8 +40,6 @@ public class VoluntaryContributionTransactionModel : GLTransactionModel, IDonati
 			return DonationTransactionModel.CreateSubNodeDonation(new DonationTransactionModel { Receipt = voluntaryContribution.Receipt, Amount = voluntaryContribution.Amount, FundCode = voluntaryContribution.FundCode, AppealCode = voluntaryContribution.AppealCode });
 		}
 
-		var glTran = GLTransactionModel.CreateSubNodeGeneralLedger(voluntaryContribution);
-
-		return glTran;
+		return GLTransactionModel.CreateSubNodeGeneralLedger(voluntaryContribution);
 	}
 }

@@ -88,9 +88,7 @@ namespace Renvivik.Utilities
 
             // Success and HostName bind by name case-insensitively. A body of "null" yields a null
             // result.
-            ReCaptchaValidationResult toReturn = JsonConvert.DeserializeObject<ReCaptchaValidationResult>(JSONString);
-
-            return toReturn;
+            return JsonConvert.DeserializeObject<ReCaptchaValidationResult>(JSONString);
         }
     }
 }
