@@ -5,6 +5,7 @@ using System.IO;
 using Renvivik.Interface;
 using Renvivik.Utilities;
 using Renvivik.Common;
+using Renvivik.Common.SynComPort;
 using System.Web;
 using System.Configuration;
 using System.Data.SqlTypes;
@@ -30,7 +31,7 @@ namespace Renvivik.Model
         /// <summary>
         /// Default mode used when the file does not set one.
         /// </summary>
-        private int m_AuthenticationMode = 4;
+        private int m_AuthenticationMode = PortalGlobal.LoginModeDatabaseAuthCommunityIDRequiresPassword4;
         private string m_SAMLLoginBinding = "";  //can be Redirect or Post
         private string m_SAMLLogoutBinding = "";  //can be Redirect or Post
 
