@@ -1,7 +1,7 @@
 #region
 
 using DevExpress.Web;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using Renvivik.Common;
 using Renvivik.Common.Assessments;
 using Renvivik.Extensions;

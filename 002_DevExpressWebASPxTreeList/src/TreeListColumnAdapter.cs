@@ -11,7 +11,7 @@ using DevExpress.Utils.Design;
 using DevExpress.Data.Filtering.Helpers;
 using DevExpress.Data.Utils;
 using DevExpress.Web.Internal;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Web;
 using DevExpress.Web.ASPxTreeList;
 using DevExpress.Web.ASPxTreeList.Internal;

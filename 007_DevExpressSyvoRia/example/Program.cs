@@ -1,11 +1,11 @@
-// Example for 007 (DevExpress.SyvoRia): evaluates some of 007's worksheet functions and formats numbers and
+// Example for 007 (DevExpress.XtraSpreadsheet): evaluates some of 007's worksheet functions and formats numbers and
 // dates through 007's NumberFormatting classes, printing each result.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Example {
+namespace DevExpress.XtraSpreadsheet.Example {
 	public static class Program {
 		public static int Main() {
 			WorkbookDataContext context = new WorkbookDataContext(CultureInfo.GetCultureInfo("en-US"), DateSystem.Date1900);

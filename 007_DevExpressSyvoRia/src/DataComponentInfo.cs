@@ -4,9 +4,9 @@ using DevExpress.DataAccess;
 using DevExpress.DataAccess.EntityFramework;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	/// <summary>
 	/// Holds a data source definition as XML.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia
+namespace DevExpress.XtraSpreadsheet
 {
     using System;
 

@@ -5,12 +5,12 @@ using System.Resources;
 using DevExpress.Data.Utils;
 using DevExpress.Utils;
 using DevExpress.Utils.Svg;
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	public static class DocumentCustomPropertyImages {
-		const string resourceSvgPath = "DevExpress.SyvoRia.Images.Svg.";
+		const string resourceSvgPath = "DevExpress.XtraSpreadsheet.Images.Svg.";
 		const string linkedSvgImage = "LinkDefinedName.svg";
 		const string unlinkedSvgImage = "UnlinkDefinedName.svg";
-		const string resourcePath = "DevExpress.SyvoRia.Images.";
+		const string resourcePath = "DevExpress.XtraSpreadsheet.Images.";
 		const string linkedImage = "LinkDefinedName_16x16.png";
 		const string unlinkedImage = "UnlinkDefinedName_16x16.png";
 		public static bool IsSvgAllowed { get; set; }

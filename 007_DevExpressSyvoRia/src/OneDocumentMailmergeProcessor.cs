@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet;
 
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	public class OneDocumentMailmergeProcessor : MailMergeProcessor {
 		bool unlockFinishList;
 		public OneDocumentMailmergeProcessor(Worksheet templateSheet, MailMergeOptions options, IErrorHandler errorHandler)
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia {
 		protected override bool NeedFinishList {
 			get { return RootInfo == null && unlockFinishList; }
 		}
-		public override List<DevExpress.SyvoRia.Model.DocumentModel> Process() {
-			DocumentModel container = new DevExpress.SyvoRia.Model.DocumentModel();
+		public override List<DevExpress.XtraSpreadsheet.Model.DocumentModel> Process() {
+			DocumentModel container = new DevExpress.XtraSpreadsheet.Model.DocumentModel();
 			container.LayoutUnit = TemplateSheet.Workbook.LayoutUnit;
 			container.History.DisableHistory();
 			container.MailMergeProcessor = this;
@@ -39,7 +39,7 @@ namespace DevExpress.SyvoRia {
 			}
 			container.History.EnableHistory();
 			container.MailMergeProcessor = null;
-			return new List<DevExpress.SyvoRia.Model.DocumentModel>() { container };
+			return new List<DevExpress.XtraSpreadsheet.Model.DocumentModel>() { container };
 		}
 		protected override void ProcessDetailRange(Worksheet targetSheet, CellRange sourceRange) {
 			if (DataAdapter.IsSorted) {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet;
 
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	public class OneSheetMailmergeProcessor : MailMergeProcessor {
 		public OneSheetMailmergeProcessor(Worksheet templateSheet, MailMergeOptions options, IErrorHandler errorHandler)
 			: base(templateSheet, options, errorHandler) {
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia {
 		protected override bool NeedFinishList {
 			get { return false; }
 		}
-		public override List<DevExpress.SyvoRia.Model.DocumentModel> Process() {
-			DocumentModel container = new DevExpress.SyvoRia.Model.DocumentModel();
+		public override List<DevExpress.XtraSpreadsheet.Model.DocumentModel> Process() {
+			DocumentModel container = new DevExpress.XtraSpreadsheet.Model.DocumentModel();
 			container.LayoutUnit = TemplateSheet.Workbook.LayoutUnit;
 			container.History.DisableHistory();
 			// The sheet must exist before naming and filling, because both go through ActiveSheet.
@@ -28,7 +28,7 @@ namespace DevExpress.SyvoRia {
 			ApplyTemplateWorkbookProtection(container);
 			container.History.EnableHistory();
 			container.MailMergeProcessor = null;
-			return new List<DevExpress.SyvoRia.Model.DocumentModel>() { container };
+			return new List<DevExpress.XtraSpreadsheet.Model.DocumentModel>() { container };
 		}
 		protected override void ProcessDetailRange(Worksheet targetSheet, CellRange sourceRange) {
 			// The whole data source is consumed onto the same sheet. If the last row is already

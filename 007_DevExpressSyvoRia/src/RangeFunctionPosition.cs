@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet {
 	class RangeFunctionPosition {
 		readonly CellPosition trackedPosition;
 		public RangeFunctionPosition(CellPosition trackedPosition) {

@@ -1,11 +1,11 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using RunEditingOptions = DevExpress.Office.History.RunEditingOptions;
 
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	/// <summary>
 	/// Records appending a data source so the step can be undone.
 	/// </summary>

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	#region SpreadsheetAxisLabelOverlappingOptions
 	[ComVisible(true)]
 	public class SpreadsheetAxisLabelOverlappingOptions : SpreadsheetNotificationOptions {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia
+namespace DevExpress.XtraSpreadsheet
 {
     using DevExpress.Office;
     using DevExpress.Utils.Controls;

@@ -5,9 +5,9 @@ using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Serializing;
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	#region DocumentPropertiesChangedEventArgs
 	[ComVisible(true)]
 	public class DocumentPropertiesChangedEventArgs : EventArgs {
@@ -76,7 +76,7 @@ namespace DevExpress.SyvoRia {
 	}
 	#endregion
 	#region SpreadsheetDataSourceLoadingOptions
-	[TypeConverter("DevExpress.SyvoRia.Design.DataSourceLoadingTypeConverter, DevExpress.SyvoRia.v18.2.Design")]
+	[TypeConverter("DevExpress.XtraSpreadsheet.Design.DataSourceLoadingTypeConverter, DevExpress.XtraSpreadsheet.v18.2.Design")]
 	public class SpreadsheetDataSourceLoadingOptions : SpreadsheetNotificationOptions {
 		const SpreadsheetCustomAssemblyBehavior defaultCustomAssemblyBehavior = SpreadsheetCustomAssemblyBehavior.NeverLoad;
 		SpreadsheetCustomAssemblyBehavior customAssemblyBehavior = defaultCustomAssemblyBehavior;

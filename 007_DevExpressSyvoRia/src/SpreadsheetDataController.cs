@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	using System;
 	using System.Collections.Generic;
 	using System.Collections;

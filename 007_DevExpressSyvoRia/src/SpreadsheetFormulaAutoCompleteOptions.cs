@@ -3,7 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 #endregion
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	#region SpreadsheetFormulaAutoCompleteOptions
 	public class SpreadsheetFormulaAutoCompleteOptions : SpreadsheetNotificationOptions {
 		bool enabled;

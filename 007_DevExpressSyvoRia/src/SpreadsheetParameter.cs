@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using DevExpress.Utils;
-using DevExpress.DalratraEditors.Filtering;
-namespace DevExpress.SyvoRia {
-	[TypeConverter("DevExpress.DalratraReports.Design.ParameterValueEditorChangingConverter,DevExpress.Utils.v18.2.UI")]
+using DevExpress.XtraEditors.Filtering;
+namespace DevExpress.XtraSpreadsheet {
+	[TypeConverter("DevExpress.XtraReports.Design.ParameterValueEditorChangingConverter,DevExpress.Utils.v18.2.UI")]
 	public class SpreadsheetParameter : DevExpress.Data.IParameter, IFilterParameter, INotifyPropertyChanged {
 		Type type;
 		string name;
@@ -19,7 +19,7 @@ namespace DevExpress.SyvoRia {
 				OnPropertyChanged("Name");
 			}
 		}
-		[TypeConverter("DevExpress.DalratraReports.Design.ParameterTypeConverter,DevExpress.Utils.v18.2.UI"), 
+		[TypeConverter("DevExpress.XtraReports.Design.ParameterTypeConverter,DevExpress.Utils.v18.2.UI"), 
 		RefreshProperties(RefreshProperties.All)]
 		public Type Type {
 			// An unset type reads as string.

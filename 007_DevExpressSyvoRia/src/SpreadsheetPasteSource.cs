@@ -2,7 +2,7 @@
 using System.Windows.Forms;
 using DevExpress.Office.Commands.Internal;
 #endregion
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	#region ClipboardProvider
 	public class ClipboardProvider : IClipboardProvider {
 		/// <summary>

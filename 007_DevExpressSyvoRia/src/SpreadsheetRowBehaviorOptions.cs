@@ -10,7 +10,7 @@ using DevExpress.Utils;
 
 #endregion
 
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	#region SpreadsheetRowBehaviorOptions
 
 	/// <summary>

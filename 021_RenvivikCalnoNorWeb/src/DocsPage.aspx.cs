@@ -11,7 +11,7 @@ using Renvivik.Common.SynComPort;
 using Renvivik.CalnoNor.Manager;
 using Renvivik.Utilities;
 using DevExpress.Web.ASPxPivotGrid;
-using DevExpress.DalratraPivotGrid;
+using DevExpress.XtraPivotGrid;
 using DevExpress.Data.PivotGrid;
 using QUATAVIO.WebControls;
 using Renvivik.Extensions;

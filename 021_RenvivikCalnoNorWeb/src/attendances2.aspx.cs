@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using DevExpress.Web;
 using DevExpress.Web.ASPxPivotGrid;
 using System.Data;
-using DevExpress.DalratraPivotGrid;
+using DevExpress.XtraPivotGrid;
 using Renvivik.Common.SynComPort;
 using Renvivik.CalnoNor.Manager;
 using Renvivik.Utilities;

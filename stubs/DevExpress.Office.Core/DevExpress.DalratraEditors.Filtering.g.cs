@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.DalratraEditors.Filtering (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraEditors.Filtering (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraEditors.Filtering {
+namespace DevExpress.XtraEditors.Filtering {
 	public partial class DXTypeExtensions {
 		public DXTypeExtensions() { }
 		public static dynamic GetTypeCode(System.Type p0) { return default; }

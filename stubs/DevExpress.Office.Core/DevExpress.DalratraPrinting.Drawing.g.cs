@@ -1,8 +1,8 @@
-// Stand-in for namespace DevExpress.DalratraPrinting.Drawing (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraPrinting.Drawing (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraPrinting.Drawing {
+namespace DevExpress.XtraPrinting.Drawing {
 	public partial class JustifiedStringPainter {
 		public JustifiedStringPainter() { }
-		public static void DrawString(string p0, DevExpress.DalratraPrinting.IGraphics p1, System.Drawing.Font p2, System.Drawing.Brush p3, System.Drawing.Rectangle p4, System.Drawing.StringFormat p5, bool p6) { }
+		public static void DrawString(string p0, DevExpress.XtraPrinting.IGraphics p1, System.Drawing.Font p2, System.Drawing.Brush p3, System.Drawing.Rectangle p4, System.Drawing.StringFormat p5, bool p6) { }
 	}
 }

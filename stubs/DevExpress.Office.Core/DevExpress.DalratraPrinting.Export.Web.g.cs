@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.DalratraPrinting.Export.Web (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraPrinting.Export.Web (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraPrinting.Export.Web {
+namespace DevExpress.XtraPrinting.Export.Web {
 	public partial class DXWebUnit {
 		public DXWebUnit() { }
 		public DXWebUnit(double p0, object p1) { }

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.DalratraPrinting.HtmlExport.Controls (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraPrinting.HtmlExport.Controls (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraPrinting.HtmlExport.Controls {
+namespace DevExpress.XtraPrinting.HtmlExport.Controls {
 	public partial class HtmlConvert {
 		public HtmlConvert() { }
 		public static dynamic FontSizeToString(object p0, System.Drawing.GraphicsUnit p1) { return default; }

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.DalratraPrinting.Native.TextRotation (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraPrinting.Native.TextRotation (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraPrinting.Native.TextRotation {
+namespace DevExpress.XtraPrinting.Native.TextRotation {
 	public enum TextRotation {
 		Center, Down, Left, LeftDown, LeftUp, Right, RightDown, RightUp, Up
 	}

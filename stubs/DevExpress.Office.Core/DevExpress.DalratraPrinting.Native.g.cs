@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.DalratraPrinting.Native (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraPrinting.Native (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraPrinting.Native {
+namespace DevExpress.XtraPrinting.Native {
 	public partial class FontMetrics {
 		public FontMetrics() { }
 		public FontMetrics(System.Drawing.Font p0, System.Drawing.GraphicsUnit p1) { }

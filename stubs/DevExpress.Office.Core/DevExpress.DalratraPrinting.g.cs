@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.DalratraPrinting (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraPrinting (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.DalratraPrinting {
+namespace DevExpress.XtraPrinting {
 	public partial class Brick {
 		public Brick() { }
 	}
@@ -12,7 +12,7 @@ namespace DevExpress.DalratraPrinting {
 	}
 	public partial interface IGraphics {
 		void FillRectangle(System.Drawing.Brush p0, System.Drawing.RectangleF p1);
-		DevExpress.DalratraPrinting.Native.Measurer Measurer { get; }
+		DevExpress.XtraPrinting.Native.Measurer Measurer { get; }
 		System.Drawing.GraphicsUnit PageUnit { get; }
 		dynamic PrintingSystem { get; }
 	}
@@ -37,7 +37,7 @@ namespace DevExpress.DalratraPrinting {
 		public virtual dynamic Bricks { get; set; }
 		public virtual dynamic PrintingSystem { get; set; }
 	}
-	public partial class VisualBrick : DevExpress.DalratraPrinting.Brick {
+	public partial class VisualBrick : DevExpress.XtraPrinting.Brick {
 		public VisualBrick() { }
 		public virtual bool NoClip { get; set; }
 		public static dynamic Padding { get; set; }

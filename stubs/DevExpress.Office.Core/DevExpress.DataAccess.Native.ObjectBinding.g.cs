@@ -2,7 +2,7 @@
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress.DataAccess.Native.ObjectBinding {
 	public abstract partial class NativeCollectionBase<T1, T2, T3> {
-		public NativeCollectionBase(DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet p0) { Worksheet = p0; }
+		public NativeCollectionBase(DevExpress.XtraSpreadsheet.API.Native.Implementation.NativeWorksheet p0) { Worksheet = p0; }
 		protected virtual void ClearModelObjects() { }
 		protected virtual T2 CreateNativeObject(T3 p0) { return default; }
 		public virtual System.Collections.Generic.IEnumerable<T3> GetModelItemEnumerable() { return default; }
@@ -11,8 +11,8 @@ namespace DevExpress.DataAccess.Native.ObjectBinding {
 		public virtual int Count { get { return InnerList.Count; } }
 		public virtual System.Collections.Generic.List<T2> InnerList { get; } = new System.Collections.Generic.List<T2>();
 		public virtual int ModelCollectionCount { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Worksheet ModelWorksheet { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.Worksheet ModelWorksheet { get; set; }
 		public virtual dynamic ObjectDataSourceFillHelper { get; set; }
-		public virtual DevExpress.SyvoRia.API.Native.Implementation.NativeWorksheet Worksheet { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.API.Native.Implementation.NativeWorksheet Worksheet { get; set; }
 	}
 }

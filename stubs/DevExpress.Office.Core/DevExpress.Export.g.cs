@@ -3,7 +3,7 @@
 namespace DevExpress.Export {
 	public partial class Binary {
 		public Binary() { }
-		public partial class BinaryHyperlinkObject : DevExpress.SyvoRia.Export.Binary.BinaryHyperlinkObject {
+		public partial class BinaryHyperlinkObject : DevExpress.XtraSpreadsheet.Export.Binary.BinaryHyperlinkObject {
 			public BinaryHyperlinkObject() { }
 			public static BinaryHyperlinkObject FromData(byte[] p0) { return default; }
 			public virtual bool HasMoniker { get; set; }

@@ -260,7 +260,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual dynamic Anchor { get; set; }
 		public virtual bool AnchorCenter { get; set; }
 		public virtual DevExpress.Office.IDrawingTextAutoFit AutoFit { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual bool FromWordArt { get; set; }
 		public virtual dynamic HorizontalOverflow { get; set; }
 		public virtual dynamic Index { get; set; }
@@ -303,7 +303,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual string Bookmark { get; set; }
 		public virtual dynamic Caps { get; set; }
 		public virtual DevExpress.Office.DrawingTextFont ComplexScript { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.Office.DrawingTextFont EastAsian { get; set; }
 		public virtual DevExpress.Office.Drawing.ContainerEffect Effects { get; set; }
 		public virtual dynamic Fill { get; set; }
@@ -541,7 +541,7 @@ namespace DevExpress.Office.Drawing {
 	public partial class GradientTileRectPropertyChangedHistoryItem {
 		public GradientTileRectPropertyChangedHistoryItem() { }
 	}
-	public partial class GroupShapeProperties : DevExpress.SyvoRia.Services.ShapePropertiesBase {
+	public partial class GroupShapeProperties : DevExpress.XtraSpreadsheet.Services.ShapePropertiesBase {
 		public GroupShapeProperties() { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual DevExpress.Office.Drawing.Transform2D ChildTransform2D { get; set; }
@@ -570,26 +570,26 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Utils.AlphaColorTransform p0);
 		void Visit(DevExpress.Office.Drawing.ShadeColorTransform p0);
 		void Visit(DevExpress.Office.Utils.TintColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.InverseGammaColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GammaColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BlueModulationColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BlueOffsetColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BlueColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GreenModulationColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GreenOffsetColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GreenColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RedModulationColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RedOffsetColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RedColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SaturationModulationColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SaturationOffsetColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SaturationColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.GrayscaleColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.InverseColorTransform p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ComplementColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.InverseGammaColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.GammaColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.BlueModulationColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.BlueOffsetColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.BlueColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.GreenModulationColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.GreenOffsetColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.GreenColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.RedModulationColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.RedOffsetColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.RedColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SaturationModulationColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SaturationOffsetColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SaturationColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.GrayscaleColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.InverseColorTransform p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ComplementColorTransform p0);
 	}
 	public partial interface IConnector {
-		DevExpress.SyvoRia.Model.ConnectionShapeContainer Clone();
+		DevExpress.XtraSpreadsheet.Model.ConnectionShapeContainer Clone();
 		void ForceDisconnect(int p0);
 		void ForceMove(float p0, float p1);
 		float GetAllowedOffsetX(float p0);
@@ -680,38 +680,38 @@ namespace DevExpress.Office.Drawing {
 		void Visit(DevExpress.Office.Drawing.DrawingTextRun p0);
 	}
 	public partial interface IFloatingContainer {
-		void ApplyToDrawingObject(DevExpress.SyvoRia.Model.DrawingObject p0);
-		void CheckAnchorPoints(DevExpress.SyvoRia.Model.DrawingObject p0);
-		void EnlargeHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
-		void EnlargeWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
-		DevExpress.SyvoRia.Model.AnchorData GetAnchorData(DevExpress.SyvoRia.Model.DrawingObject p0);
-		DevExpress.SyvoRia.Model.AnchorType GetAnchorType(DevExpress.SyvoRia.Model.DrawingObject p0);
-		float GetCoordinateX(DevExpress.SyvoRia.Model.DrawingObject p0);
-		float GetCoordinateY(DevExpress.SyvoRia.Model.DrawingObject p0);
-		DevExpress.SyvoRia.Model.AnchorPoint GetFrom(DevExpress.SyvoRia.Model.DrawingObject p0);
-		float GetHeight(DevExpress.SyvoRia.Model.DrawingObject p0);
-		DevExpress.SyvoRia.Model.AnchorType GetResizingAnchorType();
-		DevExpress.SyvoRia.Model.AnchorType GetResizingBehavior(DevExpress.SyvoRia.Model.DrawingObject p0);
-		DevExpress.SyvoRia.Model.AnchorPoint GetTo(DevExpress.SyvoRia.Model.DrawingObject p0);
-		float GetWidth(DevExpress.SyvoRia.Model.DrawingObject p0);
-		void Move(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, float p2);
-		void MoveOnDrag(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, float p2, float p3);
-		void NormalizeAnchorPoints(DevExpress.SyvoRia.Model.DrawingObject p0);
-		void OnRangeInserting(DevExpress.SyvoRia.Model.InsertRangeNotificationContext p0);
-		void OnRangeRemoving(DevExpress.SyvoRia.Model.RemoveRangeNotificationContext p0);
-		void ReduceHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
-		void ReduceWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1, bool p2);
-		void SetAnchorType(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorType p1);
-		void SetCoordinateX(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
-		void SetCoordinateY(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
-		void SetFrom(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorPoint p1);
-		void SetHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
-		void SetIndependentHeight(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
-		void SetIndependentWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
-		void SetResizingBehavior(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorType p1);
-		void SetRotation(DevExpress.SyvoRia.Model.DrawingObject p0, int p1);
-		void SetTo(DevExpress.SyvoRia.Model.DrawingObject p0, DevExpress.SyvoRia.Model.AnchorPoint p1);
-		void SetWidth(DevExpress.SyvoRia.Model.DrawingObject p0, float p1);
+		void ApplyToDrawingObject(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		void CheckAnchorPoints(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		void EnlargeHeight(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1, bool p2);
+		void EnlargeWidth(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1, bool p2);
+		DevExpress.XtraSpreadsheet.Model.AnchorData GetAnchorData(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		DevExpress.XtraSpreadsheet.Model.AnchorType GetAnchorType(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		float GetCoordinateX(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		float GetCoordinateY(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		DevExpress.XtraSpreadsheet.Model.AnchorPoint GetFrom(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		float GetHeight(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		DevExpress.XtraSpreadsheet.Model.AnchorType GetResizingAnchorType();
+		DevExpress.XtraSpreadsheet.Model.AnchorType GetResizingBehavior(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		DevExpress.XtraSpreadsheet.Model.AnchorPoint GetTo(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		float GetWidth(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		void Move(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1, float p2);
+		void MoveOnDrag(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1, float p2, float p3);
+		void NormalizeAnchorPoints(DevExpress.XtraSpreadsheet.Model.DrawingObject p0);
+		void OnRangeInserting(DevExpress.XtraSpreadsheet.Model.InsertRangeNotificationContext p0);
+		void OnRangeRemoving(DevExpress.XtraSpreadsheet.Model.RemoveRangeNotificationContext p0);
+		void ReduceHeight(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1, bool p2);
+		void ReduceWidth(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1, bool p2);
+		void SetAnchorType(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, DevExpress.XtraSpreadsheet.Model.AnchorType p1);
+		void SetCoordinateX(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1);
+		void SetCoordinateY(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1);
+		void SetFrom(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, DevExpress.XtraSpreadsheet.Model.AnchorPoint p1);
+		void SetHeight(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1);
+		void SetIndependentHeight(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1);
+		void SetIndependentWidth(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1);
+		void SetResizingBehavior(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, DevExpress.XtraSpreadsheet.Model.AnchorType p1);
+		void SetRotation(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, int p1);
+		void SetTo(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, DevExpress.XtraSpreadsheet.Model.AnchorPoint p1);
+		void SetWidth(DevExpress.XtraSpreadsheet.Model.DrawingObject p0, float p1);
 		DevExpress.Office.Drawing.ISupportsNoChangeAspect Locks { get; set; }
 	}
 	public partial class InnerShadowEffect : DevExpress.Office.Drawing.IDrawingEffect {
@@ -726,12 +726,12 @@ namespace DevExpress.Office.Drawing {
 		void Visit(object p0);
 	}
 	public partial interface IPathInstructionWalker {
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathQuadraticBezier p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathMove p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathLine p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathCubicBezier p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathClose p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.PathArc p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PathQuadraticBezier p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PathMove p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PathLine p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PathCubicBezier p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PathClose p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PathArc p0);
 	}
 	public partial interface ISupportsFloatingContainerNotifications {
 	}
@@ -795,7 +795,7 @@ namespace DevExpress.Office.Drawing {
 		public virtual DevExpress.Office.DrawingColor Color { get; set; }
 		public virtual dynamic Info { get; set; }
 	}
-	public partial class Outline : DevExpress.SyvoRia.DocumentFormats.Sdm.IStrokeUnderline {
+	public partial class Outline : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.IStrokeUnderline {
 		public Outline() { }
 		public Outline(object p0) { }
 		public virtual void BeginUpdate() { }
@@ -1085,7 +1085,7 @@ namespace DevExpress.Office.Drawing {
 		CalloutBorderAndAccent3,
 		Custom,
 	}
-	public partial class ShapeProperties : DevExpress.SyvoRia.Services.ShapePropertiesBase {
+	public partial class ShapeProperties : DevExpress.XtraSpreadsheet.Services.ShapePropertiesBase {
 		public ShapeProperties() { }
 		public ShapeProperties(object p0) { }
 		public ShapeProperties(object p0, object p1) { }
@@ -1184,7 +1184,7 @@ namespace DevExpress.Office.Drawing {
 		public UriBasedOfficeImage() { }
 		public UriBasedOfficeImage(string p0, int p1, int p2, object p3, bool p4, bool p5) { }
 		protected virtual void RaiseLoaded() { }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DocumentModelChangeActionsCalculator { get; set; }
 		public virtual dynamic DocumentModelChangeType { get; set; }
 		public virtual dynamic SizeInTwips { get; set; }

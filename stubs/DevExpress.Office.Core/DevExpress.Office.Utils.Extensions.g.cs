@@ -1,4 +1,4 @@
-// Stand-in for extension methods of DevExpress.Office.Utils and DevExpress.SyvoRia.Utils (DevExpress library code that was not shipped and can't be had).
+// Stand-in for extension methods of DevExpress.Office.Utils and DevExpress.XtraSpreadsheet.Utils (DevExpress library code that was not shipped and can't be had).
 // Only the members 007 calls, written from 007's call sites.
 namespace DevExpress.Office.Utils {
 	public static partial class MatrixExtensions {
@@ -22,7 +22,7 @@ namespace DevExpress.Office.Utils {
 		}
 	}
 }
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	public static partial class ListExtensions {
 		public static void RemoveRange<T>(this System.Collections.Generic.IList<T> list, int index, int count) {
 			for (int i = 0; i < count; i++)

@@ -145,17 +145,17 @@ namespace DevExpress.Office {
 		public virtual float RealOffsetX { get; set; }
 		public virtual float RealOffsetY { get; set; }
 	}
-	public partial class DrawingObjectsCollection : DevExpress.Office.UndoableCollection<DevExpress.SyvoRia.Model.IDrawingObject> {
+	public partial class DrawingObjectsCollection : DevExpress.Office.UndoableCollection<DevExpress.XtraSpreadsheet.Model.IDrawingObject> {
 		public virtual dynamic SolverContainer { get; set; }
 		public DrawingObjectsCollection() { }
 		public virtual event System.EventHandler<DevExpress.Office.Drawing.DrawingObjectsCollectionChangedEventArgs> DrawingAdded;
 		public virtual event System.EventHandler<DevExpress.Office.Drawing.DrawingInsertedEventArgs> DrawingInserted;
 		public virtual event System.EventHandler<DevExpress.Office.Drawing.DrawingObjectsCollectionChangedEventArgs> DrawingRemoved;
-		public virtual void ForEach(System.Action<DevExpress.SyvoRia.Model.IDrawingObject> p0) { InnerList.ForEach(p0); }
-		public virtual void Insert(int p0, DevExpress.SyvoRia.Model.IDrawingObject p1, int p2) { InsertCore(p0, p1); }
+		public virtual void ForEach(System.Action<DevExpress.XtraSpreadsheet.Model.IDrawingObject> p0) { InnerList.ForEach(p0); }
+		public virtual void Insert(int p0, DevExpress.XtraSpreadsheet.Model.IDrawingObject p1, int p2) { InsertCore(p0, p1); }
 		public virtual int GetMaxDrawingId() { return default; }
 		public virtual void RegisterConnectionShapes() { }
-		public virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObjectById(int p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IDrawingObject GetDrawingObjectById(int p0) { return default; }
 	}
 	public enum DrawingPatternType {
 		LightUpwardDiagonal,
@@ -236,7 +236,7 @@ namespace DevExpress.Office {
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
 		public virtual bool ProcessText(System.Xml.XmlReader p0) { return default; }
-		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
+		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
 		public virtual dynamic Importer { get; set; }
 		public virtual dynamic OpenXmlImportRelationHelper { get; set; }
 	}
@@ -277,15 +277,15 @@ namespace DevExpress.Office {
 	}
 	public partial interface IDocumentModelPart {
 		TArg GetService<TArg>();
-		DevExpress.SyvoRia.Model.Worksheet ActiveSheet { get; }
+		DevExpress.XtraSpreadsheet.Model.Worksheet ActiveSheet { get; }
 		dynamic DataContext { get; }
 		DevExpress.Office.IDocumentModel DocumentModel { get; }
 		dynamic History { get; }
 		dynamic PivotTables { get; }
-		DevExpress.SyvoRia.Model.SharedStringTable SharedStringTable { get; }
+		DevExpress.XtraSpreadsheet.Model.SharedStringTable SharedStringTable { get; }
 		int SheetId { get; }
-		DevExpress.SyvoRia.Model.TableCollection Tables { get; }
-		DevExpress.SyvoRia.Model.DocumentModel Workbook { get; }
+		DevExpress.XtraSpreadsheet.Model.TableCollection Tables { get; }
+		DevExpress.XtraSpreadsheet.Model.DocumentModel Workbook { get; }
 	}
 	public partial interface IDocumentModelUnitConverter {
 		int PointsToModelUnits(int p0);
@@ -295,7 +295,7 @@ namespace DevExpress.Office {
 		dynamic Type { get; }
 	}
 	public partial interface IDrawingMLTextShape {
-		DevExpress.SyvoRia.Model.TextProperties TextProperties { get; }
+		DevExpress.XtraSpreadsheet.Model.TextProperties TextProperties { get; }
 		DevExpress.Office.Drawing.Transform2D Transform2D { get; }
 		bool UseShapeTextRectangle { get; }
 	}
@@ -313,7 +313,7 @@ namespace DevExpress.Office {
 	public partial interface IIndexAccessor<T1, T2, T3> {
 	}
 	public partial interface IOfficeShape {
-		DevExpress.SyvoRia.Model.ModelShapeCustomGeometry GetCalculatedGeometry();
+		DevExpress.XtraSpreadsheet.Model.ModelShapeCustomGeometry GetCalculatedGeometry();
 		DevExpress.Office.Drawing.IDrawingLocks Locks { get; }
 	}
 	public partial interface ISupportsBinaryReadWrite {
@@ -408,8 +408,8 @@ namespace DevExpress.Office {
 		// The date systems under the name Office's callers use: values of the one DateSystem enum of the
 		// calculation context (WorkbookDataContext.DateSystem).
 		public static class DateSystem {
-			public const DevExpress.SyvoRia.Model.DateSystem Date1900 = DevExpress.SyvoRia.Model.DateSystem.Date1900;
-			public const DevExpress.SyvoRia.Model.DateSystem Date1904 = DevExpress.SyvoRia.Model.DateSystem.Date1904;
+			public const DevExpress.XtraSpreadsheet.Model.DateSystem Date1900 = DevExpress.XtraSpreadsheet.Model.DateSystem.Date1900;
+			public const DevExpress.XtraSpreadsheet.Model.DateSystem Date1904 = DevExpress.XtraSpreadsheet.Model.DateSystem.Date1904;
 		}
 	}
 	public partial class TextBoundaries {

@@ -3,9 +3,9 @@
 namespace DevExpress.Utils.Controls {
 	public partial class BaseOptions {
 		public BaseOptions() { }
-		public virtual event DevExpress.SyvoRia.Model.BaseOptionChangedEventHandler ChangedCore;
-		public virtual event DevExpress.SyvoRia.Model.BaseOptionChangedEventHandler Changed;
-		protected virtual void OnChanged(DevExpress.SyvoRia.Model.BaseOptionChangedEventArgs p0) { }
+		public virtual event DevExpress.XtraSpreadsheet.Model.BaseOptionChangedEventHandler ChangedCore;
+		public virtual event DevExpress.XtraSpreadsheet.Model.BaseOptionChangedEventHandler Changed;
+		protected virtual void OnChanged(DevExpress.XtraSpreadsheet.Model.BaseOptionChangedEventArgs p0) { }
 		public virtual void Assign(DevExpress.Utils.Controls.BaseOptions p0) { }
 		public virtual void BeginUpdate() { }
 		public virtual void EndUpdate() { }

@@ -66,9 +66,9 @@ namespace DevExpress.Utils {
 	public partial class EncryptionType {
 		public EncryptionType() { }
 	}
-	public partial class GradientRectBrick : DevExpress.DalratraPrinting.VisualBrick {
+	public partial class GradientRectBrick : DevExpress.XtraPrinting.VisualBrick {
 		public GradientRectBrick() { }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic GradientFillInfo { get; set; }
 		public virtual bool NoClip { get; set; }
 	}

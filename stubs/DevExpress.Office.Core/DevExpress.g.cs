@@ -1,8 +1,8 @@
 // Stand-in for namespace DevExpress (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
 namespace DevExpress {
-	public partial class DalratraReports {
-		public DalratraReports() { }
+	public partial class XtraReports {
+		public XtraReports() { }
 		public static dynamic Parameters { get; set; }
 	}
 }

@@ -1,11 +1,11 @@
-// Stand-in for the spreadsheet engine's date-function bases that 007's functions derive from (DevExpress.SyvoRia
+// Stand-in for the spreadsheet engine's date-function bases that 007's functions derive from (DevExpress.XtraSpreadsheet
 // core, not shipped and can't be had): serial-number arguments (DAYS, ISOWEEKNUM), the weekend and holiday
 // handling of NETWORKDAYS.INTL, and WORKDAY.INTL that WORKDAY derives from. Written from 007's callers and
 // the spreadsheet rules for these functions.
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	// A function of dates given as serial numbers (or text that reads as a date).
 	public abstract partial class FunctionSerialNumberBase : WorksheetFunctionBase {
 		// The whole serial number of a date; one outside the date system is #NUM!.

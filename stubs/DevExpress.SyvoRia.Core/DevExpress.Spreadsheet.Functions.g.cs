@@ -22,7 +22,7 @@ namespace DevExpress.Spreadsheet.Functions {
 	}
 	public partial class ReplaceNotExistingFunctionsByCustomVisitor {
 		public ReplaceNotExistingFunctionsByCustomVisitor() { }
-		public ReplaceNotExistingFunctionsByCustomVisitor(string p0, DevExpress.SyvoRia.Model.CustomFunction p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { }
+		public ReplaceNotExistingFunctionsByCustomVisitor(string p0, DevExpress.XtraSpreadsheet.Model.CustomFunction p1, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p2) { }
 		public virtual void Walk(object p0) { }
 	}
 }

@@ -30,9 +30,9 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class CellValue {
 		public CellValue() { }
-		public CellValue(DevExpress.SyvoRia.Model.VariantValue p0, bool p1, DevExpress.SyvoRia.Model.WorkbookDataContext p2) { }
-		public CellValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
-		public CellValue(DevExpress.SyvoRia.Model.VariantValue p0, object p1) { }
+		public CellValue(DevExpress.XtraSpreadsheet.Model.VariantValue p0, bool p1, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p2) { }
+		public CellValue(DevExpress.XtraSpreadsheet.Model.VariantValue p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { }
+		public CellValue(DevExpress.XtraSpreadsheet.Model.VariantValue p0, object p1) { }
 		public CellValue(object p0, object p1, object p2) { }
 		public static implicit operator DevExpress.Spreadsheet.CellValue(string p0) { return default; }
 		public static implicit operator DevExpress.Spreadsheet.CellValue(System.DateTime p0) { return default; }
@@ -124,9 +124,9 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class CustomFunctionEvaluateEventArgs {
 		public CustomFunctionEvaluateEventArgs() { }
-		public virtual System.Collections.Generic.IList<DevExpress.SyvoRia.Model.VariantValue> Arguments { get; set; }
+		public virtual System.Collections.Generic.IList<DevExpress.XtraSpreadsheet.Model.VariantValue> Arguments { get; set; }
 		public virtual string Name { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue Result { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue Result { get; set; }
 	}
 	public partial interface DataBarConditionalFormatting {
 	}
@@ -175,7 +175,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class DocumentOptions {
 		public DocumentOptions() { }
-		public DocumentOptions(DevExpress.SyvoRia.Localization.InnerSpreadsheetDocumentServer p0) { }
+		public DocumentOptions(DevExpress.XtraSpreadsheet.Localization.InnerSpreadsheetDocumentServer p0) { }
 	}
 	public partial interface ExpressionConditionalFormatting {
 	}
@@ -191,7 +191,7 @@ namespace DevExpress.Spreadsheet {
 	public partial interface HeaderFooterPicture {
 	}
 	public partial interface IBasePrintable {
-		void CreateArea(string p0, DevExpress.DalratraPrinting.IBrickGraphics p1);
+		void CreateArea(string p0, DevExpress.XtraPrinting.IBrickGraphics p1);
 		void Finalize(DevExpress.Spreadsheet.IPrintingSystem p0, DevExpress.Spreadsheet.ILink p1);
 		void Initialize(DevExpress.Spreadsheet.IPrintingSystem p0, DevExpress.Spreadsheet.ILink p1);
 	}
@@ -247,7 +247,7 @@ namespace DevExpress.Spreadsheet {
 		public virtual void OnTableCollectionClear(object p0) { }
 		public virtual void OnBeforeMergedCellsRemoved(object p0, object p1) { }
 		public virtual void OnRangeDataSourceDisposed(object p0, object p1) { }
-		public virtual void RaiseCellValueChanged(object p0, DevExpress.SyvoRia.CellValueChangedAction p1) { }
+		public virtual void RaiseCellValueChanged(object p0, DevExpress.XtraSpreadsheet.CellValueChangedAction p1) { }
 		public virtual void LoadDocumentXlsmContent(System.IO.Stream p0, object p1) { }
 		public virtual void LoadDocumentXltmContent(System.IO.Stream p0, object p1) { }
 		public virtual void SaveDocumentCsvContent(System.IO.Stream p0, object p1) { }
@@ -299,10 +299,10 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class ParameterValue {
 		public ParameterValue() { }
-		public ParameterValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.API.Native.Implementation.NativeWorkbook p1) { }
-		public ParameterValue(DevExpress.SyvoRia.Model.VariantValue p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public ParameterValue(DevExpress.XtraSpreadsheet.Model.VariantValue p0, DevExpress.XtraSpreadsheet.API.Native.Implementation.NativeWorkbook p1) { }
+		public ParameterValue(DevExpress.XtraSpreadsheet.Model.VariantValue p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { }
 		public static DevExpress.Spreadsheet.ParameterValue ErrorValueNotAvailable { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ModelVariantValue { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ModelVariantValue { get; set; }
 	}
 	public enum PasteSpecial {
 		All
@@ -324,7 +324,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class Range {
 		public Range() { }
-		public static implicit operator DevExpress.Spreadsheet.Range(DevExpress.SyvoRia.Model.Cell p0) { return default; }
+		public static implicit operator DevExpress.Spreadsheet.Range(DevExpress.XtraSpreadsheet.Model.Cell p0) { return default; }
 		public virtual System.Collections.Generic.IList<DevExpress.Spreadsheet.Range> GetMergedRanges() { return default; }
 		public virtual DevExpress.Spreadsheet.Range GetRangeWithAbsoluteReference() { return default; }
 		public virtual bool IsIntersecting(object p0) { return default; }
@@ -351,8 +351,8 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class RangeSortEngine {
 		public RangeSortEngine() { }
-		public RangeSortEngine(DevExpress.SyvoRia.Model.Worksheet p0) { }
-		public virtual void Sort(DevExpress.SyvoRia.Model.CellRange p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.ModelSortField> p1) { }
+		public RangeSortEngine(DevExpress.XtraSpreadsheet.Model.Worksheet p0) { }
+		public virtual void Sort(DevExpress.XtraSpreadsheet.Model.CellRange p0, System.Collections.Generic.IList<DevExpress.XtraSpreadsheet.Model.ModelSortField> p1) { }
 	}
 	public partial interface RankConditionalFormatting {
 	}
@@ -395,9 +395,9 @@ namespace DevExpress.Spreadsheet {
 	public partial class RowsVisibility {
 		public RowsVisibility() { }
 		public virtual int GetHiddenRowsCount(int p0, object p1) { return default; }
-		public virtual DevExpress.SyvoRia.Utils.IRleCollection<bool> GetRange(int p0, object p1) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Utils.IRleCollection<bool> GetRange(int p0, object p1) { return default; }
 		public virtual void OnRowsVisibilityChange(int p0, object p1, bool p2) { }
-		public virtual void SetRange(int p0, DevExpress.SyvoRia.Utils.IRleCollection<bool> p1) { }
+		public virtual void SetRange(int p0, DevExpress.XtraSpreadsheet.Utils.IRleCollection<bool> p1) { }
 	}
 	public partial class ScriptType {
 		public ScriptType() { }
@@ -525,7 +525,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class SortConditionCollection {
 		public SortConditionCollection() { }
-		public virtual DevExpress.SyvoRia.Model.SortCondition this[int p0] { get { return default; } set { } }
+		public virtual DevExpress.XtraSpreadsheet.Model.SortCondition this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
 	}
 	public partial interface SpecialConditionalFormatting {
@@ -553,7 +553,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class SpreadsheetImageSource {
 		public SpreadsheetImageSource() { }
-		public virtual DevExpress.Office.Utils.OfficeImage CreateImage(DevExpress.SyvoRia.Model.DocumentModel p0) { return default; }
+		public virtual DevExpress.Office.Utils.OfficeImage CreateImage(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { return default; }
 	}
 	public partial class SpreadsheetMailMergeOptions {
 		public SpreadsheetMailMergeOptions() { }
@@ -563,7 +563,7 @@ namespace DevExpress.Spreadsheet {
 	}
 	public partial class TableAddEventArgs {
 		public TableAddEventArgs() { }
-		public virtual DevExpress.SyvoRia.Model.Table Table { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.Table Table { get; set; }
 		public virtual dynamic Worksheet { get; set; }
 	}
 	public partial interface TableAutoFilter {
@@ -595,7 +595,7 @@ namespace DevExpress.Spreadsheet {
 		public virtual bool IsNumeric { get; set; }
 		public virtual bool IsRange { get; set; }
 		public virtual bool IsText { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ModelValue { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ModelValue { get; set; }
 		public virtual DevExpress.Spreadsheet.Range RangeValue { get; set; }
 	}
 	public partial interface WorkbookFunctions {

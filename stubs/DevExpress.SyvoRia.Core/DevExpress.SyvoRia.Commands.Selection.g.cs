@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Commands.Selection (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Commands.Selection (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Commands.Selection {
+namespace DevExpress.XtraSpreadsheet.Commands.Selection {
 	public partial class ActiveCell {
 		public ActiveCell() { }
 		public static dynamic Column { get; set; }

@@ -1,23 +1,23 @@
-// Stand-in for namespace DevExpress.SyvoRia.Commands (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Commands (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public enum MoveActiveCellModeOnEnterPress {
 		None, Down, Left, Right, Up
 	}
 	public partial class ApplyIconSetConditionalFormattingCommand {
 		public ApplyIconSetConditionalFormattingCommand() { }
-		public ApplyIconSetConditionalFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public ApplyIconSetConditionalFormattingCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual int IconsCount { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.IconSetType IconSetType { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.IconSetType IconSetType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class CalculatedObjectAdapter {
 		public CalculatedObjectAdapter() { }
-		public virtual dynamic GetFormula(DevExpress.SyvoRia.Model.PivotTable p0) { return default; }
-		public virtual dynamic GetName(DevExpress.SyvoRia.Model.PivotTable p0) { return default; }
+		public virtual dynamic GetFormula(DevExpress.XtraSpreadsheet.Model.PivotTable p0) { return default; }
+		public virtual dynamic GetName(DevExpress.XtraSpreadsheet.Model.PivotTable p0) { return default; }
 		public virtual dynamic PivotRefreshDataOnWorksheetCommand { get; set; }
 	}
 	public partial class CellEditorMode {
@@ -32,43 +32,43 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class ConditionalFormattingRuleCreatorBase {
 		public ConditionalFormattingRuleCreatorBase() { }
-		public ConditionalFormattingRuleCreatorBase(DevExpress.SyvoRia.Forms.ConditionalFormattingRuleViewModelBase p0, object p1) { }
-		protected virtual dynamic CreateAverageCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition p1, int p2) { return default; }
-		protected virtual dynamic CreateColorScaleCF(DevExpress.SyvoRia.Forms.ConditionalFormattingRuleViewModelBase p0) { return default; }
+		public ConditionalFormattingRuleCreatorBase(DevExpress.XtraSpreadsheet.Forms.ConditionalFormattingRuleViewModelBase p0, object p1) { }
+		protected virtual dynamic CreateAverageCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingAverageCondition p1, int p2) { return default; }
+		protected virtual dynamic CreateColorScaleCF(DevExpress.XtraSpreadsheet.Forms.ConditionalFormattingRuleViewModelBase p0) { return default; }
 		public virtual dynamic CreateConditionalFormattingObject() { return default; }
-		protected virtual dynamic CreateDataBarCF(DevExpress.SyvoRia.Forms.ConditionalFormattingRuleViewModelBase p0) { return default; }
-		protected virtual dynamic CreateExpressionCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingExpressionCondition p1, string p2) { return default; }
-		protected virtual dynamic CreateIconSetCF(DevExpress.SyvoRia.Forms.ConditionalFormattingRuleViewModelBase p0) { return default; }
-		protected virtual dynamic CreateRangeCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition p1, string p2, string p3) { return default; }
-		protected virtual dynamic CreateRankCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p1, int p2) { return default; }
-		protected virtual dynamic CreateSpecialCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingSpecialCondition p1) { return default; }
-		protected virtual dynamic CreateTextCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition p1, string p2) { return default; }
-		protected virtual dynamic CreateTimePeriodCF(DevExpress.SyvoRia.Model.CellRangeBase p0, DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod p1) { return default; }
+		protected virtual dynamic CreateDataBarCF(DevExpress.XtraSpreadsheet.Forms.ConditionalFormattingRuleViewModelBase p0) { return default; }
+		protected virtual dynamic CreateExpressionCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingExpressionCondition p1, string p2) { return default; }
+		protected virtual dynamic CreateIconSetCF(DevExpress.XtraSpreadsheet.Forms.ConditionalFormattingRuleViewModelBase p0) { return default; }
+		protected virtual dynamic CreateRangeCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingRangeCondition p1, string p2, string p3) { return default; }
+		protected virtual dynamic CreateRankCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingRankCondition p1, int p2) { return default; }
+		protected virtual dynamic CreateSpecialCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingSpecialCondition p1) { return default; }
+		protected virtual dynamic CreateTextCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingTextCondition p1, string p2) { return default; }
+		protected virtual dynamic CreateTimePeriodCF(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingTimePeriod p1) { return default; }
 		public virtual dynamic Format { get; set; }
 	}
 	public partial class ConditionalFormattingTopBottomRuleViewModel {
 		public ConditionalFormattingTopBottomRuleViewModel() { }
-		public ConditionalFormattingTopBottomRuleViewModel(object p0, DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition p1) { }
+		public ConditionalFormattingTopBottomRuleViewModel(object p0, DevExpress.XtraSpreadsheet.Model.ConditionalFormattingRankCondition p1) { }
 		public virtual dynamic Range { get; set; }
 		public virtual int Rank { get; set; }
 	}
-	public partial class ContinueSelectionByColumnsMouseHandlerState : DevExpress.SyvoRia.Commands.ContinueSelectionMouseHandlerStateBase {
+	public partial class ContinueSelectionByColumnsMouseHandlerState : DevExpress.XtraSpreadsheet.Commands.ContinueSelectionMouseHandlerStateBase {
 		public ContinueSelectionByColumnsMouseHandlerState() { }
 		public ContinueSelectionByColumnsMouseHandlerState(object p0) { }
 	}
-	public partial class ContinueSelectionByRowsMouseHandlerState : DevExpress.SyvoRia.Commands.ContinueSelectionMouseHandlerStateBase {
+	public partial class ContinueSelectionByRowsMouseHandlerState : DevExpress.XtraSpreadsheet.Commands.ContinueSelectionMouseHandlerStateBase {
 		public ContinueSelectionByRowsMouseHandlerState() { }
 		public ContinueSelectionByRowsMouseHandlerState(object p0) { }
 	}
-	public partial class ContinueSelectionMouseHandlerStateBase : DevExpress.SyvoRia.Commands.MouseHandlerState {
+	public partial class ContinueSelectionMouseHandlerStateBase : DevExpress.XtraSpreadsheet.Commands.MouseHandlerState {
 		public ContinueSelectionMouseHandlerStateBase() { }
 	}
 	public partial class DataSortOrFilterAccessor {
 		public DataSortOrFilterAccessor() { }
-		public DataSortOrFilterAccessor(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public DataSortOrFilterAccessor(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
 		public DataSortOrFilterAccessor(object p0) { }
-		public virtual DevExpress.SyvoRia.Model.AutoFilterBase GetFilter() { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRange GetSortOrFilterRange() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.AutoFilterBase GetFilter() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRange GetSortOrFilterRange() { return default; }
 	}
 	public partial class DefineNameViewModel {
 		public DefineNameViewModel() { }
@@ -79,35 +79,35 @@ namespace DevExpress.SyvoRia.Commands {
 	public partial class DocumentLayoutDetailsLevel {
 		public DocumentLayoutDetailsLevel() { }
 		public static dynamic Cell { get; set; }
-		public static DevExpress.SyvoRia.Commands.DocumentLayoutDetailsLevel None { get; set; }
+		public static DevExpress.XtraSpreadsheet.Commands.DocumentLayoutDetailsLevel None { get; set; }
 	}
 	public partial class EditingFillCommandBase {
 		public EditingFillCommandBase() { }
-		public EditingFillCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual DevExpress.SyvoRia.Commands.RangeFillManager CreateRangeFillManager() { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public EditingFillCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.RangeFillManager CreateRangeFillManager() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class EditingSelectSpecificCellsCommand {
 		public EditingSelectSpecificCellsCommand() { }
-		public EditingSelectSpecificCellsCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual System.Predicate<DevExpress.SyvoRia.Model.ICellBase> GetPredicate() { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public EditingSelectSpecificCellsCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual System.Predicate<DevExpress.XtraSpreadsheet.Model.ICellBase> GetPredicate() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class ErrorHandler {
 		public ErrorHandler() { }
 	}
 	public partial class FilterBetweenCommand {
 		public FilterBetweenCommand() { }
-		public FilterBetweenCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public FilterBetweenCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class FilterInfo {
 		public FilterInfo() { }
@@ -115,10 +115,10 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class FormatFontSizeCommandBase {
 		public FormatFontSizeCommandBase() { }
-		public FormatFontSizeCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected internal virtual double GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<double> p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<double> GetValueBaseState(DevExpress.Utils.Commands.ICommandUIState p0) { return default; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public FormatFontSizeCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected internal virtual double GetNewValue(DevExpress.XtraSpreadsheet.Commands.IValueBasedCommandUIState<double> p0) { return default; }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.IValueBasedCommandUIState<double> GetValueBaseState(DevExpress.Utils.Commands.ICommandUIState p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		public virtual dynamic MaxIncreaseFontSize { get; set; }
@@ -137,121 +137,121 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class InsertChartBarStandard3DCommandBase {
 		public InsertChartBarStandard3DCommandBase() { }
-		public InsertChartBarStandard3DCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartBarStandard3DCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.BarShape Shape { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.BarShape Shape { get; set; }
 	}
 	public partial class InsertChartColumn3DCommandBase {
 		public InsertChartColumn3DCommandBase() { }
-		public InsertChartColumn3DCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual void ApplyPercentFormatOnValueAxis(DevExpress.SyvoRia.Model.Chart p0, bool p1) { }
-		protected virtual void CreateAxes(DevExpress.SyvoRia.Model.Chart p0) { }
-		public virtual void CreateTwoPrimaryAxes(DevExpress.SyvoRia.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
-		protected virtual DevExpress.SyvoRia.Model.BarChartDirection BarDirection { get; set; }
+		public InsertChartColumn3DCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual void ApplyPercentFormatOnValueAxis(DevExpress.XtraSpreadsheet.Model.Chart p0, bool p1) { }
+		protected virtual void CreateAxes(DevExpress.XtraSpreadsheet.Model.Chart p0) { }
+		public virtual void CreateTwoPrimaryAxes(DevExpress.XtraSpreadsheet.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
+		protected virtual DevExpress.XtraSpreadsheet.Model.BarChartDirection BarDirection { get; set; }
 		public virtual dynamic ChartBarStackedPresets { get; set; }
 		public virtual dynamic ChartBatelteViaedPresets { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.BarChartGrouping Grouping { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.BarChartGrouping Grouping { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Commands.ChartLayoutModifier Preset { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.BarShape Shape { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.ChartLayoutModifier Preset { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.BarShape Shape { get; set; }
 	}
 	public partial class InsertChartCommandBase {
 		public InsertChartCommandBase() { }
-		public InsertChartCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual void ApplyPercentFormatOnValueAxis(DevExpress.SyvoRia.Model.Chart p0, bool p1) { }
-		protected virtual void CreateAxes(DevExpress.SyvoRia.Model.Chart p0) { }
-		protected internal virtual DevExpress.SyvoRia.Model.IChartView CreateChartView(DevExpress.SyvoRia.Model.IChart p0) { return default; }
-		protected internal virtual DevExpress.SyvoRia.Model.SeriesBase CreateSeriesCore(DevExpress.SyvoRia.Model.IChartView p0) { return default; }
-		public virtual void CreateTwoPrimaryAxes(DevExpress.SyvoRia.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
-		protected internal virtual bool IsCompatibleView(DevExpress.SyvoRia.Model.IChartView p0) { return default; }
+		public InsertChartCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual void ApplyPercentFormatOnValueAxis(DevExpress.XtraSpreadsheet.Model.Chart p0, bool p1) { }
+		protected virtual void CreateAxes(DevExpress.XtraSpreadsheet.Model.Chart p0) { }
+		protected internal virtual DevExpress.XtraSpreadsheet.Model.IChartView CreateChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { return default; }
+		protected internal virtual DevExpress.XtraSpreadsheet.Model.SeriesBase CreateSeriesCore(DevExpress.XtraSpreadsheet.Model.IChartView p0) { return default; }
+		public virtual void CreateTwoPrimaryAxes(DevExpress.XtraSpreadsheet.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
+		protected internal virtual bool IsCompatibleView(DevExpress.XtraSpreadsheet.Model.IChartView p0) { return default; }
 		public virtual dynamic ChartBarStackedPresets { get; set; }
 		public virtual dynamic ChartBatelteViaedPresets { get; set; }
 		public virtual dynamic ChartColumnClusteredPresets { get; set; }
 		public virtual dynamic ChartColumnStackedPresets { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Commands.ChartLayoutModifier Preset { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.ChartViewType ViewType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.ChartLayoutModifier Preset { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.ChartViewType ViewType { get; set; }
 	}
 	public partial class InsertChartCommandGroupBase {
 		public InsertChartCommandGroupBase() { }
-		public InsertChartCommandGroupBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartCommandGroupBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class InsertChartLineCommandBase {
 		public InsertChartLineCommandBase() { }
-		public InsertChartLineCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.ChartGrouping Grouping { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartLineCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.ChartGrouping Grouping { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		protected virtual bool ShowMarkers { get; set; }
 	}
 	public partial class InsertChartRadarCommandBase {
 		public InsertChartRadarCommandBase() { }
-		public InsertChartRadarCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public InsertChartRadarCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual bool HasMarkers { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.RadarChartStyle RadarStyle { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.RadarChartStyle RadarStyle { get; set; }
 	}
 	public partial class InsertChartStockCommandBase {
 		public InsertChartStockCommandBase() { }
-		public InsertChartStockCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartStockCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		protected virtual bool ShowHiLowLines { get; set; }
 		protected virtual bool ShowUpDownBars { get; set; }
 	}
 	public partial class InsertChartStockVolumeCommandBase {
 		public InsertChartStockVolumeCommandBase() { }
-		public InsertChartStockVolumeCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartStockVolumeCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		protected virtual bool ShowHiLowLines { get; set; }
 		protected virtual bool ShowUpDownBars { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.ChartType TargetChartType { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.ChartType TargetChartType { get; set; }
 	}
 	public partial class InsertSheetColumnsCommand {
 		public InsertSheetColumnsCommand() { }
-		public InsertSheetColumnsCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertSheetColumnsCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Commands.MenuVisibility VisibileFor { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.MenuVisibility VisibileFor { get; set; }
 	}
 	public partial class InsertSheetRowsCommand {
 		public InsertSheetRowsCommand() { }
-		public InsertSheetRowsCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertSheetRowsCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Commands.MenuVisibility VisibileFor { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.MenuVisibility VisibileFor { get; set; }
 	}
 	public partial class InsertSymbolCommand {
 		public InsertSymbolCommand() { }
-		public InsertSymbolCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual void ApplyChanges(DevExpress.SyvoRia.Commands.Internal.SpreadsheetInsertSymbolViewModel p0) { }
+		public InsertSymbolCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual void ApplyChanges(DevExpress.XtraSpreadsheet.Commands.Internal.SpreadsheetInsertSymbolViewModel p0) { }
 	}
 	public partial class InsertSymbolViewModel {
 		public InsertSymbolViewModel() { }
@@ -267,7 +267,7 @@ namespace DevExpress.SyvoRia.Commands {
 	public partial class MailMergeSelectDataSourceCommand {
 		public MailMergeSelectDataSourceCommand() { }
 		public MailMergeSelectDataSourceCommand(object p0) { }
-		public virtual void ApplyChanges(DevExpress.SyvoRia.Forms.SelectDataSourceViewModel p0) { }
+		public virtual void ApplyChanges(DevExpress.XtraSpreadsheet.Forms.SelectDataSourceViewModel p0) { }
 		public virtual void Execute() { }
 		public virtual void SelectApplicationDataSource() { }
 	}
@@ -282,39 +282,39 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class MenuVisibility {
 		public MenuVisibility() { }
-		public static DevExpress.SyvoRia.Commands.MenuVisibility Column { get; set; }
-		public static DevExpress.SyvoRia.Commands.MenuVisibility Row { get; set; }
+		public static DevExpress.XtraSpreadsheet.Commands.MenuVisibility Column { get; set; }
+		public static DevExpress.XtraSpreadsheet.Commands.MenuVisibility Row { get; set; }
 	}
 	public partial class ModifyChartCommandBase {
 		public ModifyChartCommandBase() { }
-		public ModifyChartCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual bool CanModifyChart(DevExpress.SyvoRia.Model.Chart p0) { return default; }
-		protected internal virtual bool IsChecked(DevExpress.SyvoRia.Model.Chart p0) { return default; }
-		protected virtual void ModifyChart(DevExpress.SyvoRia.Model.Chart p0) { }
-		protected virtual bool ShouldHideCommand(DevExpress.SyvoRia.Model.Chart p0) { return default; }
+		public ModifyChartCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual bool CanModifyChart(DevExpress.XtraSpreadsheet.Model.Chart p0) { return default; }
+		protected internal virtual bool IsChecked(DevExpress.XtraSpreadsheet.Model.Chart p0) { return default; }
+		protected virtual void ModifyChart(DevExpress.XtraSpreadsheet.Model.Chart p0) { }
+		protected virtual bool ShouldHideCommand(DevExpress.XtraSpreadsheet.Model.Chart p0) { return default; }
 	}
 	public partial class MouseHandlerState {
 		public MouseHandlerState() { }
-		public static implicit operator DevExpress.SyvoRia.Commands.MouseHandlerState(DevExpress.SyvoRia.Mouse.ReferenceEditSelectByColumnsMouseHandlerState p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Commands.MouseHandlerState(DevExpress.SyvoRia.Mouse.ReferenceEditSelectByRowsMouseHandlerState p0) { return default; }
+		public static implicit operator DevExpress.XtraSpreadsheet.Commands.MouseHandlerState(DevExpress.XtraSpreadsheet.Mouse.ReferenceEditSelectByColumnsMouseHandlerState p0) { return default; }
+		public static implicit operator DevExpress.XtraSpreadsheet.Commands.MouseHandlerState(DevExpress.XtraSpreadsheet.Mouse.ReferenceEditSelectByRowsMouseHandlerState p0) { return default; }
 	}
 	public partial class OpenDocumentCommandBase {
 		public OpenDocumentCommandBase() { }
-		public OpenDocumentCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public OpenDocumentCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual DevExpress.Utils.Commands.ICommandUIState CreateDefaultCommandUIState() { return default; }
 		protected internal virtual void ExecuteCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		protected virtual bool ShouldBeExecutedOnKeyUpInSilverlightEnvironment { get; set; }
 		public virtual bool ShowsModalDialog { get; set; }
 	}
 	public partial class PageSetupCommandGroupBase {
 		public PageSetupCommandGroupBase() { }
-		public PageSetupCommandGroupBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public PageSetupCommandGroupBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeMenuCaptionStringId { get; set; }
 		protected virtual bool UseOfficeImage { get; set; }
@@ -322,64 +322,64 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class PageSetupMarginsCommandBase {
 		public PageSetupMarginsCommandBase() { }
-		public PageSetupMarginsCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual DevExpress.SyvoRia.Commands.MarginsInfo CreatePredefinedValue() { return default; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public PageSetupMarginsCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.MarginsInfo CreatePredefinedValue() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeMenuCaptionStringId { get; set; }
 		protected virtual bool UseOfficeTextsAndImage { get; set; }
 	}
-	public partial class PasteBiff8Content : DevExpress.SyvoRia.Model.PasteContentWorksheetCommand {
+	public partial class PasteBiff8Content : DevExpress.XtraSpreadsheet.Model.PasteContentWorksheetCommand {
 		public PasteBiff8Content() { }
-		public PasteBiff8Content(object p0, object p1, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p2) { }
+		public PasteBiff8Content(object p0, object p1, DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters p2) { }
 	}
 	public partial class PasteContentBase {
 		public PasteContentBase() { }
-		public PasteContentBase(DevExpress.SyvoRia.ISpreadsheetControl p0, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p1) { }
-		protected internal virtual DevExpress.SyvoRia.Model.PasteContentWorksheetCommand CreateInnerCommandCore(DevExpress.SyvoRia.Commands.IPasteSelectionParameters p0) { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public PasteContentBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0, DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters p1) { }
+		protected internal virtual DevExpress.XtraSpreadsheet.Model.PasteContentWorksheetCommand CreateInnerCommandCore(DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 		public virtual dynamic InnerControl { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.IPasteSelectionParameters Parameters { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters Parameters { get; set; }
 	}
-	public partial class PasteExternalContentCommand : DevExpress.SyvoRia.Commands.SpreadsheetCommand {
+	public partial class PasteExternalContentCommand : DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand {
 		public PasteExternalContentCommand() { }
-		public PasteExternalContentCommand(DevExpress.SyvoRia.ISpreadsheetControl p0, DevExpress.SyvoRia.Mouse.SpreadsheetDataObjectPasteSource p1, DevExpress.SyvoRia.Model.CellPosition p2) { }
+		public PasteExternalContentCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0, DevExpress.XtraSpreadsheet.Mouse.SpreadsheetDataObjectPasteSource p1, DevExpress.XtraSpreadsheet.Model.CellPosition p2) { }
 	}
 	public partial class PictureFormatsManagerService {
 		public PictureFormatsManagerService() { }
 	}
 	public partial class PivotTableCommandBase {
 		public PivotTableCommandBase() { }
-		public PivotTableCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public PivotTableCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected internal virtual void ExecuteCore() { }
-		public virtual DevExpress.SyvoRia.Model.PivotFieldZoneInfo GetPivotFieldZoneInfo(DevExpress.SyvoRia.Model.PivotTable p0) { return default; }
-		protected virtual bool IsEnabled(DevExpress.SyvoRia.Model.PivotTable p0) { return default; }
-		public static bool IsEnabledCore(object p0, DevExpress.SyvoRia.Model.PivotTable p1) { return default; }
-		public virtual DevExpress.SyvoRia.Model.PivotTable TryGetPivotTable() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotFieldZoneInfo GetPivotFieldZoneInfo(DevExpress.XtraSpreadsheet.Model.PivotTable p0) { return default; }
+		protected virtual bool IsEnabled(DevExpress.XtraSpreadsheet.Model.PivotTable p0) { return default; }
+		public static bool IsEnabledCore(object p0, DevExpress.XtraSpreadsheet.Model.PivotTable p1) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTable TryGetPivotTable() { return default; }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class PivotTableNonPageFieldsFilterItemsCommand {
 		public PivotTableNonPageFieldsFilterItemsCommand() { }
-		public PivotTableNonPageFieldsFilterItemsCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual bool IsVisible(DevExpress.SyvoRia.Model.PivotTable p0) { return default; }
+		public PivotTableNonPageFieldsFilterItemsCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual bool IsVisible(DevExpress.XtraSpreadsheet.Model.PivotTable p0) { return default; }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTableAxis Axis { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTableAxis Axis { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 	}
 	public partial class PivotTableRemoveCommand {
 		public PivotTableRemoveCommand() { }
-		public PivotTableRemoveCommand(DevExpress.SyvoRia.Model.PivotTable p0) { }
+		public PivotTableRemoveCommand(DevExpress.XtraSpreadsheet.Model.PivotTable p0) { }
 		public virtual void Execute() { }
 	}
 	public partial class PivotZone {
@@ -390,9 +390,9 @@ namespace DevExpress.SyvoRia.Commands {
 		public virtual System.Collections.Generic.List<int> GetPivotItemIndices(bool p0) { return default; }
 		public virtual dynamic ColumnAxisInfo { get; set; }
 		public virtual dynamic RowAxisInfo { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotZoneType Type { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotZoneType Type { get; set; }
 	}
-	public partial class RangeFillDownManager : DevExpress.SyvoRia.Commands.RangeFillManager {
+	public partial class RangeFillDownManager : DevExpress.XtraSpreadsheet.Commands.RangeFillManager {
 		public RangeFillDownManager() { }
 		public RangeFillDownManager(object p0) { }
 	}
@@ -401,73 +401,73 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class SaveDocumentAsCommandBase {
 		public SaveDocumentAsCommandBase() { }
-		public SaveDocumentAsCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public SaveDocumentAsCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual DevExpress.Utils.Commands.ICommandUIState CreateDefaultCommandUIState() { return default; }
 		protected internal virtual bool ExecuteCore(DevExpress.Utils.Commands.ICommandUIState p0) { return default; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 	}
 	public partial class SelectDataMemberViewModel {
 		public SelectDataMemberViewModel() { }
 		public SelectDataMemberViewModel(System.Windows.Forms.Control p0, object p1) { }
-		public SelectDataMemberViewModel(DevExpress.SyvoRia.ISpreadsheetControl p0, dynamic p1) { }
+		public SelectDataMemberViewModel(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0, dynamic p1) { }
 	}
 	public partial class ShowCustomFilterFormCommandBase {
 		public ShowCustomFilterFormCommandBase() { }
-		public ShowCustomFilterFormCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public ShowCustomFilterFormCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected virtual string GetFilterValue(int p0) { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Commands.GenericFilterOperator FilterOperator { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Commands.GenericFilterOperator FilterOperator { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class ShowPageSetupSheetCommand {
 		public ShowPageSetupSheetCommand() { }
-		public ShowPageSetupSheetCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public ShowPageSetupSheetCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class SortOrFilterRangeHelper {
 		public SortOrFilterRangeHelper() { }
-		public SortOrFilterRangeHelper(DevExpress.SyvoRia.Model.CellRange p0) { }
-		public virtual DevExpress.SyvoRia.Model.CellRange CalculateExtendedRangeFromActiveCell() { return default; }
-		public virtual DevExpress.SyvoRia.Model.CellRange GetSheetSortOrFilterRange() { return default; }
+		public SortOrFilterRangeHelper(DevExpress.XtraSpreadsheet.Model.CellRange p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRange CalculateExtendedRangeFromActiveCell() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRange GetSheetSortOrFilterRange() { return default; }
 	}
 	public partial class SpreadsheetChangeSelectedCellsFormattingCommand<T> {
 		public SpreadsheetChangeSelectedCellsFormattingCommand() { }
-		public SpreadsheetChangeSelectedCellsFormattingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual DevExpress.SyvoRia.Model.IFormatModifier<T> CreateFormatPropertyModifier() { return default; }
-		protected internal virtual T GetActiveCellValue(DevExpress.SyvoRia.Model.ICell p0) { return default; }
-		protected internal virtual bool GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<bool> p0) { return default; }
-		protected internal virtual string GetNewValue(DevExpress.SyvoRia.Commands.IValueBasedCommandUIState<string> p0) { return default; }
+		public SpreadsheetChangeSelectedCellsFormattingCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual DevExpress.XtraSpreadsheet.Model.IFormatModifier<T> CreateFormatPropertyModifier() { return default; }
+		protected internal virtual T GetActiveCellValue(DevExpress.XtraSpreadsheet.Model.ICell p0) { return default; }
+		protected internal virtual bool GetNewValue(DevExpress.XtraSpreadsheet.Commands.IValueBasedCommandUIState<bool> p0) { return default; }
+		protected internal virtual string GetNewValue(DevExpress.XtraSpreadsheet.Commands.IValueBasedCommandUIState<string> p0) { return default; }
 		protected internal virtual void UpdateUIState(DevExpress.Utils.Commands.ICommandUIState p0, bool p1) { }
 		protected internal virtual void UpdateUIState(DevExpress.Utils.Commands.ICommandUIState p0, string p1) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
 		public virtual string Description { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		public virtual string MenuCaption { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeMenuCaptionStringId { get; set; }
 		protected virtual bool UseOfficeImage { get; set; }
 		protected virtual bool UseOfficeTextsAndImage { get; set; }
 	}
 	public partial class SpreadsheetCommand : DevExpress.Utils.Command {
-		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IErrorHandler ErrorHandler { get; set; }
 		public SpreadsheetCommand() { }
-		public SpreadsheetCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public SpreadsheetCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected internal virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
@@ -482,13 +482,13 @@ namespace DevExpress.SyvoRia.Commands {
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		public virtual bool IsContentEditable { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeMenuCaptionStringId { get; set; }
 		public virtual dynamic Options { get; set; }
@@ -880,15 +880,15 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class SpreadsheetDrawingCommand {
 		public SpreadsheetDrawingCommand() { }
-		public SpreadsheetDrawingCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Model.IDrawingObject GetDrawingObject(int p0) { return default; }
+		public SpreadsheetDrawingCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.IDrawingObject GetDrawingObject(int p0) { return default; }
 		public virtual int GetLargeAngleInModelUnits() { return default; }
 		public virtual int GetSmallAngleInModelUnits() { return default; }
 		protected internal virtual void ModifyDrawing(int p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
-		protected virtual DevExpress.SyvoRia.DocumentCapability Capability { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.DocumentCapability Capability { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic LargeScale { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
@@ -898,42 +898,42 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class SpreadsheetImageImportHelper {
 		public SpreadsheetImageImportHelper() { }
-		public SpreadsheetImageImportHelper(DevExpress.SyvoRia.Model.DocumentModel p0) { }
-		public virtual dynamic InvokeImportDialog(System.Windows.Forms.IWin32Window p0, DevExpress.SyvoRia.Commands.PictureFormatsManagerService p1) { return default; }
+		public SpreadsheetImageImportHelper(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
+		public virtual dynamic InvokeImportDialog(System.Windows.Forms.IWin32Window p0, DevExpress.XtraSpreadsheet.Commands.PictureFormatsManagerService p1) { return default; }
 	}
 	public partial class SpreadsheetMenuItemSimpleCommand {
 		public SpreadsheetMenuItemSimpleCommand() { }
-		public SpreadsheetMenuItemSimpleCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public SpreadsheetMenuItemSimpleCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected internal virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0, bool p1) { }
 		public virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, bool p2) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
-		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, DevExpress.SyvoRia.DocumentCapability p1, bool p2) { }
+		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, DevExpress.XtraSpreadsheet.DocumentCapability p1, bool p2) { }
 		public virtual void ApplyCommandsRestriction(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void ApplyCommandsRestriction(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
 		public virtual void ApplyWorkbookProtection(DevExpress.Utils.Commands.ICommandUIState p0, object p1) { }
 		public virtual void CheckExecutedAtUIThread() { }
 		protected internal virtual void ExecuteCore() { }
-		protected virtual void ModifyFilter(object p0, DevExpress.SyvoRia.Model.AutoFilterColumn p1) { }
+		protected virtual void ModifyFilter(object p0, DevExpress.XtraSpreadsheet.Model.AutoFilterColumn p1) { }
 		protected virtual void NotifyEndCommandExecution(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
-		protected virtual void UpdateUIStateCore(DevExpress.SyvoRia.Utils.Commands.ICommandUIState p0) { }
+		protected virtual void UpdateUIStateCore(DevExpress.XtraSpreadsheet.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic ActiveView { get; set; }
-		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.ISpreadsheetControl Control { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DocumentServer { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IErrorHandler ErrorHandler { get; set; }
 		public virtual dynamic HideUnhideRowsColumnsUpdateUIState { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic InnerControl { get; set; }
 		public virtual bool IsContentEditable { get; set; }
 		public virtual string MenuCaption { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic OfficeDataFormats { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeDescriptionStringId { get; set; }
 		public virtual DevExpress.Office.Localization.OfficeStringId OfficeMenuCaptionStringId { get; set; }
@@ -945,32 +945,32 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class SpreadsheetSelectionCommand {
 		public SpreadsheetSelectionCommand() { }
-		public SpreadsheetSelectionCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public SpreadsheetSelectionCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, object p2) { }
 		protected internal virtual bool ChangeSelection() { return default; }
-		protected virtual void RecalculateLayoutEnsureActiveCellVisible(DevExpress.SyvoRia.Model.CellPosition p0) { }
+		protected virtual void RecalculateLayoutEnsureActiveCellVisible(DevExpress.XtraSpreadsheet.Model.CellPosition p0) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
 		public virtual dynamic Control { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		protected virtual bool ExpandsSelection { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual dynamic InnerControl { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic Options { get; set; }
 		public virtual dynamic Selection { get; set; }
 	}
 	public partial class SpreadsheetToolsCommandGroup {
 		public SpreadsheetToolsCommandGroup() { }
-		public SpreadsheetToolsCommandGroup(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public SpreadsheetToolsCommandGroup(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected virtual bool IsToolsActive() { return default; }
 		public virtual void UpdateUIState(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Model.WorksheetProtectionOptions Protection { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.WorksheetProtectionOptions Protection { get; set; }
 	}
 	public partial class TableRemovedFormulaWalker {
 		public TableRemovedFormulaWalker() { }
@@ -984,20 +984,20 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public partial class UnhideColumnsCommand {
 		public UnhideColumnsCommand() { }
-		public UnhideColumnsCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public UnhideColumnsCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		public virtual dynamic HideUnhideRowsColumnsUpdateUIState { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual dynamic InnerControl { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class UnhideSheetCommand {
 		public UnhideSheetCommand() { }
-		public UnhideSheetCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public UnhideSheetCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 }

@@ -1,14 +1,14 @@
-// Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class AutoFilterColumnCollection {
 		public AutoFilterColumnCollection() { }
-		public virtual DevExpress.SyvoRia.Model.AutoFilterColumn this[int p0] { get { return default; } set { } }
+		public virtual DevExpress.XtraSpreadsheet.Model.AutoFilterColumn this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
 	}
-	public partial class DefinedNameCollectionClearedVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
+	public partial class DefinedNameCollectionClearedVisitor : DevExpress.XtraSpreadsheet.Model.ReplaceThingsPRNVisitor {
 		public DefinedNameCollectionClearedVisitor() { }
-		public DefinedNameCollectionClearedVisitor(int p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public DefinedNameCollectionClearedVisitor(int p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { }
 	}
 	public partial class DefinedNameKey {
 		public DefinedNameKey() { }
@@ -16,9 +16,9 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
 		public virtual dynamic Name { get; set; }
 		public virtual dynamic SheetId { get; set; }
 	}
-	public partial class DefinedNameRemovedVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
+	public partial class DefinedNameRemovedVisitor : DevExpress.XtraSpreadsheet.Model.ReplaceThingsPRNVisitor {
 		public DefinedNameRemovedVisitor() { }
-		public DefinedNameRemovedVisitor(DevExpress.SyvoRia.Model.DefinedName p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { }
+		public DefinedNameRemovedVisitor(DevExpress.XtraSpreadsheet.Model.DefinedName p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { }
 	}
 	public partial class Xl {
 		public Xl() { }

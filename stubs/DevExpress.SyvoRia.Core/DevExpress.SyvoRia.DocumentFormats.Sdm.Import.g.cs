@@ -1,9 +1,9 @@
-// Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public partial class AutoFilterColumnCollection {
 		public AutoFilterColumnCollection() { }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.AutoFilterColumn p0) { }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.AutoFilterColumn p0) { }
 		public virtual void ClearCore() { }
 	}
 	partial class HistoryItemFactory {

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Info (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Info (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Info {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Info {
 	public enum ColorScaleItemIndex {
 		LowPoint,
 		MiddlePoint,

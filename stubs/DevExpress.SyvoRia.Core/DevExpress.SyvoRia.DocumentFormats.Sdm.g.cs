@@ -1,16 +1,16 @@
-// Stand-in for namespace DevExpress.SyvoRia.DocumentFormats.Sdm (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm {
 	public partial class AnchorDataInvalidatorBase {
 		public AnchorDataInvalidatorBase() { }
 	}
-	public partial class AnchorDataInvalidatorByColumn : DevExpress.SyvoRia.DocumentFormats.Sdm.AnchorDataInvalidatorBase {
+	public partial class AnchorDataInvalidatorByColumn : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.AnchorDataInvalidatorBase {
 		public AnchorDataInvalidatorByColumn() { }
-		public AnchorDataInvalidatorByColumn(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
+		public AnchorDataInvalidatorByColumn(DevExpress.XtraSpreadsheet.Model.Worksheet p0, int p1, int p2) { }
 	}
-	public partial class AnchorDataInvalidatorByRow : DevExpress.SyvoRia.DocumentFormats.Sdm.AnchorDataInvalidatorBase {
+	public partial class AnchorDataInvalidatorByRow : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.AnchorDataInvalidatorBase {
 		public AnchorDataInvalidatorByRow() { }
-		public AnchorDataInvalidatorByRow(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
+		public AnchorDataInvalidatorByRow(DevExpress.XtraSpreadsheet.Model.Worksheet p0, int p1, int p2) { }
 	}
 	public enum AnchorInvalidateType {
 		FromColumn,
@@ -18,78 +18,78 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		ToColumn,
 		ToRow,
 	}
-	public partial class Area3DChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class Area3DChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public Area3DChartView() { }
-		public Area3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public Area3DChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapDepthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual dynamic GapDepth { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class AreaChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class AreaChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public AreaChartView() { }
-		public AreaChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public AreaChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class ArrayFormulaRangeChainPrecedent : DevExpress.SyvoRia.Model.IChainPrecedent {
+	public partial class ArrayFormulaRangeChainPrecedent : DevExpress.XtraSpreadsheet.Model.IChainPrecedent {
 		public ArrayFormulaRangeChainPrecedent() { }
-		public ArrayFormulaRangeChainPrecedent(DevExpress.SyvoRia.Model.CellRange p0) { }
-		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
-		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		public ArrayFormulaRangeChainPrecedent(DevExpress.XtraSpreadsheet.Model.CellRange p0) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ICell> p0, DevExpress.XtraSpreadsheet.Model.ISheetPosition p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRangeBase ToRange(DevExpress.XtraSpreadsheet.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRange Range { get; set; }
 	}
-	public partial class ArrayFormulaRangesCollection : System.Collections.Generic.List<DevExpress.SyvoRia.Model.CellRange> {
+	public partial class ArrayFormulaRangesCollection : System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.CellRange> {
 		public ArrayFormulaRangesCollection() { }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.CellRange p0) { Add(p0); }
-		public virtual bool CheckMultiCellArrayFormulasInRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.ArrayFormula GetArrayFormulaOrPartByRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
-		public virtual int FindArrayFormulaIndexExactRange(DevExpress.SyvoRia.Model.CellRangeBase p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.ArrayFormula GetArrayFormulaByRangeIndex(int p0) { return default; }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.CellRange p0) { Add(p0); }
+		public virtual bool CheckMultiCellArrayFormulasInRange(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ArrayFormula GetArrayFormulaOrPartByRange(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0) { return default; }
+		public virtual int FindArrayFormulaIndexExactRange(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ArrayFormula GetArrayFormulaByRangeIndex(int p0) { return default; }
 	}
 	public partial class BandFormatCollection {
 		public BandFormatCollection() { }
-		public virtual DevExpress.SyvoRia.Model.BandFormat this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.BandFormat p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.BandFormat this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.BandFormat p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 	}
-	public partial class Bar3DChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class Bar3DChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public Bar3DChartView() { }
-		public Bar3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public Bar3DChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapDepthCore(int p0) { }
 		public virtual void SetGapWidthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void SetShapeCore(DevExpress.SyvoRia.Model.BarShape p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void SetShapeCore(DevExpress.XtraSpreadsheet.Model.BarShape p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic GapDepth { get; set; }
 		public virtual dynamic GapWidth { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic Shape { get; set; }
 		public virtual dynamic ViewType { get; set; }
@@ -113,29 +113,29 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class BorderInfoCache {
 		public BorderInfoCache() { }
-		public virtual DevExpress.SyvoRia.Model.BorderInfo this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.BorderInfo p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.BorderInfo this[int p0] { get { return default; } set { } }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.BorderInfo p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class BubbleChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class BubbleChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public BubbleChartView() { }
-		public BubbleChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public BubbleChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetBubbleScaleCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
 		public virtual dynamic BubbleScale { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class BuiltInCellStyle : DevExpress.SyvoRia.Model.CellStyleBase {
+	public partial class BuiltInCellStyle : DevExpress.XtraSpreadsheet.Model.CellStyleBase {
 		public BuiltInCellStyle() { }
-		public BuiltInCellStyle(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, DevExpress.SyvoRia.Model.CellStyleFormat p2) { }
+		public BuiltInCellStyle(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, int p1, DevExpress.XtraSpreadsheet.Model.CellStyleFormat p2) { }
 		public virtual void AssignCellStyleFormatIndex(int p0) { }
 		public virtual void AssignStyleIndex(int p0) { }
 		public virtual void SetCustomBuiltInCore(bool p0) { }
@@ -146,15 +146,15 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class CellAlignmentInfoCache {
 		public CellAlignmentInfoCache() { }
-		public virtual DevExpress.SyvoRia.Model.CellAlignmentInfo this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.CellAlignmentInfo p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellAlignmentInfo this[int p0] { get { return default; } set { } }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.CellAlignmentInfo p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class ChainPrecedentList : DevExpress.SyvoRia.Model.IChainPrecedent {
+	public partial class ChainPrecedentList : DevExpress.XtraSpreadsheet.Model.IChainPrecedent {
 		public ChainPrecedentList() { }
-		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ICell> p0, DevExpress.XtraSpreadsheet.Model.ISheetPosition p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRangeBase ToRange(DevExpress.XtraSpreadsheet.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic InnerList { get; set; }
 	}
 	public enum ChartAntialiasing {
@@ -165,14 +165,14 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class ChartPivotSource {
 		public ChartPivotSource() { }
 	}
-	public partial class ChartTitleAutoText : DevExpress.SyvoRia.Model.IChartText {
+	public partial class ChartTitleAutoText : DevExpress.XtraSpreadsheet.Model.IChartText {
 		public ChartTitleAutoText() { }
-		public ChartTitleAutoText(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.IChartTextVisitor p0) { }
-		public virtual DevExpress.SyvoRia.Model.ChartAutoTextType AutoTextType { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ChartTextType TextType { get; set; }
+		public ChartTitleAutoText(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.IChartTextVisitor p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ChartAutoTextType AutoTextType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ChartTextType TextType { get; set; }
 	}
 	public partial class ChartUpDownBars {
 		public ChartUpDownBars() { }
@@ -193,7 +193,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class ConditionalFormattingInfoCache {
 		public ConditionalFormattingInfoCache() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.ConditionalFormattingInfo p0) { }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.ConditionalFormattingInfo p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class ConditionalFormattingValueInfo {
@@ -203,25 +203,25 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class ConditionalFormattingValueInfoCache {
 		public ConditionalFormattingValueInfoCache() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.DocumentFormats.Sdm.ConditionalFormattingValueInfo p0) { }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ConditionalFormattingValueInfo p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class CoordinateShiftInfo {
 		public CoordinateShiftInfo() { }
 		public CoordinateShiftInfo(long p0, long p1) { }
 	}
-	public partial class CustomCellStyle : DevExpress.SyvoRia.Model.CellStyleBase {
+	public partial class CustomCellStyle : DevExpress.XtraSpreadsheet.Model.CellStyleBase {
 		public CustomCellStyle() { }
-		public CustomCellStyle(DevExpress.SyvoRia.Model.DocumentModel p0, string p1, DevExpress.SyvoRia.Model.CellStyleFormat p2) { }
+		public CustomCellStyle(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, string p1, DevExpress.XtraSpreadsheet.Model.CellStyleFormat p2) { }
 	}
 	public partial class DataLabelCollection {
 		public DataLabelCollection() { }
-		public virtual DevExpress.SyvoRia.Model.DataLabel this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.DataLabel p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabel this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.DataLabel p0) { }
 		public virtual void ClearCore() { }
-		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.DataLabel> GetEnumerator() { return default; }
+		public System.Collections.Generic.IEnumerator<DevExpress.XtraSpreadsheet.Model.DataLabel> GetEnumerator() { return default; }
 		public virtual int Count { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 	}
 	public partial class DataReference {
 		public DataReference() { }
@@ -232,7 +232,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual dynamic Index { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
-		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.TextProperties TextProperties { get; set; }
 	}
 	public partial class DataValidationInfo {
 		public virtual void Write(System.IO.BinaryWriter p0) { }
@@ -246,14 +246,14 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class DataValidationInfoCache {
 		public DataValidationInfoCache() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.DataValidationInfo this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.DocumentFormats.Sdm.DataValidationInfo p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.DataValidationInfo this[int p0] { get { return default; } set { } }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.DataValidationInfo p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class DdeExternalWorksheet {
 		public DdeExternalWorksheet() { }
-		public DdeExternalWorksheet(DevExpress.SyvoRia.Model.DdeExternalWorkbook p0, int p1, string p2) { }
-		public virtual DevExpress.SyvoRia.Model.ICellBase TryGetCell(int p0, int p1) { return default; }
+		public DdeExternalWorksheet(DevExpress.XtraSpreadsheet.Model.DdeExternalWorkbook p0, int p1, string p2) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ICellBase TryGetCell(int p0, int p1) { return default; }
 		public virtual bool Advise { get; set; }
 		public virtual int ColumnCount { get; set; }
 		public virtual bool IsDataImage { get; set; }
@@ -267,29 +267,29 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class DisplayUnitOptions {
 		public DisplayUnitOptions() { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void SetTextCore(DevExpress.SyvoRia.Model.IChartText p0) { }
+		public virtual void SetTextCore(DevExpress.XtraSpreadsheet.Model.IChartText p0) { }
 		public virtual dynamic Index { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
-		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChartText Text { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.TextProperties TextProperties { get; set; }
 	}
-	public partial class DoughnutChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class DoughnutChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public DoughnutChartView() { }
-		public DoughnutChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public DoughnutChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetFirstSliceAngleCore(int p0) { }
 		public virtual void SetHoleSizeCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic FirstSliceAngle { get; set; }
 		public virtual dynamic HoleSize { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
@@ -297,22 +297,22 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public ExternalCell() { }
 		public virtual dynamic ColumnIndex { get; set; }
 		public virtual dynamic RowIndex { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue Value { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue Value { get; set; }
 	}
 	public partial class ExternalDefinedNameCollection {
 		public ExternalDefinedNameCollection() { }
-		public virtual DevExpress.SyvoRia.Model.DefinedNameBase this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.Model.ExternalDefinedName p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.DefinedNameBase this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.Model.ExternalDefinedName p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class ExternalRow {
 		public ExternalRow() { }
-		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.ExternalCell> Cells { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ExternalCell> Cells { get; set; }
 	}
 	public partial class FillInfoCache {
 		public FillInfoCache() { }
-		public virtual DevExpress.SyvoRia.Model.FillInfo this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.FillInfo p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.FillInfo this[int p0] { get { return default; } set { } }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.FillInfo p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class GammaColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
@@ -339,42 +339,42 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public enum HashAlgorithmType {
 	}
 	public partial interface IChainPrecedentVisitor {
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ChainPrecedentList p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SharedFormulaEnlargedRangeChainPrecedent p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ArrayFormulaRangeChainPrecedent p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RangeChainPrecedent p0);
-		void Visit(DevExpress.SyvoRia.Model.ICell p0);
-		void Visit(DevExpress.SyvoRia.Model.SharedFormula p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ChainPrecedentList p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SharedFormulaEnlargedRangeChainPrecedent p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ArrayFormulaRangeChainPrecedent p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.RangeChainPrecedent p0);
+		void Visit(DevExpress.XtraSpreadsheet.Model.ICell p0);
+		void Visit(DevExpress.XtraSpreadsheet.Model.SharedFormula p0);
 	}
 	public partial interface IChartViewVisitor {
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Area3DChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.AreaChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Bar3DChartView p0);
-		void Visit(DevExpress.SyvoRia.Model.BarChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.BubbleChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.DoughnutChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Line3DChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.LineChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.OfPieChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Pie3DChartView p0);
-		void Visit(DevExpress.SyvoRia.Model.PieChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.RadarChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.ScatterChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.StockChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Surface3DChartView p0);
-		void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.SurfaceChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Area3DChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.AreaChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Bar3DChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.Model.BarChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.BubbleChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.DoughnutChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Line3DChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LineChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.OfPieChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Pie3DChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.Model.PieChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.RadarChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ScatterChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.StockChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Surface3DChartView p0);
+		void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SurfaceChartView p0);
 	}
 	public partial class IgnoredErrorCollection {
 		public IgnoredErrorCollection() { }
-		public virtual DevExpress.SyvoRia.Model.IgnoredError this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.IgnoredError p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.IgnoredError this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.IgnoredError p0) { }
 		public virtual void Clear(dynamic p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class InvalidateAnchorDataBaseHistoryItem : DevExpress.Office.History.HistoryItem {
 		public InvalidateAnchorDataBaseHistoryItem() { }
-		public InvalidateAnchorDataBaseHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { }
-		protected virtual DevExpress.SyvoRia.DocumentFormats.Sdm.AnchorDataInvalidatorBase CreateInvalidator(DevExpress.SyvoRia.Model.Worksheet p0, int p1, int p2) { return default; }
+		public InvalidateAnchorDataBaseHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, int p1, int p2) { }
+		protected virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.AnchorDataInvalidatorBase CreateInvalidator(DevExpress.XtraSpreadsheet.Model.Worksheet p0, int p1, int p2) { return default; }
 	}
 	public partial class InverseColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public InverseColorTransform() { }
@@ -394,51 +394,51 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class LayoutOptions {
 		public LayoutOptions() { }
-		public virtual void SetHeightCore(DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
-		public virtual void SetLeftCore(DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
-		public virtual void SetTargetCore(DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutTarget p0) { }
-		public virtual void SetTopCore(DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
-		public virtual void SetWidthCore(DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition Height { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition Left { get; set; }
+		public virtual void SetHeightCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
+		public virtual void SetLeftCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
+		public virtual void SetTargetCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LayoutTarget p0) { }
+		public virtual void SetTopCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
+		public virtual void SetWidthCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition Height { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition Left { get; set; }
 		public virtual dynamic Target { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition Top { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ManualLayoutPosition Width { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition Top { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ManualLayoutPosition Width { get; set; }
 	}
 	public enum LayoutTarget {
 	}
-	public partial class Line3DChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class Line3DChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public Line3DChartView() { }
-		public Line3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public Line3DChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapDepthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual dynamic GapDepth { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class LineChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class LineChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public LineChartView() { }
-		public LineChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public LineChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties HiLowLinesProperties { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class ManageDataSourcesHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -452,15 +452,15 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ManualLayoutPosition {
 		public ManualLayoutPosition() { }
-		public ManualLayoutPosition(object p0, DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutMode p1) { }
-		public ManualLayoutPosition(double p0, DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutMode p1) { }
+		public ManualLayoutPosition(object p0, DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LayoutMode p1) { }
+		public ManualLayoutPosition(double p0, DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LayoutMode p1) { }
 		public virtual dynamic Mode { get; set; }
 		public virtual dynamic Value { get; set; }
 	}
 	public partial class Marker {
 		public Marker() { }
 		public virtual void SetSizeCore(int p0) { }
-		public virtual void SetSymbolCore(DevExpress.SyvoRia.DocumentFormats.Sdm.MarkerStyle p0) { }
+		public virtual void SetSymbolCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.MarkerStyle p0) { }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 		public virtual dynamic Size { get; set; }
 		public virtual dynamic Symbol { get; set; }
@@ -469,8 +469,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class MemberPropertiesCollection {
 		public MemberPropertiesCollection() { }
-		public virtual DevExpress.SyvoRia.Model.MemberProperty this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.MemberProperty p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.MemberProperty this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.MemberProperty p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class ModelAdjustablePointsList {
@@ -494,7 +494,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual string Application { get; set; }
 		public virtual string Company { get; set; }
 		public virtual string Manager { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelDocumentSecurity Security { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ModelDocumentSecurity Security { get; set; }
 		public virtual string Version { get; set; }
 	}
 	public partial class ModelDocumentCoreProperties {
@@ -519,9 +519,9 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ModelHyperlinkCollection {
 		public ModelHyperlinkCollection() { }
-		public virtual DevExpress.SyvoRia.Model.ModelHyperlink this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.ModelHyperlink p0) { }
-		public virtual dynamic TryGetHyperlink(DevExpress.SyvoRia.Model.CellPosition p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ModelHyperlink this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.ModelHyperlink p0) { }
+		public virtual dynamic TryGetHyperlink(DevExpress.XtraSpreadsheet.Model.CellPosition p0) { return default; }
 		public virtual int Count { get; set; }
 	}
 	public partial class ModelPathInstructionList {
@@ -534,17 +534,17 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class ModelProtectedRange {
 		public ModelProtectedRange() { }
-		public ModelProtectedRange(string p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase CellRange { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ProtectionCredentials Credentials { get; set; }
+		public ModelProtectedRange(string p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRangeBase CellRange { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ProtectionCredentials Credentials { get; set; }
 		public virtual bool? InnerAccessGranted { get; set; }
 		public virtual string Name { get; set; }
 		public virtual string SecurityDescriptor { get; set; }
 	}
 	public partial class ModelProtectedRangeCollection {
 		public ModelProtectedRangeCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelProtectedRange this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.ModelProtectedRange p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ModelProtectedRange this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ModelProtectedRange p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class ModelShapeConnectionList {
@@ -569,26 +569,26 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Direction { get; set; }
 		public virtual dynamic Distance { get; set; }
 	}
-	public partial class OfPieChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class OfPieChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public OfPieChartView() { }
-		public OfPieChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public OfPieChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetGapWidthCore(int p0) { }
 		public virtual void SetIndexInitial(int p0) { }
 		public virtual void SetSecondPieSizeCore(int p0) { }
 		public virtual void SetSplitPosCore(double p0) { }
-		public virtual void SetSplitTypeCore(DevExpress.SyvoRia.DocumentFormats.Sdm.OfPieSplitType p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void SetSplitTypeCore(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.OfPieSplitType p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic GapWidth { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SecondPiePointCollection SecondPiePoints { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SecondPiePointCollection SecondPiePoints { get; set; }
 		public virtual dynamic SecondPieSize { get; set; }
 		public virtual dynamic Series { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SeriesLinesCollection SeriesLines { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SeriesLinesCollection SeriesLines { get; set; }
 		public virtual dynamic SplitPos { get; set; }
 		public virtual dynamic SplitType { get; set; }
 		public virtual dynamic ViewType { get; set; }
@@ -597,17 +597,17 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class OuterShadowEffectInfo {
 		public OuterShadowEffectInfo() { }
-		public OuterShadowEffectInfo(DevExpress.SyvoRia.DocumentFormats.Sdm.OffsetShadowInfo p0, DevExpress.SyvoRia.DocumentFormats.Sdm.ScalingFactorInfo p1, DevExpress.SyvoRia.DocumentFormats.Sdm.SkewAnglesInfo p2, DevExpress.Office.Drawing.RectangleAlignType p3, long p4, bool p5) { }
+		public OuterShadowEffectInfo(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.OffsetShadowInfo p0, DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ScalingFactorInfo p1, DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SkewAnglesInfo p2, DevExpress.Office.Drawing.RectangleAlignType p3, long p4, bool p5) { }
 		public virtual dynamic BlurRadius { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.OffsetShadowInfo OffsetShadow { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.OffsetShadowInfo OffsetShadow { get; set; }
 		public virtual dynamic RotateWithShape { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ScalingFactorInfo ScalingFactor { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ScalingFactorInfo ScalingFactor { get; set; }
 		public virtual dynamic ShadowAlignment { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.SkewAnglesInfo SkewAngles { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.SkewAnglesInfo SkewAngles { get; set; }
 	}
-	public partial class OutlineCellStyle : DevExpress.SyvoRia.Model.CellStyleBase {
+	public partial class OutlineCellStyle : DevExpress.XtraSpreadsheet.Model.CellStyleBase {
 		public OutlineCellStyle() { }
-		public OutlineCellStyle(DevExpress.SyvoRia.Model.DocumentModel p0, bool p1, int p2, DevExpress.SyvoRia.Model.CellStyleFormat p3) { }
+		public OutlineCellStyle(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, bool p1, int p2, DevExpress.XtraSpreadsheet.Model.CellStyleFormat p3) { }
 		public virtual dynamic BuiltInId { get; set; }
 		public virtual bool CustomBuiltIn { get; set; }
 	}
@@ -629,7 +629,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public PathCubicBezier() { }
 		public PathCubicBezier(DevExpress.Office.IDocumentModelPart p0) { }
 		public virtual void Visit(object p0) { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelAdjustablePointsList Points { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ModelAdjustablePointsList Points { get; set; }
 	}
 	public enum PathFillMode {
 	}
@@ -651,7 +651,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public PathQuadraticBezier() { }
 		public PathQuadraticBezier(DevExpress.Office.IDocumentModelPart p0) { }
 		public virtual void Visit(object p0) { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ModelAdjustablePointsList Points { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ModelAdjustablePointsList Points { get; set; }
 	}
 	public partial class PictureOptions {
 		public PictureOptions() { }
@@ -660,27 +660,27 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Index { get; set; }
 		public virtual dynamic PictureStackUnit { get; set; }
 	}
-	public partial class Pie3DChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class Pie3DChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public Pie3DChartView() { }
-		public Pie3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public Pie3DChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class PivotAreaCollection {
 		public PivotAreaCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotArea this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotArea p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotArea this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.PivotArea p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotAutoFilter : DevExpress.SyvoRia.Model.AutoFilterBase {
+	public partial class PivotAutoFilter : DevExpress.XtraSpreadsheet.Model.AutoFilterBase {
 		public PivotAutoFilter() { }
 	}
 	public partial class PivotCacheDimension {
@@ -692,8 +692,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheDimensionCollection {
 		public PivotCacheDimensionCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimension this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimension p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheDimension this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheDimension p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheDimensionMap {
@@ -703,14 +703,14 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheDimensionMapCollection {
 		public PivotCacheDimensionMapCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimensionMap this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheDimensionMap p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheDimensionMap this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheDimensionMap p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheHierarchyCollection {
 		public PivotCacheHierarchyCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheHierarchy this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.Model.PivotCacheHierarchy p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheHierarchy this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.Model.PivotCacheHierarchy p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheKpi {
@@ -729,8 +729,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheKpiCollection {
 		public PivotCacheKpiCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheKpi this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheKpi p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheKpi this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheKpi p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheMeasureGroup {
@@ -740,8 +740,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheMeasureGroupCollection {
 		public PivotCacheMeasureGroupCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheMeasureGroup this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheMeasureGroup p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheMeasureGroup this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheMeasureGroup p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotCacheMemberPropertiesMap {
@@ -750,58 +750,58 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual void Add(int p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotCacheRecord : DevExpress.SyvoRia.Model.IPivotCacheRecord {
+	public partial class PivotCacheRecord : DevExpress.XtraSpreadsheet.Model.IPivotCacheRecord {
 		public PivotCacheRecord() { }
 		public PivotCacheRecord(int p0) { }
-		public virtual DevExpress.SyvoRia.Model.IPivotCacheRecordValue this[int p0] { get { return default; } set { } }
+		public virtual DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue this[int p0] { get { return default; } set { } }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotCacheRecordBooleanValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordBooleanValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordBooleanValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual dynamic Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordCollection {
 		public PivotCacheRecordCollection() { }
-		public virtual DevExpress.SyvoRia.Model.IPivotCacheRecord this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.Model.IPivotCacheRecord p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.IPivotCacheRecord this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.Model.IPivotCacheRecord p0) { }
 		public virtual int Count { get; set; }
 	}
-	public partial class PivotCacheRecordDateTimeValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordDateTimeValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordDateTimeValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual dynamic Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordEmptyValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordEmptyValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordEmptyValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordErrorValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordErrorValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordErrorValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ICellError Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ICellError Value { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordFormattedValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordValueBase {
+	public partial class PivotCacheRecordFormattedValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordValueBase {
 		public PivotCacheRecordFormattedValue() { }
 		public virtual System.Drawing.Color BackgroundColor { get; set; }
 		public virtual bool Bold { get; set; }
@@ -812,84 +812,84 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Tuples { get; set; }
 		public virtual bool Underline { get; set; }
 	}
-	public partial class PivotCacheRecordNumericValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordNumericValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordFormattedValue, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordNumericValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual dynamic Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalBooleanValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalBooleanValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalBooleanValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual bool Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalDateTimeValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalDateTimeValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalDateTimeValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual double Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalEmptyValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalEmptyValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalEmptyValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
-		public static DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalEmptyValue Instance { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public static DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalEmptyValue Instance { get; set; }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalErrorValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalErrorValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalErrorValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
-		public virtual DevExpress.SyvoRia.Model.ICellError Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ICellError Value { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
-	public partial class PivotCacheRecordOrdinalNumericValue : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.SyvoRia.Model.IPivotCacheRecordValue {
+	public partial class PivotCacheRecordOrdinalNumericValue : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase, DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue {
 		public PivotCacheRecordOrdinalNumericValue() { }
 		public virtual dynamic Clone() { return default; }
-		public virtual DevExpress.SyvoRia.Model.VariantValue ToVariantValue(object p0, DevExpress.SyvoRia.Model.WorkbookDataContext p1) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue ToVariantValue(object p0, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p1) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 		public virtual double Value { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotCacheRecordValueType ValueType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCacheRecordValueType ValueType { get; set; }
 	}
 	public partial class PivotCacheRecordOrdinalValueBase {
 		public PivotCacheRecordOrdinalValueBase() { }
 		public virtual bool IsCalculatedItem { get; set; }
 		public virtual bool IsUnusedItem { get; set; }
 	}
-	public partial class PivotCacheRecordValueBase : DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase {
+	public partial class PivotCacheRecordValueBase : DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheRecordOrdinalValueBase {
 		public PivotCacheRecordValueBase() { }
 		public virtual string Caption { get; set; }
 		public virtual System.Collections.Generic.List<int> MemberPropertyIndexes { get; set; }
 	}
 	public enum PivotCacheSharedItemsCollectionFlags {
 	}
-	public partial class PivotCacheSourceConsolidation : DevExpress.SyvoRia.Model.IPivotCacheSource {
+	public partial class PivotCacheSourceConsolidation : DevExpress.XtraSpreadsheet.Model.IPivotCacheSource {
 		public PivotCacheSourceConsolidation() { }
 		public virtual dynamic AutoPage { get; set; }
-		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceConsolidationPage> Pages { get; set; }
-		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceConsolidationRangeSet> RangeSets { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheSourceConsolidationPage> Pages { get; set; }
+		public virtual System.Collections.Generic.List<DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheSourceConsolidationRangeSet> RangeSets { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
 	public partial class PivotCacheSourceConsolidationPage {
 		public PivotCacheSourceConsolidationPage() { }
@@ -897,27 +897,27 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCacheSourceConsolidationRangeSet {
 		public PivotCacheSourceConsolidationRangeSet() { }
-		public PivotCacheSourceConsolidationRangeSet(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceWorksheet p0, int p1, int p2, int p3, int p4) { }
+		public PivotCacheSourceConsolidationRangeSet(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheSourceWorksheet p0, int p1, int p2, int p3, int p4) { }
 		public virtual dynamic PageFieldItemIndex1 { get; set; }
 		public virtual dynamic PageFieldItemIndex2 { get; set; }
 		public virtual dynamic PageFieldItemIndex3 { get; set; }
 		public virtual dynamic PageFieldItemIndex4 { get; set; }
 		public virtual dynamic SourceReference { get; set; }
 	}
-	public partial class PivotCacheSourceExternal : DevExpress.SyvoRia.Model.IPivotCacheSource {
+	public partial class PivotCacheSourceExternal : DevExpress.XtraSpreadsheet.Model.IPivotCacheSource {
 		public PivotCacheSourceExternal() { }
 		public virtual dynamic ConnectionId { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
-	public partial class PivotCacheSourceScenario : DevExpress.SyvoRia.Model.IPivotCacheSource {
+	public partial class PivotCacheSourceScenario : DevExpress.XtraSpreadsheet.Model.IPivotCacheSource {
 		public PivotCacheSourceScenario() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
-	public partial class PivotCacheSourceWorksheet : DevExpress.SyvoRia.Model.IPivotCacheSource {
+	public partial class PivotCacheSourceWorksheet : DevExpress.XtraSpreadsheet.Model.IPivotCacheSource {
 		public PivotCacheSourceWorksheet() { }
-		public static DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheSourceWorksheet CreateInstanceCore(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
-		public virtual DevExpress.SyvoRia.Model.ParsedExpression Expression { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
+		public static DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheSourceWorksheet CreateInstanceCore(DevExpress.XtraSpreadsheet.Model.ParsedExpression p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ParsedExpression Expression { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotCacheType Type { get; set; }
 	}
 	public enum PivotCacheType {
 		Worksheet,
@@ -927,36 +927,36 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotCalculationInfo {
 		public PivotCalculationInfo() { }
-		public virtual void SetCalculatedCacheCore(DevExpress.SyvoRia.Model.PivotCalculatedCache p0) { }
-		public virtual DevExpress.SyvoRia.Model.PivotCalculatedCache CalculatedCache { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotLayoutItems ColumnItems { get; set; }
+		public virtual void SetCalculatedCacheCore(DevExpress.XtraSpreadsheet.Model.PivotCalculatedCache p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotCalculatedCache CalculatedCache { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotLayoutItems ColumnItems { get; set; }
 		public virtual bool ManualUpdate { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTable PivotTable { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotLayoutItems RowItems { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTableOutOfDateState State { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTable PivotTable { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotLayoutItems RowItems { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTableOutOfDateState State { get; set; }
 	}
 	public partial class PivotChartFormatsCollection {
 		public PivotChartFormatsCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotChartFormat this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotChartFormat p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotChartFormat this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.PivotChartFormat p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotConditionalFormatCollection {
 		public PivotConditionalFormatCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotConditionalFormat this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotConditionalFormat p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotConditionalFormat this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.PivotConditionalFormat p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotFormatCollection {
 		public PivotFormatCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotFormat this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotFormat p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotFormat this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.PivotFormat p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotPageFieldCollection {
 		public PivotPageFieldCollection() { }
-		public virtual DevExpress.SyvoRia.Model.PivotPageField this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.PivotPageField p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotPageField this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.PivotPageField p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PivotTableUISettings {
@@ -973,17 +973,17 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PivotTupleCache {
 		public PivotTupleCache() { }
-		public virtual DevExpress.SyvoRia.Model.PivotTupleCacheEntries Entries { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTupleCacheQueries QueryCache { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTupleCacheServerFormats ServerFormats { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTupleCacheSets Sets { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTupleCacheEntries Entries { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTupleCacheQueries QueryCache { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTupleCacheServerFormats ServerFormats { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTupleCacheSets Sets { get; set; }
 	}
 	public enum PivotTupleCacheSetSortOrder {
 	}
 	public partial class PivotTupleCollection {
 		public PivotTupleCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PivotTuple this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.PivotTuple p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotTuple this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PivotTuple p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class PlainTextStringItem {
@@ -992,7 +992,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class PlotArea {
 		public PlotArea() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 	}
 	public partial class PolarAdjustHandle : DevExpress.Office.Drawing.AdjustablePoint {
@@ -1005,29 +1005,29 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic MinimumRadial { get; set; }
 		public virtual string RadialGuide { get; set; }
 	}
-	public partial class RadarChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class RadarChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public RadarChartView() { }
-		public RadarChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public RadarChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void SetRadarStyleCore(DevExpress.SyvoRia.Model.RadarChartStyle p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void SetRadarStyleCore(DevExpress.XtraSpreadsheet.Model.RadarChartStyle p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic RadarStyle { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class RangeChainPrecedent : DevExpress.SyvoRia.Model.IChainPrecedent {
+	public partial class RangeChainPrecedent : DevExpress.XtraSpreadsheet.Model.IChainPrecedent {
 		public RangeChainPrecedent() { }
-		public RangeChainPrecedent(DevExpress.SyvoRia.Model.CellRange p0) { }
-		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
-		public virtual DevExpress.SyvoRia.Model.CellRange Range { get; set; }
+		public RangeChainPrecedent(DevExpress.XtraSpreadsheet.Model.CellRange p0) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ICell> p0, DevExpress.XtraSpreadsheet.Model.ISheetPosition p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRangeBase ToRange(DevExpress.XtraSpreadsheet.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRange Range { get; set; }
 	}
 	public partial class RedColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public RedColorTransform() { }
@@ -1047,7 +1047,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class RTree2D<T> {
 		public RTree2D() { }
 		public virtual int Count { get; set; }
-		public virtual DevExpress.SyvoRia.Utils.Trees.Node Root { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Utils.Trees.Node Root { get; set; }
 	}
 	public partial class SaturationColorTransform : DevExpress.Office.Drawing.ColorTransformBase {
 		public SaturationColorTransform() { }
@@ -1070,18 +1070,18 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual dynamic Horizontal { get; set; }
 		public virtual dynamic Vertical { get; set; }
 	}
-	public partial class ScatterChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class ScatterChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public ScatterChartView() { }
-		public ScatterChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public ScatterChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void SetScatterStyleCore(DevExpress.SyvoRia.Model.ScatterChartStyle p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void SetScatterStyleCore(DevExpress.XtraSpreadsheet.Model.ScatterChartStyle p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic ScatterStyle { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
@@ -1095,8 +1095,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class SeriesCollection {
 		public SeriesCollection() { }
-		public virtual DevExpress.SyvoRia.Model.ISeries this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.ISeries p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.ISeries p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
 	}
@@ -1115,25 +1115,25 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class SharedFormulaCollection {
 		public SharedFormulaCollection() { }
-		public virtual void AddInternal(int p0, DevExpress.SyvoRia.Model.SharedFormula p1) { }
+		public virtual void AddInternal(int p0, DevExpress.XtraSpreadsheet.Model.SharedFormula p1) { }
 		public virtual dynamic Count { get; set; }
 		public virtual dynamic InnerCollection { get; set; }
 	}
-	public partial class SharedFormulaEnlargedRangeChainPrecedent : DevExpress.SyvoRia.Model.IChainPrecedent {
+	public partial class SharedFormulaEnlargedRangeChainPrecedent : DevExpress.XtraSpreadsheet.Model.IChainPrecedent {
 		public SharedFormulaEnlargedRangeChainPrecedent() { }
-		public SharedFormulaEnlargedRangeChainPrecedent(DevExpress.SyvoRia.Model.SharedFormula p0, DevExpress.SyvoRia.Model.CellRange p1) { }
-		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ICell> p0, DevExpress.SyvoRia.Model.ISheetPosition p1) { }
-		public virtual DevExpress.SyvoRia.Model.CellRangeBase ToRange(DevExpress.SyvoRia.Model.ISheetPosition p0) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public SharedFormulaEnlargedRangeChainPrecedent(DevExpress.XtraSpreadsheet.Model.SharedFormula p0, DevExpress.XtraSpreadsheet.Model.CellRange p1) { }
+		public virtual void AddItemsTo(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ICell> p0, DevExpress.XtraSpreadsheet.Model.ISheetPosition p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRangeBase ToRange(DevExpress.XtraSpreadsheet.Model.ISheetPosition p0) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic HostSharedFormula { get; set; }
-		public virtual DevExpress.SyvoRia.Model.CellRange SourceRange { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.CellRange SourceRange { get; set; }
 	}
 	public partial class SheetDefinitionCollection {
 		public SheetDefinitionCollection() { }
-		public virtual DevExpress.SyvoRia.Model.SheetDefinition this[int p0] { get { return default; } set { } }
-		public virtual void AddIndexed(DevExpress.SyvoRia.Model.SheetDefinition p0, bool p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.SheetDefinition this[int p0] { get { return default; } set { } }
+		public virtual void AddIndexed(DevExpress.XtraSpreadsheet.Model.SheetDefinition p0, bool p1) { }
 		public virtual void Clear() { }
-		public virtual dynamic Contains(DevExpress.SyvoRia.Model.SheetDefinition p0) { return default; }
+		public virtual dynamic Contains(DevExpress.XtraSpreadsheet.Model.SheetDefinition p0) { return default; }
 		public virtual int Count { get; set; }
 	}
 	public partial class SkewAnglesInfo {
@@ -1144,74 +1144,74 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class SlicerCollection {
 		public SlicerCollection() { }
-		public virtual DevExpress.SyvoRia.Model.Slicer this[int p0] { get { return default; } set { } }
-		public virtual void AddCore(DevExpress.SyvoRia.Model.Slicer p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.Slicer this[int p0] { get { return default; } set { } }
+		public virtual void AddCore(DevExpress.XtraSpreadsheet.Model.Slicer p0) { }
 		public virtual int Count { get; set; }
-		public virtual System.Collections.Generic.List<DevExpress.SyvoRia.Model.Slicer> InnerList { get; } = new System.Collections.Generic.List<DevExpress.SyvoRia.Model.Slicer>();
+		public virtual System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.Slicer> InnerList { get; } = new System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.Slicer>();
 	}
 	public enum SqlDataType {
 	}
-	public partial class StockChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class StockChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public StockChartView() { }
-		public StockChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public StockChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DataLabels DataLabels { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DataLabels DataLabels { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties DropLinesProperties { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties HiLowLinesProperties { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.ChartUpDownBars UpDownBars { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class Surface3DChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class Surface3DChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public Surface3DChartView() { }
-		public Surface3DChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public Surface3DChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.BandFormatCollection BandFormats { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.BandFormatCollection BandFormats { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
-	public partial class SurfaceChartView : DevExpress.SyvoRia.Model.IChartView {
+	public partial class SurfaceChartView : DevExpress.XtraSpreadsheet.Model.IChartView {
 		public SurfaceChartView() { }
-		public SurfaceChartView(DevExpress.SyvoRia.Model.IChart p0) { }
-		public virtual DevExpress.SyvoRia.Model.ISeries CreateSeriesInstance() { return default; }
+		public SurfaceChartView(DevExpress.XtraSpreadsheet.Model.IChart p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISeries CreateSeriesInstance() { return default; }
 		public virtual void SetIndexInitial(int p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.DocumentFormats.Sdm.Export.ModelExporter p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export.ModelExporter p0) { }
 		public virtual dynamic Axes { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.BandFormatCollection BandFormats { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.BandFormatCollection BandFormats { get; set; }
 		public virtual dynamic Index { get; set; }
 		public virtual bool IsContained { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual dynamic Series { get; set; }
 		public virtual dynamic ViewType { get; set; }
 	}
 	public partial class SurfaceOptions {
 		public SurfaceOptions() { }
 		public virtual void SetThicknessCore(int p0) { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.PictureOptions PictureOptions { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.PictureOptions PictureOptions { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
 		public virtual dynamic Thickness { get; set; }
 	}
 	public partial class TableInfoCache {
 		public TableInfoCache() { }
-		public virtual DevExpress.SyvoRia.Model.TableInfo this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.TableInfo p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.TableInfo this[int p0] { get { return default; } set { } }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.TableInfo p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class TableStyleElementFormat {
 		public TableStyleElementFormat() { }
-		public TableStyleElementFormat(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public TableStyleElementFormat(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
 		public virtual void AssignDifferentialFormatIndex(int p0) { }
 		public virtual void AssignStripeSizeInfoIndex(int p0) { }
 		public virtual dynamic DifferentialFormatIndex { get; set; }
@@ -1219,27 +1219,27 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class TableStyleElementFormatCache {
 		public TableStyleElementFormatCache() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.TableStyleElementFormat this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.DocumentFormats.Sdm.TableStyleElementFormat p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.TableStyleElementFormat this[int p0] { get { return default; } set { } }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.TableStyleElementFormat p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class TitleOptions {
 		public TitleOptions() { }
 		public virtual void SetOverlayCore(bool p0) { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.LayoutOptions Layout { get; set; }
 		public virtual dynamic Overlay { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 		public virtual DevExpress.Office.Drawing.ShapeProperties ShapeProperties { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChartText Text { get; set; }
-		public virtual DevExpress.SyvoRia.Model.TextProperties TextProperties { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChartText Text { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.TextProperties TextProperties { get; set; }
 	}
 	public partial class TrendlineCollection {
 		public TrendlineCollection() { }
-		public virtual DevExpress.SyvoRia.Model.Trendline this[int p0] { get { return default; } set { } }
-		public virtual void AddInternal(DevExpress.SyvoRia.Model.Trendline p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.Trendline this[int p0] { get { return default; } set { } }
+		public virtual void AddInternal(DevExpress.XtraSpreadsheet.Model.Trendline p0) { }
 		public virtual void ClearCore() { }
 		public virtual int Count { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IChart Parent { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IChart Parent { get; set; }
 	}
 	public partial class VbaProjectItem {
 		public VbaProjectItem() { }
@@ -1273,11 +1273,11 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class VmlShadowEffect {
 		public VmlShadowEffect() { }
-		public VmlShadowEffect(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public VmlShadowEffect(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
 		public virtual System.Drawing.Color Color { get; set; }
 		public virtual System.Drawing.Color Color2 { get; set; }
 		public virtual bool IsDefault { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlMatrix Matrix { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlMatrix Matrix { get; set; }
 		public virtual bool Obscured { get; set; }
 		public virtual DevExpress.Office.Drawing.VmlCoordUnit Offset { get; set; }
 		public virtual DevExpress.Office.Drawing.VmlCoordUnit Offset2 { get; set; }
@@ -1285,24 +1285,24 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual float Opacity { get; set; }
 		public virtual float OriginX { get; set; }
 		public virtual float OriginY { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlShadowType ShadowType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlShadowType ShadowType { get; set; }
 	}
 	public enum VmlShadowType {
 	}
 	public partial class VmlShapeFillProperties {
 		public VmlShapeFillProperties() { }
-		public VmlShapeFillProperties(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public VmlShapeFillProperties(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
 		public virtual float Angle { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlImageAspect Aspect { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlImageAspect Aspect { get; set; }
 		public virtual System.Drawing.Color Color { get; set; }
 		public virtual System.Drawing.Color Color2 { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlIntermediateColors Colors { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlIntermediateColors Colors { get; set; }
 		public virtual DevExpress.Office.Utils.OfficeImage EmbeddedImage { get; set; }
 		public virtual bool? Filled { get; set; }
 		public virtual float Focus { get; set; }
 		public virtual dynamic FocusPosition { get; set; }
 		public virtual dynamic FocusSize { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlFillMethod Method { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlFillMethod Method { get; set; }
 		public virtual float Opacity { get; set; }
 		public virtual float Opacity2 { get; set; }
 		public virtual float OriginX { get; set; }
@@ -1314,7 +1314,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public virtual float SizeX { get; set; }
 		public virtual float SizeY { get; set; }
 		public virtual string Title { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VmlFillType Type { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VmlFillType Type { get; set; }
 	}
 	public partial class VmlShapeImageData {
 		public VmlShapeImageData() { }
@@ -1344,7 +1344,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 		public VmlShapePath() { }
 		public virtual string ConnectionAngles { get; set; }
 		public virtual string ConnectionSites { get; set; }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlConnectType ConnectType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlConnectType ConnectType { get; set; }
 		public virtual bool ExtrusionOk { get; set; }
 		public virtual bool FillOk { get; set; }
 		public virtual bool GradientShapeOk { get; set; }
@@ -1377,8 +1377,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class VmlSingleFormulasCollection {
 		public VmlSingleFormulasCollection() { }
-		public virtual DevExpress.SyvoRia.DocumentFormats.Sdm.VmlSingleFormula this[int p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.DocumentFormats.Sdm.VmlSingleFormula p0) { }
+		public virtual DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlSingleFormula this[int p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.VmlSingleFormula p0) { }
 		public virtual int Count { get; set; }
 	}
 	public enum VmlStrokeJoinStyle {
@@ -1396,11 +1396,11 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	}
 	public partial class WorksheetProperties {
 		public WorksheetProperties() { }
-		public static implicit operator DevExpress.SyvoRia.DocumentFormats.Sdm.WorksheetProperties(DevExpress.SyvoRia.Model.ChartsheetProperties p0) { return default; }
+		public static implicit operator DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.WorksheetProperties(DevExpress.XtraSpreadsheet.Model.ChartsheetProperties p0) { return default; }
 		public virtual string CodeName { get; set; }
 		public virtual dynamic FormatProperties { get; set; }
 		public virtual dynamic GroupAndOutlineProperties { get; set; }
-		public virtual DevExpress.SyvoRia.Model.HeaderFooterOptions HeaderFooter { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.HeaderFooterOptions HeaderFooter { get; set; }
 		public virtual bool IsDialog { get; set; }
 		public virtual dynamic Margins { get; set; }
 		public virtual byte[] PrinterSettings { get; set; }
@@ -1412,17 +1412,17 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
 	public partial class WorksheetProtectionInfoCache {
 		public WorksheetProtectionInfoCache() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.WorksheetProtectionInfo p0) { }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.WorksheetProtectionInfo p0) { }
 		public virtual int Count { get; set; }
 	}
 	public partial class XlsThemeImporter {
 		public XlsThemeImporter() { }
-		public XlsThemeImporter(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public XlsThemeImporter(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
 		public virtual void Import(System.IO.MemoryStream p0) { }
 	}
 	public partial class XlsThemesExporter {
 		public XlsThemesExporter() { }
-		public XlsThemesExporter(System.IO.BinaryWriter p0, DevExpress.SyvoRia.Model.DocumentModel p1) { }
+		public XlsThemesExporter(System.IO.BinaryWriter p0, DevExpress.XtraSpreadsheet.Model.DocumentModel p1) { }
 		public virtual void CreateInternalZipArchive(System.IO.MemoryStream p0) { }
 		public virtual void Export() { }
 	}

@@ -1,19 +1,19 @@
-// Stand-in for namespace DevExpress.SyvoRia.Drawing (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Drawing (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	public partial class BorderLineBrickBoundsHelper {
 		public BorderLineBrickBoundsHelper() { }
-		public virtual DevExpress.SyvoRia.Model.PatternLineBrick<DevExpress.Export.Xl.XlBorderLineStyle> CreateBrick(object p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PatternLineBrick<DevExpress.Export.Xl.XlBorderLineStyle> CreateBrick(object p0) { return default; }
 		public virtual System.Drawing.Rectangle GetBorderBounds(DevExpress.Export.Xl.XlBorderLineStyle p0, int p1, int p2, int p3, int p4) { return default; }
 		public virtual dynamic GetBrickLineBounds(int p0, int p1, float p2) { return default; }
-		public static DevExpress.SyvoRia.Drawing.BorderLineBrickBoundsHelper Horizontal { get; set; }
-		public static DevExpress.SyvoRia.Drawing.BorderLineBrickBoundsHelper Vertical { get; set; }
+		public static DevExpress.XtraSpreadsheet.Drawing.BorderLineBrickBoundsHelper Horizontal { get; set; }
+		public static DevExpress.XtraSpreadsheet.Drawing.BorderLineBrickBoundsHelper Vertical { get; set; }
 	}
 	public partial class BorderSide {
 		public BorderSide() { }
-		public static DevExpress.SyvoRia.Drawing.BorderSide All { get; set; }
-		public static DevExpress.SyvoRia.Drawing.BorderSide Bottom { get; set; }
-		public static DevExpress.SyvoRia.Drawing.BorderSide Right { get; set; }
+		public static DevExpress.XtraSpreadsheet.Drawing.BorderSide All { get; set; }
+		public static DevExpress.XtraSpreadsheet.Drawing.BorderSide Bottom { get; set; }
+		public static DevExpress.XtraSpreadsheet.Drawing.BorderSide Right { get; set; }
 	}
 	public partial class DefaultGridBorder {
 		public DefaultGridBorder() { }
@@ -56,11 +56,11 @@ namespace DevExpress.SyvoRia.Drawing {
 		public virtual System.Drawing.Brush Result { get; set; }
 		public virtual float ScaleFactor { get; set; }
 	}
-	public partial class GroupShapeLayoutInfo : System.IDisposable, DevExpress.SyvoRia.Layout.IShapeLayoutInfo {
+	public partial class GroupShapeLayoutInfo : System.IDisposable, DevExpress.XtraSpreadsheet.Layout.IShapeLayoutInfo {
 		public GroupShapeLayoutInfo() { }
 		public GroupShapeLayoutInfo(System.Drawing.Drawing2D.Matrix p0) { }
-		public virtual void AddShapeLayoutInfo(DevExpress.SyvoRia.Model.ShapeLayoutInfo p0) { }
-		public virtual void AddShapeLayoutInfo(DevExpress.SyvoRia.Drawing.GroupShapeLayoutInfo p0) { }
+		public virtual void AddShapeLayoutInfo(DevExpress.XtraSpreadsheet.Model.ShapeLayoutInfo p0) { }
+		public virtual void AddShapeLayoutInfo(DevExpress.XtraSpreadsheet.Drawing.GroupShapeLayoutInfo p0) { }
 		public virtual void Dispose() { }
 		public virtual void Draw(System.Drawing.Graphics p0) { }
 		public virtual System.Drawing.Rectangle GetBounds() { return default; }
@@ -70,7 +70,7 @@ namespace DevExpress.SyvoRia.Drawing {
 		public virtual void SetupHitTestPen(float p0) { }
 		public virtual bool HasMetafile { get; set; }
 		public virtual System.Drawing.Rectangle InitialBounds { get; set; }
-		public virtual System.Collections.Generic.Dictionary<int, DevExpress.SyvoRia.Model.ShapeLayoutInfo> InnerDrawingsOrder { get; set; }
+		public virtual System.Collections.Generic.Dictionary<int, DevExpress.XtraSpreadsheet.Model.ShapeLayoutInfo> InnerDrawingsOrder { get; set; }
 		public virtual float ScaleFactor { get; set; }
 		public virtual dynamic ShapeTransform { get; set; }
 		public virtual bool UseForGroupEffects { get; set; }
@@ -91,7 +91,7 @@ namespace DevExpress.SyvoRia.Drawing {
 	public partial class PathInfoBase {
 		public PathInfoBase() { }
 		public PathInfoBase(System.Drawing.Drawing2D.GraphicsPath p0, object p1, bool p2) { }
-		public virtual void Draw(System.Drawing.Graphics p0, DevExpress.SyvoRia.Model.PenInfo p1, System.Drawing.Drawing2D.Matrix p2) { }
+		public virtual void Draw(System.Drawing.Graphics p0, DevExpress.XtraSpreadsheet.Model.PenInfo p1, System.Drawing.Drawing2D.Matrix p2) { }
 		public virtual bool HitTest(System.Drawing.Point p0, System.Drawing.Pen p1, System.Drawing.Drawing2D.Matrix p2) { return default; }
 		public virtual bool AllowHitTest { get; set; }
 		public virtual dynamic GraphicsPath { get; set; }
@@ -105,24 +105,24 @@ namespace DevExpress.SyvoRia.Drawing {
 	}
 	public partial class PureGdiFontInfoMeasurer : DevExpress.Office.Drawing.FontInfoMeasurer {
 		public PureGdiFontInfoMeasurer() { }
-		public PureGdiFontInfoMeasurer(DevExpress.Office.Layout.DocumentLayoutUnitConverter p0, DevExpress.SyvoRia.Drawing.PureGdiFontCache p1) { }
+		public PureGdiFontInfoMeasurer(DevExpress.Office.Layout.DocumentLayoutUnitConverter p0, DevExpress.XtraSpreadsheet.Drawing.PureGdiFontCache p1) { }
 	}
 	public partial class ShapeEffectRenderingWalker {
 		public ShapeEffectRenderingWalker() { }
-		public ShapeEffectRenderingWalker(object p0, DevExpress.SyvoRia.Drawing.GroupShapeLayoutInfo p1) { }
+		public ShapeEffectRenderingWalker(object p0, DevExpress.XtraSpreadsheet.Drawing.GroupShapeLayoutInfo p1) { }
 		public virtual void ApplyEffects() { }
 	}
 	public partial class SpreadsheetPatternLinePainter {
 		public SpreadsheetPatternLinePainter() { }
-		public SpreadsheetPatternLinePainter(DevExpress.SyvoRia.Drawing.IPatternLinePaintingSupport p0, DevExpress.Office.Layout.DocumentLayoutUnitConverter p1) { }
-		public virtual void DrawBorder(DevExpress.SyvoRia.Layout.BorderLine p0, System.Drawing.Color p1, int p2, int p3, int p4, int p5) { }
+		public SpreadsheetPatternLinePainter(DevExpress.XtraSpreadsheet.Drawing.IPatternLinePaintingSupport p0, DevExpress.Office.Layout.DocumentLayoutUnitConverter p1) { }
+		public virtual void DrawBorder(DevExpress.XtraSpreadsheet.Layout.BorderLine p0, System.Drawing.Color p1, int p2, int p3, int p4, int p5) { }
 		protected virtual void DrawLine(System.Drawing.Pen p0, System.Drawing.RectangleF p1) { }
-		protected virtual void InitializeParameters(DevExpress.SyvoRia.Drawing.PatternLinePainterParameters p0) { }
-		protected virtual DevExpress.SyvoRia.Drawing.PatternLinePainterParametersTable ParametersTable { get; set; }
+		protected virtual void InitializeParameters(DevExpress.XtraSpreadsheet.Drawing.PatternLinePainterParameters p0) { }
+		protected virtual DevExpress.XtraSpreadsheet.Drawing.PatternLinePainterParametersTable ParametersTable { get; set; }
 		public virtual dynamic PixelGraphics { get; set; }
 	}
-	public partial class SpreadsheetVerticalPatternLinePainter : DevExpress.SyvoRia.Drawing.SpreadsheetPatternLinePainter {
+	public partial class SpreadsheetVerticalPatternLinePainter : DevExpress.XtraSpreadsheet.Drawing.SpreadsheetPatternLinePainter {
 		public SpreadsheetVerticalPatternLinePainter() { }
-		public SpreadsheetVerticalPatternLinePainter(DevExpress.SyvoRia.Drawing.IPatternLinePaintingSupport p0, object p1) { }
+		public SpreadsheetVerticalPatternLinePainter(DevExpress.XtraSpreadsheet.Drawing.IPatternLinePaintingSupport p0, object p1) { }
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Export.Html (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Export.Html (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Export.Html {
+namespace DevExpress.XtraSpreadsheet.Export.Html {
 	public partial class HtmlStyleRender {
 		public HtmlStyleRender() { }
 		public static dynamic GetCorrectedFamilyName(object p0) { return default; }

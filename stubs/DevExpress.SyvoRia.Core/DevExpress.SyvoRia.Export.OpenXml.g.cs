@@ -1,14 +1,14 @@
-// Stand-in for namespace DevExpress.SyvoRia.Export.OpenXml (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Export.OpenXml (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Export.OpenXml {
-	public partial class OpenXmlExporter : DevExpress.SyvoRia.Export.IThemeOpenXmlExporter {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
+	public partial class OpenXmlExporter : DevExpress.XtraSpreadsheet.Export.IThemeOpenXmlExporter {
 		public OpenXmlExporter() { }
-		public OpenXmlExporter(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Export.OpenXmlDocumentExporterOptions p1) { }
+		public OpenXmlExporter(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, DevExpress.XtraSpreadsheet.Export.OpenXmlDocumentExporterOptions p1) { }
 		public virtual void AddDrawingRelationsPackageContent() { }
 		public virtual void AddPackageContent(string p0, object p1) { }
 		public virtual void AddPackageContent(string p0, DevExpress.Office.CompressedStream p1) { }
 		public virtual void AddRelation(object p0, string p1, object p2) { }
-		public virtual void AddRelation(DevExpress.SyvoRia.Model.OpenXmlRelationCollection p0, string p1, object p2) { }
+		public virtual void AddRelation(DevExpress.XtraSpreadsheet.Model.OpenXmlRelationCollection p0, string p1, object p2) { }
 		public virtual void BeginExport(System.IO.Stream p0) { }
 		public virtual void CreateDrawingRelationPathTable() { }
 		public virtual void CreateDrawingRelationsTable() { }
@@ -20,32 +20,32 @@ namespace DevExpress.SyvoRia.Export.OpenXml {
 		public virtual DevExpress.Office.CompressedStream CreateXmlContent(System.Action<System.Xml.XmlWriter> p0) { return default; }
 		public virtual void EndExport() { }
 		public virtual void Export(System.IO.Stream p0) { }
-		public virtual void ExportConnectionShapeCore(DevExpress.SyvoRia.Model.ConnectionShape p0, string p1) { }
+		public virtual void ExportConnectionShapeCore(DevExpress.XtraSpreadsheet.Model.ConnectionShape p0, string p1) { }
 		public virtual dynamic ExportContentTypes() { return default; }
-		public virtual void ExportGroupShapeCore(DevExpress.SyvoRia.Model.GroupShape p0, string p1) { }
+		public virtual void ExportGroupShapeCore(DevExpress.XtraSpreadsheet.Model.GroupShape p0, string p1) { }
 		public virtual dynamic ExportPackageRelations() { return default; }
-		public virtual void ExportPictureCore(DevExpress.SyvoRia.Model.Picture p0, string p1) { }
-		public virtual void ExportPictureCore(DevExpress.SyvoRia.Model.Picture p0, object p1) { }
-		public virtual void ExportShapeCore(DevExpress.SyvoRia.Model.ModelShape p0, string p1) { }
+		public virtual void ExportPictureCore(DevExpress.XtraSpreadsheet.Model.Picture p0, string p1) { }
+		public virtual void ExportPictureCore(DevExpress.XtraSpreadsheet.Model.Picture p0, object p1) { }
+		public virtual void ExportShapeCore(DevExpress.XtraSpreadsheet.Model.ModelShape p0, string p1) { }
 		protected internal virtual void ExportShapeProperties(DevExpress.Office.Drawing.ShapeProperties p0, string p1) { }
 		public virtual dynamic ExportThemes() { return default; }
-		public virtual void GenerateAxisContent(DevExpress.SyvoRia.Model.CategoryAxis p0) { }
-		public virtual void GenerateAxisContent(DevExpress.SyvoRia.Model.ValueAxis p0) { }
-		public virtual void GenerateAxisContent(DevExpress.SyvoRia.Model.DateAxis p0) { }
-		public virtual void GenerateAxisContent(DevExpress.SyvoRia.Model.SeriesAxis p0) { }
+		public virtual void GenerateAxisContent(DevExpress.XtraSpreadsheet.Model.CategoryAxis p0) { }
+		public virtual void GenerateAxisContent(DevExpress.XtraSpreadsheet.Model.ValueAxis p0) { }
+		public virtual void GenerateAxisContent(DevExpress.XtraSpreadsheet.Model.DateAxis p0) { }
+		public virtual void GenerateAxisContent(DevExpress.XtraSpreadsheet.Model.SeriesAxis p0) { }
 		protected internal virtual void GeneratePackageRelationsContent(System.Xml.XmlWriter p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.AreaSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.BarSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.BubbleSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.LineSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.PieSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.RadarSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.ScatterSeries p0) { }
-		public virtual void GenerateSeriesContent(DevExpress.SyvoRia.Model.SurfaceSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.AreaSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.BarSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.BubbleSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.LineSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.PieSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.RadarSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.ScatterSeries p0) { }
+		public virtual void GenerateSeriesContent(DevExpress.XtraSpreadsheet.Model.SurfaceSeries p0) { }
 		protected internal virtual void InitializeExport() { }
 		protected internal virtual void PopulateOverriddenContentTypesTable() { }
 		protected internal virtual void PopulateUsedContentTypesTable() { }
-		public virtual bool ShouldExportEmbeddedControl(DevExpress.SyvoRia.Model.FormControlBase p0) { return default; }
+		public virtual bool ShouldExportEmbeddedControl(DevExpress.XtraSpreadsheet.Model.FormControlBase p0) { return default; }
 		public virtual void WriteBoolValue(string p0, object p1) { }
 		public virtual void WriteEndElement() { }
 		public virtual void WriteIntValue(string p0, object p1) { }
@@ -72,7 +72,7 @@ namespace DevExpress.SyvoRia.Export.OpenXml {
 		public virtual dynamic DrawingRelationPathTable { get; set; }
 		public virtual dynamic DrawingRelationsTable { get; set; }
 		public static dynamic DropStyleTable { get; set; }
-		public static System.Collections.Generic.Dictionary<DevExpress.SyvoRia.Model.HeaderFooterType, string> HeaderFooterTypeTable { get; set; }
+		public static System.Collections.Generic.Dictionary<DevExpress.XtraSpreadsheet.Model.HeaderFooterType, string> HeaderFooterTypeTable { get; set; }
 		public virtual dynamic LockedCanvasNamespace { get; set; }
 		public virtual dynamic LockedCanvasPrefix { get; set; }
 		public static string NamespaceXmlnsX14 { get; set; }
@@ -91,7 +91,7 @@ namespace DevExpress.SyvoRia.Export.OpenXml {
 		public static System.Collections.Generic.Dictionary<DevExpress.Office.Drawing.VmlExtensionHandlingBehavior, string> VmlExtensionHandlingBehaviorTable { get; set; }
 		public static dynamic VmlTextHAlignTable { get; set; }
 		public static dynamic VmlTextVAlignTable { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel Workbook { get; set; }
 		public virtual dynamic XmlContentType { get; set; }
 	}
 }

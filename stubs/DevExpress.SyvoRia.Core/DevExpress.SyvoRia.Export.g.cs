@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Export (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Export (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Export {
+namespace DevExpress.XtraSpreadsheet.Export {
 	public partial class Binary {
 		public Binary() { }
 		public partial class BinaryHyperlinkObject {
@@ -11,9 +11,9 @@ namespace DevExpress.SyvoRia.Export {
 			public virtual dynamic Location { get; set; }
 		}
 	}
-	public partial class DocumentExporterOptions : DevExpress.SyvoRia.Localization.IExporterOptions {
+	public partial class DocumentExporterOptions : DevExpress.XtraSpreadsheet.Localization.IExporterOptions {
 		public DocumentExporterOptions() { }
-		public virtual void CopyFrom(DevExpress.SyvoRia.Localization.IExporterOptions p0) { }
+		public virtual void CopyFrom(DevExpress.XtraSpreadsheet.Localization.IExporterOptions p0) { }
 		public virtual void OnChanged(string p0, string p1, string p2) { }
 		protected internal virtual void ResetCore() { }
 		protected internal virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
@@ -24,12 +24,12 @@ namespace DevExpress.SyvoRia.Export {
 		public virtual dynamic Style { get; set; }
 		public virtual string TagName { get; set; }
 	}
-	public partial class DXHtmlDivision : DevExpress.SyvoRia.Export.DXHtmlControl {
+	public partial class DXHtmlDivision : DevExpress.XtraSpreadsheet.Export.DXHtmlControl {
 		public DXHtmlDivision() { }
-		public static implicit operator DevExpress.SyvoRia.Export.DXWebControlBase(DevExpress.SyvoRia.Export.DXHtmlDivision p0) { return default; }
+		public static implicit operator DevExpress.XtraSpreadsheet.Export.DXWebControlBase(DevExpress.XtraSpreadsheet.Export.DXHtmlDivision p0) { return default; }
 		public virtual dynamic Style { get; set; }
 	}
-	public partial class DXHtmlLiteralControl : DevExpress.SyvoRia.Export.DXWebControlBase {
+	public partial class DXHtmlLiteralControl : DevExpress.XtraSpreadsheet.Export.DXWebControlBase {
 		public DXHtmlLiteralControl() { }
 	}
 	public partial class DXHtmlTableCell {
@@ -61,23 +61,23 @@ namespace DevExpress.SyvoRia.Export {
 	public partial class ExportXlsStyleSheet {
 		public ExportXlsStyleSheet() { }
 		public virtual void AddImageToDrawingTable(DevExpress.Office.Utils.OfficeImage p0) { }
-		public virtual void RegisterChartFonts(DevExpress.SyvoRia.Model.Chart p0) { }
+		public virtual void RegisterChartFonts(DevExpress.XtraSpreadsheet.Model.Chart p0) { }
 		public virtual void RegisterRunFontInfo(object p0) { }
-		public virtual void RegisterSheetDefinitions(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Export.SheetDefinitionWalkerXls p1) { }
+		public virtual void RegisterSheetDefinitions(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Export.SheetDefinitionWalkerXls p1) { }
 		public virtual bool CannotExportActiveXControl { get; set; }
 		public virtual dynamic HFPicturesCount { get; set; }
 		public virtual System.Collections.Generic.Dictionary<DevExpress.Office.Utils.OfficeImage, DevExpress.Office.Utils.DrawingTableInfo> HFPicturesTable { get; set; }
-		public virtual System.Collections.Generic.Dictionary<DevExpress.SyvoRia.Model.RunFontInfo, int> ModelShapeFontTable { get; set; }
+		public virtual System.Collections.Generic.Dictionary<DevExpress.XtraSpreadsheet.Model.RunFontInfo, int> ModelShapeFontTable { get; set; }
 		public virtual int ObjectsCount { get; set; }
 		public virtual dynamic PatternBlipIndexes { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel Workbook { get; set; }
 	}
 	public partial class HtmlDocumentExporterOptions {
 		public HtmlDocumentExporterOptions() { }
-		public virtual DevExpress.SyvoRia.Export.Html.CssPropertiesExportType CssPropertiesExportType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Export.Html.CssPropertiesExportType CssPropertiesExportType { get; set; }
 		public virtual bool ExportComments { get; set; }
 		public virtual bool ExportGridlines { get; set; }
-		public virtual DevExpress.SyvoRia.Export.Html.HtmlFontUnit FontUnit { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Export.Html.HtmlFontUnit FontUnit { get; set; }
 	}
 	public partial interface ICellAlignmentInfo {
 		DevExpress.Export.Xl.XlHorizontalAlignment Horizontal { get; }
@@ -99,29 +99,29 @@ namespace DevExpress.SyvoRia.Export {
 	public partial class SheetDefinitionWalkerXls {
 		public SheetDefinitionWalkerXls() { }
 		public virtual void Process(object p0) { }
-		public virtual void Process(DevExpress.SyvoRia.Model.ParsedExpression p0) { }
+		public virtual void Process(DevExpress.XtraSpreadsheet.Model.ParsedExpression p0) { }
 	}
 	public partial class XlsChartExporter {
 		public virtual System.IO.BinaryWriter StreamWriter { get; set; }
 		public XlsChartExporter() { }
-		public XlsChartExporter(System.IO.BinaryWriter p0, DevExpress.SyvoRia.Model.Chart p1, DevExpress.SyvoRia.Export.ExportXlsStyleSheet p2) { }
+		public XlsChartExporter(System.IO.BinaryWriter p0, DevExpress.XtraSpreadsheet.Model.Chart p1, DevExpress.XtraSpreadsheet.Export.ExportXlsStyleSheet p2) { }
 		protected virtual void WriteChartProtection() { }
 		protected virtual void WriteChartSpaceProps() { }
 		protected virtual void WriteContentCore() { }
 		protected virtual void WriteHeaderFooter() { }
 		public virtual void WriteHeaderFooterCore(object p0) { }
 		protected virtual void WritePageAlignment() { }
-		public virtual void WritePageAlignmentCore(DevExpress.SyvoRia.Model.ChartsheetPrintSetup p0) { }
+		public virtual void WritePageAlignmentCore(DevExpress.XtraSpreadsheet.Model.ChartsheetPrintSetup p0) { }
 		protected virtual void WritePageHeaderFooter() { }
 		public virtual void WritePageHeaderFooterCore(object p0) { }
 		protected virtual void WritePageMargins() { }
 		public virtual void WritePageMarginsCore(object p0) { }
 		protected virtual void WritePageSetup() { }
-		public virtual void WritePageSetupCore(DevExpress.SyvoRia.Model.ChartsheetPrintSetup p0, object p1) { }
+		public virtual void WritePageSetupCore(DevExpress.XtraSpreadsheet.Model.ChartsheetPrintSetup p0, object p1) { }
 		protected virtual void WritePrintSize() { }
 		public virtual void WritePrintSizeCore(object p0) { }
 		protected virtual void WriteViewScale() { }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic XlsChartPrintSize { get; set; }
 	}
 	public partial class XlsCommandChartSpaceProperties {
@@ -179,21 +179,21 @@ namespace DevExpress.SyvoRia.Export {
 	}
 	public partial class XlsCondFmtGroupExporterBase {
 		public XlsCondFmtGroupExporterBase() { }
-		public XlsCondFmtGroupExporterBase(DevExpress.SyvoRia.Export.XlsCondFmtExporter p0) { }
-		protected virtual DevExpress.SyvoRia.Import.Xls.XlsCommandConditionalFormat CreateRootCommand() { return default; }
-		protected virtual int GetRecordCount(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> p0) { return default; }
+		public XlsCondFmtGroupExporterBase(DevExpress.XtraSpreadsheet.Export.XlsCondFmtExporter p0) { }
+		protected virtual DevExpress.XtraSpreadsheet.Import.Xls.XlsCommandConditionalFormat CreateRootCommand() { return default; }
+		protected virtual int GetRecordCount(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ConditionalFormatting> p0) { return default; }
 		public virtual void WriteCF(object p0) { }
 		public virtual void WriteCF12(object p0) { }
 		public virtual void WriteCFEx(int p0, object p1, bool p2, int p3) { }
-		protected virtual void WriteExtensionsCore(int p0, System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> p1) { }
+		protected virtual void WriteExtensionsCore(int p0, System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ConditionalFormatting> p1) { }
 		public virtual void WriteFormattingGroupCore(object p0) { }
-		protected virtual void WriteFormattingGroupCore(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> p0) { }
-		protected virtual void WriteFormattingRule(DevExpress.SyvoRia.Model.ConditionalFormatting p0) { }
+		protected virtual void WriteFormattingGroupCore(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ConditionalFormatting> p0) { }
+		protected virtual void WriteFormattingRule(DevExpress.XtraSpreadsheet.Model.ConditionalFormatting p0) { }
 		public virtual dynamic XlsCFExportHelper { get; set; }
 	}
 	public partial class XlsSubstreamExporter {
 		public XlsSubstreamExporter() { }
-		public static implicit operator DevExpress.SyvoRia.Export.XlsSubstreamExporter(DevExpress.SyvoRia.Export.Xls.XlsChartsheetExporter p0) { return default; }
+		public static implicit operator DevExpress.XtraSpreadsheet.Export.XlsSubstreamExporter(DevExpress.XtraSpreadsheet.Export.Xls.XlsChartsheetExporter p0) { return default; }
 		public virtual dynamic ExportStyleSheet { get; set; }
 		public virtual dynamic StreamWriter { get; set; }
 	}

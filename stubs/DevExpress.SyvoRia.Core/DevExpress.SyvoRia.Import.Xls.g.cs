@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Import.Xls (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Import.Xls (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	public partial class DocumentModelUnitConverter {
 		public DocumentModelUnitConverter() { }
 		public virtual float ModelUnitsToPixelsF(float p0, dynamic p1) { return default; }
@@ -8,7 +8,7 @@ namespace DevExpress.SyvoRia.Import.Xls {
 	}
 	public partial class OfficeArtProperties : DevExpress.Office.Utils.OfficeArtPropertiesBase {
 		public OfficeArtProperties() { }
-		public static DevExpress.SyvoRia.Import.Xls.OfficeArtProperties FromStream(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { return default; }
+		public static DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtProperties FromStream(System.IO.BinaryReader p0, DevExpress.Office.Utils.OfficeArtRecordHeader p1) { return default; }
 		public virtual DevExpress.Office.Utils.DrawingBlipBooleanProperties GetBlipBooleanProperties() { return default; }
 		public virtual dynamic GetDrawingFillBooleanProperties() { return default; }
 		public virtual string GetDrawingGeometryText() { return default; }
@@ -50,12 +50,12 @@ namespace DevExpress.SyvoRia.Import.Xls {
 		public XlsCharacterPropertiesHelper() { }
 		public static dynamic ConvertBaselineToModelScriptType(object p0) { return default; }
 		public static int ConvertModelScriptTypeToBaseline(DevExpress.Spreadsheet.ScriptType p0) { return default; }
-		public static DevExpress.SyvoRia.Model.RunFontInfo GetRunFontInfo(object p0, object p1, object p2) { return default; }
+		public static DevExpress.XtraSpreadsheet.Model.RunFontInfo GetRunFontInfo(object p0, object p1, object p2) { return default; }
 	}
 	public partial class XlsChunkWriter : System.IO.BinaryWriter, System.IDisposable {
 		public XlsChunkWriter() { }
-		public XlsChunkWriter(object p0, DevExpress.SyvoRia.Import.Xls.XlsCommandHFPicture p1, DevExpress.SyvoRia.Import.Xls.XlsCommandHFPicture p2) { }
-		public XlsChunkWriter(object p0, DevExpress.SyvoRia.Import.Xls.XlsCommandPrinterSettings p1, DevExpress.SyvoRia.Export.XlsCommandContinue p2) { }
+		public XlsChunkWriter(object p0, DevExpress.XtraSpreadsheet.Import.Xls.XlsCommandHFPicture p1, DevExpress.XtraSpreadsheet.Import.Xls.XlsCommandHFPicture p2) { }
+		public XlsChunkWriter(object p0, DevExpress.XtraSpreadsheet.Import.Xls.XlsCommandPrinterSettings p1, DevExpress.XtraSpreadsheet.Export.XlsCommandContinue p2) { }
 		public virtual void BeginRecord(int p0) { }
 		public virtual void Dispose() { }
 		public virtual void Write(object p0) { }

@@ -1,11 +1,11 @@
-// Stand-in for namespace DevExpress.SyvoRia.Import (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Import (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Import {
+namespace DevExpress.XtraSpreadsheet.Import {
 	public partial class AlternateContentSupportedElementDestination : DevExpress.Office.Destination {
 		public AlternateContentSupportedElementDestination() { }
-		public AlternateContentSupportedElementDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public AlternateContentSupportedElementDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 		public virtual bool CheckSupportedNamespaces(object p0) { return default; }
-		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
+		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
 		public virtual dynamic Importer { get; set; }
 		public virtual bool IsAlternateContentProcessing { get; set; }
 		protected virtual System.Collections.Generic.HashSet<string> SupportedNamespaces { get; set; }
@@ -16,23 +16,23 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class ChartNumericPointDestination : DevExpress.Office.Destination {
 		public ChartNumericPointDestination() { }
-		public ChartNumericPointDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Import.NumberPoint p1) { }
+		public ChartNumericPointDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Import.NumberPoint p1) { }
 	}
 	public partial class ChartShapePropertiesDestination : DevExpress.Office.Destination {
 		public ChartShapePropertiesDestination() { }
-		public ChartShapePropertiesDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public ChartShapePropertiesDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 	}
 	public partial class ChartsheetViewDestination : DevExpress.Office.Destination {
 		public ChartsheetViewDestination() { }
-		public ChartsheetViewDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.ChartsheetView p1) { }
+		public ChartsheetViewDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.ChartsheetView p1) { }
 	}
 	public partial class ChartStringPointDestination : DevExpress.Office.Destination {
 		public ChartStringPointDestination() { }
-		public ChartStringPointDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Import.StringPoint p1) { }
+		public ChartStringPointDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Import.StringPoint p1) { }
 	}
 	public partial class ChartStringReferenceDestination : DevExpress.Office.Destination {
 		public ChartStringReferenceDestination() { }
-		public ChartStringReferenceDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Import.OpenXml.OpenXmlStringReference p1) { }
+		public ChartStringReferenceDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Import.OpenXml.OpenXmlStringReference p1) { }
 	}
 	public partial class CodeNameHelper {
 		public CodeNameHelper() { }
@@ -41,21 +41,21 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class CommonDrawingObjectsDestination : DevExpress.Office.Destination {
 		public virtual dynamic Importer { get; set; }
-		public virtual DevExpress.SyvoRia.Model.GroupShape GroupShape { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.GroupShape GroupShape { get; set; }
 		public CommonDrawingObjectsDestination() { }
-		public CommonDrawingObjectsDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
-		public CommonDrawingObjectsDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.DrawingObject p1) { }
-		public static void AddCommonHandlers(DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> p0) { }
+		public CommonDrawingObjectsDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public CommonDrawingObjectsDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.DrawingObject p1) { }
+		public static void AddCommonHandlers(DevExpress.Office.ElementHandlerTable<DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter> p0) { }
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual void ProcessElementOpen(System.Xml.XmlReader p0) { }
-		protected virtual DevExpress.SyvoRia.Model.AnchorType AnchorType { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.AnchorType AnchorType { get; set; }
 		public virtual dynamic CallsCount { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get; set; }
-		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.DrawingObject DrawingObject { get; set; }
+		protected virtual DevExpress.Office.ElementHandlerTable<DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter> ElementHandlerTable { get; set; }
 	}
 	public partial class CompositeOfficeDrawingPartBase : DevExpress.Office.Utils.OfficeDrawingPartBase {
 		public CompositeOfficeDrawingPartBase() { }
-		public virtual void Write(DevExpress.SyvoRia.Import.Xls.XlsChunkWriter p0) { }
+		public virtual void Write(DevExpress.XtraSpreadsheet.Import.Xls.XlsChunkWriter p0) { }
 		public virtual void WriteHeader(System.IO.BinaryWriter p0) { }
 		public virtual int HeaderInstanceInfo { get; set; }
 		public virtual int HeaderTypeCode { get; set; }
@@ -66,15 +66,15 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class DatastoreItemCustomXmlDestination : DevExpress.Office.Destination {
 		public DatastoreItemCustomXmlDestination() { }
-		public DatastoreItemCustomXmlDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public DatastoreItemCustomXmlDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 	}
 	public partial class DataValidationDestination : DevExpress.Office.Destination {
 		public DataValidationDestination() { }
-		public DataValidationDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public DataValidationDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 	}
 	public partial class DifferentialFormatDestination : DevExpress.Office.Destination {
 		public DifferentialFormatDestination() { }
-		public DifferentialFormatDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Import.IDifferentialFormatProcessor p1) { }
+		public DifferentialFormatDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Import.IDifferentialFormatProcessor p1) { }
 	}
 	public enum DXUnitType {
 		Cm, Mm, Inch, Pica, Pixel, Point
@@ -82,12 +82,12 @@ namespace DevExpress.SyvoRia.Import {
 	public partial class DXUnit {
 		public DXUnit() { }
 		public DXUnit(string p0) { }
-		public virtual DevExpress.SyvoRia.Import.DXUnitType Type { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Import.DXUnitType Type { get; set; }
 		public virtual float Value { get; set; }
 	}
 	public partial class ExternalDdeConnectionDestination : DevExpress.Office.Destination {
 		public ExternalDdeConnectionDestination() { }
-		public ExternalDdeConnectionDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.ExternalLink p1) { }
+		public ExternalDdeConnectionDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.ExternalLink p1) { }
 	}
 	public partial class ExternalDdeLinkValue {
 		public ExternalDdeLinkValue() { }
@@ -95,15 +95,15 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class ExternalWorkbookDestination : DevExpress.Office.Destination {
 		public ExternalWorkbookDestination() { }
-		public ExternalWorkbookDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public ExternalWorkbookDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 	}
 	public partial class FillDestination : DevExpress.Office.Destination {
 		public FillDestination() { }
-		public FillDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public FillDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 	}
 	public partial class FloatValueTagDestination : DevExpress.Office.Destination {
 		public FloatValueTagDestination() { }
-		public FloatValueTagDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, System.Func<float, bool> p1) { }
+		public FloatValueTagDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, System.Func<float, bool> p1) { }
 	}
 	public partial interface IDifferentialFormatProcessor {
 	}
@@ -125,7 +125,7 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class MailMergeCustomXmlDestination : DevExpress.Office.Destination {
 		public MailMergeCustomXmlDestination() { }
-		public MailMergeCustomXmlDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public MailMergeCustomXmlDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 	}
 	public enum NewlineType {
 		CrLf,
@@ -139,11 +139,11 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class NonVisualGroupShapePropertiesDestination : DevExpress.Office.Destination {
 		public NonVisualGroupShapePropertiesDestination() { }
-		public NonVisualGroupShapePropertiesDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public NonVisualGroupShapePropertiesDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 	}
 	public partial class NumberFormatDestination {
 		public NumberFormatDestination() { }
-		public NumberFormatDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public NumberFormatDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 		public virtual void ProcessElementClose(System.Xml.XmlReader p0) { }
 		public virtual dynamic NumberFormatCode { get; set; }
 	}
@@ -152,14 +152,14 @@ namespace DevExpress.SyvoRia.Import {
 		public NumberPoint(int p0, string p1, string p2) { }
 		public virtual string FormatCode { get; set; }
 	}
-	public partial class OpenXmlDocumentImporterOptions : DevExpress.SyvoRia.Localization.IImporterOptions {
+	public partial class OpenXmlDocumentImporterOptions : DevExpress.XtraSpreadsheet.Localization.IImporterOptions {
 		public OpenXmlDocumentImporterOptions() { }
 		protected internal virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
 	}
 	public partial class OpenXmlImporter {
 		public OpenXmlImporter() { }
-		public OpenXmlImporter(DevExpress.Office.IDocumentModel p0, DevExpress.SyvoRia.Import.OpenXmlDocumentImporterOptions p1) { }
-		public virtual string CalculateRelationTargetCore(DevExpress.SyvoRia.Import.OpenXmlRelation p0, object p1, string p2) { return default; }
+		public OpenXmlImporter(DevExpress.Office.IDocumentModel p0, DevExpress.XtraSpreadsheet.Import.OpenXmlDocumentImporterOptions p1) { }
+		public virtual string CalculateRelationTargetCore(DevExpress.XtraSpreadsheet.Import.OpenXmlRelation p0, object p1, string p2) { return default; }
 		public virtual void CreateDocumentRelationsStack() { }
 		public virtual void CreateNewVmlDrawing() { }
 		public virtual void CreatePackageFileStreams() { }
@@ -192,8 +192,8 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual void RegisterCurrentVmlDrawing() { }
 		public virtual void ThrowInvalidFile() { }
 		public virtual void ThrowInvalidFile(string p0) { }
-		public virtual bool TryGetFormControlProperties(int p0, out DevExpress.SyvoRia.Model.FormControlProperties p1) { p1 = default; return default; }
-		public virtual bool TryGetFormControlProperties(object p0, out DevExpress.SyvoRia.Model.FormControlProperties p1) { p1 = default; return default; }
+		public virtual bool TryGetFormControlProperties(int p0, out DevExpress.XtraSpreadsheet.Model.FormControlProperties p1) { p1 = default; return default; }
+		public virtual bool TryGetFormControlProperties(object p0, out DevExpress.XtraSpreadsheet.Model.FormControlProperties p1) { p1 = default; return default; }
 		public virtual dynamic ActiveXFormControlRelations { get; set; }
 		public virtual dynamic ActiveXNamespace { get; set; }
 		public virtual dynamic ChartUserShapesRelations { get; set; }
@@ -201,9 +201,9 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic CommentAuthorIds { get; set; }
 		public virtual dynamic CurrentDrawingObjectsContainer { get; set; }
 		public virtual dynamic CurrentSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.VmlDrawing CurrentVmlDrawing { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Worksheet CurrentWorksheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.VmlDrawing CurrentVmlDrawing { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.Worksheet CurrentWorksheet { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DocumentRelations { get; set; }
 		public virtual dynamic DocumentRelationsStack { get; set; }
 		public virtual dynamic DocumentRootFolder { get; set; }
@@ -220,7 +220,7 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic RelsControlNamespace { get; set; }
 		public virtual dynamic RelsThemeNamespace { get; set; }
 		public virtual dynamic SheetIdsTable { get; set; }
-		public virtual System.Collections.Generic.Dictionary<string, DevExpress.SyvoRia.Model.SmartArtDiagram> SmartArtDataModelExtensionPaths { get; set; } = new System.Collections.Generic.Dictionary<string, DevExpress.SyvoRia.Model.SmartArtDiagram>();
+		public virtual System.Collections.Generic.Dictionary<string, DevExpress.XtraSpreadsheet.Model.SmartArtDiagram> SmartArtDataModelExtensionPaths { get; set; } = new System.Collections.Generic.Dictionary<string, DevExpress.XtraSpreadsheet.Model.SmartArtDiagram>();
 		public virtual System.Collections.Generic.Dictionary<string, string> SmartArtDataModelExtensionRelations { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
 		public virtual dynamic SmartArtRelations { get; set; }
 		public virtual dynamic TableIdsTable { get; set; }
@@ -234,7 +234,7 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class PageSetupDestinationBase {
 		public PageSetupDestinationBase() { }
-		public PageSetupDestinationBase(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.ChartsheetPrintSetup p1) { }
+		public PageSetupDestinationBase(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.ChartsheetPrintSetup p1) { }
 	}
 	public partial class ParsedThingAreaErr {
 		public ParsedThingAreaErr() { }
@@ -244,42 +244,42 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class PivotCacheGroupDestination : DevExpress.Office.Destination {
 		public PivotCacheGroupDestination() { }
-		public PivotCacheGroupDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.PivotCacheGroup p1) { }
+		public PivotCacheGroupDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.PivotCacheGroup p1) { }
 	}
 	public partial class PivotCacheGroupingLevelDestination : DevExpress.Office.Destination {
 		public PivotCacheGroupingLevelDestination() { }
-		public PivotCacheGroupingLevelDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.PivotCacheGroupingLevel p1) { }
+		public PivotCacheGroupingLevelDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.PivotCacheGroupingLevel p1) { }
 	}
 	public partial class PivotCacheValueBaseCollectionDestination {
 		public PivotCacheValueBaseCollectionDestination() { }
-		public PivotCacheValueBaseCollectionDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
-		public virtual void AddItem(DevExpress.SyvoRia.Model.IPivotCacheRecordValue p0) { }
+		public PivotCacheValueBaseCollectionDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
+		public virtual void AddItem(DevExpress.XtraSpreadsheet.Model.IPivotCacheRecordValue p0) { }
 	}
 	public partial class PivotTablePivotAreaDestination : DevExpress.Office.Destination {
 		public PivotTablePivotAreaDestination() { }
-		public PivotTablePivotAreaDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.PivotArea p1, object p2) { }
+		public PivotTablePivotAreaDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.PivotArea p1, object p2) { }
 	}
 	public partial class PivotTupleCacheSetDestination : DevExpress.Office.Destination {
 		public PivotTupleCacheSetDestination() { }
-		public PivotTupleCacheSetDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.PivotTupleCacheSet p1) { }
+		public PivotTupleCacheSetDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.PivotTupleCacheSet p1) { }
 	}
 	public partial class PivotTuplesDestination : DevExpress.Office.Destination {
 		public PivotTuplesDestination() { }
-		public PivotTuplesDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public PivotTuplesDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 	}
 	public partial class ShapePropertiesDestination : DevExpress.Office.Destination {
 		public ShapePropertiesDestination() { }
-		public ShapePropertiesDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.Office.Drawing.ShapeProperties p1) { }
+		public ShapePropertiesDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.Office.Drawing.ShapeProperties p1) { }
 	}
 	public partial class SlicerStyleElementCollection {
 		public SlicerStyleElementCollection() { }
-		public virtual void Add(DevExpress.SyvoRia.Model.SlicerStyleElement p0) { }
-		public virtual void ForEach(System.Action<DevExpress.SyvoRia.Model.SlicerStyleElement> p0) { }
+		public virtual void Add(DevExpress.XtraSpreadsheet.Model.SlicerStyleElement p0) { }
+		public virtual void ForEach(System.Action<DevExpress.XtraSpreadsheet.Model.SlicerStyleElement> p0) { }
 		public virtual dynamic Count { get; set; }
 	}
 	public partial class SparklineDestination : DevExpress.Office.Destination {
 		public SparklineDestination() { }
-		public SparklineDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.SparklineCollection p1) { }
+		public SparklineDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.SparklineCollection p1) { }
 	}
 	public partial class StringPoint {
 		public StringPoint() { }
@@ -288,60 +288,60 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class StringValueTagDestination : DevExpress.Office.Destination {
 		public StringValueTagDestination() { }
-		public StringValueTagDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, System.Func<string, bool> p1) { }
+		public StringValueTagDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, System.Func<string, bool> p1) { }
 	}
 	public partial class StyleSheetExtDestination : DevExpress.Office.Destination {
 		public StyleSheetExtDestination() { }
-		public StyleSheetExtDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0) { }
+		public StyleSheetExtDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0) { }
 	}
 	public partial class TextPropertiesDestination : DevExpress.Office.Destination {
 		public TextPropertiesDestination() { }
-		public TextPropertiesDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
-		public TextPropertiesDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.TextProperties p1) { }
+		public TextPropertiesDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public TextPropertiesDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.TextProperties p1) { }
 	}
 	public partial class VmlClientDataDestination : DevExpress.Office.Destination {
 		public VmlClientDataDestination() { }
-		public VmlClientDataDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.VmlClientData p1) { }
+		public VmlClientDataDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.VmlClientData p1) { }
 	}
 	public partial class VmlDrawingShapeTypeDestination : DevExpress.Office.Destination {
 		public VmlDrawingShapeTypeDestination() { }
-		public VmlDrawingShapeTypeDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.VmlShapeTypeCollection p1) { }
+		public VmlDrawingShapeTypeDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.VmlShapeTypeCollection p1) { }
 	}
 	public partial class VmlRectangleDestination : DevExpress.Office.Destination {
 		public VmlRectangleDestination() { }
-		public VmlRectangleDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.VmlShapeCollection p1, int p2) { }
+		public VmlRectangleDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.VmlShapeCollection p1, int p2) { }
 	}
 	public partial class VmlRoundRectangleDestination : DevExpress.Office.Destination {
 		public VmlRoundRectangleDestination() { }
-		public VmlRoundRectangleDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.VmlShapeCollection p1, int p2) { }
+		public VmlRoundRectangleDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.VmlShapeCollection p1, int p2) { }
 	}
 	public partial class VmlShapeDestination : DevExpress.Office.Destination {
 		public VmlShapeDestination() { }
-		public VmlShapeDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, DevExpress.SyvoRia.Model.VmlShapeCollection p1, int p2) { }
+		public VmlShapeDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, DevExpress.XtraSpreadsheet.Model.VmlShapeCollection p1, int p2) { }
 	}
 	public partial class XfrmDestination : DevExpress.Office.Destination {
 		public XfrmDestination() { }
-		public XfrmDestination(DevExpress.SyvoRia.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
+		public XfrmDestination(DevExpress.XtraSpreadsheet.Internal.SpreadsheetMLBaseImporter p0, object p1) { }
 	}
 	public partial class XlsCommandBase {
 		public XlsCommandBase() { }
-		protected virtual void ReadCore(DevExpress.DalratraExport.Xls.XlsReader p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1) { }
+		protected virtual void ReadCore(DevExpress.XtraExport.Xls.XlsReader p0, DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p1) { }
 		protected virtual void WriteCore(System.IO.BinaryWriter p0) { }
 		public virtual int Size { get; set; }
 	}
-	public partial class XlsCommandRecordBase : DevExpress.SyvoRia.Import.IXlsCommand {
+	public partial class XlsCommandRecordBase : DevExpress.XtraSpreadsheet.Import.IXlsCommand {
 		public XlsCommandRecordBase() { }
-		protected virtual void CheckPosition(DevExpress.DalratraExport.Xls.XlsReader p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1, long p2, long p3) { }
-		public virtual DevExpress.SyvoRia.Import.IXlsCommand GetInstance() { return default; }
+		protected virtual void CheckPosition(DevExpress.XtraExport.Xls.XlsReader p0, DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p1, long p2, long p3) { }
+		public virtual DevExpress.XtraSpreadsheet.Import.IXlsCommand GetInstance() { return default; }
 		public virtual int GetMaxDataSize() { return default; }
 		protected virtual short GetSize() { return default; }
-		protected virtual void ReadCore(DevExpress.DalratraExport.Xls.XlsReader p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1) { }
+		protected virtual void ReadCore(DevExpress.XtraExport.Xls.XlsReader p0, DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p1) { }
 		protected virtual void WriteCore(System.IO.BinaryWriter p0) { }
 		public virtual int Size { get; set; }
 	}
 	public partial class XlsCommandStream : System.IO.Stream, System.IDisposable {
 		public XlsCommandStream() { }
-		public XlsCommandStream(DevExpress.SyvoRia.Import.XlsContentBuilder p0, DevExpress.DalratraExport.Xls.XlsReader p1, short[] p2, object p3) { }
+		public XlsCommandStream(DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p0, DevExpress.XtraExport.Xls.XlsReader p1, short[] p2, object p3) { }
 		public virtual void Dispose() { }
 		public override void Flush() { }
 		public override int Read(byte[] p0, int p1, int p2) { return default; }
@@ -370,21 +370,21 @@ namespace DevExpress.SyvoRia.Import {
 		public virtual dynamic CurrentDrawingObjectsContainer { get; set; }
 		public virtual dynamic CurrentDrawingObjectsContainerStack { get; set; }
 		public virtual dynamic CurrentSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic DrawingGroup { get; set; }
-		public virtual DevExpress.SyvoRia.Import.Xls.OfficeArtDrawingGroupContainer DrawingGroupHF { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtDrawingGroupContainer DrawingGroupHF { get; set; }
 		public virtual DevExpress.Office.DrawingObjectsCollection DrawingObjects { get; set; }
-		public virtual DevExpress.SyvoRia.Import.Xls.OfficeArtDrawingObjectsContainer DrawingObjectsHF { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtDrawingObjectsContainer DrawingObjectsHF { get; set; }
 		public virtual dynamic Options { get; set; }
 		public virtual dynamic PrinterSettings { get; set; }
 		public virtual dynamic RPNContext { get; set; }
 	}
 	public partial class XlsDrawingObjectsBuilderBase {
 		public XlsDrawingObjectsBuilderBase() { }
-		protected virtual DevExpress.SyvoRia.Import.Xls.OfficeArtDrawingGroupContainer GetDrawingGroup(DevExpress.SyvoRia.Import.XlsContentBuilder p0) { return default; }
-		public virtual DevExpress.Office.Utils.OfficeImage GetImage(DevExpress.SyvoRia.Import.XlsContentBuilder p0, DevExpress.SyvoRia.Import.Xls.OfficeArtShapeContainer p1) { return default; }
-		public virtual string GetImageUri(DevExpress.SyvoRia.Import.Xls.OfficeArtShapeContainer p0) { return default; }
-		public virtual void MergeDrawingGroupProperties(DevExpress.SyvoRia.Import.XlsContentBuilder p0, DevExpress.SyvoRia.Import.Xls.OfficeArtShapeContainer p1) { }
+		protected virtual DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtDrawingGroupContainer GetDrawingGroup(DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p0) { return default; }
+		public virtual DevExpress.Office.Utils.OfficeImage GetImage(DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p0, DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtShapeContainer p1) { return default; }
+		public virtual string GetImageUri(DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtShapeContainer p0) { return default; }
+		public virtual void MergeDrawingGroupProperties(DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p0, DevExpress.XtraSpreadsheet.Import.Xls.OfficeArtShapeContainer p1) { }
 		public virtual dynamic ModelShapePathImportHelper { get; set; }
 		public virtual dynamic OfficeArtPropertiesHelper { get; set; }
 		public virtual dynamic UriBasedOfficeImageBase { get; set; }
@@ -415,7 +415,7 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class XlsObjListData {
 		public XlsObjListData() { }
-		public virtual DevExpress.SyvoRia.Import.Xls.XlsObjDropData DropDownData { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Import.Xls.XlsObjDropData DropDownData { get; set; }
 		public virtual dynamic Formula { get; set; }
 		public virtual int LinesCount { get; set; }
 		public virtual dynamic ListBehaviour { get; set; }
@@ -482,8 +482,8 @@ namespace DevExpress.SyvoRia.Import {
 	}
 	public partial class XlsTextRunsHelper {
 		public XlsTextRunsHelper() { }
-		public XlsTextRunsHelper(DevExpress.SyvoRia.Model.TextProperties p0) { }
-		public virtual void AddTextRun(DevExpress.SyvoRia.Import.XlsContentBuilder p0, string p1, int p2) { }
-		public virtual void SetupTextRuns(DevExpress.SyvoRia.Import.XlsContentBuilder p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Import.XlsFormatRun> p1, string p2) { }
+		public XlsTextRunsHelper(DevExpress.XtraSpreadsheet.Model.TextProperties p0) { }
+		public virtual void AddTextRun(DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p0, string p1, int p2) { }
+		public virtual void SetupTextRuns(DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p0, System.Collections.Generic.IList<DevExpress.XtraSpreadsheet.Import.XlsFormatRun> p1, string p2) { }
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Importer (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Importer (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Importer {
+namespace DevExpress.XtraSpreadsheet.Importer {
 	public partial class ConvertToBool {
 		public ConvertToBool() { }
 	}
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Importer {
 	public partial class CurrentWorksheet {
 		public CurrentWorksheet() { }
 		public static dynamic CustomCellInplaceEditors { get; set; }
-		public static DevExpress.SyvoRia.Model.ScenarioCollection Scenarios { get; set; }
-		public static DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
+		public static DevExpress.XtraSpreadsheet.Model.ScenarioCollection Scenarios { get; set; }
+		public static DevExpress.XtraSpreadsheet.Model.DocumentModel Workbook { get; set; }
 	}
 	public partial class DecodeXmlChars {
 		public DecodeXmlChars() { }
@@ -90,7 +90,7 @@ namespace DevExpress.SyvoRia.Importer {
 	public partial class StyleSheet {
 		public StyleSheet() { }
 		public static int GetNumberFormatIndex(int p0) { return default; }
-		public static void SetTableStyleName(DevExpress.SyvoRia.Model.TableInfo p0, object p1) { }
+		public static void SetTableStyleName(DevExpress.XtraSpreadsheet.Model.TableInfo p0, object p1) { }
 	}
 	public partial class ThrowInvalidFile {
 		public ThrowInvalidFile() { }

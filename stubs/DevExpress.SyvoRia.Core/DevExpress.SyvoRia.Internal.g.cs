@@ -1,7 +1,7 @@
-// Stand-in for namespace DevExpress.SyvoRia.Internal (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Internal (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Internal {
-	public partial class BarSparklineView : DevExpress.SyvoRia.Internal.SparklineViewBase {
+namespace DevExpress.XtraSpreadsheet.Internal {
+	public partial class BarSparklineView : DevExpress.XtraSpreadsheet.Internal.SparklineViewBase {
 		public BarSparklineView() { }
 		public virtual int BarDistance { get; set; }
 		public virtual dynamic HighlightNegativePoints { get; set; }
@@ -9,23 +9,23 @@ namespace DevExpress.SyvoRia.Internal {
 	public partial class BaseSparklinePainter {
 		public BaseSparklinePainter() { }
 		public virtual void Draw(System.Drawing.Graphics p0, DevExpress.Office.Layout.IGraphicsCache p1) { }
-		public virtual void Initialize(DevExpress.SyvoRia.Internal.SparklineDataProvider p0, DevExpress.SyvoRia.Internal.SparklineSettingsProvider p1, System.Drawing.Rectangle p2, object p3, object p4) { }
+		public virtual void Initialize(DevExpress.XtraSpreadsheet.Internal.SparklineDataProvider p0, DevExpress.XtraSpreadsheet.Internal.SparklineSettingsProvider p1, System.Drawing.Rectangle p2, object p3, object p4) { }
 	}
-	public partial class CellRangeExistingVisibleCellsEnumerator : System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> {
+	public partial class CellRangeExistingVisibleCellsEnumerator : System.Collections.Generic.IEnumerator<DevExpress.XtraSpreadsheet.Model.ICellBase> {
 		public CellRangeExistingVisibleCellsEnumerator() { }
 		public CellRangeExistingVisibleCellsEnumerator(object p0, object p1, object p2) { }
 		public virtual void Dispose() { }
 		public virtual bool MoveNext() { return default; }
 		public virtual void Reset() { }
-		public virtual DevExpress.SyvoRia.Model.ICellBase Current { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ICellBase Current { get; set; }
 		object System.Collections.IEnumerator.Current { get { return Current; } }
 	}
 	public partial class CustomCellInplaceEditorAddEventArgs : System.EventArgs {
 		public CustomCellInplaceEditorAddEventArgs() { }
-		public CustomCellInplaceEditorAddEventArgs(DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo p0) { }
-		public virtual DevExpress.SyvoRia.Internal.CustomCellInplaceEditorInfo EditorInfo { get; set; }
+		public CustomCellInplaceEditorAddEventArgs(DevExpress.XtraSpreadsheet.Internal.CustomCellInplaceEditorInfo p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Internal.CustomCellInplaceEditorInfo EditorInfo { get; set; }
 	}
-	public delegate void CustomCellInplaceEditorAddEventHandler(object sender, DevExpress.SyvoRia.Internal.CustomCellInplaceEditorAddEventArgs e);
+	public delegate void CustomCellInplaceEditorAddEventHandler(object sender, DevExpress.XtraSpreadsheet.Internal.CustomCellInplaceEditorAddEventArgs e);
 	public enum CustomCellInplaceEditorExpressionType {
 		Formula,
 		Value,
@@ -36,23 +36,23 @@ namespace DevExpress.SyvoRia.Internal {
 		public CustomCellInplaceEditorRemoveEventArgs(System.Collections.Generic.List<int> p0) { }
 		public virtual System.Collections.Generic.List<int> RemovedIndexes { get; set; }
 	}
-	public delegate void CustomCellInplaceEditorRemoveEventHandler(object sender, DevExpress.SyvoRia.Internal.CustomCellInplaceEditorRemoveEventArgs e);
+	public delegate void CustomCellInplaceEditorRemoveEventHandler(object sender, DevExpress.XtraSpreadsheet.Internal.CustomCellInplaceEditorRemoveEventArgs e);
 	public enum CustomCellInplaceEditorType {
 		ComboBox,
 	}
 	public partial class HotZone {
 		public HotZone() { }
-		public HotZone(DevExpress.SyvoRia.Internal.InnerSpreadsheetControl p0) { }
-		public virtual void Activate(DevExpress.SyvoRia.Mouse.SpreadsheetMouseHandler p0, DevExpress.SyvoRia.Layout.SpreadsheetHitTestResult p1) { }
-		public virtual void Visit(DevExpress.SyvoRia.Internal.IHotZoneVisitor p0) { }
+		public HotZone(DevExpress.XtraSpreadsheet.Internal.InnerSpreadsheetControl p0) { }
+		public virtual void Activate(DevExpress.XtraSpreadsheet.Mouse.SpreadsheetMouseHandler p0, DevExpress.XtraSpreadsheet.Layout.SpreadsheetHitTestResult p1) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Internal.IHotZoneVisitor p0) { }
 		public virtual System.Drawing.Rectangle Bounds { get; set; }
-		public virtual DevExpress.SyvoRia.Layout.SpreadsheetCursor Cursor { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Layout.SpreadsheetCursor Cursor { get; set; }
 		public virtual dynamic SpreadsheetCursors { get; set; }
 	}
 	public partial interface ICellInplaceEditorCommitControllerOwner {
 	}
 	public partial interface ICellStyleBarItemOwner {
-		void AddItem(DevExpress.SyvoRia.Model.CellStyleBase p0);
+		void AddItem(DevExpress.XtraSpreadsheet.Model.CellStyleBase p0);
 		void BeginUpdate();
 		void ClearItems();
 		void EndUpdate();
@@ -61,16 +61,16 @@ namespace DevExpress.SyvoRia.Internal {
 	public partial interface IFilterHotZone {
 	}
 	public partial interface IHotZoneVisitor {
-		void Visit(DevExpress.SyvoRia.Layout.PivotTableExpandCollapseHotZone p0);
-		void Visit(DevExpress.SyvoRia.Internal.IFilterHotZone p0);
+		void Visit(DevExpress.XtraSpreadsheet.Layout.PivotTableExpandCollapseHotZone p0);
+		void Visit(DevExpress.XtraSpreadsheet.Internal.IFilterHotZone p0);
 	}
 	public partial class InnerSpreadsheetControl {
 		public InnerSpreadsheetControl() { }
 		public virtual event System.EventHandler DocumentLoaded;
 		public virtual event System.EventHandler EmptyDocumentCreated;
 		public virtual dynamic ActiveView { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IErrorHandler ErrorHandler { get; set; }
 		public virtual bool AllowShowingForms { get; set; }
 		public virtual dynamic Options { get; set; }
 		public virtual dynamic Owner { get; set; }
@@ -89,7 +89,7 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public partial interface ISparklineSettings {
 	}
-	public partial class LineSparklineView : DevExpress.SyvoRia.Internal.SparklineViewBase {
+	public partial class LineSparklineView : DevExpress.XtraSpreadsheet.Internal.SparklineViewBase {
 		public LineSparklineView() { }
 		public virtual int EndPointMarkerSize { get; set; }
 		public virtual dynamic HighlightNegativePoints { get; set; }
@@ -110,18 +110,18 @@ namespace DevExpress.SyvoRia.Internal {
 		Group,
 		Custom,
 	}
-	public partial class SparklineDataCalculator : DevExpress.SyvoRia.Internal.SparklineDataCalculatorBase {
+	public partial class SparklineDataCalculator : DevExpress.XtraSpreadsheet.Internal.SparklineDataCalculatorBase {
 		public SparklineDataCalculator() { }
-		public SparklineDataCalculator(DevExpress.SyvoRia.Model.SparklineGroup p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
+		public SparklineDataCalculator(DevExpress.XtraSpreadsheet.Model.SparklineGroup p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1) { }
 	}
 	public partial class SparklineDataCalculatorBase {
 		public SparklineDataCalculatorBase() { }
-		public SparklineDataCalculatorBase(DevExpress.SyvoRia.Model.SparklineGroup p0, DevExpress.SyvoRia.Model.CellRangeBase p1) { }
-		public virtual DevExpress.SyvoRia.Internal.SparklineDataProvider Calculate() { return default; }
-		protected virtual DevExpress.SyvoRia.Internal.SparklineExtendedData CreateExtendedData() { return default; }
-		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> GetArgumentCellsEnumerator() { return default; }
-		public virtual double GetCellValue(DevExpress.SyvoRia.Model.ICellBase p0) { return default; }
-		public virtual System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Model.ICellBase> GetValueCellsEnumerator(bool p0, bool p1) { return default; }
+		public SparklineDataCalculatorBase(DevExpress.XtraSpreadsheet.Model.SparklineGroup p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Internal.SparklineDataProvider Calculate() { return default; }
+		protected virtual DevExpress.XtraSpreadsheet.Internal.SparklineExtendedData CreateExtendedData() { return default; }
+		public virtual System.Collections.Generic.IEnumerator<DevExpress.XtraSpreadsheet.Model.ICellBase> GetArgumentCellsEnumerator() { return default; }
+		public virtual double GetCellValue(DevExpress.XtraSpreadsheet.Model.ICellBase p0) { return default; }
+		public virtual System.Collections.Generic.IEnumerator<DevExpress.XtraSpreadsheet.Model.ICellBase> GetValueCellsEnumerator(bool p0, bool p1) { return default; }
 		public virtual void UpdateMinMax(double p0) { }
 		public virtual bool CurrentCellIsVisible { get; set; }
 		public virtual bool DisplayBlanksAsSpan { get; set; }
@@ -131,7 +131,7 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public partial class SparklineDataProvider {
 		public SparklineDataProvider() { }
-		public virtual DevExpress.SyvoRia.Internal.SparklineRangeData DataArgumentRange { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Internal.SparklineRangeData DataArgumentRange { get; set; }
 		public virtual dynamic SortedPoints { get; set; }
 	}
 	public enum SparklineGroupType {
@@ -141,7 +141,7 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public partial class SparklinePaintersCache {
 		public SparklinePaintersCache() { }
-		public virtual DevExpress.SyvoRia.Internal.BaseSparklinePainter GetPainter(DevExpress.SyvoRia.Internal.SparklineViewBase p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Internal.BaseSparklinePainter GetPainter(DevExpress.XtraSpreadsheet.Internal.SparklineViewBase p0) { return default; }
 	}
 	public partial class SparklinePoint {
 		public SparklinePoint() { }
@@ -177,11 +177,11 @@ namespace DevExpress.SyvoRia.Internal {
 		public SpreadsheetMLBaseImporter() { }
 		public virtual dynamic PeekDestination() { return default; }
 		public virtual void ThrowInvalidFile() { }
-		public virtual DevExpress.SyvoRia.Model.IDrawingObjectsContainer CurrentDrawingObjectsContainer { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IDrawingObjectsContainer CurrentDrawingObjectsContainer { get; set; }
 		public virtual dynamic CurrentSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 	}
-	public partial class WinLossSparklineView : DevExpress.SyvoRia.Internal.SparklineViewBase {
+	public partial class WinLossSparklineView : DevExpress.XtraSpreadsheet.Internal.SparklineViewBase {
 		public WinLossSparklineView() { }
 		public virtual int BarDistance { get; set; }
 		public virtual dynamic HighlightNegativePoints { get; set; }
@@ -190,7 +190,7 @@ namespace DevExpress.SyvoRia.Internal {
 		public XlsImportStyleSheet() { }
 		public virtual dynamic ConvertFontAutomaticColor(DevExpress.Office.Model.ColorModelInfo p0) { return default; }
 		public virtual dynamic RegisterColor(object p0) { return default; }
-		public virtual void RegisterFont(DevExpress.SyvoRia.Model.RunFontInfo p0) { }
+		public virtual void RegisterFont(DevExpress.XtraSpreadsheet.Model.RunFontInfo p0) { }
 	}
 	public partial class XlsLimits {
 		public XlsLimits() { }
@@ -198,6 +198,6 @@ namespace DevExpress.SyvoRia.Internal {
 	}
 	public partial class XlsParsedExpressionValidator {
 		public XlsParsedExpressionValidator() { }
-		public static bool IsValidExpression(DevExpress.SyvoRia.Model.ParsedExpression p0, DevExpress.SyvoRia.Import.XlsContentBuilder p1) { return default; }
+		public static bool IsValidExpression(DevExpress.XtraSpreadsheet.Model.ParsedExpression p0, DevExpress.XtraSpreadsheet.Import.XlsContentBuilder p1) { return default; }
 	}
 }

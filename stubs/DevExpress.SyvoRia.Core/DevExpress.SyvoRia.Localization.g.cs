@@ -1,67 +1,67 @@
-// Stand-in for namespace DevExpress.SyvoRia.Localization (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Localization (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Localization {
-	public partial class CellMergeCommand : DevExpress.SyvoRia.Localization.CellUnmergeCommand {
+namespace DevExpress.XtraSpreadsheet.Localization {
+	public partial class CellMergeCommand : DevExpress.XtraSpreadsheet.Localization.CellUnmergeCommand {
 		public CellMergeCommand() { }
-		public CellMergeCommand(object p0, DevExpress.SyvoRia.Model.CellRangeBase p1, bool p2, object p3, object p4) { }
+		public CellMergeCommand(object p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1, bool p2, object p3, object p4) { }
 	}
 	public enum CellReferenceStyle {
 		A1, R1C1
 	}
 	public partial class CellUnmergeCommand {
 		public CellUnmergeCommand() { }
-		public CellUnmergeCommand(object p0, DevExpress.SyvoRia.Model.CellRangeBase p1, object p2) { }
+		public CellUnmergeCommand(object p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1, object p2) { }
 		public virtual void Execute() { }
 		public virtual dynamic ForceAlignment { get; set; }
 	}
 	public partial class ChartsheetCollectionChangedEventArgs {
 		public ChartsheetCollectionChangedEventArgs() { }
-		public ChartsheetCollectionChangedEventArgs(DevExpress.SyvoRia.Model.Chartsheet p0, int p1) { }
+		public ChartsheetCollectionChangedEventArgs(DevExpress.XtraSpreadsheet.Model.Chartsheet p0, int p1) { }
 		public virtual dynamic Index { get; set; }
 	}
-	public delegate void ChartsheetCollectionChangedEventHandler(DevExpress.SyvoRia.Model.ChartsheetCollection p0, DevExpress.SyvoRia.Localization.ChartsheetCollectionChangedEventArgs p1);
+	public delegate void ChartsheetCollectionChangedEventHandler(DevExpress.XtraSpreadsheet.Model.ChartsheetCollection p0, DevExpress.XtraSpreadsheet.Localization.ChartsheetCollectionChangedEventArgs p1);
 	public partial class ChartsheetMovedEventArgs {
 		public ChartsheetMovedEventArgs() { }
-		public ChartsheetMovedEventArgs(DevExpress.SyvoRia.Model.Chartsheet p0, int p1, int p2) { }
+		public ChartsheetMovedEventArgs(DevExpress.XtraSpreadsheet.Model.Chartsheet p0, int p1, int p2) { }
 		public virtual int NewIndex { get; set; }
 		public virtual dynamic OldIndex { get; set; }
 	}
-	public delegate void ChartsheetMovedEventHandler(DevExpress.SyvoRia.Model.ChartsheetCollection p0, DevExpress.SyvoRia.Localization.ChartsheetMovedEventArgs p1);
+	public delegate void ChartsheetMovedEventHandler(DevExpress.XtraSpreadsheet.Model.ChartsheetCollection p0, DevExpress.XtraSpreadsheet.Localization.ChartsheetMovedEventArgs p1);
 	public partial class ChartViewWithVaryColors {
 		public ChartViewWithVaryColors() { }
 	}
 	public partial class CommentMouseHandlerStateBase {
-		public virtual DevExpress.SyvoRia.ISpreadsheetControl Control { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.ISpreadsheetControl Control { get; set; }
 		public CommentMouseHandlerStateBase() { }
-		public CommentMouseHandlerStateBase(DevExpress.SyvoRia.Mouse.SpreadsheetMouseHandler p0, DevExpress.SyvoRia.Layout.SpreadsheetHitTestResult p1) { }
-		protected internal virtual DevExpress.SyvoRia.Layout.SpreadsheetCursor CalculateMouseCursor() { return default; }
+		public CommentMouseHandlerStateBase(DevExpress.XtraSpreadsheet.Mouse.SpreadsheetMouseHandler p0, DevExpress.XtraSpreadsheet.Layout.SpreadsheetHitTestResult p1) { }
+		protected internal virtual DevExpress.XtraSpreadsheet.Layout.SpreadsheetCursor CalculateMouseCursor() { return default; }
 		protected internal virtual System.Drawing.Rectangle CalculateVisualFeedbackBounds(System.Drawing.Rectangle p0, int p1, int p2) { return default; }
 		protected internal virtual void CommitChanges(System.Drawing.Point p0) { }
 		public virtual dynamic Box { get; set; }
 		public virtual dynamic CurrentPoint { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic SpreadsheetCursors { get; set; }
 		public virtual dynamic StartPoint { get; set; }
 	}
 	public partial class ConditionalFormattingRuleCreator {
 		public ConditionalFormattingRuleCreator() { }
-		public ConditionalFormattingRuleCreator(DevExpress.SyvoRia.Forms.ConditionalFormattingRuleViewModelBase p0, object p1) { }
+		public ConditionalFormattingRuleCreator(DevExpress.XtraSpreadsheet.Forms.ConditionalFormattingRuleViewModelBase p0, object p1) { }
 		public virtual dynamic Create() { return default; }
 	}
 	public partial class CsvDocumentImporter {
 		public CsvDocumentImporter() { }
-		public virtual DevExpress.SyvoRia.Localization.IImporterOptions SetupLoading() { return default; }
-		public virtual DevExpress.SyvoRia.Localization.FileDialogFilter Filter { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.IImporterOptions SetupLoading() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.FileDialogFilter Filter { get; set; }
 		public virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
 		public virtual dynamic TxtDocumentExporter { get; set; }
 	}
-	public partial class DalratraLocalizer<T> {
-		public DalratraLocalizer() { }
-		public static implicit operator DevExpress.SyvoRia.Localization.DalratraLocalizer<T>(DevExpress.SyvoRia.Localization.SyvoRiaFunctionArgumentsDescriptionsResLocalizer p0) { return default; }
-		public static implicit operator DevExpress.SyvoRia.Localization.DalratraLocalizer<T>(DevExpress.SyvoRia.Localization.SyvoRiaResLocalizer p0) { return default; }
-		public virtual DevExpress.SyvoRia.Localization.DalratraLocalizer<DevExpress.SyvoRia.Localization.SyvoRiaStringId> CreateResXLocalizer() { return default; }
-		public static void SetActiveLocalizerProvider(DevExpress.Utils.Localization.Internal.DefaultActiveLocalizerProvider<DevExpress.SyvoRia.Localization.SyvoRiaFunctionArgumentDescriptionStringId> p0) { }
-		public static void SetActiveLocalizerProvider(DevExpress.Utils.Localization.Internal.DefaultActiveLocalizerProvider<DevExpress.SyvoRia.Localization.SyvoRiaStringId> p0) { }
+	public partial class XtraLocalizer<T> {
+		public XtraLocalizer() { }
+		public static implicit operator DevExpress.XtraSpreadsheet.Localization.XtraLocalizer<T>(DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetFunctionArgumentsDescriptionsResLocalizer p0) { return default; }
+		public static implicit operator DevExpress.XtraSpreadsheet.Localization.XtraLocalizer<T>(DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetResLocalizer p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraLocalizer<DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId> CreateResXLocalizer() { return default; }
+		public static void SetActiveLocalizerProvider(DevExpress.Utils.Localization.Internal.DefaultActiveLocalizerProvider<DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetFunctionArgumentDescriptionStringId> p0) { }
+		public static void SetActiveLocalizerProvider(DevExpress.Utils.Localization.Internal.DefaultActiveLocalizerProvider<DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId> p0) { }
 		public static dynamic Active { get; set; }
 	}
 	public partial class DocumentUnit {
@@ -75,18 +75,18 @@ namespace DevExpress.SyvoRia.Localization {
 	public partial class EditingMergeCellsCommandBase {
 		public virtual dynamic Selection { get; set; }
 		public EditingMergeCellsCommandBase() { }
-		public EditingMergeCellsCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public EditingMergeCellsCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected internal virtual void BeforeModifying() { }
-		protected internal virtual void Modify(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected virtual void ModifyCore(DevExpress.SyvoRia.Model.CellRangeBase p0) { }
-		protected virtual bool WillOverrideCellValues(DevExpress.SyvoRia.Model.CellRange p0) { return default; }
+		protected internal virtual void Modify(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0) { }
+		protected virtual void ModifyCore(DevExpress.XtraSpreadsheet.Model.CellRangeBase p0) { }
+		protected virtual bool WillOverrideCellValues(DevExpress.XtraSpreadsheet.Model.CellRange p0) { return default; }
 		public virtual bool WillOverrideCellValues(object p0) { return default; }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic MergeCellsMode { get; set; }
 	}
 	public partial class FileDialogFilter {
@@ -96,11 +96,11 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class FilterDynamicCommandBase {
 		public FilterDynamicCommandBase() { }
-		public FilterDynamicCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.DynamicFilterType FilterType { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public FilterDynamicCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.DynamicFilterType FilterType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class FilterValueNode {
 		public FilterValueNode() { }
@@ -108,37 +108,37 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class FormatBordersCommandBase {
 		public FormatBordersCommandBase() { }
-		public FormatBordersCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected internal virtual DevExpress.SyvoRia.Model.MergedBorderInfo BorderModifier { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public FormatBordersCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected internal virtual DevExpress.XtraSpreadsheet.Model.MergedBorderInfo BorderModifier { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		public virtual dynamic LineColor { get; set; }
 		public virtual dynamic LineStyle { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		protected virtual bool UseOfficeImage { get; set; }
 	}
 	public partial class FormatCellsCommandBase {
 		public FormatCellsCommandBase() { }
-		public FormatCellsCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Forms.FormatCellsFormInitialTabPage InitialTabPage { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public FormatCellsCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Forms.FormatCellsFormInitialTabPage InitialTabPage { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class FormatNumberIncreaseDecreaseDecimalCommand {
 		public FormatNumberIncreaseDecreaseDecimalCommand() { }
-		public FormatNumberIncreaseDecreaseDecimalCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public FormatNumberIncreaseDecreaseDecimalCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected internal virtual string ProcessFormat(string p0) { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class FormControllerParameters {
 		public FormControllerParameters() { }
-		public FormControllerParameters(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public FormControllerParameters(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual dynamic Control { get; set; }
 	}
 	public partial class FormulaParser {
@@ -152,16 +152,16 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class FunctionsSpecificAggregateFunctionCommand {
 		public FunctionsSpecificAggregateFunctionCommand() { }
-		public FunctionsSpecificAggregateFunctionCommand(DevExpress.SyvoRia.ISpreadsheetControl p0, string p1) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public FunctionsSpecificAggregateFunctionCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0, string p1) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class GroupCommand {
 		public GroupCommand() { }
-		public GroupCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual void ApplyChanges(bool p0, DevExpress.SyvoRia.Model.CellRange p1) { }
+		public GroupCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual void ApplyChanges(bool p0, DevExpress.XtraSpreadsheet.Model.CellRange p1) { }
 	}
 	public partial class HotZoneCollection {
 		public HotZoneCollection() { }
@@ -188,93 +188,93 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class InnerSpreadsheetDocumentServer {
 		public InnerSpreadsheetDocumentServer() { }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual void ResetPrintableImplementation(bool p0, int p1) { }
 	}
 	public partial class InsertChartAreaCommandBase {
 		public InsertChartAreaCommandBase() { }
-		public InsertChartAreaCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		protected virtual void SetupView3D(DevExpress.SyvoRia.Model.View3DOptions p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.ChartGrouping Grouping { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartAreaCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		protected virtual void SetupView3D(DevExpress.XtraSpreadsheet.Model.View3DOptions p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.ChartGrouping Grouping { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		protected virtual bool Is3D { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.ChartViewType ViewType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.ChartViewType ViewType { get; set; }
 	}
 	public partial class InsertChartBubbleCommandBase {
 		public InsertChartBubbleCommandBase() { }
-		public InsertChartBubbleCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartBubbleCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
 		protected virtual bool Is3D { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class InsertChartDoughnut2DCommand {
 		public InsertChartDoughnut2DCommand() { }
-		public InsertChartDoughnut2DCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public InsertChartDoughnut2DCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual int ExplosionPercent { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class InsertChartPie3DCommand {
 		public InsertChartPie3DCommand() { }
-		public InsertChartPie3DCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public InsertChartPie3DCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual int ExplosionPercent { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class InsertChartPieCommandBase {
 		public InsertChartPieCommandBase() { }
-		public InsertChartPieCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public InsertChartPieCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual bool AreSeriesCompatible(object p0) { return default; }
-		protected virtual DevExpress.SyvoRia.Localization.ChartViewWithVaryColors CreateChartViewCore(DevExpress.SyvoRia.Model.IChart p0) { return default; }
-		protected internal virtual bool IsCompatibleView(DevExpress.SyvoRia.Model.IChartView p0) { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Localization.ChartViewWithVaryColors CreateChartViewCore(DevExpress.XtraSpreadsheet.Model.IChart p0) { return default; }
+		protected internal virtual bool IsCompatibleView(DevExpress.XtraSpreadsheet.Model.IChartView p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual int ExplosionPercent { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class InsertChartScatterCommandBase {
 		public InsertChartScatterCommandBase() { }
-		public InsertChartScatterCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public InsertChartScatterCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
-		protected virtual DevExpress.SyvoRia.Model.ScatterChartStyle ScatterStyle { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Model.ScatterChartStyle ScatterStyle { get; set; }
 	}
 	public partial class MailMergeOrientationModeCommand {
 		public MailMergeOrientationModeCommand() { }
-		public MailMergeOrientationModeCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
+		public MailMergeOrientationModeCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual bool Horizontal { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class ModifyTableCommandBase {
 		public ModifyTableCommandBase() { }
-		public ModifyTableCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public ModifyTableCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected internal virtual void ExecuteCore() { }
-		public virtual void ModifySelectedTable(DevExpress.SyvoRia.Model.Table p0) { }
-		protected virtual void ModifyState(DevExpress.SyvoRia.Model.Table p0, DevExpress.Utils.Commands.ICommandUIState p1) { }
-		protected virtual void ModifyTable(DevExpress.SyvoRia.Model.Table p0) { }
-		public virtual DevExpress.SyvoRia.Model.Table TryGetSelectedTable() { return default; }
+		public virtual void ModifySelectedTable(DevExpress.XtraSpreadsheet.Model.Table p0) { }
+		protected virtual void ModifyState(DevExpress.XtraSpreadsheet.Model.Table p0, DevExpress.Utils.Commands.ICommandUIState p1) { }
+		protected virtual void ModifyTable(DevExpress.XtraSpreadsheet.Model.Table p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.Table TryGetSelectedTable() { return default; }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
-		public virtual DevExpress.SyvoRia.Model.IErrorHandler ErrorHandler { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.IErrorHandler ErrorHandler { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic Protection { get; set; }
 		protected virtual bool ProtectionOption { get; set; }
 	}
@@ -287,30 +287,30 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class PasteCommandBase {
 		public PasteCommandBase() { }
-		public PasteCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p1) { }
+		public PasteCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0, DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters p1) { }
 		public virtual bool CanExecute() { return default; }
 		protected internal virtual bool ChangeSelection() { return default; }
 		protected internal virtual bool IsDataAvailable() { return default; }
 		protected internal virtual void PerformModifyModel() { }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		internal virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		internal virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
 		public virtual string MenuCaption { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic PasteSource { get; set; }
 	}
-	public partial class PasteCsvText : DevExpress.SyvoRia.Model.PasteContentWorksheetCommand {
+	public partial class PasteCsvText : DevExpress.XtraSpreadsheet.Model.PasteContentWorksheetCommand {
 		public PasteCsvText() { }
-		public PasteCsvText(object p0, object p1, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p2) { }
+		public PasteCsvText(object p0, object p1, DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters p2) { }
 	}
 	public partial class PasteImageCommand {
 		public PasteImageCommand() { }
-		public PasteImageCommand(DevExpress.SyvoRia.ISpreadsheetControl p0, DevExpress.SyvoRia.Commands.IPasteSelectionParameters p1) { }
+		public PasteImageCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0, DevExpress.XtraSpreadsheet.Commands.IPasteSelectionParameters p1) { }
 		protected internal virtual System.Drawing.Image AquireImage() { return default; }
 		protected internal virtual bool IsDataAvailable() { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic MetafileHelper { get; set; }
 		public virtual dynamic OfficeDataFormats { get; set; }
 		public virtual dynamic PasteSource { get; set; }
@@ -322,45 +322,45 @@ namespace DevExpress.SyvoRia.Localization {
 	}
 	public partial class SetGroupCommand {
 		public SetGroupCommand() { }
-		public SetGroupCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual void ApplyChanges(System.Collections.Generic.List<DevExpress.SyvoRia.Localization.EditGroupInfo> p0) { }
+		public SetGroupCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual void ApplyChanges(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Localization.EditGroupInfo> p0) { }
 	}
 	public partial class SetRangeCommand {
 		public SetRangeCommand() { }
-		public SetRangeCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public SetRangeCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		protected virtual bool AllowIntersectDetailRange { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		protected virtual bool NeedDetailRange { get; set; }
 		protected virtual string RangeName { get; set; }
 	}
 	public partial class ShowColumnDetailCommand {
 		public ShowColumnDetailCommand() { }
-		public ShowColumnDetailCommand(object p0, DevExpress.SyvoRia.Model.CellRange p1) { }
+		public ShowColumnDetailCommand(object p0, DevExpress.XtraSpreadsheet.Model.CellRange p1) { }
 		public virtual void Execute() { }
 	}
 	public partial class ShowPageSetupFormCommandBase {
 		public ShowPageSetupFormCommandBase() { }
-		public ShowPageSetupFormCommandBase(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
-		public virtual void ApplyChanges(DevExpress.SyvoRia.Localization.PageSetupViewModel p0) { }
-		public virtual bool Validate(DevExpress.SyvoRia.Localization.PageSetupViewModel p0) { return default; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
-		public virtual DevExpress.SyvoRia.Forms.PageSetupFormInitialTabPage InitialTabPage { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public ShowPageSetupFormCommandBase(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
+		public virtual void ApplyChanges(DevExpress.XtraSpreadsheet.Localization.PageSetupViewModel p0) { }
+		public virtual bool Validate(DevExpress.XtraSpreadsheet.Localization.PageSetupViewModel p0) { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Forms.PageSetupFormInitialTabPage InitialTabPage { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 	}
 	public partial class ShowRowDetailCommand {
 		public ShowRowDetailCommand() { }
-		public ShowRowDetailCommand(object p0, DevExpress.SyvoRia.Model.CellRange p1) { }
+		public ShowRowDetailCommand(object p0, DevExpress.XtraSpreadsheet.Model.CellRange p1) { }
 		public virtual void Execute() { }
 	}
 	public partial class SimpleFilterViewModel {
 		public SimpleFilterViewModel() { }
 		public SimpleFilterViewModel(object p0) { }
 		public virtual void ModifyFilter(object p0) { }
-		public virtual void SetupViewModel(DevExpress.SyvoRia.Model.AutoFilterBase p0, object p1, DevExpress.SyvoRia.Model.CellRange p2, DevExpress.SyvoRia.Model.CellRange p3) { }
+		public virtual void SetupViewModel(DevExpress.XtraSpreadsheet.Model.AutoFilterBase p0, object p1, DevExpress.XtraSpreadsheet.Model.CellRange p2, DevExpress.XtraSpreadsheet.Model.CellRange p3) { }
 		public virtual dynamic Root { get; set; }
 	}
 	public partial class SpreadsheetBehaviorOptions {
@@ -376,17 +376,17 @@ namespace DevExpress.SyvoRia.Localization {
 		public virtual dynamic Control { get; set; }
 		public virtual dynamic PivotTableLayout { get; set; }
 	}
-	public partial class SyvoRiaFunctionArgumentDescriptionStringId {
-		public SyvoRiaFunctionArgumentDescriptionStringId() { }
+	public partial class XtraSpreadsheetFunctionArgumentDescriptionStringId {
+		public XtraSpreadsheetFunctionArgumentDescriptionStringId() { }
 	}
-	public partial class SyvoRiaFunctionArgumentsDescriptionsLocalizer {
-		public SyvoRiaFunctionArgumentsDescriptionsLocalizer() { }
-		public static string GetString(DevExpress.SyvoRia.Localization.SyvoRiaFunctionArgumentDescriptionStringId p0) { return default; }
+	public partial class XtraSpreadsheetFunctionArgumentsDescriptionsLocalizer {
+		public XtraSpreadsheetFunctionArgumentsDescriptionsLocalizer() { }
+		public static string GetString(DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetFunctionArgumentDescriptionStringId p0) { return default; }
 	}
-	public partial class SyvoRiaRes {
-		public SyvoRiaRes() { }
+	public partial class XtraSpreadsheetRes {
+		public XtraSpreadsheetRes() { }
 	}
-	public enum SyvoRiaStringId {
+	public enum XtraSpreadsheetStringId {
 		Msg_DefinedNameInvalidName,
 		Msg_ErrorDefinedNameAlreadyExists,
 		Msg_ErrorUseRangeFromAnotherWorkbook,
@@ -1163,18 +1163,18 @@ namespace DevExpress.SyvoRia.Localization {
 		Msg_ResolveDefinedNameConflictWithTableName,
 		Msg_NoCellsWereFound,
 	}
-	public partial class TextDocumentExporterOptionsBase : DevExpress.SyvoRia.Localization.IExporterOptions {
+	public partial class TextDocumentExporterOptionsBase : DevExpress.XtraSpreadsheet.Localization.IExporterOptions {
 		public TextDocumentExporterOptionsBase() { }
-		protected virtual DevExpress.SyvoRia.Localization.TextDocumentExporterOptionsBase CreateInstance() { return default; }
-		public virtual DevExpress.SyvoRia.Localization.CellReferenceStyle CellReferenceStyle { get; set; }
+		protected virtual DevExpress.XtraSpreadsheet.Localization.TextDocumentExporterOptionsBase CreateInstance() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.CellReferenceStyle CellReferenceStyle { get; set; }
 		public virtual System.Globalization.CultureInfo Culture { get; set; }
 		public virtual bool DiscardTrailingEmptyCells { get; set; }
 		protected internal virtual DevExpress.Spreadsheet.DocumentFormat Format { get; set; }
-		public virtual DevExpress.SyvoRia.Export.FormulaExportMode FormulaExportMode { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Export.FormulaExportMode FormulaExportMode { get; set; }
 		protected internal virtual bool IsNullTerminated { get; set; }
 		public virtual bool NewlineAfterLastRow { get; set; }
-		public virtual DevExpress.SyvoRia.Import.NewlineType NewlineType { get; set; }
-		public virtual DevExpress.SyvoRia.Export.TextQuotationMode QuotationMode { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Import.NewlineType NewlineType { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Export.TextQuotationMode QuotationMode { get; set; }
 		public virtual string Range { get; set; }
 		public virtual bool RepeatMergedCellValues { get; set; }
 		public virtual bool ShiftTopLeft { get; set; }
@@ -1192,14 +1192,14 @@ namespace DevExpress.SyvoRia.Localization {
 		public virtual dynamic IsTop { get; set; }
 		public virtual int Value { get; set; }
 	}
-	public partial class TxtDocumentImporterOptions : DevExpress.SyvoRia.Localization.IImporterOptions {
+	public partial class TxtDocumentImporterOptions : DevExpress.XtraSpreadsheet.Localization.IImporterOptions {
 		public TxtDocumentImporterOptions() { }
 	}
 	public partial class UngroupCommand {
 		public UngroupCommand() { }
-		public UngroupCommand(DevExpress.SyvoRia.ISpreadsheetControl p0) { }
+		public UngroupCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl p0) { }
 		public virtual void ApplyActiveSheetProtection(DevExpress.Utils.Commands.ICommandUIState p0) { }
-		public virtual void ApplyChanges(bool p0, DevExpress.SyvoRia.Model.CellRange p1) { }
+		public virtual void ApplyChanges(bool p0, DevExpress.XtraSpreadsheet.Model.CellRange p1) { }
 		public virtual void ApplyCommandRestrictionOnEditableControl(DevExpress.Utils.Commands.ICommandUIState p0, object p1, bool p2) { }
 		public virtual void CheckExecutedAtUIThread() { }
 		public virtual void ForceExecute(DevExpress.Utils.Commands.ICommandUIState p0) { }
@@ -1207,10 +1207,10 @@ namespace DevExpress.SyvoRia.Localization {
 		public virtual void NotifyEndCommandExecution(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		protected virtual void UpdateUIStateCore(DevExpress.Utils.Commands.ICommandUIState p0) { }
 		public virtual dynamic ActiveSheet { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get; set; }
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommandId Id { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
 		public virtual string ImageName { get; set; }
-		public virtual DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get; set; }
 		public virtual dynamic Options { get; set; }
 	}
 	public partial class WorksheetCollection {

@@ -1,22 +1,22 @@
-// Stand-in for namespace DevExpress.SyvoRia.Model.History (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Model.History (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Model.History {
+namespace DevExpress.XtraSpreadsheet.Model.History {
 	public partial class ActionCellRangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionCellRangeHistoryItem() { }
-		public ActionCellRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.CellRange p1, DevExpress.SyvoRia.Model.CellRange p2, System.Action<DevExpress.SyvoRia.Model.CellRange> p3) { }
+		public ActionCellRangeHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Model.CellRange p1, DevExpress.XtraSpreadsheet.Model.CellRange p2, System.Action<DevExpress.XtraSpreadsheet.Model.CellRange> p3) { }
 	}
 	public partial class ActionParsedExpressionHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionParsedExpressionHistoryItem() { }
-		public ActionParsedExpressionHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2, System.Action<DevExpress.SyvoRia.Model.ParsedExpression> p3) { }
+		public ActionParsedExpressionHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2, System.Action<DevExpress.XtraSpreadsheet.Model.ParsedExpression> p3) { }
 	}
 	public partial class ActionPivotCacheHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ActionPivotCacheHistoryItem() { }
-		public ActionPivotCacheHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.PivotCache p1, DevExpress.SyvoRia.Model.PivotCache p2, System.Action<DevExpress.SyvoRia.Model.PivotCache> p3) { }
+		public ActionPivotCacheHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Model.PivotCache p1, DevExpress.XtraSpreadsheet.Model.PivotCache p2, System.Action<DevExpress.XtraSpreadsheet.Model.PivotCache> p3) { }
 	}
 	public partial class AutoFilterColumnDeleteHistoryItem : DevExpress.Office.History.HistoryItem {
 		public AutoFilterColumnDeleteHistoryItem() { }
 	}
-	public partial class AutoFilterColumnDifferentialFormatIndexChangeHistoryItem : DevExpress.Office.History.IndexChangedHistoryItemCore<DevExpress.SyvoRia.Model.DocumentModelChangeActions> {
+	public partial class AutoFilterColumnDifferentialFormatIndexChangeHistoryItem : DevExpress.Office.History.IndexChangedHistoryItemCore<DevExpress.XtraSpreadsheet.Model.DocumentModelChangeActions> {
 		public AutoFilterColumnDifferentialFormatIndexChangeHistoryItem() { }
 		public AutoFilterColumnDifferentialFormatIndexChangeHistoryItem(object p0) { }
 	}
@@ -56,33 +56,33 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class BarSeriesShapePropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public BarSeriesShapePropertyChangedHistoryItem() { }
 	}
-	public partial class BoundedRangeAfterCutRangeOperationHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
+	public partial class BoundedRangeAfterCutRangeOperationHistoryItem : DevExpress.XtraSpreadsheet.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeAfterCutRangeOperationHistoryItem() { }
-		public BoundedRangeAfterCutRangeOperationHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, object p2, object p3) { }
+		public BoundedRangeAfterCutRangeOperationHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.BoundedRange p1, object p2, object p3) { }
 	}
-	public partial class BoundedRangeBeforeCutRangeOperationHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
+	public partial class BoundedRangeBeforeCutRangeOperationHistoryItem : DevExpress.XtraSpreadsheet.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeBeforeCutRangeOperationHistoryItem() { }
-		public BoundedRangeBeforeCutRangeOperationHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, object p2, object p3) { }
+		public BoundedRangeBeforeCutRangeOperationHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.BoundedRange p1, object p2, object p3) { }
 		public virtual dynamic ColumnOffset { get; set; }
 		public virtual dynamic RowOffset { get; set; }
 	}
-	public partial class BoundedRangeMovedHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
+	public partial class BoundedRangeMovedHistoryItem : DevExpress.XtraSpreadsheet.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeMovedHistoryItem() { }
-		public BoundedRangeMovedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3) { }
+		public BoundedRangeMovedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.BoundedRange p1, int p2, int p3) { }
 	}
 	public partial class BoundedRangeRowsInsertedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public BoundedRangeRowsInsertedHistoryItem() { }
-		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.DataSourceRangeBoundTable p1, int p2, int p3, bool p4) { }
-		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3, bool p4) { }
-		public BoundedRangeRowsInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.DataBoundTable p1, int p2, int p3, bool p4) { }
+		public BoundedRangeRowsInsertedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.DataSourceRangeBoundTable p1, int p2, int p3, bool p4) { }
+		public BoundedRangeRowsInsertedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.BoundedRange p1, int p2, int p3, bool p4) { }
+		public BoundedRangeRowsInsertedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.DataBoundTable p1, int p2, int p3, bool p4) { }
 	}
-	public partial class BoundedRangeRowsRemovedHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
+	public partial class BoundedRangeRowsRemovedHistoryItem : DevExpress.XtraSpreadsheet.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeRowsRemovedHistoryItem() { }
-		public BoundedRangeRowsRemovedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3) { }
+		public BoundedRangeRowsRemovedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.BoundedRange p1, int p2, int p3) { }
 	}
-	public partial class BoundedRangeRowVisibilityChangedHistoryItem : DevExpress.SyvoRia.Model.History.SpreadsheetHistoryItem {
+	public partial class BoundedRangeRowVisibilityChangedHistoryItem : DevExpress.XtraSpreadsheet.Model.History.SpreadsheetHistoryItem {
 		public BoundedRangeRowVisibilityChangedHistoryItem() { }
-		public BoundedRangeRowVisibilityChangedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.BoundedRange p1, int p2, int p3, bool p4) { }
+		public BoundedRangeRowVisibilityChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.BoundedRange p1, int p2, int p3, bool p4) { }
 	}
 	public partial class Bubble3DPropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public Bubble3DPropertyChangedHistoryItem() { }
@@ -169,7 +169,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ChangeTableDisplayNameHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ChangeTableDisplayNameHistoryItem() { }
-		public ChangeTableDisplayNameHistoryItem(DevExpress.SyvoRia.Model.Table p0, string p1, string p2) { }
+		public ChangeTableDisplayNameHistoryItem(DevExpress.XtraSpreadsheet.Model.Table p0, string p1, string p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class ChangeTableHasHeadersPropertyHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -183,7 +183,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ChangingTableTotalsRowHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ChangingTableTotalsRowHistoryItem() { }
-		public ChangingTableTotalsRowHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, bool p1, bool p2) { }
+		public ChangingTableTotalsRowHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, bool p1, bool p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class ChartDataFormatCodePropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -200,7 +200,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ChartTextPlainTextPropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ChartTextPlainTextPropertyChangedHistoryItem() { }
-		public ChartTextPlainTextPropertyChangedHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.ChartPlainText p1, string p2, string p3) { }
+		public ChartTextPlainTextPropertyChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, DevExpress.XtraSpreadsheet.Model.ChartPlainText p1, string p2, string p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class ChartTextPropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -229,7 +229,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ColumnCellFormatIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ColumnCellFormatIndexChangeHistoryItem() { }
-		public ColumnCellFormatIndexChangeHistoryItem(DevExpress.SyvoRia.Model.Column p0) { }
+		public ColumnCellFormatIndexChangeHistoryItem(DevExpress.XtraSpreadsheet.Model.Column p0) { }
 	}
 	public partial class ColumnInfoIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ColumnInfoIndexChangeHistoryItem() { }
@@ -302,7 +302,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ConditionalFormattingValueBasedValue2HistoryItem : DevExpress.Office.History.HistoryItem {
 		public ConditionalFormattingValueBasedValue2HistoryItem() { }
-		public ConditionalFormattingValueBasedValue2HistoryItem(DevExpress.SyvoRia.Model.RangeValueBasedFormulaConditionalFormatting p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
+		public ConditionalFormattingValueBasedValue2HistoryItem(DevExpress.XtraSpreadsheet.Model.RangeValueBasedFormulaConditionalFormatting p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class ConditionalFormattingValueBasedValueHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -331,19 +331,19 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class DefinedIsHiddenChangeIsHiddenHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedIsHiddenChangeIsHiddenHistoryItem() { }
-		public DefinedIsHiddenChangeIsHiddenHistoryItem(DevExpress.SyvoRia.Model.DefinedName p0, bool p1, bool p2) { }
+		public DefinedIsHiddenChangeIsHiddenHistoryItem(DevExpress.XtraSpreadsheet.Model.DefinedName p0, bool p1, bool p2) { }
 	}
 	public partial class DefinedNameChangeCommentHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedNameChangeCommentHistoryItem() { }
-		public DefinedNameChangeCommentHistoryItem(DevExpress.SyvoRia.Model.DefinedName p0, string p1, string p2) { }
+		public DefinedNameChangeCommentHistoryItem(DevExpress.XtraSpreadsheet.Model.DefinedName p0, string p1, string p2) { }
 	}
 	public partial class DefinedNameChangeNameHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedNameChangeNameHistoryItem() { }
-		public DefinedNameChangeNameHistoryItem(DevExpress.SyvoRia.Model.DefinedName p0, string p1, string p2) { }
+		public DefinedNameChangeNameHistoryItem(DevExpress.XtraSpreadsheet.Model.DefinedName p0, string p1, string p2) { }
 	}
 	public partial class DefinedNameExpressionChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DefinedNameExpressionChangedHistoryItem() { }
-		public DefinedNameExpressionChangedHistoryItem(DevExpress.SyvoRia.Model.DefinedNameBase p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
+		public DefinedNameExpressionChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.DefinedNameBase p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2) { }
 	}
 	public partial class DocumentFormulasChangedAfterHistoryItem : DevExpress.Office.History.HistoryItem {
 		public DocumentFormulasChangedAfterHistoryItem() { }
@@ -378,7 +378,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ExternalLinkInsertHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ExternalLinkInsertHistoryItem() { }
-		public ExternalLinkInsertHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.ExternalLink p1, int p2, bool p3, bool p4) { }
+		public ExternalLinkInsertHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Model.ExternalLink p1, int p2, bool p3, bool p4) { }
 	}
 	public partial class ExternalLinkRemovedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ExternalLinkRemovedHistoryItem() { }
@@ -392,12 +392,12 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class HFPictureCollectionAddHistoryItem : DevExpress.Office.History.HistoryItem {
 		public HFPictureCollectionAddHistoryItem() { }
-		public HFPictureCollectionAddHistoryItem(DevExpress.Office.IDocumentModel p0, DevExpress.SyvoRia.Model.HFPictureCollection p1, DevExpress.SyvoRia.Model.HFPicture p2) { }
+		public HFPictureCollectionAddHistoryItem(DevExpress.Office.IDocumentModel p0, DevExpress.XtraSpreadsheet.Model.HFPictureCollection p1, DevExpress.XtraSpreadsheet.Model.HFPicture p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class HFPictureCollectionRemoveHistoryItem : DevExpress.Office.History.HistoryItem {
 		public HFPictureCollectionRemoveHistoryItem() { }
-		public HFPictureCollectionRemoveHistoryItem(DevExpress.Office.IDocumentModel p0, DevExpress.SyvoRia.Model.HFPictureCollection p1, DevExpress.SyvoRia.Model.HFPicture p2) { }
+		public HFPictureCollectionRemoveHistoryItem(DevExpress.Office.IDocumentModel p0, DevExpress.XtraSpreadsheet.Model.HFPictureCollection p1, DevExpress.XtraSpreadsheet.Model.HFPicture p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class HyperlinkChangeDisplayTextHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -417,7 +417,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class IgnoredErrorRangeChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public IgnoredErrorRangeChangedHistoryItem() { }
-		public IgnoredErrorRangeChangedHistoryItem(DevExpress.SyvoRia.Model.IgnoredError p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.CellRangeBase p2) { }
+		public IgnoredErrorRangeChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.IgnoredError p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1, DevExpress.XtraSpreadsheet.Model.CellRangeBase p2) { }
 	}
 	public partial class InvertIfNegativePropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public InvertIfNegativePropertyChangedHistoryItem() { }
@@ -457,7 +457,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class MarkupDependentsForRecalculationHistoryItem : DevExpress.Office.History.HistoryItem {
 		public MarkupDependentsForRecalculationHistoryItem() { }
-		public MarkupDependentsForRecalculationHistoryItem(dynamic p0, DevExpress.SyvoRia.Model.CellRangeBase p1, bool p2) { }
+		public MarkupDependentsForRecalculationHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1, bool p2) { }
 	}
 	public partial class MarkupPivotTablesForInvalidateFormatCacheHistoryItem : DevExpress.Office.History.HistoryItem {
 		public MarkupPivotTablesForInvalidateFormatCacheHistoryItem() { }
@@ -509,9 +509,9 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class PictureInsertedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PictureInsertedHistoryItem() { }
-		public PictureInsertedHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0) { }
+		public PictureInsertedHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0) { }
 		public virtual void Execute() { }
-		public virtual DevExpress.SyvoRia.Model.Picture Picture { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.Picture Picture { get; set; }
 	}
 	public partial class PictureOptionsStackUnitPropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PictureOptionsStackUnitPropertyChangedHistoryItem() { }
@@ -521,7 +521,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class PivotCacheAddSharedItemHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PivotCacheAddSharedItemHistoryItem() { }
-		public PivotCacheAddSharedItemHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, DevExpress.SyvoRia.Model.PivotCacheRecordOrdinalCharacterValue p2) { }
+		public PivotCacheAddSharedItemHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, object p1, DevExpress.XtraSpreadsheet.Model.PivotCacheRecordOrdinalCharacterValue p2) { }
 	}
 	public partial class PivotCacheRangeGroupByHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PivotCacheRangeGroupByHistoryItem() { }
@@ -531,8 +531,8 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class PivotCacheRemoveSharedItemHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PivotCacheRemoveSharedItemHistoryItem() { }
-		public PivotCacheRemoveSharedItemHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.PivotCacheSharedItemsCollection p1, int p2) { }
-		public PivotCacheRemoveSharedItemHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, int p2) { }
+		public PivotCacheRemoveSharedItemHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, DevExpress.XtraSpreadsheet.Model.PivotCacheSharedItemsCollection p1, int p2) { }
+		public PivotCacheRemoveSharedItemHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, object p1, int p2) { }
 	}
 	public partial class PivotDataFieldShowDataAsHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PivotDataFieldShowDataAsHistoryItem() { }
@@ -557,7 +557,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class PivotTableStateHistoryItem : DevExpress.Office.History.HistoryItem {
 		public PivotTableStateHistoryItem() { }
-		public PivotTableStateHistoryItem(DevExpress.SyvoRia.Model.PivotTable p0, DevExpress.SyvoRia.Model.PivotTableOutOfDateState p1) { }
+		public PivotTableStateHistoryItem(DevExpress.XtraSpreadsheet.Model.PivotTable p0, DevExpress.XtraSpreadsheet.Model.PivotTableOutOfDateState p1) { }
 	}
 	public partial class RadarChartStylePropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public RadarChartStylePropertyChangedHistoryItem() { }
@@ -579,7 +579,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class RowCellFormatIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public RowCellFormatIndexChangeHistoryItem() { }
-		public RowCellFormatIndexChangeHistoryItem(DevExpress.SyvoRia.Model.Row p0) { }
+		public RowCellFormatIndexChangeHistoryItem(DevExpress.XtraSpreadsheet.Model.Row p0) { }
 	}
 	public partial class RowHeightIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public RowHeightIndexChangeHistoryItem() { }
@@ -592,7 +592,7 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class ScenarioRangeChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public ScenarioRangeChangedHistoryItem() { }
-		public ScenarioRangeChangedHistoryItem(DevExpress.SyvoRia.Model.ScenarioCollection p0, DevExpress.SyvoRia.Model.CellRangeBase p1, DevExpress.SyvoRia.Model.CellRangeBase p2) { }
+		public ScenarioRangeChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.ScenarioCollection p0, DevExpress.XtraSpreadsheet.Model.CellRangeBase p1, DevExpress.XtraSpreadsheet.Model.CellRangeBase p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class SeriesArgumentsPropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
@@ -679,9 +679,9 @@ namespace DevExpress.SyvoRia.Model.History {
 	public partial class SpreadsheetHistoryItem : DevExpress.Office.History.HistoryItem {
 		public SpreadsheetHistoryItem() { }
 		public SpreadsheetHistoryItem(DevExpress.Office.IDocumentModelPart p0) { }
-		public SpreadsheetHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0) { }
+		public SpreadsheetHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0) { }
 		public SpreadsheetHistoryItem(object p0) { }
-		public SpreadsheetHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0) { }
+		public SpreadsheetHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0) { }
 		public virtual void Execute() { }
 		public virtual dynamic GetTargetObject() { return default; }
 		public virtual void Read(DevExpress.Office.History.IHistoryReader p0) { }
@@ -690,17 +690,17 @@ namespace DevExpress.SyvoRia.Model.History {
 		protected virtual void UndoCore() { }
 		public virtual void Write(DevExpress.Office.History.IHistoryWriter p0) { }
 		public virtual void WriteObjects(DevExpress.Office.History.IHistoryWriter p0, bool p1) { }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic RectangleUtils { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel Workbook { get; set; }
-		public virtual DevExpress.SyvoRia.Model.Worksheet Worksheet { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel Workbook { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.Worksheet Worksheet { get; set; }
 	}
 	public partial class SurfaceOptionsThicknessPropertyChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public SurfaceOptionsThicknessPropertyChangedHistoryItem() { }
 	}
-	public partial class TableApplyFlagsIndexChangeHistoryItem : DevExpress.Office.History.IndexChangedHistoryItemCore<DevExpress.SyvoRia.Model.DocumentModelChangeActions> {
+	public partial class TableApplyFlagsIndexChangeHistoryItem : DevExpress.Office.History.IndexChangedHistoryItemCore<DevExpress.XtraSpreadsheet.Model.DocumentModelChangeActions> {
 		public TableApplyFlagsIndexChangeHistoryItem() { }
-		public TableApplyFlagsIndexChangeHistoryItem(DevExpress.SyvoRia.Model.Table p0) { }
+		public TableApplyFlagsIndexChangeHistoryItem(DevExpress.XtraSpreadsheet.Model.Table p0) { }
 	}
 	public partial class TableBorderFormatIndexChangeHistoryItem : DevExpress.Office.History.HistoryItem {
 		public TableBorderFormatIndexChangeHistoryItem() { }
@@ -779,26 +779,26 @@ namespace DevExpress.SyvoRia.Model.History {
 	}
 	public partial class UngroupShapesHistoryItem : DevExpress.Office.History.HistoryItem {
 		public UngroupShapesHistoryItem() { }
-		public UngroupShapesHistoryItem(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.Model.GroupShape p1) { }
+		public UngroupShapesHistoryItem(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.Model.GroupShape p1) { }
 	}
 	public partial class VmlClientDataCameraPictureFormulaChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public VmlClientDataCameraPictureFormulaChangedHistoryItem() { }
-		public VmlClientDataCameraPictureFormulaChangedHistoryItem(DevExpress.SyvoRia.Model.VmlClientData p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
+		public VmlClientDataCameraPictureFormulaChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.VmlClientData p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class VmlClientDataFormulaMacroChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public VmlClientDataFormulaMacroChangedHistoryItem() { }
-		public VmlClientDataFormulaMacroChangedHistoryItem(DevExpress.SyvoRia.Model.VmlClientData p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
+		public VmlClientDataFormulaMacroChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.VmlClientData p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class VmlClientDataLinkedFormulaChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public VmlClientDataLinkedFormulaChangedHistoryItem() { }
-		public VmlClientDataLinkedFormulaChangedHistoryItem(DevExpress.SyvoRia.Model.VmlClientData p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
+		public VmlClientDataLinkedFormulaChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.VmlClientData p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2) { }
 		public virtual void Execute() { }
 	}
 	public partial class VmlClientDataListItemsSourceRangeFormulaChangedHistoryItem : DevExpress.Office.History.HistoryItem {
 		public VmlClientDataListItemsSourceRangeFormulaChangedHistoryItem() { }
-		public VmlClientDataListItemsSourceRangeFormulaChangedHistoryItem(DevExpress.SyvoRia.Model.VmlClientData p0, DevExpress.SyvoRia.Model.ParsedExpression p1, DevExpress.SyvoRia.Model.ParsedExpression p2) { }
+		public VmlClientDataListItemsSourceRangeFormulaChangedHistoryItem(DevExpress.XtraSpreadsheet.Model.VmlClientData p0, DevExpress.XtraSpreadsheet.Model.ParsedExpression p1, DevExpress.XtraSpreadsheet.Model.ParsedExpression p2) { }
 		public virtual void Execute() { }
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Model.Properties (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Model.Properties (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Model.Properties {
+namespace DevExpress.XtraSpreadsheet.Model.Properties {
 	public partial interface IIndexBasedObject<T> {
 	}
 }

@@ -1,27 +1,27 @@
-// Stand-in for namespace DevExpress.SyvoRia.PrintLayoutEngine (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public partial interface IRowCellsFormat {
-		DevExpress.SyvoRia.PrintLayoutEngine.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
+		DevExpress.XtraSpreadsheet.PrintLayoutEngine.IRowFormatProviderEnumerator GetFormatProviderEnumerator();
 	}
 	public partial interface IRowCellsFormatEnumerator : System.Collections.IEnumerator {
 		void Dispose();
 		new bool MoveNext();
-		new DevExpress.SyvoRia.PrintLayoutEngine.IRowCellsFormat Current { get; }
+		new DevExpress.XtraSpreadsheet.PrintLayoutEngine.IRowCellsFormat Current { get; }
 		int RowIndex { get; }
 	}
 	public partial interface IRowFormatProviderEnumerator : System.Collections.IEnumerator {
 		new bool MoveNext();
 		int ColumnIndex { get; }
-		new DevExpress.SyvoRia.PrintLayoutEngine.FormatProvider Current { get; }
+		new DevExpress.XtraSpreadsheet.PrintLayoutEngine.FormatProvider Current { get; }
 	}
 	public partial interface IDrawingBoxVisitor {
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.PictureBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.ChartBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.ShapeBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.GroupShapeBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.UnsupportedChartBox p0);
-		void Visit(DevExpress.SyvoRia.PrintLayoutEngine.SlicerBox p0);
+		void Visit(DevExpress.XtraSpreadsheet.PrintLayoutEngine.PictureBox p0);
+		void Visit(DevExpress.XtraSpreadsheet.PrintLayoutEngine.ChartBox p0);
+		void Visit(DevExpress.XtraSpreadsheet.PrintLayoutEngine.ShapeBox p0);
+		void Visit(DevExpress.XtraSpreadsheet.PrintLayoutEngine.GroupShapeBox p0);
+		void Visit(DevExpress.XtraSpreadsheet.PrintLayoutEngine.UnsupportedChartBox p0);
+		void Visit(DevExpress.XtraSpreadsheet.PrintLayoutEngine.SlicerBox p0);
 	}
 	public partial class ChunkedDictionary<T1, T2> {
 		public ChunkedDictionary() { }
@@ -34,16 +34,16 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 	}
 	public partial class HeaderFooterLayoutCalculator {
 		public HeaderFooterLayoutCalculator() { }
-		public HeaderFooterLayoutCalculator(DevExpress.SyvoRia.Model.Chartsheet p0, System.Drawing.Size p1) { }
-		public HeaderFooterLayoutCalculator(DevExpress.SyvoRia.Model.Worksheet p0, System.Drawing.Size p1) { }
-		public virtual DevExpress.SyvoRia.PrintLayoutEngine.PageHeaderFooterLayout CalculateHeaderFooter() { return default; }
+		public HeaderFooterLayoutCalculator(DevExpress.XtraSpreadsheet.Model.Chartsheet p0, System.Drawing.Size p1) { }
+		public HeaderFooterLayoutCalculator(DevExpress.XtraSpreadsheet.Model.Worksheet p0, System.Drawing.Size p1) { }
+		public virtual DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageHeaderFooterLayout CalculateHeaderFooter() { return default; }
 	}
-	public partial class HorizontalBordersCalculator : DevExpress.SyvoRia.PrintLayoutEngine.PageBordersCalculatorBase {
+	public partial class HorizontalBordersCalculator : DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageBordersCalculatorBase {
 		public HorizontalBordersCalculator() { }
-		public HorizontalBordersCalculator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.PrintLayoutEngine.Page p1, object p2, object p3) { }
+		public HorizontalBordersCalculator(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.PrintLayoutEngine.Page p1, object p2, object p3) { }
 	}
 	public partial interface IBorderBreaks {
-		void AddRange(DevExpress.SyvoRia.PrintLayoutEngine.IBorderBreaks p0);
+		void AddRange(DevExpress.XtraSpreadsheet.PrintLayoutEngine.IBorderBreaks p0);
 		void AddByGridIndex(int p0);
 		bool ContainsGridIndex(int p0);
 		void RemoveContinuousBreaks(int p0);
@@ -51,7 +51,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		bool IsEmpty { get; }
 	}
 	public partial interface IBorderLineBoxes {
-		void Add(DevExpress.SyvoRia.PrintLayoutEngine.BorderLineBox p0);
+		void Add(DevExpress.XtraSpreadsheet.PrintLayoutEngine.BorderLineBox p0);
 		int Count { get; }
 	}
 	public partial interface IBorders {
@@ -60,22 +60,22 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		bool CheckPageBreak(int p0, int p1);
 	}
 	public partial interface IPageSet : System.Collections.IEnumerable {
-		DevExpress.SyvoRia.PrintLayoutEngine.Page this[int p0] { get; }
+		DevExpress.XtraSpreadsheet.PrintLayoutEngine.Page this[int p0] { get; }
 		int Count { get; }
-		DevExpress.SyvoRia.PrintLayoutEngine.PagePrintInfo Info { get; }
+		DevExpress.XtraSpreadsheet.PrintLayoutEngine.PagePrintInfo Info { get; }
 		int PrintableCount { get; }
-		DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; }
+		DevExpress.XtraSpreadsheet.Model.InternalSheetBase Sheet { get; }
 	}
 	public partial interface IPageSetGrid {
-		DevExpress.SyvoRia.PrintLayoutEngine.PageGrid this[int p0] { get; }
+		DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageGrid this[int p0] { get; }
 	}
 	public partial interface IPageSetPartialBuilder {
-		void Build(DevExpress.SyvoRia.PrintLayoutEngine.DocumentLayout p0, DevExpress.SyvoRia.PrintLayoutEngine.PageSetBuilderContext p1);
+		void Build(DevExpress.XtraSpreadsheet.PrintLayoutEngine.DocumentLayout p0, DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageSetBuilderContext p1);
 	}
 	public partial interface IRepeatedAreaBuilder {
 	}
 	public partial interface IRepeatedAreaInfo {
-		DevExpress.SyvoRia.PrintLayoutEngine.RepeatedAreaType Type { get; }
+		DevExpress.XtraSpreadsheet.PrintLayoutEngine.RepeatedAreaType Type { get; }
 	}
 	public partial class Margins {
 		public Margins() { }
@@ -93,15 +93,15 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 	public partial class PageGrid {
 		public PageGrid() { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
-		public virtual DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem this[short p0] { get { return default; } set { } }
-		public virtual void Add(DevExpress.SyvoRia.PrintLayoutEngine.PageGridItem p0) { }
+		public virtual DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageGridItem this[short p0] { get { return default; } set { } }
+		public virtual void Add(DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageGridItem p0) { }
 		public virtual dynamic CalculateExactOrFarItem(int p0) { return default; }
 		public virtual int CalculateExactOrNearItem(int p0) { return default; }
 		public virtual void DetectActualRange(int p0, int p1) { }
 		public virtual int LookupFarItem(int p0) { return default; }
 		public virtual int LookupItem(int p0, short p1, short p2) { return default; }
 		public virtual int LookupItem(int p0, int p1, int p2) { return default; }
-		public virtual void ScaleGrid(float p0, DevExpress.SyvoRia.IPageGridScaleMethod p1) { }
+		public virtual void ScaleGrid(float p0, DevExpress.XtraSpreadsheet.IPageGridScaleMethod p1) { }
 		public virtual void SetActualIndices(int p0, int p1) { }
 		public virtual int TryCalculateExactOrFarActualItem(int p0) { return default; }
 		public virtual int TryCalculateExactOrNearActualItem(int p0) { return default; }
@@ -138,8 +138,8 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		Column,
 		Row,
 	}
-	public partial class VerticalBordersCalculator : DevExpress.SyvoRia.PrintLayoutEngine.PageBordersCalculatorBase {
+	public partial class VerticalBordersCalculator : DevExpress.XtraSpreadsheet.PrintLayoutEngine.PageBordersCalculatorBase {
 		public VerticalBordersCalculator() { }
-		public VerticalBordersCalculator(DevExpress.SyvoRia.Model.Worksheet p0, DevExpress.SyvoRia.PrintLayoutEngine.Page p1, object p2, object p3, DevExpress.SyvoRia.PrintLayoutEngine.RowVerticalBorderBreaks p4) { }
+		public VerticalBordersCalculator(DevExpress.XtraSpreadsheet.Model.Worksheet p0, DevExpress.XtraSpreadsheet.PrintLayoutEngine.Page p1, object p2, object p3, DevExpress.XtraSpreadsheet.PrintLayoutEngine.RowVerticalBorderBreaks p4) { }
 	}
 }

@@ -1,90 +1,90 @@
-// Stand-in for namespace DevExpress.SyvoRia.Services (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Services (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Services {
+namespace DevExpress.XtraSpreadsheet.Services {
 	public partial class CellDependentsTreeBuilder {
 		public CellDependentsTreeBuilder() { }
-		public CellDependentsTreeBuilder(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.ChainBasedCalculationLogic p1) { }
+		public CellDependentsTreeBuilder(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, DevExpress.XtraSpreadsheet.Model.ChainBasedCalculationLogic p1) { }
 		public virtual void CalculateChain(bool p0) { }
-		public virtual void ProcessCell(DevExpress.SyvoRia.Model.ICell p0) { }
-		public virtual void ProcessSharedFormula(DevExpress.SyvoRia.Model.SharedFormula p0) { }
-		public virtual void RemoveCellFormula(DevExpress.SyvoRia.Model.ICell p0) { }
-		public virtual void RemoveSharedFormula(DevExpress.SyvoRia.Model.SharedFormula p0) { }
+		public virtual void ProcessCell(DevExpress.XtraSpreadsheet.Model.ICell p0) { }
+		public virtual void ProcessSharedFormula(DevExpress.XtraSpreadsheet.Model.SharedFormula p0) { }
+		public virtual void RemoveCellFormula(DevExpress.XtraSpreadsheet.Model.ICell p0) { }
+		public virtual void RemoveSharedFormula(DevExpress.XtraSpreadsheet.Model.SharedFormula p0) { }
 	}
 	public partial class CellPrecedentsHolderBase {
 		public CellPrecedentsHolderBase() { }
-		public virtual System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Model.IChainPrecedent> GetPrecedents() { return default; }
-		public virtual DevExpress.SyvoRia.Model.ISheetPosition AffectedRange { get; set; }
+		public virtual System.Collections.Generic.IEnumerable<DevExpress.XtraSpreadsheet.Model.IChainPrecedent> GetPrecedents() { return default; }
+		public virtual DevExpress.XtraSpreadsheet.Model.ISheetPosition AffectedRange { get; set; }
 	}
-	public partial class CellPrecedentsHolderList : DevExpress.SyvoRia.Services.CellPrecedentsHolderBase {
+	public partial class CellPrecedentsHolderList : DevExpress.XtraSpreadsheet.Services.CellPrecedentsHolderBase {
 		public CellPrecedentsHolderList() { }
-		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.ICell p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
-		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.CellRange p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
-		public CellPrecedentsHolderList(DevExpress.SyvoRia.Model.ISheetPosition p0, System.Collections.Generic.IList<DevExpress.SyvoRia.Model.IChainPrecedent> p1) { }
+		public CellPrecedentsHolderList(DevExpress.XtraSpreadsheet.Model.ICell p0, System.Collections.Generic.IList<DevExpress.XtraSpreadsheet.Model.IChainPrecedent> p1) { }
+		public CellPrecedentsHolderList(DevExpress.XtraSpreadsheet.Model.CellRange p0, System.Collections.Generic.IList<DevExpress.XtraSpreadsheet.Model.IChainPrecedent> p1) { }
+		public CellPrecedentsHolderList(DevExpress.XtraSpreadsheet.Model.ISheetPosition p0, System.Collections.Generic.IList<DevExpress.XtraSpreadsheet.Model.IChainPrecedent> p1) { }
 	}
-	public partial class CellPrecedentsHolderSingle : DevExpress.SyvoRia.Services.CellPrecedentsHolderBase {
+	public partial class CellPrecedentsHolderSingle : DevExpress.XtraSpreadsheet.Services.CellPrecedentsHolderBase {
 		public CellPrecedentsHolderSingle() { }
-		public CellPrecedentsHolderSingle(DevExpress.SyvoRia.Model.ICell p0, DevExpress.SyvoRia.Model.IChainPrecedent p1) { }
+		public CellPrecedentsHolderSingle(DevExpress.XtraSpreadsheet.Model.ICell p0, DevExpress.XtraSpreadsheet.Model.IChainPrecedent p1) { }
 	}
-	public partial class CellRangeBottomSortComparer : System.Collections.Generic.IComparer<DevExpress.SyvoRia.Model.CellRangeBase> {
-		public virtual int Compare(DevExpress.SyvoRia.Model.CellRangeBase x, DevExpress.SyvoRia.Model.CellRangeBase y) { return default; }
+	public partial class CellRangeBottomSortComparer : System.Collections.Generic.IComparer<DevExpress.XtraSpreadsheet.Model.CellRangeBase> {
+		public virtual int Compare(DevExpress.XtraSpreadsheet.Model.CellRangeBase x, DevExpress.XtraSpreadsheet.Model.CellRangeBase y) { return default; }
 		public CellRangeBottomSortComparer() { }
 	}
-	public partial class ChainCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+	public partial class ChainCalculator : DevExpress.XtraSpreadsheet.Model.IChainCalculator {
 		public ChainCalculator() { }
-		public ChainCalculator(DevExpress.SyvoRia.Model.DocumentModel p0, object p1) { }
-		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
+		public ChainCalculator(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, object p1) { }
+		public virtual void Calculate(DevExpress.XtraSpreadsheet.Model.ModelCalculationMode p0) { }
 		public virtual bool MarkupCalculateAlwaysCells() { return default; }
 		public virtual void Reset() { }
-		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.XtraSpreadsheet.Model.ICell p0, out DevExpress.XtraSpreadsheet.Model.VariantValue p1) { p1 = default; return default; }
 		public virtual bool Calculating { get; set; }
 	}
-	public partial class ChainCustomCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+	public partial class ChainCustomCalculator : DevExpress.XtraSpreadsheet.Model.IChainCalculator {
 		public ChainCustomCalculator() { }
-		public ChainCustomCalculator(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, DevExpress.SyvoRia.Services.ICustomCalculationService p2) { }
-		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
+		public ChainCustomCalculator(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, object p1, DevExpress.XtraSpreadsheet.Services.ICustomCalculationService p2) { }
+		public virtual void Calculate(DevExpress.XtraSpreadsheet.Model.ModelCalculationMode p0) { }
 		public virtual bool MarkupCalculateAlwaysCells() { return default; }
-		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.XtraSpreadsheet.Model.ICell p0, out DevExpress.XtraSpreadsheet.Model.VariantValue p1) { p1 = default; return default; }
 		public virtual bool Calculating { get; set; }
 	}
-	public partial class ChainRangeCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+	public partial class ChainRangeCalculator : DevExpress.XtraSpreadsheet.Model.IChainCalculator {
 		public ChainRangeCalculator() { }
-		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
-		public static DevExpress.SyvoRia.Services.ChainRangeCalculator GetInstance(DevExpress.SyvoRia.Model.DocumentModel p0, object p1, DevExpress.SyvoRia.Model.CellRangeBase p2) { return default; }
+		public virtual void Calculate(DevExpress.XtraSpreadsheet.Model.ModelCalculationMode p0) { }
+		public static DevExpress.XtraSpreadsheet.Services.ChainRangeCalculator GetInstance(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, object p1, DevExpress.XtraSpreadsheet.Model.CellRangeBase p2) { return default; }
 		public virtual bool MarkupCalculateAlwaysCells() { return default; }
-		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.XtraSpreadsheet.Model.ICell p0, out DevExpress.XtraSpreadsheet.Model.VariantValue p1) { p1 = default; return default; }
 		public virtual bool Calculating { get; set; }
 	}
-	public partial class ChainSingleCellCalculator : DevExpress.SyvoRia.Model.IChainCalculator {
+	public partial class ChainSingleCellCalculator : DevExpress.XtraSpreadsheet.Model.IChainCalculator {
 		public ChainSingleCellCalculator() { }
-		public ChainSingleCellCalculator(DevExpress.SyvoRia.Model.DocumentModel p0, object p1) { }
-		public virtual void Calculate(DevExpress.SyvoRia.Model.ModelCalculationMode p0) { }
-		public virtual DevExpress.SyvoRia.Model.VariantValue CalculateSingleCell(DevExpress.SyvoRia.Model.ICell p0, object p1) { return default; }
+		public ChainSingleCellCalculator(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, object p1) { }
+		public virtual void Calculate(DevExpress.XtraSpreadsheet.Model.ModelCalculationMode p0) { }
+		public virtual DevExpress.XtraSpreadsheet.Model.VariantValue CalculateSingleCell(DevExpress.XtraSpreadsheet.Model.ICell p0, object p1) { return default; }
 		public virtual bool MarkupCalculateAlwaysCells() { return default; }
-		public virtual bool TryGetCalculatedValue(DevExpress.SyvoRia.Model.ICell p0, out DevExpress.SyvoRia.Model.VariantValue p1) { p1 = default; return default; }
+		public virtual bool TryGetCalculatedValue(DevExpress.XtraSpreadsheet.Model.ICell p0, out DevExpress.XtraSpreadsheet.Model.VariantValue p1) { p1 = default; return default; }
 		public virtual bool Calculating { get; set; }
 	}
-	public partial class ChartsUpdateDataWalker : DevExpress.SyvoRia.Model.IDrawingObjectVisitor {
+	public partial class ChartsUpdateDataWalker : DevExpress.XtraSpreadsheet.Model.IDrawingObjectVisitor {
 		public ChartsUpdateDataWalker() { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.Picture p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.Chart p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ModelShape p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.GroupShape p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ConnectionShape p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.FormControlBase p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.SmartArtDiagram p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.SlicerFloatingObject p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ChartEx p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.SimpleTextBox p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.Picture p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.Chart p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ModelShape p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.GroupShape p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ConnectionShape p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.FormControlBase p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.SmartArtDiagram p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.SlicerFloatingObject p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ChartEx p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.SimpleTextBox p0) { }
 	}
 	public partial class CopiedRangeProvider {
 		public CopiedRangeProvider() { }
 	}
 	public partial class DefinedNameStatus {
 		public DefinedNameStatus() { }
-		public static DevExpress.SyvoRia.Services.DefinedNameStatus ExistingName { get; set; }
-		public static DevExpress.SyvoRia.Services.DefinedNameStatus InvalidName { get; set; }
+		public static DevExpress.XtraSpreadsheet.Services.DefinedNameStatus ExistingName { get; set; }
+		public static DevExpress.XtraSpreadsheet.Services.DefinedNameStatus InvalidName { get; set; }
 		public static dynamic TableName { get; set; }
-		public static DevExpress.SyvoRia.Services.DefinedNameStatus UniqueName { get; set; }
+		public static DevExpress.XtraSpreadsheet.Services.DefinedNameStatus UniqueName { get; set; }
 	}
 	public partial class ForceRecalculationCellsWalkerCellsChain {
 		public ForceRecalculationCellsWalkerCellsChain() { }
@@ -97,7 +97,7 @@ namespace DevExpress.SyvoRia.Services {
 		dynamic Factory { get; }
 	}
 	public partial interface IChartImageService {
-		System.Drawing.Image GetImage(DevExpress.SyvoRia.Model.Chart p0, System.Drawing.Rectangle p1);
+		System.Drawing.Image GetImage(DevExpress.XtraSpreadsheet.Model.Chart p0, System.Drawing.Rectangle p1);
 	}
 	public partial interface IChartsheetNameCreationService {
 		string GetNormalizedName(string p0, object p1, bool p2);
@@ -106,10 +106,10 @@ namespace DevExpress.SyvoRia.Services {
 	public partial interface IClipboard {
 	}
 	public partial interface IConflictNameResolveService {
-		string Resolve(string p0, bool p1, DevExpress.SyvoRia.Model.DocumentModel p2, DevExpress.Spreadsheet.IUsedNameSet p3);
+		string Resolve(string p0, bool p1, DevExpress.XtraSpreadsheet.Model.DocumentModel p2, DevExpress.Spreadsheet.IUsedNameSet p3);
 	}
 	public partial interface ICopiedRangeDataForClipboard {
-		dynamic GetData(string p0, DevExpress.SyvoRia.Services.CopiedRangeProvider p1);
+		dynamic GetData(string p0, DevExpress.XtraSpreadsheet.Services.CopiedRangeProvider p1);
 		string[] DataFormatsForCopy { get; }
 	}
 	public partial interface ICustomAssemblyLoadingNotificationService {
@@ -117,7 +117,7 @@ namespace DevExpress.SyvoRia.Services {
 	public partial interface ICustomCalculationService {
 	}
 	public partial interface IDefinedNameValidator {
-		DevExpress.SyvoRia.Services.DefinedNameStatus Validate(string p0, DevExpress.Spreadsheet.IUsedNameSet p1);
+		DevExpress.XtraSpreadsheet.Services.DefinedNameStatus Validate(string p0, DevExpress.Spreadsheet.IUsedNameSet p1);
 	}
 	public partial interface IFormatDetectorService {
 	}
@@ -129,7 +129,7 @@ namespace DevExpress.SyvoRia.Services {
 	}
 	public partial class InternalZipFileCollection {
 		public InternalZipFileCollection() { }
-		public System.Collections.Generic.IEnumerator<DevExpress.SyvoRia.Services.InternalZipFile> GetEnumerator() { return default; }
+		public System.Collections.Generic.IEnumerator<DevExpress.XtraSpreadsheet.Services.InternalZipFile> GetEnumerator() { return default; }
 	}
 	public partial interface IPivotCacheFieldNameCreationService {
 		string GetNewName(string p0, System.Collections.Generic.List<string> p1);
@@ -140,44 +140,44 @@ namespace DevExpress.SyvoRia.Services {
 		string GetUniqueName(string p0, string[] p1);
 	}
 	public partial interface IRangeCopyArrayFormulaPart {
-		void CreateTargetArrayFormula(DevExpress.SyvoRia.Model.ArrayFormula p0, DevExpress.SyvoRia.Model.CellRange p1);
-		void RemoveSourceArrayFormula(DevExpress.SyvoRia.Model.CellRange p0);
+		void CreateTargetArrayFormula(DevExpress.XtraSpreadsheet.Model.ArrayFormula p0, DevExpress.XtraSpreadsheet.Model.CellRange p1);
+		void RemoveSourceArrayFormula(DevExpress.XtraSpreadsheet.Model.CellRange p0);
 		void RemoveSourceArrayFormulaCut(object p0);
-		void RetrieveSourceArrayFormula(DevExpress.SyvoRia.Model.ArrayFormula p0);
+		void RetrieveSourceArrayFormula(DevExpress.XtraSpreadsheet.Model.ArrayFormula p0);
 		bool ShouldCopyArrayFormulas { get; }
 	}
 	public partial interface IRangeCopyChartPart {
-		void CreateTargetChart(DevExpress.SyvoRia.Model.Chart p0, DevExpress.SyvoRia.Model.CellPositionOffset p1);
-		void MoveChart(DevExpress.SyvoRia.Model.Chart p0, DevExpress.SyvoRia.Model.CellPositionOffset p1);
-		void RemoveSourceChart(DevExpress.SyvoRia.Model.Chart p0);
+		void CreateTargetChart(DevExpress.XtraSpreadsheet.Model.Chart p0, DevExpress.XtraSpreadsheet.Model.CellPositionOffset p1);
+		void MoveChart(DevExpress.XtraSpreadsheet.Model.Chart p0, DevExpress.XtraSpreadsheet.Model.CellPositionOffset p1);
+		void RemoveSourceChart(DevExpress.XtraSpreadsheet.Model.Chart p0);
 	}
 	public partial interface IShapeActualBoundsService {
-		System.Drawing.Rectangle GetActualBounds(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
-		System.Drawing.Rectangle GetActualBounds(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
-		System.Drawing.Rectangle GetActualBounds(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
+		System.Drawing.Rectangle GetActualBounds(DevExpress.XtraSpreadsheet.Model.Picture p0, System.Drawing.Rectangle p1);
+		System.Drawing.Rectangle GetActualBounds(DevExpress.XtraSpreadsheet.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		System.Drawing.Rectangle GetActualBounds(DevExpress.XtraSpreadsheet.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
 	}
 	public partial interface IShapeCachedImageService {
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1, float p2);
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1, float p2);
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1, float p2);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.GroupShape p0, System.Drawing.Rectangle p1, float p2);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.Picture p0, System.Drawing.Rectangle p1, float p2);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.ModelShapeBase p0, System.Drawing.Rectangle p1, float p2);
 	}
 	public partial interface IShapeHitTestService {
-		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.XtraSpreadsheet.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.XtraSpreadsheet.Model.Picture p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Layout.IShapeHitTestProcessor CreateHitTestProcessor(DevExpress.XtraSpreadsheet.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
 	}
 	public partial interface IShapeImageService {
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.Picture p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.GroupShape p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ModelShape p0, System.Drawing.Rectangle p1);
-		DevExpress.SyvoRia.Services.ImageResult GetImage(DevExpress.SyvoRia.Model.ConnectionShape p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.Picture p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.ModelShapeBase p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.GroupShape p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.ModelShape p0, System.Drawing.Rectangle p1);
+		DevExpress.XtraSpreadsheet.Services.ImageResult GetImage(DevExpress.XtraSpreadsheet.Model.ConnectionShape p0, System.Drawing.Rectangle p1);
 	}
 	public partial interface ISpreadsheetCommandFactoryService {
-		DevExpress.SyvoRia.Commands.SpreadsheetCommand CreateCommand(DevExpress.SyvoRia.Commands.SpreadsheetCommandId p0);
+		DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand CreateCommand(DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId p0);
 	}
 	public partial interface IUniqueDefinedNameProvider {
-		string GetNextUniqueName(string p0, DevExpress.Spreadsheet.IUsedNameSet p1, DevExpress.SyvoRia.Services.IDefinedNameValidator p2);
+		string GetNextUniqueName(string p0, DevExpress.Spreadsheet.IUsedNameSet p1, DevExpress.XtraSpreadsheet.Services.IDefinedNameValidator p2);
 	}
 	public partial class PackageFile {
 		public PackageFile() { }
@@ -192,9 +192,9 @@ namespace DevExpress.SyvoRia.Services {
 	}
 	public partial class PivotCacheCreateCommand {
 		public PivotCacheCreateCommand() { }
-		public PivotCacheCreateCommand(DevExpress.SyvoRia.Model.DocumentModel p0, DevExpress.SyvoRia.Model.IErrorHandler p1, DevExpress.SyvoRia.Model.IPivotCacheSource p2) { }
+		public PivotCacheCreateCommand(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, DevExpress.XtraSpreadsheet.Model.IErrorHandler p1, DevExpress.XtraSpreadsheet.Model.IPivotCacheSource p2) { }
 		public virtual bool Execute() { return default; }
-		public static bool Validate(DevExpress.SyvoRia.Model.IPivotCacheSource p0, object p1, DevExpress.SyvoRia.Model.IErrorHandler p2) { return default; }
+		public static bool Validate(DevExpress.XtraSpreadsheet.Model.IPivotCacheSource p0, object p1, DevExpress.XtraSpreadsheet.Model.IErrorHandler p2) { return default; }
 		public virtual dynamic Result { get; set; }
 	}
 	public partial class ShapePropertiesBase {
@@ -203,16 +203,16 @@ namespace DevExpress.SyvoRia.Services {
 	}
 	public partial class WorkbookFormulaWalkerDataModelCase {
 		public WorkbookFormulaWalkerDataModelCase() { }
-		public WorkbookFormulaWalkerDataModelCase(DevExpress.SyvoRia.Model.WorkbookDataContext p0) { }
-		public virtual dynamic Process(DevExpress.SyvoRia.Model.ParsedExpression p0) { return default; }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingArea3d p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingArea3dRel p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingAreaErr3d p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingRef3d p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingRef3dRel p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingErr3d p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingNameX p0) { }
-		public virtual void Visit(DevExpress.SyvoRia.Model.ParsedThingUnknownFuncExt p0) { }
+		public WorkbookFormulaWalkerDataModelCase(DevExpress.XtraSpreadsheet.Model.WorkbookDataContext p0) { }
+		public virtual dynamic Process(DevExpress.XtraSpreadsheet.Model.ParsedExpression p0) { return default; }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingArea3d p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingArea3dRel p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingAreaErr3d p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingRef3d p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingRef3dRel p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingErr3d p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingNameX p0) { }
+		public virtual void Visit(DevExpress.XtraSpreadsheet.Model.ParsedThingUnknownFuncExt p0) { }
 		public virtual dynamic Context { get; set; }
 		public virtual bool FormulaChanged { get; set; }
 		public virtual bool IsValidFormula { get; set; }

@@ -1,14 +1,14 @@
-// Stand-in for namespace DevExpress.SyvoRia.TileLayout.View (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.TileLayout.View (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	public partial interface ISheetLayout {
 		void Dispose();
-		DevExpress.SyvoRia.TileLayout.View.Pane GetPane(System.Drawing.Point p0);
-		int IndexOf(DevExpress.SyvoRia.TileLayout.View.Pane p0);
-		DevExpress.SyvoRia.Layout.GroupItemsPage Groups { get; }
-		DevExpress.SyvoRia.Layout.HeaderPage Headers { get; }
-		DevExpress.SyvoRia.Layout.Engine.IScrollInfo ScrollInfo { get; }
-		DevExpress.SyvoRia.Model.InternalSheetBase Sheet { get; }
+		DevExpress.XtraSpreadsheet.TileLayout.View.Pane GetPane(System.Drawing.Point p0);
+		int IndexOf(DevExpress.XtraSpreadsheet.TileLayout.View.Pane p0);
+		DevExpress.XtraSpreadsheet.Layout.GroupItemsPage Groups { get; }
+		DevExpress.XtraSpreadsheet.Layout.HeaderPage Headers { get; }
+		DevExpress.XtraSpreadsheet.Layout.Engine.IScrollInfo ScrollInfo { get; }
+		DevExpress.XtraSpreadsheet.Model.InternalSheetBase Sheet { get; }
 	}
 	public enum PanePosition {
 		All,

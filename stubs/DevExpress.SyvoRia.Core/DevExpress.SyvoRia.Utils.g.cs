@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia.Utils (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet.Utils (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	public partial class DoubleComparer {
 		public DoubleComparer() { }
 		public static int Compare(object p0, object p1) { return default; }
@@ -26,9 +26,9 @@ namespace DevExpress.SyvoRia.Utils {
 		int StartIndex { get; }
 	}
 	public partial interface IMultipleDictionaryItem<T> {
-		DevExpress.SyvoRia.Utils.IMultipleDictionaryItem<T> Add(T p0);
+		DevExpress.XtraSpreadsheet.Utils.IMultipleDictionaryItem<T> Add(T p0);
 		T GetPrimaryItem();
-		DevExpress.SyvoRia.Utils.IMultipleDictionaryItem<T> Remove(T p0);
+		DevExpress.XtraSpreadsheet.Utils.IMultipleDictionaryItem<T> Remove(T p0);
 	}
 	public partial class IndicesChecker {
 		public IndicesChecker() { }
@@ -44,11 +44,11 @@ namespace DevExpress.SyvoRia.Utils {
 		void Deserialize(DevExpress.Office.History.IHistoryReader p0, object p1);
 		void Serialize(DevExpress.Office.History.IHistoryWriter p0, object p1);
 	}
-	public partial interface IShiftableCollection<T> : System.Collections.IEnumerable where T : DevExpress.SyvoRia.IIndexedObject {
+	public partial interface IShiftableCollection<T> : System.Collections.IEnumerable where T : DevExpress.XtraSpreadsheet.IIndexedObject {
 		T GetItem(int p0);
 		int LookUpLeafBinarySearch(int p0);
 		void SetItem(int p0, T p1);
-		DevExpress.SyvoRia.Utils.ShiftableCollectionLeafs<T> Leafs { get; }
+		DevExpress.XtraSpreadsheet.Utils.ShiftableCollectionLeafs<T> Leafs { get; }
 	}
 	public partial interface IShiftableCollectionHistoryRouter<T> {
 		void ClearItem(int p0);
@@ -56,11 +56,11 @@ namespace DevExpress.SyvoRia.Utils {
 		void ShiftDown(int p0, int p1);
 		void ShiftUp(int p0, int p1);
 	}
-	public partial interface IShiftableCollectionIndexedAccess<T> : System.Collections.IEnumerable where T : DevExpress.SyvoRia.IIndexedObjectColumns {
+	public partial interface IShiftableCollectionIndexedAccess<T> : System.Collections.IEnumerable where T : DevExpress.XtraSpreadsheet.IIndexedObjectColumns {
 		T GetItem(int p0);
 		int LookUpLeaf(int p0);
 		void SetItem(int p0, T p1);
-		DevExpress.SyvoRia.Utils.ShiftableCollectionLeafsIndexedAccess<T> Leafs { get; }
+		DevExpress.XtraSpreadsheet.Utils.ShiftableCollectionLeafsIndexedAccess<T> Leafs { get; }
 	}
 	public partial interface ISpreadsheetChildObject {
 		dynamic Parent { get; }
@@ -71,7 +71,7 @@ namespace DevExpress.SyvoRia.Utils {
 		public NameChangedEventArgs() { }
 		public NameChangedEventArgs(string p0, string p1) { }
 	}
-	public delegate void NameChangedEventHandler(DevExpress.SyvoRia.Model.SlicerCache p0, DevExpress.SyvoRia.Utils.NameChangedEventArgs p1);
+	public delegate void NameChangedEventHandler(DevExpress.XtraSpreadsheet.Model.SlicerCache p0, DevExpress.XtraSpreadsheet.Utils.NameChangedEventArgs p1);
 	public partial class PackedValues {
 		public PackedValues() { }
 		public static bool GetBoolBitValue(byte p0, byte p1) { return default; }
@@ -85,7 +85,7 @@ namespace DevExpress.SyvoRia.Utils {
 		public static void SetIntBitValue(ref uint p0, int p1, int p2, int p3) { }
 		public static void SetIntBitValue(ref uint p0, int p1, short p2) { }
 	}
-	public partial class RleCollection<T> : DevExpress.SyvoRia.Utils.IRleCollection<T> {
+	public partial class RleCollection<T> : DevExpress.XtraSpreadsheet.Utils.IRleCollection<T> {
 		public RleCollection() { }
 		public RleCollection(int p0, object p1) { }
 		public virtual dynamic this[int p0] { get { return default; } set { } }
@@ -103,20 +103,20 @@ namespace DevExpress.SyvoRia.Utils {
 	}
 	public partial class ShiftableCollectionIndexedAccessShiftDownHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public ShiftableCollectionIndexedAccessShiftDownHistoryItem() { }
-		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
-		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
+		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, int p1, int p2, object p3) { }
+		public ShiftableCollectionIndexedAccessShiftDownHistoryItem(dynamic p0, int p1, int p2, DevExpress.XtraSpreadsheet.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.XtraSpreadsheet.Model.Row> p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class ShiftableCollectionIndexedAccessShiftUpHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public ShiftableCollectionIndexedAccessShiftUpHistoryItem() { }
-		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
-		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.SyvoRia.Model.Row> p3) { }
+		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, int p1, int p2, object p3) { }
+		public ShiftableCollectionIndexedAccessShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.XtraSpreadsheet.Utils.UndoableShiftableCollectionIndexedAccess<DevExpress.XtraSpreadsheet.Model.Row> p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class ShiftableCollectionShiftUpHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public ShiftableCollectionShiftUpHistoryItem() { }
-		public ShiftableCollectionShiftUpHistoryItem(DevExpress.SyvoRia.Model.DocumentModel p0, int p1, int p2, object p3) { }
-		public ShiftableCollectionShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.SyvoRia.Utils.UndoableShiftableCollection<DevExpress.SyvoRia.Model.ICell> p3) { }
+		public ShiftableCollectionShiftUpHistoryItem(DevExpress.XtraSpreadsheet.Model.DocumentModel p0, int p1, int p2, object p3) { }
+		public ShiftableCollectionShiftUpHistoryItem(dynamic p0, int p1, int p2, DevExpress.XtraSpreadsheet.Utils.UndoableShiftableCollection<DevExpress.XtraSpreadsheet.Model.ICell> p3) { }
 		public virtual void Execute() { }
 	}
 	public partial class SpreadsheetExceptions {
@@ -124,7 +124,7 @@ namespace DevExpress.SyvoRia.Utils {
 		public static void ThrowArgumentException(object p0) { }
 		public static void ThrowArgumentOutOfRangeException(object p0, string p1) { }
 		public static void ThrowInvalidOperationException(object p0) { }
-		public static void ThrowInvalidOperationException(DevExpress.SyvoRia.Localization.SyvoRiaStringId p0) { }
+		public static void ThrowInvalidOperationException(DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId p0) { }
 	}
 	public partial class UndoableRleCollection<T> : DevExpress.Utils.Serializing.IRleCollectionValueSerializer<T> {
 		public UndoableRleCollection() { }
@@ -134,22 +134,22 @@ namespace DevExpress.SyvoRia.Utils {
 	}
 	public partial class UndoableRleCollectionInsertRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionInsertRangeHistoryItem() { }
-		public UndoableRleCollectionInsertRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
+		public UndoableRleCollectionInsertRangeHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.XtraSpreadsheet.Utils.IRleCollection<bool> p3, object p4) { }
 	}
 	public partial class UndoableRleCollectionInsertValueHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionInsertValueHistoryItem() { }
-		public UndoableRleCollectionInsertValueHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
+		public UndoableRleCollectionInsertValueHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
 	}
 	public partial class UndoableRleCollectionRemoveRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionRemoveRangeHistoryItem() { }
-		public UndoableRleCollectionRemoveRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3) { }
+		public UndoableRleCollectionRemoveRangeHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Utils.UndoableRleCollection<bool> p1, int p2, int p3) { }
 	}
 	public partial class UndoableRleCollectionSetRangeHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionSetRangeHistoryItem() { }
-		public UndoableRleCollectionSetRangeHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.SyvoRia.Utils.IRleCollection<bool> p3, object p4) { }
+		public UndoableRleCollectionSetRangeHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Utils.UndoableRleCollection<bool> p1, int p2, DevExpress.XtraSpreadsheet.Utils.IRleCollection<bool> p3, object p4) { }
 	}
 	public partial class UndoableRleCollectionSetRangeValueHistoryItem<T> : DevExpress.Office.History.HistoryItem {
 		public UndoableRleCollectionSetRangeValueHistoryItem() { }
-		public UndoableRleCollectionSetRangeValueHistoryItem(dynamic p0, DevExpress.SyvoRia.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
+		public UndoableRleCollectionSetRangeValueHistoryItem(dynamic p0, DevExpress.XtraSpreadsheet.Utils.UndoableRleCollection<bool> p1, int p2, int p3, bool p4) { }
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for namespace DevExpress.SyvoRia (DevExpress library code that was not shipped and can't be had).
+// Stand-in for namespace DevExpress.XtraSpreadsheet (DevExpress library code that was not shipped and can't be had).
 // Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
-namespace DevExpress.SyvoRia {
+namespace DevExpress.XtraSpreadsheet {
 	public enum CellEditorCommitMode {
 		Auto,
 		Always,
@@ -51,25 +51,25 @@ namespace DevExpress.SyvoRia {
 		void EndUpdate();
 		dynamic CreateCommand(object p0);
 		void ShowAddDataSourceForm(System.Action<object> p0);
-		void ShowConditionalFormattingRulesManagerForm(DevExpress.SyvoRia.Forms.ConditionalFormattingRulesManagerViewModel p0);
-		void ShowFormatPictureForm(DevExpress.SyvoRia.Forms.FormatPictureViewModel p0);
+		void ShowConditionalFormattingRulesManagerForm(DevExpress.XtraSpreadsheet.Forms.ConditionalFormattingRulesManagerViewModel p0);
+		void ShowFormatPictureForm(DevExpress.XtraSpreadsheet.Forms.FormatPictureViewModel p0);
 		bool ShowInsertHFPictureDialog(bool p0);
-		void ShowInsertSheetForm(DevExpress.SyvoRia.Forms.InsertSheetViewModel p0);
+		void ShowInsertSheetForm(DevExpress.XtraSpreadsheet.Forms.InsertSheetViewModel p0);
 		void ShowMailMergePreviewForm();
-		void ShowNewEditConditionalFormattingRuleForm(DevExpress.SyvoRia.Forms.NewConditionalFormattingRuleViewModel p0);
+		void ShowNewEditConditionalFormattingRuleForm(DevExpress.XtraSpreadsheet.Forms.NewConditionalFormattingRuleViewModel p0);
 		bool ShowOkCancelMessage(string p0);
-		void ShowOutlineSettingsForm(DevExpress.SyvoRia.Model.OutlineSettingsViewModel p0);
-		void ShowSelectDataMemberForm(DevExpress.SyvoRia.Commands.SelectDataMemberViewModel p0);
-		void ShowSheetActivationForm(DevExpress.SyvoRia.Forms.SheetActivationViewModel p0);
-		void ShowSimpleFilterForm(DevExpress.SyvoRia.Localization.SimpleFilterViewModel p0);
+		void ShowOutlineSettingsForm(DevExpress.XtraSpreadsheet.Model.OutlineSettingsViewModel p0);
+		void ShowSelectDataMemberForm(DevExpress.XtraSpreadsheet.Commands.SelectDataMemberViewModel p0);
+		void ShowSheetActivationForm(DevExpress.XtraSpreadsheet.Forms.SheetActivationViewModel p0);
+		void ShowSimpleFilterForm(DevExpress.XtraSpreadsheet.Localization.SimpleFilterViewModel p0);
 		System.Windows.Forms.DialogResult ShowSortWarningDialog();
-		void ShowTop10FilterForm(DevExpress.SyvoRia.Localization.Top10FilterViewModel p0);
-		void ShowViewZoomForm(DevExpress.SyvoRia.Forms.ViewZoomViewModel p0);
+		void ShowTop10FilterForm(DevExpress.XtraSpreadsheet.Localization.Top10FilterViewModel p0);
+		void ShowViewZoomForm(DevExpress.XtraSpreadsheet.Forms.ViewZoomViewModel p0);
 		void ShowWarningMessage(string p0);
 		bool ShowYesNoMessage(string p0);
 		dynamic Document { get; }
-		DevExpress.SyvoRia.Internal.InnerSpreadsheetControl InnerControl { get; }
-		DevExpress.SyvoRia.Localization.InnerSpreadsheetDocumentServer InnerDocumentServer { get; }
+		DevExpress.XtraSpreadsheet.Internal.InnerSpreadsheetControl InnerControl { get; }
+		DevExpress.XtraSpreadsheet.Localization.InnerSpreadsheetDocumentServer InnerDocumentServer { get; }
 		System.Drawing.Rectangle LayoutViewBounds { get; }
 	}
 	public partial interface ISpreadsheetPasteSource {
@@ -77,9 +77,9 @@ namespace DevExpress.SyvoRia {
 	public partial class NodeBase {
 		public NodeBase() { }
 		public NodeBase(int p0, int p1, int p2, int p3) { }
-		public virtual void ChangeCoordinate(DevExpress.SyvoRia.Utils.Trees.Node p0) { }
+		public virtual void ChangeCoordinate(DevExpress.XtraSpreadsheet.Utils.Trees.Node p0) { }
 		public virtual void ChangeCoordinate(object p0) { }
-		public virtual dynamic Union(DevExpress.SyvoRia.Utils.Trees.Node p0, DevExpress.SyvoRia.Utils.Trees.Node p1) { return default; }
+		public virtual dynamic Union(DevExpress.XtraSpreadsheet.Utils.Trees.Node p0, DevExpress.XtraSpreadsheet.Utils.Trees.Node p1) { return default; }
 		public virtual int ColumnIndex { get; set; }
 		public virtual int Height { get; set; }
 		public virtual dynamic LastColumnIndex { get; set; }
@@ -87,28 +87,28 @@ namespace DevExpress.SyvoRia {
 		public virtual int RowIndex { get; set; }
 		public virtual int Width { get; set; }
 	}
-	public partial class PivotSxNameThingItemMoveVisitor : DevExpress.SyvoRia.Model.ReplaceThingsPRNVisitor {
+	public partial class PivotSxNameThingItemMoveVisitor : DevExpress.XtraSpreadsheet.Model.ReplaceThingsPRNVisitor {
 		public PivotSxNameThingItemMoveVisitor() { }
 		public PivotSxNameThingItemMoveVisitor(int p0, int p1) { }
 	}
 	public partial class PivotTableErrorHandledCommand {
 		public PivotTableErrorHandledCommand() { }
-		public PivotTableErrorHandledCommand(DevExpress.SyvoRia.Model.PivotTable p0, DevExpress.SyvoRia.Model.IErrorHandler p1) { }
+		public PivotTableErrorHandledCommand(DevExpress.XtraSpreadsheet.Model.PivotTable p0, DevExpress.XtraSpreadsheet.Model.IErrorHandler p1) { }
 		public virtual bool Execute() { return default; }
 		protected internal virtual void ExecuteCore() { }
-		public virtual bool HandleError(DevExpress.SyvoRia.Model.ModelErrorInfo p0) { return default; }
+		public virtual bool HandleError(DevExpress.XtraSpreadsheet.Model.ModelErrorInfo p0) { return default; }
 		protected internal virtual bool Validate() { return default; }
 		public virtual dynamic DataContext { get; set; }
-		public virtual DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get; set; }
 		public virtual dynamic ErrorHandler { get; set; }
 		public virtual dynamic PivotSubtotalType { get; set; }
-		public virtual DevExpress.SyvoRia.Model.PivotTable PivotTable { get; set; }
+		public virtual DevExpress.XtraSpreadsheet.Model.PivotTable PivotTable { get; set; }
 	}
 	public partial class ShiftableCollectionAfterModificationEventArgs {
 		public ShiftableCollectionAfterModificationEventArgs() { }
 		public ShiftableCollectionAfterModificationEventArgs(int p0, int p1) { }
 	}
-	public delegate void ShiftableCollectionAfterModificationEventHandler(object p0, DevExpress.SyvoRia.ShiftableCollectionAfterModificationEventArgs p1);
+	public delegate void ShiftableCollectionAfterModificationEventHandler(object p0, DevExpress.XtraSpreadsheet.ShiftableCollectionAfterModificationEventArgs p1);
 	public partial class SpreadsheetDecryptionError {
 		public SpreadsheetDecryptionError() { }
 	}

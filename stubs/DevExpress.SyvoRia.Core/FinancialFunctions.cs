@@ -1,12 +1,12 @@
 // Stand-in for the spreadsheet engine's financial helpers and bases that 007's functions call or derive from
-// (DevExpress.SyvoRia core, not shipped and can't be had): depreciation, the day-count bases 007's own bases
+// (DevExpress.XtraSpreadsheet core, not shipped and can't be had): depreciation, the day-count bases 007's own bases
 // are built beside (30/360 US and European, actual/actual), the year-fraction securities (DISC, INTRATE, ...),
 // treasury bills, coupon dates and DOLLARDE. Written from 007's callers and the spreadsheet rules for these
 // functions.
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	// Whether an annuity's payments fall at the end (0) or the start (1) of each period.
 	public enum AnnuityType {
 		Payment_In_Arrears = 0,

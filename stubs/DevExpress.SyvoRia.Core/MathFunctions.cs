@@ -1,10 +1,10 @@
-// Stand-in for the spreadsheet engine's math functions that 007's functions derive from (DevExpress.SyvoRia
+// Stand-in for the spreadsheet engine's math functions that 007's functions derive from (DevExpress.XtraSpreadsheet
 // core, not shipped and can't be had): the rounding base of ROUNDUP, ROUNDDOWN, TRUNC and QUOTIENT,
 // CEILING.MATH, FLOOR and SUMX2PY2. Written from 007's callers and the spreadsheet rules for these functions.
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	// ROUND(number, num_digits) and the rounding functions that change RoundCore: the number is scaled by
 	// 10^num_digits, rounded by RoundCore and scaled back.
 	public abstract partial class FunctionRoundBase : WorksheetFunctionBase {

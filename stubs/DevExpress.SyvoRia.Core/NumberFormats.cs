@@ -1,4 +1,4 @@
-// Stand-in for the spreadsheet engine's number-format core (DevExpress.SyvoRia, not shipped and can't be had):
+// Stand-in for the spreadsheet engine's number-format core (DevExpress.XtraSpreadsheet, not shipped and can't be had):
 // the format context 007's NumberFormatting classes write through, the culture localization they read,
 // the date/time and separator elements 007 names but does not hold, and a small format-code parser
 // (WorkbookDataContext.ParseNumberFormat) that builds 007's own format classes from a code such as
@@ -7,9 +7,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	[Flags]
 	public enum NumberFormatDesignator {
 		Default = 0,

@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet engine's statistical functions and helpers that 007's functions derive from or
-// call (DevExpress.SyvoRia core, not shipped and can't be had): the distributions (gamma, beta, t, F, normal
+// call (DevExpress.XtraSpreadsheet core, not shipped and can't be had): the distributions (gamma, beta, t, F, normal
 // inverse), correlation and regression over pairs of arrays, and the functions 007 derives its own from
 // (GAMMALN, NORMSINV, LOGINV, T.INV, F.INV, F.TEST, Z.TEST, CONFIDENCE, WEIBULL.DIST, COVAR, MODE, RANK,
 // PERCENTRANK, PERCENTILE, STDEV, STDEVA, LINEST, TREND). Written from 007's callers and the spreadsheet
@@ -7,7 +7,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	// The special functions the distributions stand on.
 	static class SpecialFunctions {
 		static readonly double[] lanczos = { 0.99999999999980993, 676.5203681218851, -1259.1392167224028, 771.32342877765313,

@@ -1,4 +1,4 @@
-// Stand-in for the spreadsheet engine's VariantValue (DevExpress.SyvoRia core, not shipped and can't be had):
+// Stand-in for the spreadsheet engine's VariantValue (DevExpress.XtraSpreadsheet core, not shipped and can't be had):
 // one cell value - number, text, boolean, error, array, cell range or empty - with the conversions
 // 007's worksheet functions call (ToNumeric, ToBoolean, ToText) following the spreadsheet rules, and the
 // array values (VariantArray, TransposedVariantArray).
@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public enum VariantValueType {
 		None,
 		Error,

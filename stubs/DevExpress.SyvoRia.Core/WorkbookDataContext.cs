@@ -1,4 +1,4 @@
-// Stand-in for the spreadsheet engine's WorkbookDataContext (DevExpress.SyvoRia core, not shipped and can't be had):
+// Stand-in for the spreadsheet engine's WorkbookDataContext (DevExpress.XtraSpreadsheet core, not shipped and can't be had):
 // the culture and date system (1900 or 1904) a calculation runs under, with the date-serial conversions
 // 007's date functions and number formats call, the dereferencing of arguments and the complex-number
 // parser. Written from 007's callers; the rest of the engine's context (current cell, sheet, formula
@@ -6,9 +6,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public enum DateSystem {
 		Date1900,
 		Date1904,

@@ -1,4 +1,4 @@
-// Stand-in for the spreadsheet engine's worksheet-function base classes (DevExpress.SyvoRia core, not shipped
+// Stand-in for the spreadsheet engine's worksheet-function base classes (DevExpress.XtraSpreadsheet core, not shipped
 // and can't be had): WorksheetFunctionBase and the bases 007's functions derive from, FunctionResult (the
 // accumulator of aggregate functions) with the results 007's functions create, and the parameter descriptions.
 // They evaluate a function's arguments the way 007's overrides expect; formula parsing, references and array
@@ -8,9 +8,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Numerics;
 using System.Text;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class FunctionParameter {
 		public FunctionParameter(OperandDataType dataType) : this(dataType, default(FunctionParameterOption)) { }
 		public FunctionParameter(OperandDataType dataType, FunctionParameterOption option) {

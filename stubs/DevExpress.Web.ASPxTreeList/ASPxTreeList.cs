@@ -15,7 +15,7 @@ using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Data;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Web.ASPxTreeList.Internal;
 using DevExpress.Web.Data;
 using DevExpress.Web.Internal;

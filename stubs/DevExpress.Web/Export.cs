@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Web (outside code that can't be had): export options (DevExpress.DalratraPrinting)
+// Stand-in for DevExpress.Web (outside code that can't be had): export options (DevExpress.XtraPrinting)
 // and ASPxGridViewExporter, writing the grid's visible columns and rows as plain xls (HTML table), csv or pdf.
 using System;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 
-namespace DevExpress.DalratraPrinting {
+namespace DevExpress.XtraPrinting {
 	public enum TextExportMode { Value, Text }
 	public class ExportOptionsBase { }
 	public class XlsExportOptions : ExportOptionsBase {
@@ -67,7 +67,7 @@ namespace DevExpress.DalratraPrinting {
 	}
 }
 namespace DevExpress.Web {
-	using DevExpress.DalratraPrinting;
+	using DevExpress.XtraPrinting;
 
 	/// <summary>Writes the columns and rows of a grid to a table-like output.</summary>
 	public static class PlainExport {

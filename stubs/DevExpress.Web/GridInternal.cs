@@ -353,44 +353,44 @@ namespace DevExpress.Web.Data {
 }
 namespace DevExpress.Web.Localization { internal static class NamespaceHolder { } }
 namespace DevExpress.Utils.Localization {
-	public abstract class DalratraLocalizer<T> where T : struct {
-		static Func<DalratraLocalizer<T>> provider;
+	public abstract class XtraLocalizer<T> where T : struct {
+		static Func<XtraLocalizer<T>> provider;
 		readonly Dictionary<T, string> table = new Dictionary<T, string>();
 		bool populated;
 		public static void SetActiveLocalizerProvider(DevExpress.Utils.Localization.Internal.ActiveLocalizerProvider<T> p) { provider = p.GetActiveLocalizer; }
-		static DalratraLocalizer<T> active;
-		public static DalratraLocalizer<T> Active { get { return active ?? (active = provider != null ? provider() : null); } set { active = value; } }
+		static XtraLocalizer<T> active;
+		public static XtraLocalizer<T> Active { get { return active ?? (active = provider != null ? provider() : null); } set { active = value; } }
 		protected void AddString(T id, string text) { table[id] = text; }
 		protected abstract void PopulateStringTable();
 		public virtual string GetLocalizedString(T id) {
 			if(!populated) { PopulateStringTable(); populated = true; }
 			string s; return table.TryGetValue(id, out s) ? s : id.ToString();
 		}
-		public abstract DalratraLocalizer<T> CreateResXLocalizer();
+		public abstract XtraLocalizer<T> CreateResXLocalizer();
 	}
 }
 namespace DevExpress.Utils.Localization.Internal {
 	public class ActiveLocalizerProvider<T> where T : struct {
-		readonly Func<DalratraLocalizer<T>> create;
-		public ActiveLocalizerProvider(Func<DalratraLocalizer<T>> create) { this.create = create; }
-		public DalratraLocalizer<T> GetActiveLocalizer() { return create(); }
+		readonly Func<XtraLocalizer<T>> create;
+		public ActiveLocalizerProvider(Func<XtraLocalizer<T>> create) { this.create = create; }
+		public XtraLocalizer<T> GetActiveLocalizer() { return create(); }
 	}
 }
 namespace DevExpress.Web.Localization {
 	using DevExpress.Utils.Localization;
 	using DevExpress.Utils.Localization.Internal;
 	/// <summary>Resource localizer: there are no resources here, so it answers with its defaults.</summary>
-	public abstract class ASPxResLocalizerBase<T> : DalratraLocalizer<T> where T : struct {
-		readonly DalratraLocalizer<T> defaults;
-		protected ASPxResLocalizerBase(DalratraLocalizer<T> defaults) { this.defaults = defaults; }
+	public abstract class ASPxResLocalizerBase<T> : XtraLocalizer<T> where T : struct {
+		readonly XtraLocalizer<T> defaults;
+		protected ASPxResLocalizerBase(XtraLocalizer<T> defaults) { this.defaults = defaults; }
 		protected abstract string GlobalResourceAssemblyName { get; }
 		protected abstract string ResxName { get; }
 		protected override void PopulateStringTable() { }
 		public override string GetLocalizedString(T id) { return defaults.GetLocalizedString(id); }
-		public override DalratraLocalizer<T> CreateResXLocalizer() { return this; }
+		public override XtraLocalizer<T> CreateResXLocalizer() { return this; }
 	}
 	public class ASPxActiveLocalizerProvider<T> : ActiveLocalizerProvider<T> where T : struct {
-		public delegate DalratraLocalizer<TId> InstanceActivator<TId>() where TId : struct;
+		public delegate XtraLocalizer<TId> InstanceActivator<TId>() where TId : struct;
 		public ASPxActiveLocalizerProvider(InstanceActivator<T> activator) : base(() => activator()) { }
 	}
 }

@@ -30,13 +30,13 @@ namespace DevExpress.Data {
 namespace DevExpress.Data.PivotGrid { internal static class NamespaceHolder { } }
 namespace DevExpress.PivotGrid { internal static class NamespaceHolder { } }
 namespace DevExpress.PivotGrid.ServerMode { internal static class NamespaceHolder { } }
-namespace DevExpress.DalratraPivotGrid {
+namespace DevExpress.XtraPivotGrid {
 	public enum PivotGridValueType { Value, Total, GrandTotal, CustomTotal }
 	public enum PivotSortMode { Default, Value, DisplayText, Key, None, Custom }
 	public enum PivotArea { RowArea, ColumnArea, FilterArea, DataArea }
 }
 namespace DevExpress.Web.ASPxPivotGrid {
-	using DevExpress.DalratraPivotGrid;
+	using DevExpress.XtraPivotGrid;
 	public class PivotGridField : CollectionItem {
 		public PivotGridField() { }
 		public PivotGridField(string fieldName, PivotArea area) { FieldName = fieldName; Area = area; }

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using DevExpress.SyvoRia.Example;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Example;
+using DevExpress.XtraSpreadsheet.Model;
 using Xunit;
 
-namespace SyvoRia.Tests {
+namespace XtraSpreadsheet.Tests {
 	// One function of each base 007's worksheet functions derive from, on the spreadsheet's documented examples.
 	public class FunctionBaseTests {
 		// A worksheet range holding values, as the engine hands a reference to a function.

@@ -1,13 +1,13 @@
 using System.Globalization;
 using System.Linq;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Example;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.PrintLayoutEngine;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Example;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.PrintLayoutEngine;
 using Xunit;
 
-namespace SyvoRia.Tests {
-	public class SyvoRiaExampleTests {
+namespace XtraSpreadsheet.Tests {
+	public class XtraSpreadsheetExampleTests {
 		static WorkbookDataContext NewContext(DateSystem dateSystem = DateSystem.Date1900) {
 			return new WorkbookDataContext(CultureInfo.GetCultureInfo("en-US"), dateSystem);
 		}

@@ -14,7 +14,7 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
     using DevExpress.Utils.Zip;
     using DevExpress.Web;
     using DevExpress.Web.Internal;
-    using DevExpress.DalratraPrinting;
+    using DevExpress.XtraPrinting;
     
     /// <summary>
     /// Expands one node and, when possible, answers with only the node's new rows instead of the

@@ -3,7 +3,7 @@ using DevExpress.Utils;
 using DevExpress.Utils.Text;
 using DevExpress.Web.ASPxTreeList.Export;
 using DevExpress.Web.Internal;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -16,7 +16,7 @@ namespace DevExpress.Web.ASPxTreeList.Localization {
         protected override string ResxName { get { return "DevExpress.Web.ASPxTreeList.LocalizationRes"; } }
     }
 
-    public class ASPxTreeListLocalizer : DalratraLocalizer<ASPxTreeListStringId> {
+    public class ASPxTreeListLocalizer : XtraLocalizer<ASPxTreeListStringId> {
         /// <summary>
         /// Registers a provider that builds the resource-based localizer as the active one for
         /// these ids. Because GetString is a static member of this class, calling it always runs
@@ -24,17 +24,17 @@ namespace DevExpress.Web.ASPxTreeList.Localization {
         /// </summary>
         static ASPxTreeListLocalizer() {
             ASPxActiveLocalizerProvider<ASPxTreeListStringId> provider = new ASPxActiveLocalizerProvider<ASPxTreeListStringId>(new ASPxActiveLocalizerProvider<ASPxTreeListStringId>.InstanceActivator<ASPxTreeListStringId>(CreateResLocalizerInstance));
-            DalratraLocalizer<ASPxTreeListStringId>.SetActiveLocalizerProvider(provider);
+            XtraLocalizer<ASPxTreeListStringId>.SetActiveLocalizerProvider(provider);
         }
-        static DalratraLocalizer<ASPxTreeListStringId> CreateResLocalizerInstance() {
+        static XtraLocalizer<ASPxTreeListStringId> CreateResLocalizerInstance() {
             return new ASPxTreeListResLocalizer();
         }
         /// <summary>
         /// Reads through the active localizer, not through this table directly, so culture-specific
         /// resource texts take precedence over the English defaults below.
         /// </summary>
-        public static string GetString(ASPxTreeListStringId id) { return DalratraLocalizer<ASPxTreeListStringId>.Active.GetLocalizedString(id); }
-        public override DalratraLocalizer<ASPxTreeListStringId> CreateResXLocalizer() { return CreateResLocalizerInstance(); }
+        public static string GetString(ASPxTreeListStringId id) { return XtraLocalizer<ASPxTreeListStringId>.Active.GetLocalizedString(id); }
+        public override XtraLocalizer<ASPxTreeListStringId> CreateResXLocalizer() { return CreateResLocalizerInstance(); }
         protected override void PopulateStringTable() {
             AddString(ASPxTreeListStringId.CustomizationWindowCaption, "Column Chooser");
             AddString(ASPxTreeListStringId.PopupEditFormCaption, "Edit Form");

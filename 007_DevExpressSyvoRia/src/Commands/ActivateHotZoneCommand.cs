@@ -1,10 +1,10 @@
 using System;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Opens a drop-down at the active cell. AutoFilter hot zones are tried first, then pivot-table
 	/// ones. The data-validation in-place editor opens only when neither has a zone on that cell.
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ActivateHotZone; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			DocumentModel.BeginUpdateFromUI();
 			// Every path, including the early returns, runs inside one UI update that the finally

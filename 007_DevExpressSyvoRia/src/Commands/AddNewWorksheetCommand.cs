@@ -1,12 +1,12 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region AddNewWorksheetCommand
 	public class AddNewWorksheetCommand : SpreadsheetMenuItemSimpleCommand {
 		public AddNewWorksheetCommand(ISpreadsheetControl control)
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.AddNewWorksheet; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_AddNewWorksheetDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_AddNewWorksheetDescription; } }
 		#endregion
 		/// <summary>
 		/// Creates the sheet, adds it to Sheets, and only then makes it active, all inside one UI

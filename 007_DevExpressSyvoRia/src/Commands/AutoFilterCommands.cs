@@ -2,11 +2,11 @@
 
 using DevExpress.Utils.Commands;
 using DevExpress.Utils.Localization;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region AutoFilterRibbonCommandBase
 
 	/// <summary>
@@ -73,8 +73,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterClear; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterClear; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterClearDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterClear; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterClearDescription; } }
 		public override string ImageName { get { return "ClearFilter"; } }
 		protected override void ModifyFilter(AutoFilterBase filter) {
 			filter.ClearFilter();

@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Rewrites a value typed in the sheet's culture as culture-invariant text. Formulas are
 	/// rebuilt under the invariant culture, numbers are reformatted, and anything else becomes a

@@ -1,13 +1,13 @@
 using DevExpress.Office.History;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class CalculateFullCommand : SpreadsheetMenuItemSimpleCommand {
 		public CalculateFullCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormulasCalculateFull; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			// Recalculates every formula, whether or not it is marked as needing recalculation.
 			DocumentModel.CalculationChain.ForceFullCalculation();
@@ -29,8 +29,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormulasCalculateFullRebuild; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			// Besides recalculating every formula, this also rebuilds the calculation chain.
 			DocumentModel.CalculationChain.ForceFullCalculationRebuild();
@@ -46,8 +46,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class CalculateNowCommand : SpreadsheetMenuItemSimpleCommand {
 		public CalculateNowCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormulasCalculateNow; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculateNow; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculateNowDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculateNow; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculateNowDescription; } }
 		public override string ImageName { get { return "CalculateNow"; } }
 		protected internal override void ExecuteCore() {
 			// The flag is read before recalculating so the warning is raised only when the
@@ -69,8 +69,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class CalculateSheetCommand : SpreadsheetMenuItemSimpleCommand {
 		public CalculateSheetCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormulasCalculateSheet; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculateSheet; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculateSheetDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculateSheet; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculateSheetDescription; } }
 		public override string ImageName { get { return "CalculateSheet"; } }
 		protected internal override void ExecuteCore() {
 			// Read before the sheet is recalculated, so only a circular reference that was not
@@ -91,8 +91,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class CalculationModeAutomaticCommand : SpreadsheetMenuItemSimpleCommand {
 		public CalculationModeAutomaticCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormulasCalculationModeAutomatic; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculationModeAutomatic; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculationModeAutomaticDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculationModeAutomatic; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculationModeAutomaticDescription; } }
 		protected internal override void ExecuteCore() {
 			// Captured before the mode switch and recalculation, so turning automatic mode back on
 			// warns only if the workbook had no circular references until now.
@@ -117,8 +117,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class CalculationModeManualCommand : SpreadsheetMenuItemSimpleCommand {
 		public CalculationModeManualCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormulasCalculationModeManual; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculationModeManual; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_CalculationModeManualDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculationModeManual; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_CalculationModeManualDescription; } }
 		protected internal override void ExecuteCore() {
 			// Only the mode changes; nothing is recalculated, so values stay as they are until a
 			// calculate command runs.

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Commands;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectionExpandPageDownCommand
 	/// <summary>
 	/// Page-down expand: the move command computes the target cell, and this override extends the
@@ -67,8 +67,8 @@ namespace DevExpress.SyvoRia.Commands {
 			// row. Otherwise it starts on the row after it.
 			int rowIndex = item.Far > bounds.Bottom ? rows.ActualLast.ModelIndex : rows.ActualLast.ModelIndex + 1;
 			// Keeps the anchor inside the sheet, at most MaxRowCount - 1.
-			if (rowIndex >= SyvoRia.Utils.IndicesChecker.MaxRowCount)
-				rowIndex = SyvoRia.Utils.IndicesChecker.MaxRowCount - 1;
+			if (rowIndex >= XtraSpreadsheet.Utils.IndicesChecker.MaxRowCount)
+				rowIndex = XtraSpreadsheet.Utils.IndicesChecker.MaxRowCount - 1;
 			// The column comes from the scrolled top-left cell, so a page step never scrolls
 			// sideways.
 			anchor.CellPosition = new CellPosition(ActiveSheet.ActiveView.ScrolledTopLeftCell.Column, Math.Max(0, rowIndex));

@@ -1,9 +1,9 @@
 using System;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ChangeZoomCommandBase
 	/// <summary>
 	/// Base for the zoom commands. ZoomFactor reads and writes the active view's factor directly,

@@ -1,9 +1,9 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ShapeBitEnlargeHeightCommand
 	/// <summary>
 	/// "Bit" resize commands step by SmallScale. The plain Enlarge and Reduce commands step by
@@ -42,8 +42,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ShapeDeselectAll; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			if (ActiveSheet != null)
 				ActiveSheet.DeselectAllShapes();
@@ -274,8 +274,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ShapeSelectAll; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			ActiveSheet.SelectAllShapes();
 		}
@@ -292,8 +292,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ShapeSelectNext; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			ActiveSheet.SelectNextShape();
 		}
@@ -310,8 +310,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ShapeSelectPrevious; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			ActiveSheet.SelectPreviousShape();
 		}

@@ -3,20 +3,20 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Printing;
-using DevExpress.SyvoRia.Services.Implementation;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Printing;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region InsertChartColumnClustered2DCommand (Column category)
 	/// <summary>
 	/// 2D clustered column. The base supplies axes and layout, and this class fixes only the
 	/// command id, text, icon, grouping and direction.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("ClusteredColumn")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("ClusteredColumn")]
 	public class InsertChartColumnClustered2DCommand : InsertChartColumn2DCommandBase {
 		public InsertChartColumnClustered2DCommand(ISpreadsheetControl control)
 			: base(control) {
@@ -26,8 +26,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// The caption and description are string ids resolved through localization, not literals,
 		/// so each command needs its own matching pair.
 		/// </summary>
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnClustered2D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnClustered2DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnClustered2D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnClustered2DDescription; } }
 		/// <summary>
 		/// The icon name here is separate from the name passed to the attribute above, and the two
 		/// need not match.
@@ -42,14 +42,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// SubstituteImageName and SubstituteImageNameAttribute name the same attribute class, because
 	/// C# lets the Attribute suffix be dropped.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedColumn")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedColumn")]
 	public class InsertChartColumnStacked2DCommand : InsertChartColumn2DCommandBase {
 		public InsertChartColumnStacked2DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumnStacked2D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnStacked2D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnStacked2DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnStacked2D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnStacked2DDescription; } }
 		public override string ImageName { get { return "CreateStackedBarChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -59,14 +59,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// The PercentStacked grouping gives the 100% stacked variant of the 2D column.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedColumn")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedColumn")]
 	public class InsertChartColumnPercentStacked2DCommand : InsertChartColumn2DCommandBase {
 		public InsertChartColumnPercentStacked2DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumnPercentStacked2D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnPercentStacked2D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnPercentStacked2DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnPercentStacked2D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnPercentStacked2DDescription; } }
 		public override string ImageName { get { return "CreateFullStackedBarChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -77,14 +77,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// The 3D column commands also choose a bar shape. Box gives the plain rectangular column,
 	/// while the pyramid, cylinder and cone commands below differ mainly in this value.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("3DClusteredColumn")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("3DClusteredColumn")]
 	public class InsertChartColumnClustered3DCommand : InsertChartColumn3DCommandBase {
 		public InsertChartColumnClustered3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumnClustered3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnClustered3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnClustered3DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnClustered3D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnClustered3DDescription; } }
 		public override string ImageName { get { return "CreateBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -92,14 +92,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartColumnStacked3DCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("StackedColumn3D")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("StackedColumn3D")]
 	public class InsertChartColumnStacked3DCommand : InsertChartColumn3DCommandBase {
 		public InsertChartColumnStacked3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumnStacked3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnStacked3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnStacked3DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnStacked3D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnStacked3DDescription; } }
 		public override string ImageName { get { return "CreateStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -110,14 +110,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// The 3D 100% stacked column. The order of the overrides inside the class has no effect.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("FullStackedColumn3D")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("FullStackedColumn3D")]
 	public class InsertChartColumnPercentStacked3DCommand : InsertChartColumn3DCommandBase {
 		public InsertChartColumnPercentStacked3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumnPercentStacked3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnPercentStacked3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnPercentStacked3DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnPercentStacked3D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnPercentStacked3DDescription; } }
 		public override string ImageName { get { return "CreateFullStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarShape Shape { get { return BarShape.Box; } }
@@ -129,14 +129,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// Standard 3D column. Grouping and direction come from InsertChartBarStandard3DCommandBase, so
 	/// only the shape is set here.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("3DColumn")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("3DColumn")]
 	public class InsertChartColumn3DCommand : InsertChartBarStandard3DCommandBase {
 		public InsertChartColumn3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumn3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumn3D; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumn3DDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumn3D; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumn3DDescription; } }
 		public override string ImageName { get { return "CreateManhattanBarChart"; } }
 		protected override BarShape Shape { get { return BarShape.Box; } }
 	}
@@ -182,14 +182,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// Standard 3D pyramid. Like the other standard commands, it relies on its base for grouping
 	/// and direction and sets only the shape.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("Pyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("Pyramid")]
 	public class InsertChartPyramidCommand : InsertChartBarStandard3DCommandBase {
 		public InsertChartPyramidCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPyramid; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramid; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramid; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidDescription; } }
 		public override string ImageName { get { return "CreatePyramidManhattanBarChart"; } }
 		protected override BarShape Shape { get { return BarShape.Pyramid; } }
 	}
@@ -199,14 +199,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// Stacked pyramid columns. This pairs the Stacked grouping with the Pyramid shape on the
 	/// column 3D base.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("StackedPyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("StackedPyramid")]
 	public class InsertChartPyramidStackedCommand : InsertChartColumn3DCommandBase {
 		public InsertChartPyramidStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPyramidStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidStackedDescription; } }
 		public override string ImageName { get { return "CreatePyramidStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -217,14 +217,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// 100% stacked pyramid columns. Only the grouping differs from the stacked pyramid command.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("FullStackedPyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("FullStackedPyramid")]
 	public class InsertChartPyramidPercentStackedCommand : InsertChartColumn3DCommandBase {
 		public InsertChartPyramidPercentStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPyramidPercentStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidPercentStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidPercentStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidPercentStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidPercentStackedDescription; } }
 		public override string ImageName { get { return "CreatePyramidFullStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -265,14 +265,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// Standard 3D cylinder, which supplies only the Cylinder shape on top of the standard 3D base.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("3DCylinder")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("3DCylinder")]
 	public class InsertChartCylinderCommand : InsertChartBarStandard3DCommandBase {
 		public InsertChartCylinderCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCylinder; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylinder; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylinderDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinder; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderDescription; } }
 		public override string ImageName { get { return "CreateCylinderManhattanBarChart"; } }
 		protected override BarShape Shape { get { return BarShape.Cylinder; } }
 	}
@@ -282,14 +282,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// Clustered cylinder columns. This class is the same as the clustered 3D column apart from the
 	/// shape.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("ClusteredCylinder")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("ClusteredCylinder")]
 	public class InsertChartCylindetelteViaedCommand : InsertChartColumn3DCommandBase {
 		public InsertChartCylindetelteViaedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCylindetelteViaed; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylindetelteViaed; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylindetelteViaedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylindetelteViaed; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylindetelteViaedDescription; } }
 		public override string ImageName { get { return "CreateCylinderBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -297,14 +297,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartCylinderStackedCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("StackedCylinder")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("StackedCylinder")]
 	public class InsertChartCylinderStackedCommand : InsertChartColumn3DCommandBase {
 		public InsertChartCylinderStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCylinderStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylinderStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylinderStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderStackedDescription; } }
 		public override string ImageName { get { return "CreateCylinderStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -315,14 +315,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// Standard 3D cone, which supplies only the Cone shape on top of the standard 3D base.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("Cone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("Cone")]
 	public class InsertChartConeCommand : InsertChartBarStandard3DCommandBase {
 		public InsertChartConeCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCone; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCone; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCone; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeDescription; } }
 		public override string ImageName { get { return "CreateConeManhattanBarChart"; } }
 		protected override BarShape Shape { get { return BarShape.Cone; } }
 	}
@@ -332,14 +332,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// Clustered cone columns, with the Clustered grouping, the Column direction and the Cone
 	/// shape.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("ClusteredCone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("ClusteredCone")]
 	public class InsertChartConeClusteredCommand : InsertChartColumn3DCommandBase {
 		public InsertChartConeClusteredCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartConeClustered; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeClustered; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeClusteredDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeClustered; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeClusteredDescription; } }
 		public override string ImageName { get { return "CreateConeBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -347,14 +347,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartConeStackedCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("StackedCone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("StackedCone")]
 	public class InsertChartConeStackedCommand : InsertChartColumn3DCommandBase {
 		public InsertChartConeStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartConeStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeStackedDescription; } }
 		public override string ImageName { get { return "CreateConeStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }
@@ -365,14 +365,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// <summary>
 	/// 100% stacked cone columns. Only the grouping differs from the stacked cone command.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("FullStackedCone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("FullStackedCone")]
 	public class InsertChartConePercentStackedCommand : InsertChartColumn3DCommandBase {
 		public InsertChartConePercentStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartConePercentStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConePercentStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConePercentStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConePercentStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConePercentStackedDescription; } }
 		public override string ImageName { get { return "CreateConeFullStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ChartModifyChartLegendCommandBase
 	public abstract class ChartModifyChartLegendCommandBase : ModifyChartCommandBase {
 		protected ChartModifyChartLegendCommandBase(ISpreadsheetControl control)

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ChartModifyChartTitleCommandBase
 	/// <summary>
 	/// Title commands apply to every chart and are never hidden.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ChartModifyContext
 	/// <summary>
 	/// Plain settings holder; the setters accept any int without range checks.

@@ -2,19 +2,19 @@ using System.ComponentModel;
 
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Menu;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Menu;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class ClearCopiedRangeCommand : SpreadsheetMenuItemSimpleCommand {
 		public ClearCopiedRangeCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		[Description("")]
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ClearCopiedRange; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		/// <summary>
 		/// The null check covers the case where there is no active sheet.
 		/// </summary>

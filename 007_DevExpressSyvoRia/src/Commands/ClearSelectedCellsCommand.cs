@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ClearSelectedCellsCommand
 	/// <summary>
 	/// Runs ModifyRange on each selected range inside one UI update. Subclasses decide what is

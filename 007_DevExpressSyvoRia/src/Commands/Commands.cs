@@ -1,7 +1,7 @@
 using System.Data.Common;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     using System.Security;
     #region ConditionalFormattinsIconSetSigns3
     /// <summary>
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetSigns3Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetSigns3Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetSigns3; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetSigns3; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetSigns3Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetSigns3; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetSigns3Description; } }
         /// <summary>
         /// Image keys are matched as literal strings, spelling included ("Formattins"), and they do
         /// not always follow the class name (for example "Rating4" for Ratings4 or "RedToBlack4"
@@ -35,8 +35,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetRedToBlackCommand : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetRedToBlackCommand(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetRedToBlack; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetRedToBlack; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetRedToBlackDescription; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetRedToBlack; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetRedToBlackDescription; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetRedToBlack4"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.RedToBlack4; } }
         protected override int IconsCount { get { return 4; } }
@@ -46,8 +46,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetSymbols3CircledCommand : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetSymbols3CircledCommand(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetSymbols3Circled; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetSymbols3Circled; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetSymbols3CircledDescription; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetSymbols3Circled; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetSymbols3CircledDescription; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetSymbolsCircled3"; } }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetSymbols3Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetSymbols3Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetSymbols3; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetSymbols3; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetSymbols3Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetSymbols3; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetSymbols3Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetSymbols3"; } }
         /// <summary>
         /// The uncircled command maps to Symbols23 while the circled command above maps to
@@ -78,8 +78,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetFlags3Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetFlags3Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetFlags3; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetFlags3; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetFlags3Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetFlags3; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetFlags3Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetFlags3"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.Flags3; } }
         protected override int IconsCount { get { return 3; } }
@@ -89,8 +89,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetStars3Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetStars3Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetStars3; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetStars3; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetStars3Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetStars3; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetStars3Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetStars3"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.Stars3; } }
         protected override int IconsCount { get { return 3; } }
@@ -100,8 +100,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetRatings4Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetRatings4Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetRatings4; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetRatings4; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetRatings4Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetRatings4; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetRatings4Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetRating4"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.Rating4; } }
         protected override int IconsCount { get { return 4; } }
@@ -111,8 +111,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetRatings5Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetRatings5Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetRatings5; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetRatings5; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetRatings5Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetRatings5; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetRatings5Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetRating5"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.Rating5; } }
         protected override int IconsCount { get { return 5; } }
@@ -122,8 +122,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetQuarters5Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetQuarters5Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetQuarters5; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetQuarters5; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetQuarters5Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetQuarters5; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetQuarters5Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetQuarters5"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.Quarters5; } }
         protected override int IconsCount { get { return 5; } }
@@ -133,8 +133,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingIconSetBoxes5Command : ApplyIconSetConditionalFormattingCommand {
         public ConditionalFormattingIconSetBoxes5Command(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingIconSetBoxes5; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetBoxes5; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingIconSetBoxes5Description; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetBoxes5; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingIconSetBoxes5Description; } }
         public override string ImageName { get { return "ConditionalFormattinsIconSetBoxes5"; } }
         protected override Model.IconSetType IconSetType { get { return Model.IconSetType.Boxes5; } }
         protected override int IconsCount { get { return 5; } }
@@ -144,8 +144,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingRemoveCommand : SpreadsheetMenuItemSimpleCommand {
         public ConditionalFormattingRemoveCommand(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingRemove; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingRemove; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingRemoveDescription; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRemove; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRemoveDescription; } }
         /// <summary>
         /// Removes conditional formatting from the selected cells only. Rules that also cover cells
         /// outside the selection keep those cells.
@@ -182,12 +182,12 @@ namespace DevExpress.SyvoRia.Commands {
     /// <summary>
     /// The group's image is given by this attribute as well as by ImageName below.
     /// </summary>
-    [DevExpress.SyvoRia.Internal.SubstituteImageName("ClearRules")]
-    public class ConditionalFormattingRemoveCommandGroup : DevExpress.SyvoRia.Commands.Internal.SpreadsheetCommandGroup {
+    [DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClearRules")]
+    public class ConditionalFormattingRemoveCommandGroup : DevExpress.XtraSpreadsheet.Commands.Internal.SpreadsheetCommandGroup {
         public ConditionalFormattingRemoveCommandGroup(ISpreadsheetControl control) : base(control) { } 
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingRemoveCommandGroup; } }   
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingRemoveCommandGroup; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingRemoveCommandGroupDescription; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRemoveCommandGroup; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRemoveCommandGroupDescription; } }
         public override string ImageName { get { return "ConditionalFormattingClearRules"; } }
         /// <summary>
         /// The group is disabled while any in-place editor is active, which is a wider check than
@@ -204,8 +204,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class ConditionalFormattingRemoveFromSheetCommand : SpreadsheetMenuItemSimpleCommand {
         public ConditionalFormattingRemoveFromSheetCommand(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingRemoveFromSheet; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingRemoveFromSheet; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingRemoveFromSheetDescription; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRemoveFromSheet; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRemoveFromSheetDescription; } }
         /// <summary>
         /// Clears every conditional formatting on the active sheet, whatever the selection. On a
         /// sheet with none the loop does nothing, but the update pair still runs.
@@ -240,8 +240,8 @@ namespace DevExpress.SyvoRia.Commands {
     public class FormatCellStyleCommand : SpreadsheetChangeSelectedCellsFormattingCommand<Model.CellStyleBase> {
         public FormatCellStyleCommand(ISpreadsheetControl control) : base(control) { }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellStyle; } }
-        public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_FormatCellStyle; } }
-        public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_FormatCellStyleDescription; } }
+        public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_FormatCellStyle; } }
+        public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_FormatCellStyleDescription; } }
 
         /// <summary>
         /// The active cell's current style is the value the command reports as its state.

@@ -2,17 +2,17 @@ using System;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Layout;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region CollapseGroupCommand
 	public class CollapseGroupCommand : CollapseExpandGroupCommandBase {
-		public CollapseGroupCommand(DevExpress.SyvoRia.ISpreadsheetControl control, GroupItem group)
+		public CollapseGroupCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl control, GroupItem group)
 			: base(control, group) {
 		}
 		protected override DocumentCapability BehaviourOption { get { return Options.InnerBehavior.Group.Collapse; } }
@@ -21,7 +21,7 @@ namespace DevExpress.SyvoRia.Commands {
 	#endregion
 	#region ExpandGroupCommand
 	public class ExpandGroupCommand : CollapseExpandGroupCommandBase {
-		public ExpandGroupCommand(DevExpress.SyvoRia.ISpreadsheetControl control, GroupItem group)
+		public ExpandGroupCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl control, GroupItem group)
 			: base(control, group) {
 		}
 		protected override DocumentCapability BehaviourOption { get { return Options.InnerBehavior.Group.Expand; } }
@@ -30,11 +30,11 @@ namespace DevExpress.SyvoRia.Commands {
 	#endregion
 	#region OutlineSettingsCommand
 	public class OutlineSettingsCommand : SpreadsheetMenuItemSimpleCommand {
-		public OutlineSettingsCommand(DevExpress.SyvoRia.ISpreadsheetControl control)
+		public OutlineSettingsCommand(DevExpress.XtraSpreadsheet.ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_OutlineDialogCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_OutlineDialogCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_OutlineDialogCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_OutlineDialogCommandDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.OutlineSettingsCommand; } }
 		protected internal override void ExecuteCore() {
 			OutlineSettingsViewModel viewModel = new OutlineSettingsViewModel(Control, ActiveSheet);
@@ -74,11 +74,11 @@ namespace DevExpress.SyvoRia.Commands {
 	#endregion
 	#region AutoFilterSortCommandBase (abstract class)
 	public abstract class AutoFilterSortCommandBase : DataSortCommandBase {
-		protected abstract SyvoRiaStringId GetMenuStringId();
+		protected abstract XtraSpreadsheetStringId GetMenuStringId();
 		protected AutoFilterSortCommandBase(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return GetMenuStringId(); } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return GetMenuStringId(); } }
 		AutoFilterStaticInfo Info {
 			get {
 				// If the sheet holds no static info, a new one is built from the active cell on
@@ -153,7 +153,7 @@ namespace DevExpress.SyvoRia.Commands {
 			// locked.
 			ApplyActiveSheetProtection(state, Protection != null && !Protection.AutoFiltersLocked);
 		}
-		protected SyvoRiaStringId GetStringId(SyvoRiaStringId textFilterId, SyvoRiaStringId numberFilterId, SyvoRiaStringId datesFilterId) {
+		protected XtraSpreadsheetStringId GetStringId(XtraSpreadsheetStringId textFilterId, XtraSpreadsheetStringId numberFilterId, XtraSpreadsheetStringId datesFilterId) {
 			// Without static info on the sheet, the text caption is always used, whatever the data
 			// type.
 			if (ActiveSheet.AutoFilterStaticInfo == null || Info.IsTextFilter)
@@ -170,11 +170,11 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterSortDescending; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_SortDescendingDescription; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_SortDescendingDescription; } }
 		public override string ImageName { get { return "SortDesc"; } }
 		protected override bool IsDescending { get { return true; } }
-		protected override SyvoRiaStringId GetMenuStringId() {
-			return GetStringId(SyvoRiaStringId.MenuCmd_SortDescending, SyvoRiaStringId.MenuCmd_SortDescendingNumbers, SyvoRiaStringId.MenuCmd_SortDescendingDates);
+		protected override XtraSpreadsheetStringId GetMenuStringId() {
+			return GetStringId(XtraSpreadsheetStringId.MenuCmd_SortDescending, XtraSpreadsheetStringId.MenuCmd_SortDescendingNumbers, XtraSpreadsheetStringId.MenuCmd_SortDescendingDates);
 		}
 	}
 	#endregion
@@ -184,11 +184,11 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterSortAscending; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_SortAscendingDescription; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_SortAscendingDescription; } }
 		public override string ImageName { get { return "SortAsc"; } }
 		protected override bool IsDescending { get { return false; } }
-		protected override SyvoRiaStringId GetMenuStringId() {
-			return GetStringId(SyvoRiaStringId.MenuCmd_SortAscending, SyvoRiaStringId.MenuCmd_SortAscendingNumbers, SyvoRiaStringId.MenuCmd_SortAscendingDates);
+		protected override XtraSpreadsheetStringId GetMenuStringId() {
+			return GetStringId(XtraSpreadsheetStringId.MenuCmd_SortAscending, XtraSpreadsheetStringId.MenuCmd_SortAscendingNumbers, XtraSpreadsheetStringId.MenuCmd_SortAscendingDates);
 		}
 	}
 	#endregion
@@ -196,8 +196,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class FilterAboveAverageCommand : FilterDynamicCommandBase {
 		public FilterAboveAverageCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterAboveAverage; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterAboveAverage; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterAboveAverageDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterAboveAverage; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterAboveAverageDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.AboveAverage; } }
 	}
 	#endregion

@@ -1,21 +1,21 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region CommentCloseEditorCommand
 	public class CommentCloseEditorCommand : SpreadsheetMenuItemSimpleCommand {
 		public CommentCloseEditorCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.CommentCloseEditor; } }
-		public override SyvoRiaStringId MenuCaptionStringId {
+		public override XtraSpreadsheetStringId MenuCaptionStringId {
 			get {
-				return SyvoRiaStringId.MenuCmd_None;
+				return XtraSpreadsheetStringId.MenuCmd_None;
 			}
 		}
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			// Commit and deactivation share one UI update; the finally block ends it even if
 			// either call throws.

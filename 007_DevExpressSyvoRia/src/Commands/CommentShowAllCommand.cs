@@ -1,10 +1,10 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region CommentShowAllCommand
 	/// <summary>
 	/// Maps to ReviewShowAllComment, with MenuCmd_None for both caption and description.
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ReviewShowAllComment; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		#endregion
 		protected internal override void ExecuteCore() {
 			DocumentModel.BeginUpdateFromUI();

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Two-point colour scale: low point then high point.
 	/// </summary>
@@ -25,8 +25,8 @@ namespace DevExpress.SyvoRia.Commands {
 			}
 		}
 		protected override void PopulateValueInfos(List<ConditionalFormattingValueInfo> list) {
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.LowPointValue, ViewModel.LowPointValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_MinimumPoint));
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.HighPointValue, ViewModel.HighPointValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_MaximumPoint));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.LowPointValue, ViewModel.LowPointValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_MinimumPoint));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.HighPointValue, ViewModel.HighPointValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_MaximumPoint));
 		}
 	}
 }

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Three-point scale that reuses the two-point end rules. The midpoint sits between them in the
 	/// list, so it is always validated and compared with both neighbours.
@@ -13,9 +13,9 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(viewModel, activeSheet, errorHandler) {
 		}
 		protected override void PopulateValueInfos(List<ConditionalFormattingValueInfo> list) {
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.LowPointValue, ViewModel.LowPointValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_MinimumPoint));
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.MiddlePointValue, ViewModel.MiddlePointValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_MidPoint));
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.HighPointValue, ViewModel.HighPointValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_MaximumPoint));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.LowPointValue, ViewModel.LowPointValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_MinimumPoint));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.MiddlePointValue, ViewModel.MiddlePointValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_MidPoint));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.HighPointValue, ViewModel.HighPointValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_MaximumPoint));
 		}
 	}
 }

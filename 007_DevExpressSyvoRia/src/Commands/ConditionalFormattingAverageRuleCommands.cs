@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ConditionalFormattingAboveAverageRuleCommand
 	/// <summary>
 	/// Only this flag, the string ids and the image names set this command apart from the
@@ -10,15 +10,15 @@ namespace DevExpress.SyvoRia.Commands {
 	public class ConditionalFormattingAboveAverageRuleCommand : ApplyConditionalFormattingAverageRuleCommand {
 		public ConditionalFormattingAboveAverageRuleCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingAboveAverageRuleCommand; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ConditionalFormattingAboveAverageRuleCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ConditionalFormattingAboveAverageRuleCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingAboveAverageRuleCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingAboveAverageRuleCommandDescription; } }
 		public override string ImageName { get { return "ConditionalFormattingAboveAverage"; } }
 		/// <summary>
 		/// Dialog texts are looked up through GetLocalized on every read rather than stored.
 		/// </summary>
-		protected override string FormText { get { return GetLocalized(SyvoRiaStringId.Caption_ConditionalFormattingAboveAverageRule_FormText); } }
-		protected override string LabelHeaderText { get { return GetLocalized(SyvoRiaStringId.Caption_ConditionalFormattingAboveAverageRule_LabelHeaderText); } }
-		protected override string LabelWithText { get { return GetLocalized(SyvoRiaStringId.Caption_ConditionalFormattingAboveAverageRule_LabelWithText); } }
+		protected override string FormText { get { return GetLocalized(XtraSpreadsheetStringId.Caption_ConditionalFormattingAboveAverageRule_FormText); } }
+		protected override string LabelHeaderText { get { return GetLocalized(XtraSpreadsheetStringId.Caption_ConditionalFormattingAboveAverageRule_LabelHeaderText); } }
+		protected override string LabelWithText { get { return GetLocalized(XtraSpreadsheetStringId.Caption_ConditionalFormattingAboveAverageRule_LabelWithText); } }
 		/// <summary>
 		/// True selects cells above the range's average; the below-average command returns false
 		/// and is otherwise built the same way.
@@ -35,12 +35,12 @@ namespace DevExpress.SyvoRia.Commands {
 	public class ConditionalFormattingBelowAverageRuleCommand : ApplyConditionalFormattingAverageRuleCommand {
 		public ConditionalFormattingBelowAverageRuleCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingBelowAverageRuleCommand; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ConditionalFormattingBelowAverageRuleCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ConditionalFormattingBelowAverageRuleCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingBelowAverageRuleCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingBelowAverageRuleCommandDescription; } }
 		public override string ImageName { get { return "ConditionalFormattingBelowAverage"; } }
-		protected override string FormText { get { return GetLocalized(SyvoRiaStringId.Caption_ConditionalFormattingBelowAverageRule_FormText); } }
-		protected override string LabelHeaderText { get { return GetLocalized(SyvoRiaStringId.Caption_ConditionalFormattingBelowAverageRule_LabelHeaderText); } }
-		protected override string LabelWithText { get { return GetLocalized(SyvoRiaStringId.Caption_ConditionalFormattingBelowAverageRule_LabelWithText); } }
+		protected override string FormText { get { return GetLocalized(XtraSpreadsheetStringId.Caption_ConditionalFormattingBelowAverageRule_FormText); } }
+		protected override string LabelHeaderText { get { return GetLocalized(XtraSpreadsheetStringId.Caption_ConditionalFormattingBelowAverageRule_LabelHeaderText); } }
+		protected override string LabelWithText { get { return GetLocalized(XtraSpreadsheetStringId.Caption_ConditionalFormattingBelowAverageRule_LabelWithText); } }
 		protected override bool AboveAverage { get { return false; } }
 	}
 	#endregion

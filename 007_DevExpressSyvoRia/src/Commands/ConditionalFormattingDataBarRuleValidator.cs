@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Data bar bounds. The two ends are validated on their own but never compared with each other.
 	/// </summary>
@@ -30,8 +30,8 @@ namespace DevExpress.SyvoRia.Commands {
 			}
 		}
 		protected override void PopulateValueInfos(List<ConditionalFormattingValueInfo> list) {
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.LowBoundValue, ViewModel.LowBoundValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ShortestBar));
-			list.Add(new ConditionalFormattingValueInfo(ViewModel.HighBoundValue, ViewModel.HighBoundValueType, SyvoRiaStringId.NewEditConditionalFormattingRuleForm_LongestBar));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.LowBoundValue, ViewModel.LowBoundValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ShortestBar));
+			list.Add(new ConditionalFormattingValueInfo(ViewModel.HighBoundValue, ViewModel.HighBoundValueType, XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_LongestBar));
 		}
 	}
 }

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Implicit values, so inserting a member shifts the numbers of every member after it.
     /// </summary>

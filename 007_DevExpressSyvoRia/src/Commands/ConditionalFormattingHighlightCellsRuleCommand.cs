@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using DevExpress.Office.History;
 using DevExpress.Utils;
 using DevExpress.Utils.Serializing;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ApplyConditionalFormattingHighlightCellsRuleCommandBase
 	/// <summary>
 	/// Base for highlight-cells commands. It supplies the midpoint of the numeric values in the
@@ -107,11 +107,11 @@ namespace DevExpress.SyvoRia.Commands {
 	public class ConditionalFormattingGreaterThanRuleCommand : ApplyConditionalFormattingHighlightCellsRuleCommand {
 		public ConditionalFormattingGreaterThanRuleCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingGreaterThanRuleCommand; } }
-		public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingGreaterThanRuleCommand; } }
-		public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingGreaterThanRuleCommandDescription; } }
+		public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingGreaterThanRuleCommand; } }
+		public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingGreaterThanRuleCommandDescription; } }
 		public override string ImageName { get { return "ConditionalFormattingGreaterThan"; } }
-		protected override string FormText { get { return GetLocalized(Localization.SyvoRiaStringId.Caption_ConditionalFormattingGreaterThanRule_FormText); } }
-		protected override string LabelHeaderText { get { return GetLocalized(Localization.SyvoRiaStringId.Caption_ConditionalFormattingGreaterThanRule_LabelHeaderText); } }
+		protected override string FormText { get { return GetLocalized(Localization.XtraSpreadsheetStringId.Caption_ConditionalFormattingGreaterThanRule_FormText); } }
+		protected override string LabelHeaderText { get { return GetLocalized(Localization.XtraSpreadsheetStringId.Caption_ConditionalFormattingGreaterThanRule_LabelHeaderText); } }
 		protected override ConditionalFormattingHighlightCellsCondition Condition { get { return ConditionalFormattingHighlightCellsCondition.GreaterThan; } }
 	}
 	#endregion
@@ -120,11 +120,11 @@ namespace DevExpress.SyvoRia.Commands {
 	public class ConditionalFormattingLessThanRuleCommand : ApplyConditionalFormattingHighlightCellsRuleCommand {
 		public ConditionalFormattingLessThanRuleCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingLessThanRuleCommand; } }
-		public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingLessThanRuleCommand; } }
-		public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingLessThanRuleCommandDescription; } }
+		public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingLessThanRuleCommand; } }
+		public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingLessThanRuleCommandDescription; } }
 		public override string ImageName { get { return "ConditionalFormattingLessThan"; } }
-		protected override string FormText { get { return GetLocalized(Localization.SyvoRiaStringId.Caption_ConditionalFormattingLessThanRule_FormText); } }
-		protected override string LabelHeaderText { get { return GetLocalized(Localization.SyvoRiaStringId.Caption_ConditionalFormattingLessThanRule_LabelHeaderText); } }
+		protected override string FormText { get { return GetLocalized(Localization.XtraSpreadsheetStringId.Caption_ConditionalFormattingLessThanRule_FormText); } }
+		protected override string LabelHeaderText { get { return GetLocalized(Localization.XtraSpreadsheetStringId.Caption_ConditionalFormattingLessThanRule_LabelHeaderText); } }
 		protected override ConditionalFormattingHighlightCellsCondition Condition { get { return ConditionalFormattingHighlightCellsCondition.LessThan; } }
 	}
 	#endregion
@@ -133,11 +133,11 @@ namespace DevExpress.SyvoRia.Commands {
 	public class ConditionalFormattingEqualToRuleCommand : ApplyConditionalFormattingHighlightCellsRuleCommand {
 		public ConditionalFormattingEqualToRuleCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingEqualToRuleCommand; } }
-		public override Localization.SyvoRiaStringId MenuCaptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingEqualToRuleCommand; } }
-		public override Localization.SyvoRiaStringId DescriptionStringId { get { return Localization.SyvoRiaStringId.MenuCmd_ConditionalFormattingEqualToRuleCommandDescription; } }
+		public override Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingEqualToRuleCommand; } }
+		public override Localization.XtraSpreadsheetStringId DescriptionStringId { get { return Localization.XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingEqualToRuleCommandDescription; } }
 		public override string ImageName { get { return "ConditionalFormattingEqualTo"; } }
-		protected override string FormText { get { return GetLocalized(Localization.SyvoRiaStringId.Caption_ConditionalFormattingEqualToRule_FormText); } }
-		protected override string LabelHeaderText { get { return GetLocalized(Localization.SyvoRiaStringId.Caption_ConditionalFormattingEqualToRule_LabelHeaderText); } }
+		protected override string FormText { get { return GetLocalized(Localization.XtraSpreadsheetStringId.Caption_ConditionalFormattingEqualToRule_FormText); } }
+		protected override string LabelHeaderText { get { return GetLocalized(Localization.XtraSpreadsheetStringId.Caption_ConditionalFormattingEqualToRule_LabelHeaderText); } }
 		protected override ConditionalFormattingHighlightCellsCondition Condition { get { return ConditionalFormattingHighlightCellsCondition.EqualTo; } }
 	}
 	#endregion

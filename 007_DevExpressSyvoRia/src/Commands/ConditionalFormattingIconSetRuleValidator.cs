@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Icon set thresholds: two to four entries, depending on how many icon controls are visible.
 	/// Every entry is always validated.

@@ -1,25 +1,25 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ConditionalFormattingRankRuleValidator
 	public class ConditionalFormattingRankRuleValidator : ConditionalFormattingDFBasedRuleValidatorBase {
 		readonly ICFUnvalidatedRank rank;
-		public ConditionalFormattingRankRuleValidator(ICFUnvalidatedRank rank, DevExpress.SyvoRia.Model.Worksheet activeSheet, DevExpress.SyvoRia.Model.IErrorHandler errorHandler)
+		public ConditionalFormattingRankRuleValidator(ICFUnvalidatedRank rank, DevExpress.XtraSpreadsheet.Model.Worksheet activeSheet, DevExpress.XtraSpreadsheet.Model.IErrorHandler errorHandler)
 			: base(activeSheet, errorHandler) {
 			DevExpress.Utils.Guard.ArgumentNotNull(rank, "rank");
 			this.rank = rank;
 		}
 		protected override string StringValue { get { return rank.Value; } }
-		protected override DevExpress.SyvoRia.Model.ModelErrorType EmptyValueErrorType { get { return RankErrorType; } }
-		DevExpress.SyvoRia.Model.ModelErrorType RankErrorType {
+		protected override DevExpress.XtraSpreadsheet.Model.ModelErrorType EmptyValueErrorType { get { return RankErrorType; } }
+		DevExpress.XtraSpreadsheet.Model.ModelErrorType RankErrorType {
 			get {
-				return rank.IsPercent ? DevExpress.SyvoRia.Model.ModelErrorType.CondFmtPercentRank : DevExpress.SyvoRia.Model.ModelErrorType.CondFmtRank;
+				return rank.IsPercent ? DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtPercentRank : DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtRank;
 			}
 		}
 		/// <summary>
 		/// Accepts a whole number from 1 to 1000, or 1 to 100 for a percent rank, and on success
 		/// stores it through SetValid.
 		/// </summary>
-		protected override DevExpress.SyvoRia.Model.IModelErrorInfo ValidateValueCore(string stringValue, DevExpress.SyvoRia.Model.WorkbookDataContext context) {
-			DevExpress.SyvoRia.Model.FormattedVariantValue dateTime = context.TryConvertStringToDateTimeValue(stringValue, false);
+		protected override DevExpress.XtraSpreadsheet.Model.IModelErrorInfo ValidateValueCore(string stringValue, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext context) {
+			DevExpress.XtraSpreadsheet.Model.FormattedVariantValue dateTime = context.TryConvertStringToDateTimeValue(stringValue, false);
 			// Text that parses as a date or time is refused even though it has a numeric value, so
 			// "1/2" cannot pass as a rank.
 			if (!dateTime.IsEmpty) {
@@ -27,7 +27,7 @@ namespace DevExpress.SyvoRia.Commands {
 					return GetRankError();
 				}
 			}
-			DevExpress.SyvoRia.Model.VariantValue value = ToNumeric(stringValue, context);
+			DevExpress.XtraSpreadsheet.Model.VariantValue value = ToNumeric(stringValue, context);
 			if (!value.IsNumeric) {
 				return GetRankError();
 			}
@@ -43,8 +43,8 @@ namespace DevExpress.SyvoRia.Commands {
 			rank.SetValid(rankValue);
 			return null;
 		}
-		DevExpress.SyvoRia.Model.ModelErrorInfo GetRankError() {
-			return new DevExpress.SyvoRia.Model.ModelErrorInfo(RankErrorType);
+		DevExpress.XtraSpreadsheet.Model.ModelErrorInfo GetRankError() {
+			return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(RankErrorType);
 		}
 	}
 	#endregion

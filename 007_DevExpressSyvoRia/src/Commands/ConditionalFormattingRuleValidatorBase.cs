@@ -1,35 +1,35 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ConditionalFormattingRuleValidatorBase
 	/// <summary>
 	/// Checks what the user typed for a rule. Validate returns false only when an error exists and
 	/// the error handler answers Abort; no error or any other answer returns true.
 	/// </summary>
 	public abstract class ConditionalFormattingRuleValidatorBase {
-		readonly DevExpress.SyvoRia.Model.Worksheet activeSheet;
-		readonly DevExpress.SyvoRia.Model.IErrorHandler errorHandler;
+		readonly DevExpress.XtraSpreadsheet.Model.Worksheet activeSheet;
+		readonly DevExpress.XtraSpreadsheet.Model.IErrorHandler errorHandler;
 		protected abstract bool ValidateRelativeRefs { get; }
-		protected ConditionalFormattingRuleValidatorBase(DevExpress.SyvoRia.Model.Worksheet activeSheet, DevExpress.SyvoRia.Model.IErrorHandler errorHandler) {
+		protected ConditionalFormattingRuleValidatorBase(DevExpress.XtraSpreadsheet.Model.Worksheet activeSheet, DevExpress.XtraSpreadsheet.Model.IErrorHandler errorHandler) {
 			this.activeSheet = activeSheet;
 			this.errorHandler = errorHandler;
 		}
-		protected DevExpress.SyvoRia.Model.WorkbookDataContext Context { get { return activeSheet.DataContext; } }
+		protected DevExpress.XtraSpreadsheet.Model.WorkbookDataContext Context { get { return activeSheet.DataContext; } }
 		public bool Validate() {
 			return HandleError(ValidateCore());
 		}
-		protected abstract DevExpress.SyvoRia.Model.IModelErrorInfo ValidateCore();
-		bool HandleError(DevExpress.SyvoRia.Model.IModelErrorInfo error) {
+		protected abstract DevExpress.XtraSpreadsheet.Model.IModelErrorInfo ValidateCore();
+		bool HandleError(DevExpress.XtraSpreadsheet.Model.IModelErrorInfo error) {
 			if (error != null)
-				if (errorHandler.HandleError(error) == DevExpress.SyvoRia.Model.ErrorHandlingResult.Abort)
+				if (errorHandler.HandleError(error) == DevExpress.XtraSpreadsheet.Model.ErrorHandlingResult.Abort)
 					return false;
 			return true;
 		}
-		protected DevExpress.SyvoRia.Model.IModelErrorInfo ValidateParsedExpression(DevExpress.SyvoRia.Model.ParsedExpression expression, DevExpress.SyvoRia.Model.VariantValue value, DevExpress.SyvoRia.Model.WorkbookDataContext context) {
+		protected DevExpress.XtraSpreadsheet.Model.IModelErrorInfo ValidateParsedExpression(DevExpress.XtraSpreadsheet.Model.ParsedExpression expression, DevExpress.XtraSpreadsheet.Model.VariantValue value, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext context) {
 			// An array result is reported with the same union-range error as a union reference.
 			if (value.IsArray) {
-				return new DevExpress.SyvoRia.Model.ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType.CondFmtUnionRange);
+				return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtUnionRange);
 			}
 			else {
-				DevExpress.SyvoRia.Model.IModelErrorInfo error;
+				DevExpress.XtraSpreadsheet.Model.IModelErrorInfo error;
 				if (value.IsCellRange) {
 					error = ValidateCellRangeValue(value.CellRangeValue);
 					if (error != null)
@@ -43,60 +43,60 @@ namespace DevExpress.SyvoRia.Commands {
 			}
 			return null;
 		}
-		DevExpress.SyvoRia.Model.IModelErrorInfo ValidateCellRangeValue(DevExpress.SyvoRia.Model.CellRangeBase rangeBase) {
-			if (rangeBase.RangeType == DevExpress.SyvoRia.Model.CellRangeType.UnionRange) {
-				return new DevExpress.SyvoRia.Model.ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType.CondFmtUnionRange);
+		DevExpress.XtraSpreadsheet.Model.IModelErrorInfo ValidateCellRangeValue(DevExpress.XtraSpreadsheet.Model.CellRangeBase rangeBase) {
+			if (rangeBase.RangeType == DevExpress.XtraSpreadsheet.Model.CellRangeType.UnionRange) {
+				return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtUnionRange);
 			}
-			DevExpress.SyvoRia.Model.CellRange range = (DevExpress.SyvoRia.Model.CellRange)rangeBase;
+			DevExpress.XtraSpreadsheet.Model.CellRange range = (DevExpress.XtraSpreadsheet.Model.CellRange)rangeBase;
 			// A reference that evaluates to more than one cell is refused; a single cell continues
 			// to the workbook and relative-reference checks.
 			if (range.CellCount > 1)
-				return new DevExpress.SyvoRia.Model.ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType.CondFmtExpressionCantBeRange);
+				return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtExpressionCantBeRange);
 			return ValidateCellRangeCore(range);
 		}
-		DevExpress.SyvoRia.Model.IModelErrorInfo ValidateParsedExpression(DevExpress.SyvoRia.Model.ParsedExpression expression, DevExpress.SyvoRia.Model.WorkbookDataContext context) {
+		DevExpress.XtraSpreadsheet.Model.IModelErrorInfo ValidateParsedExpression(DevExpress.XtraSpreadsheet.Model.ParsedExpression expression, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext context) {
 			// Walks the parsed tokens from last to first and stops at the first union or bad
 			// reference found.
 			for (int i = expression.Count - 1; i >= 0; i--) {
-				DevExpress.SyvoRia.Model.IParsedThing ptg = expression[i];
-				DevExpress.SyvoRia.Model.ParsedThingUnion union = ptg as DevExpress.SyvoRia.Model.ParsedThingUnion;
+				DevExpress.XtraSpreadsheet.Model.IParsedThing ptg = expression[i];
+				DevExpress.XtraSpreadsheet.Model.ParsedThingUnion union = ptg as DevExpress.XtraSpreadsheet.Model.ParsedThingUnion;
 				if (union != null)
-					return new DevExpress.SyvoRia.Model.ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType.CondFmtUnionRange);
-				DevExpress.SyvoRia.Model.ParsedThingRefBase refPtg = ptg as DevExpress.SyvoRia.Model.ParsedThingRefBase;
+					return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtUnionRange);
+				DevExpress.XtraSpreadsheet.Model.ParsedThingRefBase refPtg = ptg as DevExpress.XtraSpreadsheet.Model.ParsedThingRefBase;
 				if (refPtg != null) {
 					// The reference is resolved against the context, the active cell pushed while
 					// parsing, before it is checked.
-					DevExpress.SyvoRia.Model.CellRange preEvaluatedRange = refPtg.PreEvaluateReference(context);
-					DevExpress.SyvoRia.Model.IModelErrorInfo error = ValidateCellRangeCore(preEvaluatedRange);
+					DevExpress.XtraSpreadsheet.Model.CellRange preEvaluatedRange = refPtg.PreEvaluateReference(context);
+					DevExpress.XtraSpreadsheet.Model.IModelErrorInfo error = ValidateCellRangeCore(preEvaluatedRange);
 					if (error != null)
 						return error;
 				}
 			}
 			return null;
 		}
-		DevExpress.SyvoRia.Model.IModelErrorInfo ValidateCellRangeCore(DevExpress.SyvoRia.Model.CellRange range) {
+		DevExpress.XtraSpreadsheet.Model.IModelErrorInfo ValidateCellRangeCore(DevExpress.XtraSpreadsheet.Model.CellRange range) {
 			// A range with no worksheet is taken as pointing outside this workbook.
 			if (range.Worksheet == null) {
-				return new DevExpress.SyvoRia.Model.ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType.CondFmtReferenceToExternalWorkbook);
+				return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtReferenceToExternalWorkbook);
 			}
 			if (ValidateRelativeRefs && range.IsRelative())
-				return new DevExpress.SyvoRia.Model.ModelErrorInfo(DevExpress.SyvoRia.Model.ModelErrorType.CondFmtExpressionCantUseRelativeRefs);
+				return new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(DevExpress.XtraSpreadsheet.Model.ModelErrorType.CondFmtExpressionCantUseRelativeRefs);
 			return null;
 		}
-		protected DevExpress.SyvoRia.Model.ParsedExpression CreateParsedExpression(string stringValue, DevExpress.SyvoRia.Model.WorkbookDataContext context) {
-			DevExpress.SyvoRia.Model.ParsedExpression result = new DevExpress.SyvoRia.Model.ParsedExpression();
+		protected DevExpress.XtraSpreadsheet.Model.ParsedExpression CreateParsedExpression(string stringValue, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext context) {
+			DevExpress.XtraSpreadsheet.Model.ParsedExpression result = new DevExpress.XtraSpreadsheet.Model.ParsedExpression();
 			// Relative references are parsed against the active cell of the selection; the finally
 			// pops it even when parsing throws, keeping the context stack balanced.
 			context.PushCurrentCell(activeSheet.Selection.ActiveCell);
 			try {
-				result = context.ParseExpression(stringValue, DevExpress.SyvoRia.Model.OperandDataType.Default, false);
+				result = context.ParseExpression(stringValue, DevExpress.XtraSpreadsheet.Model.OperandDataType.Default, false);
 			} finally {
 				context.PopCurrentCell();
 			}
 			return result;
 		}
-		protected DevExpress.SyvoRia.Model.VariantValue ToNumeric(string stringValue, DevExpress.SyvoRia.Model.WorkbookDataContext context) {
-			return DevExpress.SyvoRia.Model.VariantValue.ConvertStringToDoubleCore(stringValue, context, false);
+		protected DevExpress.XtraSpreadsheet.Model.VariantValue ToNumeric(string stringValue, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext context) {
+			return DevExpress.XtraSpreadsheet.Model.VariantValue.ConvertStringToDoubleCore(stringValue, context, false);
 		}
 	}
 	#endregion

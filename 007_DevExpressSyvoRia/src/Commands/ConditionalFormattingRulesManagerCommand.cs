@@ -4,13 +4,13 @@ using System.Linq;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ConditionalFormattingRulesManagerCommand
 	[SubstituteImageName("RulesManager")]
 	public class ConditionalFormattingRulesManagerCommand : SpreadsheetMenuItemSimpleCommand {
@@ -28,14 +28,14 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#endregion  
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ConditionalFormattingRulesManager; } }
-		public override SyvoRiaStringId MenuCaptionStringId {
+		public override XtraSpreadsheetStringId MenuCaptionStringId {
 			get {
-				return SyvoRiaStringId.MenuCmd_ConditionalFormattingRulesManager;
+				return XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRulesManager;
 			}
 		}
-		public override SyvoRiaStringId DescriptionStringId {
+		public override XtraSpreadsheetStringId DescriptionStringId {
 			get {
-				return SyvoRiaStringId.MenuCmd_ConditionalFormattingRulesManagerDescription;
+				return XtraSpreadsheetStringId.MenuCmd_ConditionalFormattingRulesManagerDescription;
 			}
 		}
 		public override string ImageName { get { return "ConditionalFormattingRulesManager"; } }		

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Validates the ordered threshold list of a value-based rule: each entry is checked on its
 	/// own, then each adjacent pair is checked for order, and the first error found is returned.

@@ -1,8 +1,8 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     using System;
     /// <summary>
     /// Turns conditional-formatting dialog settings into view-info objects rather than model rules.

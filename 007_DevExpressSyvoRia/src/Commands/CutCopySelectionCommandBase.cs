@@ -4,9 +4,9 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region CutCopySelectionCommandBase (abstract class)
 	public abstract class CutCopySelectionCommandBase : SpreadsheetMenuItemSimpleCommand {
 		protected CutCopySelectionCommandBase(ISpreadsheetControl control) : base(control) { }

@@ -1,11 +1,11 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region DataSortAscendingCommand
 	/// <summary>
 	/// IsDescending false drives both the worksheet sort condition and the pivot sort commands
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataSortAscending; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_SortAscending; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_SortAscendingDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_SortAscending; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_SortAscendingDescription; } }
 		public override string ImageName { get { return "SortAsc"; } }
 		protected override bool IsDescending { get { return false; } }
 		#endregion

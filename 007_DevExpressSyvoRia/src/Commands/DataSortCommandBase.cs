@@ -2,13 +2,13 @@
 
 using DevExpress.Utils.Commands;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region DataSortCommandBase
 	public abstract class DataSortCommandBase : SpreadsheetMenuItemSimpleCommand {
 		CellRange sortRange;

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Differs from its base only in IsDescending, captions and image; the sort itself is done by
 	/// the base class.
@@ -6,8 +6,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class DataSortDescendingCommand : WorksheetDataSortCommandBase {
 		public DataSortDescendingCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataSortDescending; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return SyvoRia.Localization.SyvoRiaStringId.MenuCmd_SortDescending; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_SortDescendingDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_SortDescending; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_SortDescendingDescription; } }
 		public override string ImageName { get { return "SortDesc"; } }
 		protected override bool IsDescending { get { return true; } }
 	}

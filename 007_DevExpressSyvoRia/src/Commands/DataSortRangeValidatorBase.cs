@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public abstract class DataSortRangeValidatorBase {
 		readonly ISpreadsheetControl control;
 		readonly CellRange activeRange;
@@ -26,7 +26,7 @@ namespace DevExpress.SyvoRia.Commands {
 		protected DocumentModel DocumentModel { get { return control.InnerControl.DocumentModel; } }
 		protected Worksheet ActiveSheet { get { return DocumentModel.ActiveSheet; } }
 		protected bool SortCellsNextToLockedCells() {
-			return control.ShowYesNoMessage(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_TryingToSortDataNextToLockedCells));
+			return control.ShowYesNoMessage(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_TryingToSortDataNextToLockedCells));
 		}
 		protected DialogResult GetSortWarningDialogResult() {
 			return control.ShowSortWarningDialog();

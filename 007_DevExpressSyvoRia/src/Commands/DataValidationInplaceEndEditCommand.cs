@@ -1,21 +1,21 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region DataValidationInplaceEndEditCommand
 	public class DataValidationInplaceEndEditCommand : SpreadsheetMenuItemSimpleCommand {
 		public DataValidationInplaceEndEditCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataValidationInplaceEndEdit; } }
-		public override SyvoRiaStringId MenuCaptionStringId {
+		public override XtraSpreadsheetStringId MenuCaptionStringId {
 			get {
-				return SyvoRiaStringId.MenuCmd_None;
+				return XtraSpreadsheetStringId.MenuCmd_None;
 			}
 		}
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override void ExecuteCore() {
 			// The update is opened here and always closed in the finally block, even if commit or
 			// deactivation throws.

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingFillDownCommand
 	/// <summary>
 	/// Differs from the base fill command only in using the downward fill manager; restrictions and
@@ -9,9 +9,9 @@ namespace DevExpress.SyvoRia.Commands {
 	/// </summary>
 	public class EditingFillDownCommand : EditingFillCommandBase {
 		public EditingFillDownCommand(ISpreadsheetControl control) : base(control) { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingFillDown; } }
-		public override SyvoRiaStringId DescriptionStringId {
-			get { return SyvoRiaStringId.MenuCmd_EditingFillDownDescription; }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingFillDown; } }
+		public override XtraSpreadsheetStringId DescriptionStringId {
+			get { return XtraSpreadsheetStringId.MenuCmd_EditingFillDownDescription; }
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingFillDown; } }
 		public override string ImageName { get { return "EditingFillDown"; } }

@@ -2,17 +2,17 @@ using System.Collections.Generic;
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingMergeAndCenterCellsCommand
 	public class EditingMergeAndCenterCellsCommand : EditingMergeCellsCommandBase {
 		bool unmerge;
 		public EditingMergeAndCenterCellsCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeAndCenterCells; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeAndCenterCellsDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingMergeAndCenterCells; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingMergeAndCenterCellsDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingMergeAndCenterCells; } }
 		public override string ImageName { get { return "EditingMergeAndCenterCells"; } }
 		protected internal override void BeforeModifying() {

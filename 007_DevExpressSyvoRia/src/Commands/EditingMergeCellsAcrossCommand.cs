@@ -2,22 +2,22 @@
 
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Office;
 using DevExpress.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingMergeCellsAcrossCommand
 	public class EditingMergeCellsAcrossCommand : EditingMergeCellsCommandBase {
 		public EditingMergeCellsAcrossCommand(ISpreadsheetControl control) : base(control) { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCellsAcross; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCellsAcrossDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingMergeCellsAcross; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingMergeCellsAcrossDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingMergeCellsAcross; } }
 		public override string ImageName { get { return "EditingMergeCellsAcross"; } }
 		/// <summary>

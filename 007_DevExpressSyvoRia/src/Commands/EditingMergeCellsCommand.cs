@@ -1,12 +1,12 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingMergeCellsCommand
 	public class EditingMergeCellsCommand : EditingMergeCellsCommandBase {
 		public EditingMergeCellsCommand(ISpreadsheetControl control) : base(control) { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCells; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingMergeCellsDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingMergeCells; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingMergeCellsDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingMergeCells; } }
 		public override string ImageName { get { return "EditingMergeCells"; } }
 		/// <summary>

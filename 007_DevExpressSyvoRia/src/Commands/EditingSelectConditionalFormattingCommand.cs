@@ -1,21 +1,21 @@
 #region Using Directives
 using DevExpress.Office.Utils;
 using DevExpress.Office.Services.Implementation;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using Commands = System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Commands.SpreadsheetCommand>;
+using DevExpress.XtraSpreadsheet.Localization;
+using Commands = System.Collections.Generic.IEnumerable<DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand>;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingSelectConditionalFormattingCommand
 	public class EditingSelectConditionalFormattingCommand : EditingSelectSpecificRangesCommand {
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingSelectConditionalFormatting; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingSelectConditionalFormatting; } }
-		public override SyvoRiaStringId DescriptionStringId {
-			get { return SyvoRiaStringId.MenuCmd_EditingSelectConditionalFormattingDescription; }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectConditionalFormatting; } }
+		public override XtraSpreadsheetStringId DescriptionStringId {
+			get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectConditionalFormattingDescription; }
 		}
 		#endregion
 		public EditingSelectConditionalFormattingCommand(ISpreadsheetControl control) : base(control) {

@@ -1,22 +1,22 @@
 #region Using Directives
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using Commands = System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Commands.SpreadsheetCommand>;
+using DevExpress.XtraSpreadsheet.Localization;
+using Commands = System.Collections.Generic.IEnumerable<DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand>;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingSelectConstantsCommand
 	public class EditingSelectConstantsCommand : EditingSelectSpecificCellsCommand {
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingSelectConstants; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingSelectConstants; } }
-		public override SyvoRiaStringId DescriptionStringId {
-			get { return SyvoRiaStringId.MenuCmd_EditingSelectConstantsDescription; }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectConstants; } }
+		public override XtraSpreadsheetStringId DescriptionStringId {
+			get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectConstantsDescription; }
 		}
 		#endregion
 		public EditingSelectConstantsCommand(ISpreadsheetControl control) : base(control) {

@@ -1,20 +1,20 @@
 #region Using Directives
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using Commands = System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Commands.SpreadsheetCommand>;
+using DevExpress.XtraSpreadsheet.Localization;
+using Commands = System.Collections.Generic.IEnumerable<DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand>;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingSelectDataValidationCommand
 	public class EditingSelectDataValidationCommand : EditingSelectSpecificRangesCommand {
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingSelectDataValidation; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingSelectDataValidation; } }
-		public override SyvoRiaStringId DescriptionStringId {
-			get { return SyvoRiaStringId.MenuCmd_EditingSelectDataValidationDescription; }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectDataValidation; } }
+		public override XtraSpreadsheetStringId DescriptionStringId {
+			get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectDataValidationDescription; }
 		}
 		#endregion
 		public EditingSelectDataValidationCommand(ISpreadsheetControl control) : base(control) {

@@ -1,21 +1,21 @@
 #region Using Directives
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
-using DevExpress.SyvoRia.Localization;
-using Commands = System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Commands.SpreadsheetCommand>;
+using DevExpress.XtraSpreadsheet.Localization;
+using Commands = System.Collections.Generic.IEnumerable<DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand>;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingSelectFormulasCommand
 	public class EditingSelectFormulasCommand : EditingSelectSpecificCellsCommand {
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingSelectFormulas; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingSelectFormulas; } }
-		public override SyvoRiaStringId DescriptionStringId {
-			get { return SyvoRiaStringId.MenuCmd_EditingSelectFormulasDescription; }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectFormulas; } }
+		public override XtraSpreadsheetStringId DescriptionStringId {
+			get { return XtraSpreadsheetStringId.MenuCmd_EditingSelectFormulasDescription; }
 		}
 		#endregion
 		public EditingSelectFormulasCommand(ISpreadsheetControl control) : base(control) {

@@ -3,13 +3,13 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Services;
 using DevExpress.Office.Services.Implementation;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
-using Commands = System.Collections.Generic.IEnumerable<DevExpress.SyvoRia.Commands.SpreadsheetCommand>;
+using Commands = System.Collections.Generic.IEnumerable<DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand>;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingSelectSpecificRangesCommand
 	/// <summary>
 	/// Replaces the selection with the ranges that GetRanges returns. If nothing is found, it warns
@@ -32,7 +32,7 @@ namespace DevExpress.SyvoRia.Commands {
 				if (threadSyncService != null) {
 					threadSyncService.EnqueueInvokeInUIThread(
 					delegate() {
-						Control.ShowWarningMessage(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_NoCellsWereFound));
+						Control.ShowWarningMessage(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_NoCellsWereFound));
 					}
 					);
 				}

@@ -1,13 +1,13 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region EditingUnmergeCellsCommand
 	public class EditingUnmergeCellsCommand : EditingMergeCellsCommandBase {
 		public EditingUnmergeCellsCommand(ISpreadsheetControl control) : base(control) { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingUnmergeCells; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingUnmergeCellsDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingUnmergeCells; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingUnmergeCellsDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingUnmergeCells; } }
 		public override string ImageName { get { return "EditingUnmergeCells"; } }
 		/// <summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Explicit values pin each direction's number: diagonals are 4 through 7.
     /// </summary>

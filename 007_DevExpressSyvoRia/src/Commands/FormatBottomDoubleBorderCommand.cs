@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region FormatBottomDoubleBorderCommand
 	/// <summary>
 	/// Applies a double bottom border to the selection.
@@ -10,8 +10,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatBottomDoubleBorder; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatBottomDoubleBorder; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatBottomDoubleBorderDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatBottomDoubleBorder; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatBottomDoubleBorderDescription; } }
 		public override string ImageName { get { return "BorderBottomDouble"; } }
 		/// <summary>
 		/// Passes only the line colour. The double style is fixed by the factory rather than taken

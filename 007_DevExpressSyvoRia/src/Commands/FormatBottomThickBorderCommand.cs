@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region FormatBottomThickBorderCommand
 	/// <summary>
 	/// Applies a thick bottom border to the selection.
@@ -10,8 +10,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatBottomThickBorder; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatBottomThickBorder; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatBottomThickBorderDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatBottomThickBorder; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatBottomThickBorderDescription; } }
 		public override string ImageName { get { return "BorderBottomThick"; } }
 		/// <summary>
 		/// Passes only the line colour. The thick style is fixed by the factory rather than taken

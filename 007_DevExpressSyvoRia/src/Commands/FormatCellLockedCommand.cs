@@ -1,7 +1,7 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
     #region FormatCellLockedCommand
     /// <summary>
     /// Toggles the Locked protection flag on the selected cells. This class is also its own format
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands {
             : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellLocked; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ToggleCellLocked; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ToggleCellLockedDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ToggleCellLocked; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ToggleCellLockedDescription; } }
         protected internal override void UpdateUIState(ICommandUIState state, bool activeCellValue) {
             state.Checked = activeCellValue;
         }

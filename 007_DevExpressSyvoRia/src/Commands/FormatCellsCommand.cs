@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Opens the format cells dialog on the Number tab.
 	/// </summary>
@@ -10,8 +10,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Number; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsNumber; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsNumber; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsNumberDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsNumber; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsNumberDescription; } }
 	}
 	/// <summary>
 	/// Opens the format cells dialog on the Alignment tab.
@@ -22,8 +22,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Alignment; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsAlignment; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsAlignment; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsAlignmentDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsAlignment; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsAlignmentDescription; } }
 	}
 	/// <summary>
 	/// Opens the format cells dialog on the Font tab.
@@ -34,8 +34,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Font; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsFont; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFont; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFontDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsFont; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsFontDescription; } }
 	}
 	/// <summary>
 	/// Opens the format cells dialog on the Border tab.
@@ -46,8 +46,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Border; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsBorder; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsBorder; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsBorderDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsBorder; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsBorderDescription; } }
 	}
 	/// <summary>
 	/// Opens the format cells dialog on the Fill tab.
@@ -58,8 +58,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Fill; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsFill; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFill; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsFillDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsFill; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsFillDescription; } }
 	}
 	/// <summary>
 	/// Opens the format cells dialog on the Protection tab. The command and caption ids must match
@@ -71,7 +71,7 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Protection; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatCellsProtection; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsProtection; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatCellsProtectionDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsProtection; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatCellsProtectionDescription; } }
 	}
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatClearAllCommand
 	/// <summary>
 	/// Clears everything in the selected cells, or deletes the selected drawings when drawings are
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatClearAll; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatClearAll; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatClearAllDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatClearAll; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatClearAllDescription; } }
 		public override string ImageName { get { return "ClearAll"; } }
 		protected internal override void ExecuteCore() {
 			DocumentModel.BeginUpdateFromUI();

@@ -1,14 +1,14 @@
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatClearFormatsCommand
 	public class FormatClearFormatsCommand : ClearSelectedCellsCommand {
 		public FormatClearFormatsCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatClearFormats; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatClearFormats; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatClearFormatsDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatClearFormats; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatClearFormatsDescription; } }
 		public override string ImageName { get { return "ClearFormats"; } }
 		/// <summary>
 		/// Clears formats over the whole selection as a single range instead of range by range.

@@ -1,14 +1,14 @@
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatClearHyperlinksCommand
 	public class FormatClearHyperlinksCommand : ClearSelectedCellsCommand {
 		public FormatClearHyperlinksCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatClearHyperlinks; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatClearHyperlinks; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatClearHyperlinksDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatClearHyperlinks; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatClearHyperlinksDescription; } }
 		protected internal override void ModifyRange(CellRange range) {
 			// The whole selection is rechecked for every range. On failure, that range is skipped
 			// and the error is reported.

@@ -1,8 +1,8 @@
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Localization;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatDecreaseFontSizeCommand
 	public class FormatDecreaseFontSizeCommand : FormatFontSizeCommandBase {
 		public FormatDecreaseFontSizeCommand(ISpreadsheetControl control) : base(control) {

@@ -1,22 +1,22 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Localization;
 using DevExpress.Utils.Commands;
 #region FormatFillColorCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFillColorCommand
 	/// <summary>
 	/// The attribute and ImageName give different image names. Keep both when renaming images.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageNameAttribute("FillBackground")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("FillBackground")]
 	public class FormatFillColorCommand : SpreadsheetChangeSelectedCellsFormattingCommand<Color>, IFormatModifier<Color> {
 		public FormatFillColorCommand(ISpreadsheetControl control) : base(control) {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatFillColor; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatFillColor; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatFillColorDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatFillColor; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatFillColorDescription; } }
 		protected override bool UseOfficeImage { get { return true; } }
 		public override string ImageName { get { return "Background"; } }
 		#endregion

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
 using DevExpress.Office.Localization;
 #region FormatFontBoldCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontBoldCommand
 	public class FormatFontBoldCommand : SpreadsheetChangeSelectedCellsFormattingCommand<bool>, IFormatModifier<bool> {
 		public FormatFontBoldCommand(ISpreadsheetControl control) : base(control) {

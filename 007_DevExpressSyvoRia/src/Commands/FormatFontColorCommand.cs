@@ -1,11 +1,11 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Localization;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 #region FormatFontColorCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontColorCommand
 	public class FormatFontColorCommand : SpreadsheetChangeSelectedCellsFormattingCommand<Color>, IFormatModifier<Color> {
 		public FormatFontColorCommand(ISpreadsheetControl control) : base(control) {

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
 using DevExpress.Office.Localization;
 #region FormatFontItalicCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontItalicCommand
 	public class FormatFontItalicCommand : SpreadsheetChangeSelectedCellsFormattingCommand<bool>, IFormatModifier<bool> {
 		public FormatFontItalicCommand(ISpreadsheetControl control) : base(control) {

@@ -1,9 +1,9 @@
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Localization;
 using DevExpress.Utils.Commands;
 #region FormatFontNameCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontNameCommand
 	public class FormatFontNameCommand : SpreadsheetChangeSelectedCellsFormattingCommand<string>, IFormatModifier<string> {
 		public FormatFontNameCommand(ISpreadsheetControl control)

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Localization;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontSizeCommand
 	/// <summary>
 	/// Adds only the command id and texts. Value handling and size limits come from

@@ -1,15 +1,15 @@
 using System.Windows.Forms;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.History;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.Localization;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontStrikeoutCommand
 	/// <summary>
 	/// Toggles strikethrough on the selected cells. The command is its own format modifier, so the

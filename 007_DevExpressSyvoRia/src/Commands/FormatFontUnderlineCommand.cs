@@ -1,18 +1,18 @@
 using System;
 
 using System.Windows.Forms;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.History;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.Localization;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatFontUnderlineCommand
 	/// <summary>
 	/// Toggles underline. Any underline type reads as on, but turning it on always writes Single.

@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region FormatLeftBorderCommand
 	/// <summary>
 	/// Applies a left border to the selection, using the current line style and colour.
@@ -9,8 +9,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public FormatLeftBorderCommand(ISpreadsheetControl control) : base(control) { }
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatLeftBorder; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatLeftBorder; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatLeftBorderDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatLeftBorder; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatLeftBorderDescription; } }
 		public override string ImageName { get { return "BorderLeft"; } }
 		protected override bool UseOfficeImage { get { return true; } }
 		/// <summary>

@@ -1,13 +1,13 @@
 using System;
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Commands {
     #region ChangeSelectedCellsNumberFormatGalleryCommand
     /// <summary>
     /// Gallery number format commands describe themselves by previewing the format on the active
@@ -18,7 +18,7 @@ namespace DevExpress.SyvoRia.Commands {
             : base(control) {
         }
         protected internal abstract NumberFormat NumberFormat { get; }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
         public override string Description { get { return CalculateDescription(); } }
         protected internal string CalculateDescription() {
             // Without an active sheet there is no cell to preview, so the description is empty.
@@ -49,7 +49,7 @@ namespace DevExpress.SyvoRia.Commands {
             : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberAccountingRegular; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccounting; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberAccounting; } }
         protected internal override NumberFormat NumberFormat {
             get {
                 // A new generator is built on every read. FormatString reads this property too, so

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatNumberAccountingCurrencyCommand
 	/// <summary>
 	/// Applies an accounting currency format with two decimal places, built from the document's
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties		
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberAccountingCurrency; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingCurrency; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberAccountingCurrency; } }
 		protected internal override NumberFormat NumberFormat {
 			get {
 				// Update runs before ActiveFormat is read. A new generator and new parameters are

@@ -1,11 +1,11 @@
 using System;
 using System.Text;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Applies the accounting format of the document culture with two decimal places.
 	/// </summary>
@@ -21,12 +21,12 @@ namespace DevExpress.SyvoRia.Commands {
 		public override string MenuCaption { get { return DocumentModel.Culture.NumberFormat.CurrencySymbol + " " + DocumentModel.Culture.DisplayName; } }
 		public override string Description {
 			get {
-				return String.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberAccountingDefaultDescription), 
+				return String.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberAccountingDefaultDescription), 
 					DocumentModel.Culture.NumberFormat.CurrencySymbol);
 			}
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected internal override string FormatString { get { return NumberFormat.GetFormatString(DocumentModel.DataContext); } }
 		/// <summary>
 		/// A new generator is made and updated on each read, so the format always follows the

@@ -1,16 +1,16 @@
 using System.Windows.Forms;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.Services.Implementation;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatNumberAccountingEuroCommand
 	public class FormatNumberAccountingEuroCommand : ChangeSelectedCellsNumberFormatCommand {
 		public FormatNumberAccountingEuroCommand(ISpreadsheetControl control)
@@ -18,8 +18,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberAccountingEuro; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingEuro; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberAccountingEuroDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberAccountingEuro; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberAccountingEuroDescription; } }
 		/// <summary>
 		/// The four sections are positive, negative in parentheses, zero shown as "-", and text; ??
 		/// keeps the zero aligned with the decimals. "_(" and "_)" pad by a parenthesis width so

@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region FormatOutsideBordersCommand
 	/// <summary>
 	/// Draws borders around the outer edge of the selection only, using the current line style and
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatOutsideBorders; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatOutsideBorders; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatOutsideBordersDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatOutsideBorders; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatOutsideBordersDescription; } }
 		public override string ImageName { get { return "BordersOutside"; } }
 		protected override bool UseOfficeImage { get { return true; } }
 		/// <summary>

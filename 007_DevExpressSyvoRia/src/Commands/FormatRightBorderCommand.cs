@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region FormatRightBorderCommand
 	/// <summary>
 	/// Applies a right border to the selection, using the current line style and colour.
@@ -10,8 +10,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatRightBorder; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatRightBorder; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatRightBorderDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatRightBorder; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatRightBorderDescription; } }
 		public override string ImageName { get { return "BorderRight"; } }
 		protected override bool UseOfficeImage { get { return true; } }
 		/// <summary>

@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Localization;
 #region FormatThickBorderCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatThickBorderCommand
     /// <summary>
     /// Applies a thick box border in the current LineColor. Everything except the border shape and
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatThickBorder; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatThickBorder; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatThickBorderDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatThickBorder; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatThickBorderDescription; } }
 		public override string ImageName { get { return "BordersOutsideThick"; } }
 		/// <summary>
 		/// A new modifier is built on every read, so it always uses the LineColor current at that

@@ -1,9 +1,9 @@
 using DevExpress.Office;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FormatWrapTextCommand
 	/// <summary>
 	/// Toggle command for text wrapping on the selected cells. The checked state and the new value
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatWrapText; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatWrapText; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatWrapTextDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatWrapText; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatWrapTextDescription; } }
 		public override string ImageName { get { return "FormatWrapText"; } }
 		protected internal override void UpdateUIState(ICommandUIState state, bool activeCellValue) {
 			state.Checked = activeCellValue;

@@ -4,18 +4,18 @@ using System.Windows.Forms;
 using DevExpress.Office.Commands;
 using DevExpress.Office.Localization;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Mouse;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Mouse;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils.Serializing;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 
 
 #endregion
 
-namespace DevExpress.SyvoRia.Commands
+namespace DevExpress.XtraSpreadsheet.Commands
 {
     #region ChangeSelectedCellsNumberFormatCommand (abstract class)
 
@@ -76,8 +76,8 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberGeneral; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberGeneral; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberGeneralDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberGeneral; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberGeneralDescription; } }
         /// <summary>
         /// The string is resolved against the document's DataContext each time it is read, so the
         /// checked test uses that same rendering.
@@ -96,7 +96,7 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberLongDate; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberLongDate; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberLongDate; } }
         /// <summary>
         /// CreateNumberFormat is called on every read, so each access gets a new instance.
         /// </summary>
@@ -119,7 +119,7 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberPercentage; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberPercentage; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberPercentage; } }
         /// <summary>
         /// The format string below is derived from this cached entry through the document's
         /// DataContext.
@@ -139,8 +139,8 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberPercent; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberPercent; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberPercentDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberPercent; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberPercentDescription; } }
         public override string ImageName { get { return "FormatNumberPercent"; } }
         /// <summary>
         /// This command reads a different cache entry than FormatNumberPercentageCommand, although
@@ -159,7 +159,7 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberScientific; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberScientific; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberScientific; } }
         protected internal override NumberFormat NumberFormat { get { return InnerControl.DocumentModel.Cache.NumberFormatCache[11]; } }
         protected internal override string FormatString { get { return NumberFormat.GetFormatString(Control.InnerControl.DocumentModel.DataContext); } }
         public override string ImageName { get { return "FormatNumberScientific"; } }
@@ -175,7 +175,7 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberShortDate; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberShortDate; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberShortDate; } }
         protected internal override NumberFormat NumberFormat { get { return InnerControl.DocumentModel.Cache.NumberFormatCache[14]; } }
         protected internal override string FormatString { get { return NumberFormat.GetFormatString(Control.InnerControl.DocumentModel.DataContext); } }
         public override string ImageName { get { return "FormatNumberShortDate"; } }
@@ -191,7 +191,7 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberText; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberText; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberText; } }
         protected internal override NumberFormat NumberFormat { get { return InnerControl.DocumentModel.Cache.NumberFormatCache[49]; } }
         protected internal override string FormatString { get { return NumberFormat.GetFormatString(Control.InnerControl.DocumentModel.DataContext); } }
         public override string ImageName { get { return "FormatNumberText"; } }
@@ -207,7 +207,7 @@ namespace DevExpress.SyvoRia.Commands
         {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberTime; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FormatNumberTime; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FormatNumberTime; } }
         protected internal override NumberFormat NumberFormat { get { return CreateNumberFormat(); } }
         /// <summary>
         /// This is a literal string that must match exactly for the checked state.

@@ -1,13 +1,13 @@
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// The name passed to the base is the function inserted into the formula, so it must stay a
 	/// valid spreadsheet function name.
 	/// </summary>
 	public class FunctionsInsertAverageCommand : FunctionsSpecificAggregateFunctionCommand {
 		public FunctionsInsertAverageCommand(ISpreadsheetControl control) : base(control, "AVERAGE") { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertAverage; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertAverageDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertAverage; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertAverageDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FunctionsInsertAverage; } }
 	}
 	/// <summary>
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 	/// </summary>
 	public class FunctionsInsertCountNumbersCommand : FunctionsSpecificAggregateFunctionCommand {
 		public FunctionsInsertCountNumbersCommand(ISpreadsheetControl control) : base(control, "COUNT") { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertCountNumbers; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertCountNumbersDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertCountNumbers; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertCountNumbersDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FunctionsInsertCountNumbers; } }
 	}
 	/// <summary>
@@ -25,8 +25,8 @@ namespace DevExpress.SyvoRia.Commands {
 	/// </summary>
 	public class FunctionsInsertMaxCommand : FunctionsSpecificAggregateFunctionCommand {
 		public FunctionsInsertMaxCommand(ISpreadsheetControl control) : base(control, "MAX") { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertMax; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertMaxDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertMax; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertMaxDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FunctionsInsertMax; } }
 	}
 	/// <summary>
@@ -35,8 +35,8 @@ namespace DevExpress.SyvoRia.Commands {
 	/// </summary>
 	public class FunctionsInsertMinCommand : FunctionsSpecificAggregateFunctionCommand {
 		public FunctionsInsertMinCommand(ISpreadsheetControl control) : base(control, "MIN") { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertMin; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertMinDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertMin; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertMinDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FunctionsInsertMin; } }
 	}
 }

@@ -1,7 +1,7 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FunctionsInsertSumCommand
 	/// <summary>
 	/// Passes the function name SUM to the shared aggregate command; this class only supplies the
@@ -9,8 +9,8 @@ namespace DevExpress.SyvoRia.Commands {
 	/// </summary>
 	public class FunctionsInsertSumCommand : FunctionsSpecificAggregateFunctionCommand {
 		public FunctionsInsertSumCommand(ISpreadsheetControl control) : base(control, "SUM") { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertSum; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_FunctionsInsertSumDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertSum; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_FunctionsInsertSumDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FunctionsInsertSum; } }
 		public override string ImageName { get { return "FunctionSum"; } }
 	}

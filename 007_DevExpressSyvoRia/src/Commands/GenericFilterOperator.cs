@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// None comes first, so it is 0 and is the default value of this enum.
     /// </summary>

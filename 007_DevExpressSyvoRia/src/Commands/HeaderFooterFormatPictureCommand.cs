@@ -1,19 +1,19 @@
 using DevExpress.Office.History;
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using ErrorHandler = DevExpress.Office.Commands.ErrorHandler;
 using ConditionalAttribute = System.Diagnostics.ConditionalAttribute;
 using Debug = System.Diagnostics.Debug;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Opens the format-picture dialog for Picture and writes the edited values back to it. Picture
 	/// must be set before the command runs.
@@ -23,8 +23,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.HeaderFooterFormatPicture; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_HeaderFooterFormatPicture; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_HeaderFooterFormatPictureDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_HeaderFooterFormatPicture; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_HeaderFooterFormatPictureDescription; } }
 		public IFormatPictureViewInfo Picture { get; set; }
 		protected internal override void ExecuteCore() {
 			var viewModel = new FormatPictureViewModel(Control, Picture);

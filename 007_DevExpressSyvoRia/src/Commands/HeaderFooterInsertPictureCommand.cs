@@ -5,29 +5,29 @@ using DevExpress.Office.History;
 using DevExpress.Office.Services;
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Internal;
 using ErrorHandler = DevExpress.Office.Commands.ErrorHandler;
 using ConditionalAttribute = System.Diagnostics.ConditionalAttribute;
 using Debug = System.Diagnostics.Debug;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class HeaderFooterInsertPictureCommand : SpreadsheetMenuItemSimpleCommand {
 		public HeaderFooterInsertPictureCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.HeaderFooterInsertPicture; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_HeaderFooterInsertPicture; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_HeaderFooterInsertPictureDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_HeaderFooterInsertPicture; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_HeaderFooterInsertPictureDescription; } }
 		public IHFPictureOwner PictureOwner { get; set; }
 		public HeaderFooterType Type { get; set; }
 		public HeaderFooterBuilder Builder { get; set; }

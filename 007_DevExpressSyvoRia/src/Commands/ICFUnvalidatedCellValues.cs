@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// First and Second stay raw text. HasSecond tells whether Second applies.
     /// </summary>

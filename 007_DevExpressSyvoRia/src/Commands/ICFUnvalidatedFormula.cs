@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// The formula stays unvalidated text until some caller checks it.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Value stays raw text. SetValid hands back the accepted integer rank.
     /// </summary>

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Forms;
+using DevExpress.XtraSpreadsheet.Forms;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Validate returns a bool and ApplyChanges takes the same view model, so both see identical
     /// input.

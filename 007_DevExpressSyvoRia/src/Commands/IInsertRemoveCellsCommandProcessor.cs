@@ -1,17 +1,17 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Each range edge is asked of the processor rather than read straight from the range, so every
     /// implementation decides which edges it reports.
     /// </summary>
     public interface IInsertRemoveCellsCommandProcessor {
-        DevExpress.SyvoRia.Model.CellRange GetRange(DevExpress.SyvoRia.Model.CellRangeBase selection);
-        int TopRowIndex(DevExpress.SyvoRia.Model.CellRange range);
-        int BottomRowIndex(DevExpress.SyvoRia.Model.CellRange range);
-        int LeftColumnIndex(DevExpress.SyvoRia.Model.CellRange range);
-        int RightColumnIndex(DevExpress.SyvoRia.Model.CellRange range);
+        DevExpress.XtraSpreadsheet.Model.CellRange GetRange(DevExpress.XtraSpreadsheet.Model.CellRangeBase selection);
+        int TopRowIndex(DevExpress.XtraSpreadsheet.Model.CellRange range);
+        int BottomRowIndex(DevExpress.XtraSpreadsheet.Model.CellRange range);
+        int LeftColumnIndex(DevExpress.XtraSpreadsheet.Model.CellRange range);
+        int RightColumnIndex(DevExpress.XtraSpreadsheet.Model.CellRange range);
         /// <summary>
         /// The row limit is taken per worksheet, not as a fixed constant.
         /// </summary>
-        int MaxRowCount(DevExpress.SyvoRia.Model.Worksheet sheet);
+        int MaxRowCount(DevExpress.XtraSpreadsheet.Model.Worksheet sheet);
     }
 }

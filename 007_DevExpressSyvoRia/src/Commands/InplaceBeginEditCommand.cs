@@ -1,10 +1,10 @@
 using System.ComponentModel;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class InplaceBeginEditCommand : InplaceEditorSimpleCommand {
 		public InplaceBeginEditCommand(ISpreadsheetControl control)
 			: base(control) {

@@ -1,9 +1,9 @@
 using System.ComponentModel;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class InplaceCancelEditCommand : InplaceEditorSimpleCommand {
 		public InplaceCancelEditCommand(ISpreadsheetControl control)
 			: base(control) {

@@ -1,10 +1,10 @@
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Utils.Commands;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Base for commands that act on the in-place editor; these commands have no menu caption or
 	/// description of their own.
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
 		protected InplaceEditorSimpleCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		protected InnerCellInplaceEditor InplaceEditor { get { return InnerControl.InplaceEditor; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			CheckExecutedAtUIThread();

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public abstract class InplaceEndEditCommandBase : InplaceEditorSimpleCommand {
 		protected InplaceEndEditCommandBase(ISpreadsheetControl control)
 			: base(control) {

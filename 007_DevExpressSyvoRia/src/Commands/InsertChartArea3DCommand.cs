@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Standard-grouping 3-D area chart; the view type, the 3-D flag, tilt and perspective all come
 	/// from InsertChartArea3DCommandBase.
@@ -10,8 +10,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class InsertChartArea3DCommand : InsertChartArea3DCommandBase {
 		public InsertChartArea3DCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartArea3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartArea3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartArea3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartArea3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartArea3DDescription; } }
 		public override string ImageName { get { return "CreateArea3DChart"; } }
 		/// <summary>
 		/// Grouping is the only chart setting this class chooses.

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Fixes the view type and 3-D flag, so subclasses supply only grouping and strings.
 	/// </summary>
@@ -26,8 +26,8 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public class InsertChartArea3DCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartArea3DCommandGroup(ISpreadsheetControl control) : base(control) { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartArea3DCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartArea3DCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartArea3DCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartArea3DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartArea3DCommandGroup; } }
 	}
 }

@@ -1,17 +1,17 @@
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region InsertChartAreaCommandGroup (class)
 	/// <summary>
 	/// The attribute names a substitute image, while ImageName below names the command's own icon.
 	/// Both are set, and changing one does not change the other.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("Area2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("Area2")]
 	public class InsertChartAreaCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartAreaCommandGroup(ISpreadsheetControl control) : base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartAreaCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartAreaCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartAreaCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartAreaCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartAreaCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupArea"; } }
 	}
@@ -22,14 +22,14 @@ namespace DevExpress.SyvoRia.Commands {
 	/// so the 3D setting comes from InsertChartArea3DCommandBase. Only the grouping separates it
 	/// from the stacked 3D command.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("3DFullStackedArea")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("3DFullStackedArea")]
 	public class InsertChartPercentStackedArea3DCommand : InsertChartArea3DCommandBase {
 		public InsertChartPercentStackedArea3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPercentStackedArea3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartPercentStackedArea3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartPercentStackedArea3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartPercentStackedArea3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartPercentStackedArea3DDescription; } }
 		public override string ImageName { get { return "CreateFullStackedArea3DChart"; } }
 		/// <summary>
 		/// PercentStacked scales each category's series so they fill the full axis height. Stacked
@@ -40,14 +40,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartPercentStackedAreaCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedArea")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedArea")]
 	public class InsertChartPercentStackedAreaCommand : InsertChartAreaCommandBase {
 		public InsertChartPercentStackedAreaCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPercentStackedArea; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartPercentStackedArea; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartPercentStackedAreaDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartPercentStackedArea; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartPercentStackedAreaDescription; } }
 		public override string ImageName { get { return "CreateFullStackedAreaChart"; } }
 		protected override Model.ChartGrouping Grouping { get { return Model.ChartGrouping.PercentStacked; } }
 		/// <summary>
@@ -58,27 +58,27 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartStackedArea3DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("3DStackedArea")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("3DStackedArea")]
 	public class InsertChartStackedArea3DCommand : InsertChartArea3DCommandBase {
 		public InsertChartStackedArea3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartStackedArea3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartStackedArea3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartStackedArea3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartStackedArea3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartStackedArea3DDescription; } }
 		public override string ImageName { get { return "CreateStackedArea3DChart"; } }
 		protected override Model.ChartGrouping Grouping { get { return Model.ChartGrouping.Stacked; } }
 	}
 	#endregion
 	#region InsertChartStackedAreaCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedArea")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedArea")]
 	public class InsertChartStackedAreaCommand : InsertChartAreaCommandBase {
 		public InsertChartStackedAreaCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartStackedArea; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartStackedArea; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartStackedAreaDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartStackedArea; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartStackedAreaDescription; } }
 		public override string ImageName { get { return "CreateStackedAreaChart"; } }
 		/// <summary>
 		/// Stacked sums series values per category, so the top edge shows the category total. For

@@ -1,9 +1,9 @@
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region InsertChartBar2DCommandGroup (class)
 	/// <summary>
 	/// Submenu group for flat horizontal bar commands. Unlike InsertChartBarCommandGroup, it sets
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class InsertChartBar2DCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartBar2DCommandGroup(ISpreadsheetControl control) : base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBar2DCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBar2DCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBar2DCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBar2DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBar2DCommandGroup; } }
 	}
 	#endregion
@@ -26,20 +26,20 @@ namespace DevExpress.SyvoRia.Commands {
 	public class InsertChartBar3DCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartBar3DCommandGroup(ISpreadsheetControl control) : base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBar3DCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBar3DCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBar3DCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBar3DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBar3DCommandGroup; } }
 	}
 	#endregion
 	#region InsertChartBatelteViaed2DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("ClusteredBar")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredBar")]
 	public class InsertChartBatelteViaed2DCommand : InsertChartBar2DCommandBase {
 		public InsertChartBatelteViaed2DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBatelteViaed2D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBatelteViaed2D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBatelteViaed2DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed2D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed2DDescription; } }
 		public override string ImageName { get { return "CreateRotatedBarChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		/// <summary>
@@ -50,14 +50,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartBatelteViaed3DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("ClusteredBar3D")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredBar3D")]
 	public class InsertChartBatelteViaed3DCommand : InsertChartBar3DCommandBase {
 		public InsertChartBatelteViaed3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBatelteViaed3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBatelteViaed3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBatelteViaed3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed3DDescription; } }
 		public override string ImageName { get { return "CreateRotatedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -73,25 +73,25 @@ namespace DevExpress.SyvoRia.Commands {
 	/// The bar group and the area group both carry this attribute. The 2D, 3D, cone and cylinder
 	/// subgroups do not.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("Bar2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("Bar2")]
 	public class InsertChartBarCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartBarCommandGroup(ISpreadsheetControl control) : base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupBar"; } }
 	}
 	#endregion
 	#region InsertChartBarPercentStacked2DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedBar2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedBar2")]
 	public class InsertChartBarPercentStacked2DCommand : InsertChartBar2DCommandBase {
 		public InsertChartBarPercentStacked2DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarPercentStacked2D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarPercentStacked2D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarPercentStacked2DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarPercentStacked2D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarPercentStacked2DDescription; } }
 		public override string ImageName { get { return "CreateRotatedFullStackedBarChart"; } }
 		/// <summary>
 		/// PercentStacked changes only the value scaling. Ids, captions and images must still be
@@ -102,14 +102,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartBarPercentStacked3DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedBar3d")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedBar3d")]
 	public class InsertChartBarPercentStacked3DCommand : InsertChartBar3DCommandBase {
 		public InsertChartBarPercentStacked3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarPercentStacked3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarPercentStacked3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarPercentStacked3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarPercentStacked3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarPercentStacked3DDescription; } }
 		public override string ImageName { get { return "CreateRotatedFullStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -117,28 +117,28 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartBarStacked2DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedBar2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedBar2")]
 	public class InsertChartBarStacked2DCommand : InsertChartBar2DCommandBase {
 		public InsertChartBarStacked2DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarStacked2D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarStacked2D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarStacked2DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarStacked2D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarStacked2DDescription; } }
 		public override string ImageName { get { return "CreateRotatedStackedBarChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
 	}
 	#endregion
 	#region InsertChartBarStacked3DCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedBar3D")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedBar3D")]
 	public class InsertChartBarStacked3DCommand : InsertChartBar3DCommandBase {
 		public InsertChartBarStacked3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarStacked3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarStacked3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBarStacked3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarStacked3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarStacked3DDescription; } }
 		public override string ImageName { get { return "CreateRotatedStackedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -146,14 +146,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartHorizontalConeClusteredCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("ClusteredHorizontalCone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredHorizontalCone")]
 	public class InsertChartHorizontalConeClusteredCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalConeClusteredCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalConeClustered; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConeClustered; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConeClusteredDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConeClustered; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConeClusteredDescription; } }
 		public override string ImageName { get { return "CreateRotatedConeBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -167,20 +167,20 @@ namespace DevExpress.SyvoRia.Commands {
 	public class InsertChartHorizontalConeCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartHorizontalConeCommandGroup(ISpreadsheetControl control) : base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConeCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConeCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConeCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConeCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalConeCommandGroup; } }
 	}
 	#endregion
 	#region InsertChartHorizontalConePercentStackedCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedHorizontalCone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedHorizontalCone")]
 	public class InsertChartHorizontalConePercentStackedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalConePercentStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalConePercentStacked; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConePercentStacked; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConePercentStackedDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConePercentStacked; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConePercentStackedDescription; } }
 		public override string ImageName { get { return "CreateRotatedFullStackedConeBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -188,14 +188,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartHorizontalConeStackedCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedHorizontalCone")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedHorizontalCone")]
 	public class InsertChartHorizontalConeStackedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalConeStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalConeStacked; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConeStacked; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalConeStackedDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConeStacked; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalConeStackedDescription; } }
 		public override string ImageName { get { return "CreateRotatedStackedConeBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -203,14 +203,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartHorizontalCylindetelteViaedCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("ClusteredHorizontalCylinder")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredHorizontalCylinder")]
 	public class InsertChartHorizontalCylindetelteViaedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalCylindetelteViaedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalCylindetelteViaed; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylindetelteViaed; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylindetelteViaedDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylindetelteViaed; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylindetelteViaedDescription; } }
 		public override string ImageName { get { return "CreateRotatedCylinderBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -225,20 +225,20 @@ namespace DevExpress.SyvoRia.Commands {
 	public class InsertChartHorizontalCylinderCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartHorizontalCylinderCommandGroup(ISpreadsheetControl control) : base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylinderCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylinderCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalCylinderCommandGroup; } }
 	}
 	#endregion
 	#region InsertChartHorizontalCylinderPercentStackedCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedHorizontalCylinder")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedHorizontalCylinder")]
 	public class InsertChartHorizontalCylinderPercentStackedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalCylinderPercentStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalCylinderPercentStacked; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylinderPercentStacked; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylinderPercentStackedDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderPercentStacked; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderPercentStackedDescription; } }
 		public override string ImageName { get { return "CreateRotatedFullStackedCylinderBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.PercentStacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -246,14 +246,14 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartHorizontalCylinderStackedCommand (class)
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedHorizontalCylinder")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedHorizontalCylinder")]
 	public class InsertChartHorizontalCylinderStackedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalCylinderStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalCylinderStacked; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylinderStacked; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartHorizontalCylinderStackedDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderStacked; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderStackedDescription; } }
 		public override string ImageName { get { return "CreateRotatedStackedCylinderBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Stacked; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }

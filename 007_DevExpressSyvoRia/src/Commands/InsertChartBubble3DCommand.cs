@@ -1,10 +1,10 @@
 using WinFormsFont = System.Drawing.Font;
 using WinFormsFontStyle = System.Drawing.FontStyle;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Internal;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Internal;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region InsertChartBubble3DCommand
 	[SubstituteImageName("Bubble3D")]
 	public class InsertChartBubble3DCommand : InsertChartBubbleCommandBase {
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBubble3D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBubble3D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBubble3DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBubble3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBubble3DDescription; } }
 		public override string ImageName { get { return "CreateBubble3DChart"; } }
 		/// <summary>
 		/// Apart from id, captions and image, true is the only difference from

@@ -1,14 +1,14 @@
 using WinFormsFont = System.Drawing.Font;
 using WinFormsFontStyle = System.Drawing.FontStyle;
-using SpreadsheetCommandId = DevExpress.SyvoRia.Commands.SpreadsheetCommandId;
-namespace DevExpress.SyvoRia.Commands {
+using SpreadsheetCommandId = DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using System.Drawing;
 	using DevExpress.Office.Drawing;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Model;
 	#region InsertChartBubbleCommand
 	[SubstituteImageName("Bubble")]
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBubble; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBubble; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBubbleDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBubble; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBubbleDescription; } }
 		/// <summary>
 		/// This is the same image name the bubble group returns, so the group and this command show
 		/// one icon.

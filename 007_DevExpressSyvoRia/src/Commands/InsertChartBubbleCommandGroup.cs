@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region InsertChartBubbleCommandGroup
 	/// <summary>
 	/// This class groups the bubble insert commands and sets no chart settings itself. Unlike the
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		#region Properties
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBubbleCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartBubbleCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBubbleCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBubbleCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBubbleCommandGroup; } }
 		public override string ImageName { get { return "CreateBubbleChart"; } }
 		#endregion

@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using DevExpress.Office;
-	using DevExpress.SyvoRia.Commands.Internal;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Commands.Internal;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region InsertChartHorizontalPyramidClusteredCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("ClusteredHorizontalPyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredHorizontalPyramid")]
 	public class InsertChartHorizontalPyramidClusteredCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalPyramidClusteredCommand(ISpreadsheetControl control)
 			: base(control) {
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// text for one chart and run another.
 		/// </summary>
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalPyramidClustered; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidClustered; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidClusteredDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidClustered; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidClusteredDescription; } }
 		public override string ImageName { get { return "CreateRotatedPyramidBar3DChart"; } }
 		/// <summary>
 		/// Clustered places the series of one category side by side rather than stacked.
@@ -42,21 +42,21 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartHorizontalPyramidCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalPyramidCommandGroup; } }
 	}
 	#endregion
 	#region InsertChartHorizontalPyramidPercentStackedCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("FullStackedHorizontalPyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("FullStackedHorizontalPyramid")]
 	public class InsertChartHorizontalPyramidPercentStackedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalPyramidPercentStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalPyramidPercentStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidPercentStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidPercentStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidPercentStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidPercentStackedDescription; } }
 		public override string ImageName { get { return "CreateRotatedFullStackedPyramidBar3DChart"; } }
 		/// <summary>
 		/// PercentStacked scales each category's stack to the full axis, so the stack shows each
@@ -73,15 +73,15 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	#endregion
 	#region InsertChartHorizontalPyramidStackedCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("StackedHorizontalPyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("StackedHorizontalPyramid")]
 	public class InsertChartHorizontalPyramidStackedCommand : InsertChartBar3DCommandBase {
 		public InsertChartHorizontalPyramidStackedCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalPyramidStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidStacked; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartHorizontalPyramidStackedDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidStacked; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalPyramidStackedDescription; } }
 		public override string ImageName { get { return "CreateRotatedStackedPyramidBar3DChart"; } }
 		/// <summary>
 		/// Stacked places series on top of one another at their absolute values, unlike
@@ -102,8 +102,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartColumn2DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumn2DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumn2DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumn2DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumn2DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumn2DCommandGroup; } }
 	}
 	#endregion
@@ -112,8 +112,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartColumn3DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumn3DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumn3DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumn3DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumn3DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumn3DCommandGroup; } }
 	}
 	#endregion
@@ -122,8 +122,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartConeCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartConeCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartConeCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartConeCommandGroup; } }
 	}
 	#endregion
@@ -132,8 +132,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartCylinderCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylinderCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartCylinderCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCylinderCommandGroup; } }
 	}
 	#endregion
@@ -142,8 +142,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartPyramidCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPyramidCommandGroup; } }
 	}
 	#endregion
@@ -236,8 +236,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartLine2DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartLine2DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartLine2DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartLine2DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartLine2DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartLine2DCommandGroup; } }
 	}
 	#endregion
@@ -246,8 +246,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartLine3DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartLine3DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartLine3DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartLine3DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartLine3DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartLine3DCommandGroup; } }
 	}
 	#endregion
@@ -256,25 +256,25 @@ namespace DevExpress.SyvoRia.Commands {
 	/// This group has both an attribute image name and an ImageName override; they are separate
 	/// strings, so changing one leaves the other as it is.
 	/// </summary>
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("Line2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("Line2")]
 	public class InsertChartLineCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartLineCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartLineCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartLineCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartLineCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartLineCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartLineCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupLine"; } }
 	}
 	#endregion
 	#region InsertChartOtherCommandGroup
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("OtherCharts")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("OtherCharts")]
 	public class InsertChartOtherCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartOtherCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartOtherCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartOtherCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartOtherCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartOtherCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartOtherCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupOther"; } }
 	}
@@ -284,8 +284,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartRadarCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartRadarCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartRadarCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartRadarCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartRadarCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartRadarCommandGroup; } }
 		/// <summary>
 		/// The group takes the icon name of a single chart kind, the radar line without markers,
@@ -299,8 +299,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartStockCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartStockCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartStockCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartStockCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartStockCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartStockCommandGroup; } }
 		/// <summary>
 		/// Like the radar group, this group uses the icon name of one specific kind,
@@ -320,8 +320,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartStockVolumeHighLowClose; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartStockVolumeHighLowClose; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartStockVolumeHighLowCloseDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartStockVolumeHighLowClose; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartStockVolumeHighLowCloseDescription; } }
 		public override string ImageName { get { return "CreateStockChartVolumeHighLowClose"; } }
 		/// <summary>
 		/// Up/down bars stay off for this variant, which has no open value; the open-high-low-close
@@ -351,8 +351,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartStockVolumeOpenHighLowClose; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartStockVolumeOpenHighLowClose; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartStockVolumeOpenHighLowCloseDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartStockVolumeOpenHighLowClose; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartStockVolumeOpenHighLowCloseDescription; } }
 		public override string ImageName { get { return "CreateStockChartVolumeOpenHighLowClose"; } }
 		/// <summary>
 		/// With an open value present, up/down bars are turned on alongside the hi-low lines. This
@@ -372,8 +372,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartDoughnut2DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartDoughnut2DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartDoughnut2DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartDoughnut2DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartDoughnut2DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartDoughnut2DCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupDoughnut"; } }
 	}
@@ -383,8 +383,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartPie2DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPie2DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPie2DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPie2DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPie2DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPie2DCommandGroup; } }
 	}
 	#endregion
@@ -393,45 +393,45 @@ namespace DevExpress.SyvoRia.Commands {
 		public InsertChartPie3DCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPie3DCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPie3DCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPie3DCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPie3DCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPie3DCommandGroup; } }
 	}
 	#endregion
 	#region InsertChartPieCommandGroup
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("Pie2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("Pie2")]
 	public class InsertChartPieCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartPieCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPieCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPieCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPieCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPieCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPieCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupPie"; } }
 	}
 	#endregion
 	#region InsertChartColumnCommandGroup
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("Column2")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("Column2")]
 	public class InsertChartColumnCommandGroup : InsertChartCommandGroupBase {
 		public InsertChartColumnCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartColumnCommandGroupDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnCommandGroup; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartColumnCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartColumnCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupColumn"; } }
 	}
 	#endregion
 	#region InsertChartPyramidClusteredCommand
-	[DevExpress.SyvoRia.Internal.SubstituteImageName("ClusteredPyramid")]
+	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredPyramid")]
 	public class InsertChartPyramidClusteredCommand : InsertChartColumn3DCommandBase {
 		public InsertChartPyramidClusteredCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPyramidClustered; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidClustered; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_InsertChartPyramidClusteredDescription; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidClustered; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartPyramidClusteredDescription; } }
 		public override string ImageName { get { return "CreatePyramidBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		/// <summary>

@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using DevExpress.Office.Drawing;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Model;
 	#region InsertChartPie2DCommand
 	[SubstituteImageName("Pie3")]
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartPie2D; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartPie2D; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartPie2DDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartPie2D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartPie2DDescription; } }
 		public override string ImageName { get { return "CreatePieChart"; } }
 		#endregion
 		/// <summary>

@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Internal;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Internal;
 	#region InsertChartScatterCommandGroup
 	[SubstituteImageName("Scatter")]
 	public class InsertChartScatterCommandGroup : InsertChartCommandGroupBase {
@@ -8,8 +8,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		#region Properties
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartScatterCommandGroup; } }
 		public override string ImageName { get { return "ChartGroupScatter"; } }
 		#endregion

@@ -1,14 +1,14 @@
 using WinFormsFont = System.Drawing.Font;
 using WinFormsFontStyle = System.Drawing.FontStyle;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using System.Drawing;
 	using DevExpress.Office.Drawing;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.Utils;
 	using DevExpress.Utils.Controls;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Model;
 	#region InsertChartScatterLinesCommand
 	[SubstituteImageName("ScatterWithStraightLines")]
@@ -18,8 +18,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartScatterLines; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterLines; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterLinesDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterLines; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterLinesDescription; } }
 		public override string ImageName { get { return "CreateScatterChartLines"; } }
 		/// <summary>
 		/// Line draws straight segments without markers. LineMarker adds markers to the same

@@ -1,13 +1,13 @@
 using WinFormsFont = System.Drawing.Font;
 using WinFormsFontStyle = System.Drawing.FontStyle;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using System.Drawing;
 	using DevExpress.Office.Drawing;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Model;
 	#region InsertChartScatterSmoothLinesAndMarkersCommand
 	[SubstituteImageName("ScatterWithSmoothLinesAndMarkers")]
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartScatterSmoothLinesAndMarkers; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterSmoothLinesAndMarkers; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterSmoothLinesAndMarkersDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterSmoothLinesAndMarkers; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterSmoothLinesAndMarkersDescription; } }
 		public override string ImageName { get { return "CreateScatterChartSmoothLinesAndMarkers"; } }
 		/// <summary>
 		/// SmoothMarker curves the lines and keeps the markers. Smooth is its counterpart without

@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using DevExpress.Office.Drawing;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.Utils;
 	using DevExpress.Utils.Controls;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Model;
 	#region InsertChartScatterSmoothLinesCommand
 	[SubstituteImageName("ScatterWithSmoothLines")]
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartScatterSmoothLines; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterSmoothLines; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertChartScatterSmoothLinesDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterSmoothLines; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartScatterSmoothLinesDescription; } }
 		public override string ImageName { get { return "CreateScatterChartSmoothLines"; } }
 		/// <summary>
 		/// Smooth curves the connecting lines and shows no markers. SmoothMarker is the same style

@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Column counterpart of the rows processor: every "row" accessor returns the column coordinate
 	/// and the reverse, so shared insert/remove code can work on columns as if they were rows.

@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-using DevExpress.SyvoRia.Forms;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Forms;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Maps a selection to whole rows: rows from the selection's top row to its bottom row, with
 	/// absolute positions.

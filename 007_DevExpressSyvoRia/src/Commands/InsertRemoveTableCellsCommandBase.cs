@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Base for commands that insert or remove rows or columns inside a table rather than across
 	/// the whole sheet.

@@ -2,19 +2,19 @@ using System.Collections.Generic;
 using DevExpress.Export.Xl;
 using DevExpress.Office.History;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region InsertSheetCommand
 	public class InsertSheetCommand : SpreadsheetMenuItemSimpleCommand {
 		public InsertSheetCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertSheet; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheet; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheet; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetDescription; } }
 		public override string ImageName { get { return "InsertSheet"; } }
 		protected internal override void ExecuteCore() {
 			InsertSheet();

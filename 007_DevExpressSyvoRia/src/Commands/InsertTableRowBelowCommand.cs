@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Adds one row at the end of the table holding the active cell.
 	/// </summary>
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertTableRowBelow; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableRowBelow; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableRowBelowDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableRowBelow; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableRowBelowDescription; } }
 		public override string ImageName { get { return "InsertTableRowBelow"; } }
 		/// <summary>
 		/// Whatever the selection, exactly one row is appended to the table, so ModifyCore is left

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region InsertTableRowsAboveCommand
 	/// <summary>
 	/// Inserts rows into the table holding the active cell, above the selected rows.
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertTableRowsAbove; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableRowsAbove; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableRowsAboveDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableRowsAbove; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableRowsAboveDescription; } }
 		public override string ImageName { get { return "InsertTableRowsAbove"; } }
 		protected internal override void ModifyCore(int startIndex, int count) {
 			Table table = ActiveSheet.TryGetTable(ActiveSheet.Selection.ActiveCell);

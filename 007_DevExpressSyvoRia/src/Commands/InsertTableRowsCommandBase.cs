@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Shared setup for commands that insert table rows: row processor, row-insert capability and
 	/// sheet protection.

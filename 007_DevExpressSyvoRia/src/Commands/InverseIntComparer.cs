@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region InverseIntComparer
 	/// <summary>
 	/// Sorts larger values first; plain comparisons also avoid the overflow that x - y could hit.

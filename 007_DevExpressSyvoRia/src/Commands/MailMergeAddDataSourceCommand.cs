@@ -1,21 +1,21 @@
 using System;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Menu;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Menu;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.History;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Services;
-namespace DevExpress.SyvoRia.Commands
+using DevExpress.XtraSpreadsheet.Services;
+namespace DevExpress.XtraSpreadsheet.Commands
 {
 	public class MailMergeAddDataSourceCommand : SpreadsheetMenuItemSimpleCommand { 
 		public MailMergeAddDataSourceCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeAddDataSource; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeAddDataSourceCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeAddDataSourceCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeAddDataSourceCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeAddDataSourceCommand; } }
 		public override string ImageName { get { return "AddDataSource"; } }
 		protected internal override void ExecuteCore() {
 			// When forms are not allowed, the command does nothing.

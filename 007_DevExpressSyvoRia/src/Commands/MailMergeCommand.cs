@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Base for the mail-merge commands. Its helpers create a defined name, or overwrite the
 	/// existing name's reference, at sheet or workbook scope.

@@ -1,10 +1,10 @@
-using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Data.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Output mode that produces separate documents. It writes "Documents" into the workbook name
 	/// MAILMERGEMODE.
@@ -18,8 +18,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override string ModeValue { get { return "\"Documents\""; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeDocumentsMode; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeDocumentsModeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeDocumentsModeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeDocumentsModeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeDocumentsModeCommand; } }
 		public override string ImageName { get { return "MultipleDocuments"; } }
 	}
 }

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Orientation item for horizontal mode. Apart from captions and the image, it differs only by
 	/// returning true from Horizontal.
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override bool Horizontal { get {return true; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeHorizontalMode; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeHorizontalModeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeHorizontalModeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeHorizontalModeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeHorizontalModeCommand; } }
 		public override string ImageName { get { return "HorizontalMode"; } }
 	}
 }

@@ -1,10 +1,10 @@
-using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Data.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Writes "Worksheets" into MAILMERGEMODE, which corresponds to the several-sheets output.
 	/// </summary>
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override string ModeValue { get { return "\"Worksheets\""; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeOneDocumentMode; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeOneDocumentModeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeOneDocumentModeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeOneDocumentModeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeOneDocumentModeCommand; } }
 		public override string ImageName { get { return "MultipleSheets"; } }
 	}
 }

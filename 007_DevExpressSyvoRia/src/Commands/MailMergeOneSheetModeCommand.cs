@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Data.Utils;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Services;
 using DevExpress.Utils.Commands;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Output mode that puts the whole merge result on one worksheet.
 	/// </summary>
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 
 		protected override string ModeValue { get { return "\"OneWorksheet\""; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeOneSheetMode; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeOneSheetModeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeOneSheetModeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeOneSheetModeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeOneSheetModeCommand; } }
 		public override string ImageName { get { return "SingleSheet"; } }
 				
 		/// <summary>

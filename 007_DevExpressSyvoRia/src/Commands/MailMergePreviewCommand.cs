@@ -1,15 +1,15 @@
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class MailMergePreviewCommand : SpreadsheetMenuItemSimpleCommand {
 		public MailMergePreviewCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergePreview; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergePreviewCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergePreviewCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergePreviewCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergePreviewCommand; } }
 		public override string ImageName { get { return "MailMergePreview"; } }
 		protected internal override void ExecuteCore() {
 			// If forms are disallowed, only the empty update bracket runs.

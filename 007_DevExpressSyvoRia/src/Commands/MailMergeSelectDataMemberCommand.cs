@@ -3,23 +3,23 @@ using DevExpress.Office.History;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Localization;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Forms;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Forms;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region MailMergeSelectDataMemberCommand
 	public class MailMergeSelectDataMemberCommand : SpreadsheetMenuItemSimpleCommand {
 		public MailMergeSelectDataMemberCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSelectDataMember; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSelectDataMemberCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSelectDataMemberCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSelectDataMemberCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSelectDataMemberCommand; } }
 		public override string ImageName { get { return "SelectDataMember"; } }
 		protected internal override void ExecuteCore() {
 			// The view model gets the current data member even when forms are disabled, but the

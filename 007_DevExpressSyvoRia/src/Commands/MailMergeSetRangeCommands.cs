@@ -1,10 +1,10 @@
 #region Using Directives
 
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SetGroupFooterCommand
 	public class SetGroupFooterCommand : SetGroupRangeCommand {
 		public SetGroupFooterCommand(ISpreadsheetControl control)
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override string RangeName { get { return "GROUPFOOTER" + GroupIndex; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSetGroupFooter; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetGroupFooterCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetGroupFooterCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetGroupFooterCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetGroupFooterCommand; } }
 		public override string ImageName { get { return "GroupFooter"; } }
 		protected override bool UseHeaderCommand { get { return false; } }
 		/// <summary>
@@ -40,8 +40,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override string RangeName { get { return "GROUPHEADER" + GroupIndex; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSetGroupHeader; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetGroupHeaderCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetGroupHeaderCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetGroupHeaderCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetGroupHeaderCommand; } }
 		public override string ImageName { get { return "GroupHeader"; } }
 		protected override bool UseHeaderCommand { get { return true; } }
 		protected override bool GroupHasRange(GroupInfo groupInfo) {
@@ -68,8 +68,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// </summary>
 		protected override string RangeName { get { return "HEADERRANGE"; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSetHeaderRange; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetHeaderRangeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetHeaderRangeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetHeaderRangeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetHeaderRangeCommand; } }
 		public override string ImageName { get { return "SetHeaderRange"; } }
 	}
 	#endregion
@@ -79,8 +79,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeShowRanges; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeShowRangesCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeShowRangesCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeShowRangesCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeShowRangesCommand; } }
 		public override string ImageName { get { return "ShowRanges"; } }
 		/// <summary>
 		/// Each execution flips the setting, so running it twice restores the previous state.

@@ -1,6 +1,6 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region MailMergeVerticalModeCommand
 	/// <summary>
 	/// Picks vertical layout by returning false from Horizontal. Everything else about switching
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		protected override bool Horizontal { get { return false; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeVerticalMode; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeVerticalModeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeVerticalModeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeVerticalModeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeVerticalModeCommand; } }
 		public override string ImageName { get { return "VerticalMode"; } }
 	}
 	#endregion

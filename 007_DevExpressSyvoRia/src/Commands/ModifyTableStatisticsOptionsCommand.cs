@@ -1,10 +1,10 @@
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region ModifyTableStyleOptionsCommandBase
 	/// <summary>
 	/// Base for toggles of a table's style flags. IsChecked reads the flag, ModifyTable writes its
@@ -45,8 +45,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public TableToolsToggleLastColumnCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleLastColumnCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleLastColumnCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleLastColumnCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleLastColumnCommandDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsToggleLastColumn; } }
 		protected override bool IsChecked(Table table) {
 			return table.ShowLastColumn;
@@ -63,8 +63,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public TableToolsToggleFirstColumnCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleFirstColumnCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleFirstColumnCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleFirstColumnCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleFirstColumnCommandDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsToggleFirstColumn; } }
 		protected override bool IsChecked(Table table) {
 			return table.ShowFirstColumn;
@@ -80,8 +80,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public TableToolsToggleBandedColumnsCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleBandedColumnsCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleBandedColumnsCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleBandedColumnsCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleBandedColumnsCommandDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsToggleBandedColumns; } }
 		protected override bool IsChecked(Table table) {
 			// Banded columns are stored as ShowColumnStripes.
@@ -97,8 +97,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public TableToolsToggleBandedRowsCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleBandedRowsCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsToggleBandedRowsCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleBandedRowsCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsToggleBandedRowsCommandDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsToggleBandedRows; } }
 		protected override bool IsChecked(Table table) {
 			// Banded rows are stored as ShowRowStripes.

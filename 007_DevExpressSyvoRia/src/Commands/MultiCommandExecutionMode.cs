@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Implicit values: ExecuteFirstAvailable is 0 and therefore the default.
     /// </summary>

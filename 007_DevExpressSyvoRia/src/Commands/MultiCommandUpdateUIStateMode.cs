@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// EnableIfAnyAvailable is 0 and so is the default mode.
     /// </summary>

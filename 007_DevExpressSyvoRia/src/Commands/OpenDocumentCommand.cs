@@ -1,10 +1,10 @@
 using System.Windows.Forms;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.API.Native;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.API.Native;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class CreateEmptyDocumentCommand : SpreadsheetMenuItemSimpleCommand {
 		public CreateEmptyDocumentCommand(ISpreadsheetControl control) : base(control) { }
 		[System.ComponentModel.Description("")]

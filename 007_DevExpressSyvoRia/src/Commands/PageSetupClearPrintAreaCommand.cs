@@ -1,7 +1,7 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
     #region PageSetupClearPrintAreaCommand
     /// <summary>
     /// Clears the active sheet's print area. It is enabled only when the Print behavior allows it,
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands {
             : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PageSetupClearPrintArea; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupClearPrintArea; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupClearPrintAreaDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupClearPrintArea; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupClearPrintAreaDescription; } }
         protected internal override void ExecuteCore() {
             ActiveSheet.ClearPrintRange();
         }

@@ -1,10 +1,10 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Toggles whether row and column headings are printed for the active sheet.
     /// </summary>
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
             : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PageSetupPrintHeadings; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupPrintHeadings; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupPrintHeadingsDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupPrintHeadings; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupPrintHeadingsDescription; } }
         public override void ForceExecute(ICommandUIState state) {
             CheckExecutedAtUIThread();
             NotifyBeginCommandExecution(state);

@@ -1,7 +1,7 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
     #region PageSetupSetPrintAreaCommand
     /// <summary>
     /// Replaces the active sheet's print area with the currently selected ranges.
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
             : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PageSetupSetPrintArea; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupSetPrintArea; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupSetPrintAreaDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupSetPrintArea; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupSetPrintAreaDescription; } }
         public override string ImageName { get { return "PrintArea"; } }
         protected internal override void BeforeModifying() {
             // The existing print area is cleared first, so the ranges added in Modify replace it

@@ -1,7 +1,7 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region PasteContentCsv
 	/// <summary>
 	/// Pastes clipboard CSV text into the active sheet.
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control, parameters) {
 		}
 		#region Properties
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PasteCsvText; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PasteCsvTextDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PasteCsvText; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PasteCsvTextDescription; } }
 		#endregion
 		/// <summary>
 		/// A new inner command is built on each call and always targets the active sheet.

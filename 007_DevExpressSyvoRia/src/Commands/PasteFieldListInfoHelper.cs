@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region PasteFieldListInfoHelper
 	/// <summary>
 	/// Describes a pasted field-list item. Both values are set only by the constructor.

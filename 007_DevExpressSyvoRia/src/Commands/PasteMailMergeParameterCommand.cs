@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region PasteMailMergeParameterCommand
 	public class PasteMailMergeParameterCommand : PasteCommandBase {
 		#region Properties
@@ -19,8 +19,8 @@ namespace DevExpress.SyvoRia.Commands {
 			return false;
 		}
 		public override DocumentFormat Format { get { return DocumentFormat.Undefined; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		#endregion
 		#region IsDataAvailable
 		protected internal override bool IsDataAvailable() {

@@ -1,9 +1,9 @@
 using System.Drawing;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region PasteMetafileCommand
 	/// <summary>
 	/// Pastes an enhanced metafile from the clipboard as a picture.
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control, parameters) {
 		}
 		#region Properties
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PasteEnhancedMetafile; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PasteEnhancedMetafileDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PasteEnhancedMetafile; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PasteEnhancedMetafileDescription; } }
 		#endregion
 		protected internal override Image AquireImage() {
 			return MetafileHelper.GetEnhMetafileFromClipboard();

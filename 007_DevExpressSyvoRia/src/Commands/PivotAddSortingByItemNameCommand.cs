@@ -1,12 +1,12 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
 using DevExpress.Data;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Services.Implementation;
-using PivotField = DevExpress.SyvoRia.Model.PivotField;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+using PivotField = DevExpress.XtraSpreadsheet.Model.PivotField;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region PivotAddSortingByItemNameCommand
 	/// <summary>
 	/// Sets a pivot field's sort type by item name.

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Commands.Internal;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region PivotTableInsertBlankLineCommand
 	/// <summary>
 	/// Adds a blank line after each item of the pivot table from TryGetPivotTable, as one undoable
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public PivotTableInsertBlankLineCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PivotTableInsertBlankLineEachItem; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PivotTableInsertBlankLine; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PivotTableInsertBlankLine; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		public override string ImageName { get { return "InsertBlankLinePivotTable"; } }
 		protected internal override void ExecuteCore() {
 			PivotTable pivotTable = TryGetPivotTable();
@@ -38,8 +38,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public PivotTableRemoveBlankLineCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PivotTableRemoveBlankLineEachItem; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PivotTableRemoveBlankLine; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PivotTableRemoveBlankLine; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		public override string ImageName { get { return "RemoveBlankLinePivotTable"; } }
 		protected internal override void ExecuteCore() {
 			PivotTable pivotTable = TryGetPivotTable();

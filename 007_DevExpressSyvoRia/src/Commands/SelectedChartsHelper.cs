@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectedChartsHelper
 	internal class SelectedChartsHelper : ISheetVisitor {
 		public static List<Chart> GetSelectedCharts(DocumentModel documentModel) {

@@ -1,10 +1,10 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectionMoveActiveCellOnEnterPressCommand
 	public class SelectionMoveActiveCellOnEnterPressCommand : SpreadsheetSelectionCommand {
 		public SelectionMoveActiveCellOnEnterPressCommand(ISpreadsheetControl control)

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 #region SelectionMoveActiveCellToNextCornerCommand
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class SelectionMoveActiveCellToNextCornerCommand : SpreadsheetSelectionCommand {
 		public SelectionMoveActiveCellToNextCornerCommand(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.SelectionMoveActiveCellToNextCorner; } }

@@ -1,10 +1,10 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectionMovePageCommandBase
 	/// <summary>
 	/// Base for moving the selection one screen at a time. Subclasses decide where the layout

@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectionMovePageLeftCommand
 	public class SelectionMovePageLeftCommand : SelectionMovePageLeftRightCommand {
 		public SelectionMovePageLeftCommand(ISpreadsheetControl control)

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectionMovePageRightCommand
 	public class SelectionMovePageRightCommand : SelectionMovePageLeftRightCommand {
 		public SelectionMovePageRightCommand(ISpreadsheetControl control)
@@ -19,7 +19,7 @@ namespace DevExpress.SyvoRia.Commands {
 		/// it does. The result is clamped to 0..MaxColumnCount-1.
 		/// </summary>
 		protected override void SetupAnchor(DocumentLayoutAnchor anchor, PageGrid columns) {
-			DevExpress.SyvoRia.Model.CellRange range = base.Control.InnerControl.DesignDocumentLayout.VisibleRange;
+			DevExpress.XtraSpreadsheet.Model.CellRange range = base.Control.InnerControl.DesignDocumentLayout.VisibleRange;
 			System.Drawing.Rectangle bounds = base.Control.LayoutViewBounds;
 			int visibleColumn = columns.LookupNearItem(range.RightColumnIndex);
 			PageGridItem item = columns[visibleColumn];

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SelectionMovePageUpDownCommand
 	public abstract class SelectionMovePageUpDownCommand : SelectionMovePageCommandBase {
 		protected SelectionMovePageUpDownCommand(ISpreadsheetControl control)

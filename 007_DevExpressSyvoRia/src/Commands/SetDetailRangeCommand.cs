@@ -1,6 +1,6 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SetDetailRangeCommand
 	/// <summary>
 	/// Marks the template's detail area under the defined name DETAILRANGE. NeedDetailRange is
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
 		protected override bool NeedDetailRange { get { return false; } }
 		protected override string RangeName { get { return "DETAILRANGE"; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSetDetailRange; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetDetailRangeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetDetailRangeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetDetailRangeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetDetailRangeCommand; } }
 		public override string ImageName { get { return "SetDetailRange"; } }
 	}
 	#endregion

@@ -1,6 +1,6 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SetFooterRangeCommand
 	/// <summary>
 	/// Marks the footer area under the defined name FOOTERRANGE. Unlike the detail command, it
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 		protected override bool AllowIntersectDetailRange { get { return false; } }
 		protected override string RangeName { get { return "FOOTERRANGE"; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MailMergeSetFooterRange; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetFooterRangeCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MailMergeSetFooterRangeCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetFooterRangeCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MailMergeSetFooterRangeCommand; } }
 		public override string ImageName { get { return "SetFooterRange"; } }
 	}
 	#endregion

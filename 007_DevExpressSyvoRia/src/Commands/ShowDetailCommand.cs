@@ -1,14 +1,14 @@
 using DevExpress.Data.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class ShowDetailCommand : UngroupCommand {
 		public ShowDetailCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ShowDetail; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ShowDetailCommandDescription; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ShowDetailCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ShowDetailCommandDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ShowDetailCommand; } }
 		public override string ImageName { get { return "ShowDetail"; } }
 		public override void ForceExecute(ICommandUIState state) {
 			CheckExecutedAtUIThread();

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using Utils = DevExpress.Utils;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public abstract class ShowFilterFormCommandBase<TViewModel> : AutoFilterPopupMenuCommandBase {
 		protected ShowFilterFormCommandBase(ISpreadsheetControl control)
 			: base(control) {
@@ -27,8 +27,8 @@ namespace DevExpress.SyvoRia.Commands {
 	}
 	public abstract class ShowSimpleFilterFormCommandBase : ShowFilterFormCommandBase<SimpleFilterViewModel> {
 		protected ShowSimpleFilterFormCommandBase(ISpreadsheetControl control) : base(control) { }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterSimple; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterSimpleDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterSimple; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterSimpleDescription; } }
 		protected override void ShowForm(SimpleFilterViewModel viewModel) {
 			Control.ShowSimpleFilterForm(viewModel);
 		}
@@ -107,8 +107,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterTop10; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterTop10; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterTop10Description; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterTop10; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterTop10Description; } }
 		protected override void ShowForm(Top10FilterViewModel viewModel) {
 			Control.ShowTop10FilterForm(viewModel);
 		}

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
     /// <summary>
     /// Opens the page setup dialog with the header/footer tab selected.
     /// </summary>
@@ -13,8 +13,8 @@ namespace DevExpress.SyvoRia.Commands {
             get { return PageSetupFormInitialTabPage.HeaderFooter; }
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PageSetupHeaderFooter; } }
-        public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupHeaderFooter; } }
-        public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_PageSetupHeaderFooterDescription; } }
+        public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupHeaderFooter; } }
+        public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_PageSetupHeaderFooterDescription; } }
         /// <summary>
         /// Every view model is accepted, so this command never rejects the dialog's input.
         /// </summary>

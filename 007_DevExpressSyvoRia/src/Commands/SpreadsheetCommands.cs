@@ -13,21 +13,21 @@ using DevExpress.Office.Export;
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Menu;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Services.Implementation;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Menu;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Services;
 using DevExpress.Utils.Commands;
 using DevExpress.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region MoveChartCommand
 	/// <summary>
 	/// Moves the selected chart onto another worksheet or into a chart sheet of its own. With forms
@@ -39,8 +39,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MoveChart; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_MoveChart; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MoveChartDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MoveChart; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MoveChartDescription; } }
 		public override string ImageName { get { return "MoveChart"; } }
 		public override void ForceExecute(ICommandUIState state) {
 			// Only a value-based state carries the chart, target sheet and place that a move
@@ -254,8 +254,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataValidationOpenEditor; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		/// <summary>
 		/// Opens the validation editor by activating the current hot zone. With no hot zone the
 		/// command does nothing, though it still opens and closes an update.
@@ -333,8 +333,8 @@ namespace DevExpress.SyvoRia.Commands {
 		protected override bool RowMode { get { return false; } }
 		protected override bool RemoveMode { get { return true; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.RemoveTableColumns; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_RemoveTableColumns; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_RemoveTableColumnsDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_RemoveTableColumns; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_RemoveTableColumnsDescription; } }
 		public override string ImageName { get { return "RemoveTableColumns"; } }
 		/// <summary>
 		/// Bounds hold sheet column indexes in ascending order. Each index is turned into a
@@ -363,8 +363,8 @@ namespace DevExpress.SyvoRia.Commands {
 		protected override bool RowMode { get { return true; } }
 		protected override bool RemoveMode { get { return true; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.RemoveTableRows; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_RemoveTableRows; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_RemoveTableRowsDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_RemoveTableRows; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_RemoveTableRowsDescription; } }
 		public override string ImageName { get { return "RemoveTableRows"; } }
 		/// <summary>
 		/// Same as column removal but along rows. Sheet row indexes are offset by the table's top
@@ -399,8 +399,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertTableColumnsToTheLeft; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableColumnsToTheLeft; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableColumnsToTheLeftDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableColumnsToTheLeft; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableColumnsToTheLeftDescription; } }
 		public override string ImageName { get { return "InsertTableColumnsToTheLeft"; } }
 		protected internal override void ModifyCore(int startIndex, int count) {
 			Table table = ActiveSheet.TryGetTable(ActiveSheet.Selection.ActiveCell);
@@ -415,8 +415,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertTableColumnToTheRight; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableColumnToTheRight; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertTableColumnToTheRightDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableColumnToTheRight; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertTableColumnToTheRightDescription; } }
 		public override string ImageName { get { return "InsertTableColumnToTheRight"; } }
 		/// <summary>
 		/// Ignores the computed bounds and always appends one column at the table's right edge.

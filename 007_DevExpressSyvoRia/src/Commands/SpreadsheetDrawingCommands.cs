@@ -1,14 +1,14 @@
 using DevExpress.Data.Utils;
 using DevExpress.Office;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Utils.Commands;
 using System.Windows.Forms;
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SpreadsheetDrawingZOrderCommandBase (abstract class)
 	/// <summary>
 	/// Base for commands that reorder a drawing among its neighbours. The ChangeZOrder behavior

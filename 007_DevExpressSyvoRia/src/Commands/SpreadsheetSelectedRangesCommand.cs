@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.History;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Forms;
+using DevExpress.XtraSpreadsheet.Forms;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SpreadsheetSelectedRangesCommand
 	/// <summary>
 	/// Base for commands that edit the current selection. BeforeModifying and Modify both run
@@ -92,8 +92,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.MoveToNextSheet; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_MoveToNextSheetDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_MoveToNextSheetDescription; } }
 		protected internal override InternalSheetBase GetActualSheet(List<InternalSheetBase> sheets, int currentIndex) {
 			// There is no wrap-around. With 3 visible sheets, index 1 gives sheets[2] and index 2
 			// gives null.

@@ -1,10 +1,10 @@
 #region Using Directives
 
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region SpreadsheetSelectionExpandCommand (abstract class)
 	public abstract class SpreadsheetSelectionExpandCommand : SpreadsheetSelectionCommand {
 		protected SpreadsheetSelectionExpandCommand(ISpreadsheetControl control)

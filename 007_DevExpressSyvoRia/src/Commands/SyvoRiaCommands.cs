@@ -4,21 +4,21 @@ using DevExpress.Utils.Commands;
 using DevExpress.Office.Commands;
 using DevExpress.Office.Services;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Export;
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
 using DevExpress.Export;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using AutoFilterColumn = DevExpress.Spreadsheet.AutoFilterColumn;
-using SheetAutoFilter = DevExpress.SyvoRia.Model.SheetAutoFilter;
-namespace DevExpress.SyvoRia.Commands {
+using SheetAutoFilter = DevExpress.XtraSpreadsheet.Model.SheetAutoFilter;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	/// <summary>
 	/// Each relative-date command supplies only its id, caption, description and DynamicFilterType.
 	/// All filtering behaviour comes from FilterDynamicCommandBase, so a new period needs just
@@ -29,8 +29,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterYesterday; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterYesterday; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterYesterdayDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterYesterday; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterYesterdayDescription; } }
 		/// <summary>
 		/// The DynamicFilterType chosen here is the only thing that sets this command's filtering
 		/// apart from the other date commands.
@@ -42,8 +42,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterToday; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterToday; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterTodayDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterToday; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterTodayDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.Today; } }
 	}
 	public class FilterDateTomorrowCommand : FilterDynamicCommandBase {
@@ -51,8 +51,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterTomorrow; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterTomorrow; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterTomorrowDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterTomorrow; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterTomorrowDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.Tomorrow; } }
 	}
 	public class FilterDateLastWeekCommand : FilterDynamicCommandBase {
@@ -60,8 +60,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterLastWeek; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastWeek; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastWeekDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastWeek; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastWeekDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.LastWeek; } }
 	}
 	public class FilterDateThisWeekCommand : FilterDynamicCommandBase {
@@ -69,8 +69,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterThisWeek; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisWeek; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisWeekDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisWeek; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisWeekDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.ThisWeek; } }
 	}
 	public class FilterDateNextWeekCommand : FilterDynamicCommandBase {
@@ -78,8 +78,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterNextWeek; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextWeek; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextWeekDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextWeek; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextWeekDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.NextWeek; } }
 	}
 	public class FilterDateLastMonthCommand : FilterDynamicCommandBase {
@@ -87,8 +87,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterLastMonth; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastMonth; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastMonthDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastMonth; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastMonthDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.LastMonth; } }
 	}
 	public class FilterDateThisMonthCommand : FilterDynamicCommandBase {
@@ -96,8 +96,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterThisMonth; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisMonth; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisMonthDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisMonth; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisMonthDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.ThisMonth; } }
 	}
 	public class FilterDateNextMonthCommand : FilterDynamicCommandBase {
@@ -105,8 +105,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterNextMonth; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextMonth; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextMonthDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextMonth; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextMonthDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.NextMonth; } }
 	}
 	public class FilterDateLastQuarterCommand : FilterDynamicCommandBase {
@@ -114,8 +114,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterLastQuarter; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastQuarter; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastQuarterDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastQuarter; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastQuarterDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.LastQuarter; } }
 	}
 	public class FilterDateThisQuarterCommand : FilterDynamicCommandBase {
@@ -123,8 +123,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterThisQuarter; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisQuarter; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisQuarterDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisQuarter; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisQuarterDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.ThisQuarter; } }
 	}
 	public class FilterDateNextQuarterCommand : FilterDynamicCommandBase {
@@ -132,8 +132,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterNextQuarter; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextQuarter; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextQuarterDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextQuarter; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextQuarterDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.NextQuarter; } }
 	}
 	public class FilterDateLastYearCommand : FilterDynamicCommandBase {
@@ -141,8 +141,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterLastYear; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastYear; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterLastYearDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastYear; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterLastYearDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.LastYear; } }
 	}
 	public class FilterDateThisYearCommand : FilterDynamicCommandBase {
@@ -150,8 +150,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterThisYear; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisYear; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterThisYearDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisYear; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterThisYearDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.ThisYear; } }
 	}
 	public class FilterDateNextYearCommand : FilterDynamicCommandBase {
@@ -159,8 +159,8 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterNextYear; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextYear; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterNextYearDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextYear; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterNextYearDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.NextYear; } }
 	}
 	public class FilterDateYearToDateCommand : FilterDynamicCommandBase {
@@ -168,12 +168,12 @@ namespace DevExpress.SyvoRia.Commands {
 			: base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterYearToDate; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterYearToDate; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterYearToDateDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterYearToDate; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterYearToDateDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.YearToDate; } }
 	}
 }
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region FilterBeginsWith
 	/// <summary>
 	/// Uses GenericFilterOperator.BeginsWith through the custom filter form base. It changes only
@@ -183,8 +183,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public FilterBeginsWithCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterBeginsWith; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterBeginsWith; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterBeginsWithDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterBeginsWith; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterBeginsWithDescription; } }
 		protected override GenericFilterOperator FilterOperator { get { return GenericFilterOperator.BeginsWith; } }
 		/// <summary>
 		/// Trailing asterisks are stripped from the base value, so "Jan*" and "Jan**" both become
@@ -204,8 +204,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public FilterBelowAverageCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterBelowAverage; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterBelowAverage; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterBelowAverageDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterBelowAverage; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterBelowAverageDescription; } }
 		protected override DynamicFilterType FilterType { get { return DynamicFilterType.BelowAverage; } }
 	}
 	#endregion
@@ -218,8 +218,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public FilterDateBetweenCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.DataFilterDateBetween; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterDateBetween; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_DataFilterDateBetweenDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterDateBetween; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_DataFilterDateBetweenDescription; } }
 	}
 	#endregion
 	/// <summary>

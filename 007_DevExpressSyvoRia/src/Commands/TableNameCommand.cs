@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Forms;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Forms;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class TableNameCommand : ErrorHandledWorksheetCommand {
 		public TableNameCommand(ISpreadsheetControl control)
 			: base(control.InnerDocumentServer.DocumentModel, control.InnerControl.ErrorHandler) {

@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	using System;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Services;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Services;
 	using DevExpress.Office.History;
 	using DevExpress.Utils.Commands;
 	#region TableToolsConvertToRangeCommand
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 	public class TableToolsConvertToRangeCommand : ModifyTableCommandBase {
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsConvertToRange; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsConvertToRange; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsConvertToRangeDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsConvertToRange; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsConvertToRangeDescription; } }
 		public override string ImageName { get { return "TableConvertToRange"; } }
 		#endregion
 		public TableToolsConvertToRangeCommand(ISpreadsheetControl control)
@@ -43,7 +43,7 @@ namespace DevExpress.SyvoRia.Commands {
 			int tableIndex = table.Worksheet.Tables.IndexOf(table);
 			if (tableIndex < 0)
 				return;
-			DevExpress.SyvoRia.Model.TableConvertToRangeCommand command = new DevExpress.SyvoRia.Model.TableConvertToRangeCommand(table, tableIndex, ErrorHandler);
+			DevExpress.XtraSpreadsheet.Model.TableConvertToRangeCommand command = new DevExpress.XtraSpreadsheet.Model.TableConvertToRangeCommand(table, tableIndex, ErrorHandler);
 			command.Execute();
 		}
 		#endregion

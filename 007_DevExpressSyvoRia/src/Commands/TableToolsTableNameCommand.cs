@@ -1,11 +1,11 @@
 using System;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Forms;
+using DevExpress.XtraSpreadsheet.Forms;
 
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class TableToolsTableNameCommand : SpreadsheetMenuItemSimpleCommand {
 		public TableToolsTableNameCommand(ISpreadsheetControl control)
 			: base(control) {
@@ -14,8 +14,8 @@ namespace DevExpress.SyvoRia.Commands {
 		/// Appends a colon to the localized caption, so "Caption" becomes "Caption:".
 		/// </summary>
 		public override string MenuCaption { get { return String.Format("{0}:", base.MenuCaption); } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_TableToolsRenameTableCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_None; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_TableToolsRenameTableCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_None; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.TableToolsTableName; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			ApplyCommandRestrictionOnEditableControl(state, DocumentCapability.Default, GetEnabled());

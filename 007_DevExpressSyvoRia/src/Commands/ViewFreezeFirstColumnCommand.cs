@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region ViewFreezeFirstColumnCommand
 	/// <summary>
 	/// Freezes exactly one column. The count is measured from the view's current top-left cell.
@@ -10,8 +10,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public ViewFreezeFirstColumnCommand(ISpreadsheetControl control) : base(control) { }
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ViewFreezeFirstColumn; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewFreezeFirstColumn; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewFreezeFirstColumnDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewFreezeFirstColumn; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewFreezeFirstColumnDescription; } }
 		public override string ImageName { get { return "FreezeFirstColumn"; } }
 		#endregion
 		protected internal override void Modify(CellRange visibleRange) {

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Utils.Commands;
 	#region ViewFreezePanesSpecificCommand
 	/// <summary>
@@ -15,7 +15,7 @@ namespace DevExpress.SyvoRia.Commands {
 			try {
 				CellPosition topLeft = ActiveSheet.ActiveView.TopLeftCell;
 				CellPosition bottomRight = InnerControl.DesignDocumentLayout.VisibleRange.BottomRight;
-				Modify(new DevExpress.SyvoRia.Model.CellRange(ActiveSheet, topLeft, bottomRight));
+				Modify(new DevExpress.XtraSpreadsheet.Model.CellRange(ActiveSheet, topLeft, bottomRight));
 			}
 			finally {
 				// In finally so BeginUpdateFromUI and EndUpdateFromUI stay paired when Modify

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region ViewFreezeTopRowCommand
 	/// <summary>
 	/// Freezes exactly one row. The count is measured from the view's current top-left cell, and
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public ViewFreezeTopRowCommand(ISpreadsheetControl control) : base(control) { }
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ViewFreezeTopRow; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewFreezeTopRow; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewFreezeTopRowDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewFreezeTopRow; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewFreezeTopRowDescription; } }
 		public override string ImageName { get { return "FreezeTopRow"; } }
 		#endregion
 		protected internal override void Modify(CellRange visibleRange) {

@@ -1,14 +1,14 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services.Implementation;
-namespace DevExpress.SyvoRia.Commands {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+namespace DevExpress.XtraSpreadsheet.Commands {
 	public class ViewShowFormulasCommand : SpreadsheetCommand {
 		public ViewShowFormulasCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ViewShowFormulas; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewShowFormulas; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewShowFormulasDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewShowFormulas; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewShowFormulasDescription; } }
 		public override string ImageName { get { return "ShowFormulas"; } }
 		public override void ForceExecute(ICommandUIState state) {
 			CheckExecutedAtUIThread();

@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Services;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Services;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Utils.Commands;
-	using DevExpress.SyvoRia.Forms;
+	using DevExpress.XtraSpreadsheet.Forms;
 	#region ViewShowGridlinesCommand
 	/// <summary>
 	/// Toggles gridline display for the active sheet's view. Checked mirrors ShowGridlines, so each
@@ -15,8 +15,8 @@ namespace DevExpress.SyvoRia.Commands {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ViewShowGridlines; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewShowGridlines; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewShowGridlinesDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewShowGridlines; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewShowGridlinesDescription; } }
 		#endregion
 		#region ExecuteWithState
 		public override void ForceExecute(ICommandUIState state) {

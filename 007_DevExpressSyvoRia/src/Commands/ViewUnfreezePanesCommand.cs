@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Commands {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Commands {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Utils.Commands;
 	#region ViewUnfreezePanesCommand
 	/// <summary>
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands {
 		public ViewUnfreezePanesCommand(ISpreadsheetControl control) : base(control) { }
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ViewUnfreezePanes; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewUnfreezePanes; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_ViewUnfreezePanesDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewUnfreezePanes; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_ViewUnfreezePanesDescription; } }
 		public override string ImageName { get { return "UnfreezePanes"; } }
 		#endregion
 		protected internal override void Modify(CellRange visibleRange) {

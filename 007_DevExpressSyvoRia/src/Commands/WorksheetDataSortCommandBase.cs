@@ -2,11 +2,11 @@
 
 using System.Collections.Generic;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
-namespace DevExpress.SyvoRia.Commands {
+namespace DevExpress.XtraSpreadsheet.Commands {
 	#region WorksheetDataSortCommandBase
 	public abstract class WorksheetDataSortCommandBase : DataSortCommandBase {
 		protected WorksheetDataSortCommandBase(ISpreadsheetControl control)

@@ -6,16 +6,16 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.TileLayout;
-using DevExpress.SyvoRia.TileLayout.View;
-using DevExpress.SyvoRia.Utils;
-using LineRenderer = System.Action<DevExpress.SyvoRia.Drawing.SpreadsheetPatternLinePainter, DevExpress.SyvoRia.Layout.BorderLine, System.Drawing.PointF, System.Drawing.PointF, DevExpress.Export.Xl.XlBorderLineStyle, System.Drawing.Color, int>;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.TileLayout;
+using DevExpress.XtraSpreadsheet.TileLayout.View;
+using DevExpress.XtraSpreadsheet.Utils;
+using LineRenderer = System.Action<DevExpress.XtraSpreadsheet.Drawing.SpreadsheetPatternLinePainter, DevExpress.XtraSpreadsheet.Layout.BorderLine, System.Drawing.PointF, System.Drawing.PointF, DevExpress.Export.Xl.XlBorderLineStyle, System.Drawing.Color, int>;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	#region CellBorderPainterBase
 	public abstract class CellBorderPainterBase {
 		#region Fields

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	using DevExpress.Office;
 	using DevExpress.Office.Drawing;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	using System.Drawing;
 	#region GroupFillEntriesCalculator
 	/// <summary>

@@ -7,8 +7,8 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Drawing {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	/// <summary>
 	/// Lays out the children of a group shape by visiting each one, keeping stacks of parent
 	/// groups, bounds, transforms, fills and layout infos so nested groups are handled recursively
@@ -276,7 +276,7 @@ namespace DevExpress.SyvoRia.Drawing {
 		}
 		#endregion
 		void VisitUnsupportedDrawing(IDrawingObject drawing) {
-			DevExpress.SyvoRia.Model.DocumentModel model = drawing.DrawingObject.DocumentModel;
+			DevExpress.XtraSpreadsheet.Model.DocumentModel model = drawing.DrawingObject.DocumentModel;
 			// Placeholders are hidden when the view turns them off; when printing in document
 			// units, they also need the print option.
 			if(!model.ViewOptions.ShowPlaceholders)

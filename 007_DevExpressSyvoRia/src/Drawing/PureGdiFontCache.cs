@@ -3,7 +3,7 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 #endregion
 
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	/// <summary>
 	/// Font cache whose text measuring is done by PureGdiFontInfoMeasurer.
 	/// </summary>

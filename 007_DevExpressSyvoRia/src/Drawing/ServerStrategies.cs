@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	using DevExpress.Office.Drawing;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	using System.Drawing.Drawing2D;
 	using System.Drawing.Imaging;
 

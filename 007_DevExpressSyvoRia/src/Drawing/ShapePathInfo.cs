@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	using System;
 	using System.Drawing;
 	using DevExpress.Office.Drawing;
 	using DevExpress.Office.Layout;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Services;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Services;
 	#region ChartPathInfo
 	/// <summary>
 	/// Draws a chart as an image from IChartImageService. Hit testing uses the bounding path, not

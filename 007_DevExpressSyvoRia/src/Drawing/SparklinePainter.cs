@@ -1,12 +1,12 @@
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	using System;
 	using System.Drawing;
 	using System.Linq;
 	using DevExpress.Data;
 	using DevExpress.Office.Layout;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Internal;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Internal;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region SparklinePainter
 	/// <summary>
 	/// Draws one sparkline into a cell rectangle. Painters come from a cache keyed by view and are

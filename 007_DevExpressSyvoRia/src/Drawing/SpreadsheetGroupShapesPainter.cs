@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Drawing {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	public static class SpreadsheetGroupShapesPainter {
 		public static void Draw(Graphics graphics, GroupShape groupShape, Rectangle bounds) {
 			// Skips only when both sides are zero; a zero width with a nonzero height is still

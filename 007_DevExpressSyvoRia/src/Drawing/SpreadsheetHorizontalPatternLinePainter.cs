@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Drawing {
+namespace DevExpress.XtraSpreadsheet.Drawing {
 	using System.Drawing;
 	using DevExpress.Office.Drawing;
 	using DevExpress.Office.Layout;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Layout;
+	using DevExpress.XtraSpreadsheet.Layout;
 	#region SpreadsheetHorizontalPatternLinePainter
 	/// <summary>
 	/// Paints horizontal patterned lines. The parameters table is static and shared by all

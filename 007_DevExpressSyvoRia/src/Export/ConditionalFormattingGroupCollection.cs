@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Export {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Export {
 	#region ConditionalFormattingGroupCollection
 	/// <summary>
 	/// Groups conditional formats that share an identical cell range and the same pivot flag. Each

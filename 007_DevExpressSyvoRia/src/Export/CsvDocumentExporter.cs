@@ -5,11 +5,11 @@ using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
-namespace DevExpress.SyvoRia.Export {
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+namespace DevExpress.XtraSpreadsheet.Export {
 	#region CsvDocumentExporterOptions
 	/// <summary>
 	/// Options for CSV export. Every property defers to the base class. The overrides only attach
@@ -117,7 +117,7 @@ namespace DevExpress.SyvoRia.Export {
 		/// the localizer at that moment.
 		/// </summary>
 		internal static readonly FileDialogFilter filter =
-			new FileDialogFilter(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_CSVFiles),
+			new FileDialogFilter(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_CSVFiles),
 			new string[] { "csv" });
 		public virtual FileDialogFilter Filter { get { return filter; } }
 		public virtual DocumentFormat Format { get { return DocumentFormat.Csv; } }

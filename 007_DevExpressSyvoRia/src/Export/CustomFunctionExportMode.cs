@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Export {
+namespace DevExpress.XtraSpreadsheet.Export {
 	/// <summary>
 	/// Chooses whether custom function cells export their computed result or the function call.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Export {
+namespace DevExpress.XtraSpreadsheet.Export {
 	/// <summary>
 	/// Chooses whether formula cells export their computed result or the formula text.
 	/// </summary>

@@ -4,12 +4,12 @@ using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using SpreadsheetAPIStructures = DevExpress.SyvoRia.Internal.SpreadsheetAPIStructures;
-namespace DevExpress.SyvoRia.Export {
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using SpreadsheetAPIStructures = DevExpress.XtraSpreadsheet.Internal.SpreadsheetAPIStructures;
+namespace DevExpress.XtraSpreadsheet.Export {
 	#region OpenXmlDocumentExporterOptions
 	/// <summary>
 	/// Options for .xlsx export. Only the reported format differs from the shared base options.
@@ -37,7 +37,7 @@ namespace DevExpress.SyvoRia.Export {
 		/// <summary>
 		/// This single shared instance is returned by Filter and built once at type initialization.
 		/// </summary>
-		internal static readonly FileDialogFilter filter = new FileDialogFilter(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_OpenXmlFiles), "xlsx");
+		internal static readonly FileDialogFilter filter = new FileDialogFilter(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_OpenXmlFiles), "xlsx");
 	}
 	#endregion
 }

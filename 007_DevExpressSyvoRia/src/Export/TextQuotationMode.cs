@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Export {
+namespace DevExpress.XtraSpreadsheet.Export {
 	/// <summary>
 	/// Controls when exported text values are wrapped in quotation marks.
 	/// </summary>

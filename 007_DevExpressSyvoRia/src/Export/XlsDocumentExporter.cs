@@ -5,14 +5,14 @@ using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.Export.Xls;
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
-namespace DevExpress.SyvoRia.Export {
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.Export.Xls;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+namespace DevExpress.XtraSpreadsheet.Export {
 	#region XlsDocumentExporterOptions
 	/// <summary>
 	/// Options for legacy binary .xls export. They add a password and an internal clipboard flag to
@@ -76,7 +76,7 @@ namespace DevExpress.SyvoRia.Export {
 	#region XlsDocumentExporter
 	public class XlsDocumentExporter : IExporter<DocumentFormat, bool> {
 		internal static readonly FileDialogFilter filter =
-			new FileDialogFilter(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_DocFiles), "xls");
+			new FileDialogFilter(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_DocFiles), "xls");
 		public FileDialogFilter Filter { get { return filter; } }
 		public DocumentFormat Format { get { return DocumentFormat.Xls; } }
 		public IExporterOptions SetupSaving() {

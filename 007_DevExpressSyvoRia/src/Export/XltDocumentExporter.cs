@@ -2,14 +2,14 @@ using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Export.Xls;
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Export.Xls;
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Data;
 using System.IO;
-namespace DevExpress.SyvoRia.Export {
+namespace DevExpress.XtraSpreadsheet.Export {
 	#region XltDocumentExporterOptions
 	/// <summary>
 	/// Derives from the .xls options, so templates inherit Password and ClipboardMode, and CopyFrom
@@ -35,7 +35,7 @@ namespace DevExpress.SyvoRia.Export {
 			dm.InternalAPI.SaveDocumentXltContent(stream, (XltDocumentExporterOptions)options);
 			return true;
 		}
-		internal static readonly FileDialogFilter filter = new FileDialogFilter(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_XltFiles), "xlt");
+		internal static readonly FileDialogFilter filter = new FileDialogFilter(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_XltFiles), "xlt");
 	}
 	#endregion
 }

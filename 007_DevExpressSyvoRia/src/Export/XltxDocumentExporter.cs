@@ -3,13 +3,13 @@ using DevExpress.Office;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using SpreadsheetAPIStructures = DevExpress.SyvoRia.Internal.SpreadsheetAPIStructures;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using SpreadsheetAPIStructures = DevExpress.XtraSpreadsheet.Internal.SpreadsheetAPIStructures;
 using System.IO;
-namespace DevExpress.SyvoRia.Export {
+namespace DevExpress.XtraSpreadsheet.Export {
 	#region XltxDocumentExporterOptions
 	/// <summary>
 	/// Derives from the .xlsx options, so templates carry the same settings and reuse the OpenXml
@@ -35,7 +35,7 @@ namespace DevExpress.SyvoRia.Export {
 			dm.InternalAPI.SaveDocumentXltxContent(stream, (XltxDocumentExporterOptions)options);
 			return true;
 		}
-		internal static readonly FileDialogFilter filter = new FileDialogFilter(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_XltxFiles), "xltx");
+		internal static readonly FileDialogFilter filter = new FileDialogFilter(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_XltxFiles), "xltx");
 	}
 	#endregion
 }

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Accounting formats: a positive, a negative, a zero and a text section, with the currency
 	/// symbol and digits separated by a padding asterisk.
@@ -18,8 +18,8 @@ namespace DevExpress.SyvoRia.Forms {
 			ConvertFormatsToVolatile = true;
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Accounting; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberAccounting); } }
-		public override string CategoryDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CategoryDescription_Accounting); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberAccounting); } }
+		public override string CategoryDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CategoryDescription_Accounting); } }
 		public override bool SymbolListVisible { get { return true; } }
 		internal bool ConvertFormatsToVolatile { get; set; }
 		protected virtual INumberFormatCurrency Currency { get { return Parameters.Currency; } }

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Collects facts about the active filter column for the dialog. These are its unique display
 	/// texts, its dominant value type, and whether the current criteria all appear in the column.

@@ -3,7 +3,7 @@ using System.Drawing;
 using DevExpress.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Immutable list entry for a pivot field.
 	/// </summary>

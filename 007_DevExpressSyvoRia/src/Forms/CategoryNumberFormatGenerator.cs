@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Globalization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Base class for the generators of each dialog category. Formats is null until Initialize or
 	/// Update runs Calculate.

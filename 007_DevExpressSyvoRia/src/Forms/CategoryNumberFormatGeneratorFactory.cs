@@ -1,8 +1,8 @@
 using System;
 using System.Globalization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public static class CategoryNumberFormatGeneratorFactory {
 		public static CategoryNumberFormatGenerator Get(FormatNumberCategory category, ICategoryNumberFormatGeneratorParameters parameters) {
 			if (category == FormatNumberCategory.General)

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Globalization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Plain holder for the dialog's shared choices. Generators read these values and write them
 	/// back.

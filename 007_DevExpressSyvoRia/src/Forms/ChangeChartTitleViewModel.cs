@@ -1,9 +1,9 @@
 #region Using Directives
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
 #endregion
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Shared base for dialogs that rename a chart element. Subclasses supply only the label text.
 	/// </summary>
@@ -40,21 +40,21 @@ namespace DevExpress.SyvoRia.Forms {
 		#region Properties
 		public override string LabelText { 
 			// The label is looked up from the localizer on every read.
-			get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_ChangeChartTitleFormLabel); } 
+			get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_ChangeChartTitleFormLabel); } 
 		}
 		#endregion
 	}
 	public class ChangeChartHorizontalAxisTitleViewModel : ChangeChartItemTitleViewModel {
 		#region Properties
 		public override string LabelText {
-			get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_ChangeChartHorizontalAxisTitleFormLabel); }
+			get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_ChangeChartHorizontalAxisTitleFormLabel); }
 		}
 		#endregion
 	}
 	public class ChangeChartVerticalAxisTitleViewModel : ChangeChartItemTitleViewModel {
 		#region Properties
 		public override string LabelText {
-			get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_ChangeChartVerticalAxisTitleFormLabel); }
+			get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_ChangeChartVerticalAxisTitleFormLabel); }
 		}
 		#endregion
 	}

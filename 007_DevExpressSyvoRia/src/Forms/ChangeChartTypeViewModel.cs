@@ -1,9 +1,9 @@
 #region Using Directives
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 #endregion
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class ChangeChartTypeViewModel : ViewModelBase {
 		#region Fields
 		readonly ISpreadsheetControl control;

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Commands;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Utils;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Commands;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Utils;
 	public class ChartSelectDataViewModel : ReferenceEditViewModel {
 		string reference = string.Empty;
 		bool showDataInHiddenRowsColumns;

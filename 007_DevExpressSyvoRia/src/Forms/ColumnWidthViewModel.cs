@@ -1,10 +1,10 @@
 #region Using Directives
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 #endregion
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class ColumnWidthViewModel : ViewModelBase {
 		#region Fields
 		readonly ISpreadsheetControl control;

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class ConditionalFormattingAverageRuleViewModel : ConditionalFormattingViewModelBase {
 		/// <summary>
 		/// Fixed at construction. It selects both the command id and the command class, so the two

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class ConditionalFormattingBetweenRuleViewModel : ConditionalFormattingViewModelBase, ICFUnvalidatedCellValues {
 		/// <summary>
 		/// Both bounds start empty. They stay raw strings and are passed unvalidated through

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Comparison choices for the cell value rule; the first two need two operands.
 	/// </summary>

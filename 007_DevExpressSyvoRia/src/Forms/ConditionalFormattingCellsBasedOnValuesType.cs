@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Visual kinds for rules that format all cells by their values.
 	/// </summary>

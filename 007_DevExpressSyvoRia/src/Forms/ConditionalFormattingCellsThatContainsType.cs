@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Condition kinds offered for rules that format only cells containing something.
 	/// </summary>

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// The three axis flags act as a radio group: setting one to true clears the other two through
 	/// their setters. Each of those setters raises its own change notification.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Whether a rule highlights repeated values or values that occur once.
 	/// </summary>

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Commands;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Services.Implementation;
+	using DevExpress.XtraSpreadsheet.Commands;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Services.Implementation;
 	public class ConditionalFormattingDuplicateValuesRuleViewModel : ConditionalFormattingViewModelBase {
 		string conditionValue;
 		/// <summary>
@@ -12,14 +12,14 @@ namespace DevExpress.SyvoRia.Forms {
 		static Dictionary<string, ConditionalFormattingDuplicateValuesCondition> duplicateValuesStringTable = CreateDuplicateValuesStringTable();
 		static Dictionary<string, ConditionalFormattingDuplicateValuesCondition> CreateDuplicateValuesStringTable() {
 			Dictionary<string, ConditionalFormattingDuplicateValuesCondition> result = new Dictionary<string, ConditionalFormattingDuplicateValuesCondition>();
-			result.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_ConditionalFormatting_Duplicate), ConditionalFormattingDuplicateValuesCondition.Duplicate);
-			result.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_ConditionalFormatting_Unique), ConditionalFormattingDuplicateValuesCondition.Unique);
+			result.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_ConditionalFormatting_Duplicate), ConditionalFormattingDuplicateValuesCondition.Duplicate);
+			result.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_ConditionalFormatting_Unique), ConditionalFormattingDuplicateValuesCondition.Unique);
 			return result;
 		}
 		public ConditionalFormattingDuplicateValuesRuleViewModel(ISpreadsheetControl control) : base(control) {
 			// Starts on the Duplicate caption so Condition resolves before the user picks
 			// anything.
-			conditionValue = SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_ConditionalFormatting_Duplicate);
+			conditionValue = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_ConditionalFormatting_Duplicate);
 		}
 		public IEnumerable<string> Conditions { get { return duplicateValuesStringTable.Keys; } }
 		/// <summary>

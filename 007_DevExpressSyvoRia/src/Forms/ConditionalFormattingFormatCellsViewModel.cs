@@ -1,7 +1,7 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region ConditionalFormattingFormatCellsViewModel
 	public class ConditionalFormattingFormatCellsViewModel : FormatCellsViewModelBase {
 		int currentTabPageIndex;
@@ -15,10 +15,10 @@ namespace DevExpress.SyvoRia.Forms {
 		/// The cast holds because the constructor takes only a model built around a
 		/// MergedDifferentialFormat.
 		/// </summary>
-		public DevExpress.SyvoRia.Model.MergedDifferentialFormat Format { get { return (DevExpress.SyvoRia.Model.MergedDifferentialFormat)this.SourceFormat; } }
+		public DevExpress.XtraSpreadsheet.Model.MergedDifferentialFormat Format { get { return (DevExpress.XtraSpreadsheet.Model.MergedDifferentialFormat)this.SourceFormat; } }
 		public override FormatCellsFormInitialTabPage InitialTabPage { get { return FormatCellsFormInitialTabPage.Font; } }
-		public string FontDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionFormattingFormatCellsForm_FontDescription); } }
-		public override DevExpress.SyvoRia.Model.SelectedRangeTypeForBorderPreview RangeType { get { return DevExpress.SyvoRia.Model.SelectedRangeTypeForBorderPreview.Cell; } }
+		public string FontDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionFormattingFormatCellsForm_FontDescription); } }
+		public override DevExpress.XtraSpreadsheet.Model.SelectedRangeTypeForBorderPreview RangeType { get { return DevExpress.XtraSpreadsheet.Model.SelectedRangeTypeForBorderPreview.Cell; } }
 		public int CurrentTabPageIndex {
 			get { return currentTabPageIndex; }
 			set {
@@ -63,7 +63,7 @@ namespace DevExpress.SyvoRia.Forms {
 				this.OnPropertyChanged("IsClearEnabled");
 			}
 		}
-		public override System.Nullable<DevExpress.SyvoRia.Model.ModelFillType> FillType {
+		public override System.Nullable<DevExpress.XtraSpreadsheet.Model.ModelFillType> FillType {
 			get {
 				return base.FillType;
 			}

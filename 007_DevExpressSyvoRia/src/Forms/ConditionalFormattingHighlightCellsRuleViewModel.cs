@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Commands;
+	using DevExpress.XtraSpreadsheet.Commands;
 	public class ConditionalFormattingHighlightCellsRuleViewModel : ConditionalFormattingViewModelBase, IConditionalFormattingHighlightCellsRuleViewModel, ICFUnvalidatedCellValues {
 		#region Data
 		/// <summary>

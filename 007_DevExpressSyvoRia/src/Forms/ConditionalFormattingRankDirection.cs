@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Whether a rank rule picks the highest or lowest values.
 	/// </summary>

@@ -4,10 +4,10 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region ConditionalFormattingRulesManagerViewModel
 	public class ConditionalFormattingRulesManagerViewModel : ReferenceEditViewModel {
 		readonly ConditionalFormattingViewInfoCreator viewInfoCreator;
@@ -62,8 +62,8 @@ namespace DevExpress.SyvoRia.Forms {
 		}
 		public string CancelButtonCaption {
 			get {
-				SyvoRiaStringId captionId = isInitialStateChanged ? SyvoRiaStringId.CancelButton_AbandonCaption : SyvoRiaStringId.Cancel;
-				return SyvoRiaLocalizer.GetString(captionId);
+				XtraSpreadsheetStringId captionId = isInitialStateChanged ? XtraSpreadsheetStringId.CancelButton_AbandonCaption : XtraSpreadsheetStringId.Cancel;
+				return XtraSpreadsheetLocalizer.GetString(captionId);
 			}
 		}
 		/// <summary>
@@ -83,8 +83,8 @@ namespace DevExpress.SyvoRia.Forms {
 		void PopulateRuleSources() {
 			// Order matters: the current selection must be at index 0 and this worksheet at index
 			// 1. InitialSheetIndex reads entry 0, and ApplyNewRuleFormChanges switches back to 0.
-			AddRuleSource(currentSheetIndex, SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CurrentSelection), ConditionalFormattingRuleSourceType.CurrentSelection);
-			AddRuleSource(currentSheetIndex, SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_ThisWorksheet), ConditionalFormattingRuleSourceType.ThisWorksheet);
+			AddRuleSource(currentSheetIndex, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CurrentSelection), ConditionalFormattingRuleSourceType.CurrentSelection);
+			AddRuleSource(currentSheetIndex, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_ThisWorksheet), ConditionalFormattingRuleSourceType.ThisWorksheet);
 			Worksheet activeSheet = ActiveSheet;
 			CellPosition activeCell = activeSheet.Selection.ActiveCell;
 			Table table = TryAddThisTableSource(activeSheet, activeCell);
@@ -152,13 +152,13 @@ namespace DevExpress.SyvoRia.Forms {
 			}
 		}
 		string CreateSheetSourceCaption(string sheetName) {
-			return CreateSourceCaptionCore(SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_Worksheet), sheetName);
+			return CreateSourceCaptionCore(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_Worksheet), sheetName);
 		}
 		string CreateTableSourceCaption(string tableName) {
-			return CreateSourceCaptionCore(SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_Table), tableName);
+			return CreateSourceCaptionCore(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_Table), tableName);
 		}
 		string CreatePivotSourceCaption(string pivotName) {
-			return CreateSourceCaptionCore(SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_PivotTable), pivotName);
+			return CreateSourceCaptionCore(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_PivotTable), pivotName);
 		}
 		string CreateSourceCaptionCore(string sourceType, string sourceName) {
 			return string.Format("{0}: {1}", sourceType, sourceName);
@@ -376,9 +376,9 @@ namespace DevExpress.SyvoRia.Forms {
 		/// </summary>
 		string GetCaption() {
 			if (type == ConditionalFormattingRuleSourceType.ThisTable)
-				return SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_ThisTable);
+				return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_ThisTable);
 			if (type == ConditionalFormattingRuleSourceType.ThisPivotTable)
-				return SyvoRiaLocalizer.GetString(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_ThisPivotTable);
+				return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_ThisPivotTable);
 			return caption;
 		}
 		public string GetNamePart() {

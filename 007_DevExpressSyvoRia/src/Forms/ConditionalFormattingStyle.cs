@@ -1,7 +1,7 @@
 using System.Drawing;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region ConditionalFormattingStyle
 	/// <summary>
 	/// Preset cell style for the rule dialog. ToString returns DisplayName, so list controls show

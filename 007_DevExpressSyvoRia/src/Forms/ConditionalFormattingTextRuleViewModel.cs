@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Commands;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Commands;
 	/// <summary>
 	/// Takes a single text operand that is passed on raw, with no validation here.
 	/// </summary>

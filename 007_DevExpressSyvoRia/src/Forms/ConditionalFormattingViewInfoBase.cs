@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Shared state for one rule as shown in the rule list. It holds the reference text, the
 	/// stop-if-true flag and the model position.
@@ -68,8 +68,8 @@ namespace DevExpress.SyvoRia.Forms {
 				context.PopCurrentWorksheet();
 			}
 		}
-		protected string GetLocalized(SyvoRiaStringId id) {
-			return SyvoRiaLocalizer.GetString(id);
+		protected string GetLocalized(XtraSpreadsheetStringId id) {
+			return XtraSpreadsheetLocalizer.GetString(id);
 		}
 		public override string ToString() { return Caption; }
 	}

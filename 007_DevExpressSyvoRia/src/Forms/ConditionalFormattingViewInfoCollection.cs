@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System;
 	using System.Collections.Generic;
 	#region ConditionalFormattingViewInfoCollection

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using DevExpress.Office.Localization;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region ConditionalFormattingViewInfoCreator
 	/// <summary>
 	/// Builds the view info matching a model rule through double dispatch: the outer visitor picks

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region ConditionalFormattingViewInfoValue
 	public struct ConditionalFormattingViewInfoValue {
 		string value;

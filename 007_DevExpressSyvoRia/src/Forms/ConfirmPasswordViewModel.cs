@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class ConfirmPasswordViewModel : ViewModelBase {
 		/// <summary>
 		/// Starts empty rather than null. Reassigning equal text raises no notification.

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Currency formats: four single-section or two-section variants matching the dialog's
 	/// negative-number list. There is no asterisk padding and no zero or text section.
@@ -18,8 +18,8 @@ namespace DevExpress.SyvoRia.Forms {
 		/// initial format is not among the variants.
 		/// </summary>
 		public override int ActiveFormatIndex { get { return Parameters.SelectedNumberIndex; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberAccountingCurrency); } }
-		public override string CategoryDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CategoryDescription_Currency); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberAccountingCurrency); } }
+		public override string CategoryDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CategoryDescription_Currency); } }
 		public override bool NegativeNumbersVisible { get { return true; } }
 		public override List<NumberFormatResult> FormatCaptions { get { return captions; } }
 		protected virtual bool UseThousandSeparator { get { return true; } }

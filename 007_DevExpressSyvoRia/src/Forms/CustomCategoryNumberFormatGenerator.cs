@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Generator for the custom category. Its list and captions come straight from the shared
 	/// parameters, and the format code can also be edited freely.
@@ -24,7 +24,7 @@ namespace DevExpress.SyvoRia.Forms {
 			}
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Custom; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_FormatNumberCustom); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_FormatNumberCustom); } }
 		public override NumberFormat ActiveFormat {
 			get {
 				// A negative index means the user's typed code is used, parsed with local
@@ -36,7 +36,7 @@ namespace DevExpress.SyvoRia.Forms {
 			}
 		}
 		public override int ActiveFormatIndex { get { return Parameters.SelectedCustomIndex; } }
-		public override string CategoryDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CategoryDescription_Custom); } }
+		public override string CategoryDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CategoryDescription_Custom); } }
 		public override bool CustomControlVisible { get { return true; } }
 		public override List<NumberFormatResult> FormatCaptions { get { return Parameters.CustomCaptions; } }
 		protected override List<NumberFormat> Calculate() {

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Globalization;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Date generator. Formats are looked up per calendar for the current culture, on top of the
 	/// time-category behaviour.
@@ -13,7 +13,7 @@ namespace DevExpress.SyvoRia.Forms {
 		public DateCategoryNumberFormatGenerator(ICategoryNumberFormatGeneratorParameters parameters) : base(parameters) {
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Date; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_FormatNumberDate); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_FormatNumberDate); } }
 		public override List<NumberFormatCalendar> Calendars {
 			get {
 				NumberFormatsByCulture formatsByCulture = GetCultureFormats();
@@ -24,7 +24,7 @@ namespace DevExpress.SyvoRia.Forms {
 				return result;
 			}
 		}
-		public override string CategoryDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CategoryDescription_Date); } }
+		public override string CategoryDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CategoryDescription_Date); } }
 		/// <summary>
 		/// The calendar choice is shown only when the culture offers more than one calendar.
 		/// </summary>

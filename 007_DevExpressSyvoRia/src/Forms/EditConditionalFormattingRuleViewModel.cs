@@ -1,8 +1,8 @@
 using System.Text;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Dialog model for changing an existing rule; it reports IsNewRuleViewModel as false and
 	/// CreatedFromManager as true.
@@ -13,7 +13,7 @@ namespace DevExpress.SyvoRia.Forms {
 		}
 		public override string FormTitle {
 			get {
-				return SyvoRiaLocalizer.GetString(SyvoRiaStringId.EditConditionalFormattingRuleForm_FormTitle);
+				return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.EditConditionalFormattingRuleForm_FormTitle);
 			}
 		}
 		public override bool IsNewRuleViewModel {

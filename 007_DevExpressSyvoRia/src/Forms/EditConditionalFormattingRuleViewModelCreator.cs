@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Text;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Visitor that fills one dialog view model from a stored rule. Create picks the Visit overload
 	/// that matches the concrete view info type.
@@ -94,15 +94,15 @@ namespace DevExpress.SyvoRia.Forms {
 			// constructor clears them. A localized label is shown instead, and the automatic cases
 			// are wrapped in parentheses, e.g. "(Automatic)".
 			if(this.viewModel.LowBoundValueType == ConditionalFormattingValueObjectType.Min)
-				this.viewModel.LowBoundValue = SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeLowestValueItem);
+				this.viewModel.LowBoundValue = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeLowestValueItem);
 			else if(this.viewModel.LowBoundValueType == ConditionalFormattingValueObjectType.AutoMin)
-				this.viewModel.LowBoundValue = String.Format("({0})", SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeAutomatic));
+				this.viewModel.LowBoundValue = String.Format("({0})", XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeAutomatic));
 			else
 				this.viewModel.LowBoundValue = viewInfo.LowBound.Value;
 			if(this.viewModel.HighBoundValueType == ConditionalFormattingValueObjectType.Max)
-				this.viewModel.HighBoundValue = SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeHighestValueItem);
+				this.viewModel.HighBoundValue = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeHighestValueItem);
 			else if(this.viewModel.HighBoundValueType == ConditionalFormattingValueObjectType.AutoMax)
-				this.viewModel.HighBoundValue = String.Format("({0})", SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeAutomatic));
+				this.viewModel.HighBoundValue = String.Format("({0})", XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeAutomatic));
 			else
 				this.viewModel.HighBoundValue = viewInfo.HighBound.Value;
 			this.viewModel.GradientFill = viewInfo.GradientFill;
@@ -150,10 +150,10 @@ namespace DevExpress.SyvoRia.Forms {
 			// Unlike data bars, color scales have no AutoMin or AutoMax branch. Those types fall
 			// through to the raw value, which is empty.
 			if(this.viewModel.LowPointValueType == ConditionalFormattingValueObjectType.Min)
-				this.viewModel.LowPointValue = SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeLowestValueItem); 
+				this.viewModel.LowPointValue = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeLowestValueItem); 
 			else this.viewModel.LowPointValue = viewInfo.LowPoint.Value;
 			if(this.viewModel.HighPointValueType == ConditionalFormattingValueObjectType.Max)
-				this.viewModel.HighPointValue = SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeHighestValueItem);
+				this.viewModel.HighPointValue = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewEditConditionalFormattingRuleForm_ConditionalFormattingValueObjectTypeHighestValueItem);
 			else this.viewModel.HighPointValue = viewInfo.HighPoint.Value;
 			this.viewModel.LowPointColor = viewInfo.LowPointColor;
 			this.viewModel.HighPointColor = viewInfo.HighPointColor;

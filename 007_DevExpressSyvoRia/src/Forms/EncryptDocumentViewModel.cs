@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Commands;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Commands;
 	using DevExpress.Utils;
 	#region EncryptDocumentViewModel
 	/// <summary>

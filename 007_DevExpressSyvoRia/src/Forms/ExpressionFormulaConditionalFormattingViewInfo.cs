@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region ExpressionFormulaConditionalFormattingViewInfo
 	/// <summary>
 	/// Caption and equality view of a cell-value comparison rule or of a formula rule
@@ -32,10 +32,10 @@ namespace DevExpress.SyvoRia.Forms {
 			// A formula rule has no operator, so its caption is the localized formula label
 			// followed by the raw formula text.
 			if (condition == ConditionalFormattingExpressionCondition.ExpressionIsTrue) {
-				string formula = GetLocalized(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_FormulaCaption);
+				string formula = GetLocalized(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_FormulaCaption);
 				return string.Format("{0} {1}", formula, this.value);
 			}
-			string baseString = GetLocalized(SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueCaption);
+			string baseString = GetLocalized(XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueCaption);
 			string operatorPart = GetOperatorPart();
 			// Only comparison values go through PrepareExpressionValue; the formula branch above
 			// shows the value untouched.

@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System;
 	using System.Drawing;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Utils;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Commands;
+	using DevExpress.XtraSpreadsheet.Commands;
 	#region FillEffectsFormatCellsViewModel
 	/// <summary>
 	/// State of the gradient fill-effects dialog: gradient type, angle, convergence, colors and the

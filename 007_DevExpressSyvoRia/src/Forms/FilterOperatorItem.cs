@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Commands;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Commands;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	public class FilterOperatorItem {
 		public string Text { get; set; }
 		public GenericFilterOperator Value { get; set; }

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System;
 	/// <summary>
 	/// Kind of value a filter entry compares against.

@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Export.Xl;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using E = DevExpress.SyvoRia.Localization.SyvoRiaLocalizer; using SyvoRiaStringId = DevExpress.SyvoRia.Localization.SyvoRiaStringId;
-namespace DevExpress.SyvoRia.Forms {
+using E = DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetLocalizer; using XtraSpreadsheetStringId = DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region FormatCellsModel
 	/// <summary>
 	/// Model for the Format Cells dialog: its settings, the tab to open first and localized
@@ -42,34 +42,34 @@ namespace DevExpress.SyvoRia.Forms {
 		/// The current format comes from the form properties, not from the control's selection, so
 		/// the dialog shows whatever format those properties captured.
 		/// </summary>
-		public override DevExpress.SyvoRia.Model.IMergedFormat Format { get { return FormProperties.SourceFormat; } }
+		public override DevExpress.XtraSpreadsheet.Model.IMergedFormat Format { get { return FormProperties.SourceFormat; } }
 		#endregion
 		Dictionary<XlHorizontalAlignment, string> PopulateHorizontalAlignmentTable() {
 			Dictionary<XlHorizontalAlignment, string> table = new Dictionary<XlHorizontalAlignment, string>();
-			table.Add(XlHorizontalAlignment.General, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_General));
-			table.Add(XlHorizontalAlignment.Left, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_LeftIndent));
-			table.Add(XlHorizontalAlignment.Center, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_Center));
-			table.Add(XlHorizontalAlignment.Right, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_RightIndent));
-			table.Add(XlHorizontalAlignment.Fill, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_Fill));
-			table.Add(XlHorizontalAlignment.Justify, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_Justify));
-			table.Add(XlHorizontalAlignment.CenterContinuous, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_CenterAcrossSelection));
-			table.Add(XlHorizontalAlignment.Distributed, E.GetString(SyvoRiaStringId.FormatCellsForm_HorizontalAlignmentCaption_DistributedIndent));
+			table.Add(XlHorizontalAlignment.General, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_General));
+			table.Add(XlHorizontalAlignment.Left, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_LeftIndent));
+			table.Add(XlHorizontalAlignment.Center, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_Center));
+			table.Add(XlHorizontalAlignment.Right, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_RightIndent));
+			table.Add(XlHorizontalAlignment.Fill, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_Fill));
+			table.Add(XlHorizontalAlignment.Justify, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_Justify));
+			table.Add(XlHorizontalAlignment.CenterContinuous, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_CenterAcrossSelection));
+			table.Add(XlHorizontalAlignment.Distributed, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_HorizontalAlignmentCaption_DistributedIndent));
 			return table;
 		}
 		Dictionary<XlVerticalAlignment, string> PopulateVerticalAlignmentTable() {
 			Dictionary<XlVerticalAlignment, string> table = new Dictionary<XlVerticalAlignment, string>();
-			table.Add(XlVerticalAlignment.Top, E.GetString(SyvoRiaStringId.FormatCellsForm_VerticalAlignmentCaption_Top));
-			table.Add(XlVerticalAlignment.Center, E.GetString(SyvoRiaStringId.FormatCellsForm_VerticalAlignmentCaption_Center));
-			table.Add(XlVerticalAlignment.Bottom, E.GetString(SyvoRiaStringId.FormatCellsForm_VerticalAlignmentCaption_Bottom));
-			table.Add(XlVerticalAlignment.Justify, E.GetString(SyvoRiaStringId.FormatCellsForm_VerticalAlignmentCaption_Justify));
-			table.Add(XlVerticalAlignment.Distributed, E.GetString(SyvoRiaStringId.FormatCellsForm_VerticalAlignmentCaption_Distributed));
+			table.Add(XlVerticalAlignment.Top, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_VerticalAlignmentCaption_Top));
+			table.Add(XlVerticalAlignment.Center, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_VerticalAlignmentCaption_Center));
+			table.Add(XlVerticalAlignment.Bottom, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_VerticalAlignmentCaption_Bottom));
+			table.Add(XlVerticalAlignment.Justify, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_VerticalAlignmentCaption_Justify));
+			table.Add(XlVerticalAlignment.Distributed, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_VerticalAlignmentCaption_Distributed));
 			return table;
 		}
 		Dictionary<XlReadingOrder, string> PopulateTextDirectionTable() {
 			Dictionary<XlReadingOrder, string> table = new Dictionary<XlReadingOrder, string>();
-			table.Add(XlReadingOrder.Context, E.GetString(SyvoRiaStringId.FormatCellsForm_TextDirectionCaption_Context));
-			table.Add(XlReadingOrder.LeftToRight, E.GetString(SyvoRiaStringId.FormatCellsForm_TextDirectionCaption_LeftToRight));
-			table.Add(XlReadingOrder.RightToLeft, E.GetString(SyvoRiaStringId.FormatCellsForm_TextDirectionCaption_RightToLeft));
+			table.Add(XlReadingOrder.Context, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_TextDirectionCaption_Context));
+			table.Add(XlReadingOrder.LeftToRight, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_TextDirectionCaption_LeftToRight));
+			table.Add(XlReadingOrder.RightToLeft, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_TextDirectionCaption_RightToLeft));
 			return table;
 		}
 		/// <summary>
@@ -79,8 +79,8 @@ namespace DevExpress.SyvoRia.Forms {
 		/// </summary>
 		protected override Dictionary<XlUnderlineType, string> PopulateUnderlineTable() {
 			Dictionary<XlUnderlineType, string> table = base.PopulateUnderlineTable();
-			table.Add(XlUnderlineType.SingleAccounting, E.GetString(SyvoRiaStringId.FormatCellsForm_UnderlineCaption_SingleAccounting));
-			table.Add(XlUnderlineType.DoubleAccounting, E.GetString(SyvoRiaStringId.FormatCellsForm_UnderlineCaption_DoubleAccounting));
+			table.Add(XlUnderlineType.SingleAccounting, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_UnderlineCaption_SingleAccounting));
+			table.Add(XlUnderlineType.DoubleAccounting, E.GetString(XtraSpreadsheetStringId.FormatCellsForm_UnderlineCaption_DoubleAccounting));
 			return table;
 		}
 	}

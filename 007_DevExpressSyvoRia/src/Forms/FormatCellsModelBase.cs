@@ -3,12 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Export.Xl;
 #endregion
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region FormatCellsModelBase
 	/// <summary>
 	/// Abstract base for the format-cells dialog model. Every choice list is built once, in the
@@ -64,10 +64,10 @@ namespace DevExpress.SyvoRia.Forms {
 		/// </summary>
 		List<string> PopulateFontStyles() {
 			List<string> fontStyles = new List<string>();
-			fontStyles.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FontStyle_Regular));
-			fontStyles.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FontStyle_Italic));
-			fontStyles.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FontStyle_Bold));
-			fontStyles.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FontStyle_BoldItalic));
+			fontStyles.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FontStyle_Regular));
+			fontStyles.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FontStyle_Italic));
+			fontStyles.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FontStyle_Bold));
+			fontStyles.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FontStyle_BoldItalic));
 			return fontStyles;
 		}
 		/// <summary>
@@ -76,9 +76,9 @@ namespace DevExpress.SyvoRia.Forms {
 		/// </summary>
 		protected virtual Dictionary<XlUnderlineType, string> PopulateUnderlineTable() {
 			Dictionary<XlUnderlineType, string> underlineTable = new Dictionary<XlUnderlineType, string>();
-			underlineTable.Add(XlUnderlineType.None, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_UnderlineCaption_None));
-			underlineTable.Add(XlUnderlineType.Single, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_UnderlineCaption_Single));
-			underlineTable.Add(XlUnderlineType.Double, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_UnderlineCaption_Double));
+			underlineTable.Add(XlUnderlineType.None, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_UnderlineCaption_None));
+			underlineTable.Add(XlUnderlineType.Single, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_UnderlineCaption_Single));
+			underlineTable.Add(XlUnderlineType.Double, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_UnderlineCaption_Double));
 			return underlineTable;
 		}
 		/// <summary>
@@ -87,24 +87,24 @@ namespace DevExpress.SyvoRia.Forms {
 		/// </summary>
 		Dictionary<XlPatternType, string> PopulatePatternTypeTable() {
 			Dictionary<XlPatternType, string> result = new Dictionary<XlPatternType, string>();
-			result.Add(XlPatternType.Solid, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_Solid));
-			result.Add(XlPatternType.DarkHorizontal, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_HorizontalStripe));
-			result.Add(XlPatternType.LightHorizontal, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThinHorizontalStripe));
-			result.Add(XlPatternType.DarkGray, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_75Gray));
-			result.Add(XlPatternType.DarkVertical, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_VerticalStripe));
-			result.Add(XlPatternType.LightVertical, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThinVerticalStripe));
-			result.Add(XlPatternType.MediumGray, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_50Gray));
-			result.Add(XlPatternType.DarkDown, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ReverseDiagonalStripe));
-			result.Add(XlPatternType.LightDown, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThinReserseDiagonalStripe));
-			result.Add(XlPatternType.LightGray, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_25Gray));
-			result.Add(XlPatternType.DarkUp, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_DiagonalStripe));
-			result.Add(XlPatternType.LightUp, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThinDiagonalStripe));
-			result.Add(XlPatternType.Gray125, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_12Gray));
-			result.Add(XlPatternType.DarkGrid, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_DiagonalCrosshatch));
-			result.Add(XlPatternType.LightGrid, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThinHorizontalCrosshatch));
-			result.Add(XlPatternType.Gray0625, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_6Gray));
-			result.Add(XlPatternType.DarkTrellis, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThickDiagonalCrosshatch));
-			result.Add(XlPatternType.LightTrellis, SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_PatternType_ThinDiagonalCrosshatch));
+			result.Add(XlPatternType.Solid, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_Solid));
+			result.Add(XlPatternType.DarkHorizontal, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_HorizontalStripe));
+			result.Add(XlPatternType.LightHorizontal, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThinHorizontalStripe));
+			result.Add(XlPatternType.DarkGray, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_75Gray));
+			result.Add(XlPatternType.DarkVertical, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_VerticalStripe));
+			result.Add(XlPatternType.LightVertical, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThinVerticalStripe));
+			result.Add(XlPatternType.MediumGray, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_50Gray));
+			result.Add(XlPatternType.DarkDown, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ReverseDiagonalStripe));
+			result.Add(XlPatternType.LightDown, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThinReserseDiagonalStripe));
+			result.Add(XlPatternType.LightGray, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_25Gray));
+			result.Add(XlPatternType.DarkUp, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_DiagonalStripe));
+			result.Add(XlPatternType.LightUp, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThinDiagonalStripe));
+			result.Add(XlPatternType.Gray125, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_12Gray));
+			result.Add(XlPatternType.DarkGrid, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_DiagonalCrosshatch));
+			result.Add(XlPatternType.LightGrid, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThinHorizontalCrosshatch));
+			result.Add(XlPatternType.Gray0625, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_6Gray));
+			result.Add(XlPatternType.DarkTrellis, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThickDiagonalCrosshatch));
+			result.Add(XlPatternType.LightTrellis, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_PatternType_ThinDiagonalCrosshatch));
 			return result;
 		}
 	}

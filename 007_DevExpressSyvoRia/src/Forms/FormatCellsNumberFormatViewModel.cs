@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Forms {
     #region IModel
     /// <summary>
     /// Dialog state for the number format page; it is also the parameter object the category
@@ -98,17 +98,17 @@ namespace DevExpress.SyvoRia.Forms {
             }
         }
         void PopulateCalendarNames() {
-            calendarNames.Add(NumberFormatCalendar.GregorianArabic, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_GregorianArabic));
-            calendarNames.Add(NumberFormatCalendar.GregorianLocalized, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_GregorianLocalized));
-            calendarNames.Add(NumberFormatCalendar.GregorianMiddleEastFrench, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_GregorianMiddleEastFrench));
-            calendarNames.Add(NumberFormatCalendar.GregorianTransliteratedEnglish, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_GregorianTransliteratedEnglish));
-            calendarNames.Add(NumberFormatCalendar.GregorianTransliteratedFrench, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_GregorianTransliteratedFrench));
-            calendarNames.Add(NumberFormatCalendar.GregorianUSEnglish, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_GregorianUSEnglish));
-            calendarNames.Add(NumberFormatCalendar.Hijri, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_Hijri));
-            calendarNames.Add(NumberFormatCalendar.Japanese, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_Japanese));
-            calendarNames.Add(NumberFormatCalendar.Korean, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_Korean));
-            calendarNames.Add(NumberFormatCalendar.ThaiBuddhist, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_ThaiBuddhist));
-            calendarNames.Add(NumberFormatCalendar.UmAlQura, SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_NumberFormatCalendar_UmAlQura));
+            calendarNames.Add(NumberFormatCalendar.GregorianArabic, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_GregorianArabic));
+            calendarNames.Add(NumberFormatCalendar.GregorianLocalized, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_GregorianLocalized));
+            calendarNames.Add(NumberFormatCalendar.GregorianMiddleEastFrench, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_GregorianMiddleEastFrench));
+            calendarNames.Add(NumberFormatCalendar.GregorianTransliteratedEnglish, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_GregorianTransliteratedEnglish));
+            calendarNames.Add(NumberFormatCalendar.GregorianTransliteratedFrench, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_GregorianTransliteratedFrench));
+            calendarNames.Add(NumberFormatCalendar.GregorianUSEnglish, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_GregorianUSEnglish));
+            calendarNames.Add(NumberFormatCalendar.Hijri, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_Hijri));
+            calendarNames.Add(NumberFormatCalendar.Japanese, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_Japanese));
+            calendarNames.Add(NumberFormatCalendar.Korean, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_Korean));
+            calendarNames.Add(NumberFormatCalendar.ThaiBuddhist, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_ThaiBuddhist));
+            calendarNames.Add(NumberFormatCalendar.UmAlQura, XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_NumberFormatCalendar_UmAlQura));
         }
 
         /// <summary>

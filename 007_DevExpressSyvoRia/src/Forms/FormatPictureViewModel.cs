@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region FormatPictureViewModel
 	using System;
 	using System.Collections.Generic;
@@ -8,8 +8,8 @@ namespace DevExpress.SyvoRia.Forms {
 	using DevExpress.Office.Internal;
 	using DevExpress.Office.Model;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	using Design = DevExpress.Office.Design;
 	
 	public class FormatPictureViewModel : ViewModelBase {
@@ -42,10 +42,10 @@ namespace DevExpress.SyvoRia.Forms {
 		#region Color types
 		static Dictionary<string, PictureColorType> CreateColorTypeTable() {
 			Dictionary<string, PictureColorType> result = new Dictionary<string, PictureColorType>();
-			result.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_FormatPictureAutomatic), PictureColorType.Automatic);
-			result.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_FormatPictureGrayscale), PictureColorType.Grayscale);
-			result.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_FormatPictureBlackAndWhite), PictureColorType.BlackAndWhite);
-			result.Add(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_FormatPictureWashout), PictureColorType.Watermark);
+			result.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_FormatPictureAutomatic), PictureColorType.Automatic);
+			result.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_FormatPictureGrayscale), PictureColorType.Grayscale);
+			result.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_FormatPictureBlackAndWhite), PictureColorType.BlackAndWhite);
+			result.Add(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_FormatPictureWashout), PictureColorType.Watermark);
 			// The empty key stands for Mixed. It is what the selection falls back to after a
 			// manual brightness or contrast change, and it is also the fallback in GetColorType.
 			result.Add(string.Empty, PictureColorType.Mixed);

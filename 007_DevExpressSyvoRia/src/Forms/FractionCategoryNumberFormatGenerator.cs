@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Fraction generator. It offers a fixed list of nine fraction formats, and the user picks one
 	/// through the type list.
@@ -13,7 +13,7 @@ namespace DevExpress.SyvoRia.Forms {
 			: base(parameters) {
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Fraction; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberFraction); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberFraction); } }
 		public override int ActiveFormatIndex { get { return Parameters.SelectedTypeIndex; } }
 		public override bool TypeControlVisible { get { return true; } }
 		public override List<NumberFormatResult> FormatCaptions { get { return captions; } }
@@ -30,15 +30,15 @@ namespace DevExpress.SyvoRia.Forms {
 		/// is used for both lists.
 		/// </summary>
 		protected virtual void FillCaptions(List<NumberFormatResult> captions) {
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionUpToOneDigit)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionUpToTwoDigits)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionUpToThreeDigits)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionAsHalves)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionAsQuarters)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionAsEighths)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionAsSixteenths)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionAsTenths)));
-			captions.Add(new NumberFormatResult(SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_FractionAsHundredths)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionUpToOneDigit)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionUpToTwoDigits)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionUpToThreeDigits)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionAsHalves)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionAsQuarters)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionAsEighths)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionAsSixteenths)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionAsTenths)));
+			captions.Add(new NumberFormatResult(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_FractionAsHundredths)));
 		}
 		/// <summary>
 		/// The result is -1 when the incoming format is none of the nine, so no type is selected.

@@ -1,9 +1,9 @@
 using DevExpress.Utils.Localization.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System.Text;
 	using DevExpress.Utils;
 	/// <summary>
@@ -180,15 +180,15 @@ namespace DevExpress.SyvoRia.Forms {
 		/// yield Empty. Any unrecognized type goes to the AAR conversion.
 		/// </summary>
 		static VariantValue GetExpressionResultNoErrorVariantValue(DocumentModel documentModel, string parameterType, VariantValue value) {
-			if (parameterType == FunctionArgumentsViewModel.GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentNumber)) {
+			if (parameterType == FunctionArgumentsViewModel.GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentNumber)) {
 				if (value.IsNumeric || value.IsBoolean || value.IsEmpty)
 					return value.NumericValue.ToString();
 				else if (value.IsText)
 					return VariantValue.ErrorInvalidValueInFunction;
 			}
-			else if (parameterType == FunctionArgumentsViewModel.GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentText))
+			else if (parameterType == FunctionArgumentsViewModel.GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentText))
 				return GetExpressionResultTextParameterType(value, documentModel.SharedStringTable);
-			else if (parameterType == FunctionArgumentsViewModel.GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentLogical)) {
+			else if (parameterType == FunctionArgumentsViewModel.GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentLogical)) {
 				if (value.IsNumeric || value.IsBoolean || value.IsEmpty)
 					return value.BooleanValue.ToString().ToUpper();
 				else if (value.IsText)
@@ -232,7 +232,7 @@ namespace DevExpress.SyvoRia.Forms {
 			return string.Format("{0}{1}{0}", "\"", argument);
 		}
 		static string GetInvalidExpressionText() {
-			return SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_InvalidExpression);
+			return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_InvalidExpression);
 		}
 		static string ArrayToText(IVariantArray array, DocumentModel documentModel, bool isResult) {
 			if (array == null)

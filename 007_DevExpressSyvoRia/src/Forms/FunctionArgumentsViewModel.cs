@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     public partial class FunctionArgumentsViewModel : ViewModelBase, IReferenceEditViewModel, System.ComponentModel.INotifyPropertyChanged {
         /// <summary>
         /// Counter for nested update locks, not a flag, so that each begin needs a matching end.
@@ -33,20 +33,20 @@ namespace DevExpress.SyvoRia.Forms {
         /// </summary>
         static Dictionary<FakeParameterType, string> GetParametersTypeString() {
             var result = new Dictionary<FakeParameterType, string>();
-            result.Add(FakeParameterType.Any, GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentAny));
-            result.Add(FakeParameterType.Array, GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentArray));
-            result.Add(FakeParameterType.Logical, GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentLogical));
-            result.Add(FakeParameterType.Number, GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentNumber));
-            result.Add(FakeParameterType.Reference, GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentReference));
-            result.Add(FakeParameterType.Text, GetLocalizedString(SyvoRiaStringId.Caption_FunctionArgumentText));
+            result.Add(FakeParameterType.Any, GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentAny));
+            result.Add(FakeParameterType.Array, GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentArray));
+            result.Add(FakeParameterType.Logical, GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentLogical));
+            result.Add(FakeParameterType.Number, GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentNumber));
+            result.Add(FakeParameterType.Reference, GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentReference));
+            result.Add(FakeParameterType.Text, GetLocalizedString(XtraSpreadsheetStringId.Caption_FunctionArgumentText));
             return result;
         }
 
         /// <summary>
-        /// Every caption lookup goes through SyvoRiaLocalizer.
+        /// Every caption lookup goes through XtraSpreadsheetLocalizer.
         /// </summary>
-        public static string GetLocalizedString(SyvoRiaStringId id) {
-            return SyvoRiaLocalizer.GetString(id);
+        public static string GetLocalizedString(XtraSpreadsheetStringId id) {
+            return XtraSpreadsheetLocalizer.GetString(id);
         }
     }
 }

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class GroupEditorViewModel : ViewModelBase {
 		List<EditGroupInfo> groupInfo;
 		string dataMember;

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Dialog model for outline grouping. Rows defaults to true, meaning rows rather than columns.
 	/// The caption, label and ApplyChanges are virtual so that UngroupViewModel can reuse the
@@ -28,9 +28,9 @@ namespace DevExpress.SyvoRia.Forms {
 			get { return control; }
 		}
 		protected CellRange Range { get { return range; } }
-		public virtual string FormCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_GroupFormCaption); } }
+		public virtual string FormCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_GroupFormCaption); } }
 		public virtual string LabelText {
-			get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_GroupCommand); }
+			get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_GroupCommand); }
 		}
 		public virtual void ApplyChanges() {
 			// Uses the control's GroupOutline command when it is a GroupCommand, and otherwise
@@ -46,9 +46,9 @@ namespace DevExpress.SyvoRia.Forms {
 	/// </summary>
 	public class UngroupViewModel : GroupViewModel {
 		public UngroupViewModel(ISpreadsheetControl control, CellRange range) : base(control, range) { }
-		public override string FormCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_UngroupFormCaption); } }
+		public override string FormCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_UngroupFormCaption); } }
 		public override string LabelText {
-			get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_UngroupCommand); }
+			get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_UngroupCommand); }
 		}
 		public override void ApplyChanges() {
 			// Same fallback as grouping: a new UngroupCommand is used when the created command is

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     /// <summary>
     /// Editable set of format settings for a header or footer picture. Changes here affect only
     /// this object's fields.

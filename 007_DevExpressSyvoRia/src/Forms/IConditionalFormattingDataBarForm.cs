@@ -1,7 +1,7 @@
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Dialog for data bar negative value and axis settings, refreshed through Update.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region IConditionalFormattingHighlightCellsRuleViewModel
 	/// <summary>
 	/// View model for the quick highlight cells dialogs. Inherits change notification, so bound

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// One row of the conditional formatting rules manager. ModelIndex links the row to its rule in
 	/// the model, and IsEdited marks rows whose changes still need applying. Reference is the range
@@ -11,7 +11,7 @@ namespace DevExpress.SyvoRia.Forms {
 	public interface IConditionalFormattingViewInfo {
 		string Caption { get; }
 		string Reference { get; set; }
-		DevExpress.SyvoRia.Model.ConditionalFormattingType Type { get; }
+		DevExpress.XtraSpreadsheet.Model.ConditionalFormattingType Type { get; }
 		bool StopIfTrue { get; set; }
 		/// <summary>
 		/// Only some rule kinds allow stop if true, so editors check this before enabling it.
@@ -22,7 +22,7 @@ namespace DevExpress.SyvoRia.Forms {
 		int ModelIndex { get; set; }
 		List<int> OwnerIndexes { get; }
 		bool Equals(IConditionalFormattingViewInfo other);
-		CellRangeBase GetRange(DevExpress.SyvoRia.Model.Worksheet sheet);
+		CellRangeBase GetRange(DevExpress.XtraSpreadsheet.Model.Worksheet sheet);
 		void SetReference(CellRangeBase range);
 		void Visit(IConditionalFormattingViewInfoVisitor visitor);
 	}
@@ -33,7 +33,7 @@ namespace DevExpress.SyvoRia.Forms {
 	public interface IConditionalFormattingViewInfoVisitor {
 		void Visit(IconSetConditionalFormattingViewInfo viewInfo);
 		void Visit(DataBarConditionalFormattingViewInfo viewInfo);
-		void Visit(DevExpress.SyvoRia.Forms.ColorScaleConditionalFormattingViewInfo viewInfo);
+		void Visit(DevExpress.XtraSpreadsheet.Forms.ColorScaleConditionalFormattingViewInfo viewInfo);
 		void Visit(RankFormulaConditionalFormattingViewInfo viewInfo);
 		void Visit(SpecialFormulaConditionalFormattingViewInfo viewInfo);
 		void Visit(AverageFormulaConditionalFormattingViewInfo viewInfo);

@@ -1,7 +1,7 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region IFormatPictureViewInfo
 	/// <summary>
 	/// Settings of the format picture dialog. Each crop edge is applied through its own method,

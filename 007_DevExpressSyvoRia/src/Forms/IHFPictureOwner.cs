@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils.Zip;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Collects header and footer pictures, keyed by header or footer type.
 	/// </summary>

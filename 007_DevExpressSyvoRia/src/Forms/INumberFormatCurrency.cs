@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 using System.Collections.Generic;
 using System.Globalization;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region INumberFormatCurrency
 	/// <summary>
 	/// Currency choice for number formats. GetCulture falls back to the given default culture; Add

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region IReferenceEditViewModel
 	/// <summary>
 	/// Base for dialogs whose editors pick ranges on the control.

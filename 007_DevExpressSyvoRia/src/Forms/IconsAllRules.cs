@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Every icon usable in icon set rules. NoIcon is zero so a default value means no icon. Values
 	/// are explicit, so renumbering changes which icon a stored number picks.

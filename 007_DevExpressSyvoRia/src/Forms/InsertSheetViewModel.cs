@@ -1,7 +1,7 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class InsertSheetViewModel : ViewModelBase {
 		readonly ISpreadsheetControl control;
 		bool insertChartsheet;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class MoveChartViewModel : ViewModelBase {
 		readonly ISpreadsheetControl control;
 		Chart chart;

@@ -2,19 +2,19 @@ using System;
 using System.Text;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Services;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Services;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Dialog state for renaming a defined name: keeps the old name read-only and holds the edited
 	/// new name, which starts empty until the view sets it.
 	/// </summary>
 	public class NameForDefinedNameRequestViewModel : ViewModelBase {
 		#region Fields
-		const SyvoRiaStringId msgInvalid = SyvoRiaStringId.Msg_DefinedNameInvalidName;
-		const SyvoRiaStringId msgNameIsUsed = SyvoRiaStringId.Msg_ErrorDefinedNameAlreadyExists;
+		const XtraSpreadsheetStringId msgInvalid = XtraSpreadsheetStringId.Msg_DefinedNameInvalidName;
+		const XtraSpreadsheetStringId msgNameIsUsed = XtraSpreadsheetStringId.Msg_ErrorDefinedNameAlreadyExists;
 		readonly IInnerSpreadsheetControlOwner controlOwner;
 		readonly IDefinedNameValidator nameValidator;
 		readonly IUsedNameSet state;
@@ -57,10 +57,10 @@ namespace DevExpress.SyvoRia.Forms {
 			DefinedNameStatus errorID = nameValidator.Validate(name, state);
 			// The controller must also implement ISpreadsheetControl, or this cast throws.
 			if (errorID == DefinedNameStatus.InvalidName) {
-				((ISpreadsheetControl)controlOwner).ShowWarningMessage(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_DefinedNameInvalidName));
+				((ISpreadsheetControl)controlOwner).ShowWarningMessage(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_DefinedNameInvalidName));
 				return false;
 			} else if (errorID == DefinedNameStatus.ExistingName) {
-				((ISpreadsheetControl)controlOwner).ShowWarningMessage(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorDefinedNameAlreadyExists));
+				((ISpreadsheetControl)controlOwner).ShowWarningMessage(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorDefinedNameAlreadyExists));
 				return false;
 			}
 			return true;

@@ -1,7 +1,7 @@
 using System.Text;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Dialog model for adding a rule opened directly; the manager-opened variant below differs
 	/// only in CreatedFromManager.
@@ -12,7 +12,7 @@ namespace DevExpress.SyvoRia.Forms {
 		}
 		public override string FormTitle {
 			get {
-				return SyvoRiaLocalizer.GetString(SyvoRiaStringId.NewConditionalFormattingRuleForm_FormTitle);
+				return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.NewConditionalFormattingRuleForm_FormTitle);
 			}
 		}
 		public override bool IsNewRuleViewModel {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class NoneCategoryNumberFormatGenerator : CategoryNumberFormatGenerator {
 		public NoneCategoryNumberFormatGenerator(ICategoryNumberFormatGeneratorParameters parameters)
 			: base(parameters) {

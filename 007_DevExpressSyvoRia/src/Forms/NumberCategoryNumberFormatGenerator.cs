@@ -1,16 +1,16 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public class NumberCategoryNumberFormatGenerator : CurrencyCategoryNumberFormatGenerator {
 		public NumberCategoryNumberFormatGenerator(ICategoryNumberFormatGeneratorParameters parameters) 
 			: base(parameters) {
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Number; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberDecimal); } }
-		public override string CategoryDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CategoryDescription_Number); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberDecimal); } }
+		public override string CategoryDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CategoryDescription_Number); } }
 		public override bool SymbolListVisible { get { return false; } }
 		public override bool UseThousandSeparatorVisible { get { return true; } }
 		/// <summary>

@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region NumberFormatByCultureFactory
 	using System.Collections.Generic;
-	using DevExpress.DalratraPrinting;
-	using DevExpress.SyvoRia.Model.NumberFormatting;
-	using DevExpress.SyvoRia.Services.Implementation;
+	using DevExpress.XtraPrinting;
+	using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+	using DevExpress.XtraSpreadsheet.Services.Implementation;
 	using DevExpress.Utils.Serializing;
 	using DevExpress.Office;
 

@@ -2,7 +2,7 @@ using DevExpress.Utils;
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	public partial class NumberFormatByCultureFactory : Dictionary<string, NumberFormatsByCulture> {
 		/// <summary>
 		/// Fills the lookup on construction.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
 using System.Globalization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     /// <summary>
     /// Currency option that writes its symbol as a display-locale element and returns that element
     /// so the caller can refer to it.

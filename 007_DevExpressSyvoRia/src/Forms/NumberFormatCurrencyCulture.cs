@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
 using System.Globalization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Currency option bound to a specific culture: its symbol is written together with the
 	/// culture's hex locale code.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
 using System.Globalization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Currency option with no symbol. It has a single shared instance, and equality is by
 	/// reference.
@@ -36,7 +36,7 @@ namespace DevExpress.SyvoRia.Forms {
 			return (this == obj);
 		}
 		public override string ToString() {
-			return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CurrencySymbol_None);
+			return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CurrencySymbol_None);
 		}
 	}
 }

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 using System.Collections.Generic;
 using System.Globalization;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Currency option that writes its symbol as quoted literal text with no locale tag.
 	/// </summary>

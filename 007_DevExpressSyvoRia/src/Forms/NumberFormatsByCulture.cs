@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Per-culture format strings: date formats keyed by calendar, and a single time-format list.
 	/// </summary>

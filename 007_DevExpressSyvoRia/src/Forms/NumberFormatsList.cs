@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Ordered list of number-format strings for one culture.
 	/// </summary>

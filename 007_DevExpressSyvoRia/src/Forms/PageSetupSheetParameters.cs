@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region PageSetupInvalidRangeError
 	/// <summary>
 	/// Flags marking which page setup ranges failed to parse; All combines the three.

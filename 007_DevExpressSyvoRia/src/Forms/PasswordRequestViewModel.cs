@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Forms {
-    using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.Forms {
+    using DevExpress.XtraSpreadsheet.Localization;
 
     /// <summary>
     /// Holds the password typed for a protected file and formats that file's name for the prompt.
@@ -24,7 +24,7 @@ namespace DevExpress.SyvoRia.Forms {
 
         public string GetFileName() {
             if(string.IsNullOrEmpty(fileName))
-                return SyvoRiaLocalizer.GetString(SyvoRiaStringId.DefaultDocumentName);
+                return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.DefaultDocumentName);
             string s = fileName;
             // Names over 30 characters keep their first 27 and gain "..." so the result is exactly
             // 30, for example a 40-character name becomes 27 characters plus the ellipsis.

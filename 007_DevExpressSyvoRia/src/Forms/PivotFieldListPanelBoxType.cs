@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Area of the pivot field list a field is in or dragged to; None is outside any area.
 	/// </summary>

@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     using System;
     using System.Collections.Generic;
     using DevExpress.Office.Utils;
-    using DevExpress.SyvoRia.Commands;
-    using DevExpress.SyvoRia.Commands.Internal;
-    using DevExpress.SyvoRia.Localization;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Commands;
+    using DevExpress.XtraSpreadsheet.Commands.Internal;
+    using DevExpress.XtraSpreadsheet.Localization;
+    using DevExpress.XtraSpreadsheet.Model;
 
     #region PivotTableCalculatedFieldItemViewModel
     /// <summary>
@@ -264,7 +264,7 @@ namespace DevExpress.SyvoRia.Forms {
         public bool IsCalculatedFieldNeedsToBeUpdated { get; set; }
 
         #region Commands
-        public override string FormTitle { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableCalculatedFieldAndItemForm_InsertCalculatedField); } }
+        public override string FormTitle { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableCalculatedFieldAndItemForm_InsertCalculatedField); } }
         /// <summary>
         /// Adding is enabled only for a non-empty name that matches no ordinary cache field;
         /// matching an existing calculated field does not block it.
@@ -425,7 +425,7 @@ namespace DevExpress.SyvoRia.Forms {
         public bool IsCalculatedItemNeedsToBeUpdated { get; set; }
 
         #region Commands
-        public override string FormTitle { get { return String.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableCalculatedFieldAndItemForm_InsertCalculatedItemIn), GetFieldName()); } }
+        public override string FormTitle { get { return String.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableCalculatedFieldAndItemForm_InsertCalculatedItemIn), GetFieldName()); } }
         public override bool IsAddEnabled { get { return !string.IsNullOrEmpty(newCalculatedItemName) && !IsNewCalculatedItemNameExisting(newCalculatedItemName); } }
         public override bool IsItemElementsVisible { get { return true; } }
         /// <summary>

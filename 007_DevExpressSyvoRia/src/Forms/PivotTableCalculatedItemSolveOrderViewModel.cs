@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     using System;
     using System.Collections.Generic;
-    using DevExpress.SyvoRia.Commands;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Commands;
+    using DevExpress.XtraSpreadsheet.Model;
 
     /// <summary>
     /// Lists the pivot table's calculated formulas so the user can reorder them by solve order.

@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Model;
 	using System.Collections.Generic;
 	using System.Text;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Commands;
-	using DevExpress.SyvoRia.Commands.Internal;
+	using DevExpress.XtraSpreadsheet.Commands;
+	using DevExpress.XtraSpreadsheet.Commands.Internal;
 	#region PivotTableSortOptionsViewModel
 	/// <summary>
 	/// Dialog state for sorting one field of a summary table: manual, ascending or descending,
@@ -45,7 +45,7 @@ namespace DevExpress.SyvoRia.Forms {
 				if (SortType != PivotTableSortTypeField.Manual)
 					return GetNonManualDescription();
 				else
-					return string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableSortOptionsForms_SortTypeManualDescription), FieldName);
+					return string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortTypeManualDescription), FieldName);
 			}
 		}
 		public PivotTableAxis Axis { get; set; }
@@ -67,7 +67,7 @@ namespace DevExpress.SyvoRia.Forms {
 			}
 		}
 		public List<PivotItemReference> ItemReferences { get; set; }
-		public string FormTitleSortOptions { get { return string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableSortOptionsForm_Title), FieldName); } }
+		public string FormTitleSortOptions { get { return string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableSortOptionsForm_Title), FieldName); } }
 		public PivotTableSortTypeField SortType {
 			get { return sortType; }
 			set {
@@ -418,13 +418,13 @@ namespace DevExpress.SyvoRia.Forms {
 			this.ItemReferences = viewModel.ItemReferences;
 			this.Axis = viewModel.Axis;
 		}
-		public string FormTitleMoreSortOptions { get { return string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableMoreSortOptionsForm_Title), FieldName); } }
+		public string FormTitleMoreSortOptions { get { return string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableMoreSortOptionsForm_Title), FieldName); } }
 		public string DescriptionSortByValues {
 			get {
 				if (Axis == PivotTableAxis.Row)
-					return SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableMoreSortOptionsForm_ValuesInSelectedColumn);
+					return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableMoreSortOptionsForm_ValuesInSelectedColumn);
 				else
-					return SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableMoreSortOptionsForm_ValuesInSelectedRow);
+					return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableMoreSortOptionsForm_ValuesInSelectedRow);
 			}
 		}
 		public bool SortByEnabled { get { return SortType != PivotTableSortTypeField.Manual && HasSortingByDataField; } }
@@ -476,7 +476,7 @@ namespace DevExpress.SyvoRia.Forms {
 			this.viewModel = viewModel;
 		}
 		public virtual PivotZoneType CurrentHeaderType { get { return PivotZoneType.RowHeader; } }
-		public virtual SyvoRiaStringId NonManualDataFieldSortStringId { get { return SyvoRiaStringId.PivotTableSortOptionsForms_SortTypeNonManualByPivotDataFieldUsingValuesInColumnDescription; } }
+		public virtual XtraSpreadsheetStringId NonManualDataFieldSortStringId { get { return XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortTypeNonManualByPivotDataFieldUsingValuesInColumnDescription; } }
 		public virtual PivotTableColumnRowFieldIndices Fields { get { return viewModel.PivotTable.ColumnFields; } }
 		public virtual PivotLayoutItems LayoutItems { get { return ViewModel.PivotTable.ColumnItems; } }
 		public virtual IPivotLayoutItem GetLayoutItem(PivotZone zone) { return zone.ColumnAxisInfo.LayoutItem; }
@@ -487,25 +487,25 @@ namespace DevExpress.SyvoRia.Forms {
 				// Any type other than ascending is described as descending. Manual never reaches
 				// this point, because it has its own description.
 				if (viewModel.SortType != PivotTableSortTypeField.Ascending)
-					return SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableSortOptionsForms_SortInDescendingOrder);
+					return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortInDescendingOrder);
 				else
-					return SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableSortOptionsForms_SortInAscendingOrder);
+					return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortInAscendingOrder);
 			}
 		}
 		protected PivotTableSortOptionsViewModel ViewModel { get { return viewModel; } }
-		public string InvalidReferenceDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableMoreSortOptionsForm_SortReferenceIsNotValid); } }
+		public string InvalidReferenceDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableMoreSortOptionsForm_SortReferenceIsNotValid); } }
 		public string NonDataFieldDescription {
 			get {
-				return string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableSortOptionsForms_SortTypeNonManualDescription), FieldName, SortType);
+				return string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortTypeNonManualDescription), FieldName, SortType);
 			}
 		}
 		int GetDataFieldIndex(PivotZone zone) { return GetLayoutItem(zone).DataFieldIndex; }
 		public string GetDataFieldDescription(PivotZone zone, string items) {
 			int dataField = GetDataFieldIndex(zone);
-			return string.Format(SyvoRiaLocalizer.GetString(NonManualDataFieldSortStringId), FieldName, viewModel.GetSortingFieldStringByInt(dataField), SortType, items);
+			return string.Format(XtraSpreadsheetLocalizer.GetString(NonManualDataFieldSortStringId), FieldName, viewModel.GetSortingFieldStringByInt(dataField), SortType, items);
 		}
 		public string GetGrandTotalDescription(int dataFieldIndex) {
-			return string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.PivotTableSortOptionsForms_SortTypeNonManualByPivotDataFieldDescription), FieldName, viewModel.GetSortingFieldStringByInt(dataFieldIndex), SortType);
+			return string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortTypeNonManualByPivotDataFieldDescription), FieldName, viewModel.GetSortingFieldStringByInt(dataFieldIndex), SortType);
 		}
 		public string GetGrandTotalDescription(PivotZone zone) {
 			int dataField = GetDataFieldIndex(zone);
@@ -519,7 +519,7 @@ namespace DevExpress.SyvoRia.Forms {
 			: base(viewModel) {
 		}
 		public override PivotZoneType CurrentHeaderType { get { return PivotZoneType.ColumnHeader; } }
-		public override SyvoRiaStringId NonManualDataFieldSortStringId { get { return SyvoRiaStringId.PivotTableSortOptionsForms_SortTypeNonManualByPivotDataFieldUsingValuesInRowDescription; } }
+		public override XtraSpreadsheetStringId NonManualDataFieldSortStringId { get { return XtraSpreadsheetStringId.PivotTableSortOptionsForms_SortTypeNonManualByPivotDataFieldUsingValuesInRowDescription; } }
 		public override PivotTableColumnRowFieldIndices Fields { get { return ViewModel.PivotTable.RowFields; } }
 		public override IPivotLayoutItem GetLayoutItem(PivotZone zone) { return zone.RowAxisInfo.LayoutItem; }
 		public override IPivotLayoutItem GetOtherLayoutItem(PivotZone zone) { return zone.ColumnAxisInfo.LayoutItem; }

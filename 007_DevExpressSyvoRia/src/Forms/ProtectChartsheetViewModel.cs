@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Forms {
-    using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
+    using DevExpress.XtraSpreadsheet.Model;
     /// <summary>
     /// Chart sheet protection dialog, with only two options, stored directly as "locked" flags (not
     /// inverted).

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     using System.Collections.Generic;
-    using DevExpress.SyvoRia.Localization;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Localization;
+    using DevExpress.XtraSpreadsheet.Model;
     /// <summary>
     /// Worksheet protection dialog. Each permission is shown as "allowed", which is the inverse of
     /// the matching "...Locked" option.
@@ -32,8 +32,8 @@ namespace DevExpress.SyvoRia.Forms {
         /// Resolves the caption through the localizer, so Name holds display text rather than the
         /// string id.
         /// </summary>
-        protected void AppendPermission(SyvoRiaStringId nameId, bool isAllowed) {
-            permissions.Add(new ProtectedSheetPermission(SyvoRiaLocalizer.GetString(nameId), isAllowed));
+        protected void AppendPermission(XtraSpreadsheetStringId nameId, bool isAllowed) {
+            permissions.Add(new ProtectedSheetPermission(XtraSpreadsheetLocalizer.GetString(nameId), isAllowed));
         }
         /// <summary>
         /// The order here is a contract with ApplyPermissions, which reads entries by fixed index 0
@@ -42,21 +42,21 @@ namespace DevExpress.SyvoRia.Forms {
         /// </summary>
         void PopulatePermissions() {
             WorksheetProtectionOptions options = this.Protection;
-            AppendPermission(SyvoRiaStringId.Caption_PermissionSelectLockedCells, !options.SelectLockedCellsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionSelectUnlockedCells, !options.SelectUnlockedCellsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionFormatCells, !options.FormatCellsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionFormatColumns, !options.FormatColumnsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionFormatRows, !options.FormatRowsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionInsertColumns, !options.InsertColumnsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionInsertRows, !options.InsertRowsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionInsertHyperlinks, !options.InsertHyperlinksLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionDeleteColumns, !options.DeleteColumnsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionDeleteRows, !options.DeleteRowsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionSort, !options.SortLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionAutoFilter, !options.AutoFiltersLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionPivotTable, !options.PivotTablesLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionEditObjects, !options.ObjectsLocked);
-            AppendPermission(SyvoRiaStringId.Caption_PermissionEditScenarios, !options.ScenariosLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionSelectLockedCells, !options.SelectLockedCellsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionSelectUnlockedCells, !options.SelectUnlockedCellsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionFormatCells, !options.FormatCellsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionFormatColumns, !options.FormatColumnsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionFormatRows, !options.FormatRowsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionInsertColumns, !options.InsertColumnsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionInsertRows, !options.InsertRowsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionInsertHyperlinks, !options.InsertHyperlinksLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionDeleteColumns, !options.DeleteColumnsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionDeleteRows, !options.DeleteRowsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionSort, !options.SortLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionAutoFilter, !options.AutoFiltersLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionPivotTable, !options.PivotTablesLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionEditObjects, !options.ObjectsLocked);
+            AppendPermission(XtraSpreadsheetStringId.Caption_PermissionEditScenarios, !options.ScenariosLocked);
         }
         /// <summary>
         /// Indexes must match the append order in PopulatePermissions. There must be at least 15

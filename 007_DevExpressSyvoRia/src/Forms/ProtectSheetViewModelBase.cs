@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Model;
     /// <summary>
     /// Shared state for the protect-sheet dialogs. It captures the sheet that is active at
     /// construction, so later changes to the active sheet do not retarget it.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     /// <summary>
     /// One row of the worksheet permission list. Setters raise notifications only when the value
     /// actually changes.

@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Forms {
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Forms {
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region RangeFormulaConditionalFormattingViewInfo
 	/// <summary>
 	/// Caption and equality view of a between / not between rule with two bounds.
@@ -37,10 +37,10 @@ namespace DevExpress.SyvoRia.Forms {
 			// the upper bound as {1}.
 			return string.Format(baseString, PrepareExpressionValue(value1), PrepareExpressionValue(value2));
 		}
-		SyvoRiaStringId GetCaptionId() {
+		XtraSpreadsheetStringId GetCaptionId() {
 			// Every condition other than Between is captioned as "not between".
 			return condition == ConditionalFormattingRangeCondition.Between ?
-				SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueBetweenCaption : SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueNotBetweenCaption;
+				XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueBetweenCaption : XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueNotBetweenCaption;
 		}
 		public override bool Equals(IConditionalFormattingViewInfo other) {
 			RangeFormulaConditionalFormattingViewInfo cf = other as RangeFormulaConditionalFormattingViewInfo;

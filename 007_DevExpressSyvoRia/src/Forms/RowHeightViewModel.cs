@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Commands;
+    using DevExpress.XtraSpreadsheet.Commands;
     /// <summary>
     /// Row height dialog. A null Value means nothing was entered.
     /// </summary>

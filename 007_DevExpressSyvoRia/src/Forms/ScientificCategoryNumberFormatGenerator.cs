@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Scientific generator. It reuses the percentage decimal handling but builds an exponent
 	/// format.
@@ -13,7 +13,7 @@ namespace DevExpress.SyvoRia.Forms {
 			: base(parameters) {
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Scientific; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberScientific); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberScientific); } }
 		protected override List<NumberFormat> Calculate() {
 			int decimalPlaces = Parameters.DecimalPlaces;
 			List<INumberFormatElement> elements = new List<INumberFormatElement>();

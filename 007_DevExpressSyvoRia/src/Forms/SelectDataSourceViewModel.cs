@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Commands;
-namespace DevExpress.SyvoRia.Forms {
+using DevExpress.XtraSpreadsheet.Commands;
+namespace DevExpress.XtraSpreadsheet.Forms {
     public class SelectDataSourceViewModel : ManageDataSourceViewModelBase {
         public SelectDataSourceViewModel(ISpreadsheetControl control)
             : base(control) {

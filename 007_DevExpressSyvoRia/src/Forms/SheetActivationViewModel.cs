@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using DevExpress.Utils;
 	using System.Collections.Generic;
 	#region SheetActivationViewModel
@@ -39,12 +39,12 @@ namespace DevExpress.SyvoRia.Forms {
 		public void ApplyChanges() {
 			CreateCommand().ApplyChanges(this);
 		}
-		DevExpress.SyvoRia.Commands.SheetActivationCommand CreateCommand() {
+		DevExpress.XtraSpreadsheet.Commands.SheetActivationCommand CreateCommand() {
 			// Uses the control's registered command if there is one, otherwise creates a default
 			// command.
-			DevExpress.SyvoRia.Commands.SheetActivationCommand command = control.CreateCommand(DevExpress.SyvoRia.Commands.SpreadsheetCommandId.SheetActivation) as DevExpress.SyvoRia.Commands.SheetActivationCommand;
+			DevExpress.XtraSpreadsheet.Commands.SheetActivationCommand command = control.CreateCommand(DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId.SheetActivation) as DevExpress.XtraSpreadsheet.Commands.SheetActivationCommand;
 			if (command == null)
-				command = new DevExpress.SyvoRia.Commands.SheetActivationCommand(control);
+				command = new DevExpress.XtraSpreadsheet.Commands.SheetActivationCommand(control);
 			return command;
 		}
 	}

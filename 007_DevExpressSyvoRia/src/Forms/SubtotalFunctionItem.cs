@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     /// <summary>
     /// One entry in the subtotal dialog's function list. Identity rests on Index alone, and
     /// ToString supplies the text the list shows.
@@ -19,19 +19,19 @@ namespace DevExpress.SyvoRia.Forms {
         public static List<SubtotalFunctionItem> GetSubtotalFormItems() {
             List<SubtotalFunctionItem> items = new List<SubtotalFunctionItem>();
 
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_Subtotal_SumName), SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertSum), 9));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_Subtotal_SumName), XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertSum), 9));
             // This entry and the one with index 2 share the same Name and differ only in display
             // text, so Name cannot serve as a key.
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertCount), 3));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertAverage), 1));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertMax), 4));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertMin), 5));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertProduct), 6));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertCount), SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertCountNumbers), 2));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertStdDev), 7));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertStdDevp), 8));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertVar), 10));
-            items.Add(new SubtotalFunctionItem(SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FunctionsInsertVarp), 11));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertCount), 3));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertAverage), 1));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertMax), 4));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertMin), 5));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertProduct), 6));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertCount), XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertCountNumbers), 2));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertStdDev), 7));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertStdDevp), 8));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertVar), 10));
+            items.Add(new SubtotalFunctionItem(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FunctionsInsertVarp), 11));
 
             return items;
         }

@@ -1,12 +1,12 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
     using System;
     using System.Collections.Generic;
     using DevExpress.Office.Commands.Internal;
     using DevExpress.Utils;
     using DevExpress.Utils.Commands;
-    using DevExpress.SyvoRia.Commands;
-    using DevExpress.SyvoRia.Commands.Internal;
-    using DevExpress.SyvoRia.Localization;
+    using DevExpress.XtraSpreadsheet.Commands;
+    using DevExpress.XtraSpreadsheet.Commands.Internal;
+    using DevExpress.XtraSpreadsheet.Localization;
 
     /// <summary>
     /// Lists the paste formats the clipboard currently supports and runs the chosen one.
@@ -127,7 +127,7 @@ namespace DevExpress.SyvoRia.Forms {
                 if (constructor == null)
                     return null;
                 // Pastes from the clipboard with every paste-special flag set.
-                PasteSelectionParameters parameters = new PasteSelectionParameters() { PasteSource = new SpreadsheetClipboardPasteSource(), PasteOptions = new DevExpress.SyvoRia.Model.ModelPasteSpecialOptions(DevExpress.SyvoRia.Model.ModelPasteSpecialFlags.All) };
+                PasteSelectionParameters parameters = new PasteSelectionParameters() { PasteSource = new SpreadsheetClipboardPasteSource(), PasteOptions = new DevExpress.XtraSpreadsheet.Model.ModelPasteSpecialOptions(DevExpress.XtraSpreadsheet.Model.ModelPasteSpecialFlags.All) };
                 PasteCommandBase command = constructor.Invoke(new object[] { control, parameters }) as PasteCommandBase;
                 return command;
             } catch {

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	using System;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region TextFormulaConditionalFormattingViewInfo
 	/// <summary>
 	/// Caption and equality view of a text rule (begins with, contains, ends with, does not
@@ -35,18 +35,18 @@ namespace DevExpress.SyvoRia.Forms {
 			string valueString = value.StartsWith("=") ? value : string.Format("{0}{1}{0}", '\'', value);
 			return string.Format(baseString, valueString);
 		}
-		SyvoRiaStringId GetCaptionId() {
+		XtraSpreadsheetStringId GetCaptionId() {
 			// Any condition not listed, including an unexpected one, falls through to the "does
 			// not contain" caption.
 			switch (condition) {
 				case ConditionalFormattingTextCondition.BeginsWith:
-					return SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueBeginsWithCaption;
+					return XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueBeginsWithCaption;
 				case ConditionalFormattingTextCondition.Contains:
-					return SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueContainsCaption;
+					return XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueContainsCaption;
 				case ConditionalFormattingTextCondition.EndsWith:
-					return SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueEndsWithCaption;
+					return XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueEndsWithCaption;
 				default:
-					return SyvoRiaStringId.ConditionalFormattingRulesManagerForm_CellValueDoesNotContainCaption;
+					return XtraSpreadsheetStringId.ConditionalFormattingRulesManagerForm_CellValueDoesNotContainCaption;
 			}
 		}
 		public override bool Equals(IConditionalFormattingViewInfo other) {

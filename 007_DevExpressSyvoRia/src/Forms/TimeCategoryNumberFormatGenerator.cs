@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 using System.Globalization;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	/// <summary>
 	/// Time-format choices for the format-cells dialog, taken from the per-culture table when the
 	/// locale has an entry and from built-in defaults otherwise.
@@ -17,8 +17,8 @@ namespace DevExpress.SyvoRia.Forms {
 			this.factory = new NumberFormatByCultureFactory();
 		}
 		public override FormatNumberCategory Category { get { return FormatNumberCategory.Time; } }
-		public override string CategoryCaption { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.MenuCmd_FormatNumberTime); } }
-		public override string CategoryDescription { get { return SyvoRiaLocalizer.GetString(SyvoRiaStringId.FormatCellsForm_CategoryDescription_Time); } }
+		public override string CategoryCaption { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.MenuCmd_FormatNumberTime); } }
+		public override string CategoryDescription { get { return XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FormatCellsForm_CategoryDescription_Time); } }
 		public override bool TypeControlLocaleVisible { get { return true; } }
 		protected virtual int AsteriskCaptionCount { get { return 1; } }
 		/// <summary>

@@ -1,8 +1,8 @@
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 
-namespace DevExpress.SyvoRia.Forms {
+namespace DevExpress.XtraSpreadsheet.Forms {
 	#region ViewZoomViewModel
 	/// <summary>
 	/// Keeps a zoom factor and six mutually exclusive flags for the 200, 100, 75, 50, 25 and custom

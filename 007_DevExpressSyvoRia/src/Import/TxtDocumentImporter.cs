@@ -1,16 +1,16 @@
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Export;
+using DevExpress.XtraSpreadsheet.Export;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.Export;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.Internal;
 
-namespace DevExpress.SyvoRia.Import {
+namespace DevExpress.XtraSpreadsheet.Import {
 	#region TxtDocumentImporter
 	/// <summary>
 	/// Reuses the CSV import path and changes only the file filter, the reported format and the

@@ -1,19 +1,19 @@
 using System.Text;
 using System.IO;
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.Export;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.Internal;
 using IDocumentModel = DevExpress.Office.IDocumentModel;
 
-namespace DevExpress.SyvoRia.Import {
+namespace DevExpress.XtraSpreadsheet.Import {
 	#region XlsmDocumentImporterOptions
 	/// <summary>
 	/// Same OpenXml options, but they report Xlsm as their format.
@@ -53,7 +53,7 @@ namespace DevExpress.SyvoRia.Import {
 		/// moment.
 		/// </summary>
 		internal static readonly FileDialogFilter filter = new FileDialogFilter(
-			SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_XlsmFiles), "xlsm");
+			XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_XlsmFiles), "xlsm");
 		#endregion
 	}
 	#endregion
@@ -86,7 +86,7 @@ namespace DevExpress.SyvoRia.Import {
 			return true;
 		}
 		internal static readonly FileDialogFilter filter = new FileDialogFilter(
-			SyvoRiaLocalizer.GetString(SyvoRiaStringId.FileFilterDescription_XltmFiles), "xltm");
+			XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.FileFilterDescription_XltmFiles), "xltm");
 		#endregion
 	}
 	#endregion

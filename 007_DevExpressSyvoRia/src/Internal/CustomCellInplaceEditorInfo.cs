@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
-	using DevExpress.SyvoRia.DocumentFormats.Sdm.Import;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export;
+	using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import;
+	using DevExpress.XtraSpreadsheet.Model;
 	using System;
 	using System.Collections.Generic;
 	using System.Globalization;

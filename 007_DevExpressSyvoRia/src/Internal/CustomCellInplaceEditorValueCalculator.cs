@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Internal {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
+	using DevExpress.XtraSpreadsheet.Model;
 	using System;
 	using System.Collections.Generic;
 	public static class CustomCellInplaceEditorValueCalculator {

@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
     /// <summary>
     /// Fills the owner's gallery with the non-hidden cell styles of the current control's document.
     /// It refills when a document loads, is created or cleared, or the style collection changes.

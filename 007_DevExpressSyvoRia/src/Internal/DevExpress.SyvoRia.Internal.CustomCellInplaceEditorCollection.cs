@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
     /// <summary>
     /// Each item is a range, so it serves as its own key in the tree.
     /// </summary>

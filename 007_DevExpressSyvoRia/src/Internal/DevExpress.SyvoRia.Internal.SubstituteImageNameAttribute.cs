@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
     /// <summary>
     /// Only one is allowed per class. The image name is fixed at construction and read-only.
     /// </summary>

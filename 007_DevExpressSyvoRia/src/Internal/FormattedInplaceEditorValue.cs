@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// Plain data holder; nothing ties each Use flag to its paired value.
 	/// </summary>

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Layout.Engine.Commands;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Layout.Engine.Commands;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// PrepareRange picks the target range, then Process writes the text into it.
 	/// </summary>
@@ -72,9 +72,9 @@ namespace DevExpress.SyvoRia.Internal {
 				else
 					unlocked = true;
 				if (!Sheet.CheckProtection(item, false))
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_CellOrChartIsReadonly);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_CellOrChartIsReadonly);
 				if (locked & unlocked)
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorArrayFormulaCannotContainLockedAndUnlockedCells);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorArrayFormulaCannotContainLockedAndUnlockedCells);
 			}
 		}
 		protected ICell CreateIfFakeCell(ICell cell) {
@@ -341,7 +341,7 @@ namespace DevExpress.SyvoRia.Internal {
 		void CheckChangingPartOfArray(List<CellRange> intersectedArrayFormulaRanges, CellRangeBase range) {
 			foreach (CellRange intersectedRange in intersectedArrayFormulaRanges) {
 				if (!range.Includes(intersectedRange))
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorChangingPartOfAnArray);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorChangingPartOfAnArray);
 			}
 		}
 

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	public class MultipleCellsValueInplaceEditorCommitStrategy : MultipleCellsValueInplaceEditorCommitStrategyBase {
 		/// <summary>
 		/// Keys of cells already handled in this commit, so a cell reached twice is processed once.
@@ -24,9 +24,9 @@ namespace DevExpress.SyvoRia.Internal {
 			CheckChangingMergedRangeOrPivot(rangeBase);
 		}
 		void CheckChangingMergedRangeOrPivot(CellRangeBase range) {
-			Sheet.CheckingChangingUncoveredMergedCell(range, SyvoRiaStringId.Msg_ErrorChangingPartOfAMergedCell);
+			Sheet.CheckingChangingUncoveredMergedCell(range, XtraSpreadsheetStringId.Msg_ErrorChangingPartOfAMergedCell);
 			if (Sheet.PivotTables.ContainsItemsInRange(range, true))
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_PivotTableCanNotBeChanged);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_PivotTableCanNotBeChanged);
 		}
 		protected override void AssignValueCore(string text, ICell cell) {
 			// A locked cell is skipped rather than thrown on, so the remaining selected cells

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	public class ReplacingArrayFormulaInplaceEditorCommitStrategy : MultipleCellsFormulaInplaceEditorCommitStrategyBase {
 		ICell baseCell;
 		public ReplacingArrayFormulaInplaceEditorCommitStrategy(ICellInplaceEditorCommitControllerOwner owner, Worksheet sheet, ICell cell)

@@ -1,8 +1,8 @@
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Internal
+namespace DevExpress.XtraSpreadsheet.Internal
 {
 	public class SingleCellFormulaInplaceEditorCommitStrategy : SingleCellInplaceEditorCommitStrategy {
 		public SingleCellFormulaInplaceEditorCommitStrategy(ICellInplaceEditorCommitControllerOwner owner, Worksheet sheet, CellPosition position)

@@ -1,14 +1,14 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Layout.Engine.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Layout.Engine.Commands;
 
 
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// Commits the editor text to the single cell at CellPosition; subclasses decide how the text
 	/// is written.
@@ -36,7 +36,7 @@ namespace DevExpress.SyvoRia.Internal {
 			AssignCellValue(cell, text);
 			// Marked cells are recalculated before the circular check below reads the result. In
 			// manual mode this is skipped.
-			if (Sheet.Workbook.Properties.CalculationOptions.CalculationMode != SyvoRia.Model.ModelCalculationMode.Manual)
+			if (Sheet.Workbook.Properties.CalculationOptions.CalculationMode != XtraSpreadsheet.Model.ModelCalculationMode.Manual)
 				DocumentModel.CalculationChain.CalculateWorkbookIfHasMarkedCells();
 			CircularReferenceFound = cell.HasCircularReferences() || DocumentModel.HasCircularReferences;
 			// Auto-fit runs only when no circular reference is found and both column options allow

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal
 {
 	public class SingleCellValueInplaceEditorCommitStrategy : SingleCellInplaceEditorCommitStrategy {
 		public SingleCellValueInplaceEditorCommitStrategy(ICellInplaceEditorCommitControllerOwner owner, Worksheet sheet, CellPosition position)

@@ -1,6 +1,6 @@
 using System;
 using DevExpress.Office.Layout;
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	public static class SparklineBarDistanceCalculator {
 		public static int Calculate(int width, DocumentLayoutUnitConverter layoutUnitConverter, int intervalCount)
 		{

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
 	public static class SparklineDataSourceValidator {
 		/// <summary>
 		/// Valid only when the source range, and the date range when a date axis is used, lie on a

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
     /// <summary>
     /// Keeps the list it is given rather than a copy, so later changes to that list show through
     /// Points.

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// Groups cell values by their numeric argument, then emits points in ascending argument order,
 	/// with order and positions mirrored for right-to-left groups.

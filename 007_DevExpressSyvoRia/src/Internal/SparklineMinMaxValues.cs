@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// Nothing here enforces MinValue &lt;= MaxValue. IsValidMinMaxValues checks it.
 	/// </summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using Rectangle = System.Drawing.Rectangle;
 using Point = System.Drawing.Point;
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// Bounds is set by Calculate and holds the possibly shrunk rectangle afterwards, so read it
 	/// only after calling Calculate.

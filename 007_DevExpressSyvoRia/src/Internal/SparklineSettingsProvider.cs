@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	/// <summary>
 	/// Provides the view, value range, padding and drawing bounds for one sparkline.
 	/// </summary>

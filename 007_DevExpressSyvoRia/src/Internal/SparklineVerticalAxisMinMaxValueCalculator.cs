@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
 	public static class SparklineVerticalAxisMinMaxValueCalculator
 	{
 		/// <summary>

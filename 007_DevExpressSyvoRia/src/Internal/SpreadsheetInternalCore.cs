@@ -5,10 +5,10 @@ using System.Globalization;
 using DevExpress.Office.Services;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Internal {
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Internal {
 	public class CellStyleByNameComparer : IComparer<CellStyleBase> {
 		public int Compare(CellStyleBase x, CellStyleBase y) {
 			// Culture-sensitive comparison under the current culture; a null Name sorts before any
@@ -31,15 +31,15 @@ namespace DevExpress.SyvoRia.Internal {
 			if (service != null)
 				service.LogMessage(category, message);
 		}
-		public static void LogMessage(this DocumentModel workbook, LogCategory category, SyvoRiaStringId stringId) {
+		public static void LogMessage(this DocumentModel workbook, LogCategory category, XtraSpreadsheetStringId stringId) {
 			ILogService service = workbook.GetService<ILogService>();
 			if (service != null)
-				service.LogMessage(category, SyvoRiaLocalizer.GetString(stringId));
+				service.LogMessage(category, XtraSpreadsheetLocalizer.GetString(stringId));
 		}
-		public static void LogMessageFormat(this DocumentModel workbook, LogCategory category, SyvoRiaStringId stringId, params object[] args) {
+		public static void LogMessageFormat(this DocumentModel workbook, LogCategory category, XtraSpreadsheetStringId stringId, params object[] args) {
 			ILogService service = workbook.GetService<ILogService>();
 			if (service != null)
-				service.LogMessage(category, String.Format(SyvoRiaLocalizer.GetString(stringId), args));
+				service.LogMessage(category, String.Format(XtraSpreadsheetLocalizer.GetString(stringId), args));
 		}
 		public static void LogMessage(this WorkbookDataContext context, LogCategory category, string message) {
 			LogMessage(context.Workbook, category, message);
@@ -107,7 +107,7 @@ namespace DevExpress.SyvoRia.Internal {
 				try {
 					expression = context.ParseExpression(formula, OperandDataType.Reference, false);
 					if (expression == null) {
-						Exceptions.ThrowArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorIncorrectReferenceExpression), formula);
+						Exceptions.ThrowArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorIncorrectReferenceExpression), formula);
 						return null;
 					}
 					return GetRange(expression, worksheet, formula);
@@ -134,11 +134,11 @@ namespace DevExpress.SyvoRia.Internal {
 				if (evalValue != null) {
 					if (evalValue.Worksheet == worksheet)
 						return evalValue;
-					Exceptions.ThrowArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseRangeFromAnotherWorksheet), formula);
+					Exceptions.ThrowArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseRangeFromAnotherWorksheet), formula);
 				}
 				Exceptions.ThrowArgumentException("Union ranges are not supported", formula);
 			}
-			Exceptions.ThrowArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorIncorrectReferenceExpression), formula);
+			Exceptions.ThrowArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorIncorrectReferenceExpression), formula);
 			return null;
 		}
 	}
@@ -232,7 +232,7 @@ namespace DevExpress.SyvoRia.Internal {
 		/// SetScrollPosition throws.
 		/// </summary>
 		protected void SetScrollPositionToActiveSheet(int columnIndex, int rowIndex) {
-			DevExpress.SyvoRia.Model.DocumentModel documentModel = Control.InnerControl.DocumentModel;
+			DevExpress.XtraSpreadsheet.Model.DocumentModel documentModel = Control.InnerControl.DocumentModel;
 			documentModel.BeginUpdateFromUI();
 			try {
 				documentModel.ActiveSheet.SetScrollPosition(columnIndex, rowIndex);

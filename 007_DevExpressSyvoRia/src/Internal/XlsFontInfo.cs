@@ -6,9 +6,9 @@ using DevExpress.Export.Xl;
 using DevExpress.Office.Model;
 using DevExpress.Office.Export;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Export;
-using ModelDifferentialFormattingInfo = DevExpress.SyvoRia.Model.DifferentialFormattingInfo;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Export;
+using ModelDifferentialFormattingInfo = DevExpress.XtraSpreadsheet.Model.DifferentialFormattingInfo;
 using ExportDifferentialFormattingInfo = DevExpress.Export.Xl.XlFormattingInfo;
 using DevExpress.Utils;
 using System.Collections.Generic;
@@ -16,7 +16,7 @@ using DevExpress.Office;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Internal {
+namespace DevExpress.XtraSpreadsheet.Internal {
 	#region XlsFontInfo
 	public class XlsFontInfo {
 		const int FontNameLength = 31;

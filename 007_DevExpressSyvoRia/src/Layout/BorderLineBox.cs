@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	using System;
 	using System.Drawing;
 	using DevExpress.Utils;
 	using DevExpress.Office;
 	using DevExpress.Office.History;
 	using DevExpress.Export.Xl;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region BorderLineBox
 	/// <summary>
 	/// Border segment covering grid indexes FirstGridIndex..LastGridIndex inclusive along one line.

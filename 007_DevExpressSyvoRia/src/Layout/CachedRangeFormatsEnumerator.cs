@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region CachedRangeFormatsEnumerator
 	/// <summary>
 	/// Walks one cell at a time through cached row formats from firstCacheIndex to lastCacheIndex:

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
     using DevExpress.Office.Drawing;
     using DevExpress.Office.Layout;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Model;
     using DevExpress.Spreadsheet;
     using DevExpress.Office.Model;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Adds visible columns that draw a fill or a diagonal border. Each spans all rows of the
 	/// region and carries the column's format index, with HasCell set to false.

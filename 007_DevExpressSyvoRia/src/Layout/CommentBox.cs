@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	using System.Drawing;
 	using DevExpress.Utils;
 	#region CommentBox

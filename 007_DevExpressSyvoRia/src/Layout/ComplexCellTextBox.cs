@@ -1,7 +1,7 @@
 using System.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region ComplexCellTextBox
 	/// <summary>
 	/// Text box for a merged cell or text that overflows its cell, with bounds stored directly and

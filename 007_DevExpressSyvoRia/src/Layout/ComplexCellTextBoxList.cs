@@ -1,5 +1,5 @@
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
     /// <summary>
     /// Chunked list of ComplexCellTextBox items with no members of its own.
     /// </summary>

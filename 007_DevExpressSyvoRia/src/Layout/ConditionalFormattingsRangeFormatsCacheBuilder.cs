@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Adds every conditional format that intersects the region, in the order the collection
 	/// returns them. Each provider starts with that format's collection index.

@@ -4,10 +4,10 @@ using System.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
 using FontInfo = DevExpress.Office.Drawing.FontInfo;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region DisplayFormatBuilder
 	/// <summary>
 	/// Combines a cell's own format, the format of the table it lies in and its conditional formats

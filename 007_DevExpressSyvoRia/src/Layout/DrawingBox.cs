@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.TileLayout;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Layout.Engine;
+using DevExpress.XtraSpreadsheet.TileLayout;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region DrawingBox
 	/// <summary>
 	/// Base layout box for a floating object. It keeps unrotated bounds, a clip rectangle and an

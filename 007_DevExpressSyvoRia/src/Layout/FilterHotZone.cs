@@ -1,13 +1,13 @@
 using System;
 using System.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Mouse;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Mouse;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	public abstract class FilterHotZone : HotZone, IFilterHotZone {
 		readonly InnerSpreadsheetControl control;
 		readonly CellPosition position;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region FormatProvider
 	/// <summary>
 	/// Per-cell drawing information. Flags are packed into one byte, and the table index is shared

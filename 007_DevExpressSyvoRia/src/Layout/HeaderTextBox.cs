@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
 	using DevExpress.Export.Xl;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region HeaderTextBox
 	/// <summary>
 	/// Row or column header box. When Previous is set, its position along the header axis is

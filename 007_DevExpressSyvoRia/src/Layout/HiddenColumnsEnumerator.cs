@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Yields the same column items but keeps only hidden ones. The visible-format filter of the
 	/// base class is not applied.

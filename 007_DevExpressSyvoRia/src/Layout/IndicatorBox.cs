@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region IndicatorBox
 	/// <summary>
 	/// Immutable holder of an indicator's clip rectangle and kind.

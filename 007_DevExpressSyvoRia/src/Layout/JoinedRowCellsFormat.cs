@@ -1,6 +1,6 @@
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Pairs two row formats, neither of which may be null. Each enumerator request builds new
 	/// enumerators from both parts.

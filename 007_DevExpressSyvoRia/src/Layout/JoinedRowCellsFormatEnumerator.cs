@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Merges two row-ordered enumerators into one sequence ordered by row index. When both sources
 	/// hold the same row, both formats are paired; otherwise the missing side is

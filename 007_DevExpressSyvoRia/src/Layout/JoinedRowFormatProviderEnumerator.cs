@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Merges two column-ordered provider enumerators by column index. No null guard is applied to
 	/// the arguments.

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Marks every cell that a merged range covers inside the given range as merged in the format
 	/// cache.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	using System.Collections.Generic;
 	using System.Drawing;
 	using DevExpress.Utils;

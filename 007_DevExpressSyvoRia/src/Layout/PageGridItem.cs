@@ -1,5 +1,5 @@
 using System.Diagnostics;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region PageGridItemComparables
 	public class PageGridItemModelIndexComparable : System.IComparable<PageGridItem> {
 		#region Fields

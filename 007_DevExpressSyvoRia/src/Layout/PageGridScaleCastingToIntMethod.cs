@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Layout;
+using DevExpress.XtraSpreadsheet.Layout;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Each extent is truncated with no carry, so the scaled total can fall short: extents 3 and 3
 	/// at 1.5 become 4 and 4, not 9 in total. An empty list throws.

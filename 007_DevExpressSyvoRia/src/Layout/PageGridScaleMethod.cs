@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Layout;
+using DevExpress.XtraSpreadsheet.Layout;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	public class PageGridScaleMethod : IPageGridScaleMethod {
 		/// <summary>
 		/// Each extent is rounded and its remainder carried into the next item, so items stay

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Immutable rectangle with inclusive corners and its provider. Example: columns 3 to 5 give
 	/// Width 3.

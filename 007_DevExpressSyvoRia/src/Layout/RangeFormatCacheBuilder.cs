@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Collects formats from conditional formats, tables, pivot tables, columns and merged cells
 	/// into one cache for a range; all builders share one updater.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region RangeFormatCacheUpdater
 	/// <summary>
 	/// Merges a new RangeFormat into a RangeFormatCache, whose entries stay ordered by top row and,

@@ -1,9 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Yields the format providers of a print range row by row, with RowIndex and ColumnIndex
 	/// giving the current position.

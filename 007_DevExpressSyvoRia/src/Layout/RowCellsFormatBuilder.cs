@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
     using DevExpress.Office.Layout;
     using DevExpress.Spreadsheet;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Model;
 
     /// <summary>
     /// Splits a row's visible cells into ranges, one per cell, each carrying that cell's format

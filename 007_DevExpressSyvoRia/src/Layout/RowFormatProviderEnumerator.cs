@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Emits one provider per column, walking each RangeFormat of the row from its left column to
 	/// its right column. The ranges are used in the order they are stored.

@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
     using System.Collections.Generic;
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using DevExpress.Office.Drawing;
     using DevExpress.Office.Utils;
-    using DevExpress.SyvoRia.Drawing;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Drawing;
+    using DevExpress.XtraSpreadsheet.Model;
 
     #region ShapeHitTestProcessor
     public class WinShapeHitTestProcessor : WinShapeHitTestProcessorBase<ModelShapeBase> {

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	#region SingleCellTextBox
 	/// <summary>
 	/// Text box for one unmerged cell, located by its row and column index in the page grid rather

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	using System.Drawing;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Pairs a sparkline and its group with the rectangle it occupies in the layout.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Outline for a sparkline group, held as one sub item per rectangular range.
 	/// </summary>

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	public class SparklineSelectionLayoutSubItem : RangeSelectionLayoutItem {
 		public SparklineSelectionLayoutSubItem(SelectionLayout layout, CellRange range)
 			: base(layout, range.TopLeft, range.BottomRight) {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Adds one RangeFormat per visible table, clipped to the requested region, carrying the
 	/// table's collection index.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Items are located by a binary search in reverse order, so the list must be sorted that way
 	/// by the key CreateComparable compares on.

@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	public class VisibleColumnsEnumerator : VisibleColumnItemsEnumeratorBase<Column> {
 		public VisibleColumnsEnumerator(ColumnCollection items, int nearItemIndex, int farItemIndex) : base(items.InnerList, nearItemIndex, farItemIndex) { }
 		protected override bool IsValidCurrentItem {

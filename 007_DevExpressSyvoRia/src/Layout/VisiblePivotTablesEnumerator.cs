@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	public class VisiblePivotTablesEnumerator : VisibleWorksheetItemsEnumeratorBase<PivotTable> {
 		readonly List<PivotTable> items;
 

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Layout {
+namespace DevExpress.XtraSpreadsheet.Layout {
 	/// <summary>
 	/// Walks the existing cells of a row between two column indexes, yielding visible cells and
 	/// cells that are hidden only because their column is hidden but which still sit inside a

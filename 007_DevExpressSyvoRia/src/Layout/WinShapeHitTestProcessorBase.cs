@@ -4,8 +4,8 @@ using System.Linq;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Layout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Layout {
 	public abstract class WinShapeHitTestProcessorBase<T> : IShapeHitTestProcessor, IDisposable
 			where T : IDrawingObject {
 		/// <summary>

@@ -1,12 +1,12 @@
-namespace DevExpress.SyvoRia.Localization {
-	#region SyvoRiaFunctionDescriptionStringId
+namespace DevExpress.XtraSpreadsheet.Localization {
+	#region XtraSpreadsheetFunctionDescriptionStringId
 	/// <summary>
 	/// Each member carries an explicit value, so the order of declaration has no effect and members
 	/// can be regrouped freely. The numbers are sparse, which means casting an arbitrary int to
 	/// this type can give an undefined value. Enum.IsDefined is the way to check a number before it
 	/// is used as a key.
 	/// </summary>
-	public enum SyvoRiaFunctionDescriptionStringId {
+	public enum XtraSpreadsheetFunctionDescriptionStringId {
 		/// <summary>
 		/// The compatibility members are separate from their newer counterparts, so each has its
 		/// own description. BetaDistCompatibility is 270 while BetaDist is 16404, and the same
@@ -310,7 +310,7 @@ namespace DevExpress.SyvoRia.Localization {
 		Correl = 307,
 		/// <summary>
 		/// Count is the only member with the value 0. Because of that,
-		/// default(SyvoRiaFunctionDescriptionStringId), an uninitialized field and a zeroed
+		/// default(XtraSpreadsheetFunctionDescriptionStringId), an uninitialized field and a zeroed
 		/// array element all read as Count rather than as "no function".
 		/// </summary>
 		Count = 0,

@@ -3,11 +3,11 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Text;
 using System.Collections;
-using DevExpress.SyvoRia.API.Native;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.API.Native;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ActiveRangeDataSource
 	/// <summary>
 	/// Lists the rows of a BoundedRangeSender and maps the bindable operations onto row insert,
@@ -56,21 +56,21 @@ namespace DevExpress.SyvoRia.Model {
 		public bool IsSorted {
 			get {
 				if (!SupportsSorting)
-					throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_SortingInDataSourceRangeNotSupported));
+					throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_SortingInDataSourceRangeNotSupported));
 				return isSorted;
 			}
 		}
 		public ListSortDirection SortDirection {
 			get {
 				if (!SupportsSorting)
-					throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_SortingInDataSourceRangeNotSupported));
+					throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_SortingInDataSourceRangeNotSupported));
 				return sortDirection;
 			}
 		}
 		public PropertyDescriptor SortProperty {
 			get {
 				if (!SupportsSorting)
-					throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_SortingInDataSourceRangeNotSupported));
+					throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_SortingInDataSourceRangeNotSupported));
 				return sortProperty;
 			}
 		}
@@ -78,13 +78,13 @@ namespace DevExpress.SyvoRia.Model {
 		public bool SupportsChangeNotification { get { return true; } }
 		public object AddNew() {
 			if (!AllowNew)
-				throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_UnableToInsertRowsIntoBindingRangeAPI));
+				throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_UnableToInsertRowsIntoBindingRangeAPI));
 			// New rows are appended at the end, at index Count.
 			return InsertRowCore(Count);
 		}
 		public void ApplySort(PropertyDescriptor property, ListSortDirection direction) {
 			if (!SupportsSorting)
-				throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_SortingInDataSourceRangeNotSupported));
+				throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_SortingInDataSourceRangeNotSupported));
 			// The sheet cells themselves are reordered. A Reset is raised afterwards because every
 			// row index may have changed.
 			boundedRange.Sort(property, direction == ListSortDirection.Ascending);
@@ -96,7 +96,7 @@ namespace DevExpress.SyvoRia.Model {
 		/// </summary>
 		public void RemoveSort() {
 			if (!SupportsSorting)
-				throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_SortingInDataSourceRangeNotSupported));
+				throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_SortingInDataSourceRangeNotSupported));
 		}
 		public event ListChangedEventHandler ListChanged {
 			add {
@@ -121,7 +121,7 @@ namespace DevExpress.SyvoRia.Model {
 		}
 		public void Insert(int index, RangeDataRow item) {
 			if (!AllowNew)
-				throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_UnableToInsertRowsIntoBindingRangeAPI));
+				throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_UnableToInsertRowsIntoBindingRangeAPI));
 			// Only null items are accepted, and each one means a blank row inserted at the given
 			// index.
 			if (item == null) {
@@ -133,14 +133,14 @@ namespace DevExpress.SyvoRia.Model {
 		}
 		public void RemoveAt(int index) {
 			if (!AllowRemove)
-				throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_UnableToRemoveRowsFromBindingRangeAPI));
+				throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_UnableToRemoveRowsFromBindingRangeAPI));
 			RemoveAtCore(index);
 		}
 		public int Count { get { return (int)boundedRange.GetRowCount(); } }
 		public bool IsReadOnly { get { return false; } }
 		public void Add(RangeDataRow item) {
 			if (!AllowNew)
-				throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_UnableToInsertRowsIntoBindingRangeAPI));
+				throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_UnableToInsertRowsIntoBindingRangeAPI));
 			if (item == null) {
 				AddNew();
 			}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ActiveXControlData
 	/// <summary>
 	/// Holds the stored state of one embedded form control; CopyFrom makes a deep copy, so nothing

@@ -1,5 +1,5 @@
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ActiveXFormControl : FormControlBase {
 		public ActiveXFormControl(DrawingObject drawingObject, Worksheet worksheet, FormControlProperties properties)
 			: base(drawingObject, worksheet, properties) {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ActiveXHelper
 	/// <summary>
 	/// Maps control class names to class ids and back. Both tables are built lazily on first read

@@ -3,11 +3,11 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Null-object repository: Add discards every item and RaiseEvents does nothing. The
 	/// constructor is private, so Instance is the only object of this type.
@@ -158,7 +158,7 @@ namespace DevExpress.SyvoRia.Model {
 		void IAffectedItemsVisitor.Visit(CellContentSnapshot item) {
 			// The cast keeps the numeric value, so AffectedItemsAction and CellValueChangedAction
 			// must share values for the actions used here.
-			documentModel.InternalAPI.RaiseCellValueChanged(item, (SyvoRia.CellValueChangedAction)action);
+			documentModel.InternalAPI.RaiseCellValueChanged(item, (XtraSpreadsheet.CellValueChangedAction)action);
 		}
 		void IAffectedItemsVisitor.Visit(ColumnsInsertedSnapshot item) {
 			documentModel.RaiseColumnsInserted(new ColumnsChangedEventArgs(item.Name, item.Index, item.Count));

@@ -1,6 +1,6 @@
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Adapts a comparer over public CellValue objects to the model's VariantValue comparisons.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Sets or reads all six apply flags together. Style is not among them.
 	/// </summary>

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     #region using
-    using DevExpress.SyvoRia.Commands.Internal;
+    using DevExpress.XtraSpreadsheet.Commands.Internal;
     using DevExpress.Spreadsheet.Functions;
     #endregion
     #region AutoCompleteSuggestedObject (abstract class)

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     #region using
     using System;
@@ -7,7 +7,7 @@ namespace DevExpress.SyvoRia.Model
     using DevExpress;
     using DevExpress.Data.Utils;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Commands.Internal;
+    using DevExpress.XtraSpreadsheet.Commands.Internal;
     #endregion
     /// <summary>
     /// A list of suggestions plus the index of the best match. BestMatchObjectIndex is not adjusted

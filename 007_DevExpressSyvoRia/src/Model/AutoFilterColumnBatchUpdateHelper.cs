@@ -1,5 +1,5 @@
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// This helper holds the deferred values of one auto-filter column while a batch update is
 	/// open.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Maps an auto-filter column's FormatIndex to a DifferentialFormat in the document model's
 	/// shared DifferentialFormatCache.

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// These are the settings for one auto-filter column. Four flags and three enum fields are
 	/// packed into packedValues, and five numbers are kept in separate fields. Any new field must

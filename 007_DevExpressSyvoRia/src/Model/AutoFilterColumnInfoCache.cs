@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region AutoFilterColumnInfoCache
 	/// <summary>
 	/// A cache of shared AutoFilterColumnInfo items. The default item is built by

@@ -1,7 +1,7 @@
 using System;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region AVERAGE
 	public class FunctionAverage : WorksheetGenericFunctionBase {
 		public override string Name { get { return "AVERAGE"; } }

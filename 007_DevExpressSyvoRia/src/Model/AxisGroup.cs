@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region AxisGroup
     /// <summary>
     /// Undoable list of axes owned by one chart. Adds and removes go through undo history, with
     /// each axis's crossing axis registered alongside it.
     /// </summary>
-    public class AxisGroup : DevExpress.Office.UndoableCollection<AxisBase>, DevExpress.Office.ISupportsCopyFrom<AxisGroup>, DevExpress.SyvoRia.Utils.ISpreadsheetChildObject {
+    public class AxisGroup : DevExpress.Office.UndoableCollection<AxisBase>, DevExpress.Office.ISupportsCopyFrom<AxisGroup>, DevExpress.XtraSpreadsheet.Utils.ISpreadsheetChildObject {
         #region Fields
         readonly IChart parent;
         #endregion
@@ -16,7 +16,7 @@ namespace DevExpress.SyvoRia.Model {
 
         #region Properties
         #region ISpreadsheetChildObject.Parent
-        object DevExpress.SyvoRia.Utils.ISpreadsheetChildObject.Parent { get { return parent; } }
+        object DevExpress.XtraSpreadsheet.Utils.ISpreadsheetChildObject.Parent { get { return parent; } }
         #endregion
         protected override bool SupportsHistoryObjects { get { return true; } }
         #endregion

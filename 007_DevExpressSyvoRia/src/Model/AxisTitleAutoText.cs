@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Shared parentless default axis title. It reports Auto with an Axis auto subtype and a fixed
     /// title text.

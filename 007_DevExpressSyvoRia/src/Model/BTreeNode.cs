@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Values and indexes are parallel lists. The bubble sort swaps both, so they must have equal
 	/// length.

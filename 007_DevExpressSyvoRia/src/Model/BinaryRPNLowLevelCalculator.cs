@@ -4,11 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraExport.Xls;
+using DevExpress.XtraExport.Xls;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Evaluates a formula token stream in one pass, from a start index to the end of the buffer.
 	/// An instance is not reentrant, since all decode and stack state lives in fields reset by each

@@ -6,15 +6,15 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.API.Native;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.API.Native;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils;
-using ObjSort = DevExpress.SyvoRia.Model.SortVariantValueComparer;
-using ObjDescending = DevExpress.SyvoRia.Model.DescendingSortVariantValueComparer;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils;
+using ObjSort = DevExpress.XtraSpreadsheet.Model.SortVariantValueComparer;
+using ObjDescending = DevExpress.XtraSpreadsheet.Model.DescendingSortVariantValueComparer;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region BoundedRange
 	public abstract class BoundedRange : IBoundedRange, IDisposable {
 		#region Fields
@@ -946,7 +946,7 @@ namespace DevExpress.SyvoRia.Model {
 		/// Only a cut that contains the whole bound range, or its table, counts as moving it. The
 		/// offset is kept so the after-cut item can use the same one.
 		/// </summary>
-		public void OnBeforeCutRangeOperation(DevExpress.SyvoRia.Model.CopyOperation.RangeCopyInfo rangeInfo, Func<CellRangeBase, CellRange, CellRangeBase> getTargetObjectRange) {
+		public void OnBeforeCutRangeOperation(DevExpress.XtraSpreadsheet.Model.CopyOperation.RangeCopyInfo rangeInfo, Func<CellRangeBase, CellRange, CellRangeBase> getTargetObjectRange) {
 			CellRange sourceRange = rangeInfo.SourceRange;
 			CellRange objectRange = this.Table != null ? this.Table.Range : this.Range;
 			if (!sourceRange.Includes(objectRange))

@@ -6,12 +6,12 @@ using System.Reflection;
 using DevExpress.Data;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model.Printing;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model.Printing;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model
 {
     /// <summary>
     /// Binds a worksheet range to a list of records in both directions. The range grows downward
@@ -235,7 +235,7 @@ namespace DevExpress.SyvoRia.Model
             // A header cannot be written over merged cells, so this throws before any cell is
             // touched.
             if (Worksheet.MergedCells.HasMergedCellRanges(Range))
-                throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_BindingRangeHasMergedCells));
+                throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_BindingRangeHasMergedCells));
             ICellCollection cells = Worksheet.Rows[topRow].Cells;
             Worksheet.Workbook.BeginUpdate();
             try {

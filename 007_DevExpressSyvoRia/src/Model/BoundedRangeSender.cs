@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class BoundedRangeSender : BoundedRange {
 		#region Fields
 		RangeDataSource dataSource;

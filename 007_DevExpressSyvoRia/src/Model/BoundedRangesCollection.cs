@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region BoundedRangesCollection
 	/// <summary>
 	/// Holds every data binding of a document and forwards sheet events to each; the Can methods
@@ -218,29 +218,29 @@ namespace DevExpress.SyvoRia.Model {
 			}
 			return result;
 		}
-		public SyvoRiaStringId ApiHandleErrorTypeBoundedRange(IModelErrorInfo error) {
+		public XtraSpreadsheetStringId ApiHandleErrorTypeBoundedRange(IModelErrorInfo error) {
 			ApiErrorHandler handler = ApiErrorHandler.Instance;
 			ModelErrorType type = error.ErrorType;
 			if (handler.ErrorDescriptionsTable.ContainsKey(type))
 				return handler.ErrorDescriptionsTable[type];
 			return SwitchApiHandleErrorTypeBoundedRange(type);
 		}
-		SyvoRiaStringId SwitchApiHandleErrorTypeBoundedRange(ModelErrorType errorType) {
+		XtraSpreadsheetStringId SwitchApiHandleErrorTypeBoundedRange(ModelErrorType errorType) {
 			switch (errorType) {
 				case ModelErrorType.BindedDataSourceDoesNotAllowEditing:
-					return SyvoRiaStringId.Msg_BindedDataSourceDoesNotAllowEditing;
+					return XtraSpreadsheetStringId.Msg_BindedDataSourceDoesNotAllowEditing;
 				case ModelErrorType.BindedDataSourcePropertyIsReadonly:
-					return SyvoRiaStringId.Msg_BindedDataSourcePropertyIsReadonly;
+					return XtraSpreadsheetStringId.Msg_BindedDataSourcePropertyIsReadonly;
 				case ModelErrorType.CannotFilterPartDataSourceRange:
-					return SyvoRiaStringId.Msg_CannotFilterPartDataSourceRangeAPI;
+					return XtraSpreadsheetStringId.Msg_CannotFilterPartDataSourceRangeAPI;
 				case ModelErrorType.CannotFilterInBindingRange:
-					return SyvoRiaStringId.Msg_CannotFilterInBindingRangeAPI;
+					return XtraSpreadsheetStringId.Msg_CannotFilterInBindingRangeAPI;
 				case ModelErrorType.RangeNotContainAllColumnsOfBindingRange:
-					return SyvoRiaStringId.Msg_RangeNotContainAllColumnsOfBindingRange;
+					return XtraSpreadsheetStringId.Msg_RangeNotContainAllColumnsOfBindingRange;
 				case ModelErrorType.UnableToSortRangeContainsBindingRange:
-					return SyvoRiaStringId.Msg_UnableToSortRangeContainsBindingRangeAPI;
+					return XtraSpreadsheetStringId.Msg_UnableToSortRangeContainsBindingRangeAPI;
 				default:
-					return SyvoRiaStringId.Msg_CannotBeModifiedCellsWithFormulasInBindingRangeAPI;
+					return XtraSpreadsheetStringId.Msg_CannotBeModifiedCellsWithFormulasInBindingRangeAPI;
 			}
 		}
 		public void OnAfterRangeInserted(CellRangeBase range, RemoveCellMode mode) {

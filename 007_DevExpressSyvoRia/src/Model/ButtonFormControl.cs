@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ButtonFormControl : FormControlBase {
 		public ButtonFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public ButtonFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

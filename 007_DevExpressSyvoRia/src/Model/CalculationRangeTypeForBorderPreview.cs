@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using DevExpress.Spreadsheet;
 using System.Drawing.Design;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class CalculationRangeTypeForBorderPreview {
 		IList<CellRange> selectedRanges;
 		bool isRow;

@@ -1,12 +1,12 @@
 #region Using Directives
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds a cell's display text and whether the text came from formulas.
 	/// </summary>

@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region CellFormatBaseFontIndexAccessor
 	/// <summary>
 	/// Maps a cell format's font index to the document's shared font cache and keeps the pending

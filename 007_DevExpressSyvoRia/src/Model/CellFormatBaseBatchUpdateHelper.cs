@@ -1,16 +1,16 @@
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Office.Commands;
-namespace DevExpress.SyvoRia.Model {
-#region DevExpress.SyvoRia.Model.CellFormatBatchUpdateHelper
+namespace DevExpress.XtraSpreadsheet.Model {
+#region DevExpress.XtraSpreadsheet.Model.CellFormatBatchUpdateHelper
 public class CellFormatBatchUpdateHelper : CellFormatBaseBatchUpdateHelper {
 	public CellFormatBatchUpdateHelper(IBatchUpdateHandler handler) : base(handler) { }
 }
 #endregion
-#region DevExpress.SyvoRia.Model.CellFormatBatchInitHelper
+#region DevExpress.XtraSpreadsheet.Model.CellFormatBatchInitHelper
 public class CellFormatBatchInitHelper : CellFormatBatchUpdateHelper {
 	#region Initialize
 	/// <summary>

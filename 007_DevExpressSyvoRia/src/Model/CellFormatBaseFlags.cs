@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Packs the per-cell format flags into one int so a flag set can be compared, copied or stored
 	/// as a single value; each Mask constant is one bit, and fill type takes bit 11.
 	/// </summary>
-	public struct CellFormatBaseFlags : DevExpress.Office.ICloneable<DevExpress.SyvoRia.Model.CellFormatBaseFlags>, DevExpress.Office.ISupportsSizeOf, DevExpress.Office.ISupportsCopyFrom<DevExpress.SyvoRia.Model.CellFormatBaseFlags> {
+	public struct CellFormatBaseFlags : DevExpress.Office.ICloneable<DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags>, DevExpress.Office.ISupportsSizeOf, DevExpress.Office.ISupportsCopyFrom<DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags> {
 		internal const int MaskLocked = 1;
 		internal const int MaskHidden = 2;
 		internal const int MaskHasExtension = 4;
@@ -40,11 +40,11 @@ namespace DevExpress.SyvoRia.Model {
 		/// GradientFillFlagsInfoIndex builds the gradient bit from this offset.
 		/// </summary>
 		internal const int OffsetFillType = 11;
-		static readonly DevExpress.SyvoRia.Model.CellFormatBaseFlags defaultFormat = Create(DefaultCellFormatValue);
-		static readonly DevExpress.SyvoRia.Model.CellFormatBaseFlags defaultStyle = Create(DefaultStyleValue);
+		static readonly DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags defaultFormat = Create(DefaultCellFormatValue);
+		static readonly DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags defaultStyle = Create(DefaultStyleValue);
 	#endregion
-		public static DevExpress.SyvoRia.Model.CellFormatBaseFlags DefaultFormat { get { return defaultFormat; } }
-		public static DevExpress.SyvoRia.Model.CellFormatBaseFlags DefaultStyle { get { return defaultStyle; } }
+		public static DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags DefaultFormat { get { return defaultFormat; } }
+		public static DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags DefaultStyle { get { return defaultStyle; } }
 		/// <summary>
 		/// Gradient fill type with a visible fill: 2048 | 524288 = 526336. The packed value itself
 		/// is what gets returned as an index.
@@ -54,8 +54,8 @@ namespace DevExpress.SyvoRia.Model {
 		/// Stores the value unchecked, so bits above MaskHasVisibleFill are kept as given and
 		/// round-trip through PackedValues.
 		/// </summary>
-		public static DevExpress.SyvoRia.Model.CellFormatBaseFlags Create(int value) {
-			DevExpress.SyvoRia.Model.CellFormatBaseFlags result = new DevExpress.SyvoRia.Model.CellFormatBaseFlags();
+		public static DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags Create(int value) {
+			DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags result = new DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags();
 			result.packedValues = value;
 			return result;
 		}
@@ -71,7 +71,7 @@ namespace DevExpress.SyvoRia.Model {
 		public bool ApplyBorder { get { return GetBooleanValue(MaskApplyBorder); } set { SetBooleanValue(MaskApplyBorder, value); } }
 		public bool ApplyAlignment { get { return GetBooleanValue(MaskApplyAlignment); } set { SetBooleanValue(MaskApplyAlignment, value); } }
 		public bool ApplyProtection { get { return GetBooleanValue(MaskApplyProtection); } set { SetBooleanValue(MaskApplyProtection, value); } }
-		public DevExpress.SyvoRia.Model.ModelFillType FillType { get { return GetFillType(); } set { SetFillType(value); } }
+		public DevExpress.XtraSpreadsheet.Model.ModelFillType FillType { get { return GetFillType(); } set { SetFillType(value); } }
 		public bool CustomNoFill { get { return GetBooleanValue(MaskCustomNoFill); } set { SetBooleanValue(MaskCustomNoFill, value); } }
 		public bool HasNumberFormat { get { return GetBooleanValue(MaskHasNumberFormat); } set { SetBooleanValue(MaskHasNumberFormat, value); } }
 		public bool HasFont { get { return GetBooleanValue(MaskHasFont); } set { SetBooleanValue(MaskHasFont, value); } }
@@ -109,33 +109,33 @@ namespace DevExpress.SyvoRia.Model {
 			SetBooleanValue(MaskFillType, isGradient);
 		}
 		public int SizeOf() {
-			return DevExpress.Utils.DXMarshal.SizeOf(typeof(DevExpress.SyvoRia.Model.CellFormatBaseFlags));
+			return DevExpress.Utils.DXMarshal.SizeOf(typeof(DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags));
 		}
-		public DevExpress.SyvoRia.Model.CellFormatBaseFlags Clone() {
+		public DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags Clone() {
 			// The default seed is overwritten on the next line; the copy ends up equal to this
 			// value.
 			CellFormatBaseFlags result = CellFormatBaseFlags.Create(DefaultCellFormatValue);
 			result.PackedValues = this.PackedValues;
 			return result;
 		}
-		public void CopyFrom(DevExpress.SyvoRia.Model.CellFormatBaseFlags value) {
+		public void CopyFrom(DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags value) {
 			this.packedValues = value.packedValues;
 		}
 		/// <summary>
 		/// Takes only Locked and Hidden; every other flag, ApplyProtection and HasProtection
 		/// included, stays as it was.
 		/// </summary>
-		public void CopyFrom(DevExpress.SyvoRia.Model.IActualCellProtectionInfo value) {
+		public void CopyFrom(DevExpress.XtraSpreadsheet.Model.IActualCellProtectionInfo value) {
 			this.Locked = value.Locked;
 			this.Hidden = value.Hidden;
 		}
 		/// <summary>
 		/// Compares only the Locked and Hidden bits; the rest of the packed value is ignored.
 		/// </summary>
-		internal bool EqualsProtection(DevExpress.SyvoRia.Model.CellFormatBaseFlags other) {
+		internal bool EqualsProtection(DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags other) {
 			return this.Hidden == other.Hidden && this.Locked == other.Locked;
 		}
-		internal bool EqualsFillType(DevExpress.SyvoRia.Model.CellFormatBaseFlags other) {
+		internal bool EqualsFillType(DevExpress.XtraSpreadsheet.Model.CellFormatBaseFlags other) {
 			return this.FillType == other.FillType;
 		}
 	}

@@ -1,7 +1,7 @@
 using DevExpress.Export.Xl;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region CellPositionWithActualBorderBase (abstract class)
 	/// <summary>
 	/// Resolves the line style and colour of each side through the accessor. Conditional-format

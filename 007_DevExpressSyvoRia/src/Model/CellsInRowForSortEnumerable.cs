@@ -5,10 +5,10 @@ using System.Linq;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region CellsInRowForSortEnumerable
 	/// <summary>
 	/// Walks a source row and a target row in step, pairing cells by their distance from each

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChangeRangeFormatPropertyCommandBase<TValue>
 	/// <summary>
 	/// Sets one formatting property on every area of a range, picking whole-sheet, column, row or

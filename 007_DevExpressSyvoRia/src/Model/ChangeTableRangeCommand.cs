@@ -1,8 +1,8 @@
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChangeTableRangeCommand
 	public class ChangeTableRangeCommand : TableCommandBase {
 		Table table;

@@ -1,8 +1,8 @@
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// A chart's placement on the sheet. The values are stored as set, with nothing tying them
 	/// together.

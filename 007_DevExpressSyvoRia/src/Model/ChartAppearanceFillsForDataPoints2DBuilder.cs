@@ -6,7 +6,7 @@ using DevExpress.Office.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChartAppearanceFillsForDataPoints2DBuilder
 
 	/// <summary>

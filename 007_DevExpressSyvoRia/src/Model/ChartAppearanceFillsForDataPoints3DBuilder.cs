@@ -3,7 +3,7 @@
 using DevExpress.Office.Drawing;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChartAppearanceFillsForDataPoints3DBuilder
 	/// <summary>
 	/// Adds a themed fill choice on top of the 2D line rules.

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Turns cell values into display text. Errors become their error name rather than text.
 	/// </summary>
@@ -22,7 +22,7 @@ namespace DevExpress.SyvoRia.Model {
 			// An empty format or "General" in any letter case uses the generic formatter and skips
 			// the number format cache lookup.
 			if (String.IsNullOrEmpty(numberFormatString) || String.Compare("General", numberFormatString, StringComparison.InvariantCultureIgnoreCase) == 0)
-				formatter = DevExpress.SyvoRia.Model.NumberFormat.Generic;
+				formatter = DevExpress.XtraSpreadsheet.Model.NumberFormat.Generic;
 			else {
 				int formatIndex = context.GetNumberFormatIndexSafe(numberFormatString);
 				formatter = context.Workbook.Cache.NumberFormatCache[formatIndex];

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChartNumberFormat
 	public class ChartNumberFormat {
 		public string FormatCode { get; set; }

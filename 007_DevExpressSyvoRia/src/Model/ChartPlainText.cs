@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
     public abstract class ChartPlainText : ChartTextBase {
         string plainText;
         protected ChartPlainText(IChart parent)

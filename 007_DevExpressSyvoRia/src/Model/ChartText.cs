@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Shared parentless instances for no text and automatic text. They hold no text and no lines.
     /// </summary>

@@ -1,7 +1,7 @@
 using DevExpress.Office;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
     public abstract class ChartTextBase : ISpreadsheetChildObject {
         readonly IChart parent;
 

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class ChartTextValue : ChartPlainText, IChartText, System.IEquatable<IChartText>, DevExpress.Office.ISupportsCopyFrom<ChartTextValue> {
         /// <summary>
         /// Text is set through the PlainText setter, so creating the value adds a history item.

@@ -6,15 +6,15 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region Chartsheet
 	/// <summary>
 	/// A sheet holding one chart sized to the printed page; it has no cells, so the anchoring and

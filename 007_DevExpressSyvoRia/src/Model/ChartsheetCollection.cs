@@ -1,10 +1,10 @@
 #region Using Directives
 
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Utils;
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Chart sheets of a workbook; adds, inserts, moves and removals are mirrored in the workbook
 	/// sheet order and raised as events.
@@ -39,7 +39,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override void RemoveAt(int index) {
 			// The workbook must keep at least one sheet of any kind.
 			if (Workbook.GetSheetsCount() < 2)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorDeleteSingularWorksheet);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorDeleteSingularWorksheet);
 			Workbook.BeginUpdate();
 			try {
 				Chartsheet chart = base[index];

@@ -4,12 +4,12 @@ using System;
 using System.Diagnostics;
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model.History;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChartsheetProperties
 	/// <summary>
 	/// Page setup, protection and zoom view for one chart sheet; any change to them invalidates the

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using DevExpress.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ChartsheetView
 	/// <summary>
 	/// Tab selection and zoom for a chart sheet; both zoom setters reset all layout.

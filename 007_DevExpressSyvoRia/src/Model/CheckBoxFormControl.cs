@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class CheckBoxFormControl : FormControlBase {
 		public CheckBoxFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public CheckBoxFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

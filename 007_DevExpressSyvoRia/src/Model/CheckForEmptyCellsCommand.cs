@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Removes existing cells that have no content and whose format only repeats the format of
 	/// their row or column.

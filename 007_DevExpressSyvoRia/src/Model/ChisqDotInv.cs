@@ -1,6 +1,6 @@
 using DevExpress.Office.Utils;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionChisqDotInv
 	public class FunctionChisqDotInv : WorksheetFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

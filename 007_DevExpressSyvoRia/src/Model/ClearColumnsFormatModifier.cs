@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using System.Collections.Generic;
 	#region ClearColumnsFormatModifier
 	public class ClearColumnsFormatModifier : ClearRangeFormatModifierBase {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.CopyOperation;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Utils.Zip;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Clears a range by pasting an empty copy of it from a blank sheet, then removing the cells
 	/// that are left, skipping tables, bounded ranges and filtered or hidden rows.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ClearFormatsCommand : ClearRangeFormatCommand {
 		public ClearFormatsCommand(CellRangeBase range, IErrorHandler errorHandler)
 			: base(range, errorHandler) {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using System;
 	using System.Collections.Generic;
 	using DevExpress.Office;

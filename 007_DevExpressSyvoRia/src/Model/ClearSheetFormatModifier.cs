@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ClearSheetFormatModifier
 	public class ClearSheetFormatModifier : ClearRangeFormatModifierBase {
 		public ClearSheetFormatModifier(int index, CellRange range) : base(index, range) {

@@ -4,7 +4,7 @@ using System.Text;
 using System.Globalization;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ClipboardLinkBuilder
 	/// <summary>
 	/// Builds clipboard link text: "Excel", NUL, [dir][file]sheet, NUL, the R1C1 range, then two

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ColorDataReference
 	/// <summary>
 	/// Holds per-point fill colours as ARGB integers keyed by data point index. It is not a formula

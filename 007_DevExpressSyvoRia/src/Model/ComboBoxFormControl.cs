@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ComboBoxFormControl : FormControlBase {
 		public ComboBoxFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public ComboBoxFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

@@ -5,12 +5,12 @@ using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.PInvoke;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Layout;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Layout;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region TableCommandBase
 	/// <summary>
 	/// Base for table commands. Validate passes the first error found in ActualRange to the error

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Computes the From and To anchor points of a note box from the note's cell, its size in model
 	/// units and, when OldPosition is valid, the anchor it had before the cell moved.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ConditionalFormatDisplayFormatUpdater
 	/// <summary>
 	/// Applies the listed conditional formats of one cell to a display format, in the order of

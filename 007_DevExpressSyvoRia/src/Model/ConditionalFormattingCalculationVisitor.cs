@@ -5,7 +5,7 @@ using System.Drawing;
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Evaluates one conditional formatting area for a cell and records the resulting differential
     /// format index in the cell's key.

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DifferentialFormatConditionalFormatVisitor
 	/// <summary>
 	/// Base for visitors that collect one property from the differential formats of formula rules.

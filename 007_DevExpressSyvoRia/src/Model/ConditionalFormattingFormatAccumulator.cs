@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Stands in when there is no accumulator. Only IsEmpty may be read; every other member throws,
 	/// so callers check IsEmpty first.

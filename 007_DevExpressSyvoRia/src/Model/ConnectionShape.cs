@@ -3,7 +3,7 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ConnectionShape
 	/// <summary>
 	/// A connector line whose ends can attach to connection sites of other shapes, with the

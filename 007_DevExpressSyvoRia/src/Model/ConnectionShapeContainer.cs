@@ -3,12 +3,12 @@ using DevExpress.Utils;
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using System.Collections.Generic;
 using System;
 
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Wraps the real floating container and keeps the connector's ends on the connected shapes.
 	/// Each read or write first recomputes geometry if it has been invalidated, and a user move or

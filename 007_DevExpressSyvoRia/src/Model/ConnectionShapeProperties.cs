@@ -1,9 +1,9 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Connector shapes keep their own preset type in a field here; ShapeType routes changes
 	/// through history so they can be undone.

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ConnectionShapeRoutingHelper
 	internal static class ConnectionShapeRoutingHelper {
 		#region Static Fields

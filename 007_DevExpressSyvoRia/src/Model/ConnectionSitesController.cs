@@ -10,7 +10,7 @@ using DevExpress.Office.Drawing;
 using DevExpress.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 #region ConnectionSitesController
 
 internal class ConnectionSitesController : ICloneable<ConnectionSitesController>, ISupportsCopyFrom<ConnectionSitesController>, ISupportsInvalidate, ISupportsFloatingContainerNotifications {

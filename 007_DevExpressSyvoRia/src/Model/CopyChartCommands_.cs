@@ -5,10 +5,10 @@ using DevExpress.Office;
 using DevExpress.Office.Model;
 using DevExpress.Office.History;
 using DevExpress.Office.Commands;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region CopyChartCommandBase (abstract class)
 	/// <summary>
 	/// Base for commands that put a copy of a chart on another worksheet; subclasses decide whether
@@ -87,19 +87,19 @@ namespace DevExpress.SyvoRia.Model {
 			Worksheet.RemoveDrawing(chart);
 		}
 		internal static IModelErrorInfo ValidateSheetName(DocumentModel documentModel, string newChartSheetName) {
-			DevExpress.SyvoRia.Services.IChartsheetNameCreationService service = documentModel.GetService<DevExpress.SyvoRia.Services.IChartsheetNameCreationService>();
+			DevExpress.XtraSpreadsheet.Services.IChartsheetNameCreationService service = documentModel.GetService<DevExpress.XtraSpreadsheet.Services.IChartsheetNameCreationService>();
 			if (service == null)
 				return null;
 			switch (service.VerifyName(newChartSheetName, documentModel.SheetOrderCollection.GetSheetNames())) {
-				case DevExpress.SyvoRia.Services.WorksheetNameError.Blank:
+				case DevExpress.XtraSpreadsheet.Services.WorksheetNameError.Blank:
 					return new ModelErrorInfo(ModelErrorType.ErrorBlankSheetName);
-				case DevExpress.SyvoRia.Services.WorksheetNameError.Duplicate:
+				case DevExpress.XtraSpreadsheet.Services.WorksheetNameError.Duplicate:
 					return new ModelErrorInfo(ModelErrorType.ErrorSheetAlreadyExists);
-				case DevExpress.SyvoRia.Services.WorksheetNameError.ContainsProhibitedCharacters:
+				case DevExpress.XtraSpreadsheet.Services.WorksheetNameError.ContainsProhibitedCharacters:
 					return new ModelErrorInfo(ModelErrorType.ErrorSheetNameContainsNotAllowedCharacters);
-				case DevExpress.SyvoRia.Services.WorksheetNameError.StartOrEndWithSingleQuote:
+				case DevExpress.XtraSpreadsheet.Services.WorksheetNameError.StartOrEndWithSingleQuote:
 					return new ModelErrorInfo(ModelErrorType.ErrorSheetNameStartOrEndWithSingleQuote);
-				case DevExpress.SyvoRia.Services.WorksheetNameError.ExceedAllowedLength:
+				case DevExpress.XtraSpreadsheet.Services.WorksheetNameError.ExceedAllowedLength:
 					return new ModelErrorInfo(ModelErrorType.ErrorSheetNameExceedAllowedLength);
 				default:
 					return null;

@@ -1,10 +1,10 @@
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Model.History;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Puts the selected pictures on the clipboard in the drawing format; every other kind of
 	/// drawing is skipped by its empty Visit method.

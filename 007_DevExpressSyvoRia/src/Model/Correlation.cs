@@ -1,6 +1,6 @@
 using DevExpress.Office.Utils;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionGauss
 	public class FunctionGauss : WorksheetNumericFunctionSingleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

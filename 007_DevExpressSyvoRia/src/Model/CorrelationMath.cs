@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionMaxMinAResult
 	/// <summary>
 	/// Unlike MAX and MIN, every value is accepted here, so text and logical values reach

@@ -3,10 +3,10 @@ using System.Globalization;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Spreadsheet;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ApplyCropCommandBase (abstract class)
 	/// <summary>
 	/// Sets one crop edge of a picture and rescales its shown size so the part still visible keeps

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class CustomData {
 		public CustomData(string propertiesContent)
 			: this(propertiesContent, null) {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class CustomDataCollection : List<CustomData> {
 		public void CopyFrom(CustomDataCollection from) {
 			Clear();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class CustomUIXmlContent {
 		#region Fields
 		readonly Dictionary<string, string> imageId2007Table;

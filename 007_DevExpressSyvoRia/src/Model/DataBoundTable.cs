@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Model.CopyOperation;
-using DevExpress.SyvoRia.Model.History;
-using ModelInsertRowRange = DevExpress.SyvoRia.Model.InsertRangeNotificationContext;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Model.History;
+using ModelInsertRowRange = DevExpress.XtraSpreadsheet.Model.InsertRangeNotificationContext;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Binds an external data list into the sheet and keeps a table created over it sized to the
 	/// list, including its header and totals rows.

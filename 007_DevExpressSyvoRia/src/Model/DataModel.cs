@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Holds a workbook's data model: raw bytes plus tables and the relationships between them.
     /// </summary>

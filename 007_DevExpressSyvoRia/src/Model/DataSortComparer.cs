@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Orders rows by the value in a single column, using the supplied value comparer.
 	/// </summary>

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Model.CopyOperation;
-using DevExpress.SyvoRia.Model.History;
-using ModelInsertRowRange = DevExpress.SyvoRia.Model.InsertRangeNotificationContext;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Model.History;
+using ModelInsertRowRange = DevExpress.XtraSpreadsheet.Model.InsertRangeNotificationContext;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Binds a sheet range that acts as a data source to a table, keeping the bound range's header
 	/// flag and extent in step with the table.

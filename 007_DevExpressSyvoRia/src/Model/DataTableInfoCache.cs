@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region DataTableInfoCache
     /// <summary>
     /// Keeps unique DataTableInfo values. The default item is a new DataTableInfo with its own

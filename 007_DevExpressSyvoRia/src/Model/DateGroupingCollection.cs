@@ -4,7 +4,7 @@ using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DateGroupingCollection
 	/// <summary>
 	/// Every mutation clears the worksheet's cached filtered ranges before changing the list, so

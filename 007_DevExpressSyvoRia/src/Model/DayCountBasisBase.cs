@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public abstract class DayCountBasisBase {
         public const int MaxDateTimeSerialNumber1904 = 2955541;
         protected internal abstract double GetAverageDaysInYear(int startSerialNumber, int endSerialNumber, WorkbookDataContext context);

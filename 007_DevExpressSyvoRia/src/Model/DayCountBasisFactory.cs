@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     public static class DayCountBasisFactory
     {

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class DaysCountBasisActual365 : DayCountBasisBase {
         protected internal override double GetAverageDaysInYear(int startSerialNumber, int endSerialNumber, WorkbookDataContext context) {
             // Leap years still divide by 365: 366 days give about 1.0027.

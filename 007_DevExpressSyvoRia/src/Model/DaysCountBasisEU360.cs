@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class DaysCountBasisEU360 : DayCountBasis360Base {
         /// <summary>
         /// Day 31 becomes 30 at either end. The serial for 29 February 1900 exists in the 1900

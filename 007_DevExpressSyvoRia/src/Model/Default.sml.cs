@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PredefinedTableStyleCalculator
 	public partial class PredefinedTableStyleCalculator {
 		/// <summary>

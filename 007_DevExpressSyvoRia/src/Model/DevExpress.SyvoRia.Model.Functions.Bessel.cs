@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region WorksheetBesselFunctionBase
 	/// <summary>
 	/// This is the shared base for the Bessel worksheet functions. Coefficient tables and

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionAccrintm
 	/// <summary>
 	/// ACCRINTM is the interest accrued on a security that pays at maturity: rate × par × year

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDelta
 	public class FunctionDelta : WorksheetFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
@@ -11,7 +11,7 @@ namespace DevExpress.SyvoRia.Model {
 		/// DELTA returns 1 when both numbers are equal and 0 otherwise. When the second argument is
 		/// omitted it is compared with 0, so DELTA(0) is 1.
 		/// </summary>
-		protected override DevExpress.SyvoRia.Model.VariantValue EvaluateCore(IList<VariantValue> arguments, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue EvaluateCore(IList<VariantValue> arguments, WorkbookDataContext context) {
 			VariantValue value = context.DereferenceWithoutCrossing(arguments[0]).ToNumeric(context);
 			if (value.IsError)
 				return value;
@@ -54,7 +54,7 @@ namespace DevExpress.SyvoRia.Model {
 		/// GESTEP returns 1 when the first number is at least the step (0 if omitted). For example,
 		/// GESTEP(5,5) is 1 and GESTEP(-1) is 0.
 		/// </summary>
-		protected override DevExpress.SyvoRia.Model.VariantValue EvaluateCore(IList<VariantValue> arguments, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue EvaluateCore(IList<VariantValue> arguments, WorkbookDataContext context) {
 			VariantValue value = context.DereferenceWithoutCrossing(arguments[0]).ToNumeric(context);
 			if (value.IsError)
 				return value;

@@ -1,6 +1,6 @@
 using System.Numerics;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionImCoSh
 	/// <summary>
 	/// The base class parses the single complex argument. Each function copies its suffix to the
@@ -12,7 +12,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16431; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			Complex result = Complex.Cosh(argument.Value);
 			SpreadsheetComplex complex = new SpreadsheetComplex() { Value = result, Suffix = argument.Suffix };
 			return complex.ToVariantValue(context);
@@ -31,7 +31,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16432; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			// Only an exact zero is caught, for example argument 0. Near a multiple of pi, the
 			// double sine is tiny but nonzero, so the division goes ahead and gives a very large
 			// result.
@@ -57,7 +57,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16433; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			// As in IMCOT, only an exactly zero sine gives #NUM!. An argument of 0 is the plain
 			// case.
 			if (Complex.Sin(argument.Value).Equals(Complex.Zero))
@@ -81,7 +81,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16434; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			// sinh 0 is exactly 0, so IMCSCH of 0 returns #NUM! instead of dividing.
 			if (Complex.Sinh(argument.Value).Equals(Complex.Zero))
 				return VariantValue.ErrorNumber;
@@ -104,7 +104,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16435; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			// sec z = 1 / cos z, taken as a power of -1. For example, an argument of 0 gives cos 0
 			// = 1, so the result is 1.
 			Complex result = Complex.Pow(Complex.Cos(argument.Value), -1);
@@ -125,7 +125,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16436; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			// sech z = 1 / cosh z. cosh 0 is 1, so an argument of 0 yields 1.
 			Complex result = Complex.Pow(Complex.Cosh(argument.Value), -1);
 			SpreadsheetComplex complex = new SpreadsheetComplex() { Value = result, Suffix = argument.Suffix };
@@ -145,7 +145,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16437; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			Complex result = Complex.Sinh(argument.Value);
 			SpreadsheetComplex complex = new SpreadsheetComplex() { Value = result, Suffix = argument.Suffix };
 			return complex.ToVariantValue(context);
@@ -164,7 +164,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override int Code { get { return 16438; } }
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
-		protected override DevExpress.SyvoRia.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
+		protected override DevExpress.XtraSpreadsheet.Model.VariantValue GetNumericResult(SpreadsheetComplex argument, WorkbookDataContext context) {
 			Complex result = Complex.Tan(argument.Value);
 			SpreadsheetComplex complex = new SpreadsheetComplex() { Value = result, Suffix = argument.Suffix };
 			return complex.ToVariantValue(context);

@@ -1,5 +1,5 @@
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Counterpart of the diagonal-up modifier for the diagonal-down line. Writes go to Border,
 	/// while the cell overload reads ActualBorder.

@@ -1,5 +1,5 @@
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Sets and reads the diagonal-up line style of a cell border. Writes go to the cell's own
 	/// Border, while the cell overload reads ActualBorder.

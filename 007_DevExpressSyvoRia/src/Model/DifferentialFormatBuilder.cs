@@ -3,7 +3,7 @@ using DevExpress.Export.Xl;
 using DevExpress.Office;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Builds one cached differential format from a merged format; every part either sets its value
 	/// and its apply flag together or clears the flag, so the flags say which parts override a

@@ -4,7 +4,7 @@ using DevExpress.Office;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DifferentialFormatBatchInitHelper
 	public class DifferentialFormatBatchInitHelper : DifferentialFormatBatchUpdateHelper {
 		#region Properties

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 #region DifferentialFormatFillBackColorIndexAccessor
 /// <summary>
 /// Back colour index of the fill. Unlike the gradient settings, this has its own flag in

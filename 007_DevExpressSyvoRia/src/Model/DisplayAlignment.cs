@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraPrinting;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Utils;
 using DevExpress.Export;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Internal;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DisplayAlignment (Export)
 
 	/// <summary>

@@ -1,6 +1,6 @@
 using DevExpress.Office.Model;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Turns color indexes into RGB colors using the palette and the theme colors.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System.Drawing;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Export.Xls;
+using DevExpress.XtraSpreadsheet.Export.Xls;
 using DevExpress.Utils;
 #if !SL
 using DevExpress.Office.Model;
@@ -9,7 +9,7 @@ using DevExpress.Office.Drawing;
 using DevExpress.Xpf.Office.Model;
 using DevExpress.Xpf.Office.Drawing;
 #endif
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class DisplayDiagonalBorders {
 		#region Static members
 		static DisplayDiagonalBorders empty = new DisplayDiagonalBorders();

@@ -1,5 +1,5 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Export.Xls;
+using DevExpress.XtraSpreadsheet.Export.Xls;
 using DevExpress.Utils;
 #if !SL
 using DevExpress.Office.Model;
@@ -14,7 +14,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 #endif
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class DisplayFill {
 		readonly DisplayPatternFill patternFill = new DisplayPatternFill();
 		DisplayGradientFill gradientFill;

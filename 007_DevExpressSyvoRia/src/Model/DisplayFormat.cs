@@ -1,7 +1,7 @@
 using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DisplayFont
 	/// <summary>
 	/// Display font; underline, scheme style, bold, italic, strike-through, script and the CF color

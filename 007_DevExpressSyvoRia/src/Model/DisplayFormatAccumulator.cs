@@ -1,7 +1,7 @@
 using DevExpress.Export.Xl;
 using System.Drawing;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Export.Xls;
+using DevExpress.XtraSpreadsheet.Export.Xls;
 using DevExpress.Office.Utils;
 #if !SL
 using DevExpress.Office.Model;
@@ -15,7 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 #endif
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 #region DisplayFormatAccumulator
 	public class DisplayFormatAccumulator {
 		#region Fields

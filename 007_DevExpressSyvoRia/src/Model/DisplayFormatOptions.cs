@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Packs per-cell display state into one 32-bit word. The low 4 bits hold the cell value type,
 	/// and each higher bit marks an attribute that has already been resolved. The accumulator's

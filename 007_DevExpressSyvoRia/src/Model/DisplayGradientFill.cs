@@ -1,4 +1,4 @@
-using DevExpress.SyvoRia.Export.Xls;
+using DevExpress.XtraSpreadsheet.Export.Xls;
 #if !SL
 using DevExpress.Office.Utils;
 using DevExpress.Office.Drawing;
@@ -9,7 +9,7 @@ using DevExpress.Xpf.Office.Drawing;
 using DevExpress.Xpf.Office.Model;
 using System.Windows;
 #endif
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class DisplayGradientFill {
 		readonly int ownerFormatCacheIndex;
 		readonly bool isDifferential;

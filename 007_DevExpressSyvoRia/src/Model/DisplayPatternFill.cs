@@ -1,5 +1,5 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Export.Xls;
+using DevExpress.XtraSpreadsheet.Export.Xls;
 using System.Drawing;
 using DevExpress.Utils;
 #if !SL
@@ -11,7 +11,7 @@ using DevExpress.Xpf.Office.Utils;
 using DevExpress.Xpf.Office.Drawing;
 using DevExpress.Xpf.Office.Model;
 #endif
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class DisplayPatternFill {
 		public XlPatternType PatternType { get; set; }
 		public Color BackColor { get; set; }

@@ -4,13 +4,13 @@ using System.Linq;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Commands;
-using static DevExpress.SyvoRia.Model.DataValidation;
-using DevExpress.SyvoRia.Model.History;
-using static DevExpress.SyvoRia.Model.ConditionalFormatting;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Import;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Commands;
+using static DevExpress.XtraSpreadsheet.Model.DataValidation;
+using DevExpress.XtraSpreadsheet.Model.History;
+using static DevExpress.XtraSpreadsheet.Model.ConditionalFormatting;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DocumentChangedNotificationContext
 	public abstract class DocumentChangedNotificationContext {
 		Dictionary<DefinedNameKey, ParsedExpression> changedDefinedNames;

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Event data for a content change. The flag tells handlers whether to skip binding
 	/// notifications.

@@ -2,7 +2,7 @@ using System;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class DocumentCustomProperty : ICloneable<DocumentCustomProperty>, ISupportsCopyFrom<DocumentCustomProperty> {
 		CellValue value;
 		/// <summary>

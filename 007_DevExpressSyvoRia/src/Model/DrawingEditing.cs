@@ -5,7 +5,7 @@ using DevExpress.Spreadsheet;
 using DevExpress.Utils;
 using System.Collections.Generic;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region SpreadsheetModelDrawingCommandBase (abstract class)
 	/// <summary>
 	/// Base class for commands that act on one drawing chosen by a non-negative index.

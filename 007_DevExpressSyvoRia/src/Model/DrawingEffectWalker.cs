@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region DrawingEffectWalker
     /// <summary>
     /// Builds a 5x5 colour matrix from a picture's blip effects, starting from identity so that a

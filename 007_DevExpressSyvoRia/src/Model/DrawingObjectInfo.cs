@@ -5,7 +5,7 @@ using DevExpress.Office;
 using DevExpress.Utils;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Settings of a drawn object: five flags packed into one uint, plus six strings. Equality
 	/// compares all of them, so equal settings can be shared through DrawingObjectInfoCache.

@@ -3,7 +3,7 @@
 using DevExpress.Office;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds distinct DrawingObjectInfo values, so equal settings are kept once.
 	/// </summary>

@@ -1,7 +1,7 @@
 using System.Drawing;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils.Text;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public static class DrawingObjectSimpleRenderer {
 		/// <summary>
 		/// Fallback painting: a one-pixel black frame with the object's type and name written

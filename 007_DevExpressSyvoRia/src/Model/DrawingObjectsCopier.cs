@@ -1,10 +1,10 @@
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model.DrawingObjects;
+using DevExpress.XtraSpreadsheet.Model.DrawingObjects;
 using DevExpress.Office.Drawing;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DrawingObjectsCopier
 	/// <summary>
 	/// Visitor that clones each drawing object of the source container into a new object bound to
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.Model {
 	internal class DrawingObjectsCopier : IDrawingObjectVisitor {
 		readonly IDrawingObjectsContainer source;
 		readonly IDrawingObjectsContainer target;
-		readonly DevExpress.SyvoRia.Model.CopyOperation.IRangeCopyReferenceProcessor referenceProcessor;
+		readonly DevExpress.XtraSpreadsheet.Model.CopyOperation.IRangeCopyReferenceProcessor referenceProcessor;
 		readonly DrawingObjectIdGenerator idGenerator;
 		readonly InternalSheetBase targetSheet;
 		IDrawingObject targetObject;
@@ -23,11 +23,11 @@ namespace DevExpress.SyvoRia.Model {
 		/// Without an id generator, copied form controls keep the ids copied from their source.
 		/// </summary>
 		public DrawingObjectsCopier(InternalSheetBase targetSheet, IDrawingObjectsContainer target, IDrawingObjectsContainer source,
-			DevExpress.SyvoRia.Model.CopyOperation.IRangeCopyReferenceProcessor referenceProcessor)
+			DevExpress.XtraSpreadsheet.Model.CopyOperation.IRangeCopyReferenceProcessor referenceProcessor)
 			: this(targetSheet, target, source, referenceProcessor, null) {
 		}
 		public DrawingObjectsCopier(InternalSheetBase targetSheet, IDrawingObjectsContainer target, IDrawingObjectsContainer source,
-			DevExpress.SyvoRia.Model.CopyOperation.IRangeCopyReferenceProcessor referenceProcessor, DrawingObjectIdGenerator idGenerator) {
+			DevExpress.XtraSpreadsheet.Model.CopyOperation.IRangeCopyReferenceProcessor referenceProcessor, DrawingObjectIdGenerator idGenerator) {
 			Guard.ArgumentNotNull(targetSheet, "targetSheet");
 			Guard.ArgumentNotNull(target, "target");
 			Guard.ArgumentNotNull(source, "source");
@@ -64,12 +64,12 @@ namespace DevExpress.SyvoRia.Model {
 		}
 		#region IDrawingObjectVisitor Members
 		public void Visit(Picture picture) {
-			DevExpress.SyvoRia.Model.DrawingObjects.Picture targetPicture = new DevExpress.SyvoRia.Model.DrawingObjects.Picture(CreateDrawingObject());
+			DevExpress.XtraSpreadsheet.Model.DrawingObjects.Picture targetPicture = new DevExpress.XtraSpreadsheet.Model.DrawingObjects.Picture(CreateDrawingObject());
 			targetPicture.CopyFrom(picture);
 			targetObject = targetPicture;
 		}
 		public void Visit(Chart chart) {
-			DevExpress.SyvoRia.Model.DrawingObjects.Chart targetChart = new DevExpress.SyvoRia.Model.DrawingObjects.Chart(CreateDrawingObject());
+			DevExpress.XtraSpreadsheet.Model.DrawingObjects.Chart targetChart = new DevExpress.XtraSpreadsheet.Model.DrawingObjects.Chart(CreateDrawingObject());
 			targetChart.CopyFrom(chart);
 			if (referenceProcessor != null)
 				referenceProcessor.UpdateChartReferences(targetChart);

@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Collections;
-using DevExpress.SyvoRia.API.Native;
-using DevExpress.SyvoRia.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.API.Native;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class EmptyRangeDataSource : IRangeDataSource {
 		public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) {
 			// Callers get null here, not an empty collection.

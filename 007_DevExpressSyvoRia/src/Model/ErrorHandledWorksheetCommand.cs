@@ -1,7 +1,7 @@
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using IDocumentModelPart = DevExpress.Office.IDocumentModelPart;
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
 	public abstract class ErrorHandledWorksheetCommand : SpreadsheetModelCommand
 	{

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public static class ExponentiationHelper {
         public static Double GetPower(double num, int exp) {
             double result = SquareExponentiation(num, Math.Abs(exp));

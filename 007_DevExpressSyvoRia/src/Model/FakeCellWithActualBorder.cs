@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FakeCellWithActualBorderBase (abstract class)
 	/// <summary>
 	/// Fake cells have an empty value for conditional formatting. DefaultBorderInfo is the last

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FakeCellWithActualMergedRangeBorder
 	public class FakeCellWithActualMergedRangeBorder : FakeCellWithActualBorderBase {
 		#region Fields

@@ -1,7 +1,7 @@
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FakeCellWithValue
 	/// <summary>
 	/// Placeholder cell whose value is fixed at construction; GetValue always returns it and never

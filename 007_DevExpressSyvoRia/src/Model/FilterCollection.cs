@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office;
 	using DevExpress.Office.History;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Model.History;
+	using DevExpress.XtraSpreadsheet.Model.History;
 	using System.Collections.Generic;
 	/// <summary>
 	/// Filter values held as strings. Each add, range add, clear or remove first clears the sheet's

@@ -5,11 +5,11 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 #endregion
 
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Wraps a DrawingObject and its connection sites. Width, height, position and anchors are all
 	/// read from and written to the drawing object, which this class never replaces.

@@ -2,7 +2,7 @@ using DevExpress.Office;
 using DevExpress.Utils;
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds no fields, so every instance equals every other. Copying does nothing, and the cache
 	/// can only ever hold one distinct item.

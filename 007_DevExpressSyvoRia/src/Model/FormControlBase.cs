@@ -3,7 +3,7 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FormControlBase
 	/// <summary>
 	/// Base class for all form controls. The control-specific state lives in the

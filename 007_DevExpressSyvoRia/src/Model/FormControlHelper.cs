@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Office.Utils;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.PInvoke;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Internal;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	internal static class FormControlHelper {
 		/// <summary>
 		/// VML shape ids take the form of this prefix followed by a decimal number.

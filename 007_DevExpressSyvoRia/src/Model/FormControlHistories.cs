@@ -1,17 +1,17 @@
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     using System.Runtime.CompilerServices;
-    using DevExpress.SyvoRia.Model.History;
+    using DevExpress.XtraSpreadsheet.Model.History;
 
     /// <summary>
-    /// Represents a history item that stores a change of the <see cref="P:DevExpress.SyvoRia.Model.FormControlProperties.FormulaMacro"/> property.
+    /// Represents a history item that stores a change of the <see cref="P:DevExpress.XtraSpreadsheet.Model.FormControlProperties.FormulaMacro"/> property.
     /// </summary>
     public class FormControlPropertiesFormulaMacroHistoryItem : SpreadsheetParsedExpressionHistoryItem
     {
         private readonly FormControlProperties properties;
 
         /// <summary>
-        /// Creates an instance of the <see cref="T:DevExpress.SyvoRia.Model.FormControlPropertiesFormulaMacroHistoryItem" /> class.
+        /// Creates an instance of the <see cref="T:DevExpress.XtraSpreadsheet.Model.FormControlPropertiesFormulaMacroHistoryItem" /> class.
         /// </summary>
         /// <param name="properties">The form control properties to which the new history item should relate.</param>
         /// <param name="oldValue">The parsed expression that specifies the old formula value.</param>
@@ -50,14 +50,14 @@ namespace DevExpress.SyvoRia.Model
     }
 
     /// <summary>
-    /// Represents a history item that stores a change of the <see cref="P:DevExpress.SyvoRia.Model.FormControlProperties.ListItemsSourceRangeFormula"/> property.
+    /// Represents a history item that stores a change of the <see cref="P:DevExpress.XtraSpreadsheet.Model.FormControlProperties.ListItemsSourceRangeFormula"/> property.
     /// </summary>
     public class FormControlPropertiesListItemsSourceRangeFormulaHistoryItem : SpreadsheetParsedExpressionHistoryItem
     {
         private readonly FormControlProperties properties;
 
         /// <summary>
-        /// Creates an instance of the <see cref="T:DevExpress.SyvoRia.Model.FormControlPropertiesListItemsSourceRangeFormulaHistoryItem" /> class.
+        /// Creates an instance of the <see cref="T:DevExpress.XtraSpreadsheet.Model.FormControlPropertiesListItemsSourceRangeFormulaHistoryItem" /> class.
         /// </summary>
         /// <param name="properties">The form control properties to which the new history item should relate.</param>
         /// <param name="oldValue">The parsed expression that specifies the old input range source reference.</param>
@@ -92,14 +92,14 @@ namespace DevExpress.SyvoRia.Model
     }
 
     /// <summary>
-    /// Represents a history item that stores a change of the <see cref="P:DevExpress.SyvoRia.Model.FormControlProperties.LinkedFormula"/> property.
+    /// Represents a history item that stores a change of the <see cref="P:DevExpress.XtraSpreadsheet.Model.FormControlProperties.LinkedFormula"/> property.
     /// </summary>
     public class FormControlPropertiesLinkedFormulaHistoryItem : SpreadsheetParsedExpressionHistoryItem
     {
         private readonly FormControlProperties properties;
 
         /// <summary>
-        /// Creates an instance of the <see cref="T:DevExpress.SyvoRia.Model.FormControlPropertiesLinkedFormulaHistoryItem" /> class.
+        /// Creates an instance of the <see cref="T:DevExpress.XtraSpreadsheet.Model.FormControlPropertiesLinkedFormulaHistoryItem" /> class.
         /// </summary>
         /// <param name="properties">The form control properties to which the new history item should relate.</param>
         /// <param name="oldValue">The parsed expression that specifies the old linked cell reference.</param>

@@ -4,7 +4,7 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FormControlProperties
 	/// <summary>
 	/// Holds the settings shared by every form control type; each control class exposes only the

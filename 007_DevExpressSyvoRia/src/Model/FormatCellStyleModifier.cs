@@ -1,5 +1,5 @@
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FormatCellStyleModifier : IFormatModifier<CellStyleBase> {
 		#region IFormatModifier Members
 		public void Modify(IFormatBaseBatchUpdateable acessor, CellStyleBase value) {

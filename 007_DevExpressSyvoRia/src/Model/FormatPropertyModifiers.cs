@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FormatBasePropertyModifier<T> (abstract class)
 	/// <summary>
 	/// Reads and writes one formatting property in two ways. The overload that takes a cell returns

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using DevExpress.Export.Xl;
 using DevExpress.Office;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.TileLayout;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.TileLayout;
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Builds one PrecalculatedFormatting from a key by layering, in order, the default format,
     /// table styles, the cell's own format, conditional formats and deferred table fills. The

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     #region using
     using System.Drawing;
@@ -7,8 +7,8 @@ namespace DevExpress.SyvoRia.Model
     using DevExpress.Data.Utils;
     using DevExpress.Utils;
     using DevExpress.Utils.Svg;
-    using DevExpress.SyvoRia;
-    using DevExpress.SyvoRia.Localization;
+    using DevExpress.XtraSpreadsheet;
+    using DevExpress.XtraSpreadsheet.Localization;
     #endregion
     /// <summary>
     /// Supplies the 16x16 icons for auto-complete items, taken from resources embedded in this
@@ -21,8 +21,8 @@ namespace DevExpress.SyvoRia.Model
         /// Chooses between SVG and PNG resources for all callers, since this is a static setting.
         /// </summary>
         public static bool IsSvgAllowed { get; set; }
-        private const string resourceSvgPath = "DevExpress.SyvoRia.Images.Svg.";
-        private const string resourcePath = "DevExpress.SyvoRia.Images.";
+        private const string resourceSvgPath = "DevExpress.XtraSpreadsheet.Images.Svg.";
+        private const string resourcePath = "DevExpress.XtraSpreadsheet.Images.";
         private static string[] svgImageStrings = new string[] { 
             "FormulaBarInsertFunction.svg", 
             "InsertTable.svg", 

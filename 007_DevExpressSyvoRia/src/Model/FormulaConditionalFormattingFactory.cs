@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Layout;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Layout;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FormulaConditionalFormattingFactory
 	/// <summary>
 	/// Creates conditional-formatting rules for a range. Overloads that take an IErrorHandler

@@ -1,7 +1,7 @@
 using System;
-using static DevExpress.SyvoRia.Model.DataValidation;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using static DevExpress.XtraSpreadsheet.Model.DataValidation;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FormulaInfo
 	/// <summary>
 	/// Flags are held in two places: Dirty and Registered live in formulaState, while the formula

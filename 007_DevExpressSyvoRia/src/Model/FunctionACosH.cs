@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region ACosH
     public class FunctionACosH : WorksheetFunctionSingleDoubleArgumentBase {
         static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionASin
 	public class FunctionAsin : WorksheetFunctionSingleDoubleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionAnd
 	public class FunctionAnd : WorksheetGenericFunctionBase {
 		#region Fields

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionAnnuityPrincipalPaymentBase
 	/// <summary>
 	/// Single-period interest or principal part of an annuity payment. IsPrincipalPayment selects

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region FunctionAreas
     public class FunctionAreas : WorksheetFunctionSingleArgumentBase {
         static readonly FunctionParameterCollection functionParameters = PrepareParameters();

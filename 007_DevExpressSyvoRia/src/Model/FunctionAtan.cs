@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionATan
 	public class FunctionAtan : WorksheetFunctionSingleDoubleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region Atan2
     public class FunctionAtan2 : WorksheetFunctionBase {
         static readonly FunctionParameterCollection functionParameters = PrepareParameters();

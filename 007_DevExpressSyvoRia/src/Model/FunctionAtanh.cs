@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region Atanh
     public class FunctionAtanh : WorksheetFunctionSingleDoubleArgumentBase {
         static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region WorksheetFunctionBitAnd
 	[FunctionUid("44B8F96B-D759-421D-A5D5-C732812CCC41")]
 	public class FunctionBitAnd : WorksheetLogicBitOperationFunctionBase {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region WorksheetFunctionBitLShift
 	[FunctionUid("D2AACEF0-776E-411A-8CB1-DD01E696057B")]
 	public class FunctionBitLShift : WorksheetLogicShiftOperationFunctionBase {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region WorksheetFunctionBitOr
 	[FunctionUid("A20FC2BE-2D57-417C-9C5F-EC3E13092F73")]
 	public class FunctionBitOr : WorksheetLogicBitOperationFunctionBase {

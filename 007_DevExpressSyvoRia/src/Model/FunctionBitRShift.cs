@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region WorksheetFunctionBitRShift
 
 	[FunctionUid("71FDC41C-052A-4E87-8CD6-2F9B00B17E33")]

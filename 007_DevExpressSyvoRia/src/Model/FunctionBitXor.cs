@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region WorksheetFunctionBitXor
 
 	[FunctionUid("720CF086-9245-4296-8080-5EBFA28A5156")]

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// CALL declares one required argument, one optional argument, and then any number of further
 	/// optional ones. It always evaluates to #NAME?.

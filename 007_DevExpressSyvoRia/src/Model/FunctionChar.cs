@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionChar
 	public class FunctionChar : WorksheetFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

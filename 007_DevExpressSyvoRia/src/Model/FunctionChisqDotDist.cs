@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionChisqDotDist : WorksheetFunctionBase {
 		public override string Name { get { return "CHISQ.DIST"; } }
 		public override int Code { get { return 16485; } }

@@ -1,6 +1,6 @@
 using DevExpress.Office.Utils;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionChisqDotDistDotRt
 	public class FunctionChisqDotDistDotRt : WorksheetFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// CLEAN removes every character whose code is below 32 and keeps everything else.
 	/// </summary>
@@ -15,7 +15,7 @@ namespace DevExpress.SyvoRia.Model {
 		public override FunctionParameterCollection Parameters { get { return functionParameters; } }
 		public override OperandDataType ReturnDataType { get { return OperandDataType.Value; } }
 		#endregion
-		protected override VariantValue EvaluateCore(IList<VariantValue> arguments, DevExpress.SyvoRia.Model.WorkbookDataContext context) {
+		protected override VariantValue EvaluateCore(IList<VariantValue> arguments, DevExpress.XtraSpreadsheet.Model.WorkbookDataContext context) {
 			// An error argument is returned as it is, before any text conversion.
 			VariantValue arg = arguments[0];
 			if (arg.IsError)

@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.History;
-using IDocumentModel = DevExpress.SyvoRia.Model.DocumentModel;
+using IDocumentModel = DevExpress.XtraSpreadsheet.Model.DocumentModel;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office.PInvoke;
 	using DevExpress.Office.Utils;
 	using DevExpress.Utils;
 	using DevExpress.Utils.Serializing;
-	using DevExpress.DalratraPrinting.Native;
-	using DevExpress.SyvoRia.Model.NumberFormatting;
+	using DevExpress.XtraPrinting.Native;
+	using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 
 	#region FunctionCode
 	/// <summary>

@@ -1,6 +1,6 @@
 using DevExpress.Office.Utils;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionConfidenceDotT
 	public class FunctionConfidenceDotT : FunctionTDotInv {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionConfidenceNorm
 	public class FunctionConfidenceNorm : FunctionConfidence {
 		/// <summary>

@@ -2,7 +2,7 @@
 
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionCorrel
 	/// <summary>
 	/// CORREL computes exactly what PEARSON computes. It only changes the name and code and

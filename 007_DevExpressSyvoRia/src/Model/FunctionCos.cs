@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionCos
 	/// <summary>
 	/// COS: the argument is taken in radians, so COS(PI()) is -1.

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionCount
 	public class FunctionCount : WorksheetGenericFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

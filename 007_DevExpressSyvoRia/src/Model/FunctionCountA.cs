@@ -2,7 +2,7 @@
 
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionCountA
 	public class FunctionCountA : WorksheetGenericFunctionBase {
 		#region static

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionCountIfsResult
 	/// <summary>
 	/// Adds no behaviour to the COUNTIF result. It exists only as a separate type.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class FunctionCoupDayBs : FunctionCouponBase {
         public override string Name { get { return "COUPDAYBS"; } }
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionCsc : WorksheetFunctionSingleDoubleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 		public override string Name { get { return "CSC"; } }

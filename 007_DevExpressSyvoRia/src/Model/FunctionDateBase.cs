@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class FunctionDateBase : WorksheetFunctionBase {
 		/// <summary>
 		/// Start dates of the 1900 and 1904 date systems. Each read builds a new DateTime.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDatePartBase (abstract class)
 	public abstract class FunctionDatePartBase : FunctionDateBase {
 		/// <summary>

@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionTimeValue
 	public class FunctionTimeValue : FunctionDateTimeValueBase {
 		#region Fields

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class FunctionDateTimeValueBase : FunctionDateBase {
 		/// <summary>
 		/// Dereferences the argument or parses its text. In normal evaluation, an out-of-range

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDateValue
 	public class FunctionDateValue : FunctionDateTimeValueBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

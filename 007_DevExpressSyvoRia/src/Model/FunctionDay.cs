@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// DAY returns the day of the month (1-31). The base class has already rejected errors and
 	/// out-of-range serials before GetResult is called.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDays
 
 	[FunctionUid("7E51ACDC-7BE6-4F1B-9E69-B3F9D5F7EAC7")]

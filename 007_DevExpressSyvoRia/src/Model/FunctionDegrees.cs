@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDegrees
 	public class FunctionDegrees : WorksheetFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,9 +1,9 @@
 #region #Using Directives
-using static DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.XtraSpreadsheet.Model.ConditionalFormatting;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDisc
 	/// <summary>
 	/// DISC is the annual discount rate from price, redemption and the year fraction between

@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionEffect
 	/// <summary>
 	/// EFFECT converts a nominal annual rate into an effective rate. The rate must be above 0, and
@@ -392,7 +392,7 @@ namespace DevExpress.SyvoRia.Model {
 			DocumentModel model = context.CurrentWorkbook as DocumentModel;
 			if (model == null)
 				return result;
-			SpreadsheetParameter parameter = DevExpress.DalratraReports.Parameters.ParameterHelper.GetByName<SpreadsheetParameter>(
+			SpreadsheetParameter parameter = DevExpress.XtraReports.Parameters.ParameterHelper.GetByName<SpreadsheetParameter>(
 				processor.Parameters, parameterName);
 			if (parameter == null)
 				return result;

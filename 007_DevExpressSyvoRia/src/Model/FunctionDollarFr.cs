@@ -1,7 +1,7 @@
 #region #Using Directives
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDollarFr
 	public class FunctionDollarFr : FunctionDollarDe{
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionFInv
 
 	[FunctionUid("65DE9F4F-A4C7-429F-A057-4196F130EECC")]

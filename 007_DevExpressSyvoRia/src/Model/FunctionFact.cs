@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionFact
 	public class FunctionFact : WorksheetNumericFunctionSingleArgumentBase {
 		const int maxValue = 170;

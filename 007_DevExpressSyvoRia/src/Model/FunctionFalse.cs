@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionFalse
 	/// <summary>
 	/// FALSE takes no arguments and always returns the logical value false.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// FINDB has two required arguments and an optional third. It always evaluates to #NAME?
 	/// through its base class.

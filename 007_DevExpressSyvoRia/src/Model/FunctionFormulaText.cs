@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionFormulaText
 	public class FunctionFormulaText : WorksheetFunctionSingleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

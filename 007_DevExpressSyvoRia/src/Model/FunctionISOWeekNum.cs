@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionISOWeekNum
 
 	[FunctionUid("E9F4D6BE-ACF2-4B6A-89AF-31520B3C6F81")]

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionOr
 	/// <summary>
 	/// OR takes one required argument and any number of optional ones. Each argument may be a
@@ -57,7 +57,7 @@ namespace DevExpress.SyvoRia.Model {
 	}
 	#endregion
 }
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIfBase
 	/// <summary>
 	/// These helpers treat a plain value as a 1x1 array: width and height are 1, and

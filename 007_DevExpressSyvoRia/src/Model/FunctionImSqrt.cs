@@ -1,7 +1,7 @@
 using System.Numerics;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionImSqrt : WorksheetComplexFunctionSingleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 

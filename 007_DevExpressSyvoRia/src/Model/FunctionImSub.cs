@@ -1,7 +1,7 @@
 using System.Numerics;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionImSub : WorksheetFunctionTwoComplexArgumentsBase {
 		public override string Name { get { return "IMSUB"; } }
 		public override int Code { get { return 396; } }

@@ -1,7 +1,7 @@
 using System.Numerics;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionImSumResult : FunctionMultiArgImResult {
 		public FunctionImSumResult(WorkbookDataContext context)
 			: base(context) {

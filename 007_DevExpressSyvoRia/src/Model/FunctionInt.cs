@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionInt
 	/// <summary>
 	/// INT: rounds down toward negative infinity, so INT(-2.5) is -3.

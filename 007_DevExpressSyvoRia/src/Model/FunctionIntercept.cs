@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIntercept
 	public class FunctionIntercept : WorksheetFunctionBase {
 		#region Static Fields

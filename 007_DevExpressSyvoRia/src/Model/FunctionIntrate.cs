@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class FunctionIntrate : FunctionsUsingYearFracBase {
         public override string Name { get { return "INTRATE"; } }
         public override int Code { get { return 433; } }

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIpmt
 	/// <summary>
 	/// IPMT, the other part of a single annuity payment, with the same argument shape as PPMT.

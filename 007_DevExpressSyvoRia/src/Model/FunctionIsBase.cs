@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIsBase
 	/// <summary>
 	/// Base for the IS functions: reduces the argument to one value, then hands it to

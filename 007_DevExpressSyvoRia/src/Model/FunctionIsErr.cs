@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIsErr
 	/// <summary>
 	/// ISERR, an error test that leaves out the not-available error.

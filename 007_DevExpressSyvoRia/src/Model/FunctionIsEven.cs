@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIsEven
 	/// <summary>
 	/// ISEVEN; ISODD below repeats this class and differs only in the final comparison.

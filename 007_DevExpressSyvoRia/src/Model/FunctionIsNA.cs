@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIsNA
 	/// <summary>
 	/// ISNA, the counterpart of NA, which returns the value tested here.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region FunctionIsRef
     public class FunctionIsRef : FunctionIsBase {
         static readonly FunctionParameterCollection functionParameters = PrepareParameters();

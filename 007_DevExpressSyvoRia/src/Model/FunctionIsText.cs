@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionIsText
 	public class FunctionIsText : FunctionIsBase {
 		#region Fields

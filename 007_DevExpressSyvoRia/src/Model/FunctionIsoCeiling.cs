@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionIsoCeiling : FunctionCeilingMath {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 		public override string Name { get { return "ISO.CEILING"; } }

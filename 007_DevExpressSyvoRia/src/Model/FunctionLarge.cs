@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLarge
 	/// <summary>
 	/// LARGE returns the k-th largest number. The shared ordering logic is driven by the comparer

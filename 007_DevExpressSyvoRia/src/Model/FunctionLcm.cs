@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionLcm : WorksheetGenericFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 		static FunctionParameterCollection PrepareParameters() {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// LEFTB has one required argument and an optional second. It always evaluates to #NAME?.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// LENB takes exactly one argument and always evaluates to #NAME?.
 	/// </summary>

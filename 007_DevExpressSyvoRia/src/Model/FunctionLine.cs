@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionColumn
 	public class FunctionColumn : WorksheetFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
@@ -39,7 +39,7 @@ namespace DevExpress.SyvoRia.Model {
 			// example, a range starting at zero-based column 2 and three columns wide gives {3, 4,
 			// 5}.
 			if (width > 1) {
-				VariantArray array = DevExpress.SyvoRia.Model.VariantArray.Create(width, 1);
+				VariantArray array = DevExpress.XtraSpreadsheet.Model.VariantArray.Create(width, 1);
 				for (int i = 0; i < width; i++) {
 					array.Values[i] = begRow + i;
 				}

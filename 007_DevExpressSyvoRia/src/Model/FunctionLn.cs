@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLn
 	/// <summary>
 	/// LN function: natural logarithm of one value argument. Zero and negative inputs give #NUM!.

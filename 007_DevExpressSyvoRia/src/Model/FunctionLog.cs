@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLog
 	/// <summary>
 	/// LOG: logarithm of the first argument in an optional base. The base defaults to 10 when the

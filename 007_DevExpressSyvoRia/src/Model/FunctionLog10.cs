@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLog10
 	/// <summary>
 	/// LOG10: base-10 logarithm of one argument. Zero and negative inputs give #NUM!.

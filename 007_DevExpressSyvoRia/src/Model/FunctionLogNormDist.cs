@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLogNormDist
 	public class FunctionLogNormDist : FunctionNormSDist {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

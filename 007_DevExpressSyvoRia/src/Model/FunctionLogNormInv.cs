@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLogNormInv
 	/// <summary>
 	/// Evaluation comes entirely from FunctionLogInvCompatibility. This class adds the LOGNORM.INV

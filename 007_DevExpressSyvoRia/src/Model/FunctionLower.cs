@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionLower
 	public class FunctionLower : WorksheetFunctionTextArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

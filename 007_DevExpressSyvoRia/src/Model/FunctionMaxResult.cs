@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionMaxResult
 	/// <summary>
 	/// This differs from FunctionMinResult only in passing 1 to the base instead of -1.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// MIDB takes exactly three arguments, none optional, and always evaluates to #NAME?.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionMin
 	/// <summary>
 	/// MIN takes one required argument followed by any number of optional ones, and each may be a

@@ -2,7 +2,7 @@
 
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionMinA
 	/// <summary>
 	/// MINA takes MIN's evaluation and overrides only the result object. That result treats text

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionMinute : FunctionDatePartBase {
 		#region Fields
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionMod
 	/// <summary>
 	/// MOD: the result takes the sign of the divisor. MOD(-3, 2) is 1 and MOD(3, -2) is -1.

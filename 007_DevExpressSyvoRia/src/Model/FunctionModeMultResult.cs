@@ -2,7 +2,7 @@
 
 using System.Collections.Generic;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Returns every value that reaches the highest occurrence count, not just one.
 	/// </summary>

@@ -1,7 +1,7 @@
 #region Using Directives
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionModeSngl
 	/// <summary>
 	/// MODE.SNGL reuses MODE's evaluation. Only the name, code and array-typed parameter list

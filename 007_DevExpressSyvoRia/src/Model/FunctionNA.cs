@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionNA
 	/// <summary>
 	/// NA always yields the not-available error, which ISNA detects and ISERR leaves out.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionNormSDistCompatibility
 	/// <summary>
 	/// Legacy NORMSDIST. It takes one argument and reuses FunctionNormDist's calculation with the

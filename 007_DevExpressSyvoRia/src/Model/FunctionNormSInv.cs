@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionNormSInv
 	/// <summary>
 	/// Evaluation is inherited from FunctionNormSInvCompatibility. Only the NORM.S.INV name, its

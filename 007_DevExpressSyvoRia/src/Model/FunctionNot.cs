@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region NOT
 	public class FunctionNot : WorksheetFunctionSingleArgumentBase {
 		public override string Name { get { return "NOT"; } }

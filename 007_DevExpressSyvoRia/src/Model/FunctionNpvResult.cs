@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionNpvResult
 	public class FunctionNpvResult : FunctionSumResultBase {
 		#region Fields

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
 using System.Numerics;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionOct2Bin : WorksheetDoubleArgumentNotationFunctionBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();
 

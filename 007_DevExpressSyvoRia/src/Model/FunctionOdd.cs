@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region Odd
     public class FunctionOdd : WorksheetNumericFunctionSingleArgumentBase {
         static readonly FunctionParameterCollection functionParameters = PrepareParameters();

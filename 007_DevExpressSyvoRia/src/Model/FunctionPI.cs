@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionPi
 	/// <summary>
 	/// PI: takes no arguments and returns the shared Pi constant.

@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionPearson
 	/// <summary>
 	/// Both arguments are read as arrays and paired by position. The calculation itself lives in

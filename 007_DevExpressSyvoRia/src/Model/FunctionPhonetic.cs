@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// PHONETIC declares a single Reference-only parameter and always evaluates to #NAME?.
 	/// </summary>

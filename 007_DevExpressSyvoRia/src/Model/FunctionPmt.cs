@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class FunctionPmt : FunctionAnnuityBase {
 		#region Fields
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionPpmt
 	/// <summary>
 	/// PPMT, one part of a single annuity payment, with four required and two optional value

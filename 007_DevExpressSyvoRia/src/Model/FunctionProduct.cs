@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionProduct
 	/// <summary>
 	/// PRODUCT: multiplies every number taken from one or more references, values or arrays.

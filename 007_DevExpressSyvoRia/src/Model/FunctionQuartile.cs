@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using System;
 	public class FunctionQuartile : FunctionPercentile {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

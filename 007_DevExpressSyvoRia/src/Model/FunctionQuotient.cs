@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// QUOTIENT divides the two arguments and keeps only what Truncate returns. For example, 7 and
 	/// 2 give a raw ratio of 3.5, which is then passed to Truncate.

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionRadians
 	/// <summary>
 	/// RADIANS: converts degrees to radians using the shared Pi constant. 180 gives pi and 90 gives

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionRand
 	public class FunctionRand : WorksheetParameterlessFunctionBase {
 		/// <summary>

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// REGISTER.ID has two required arguments and an optional third. It always evaluates to #NAME?.
 	/// </summary>

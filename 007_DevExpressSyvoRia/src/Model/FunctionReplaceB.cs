@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// REPLACEB takes exactly four required arguments and always evaluates to #NAME?.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionRoundDown
 	/// <summary>
 	/// ROUNDDOWN: rounds toward zero, so 2.9 becomes 2 and -2.9 becomes -2.

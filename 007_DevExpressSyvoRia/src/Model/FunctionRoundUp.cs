@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionRoundUp
 	/// <summary>
 	/// ROUNDUP: rounds away from zero, so 2.1 becomes 3 and -2.1 becomes -3.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// SEARCHB has the same shape as FINDB: two required arguments and an optional third. It always
 	/// evaluates to #NAME?.

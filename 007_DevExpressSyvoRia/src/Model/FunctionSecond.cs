@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// SECOND returns the second of the minute (0-59) from a validated date serial.
 	/// </summary>

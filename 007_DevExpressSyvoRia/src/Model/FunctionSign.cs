@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionSign
 	/// <summary>
 	/// SIGN: returns -1, 0 or 1 as a double. Negative zero gives 0.

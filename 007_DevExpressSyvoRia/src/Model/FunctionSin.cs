@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionSin
 	/// <summary>
 	/// SIN: the argument is taken in radians. SIN(PI()) gives 1.2246467991473532E-16, not exactly

@@ -1,7 +1,7 @@
 #region Using Directives
 
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionSkewResult
 	/// <summary>
 	/// Sample skewness, derived from the population version in the base class.

@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionSmall
 	/// <summary>
 	/// SMALL returns the k-th smallest number. It shares GetNthOrderResult with LARGE, and only the

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionSqrt
 	/// <summary>
 	/// SQRT: negative inputs give #NUM! rather than NaN.

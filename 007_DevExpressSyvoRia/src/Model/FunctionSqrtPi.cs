@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// SQRTPI returns the square root of Pi.Value multiplied by the argument.
 	/// </summary>

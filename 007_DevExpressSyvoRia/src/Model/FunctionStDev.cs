@@ -2,7 +2,7 @@
 
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionStdevDotS
 	/// <summary>
 	/// STDEV.S keeps all of STDEV's evaluation, the sample standard deviation. It changes only the

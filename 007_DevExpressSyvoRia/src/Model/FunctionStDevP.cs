@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionStDevP
 	public class FunctionStDevP : FunctionStDev {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

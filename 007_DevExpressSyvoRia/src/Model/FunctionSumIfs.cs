@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionSumIfs
 	public class FunctionSumIfs : FunctionAverageIfs {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

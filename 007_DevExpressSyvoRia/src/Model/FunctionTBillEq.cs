@@ -1,9 +1,9 @@
 #region #Using Directives
 using System;
-using static DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.XtraSpreadsheet.Model.ConditionalFormatting;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionTBillEq
 	public class FunctionTBillEq : FunctionTBillBase {
 		public override string Name { get { return "TBILLEQ"; } }

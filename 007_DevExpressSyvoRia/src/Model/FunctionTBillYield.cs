@@ -1,8 +1,8 @@
 #region #Using Directives
-using static DevExpress.SyvoRia.Model.ConditionalFormatting;
+using static DevExpress.XtraSpreadsheet.Model.ConditionalFormatting;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionTBillYield
 	public class FunctionTBillYield : FunctionTBillBase {
 		public override string Name { get { return "TBILLYIELD"; } }

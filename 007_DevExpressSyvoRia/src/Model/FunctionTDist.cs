@@ -1,7 +1,7 @@
 using DevExpress.Office.Utils;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class FunctionTDotDistDotRt : WorksheetFunctionBase{
         public override string Name { get { return "T.DIST.RT"; } }
         public override int Code { get { return 16480; } }

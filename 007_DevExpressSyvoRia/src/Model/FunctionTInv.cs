@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionTInv
 
 	[FunctionUid("86CF5A36-C638-4A3A-BB69-386E3811311B")]

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// TRIM strips spaces, CR and LF from both ends and collapses runs of inner spaces to one.
 	/// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionValue
 	public class FunctionValue : WorksheetFunctionSingleArgumentBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

@@ -1,7 +1,7 @@
 #region Using Directives
 using System;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionVarDotS
 	/// <summary>
 	/// VAR.S evaluates exactly like VAR, the sample variance. This class changes only the name,

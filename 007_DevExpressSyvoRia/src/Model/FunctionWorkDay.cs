@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionWorkDay
 	public class FunctionWorkDay : FunctionWorkdayIntl {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

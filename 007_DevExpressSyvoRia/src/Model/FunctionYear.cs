@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionYear
 	public class FunctionYear : FunctionDatePartBase {
 		static readonly FunctionParameterCollection functionParameters = PrepareParameters();

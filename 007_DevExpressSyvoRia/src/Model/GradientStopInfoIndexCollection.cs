@@ -4,7 +4,7 @@ using DevExpress.Office;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds indexes into a GradientStopInfoCache, not the stops themselves. No member writes to
 	/// the array after construction, so every change builds a new collection.

@@ -2,7 +2,7 @@
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region Graph<TKey>
 	/// <summary>
 	/// Vertices are created on first reference, so GetVertex adds unknown keys. ContainsVertex

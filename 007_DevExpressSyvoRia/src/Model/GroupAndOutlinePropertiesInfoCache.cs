@@ -4,7 +4,7 @@ using DevExpress.Office;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region GroupAndOutlinePropertiesInfo
 	public class GroupAndOutlinePropertiesInfoCache : UniqueItemsCache<GroupAndOutlinePropertiesInfo> {
 		public GroupAndOutlinePropertiesInfoCache(IDocumentModelUnitConverter unitConverter) : base(unitConverter) {

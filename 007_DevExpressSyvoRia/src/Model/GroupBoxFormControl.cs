@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class GroupBoxFormControl : FormControlBase {
 		public GroupBoxFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public GroupBoxFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

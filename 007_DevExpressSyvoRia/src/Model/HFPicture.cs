@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     using System;
     using DevExpress.Office;
     using DevExpress.Office.Utils;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia;
-    using DevExpress.SyvoRia.Forms;
-    using DevExpress.SyvoRia.Model.History;
+    using DevExpress.XtraSpreadsheet;
+    using DevExpress.XtraSpreadsheet.Forms;
+    using DevExpress.XtraSpreadsheet.Model.History;
     /// <summary>
     /// Converts picture values between Office file units and the model's 0 to 1 scale. Fixed-point
     /// fractions use 65536 as 1.0.

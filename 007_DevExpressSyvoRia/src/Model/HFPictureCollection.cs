@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     using System;
     using System.Collections.Generic;
     using DevExpress.Office;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Forms;
-    using DevExpress.SyvoRia.Model.History;
+    using DevExpress.XtraSpreadsheet.Forms;
+    using DevExpress.XtraSpreadsheet.Model.History;
     using DevExpress.Office.Utils;
 
     /// <summary>

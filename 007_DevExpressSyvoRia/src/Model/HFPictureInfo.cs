@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     using System;
     using System.IO;
     using DevExpress.Office;
     using DevExpress.Office.Utils;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Utils;
+    using DevExpress.XtraSpreadsheet.Utils;
     #region HFPictureInfo
     /// <summary>
     /// Value object for one picture's settings; Equals, GetHashCode and the binary layout must all

@@ -1,6 +1,6 @@
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Shared store of distinct picture settings, so pictures with equal settings can share one
     /// cached item by index.

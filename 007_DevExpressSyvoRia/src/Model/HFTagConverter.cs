@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using System.Text.RegularExpressions;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region HFTagConverter (static class)
 	public static class HFTagConverter {
 		#region Const Aliases
@@ -12,14 +12,14 @@ namespace DevExpress.SyvoRia.Model {
 		/// textual order; moved after them, the tables would be built from null keys. Two localized
 		/// aliases with the same text would make Add throw during type initialization.
 		/// </summary>
-		public static string PageNumberAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_PageNumberAnalog);
-		public static string PageTotalAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_PageTotalAnalog);
-		public static string DateAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_DateAnalog);
-		public static string TimeAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_TimeAnalog);
-		public static string WorkbookFilePathAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_WorkbookFilePathAnalog);
-		public static string WorkbookFileNameAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_WorkbookFileNameAnalog);
-		public static string WorksheetNameAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_WorksheetNameAnalog);
-		public static string PictureAnalog = SyvoRiaLocalizer.GetString(SyvoRiaStringId.HeaderFooterFormatTag_PictureAnalog);
+		public static string PageNumberAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_PageNumberAnalog);
+		public static string PageTotalAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_PageTotalAnalog);
+		public static string DateAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_DateAnalog);
+		public static string TimeAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_TimeAnalog);
+		public static string WorkbookFilePathAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_WorkbookFilePathAnalog);
+		public static string WorkbookFileNameAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_WorkbookFileNameAnalog);
+		public static string WorksheetNameAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_WorksheetNameAnalog);
+		public static string PictureAnalog = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.HeaderFooterFormatTag_PictureAnalog);
 		#endregion
 		#region Fields
 		static Dictionary<string, string> analogToOriginalTagTable = CreateAnalogToOriginalTagTable();

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public interface IChainCalculator {
 		bool Calculating { get; }
 		void Calculate(ModelCalculationMode calculationMode);

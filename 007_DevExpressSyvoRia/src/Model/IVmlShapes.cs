@@ -1,6 +1,6 @@
 using DevExpress.Office.Drawing;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region VmlRectangle
 	public class VmlRectangle : VmlShape {
 		public VmlRectangle(InternalSheetBase sheet)

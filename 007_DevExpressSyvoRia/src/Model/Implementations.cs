@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionDAverage
 	/// <summary>
 	/// Database function on the shared base. Only the aggregate differs between these classes,

@@ -1,7 +1,7 @@
 using DevExpress.Export;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Font settings collected during import. Every member is nullable, so a setting that was not
 	/// given stays distinct from false or zero.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DataValidationInplaceValueStorage
 	/// <summary>
 	/// Choices for an in-cell validation list, held either as plain text or as typed values;

@@ -2,7 +2,7 @@ using System;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region InputCellCollection
 	public class InputCellCollection : DevExpress.Office.UndoableCollection<InputCell> {
 		public InputCellCollection(DocumentModel model)

@@ -1,5 +1,5 @@
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class InsertColumnsCommand : InsertRowsColumnsCommandBase{
 		public InsertColumnsCommand(Worksheet sheet, int index, int count, InsertCellsFormatMode formatMode, IErrorHandler errorHandler)
 			: base(sheet, index, count, formatMode, errorHandler) {

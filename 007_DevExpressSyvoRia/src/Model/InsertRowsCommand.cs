@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class InsertRowsCommand : InsertRowsColumnsCommandBase {
 		public InsertRowsCommand(Worksheet sheet, int index, int count, InsertCellsFormatMode formatMode, IErrorHandler errorHandler)
 			: base(sheet, index, count, formatMode, errorHandler) {

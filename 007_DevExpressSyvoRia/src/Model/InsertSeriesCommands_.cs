@@ -4,9 +4,9 @@ using DevExpress.Office.Commands;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region InsertSeriesCommandBase (abstract class)
 	public abstract class InsertSeriesCommandBase : ErrorHandledWorksheetCommand {
 		#region Fields

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class InsertableTableColumnsDescription {
 		int rowIndex;
 		int firstCellColumnIndex;

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region InternalFunction
 	/// <summary>
 	/// Adds no members; derived functions supply everything WorksheetFunctionBase requires.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class LabelFormControl : FormControlBase {
 		public LabelFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public LabelFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ListBoxFormControl : FormControlBase {
 		public ListBoxFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public ListBoxFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

@@ -1,9 +1,9 @@
 using System;
-using DevExpress.SyvoRia.Utils.Trees;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Utils.Trees;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office.History;
 	public class MergedCellCollectionInsertTreeModifier : MergedCellCollectionTreeModifierBase<CellRange>, IRTree2DModifier<CellRange> {
 		public MergedCellCollectionInsertTreeModifier(Worksheet sheet, InsertRangeNotificationContext notificationContext)

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils.Trees;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Utils.Trees;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office.History;
 	/// <summary>
 	/// Base for tree modifiers that update merged areas when cells are inserted or removed.

@@ -3,7 +3,7 @@ using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// A condensed form of a differential format, holding only the number format, font, border and
 	/// fill parts, where null marks a part that is not set.

@@ -1,7 +1,7 @@
 using System;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Works out one merged border set for a cell block by reading each edge cell's own borders
 	/// together with the facing borders of the cell just outside the block.

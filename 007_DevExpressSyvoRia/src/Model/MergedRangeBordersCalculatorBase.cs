@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region MergedRangeBordersCalculatorBase
 	public abstract class MergedRangeBordersCalculatorBase {
 		readonly CellRange range;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ModelDocumentCustomProperties : SpreadsheetNotificationOptions {
 		DocumentModel workbook;
 		readonly Dictionary<string, DocumentCustomProperty> properties = new Dictionary<string, DocumentCustomProperty>();

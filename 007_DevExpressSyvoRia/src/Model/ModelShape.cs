@@ -2,7 +2,7 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.DrawingML;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region Model
 	/// <summary>
 	/// Shape that can carry a text body; text properties are created only on first access so shapes

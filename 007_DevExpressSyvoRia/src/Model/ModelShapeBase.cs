@@ -7,9 +7,9 @@ using System.Diagnostics;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.DrawingObjects;
+using DevExpress.XtraSpreadsheet.Model.DrawingObjects;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Base for spreadsheet shapes: settings go through the ModelShapeInfo cache, geometry comes
 	/// from ShapeProperties, and drawn images and bounds are cached lazily.

@@ -4,7 +4,7 @@ using DevExpress.Utils;
 using System.IO;
 using DevExpress.Office.Model;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ModelShapeInfo
 	/// <summary>
 	/// Shape settings stored as cache items; three flags share one packed uint, so Equals and the

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Pairs a value comparer with the column offset that a sort key uses.
 	/// </summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Every subclass evaluates to #NAME?, whatever its arguments. Subclasses supply only the name,
 	/// code, return type and parameter list.

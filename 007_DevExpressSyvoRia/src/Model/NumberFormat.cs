@@ -1,12 +1,12 @@
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 using System;
 using System.Drawing;
 using System.Globalization;
 using System.Text;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class NumberFormat : ICloneable<NumberFormat>, ISupportsCopyFrom<NumberFormat>, ISupportsSizeOf {
 		INumberFormat format;
 		internal NumberFormat(INumberFormat format) {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region OlapSlicerCacheData
 	/// <summary>
 	/// Slicer data for an OLAP source. It holds levels, selections and hidden no-data entries as

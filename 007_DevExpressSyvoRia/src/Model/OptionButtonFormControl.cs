@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class OptionButtonFormControl : FormControlBase {
 		public OptionButtonFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public OptionButtonFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

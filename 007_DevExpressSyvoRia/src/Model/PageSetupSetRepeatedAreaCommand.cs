@@ -1,7 +1,7 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.PrintLayoutEngine;
+using DevExpress.XtraSpreadsheet.PrintLayoutEngine;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PageSetupSetRepeatedAreaCommand : ErrorHandledWorksheetCommand {
 		#region Fields
 		readonly CellIntervalRange columnRange;

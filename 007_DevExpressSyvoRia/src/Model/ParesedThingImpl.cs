@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office.History;
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Commands.Internal;
+	using DevExpress.XtraSpreadsheet.Commands.Internal;
 	/// <summary>
 	/// Area reference that resolves like its base class but never yields cells outside
 	/// restrictiveRange.

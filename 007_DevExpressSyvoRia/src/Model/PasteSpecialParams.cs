@@ -3,11 +3,11 @@ using System.IO;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PasteClipboardDrawing	
 	/// <summary>
 	/// Pastes drawing clipboard content. Only the first drawing of the first imported sheet is

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region Pi
 	/// <summary>
 	/// Shared pi constant for PI and RADIANS.

@@ -1,7 +1,7 @@
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PictureFormulaHistoryItem : SpreadsheetParsedExpressionHistoryItem {
 		readonly Picture picture;
 		public PictureFormulaHistoryItem(Picture picture, ParsedExpression oldValue, ParsedExpression newValue) : base(picture.DocumentModel, oldValue, newValue)

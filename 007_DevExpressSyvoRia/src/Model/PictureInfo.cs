@@ -2,7 +2,7 @@
 
 using System;
 using System.IO;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Utils;
 using DevExpress.Office;
 using System.Drawing;
@@ -11,7 +11,7 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.History;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PictureInfo : ICloneable<PictureInfo>, ISupportsCopyFrom<PictureInfo>, ISupportsSizeOf {
 		#region Fields
 

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Services;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Services;
+namespace DevExpress.XtraSpreadsheet.Model {
     public class PivotAddCalculatedFieldCommand : PivotCalculatedFieldCommandBase {
         PivotCacheField cacheField;
         string name;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
     public abstract class PivotSortingCommandBase : PivotTableTransactedCommand {
         readonly int fieldIndex;
         readonly PivotTableSortTypeField sortType;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotCacheCalculatedItem {
 		/// <summary>
 		/// Field value meaning the item is tied to no field; also the only allowed field in the

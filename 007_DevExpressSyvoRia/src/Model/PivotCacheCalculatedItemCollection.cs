@@ -1,6 +1,6 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotCacheCalculatedItemCollection : UndoableCollection<PivotCacheCalculatedItem> {
 		public PivotCacheCalculatedItemCollection(IDocumentModel documentModel)
 			: base(documentModel.MainPart) {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotCacheRefreshAllCommand : PivotCacheCollectionErrorHandledCommand {
 		public PivotCacheRefreshAllCommand(PivotCacheCollection pivotCaches, IErrorHandler errorHandler)
 			: base(pivotCaches, errorHandler) {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model{
+namespace DevExpress.XtraSpreadsheet.Model{
     public abstract class PivotCalculatedFieldCommandBase : PivotCalculatedObjectCommandBase {
         protected PivotCalculatedFieldCommandBase(PivotTable pivotTable, string formula, IErrorHandler errorHandler)
             : base(pivotTable, formula, errorHandler) {

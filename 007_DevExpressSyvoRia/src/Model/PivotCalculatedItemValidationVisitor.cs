@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Flags set while walking a calculated item formula; fieldIndices lists the fields the formula
 	/// may refer to.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotCalculatedItemsCalculator
 	public class PivotCalculatedItemsCalculator {
 		readonly PivotCalculatedCache calculatedCache;

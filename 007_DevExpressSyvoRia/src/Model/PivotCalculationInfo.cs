@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using System;
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Model.History;
+	using DevExpress.XtraSpreadsheet.Model.History;
 	using DevExpress.Office.Services;
 	using DevExpress.Office.History;
 	#region PivotCellCalculationInfo

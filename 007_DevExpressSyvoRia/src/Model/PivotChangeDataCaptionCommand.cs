@@ -1,7 +1,7 @@
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotChangeDataCaptionCommand : PivotTableTransactedCommand {
 		readonly string dataCaption;
 		public PivotChangeDataCaptionCommand(IErrorHandler errorHandler, PivotTable table, string dataCaption)

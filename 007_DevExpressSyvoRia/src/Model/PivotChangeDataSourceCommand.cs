@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Services;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Services;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotChangeDataSourceCommand
 	public class PivotChangeDataSourceCommand : ErrorHandledWorksheetCommand {
 		readonly PivotTable pivotTable;

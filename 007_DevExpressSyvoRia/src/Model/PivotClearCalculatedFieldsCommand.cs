@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotClearCalculatedFieldsCommand
 	/// <summary>
 	/// Removes calculated cache fields and records, for each kept field, its new index against its

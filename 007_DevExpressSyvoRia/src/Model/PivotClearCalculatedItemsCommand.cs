@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using DevExpress.Office.Localization;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Commands;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Commands;
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Removes calculated items from the cache, either all of them (field index -1) or only those
     /// whose pivot area references one field, and rebuilds the shared items of the affected fields.

@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class PivotClearFieldFiltersCore : PivotTableTransactedCommand {
 		private readonly List<int> filterIndexesToClear;
 		protected PivotClearFieldFiltersCore(PivotTable pivotTable, IErrorHandler errorHandler)

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotClearFiltersCommand : PivotTableTransactedCommand {
 		private readonly bool shouldUnHideItems;
 		public PivotClearFiltersCommand(PivotTable pivotTable, bool shouldUnHideItems, IErrorHandler errorHandler)

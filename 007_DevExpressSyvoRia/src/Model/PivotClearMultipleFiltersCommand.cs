@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotClearMultipleFiltersCommand : PivotClearFieldFiltersCore {
 		private readonly HashSet<int> filterIndexes;
 		private readonly HashSet<int> fieldIndexes;

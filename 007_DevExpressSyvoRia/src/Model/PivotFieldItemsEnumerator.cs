@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class PivotFieldItemsEnumeratorBase {
 		readonly PivotField field;
 		readonly PivotFieldItemsVisibilityData fieldVisibilityData;

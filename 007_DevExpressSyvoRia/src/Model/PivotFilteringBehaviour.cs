@@ -1,5 +1,5 @@
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotFilteringBehaviour (class)
 	/// <summary>
 	/// Single shared instance holding fixed rules for pivot filters: string, numeric and wildcard

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Services;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region PivotGroupItemRangeCommand
     /// <summary>
     /// Puts the chosen items of a field into a new named group, creating a grouping field when the

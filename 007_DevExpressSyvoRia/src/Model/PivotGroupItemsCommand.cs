@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Services;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region PivotGroupItemsCommand
     /// <summary>
     /// Groups a cache field by numeric ranges or by one or more date units, replacing any earlier

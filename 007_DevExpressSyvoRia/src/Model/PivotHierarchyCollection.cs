@@ -1,7 +1,7 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotHierarchyCollection (class)
 	public class PivotHierarchyCollection : UndoableCollection<PivotHierarchy> {
 		public PivotHierarchyCollection(DocumentModel documentModel)

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model  {
+namespace DevExpress.XtraSpreadsheet.Model  {
     /// <summary>
     /// A field index and item index pair written into sort-area references after the data-field
     /// reference.

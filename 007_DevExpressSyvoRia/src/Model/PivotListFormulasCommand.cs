@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.
     Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Appends a new sheet listing calculated fields, then calculated items, each with its solve
     /// order, name and formula, followed by a fixed note.

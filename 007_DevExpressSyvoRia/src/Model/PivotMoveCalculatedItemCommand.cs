@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using DevExpress.Office.Localization;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class PivotMoveCalculatedItemCommand : PivotCacheErrorHandledCommand {
         int offset;
         int calculatedItemIndex;

@@ -1,5 +1,5 @@
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotRemoveFieldFromKeyFieldsCommand : PivotKeyFieldCommandBase {
 		readonly int fieldIndex;
 		public PivotRemoveFieldFromKeyFieldsCommand(PivotTable pivotTable, int fieldIndex, IErrorHandler errorHandler) : base(pivotTable, errorHandler) {

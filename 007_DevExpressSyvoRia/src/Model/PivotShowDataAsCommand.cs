@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office.Utils;
 	#region PivotShowDataAsCommand
 	public class PivotShowDataAsCommand : ErrorHandledWorksheetCommand {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotStyleFormatColumnStripeRangeHelper
 	/// <summary>
 	/// Per-cell column striping. Stripe formatting is decided one position at a time in

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotTableCacheRefreshInfo {
 		readonly Dictionary<int, int> newToOldFieldIndices;
 		readonly Dictionary<int, int> oldToNewFieldIndices;

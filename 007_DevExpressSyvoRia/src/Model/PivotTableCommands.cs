@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Services;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Shared validation for commands that carry a pivot formula, given either as text to parse or
 	/// as an already parsed expression.

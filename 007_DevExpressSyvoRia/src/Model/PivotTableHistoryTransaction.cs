@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Commit and Rollback do nothing here, so no history item is added and nothing is restored.
 	/// Errors go to an AssertingErrorHandler.

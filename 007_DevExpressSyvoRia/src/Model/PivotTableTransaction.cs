@@ -1,7 +1,7 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class PivotTableTransaction : IPivotTableTransaction {
 		readonly IErrorHandler errorHandler;
 		readonly PivotTable pivotTable;

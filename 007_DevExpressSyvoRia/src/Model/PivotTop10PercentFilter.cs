@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotTop10PercentFilter
 	public abstract class PivotTop10PercentFilter : PivotTop10FilterBase {
 		#region Methods

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotTop10PercentFilterLarge
 	/// <summary>
 	/// Uses the percent walk from PivotTop10PercentFilter; only the comparer differs,

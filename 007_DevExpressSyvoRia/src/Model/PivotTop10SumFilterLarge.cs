@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PivotTop10SumFilterLarge
 	/// <summary>
 	/// Only the comparer differs from PivotTop10SumFilterSmall; this one returns

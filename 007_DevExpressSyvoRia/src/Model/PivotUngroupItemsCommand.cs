@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region PivotUngroupItemsCommand
     /// <summary>
     /// Removes grouping from a cache field: from a few discrete groups, from the whole discrete

@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class PivotUpdateCalculatedFieldExpressionCommand : PivotCalculatedFieldCommandBase {
         int fieldIndex;
         public PivotUpdateCalculatedFieldExpressionCommand(PivotTable pivotTable, int fieldIndex, string formula, IErrorHandler errorHandler)

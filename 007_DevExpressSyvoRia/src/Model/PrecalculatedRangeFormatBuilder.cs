@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.TileLayout;
+using DevExpress.XtraSpreadsheet.TileLayout;
 using DevExpress.Office.Drawing;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public class PrecalculatedRangeFormatBuilder {
         #region Fields
         readonly DocumentModel documentModel;

@@ -4,11 +4,11 @@ using DevExpress.Office.Model;
 using DevExpress.Utils;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils.Serializing;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Model.NumberFormatting;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PredefinedTableStyleCalculator
 	public partial class PredefinedTableStyleCalculator {
 		#region CalculatePivotStyleDark8Properties

@@ -6,11 +6,11 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Services;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PredefinedTableStyleCalculator
 	public partial class PredefinedTableStyleCalculator {
 		//  PivotStyleDark11

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class PredefinedTableStyleCalculator {
 		/// <summary>
 		/// Fills in one predefined dark pivot style by calling the Assign helpers with element

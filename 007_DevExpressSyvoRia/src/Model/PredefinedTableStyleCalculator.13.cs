@@ -6,11 +6,11 @@ using DevExpress.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class PredefinedTableStyleCalculator {
 		#region PivotStyleDark23
 		/// <summary>

@@ -6,11 +6,11 @@ using DevExpress.Export.Xl;
 using DevExpress.Office;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class PredefinedTableStyleCalculator {
 		#region CalculateTableStyleLight13Properties
 		/// <summary>

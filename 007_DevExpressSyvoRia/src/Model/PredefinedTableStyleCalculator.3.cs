@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class PredefinedTableStyleCalculator {
 		#region CalculateTableStyleLight20Properties
 		/// <summary>

@@ -2,7 +2,7 @@ using DevExpress.Export.Xl;
 using DevExpress.Office.Model;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     public partial class PredefinedTableStyleCalculator {
 		/// <summary>
 		/// The first argument of each Assign call selects a table part, and parts share the index

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using System.Collections.Generic;
 	using DevExpress.Office.Internal;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Spreadsheet;
 	using DevExpress.Office;
 	using DevExpress.Export.Xl;

@@ -3,15 +3,15 @@
 using System.Collections.Generic;
 using DevExpress.Export.Xl;
 
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Model;
-using StyleIndexAndPriority = DevExpress.SyvoRia.Model.ExternalItemIndexWithPriority<DevExpress.SyvoRia.Import.OpenXml.IStyleIndexInfo>;
-using IStyleIndexInfoComparer = DevExpress.SyvoRia.Model.ExternalItemIndexWithPriorityComparer<DevExpress.SyvoRia.Import.OpenXml.IStyleIndexInfo>;
+using StyleIndexAndPriority = DevExpress.XtraSpreadsheet.Model.ExternalItemIndexWithPriority<DevExpress.XtraSpreadsheet.Import.OpenXml.IStyleIndexInfo>;
+using IStyleIndexInfoComparer = DevExpress.XtraSpreadsheet.Model.ExternalItemIndexWithPriorityComparer<DevExpress.XtraSpreadsheet.Import.OpenXml.IStyleIndexInfo>;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class PredefinedTableStyleCalculator {
 		#region Style Models
 		/// <summary>

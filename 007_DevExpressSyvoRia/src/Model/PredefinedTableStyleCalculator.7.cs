@@ -1,9 +1,9 @@
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public partial class PredefinedTableStyleCalculator {
 		/// <summary>
 		/// Each style assigns properties per numbered area in three passes: fonts, then fills, then

@@ -6,7 +6,7 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Drawing;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PredefinedTableStyleCalculator
 	public partial class PredefinedTableStyleCalculator {
 		/// <summary>

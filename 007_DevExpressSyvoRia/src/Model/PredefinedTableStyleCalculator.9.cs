@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.NumberFormatting;
+using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Export;
 using DevExpress.Office.History;
@@ -9,10 +9,10 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.PInvoke;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Export;
+using DevExpress.XtraSpreadsheet.Export;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Model {
     #region PredefinedTableStyleCalculator
     public partial class PredefinedTableStyleCalculator {
         #region CalculatePivotStyleMedium12Properties

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Model;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region PredefinedTableStyleCalculator
 	public partial class PredefinedTableStyleCalculator {
 		#region CalculateTableStyleMedium13Properties

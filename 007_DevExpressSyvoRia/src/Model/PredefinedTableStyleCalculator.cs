@@ -4,7 +4,7 @@ using DevExpress.Export.Xl;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     #region PredefinedTableStyleCalculator
     public partial class PredefinedTableStyleCalculator {
         /// <summary>

@@ -5,7 +5,7 @@ using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     public partial class PredefinedTableStyleCalculator
     {

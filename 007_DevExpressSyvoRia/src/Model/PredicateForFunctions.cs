@@ -1,5 +1,5 @@
 using System.Diagnostics;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ContainsFunctionsPredicateBase
 	/// <summary>
 	/// Walks a parsed formula and reports False once any function matched by CheckFunctionCodes is

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
-	using DevExpress.SyvoRia.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
+	using DevExpress.XtraSpreadsheet.Utils;
 	using DevExpress.Utils;
 	public class RangeBorderFormatCache {
 		readonly CellRange range;

@@ -2,11 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.API.Native;
-using DevExpress.SyvoRia.API.Native.Implementation;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.API.Native;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region RangeDataSource
 	/// <summary>
 	/// Wraps an IRangeDataSource for data binding. The source starts out as an
@@ -59,7 +59,7 @@ namespace DevExpress.SyvoRia.Model {
 			dataSource.ApplySort(property, direction);
 		}
 		public int Find(PropertyDescriptor property, object key) {
-			throw new NotSupportedException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_SearchingInDataSourceRangeNotSupported));
+			throw new NotSupportedException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_SearchingInDataSourceRangeNotSupported));
 		}
 		public void RemoveIndex(PropertyDescriptor property) {
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office;
 using DevExpress.Office.Model;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Per-range lookup from cell keys to formatting keys. The table formats are collected here
     /// first and the conditional formats are evaluated per cell.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region RangeValueBasedFormulaConditionalFormatting (abstract class)
 	/// <summary>
 	/// Adds a second bound expression to a value-based rule.

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class RowDataSortComparer : IComparer<Row> {
 		readonly IList<IComparer<Row>> comparers;
 		public RowDataSortComparer(IList<IComparer<Row>> comparers) {

@@ -9,7 +9,7 @@ using DevExpress.Office.Drawing;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region RunFontInfoCache
 	/// <summary>
 	/// Keeps each distinct RunFontInfo once, so runs can share it by index. The default item comes

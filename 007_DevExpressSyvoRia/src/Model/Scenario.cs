@@ -2,9 +2,9 @@ using System;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region Scenario
 	/// <summary>
 	/// A named what-if scenario. Every public setter records an undoable history item and executes

@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ScenarioCollection
 	/// <summary>
 	/// Holds one worksheet's scenarios. Changes to the selected index, the shown index and the

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class ScrollBarFormControl : FormControlBase {
 		public ScrollBarFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public ScrollBarFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

@@ -1,13 +1,13 @@
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Services;
 using System;
 using System.Diagnostics;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	internal class ShapeCachedBoundsHelper : ShapeCachedBoundsHelperBase<ModelShapeBase> {
 		public ShapeCachedBoundsHelper(ModelShapeBase shape)
 			: base(shape) {

@@ -3,9 +3,9 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region DisconnectShapeCommand
 	/// <summary>
 	/// Detaches one end of a connector. A true startConnection detaches the start point, false

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Services.Implementation;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Visits every 3D reference token and stores the sheet definition index that
 	/// ProcessSheetDefinition returns.

@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Carries the sheet name and its visibility state before and after the change.
 	/// </summary>

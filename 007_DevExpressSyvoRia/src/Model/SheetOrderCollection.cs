@@ -1,19 +1,19 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Serializing;
 using System.Collections.Generic;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using System.ComponentModel.Design.Serialization;
 using DevExpress.Office.Drawing;
 using DevExpress.Charts.Model;
 using DevExpress.Office;
 using System.Diagnostics;
 using TColor = System.Drawing.Color;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Keeps worksheets and chart sheets in one combined tab order, while DocumentModel.Sheets and
 	/// DocumentModel.Chartsheets keep separate per-type lists that must stay in the same relative
@@ -74,9 +74,9 @@ namespace DevExpress.SyvoRia.Model {
 		/// </summary>
 		public void Move(int newIndex, InternalSheetBase sheet) {
 			if (sheet.Workbook != DocumentModel)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorWorksheetToBeDeletedNotFound);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorWorksheetToBeDeletedNotFound);
 			if (this.Count < 2)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorDeleteSingularWorksheet);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorDeleteSingularWorksheet);
 			int oldIndex = IndexOf(sheet);
 			if (oldIndex < 0)
 				return;

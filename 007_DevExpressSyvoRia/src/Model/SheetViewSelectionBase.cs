@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds the indexes of the selected drawing objects and the container they belong to. The
 	/// sheet itself is the default container.

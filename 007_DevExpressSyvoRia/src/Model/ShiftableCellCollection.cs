@@ -2,12 +2,12 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 #endregion
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region ShiftableCellCollection
 	/// <summary>
 	/// Holds one row's cells keyed by column index. The indexer and GetCell create a cell for a

@@ -4,7 +4,7 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Internal;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// A text box that is not a form control. It has no formulas, so inserting or removing rows and
 	/// columns leaves it unchanged.

@@ -2,28 +2,28 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region SlicerCache
 	/// <summary>
 	/// Base for a named slicer filter source. The On... hooks return false when the cache has lost
 	/// its source and should go; the base always keeps it.
 	/// </summary>
-	public abstract class SlicerCache : DevExpress.SyvoRia.Utils.ISpreadsheetNamedObject, DevExpress.Office.ISupportsCopyFrom<SlicerCache> {
+	public abstract class SlicerCache : DevExpress.XtraSpreadsheet.Utils.ISpreadsheetNamedObject, DevExpress.Office.ISupportsCopyFrom<SlicerCache> {
 		string name;
-		DevExpress.SyvoRia.Utils.NameChangedEventHandler onNameChanged;
+		DevExpress.XtraSpreadsheet.Utils.NameChangedEventHandler onNameChanged;
 		protected SlicerCache(string name) {
 			this.name = name;
 		}
 		public string Name { get { return name; } }
 		public bool HideItemsWithNoData { get; set; }
-		public event DevExpress.SyvoRia.Utils.NameChangedEventHandler NameChanged { add { onNameChanged += value; } remove { onNameChanged -= value; } }
+		public event DevExpress.XtraSpreadsheet.Utils.NameChangedEventHandler NameChanged { add { onNameChanged += value; } remove { onNameChanged -= value; } }
 		/// <summary>
 		/// Passes the new name first and the previous name second.
 		/// </summary>
 		protected internal void RaiseNameChanged(string name, string oldName) {
 			if (onNameChanged != null) {
-				DevExpress.SyvoRia.Utils.NameChangedEventArgs args = new DevExpress.SyvoRia.Utils.NameChangedEventArgs(name, oldName);
+				DevExpress.XtraSpreadsheet.Utils.NameChangedEventArgs args = new DevExpress.XtraSpreadsheet.Utils.NameChangedEventArgs(name, oldName);
 				onNameChanged(this, args);
 			}
 		}

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Diagnostics;
 using DevExpress.Office;
 using System.Linq.Expressions;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region SlicerCacheData
 	/// <summary>
 	/// Slicer item state for a non-OLAP pivot source. The constructor reads

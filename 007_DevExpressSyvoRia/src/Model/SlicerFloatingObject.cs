@@ -5,10 +5,10 @@ using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Import;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Import;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Floating object that places a slicer on a worksheet; it ignores row and column insertion and
 	/// removal.

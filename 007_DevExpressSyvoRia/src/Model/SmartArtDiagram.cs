@@ -7,10 +7,10 @@ using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Import;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Import;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Floating SmartArt object holding its colors, layout, styles and data parts together with the
 	/// images it references.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Office;
 	public class SortConditionInfoCache : UniqueItemsCache<SortConditionInfo> {
 		public SortConditionInfoCache(IDocumentModelUnitConverter unitConverter)

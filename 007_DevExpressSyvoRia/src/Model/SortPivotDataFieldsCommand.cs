@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model {
     public class SortPivotDataFieldsCommand : PivotTableTransactedCommand {
         class AscendingDataFieldNameComparer : IComparer<PivotDataField> {
             public int Compare(PivotDataField x, PivotDataField y) {

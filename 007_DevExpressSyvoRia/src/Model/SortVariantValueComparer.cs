@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	using DevExpress.Spreadsheet;
 	using TextBoundaries = DevExpress.Office.TextBoundaries;
 	using IdComparer = DevExpress.Office.Utils.IdComparer;
-	using DoubleComparer = DevExpress.SyvoRia.Utils.DoubleComparer;
+	using DoubleComparer = DevExpress.XtraSpreadsheet.Utils.DoubleComparer;
 	#region SortVariantValueComparer
 	public class SortVariantValueComparer : DefaultVariantValueComparer {
 		#region Ctors

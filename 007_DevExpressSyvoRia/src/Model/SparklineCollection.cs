@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region SparklineCollection
 	public class SparklineCollection : DevExpress.Office.UndoableCollection<ModelSparkline>, DevExpress.Office.ISupportsCopyFrom<SparklineCollection> {
 		public SparklineCollection(Worksheet sheet)

@@ -3,7 +3,7 @@ using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class SparklineGroupCollection : UndoableCollection<SparklineGroup>, ISupportsResetState {
 		public SparklineGroupCollection(Worksheet sheet)
 			: base(sheet) {

@@ -1,6 +1,6 @@
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class SparklineGroupInfoCache : UniqueItemsCache<SparklineGroupInfo> {
 		public const int DefaultItemIndex = 0;
 		#region с-tor

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Commands;
+namespace DevExpress.XtraSpreadsheet.Model {
  public static class SparklineValidationHelper {
   public static ParsedExpression GetExpression(CellRange range, Worksheet sparklineSheet) {
    if (range == null)

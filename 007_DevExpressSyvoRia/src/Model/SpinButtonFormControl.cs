@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class SpinButtonFormControl : FormControlBase {
 		public SpinButtonFormControl(InternalSheetBase sheet, FormControlProperties properties) : base(sheet, properties) { }
 		public SpinButtonFormControl(DrawingObject drawingObject, InternalSheetBase sheet, FormControlProperties properties)

@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Services.Implementation;
-using DevExpress.SyvoRia.Import;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Import;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 #if !DXPORTABLE
 	public class SpreadsheetClipboard : IClipboard {
 		System.IServiceProvider serviceProvider;
@@ -19,7 +19,7 @@ namespace DevExpress.SyvoRia.Model {
 		}
 		public bool IsDataAvailable(string format) {
 			IClipboardProvider clipboard =
-				serviceProvider.GetService(typeof(DevExpress.SyvoRia.IClipboardProvider)) as DevExpress.SyvoRia.IClipboardProvider;
+				serviceProvider.GetService(typeof(DevExpress.XtraSpreadsheet.IClipboardProvider)) as DevExpress.XtraSpreadsheet.IClipboardProvider;
 			return clipboard.ContainsData(format);
 		}
 		public void SetData(ICopiedRangeDataForClipboard dataProvider, CopiedRangeProvider copiedRangeProvider) {
@@ -31,13 +31,13 @@ namespace DevExpress.SyvoRia.Model {
 					data.SetData(format, clipboardData);
 			}
 			IClipboardProvider clipboard =
-				serviceProvider.GetService(typeof(DevExpress.SyvoRia.IClipboardProvider)) as DevExpress.SyvoRia.IClipboardProvider;
+				serviceProvider.GetService(typeof(DevExpress.XtraSpreadsheet.IClipboardProvider)) as DevExpress.XtraSpreadsheet.IClipboardProvider;
 			clipboard.Clear();
 			clipboard.SetDataObject(data, true);
 		}
 		public void Clear() {
 			IClipboardProvider clipboard =
-				serviceProvider.GetService(typeof(DevExpress.SyvoRia.IClipboardProvider)) as DevExpress.SyvoRia.IClipboardProvider;
+				serviceProvider.GetService(typeof(DevExpress.XtraSpreadsheet.IClipboardProvider)) as DevExpress.XtraSpreadsheet.IClipboardProvider;
 			clipboard.Clear();
 		}
 		public void LeaveCopiedDataInClipboard() {

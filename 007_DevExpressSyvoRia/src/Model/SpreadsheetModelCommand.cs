@@ -1,6 +1,6 @@
 using DevExpress.Office;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class ModelCommand {
 		IDocumentModelPart documentModelPart;
 		protected ModelCommand(IDocumentModelPart documentModelPart) {

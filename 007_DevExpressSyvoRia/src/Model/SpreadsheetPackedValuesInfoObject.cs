@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Packs boolean and small integer fields into bit ranges of one uint. Subclasses define the
 	/// masks and shifts.

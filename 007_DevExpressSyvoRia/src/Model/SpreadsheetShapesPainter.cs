@@ -4,7 +4,7 @@ using DevExpress.Office.Utils;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public static class SpreadsheetShapesPainter {
 		#region Shapes Draw methods
 		public static void Draw(ModelShapeBase shape, Graphics graphics, Rectangle bounds) {

@@ -4,7 +4,7 @@ using DevExpress.Office.History;
 using DevExpress.Office;
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class SpreadsheetUndoableIndexBasedObject<T> : UndoableIndexBasedObject<T, DocumentModelChangeActions> where T : ICloneable<T>, ISupportsCopyFrom<T>, ISupportsSizeOf {
 		protected SpreadsheetUndoableIndexBasedObject(IDocumentModelPartWithApplyChanges part)
 			: base(part) {

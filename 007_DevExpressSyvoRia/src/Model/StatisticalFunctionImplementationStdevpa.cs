@@ -1,18 +1,18 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Forms;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Forms;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraPrinting;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraPrinting;
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionStdevpa
 	/// <summary>
 	/// STDEVPA takes its computation from STDEVA. Only the name, code, parameters and result object

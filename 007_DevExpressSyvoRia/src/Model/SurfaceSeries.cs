@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region SurfaceSeries
 	public class SurfaceSeries : SeriesBase {
 		public SurfaceSeries(IChartView view) : base(view) {

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office;
 using DevExpress.Office.History;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region TableApplyFlagsIndexAccessor
 	/// <summary>
 	/// The packed flag bits themselves serve as the index, so info and index convert directly with

@@ -2,7 +2,7 @@ using DevExpress.Export.Xl;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Moves formatting between table header or total row cells and the column's differential
 	/// formats when those rows are removed or created.

@@ -1,6 +1,6 @@
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Gives new generated names to table columns whose header cells are cleared. Other columns
     /// keep their names.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Generates names for inserted columns, continuing the numbering of the column to the left of
     /// startPosition.
@@ -16,7 +16,7 @@ namespace DevExpress.SyvoRia.Model {
         string rightSpaces;
 
         public void Init(TableColumnInfoCollection columns, int startPosition) {
-            string defaultPrefix = SyvoRiaLocalizer.GetString(SyvoRiaStringId.DefaultInitialTableColumnNamePrefix);
+            string defaultPrefix = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.DefaultInitialTableColumnNamePrefix);
             if (startPosition == 0) {
                 InitPrefixPostfix(defaultPrefix, 0);
                 return;

@@ -1,9 +1,9 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
     /// <summary>
     /// Creates the table's columns from its header row when the table is first made. A header keeps
     /// its cell text unless the cell is blank or repeats an earlier name (compared
@@ -31,7 +31,7 @@ namespace DevExpress.SyvoRia.Model {
         public TableColumnsInitialCreationCommand(Table table)
             : base(table.Worksheet) {
             this.table = table;
-            this.defaultColumnNamePrefix = SyvoRiaLocalizer.GetString(SyvoRiaStringId.DefaultInitialTableColumnNamePrefix);
+            this.defaultColumnNamePrefix = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.DefaultInitialTableColumnNamePrefix);
             this.usedNames = new HashSet<string>(StringExtensions.ComparerInvariantCultureIgnoreCase);
             this.displayTextCache = null;
             this.partialInitializedDisplayTextFromExistingHeaderCellsCache = new DisplayTextFromExistingHeaderCellsCache();

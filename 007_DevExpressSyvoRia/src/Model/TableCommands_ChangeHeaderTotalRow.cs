@@ -1,11 +1,11 @@
 using DevExpress.Office.Localization;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Services.Implementation;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Localization;
 using System;
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
 	#region ChangeTableHeadersTotalsCommandBase
 	/// <summary>
@@ -215,7 +215,7 @@ namespace DevExpress.SyvoRia.Model
 			if (columnsCount > 1)
 			{
 				TableColumn firstColumn = Table.Columns[0];
-				firstColumn.TotalsRowLabel = SyvoRiaLocalizer.GetString(SyvoRiaStringId.Caption_Subtotal_SumName);
+				firstColumn.TotalsRowLabel = XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Caption_Subtotal_SumName);
 			}
 			TableColumn lastColumn = Table.Columns[columnsCount - 1];
 			CellRange columnDataRange = lastColumn.GetColumnRangeWithoutHeadersAndTotalsRows();

@@ -1,9 +1,9 @@
 using DevExpress.Office.Localization;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Localization;
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region TableConvertToRangeCommand
 	public class TableConvertToRangeCommand : ErrorHandledWorksheetCommand {
 		#region Fields

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region TableLeftPositionComparer
 	/// <summary>
 	/// Orders tables by the column of their top-left cell. Tables starting in the same column

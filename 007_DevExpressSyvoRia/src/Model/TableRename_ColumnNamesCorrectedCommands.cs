@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class TableColumnNamesCorrectedCommand : SpreadsheetModelCommand {
 		readonly TableColumnNamesCorrectedOperationBase operation;
 		public TableColumnNamesCorrectedCommand(TableColumnNamesCorrectedOperationBase operation)

@@ -2,11 +2,11 @@
 
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region TableRowAllCellsEnumerator
 	/// <summary>
 	/// Walks the row's cells inside each table in turn, clipped to the column bounds. Cells come

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds a table's name, range and column name-to-index map. The dictionary is kept as passed,
 	/// not copied.

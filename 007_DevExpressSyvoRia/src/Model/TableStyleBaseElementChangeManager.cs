@@ -2,9 +2,9 @@ using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region TableStyleElementFormat
 	public class TableStyleBaseElementChangeManager : DifferentialFormatPropertyChangeManager, ITableStyleElementFormat {
 		#region Constructors

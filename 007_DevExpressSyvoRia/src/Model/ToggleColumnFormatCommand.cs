@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model {
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Gives each column of the range the format FormatIndex, skipping columns that already have
 	/// it.

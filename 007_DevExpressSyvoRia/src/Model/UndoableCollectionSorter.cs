@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Reorders an undoable collection in place with RemoveAt and Insert, so each move goes through
 	/// the collection's own operations.

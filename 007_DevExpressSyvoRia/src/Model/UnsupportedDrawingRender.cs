@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using DevExpress.Utils.Text;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public static class UnsupportedDrawingRender {
 		#region Fields
 		/// <summary>
@@ -12,16 +12,16 @@ namespace DevExpress.SyvoRia.Model {
 		const int offset = 10;
 		#endregion
 		public static string GetMessage(DrawingObjectType type) {
-			SyvoRia.Localization.SyvoRiaStringId stringId;
+			XtraSpreadsheet.Localization.XtraSpreadsheetStringId stringId;
 			// Both chart kinds share one notice; every type other than a chart or slicer gets an
 			// empty string, so nothing is drawn.
 			if (type == DrawingObjectType.ChartEx || type == DrawingObjectType.Chart)
-				stringId = SyvoRia.Localization.SyvoRiaStringId.Msg_UnsupportedChart;
+				stringId = XtraSpreadsheet.Localization.XtraSpreadsheetStringId.Msg_UnsupportedChart;
 			else if (type == DrawingObjectType.Slicer)
-				stringId = SyvoRia.Localization.SyvoRiaStringId.Msg_UnsupportedSlicer;
+				stringId = XtraSpreadsheet.Localization.XtraSpreadsheetStringId.Msg_UnsupportedSlicer;
 			else
 				return string.Empty;
-			return Localization.SyvoRiaLocalizer.GetString(stringId);
+			return Localization.XtraSpreadsheetLocalizer.GetString(stringId);
 		}
 		public static Font GetFont(float scaleFactor) {
 			// Size is 12 points times the scale factor; a factor of 1.5 gives 18 points.

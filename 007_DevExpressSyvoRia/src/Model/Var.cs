@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region FunctionVarpa
 	public class FunctionVarpa : FunctionVarP {
 		public override string Name { get { return "VARPA"; } }

@@ -5,13 +5,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Utils;
 using DevExpress.Export.Xl;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Holds the client-data part of a legacy drawing shape for a note or form control: packed
 	/// flags, anchor, cell position, alignment, control values and formulas.

@@ -5,12 +5,12 @@ using System.Diagnostics;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	#region VmlDrawing
 	/// <summary>
 	/// Legacy drawing part of a sheet: its shapes, layout and shape templates.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class VmlInsetData {
 		#region LeftMargin
 		public float LeftMargin { get; set; }

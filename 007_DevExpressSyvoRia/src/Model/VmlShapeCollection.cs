@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Collections;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Shapes are keyed by an id that only grows; lastIndex is the highest id handed out, -1 when
 	/// empty.

@@ -1,16 +1,16 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Drawing;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Undoable add that assigns the shape the next id after LastIndex.
 	/// </summary>

@@ -1,15 +1,15 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Undoable removal by id; the shape is captured on redo so undo can put it back under the same
 	/// key.

@@ -3,11 +3,11 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Model.History;
 using System;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Model
+namespace DevExpress.XtraSpreadsheet.Model
 {
     #region VmlShapeInfo
     /// <summary>

@@ -1,5 +1,5 @@
 using DevExpress.Office.Drawing;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public class VmlShapeLayout {
 		#region Fields
 		VmlShapeIdMap idmap;

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class WorksheetFunctionTextArgumentBase : WorksheetFunctionBase {
 		protected VariantValue GetText(WorkbookDataContext context, VariantValue value) {
 			if (value.IsCellRange) {

@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class WorksheetLogicBitOperationFunctionBase : WorksheetLogicShiftOperationFunctionBase {
 		protected abstract bool GetResultBitOperation(bool firstOperand, bool secondOperand);
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	public abstract class WorksheetSingleArgumentNotationFunctionBase : WorksheetNotationFunctionBase {
 		protected abstract VariantValue EvaluateArguments(string value);
 	

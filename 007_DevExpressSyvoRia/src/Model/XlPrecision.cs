@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model {
+namespace DevExpress.XtraSpreadsheet.Model {
 	/// <summary>
 	/// Helpers that trim doubles to about 15 significant digits and compare them with a relative
 	/// tolerance.

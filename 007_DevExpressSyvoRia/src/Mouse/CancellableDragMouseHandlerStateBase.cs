@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Internal;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Mouse {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Mouse {
 	#region CancellableDragMouseHandlerStateBase
 	/// <summary>
 	/// Base for drag states that can be cancelled. It owns the data object created when the drag

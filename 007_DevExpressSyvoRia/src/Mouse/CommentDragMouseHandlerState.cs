@@ -1,11 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Mouse {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Mouse {
 	#region CommentDragMouseHandlerState
 	/// <summary>
 	/// Moves a cell note by the distance the mouse travelled during the drag.

@@ -1,14 +1,14 @@
 using DevExpress.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 #region DragContentStandardMouseHandlerStateBase
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-namespace DevExpress.SyvoRia.Mouse {
+namespace DevExpress.XtraSpreadsheet.Mouse {
 	public abstract class DragContentStandardMouseHandlerStateBase : CancellableDragMouseHandlerStateBase {
 		protected DragContentStandardMouseHandlerStateBase(SpreadsheetMouseHandler mouseHandler)
 			: base(mouseHandler, new SpreadsheetHitTestResult(mouseHandler.Control.InnerControl.DesignDocumentLayout)) {

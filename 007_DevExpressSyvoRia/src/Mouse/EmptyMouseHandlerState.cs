@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-namespace DevExpress.SyvoRia.Mouse {
+namespace DevExpress.XtraSpreadsheet.Mouse {
 	public class EmptyMouseHandlerState : SpreadsheetMouseHandlerState {
 		public EmptyMouseHandlerState(SpreadsheetMouseHandler mouseHandler)
 			: base(mouseHandler) {

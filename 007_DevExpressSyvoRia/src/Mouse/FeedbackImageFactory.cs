@@ -1,9 +1,9 @@
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Mouse {
+namespace DevExpress.XtraSpreadsheet.Mouse {
 	/// <summary>
 	/// Builds drag preview images by visiting a drawing box. ActualBounds is set only by picture
 	/// and shape visits; other boxes leave it unchanged.

@@ -1,16 +1,16 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Commands.Selection;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Selection;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-namespace DevExpress.SyvoRia.Mouse {
+namespace DevExpress.XtraSpreadsheet.Mouse {
 	#region ReferenceEditSelectByRowsMouseHandler
 	public class ReferenceEditSelectByRowsMouseHandler : SpreadsheetMouseHandler {
 		#region Initialization

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Grid column indexes where a vertical border is broken by overflowing text. Lookups use
 	/// binary search, so the list must be sorted after adding.

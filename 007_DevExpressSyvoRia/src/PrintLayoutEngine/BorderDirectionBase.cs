@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Model;
 using DevExpress.Office.Drawing;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// One instance per direction is created once and shared through Horizontal and Vertical. The
 	/// protected constructor leaves further instances to subclasses.

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Horizontal borders run along columns, so columns are the primary grid, and Left/Right end
 	/// each run. Rows are the secondary grid, and Top/Bottom pick the line each run sits on.

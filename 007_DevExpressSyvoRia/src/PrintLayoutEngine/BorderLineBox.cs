@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region BorderLineBox (struct)
 	/// <summary>
 	/// One straight run of a border along a single grid line, covering grid cells FirstGridIndex

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region BorderLineBoxCollection
 	/// <summary>
 	/// Pairs a set of border line boxes with the grid index they belong to. The boxes must not be

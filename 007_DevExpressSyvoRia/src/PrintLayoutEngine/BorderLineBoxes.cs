@@ -1,7 +1,7 @@
 #region using
 using System.Collections.Generic;
 #endregion using
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Border line boxes addressed by position in the list.
 	/// </summary>

@@ -1,11 +1,11 @@
 #region Using Directives
 
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Pairs a secondary model index with a border side accessor. Both are fixed at construction.
 	/// </summary>

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Sorts border line boxes into grid borders (the two grid line styles) and cell borders (every
 	/// other style).

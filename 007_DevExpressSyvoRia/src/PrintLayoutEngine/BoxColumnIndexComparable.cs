@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Office.Layout;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Comparable key for searching text boxes by the model column of their grid column; set
 	/// ModelColumnIndex before each search.

@@ -3,11 +3,11 @@ using DevExpress.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Office.PInvoke;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Layout.Engine;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region BoxGridColumnComparable
 	class BoxGridColumnComparable : IComparable<SingleCellTextBox> {
 		readonly int gridColumnIndex;

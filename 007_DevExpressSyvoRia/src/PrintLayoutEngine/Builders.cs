@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
     #region OrderedPageBuilderBase
     /// <summary>
     /// Decides the kind of each page from its position in the page grid. The two repeated-area

@@ -1,11 +1,11 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Holds a cell's look as indexes into the fill and font caches plus its alignment and
 	/// conditional-formatting values. Equality is by value so that the format itself can be cached.

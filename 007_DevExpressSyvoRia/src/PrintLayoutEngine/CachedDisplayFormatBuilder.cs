@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region CachedDisplayFormatBuilder
 	/// <summary>
 	/// Turns a display format into its cached form and returns its index in the layout cache's

@@ -3,10 +3,10 @@ using System.Text;
 using DevExpress.Office.Model;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// The three converters are shared static instances and hold no state.
 	/// </summary>

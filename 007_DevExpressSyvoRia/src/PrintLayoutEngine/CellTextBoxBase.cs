@@ -1,8 +1,8 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public abstract class CellTextBoxBase {
 		readonly int displayFormatIndex;
 		readonly bool hasPivotIndent;

@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 using System.Linq;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Maps a merged range given in model indexes to inclusive grid item indexes on one page grid.
 	/// </summary>

@@ -1,7 +1,7 @@
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Fills the full row span of the area with each visible column's format, for columns whose
 	/// format shows a fill or a diagonal border.

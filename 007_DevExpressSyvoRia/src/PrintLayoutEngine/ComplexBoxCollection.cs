@@ -1,8 +1,8 @@
 using System.Diagnostics;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Groups boxes by row index. A row's list is created by the first AddBox for that row.
 	/// </summary>

@@ -1,8 +1,8 @@
 using System.Drawing;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using R = DevExpress.SyvoRia.Localization.SyvoRiaRes;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+using R = DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetRes;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// A text box whose bounds are fixed when it is built, not read from grid items. Its clip area
 	/// can span several grid cells.

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
 using DevExpress.Office;
 using System;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Collects the cell, cell format, table style and conditional formats for one position, then
 	/// merges them into a DisplayFormat. The same instance is reused, so the options are cleared on

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Layout;
 using DevExpress.Spreadsheet;
 using DevExpress.Export.Xl;
@@ -8,7 +8,7 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class DocumentLayout {
 		readonly DocumentModel documentModel;
 		readonly DocumentLayoutCache cache;
@@ -23,7 +23,7 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 			pageLayout = new List<IPageSet>();
 			headerFooterLayout = new PageSetHeaderFooterLayout();
 		}
-		public DevExpress.SyvoRia.Model.DocumentModel DocumentModel { get { return documentModel; } }
+		public DevExpress.XtraSpreadsheet.Model.DocumentModel DocumentModel { get { return documentModel; } }
 		public DocumentLayoutCache Cache { get { return cache; } }
 		public List<IPageSet> PageLayout { get { return pageLayout; } }
 		public PageSetHeaderFooterLayout HeaderFooterLayout { get { return headerFooterLayout; } }

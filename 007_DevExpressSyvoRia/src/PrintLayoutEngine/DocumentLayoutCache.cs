@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using DevExpress.Spreadsheet;
 using DevExpress.Export.Xl;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class DocumentLayoutCache {
 		readonly DisplayFormatCache<CachedDisplayFont> fontCache;
 		readonly DisplayFormatCache<CachedDisplayFill> fillCache;
@@ -13,11 +13,11 @@ namespace DevExpress.SyvoRia.PrintLayoutEngine {
 		/// </summary>
 		public DocumentLayoutCache() {
 			fontCache = new DisplayFormatCache<CachedDisplayFont>();
-			fontCache.AddItem(DevExpress.SyvoRia.PrintLayoutEngine.CachedDisplayFont.Empty);
+			fontCache.AddItem(DevExpress.XtraSpreadsheet.PrintLayoutEngine.CachedDisplayFont.Empty);
 			fillCache = new DisplayFormatCache<CachedDisplayFill>();
-			fillCache.AddItem(DevExpress.SyvoRia.PrintLayoutEngine.CachedDisplayFill.Empty);
+			fillCache.AddItem(DevExpress.XtraSpreadsheet.PrintLayoutEngine.CachedDisplayFill.Empty);
 			formatCache = new DisplayFormatCache<CachedDisplayFormat>();
-			formatCache.AddItem(DevExpress.SyvoRia.PrintLayoutEngine.CachedDisplayFormat.Empty);
+			formatCache.AddItem(DevExpress.XtraSpreadsheet.PrintLayoutEngine.CachedDisplayFormat.Empty);
 			lineThicknessCache = new Dictionary<XlBorderLineStyle, int>();
 		}
 		public DisplayFormatCache<CachedDisplayFont> FontCache { get { return fontCache; } }

@@ -1,9 +1,9 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public abstract class DrawingBox {
 		readonly IDrawingObject drawing;
 		Rectangle bounds;

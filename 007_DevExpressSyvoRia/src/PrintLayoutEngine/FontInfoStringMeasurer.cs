@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Measures number-format text with the currently set FontInfo. FontInfo must be assigned
 	/// before any measurement call, since the constructor leaves it null.

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.Printing;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.Printing;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region FormatProvider
 	/// <summary>
 	/// Formatting for a cell or a run of cells: cell format index, table or pivot index, and

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.Printing;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.Printing;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region RangeFormatCache
 	/// <summary>
 	/// Lookups scan in list order and stop at the first match or gap, so their results rely on

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
     using System;
     using System.Collections.Generic;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Model;
 
     /// <summary>
     /// Adds one region per conditional formatting rectangle, clipped to the print area, tagged with

@@ -1,6 +1,6 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region GroupShapeBox
 	public class GroupShapeBox : DrawingBox {
 		/// <summary>

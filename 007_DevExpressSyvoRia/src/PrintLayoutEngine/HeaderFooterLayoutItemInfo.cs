@@ -1,7 +1,7 @@
 using System;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region HeaderFooterLayoutItemInfo
 	public struct HeaderFooterLayoutItemInfo {
 		public string Text { get; set; }

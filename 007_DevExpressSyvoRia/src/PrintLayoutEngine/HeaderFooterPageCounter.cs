@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.Printing;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.Printing;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region HeaderFooterPageCounter
 	public class HeaderFooterPageCounter {
 		string currentSheetName;

@@ -1,7 +1,7 @@
 using System.Drawing;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region HeaderFooterTextBox
 	public class HeaderFooterTextBox {
 		readonly Rectangle bounds;

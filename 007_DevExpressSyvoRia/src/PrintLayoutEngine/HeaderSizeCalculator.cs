@@ -1,15 +1,15 @@
 using System;
 using System.Drawing;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.PInvoke;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
 using DevExpress.Office.Printing;
 using DevExpress.Office.Layout;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public static class HeaderSizeCalculator {
 		/// <summary>
 		/// Returns Size.Empty when headings are not printed. Otherwise the width fits the row

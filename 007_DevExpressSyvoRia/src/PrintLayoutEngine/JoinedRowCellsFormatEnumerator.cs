@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region JoinedRowCellsFormatEnumerator
 	/// <summary>
 	/// Merges two row streams in ascending row order. A row that is missing from one side is paired

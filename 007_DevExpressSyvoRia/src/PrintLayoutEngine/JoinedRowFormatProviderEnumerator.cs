@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region JoinedRowFormatProviderEnumerator
 	/// <summary>
 	/// Merges two column-ordered provider streams into one ascending stream. When both streams hit

@@ -1,7 +1,7 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Text kept within one row but able to overflow across several columns. Both clip row indexes
 	/// return the same single row.

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Layout.Engine;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region NumberFormatParametersCalculator
 	public static class NumberFormatParametersCalculator {
 		/// <summary>

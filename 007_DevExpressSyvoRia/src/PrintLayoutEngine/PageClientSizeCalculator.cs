@@ -1,8 +1,8 @@
 #region Using Directives
 
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-using DevExpress.SyvoRia.Layout;
+using DevExpress.XtraSpreadsheet.Layout;
 using System.Drawing;
 using DevExpress.Office;
 using DevExpress.Office.Layout;
@@ -10,7 +10,7 @@ using DevExpress.Office.Utils;
 
 #endregion
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Printable page area in layout units: paper size, swapped for landscape, minus the margins.
 	/// </summary>

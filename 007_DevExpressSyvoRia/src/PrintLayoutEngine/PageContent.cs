@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #region PageContent
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region PageContent
 	/// <summary>
 	/// Holds everything drawn on one printed page: text boxes, drawings, sparklines and the four

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class PreliminaryPageSetGrid : IPageSetGrid {
 		readonly PageGrid preliminaryGrid;
 		PageGrid repeatedAreaGrid;

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	[DebuggerDisplay("Extent = {Extent} Near={Near} Far={Far} Index={Index} ModelIndex={ModelIndex}")]
 	public struct PageGridItem {
 		int near;

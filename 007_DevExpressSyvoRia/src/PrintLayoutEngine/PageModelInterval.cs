@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Emptiness is defined by zero width alone, whatever the indices hold.
 	/// </summary>

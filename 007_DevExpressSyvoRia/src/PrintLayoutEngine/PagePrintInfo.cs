@@ -1,5 +1,5 @@
 using System.Drawing;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Per-page print settings: sizes, client bounds, scale and whether a print area is defined.
 	/// </summary>

@@ -1,8 +1,8 @@
 using DevExpress.Utils;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Shared state passed to every partial builder; the page set is created here and filled in by
 	/// them.

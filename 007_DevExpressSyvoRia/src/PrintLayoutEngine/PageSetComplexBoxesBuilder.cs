@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.Linq;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Places each preliminary box of one kind on every page its range covers, clipped and offset
 	/// per page.

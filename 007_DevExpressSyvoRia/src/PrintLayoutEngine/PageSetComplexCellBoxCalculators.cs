@@ -4,11 +4,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region ClipGridIndexes
 	/// <summary>
 	/// Clip rectangle of grid indexes local to one page; the all -1 value means the box is not

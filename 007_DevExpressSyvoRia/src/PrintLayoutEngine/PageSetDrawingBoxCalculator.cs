@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Locates an anchor corner in preliminary-grid indexes; the hidden flags mark a corner that
 	/// fell outside the grid and was clamped to its last item.

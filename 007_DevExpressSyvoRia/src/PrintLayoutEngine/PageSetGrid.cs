@@ -6,7 +6,7 @@ using DevExpress.Utils;
 
 #endregion
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Holds the page grids of one axis in print order. Every grid except the repeated-area grid is
 	/// searched by model index, so their model ranges are expected to ascend in list order.

@@ -3,11 +3,11 @@
 using System;
 using System.Drawing;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class AutoPageBreaksChecker : IPageBreaksChecker {
 		readonly int pageSize;
 		public AutoPageBreaksChecker(int pageSize) {

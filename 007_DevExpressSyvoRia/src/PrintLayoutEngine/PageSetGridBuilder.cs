@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.PInvoke;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Layout;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class PageSetGridBuilder {
 		readonly PageSetGridBuilderState state = new PageSetGridBuilderState();
 		PageSetGridBuilderContext context;

@@ -1,7 +1,7 @@
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class PageSetGrids {
 		readonly PageSetGrid gridColumns = new PageSetGrid();
 		readonly PageSetGrid gridRows = new PageSetGrid();

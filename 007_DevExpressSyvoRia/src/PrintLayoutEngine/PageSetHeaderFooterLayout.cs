@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class PageSetHeaderFooterLayout {
 		Dictionary<string, PageHeaderFooterLayout> innerTable;
 		/// <summary>

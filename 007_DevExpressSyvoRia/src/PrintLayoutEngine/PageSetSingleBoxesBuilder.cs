@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Creates the pages of the page set in the sheet's print order and copies onto each page the
 	/// single-cell text boxes that fall inside it, re-indexed to the page's grid.

@@ -2,7 +2,7 @@ using System.Diagnostics;
 using DevExpress.Utils;
 
 #region Pages
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
     #region Page
     /// <summary>
     /// Base for every printed page: the column and row grid slices it covers plus its own content.

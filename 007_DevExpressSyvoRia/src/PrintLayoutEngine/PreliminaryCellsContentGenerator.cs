@@ -7,9 +7,9 @@ using DevExpress.Utils.Text;
 using DevExpress.Office.Services;
 using DevExpress.Office.Model;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region PreliminaryCellsContentGenerator
 	/// <summary>
 	/// Builds single-cell text boxes for one page, row by row, clipping each box's text at the next

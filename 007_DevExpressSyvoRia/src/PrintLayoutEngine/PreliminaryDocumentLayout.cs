@@ -3,11 +3,11 @@ using System.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Commands;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Working state shared while pages are laid out: the print range, collected text boxes, border
 	/// breaks, drawing objects and the pages built so far.

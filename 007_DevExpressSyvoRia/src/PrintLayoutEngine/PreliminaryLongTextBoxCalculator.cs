@@ -1,19 +1,19 @@
 using System;
 using System.Drawing;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using System.Collections.Generic;
 using DevExpress.Utils;
 #if !DXPORTABLE
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 #else
-using DevExpress.SyvoRia.Compatibility.System.Drawing;
+using DevExpress.XtraSpreadsheet.Compatibility.System.Drawing;
 #endif
-using DevExpress.SyvoRia.Layout.Engine;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region PreliminaryLongTextBoxCalculator
 	public static class PreliminaryLongTextBoxCalculator {
 		public static LongTextCellBox TryCreate(DocumentLayoutCache cache, Page page, PreliminaryDocumentLayout preliminaryLayout, int gridRowIndex, SingleCellTextBox singleBox, IBorderBreaks borderBreaks, int currentIndex) {

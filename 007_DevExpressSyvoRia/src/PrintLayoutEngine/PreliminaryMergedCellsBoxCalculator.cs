@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Builds text boxes for the merged ranges that fall on one page; ranges with no anchor cell,
 	/// an invisible cell or no grid overlap yield no box.

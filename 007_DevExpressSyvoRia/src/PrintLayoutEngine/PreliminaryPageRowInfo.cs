@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Per-row bookkeeping for a page being laid out: which grid row it is and the index of its
 	/// last cell.

@@ -3,17 +3,17 @@
 using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Services;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Utils;
 
 #endregion
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public static class PageDimensionsCalculator {
 		public static Rectangle CalculatePageClientBounds(InternalSheetBase sheet, Size actualPageSize) {
 			Margins pageMargins = sheet.Properties.Margins;

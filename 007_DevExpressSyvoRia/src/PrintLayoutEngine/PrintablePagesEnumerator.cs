@@ -2,7 +2,7 @@ using System.Collections;
 using DevExpress.Utils;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region PrintablePagesEnumerator
 	/// <summary>
 	/// Walks every printable page of all page sets in order. The total is computed lazily on the

@@ -3,7 +3,7 @@ using DevExpress.Office.Layout;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Enumerates pages while skipping repeated-area pages, and stops once PrintableCount
 	/// non-repeated pages have been returned.

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region PrintingCellErrorTextProvider
 	public class PrintingCellErrorTextProvider : ICellErrorTextProvider {
 		#region ICellErrorTextProvider Members

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
-    using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
+    using DevExpress.XtraSpreadsheet.Model;
     /// <summary>
     /// Fills one RangeFormatCache from the sheet's formatting owners, all sharing one updater so
     /// later sources are merged into regions the earlier ones left.

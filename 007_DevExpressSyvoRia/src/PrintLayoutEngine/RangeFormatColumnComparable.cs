@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Compares a column index against a range: -1 when the range lies wholly to its left, 1 when
 	/// wholly to its right, 0 when the range contains it.

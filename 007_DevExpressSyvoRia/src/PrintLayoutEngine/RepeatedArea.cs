@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region RepeatedArea
 	public class RepeatedArea {
 		public Page Corner {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// One shared builder instance per area type, created once. Info is a settable property on
 	/// these shared instances, so concurrent callers would overwrite each other's Info. An unknown

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public static class RepeatedAreaRangeCalculator {
 		public const string RepeatedAreaDefinedName = @"_xlnm.Print_Titles";
 		public const int RowIndex = 1;

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region RowCellsFormat
 	/// <summary>
 	/// Holds the formatted column ranges of one row, added in ascending column order; the binary

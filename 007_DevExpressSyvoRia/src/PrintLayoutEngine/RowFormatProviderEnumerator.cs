@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region RowFormatProviderEnumerator
 	/// <summary>
 	/// Yields one provider for each column covered by the row's ranges. For ranges [2..4] and

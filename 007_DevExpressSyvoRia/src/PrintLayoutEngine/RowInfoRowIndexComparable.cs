@@ -2,7 +2,7 @@ using System;
 using DevExpress.Office.Layout;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// Comparable key for binary search over row infos by model row index; ModelRowIndex must be
 	/// set before searching.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class RowVerticalBorderBreaks {
 		readonly ChunkedDictionary<int, IBorderBreaks> breaksByRows = new ChunkedDictionary<int, IBorderBreaks>();
 		public int Count { get { return breaksByRows.Count; } }

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	public class SimplePageSet : List<Page>, IPageSet {
 		#region Fields
 		readonly InternalSheetBase sheet;

@@ -4,9 +4,9 @@ using DevExpress.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region SingleBorderLineEnumerator
 	/// <summary>
 	/// Yields one box per visible cell along the primary direction, each spanning only that cell's

@@ -1,10 +1,10 @@
 using System.Drawing;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// <summary>
 	/// One sparkline of a group as placed on a printed page. The caller sets the row and column
 	/// span after construction.

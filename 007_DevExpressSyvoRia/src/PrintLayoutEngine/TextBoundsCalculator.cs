@@ -1,18 +1,18 @@
 using System;
 using System.Drawing;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Utils;
 #if !DXPORTABLE
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 #else
-using DevExpress.SyvoRia.Compatibility.System.Drawing;
+using DevExpress.XtraSpreadsheet.Compatibility.System.Drawing;
 #endif
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region TextBoundsCalculator
 	public static class TextBoundsCalculator {
 		public static Rectangle CreateTextBounds(DocumentModel documentModel, DocumentLayoutCache cache, Rectangle bounds, CachedDisplayAlignment alignment, DisplayTextIndentType indentType, FontInfo fontInfo, XlScriptType fontScript) {

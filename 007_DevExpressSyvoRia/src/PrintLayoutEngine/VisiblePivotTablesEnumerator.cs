@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region VisiblePivotTablesEnumerator
 	/// <summary>
 	/// Unlike tables, pivot tables are kept whenever they apply a table style, whatever the style's

@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
-    using DevExpress.SyvoRia.Model;
-    using DevExpress.SyvoRia.Utils;
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
+    using DevExpress.XtraSpreadsheet.Model;
+    using DevExpress.XtraSpreadsheet.Utils;
     /// <summary>
     /// Builds the cache only over the part of the print range that is shown, so hidden rows and
     /// columns never receive a region.

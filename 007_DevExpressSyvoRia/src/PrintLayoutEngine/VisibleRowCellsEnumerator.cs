@@ -2,11 +2,11 @@
 
 using System.Collections;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region VisibleRowCellsEnumerator
 	/// <summary>
 	/// Yields the existing cells of a row between left and right, dropping cells whose columns are

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.PrintLayoutEngine {
+namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	#region VisibleWorksheetItemsEnumeratorBase
 	/// <summary>
 	/// Walks items by index and skips those that fail IsValidCurrentItem; a CurrentIndex of -1

@@ -6,20 +6,20 @@ using System.Drawing;
 
 using DevExpress.Export.Xl;
 using DevExpress.Spreadsheet;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Office.Printing;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Drawing;
-using DevExpress.SyvoRia.TileLayout;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Drawing;
+using DevExpress.XtraSpreadsheet.TileLayout;
 using td = DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.TileLayout.Print;
+using DevExpress.XtraSpreadsheet.TileLayout.Print;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Adapts the pane's cell borders and gridlines into printing bricks, all placed in one
 	/// container per pane, and draws the page and heading outlines. It forwards skin colors from

@@ -2,11 +2,11 @@ using System.Drawing;
 
 using DevExpress.Export.Xl;
 
-using DevExpress.SyvoRia.TileLayout;
-using DevExpress.SyvoRia.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.TileLayout;
+using DevExpress.XtraSpreadsheet.Drawing;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Routes the base painter's cached border segments into BorderExporter with a fixed
 	/// orientation helper.

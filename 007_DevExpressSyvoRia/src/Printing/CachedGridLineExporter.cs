@@ -1,9 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Drawing;
-using DevExpress.SyvoRia.TileLayout;
+using DevExpress.XtraSpreadsheet.Drawing;
+using DevExpress.XtraSpreadsheet.TileLayout;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// All gridlines from one painter share the same style, color and thickness, fixed when it is
 	/// built. Each line then needs only its position and extent.

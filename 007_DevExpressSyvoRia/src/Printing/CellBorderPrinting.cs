@@ -1,14 +1,14 @@
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Drawing;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.TileLayout;
-using DevExpress.SyvoRia.TileLayout.Print;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Drawing;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.TileLayout;
+using DevExpress.XtraSpreadsheet.TileLayout.Print;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Drives the base border painter for one pane, sending lines to BorderExporter as bricks.
 	/// </summary>

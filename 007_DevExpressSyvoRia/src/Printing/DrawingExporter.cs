@@ -4,16 +4,16 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 
 using DevExpress.Office.Printing;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.TileLayout;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.TileLayout;
 using td = DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Visits drawing boxes and adds image bricks, or placeholder bricks for types that cannot be
 	/// printed, to the drawing container.

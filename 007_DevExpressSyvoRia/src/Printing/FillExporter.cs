@@ -6,15 +6,15 @@ using System.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Office.Printing;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.TileLayout;
-using DevExpress.SyvoRia.TileLayout.Print;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.TileLayout;
+using DevExpress.XtraSpreadsheet.TileLayout.Print;
 
 #endregion
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Exports cell and range fills into the pane's clip bricks, resolving skin colors the same way
 	/// the borders do.

@@ -1,13 +1,13 @@
-using GradientStopInfo = DevExpress.SyvoRia.Model.GradientStopInfo;
-namespace DevExpress.SyvoRia.Printing {
+using GradientStopInfo = DevExpress.XtraSpreadsheet.Model.GradientStopInfo;
+namespace DevExpress.XtraSpreadsheet.Printing {
 	using System;
 	using System.Linq;
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
 	using DevExpress.Utils;
-	using DevExpress.DalratraPrinting;
-	using DevExpress.DalratraPrinting.BrickExporters;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraPrinting;
+	using DevExpress.XtraPrinting.BrickExporters;
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Office.Drawing;
 	#region GradientRectBrickExporter
 	/// <summary>
@@ -59,8 +59,8 @@ namespace DevExpress.SyvoRia.Printing {
 		/// <summary>
 		/// Resolves a stop's colour through the document model's shared gradient stop cache.
 		/// </summary>
-		static Color GetStopColor(DevExpress.SyvoRia.Model.DocumentModel documentModel, IGradientStopCollection stops,  int index) {
-			DevExpress.SyvoRia.Model.GradientStopInfo stopInfo = stops.GetInfo(documentModel.Cache.GradientStopInfoCache, index);
+		static Color GetStopColor(DevExpress.XtraSpreadsheet.Model.DocumentModel documentModel, IGradientStopCollection stops,  int index) {
+			DevExpress.XtraSpreadsheet.Model.GradientStopInfo stopInfo = stops.GetInfo(documentModel.Cache.GradientStopInfoCache, index);
 			return stopInfo.GetColor(documentModel);
 		}
 	} 

@@ -1,11 +1,11 @@
 using System.Drawing;
 using DevExpress.Office.Printing;
 using DevExpress.Utils;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.TileLayout.Print;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.TileLayout.Print;
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Draws one page's header and footer as a transparent clipped panel over the precomputed
 	/// header/footer area, with up to three sections.

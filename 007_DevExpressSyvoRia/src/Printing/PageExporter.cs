@@ -1,12 +1,12 @@
 using DevExpress.Office.Printing;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.TileLayout.Print;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.TileLayout.Print;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Holds one page's container brick and the offsets that map page coordinates into it.
 	/// pageOffset is set while the constructor builds the container.

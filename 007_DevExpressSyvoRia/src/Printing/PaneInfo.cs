@@ -1,8 +1,8 @@
 using System.Drawing;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.TileLayout.Print;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.TileLayout.Print;
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Pairs a pane with the clip brick that bricks of that pane are added to.
 	/// </summary>

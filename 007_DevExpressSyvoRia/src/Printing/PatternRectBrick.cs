@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using DevExpress.DalratraPrinting;
+using DevExpress.XtraPrinting;
 using DevExpress.Export.Xl;
 using System.ComponentModel.Design;
-using DevExpress.DalratraPrinting.BrickExporters;
+using DevExpress.XtraPrinting.BrickExporters;
 using System.Drawing.Drawing2D;
 
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	#region PatternRectBrick
 	/// <summary>
 	/// Holds a cell's pattern fill: pattern type plus back and fore colours for the exporter.

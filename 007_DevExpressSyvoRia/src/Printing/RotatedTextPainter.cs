@@ -1,14 +1,14 @@
 using System;
-using DX = DevExpress.DalratraPrinting.Native.TextRotation;
+using DX = DevExpress.XtraPrinting.Native.TextRotation;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using DevExpress.DalratraPrinting.Drawing;
-using DevExpress.DalratraPrinting.Native.TextRotation;
+using DevExpress.XtraPrinting.Drawing;
+using DevExpress.XtraPrinting.Native.TextRotation;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraPrinting;
-using DevExpress.DalratraPrinting.Native;
-namespace DevExpress.SyvoRia.Printing {
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.Native;
+namespace DevExpress.XtraSpreadsheet.Printing {
 	public static class RotatedTextPainter {
 		#region DrawRotatedString
 		public static void DrawRotatedString(IGraphics g, string text, Font font, Brush br, Rectangle bounds, StringFormat sf, float angle, bool drawRect, int width, TextAlignment textAlignment) {

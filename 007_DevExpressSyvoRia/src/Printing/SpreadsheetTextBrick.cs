@@ -1,15 +1,15 @@
-namespace DevExpress.SyvoRia.Printing {
+namespace DevExpress.XtraSpreadsheet.Printing {
 	using System;
 	using System.Linq;
 	using System.Text;
 	using System.Drawing;
-	using DevExpress.DalratraPrinting;
-	using DevExpress.SyvoRia.Layout.Engine;
+	using DevExpress.XtraPrinting;
+	using DevExpress.XtraSpreadsheet.Layout.Engine;
 	using DevExpress.Office.Layout;
-	using DevExpress.DalratraPrinting.Native.TextRotation;
+	using DevExpress.XtraPrinting.Native.TextRotation;
 	using DevExpress.Office.Printing;
 	using DevExpress.Utils;
-	using DevExpress.DalratraPrinting.BrickExporters;
+	using DevExpress.XtraPrinting.BrickExporters;
 	using DevExpress.Office.Utils;
 
 	public class SpreadsheetTextBrickExporterImpl {
@@ -114,7 +114,7 @@ namespace DevExpress.SyvoRia.Printing {
 			}
 			GdiGraphicsModifier graphicsModifier = null;
 			bool oldValue = false;
-			graphicsModifier =  gr.PrintingSystem.GetService(typeof(DevExpress.DalratraPrinting.Native.GraphicsModifier)) as GdiGraphicsModifier;
+			graphicsModifier =  gr.PrintingSystem.GetService(typeof(DevExpress.XtraPrinting.Native.GraphicsModifier)) as GdiGraphicsModifier;
 			Rectangle textBounds = Rectangle.Ceiling(clientRectangle);
 			textBounds.Width = RotatedTextUtils.GetMaxRotatedWidth(LabelBrick.Font.Height, (int)clientRectangle.Height, (int)Angle);
 			textBounds.Height = int.MaxValue;

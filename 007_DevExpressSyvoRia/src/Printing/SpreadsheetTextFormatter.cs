@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using DevExpress.DalratraPrinting.Native;
-namespace DevExpress.SyvoRia.Printing {
+using DevExpress.XtraPrinting.Native;
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Breaks cell text into display lines that fit a width and height, measuring through the
 	/// shared Measurer in the given page unit.
@@ -263,7 +263,7 @@ namespace DevExpress.SyvoRia.Printing {
 			List<string> lines = new List<string>();
 			bool noWrap = (stringFormat.FormatFlags & StringFormatFlags.NoWrap) != 0;
 			string[] texts = this.SplitTextByNewLine(multilineText);
-			float heightOfOneLine = DevExpress.DalratraPrinting.Native.TextFormatter.CalculateHeightOfLines(font, 1, GraphicsUnit.Document);
+			float heightOfOneLine = DevExpress.XtraPrinting.Native.TextFormatter.CalculateHeightOfLines(font, 1, GraphicsUnit.Document);
 			float currentHeight = 0;
 			List<int> newLines = new List<int>();
 			foreach(string text in texts) {

@@ -1,6 +1,6 @@
 using System.Drawing;
-using DevExpress.DalratraPrinting.Native;
-namespace DevExpress.SyvoRia.Printing {
+using DevExpress.XtraPrinting.Native;
+namespace DevExpress.XtraSpreadsheet.Printing {
 	/// <summary>
 	/// Word formatter whose height check can be turned off, so callers can do the height trimming
 	/// themselves.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Services {
+namespace DevExpress.XtraSpreadsheet.Services {
 	using System.Drawing;
 	#region ImageResult
 	/// <summary>
@@ -29,7 +29,7 @@ namespace DevExpress.SyvoRia.Services {
 		/// Virtual so a subclass can intercept particular command ids. By default every request
 		/// goes to the wrapped service unchanged.
 		/// </summary>
-		public virtual DevExpress.SyvoRia.Commands.SpreadsheetCommand CreateCommand(DevExpress.SyvoRia.Commands.SpreadsheetCommandId id) {
+		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommand CreateCommand(DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId id) {
 			return Service.CreateCommand(id);
 		}
 	}

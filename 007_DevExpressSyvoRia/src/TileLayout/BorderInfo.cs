@@ -9,13 +9,13 @@ using DevExpress.Office.History;
 using DevExpress.Office.Layout.Text;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Export.Xl;
 
 #endregion
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// Packs line style, owner and the removed flag into one byte; all bits zero means undefined,
 	/// so a default instance is the undefined border.

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Layout;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Layout;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// Holds a box together with the offset of the tile that holds it.
 	/// </summary>

@@ -1,17 +1,17 @@
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region Using Directives
 
 	using System;
 
 	using DevExpress.Office.History;
-	using DevExpress.SyvoRia;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet;
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Office.Layout;
 	using DevExpress.Office.Layout.Text;
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.SyvoRia.Commands.Internal;
-	using DevExpress.SyvoRia.Export;
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Model.History;
+	using DevExpress.XtraSpreadsheet.Commands.Internal;
+	using DevExpress.XtraSpreadsheet.Export;
 	using DevExpress.Utils;
 	using DevExpress.Office.Utils;
 	using DevExpress.Export.Xl;

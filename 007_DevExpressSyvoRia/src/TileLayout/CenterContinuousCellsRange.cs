@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Layout.Engine;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region struct CenterContinuousCellsRange
 	/// <summary>
 	/// Holds the rightmost cell position of a center-across-selection run and the run's width.

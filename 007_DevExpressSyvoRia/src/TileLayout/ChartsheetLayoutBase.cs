@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Layout;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Layout;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Chartsheet layout that holds one drawing box.
 	/// </summary>

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.TileLayout {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Base for calculators that work on one chartsheet layout of type T.
 	/// </summary>

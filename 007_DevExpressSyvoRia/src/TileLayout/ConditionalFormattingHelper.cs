@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// Visits one conditional format for one cell at a time; the cell, key and position are stashed
 	/// in properties before each visit so the Visit overloads can read them.

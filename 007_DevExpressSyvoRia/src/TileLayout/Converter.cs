@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region Converter
 	/// <summary>
 	/// Turns layout units into document units scaled by the layout's scale factor; overloads

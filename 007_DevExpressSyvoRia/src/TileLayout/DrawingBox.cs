@@ -1,7 +1,7 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// A laid-out drawing with fixed bounds and an optional image; it is offset by copying, not by
 	/// moving it in place.

@@ -1,10 +1,10 @@
 #region using
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region GridCalculator
 	/// <summary>
 	/// Builds scaled grid rows and columns for a sheet. Digit width and default row height are
@@ -42,7 +42,7 @@ namespace DevExpress.SyvoRia.TileLayout {
 		}
 		public bool PrepareTileColumnOffsets(List<int> offsets) {
 			IEnumerable<Utils.IIndexRange> visibleItemsEnumerable = sheet.Columns.GetVisibleColumnRanges(0, Utils.IndicesChecker.MaxColumnIndex);
-			return PrepareTileOffsets(offsets, visibleItemsEnumerable, 32, DevExpress.SyvoRia.Utils.IndicesChecker.MaxColumnCount);
+			return PrepareTileOffsets(offsets, visibleItemsEnumerable, 32, DevExpress.XtraSpreadsheet.Utils.IndicesChecker.MaxColumnCount);
 		}
 		/// <summary>
 		/// Runs once: filled offsets are kept until cleared. Each tile starts every tileSize

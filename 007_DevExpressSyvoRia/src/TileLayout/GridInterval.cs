@@ -1,7 +1,7 @@
 using Collections = System.Collections;
 using GenericCollections = System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// Extent 0 marks an interval as empty, whatever First and Last hold.
 	/// </summary>
@@ -93,8 +93,8 @@ namespace DevExpress.SyvoRia.TileLayout {
 		/// Maps the first and last grid items in each direction to model indices; an empty interval
 		/// would index with -1.
 		/// </summary>
-		public DevExpress.SyvoRia.Model.CellRange ToCellRange(TileLayout layout) {
-			return new DevExpress.SyvoRia.Model.CellRange(layout.Worksheet, layout.GridColumns[Columns.First].ModelIndex, layout.GridRows[Rows.First].ModelIndex, layout.GridColumns[Columns.Last].ModelIndex, layout.GridRows[Rows.Last].ModelIndex);
+		public DevExpress.XtraSpreadsheet.Model.CellRange ToCellRange(TileLayout layout) {
+			return new DevExpress.XtraSpreadsheet.Model.CellRange(layout.Worksheet, layout.GridColumns[Columns.First].ModelIndex, layout.GridRows[Rows.First].ModelIndex, layout.GridColumns[Columns.Last].ModelIndex, layout.GridRows[Rows.Last].ModelIndex);
 		}
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 #endregion
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region GridItems
 	/// <summary>
 	/// Maps model row or column indexes to tile and in-tile positions. TileOffsets holds the first

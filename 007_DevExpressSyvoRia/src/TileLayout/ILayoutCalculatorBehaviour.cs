@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Layout;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Layout;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region NormalLayoutCalculatorBehaviour
 	/// <summary>
 	/// Screen behaviour: error text, indents and units pass through unchanged and the scale is 1.

@@ -1,9 +1,9 @@
 using System.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region LayoutCellFill
 	public class LayoutCellFill {
 		public LayoutCellPatternFill PatternFill { get; set; }

@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 using DevExpress.Export.Xl;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using static DevExpress.SyvoRia.Model.DataValidation;
-namespace DevExpress.SyvoRia.TileLayout
+using DevExpress.XtraSpreadsheet.Model;
+using static DevExpress.XtraSpreadsheet.Model.DataValidation;
+namespace DevExpress.XtraSpreadsheet.TileLayout
 {
     /// <summary>
     /// Display font of one layout cell. Flags and enum values share one int (packedValues), so

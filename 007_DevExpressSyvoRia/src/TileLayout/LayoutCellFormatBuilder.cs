@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Export.Xl;
 	public class LayoutCellFormatBuilder {
 		#region Fields

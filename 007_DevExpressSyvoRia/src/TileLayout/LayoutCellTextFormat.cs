@@ -1,7 +1,7 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region LayoutCellTextFormat
 	/// <summary>
 	/// Text layout for a cell. Clone copies references, so the StringFormat and Hyperlink stay

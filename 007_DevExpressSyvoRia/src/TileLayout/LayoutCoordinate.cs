@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	[DebuggerDisplay("Tile = {Tile}, InTile = {InTile}")]
 	public struct LayoutCoordinate {
 		public static LayoutCoordinate Empty = new LayoutCoordinate(-1, -1);

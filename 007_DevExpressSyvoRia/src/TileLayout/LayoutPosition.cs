@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	[DebuggerDisplay("Tile: {PositionX.Tile}, {PositionY.Tile}, Position: {PositionX.InTile}, {PositionY.InTile}")]
 	public struct LayoutPosition {
 		/// <summary>

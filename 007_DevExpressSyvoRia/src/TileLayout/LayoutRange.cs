@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Layout;
+using DevExpress.XtraSpreadsheet.Layout;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// A block of tiles given by inclusive tile indices. The Total indices start equal to the
 	/// required ones and only the left and right ones can later widen.

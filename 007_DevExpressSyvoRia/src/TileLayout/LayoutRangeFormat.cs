@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Layout;
+using DevExpress.XtraSpreadsheet.Layout;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// The corners are fixed when created. Borders and fill may stay null until they are assigned.
 	/// </summary>

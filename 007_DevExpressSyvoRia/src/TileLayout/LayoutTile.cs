@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// A fixed block of 128 rows by 32 columns; the indexer takes row first.
 	/// </summary>

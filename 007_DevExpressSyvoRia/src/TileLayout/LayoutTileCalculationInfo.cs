@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region LayoutTileCalculationInfo
 	/// <summary>
 	/// Pairs a tile with its grid coordinates, its cell range and the state it must reach; all

@@ -2,10 +2,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region LayoutTileCellPainterEnumerator
 	/// <summary>
 	/// Walks the cells, merged ranges or tiles between two layout positions, passing each one's

@@ -5,10 +5,10 @@ using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	/// <summary>
 	/// Works out where a cell's text is drawn inside its cell bounds and which cached StringFormat
 	/// draws it. Results pass through the current behaviour's ConvertUnit, so UpdateBehaviour must

@@ -1,7 +1,7 @@
 using System;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.TileLayout {
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	public struct TileIndex {
 		/// <summary>
 		/// Column bits are sized from the tile columns a sheet can hold, so Column is exact only

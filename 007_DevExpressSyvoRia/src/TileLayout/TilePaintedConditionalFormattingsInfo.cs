@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.TileLayout {
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.TileLayout {
 	#region TilePaintedConditionalFormattingsInfo
 	/// <summary>
 	/// Holds indices into the sheet's conditional formattings for the icon set and data bar painted

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region ShiftableCollection
 	public class ShiftableCollection<T> : IShiftableCollection<T>, IEnumerable<T>, IShiftableCollectionHistoryRouter<T> where T : IIndexedObject {
 		public ShiftableCollection() {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-namespace DevExpress.SyvoRia.Utils
+namespace DevExpress.XtraSpreadsheet.Utils
 {
 	/// <summary>
 	/// Converts characters to and from the _xHHHH_ form, where HHHH is four hex digits of the

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 #endregion
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region MultipleDictionary<TKey,TValue>
 	/// <summary>
 	/// Maps a key to a single value or to a holder of several. The value type acts as its own

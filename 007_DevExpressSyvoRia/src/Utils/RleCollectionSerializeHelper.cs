@@ -1,6 +1,6 @@
 using DevExpress.Utils.Serializing;
 using DevExpress.Office.History;
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region RleCollectionSerializeHelper<T>
 	internal static class RleCollectionSerializeHelper<T> {
 		#region Serialize

@@ -1,7 +1,7 @@
 #region Using
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	/// <summary>
 	/// One value repeated over an index range that includes both ends.
 	/// </summary>

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region ShiftableCollectionAllItemsCreateEnumerator<T>
 	/// <summary>
 	/// Reading Current on an empty position creates the item through createItem and stores it with

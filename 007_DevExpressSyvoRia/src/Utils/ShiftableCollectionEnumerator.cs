@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region ShiftableCollectionEnumerator<T>
 	/// <summary>
 	/// Walks only the non-null items between startIndex and endIndex, inclusive, forward or

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Utils
+namespace DevExpress.XtraSpreadsheet.Utils
 {
     #region ShiftableCollectionExistingItemsEnumeratorIndexedAccess
     public class ShiftableCollectionExistingItemsEnumeratorIndexedAccess<T> : IEnumerator<T> where T : IIndexedObjectColumns {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
     /// <summary>
     /// Redo stores the item at index and undo clears it. Both go through the collection's hook
     /// methods.

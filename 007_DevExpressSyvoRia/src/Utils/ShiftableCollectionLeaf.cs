@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DevExpress.Utils;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region ShiftableCollectionLeaf
 	/// <summary>
 	/// A block of consecutive model positions starting at Offset; a null slot is a gap.

@@ -1,7 +1,7 @@
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region ShiftableCollectionLeafComparable<T>
 	/// <summary>
 	/// Lets List.BinarySearch locate the leaf whose [Offset, Offset+Size) contains index. A

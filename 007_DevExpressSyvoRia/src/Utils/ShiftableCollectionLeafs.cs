@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region ShiftableCollectionLeafs
 	[DebuggerDisplay("Count = {Count}")]
 	public class ShiftableCollectionLeafs<T>: List<ShiftableCollectionLeaf<T>> where T: IIndexedObject {

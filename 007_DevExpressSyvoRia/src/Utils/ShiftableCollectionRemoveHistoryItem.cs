@@ -1,9 +1,9 @@
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	/// <summary>
 	/// The inverse of the set entry: redo clears the slot and undo puts the captured item back.
 	/// </summary>

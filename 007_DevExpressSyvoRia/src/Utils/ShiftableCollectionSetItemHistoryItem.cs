@@ -1,8 +1,8 @@
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	/// <summary>
 	/// Redo places the item at index and undo clears it, passing the same item to BeforeClearItem.
 	/// </summary>

@@ -1,9 +1,9 @@
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	/// <summary>
 	/// Undo reverses the shift with ShiftUp using the same start and count. For example,
 	/// ShiftDown(10, 3) is undone by ShiftUp(10, 3).

@@ -1,8 +1,8 @@
 #region Using
 using System.Numerics;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	public struct SpreadsheetComplex {
 		public Complex Value { get; set; }
 		public char Suffix { get; set; }

@@ -1,7 +1,7 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Utils.Serializing;
-namespace DevExpress.SyvoRia.Utils {
+namespace DevExpress.XtraSpreadsheet.Utils {
 	#region UndoableRleCollectionSetValueHistoryItem<T>
 	internal class UndoableRleCollectionSetValueHistoryItem<T> : HistoryItem {
 		#region Fields

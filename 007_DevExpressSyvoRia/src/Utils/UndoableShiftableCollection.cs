@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Utils {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Utils {
 	public class UndoableShiftableCollection<T> : IShiftableCollection<T>, IShiftableCollectionHistoryRouter<T> 
 		where T : IIndexedObject {
 		DocumentModel documentModel;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Utils {
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Utils {
     #region LeafIndex
     /// <summary>
     /// Packs a start/end pair of shorts. A negative value is kept complemented, as in a leaf lookup

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-#region DevExpress.SyvoRia.Commands.Internal.InsertPivotTableCommands
-namespace DevExpress.SyvoRia.Commands.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+#region DevExpress.XtraSpreadsheet.Commands.Internal.InsertPivotTableCommands
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	#region CellRangeGroup
 	public class CellRangeGroup : List<CellRange> {
 		public CellRangeGroup() {

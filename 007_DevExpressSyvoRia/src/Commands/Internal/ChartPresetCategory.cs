@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     /// <summary>
     /// None is 0, the default, and stands for no category. Stacked variants sit right after their
     /// base type.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     /// <summary>
     /// Applies the predefined number format at cache index 15 to the selected cells. The string is
     /// resolved through the model's data context on every read, not stored.
@@ -7,8 +7,8 @@ namespace DevExpress.SyvoRia.Commands.Internal {
         public FormatNumberPredefined15(ISpreadsheetControl control) : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.FormatNumberPredefined15; } }
-        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
-        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
+        public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_None; } }
+        public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_None; } }
         /// <summary>
         /// Resolved per access, so the string reflects the data context at the moment the command
         /// runs.

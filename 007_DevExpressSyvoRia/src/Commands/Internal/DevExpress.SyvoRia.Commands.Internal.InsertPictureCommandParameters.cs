@@ -1,5 +1,5 @@
 using System.IO;
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     public class InsertPictureCommandParameters {
         /// <summary>
         /// The parameterless constructor leaves Stream and FileName null until set.

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     public class PageSetupMarginsNarrowCommand : PageSetupMarginsCommandBase {
         public PageSetupMarginsNarrowCommand(ISpreadsheetControl control) : base(control) {
         }

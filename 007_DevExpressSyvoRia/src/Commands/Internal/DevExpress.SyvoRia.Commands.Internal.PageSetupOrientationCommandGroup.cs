@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     /// <summary>
     /// Menu group for page orientation. It uses office string ids and UseOfficeTextsAndImage,
     /// whereas the margins and paper size groups take captions from spreadsheet string ids.

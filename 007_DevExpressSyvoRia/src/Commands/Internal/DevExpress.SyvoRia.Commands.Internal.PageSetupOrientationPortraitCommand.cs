@@ -1,6 +1,6 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands.Internal {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     public class PageSetupOrientationPortraitCommand : SpreadsheetMenuItemSimpleCommand {
         public PageSetupOrientationPortraitCommand(ISpreadsheetControl control) : base(control) {
         }

@@ -1,5 +1,5 @@
 using DevExpress.Utils.Commands;
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     public abstract class SpreadsheetCommandGroup : SpreadsheetCommand {
         protected SpreadsheetCommandGroup(ISpreadsheetControl control) : base(control) {
         }

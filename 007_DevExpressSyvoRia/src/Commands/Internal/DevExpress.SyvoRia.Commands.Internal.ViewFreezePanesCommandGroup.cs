@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
     public class ViewFreezePanesCommandGroup : SpreadsheetCommandGroup {
         public ViewFreezePanesCommandGroup(ISpreadsheetControl control) : base(control) {
         }
         public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ViewFreezePanesCommandGroup; } }
-        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_ViewFreezePanesCommandGroup; } }
-        public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_ViewFreezePanesCommandGroupDescription; } }
+        public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_ViewFreezePanesCommandGroup; } }
+        public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_ViewFreezePanesCommandGroupDescription; } }
         public override string ImageName { get { return "FreezePanes"; } }
         /// <summary>
         /// Replaces the base group rule. Availability follows the FreezePanes behavior option and

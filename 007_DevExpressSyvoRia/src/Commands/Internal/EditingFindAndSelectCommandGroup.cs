@@ -1,17 +1,17 @@
 #region Using Directives
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	#region EditingFindAndSelectCommandGroup
 	public class EditingFindAndSelectCommandGroup : SpreadsheetCommandGroup {
 		public EditingFindAndSelectCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingFindAndSelectCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_EditingFindAndSelectCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingFindAndSelectCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_EditingFindAndSelectCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.EditingFindAndSelectCommandGroup; } }
 		protected override bool UseOfficeImage { get { return true; } }
 		public override string ImageName { get { return "Find"; } }

@@ -1,12 +1,12 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class InsertCellsCommandGroup : SpreadsheetCommandGroup {
 		public InsertCellsCommandGroup(ISpreadsheetControl control) : base(control) { }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertCellsCommandGroup; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertCellsCommandGroup; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertCellsCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertCellsCommandGroup; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertCellsCommandGroupDescription; } }
 		public override string ImageName { get { return "InsertCellsCommandGroup"; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			base.UpdateUIStateCore(state);

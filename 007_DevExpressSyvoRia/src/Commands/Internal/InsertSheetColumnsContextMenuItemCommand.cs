@@ -1,7 +1,7 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class InsertSheetColumnsContextMenuItemCommand : InsertSheetColumnsCommand {
 		public InsertSheetColumnsContextMenuItemCommand(ISpreadsheetControl control)
 			: base(control) {
@@ -11,8 +11,8 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		/// </summary>
 		protected override MenuVisibility VisibileFor { get { return MenuVisibility.Column; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertSheetColumnsContextMenuItem; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetColumnsContextMenuItem; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetColumnsContextMenuItemDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetColumnsContextMenuItem; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetColumnsContextMenuItemDescription; } }
 		/// <summary>
 		/// Overrides the base image name with an empty one for the context-menu form.
 		/// </summary>

@@ -1,7 +1,7 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class InsertSheetRowsContextMenuItemCommand : InsertSheetRowsCommand {
 		public InsertSheetRowsContextMenuItemCommand(ISpreadsheetControl control)
 			: base(control) {
@@ -12,8 +12,8 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		/// </summary>
 		protected override MenuVisibility VisibileFor { get { return MenuVisibility.Row; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertSheetRowsContextMenuItem; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetRowsContextMenuItem; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetRowsContextMenuItemDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetRowsContextMenuItem; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetRowsContextMenuItemDescription; } }
 		/// <summary>
 		/// Overrides the base image name with an empty one.
 		/// </summary>

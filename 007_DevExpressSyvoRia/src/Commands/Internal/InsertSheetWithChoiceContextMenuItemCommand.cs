@@ -1,8 +1,8 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class InsertSheetWithChoiceContextMenuItemCommand : InsertSheetWithChoiceCommand {
 		public InsertSheetWithChoiceContextMenuItemCommand(ISpreadsheetControl control)
 			: base(control) {
@@ -12,7 +12,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		/// Shares its caption and description with InsertSheetContextMenuItemCommand, so both items
 		/// read alike but keep distinct command ids.
 		/// </summary>
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetContextMenuItem; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_InsertSheetContextMenuItemDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetContextMenuItem; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertSheetContextMenuItemDescription; } }
 	}
 }

@@ -1,8 +1,8 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class OpenDocumentSilentlyCommand : OpenDocumentCommandBase {
 		public OpenDocumentSilentlyCommand(ISpreadsheetControl control)
 			: base(control) {

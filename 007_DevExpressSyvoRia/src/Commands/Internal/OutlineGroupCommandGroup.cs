@@ -1,16 +1,16 @@
-using DevExpress.SyvoRia.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Internal;
-namespace DevExpress.SyvoRia.Commands.Internal {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Internal;
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	#region OutlineGroupCommandGroup
 	[SubstituteImageName("SpreadsheetGroup")]
 	public class OutlineGroupCommandGroup : SpreadsheetCommandGroup {
 		public OutlineGroupCommandGroup(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_GroupCommand; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_OutlineGroupCommandGroupDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_GroupCommand; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_OutlineGroupCommandGroupDescription; } }
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.OutlineGroupCommandGroup; } }
 		public override string ImageName { get { return "Group"; } }
 		public override void ForceExecute(ICommandUIState state) {

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
-    using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
+    using DevExpress.XtraSpreadsheet.Model;
     /// <summary>
     /// The target is given as a position, not as a cell.
     /// </summary>

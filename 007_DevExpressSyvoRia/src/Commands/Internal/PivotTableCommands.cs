@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	#region PivotTableRowFieldsFilterItemsCommand
 	public class PivotTableRowFieldsFilterItemsCommand : PivotTableNonPageFieldsFilterItemsCommand {
 		public PivotTableRowFieldsFilterItemsCommand(ISpreadsheetControl control) : 
@@ -6,13 +6,13 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PivotTableRowFieldsFilterItems; } }
-		public override DevExpress.SyvoRia.Model.PivotTableAxis Axis { get { return DevExpress.SyvoRia.Model.PivotTableAxis.Row; } }
+		public override DevExpress.XtraSpreadsheet.Model.PivotTableAxis Axis { get { return DevExpress.XtraSpreadsheet.Model.PivotTableAxis.Row; } }
 		#endregion
 		/// <summary>
 		/// Shown only for non-page filters whose row-fields flag is set; the column command takes
 		/// the opposite flag, so for a non-page filter exactly one of the two is visible.
 		/// </summary>
-		protected override bool IsVisible(DevExpress.SyvoRia.Model.PivotTable table) {
+		protected override bool IsVisible(DevExpress.XtraSpreadsheet.Model.PivotTable table) {
 			if (ActiveSheet == null)
 				return false;
 			return !ActiveSheet.PivotTableStaticInfo.IsPageFilter && ActiveSheet.PivotTableStaticInfo.IsRowFieldsFilter;
@@ -26,9 +26,9 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.PivotTableColumnFieldsFilterItems; } }
-		public override DevExpress.SyvoRia.Model.PivotTableAxis Axis { get { return DevExpress.SyvoRia.Model.PivotTableAxis.Column; } }
+		public override DevExpress.XtraSpreadsheet.Model.PivotTableAxis Axis { get { return DevExpress.XtraSpreadsheet.Model.PivotTableAxis.Column; } }
 		#endregion
-		protected override bool IsVisible(DevExpress.SyvoRia.Model.PivotTable table) {
+		protected override bool IsVisible(DevExpress.XtraSpreadsheet.Model.PivotTable table) {
 			if(ActiveSheet == null)
 				return false;
 			// The complement of the row command's test: any non-page filter without the row-fields
@@ -55,7 +55,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 				state.Enabled = false;
 				return;
 			}
-			DevExpress.SyvoRia.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
+			DevExpress.XtraSpreadsheet.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
 			if (pivot == null) {
 				state.Enabled = false;
 				return;
@@ -81,7 +81,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 				state.Enabled = false;
 				return;
 			}
-			DevExpress.SyvoRia.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
+			DevExpress.XtraSpreadsheet.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
 			state.Enabled &= pivot != null && !InnerControl.IsAnyInplaceEditorActive && !InnerControl.IsPivotTableFieldsPanelDeferLayoutUpdate;
 		}
 	}
@@ -98,7 +98,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 				state.Enabled = false;
 				return;
 			}
-			DevExpress.SyvoRia.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
+			DevExpress.XtraSpreadsheet.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
 			// Unlike the refresh group, a null pivot is passed on to IsEnabledCore rather than
 			// disabling early.
 			state.Enabled &= PivotTableCommandBase.IsEnabledCore(Control.InnerControl, pivot) && !InnerControl.IsPivotTableFieldsPanelDeferLayoutUpdate;
@@ -112,8 +112,8 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		}
 		#region Properties
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.ToolsPivotTableCommandGroup; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId MenuCaptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
-		public override DevExpress.SyvoRia.Localization.SyvoRiaStringId DescriptionStringId { get { return DevExpress.SyvoRia.Localization.SyvoRiaStringId.MenuCmd_None; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_None; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_None; } }
 		#endregion
 		/// <summary>
 		/// Hides the tab only when the sheet is locked and pivot tables are locked too; otherwise
@@ -121,7 +121,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		/// </summary>
 		public override void UpdateUIState(DevExpress.Utils.Commands.ICommandUIState state) {
 			base.UpdateUIState(state);
-			DevExpress.SyvoRia.Model.WorksheetProtectionOptions protection = Protection;
+			DevExpress.XtraSpreadsheet.Model.WorksheetProtectionOptions protection = Protection;
 			if (protection == null || !protection.SheetLocked)
 				return;
 			state.Visible = state.Visible && !protection.PivotTablesLocked;
@@ -132,7 +132,7 @@ namespace DevExpress.SyvoRia.Commands.Internal {
 		protected override bool IsToolsActive() {
 			if (ActiveSheet == null)
 				return false;
-			DevExpress.SyvoRia.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
+			DevExpress.XtraSpreadsheet.Model.PivotTable pivot = ActiveSheet.TryGetPivotTable(ActiveSheet.Selection.ActiveCell);
 			if (pivot == null)
 				return false;
 			return true;

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 
 	#region ResizeRowCommandArgument
 	/// <summary>

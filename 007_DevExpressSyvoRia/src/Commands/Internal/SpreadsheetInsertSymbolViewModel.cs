@@ -1,8 +1,8 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Commands.Internal {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	#region SpreadsheetInsertSymbolViewModel
 	public class SpreadsheetInsertSymbolViewModel : InsertSymbolViewModel {
 		readonly ISpreadsheetControl control;

@@ -1,14 +1,14 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class UnhideColumnsContextMenuItemCommand : UnhideColumnsCommand {
 		bool lastEnabled;
 		public UnhideColumnsContextMenuItemCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.UnhideColumnsContextMenuItem; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideColumnsContextMenuItem; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideColumnsContextMenuItemDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_UnhideColumnsContextMenuItem; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_UnhideColumnsContextMenuItemDescription; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			base.UpdateUIStateCore(state);
 			// The column check is evaluated on every update, together with

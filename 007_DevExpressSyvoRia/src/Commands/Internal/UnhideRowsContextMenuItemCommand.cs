@@ -1,14 +1,14 @@
 using DevExpress.Utils.Commands;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Commands.Internal {
+namespace DevExpress.XtraSpreadsheet.Commands.Internal {
 	public class UnhideRowsContextMenuItemCommand : UnhideRowsCommand {
 		bool lastEnabled;
 		public UnhideRowsContextMenuItemCommand(ISpreadsheetControl control) : base(control) {
 		}
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.UnhideRowsContextMenuItem; } }
-		public override SyvoRiaStringId MenuCaptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideRowsContextMenuItem; } }
-		public override SyvoRiaStringId DescriptionStringId { get { return SyvoRiaStringId.MenuCmd_UnhideRowsContextMenuItemDescription; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_UnhideRowsContextMenuItem; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_UnhideRowsContextMenuItemDescription; } }
 		protected override void UpdateUIStateCore(ICommandUIState state) {
 			base.UpdateUIStateCore(state);
 			// The row variant passes true here. Both the row check and the base state

@@ -15,7 +15,7 @@ namespace DevExpress.Spreadsheet {
 			// field.
 			m_value = ((long)sheetId << 34) + ((long)columnIndex << 20) + rowIndex;
 		}
-		internal CellKey(SyvoRia.Model.CellKey modelKey) {
+		internal CellKey(XtraSpreadsheet.Model.CellKey modelKey) {
 			m_value = modelKey.ToLong();
 		}
 		public int RowIndex { get { return (int)(m_value & 0xFFFFF); } }

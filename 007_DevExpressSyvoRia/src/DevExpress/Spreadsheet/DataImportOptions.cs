@@ -4,7 +4,7 @@ namespace DevExpress.Spreadsheet {
 	using System.ComponentModel;
 	using System.Globalization;
 	using System.Linq;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 
 	/// <summary>
 	/// Contains options that are used for data import.

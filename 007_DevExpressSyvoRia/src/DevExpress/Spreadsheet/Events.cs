@@ -4,12 +4,12 @@ using System.Text;
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
 using DevExpress.Spreadsheet.Functions;
 
 namespace DevExpress.Spreadsheet {
@@ -37,14 +37,14 @@ namespace DevExpress.Spreadsheet {
 				return;
 			CellRangeBase cellRange = apiRange.ModelRange;
 			if (range.Worksheet.Workbook != cellRange.Worksheet.Workbook)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorUseRangeFromAnotherWorkbook);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorUseRangeFromAnotherWorkbook);
 			CellRangeBase res = cellRange;
 			if(res == null)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorIncorrectReferenceExpression);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorIncorrectReferenceExpression);
 			if(!cellunionAllowed) {
 				CellRange union = cellRange as CellRange;
 				if (union == null)
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorCommandCannotPerformedWithMultipleSelections);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorCommandCannotPerformedWithMultipleSelections);
 			}
 			range = (T)res;
 		}
@@ -269,7 +269,7 @@ namespace DevExpress.Spreadsheet {
 				// A null author is reported to the API error handler. The value is still assigned
 				// if the handler returns.
 				if (value == null)
-					DevExpress.SyvoRia.API.Native.Implementation.ApiErrorHandler.Instance.HandleError(new ModelErrorInfo(ModelErrorType.InvalidCommentAuthor));
+					DevExpress.XtraSpreadsheet.API.Native.Implementation.ApiErrorHandler.Instance.HandleError(new ModelErrorInfo(ModelErrorType.InvalidCommentAuthor));
 				author = value;
 			}
 		}

@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Spreadsheet.Functions;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet;
 
 namespace DevExpress.Spreadsheet {
 	#region PivotItemReference

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.IO.Compression;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm {
   /// <summary>
   /// Fixed codes of the binary model format. Every value here is written into saved data, so
   /// changing one makes earlier data read as something else. Add new codes with unused values and

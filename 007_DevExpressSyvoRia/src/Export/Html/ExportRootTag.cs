@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-namespace DevExpress.SyvoRia.Export.Html {
+namespace DevExpress.XtraSpreadsheet.Export.Html {
 	[ComVisible(true)]
 	public enum ExportRootTag {
 		Html,

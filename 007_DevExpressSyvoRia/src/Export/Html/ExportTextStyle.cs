@@ -6,12 +6,12 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.DalratraPrinting.Export.Web;
-using DevExpress.DalratraPrinting.HtmlExport;
-using DevExpress.DalratraPrinting.HtmlExport.Controls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraPrinting.Export.Web;
+using DevExpress.XtraPrinting.HtmlExport;
+using DevExpress.XtraPrinting.HtmlExport.Controls;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Export.Html {
+namespace DevExpress.XtraSpreadsheet.Export.Html {
     #region ExportTextStyle
     /// <summary>
     /// Holds the sheet's default text style so that each cell emits only the CSS that differs from

@@ -1,13 +1,13 @@
-namespace DevExpress.SyvoRia.Export.Html {
+namespace DevExpress.XtraSpreadsheet.Export.Html {
 	using System;
 	using System.Text;
 	using System.Drawing;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Export.Xl;
-	using DevExpress.DalratraPrinting.Export.Web;
-	using DevExpress.DalratraPrinting.HtmlExport;
-	using DevExpress.DalratraPrinting.HtmlExport.Native;
-	using DevExpress.DalratraPrinting.HtmlExport.Controls;
+	using DevExpress.XtraPrinting.Export.Web;
+	using DevExpress.XtraPrinting.HtmlExport;
+	using DevExpress.XtraPrinting.HtmlExport.Native;
+	using DevExpress.XtraPrinting.HtmlExport.Controls;
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Utils;
 	using DevExpress.Utils;

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
 
 #region Dimension Controls
-namespace DevExpress.SyvoRia.Export.Html {
+namespace DevExpress.XtraSpreadsheet.Export.Html {
 	using DevExpress.Export.Xl;
-	using DevExpress.DalratraPrinting.HtmlExport.Controls;
-	using DevExpress.DalratraPrinting.HtmlExport.Native;
+	using DevExpress.XtraPrinting.HtmlExport.Controls;
+	using DevExpress.XtraPrinting.HtmlExport.Native;
 
 	public class HtmlExportControl {
 		Worksheet sheet;

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Export.OpenXml {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
+	using DevExpress.XtraSpreadsheet.Model;
 	
 	/// <summary>
 	/// Routes each axis kind to the exporter's matching GenerateAxisContent overload, chosen by the

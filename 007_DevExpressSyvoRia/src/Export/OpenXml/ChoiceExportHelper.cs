@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
 	/// <summary>
 	/// Pairs an export action with the namespace prefix and URI pairs that belong with it; both are
 	/// stored as given, without copying.

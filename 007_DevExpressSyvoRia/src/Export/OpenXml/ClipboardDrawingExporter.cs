@@ -12,17 +12,17 @@ using DevExpress.Office.Services;
 using DevExpress.Office.Services.Implementation;
 using DevExpress.Office.Utils;
 using DevExpress.Utils.Zip;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Export;
 using DevExpress.Office.Design;
-using DevExpress.SyvoRia.Export;
+using DevExpress.XtraSpreadsheet.Export;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
@@ -34,13 +34,13 @@ namespace DevExpress.SyvoRia.Export.OpenXml {
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Services;
 	using DevExpress.Office.Services.Implementation;
-	using DevExpress.SyvoRia.Commands;
-	using DevExpress.SyvoRia.Export.OpenXml;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Utils;
+	using DevExpress.XtraSpreadsheet.Commands;
+	using DevExpress.XtraSpreadsheet.Export.OpenXml;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Utils;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Export;
+	using DevExpress.XtraSpreadsheet.Export;
 
 	/// <summary>
 	/// Builds a standalone package for the clipboard: one drawing part holding a locked canvas with

@@ -1,9 +1,9 @@
 using System.Xml;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
 	using System.Xml;
 	using DevExpress.Office;
 

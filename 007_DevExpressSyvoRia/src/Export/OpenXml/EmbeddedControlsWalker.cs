@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 
 	/// <summary>
 	/// Collects the form controls and camera-tool pictures of a container; both lists start empty

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
+	using DevExpress.XtraSpreadsheet.Model;
 
 	/// <summary>
 	/// Dispatches each series kind to the exporter overload for that type; a new series kind needs

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using DevExpress.Office.Export;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
 using DevExpress.Office.Model;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
 	using DevExpress.Office.Export;
-	using DevExpress.SyvoRia.Export.OpenXml;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Export.OpenXml;
+	using DevExpress.XtraSpreadsheet.Model;
 
 	/// <summary>
 	/// Named list type for slicers; it adds nothing beyond List&lt;Slicer&gt;.

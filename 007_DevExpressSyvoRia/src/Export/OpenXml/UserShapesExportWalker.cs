@@ -1,8 +1,8 @@
 using System.Globalization;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Export.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Export.OpenXml {
 	/// <summary>
 	/// Visits chart user shapes in z-order and writes each as a chart-drawing anchor element;
 	/// charts, form controls and the other types not handled below write nothing.

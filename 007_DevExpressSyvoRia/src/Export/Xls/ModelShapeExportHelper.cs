@@ -5,9 +5,9 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Export.Binary;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Export.Xls {
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region ModelShapeExportOutlineHelper
 	internal static class ModelShapeExportOutlineHelper {
 		/// <summary>

@@ -1,10 +1,10 @@
 using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region ModelShapeExportTextHelper
 	internal static class ModelShapeExportTextHelper {
 		public static void SetupVmlTextProperties(TextProperties textProperties, VmlTextBox vmlTextBox) {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	/// <summary>
 	/// Walks drawing objects and adds a solver rule for each callout shape and connector, numbering
 	/// rules from 1 in visit order.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Export.Xls {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region RegisterFontBySheetWalker
 	/// <summary>
 	/// Registers the fonts used by comments and drawing objects on every sheet, in sheet order.

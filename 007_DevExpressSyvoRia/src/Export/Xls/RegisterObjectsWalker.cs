@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	using System;
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Utils;
 	/// <summary>
 	/// Adds the drawing objects and comments of every sheet to ObjectsCount, and collects comment

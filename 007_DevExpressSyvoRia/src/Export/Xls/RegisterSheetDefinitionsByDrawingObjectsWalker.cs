@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Export.Xls {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Utils;
 	/// <summary>
 	/// Feeds every formula held by the drawing objects of one container to the sheet definition

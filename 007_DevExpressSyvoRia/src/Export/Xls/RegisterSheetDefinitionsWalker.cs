@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Export.Xls {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Registers sheet definitions for every sheet, in sheet order.
 	/// </summary>

@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	using System.Collections.Generic;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Office.Export.Binary;
 	using DevExpress.Office.Utils;
 	/// <summary>

@@ -1,7 +1,7 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Export.Binary;
-using DevExpress.SyvoRia.Import.Xls;
-namespace DevExpress.SyvoRia.Export.Xls {
+using DevExpress.XtraSpreadsheet.Import.Xls;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region ShadowPropertiesExportHelper
 	/// <summary>
 	/// Skips shapes that carry no art property table, so the shared helper is only called when

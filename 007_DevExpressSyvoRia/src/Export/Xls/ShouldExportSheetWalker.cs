@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	using System;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Calls the action for each sheet to be written. Every worksheet is written; a chartsheet is
 	/// written only when charts are allowed and it has a chart.

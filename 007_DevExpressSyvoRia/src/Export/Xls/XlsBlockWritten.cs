@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region XlsBlockWritten
 	/// <summary>
 	/// Flags, one bit per chart block kind, so several can be combined and tested together. New

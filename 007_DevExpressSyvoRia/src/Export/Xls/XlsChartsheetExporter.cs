@@ -1,15 +1,15 @@
 using System;
-using DevExpress.DalratraPrinting.Native;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraPrinting.Native;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Model;
 
 #region XlsChartsheetExporter
 
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	using System.IO;
-	using DevExpress.DalratraExport.Xls;
-	using DevExpress.SyvoRia.Import.Xls;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraExport.Xls;
+	using DevExpress.XtraSpreadsheet.Import.Xls;
+	using DevExpress.XtraSpreadsheet.Model;
 
 	public class XlsChartsheetExporter : XlsChartExporter {
 

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region XlsCondFmtGroupExporter
 	internal class XlsCondFmtGroupExporter : XlsCondFmtGroupExporterBase {
 		#region Static members
@@ -15,14 +15,14 @@ namespace DevExpress.SyvoRia.Export.Xls {
 		public XlsCondFmtGroupExporter(XlsCondFmtExporter exporter) : base(exporter) {
 		}
 
-		protected override void WriteFormattingGroupCore(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> group) {
+		protected override void WriteFormattingGroupCore(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ConditionalFormatting> group) {
 			this.cfCount = 0;
 			base.WriteFormattingGroupCore(group);
 		}
-		protected override DevExpress.SyvoRia.Import.Xls.XlsCommandConditionalFormat CreateRootCommand() {
-			return new DevExpress.SyvoRia.Import.Xls.XlsCommandConditionalFormat();
+		protected override DevExpress.XtraSpreadsheet.Import.Xls.XlsCommandConditionalFormat CreateRootCommand() {
+			return new DevExpress.XtraSpreadsheet.Import.Xls.XlsCommandConditionalFormat();
 		}
-		protected override void WriteFormattingRule(DevExpress.SyvoRia.Model.ConditionalFormatting cf) {
+		protected override void WriteFormattingRule(DevExpress.XtraSpreadsheet.Model.ConditionalFormatting cf) {
 			if(this.cfCount >= maxCFRecordCount)
 				return;
 			if(XlsCFExportHelper.IsNotCF12(cf)) {
@@ -30,12 +30,12 @@ namespace DevExpress.SyvoRia.Export.Xls {
 				this.cfCount++;
 			}
 		}
-		protected override void WriteExtensionsCore(int id, System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> group) {
+		protected override void WriteExtensionsCore(int id, System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ConditionalFormatting> group) {
 			// Reset so the extension pass numbers classic rules 0, 1, 2 in the same order the
 			// first pass wrote them.
 			this.cfCount = 0;
 			for(int i = group.Count, j = 0; j < i; j++) {
-				DevExpress.SyvoRia.Model.ConditionalFormatting cf = group[j];
+				DevExpress.XtraSpreadsheet.Model.ConditionalFormatting cf = group[j];
 				if(XlsCFExportHelper.IsNotCF12(cf) && this.cfCount < maxCFRecordCount) {
 					WriteCFEx(id, cf, false, this.cfCount);
                     this.cfCount++;
@@ -48,7 +48,7 @@ namespace DevExpress.SyvoRia.Export.Xls {
 			}
 
 		}
-		protected override int GetRecordCount(System.Collections.Generic.List<DevExpress.SyvoRia.Model.ConditionalFormatting> group) {
+		protected override int GetRecordCount(System.Collections.Generic.List<DevExpress.XtraSpreadsheet.Model.ConditionalFormatting> group) {
 			int result = 0;
 			for(int i = 0; i < group.Count; i++) {
 				if(XlsCFExportHelper.IsNotCF12(group[i]))

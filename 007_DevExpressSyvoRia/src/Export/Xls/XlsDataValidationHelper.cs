@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Export.Xls {
-	using DevExpress.SyvoRia.Internal;
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
+	using DevExpress.XtraSpreadsheet.Internal;
+	using DevExpress.XtraSpreadsheet.Model;
 	using System;
 	public static class XlsDataValidationHelper {
 		public static int GetDataValidationsRecordCount(DataValidationCollection collection) {

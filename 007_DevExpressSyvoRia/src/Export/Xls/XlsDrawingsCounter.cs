@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	public class XlsDrawingsCounter {
 		internal const int ClusterSize = 1024;
 		int clusterId;

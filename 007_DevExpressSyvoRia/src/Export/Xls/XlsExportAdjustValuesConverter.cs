@@ -1,6 +1,6 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region XlsExportAdjustValuesConverter
 	/// <summary>
 	/// Has no members yet; adjust values are written through BinaryDrawingExportHelper instead.

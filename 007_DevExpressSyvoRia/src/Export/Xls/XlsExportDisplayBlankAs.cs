@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region XlsExportDisplayBlankAs
 	/// <summary>
 	/// Explicit values are kept because they are written to the binary file as numbers; None is

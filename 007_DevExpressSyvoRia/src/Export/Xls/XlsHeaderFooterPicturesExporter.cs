@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.DalratraExport.Xls;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraExport.Xls;
 using DevExpress.Office.Utils;
 using System.IO;
-using DevExpress.SyvoRia.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Historical;
 
-namespace DevExpress.SyvoRia.Export.Xls {
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
 	#region XlsHeaderFooterPictureExporter
 	/// <summary>
 	/// Writes a sheet's header and footer pictures as one drawing container, with picture shape ids

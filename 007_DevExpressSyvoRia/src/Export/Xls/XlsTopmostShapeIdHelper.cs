@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Export.Xls {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Export.Xls {
+	using DevExpress.XtraSpreadsheet.Model;
 	
 	public static class XlsTopmostShapeIdHelper {
-		public static int GetTopmostShapeId(this DevExpress.SyvoRia.Model.InternalSheetBase sheet, int sheetsCount) {
+		public static int GetTopmostShapeId(this DevExpress.XtraSpreadsheet.Model.InternalSheetBase sheet, int sheetsCount) {
 			// Bumping zero to one keeps the modulo below from dividing by zero when no sheets are
 			// ordered.
 			if (sheetsCount == 0)

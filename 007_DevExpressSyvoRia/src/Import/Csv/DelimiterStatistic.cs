@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.Csv {
+namespace DevExpress.XtraSpreadsheet.Import.Csv {
 	class DelimiterStatistic {
 		const char comma = ',';
 		const char semicolon = ';';

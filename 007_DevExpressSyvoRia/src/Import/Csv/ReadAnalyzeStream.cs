@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.Csv {
+namespace DevExpress.XtraSpreadsheet.Import.Csv {
 	using System;
 	using System.Windows.Forms;
 	using DevExpress.SpreadsheetSource.Csv;

@@ -2,14 +2,14 @@ using System.Xml;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #if OPENXML_SUPPORTED
 using DocumentFormat.OpenXml;
 #endif
 using DevExpress.Data;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region CellProtectionDestination
 	public class CellProtectionDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
 		readonly ImportCellFormatInfo info;

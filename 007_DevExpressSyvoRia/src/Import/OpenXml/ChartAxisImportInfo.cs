@@ -1,11 +1,11 @@
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using String = System.String;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	public class ChartAxisImportInfo {
 		public AxisBase Axis { get; set; }
 		public int Id { get; set; }

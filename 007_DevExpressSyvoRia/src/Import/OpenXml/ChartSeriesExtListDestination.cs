@@ -1,11 +1,11 @@
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     #region Using Directives
     
     using System.Xml;
     using DevExpress.Office;
     using DevExpress.Office.Model;
-    using DevExpress.SyvoRia.Internal;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Internal;
+    using DevExpress.XtraSpreadsheet.Model;
     #endregion
     
     /// <summary>

@@ -1,8 +1,8 @@
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region ChartsheetPageSetupDestination
 	public class ChartsheetPageSetupDestination : PageSetupDestinationBase {
 		/// <summary>

@@ -3,10 +3,10 @@ using System.Xml;
 using DevExpress.Office;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	public class ChartsheetPropertiesDestination : ElementDestination<SpreadsheetMLBaseImporter> {
 		#region Static Members
 		static readonly ElementHandlerTable<SpreadsheetMLBaseImporter> handlerTable = CreateElementHandlerTable();

@@ -1,9 +1,9 @@
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	/// <summary>
 	/// Every sheetView child is read into the one ChartsheetView passed to the constructor.
 	/// </summary>

@@ -1,22 +1,22 @@
 using System;
 using System.IO;
 using System.Xml;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office;
 using DevExpress.Utils.Zip;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model.NumberConverters.CustomNumberConverters;
+using DevExpress.XtraSpreadsheet.Model.NumberConverters.CustomNumberConverters;
 using DevExpress.Data.Utils;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia;
+using DevExpress.XtraSpreadsheet;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Services;
 using DevExpress.Services.Implementation;
-namespace DevExpress.SyvoRia.Import.OpenXml { 
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml { 
 	/// <summary>
 	/// Imports one drawing copied to the clipboard, and its theme, into the first sheet of the
 	/// document model.

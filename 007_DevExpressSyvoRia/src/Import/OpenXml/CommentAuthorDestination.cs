@@ -1,8 +1,8 @@
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region CommentAuthorDestination
 	/// <summary>
 	/// Maps each author position in the file to the author's index in the document model, so

@@ -1,12 +1,12 @@
 using System;
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Export.OpenXml;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Internal;
 using System.Globalization;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	/// <summary>
 	/// Handles the list of custom in-cell editors for the current worksheet; each
 	/// "customCellInplaceEditor" child gets its own destination.

@@ -1,9 +1,9 @@
 using System.Xml;
 using System.Linq;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region CustomXmlDestination
 	internal class CustomXmlDestination : ElementDestination<SpreadsheetMLBaseImporter> {
 		static readonly ElementHandlerTable<SpreadsheetMLBaseImporter> handlerTable = CreateElementHandlerTable();

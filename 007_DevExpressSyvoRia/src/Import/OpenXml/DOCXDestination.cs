@@ -1,17 +1,17 @@
 using System;
 using System.Xml;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Internal;
 using DevExpress.Office;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
 #if OPENXML_SUPPORTED
 using DocumentFormat.OpenXml;
 #endif
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region DrawingColumnOffset
 	public class DrawingColumnOffsetDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
 		AnchorReadingHelper readingHelper;

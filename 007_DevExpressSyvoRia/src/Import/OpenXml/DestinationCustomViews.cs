@@ -1,7 +1,7 @@
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region DestinationCustomViews
 	/// <summary>
 	/// Reader for custom views; it adds no element handlers of its own.

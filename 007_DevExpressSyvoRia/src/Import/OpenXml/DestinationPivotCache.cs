@@ -1,12 +1,12 @@
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Xml;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Commands;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Commands;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region PivotCacheExtDestination
 	/// <summary>
 	/// Handles the extension wrapper of a pivot cache definition. Only the pivotCacheDefinition

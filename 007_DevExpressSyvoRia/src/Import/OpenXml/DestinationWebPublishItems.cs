@@ -1,7 +1,7 @@
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region DestinationWebPublishItems
 	/// <summary>
 	/// Reader for web publishing items; it adds no element handlers of its own.

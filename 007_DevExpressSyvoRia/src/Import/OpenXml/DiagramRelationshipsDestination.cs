@@ -2,9 +2,9 @@ using System;
 using System.Xml;
 using DevExpress.Office;
 using DevExpress.Office.Import.OpenXml;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Import.OpenXml { 
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml { 
 	/// <summary>
 	/// Reads the relation ids of the four SmartArt parts, registers a new diagram and records where
 	/// its parts live so they can be imported later.

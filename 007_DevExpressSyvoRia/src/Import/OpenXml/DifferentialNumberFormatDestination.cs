@@ -1,8 +1,8 @@
 using System.Xml;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region DifferentialNumberFormatDestination
 	public class DifferentialNumberFormatDestination : NumberFormatDestination {
 		#region Fields

@@ -1,8 +1,8 @@
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	/// <summary>
 	/// Reads an alternate-content block around a differential format. Only Fallback and dxf have
 	/// handlers here.

@@ -1,11 +1,11 @@
 using DevExpress.Office;
 using DevExpress.Office.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model.External;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model.External;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region ExternalDefinedNamesDestination
 	/// <summary>
 	/// Defined names from an external workbook; the base class reads the list, and this type only

@@ -1,9 +1,9 @@
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.External;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.External;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     /// <summary>
     /// Reads one external link part; whichever of externalBook or ddeLink appears builds the link
     /// this destination holds.

@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 using System.Xml;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     public class ExternalReferenceDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
         #region ExternalReferenceDestination
         public ExternalReferenceDestination(SpreadsheetMLBaseImporter importer)

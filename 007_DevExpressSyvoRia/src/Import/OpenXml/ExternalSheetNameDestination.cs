@@ -1,10 +1,10 @@
 using DevExpress.Office;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Xml;
-using DevExpress.SyvoRia.Model.External;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Model.External;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     public class ExternalSheetNameDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
         readonly ExternalWorkbook workbook;
         public ExternalSheetNameDestination(SpreadsheetMLBaseImporter importer, ExternalWorkbook workbook)

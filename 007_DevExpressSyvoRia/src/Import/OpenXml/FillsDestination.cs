@@ -1,8 +1,8 @@
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Xml;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	/// <summary>
 	/// Each fill child gets a new FillDestination, and fill is the only child element this table
 	/// handles.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	using System;
 	using System.Collections.Generic;
 	using System.Xml;
@@ -6,9 +6,9 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using DevExpress.Office.History;
 	using DevExpress.Office.Import.OpenXml;
 	using DevExpress.Utils;
-	using DevExpress.DalratraPrinting.Native;
-	using DevExpress.SyvoRia.Internal;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraPrinting.Native;
+	using DevExpress.XtraSpreadsheet.Internal;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region FormControlAlternateShapeDestination
 	/// <summary>
 	/// Reads the shape that stands in for a legacy form control and, once its compatibility id is

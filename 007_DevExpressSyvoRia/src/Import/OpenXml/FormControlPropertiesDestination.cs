@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	using System;
 	using System.Linq;
 	using System.Xml;
@@ -7,27 +7,27 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 	using DevExpress.Office.History;
 	using DevExpress.Office.Utils;
 	using DevExpress.Office.Model;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.SyvoRia.Internal;
-	using DevExpress.SyvoRia.Import.Xls;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Model.History;
+	using DevExpress.XtraSpreadsheet.Internal;
+	using DevExpress.XtraSpreadsheet.Import.Xls;
 	using DevExpress.Office.Internal;
 	using DevExpress.Office.Drawing;
-	using DevExpress.SyvoRia.Export.OpenXml;
-	using DevExpress.SyvoRia.Commands.Internal;
+	using DevExpress.XtraSpreadsheet.Export.OpenXml;
+	using DevExpress.XtraSpreadsheet.Commands.Internal;
 	using DevExpress.Data;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Layout;
-	using DevExpress.SyvoRia.Layout.Engine;
-	using DevExpress.SyvoRia.Commands;
-	using DevExpress.SyvoRia;
+	using DevExpress.XtraSpreadsheet.Layout;
+	using DevExpress.XtraSpreadsheet.Layout.Engine;
+	using DevExpress.XtraSpreadsheet.Commands;
+	using DevExpress.XtraSpreadsheet;
 	using DevExpress.Office.Export;
-	using DevExpress.SyvoRia.Printing;
+	using DevExpress.XtraSpreadsheet.Printing;
 	using DevExpress.Utils.Zip;
 	using DevExpress.Office.Utils;
 	using DevExpress.Office.PInvoke;
-	using DevExpress.SyvoRia.Services;
-	using DevExpress.SyvoRia.API.Native.Implementation;
+	using DevExpress.XtraSpreadsheet.Services;
+	using DevExpress.XtraSpreadsheet.API.Native.Implementation;
   using DevExpress.Export.Xl;
 
 	#region FormControlPropertiesDestination

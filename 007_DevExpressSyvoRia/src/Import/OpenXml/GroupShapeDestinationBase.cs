@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region GroupShapeDestinationBase
 	public abstract class GroupShapeDestinationBase<T> : CommonDrawingObjectsDestination where T : Model.GroupShape {
 		readonly T groupShape;
@@ -8,7 +8,7 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 		/// <summary>
 		/// Returns the drawing object of the group shape.
 		/// </summary>
-		protected override DevExpress.SyvoRia.Model.DrawingObject DrawingObject { get { return GroupShape.DrawingObject; } }
+		protected override DevExpress.XtraSpreadsheet.Model.DrawingObject DrawingObject { get { return GroupShape.DrawingObject; } }
 		protected override Model.AnchorType AnchorType { get { return Model.AnchorType.TwoCell; } }
 		#endregion
 		protected static void AddGroupShapePropertiesHandlers(Office.ElementHandlerTable<Internal.SpreadsheetMLBaseImporter> result) {

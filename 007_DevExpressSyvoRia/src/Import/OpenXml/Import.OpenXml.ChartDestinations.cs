@@ -1,16 +1,16 @@
 using System;
 using System.Xml;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Import.OpenXml.Utils;
-using DevExpress.SyvoRia.Drawing;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Import.OpenXml.Utils;
+using DevExpress.XtraSpreadsheet.Drawing;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region  ChartExPartDestination
 	public class ChartExPartDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
 		readonly ChartEx chartEx;
@@ -254,7 +254,7 @@ namespace DevExpress.SyvoRia.Import.OpenXml {
 		}
 		public override void ProcessElementOpen(XmlReader reader) {
 			// Each customData element is kept as its raw outer XML and appended to the model.
-			DevExpress.SyvoRia.Model.CustomData customData = new DevExpress.SyvoRia.Model.CustomData(reader.ReadOuterXml());
+			DevExpress.XtraSpreadsheet.Model.CustomData customData = new DevExpress.XtraSpreadsheet.Model.CustomData(reader.ReadOuterXml());
 			Importer.DocumentModel.CustomData.Add(customData);
 		}
 	}

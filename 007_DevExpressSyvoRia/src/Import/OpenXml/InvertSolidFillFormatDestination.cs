@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     #region Using Directives
 
     using System.Xml;
     using DevExpress.Office;
-    using DevExpress.SyvoRia.Internal;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Internal;
+    using DevExpress.XtraSpreadsheet.Model;
     #endregion
 
     /// <summary>

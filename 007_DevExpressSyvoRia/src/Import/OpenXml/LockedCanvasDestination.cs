@@ -1,10 +1,10 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Import.OpenXml;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Xml;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region LockedCanvasDestination
 	/// <summary>
 	/// Group shape holding drawing objects of a locked canvas; adds text shapes (txSp) to the

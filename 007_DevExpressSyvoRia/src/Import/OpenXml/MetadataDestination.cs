@@ -1,10 +1,10 @@
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	using System.Xml;
 	using DevExpress.Office;
 	using DevExpress.Office.Utils;
-	using DevExpress.SyvoRia.Internal;
+	using DevExpress.XtraSpreadsheet.Internal;
 	using DevExpress.Office.Import.OpenXml;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region MetadataDestination
 	/// <summary>
 	/// Keeps the whole metadata element as raw XML rather than parsing it.

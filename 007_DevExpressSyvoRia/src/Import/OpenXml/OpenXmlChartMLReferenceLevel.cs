@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	/// <summary>
 	/// Holds the string points of one level. The list is created once here and never replaced, so
 	/// it is never null.

@@ -3,15 +3,15 @@ using System.Xml;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
 using DevExpress.Utils;
 using DevExpress.Office.Drawing;
 
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region ChartText
 	/// <summary>
 	/// Reads a series title given either as a cell reference (strRef) or as literal text (v).

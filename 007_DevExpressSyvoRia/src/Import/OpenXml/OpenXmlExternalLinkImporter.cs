@@ -1,10 +1,10 @@
 using DevExpress.Office;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.External;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.External;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region ExternalDdeLinkValueCoreDestination
 	public class ExternalDdeLinkValueCoreDestination : LeafElementDestination<SpreadsheetMLBaseImporter> {
 		readonly ExternalDdeLinkValue ddeLinkValue;

@@ -6,13 +6,13 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Import.OpenXml
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml
 {
 	#region GroupShapeDestination
 	/// <summary>

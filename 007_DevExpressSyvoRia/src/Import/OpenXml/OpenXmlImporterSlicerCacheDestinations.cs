@@ -1,16 +1,16 @@
 using System;
 using System.Xml;
-using DevExpress.SyvoRia.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region TableSlicerCacheDestination
 	/// <summary>
 	/// Builds a table-based slicer cache from one element's attributes and stores it on the shared

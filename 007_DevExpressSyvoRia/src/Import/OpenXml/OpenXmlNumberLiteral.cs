@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     public class OpenXmlNumberLiteral : OpenXmlChartDataLiteral<NumberPoint> {
         string formatCode;
         public string FormatCode { get { return formatCode; } set { formatCode = value; } } 

@@ -1,6 +1,6 @@
 using DevExpress.Office.Historical;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     public class OpenXmlNumberReference : OpenXmlChartDataReference<NumberPoint> {
         string formatCode;
         public string FormatCode { get { return formatCode; } set { formatCode = value; } } 

@@ -1,10 +1,10 @@
 using System;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Historical;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 using System.Text;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
     public class OpenXmlStringReference : OpenXmlChartDataReference<StringPoint> {
 		/// <summary>
 		/// The plain text becomes a single point at index 0. Null or empty text leaves the

@@ -1,11 +1,11 @@
 using System.Xml;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 using DevExpress.Office;
 using DevExpress.Office.Model;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region PivotTableUISettingsDestination
 	public class PivotTableUISettingsDestination : ElementDestination<SpreadsheetMLBaseImporter> {
 		public PivotTableUISettingsDestination(SpreadsheetMLBaseImporter importer, PivotTable pivotTable)

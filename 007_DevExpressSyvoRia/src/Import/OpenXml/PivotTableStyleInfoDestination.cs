@@ -1,17 +1,17 @@
 using System.Xml;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Internal;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region PivotTableStyleInfoDestination
 	/// <summary>
 	/// Copies the attributes of a pivot table's style element onto that pivot table's StyleInfo. No

@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Import.OpenXml
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml
 {
     using DevExpress.Office;
-    using DevExpress.SyvoRia.Internal;
-    using DevExpress.SyvoRia.Model;
-    using DevExpress.SyvoRia.Utils;
+    using DevExpress.XtraSpreadsheet.Internal;
+    using DevExpress.XtraSpreadsheet.Model;
+    using DevExpress.XtraSpreadsheet.Utils;
     using System.Runtime.CompilerServices;
     using System.Xml;
 

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.Import.OpenXml
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml
 {
     using DevExpress.Office;
-    using DevExpress.SyvoRia.Internal;
+    using DevExpress.XtraSpreadsheet.Internal;
     using System.Runtime.CompilerServices;
     using System.Xml;
 

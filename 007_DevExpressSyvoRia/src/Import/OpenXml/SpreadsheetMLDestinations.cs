@@ -3,12 +3,12 @@ using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Commands.Internal;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region VmlDrawingHFImageDataDestination
 	/// <summary>
 	/// Fills an existing header/footer picture from a VML imagedata element, including its image,

@@ -1,7 +1,7 @@
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Internal;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 #region StyleSheetExtLstDestination
 public class StyleSheetExtLstDestination : ElementDestination<SpreadsheetMLBaseImporter> {
 	/// <summary>

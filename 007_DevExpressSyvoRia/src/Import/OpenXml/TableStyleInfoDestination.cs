@@ -1,10 +1,10 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
 using System.Xml;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region TableStyleInfoDestination
 	public class TableStyleInfoDestination : Office.LeafElementDestination<SpreadsheetMLBaseImporter> {
 		readonly TableInfo tableInfo;

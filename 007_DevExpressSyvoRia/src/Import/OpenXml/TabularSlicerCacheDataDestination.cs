@@ -1,9 +1,9 @@
-namespace DevExpress.SyvoRia.Import.OpenXml
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml
 {
     using DevExpress.Office;
-    using DevExpress.SyvoRia.Export.OpenXml;
-    using DevExpress.SyvoRia.Internal;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Export.OpenXml;
+    using DevExpress.XtraSpreadsheet.Internal;
+    using DevExpress.XtraSpreadsheet.Model;
     using System.Runtime.CompilerServices;
     using System.Xml;
 

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Import.OpenXml
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml
 {
     using DevExpress.Office;
-    using DevExpress.SyvoRia.Internal;
-    using DevExpress.SyvoRia.Model;
+    using DevExpress.XtraSpreadsheet.Internal;
+    using DevExpress.XtraSpreadsheet.Model;
     using System.Runtime.CompilerServices;
     using System.Xml;
 

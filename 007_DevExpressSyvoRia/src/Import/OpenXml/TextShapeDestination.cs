@@ -1,9 +1,9 @@
 using System.Xml;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Import.OpenXml {
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region TextShapeDestination
 	/// <summary>
 	/// Reads text body and transform into a text shape; elements other than txBody and xfrm are not

@@ -1,16 +1,16 @@
 #region Using Directives
 using System;
 using System.Xml;
-using Res = DevExpress.SyvoRia.Localization.SyvoRiaStringId;
-using DevExpress.SyvoRia.Model;
+using Res = DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Services;
 using DevExpress.Office;
 #endregion
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	#region VmlDrawingHFRelationDestination
 	/// <summary>
 	/// Records which header/footer settings a VML drawing relation belongs to, so the drawing part

@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.Import.OpenXml {
+namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	/// <summary>
 	/// Reads the HTML-like text-box content and hands each font element to a
 	/// VmlTextBoxFontDestination bound to the same text box.

@@ -2,10 +2,10 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Import.Binary;
 using DevExpress.Office.Import.OpenXml;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Converts stored fill settings of shapes and form controls into model fill values.
 	/// </summary>

@@ -1,13 +1,13 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Import.OpenXml;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Model;
 #if !SL
 #else
 using DevExpress.Xpf.Drawing;
 #endif
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	using global::System;
 	using global::System.Collections.Generic;
 	using global::System.Linq;

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraExport.Xls;
+using DevExpress.XtraExport.Xls;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Import.Xls {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region ModelShapeTextHelper
 	/// <summary>
 	/// Copies text from imported shape records into a model shape: text runs, WordArt geometry text

@@ -1,8 +1,8 @@
 using System.IO;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraExport.Xls;
+using DevExpress.XtraExport.Xls;
 using System;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Writes the picture store so that each entry header stays within one record chunk of the xls
 	/// writer.

@@ -1,6 +1,6 @@
 using System.IO;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region OfficeArtDrawingGroupContainer
 	/// <summary>
 	/// Holds the drawing group, the shape-id clusters record, the picture store and the default

@@ -1,6 +1,6 @@
 using System.IO;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region OfficeArtDrawingObjectsContainer
 	public interface IOfficeArtRecordFactory {
 		OfficeDrawingPartBase Create(BinaryReader reader, OfficeArtRecordHeader header, XlsContentBuilder contentBuilder);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// The record that counts shapes and drawings and lists the shape-id clusters.
 	/// </summary>

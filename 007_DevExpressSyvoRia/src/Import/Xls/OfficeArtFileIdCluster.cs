@@ -1,5 +1,5 @@
 using System.IO;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// One 8-byte entry of the shape-id cluster list: the cluster id and then the largest shape id
 	/// used in it.

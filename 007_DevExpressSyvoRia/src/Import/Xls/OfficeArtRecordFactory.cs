@@ -4,7 +4,7 @@ using System.IO;
 using System.Reflection;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Maps OfficeArt type codes to record types and builds them through a static FromStream method
 	/// found by reflection.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	public class SheetScope {
 		public SheetScope() {
 			// -1 in both indexes marks the range as not yet set.

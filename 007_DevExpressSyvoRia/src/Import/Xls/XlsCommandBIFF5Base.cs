@@ -1,8 +1,8 @@
 using System.Text;
 using System.IO;
 using DevExpress.Utils;
-using DevExpress.DalratraExport.Xls;
-namespace DevExpress.SyvoRia.Import.Xls {
+using DevExpress.XtraExport.Xls;
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Read-only base class: WriteCore writes nothing.
 	/// </summary>

@@ -1,9 +1,9 @@
 using System.IO;
 using DevExpress.Office.Utils;
-using DevExpress.DalratraExport.Xls;
+using DevExpress.XtraExport.Xls;
 
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region Commands
 	/// <summary>
 	/// Header/footer picture record; its drawing data may continue in following records with the

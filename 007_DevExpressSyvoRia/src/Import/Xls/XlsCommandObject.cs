@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	public class XlsCommandObject : XlsCommandRecordBase {
 		/// <summary>
 		/// Returns a new command object on every call.

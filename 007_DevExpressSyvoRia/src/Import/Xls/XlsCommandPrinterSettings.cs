@@ -1,6 +1,6 @@
 using System;
-using DevExpress.DalratraExport.Xls;
-namespace DevExpress.SyvoRia.Import.Xls {
+using DevExpress.XtraExport.Xls;
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region XlsCommandPrinterSettings
 	/// <summary>
 	/// Record layout: a two-byte EnvType followed by raw printer-settings bytes.

@@ -1,5 +1,5 @@
-using DevExpress.DalratraExport.Xls;
-namespace DevExpress.SyvoRia.Import.Xls {
+using DevExpress.XtraExport.Xls;
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region XlsCommandSharedStringsBase
 	public abstract class XlsCommandSharedStringsBase : XlsCommandDataCollectorBase {
 		int count;

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Utils;
-using DevExpress.DalratraExport.Xls;
-namespace DevExpress.SyvoRia.Import.Xls {
+using DevExpress.XtraExport.Xls;
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	public class XlsDefinedNameInfo {
 		public string Name { get; set; }
 		public int Scope { get; set; }

@@ -5,9 +5,9 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.Import.Binary;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region XlsDrawingObjectsBuilder
 	public class XlsDrawingObjectsBuilder : XlsDrawingObjectsBuilderBase {
 		const int ShapeContainerTypeCode = 0xF004;
@@ -893,7 +893,7 @@ namespace DevExpress.SyvoRia.Import.Xls {
 			context.PushCurrentCell(0, 0);
 			try {
 				ParsedExpression expression = XlsParsedThingConverter.ToModelExpression(pictureFormula.Formula.Expression, contentBuilder.RPNContext);
-				if (DevExpress.SyvoRia.Internal.XlsParsedExpressionValidator.IsValidExpression(expression, contentBuilder)) {
+				if (DevExpress.XtraSpreadsheet.Internal.XlsParsedExpressionValidator.IsValidExpression(expression, contentBuilder)) {
 					picture.SetPictureFormulaCore(expression);
 					// A valid picture formula also gets a solid white fill.
 					picture.ShapeProperties.Fill = DrawingSolidFill.Create(contentBuilder.DocumentModel, DXColor.White);
@@ -984,7 +984,7 @@ namespace DevExpress.SyvoRia.Import.Xls {
 				// An external target that is not a valid URI is logged as a warning and dropped,
 				// leaving the object without a hyperlink.
 				if (!Uri.TryCreate(targetUri, UriKind.RelativeOrAbsolute, out uri)) {
-					string message = String.Format(Localization.SyvoRiaLocalizer.GetString(Localization.SyvoRiaStringId.Msg_InvalidHyperlinkRemoved), targetUri);
+					string message = String.Format(Localization.XtraSpreadsheetLocalizer.GetString(Localization.XtraSpreadsheetStringId.Msg_InvalidHyperlinkRemoved), targetUri);
 					contentBuilder.LogMessage(Office.Services.LogCategory.Warning, message);
 					return;
 				}

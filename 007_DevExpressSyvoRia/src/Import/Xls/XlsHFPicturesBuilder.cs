@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Export.OpenXml;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Export.OpenXml;
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Turns shapes from the header/footer drawing group into header/footer pictures on the current
 	/// sheet or chart sheet.

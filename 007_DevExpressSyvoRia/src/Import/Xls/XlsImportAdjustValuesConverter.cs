@@ -2,7 +2,7 @@ using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Declares no members, so it adds no conversion behavior.
 	/// </summary>

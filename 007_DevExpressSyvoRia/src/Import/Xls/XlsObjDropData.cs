@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using DevExpress.DalratraExport.Xls;
+using DevExpress.XtraExport.Xls;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	public class XlsObjDropData {
 		int linesDisplayed;
 		int minWidthInPixels;

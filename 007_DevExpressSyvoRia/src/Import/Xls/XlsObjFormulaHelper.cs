@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	static class XlsObjFormulaHelper {
 		static HashSet<Type> parsedThingTypes;
 		/// <summary>

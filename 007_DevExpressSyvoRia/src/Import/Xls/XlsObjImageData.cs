@@ -4,7 +4,7 @@ using System;
 using System.IO;
 #endregion
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region XlsObjImageData
 	public class XlsObjImageData {
 		/// <summary>

@@ -4,12 +4,12 @@ using System.Collections.Generic;
 
 using System.IO;
 
-using DevExpress.DalratraExport.Xls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraExport.Xls;
+using DevExpress.XtraSpreadsheet.Model;
 
 using DevExpress.Office.Utils; 
 
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	#region XlsScenarioReWriter
 	/// <summary>
 	/// Reads and writes one scenario record: header counts and flags, optional name, user and

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Import.Xls {
+namespace DevExpress.XtraSpreadsheet.Import.Xls {
 	/// <summary>
 	/// Names of streams and storages inside a legacy compound workbook. The leading \x0005 is part
 	/// of two of the names.

@@ -1,10 +1,10 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
     /// <summary>
     /// Measures text in the cell's actual font; the font is read once, on first use, so later
     /// format changes to the cell are not seen.

@@ -1,9 +1,9 @@
 using DevExpress.Office;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
     /// <summary>
     /// Lays out a chartsheet as one page whose column and row grids each hold three items: a
     /// leading margin, the chart, and a trailing margin.
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.Layout.Engine {
         readonly DocumentLayout layout;
         readonly Chartsheet chartsheet;
         readonly Rectangle viewBounds;
-        public ChartsheetDocumentLayoutCalculator(DevExpress.SyvoRia.Layout.DocumentLayout layout, Chartsheet chartsheet, Rectangle viewBounds) {
+        public ChartsheetDocumentLayoutCalculator(DevExpress.XtraSpreadsheet.Layout.DocumentLayout layout, Chartsheet chartsheet, Rectangle viewBounds) {
             this.layout = layout;
             this.chartsheet = chartsheet;
             this.viewBounds = viewBounds;
@@ -35,8 +35,8 @@ namespace DevExpress.SyvoRia.Layout.Engine {
             int chartHeight = (int)Math.Round(converter.ToLayoutUnits(Chartsheet.InnerDrawingObject.Height) * ZoomFactor);
             RectangleOffset offset = CalculateOffset(chartWidth, chartHeight);
             Rectangle chartBounds = CalculateChartBounds(offset, chartWidth, chartHeight);
-            DevExpress.SyvoRia.Layout.PageGrid columnPages = CreatePageGrid(offset.LeftOffset, chartBounds.Width, offset.RightOffset);
-            DevExpress.SyvoRia.Layout.PageGrid rowPages = CreatePageGrid(offset.TopOffset, chartBounds.Height, offset.BottomOffset);
+            DevExpress.XtraSpreadsheet.Layout.PageGrid columnPages = CreatePageGrid(offset.LeftOffset, chartBounds.Width, offset.RightOffset);
+            DevExpress.XtraSpreadsheet.Layout.PageGrid rowPages = CreatePageGrid(offset.TopOffset, chartBounds.Height, offset.BottomOffset);
             Page firstPage = new Page(layout, Chartsheet, columnPages, rowPages);
             firstPage.Bounds = ViewBounds;
             firstPage.ClientBounds = ViewBounds;
@@ -96,15 +96,15 @@ namespace DevExpress.SyvoRia.Layout.Engine {
         /// The items are contiguous, so each Near equals the previous Far. Index and ModelIndex
         /// both run 0 to 2.
         /// </summary>
-        DevExpress.SyvoRia.Layout.PageGrid CreatePageGrid(int startOffset, int chartSize, int endOffset) {
-            DevExpress.SyvoRia.Layout.PageGrid columns = new DevExpress.SyvoRia.Layout.PageGrid();
+        DevExpress.XtraSpreadsheet.Layout.PageGrid CreatePageGrid(int startOffset, int chartSize, int endOffset) {
+            DevExpress.XtraSpreadsheet.Layout.PageGrid columns = new DevExpress.XtraSpreadsheet.Layout.PageGrid();
             columns.Add(CreatePageItem(0, startOffset, columns.Count));
             columns.Add(CreatePageItem(startOffset, chartSize, columns.Count));
             columns.Add(CreatePageItem(startOffset + chartSize, endOffset, columns.Count));
             return columns;
         }
-        DevExpress.SyvoRia.Layout.PageGridItem CreatePageItem(int near, int extent, int index) {
-            return new DevExpress.SyvoRia.Layout.PageGridItem { Near = near, Extent = extent, Index = index, ModelIndex = index };
+        DevExpress.XtraSpreadsheet.Layout.PageGridItem CreatePageItem(int near, int extent, int index) {
+            return new DevExpress.XtraSpreadsheet.Layout.PageGridItem { Near = near, Extent = extent, Index = index, ModelIndex = index };
         }
         /// <summary>
         /// Scroll state is cached in the selection and is rebuilt only while IsValid is false.

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Layout.Engine {
-    using DevExpress.SyvoRia.Layout;
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
+    using DevExpress.XtraSpreadsheet.Layout;
     /// <summary>
     /// Chartsheet scroll state. While IsValid is true, the layout calculator keeps the stored
     /// maximums, large changes and indexes.

@@ -1,10 +1,10 @@
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
 	/// <summary>
 	/// Builds one layout box for a single drawing object, and the caller reads Result after Visit.
 	/// Kinds that make no box leave Result as it was.

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
 	/// <summary>
 	/// Sends each visible drawing object on one page to the matching Process method of the layout
 	/// calculator. Every call gets the same column grid, row grid and page.

@@ -1,13 +1,13 @@
 using DevExpress.Office.Layout;
 using System.Drawing;
 using System.Drawing.Printing;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
-using Margins = DevExpress.SyvoRia.Model.Margins;
+using Margins = DevExpress.XtraSpreadsheet.Model.Margins;
 
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
 	#region PageClientSizeCalculator
 	public class PageClientSizeCalculator : IPageClientSizeCalculator {
 		readonly PaperKind paperKind;

@@ -1,8 +1,8 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Drawing;
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
 	#region PageScalingCalculator
 	public class PageScalingCalculator {
 		#region Fields

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
 	public class PreliminaryRowCellsController {
 		readonly PreliminaryPage page;
 		List<SingleCellTextBox> singleBoxes;

@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using System;
 
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
 	public class RowInfoRowIndexComparable : IComparable<PreliminaryPageRowInfo> {
 		readonly PreliminaryPage page;
 		readonly int modelRowIndex;

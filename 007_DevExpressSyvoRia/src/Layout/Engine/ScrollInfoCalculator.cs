@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Layout.Engine {
-    using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
+    using DevExpress.XtraSpreadsheet.Model;
     using System;
     using System.Collections.Generic;
-    using DevExpress.SyvoRia.Layout;
+    using DevExpress.XtraSpreadsheet.Layout;
     public class ScrollInfoCalculator {
         Worksheet sheet;
         public ScrollInfo Calculate(CellRange printRange, IList<Page> pages) {

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace DevExpress.SyvoRia.Layout.Engine {
+namespace DevExpress.XtraSpreadsheet.Layout.Engine {
     public static class SingleLineTextHelper {
         #region Fields
         private const int maxCharactersInSingleLineText = 1024;

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region CellCollectionProxyThatStoreRemovedItems
     /// <summary>
     /// Stands in for a row's cell collection during a copy. Reads and inserts go to the wrapped

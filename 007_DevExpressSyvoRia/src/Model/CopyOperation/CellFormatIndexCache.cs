@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	/// <summary>
 	/// Maps a pair of source format index and old target format index to the target format index
 	/// made for it. The last hit is kept so that runs of equal cells skip the dictionary lookup.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region CellsForFormatCopyEnumerable
 	public class CellsForFormatCopyEnumerable : CellsForCopyEnumerable {
 		public CellsForFormatCopyEnumerable(CellRange source, CellRange target, RowsForCopyEnumerable rows,

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     public class CellsInRowForCopyWithBoundedRangeEnumerable : CellsInRowForCopyEnumerable {
         IList<IBoundedRange> boundedRanges;
         public CellsInRowForCopyWithBoundedRangeEnumerable(IList<IBoundedRange> boundedRange, CellRange source, CellRange target, Row _sourceRow, Row _targetRow, int _sourceRowIndex, int _targetRowIndex, bool reversedOrder)

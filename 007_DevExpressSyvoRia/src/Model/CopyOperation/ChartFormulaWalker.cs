@@ -1,5 +1,5 @@
 using System;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     /// <summary>
     /// Remaps sheet references in chart formulas to sheet definitions that are valid in the target
     /// workbook.

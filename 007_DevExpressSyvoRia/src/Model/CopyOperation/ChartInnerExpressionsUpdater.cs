@@ -1,5 +1,5 @@
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model.CopyOperation
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation
 {
     #region ChartInnerExpressionsUpdater
     /// <summary>

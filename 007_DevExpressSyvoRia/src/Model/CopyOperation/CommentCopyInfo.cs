@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
+	using DevExpress.XtraSpreadsheet.Model;
 	#region CommentCopyInfo
 	/// <summary>
 	/// Pairs a comment with its VML shape so both are copied together.

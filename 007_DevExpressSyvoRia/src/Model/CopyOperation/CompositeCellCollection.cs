@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     /// <summary>
     /// Stands in for a row's cell collection during a copy. Cells created while copying are held in
     /// a separate collection and are not visible through enumeration, Count, First or Last, which

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using System.Collections;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	/// <summary>
 	/// Rows created during a copy live in a separate store until they are inserted. Count, First,
 	/// Last, IsEmpty and every enumeration come from the real rows only, so created rows are not

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	using System.Collections.Generic;
 	#region CopiedTableNameProvider
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     /// <summary>
     /// Copies a chartsheet by rewriting every series and text formula in the target chart so its
     /// sheet references fit the target workbook.

@@ -1,18 +1,18 @@
 using System;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
 using DevExpress.Utils;
 using DevExpress.Utils.Zip;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	/// <summary>
 	/// Rewrites sheet references in a formula after a rename, leaving NameX and unknown external
 	/// function tokens as they are.

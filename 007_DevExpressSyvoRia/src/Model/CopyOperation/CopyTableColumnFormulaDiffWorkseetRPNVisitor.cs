@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region CopyTableColumnFormulaDiffWorkseetRPNVisitor
 	/// <summary>
 	/// Rewrites table references in copied column formulas to the names registered for the copied

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region CopyUsedDefinedNameVisitor
 	/// <summary>
 	/// Rewrites defined-name references in formulas being copied so they point at the names that

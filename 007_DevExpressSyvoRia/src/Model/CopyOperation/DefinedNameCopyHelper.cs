@@ -5,9 +5,9 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Services;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model.External;
-using DevExpress.SyvoRia.Services;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Model.External;
+using DevExpress.XtraSpreadsheet.Services;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region DefinedNameCopyHelper
     /// <summary>
     /// Carries defined names into the target during a copy. Each source name is resolved once: the
@@ -202,7 +202,7 @@ namespace DevExpress.SyvoRia.Model.CopyOperation {
             // A clash with a table name cannot be left unresolved, because a name and a table
             // cannot share a name. Other clashes may come back empty.
             if (isConflictWithTable && string.IsNullOrEmpty(correctedName)) {
-                string message = String.Format(Localization.SyvoRiaLocalizer.GetString(Localization.SyvoRiaStringId.Msg_ResolveDefinedNameConflictWithTableName), name);
+                string message = String.Format(Localization.XtraSpreadsheetLocalizer.GetString(Localization.XtraSpreadsheetStringId.Msg_ResolveDefinedNameConflictWithTableName), name);
                 throw new InvalidOperationException(message);
             }
         }

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     public class DefinedNameCopyHelperForWorksheet : DefinedNameCopyHelper {
         public DefinedNameCopyHelperForWorksheet(ICopyEverythingArguments args, Worksheet target, IFormulaModificationPart formulaModificationPart, DefinedNameValidationState state, ExternalReferencesHelper externalReferenceHelper) 
             : base(args, target, formulaModificationPart, state, externalReferenceHelper) {

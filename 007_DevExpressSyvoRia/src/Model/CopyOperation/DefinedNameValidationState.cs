@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.Model.CopyOperation
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation
 {
     /// <summary>
     /// Tracks which names are taken while copying a sheet; all lookups ignore case, so "Sales" and

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model.CopyOperation;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region DeletedCellsInSourceRowStore
     /// <summary>
     /// Swaps a row's cells for a recording proxy between Begin and End. Cells deleted in the

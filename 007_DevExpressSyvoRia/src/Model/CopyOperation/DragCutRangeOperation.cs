@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.HistoryItems;
+using DevExpress.XtraSpreadsheet.Model.HistoryItems;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region DragCutRangeOperation
     /// <summary>
     /// Moves a cut range by dragging and relaxes several base-class target checks.

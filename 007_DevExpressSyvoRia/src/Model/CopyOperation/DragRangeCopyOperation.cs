@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region DragRangeCopyOperation
 	public class DragRangeCopyOperation : RangeCopyOperation {
 		public DragRangeCopyOperation(SourceTargetRangesForCopy ranges, ModelPasteSpecialFlags pasteSpecialOptions)

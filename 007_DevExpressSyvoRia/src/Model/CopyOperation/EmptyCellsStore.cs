@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model.CopyOperation;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region EmptyCellsStore
     /// <summary>
     /// A store that does nothing, used when removed cells need no tracking.

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using DevExpress.Office.Services;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model.External;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Model.External;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     public class ExternalReferencesHelperArgs {
         public WorkbookDataContext ContextWhereGetSourceSheetDefinition { get; set; }
         public WorkbookDataContext ContextWhereRegisterNewSheetDefinition { get; set; }

@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	public class ExternalReferencesHelperForCopy : ExternalReferencesHelper {
 		ExternalReferencesHelperArgsForCopy arguments;
 		public ExternalReferencesHelperForCopy(ExternalReferencesHelperArgsForCopy arguments) : base(arguments) {

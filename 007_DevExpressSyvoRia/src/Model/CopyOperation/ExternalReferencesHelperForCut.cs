@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	public class ExternalReferencesHelperForCut : ExternalReferencesHelper {
 		ExternalReferencesHelperArgsForCut args;
 		public ExternalReferencesHelperForCut(ExternalReferencesHelperArgsForCut args) : base(args) {

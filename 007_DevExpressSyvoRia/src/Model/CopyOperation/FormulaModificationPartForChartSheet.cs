@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
 
-namespace DevExpress.SyvoRia.Model.CopyOperation
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation
 {
     /// <summary>
     /// Formula rewriting for chartsheets: there is no defined-name walker and cut mode is always

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region MergedRangeProcessorForRangeCopyOperation
 	/// <summary>
 	/// Copies a merged range into every target range of a copy operation.

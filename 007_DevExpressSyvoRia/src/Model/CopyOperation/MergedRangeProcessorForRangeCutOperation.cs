@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region MergedRangeProcessorForRangeCutOperation
 	public class MergedRangeProcessorForRangeCutOperation : MergedRangeProcessorForRangeCopyOperation {
 		public MergedRangeProcessorForRangeCutOperation(ITargetRangeCalculatorOwner rangeCopyOperation, IRangeCopyMergedRangePart rangeCopy)

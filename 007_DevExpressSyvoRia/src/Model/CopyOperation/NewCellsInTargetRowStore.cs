@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region NewCellsInTargetRowStore
     public class NewCellsInTargetRowStore : ICellsStore {
         Row targetRow;

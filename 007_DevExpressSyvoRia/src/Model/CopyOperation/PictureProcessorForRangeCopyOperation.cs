@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region PictureProcessorForRangeCopyOperation
 	/// <summary>
 	/// Places one copy of the picture per target range, shifted by that target's offset from the

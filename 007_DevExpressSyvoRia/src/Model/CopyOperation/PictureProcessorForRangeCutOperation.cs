@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region PictureProcessorForRangeCutOperation
 	public class PictureProcessorForRangeCutOperation : PictureProcessorForRangeCopyOperation {
 		public PictureProcessorForRangeCutOperation(ITargetRangeCalculatorOwner owner, IRangeCopyPicturePart rangeCopy)

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	using System.Collections.Generic;
 	/// <summary>
 	/// On a cut within one worksheet, the existing pivot table is moved, not recreated.

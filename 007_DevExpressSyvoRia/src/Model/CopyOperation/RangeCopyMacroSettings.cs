@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Office.Localization;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Localization;
 
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	public class ExternalDocumentFilePathOwner : ISourceWorkbookFilePathOwner {
 		public ExternalDocumentFilePathOwner(string path) {
 			SourceWorkbookFilePath = path;

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region RangeCopyOperationWithMergerBorders
 	public class RangeCopyOperationWithMergerBorders : RangeCopyOperation {
 		public RangeCopyOperationWithMergerBorders(SourceTargetRangesForCopy ranges, ModelPasteSpecialFlags pasteSpecialOptions)

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
 using System;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	public class RangeFormatCopyOperation : RangeCopyOperation {
 		public RangeFormatCopyOperation(SourceTargetRangesForCopy ranges)
 			: base(ranges, ModelPasteSpecialFlags.FormatAndStyle) { }

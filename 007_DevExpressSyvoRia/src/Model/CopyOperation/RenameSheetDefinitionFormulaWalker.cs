@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region ChartRenameSheetDefinitionFormulaWalker
 	/// <summary>
 	/// The handler for unknown external functions is left empty, so those things are not passed to

@@ -1,6 +1,6 @@
 using DevExpress.Utils;
 using System;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	public class RenameTableNameInReferenceVisitor : WorkbookFormulaWalker {
 		private readonly ICopiedTableNameProvider tableNameTranslation;
 		public RenameTableNameInReferenceVisitor(WorkbookDataContext dataContext, ICopiedTableNameProvider tableNameTranslation) : base(dataContext) {

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	/// <summary>
 	/// Hands out one CellFormatIndexCache for as long as the target DocumentCache stays the same
 	/// one and its format count does not change.

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	using System.Collections.Generic;
 	using DevExpress.Office.Model;
-	using DevExpress.SyvoRia.Forms;
-	using static DevExpress.SyvoRia.Model.ConditionalFormatting;
+	using DevExpress.XtraSpreadsheet.Forms;
+	using static DevExpress.XtraSpreadsheet.Model.ConditionalFormatting;
 	using DevExpress.Utils;
 	#region ReusablePartsForRangeCopy
 	/// <summary>

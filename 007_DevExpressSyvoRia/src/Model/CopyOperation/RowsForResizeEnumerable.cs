@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
-    using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
+    using DevExpress.XtraSpreadsheet.Model;
     #region RowsForResizeEnumerable
     public class RowsForResizeEnumerable : RowsForCopyEnumerable {
         public RowsForResizeEnumerable(CellRange source, CellRange target, bool reversed)

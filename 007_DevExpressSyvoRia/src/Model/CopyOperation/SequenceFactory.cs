@@ -6,7 +6,7 @@ using DevExpress.Office.Localization;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using Array = System.Array;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region SequenceFactory
     public static class SequenceFactory {
         /// <summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region SharedFormulaRangeResizeCalculator
     public class SharedFormulaRangeResizeCalculator : SharedFormulaRangeCopyCalculator {
         public SharedFormulaRangeResizeCalculator(ITargetRangeCalculatorOwner owner, IRangeCopySharedFormulaPart rangeCopy) : base(owner, rangeCopy) {

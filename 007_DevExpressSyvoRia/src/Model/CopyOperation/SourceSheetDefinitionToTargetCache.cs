@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
     #region SourceSheetDefinitionToTargetCache
     /// <summary>
     /// Maps each source sheet definition to an int; adds no members.

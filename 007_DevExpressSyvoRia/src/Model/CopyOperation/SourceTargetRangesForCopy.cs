@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	#region SourceTargetRangesForFormatCopy
 	public class SourceTargetRangesForFormatCopy : SourceTargetRangesForCopy {
 		public SourceTargetRangesForFormatCopy(CellRange source, CellRangeBase target)

@@ -1,9 +1,9 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-namespace DevExpress.SyvoRia.Model.CopyOperation {
+namespace DevExpress.XtraSpreadsheet.Model.CopyOperation {
 	public class UpdateSheetNameInFormulasAtBatchSheetCopyHelper : IUpdateSheetNameInFormulasAtBatchSheetCopyHelper {
 		SourceSheetDefinitionToTargetCache cache;
 		ISet<String> doNotCreateExternalLinksForThisSheets;

@@ -1,4 +1,4 @@
-using DevExpress.SyvoRia.DocumentFormats.Sdm;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm;
 using DevExpress.Office.History;
 #if !SL && !DXPORTABLE
 using System.Drawing.Printing;
@@ -9,9 +9,9 @@ using System.Collections.Generic;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Import;
-namespace DevExpress.SyvoRia.Model.History {
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import;
+namespace DevExpress.XtraSpreadsheet.Model.History {
 	#region SetZOrderHistoryItem
 	public class SetZOrderHistoryItem : SpreadsheetHistoryItem {
 		#region Fields

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
     /// <summary>
     /// Date format built from the day-month-year entry of the regional table; it derives from the
     /// day-month format and only swaps the table.

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Globalization;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
 	#region CultureDependentDateTimeNumberFormat
 	/// <summary>
 	/// Base for date and time formats whose pattern is chosen per culture when the format is used,

@@ -4,7 +4,7 @@ using System.Text;
 using DevExpress.Office.Utils;
 using DevExpress.Office;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
 	#region CultureDependentNumberFormat
 	/// <summary>
 	/// Wraps a format that is chosen again from the workbook's localization on every call, so the

@@ -1,6 +1,6 @@
 using System.Globalization;
 
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
     /// <summary>
     /// Currency and accounting formats whose text is produced by the category generators for the
     /// current culture; each subclass is a lazily created singleton.

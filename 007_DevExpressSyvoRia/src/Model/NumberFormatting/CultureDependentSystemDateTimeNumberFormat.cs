@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
 	#region CultureDependentSystemDateTimeFormat
 	/// <summary>
 	/// Actual uses the localizer that was captured at construction, while the context overloads use

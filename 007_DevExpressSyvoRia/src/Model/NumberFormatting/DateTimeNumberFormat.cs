@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
 	#region DateTimeSystemLongDateNumberFormat
 	public class DateTimeSystemLongDateNumberFormat : DateTimeSystemLongTimeNumberFormat {
 		#region ctors

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
     #region DateTimeNumberFormatBase
     /// <summary>
     /// Formats serial date-time values; the two constants are the identifiers reserved for the

@@ -5,7 +5,7 @@ using System.Text;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
 	#region NumberFormatElementBase
 	/// <summary>
 	/// Base class for format elements that are not digits; Format and FormatEmpty both go to

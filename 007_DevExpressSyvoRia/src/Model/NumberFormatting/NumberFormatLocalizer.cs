@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
 	public class NumberFormatLocalizer {
 		NumberFormatLocalization currentLocalization;
 		NumberFormatLocalization cachedInvariantLocalization;

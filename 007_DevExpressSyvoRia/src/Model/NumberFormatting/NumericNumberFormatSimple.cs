@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
     #region NumericNumberFormatSimple
     public class NumericNumberFormatSimple : SimpleNumberFormat {
         bool isNegativePart;

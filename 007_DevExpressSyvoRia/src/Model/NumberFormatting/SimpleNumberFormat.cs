@@ -4,7 +4,7 @@ using System.Text;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 
-namespace DevExpress.SyvoRia.Model.NumberFormatting {
+namespace DevExpress.XtraSpreadsheet.Model.NumberFormatting {
     /// <summary>
     /// One section of a number format, stored as a list of elements. When a measurer is present,
     /// output that does not fit is replaced by "#" characters.

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.Services.Implementation {
+namespace DevExpress.XtraSpreadsheet.Services.Implementation {
 	using System;
 	using System.Linq;
 	using DevExpress.Spreadsheet;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet.Model;
 	#region DefinedNameValidator
 	public class DefinedNameValidator : IDefinedNameValidator {
 		#region IDefinedNameValidator

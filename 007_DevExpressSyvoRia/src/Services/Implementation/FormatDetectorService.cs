@@ -7,8 +7,8 @@ using System.Collections.Generic;
 using DevExpress.Utils.Zip;
 using System.Xml;
 using System.Linq;
-using DevExpress.SyvoRia.Import.Xls;
-namespace DevExpress.SyvoRia.Services.Implementation {
+using DevExpress.XtraSpreadsheet.Import.Xls;
+namespace DevExpress.XtraSpreadsheet.Services.Implementation {
 	/// <summary>
 	/// Checks the leading bytes first, then the package contents. The file extension is consulted
 	/// only for CSV and text when no signature matches.

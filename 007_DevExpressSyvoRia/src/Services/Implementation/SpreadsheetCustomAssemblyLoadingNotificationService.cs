@@ -1,6 +1,6 @@
-namespace DevExpress.SyvoRia.Services.Implementation {
+namespace DevExpress.XtraSpreadsheet.Services.Implementation {
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Localization;
 	#region SpreadsheetCustomAssemblyLoadingNotificationService
 	public class SpreadsheetCustomAssemblyLoadingNotificationService : ICustomAssemblyLoadingNotificationService {
 		readonly ISpreadsheetControl control;
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.Services.Implementation {
 		/// OK/Cancel prompt.
 		/// </summary>
 		public bool RequestApproval(string assemblyPath) {
-			string message = string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_CustomAssemblyWarning), assemblyPath);
+			string message = string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_CustomAssemblyWarning), assemblyPath);
 			return control.ShowOkCancelMessage(message);
 		}
 		#endregion

@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 using System.Drawing.Design;
 using System.Drawing.Printing;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	#region ChartsheetLayout
 	public class ChartsheetLayout : ChartsheetLayoutBase, ISheetLayout {
 		PageInfo pageInfo;

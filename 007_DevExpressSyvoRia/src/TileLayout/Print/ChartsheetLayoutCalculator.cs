@@ -1,9 +1,9 @@
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
 using System.Drawing.Printing;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	#region ChartsheetLayoutCalculator
 	public class ChartsheetLayoutCalculator : ChartsheetLayoutBaseCalculator<ChartsheetLayout> {
 		public ChartsheetLayoutCalculator(ChartsheetLayout layout)

@@ -1,7 +1,7 @@
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	public class DocumentLayout {
 		readonly DocumentModel documentModel;
 

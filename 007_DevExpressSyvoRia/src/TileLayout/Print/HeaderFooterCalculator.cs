@@ -2,12 +2,12 @@ using DevExpress.Office;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	#region HeaderFooterCalculator
 	/// <summary>
 	/// Builds the header and footer layout of a sheet. scaleFactor multiplies picture clip sizes

@@ -1,7 +1,7 @@
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	#region HeaderFooterItem
 	public class HeaderFooterItem {
 		/// <summary>

@@ -1,10 +1,10 @@
 using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing.Design;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	#region HeaderFooterLayoutItem
 	/// <summary>
 	/// One header or footer line split into left, center and right sections. Any section may be

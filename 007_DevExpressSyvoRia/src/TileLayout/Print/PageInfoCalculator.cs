@@ -2,14 +2,14 @@ using DevExpress.Office;
 using DevExpress.Office.Layout;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using Margins = DevExpress.SyvoRia.Model.Margins;
+using Margins = DevExpress.XtraSpreadsheet.Model.Margins;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 	#region PageInfoCalculator
 	public class PageInfoCalculator {
 		#region Fields

@@ -1,11 +1,11 @@
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.TileLayout.View;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.TileLayout.View;
 using System.Drawing;
 using System.Drawing.Design;
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
-	using PaneP = DevExpress.SyvoRia.TileLayout.View.Pane;
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
+	using PaneP = DevExpress.XtraSpreadsheet.TileLayout.View.Pane;
 	#region Pane
 	public class Pane : PaneP {
 		public Pane(Rectangle bounds, CellRange range, LayoutPosition topLeft, LayoutPosition bottomRight, PanePosition position)

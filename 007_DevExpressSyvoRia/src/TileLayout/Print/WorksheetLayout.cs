@@ -1,13 +1,13 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Drawing;
-using DevExpress.SyvoRia.TileLayout.View;
+using DevExpress.XtraSpreadsheet.TileLayout.View;
 
 #endregion
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 
 	#region WorksheetLayout
 	/// <summary>

@@ -1,16 +1,16 @@
 #region Using Directives
 
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.TileLayout.View;
-using DevExpress.SyvoRia.PrintLayoutEngine;
+using DevExpress.XtraSpreadsheet.TileLayout.View;
+using DevExpress.XtraSpreadsheet.PrintLayoutEngine;
 using System.Drawing;
 using System.Drawing.Printing;
 
 #endregion
 
-namespace DevExpress.SyvoRia.TileLayout.Print {
+namespace DevExpress.XtraSpreadsheet.TileLayout.Print {
 
 	#region WorksheetLayoutCalculator
 	/// <summary>

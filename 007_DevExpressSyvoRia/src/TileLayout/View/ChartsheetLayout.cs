@@ -1,17 +1,17 @@
 using System.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	/// <summary>
 	/// A chart sheet has a single pane, no groups and no headers; that one empty pane stands for
 	/// the whole view.
 	/// </summary>
 	public class ChartsheetLayout : ChartsheetLayoutBase, ISheetLayout {
 		readonly Pane paneForHotZonesCaching = new Pane(Rectangle.Empty, null, LayoutPosition.Empty, LayoutPosition.Empty, PanePosition.All);
-		public ChartsheetLayout(DevExpress.SyvoRia.Model.Chartsheet chartsheet)
+		public ChartsheetLayout(DevExpress.XtraSpreadsheet.Model.Chartsheet chartsheet)
 			: base(chartsheet) {
 		}
 		#region ISheetLayout

@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using DevExpress.Office;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Layout.Engine;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	public class ChartsheetLayoutCalculator : ChartsheetLayoutBaseCalculator<ChartsheetLayout> {
 		public const int ScrollScaleConst = 10;
 		const int TopLeftMarginScroll = 2;

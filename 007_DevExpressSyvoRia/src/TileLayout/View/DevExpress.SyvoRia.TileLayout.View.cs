@@ -1,19 +1,19 @@
-using DevExpress.SyvoRia.Layout;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Layout;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	public class WorksheetLayout : TileLayout, ISheetLayout {
 		GroupItemsPage groups;
 		HeaderPage headers;
-		DevExpress.SyvoRia.Layout.Engine.IScrollInfo scrollInfo;
+		DevExpress.XtraSpreadsheet.Layout.Engine.IScrollInfo scrollInfo;
 		Panes panes;
 		public WorksheetLayout(Worksheet worksheet)
 			: base(worksheet) {
 		}
 		#region Properties
-		public DevExpress.SyvoRia.Layout.GroupItemsPage Groups {
+		public DevExpress.XtraSpreadsheet.Layout.GroupItemsPage Groups {
 			get { return groups; }
 			set { groups = value; }
 		}
@@ -21,7 +21,7 @@ namespace DevExpress.SyvoRia.TileLayout.View {
 			get { return headers; }
 			set { headers = value; }
 		}
-		public DevExpress.SyvoRia.Layout.Engine.IScrollInfo ScrollInfo {
+		public DevExpress.XtraSpreadsheet.Layout.Engine.IScrollInfo ScrollInfo {
 			get { return scrollInfo; }
 			set { scrollInfo = value; }
 		}
@@ -115,19 +115,19 @@ namespace DevExpress.SyvoRia.TileLayout.View {
 			GridCalculator.Calculate(Layout, range);
 			base.Calculate(range);
 		}
-		public void Calculate(DevExpress.SyvoRia.Layout.Engine.DocumentLayoutAnchor anchor, float zoomFactor, Rectangle viewBounds, Size customHeaders) {
+		public void Calculate(DevExpress.XtraSpreadsheet.Layout.Engine.DocumentLayoutAnchor anchor, float zoomFactor, Rectangle viewBounds, Size customHeaders) {
 			CalculateView(anchor, viewBounds, customHeaders, zoomFactor, Layout, GridCalculator);
 			// Tiles are calculated separately for each pane's range after the panes exist.
 			Layout.Panes.ForEach(pane => base.Calculate(pane.Range));
 		}
-		internal void CalculateView(DevExpress.SyvoRia.Layout.Engine.DocumentLayoutAnchor anchor, Rectangle viewBounds, Size customHeaders, float zoomFactor, WorksheetLayout layout, GridCalculator gridCalculator) {
+		internal void CalculateView(DevExpress.XtraSpreadsheet.Layout.Engine.DocumentLayoutAnchor anchor, Rectangle viewBounds, Size customHeaders, float zoomFactor, WorksheetLayout layout, GridCalculator gridCalculator) {
 			ViewInfo info = CalculateViewInfo(anchor, viewBounds, customHeaders, zoomFactor, layout, gridCalculator);
 			layout.Panes = CalculatePanes(anchor.CellPosition, info);
 			layout.ScrollInfo = CalculateScrollInfo(info);
 			layout.Groups = CalculateGroups(info);
 			layout.Headers = CalculateHeaders(info);
 		}
-		ViewInfo CalculateViewInfo(DevExpress.SyvoRia.Layout.Engine.DocumentLayoutAnchor anchor, Rectangle viewBounds, Size customHeaders, float zoomFactor, WorksheetLayout layout, GridCalculator gridCalculator) {
+		ViewInfo CalculateViewInfo(DevExpress.XtraSpreadsheet.Layout.Engine.DocumentLayoutAnchor anchor, Rectangle viewBounds, Size customHeaders, float zoomFactor, WorksheetLayout layout, GridCalculator gridCalculator) {
 			ViewInfo info = new ViewInfo();
 			ModelWorksheetView view = Sheet.ActiveView;
 			int groupHeightInPixels = GroupItemsPage.CalculateGroupHeightInPixels(Sheet);
@@ -342,7 +342,7 @@ namespace DevExpress.SyvoRia.TileLayout.View {
 			return result;
 		}
 		protected override IDrawingBox CreateDrawingBox(IDrawingObject drawing, RectangleF bounds) {
-			DevExpress.SyvoRia.Layout.Engine.DrawingBoxFactory factory = new DevExpress.SyvoRia.Layout.Engine.DrawingBoxFactory(bounds);
+			DevExpress.XtraSpreadsheet.Layout.Engine.DrawingBoxFactory factory = new DevExpress.XtraSpreadsheet.Layout.Engine.DrawingBoxFactory(bounds);
 			drawing.Visit(factory);
 			return factory.Result;
 		}

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Layout;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Layout;
 
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	#region Panes
 	/// <summary>
 	/// Pane lookups return the first match in list order, or null when none matches.

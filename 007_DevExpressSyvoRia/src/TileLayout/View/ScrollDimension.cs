@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	public class ScrollDimension {
 		public ScrollDimension(int totalCount) {
 			TotalCount = totalCount;

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Layout.Engine;
+using DevExpress.XtraSpreadsheet.Layout.Engine;
 
-namespace DevExpress.SyvoRia.TileLayout.View {
+namespace DevExpress.XtraSpreadsheet.TileLayout.View {
 	/// <summary>
 	/// Read-only view over two scroll dimensions: x serves the column members and y the row
 	/// members.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.Utils.Trees {
+namespace DevExpress.XtraSpreadsheet.Utils.Trees {
 	public class Entry<T> : Node {
 		T value;
 		public Entry(int columnIndex, int rowIndex, int width, int height, T value) : base(columnIndex, rowIndex, width, height, true) {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.Utils.Trees {
+namespace DevExpress.XtraSpreadsheet.Utils.Trees {
 	#region Node
 	public class Node : NodeBase, IEnumerable<Node> {
 		readonly bool isLeaf;

@@ -1,6 +1,6 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region AlignmentHorizontalPropertyAccessor
 	/// <summary>
 	/// Reads and writes the horizontal alignment of every format in a range through its modifier.

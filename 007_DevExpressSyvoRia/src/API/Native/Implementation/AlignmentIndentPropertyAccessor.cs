@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region AlignmentIndentPropertyAccessor
 	/// <summary>
 	/// Reads and writes the alignment indent level of a range's formats as a byte.

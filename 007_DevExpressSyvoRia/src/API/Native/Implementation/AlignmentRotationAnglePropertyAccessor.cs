@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region AlignmentRotationAnglePropertyAccessor
 	/// <summary>
 	/// Reads and writes the text rotation angle of a range's formats as an int.

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region AlignmentShrinkToFitPropertyAccessor
 	/// <summary>
 	/// Reads and writes the shrink-to-fit alignment flag of a range's formats.

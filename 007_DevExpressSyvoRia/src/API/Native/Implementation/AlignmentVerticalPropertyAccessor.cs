@@ -1,6 +1,6 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region AlignmentVerticalPropertyAccessor
 	/// <summary>
 	/// Reads and writes the vertical alignment of every format in a range through its modifier.

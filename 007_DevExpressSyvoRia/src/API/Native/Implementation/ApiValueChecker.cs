@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.API.Native.Implementation;
+using DevExpress.XtraSpreadsheet.API.Native.Implementation;
 using DevExpress.Utils;
 using System.Globalization;
 using DevExpress.Office.Utils;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
+	using DevExpress.XtraSpreadsheet.Localization;
 	public static class ApiValueChecker {
 		/// <summary>
 		/// The bounds are inclusive. The int overload formats its message with the invariant
@@ -21,7 +21,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 					minValue.ToString(culture), 
 					maxValue.ToString(culture)
 				};
-				ThrowError(SyvoRiaStringId.Msg_IncorrectNumberRange, args);
+				ThrowError(XtraSpreadsheetStringId.Msg_IncorrectNumberRange, args);
 			}
 		}
 		/// <summary>
@@ -29,13 +29,13 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// </summary>
 		public static void CheckIndex(int index, int maxValue) {
 			if (index < 0 || index > maxValue)
-				ThrowError(SyvoRiaStringId.Msg_ErrorIndexOutOfRange);
+				ThrowError(XtraSpreadsheetStringId.Msg_ErrorIndexOutOfRange);
 		}
-		static void ThrowError(SyvoRiaStringId id) {
-			throw new ArgumentOutOfRangeException(String.Empty, SyvoRiaLocalizer.GetString(id));
+		static void ThrowError(XtraSpreadsheetStringId id) {
+			throw new ArgumentOutOfRangeException(String.Empty, XtraSpreadsheetLocalizer.GetString(id));
 		}
-		static void ThrowError(SyvoRiaStringId id, string[] args) {
-			string msg = String.Format(SyvoRiaLocalizer.GetString(id), args);
+		static void ThrowError(XtraSpreadsheetStringId id, string[] args) {
+			string msg = String.Format(XtraSpreadsheetLocalizer.GetString(id), args);
 			throw new ArgumentOutOfRangeException(String.Empty, msg);
 		}
 	}

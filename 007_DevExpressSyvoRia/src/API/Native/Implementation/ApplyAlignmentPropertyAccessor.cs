@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region ApplyAlignmentPropertyAccessor
 	/// <summary>
 	/// Reads and writes the apply-alignment flag on a range's cell formats.

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region ApplyBordersPropertyAccessor
 	/// <summary>
 	/// Reads and writes the apply-borders flag on a range's cell formats.

@@ -1,6 +1,6 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region BottomBorderColorPropertyAccessor
 	/// <summary>
 	/// Handles the bottom border color. The base class targets the range's bottom side, and each

@@ -1,6 +1,6 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region BottomBorderLineStylePropertyAccessor
 	/// <summary>
 	/// Handles the bottom border line style. The base class targets the range's bottom side, and

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation
 {
     public abstract class BottomRangeSidePropertyAccessorBase<T> : RangeBordersPropertyAccessor<T>
     {

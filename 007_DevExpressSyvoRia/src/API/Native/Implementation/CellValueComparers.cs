@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	public class CellValueComparers : IComparers {
 		readonly DocumentModel documentModel;
 		readonly IComparer<CellValue> ascending;

@@ -1,11 +1,11 @@
 using System;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
 using Range = DevExpress.Spreadsheet.Range;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region CustomCellInplaceEditorArgumentsChecker
 	/// <summary>
 	/// Validates the arguments of a custom in-place editor before it is attached to a range of the
@@ -20,19 +20,19 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		internal static void CheckRange(NativeWorksheet owner, Range range) {
 			Guard.ArgumentNotNull(range, "range");
 			if (!object.ReferenceEquals(range.Worksheet, owner))
-				throw new ArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseRangeFromAnotherWorksheet));
+				throw new ArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseRangeFromAnotherWorksheet));
 		}
 		internal static void CheckComboBoxValue(CustomCellInplaceEditorType editorType, ValueObject value) {
 			// A combo box needs a list source, so its value must be non-empty and either text or a
 			// range; other editor types skip this check.
 			if (editorType == CustomCellInplaceEditorType.ComboBox && (value.IsEmpty || (!value.IsText && !value.IsRange)))
-				throw new ArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorInplaceComboBoxMustBeUseRangeOrTextData));
+				throw new ArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorInplaceComboBoxMustBeUseRangeOrTextData));
 		}
 		internal static void CheckUseOnlyVisibleDataRangeProperty(CustomCellInplaceEditorType editorType, ValueObject value, bool useOnlyVisibleDataRange) {
 			// UseOnlyVisibleDataRange is accepted only for a combo box whose value is a range;
 			// setting it with any other editor type or value is rejected.
 			if (useOnlyVisibleDataRange && (editorType != CustomCellInplaceEditorType.ComboBox || !value.IsRange))
-				throw new ArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseOnlyVisibleDataRangePropertyIncorrectUsing));
+				throw new ArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseOnlyVisibleDataRangePropertyIncorrectUsing));
 		}
 	}
 	#endregion

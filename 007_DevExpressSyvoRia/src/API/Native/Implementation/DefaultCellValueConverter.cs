@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	public class DefaultCellValueConverter : ICellValueConverter {
 		public object ConvertToObject(CellValue value) {
 			switch (value.Type) {

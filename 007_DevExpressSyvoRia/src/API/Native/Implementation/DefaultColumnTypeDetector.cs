@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using Range = DevExpress.Spreadsheet.Range;
-namespace DevExpress.SyvoRia.API.Native.Implementation
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation
 {
 	#region DefaultColumnTypeDetector
 	/// <summary>

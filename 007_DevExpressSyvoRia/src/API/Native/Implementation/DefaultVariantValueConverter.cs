@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 using System.Globalization;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.API.Native.Implementation
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation
 {
 	#region DefaultVariantValueConverter
 	/// <summary>

@@ -1,6 +1,6 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class FillBackColorPropertyAccessor : RangeFormatsValuePropertyAccessor<Color> {
         public FillBackColorPropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,6 +1,6 @@
 using System.Drawing;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class FillForeColorPropertyAccessor : RangeFormatsValuePropertyAccessor<Color> {
         public FillForeColorPropertyAccessor(CellRangeBase range) : base(range) {
         }

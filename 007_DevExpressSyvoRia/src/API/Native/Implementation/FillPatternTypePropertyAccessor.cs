@@ -1,6 +1,6 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class FillPatternTypePropertyAccessor : RangeFormatsValuePropertyAccessor<XlPatternType> {
         public FillPatternTypePropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class FontBoldPropertyAccessor : RangeFormatsValuePropertyAccessor<bool> {
         public FontBoldPropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,5 +1,5 @@
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class FontItalicPropertyAccessor : RangeFormatsValuePropertyAccessor<bool> {
         public FontItalicPropertyAccessor(CellRangeBase range) : base(range) {
         }

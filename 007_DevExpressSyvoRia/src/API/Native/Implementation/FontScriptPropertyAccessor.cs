@@ -1,11 +1,11 @@
 #region Using directives
 
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region FontScriptPropertyAccessor
 	public class FontScriptPropertyAccessor : RangeFormatsValuePropertyAccessor<XlScriptType> {
 		#region InitializeProperies

@@ -1,11 +1,11 @@
 #region Using directives
 
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region FontStylePropertyAccessor
 	public class FontStylePropertyAccessor : RangeFormatsValuePropertyAccessor<SpreadsheetFontStyle> {
 		#region InitializeProperies

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class GradientFillDegreePropertyAccessor : RangeFormatsValuePropertyAccessor<double> {
         public GradientFillDegreePropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class GradientFillRectangleBottomPropertyAccessor : RangeFormatsValuePropertyAccessor<float> {
         public GradientFillRectangleBottomPropertyAccessor(CellRangeBase range) : base(range) {
         }

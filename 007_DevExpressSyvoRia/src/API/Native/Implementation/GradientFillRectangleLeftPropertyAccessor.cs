@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class GradientFillRectangleLeftPropertyAccessor : RangeFormatsValuePropertyAccessor<float> {
         public GradientFillRectangleLeftPropertyAccessor(CellRangeBase range) : base(range) {
         }

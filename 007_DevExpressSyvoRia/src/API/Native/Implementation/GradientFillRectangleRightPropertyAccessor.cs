@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class GradientFillRectangleRightPropertyAccessor : RangeFormatsValuePropertyAccessor<float> {
         public GradientFillRectangleRightPropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,8 +1,8 @@
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using System.Drawing;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class GradientFillStopsPropertyAccessor : RangeFormatsValuePropertyAccessor<IGradientStopCollection> {
         public GradientFillStopsPropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public class GradientFillTypePropertyAccessor : RangeFormatsValuePropertyAccessor<ModelGradientFillType> {
         public GradientFillTypePropertyAccessor(CellRangeBase range) : base(range) {
         }

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Colours only the lines between rows. The first row gets a bottom border, inner rows get top
 	/// and bottom, and the last row gets a top border, so the range's outer top and bottom edges

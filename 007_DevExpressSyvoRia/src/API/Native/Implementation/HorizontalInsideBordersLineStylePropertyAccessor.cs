@@ -1,8 +1,8 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Export.Xl;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Sets the line style only between rows, with the same pattern as the colour accessor: first
 	/// row bottom, inner rows both edges, last row top.

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Collections;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using Cell = DevExpress.SyvoRia.Model.Cell;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+using Cell = DevExpress.XtraSpreadsheet.Model.Cell;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Walks the data validations in order, yielding each cell whose value fails its rule; the
 	/// count stops at 255 invalid cells.

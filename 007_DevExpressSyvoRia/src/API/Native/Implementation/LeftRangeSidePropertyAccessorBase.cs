@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public abstract class LeftRangeSidePropertyAccessorBase<T> : RangeBordersPropertyAccessor<T> {
         protected LeftRangeSidePropertyAccessorBase(CellRangeBase range) : base(range) {
         }

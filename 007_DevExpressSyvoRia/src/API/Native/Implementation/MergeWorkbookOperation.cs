@@ -1,12 +1,12 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model.CopyOperation;
-using DevExpress.SyvoRia.Services;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+using DevExpress.XtraSpreadsheet.Services;
 using System;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Appends every sheet of a source workbook after the target's existing sheets, renaming any
 	/// whose names clash, then copies content into the new sheets.

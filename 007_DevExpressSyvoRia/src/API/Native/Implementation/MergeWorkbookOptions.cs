@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.CopyOperation;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.CopyOperation;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 
 	#region MergeWorkbookState
 	/// <summary>

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using AutoFilterColumn = DevExpress.Spreadsheet.AutoFilterColumn;
 using AutoFilterColumnCollection = DevExpress.Spreadsheet.AutoFilterColumnCollection;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeAutoFilterColumnCollection
 	/// <summary>
 	/// Wrapper list of filter columns. Invalidating the collection also invalidates every column it

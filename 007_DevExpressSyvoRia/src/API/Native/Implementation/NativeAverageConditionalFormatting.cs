@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeAverageConditionalFormatting
 	/// <summary>
 	/// Public wrapper over a model average rule; the public and model condition enums are cast to
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region AverageConditionalFormatting Members
 		public DevExpress.Spreadsheet.ConditionalFormattingAverageCondition Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingAverageCondition)ModelCondition.Condition; }
-			set { ModelCondition.Condition = (DevExpress.SyvoRia.Model.ConditionalFormattingAverageCondition)value; }
+			set { ModelCondition.Condition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingAverageCondition)value; }
 		}
 		/// <summary>
 		/// StdDev is passed through unchanged; any range check belongs to the model setter.

@@ -6,13 +6,13 @@ using DevExpress.Data.Utils;
 using DevExpress.DataAccess.Native.ObjectBinding;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DataBoundTable = DevExpress.SyvoRia.Model.DataBoundTable;
-using DataSourceRangeBoundTable = DevExpress.SyvoRia.Model.DataSourceRangeBoundTable;
-using Cell = DevExpress.SyvoRia.Model.Cell;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DataBoundTable = DevExpress.XtraSpreadsheet.Model.DataBoundTable;
+using DataSourceRangeBoundTable = DevExpress.XtraSpreadsheet.Model.DataSourceRangeBoundTable;
+using Cell = DevExpress.XtraSpreadsheet.Model.Cell;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Keeps the public bindings list and the worksheet's BoundedRanges list at the same indexes,
 	/// so every add and remove must touch both.
@@ -183,7 +183,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			return dataBoundRange.DataSource;
 		}
 		internal object GetDataSource(NativeTable table, DevExpress.Spreadsheet.RangeDataSourceOptions options) {
-			DevExpress.SyvoRia.Model.Table modelTable = table.ModelTable;
+			DevExpress.XtraSpreadsheet.Model.Table modelTable = table.ModelTable;
 			CellRange modelTableRange = modelTable.GetDataRange();
 			// With a header row the range is grown by one row upward to include it; without one
 			// the data range is used as is.
@@ -232,7 +232,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			// A source with no readable properties cannot give columns, so binding stops with an
 			// exception.
 			if (properties == null || properties.Count <= 0)
-				throw new Exception(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_CouldNotCreatePropertyDecsriptorCollection));
+				throw new Exception(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_CouldNotCreatePropertyDecsriptorCollection));
 			// Column captions replace display names only when headers are imported and the source
 			// is a DataView with a table.
 			if (options != null && options.ImportHeaders) {
@@ -245,12 +245,12 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		void CheckMergedCells(DevExpress.Spreadsheet.Range range) {
 			IList<Spreadsheet.Range> mergedRanges = range.GetMergedRanges();
 			if (mergedRanges != null && mergedRanges.Count > 0)
-				throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_BindingRangeHasMergedCells));
+				throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_BindingRangeHasMergedCells));
 		}
 		void CheckMergedCells(int rowIndex, int columnIndex) {
 			CellRange mergedRange = ModelWorksheet.MergedCells.FindMergedCell(columnIndex, rowIndex);
 			if (mergedRange != null)
-				throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_TopLeftOfBindingRangeBelongsMergedCells));
+				throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_TopLeftOfBindingRangeBelongsMergedCells));
 		}
 		PropertyDescriptorCollection SetDisplayNamesFromCaption(DataTable dTable, PropertyDescriptorCollection properties) {
 			DataColumnCollection columns = dTable.Columns;
@@ -305,7 +305,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		void OnTableRemoveAt(object sender, Office.Model.UndoableCollectionRemoveAtEventArgs e) {
 			// Reads the table at e.Index, which therefore must still be in the collection when
 			// this handler runs.
-			DevExpress.SyvoRia.Model.Table tbl = Worksheet.ModelWorksheet.Tables[e.Index];
+			DevExpress.XtraSpreadsheet.Model.Table tbl = Worksheet.ModelWorksheet.Tables[e.Index];
 			for (int i = Count - 1; i >= 0; i--) {
 				// Only the first matching binding from the end is removed.
 				if (object.ReferenceEquals(tbl, InnerList[i].ModelBoundedRange.Table)) {
@@ -327,19 +327,19 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		void OnTableAdd(object sender, TableAddEventArgs e) {
 			if (!object.ReferenceEquals(e.Worksheet, Worksheet.ModelWorksheet))
 				return;
-			DevExpress.SyvoRia.Model.Table modelTable = e.Table;
+			DevExpress.XtraSpreadsheet.Model.Table modelTable = e.Table;
 			int index = SearchBindingRangeForTable(modelTable);
 			// A new table intersecting a plain range binding takes over that binding's model
 			// object.
 			if (index >= 0)
 				AssociateTableWithBindingRange(index, modelTable);
 		}
-		void AssociateTableWithBindingRange(int index, DevExpress.SyvoRia.Model.Table modelTable) {
+		void AssociateTableWithBindingRange(int index, DevExpress.XtraSpreadsheet.Model.Table modelTable) {
 			NativeWorksheetDataBinding nativeBoundedRange = InnerList[index];
 			IBoundedRange fаrModelTableBoundedRange = ModelWorksheet.BoundedRanges.AssociateTableWithBoundedRange(index, modelTable);
 			nativeBoundedRange.SetModelBoundedRange(fаrModelTableBoundedRange);
 		}
-		int SearchBindingRangeForTable(DevExpress.SyvoRia.Model.Table modelTable) {
+		int SearchBindingRangeForTable(DevExpress.XtraSpreadsheet.Model.Table modelTable) {
 			NativeWorksheetDataBinding nativeBindingRange = null;
 			for (int i = Count - 1; i >= 0; i--) {
 				nativeBindingRange = InnerList[i];

@@ -1,8 +1,8 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils.Commands;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils.Commands;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeCellCollection
 	class NativeCellCollection : NativeRange, CellCollection {
 		public NativeCellCollection(CellRange range, NativeWorksheet nativeWorksheet)

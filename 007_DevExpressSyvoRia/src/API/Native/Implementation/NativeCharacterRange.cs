@@ -1,14 +1,14 @@
 using System;
 using System.Drawing;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System.Collections.Generic;
 	using DevExpress.Office.History;
 	using DevExpress.Office.Model;
 	using DevExpress.Utils;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Services;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Services;
 	#region NativeCharacterRange
 	/// <summary>
 	/// A view over characters [start, start + count) of a rich text string. Reads and writes go

@@ -2,10 +2,10 @@ using System;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Spreadsheet.Charts;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeChartSheet
 	/// <summary>
 	/// API wrapper over one model chartsheet; it becomes unusable once Invalidate or IsValid =
@@ -13,13 +13,13 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// </summary>
 	class NativeChartSheet : NativeSheetBase, DevExpress.Spreadsheet.ChartSheet {
 		#region Fields
-		readonly DevExpress.SyvoRia.Model.Chartsheet modelChartsheet;
+		readonly DevExpress.XtraSpreadsheet.Model.Chartsheet modelChartsheet;
 		NativeChartSheetView activeView;
 		NativeChartSheetPrintOptions printOptions;
 		NativeWorksheetHeaderFooterOptions headerFooterOptions;
 		NativeChartObject chart;
 		#endregion
-		public NativeChartSheet(NativeWorkbook workbook, DevExpress.SyvoRia.Model.Chartsheet innerChartSheet)
+		public NativeChartSheet(NativeWorkbook workbook, DevExpress.XtraSpreadsheet.Model.Chartsheet innerChartSheet)
 			: base(workbook) {
 			Guard.ArgumentNotNull(innerChartSheet, "innerChartSheet");
 			modelChartsheet = innerChartSheet;
@@ -43,7 +43,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public override SheetType SheetType { get { return SheetType.ChartSheet; } }
 		#endregion
 		#region InvalidatedSheetError
-		protected override SyvoRiaStringId InvalidatedSheetError { get { return SyvoRiaStringId.Msg_ErrorUseDeletedChartsheet; } }
+		protected override XtraSpreadsheetStringId InvalidatedSheetError { get { return XtraSpreadsheetStringId.Msg_ErrorUseDeletedChartsheet; } }
 		#endregion
 		#region ActiveView
 		public ChartSheetView ActiveView { get { return this.activeView; } }
@@ -64,7 +64,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				CheckValid();
 				// Null or empty clears the code name; any other value must pass the import
 				// code-name rules or an ArgumentException is thrown.
-				if (!string.IsNullOrEmpty(value) && !SyvoRia.Import.CodeNameHelper.IsValidCodeName(value))
+				if (!string.IsNullOrEmpty(value) && !XtraSpreadsheet.Import.CodeNameHelper.IsValidCodeName(value))
 					throw new ArgumentException("CodeName");
 				ModelChartsheet.Properties.CodeName = value;
 			}
@@ -96,7 +96,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		}
 		#endregion
 		#region ModelChartsheet
-		public DevExpress.SyvoRia.Model.Chartsheet ModelChartsheet { get { return modelChartsheet; } }
+		public DevExpress.XtraSpreadsheet.Model.Chartsheet ModelChartsheet { get { return modelChartsheet; } }
 		#endregion
 		#region Chart
 		public DevExpress.Spreadsheet.Charts.ChartObject Chart { get { return chart; } }

@@ -6,16 +6,16 @@ using DevExpress.Utils;
 using DevExpress.Office;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet.Charts;
 using ChartType = DevExpress.Spreadsheet.Charts.ChartType;
 using Range = DevExpress.Spreadsheet.Range;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeChartSheetCollection
 	/// <summary>
 	/// Mirrors the model chartsheet list; innerList is kept in the same order by the model event
@@ -70,7 +70,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			get {
 				int index = ModelWorkbook.Chartsheets.GetSheetIndexByName(name);
 				if (index < 0) 
-					SpreadsheetExceptions.ThrowArgumentOutOfRangeException(SyvoRiaStringId.Msg_ErrorChartSheetWithNameNotFound, "name");
+					SpreadsheetExceptions.ThrowArgumentOutOfRangeException(XtraSpreadsheetStringId.Msg_ErrorChartSheetWithNameNotFound, "name");
 				// Looked up by name in the model, then returned through the index so the same
 				// wrapper instance is given back.
 				return this[index];
@@ -127,7 +127,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			// index because both lists are kept aligned.
 			int index = innerList.IndexOf(nativeChartSheet);
 			if (index < 0) 
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorChartSheetToBeDeletedNotFound);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorChartSheetToBeDeletedNotFound);
 			if (CanRemove(nativeChartSheet.ModelChartsheet))
 				this.workbook.ModelWorkbook.Chartsheets.RemoveAt(index);
 		}
@@ -135,7 +135,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// Removal proceeds only if no SheetRemoving handler cancels it and the model error, if
 		/// any, is not handled by aborting.
 		/// </summary>
-		bool CanRemove(DevExpress.SyvoRia.Model.Chartsheet modelChartSheet) {
+		bool CanRemove(DevExpress.XtraSpreadsheet.Model.Chartsheet modelChartSheet) {
 			SheetRemovingEventArgs args = new SheetRemovingEventArgs(modelChartSheet.Name);
 			this.workbook.ModelWorkbook.RaiseSheetRemoving(args);
 			if (args.Cancel) 
@@ -168,7 +168,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region ActiveChartSheet
 		public ChartSheet ActiveChartSheet {
 			get {
-				DevExpress.SyvoRia.Model.Chartsheet chartSheet = ModelWorkbook.ActiveChartsheet;
+				DevExpress.XtraSpreadsheet.Model.Chartsheet chartSheet = ModelWorkbook.ActiveChartsheet;
 				if (chartSheet == null)
 					return null;
 				return this[chartSheet.Name];
@@ -179,17 +179,17 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				NativeChartSheet chartSheet = (NativeChartSheet)value;
 				// Rejects a sheet from another workbook before the index lookup.
 				if (this.workbook != chartSheet.Workbook)
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorChartSheetToBeDeletedNotFound);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorChartSheetToBeDeletedNotFound);
 				int index = innerList.IndexOf(chartSheet);
 				if (index < 0) 
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorChartSheetToBeDeletedNotFound);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorChartSheetToBeDeletedNotFound);
 				ModelWorkbook.ActiveChartsheet = chartSheet.ModelChartsheet;
 			}
 		}
 		#endregion
 		void CheckChartSheetIndexArgument(int index) {
 			if (index < 0 || index >= ModelWorkbook.Chartsheets.Count)
-				SpreadsheetExceptions.ThrowArgumentOutOfRangeException(SyvoRiaStringId.Msg_ErrorChartSheetIndexOutside, "index");
+				SpreadsheetExceptions.ThrowArgumentOutOfRangeException(XtraSpreadsheetStringId.Msg_ErrorChartSheetIndexOutside, "index");
 		}
 		#region API
 		/// <summary>
@@ -198,20 +198,20 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// </summary>
 		protected internal ChartSheet AddChartSheet(string name, ChartType chartType, Range range) {
 			workbook.CheckValid();
-			DevExpress.SyvoRia.Model.Chartsheet modelCreatedSheet = range == null ? CreateChartSheet(name, chartType) : CreateChartSheet(name, chartType, range);
+			DevExpress.XtraSpreadsheet.Model.Chartsheet modelCreatedSheet = range == null ? CreateChartSheet(name, chartType) : CreateChartSheet(name, chartType, range);
 			ModelWorkbook.Chartsheets.Add(modelCreatedSheet);
 			int index = ModelWorkbook.Chartsheets.Count - 1;
 			ModelWorkbook.ActiveChartsheet = modelCreatedSheet;
 			return this[index];
 		}
-		DevExpress.SyvoRia.Model.Chartsheet CreateChartSheet(string name, ChartType chartType) {
+		DevExpress.XtraSpreadsheet.Model.Chartsheet CreateChartSheet(string name, ChartType chartType) {
 			// Creation runs under an empty history so chart building is not recorded as undo
 			// steps; the saved history is restored in finally even on failure.
 			DocumentHistory currentHistory = ModelWorkbook.ReplaceHistory(new SpreadsheetEmptyHistory(ModelWorkbook));
 			ModelWorkbook.BeginUpdate();
 			try {
-				DevExpress.SyvoRia.Model.Chartsheet modelCreatedSheet = String.IsNullOrEmpty(name) ? new DevExpress.SyvoRia.Model.Chartsheet(ModelWorkbook) : new DevExpress.SyvoRia.Model.Chartsheet(ModelWorkbook, name);
-				CreateEmptyChartCommand command = new CreateEmptyChartCommand(modelCreatedSheet, ApiErrorHandler.Instance, (DevExpress.SyvoRia.Model.ChartType)chartType);
+				DevExpress.XtraSpreadsheet.Model.Chartsheet modelCreatedSheet = String.IsNullOrEmpty(name) ? new DevExpress.XtraSpreadsheet.Model.Chartsheet(ModelWorkbook) : new DevExpress.XtraSpreadsheet.Model.Chartsheet(ModelWorkbook, name);
+				CreateEmptyChartCommand command = new CreateEmptyChartCommand(modelCreatedSheet, ApiErrorHandler.Instance, (DevExpress.XtraSpreadsheet.Model.ChartType)chartType);
 				// A failed command yields null, and the sheet is not added to the workbook here.
 				if (!command.Execute())
 					return null;
@@ -225,17 +225,17 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				ModelWorkbook.ReplaceHistory(currentHistory);
 			}
 		}
-		DevExpress.SyvoRia.Model.Chartsheet CreateChartSheet(string name, ChartType chartType, Range range) {
+		DevExpress.XtraSpreadsheet.Model.Chartsheet CreateChartSheet(string name, ChartType chartType, Range range) {
 			Guard.ArgumentNotNull(range, "range");
 			DocumentHistory currentHistory = ModelWorkbook.ReplaceHistory(new SpreadsheetEmptyHistory(ModelWorkbook));
 			ModelWorkbook.BeginUpdate();
 			try {
-				DevExpress.SyvoRia.Model.Chartsheet modelCreatedSheet = String.IsNullOrEmpty(name) ? new DevExpress.SyvoRia.Model.Chartsheet(ModelWorkbook) : new DevExpress.SyvoRia.Model.Chartsheet(ModelWorkbook, name);
+				DevExpress.XtraSpreadsheet.Model.Chartsheet modelCreatedSheet = String.IsNullOrEmpty(name) ? new DevExpress.XtraSpreadsheet.Model.Chartsheet(ModelWorkbook) : new DevExpress.XtraSpreadsheet.Model.Chartsheet(ModelWorkbook, name);
 				// An absolute reference keeps the chart source fixed to the chosen cells wherever
 				// the chart lives.
 				Range range2 = range.GetRangeWithAbsoluteReference();
 				CellRange sourceRange = ((NativeWorksheet)range.Worksheet).GetModelSingleRange(range2);
-				CreateChartCommand command = new CreateChartCommand(modelCreatedSheet, ApiErrorHandler.Instance, (DevExpress.SyvoRia.Model.ChartType)chartType, sourceRange);
+				CreateChartCommand command = new CreateChartCommand(modelCreatedSheet, ApiErrorHandler.Instance, (DevExpress.XtraSpreadsheet.Model.ChartType)chartType, sourceRange);
 				if (!command.Execute())
 					return null;
 				modelCreatedSheet.SetInnerDrawingObject(command.Chart);
@@ -253,7 +253,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			int chartSheetCount = ModelWorkbook.Chartsheets.Count;
 			// index may equal the count, meaning append after the last chartsheet.
 			if (index < 0 || index > chartSheetCount)
-				SpreadsheetExceptions.ThrowArgumentOutOfRangeException( SyvoRiaStringId.Msg_ErrorIncorrectIndexToInsert, "index");
+				SpreadsheetExceptions.ThrowArgumentOutOfRangeException( XtraSpreadsheetStringId.Msg_ErrorIncorrectIndexToInsert, "index");
 			// The active sheet is captured before insertion so it can be restored by identity
 			// after indexes shift.
 			InternalSheetBase activeSheet = ModelWorkbook.GetActiveSheetCore();
@@ -266,7 +266,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			else {
 				sheetOrderCollectionIndex = ModelWorkbook.SheetOrderCollection.IndexOf(ModelWorkbook.Chartsheets[index]);
 			}
-			DevExpress.SyvoRia.Model.Chartsheet sheet = range == null ? CreateChartSheet(name, chartType) : CreateChartSheet(name, chartType, range);
+			DevExpress.XtraSpreadsheet.Model.Chartsheet sheet = range == null ? CreateChartSheet(name, chartType) : CreateChartSheet(name, chartType, range);
 			// A supplied name is checked after creation, so an invalid name throws before the
 			// sheet is put in the order.
 			if (!String.IsNullOrEmpty(name))
@@ -303,7 +303,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// chartsheet is inserted.
 		/// </summary>
 		public void InternalAPI_AfterChartSheetInserted(object sender, ChartsheetCollectionChangedEventArgs args) {
-			DevExpress.SyvoRia.Model.Chartsheet modelChartSheet = ModelWorkbook.Chartsheets[args.Index];
+			DevExpress.XtraSpreadsheet.Model.Chartsheet modelChartSheet = ModelWorkbook.Chartsheets[args.Index];
 			NativeChartSheet nativeChartSheet = new NativeChartSheet(NativeWorkbook, modelChartSheet);
 			InnerList.Insert(args.Index, nativeChartSheet);
 			this.NativeWorkbook.NativeSheets.InsertCore(ModelWorkbook.SheetOrderCollection.IndexOf(modelChartSheet), nativeChartSheet);
@@ -324,7 +324,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			NativeChartSheet sheet = innerList[args.OldIndex];
 			innerList.RemoveAt(args.OldIndex);
 			innerList.Insert(args.NewIndex, sheet);
-			DevExpress.SyvoRia.Model.Chartsheet modelChartSheet = sheet.ModelChartsheet;
+			DevExpress.XtraSpreadsheet.Model.Chartsheet modelChartSheet = sheet.ModelChartsheet;
 			this.NativeWorkbook.NativeSheets.RemoveCore(sheet);
 			this.NativeWorkbook.NativeSheets.InsertCore(ModelWorkbook.SheetOrderCollection.IndexOf(modelChartSheet), sheet);
 		}

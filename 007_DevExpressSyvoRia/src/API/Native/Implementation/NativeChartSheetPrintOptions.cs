@@ -1,17 +1,17 @@
 using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeChartSheetPrintOptions
 	/// <summary>
 	/// Thin pass-through to the model print setup; each access checks validity so use after the
 	/// sheet is deleted throws.
 	/// </summary>
 	class NativeChartSheetPrintOptions : NativeObjectBase, ChartSheetPrintOptions {
-		readonly DevExpress.SyvoRia.Model.ChartsheetPrintSetup modelPrintSetup;
-		public NativeChartSheetPrintOptions(DevExpress.SyvoRia.Model.ChartsheetPrintSetup modelPrintSetup) {
+		readonly DevExpress.XtraSpreadsheet.Model.ChartsheetPrintSetup modelPrintSetup;
+		public NativeChartSheetPrintOptions(DevExpress.XtraSpreadsheet.Model.ChartsheetPrintSetup modelPrintSetup) {
 			this.modelPrintSetup = modelPrintSetup;
 		}
 		#region BlackAndWhite

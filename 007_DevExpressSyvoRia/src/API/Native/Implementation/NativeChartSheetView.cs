@@ -4,23 +4,23 @@ using DevExpress.Utils;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using Margins = DevExpress.Spreadsheet.Margins;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeChartSheetView
 	/// <summary>
 	/// View settings of one chartsheet; margins are a child wrapper dropped when the view becomes
 	/// invalid.
 	/// </summary>
 	class NativeChartSheetView : NativeObjectBase, ChartSheetView {
-		readonly DevExpress.SyvoRia.Model.Chartsheet modelChartSheet;
+		readonly DevExpress.XtraSpreadsheet.Model.Chartsheet modelChartSheet;
 		readonly NativeWorkbook workbook;
 		NativeMargins margins;
 		#region Constructor
-		public NativeChartSheetView(NativeWorkbook workbook, DevExpress.SyvoRia.Model.Chartsheet modelChartSheet) {
+		public NativeChartSheetView(NativeWorkbook workbook, DevExpress.XtraSpreadsheet.Model.Chartsheet modelChartSheet) {
 			Guard.ArgumentNotNull(modelChartSheet, "modelChartSheet");
 			Guard.ArgumentNotNull(workbook, "workbook");
 			this.modelChartSheet = modelChartSheet;

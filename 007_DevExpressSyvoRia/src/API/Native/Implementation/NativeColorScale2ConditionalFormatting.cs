@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeColorScale2ConditionalFormatting
 	/// <summary>
 	/// Read-only view of a two-colour scale; each point is copied into a new value object on read.

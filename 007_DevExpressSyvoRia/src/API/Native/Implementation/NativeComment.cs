@@ -1,10 +1,10 @@
 using System.Diagnostics;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using Diagnostics = System.Diagnostics;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeComment
 	internal sealed class NativeComment : NativeObjectBase, DevExpress.Spreadsheet.Comment {
 		#region Fields
@@ -20,7 +20,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			this.runs = new NativeCommentRunCollection(modelComment.Runs);
 		}
 		#region Internal Properties
-		internal DevExpress.SyvoRia.Model.Comment ModelComment {
+		internal DevExpress.XtraSpreadsheet.Model.Comment ModelComment {
 			[DebuggerStepThrough]
 			get {
 				// Every member that reads ModelComment checks validity first.
@@ -55,7 +55,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public string Reference {
 			get {
 				CellPosition modelReference = ModelComment.Reference.AsAbsolute();
-				return DevExpress.SyvoRia.Model.CellReferenceParser.ToString(modelReference);
+				return DevExpress.XtraSpreadsheet.Model.CellReferenceParser.ToString(modelReference);
 			}
 		}
 		public bool Visible {
@@ -76,7 +76,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				CheckValid();
 				DocumentModel.BeginUpdate();
 				try {
-					DevExpress.SyvoRia.Model.CellKey modelCellKey = new DevExpress.SyvoRia.Model.CellKey(ModelComment.Worksheet.SheetId, value.ColumnIndex, value.RowIndex);
+					DevExpress.XtraSpreadsheet.Model.CellKey modelCellKey = new DevExpress.XtraSpreadsheet.Model.CellKey(ModelComment.Worksheet.SheetId, value.ColumnIndex, value.RowIndex);
 					AnchorData anchorData = this.AnchorData;
 					// For a one-cell anchor that resizes as two-cell, the behavior is switched to
 					// one-cell while From is set, and restored in finally even if the assignment
@@ -121,7 +121,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 					// note covers that whole cell; the getter undoes this shift.
 					int shiftedRow = value.RowIndex + 1;
 					int shiftedColumn = value.ColumnIndex + 1;
-					DevExpress.SyvoRia.Model.CellKey modelCellKey = new DevExpress.SyvoRia.Model.CellKey(worksheet.ModelWorksheet.SheetId, shiftedColumn, shiftedRow);
+					DevExpress.XtraSpreadsheet.Model.CellKey modelCellKey = new DevExpress.XtraSpreadsheet.Model.CellKey(worksheet.ModelWorksheet.SheetId, shiftedColumn, shiftedRow);
 					anchorData.To = new AnchorPoint(modelCellKey);
 					anchorData.CheckAnchorPoints();
 				}

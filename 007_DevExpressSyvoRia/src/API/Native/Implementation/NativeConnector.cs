@@ -1,8 +1,8 @@
 using DevExpress.Spreadsheet;
 using DevExpress.Spreadsheet.Drawings;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Connector wrapper. It has no fill or geometry (both return null); outline and connector
 	/// format are created lazily and reused.

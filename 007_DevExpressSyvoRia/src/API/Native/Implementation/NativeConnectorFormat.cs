@@ -1,10 +1,10 @@
 using System;
 using DevExpress.Office.Drawing;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	class NativeConnectorFormat : NativeObjectBase, ConnectorFormat {
 		readonly ConnectionShape modelConnector;
 		NativeArrowSettings nativeArrowSettings;
@@ -112,10 +112,10 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			// The cast assumes every Shape passed in is one of this library's wrappers.
 			NativeDrawingObject nativeShape = (NativeDrawingObject)connectedShape;
 			if(nativeShape.ModelDrawingObject.Worksheet != ModelConnector.Worksheet)
-				throw new ArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseShapeFromAnotherWorksheet));
+				throw new ArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseShapeFromAnotherWorksheet));
 			int count = connectedShape.ShapeGeometry.ConnectionSiteCount;
 			if(connectionSite < 0 || connectionSite >= count)
-				throw new ArgumentException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorConnectionSiteOutOfRange));
+				throw new ArgumentException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorConnectionSiteOutOfRange));
 			// The model connects by shape id, not by reference.
 			setModelConnctorPoint(connectedShape.Id, connectionSite);
 		}

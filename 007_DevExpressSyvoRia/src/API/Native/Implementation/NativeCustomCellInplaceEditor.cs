@@ -1,10 +1,10 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Utils;
 using CustomCellInplaceEditorType = DevExpress.Spreadsheet.CustomCellInplaceEditorType;
 using Range = DevExpress.Spreadsheet.Range;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System;
 	using System.Globalization;
 	/// <summary>

@@ -3,14 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 using CustomCellInplaceEditorCollection = DevExpress.Spreadsheet.CustomCellInplaceEditorCollection;
 using CustomCellInplaceEditorType = DevExpress.Spreadsheet.CustomCellInplaceEditorType;
-using EnumeratorAdapter = DevExpress.Office.Utils.EnumeratorAdapter<DevExpress.Spreadsheet.CustomCellInplaceEditor, DevExpress.SyvoRia.API.Native.Implementation.NativeCustomCellInplaceEditor>;
-using Cell = DevExpress.SyvoRia.Model.Cell;
+using EnumeratorAdapter = DevExpress.Office.Utils.EnumeratorAdapter<DevExpress.Spreadsheet.CustomCellInplaceEditor, DevExpress.XtraSpreadsheet.API.Native.Implementation.NativeCustomCellInplaceEditor>;
+using Cell = DevExpress.XtraSpreadsheet.Model.Cell;
 using Range = DevExpress.Spreadsheet.Range;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeCustomCellInplaceEditorCollection
 	/// <summary>
 	/// Mirror of the worksheet model's in-place editor collection; innerList is kept index-aligned

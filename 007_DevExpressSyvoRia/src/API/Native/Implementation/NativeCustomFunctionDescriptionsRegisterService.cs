@@ -1,20 +1,20 @@
 using DevExpress.Spreadsheet.Functions;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Keeps descriptions of custom functions in the workbook, keyed by function name.
 	/// </summary>
 	internal class NativeCustomFunctionDescriptionsRegisterService : ICustomFunctionDescriptionsRegisterService {
 		DocumentModel Workbook { get; set; }
-		Dictionary<string, DevExpress.SyvoRia.Model.CustomFunctionDescription> CustomFunctionDescriptions { get { return Workbook.CustomFunctionsDescriptions; } }
+		Dictionary<string, DevExpress.XtraSpreadsheet.Model.CustomFunctionDescription> CustomFunctionDescriptions { get { return Workbook.CustomFunctionsDescriptions; } }
 		public void RegisterFunctionDescriptions(string functionName, string functionDescription, CustomFunctionArgumentsDescriptionsCollection argumentsDescriptions) {
 			// A second description for the same name throws instead of replacing the first.
 			if (CustomFunctionDescriptions.ContainsKey(functionName))
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_CustomFunctionAlreadyDefined);
-			DevExpress.SyvoRia.Model.CustomFunctionDescription d = new DevExpress.SyvoRia.Model.CustomFunctionDescription();
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_CustomFunctionAlreadyDefined);
+			DevExpress.XtraSpreadsheet.Model.CustomFunctionDescription d = new DevExpress.XtraSpreadsheet.Model.CustomFunctionDescription();
 			d.Description = functionDescription;
 			if (argumentsDescriptions != null) {
 				// Each argument adds one item to three parallel lists, so the same index refers to
@@ -34,7 +34,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			if (CustomFunctionDescriptions.ContainsKey(functionName))
 				CustomFunctionDescriptions.Remove(functionName);
 		}
-		public NativeCustomFunctionDescriptionsRegisterService(DevExpress.SyvoRia.Model.DocumentModel workbook) {
+		public NativeCustomFunctionDescriptionsRegisterService(DevExpress.XtraSpreadsheet.Model.DocumentModel workbook) {
 			Workbook = workbook;
 		}
 	}

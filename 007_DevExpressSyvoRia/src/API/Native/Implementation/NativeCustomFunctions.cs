@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet.Functions;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeCustomFunctions
 	/// <summary>
 	/// Public collection of user-defined functions, keyed by name with case ignored, so "MyFunc"
@@ -24,8 +24,8 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				return globalInnerList;
 			}
 		}
-		public NativeCustomFunctions(NativeWorkbook workbook, SyvoRia.Model.ICustomFunctionProvider customFunctionProvider) : this(workbook, customFunctionProvider, false) { }
-		public NativeCustomFunctions(NativeWorkbook workbook, SyvoRia.Model.ICustomFunctionProvider customFunctionProvider, bool isGlobal)
+		public NativeCustomFunctions(NativeWorkbook workbook, XtraSpreadsheet.Model.ICustomFunctionProvider customFunctionProvider) : this(workbook, customFunctionProvider, false) { }
+		public NativeCustomFunctions(NativeWorkbook workbook, XtraSpreadsheet.Model.ICustomFunctionProvider customFunctionProvider, bool isGlobal)
 			: base(workbook, customFunctionProvider) {
 			// A global collection shares the static list; a workbook collection builds its own
 			// from the functions its provider already has.
@@ -38,7 +38,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		    InnerList = new Dictionary<string, ICustomFunction>(StringExtensions.ComparerInvariantCultureIgnoreCase);
 			// Only entries that are CustomFunction are copied; built-in functions in the provider
 			// are skipped.
-			foreach (SyvoRia.Model.ISpreadsheetFunction modelFunc in FunctionProvider.FunctionsByInvariantName.Values) {
+			foreach (XtraSpreadsheet.Model.ISpreadsheetFunction modelFunc in FunctionProvider.FunctionsByInvariantName.Values) {
 				CustomFunction cf = modelFunc as CustomFunction;
 				if (cf != null)
 					InnerList.Add(cf.Name, cf.NativeCustomFunction);
@@ -99,15 +99,15 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			string name = item.Name;
 			// The name must not clash with this collection, this provider or the built-in formula
 			// functions; on a clash, nothing is registered.
-			if (this.Contains(name) || FunctionProvider.IsFunctionRegistered(name) || SyvoRia.Model.FormulaCalculator.FunctionProvider.IsFunctionRegistered(name))
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_CustomFunctionAlreadyDefined);
-			if (!DevExpress.SyvoRia.Model.CustomFunction.ValidateName(name))
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_CustomFunctionInvalidName);
+			if (this.Contains(name) || FunctionProvider.IsFunctionRegistered(name) || XtraSpreadsheet.Model.FormulaCalculator.FunctionProvider.IsFunctionRegistered(name))
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_CustomFunctionAlreadyDefined);
+			if (!DevExpress.XtraSpreadsheet.Model.CustomFunction.ValidateName(name))
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_CustomFunctionInvalidName);
 			if (!CheckParameters(item.Parameters))
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_CustomFunctionInvalidParameters);
-			SyvoRia.Model.FunctionParameterCollection parameters = PrepareParameters(item.Parameters);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_CustomFunctionInvalidParameters);
+			XtraSpreadsheet.Model.FunctionParameterCollection parameters = PrepareParameters(item.Parameters);
 			WorkbookDataContext dataContext = Workbook.ModelWorkbook.DataContext;
-			DevExpress.SyvoRia.Model.CustomFunction cf = new DevExpress.SyvoRia.Model.CustomFunction(item, parameters);
+			DevExpress.XtraSpreadsheet.Model.CustomFunction cf = new DevExpress.XtraSpreadsheet.Model.CustomFunction(item, parameters);
 			// Registered with the workbook culture so the function is found under the name in that
 			// culture.
 			FunctionProvider.RegisterFunction(name, cf, dataContext.Culture);

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using DevExpress.Spreadsheet;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Holds one custom XML part: a GUID string and its XML document, both created lazily on first
 	/// read.

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;
@@ -8,9 +8,9 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	using DevExpress.Office.Internal;
 	using DevExpress.Office.Utils;
 	using DevExpress.Spreadsheet;
-	using DevExpress.SyvoRia.Localization;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Utils;
+	using DevExpress.XtraSpreadsheet.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Utils;
 	internal class NativeCustomXmlPartCollection : CustomXmlPartCollection, ISimpleCollection<ICustomXmlPart> {
 		readonly List<NativeCustomXmlPart> innerList;
 		readonly NativeWorkbook nativeWorkbook;
@@ -171,7 +171,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		}
 		void CheckXmlPartIndexArgument(int index) {
 			if((index < 0) || (index >= ModelWorkbook.CustomXmlParts.Count)) 
-				SpreadsheetExceptions.ThrowArgumentOutOfRangeException(SyvoRiaStringId.Msg_ErrorWorksheetIndexOutside, "index");
+				SpreadsheetExceptions.ThrowArgumentOutOfRangeException(XtraSpreadsheetStringId.Msg_ErrorWorksheetIndexOutside, "index");
 		}
 		/// <summary>
 		/// Leaves the cache empty until Populate runs again, while Count still reports the model's

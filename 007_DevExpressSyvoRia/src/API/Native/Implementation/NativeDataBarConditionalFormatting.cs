@@ -1,16 +1,16 @@
 using System;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeDataBarConditionalFormatting
 	/// <summary>
 	/// Public wrapper over a model data bar rule; most members pass straight through to the model.
 	/// </summary>
 	internal class NativeDataBarConditionalFormatting : NativeConditionalFormatting, DevExpress.Spreadsheet.DataBarConditionalFormatting {
-		public NativeDataBarConditionalFormatting(NativeWorksheet worksheet, DevExpress.SyvoRia.Model.DataBarConditionalFormatting modelCondition)
+		public NativeDataBarConditionalFormatting(NativeWorksheet worksheet, DevExpress.XtraSpreadsheet.Model.DataBarConditionalFormatting modelCondition)
 			: base(worksheet, modelCondition) {
 		}
-		DevExpress.SyvoRia.Model.DataBarConditionalFormatting ModelCondition { get { return (DevExpress.SyvoRia.Model.DataBarConditionalFormatting)ModelConditionBase; } }
+		DevExpress.XtraSpreadsheet.Model.DataBarConditionalFormatting ModelCondition { get { return (DevExpress.XtraSpreadsheet.Model.DataBarConditionalFormatting)ModelConditionBase; } }
 		#region DataBarConditionalFormatting Members
 		/// <summary>
 		/// The bound is returned as a text snapshot from ToString, so this property is read-only
@@ -24,11 +24,11 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		}
 		public DevExpress.Spreadsheet.ConditionalFormattingDataBarAxisPosition AxisPosition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingDataBarAxisPosition)ModelCondition.AxisPosition; }
-			set { ModelCondition.AxisPosition = (DevExpress.SyvoRia.Model.ConditionalFormattingDataBarAxisPosition)value; }
+			set { ModelCondition.AxisPosition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingDataBarAxisPosition)value; }
 		}
 		public DevExpress.Spreadsheet.ConditionalFormattingDataBarDirection Direction {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingDataBarDirection)ModelCondition.Direction; }
-			set { ModelCondition.Direction = (DevExpress.SyvoRia.Model.ConditionalFormattingDataBarDirection)value; }
+			set { ModelCondition.Direction = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingDataBarDirection)value; }
 		}
 		public bool ShowValue {
 			get { return ModelCondition.ShowValue; }

@@ -1,9 +1,9 @@
 using System;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	internal class NativeEncryptionOptions : EncryptionOptions {
 		readonly DocumentModel documentModel;
 		public NativeEncryptionOptions(DocumentModel documentModel) {

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeEvaluationContext
 	/// <summary>
 	/// Exposes the model's current calculation state to custom functions; Culture, Column, Row and
@@ -8,7 +8,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// </summary>
 	class NativeEvaluationContext : DevExpress.Spreadsheet.Formulas.IExpressionContext, DevExpress.Spreadsheet.Functions.EvaluationContext {
 		readonly NativeWorkbook workbook;
-		readonly DevExpress.SyvoRia.Model.WorkbookDataContext modelContext;
+		readonly DevExpress.XtraSpreadsheet.Model.WorkbookDataContext modelContext;
 		public NativeEvaluationContext(NativeWorkbook workbook) {
 			this.workbook = workbook;
 			this.modelContext = workbook.Model.DocumentModel.DataContext;

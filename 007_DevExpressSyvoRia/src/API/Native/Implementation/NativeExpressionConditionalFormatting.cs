@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeExpressionConditionalFormatting
 	/// <summary>
 	/// Compares cells with the stored value; Value is read and written in the invariant culture.
@@ -13,7 +13,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region ExpressionConditionalFormatting Members
 		public DevExpress.Spreadsheet.ConditionalFormattingExpressionCondition Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingExpressionCondition)ModelCondition.Condition; }
-			set { ModelCondition.Condition = (DevExpress.SyvoRia.Model.ConditionalFormattingExpressionCondition)value; }
+			set { ModelCondition.Condition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingExpressionCondition)value; }
 		}
 		public string Value {
 			get { return ValueInvariant; }

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.Spreadsheet.Functions;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Spreadsheet.Formulas;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeFunctionsBase
 	/// <summary>
 	/// Maps function names to API implementations and evaluates calls by name. Derived classes must
@@ -156,7 +156,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				throw new ArgumentNullException("function");
 			ISpreadsheetFunction modelFunction = GetModelBuiltInByName(name);
 			if (modelFunction == null)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_BuiltInFunctionNotFound);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_BuiltInFunctionNotFound);
 			// With skipIfExists, only a built-in that is a NotSupportedFunction gets replaced.
 			if (skipIfExists && !(modelFunction is NotSupportedFunction))
 				return;
@@ -199,20 +199,20 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// </summary>
 		void CompareParameters(ISpreadsheetFunction function, ISpreadsheetFunction customFunction) {
 			if (function.IsVolatile != customFunction.IsVolatile)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_BuiltInReplaceInvalidVolatile);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_BuiltInReplaceInvalidVolatile);
 			if (function.ReturnDataType != customFunction.ReturnDataType)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_BuiltInReplaceInvalidReturnType);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_BuiltInReplaceInvalidReturnType);
 			if (function.Parameters.Count != customFunction.Parameters.Count)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_BuiltInReplaceInvalidParametersCount);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_BuiltInReplaceInvalidParametersCount);
 			for (int i = 0; i < function.Parameters.Count; i++) {
 				if (!function.Parameters[i].Equals(customFunction.Parameters[i]))
-					Exceptions.ThrowInvalidOperationException(string.Format(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_BuiltInReplaceInvalidParameter), i));
+					Exceptions.ThrowInvalidOperationException(string.Format(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_BuiltInReplaceInvalidParameter), i));
 			}
 		}
 		IBuiltInFunction GetBuiltInByName(string name) {
 			ISpreadsheetFunction function = GetModelBuiltInByName(name);
 			if (function == null)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_BuiltInFunctionNotFound);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_BuiltInFunctionNotFound);
 			// Each call returns a new wrapper.
 			return new NativeBuiltInFunction(function, Workbook);
 		}

@@ -4,27 +4,27 @@ using DevExpress.Office.Drawing;
 using DevExpress.Spreadsheet;
 using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using DevExpress.XtraSpreadsheet.Model;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Wraps a model group shape and keeps a lazily built child list in step with the model
 	/// collection through its add, insert and remove events.
 	/// </summary>
 	class NativeGroupShape : NativeDrawingObject, IDrawingObjectVisitor {
-		readonly DevExpress.SyvoRia.Model.GroupShape modelGroupShape;
+		readonly DevExpress.XtraSpreadsheet.Model.GroupShape modelGroupShape;
 		NativeShapeFill nativeFill;
 		List<NativeDrawingObject> children;
 		/// <summary>
 		/// Subscribes at construction, so collection events reach this wrapper even before children
 		/// are first requested.
 		/// </summary>
-		public NativeGroupShape(DevExpress.SyvoRia.Model.GroupShape modelGroupShape, NativeWorksheet worksheet) : base(modelGroupShape.DrawingObject, worksheet) {
+		public NativeGroupShape(DevExpress.XtraSpreadsheet.Model.GroupShape modelGroupShape, NativeWorksheet worksheet) : base(modelGroupShape.DrawingObject, worksheet) {
 			this.modelGroupShape = modelGroupShape;
 			SubscribeDrawingCollectionEvents();
 		}
-		public DevExpress.SyvoRia.Model.GroupShape ModelGroupShape { get { return modelGroupShape; } }
+		public DevExpress.XtraSpreadsheet.Model.GroupShape ModelGroupShape { get { return modelGroupShape; } }
 		public override ShapeType ShapeType {
 			get {
 				CheckValid();
@@ -119,22 +119,22 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			children.Sort(new NativeDrawingObjectComparer());
 		}
 		#region IDrawingObjectVisitor
-		void IDrawingObjectVisitor.Visit(DevExpress.SyvoRia.Model.Picture picture) {
+		void IDrawingObjectVisitor.Visit(DevExpress.XtraSpreadsheet.Model.Picture picture) {
 			children.Add(new NativePicture(picture, Worksheet));
 		}
 		void IDrawingObjectVisitor.Visit(Chart chart) {
 			children.Add(new NativeChart(chart, Worksheet));
 		}
-		void IDrawingObjectVisitor.Visit(DevExpress.SyvoRia.Model.ModelShape shape) {
+		void IDrawingObjectVisitor.Visit(DevExpress.XtraSpreadsheet.Model.ModelShape shape) {
 			children.Add(new NativeShape(shape, Worksheet));
 		}
-		void IDrawingObjectVisitor.Visit(DevExpress.SyvoRia.Model.GroupShape groupShape) {
+		void IDrawingObjectVisitor.Visit(DevExpress.XtraSpreadsheet.Model.GroupShape groupShape) {
 			children.Add(new NativeGroupShape(groupShape, Worksheet));
 		}
-		void IDrawingObjectVisitor.Visit(DevExpress.SyvoRia.Model.ConnectionShape connectionShape) {
+		void IDrawingObjectVisitor.Visit(DevExpress.XtraSpreadsheet.Model.ConnectionShape connectionShape) {
 			children.Add(new NativeConnector(connectionShape, Worksheet));
 		}
-		void IDrawingObjectVisitor.Visit(DevExpress.SyvoRia.Model.FormControlBase formControl) {
+		void IDrawingObjectVisitor.Visit(DevExpress.XtraSpreadsheet.Model.FormControlBase formControl) {
 		}
 		void IDrawingObjectVisitor.Visit(SmartArtDiagram smartArt) {
 		}
@@ -174,16 +174,16 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 					nativeDrawing = new NativeChart((Chart)drawing, Worksheet);
 					break;
 				case DrawingObjectType.Picture:
-					nativeDrawing = new NativePicture((DevExpress.SyvoRia.Model.Picture)drawing, Worksheet);
+					nativeDrawing = new NativePicture((DevExpress.XtraSpreadsheet.Model.Picture)drawing, Worksheet);
 					break;
 				case DrawingObjectType.Shape:
-					nativeDrawing = new NativeShape((DevExpress.SyvoRia.Model.ModelShape)drawing, Worksheet);
+					nativeDrawing = new NativeShape((DevExpress.XtraSpreadsheet.Model.ModelShape)drawing, Worksheet);
 					break;
 				case DrawingObjectType.ConnectionShape:
-					nativeDrawing = new NativeConnector((DevExpress.SyvoRia.Model.ConnectionShape)drawing, Worksheet);
+					nativeDrawing = new NativeConnector((DevExpress.XtraSpreadsheet.Model.ConnectionShape)drawing, Worksheet);
 					break;
 				case DrawingObjectType.GroupShape:
-					nativeDrawing = new NativeGroupShape((DevExpress.SyvoRia.Model.GroupShape)drawing, Worksheet);
+					nativeDrawing = new NativeGroupShape((DevExpress.XtraSpreadsheet.Model.GroupShape)drawing, Worksheet);
 					break;
 			}
 			if(nativeDrawing != null)

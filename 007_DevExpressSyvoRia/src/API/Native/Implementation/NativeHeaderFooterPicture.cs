@@ -1,8 +1,8 @@
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeHeaderFooterPicture
 	/// <summary>
 	/// Wraps a model header/footer picture for the public API; every member calls CheckValid first,
@@ -98,7 +98,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			}
 			set {
 				CheckValid();
-				modelPicture.ColorType = (SyvoRia.Model.PictureColorType)value;
+				modelPicture.ColorType = (XtraSpreadsheet.Model.PictureColorType)value;
 			}
 		}
 		public bool LockAspectRatio {

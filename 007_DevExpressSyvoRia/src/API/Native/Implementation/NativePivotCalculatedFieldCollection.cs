@@ -4,16 +4,16 @@ using System.Collections.Generic;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Spreadsheet;
 using System.Linq;
 using PivotField = DevExpress.Spreadsheet.PivotField;
-using ModelPivotField = DevExpress.SyvoRia.Model.PivotField;
-using PivotFieldCollection = DevExpress.SyvoRia.Model.PivotFieldCollection;
+using ModelPivotField = DevExpress.XtraSpreadsheet.Model.PivotField;
+using PivotFieldCollection = DevExpress.XtraSpreadsheet.Model.PivotFieldCollection;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Wraps the pivot's calculated fields and follows the model field collection through its
 	/// events, so undo and redo keep the list in step. The code expects database fields to come

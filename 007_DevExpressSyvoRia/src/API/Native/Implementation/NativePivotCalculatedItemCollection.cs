@@ -5,10 +5,10 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using PivotItem = DevExpress.Spreadsheet.PivotItem;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativePivotCalculatedItemCollection
 	/// <summary>
 	/// Exposes only the cache's calculated items whose first pivot-area reference points at this

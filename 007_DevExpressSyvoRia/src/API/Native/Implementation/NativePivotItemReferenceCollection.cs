@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// A plain list. It adds nothing beyond List and the API interface.
 	/// </summary>

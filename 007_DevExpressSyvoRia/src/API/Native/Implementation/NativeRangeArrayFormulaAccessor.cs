@@ -1,21 +1,21 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System;
 	using DevExpress.Office.Model;
-	using DevExpress.SyvoRia;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Reads and writes the array formula that covers exactly this model range.
 	/// </summary>
 	internal class NativeRangeArrayFormulaAccessor {
 		#region Fields
-		DevExpress.SyvoRia.Model.CellRange modelRange;
+		DevExpress.XtraSpreadsheet.Model.CellRange modelRange;
 		#endregion
-		public NativeRangeArrayFormulaAccessor(DevExpress.SyvoRia.Model.CellRange modelRange) {
+		public NativeRangeArrayFormulaAccessor(DevExpress.XtraSpreadsheet.Model.CellRange modelRange) {
 			this.modelRange = modelRange;
 		}
 		#region Properties
-		DevExpress.SyvoRia.Model.CellRange ModelRange { get { return modelRange; } }
-		DevExpress.SyvoRia.Model.Worksheet ModelWorksheet { get { return ModelRange.Worksheet as DevExpress.SyvoRia.Model.Worksheet; } }
+		DevExpress.XtraSpreadsheet.Model.CellRange ModelRange { get { return modelRange; } }
+		DevExpress.XtraSpreadsheet.Model.Worksheet ModelWorksheet { get { return ModelRange.Worksheet as DevExpress.XtraSpreadsheet.Model.Worksheet; } }
 		#endregion
 		public string GetValue() {
 			ICell modelCell = ModelRange.GetFirstCellUnsafe() as ICell;
@@ -28,7 +28,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				return GetFormulaFromSingleCell(modelCell);
 			int index = ModelWorksheet.ArrayFormulaRanges.FindArrayFormulaIndexExactRange(ModelRange);
 			if (index >= 0) {
-				DevExpress.SyvoRia.Model.CellRange result = ModelWorksheet.ArrayFormulaRanges[index];
+				DevExpress.XtraSpreadsheet.Model.CellRange result = ModelWorksheet.ArrayFormulaRanges[index];
 				if (result.Equals(ModelRange))
 					return ModelWorksheet.ArrayFormulaRanges.GetArrayFormulaByRangeIndex(index).GetBody(modelCell);
 			}

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System;
-	using DevExpress.SyvoRia;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Reads and writes formula bodies for each cell through the merged-cells accessor base.
 	/// </summary>

@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System;
-	using DevExpress.SyvoRia;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Only reports whether cells hold formulas.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeRangeCellsTextAccessor
 	internal class NativeRangeCellsTextAccessor : RangeMergedCellsPropertyAccessor<string> {
 		readonly WorkbookDataContext context;

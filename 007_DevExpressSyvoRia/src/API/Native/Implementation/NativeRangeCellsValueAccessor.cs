@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System;
 	using DevExpress.Office.Model;
-	using DevExpress.SyvoRia;
-	using DevExpress.SyvoRia.Model;
+	using DevExpress.XtraSpreadsheet;
+	using DevExpress.XtraSpreadsheet.Model;
 	/// <summary>
 	/// Reads and writes cell values across a range and can give date values a default date format.
 	/// </summary>

@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeRangeConditionalFormatting
 	/// <summary>
 	/// Maps LowBound and HighBound onto the first and second values of the model rule, both read
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region RangeConditionalFormatting Members
 		public DevExpress.Spreadsheet.ConditionalFormattingRangeCondition Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingRangeCondition)ModelCondition.Condition; }
-			set { ModelCondition.Condition = (DevExpress.SyvoRia.Model.ConditionalFormattingRangeCondition)value; }
+			set { ModelCondition.Condition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingRangeCondition)value; }
 		}
 		public string LowBound {
 			get { return ValueInvariant; }

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Globalization;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Data;
-using DevExpress.SyvoRia.DocumentFormats.Xlsx.Internal;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Data;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Xlsx.Internal;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeRangeReferenceParseHelper
 	internal class NativeRangeReferenceParseHelper {
 		static HashSet<Type> CreateAllowedExpressionTypeTable() {
@@ -68,15 +68,15 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			// A missing defined name evaluates to a Name error, which is reported as "not found"
 			// rather than as a malformed expression.
 			if (isDefinedName && calculatedRange.IsError && calculatedRange.ErrorValue.Type == ModelCellErrorType.Name)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorDefinedNameNotFounded);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorDefinedNameNotFounded);
 			CellRangeBase innerRange = calculatedRange.CellRangeValue;
 			if (innerRange != null && innerRange.RangeType == CellRangeType.UnionRange)
 				CheckUnionRange((CellUnion)innerRange);
 			if (innerRange == null || innerRange.Worksheet == null)
 				if (isDefinedName)
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorIncorrectReferenceExpressionInDefinedName);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorIncorrectReferenceExpressionInDefinedName);
 				else
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorIncorrectReferenceExpression);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorIncorrectReferenceExpression);
 			// A reference to another sheet is wrapped with that sheet's own native worksheet,
 			// looked up by name.
 			if (innerRange.Worksheet != nativeWorksheet.ModelWorksheet)
@@ -85,7 +85,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		}
 		void CheckUnionRange(CellUnion cellUnion) {
 			if (!cellUnion.CheckSheetSameness())
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorUnionRangesWithDifferentWorksheets);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorUnionRangesWithDifferentWorksheets);
 			// Every area sits on one sheet, so that sheet is given to the union itself. Without
 			// it, the null-worksheet check below would reject every union.
 			cellUnion.Worksheet = cellUnion.InnerCellRanges[0].Worksheet;
@@ -111,7 +111,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				}
 			}
 			if (!isValidFormula)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorIncorrectReferenceExpression);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorIncorrectReferenceExpression);
 		}
 		public static void ValidateRowColumnIndex(int index, string message) {
 		}
@@ -125,7 +125,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				if (worksheet == null)
 					worksheet = (NativeWorksheet)range.Worksheet;
 				else if (range.Worksheet != worksheet) {
-					SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorUnionRangesWithDifferentWorksheets);
+					SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorUnionRangesWithDifferentWorksheets);
 				}
 				CellRangeBase innerRange = worksheet.GetModelRange(range);
 				foreach (CellRange cellRange in innerRange.GetAreasEnumerable())
@@ -149,7 +149,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		internal static Spreadsheet.Range ExcludeRange(Spreadsheet.Range range, Spreadsheet.Range other) {
 			NativeWorksheet nativeWorksheet1 = (NativeWorksheet)range.Worksheet;
 			if (other.Worksheet != nativeWorksheet1)
-				SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorExcludeRangeFromAnotherWorksheet);
+				SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorExcludeRangeFromAnotherWorksheet);
 			CellRangeBase cellRange1 = nativeWorksheet1.GetModelRange(range);
 			CellRangeBase cellRange2 = nativeWorksheet1.GetModelRange(other);
 			CellRangeBase result = cellRange1.ExcludeRange(cellRange2);

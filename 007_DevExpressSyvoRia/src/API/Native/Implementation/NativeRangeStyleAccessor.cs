@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
-using Row = DevExpress.SyvoRia.Model.Row;
-using Cell = DevExpress.SyvoRia.Model.Cell;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
+using Row = DevExpress.XtraSpreadsheet.Model.Row;
+using Cell = DevExpress.XtraSpreadsheet.Model.Cell;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	static class NativeRangeStyleAccessor {
 		public static void SetStyle(NativeRange range, Style newStyle) {
 			NativeCellStyle value = newStyle as NativeCellStyle;
 			if (value == null)
-				DevExpress.SyvoRia.Utils.SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorUseInvalidStyle);
+				DevExpress.XtraSpreadsheet.Utils.SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorUseInvalidStyle);
 			if(value.ModelCellStyle.DocumentModel != range.ModelWorkbook)
-				DevExpress.SyvoRia.Utils.SpreadsheetExceptions.ThrowInvalidOperationException(SyvoRiaStringId.Msg_ErrorUseStyleFromAnotherWorkbook);
+				DevExpress.XtraSpreadsheet.Utils.SpreadsheetExceptions.ThrowInvalidOperationException(XtraSpreadsheetStringId.Msg_ErrorUseStyleFromAnotherWorkbook);
 			SetValueCore(range.ModelRange, value.ModelCellStyle);
 		}
 		/// <summary>

@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeRankConditionalFormatting
 	/// <summary>
 	/// Public wrapper over a model rank rule; the public and model condition enums are cast to each
@@ -18,7 +18,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region RankConditionalFormatting Members
 		public DevExpress.Spreadsheet.ConditionalFormattingRankCondition Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingRankCondition)ModelCondition.Condition; }
-			set { ModelCondition.Condition = (DevExpress.SyvoRia.Model.ConditionalFormattingRankCondition)value; }
+			set { ModelCondition.Condition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingRankCondition)value; }
 		}
 		public int Rank {
 			get { return ModelCondition.Rank; }

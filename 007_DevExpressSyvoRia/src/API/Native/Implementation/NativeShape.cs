@@ -1,7 +1,7 @@
 using DevExpress.Spreadsheet;
 using DevExpress.Spreadsheet.Drawings;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// The fill, outline, geometry and text wrappers are created lazily and cached, so repeated
 	/// reads return the same object.

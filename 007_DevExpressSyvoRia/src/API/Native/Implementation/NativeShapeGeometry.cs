@@ -1,7 +1,7 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Drawing;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	internal class NativeShapeGeometry : NativeObjectBase, ShapeGeometry {
 		readonly ShapeProperties modelShapeProperties;
 		readonly NativeWorkbook nativeWorkbook;
@@ -21,7 +21,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			set {
 				CheckValid();
 				if (value == ShapeGeometryPreset.Custom)
-					SpreadsheetExceptions.ThrowInvalidOperationException(Localization.SyvoRiaStringId.Msg_ErrorSetShapeCustomPreset);
+					SpreadsheetExceptions.ThrowInvalidOperationException(Localization.XtraSpreadsheetStringId.Msg_ErrorSetShapeCustomPreset);
 				// Changing the type and clearing the old adjust values form one update, so the new
 				// preset never pairs with stale adjustments.
 				nativeWorkbook.DocumentModel.BeginUpdate();

@@ -3,9 +3,9 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.DrawingML;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Wraps the text body of a shape. Every member calls CheckValid first, so an invalidated
 	/// wrapper refuses access.

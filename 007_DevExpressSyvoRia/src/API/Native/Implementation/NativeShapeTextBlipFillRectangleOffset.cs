@@ -2,7 +2,7 @@
 using DevExpress.Office.Model;
 using DevExpress.Office.Drawing;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextBlipFillRectangleOffset
 	/// <summary>
 	/// Fill rectangle of a picture text fill. Its validity follows the owning picture fill, and

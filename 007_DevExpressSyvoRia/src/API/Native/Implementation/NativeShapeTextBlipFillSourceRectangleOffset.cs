@@ -2,7 +2,7 @@
 using DevExpress.Office.Model;
 using DevExpress.Office.Drawing;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextBlipFillSourceRectangleOffset
 	/// <summary>
 	/// Source rectangle of a picture text fill. Its validity follows the owning fill, and a set

@@ -11,12 +11,12 @@ using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Spreadsheet.Charts;
 using DevExpress.Utils;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using GradientStopInfo = DevExpress.Spreadsheet.Drawings.GradientStopInfo;
 using DrawingGradientStopInfo = DevExpress.Office.Drawing.GradientStopInfo;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextFillOutlineBase
 
 	/// <summary>

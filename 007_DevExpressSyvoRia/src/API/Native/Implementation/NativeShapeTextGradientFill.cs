@@ -5,7 +5,7 @@ using DevExpress.Office.Model;
 using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Office.Drawing;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextGradientFill
 	/// <summary>
 	/// Gradient fill of the text runs in a range, for either the text fill or the text outline

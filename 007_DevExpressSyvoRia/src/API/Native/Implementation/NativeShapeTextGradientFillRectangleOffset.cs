@@ -2,7 +2,7 @@
 using DevExpress.Office.Model;
 using DevExpress.Office.Drawing;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextGradientFillRectangleOffset
 	/// <summary>
 	/// Fill rectangle of a gradient text fill. Its validity always follows the owning fill, and

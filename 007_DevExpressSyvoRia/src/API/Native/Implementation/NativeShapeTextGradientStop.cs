@@ -1,7 +1,7 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using DevExpress.Office.Drawing;
 	using DevExpress.Spreadsheet;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using System;
 	using System.Drawing;
 	/// <summary>
@@ -24,7 +24,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				// The stop list can shrink after this wrapper is made, so an index past the end
 				// counts as a deleted object.
 				if (gradientStops.Count <= index)
-					throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseDeletedObject));
+					throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseDeletedObject));
 				int position = gradientStops[index].Position;
 				return DrawingValueConverter.FromPercentage(position);
 			}
@@ -34,7 +34,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				nativeShapeTextGradientFill.CheckValid();
 				GradientStopCollection gradientStops = ((DrawingGradientFill)nativeShapeTextGradientFill.FirstFill).GradientStops;
 				if (gradientStops.Count <= index)
-					throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseDeletedObject));
+					throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseDeletedObject));
 				return gradientStops[index].Color.FinalColor;
 			}
 		}

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
-	using DevExpress.SyvoRia.Localization;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
+	using DevExpress.XtraSpreadsheet.Localization;
 	using System;
 	abstract class NativeShapeTextObjectBase  {
 		bool isValid;
@@ -25,7 +25,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		protected abstract bool CalcIsValid();
 		internal void CheckValid() {
 			if (!IsValid)
-				throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseDeletedObject));
+				throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseDeletedObject));
 		}
 	}
 }

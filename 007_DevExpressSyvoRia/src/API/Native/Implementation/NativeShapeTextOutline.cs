@@ -4,7 +4,7 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Drawing;
 using DevExpress.Spreadsheet.Drawings;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextOutline
 	/// <summary>
 	/// Outline style of the text runs. CalcIsValid always returns true, so the getters fall back to

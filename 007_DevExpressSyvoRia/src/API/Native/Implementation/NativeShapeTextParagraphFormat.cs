@@ -8,10 +8,10 @@ using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Spreadsheet.Charts;
 using DevExpress.Utils;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextParagraphFormat
 
 	/// <summary>

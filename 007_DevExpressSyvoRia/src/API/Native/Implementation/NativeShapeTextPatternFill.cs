@@ -6,7 +6,7 @@ using DevExpress.Office.Model;
 using System.Drawing;
 using DevExpress.Spreadsheet;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextPatternFill
 	/// <summary>
 	/// Pattern fill of the text runs in a range, valid only while the first run has a pattern fill

@@ -4,7 +4,7 @@ using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 #endregion
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextPictureFill
 	/// <summary>
 	/// Picture fill of the text runs in a range. It holds the same validity rule as the other

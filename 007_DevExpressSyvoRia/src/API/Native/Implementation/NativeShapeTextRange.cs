@@ -9,11 +9,11 @@ using DevExpress.Office.History;
 using DevExpress.Spreadsheet;
 using DevExpress.Spreadsheet.Drawings;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeShapeTextRange
 
 	class NativeShapeTextRange : ShapeTextRange, ShapeFormatBase, ShapeTextFont {
@@ -362,7 +362,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region ShapeTextRange
 		internal void CheckValid() {
 			if (!NativeShapeText.IsValid)
-				throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseDeletedObject));
+				throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseDeletedObject));
 		}
 		#region ShapeFormat
 		public ShapeFill Fill {

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using DevExpress.Office.Drawing;
 	using DevExpress.Office.Model;
 	using DevExpress.Spreadsheet.Drawings;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Services;
-using ModelSheetAutoFilter = DevExpress.SyvoRia.Model.SheetAutoFilter;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Services;
+using ModelSheetAutoFilter = DevExpress.XtraSpreadsheet.Model.SheetAutoFilter;
+using DevExpress.XtraSpreadsheet.Commands;
 using SheetAutoFilter = DevExpress.Spreadsheet.SheetAutoFilter;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeSheetAutoFilter
 	internal class NativeSheetAutoFilter : NativeAutoFilterBase, SheetAutoFilter {
 		public NativeSheetAutoFilter(ModelSheetAutoFilter modelAutoFilter, NativeWorksheet nativeWorksheet) : base(modelAutoFilter, nativeWorksheet) { }
@@ -33,13 +33,13 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			CheckValid();
 			// Pivot areas are rejected before any range is computed, and nothing is changed.
 			if (NativeWorksheet.ContainsPivotTable(range)) {
-				ApiErrorHandler.Instance.HandleError(new DevExpress.SyvoRia.Model.ModelErrorInfo(Model.ModelErrorType.PivotTableCanNotBeChanged));
+				ApiErrorHandler.Instance.HandleError(new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(Model.ModelErrorType.PivotTableCanNotBeChanged));
 				return;
 			}
-			DevExpress.SyvoRia.Model.CellRange modifiedRange = GetModifiedRange(range, allowExpand);
+			DevExpress.XtraSpreadsheet.Model.CellRange modifiedRange = GetModifiedRange(range, allowExpand);
 			// Table and other bound-range checks run on the final, possibly grown area, not on the
 			// caller's range.
-			DevExpress.SyvoRia.Model.IModelErrorInfo onBoundRangesError = NativeWorksheet.ModelWorksheet.BoundedRanges.CanApplyAutoFilter(modifiedRange);
+			DevExpress.XtraSpreadsheet.Model.IModelErrorInfo onBoundRangesError = NativeWorksheet.ModelWorksheet.BoundedRanges.CanApplyAutoFilter(modifiedRange);
 			if (onBoundRangesError != null) {
 				ApiErrorHandler.Instance.HandleError(onBoundRangesError);
 				return;
@@ -57,19 +57,19 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				DocumentModel.EndUpdate();
 			}
 		}
-		DevExpress.SyvoRia.Model.CellRange GetModifiedRange(Spreadsheet.Range range, bool allowExpand) {
+		DevExpress.XtraSpreadsheet.Model.CellRange GetModifiedRange(Spreadsheet.Range range, bool allowExpand) {
 			ApiErrorHandler handler = ApiErrorHandler.Instance;
 			if (range == null) 
-				handler.HandleError(new DevExpress.SyvoRia.Model.ModelErrorInfo(Model.ModelErrorType.ErrorInvalidRange));
+				handler.HandleError(new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(Model.ModelErrorType.ErrorInvalidRange));
 			IList<Spreadsheet.Table> tables = range.Worksheet.Tables.GetTables(range);
 			if (tables.Count > 0)
-				handler.HandleError(new DevExpress.SyvoRia.Model.ModelErrorInfo(Model.ModelErrorType.ErrorRangeContainsTable));
-			DevExpress.SyvoRia.Model.CellRange filterRange = GetFilterRange(NativeWorksheet.GetModelSingleRange(range), allowExpand);
+				handler.HandleError(new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(Model.ModelErrorType.ErrorRangeContainsTable));
+			DevExpress.XtraSpreadsheet.Model.CellRange filterRange = GetFilterRange(NativeWorksheet.GetModelSingleRange(range), allowExpand);
 			if (filterRange == null || IsEmptyWorksheet(filterRange)) 
-				handler.HandleError(new DevExpress.SyvoRia.Model.ModelErrorInfo(Model.ModelErrorType.ErrorRangeConsistsOfEmptyCells));
+				handler.HandleError(new DevExpress.XtraSpreadsheet.Model.ModelErrorInfo(Model.ModelErrorType.ErrorRangeConsistsOfEmptyCells));
 			return filterRange;
 		}
-		DevExpress.SyvoRia.Model.CellRange GetFilterRange(DevExpress.SyvoRia.Model.CellRange modelRange, bool allowExpand) {
+		DevExpress.XtraSpreadsheet.Model.CellRange GetFilterRange(DevExpress.XtraSpreadsheet.Model.CellRange modelRange, bool allowExpand) {
 			// Growing takes in the adjoining data around the given area.
 			if (allowExpand) {
 				SortOrFilterRangeHelper helper = new SortOrFilterRangeHelper(modelRange);
@@ -79,7 +79,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			// null, which is reported as empty cells.
 			return modelRange.Intersection(NativeWorksheet.ModelWorksheet.GetUsedRange(true, false));
 		}
-		bool IsEmptyWorksheet(DevExpress.SyvoRia.Model.CellRange filterRange) {
+		bool IsEmptyWorksheet(DevExpress.XtraSpreadsheet.Model.CellRange filterRange) {
 			// A one-cell result with no existing cell counts as an empty sheet. For one cell, the
 			// right column equals the left column.
 			return filterRange.CellCount == 1 && NativeWorksheet.ModelWorksheet.TryGetCell(filterRange.RightColumnIndex, filterRange.TopRowIndex) == null;

@@ -3,12 +3,12 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.DalratraPrinting;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Base for native sheet wrappers; after invalidation, Name and Print throw the sheet-specific
 	/// error.
@@ -28,7 +28,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		public IWorkbook Workbook { get { return workbook; } }
 		protected abstract InternalSheetBase SheetBase { get; }
 		protected internal DocumentModel ModelWorkbook { [System.Diagnostics.DebuggerStepThrough] get { return (DocumentModel)NativeWorkbook.Model; } }
-		protected abstract SyvoRiaStringId InvalidatedSheetError { get; }
+		protected abstract XtraSpreadsheetStringId InvalidatedSheetError { get; }
 		protected internal bool IsValid {
 			get { return isValid; }
 			// Setting false also calls Invalidate on the derived sheet; setting true only sets the
@@ -83,7 +83,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		bool IPrintable.SupportsHelp() {
 			return workbook.PrintableImplementation.SupportsHelp();
 		}
-		void IBasePrintable.CreateArea(string areaName, DevExpress.DalratraPrinting.IBrickGraphics graph) {
+		void IBasePrintable.CreateArea(string areaName, DevExpress.XtraPrinting.IBrickGraphics graph) {
 			((IBasePrintable)workbook.PrintableImplementation).CreateArea(areaName, graph);
 		}
 		void IBasePrintable.Finalize(IPrintingSystem ps, ILink link) {

@@ -2,22 +2,22 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Export.Xl;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Utils;
 using NativeSpreadsheet = DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	using System.Collections;
 	using DevExpress.Spreadsheet;
 	using System.Diagnostics;
 	using System.Linq;
 	using System.Xml.Serialization;
-	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.SyvoRia.Layout;
+	using DevExpress.XtraSpreadsheet.Model.History;
+	using DevExpress.XtraSpreadsheet.Layout;
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Layout;
-	using DevExpress.SyvoRia.API.Native.Implementation;
+	using DevExpress.XtraSpreadsheet.API.Native.Implementation;
     /// <summary>
     /// Holds the wrappers for the workbook's sheets. The index and name lookups assume this list is
     /// in the same order as the model's SheetOrderCollection.
@@ -31,7 +31,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			this.innerList = new List<NativeSpreadsheet.Sheet>();
 		}
 		public NativeWorkbook NativeWorkbook { get { return workbook; } }
-		protected internal DevExpress.SyvoRia.Model.DocumentModel ModelWorkbook { [DebuggerStepThrough] get { return workbook.ModelWorkbook; } }
+		protected internal DevExpress.XtraSpreadsheet.Model.DocumentModel ModelWorkbook { [DebuggerStepThrough] get { return workbook.ModelWorkbook; } }
 		#region Collection implementation
 		List<NativeSpreadsheet.Sheet> InnerList { get { return innerList; } }
 		public IEnumerator<NativeSpreadsheet.Sheet> GetEnumerator() {
@@ -60,7 +60,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 			get {
 				int sheetIndex = ModelWorkbook.SheetOrderCollection.GetSheetIndexByName(name);
 				if (sheetIndex < 0)
-					SpreadsheetExceptions.ThrowArgumentOutOfRangeException(SyvoRiaStringId.Msg_ErrorSheetWithNameNotFound, "name");
+					SpreadsheetExceptions.ThrowArgumentOutOfRangeException(XtraSpreadsheetStringId.Msg_ErrorSheetWithNameNotFound, "name");
 				return this[sheetIndex];
 			}
 		}
@@ -112,7 +112,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// </summary>
 		void CheckSheetIndexArgument(int index) {
 			if (index < 0 || index >= ModelWorkbook.SheetOrderCollection.Count)
-				SpreadsheetExceptions.ThrowArgumentOutOfRangeException(SyvoRiaStringId.Msg_ErrorSheetIndexOutside, "index");
+				SpreadsheetExceptions.ThrowArgumentOutOfRangeException(XtraSpreadsheetStringId.Msg_ErrorSheetIndexOutside, "index");
 		}
 		public void AddCore(NativeSpreadsheet.Sheet sheet) {
 			InnerList.Add(sheet);
@@ -131,7 +131,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				return;
 			int sheetIndex = ModelWorkbook.SheetOrderCollection.IndexOf(sheetName);
 			if (sheetIndex < 0) {
-				DevExpress.SyvoRia.Utils.SpreadsheetExceptions.ThrowArgumentOutOfRangeException(DevExpress.SyvoRia.Localization.SyvoRiaStringId.Msg_ErrorSheetWithNameNotFound, "name");
+				DevExpress.XtraSpreadsheet.Utils.SpreadsheetExceptions.ThrowArgumentOutOfRangeException(DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.Msg_ErrorSheetWithNameNotFound, "name");
 			}
 			int currentSheetIndex = ModelWorkbook.SheetOrderCollection.IndexOf(currentSheetName);
 			// The index is the final position. With A,B,C,D, moving D after A gives 1. Moving A
@@ -150,7 +150,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 				return;
 			int sheetIndex = ModelWorkbook.SheetOrderCollection.IndexOf(sheetName);
 			if (sheetIndex < 0) {
-				DevExpress.SyvoRia.Utils.SpreadsheetExceptions.ThrowArgumentOutOfRangeException(DevExpress.SyvoRia.Localization.SyvoRiaStringId.Msg_ErrorSheetWithNameNotFound, "name");
+				DevExpress.XtraSpreadsheet.Utils.SpreadsheetExceptions.ThrowArgumentOutOfRangeException(DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.Msg_ErrorSheetWithNameNotFound, "name");
 			}
 			int currentSheetIndex = ModelWorkbook.SheetOrderCollection.IndexOf(currentSheetName);
 			// With A,B,C,D, moving A before C gives 1, so A lands between B and C. Moving D before

@@ -1,6 +1,6 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeSpreadsheetMailMergeOptions
 	/// <summary>
 	/// Thin wrapper; the setting is kept on the workbook model, so all instances share it.

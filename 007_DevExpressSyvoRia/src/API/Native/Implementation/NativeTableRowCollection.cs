@@ -1,9 +1,9 @@
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using Table = DevExpress.SyvoRia.Model.Table;
+using DevExpress.XtraSpreadsheet.Model;
+using Table = DevExpress.XtraSpreadsheet.Model.Table;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	internal class NativeTableRowCollection : TableRowCollection {
 		readonly NativeTable nativeTable;
 		public NativeTableRowCollection(NativeTable nativeTable) {

@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region NativeTextConditionalFormatting
 	/// <summary>
 	/// Text rules store their text as the rule value, so Text is read and written in the invariant
@@ -14,7 +14,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region NativeTextConditionalFormatting Members
 		public DevExpress.Spreadsheet.ConditionalFormattingTextCondition Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingTextCondition)ModelCondition.Condition; }
-			set { ModelCondition.Condition = (DevExpress.SyvoRia.Model.ConditionalFormattingTextCondition)value; }
+			set { ModelCondition.Condition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingTextCondition)value; }
 		}
 		public string Text {
 			get { return ValueInvariant; }
@@ -36,7 +36,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		#region NativeSpecialConditionalFormatting Members
 		public DevExpress.Spreadsheet.ConditionalFormattingSpecialCondition Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingSpecialCondition)ModelCondition.Condition; }
-			set { ModelCondition.Condition = (DevExpress.SyvoRia.Model.ConditionalFormattingSpecialCondition)value; }
+			set { ModelCondition.Condition = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingSpecialCondition)value; }
 		}
 		#endregion
 	}
@@ -53,7 +53,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// </summary>
 		public DevExpress.Spreadsheet.ConditionalFormattingTimePeriod Condition {
 			get { return (DevExpress.Spreadsheet.ConditionalFormattingTimePeriod)ModelCondition.TimePeriod; }
-			set { ModelCondition.TimePeriod = (DevExpress.SyvoRia.Model.ConditionalFormattingTimePeriod)value; }
+			set { ModelCondition.TimePeriod = (DevExpress.XtraSpreadsheet.Model.ConditionalFormattingTimePeriod)value; }
 		}
 		#endregion
 	}

@@ -1,5 +1,5 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
-	using DevExpress.SyvoRia.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
+	using DevExpress.XtraSpreadsheet.Model;
 	using DevExpress.Utils;
 	#region BorderStylePropertiesAccessor
 	/// <summary>

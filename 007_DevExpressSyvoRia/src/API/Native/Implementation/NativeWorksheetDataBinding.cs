@@ -1,9 +1,9 @@
 using System;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Localization;
 using IValueType = DevExpress.Spreadsheet.IValueType;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Public wrapper over a model bounded range. After Invalidate every checked member throws
 	/// InvalidOperationException.
@@ -45,7 +45,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		protected NativeWorksheet NativeWorksheet { get { return nativeWorksheet; } }
 		void CheckValid() {
 			if (!IsValid)
-				throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_ErrorUseDeletedObject));
+				throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_ErrorUseDeletedObject));
 		}
 		/// <summary>
 		/// Calling Invalidate twice throws, because the check runs before the reference is cleared.

@@ -1,14 +1,14 @@
 using System;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.PrintLayoutEngine;
-using DevExpress.SyvoRia.Utils;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.PrintLayoutEngine;
+using DevExpress.XtraSpreadsheet.Utils;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
 using Range = DevExpress.Spreadsheet.Range;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Reads and writes the sheet's print titles. A setter for one axis first reads the current
 	/// pair and passes the other axis back unchanged, so setting rows keeps the columns and setting
@@ -39,7 +39,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 					// Only a row interval is accepted. Plain cell ranges and column intervals are
 					// rejected.
 					if (repeatedRowsInterval == null || repeatedRowsInterval.IsColumnInterval)
-						SpreadsheetExceptions.ThrowArgumentException(SyvoRiaStringId.Msg_ErrorRowIntervalRangeExpected);
+						SpreadsheetExceptions.ThrowArgumentException(XtraSpreadsheetStringId.Msg_ErrorRowIntervalRangeExpected);
 					// Positions are made absolute before the range is stored as the print title.
 					convertedRepeatedRows = repeatedRowsInterval.GetWithModifiedPositionType(PositionType.Absolute, PositionType.Absolute) as CellIntervalRange;
 				}
@@ -67,7 +67,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 					CellRangeBase repeatedColumns = sheet.GetModelRangeCheckThisWorksheet(value);
 					CellIntervalRange repeatedColumnsInterval = repeatedColumns as CellIntervalRange;
 					if (repeatedColumnsInterval == null || repeatedColumnsInterval.IsRowInterval)
-						SpreadsheetExceptions.ThrowArgumentException(SyvoRiaStringId.Msg_ErrorRowIntervalRangeExpected);
+						SpreadsheetExceptions.ThrowArgumentException(XtraSpreadsheetStringId.Msg_ErrorRowIntervalRangeExpected);
 					convertedRepeatedColumns = repeatedColumnsInterval.GetWithModifiedPositionType(PositionType.Absolute, PositionType.Absolute) as CellIntervalRange;
 				}
 				// Index 1 holds the current rows, which are passed back unchanged.

@@ -1,10 +1,10 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Localization;
-using DataSourceRangeBoundTable = DevExpress.SyvoRia.Model.DataSourceRangeBoundTable;
-using Table = DevExpress.SyvoRia.Model.Table;
+using DevExpress.XtraSpreadsheet.Localization;
+using DataSourceRangeBoundTable = DevExpress.XtraSpreadsheet.Model.DataSourceRangeBoundTable;
+using Table = DevExpress.XtraSpreadsheet.Model.Table;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Binding whose model range can own a worksheet table; exposes the matching public Table
 	/// wrapper.
@@ -19,7 +19,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		/// binding has no table or no wrapper matches.
 		/// </summary>
 		Table GetTable() {
-			DevExpress.SyvoRia.Model.Table modelTable = ModelBoundedRange.Table;
+			DevExpress.XtraSpreadsheet.Model.Table modelTable = ModelBoundedRange.Table;
 			if(modelTable == null)
 				return null;
 			NativeTableCollection nativeTables = (NativeWorksheet.Tables as NativeTableCollection);

@@ -2,8 +2,8 @@ using System;
 using DevExpress.Utils;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Commands;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Commands;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region PropertyAccessor (abstract class)
 	public abstract class PropertyAccessor<T> {
 		public abstract T GetValue();

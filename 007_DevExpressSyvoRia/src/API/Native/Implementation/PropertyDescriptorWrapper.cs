@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Forwards every member to the wrapped descriptor except DisplayName, which can be replaced,
 	/// for example by a DataColumn caption.

@@ -1,10 +1,10 @@
 #region Using directives
 
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
 #endregion
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region ProtectionLockedPropertyAccessor
 	public class ProtectionLockedPropertyAccessor : RangeFormatsValuePropertyAccessor<bool> {
 		#region InitializeProperies

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region RangeCopyOptions
 	public class RangeCopyOptions {
 		/// <summary>

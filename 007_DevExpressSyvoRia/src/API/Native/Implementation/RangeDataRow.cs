@@ -1,9 +1,9 @@
 using System;
 using System.Text;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System.ComponentModel;
-using DevExpress.SyvoRia.Localization;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Localization;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region RangeDataRow
 	/// <summary>
 	/// One bound row exposed through a type descriptor. All rows share the property set of their
@@ -105,7 +105,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 		}
 		public override void SetValue(object component, object value) {
 			if (isReadOnly)
-				throw new InvalidOperationException(SyvoRiaLocalizer.GetString(SyvoRiaStringId.Msg_CannotChangeValueCellInBindingRangeAPI));
+				throw new InvalidOperationException(XtraSpreadsheetLocalizer.GetString(XtraSpreadsheetStringId.Msg_CannotChangeValueCellInBindingRangeAPI));
 			if (boundedRange != null) {
 				RangeDataRow rangeDataRow = (RangeDataRow)component;
 				boundedRange.SetValue(rangeDataRow.Index, inDataSourceIndex, value, propertyType);

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     public abstract class RangeSideCellsEnumeratorAdapter : IEnumerator<ICellBase> {
         readonly IEnumerator<ICellBase> innerEnumerator;
         readonly CellPosition topLeft;        

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation
 {
     public class RightRangeSideCellsEnumeratorAdapter : RangeSideCellsEnumeratorAdapter
     {

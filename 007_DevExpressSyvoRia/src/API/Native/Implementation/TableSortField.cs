@@ -1,6 +1,6 @@
 using System;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     /// <summary>
     /// A sort field in a table sort. Key is read-only; ModifyKey is the only member here that
     /// changes it.

@@ -1,6 +1,6 @@
 using DevExpress.Office;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     /// <summary>
     /// Neither Add nor Clear takes or returns a field. Items are read through ISimpleCollection.
     /// </summary>

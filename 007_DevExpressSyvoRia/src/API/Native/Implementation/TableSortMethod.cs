@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     /// <summary>
     /// Explicit values keep each member's number fixed even if members are reordered.
     /// </summary>

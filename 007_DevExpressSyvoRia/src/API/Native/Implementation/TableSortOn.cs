@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
     /// <summary>
     /// Explicit numbers, so reordering members leaves their values unchanged.
     /// </summary>

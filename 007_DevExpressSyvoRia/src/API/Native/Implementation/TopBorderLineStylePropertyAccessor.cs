@@ -1,7 +1,7 @@
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.API.Native.Implementation
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation
 {
     public class TopBorderLineStylePropertyAccessor : TopRangeSidePropertyAccessorBase<XlBorderLineStyle>
     {

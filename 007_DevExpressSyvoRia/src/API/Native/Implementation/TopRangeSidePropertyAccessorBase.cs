@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Export.Xl;
-using DevExpress.SyvoRia.Utils;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Utils;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	/// <summary>
 	/// Base for accessors that change only the top edge of a range: the first row of cells, and no
 	/// column formats.

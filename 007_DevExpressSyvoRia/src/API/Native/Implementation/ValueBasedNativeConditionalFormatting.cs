@@ -1,13 +1,13 @@
 using System.Globalization;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.API.Native.Implementation {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 	#region ValueBasedNativeConditionalFormatting (abstract class)
 	/// <summary>
 	/// Base for rules that store a formula value; values cross the API in the invariant culture
 	/// whatever culture the workbook uses.
 	/// </summary>
 	internal abstract class ValueBasedNativeConditionalFormatting : NativeConditionalFormatting {
-		protected ValueBasedNativeConditionalFormatting(NativeWorksheet worksheet, DevExpress.SyvoRia.Model.ConditionalFormatting modelCondition)
+		protected ValueBasedNativeConditionalFormatting(NativeWorksheet worksheet, DevExpress.XtraSpreadsheet.Model.ConditionalFormatting modelCondition)
 			: base(worksheet, modelCondition) {
 		}
 		protected WorkbookDataContext DataContext { get { return ModelConditionBase.Sheet.DataContext; } }
@@ -47,7 +47,7 @@ namespace DevExpress.SyvoRia.API.Native.Implementation {
 	/// pop as Value.
 	/// </summary>
 	internal abstract class RangeValueBasedNativeConditionalFormatting : ValueBasedNativeConditionalFormatting {
-		protected RangeValueBasedNativeConditionalFormatting(NativeWorksheet worksheet, DevExpress.SyvoRia.Model.ConditionalFormatting modelCondition)
+		protected RangeValueBasedNativeConditionalFormatting(NativeWorksheet worksheet, DevExpress.XtraSpreadsheet.Model.ConditionalFormatting modelCondition)
 			: base(worksheet, modelCondition) {
 		}
 		protected string Value2Invariant {

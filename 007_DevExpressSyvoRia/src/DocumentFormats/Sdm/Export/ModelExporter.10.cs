@@ -5,10 +5,10 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	#region ModelExporter
 	public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor, IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor, IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker, IDrawingObjectVisitor, IChainPrecedentVisitor, IHistoryWriter, IPivotCacheRecordValueVisitor, IPivotCellDataFieldCalculationInfoVisitor {
 		#region IPivotCacheRecordValueVisitor Members

@@ -3,26 +3,26 @@ using System;
 using System.IO;
 using System.Text;
 using System.Drawing;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Office;
-using DevExpress.SyvoRia;
-using DevExpress.SyvoRia.Localization;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Internal;
+using DevExpress.XtraSpreadsheet;
+using DevExpress.XtraSpreadsheet.Localization;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Model.External;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Model.External;
 using DevExpress.Office.Model;
 using DevExpress.Utils.Text;
 using DevExpress.Office.DrawingML;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Export.Html;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Export.Html;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
 #endregion
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	#region ModelExporter
 	public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor, IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor, IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker, IDrawingObjectVisitor, IChainPrecedentVisitor, IHistoryWriter, IPivotCacheRecordValueVisitor, IPivotCellDataFieldCalculationInfoVisitor {
 		#region Slicers

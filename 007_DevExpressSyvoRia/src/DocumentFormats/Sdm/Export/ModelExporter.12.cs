@@ -5,30 +5,30 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Xml;
-using DevExpress.SyvoRia.Export;
+using DevExpress.XtraSpreadsheet.Export;
 using DevExpress.Office;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model.External;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model.External;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Services;
-using DevExpress.SyvoRia.Localization;
+using DevExpress.XtraSpreadsheet.Localization;
 using DevExpress.Office.Utils;
 using DevExpress.Office.PInvoke;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Commands.Internal;
-using DevExpress.SyvoRia.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
 using DevExpress.Utils;
 using DevExpress.Office.DrawingML;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Import;
-using Comment = DevExpress.SyvoRia.Model.Comment;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Import;
+using Comment = DevExpress.XtraSpreadsheet.Model.Comment;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
 #endregion
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class ModelExporter : IChartTextVisitor,
 		IAxisVisitor, IChartViewVisitor,
 		ISeriesVisitor,

@@ -1,21 +1,21 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
-using DD = DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DD = DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Commands;
+using DevExpress.XtraSpreadsheet.Commands;
 using DevExpress.Office.Model;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model.Sql;
+using DevExpress.XtraSpreadsheet.Model.Sql;
 using DevExpress.Utils.Commands;
 using DevExpress.Office.History;
 using DevExpress.Office.PInvoke;
 using DevExpress.Spreadsheet;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	#region ModelExporter
 	public partial class ModelExporter :
 		IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor,

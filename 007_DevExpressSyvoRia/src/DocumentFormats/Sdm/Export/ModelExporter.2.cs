@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
@@ -11,15 +11,15 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
 	using DevExpress.Office.Model;
 	using DevExpress.Office.Utils;
 	using DevExpress.Office.Internal;
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Model.External;
-	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.SyvoRia.Utils;
-	using DevExpress.SyvoRia.Model.Serialization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Model.External;
+	using DevExpress.XtraSpreadsheet.Model.History;
+	using DevExpress.XtraSpreadsheet.Utils;
+	using DevExpress.XtraSpreadsheet.Model.Serialization;
 	using DevExpress.Spreadsheet;
 	using DevExpress.Office.Services.Implementation;
 	using DevExpress.Office.Export;
-	using DevExpress.SyvoRia.Commands;
+	using DevExpress.XtraSpreadsheet.Commands;
 	using System.ComponentModel;
 	using System.Drawing.Drawing2D;
 	#region ModelExporter

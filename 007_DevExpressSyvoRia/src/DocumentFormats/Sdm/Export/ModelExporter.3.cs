@@ -6,9 +6,9 @@ using DevExpress.Office.DrawingML;
 using DevExpress.Office.History;
 using DevExpress.Office.PInvoke;
 using DevExpress.Office.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services;
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor, IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor, IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker, IDrawingObjectVisitor, IChainPrecedentVisitor, IHistoryWriter, IPivotCacheRecordValueVisitor, IPivotCellDataFieldCalculationInfoVisitor {
 		#region IDrawingEffectVisitor Members
 		/// <summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
     #region Using
     using System;
     using System.Collections.Generic;
@@ -15,12 +15,12 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
     using DevExpress.Office.Model;
     using DevExpress.Office.Utils;
     using DevExpress.Utils;
-    using DevExpress.DalratraPrinting.Native;
-    using DevExpress.SyvoRia.Model;
-    using static DevExpress.SyvoRia.Model.DataValidation;
-    using DevExpress.SyvoRia.Services;
-    using DevExpress.SyvoRia.Services.Implementation;
-    using DevExpress.SyvoRia.Utils;
+    using DevExpress.XtraPrinting.Native;
+    using DevExpress.XtraSpreadsheet.Model;
+    using static DevExpress.XtraSpreadsheet.Model.DataValidation;
+    using DevExpress.XtraSpreadsheet.Services;
+    using DevExpress.XtraSpreadsheet.Services.Implementation;
+    using DevExpress.XtraSpreadsheet.Utils;
     #endregion
     public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor, IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor,
        IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker, IDrawingObjectVisitor, IChainPrecedentVisitor, IHistoryWriter, IPivotCacheRecordValueVisitor, IPivotCellDataFieldCalculationInfoVisitor {

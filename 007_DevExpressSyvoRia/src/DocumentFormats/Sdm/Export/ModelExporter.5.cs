@@ -5,15 +5,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
-using DevExpress.SyvoRia.Utils.Trees;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
+using DevExpress.XtraSpreadsheet.Utils.Trees;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.Drawing;
 
 #endregion
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
     #region ModelExporter
     public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor,
         IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor, IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker,

@@ -6,11 +6,11 @@ using DevExpress.Office.Model;
 using DevExpress.Office.Services;
 using DevExpress.Utils;
 using DevExpress.Utils.Zip;
-using DevExpress.SyvoRia.Commands;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services.Implementation;
-using DevExpress.SyvoRia.Commands.Internal;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+using DevExpress.XtraSpreadsheet.Commands;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Commands.Internal;
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	#region ModelExporter
 	public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor,
 		IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor,

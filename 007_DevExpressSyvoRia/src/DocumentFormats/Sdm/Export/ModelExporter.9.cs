@@ -1,4 +1,4 @@
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -7,8 +7,8 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
     using DevExpress.Office.DrawingML;
     using DevExpress.Office.History;
     using DevExpress.Office.Utils;
-    using DevExpress.SyvoRia.Model;
-    using DevExpress.SyvoRia.Model.External;
+    using DevExpress.XtraSpreadsheet.Model;
+    using DevExpress.XtraSpreadsheet.Model.External;
     public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor, IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor, IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker, IDrawingObjectVisitor, IChainPrecedentVisitor, IHistoryWriter, IPivotCacheRecordValueVisitor, IPivotCellDataFieldCalculationInfoVisitor {
         /// <summary>
         /// The sheet id and row index are written ahead of the cell body. Presumably this is so a

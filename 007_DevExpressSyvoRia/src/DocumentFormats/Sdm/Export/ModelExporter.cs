@@ -6,9 +6,9 @@ using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.DrawingML;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
     #region ModelExporter
 	public partial class ModelExporter : IChartTextVisitor, IAxisVisitor, IChartViewVisitor, ISeriesVisitor, IDataReferenceVisitor,
 		IDrawingEffectVisitor, IColorTransformVisitor, IDrawingFillVisitor, IDrawingText3DVisitor, IDrawingTextAutoFitVisitor, IDrawingBulletVisitor, IDrawingTextRunVisitor, IPathInstructionWalker, 
@@ -97,7 +97,7 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
 			// The auto-text kind is written only for Auto text and comes after the visitor's
 			// payload, so a reader must check the type byte first to know whether this trailing
 			// byte exists.
-			if (text.TextType == DevExpress.SyvoRia.Model.ChartTextType.Auto)
+			if (text.TextType == DevExpress.XtraSpreadsheet.Model.ChartTextType.Auto)
 				writer.Write((byte)text.AutoTextType);
 		}
 		/// <summary>

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class ModelExporter {
 		void WriteAutoFilter(Worksheet sheet) {
 			SheetAutoFilter autoFilter = sheet.AutoFilter;

@@ -1,18 +1,18 @@
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class ModelExporter {
 		/// <summary>
 		/// The editor count is written without a collection id, unlike the other sheet collections.
 		/// </summary>
 		void WriteCustomCellInplaceEditors(Worksheet sheet) {
 			WorkbookDataContext dataContext = model.DataContext;
-			SyvoRia.Internal.CustomCellInplaceEditorCollection collection = sheet.CustomCellInplaceEditors;
+			XtraSpreadsheet.Internal.CustomCellInplaceEditorCollection collection = sheet.CustomCellInplaceEditors;
 			int count = collection.Count;
 			writer.Write(count);
 			for (int i = 0; i < count; i++) {
-				SyvoRia.Internal.CustomCellInplaceEditorInfo item = collection[i];
+				XtraSpreadsheet.Internal.CustomCellInplaceEditorInfo item = collection[i];
 				WritePersistentId(item);
 				writer.Write((byte)item.Type);
 				WriteCellRangeBase(item.Range);

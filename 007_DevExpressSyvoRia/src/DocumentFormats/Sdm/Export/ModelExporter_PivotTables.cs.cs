@@ -1,7 +1,7 @@
 using System;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class ModelExporter {
 		void WritePivotTables(Worksheet sheet) {
 			PivotTableCollection collection = sheet.PivotTables;

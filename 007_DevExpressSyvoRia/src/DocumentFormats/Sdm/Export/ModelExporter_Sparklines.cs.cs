@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	public partial class ModelExporter {
 		void WriteSparklineGroups(Worksheet sheet) {
 			SparklineGroupCollection collection = sheet.SparklineGroups;

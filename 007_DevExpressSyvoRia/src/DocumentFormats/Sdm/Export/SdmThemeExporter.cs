@@ -1,9 +1,9 @@
 using System.IO;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Export.Xls;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Export.Xls;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Export {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export {
 	/// <summary>
 	/// Builds the theme as a zip archive in memory and writes it prefixed by its byte length.
 	/// </summary>

@@ -3,23 +3,23 @@ using System.Reflection;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Office.DrawingML;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Import;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.External;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Model.Printing;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.External;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Model.Printing;
+using DevExpress.XtraSpreadsheet.Utils;
 using System.Windows.Forms;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
-	using DevExpress.SyvoRia.Model.NumberFormatting;
-	using DevExpress.SyvoRia.Model.Properties;
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
+	using DevExpress.XtraSpreadsheet.Model.NumberFormatting;
+	using DevExpress.XtraSpreadsheet.Model.Properties;
 	#region HistoryItemFactory
 	partial class HistoryItemFactory {
 		#region Producing methods
 		HistoryItem ProduceIndexChangedHistoryItem(int documentPartId, int targetObjectId) {
-			return new IndexChangedHistoryItem<DevExpress.SyvoRia.Model.DocumentModelChangeActions>(GetDocumentModelPart(documentPartId), reader.GetObject(targetObjectId) as IIndexBasedObject<DevExpress.SyvoRia.Model.DocumentModelChangeActions>);
+			return new IndexChangedHistoryItem<DevExpress.XtraSpreadsheet.Model.DocumentModelChangeActions>(GetDocumentModelPart(documentPartId), reader.GetObject(targetObjectId) as IIndexBasedObject<DevExpress.XtraSpreadsheet.Model.DocumentModelChangeActions>);
 		}
 		HistoryItem ProduceCompositeHistoryItem(int documentPartId, int targetObjectId) {
 			return new CompositeHistoryItem(model.MainPart);

@@ -1,8 +1,8 @@
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import
 {
-	using DevExpress.SyvoRia.Model;
-	using DevExpress.SyvoRia.Model.History;
-	using DevExpress.SyvoRia.Localization;
+	using DevExpress.XtraSpreadsheet.Model;
+	using DevExpress.XtraSpreadsheet.Model.History;
+	using DevExpress.XtraSpreadsheet.Localization;
 	using DevExpress.Office.History;
 	partial class HistoryItemFactory
 	{

@@ -1,14 +1,14 @@
 #pragma warning disable 1591
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
     using System.Collections.Generic;
     using DevExpress.Office;
     using DevExpress.Office.History;
     using DevExpress.Utils;
-    using DevExpress.SyvoRia;
-    using DevExpress.SyvoRia.Commands;
-    using DevExpress.SyvoRia.Model;
-    using DevExpress.SyvoRia.Model.History;
+    using DevExpress.XtraSpreadsheet;
+    using DevExpress.XtraSpreadsheet.Commands;
+    using DevExpress.XtraSpreadsheet.Model;
+    using DevExpress.XtraSpreadsheet.Model.History;
 
     internal partial class HistoryItemFactory {
         /// <summary>

@@ -4,8 +4,8 @@ using System.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+using DevExpress.XtraSpreadsheet.Model;
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public static class IHistoryReaderExtensions {
 		public static CellRange ReadCellRange(this IHistoryReader reader, DocumentModel model) {
 			bool isNull = reader.ReadBoolean();

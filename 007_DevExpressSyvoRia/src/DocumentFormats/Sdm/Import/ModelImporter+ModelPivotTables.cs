@@ -1,10 +1,10 @@
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public partial class ModelImporter {
 		/// <summary>
 		/// Every collection reader takes the same shape: a history id bound to the collection, an

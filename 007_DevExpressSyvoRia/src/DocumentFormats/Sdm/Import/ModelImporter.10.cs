@@ -1,17 +1,17 @@
 using System.IO;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Utils;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Utils;
 using DevExpress.Office.Model;
-using DevExpress.SyvoRia.Model.History;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Import;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Info;
+using DevExpress.XtraSpreadsheet.Model.History;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Import;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Info;
 using DevExpress.Charts.Model;
-using DevExpress.SyvoRia.DocumentFormats.Sdm.Export;
-using DevExpress.SyvoRia.Model.HistoryItems;
+using DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Export;
+using DevExpress.XtraSpreadsheet.Model.HistoryItems;
 using DevExpress.Office.History;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	#region ModelImporter
 	public partial class ModelImporter : IHistoryReader {
 		#region CustomUI

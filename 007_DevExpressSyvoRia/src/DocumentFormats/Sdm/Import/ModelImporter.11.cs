@@ -3,10 +3,10 @@ using System;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Internal;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Model;
 #endregion
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public partial class ModelImporter : IHistoryReader {
 		#region Conditional Formatting
 		ConditionalFormatting ReadFormulaCF(Worksheet sheet, CellRangeBase range) {

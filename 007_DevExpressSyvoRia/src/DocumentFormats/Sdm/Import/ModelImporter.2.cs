@@ -4,11 +4,11 @@ using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Utils;
 using DevExpress.Utils.Text;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
     public partial class ModelImporter : IHistoryReader {
         #region Charts
         /// <summary>

@@ -7,12 +7,12 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Model;
 using DevExpress.Office.Layout;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Import;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Import;
 using Diagnostics = System.Diagnostics;
-using DevExpress.SyvoRia.Import.Xls;
+using DevExpress.XtraSpreadsheet.Import.Xls;
 using DevExpress.Office.DrawingML;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	#region ModelImporter
 	public partial class ModelImporter : IHistoryReader {
 		/// <summary>

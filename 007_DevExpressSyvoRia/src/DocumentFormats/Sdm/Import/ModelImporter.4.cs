@@ -3,8 +3,8 @@ using System.Data.Common;
 using System.Globalization;
 using System.IO;
 
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Model.History;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Model.History;
 using DevExpress.Office.DrawingML;
 using DevExpress.Office.History;
 using DevExpress.Office;
@@ -12,7 +12,7 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Model;
 using DevExpress.Office.Drawing;
 using DevExpress.Utils;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public partial class ModelImporter : IHistoryReader {
 		#region Text
 		IDrawingTextAutoFit ReadTextAutoFit() {

@@ -5,22 +5,22 @@ using System.Linq;
 using DevExpress.Export;
 using DevExpress.Export.Xl;
 using DevExpress.Office;
-using DevExpress.SyvoRia.Model;
-using ModelChart = DevExpress.SyvoRia.Model.Chart;
+using DevExpress.XtraSpreadsheet.Model;
+using ModelChart = DevExpress.XtraSpreadsheet.Model.Chart;
 using SystemColor = System.Drawing.Color;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Import.Xls;
+using DevExpress.XtraSpreadsheet.Import.Xls;
 using DevExpress.Office.History;
 using DevExpress.Office.Drawing;
 using DevExpress.Office.Utils;
 using DevExpress.Office.Localization;
-using static DevExpress.SyvoRia.Model.ConditionalFormatting;
-using DevExpress.SyvoRia.Services.Implementation;
-using DevExpress.SyvoRia.Utils.Trees;
-using DevExpress.SyvoRia.Export;
-using DevExpress.SyvoRia.Internal;
+using static DevExpress.XtraSpreadsheet.Model.ConditionalFormatting;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Utils.Trees;
+using DevExpress.XtraSpreadsheet.Export;
+using DevExpress.XtraSpreadsheet.Internal;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public partial class ModelImporter : IHistoryReader {
 		#region ReadObjects
 		IDrawingObject ReadChart(Worksheet sheet) {
@@ -160,10 +160,10 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 			slicerFloatingObject.SetIndexInitial(reader.ReadInt32());
 			return slicerFloatingObject;
 		}
-		IDrawingObject ReadChartEx(DevExpress.SyvoRia.Model.Worksheet sheet) {
+		IDrawingObject ReadChartEx(DevExpress.XtraSpreadsheet.Model.Worksheet sheet) {
 			int chartExId = reader.ReadInt32();
 			DrawingObject drawingObject = CreateDrawingObject(sheet);
-			DevExpress.SyvoRia.Model.ChartEx chartEx = new DevExpress.SyvoRia.Model.ChartEx(drawingObject);
+			DevExpress.XtraSpreadsheet.Model.ChartEx chartEx = new DevExpress.XtraSpreadsheet.Model.ChartEx(drawingObject);
 			RegisterHistoryTarget(chartExId, chartEx);
 			ReadDrawingObject(chartEx.DrawingObject);
 			chartEx.SetIndexInitial(reader.ReadInt32());
@@ -532,9 +532,9 @@ namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
 			int id = reader.ReadInt32();
 			return model.SheetOrderCollection.GetById(id);
 		}
-		DevExpress.SyvoRia.Model.IChart GetParentChart() {
+		DevExpress.XtraSpreadsheet.Model.IChart GetParentChart() {
 			int id = reader.ReadInt32();
-			return HistoryReader.GetObject(id) as DevExpress.SyvoRia.Model.IChart;
+			return HistoryReader.GetObject(id) as DevExpress.XtraSpreadsheet.Model.IChart;
 		}
 		ISupportsInvalidate GetNotifyTarget() {
 			int id = reader.ReadInt32();

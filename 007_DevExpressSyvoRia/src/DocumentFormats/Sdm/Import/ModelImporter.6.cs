@@ -6,9 +6,9 @@ using DevExpress.Office.Drawing;
 using DevExpress.Office.History;
 using DevExpress.Office.Utils;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
     #region ModelImporter
     public partial class ModelImporter : DevExpress.Office.History.IHistoryReader {
         #region Fields

@@ -1,11 +1,11 @@
 #region #Using Directives
 using System;
 using System.Collections.Generic;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
 using DevExpress.Office.History;
 #endregion #Using Directives
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	#region ModelImporter
 	public partial class ModelImporter : IHistoryReader {
 		#region PivotCache

@@ -12,19 +12,19 @@ using DevExpress.Office.History;
 using DevExpress.Office.Model;
 using DevExpress.Office.Utils;
 using DevExpress.Spreadsheet;
-using DevExpress.SyvoRia.Import.OpenXml;
-using DevExpress.SyvoRia.Import.Xls;
-using DevExpress.SyvoRia.Model;
-using DevExpress.SyvoRia.Services;
-using DevExpress.SyvoRia.Services.Implementation;
+using DevExpress.XtraSpreadsheet.Import.OpenXml;
+using DevExpress.XtraSpreadsheet.Import.Xls;
+using DevExpress.XtraSpreadsheet.Model;
+using DevExpress.XtraSpreadsheet.Services;
+using DevExpress.XtraSpreadsheet.Services.Implementation;
 using DevExpress.Office.Model.History;
 using DevExpress.Utils;
 using System.Numerics;
 using DevExpress.Services.Implementation;
-using Table = DevExpress.SyvoRia.Model.Table;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using Table = DevExpress.XtraSpreadsheet.Model.Table;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
 #endregion
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	#region ModelImporter
 	public partial class ModelImporter: IHistoryReader {
 		#region ReadSlicers

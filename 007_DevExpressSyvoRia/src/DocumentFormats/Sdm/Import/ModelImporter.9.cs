@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Xml;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office;
 using DevExpress.Office.History;
 using DevExpress.Export.Xl;
@@ -14,11 +14,11 @@ using DevExpress.Office.Utils;
 using DevExpress.Office.Internal;
 using DevExpress.Office.DocumentFormat.Binary.Sdm;
 using DevExpress.Office.Drawing;
-using DevExpress.SyvoRia.Model.External;
-using Worksheet = DevExpress.SyvoRia.Model.Worksheet;
+using DevExpress.XtraSpreadsheet.Model.External;
+using Worksheet = DevExpress.XtraSpreadsheet.Model.Worksheet;
 #endregion
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	public partial class ModelImporter : IHistoryReader {
 		#region Vml private readers
 		/// <summary>

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DevExpress.Office.History;
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	#region ModelImporter
 	public partial class ModelImporter : IHistoryReader {
 		#region History Reader

@@ -1,7 +1,7 @@
-using DevExpress.SyvoRia.Model;
+using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.Office.History;
 using DevExpress.Office.Model;
-namespace DevExpress.SyvoRia.DocumentFormats.Sdm.Import {
+namespace DevExpress.XtraSpreadsheet.DocumentFormats.Sdm.Import {
 	#region ModelImporterOptions
 	public class ModelImporterOptions {
 		public ModelImporterOptions() {
