@@ -152,7 +152,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		public virtual void CreateTwoPrimaryAxes(DevExpress.XtraSpreadsheet.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
 		protected virtual DevExpress.XtraSpreadsheet.Model.BarChartDirection BarDirection { get; set; }
 		public virtual dynamic ChartBarStackedPresets { get; set; }
-		public virtual dynamic ChartBatelteViaedPresets { get; set; }
+		public virtual dynamic ChartBarClusteredPresets { get; set; }
 		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
 		protected virtual DevExpress.XtraSpreadsheet.Model.BarChartGrouping Grouping { get; set; }
 		public virtual DevExpress.XtraSpreadsheet.Commands.SpreadsheetCommandId Id { get; set; }
@@ -171,7 +171,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		public virtual void CreateTwoPrimaryAxes(DevExpress.XtraSpreadsheet.Model.Chart p0, bool p1, bool p2, object p3, object p4) { }
 		protected internal virtual bool IsCompatibleView(DevExpress.XtraSpreadsheet.Model.IChartView p0) { return default; }
 		public virtual dynamic ChartBarStackedPresets { get; set; }
-		public virtual dynamic ChartBatelteViaedPresets { get; set; }
+		public virtual dynamic ChartBarClusteredPresets { get; set; }
 		public virtual dynamic ChartColumnClusteredPresets { get; set; }
 		public virtual dynamic ChartColumnStackedPresets { get; set; }
 		public virtual DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get; set; }
@@ -690,7 +690,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		InsertChartHorizontalCylinderStacked,
 		InsertChartHorizontalCylinderPercentStacked,
 		InsertChartHorizontalConeStacked,
-		InsertChartHorizontalCylindetelteViaed,
+		InsertChartHorizontalCylinderClustered,
 		InsertChartHorizontalCylinderCommandGroup,
 		InsertChartHorizontalConePercentStacked,
 		InsertChartBarStacked3D,
@@ -698,8 +698,8 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		InsertChartBarStacked2D,
 		InsertChartBarPercentStacked3D,
 		InsertChartBarPercentStacked2D,
-		InsertChartBatelteViaed3D,
-		InsertChartBatelteViaed2D,
+		InsertChartBarClustered3D,
+		InsertChartBarClustered2D,
 		InsertChartBarCommandGroup,
 		InsertChartBar3DCommandGroup,
 		SelectionExpandToTopLeftCell,
@@ -777,7 +777,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		InsertChartConeClustered,
 		InsertChartCone,
 		InsertChartCylinderStacked,
-		InsertChartCylindetelteViaed,
+		InsertChartCylinderClustered,
 		InsertChartCylinder,
 		InsertChartPyramidPercentStacked,
 		InsertChartPyramidStacked,

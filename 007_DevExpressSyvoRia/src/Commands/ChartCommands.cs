@@ -160,7 +160,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 				// Grouping is read on every access, so the preset follows whatever the derived
 				// command returns for it.
 				if (Grouping == BarChartGrouping.Clustered || Grouping == BarChartGrouping.Standard)
-					return ChartBatelteViaedPresets.Instance.DefaultModifier;
+					return ChartBarClusteredPresets.Instance.DefaultModifier;
 				return ChartBarStackedPresets.Instance.DefaultModifier;
 			}
 		}
@@ -247,7 +247,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		protected override ChartLayoutModifier Preset {
 			get {
 				if (Grouping == BarChartGrouping.Clustered || Grouping == BarChartGrouping.Standard)
-					return ChartBatelteViaedPresets.Instance.DefaultModifier;
+					return ChartBarClusteredPresets.Instance.DefaultModifier;
 				return ChartBarStackedPresets.Instance.DefaultModifier;
 			}
 		}
@@ -277,19 +277,19 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		protected override BarShape Shape { get { return BarShape.Cylinder; } }
 	}
 	#endregion
-	#region InsertChartCylindetelteViaedCommand
+	#region InsertChartCylinderClusteredCommand
 	/// <summary>
 	/// Clustered cylinder columns. This class is the same as the clustered 3D column apart from the
 	/// shape.
 	/// </summary>
 	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageNameAttribute("ClusteredCylinder")]
-	public class InsertChartCylindetelteViaedCommand : InsertChartColumn3DCommandBase {
-		public InsertChartCylindetelteViaedCommand(ISpreadsheetControl control)
+	public class InsertChartCylinderClusteredCommand : InsertChartColumn3DCommandBase {
+		public InsertChartCylinderClusteredCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCylindetelteViaed; } }
-		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylindetelteViaed; } }
-		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylindetelteViaedDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartCylinderClustered; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId MenuCaptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderClustered; } }
+		public override DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId DescriptionStringId { get { return DevExpress.XtraSpreadsheet.Localization.XtraSpreadsheetStringId.MenuCmd_InsertChartCylinderClusteredDescription; } }
 		public override string ImageName { get { return "CreateCylinderBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Column; } }

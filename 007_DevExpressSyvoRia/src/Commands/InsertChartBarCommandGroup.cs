@@ -31,15 +31,15 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBar3DCommandGroup; } }
 	}
 	#endregion
-	#region InsertChartBatelteViaed2DCommand (class)
+	#region InsertChartBarClustered2DCommand (class)
 	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredBar")]
-	public class InsertChartBatelteViaed2DCommand : InsertChartBar2DCommandBase {
-		public InsertChartBatelteViaed2DCommand(ISpreadsheetControl control)
+	public class InsertChartBarClustered2DCommand : InsertChartBar2DCommandBase {
+		public InsertChartBarClustered2DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBatelteViaed2D; } }
-		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed2D; } }
-		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed2DDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarClustered2D; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarClustered2D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarClustered2DDescription; } }
 		public override string ImageName { get { return "CreateRotatedBarChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		/// <summary>
@@ -49,15 +49,15 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
 	}
 	#endregion
-	#region InsertChartBatelteViaed3DCommand (class)
+	#region InsertChartBarClustered3DCommand (class)
 	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredBar3D")]
-	public class InsertChartBatelteViaed3DCommand : InsertChartBar3DCommandBase {
-		public InsertChartBatelteViaed3DCommand(ISpreadsheetControl control)
+	public class InsertChartBarClustered3DCommand : InsertChartBar3DCommandBase {
+		public InsertChartBarClustered3DCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBatelteViaed3D; } }
-		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed3D; } }
-		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBatelteViaed3DDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartBarClustered3D; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarClustered3D; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartBarClustered3DDescription; } }
 		public override string ImageName { get { return "CreateRotatedBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
@@ -202,15 +202,15 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 		protected override BarShape Shape { get { return BarShape.Cone; } }
 	}
 	#endregion
-	#region InsertChartHorizontalCylindetelteViaedCommand (class)
+	#region InsertChartHorizontalCylinderClusteredCommand (class)
 	[DevExpress.XtraSpreadsheet.Internal.SubstituteImageName("ClusteredHorizontalCylinder")]
-	public class InsertChartHorizontalCylindetelteViaedCommand : InsertChartBar3DCommandBase {
-		public InsertChartHorizontalCylindetelteViaedCommand(ISpreadsheetControl control)
+	public class InsertChartHorizontalCylinderClusteredCommand : InsertChartBar3DCommandBase {
+		public InsertChartHorizontalCylinderClusteredCommand(ISpreadsheetControl control)
 			: base(control) {
 		}
-		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalCylindetelteViaed; } }
-		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylindetelteViaed; } }
-		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylindetelteViaedDescription; } }
+		public override SpreadsheetCommandId Id { get { return SpreadsheetCommandId.InsertChartHorizontalCylinderClustered; } }
+		public override XtraSpreadsheetStringId MenuCaptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderClustered; } }
+		public override XtraSpreadsheetStringId DescriptionStringId { get { return XtraSpreadsheetStringId.MenuCmd_InsertChartHorizontalCylinderClusteredDescription; } }
 		public override string ImageName { get { return "CreateRotatedCylinderBar3DChart"; } }
 		protected override BarChartGrouping Grouping { get { return BarChartGrouping.Clustered; } }
 		protected override BarChartDirection BarDirection { get { return BarChartDirection.Bar; } }
