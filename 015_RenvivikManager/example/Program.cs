@@ -1,4 +1,4 @@
-// L1 example: the staff side's managers (015) against the database (the SQL Server stand-in, stubs/SqlServer):
+// Example: the staff side's managers (015) against the database (the SQL Server stand-in, stubs/SqlServer):
 // a staff sign-in check, a config value, a lookup table and a student's record.
 // Usage: RenvivikManagerExample.exe [staff login] [password] [student ID]   (defaults: admin Admin#2026 2001)
 // The server comes from the staff side's config file renvivik.xml, in the folder the registry value "Config File Directory"

@@ -9,7 +9,7 @@ using Renvivik.Payment.EziDebit.WebServices;
 namespace DebtorExample
 {
     /// <summary>
-    /// L2: looks debtor 1001's account for student 2001 up through DebtorManager (SQL Server stand-in on 127.0.0.1,14330),
+    /// Looks debtor 1001's account for student 2001 up through DebtorManager (SQL Server stand-in on 127.0.0.1,14330),
     /// then adds the debtor as an EziDebit customer under its BPAY reference, reads the customer back, schedules a
     /// payment and asks for its status through NonPCIServiceClient (endpoint in App.config: the EziDebit stand-in).
     /// Usage: DebtorExample.exe [debtorId debtorStudentId [server]]
