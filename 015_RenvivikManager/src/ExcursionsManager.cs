@@ -91,7 +91,7 @@ namespace Renvivik.Manager
 
             //We Use the UserID to Grab the email address of the person making the request.
             string sfrom = CommunityManager.GetUserEmail(loggedInUserID);
-            string mobilePhoneNumber = string.Empty;
+            string recipientAddress = string.Empty;
 
             #endregion
 
@@ -247,28 +247,26 @@ namespace Renvivik.Manager
                                     // correspondence recipient row is written for it.
                                     continue;
                                 }
-                                // The variable holds the email address in email mode despite its
-                                // name.
-                                mobilePhoneNumber = dr["AddressTo"].ToString();
+                                recipientAddress = dr["AddressTo"].ToString();
                             }
                             else
                             {
                                 // make sure there is actually a valid mobile phone number to send to
-                                mobilePhoneNumber = dr["RALBETOTo"].ToString();
+                                recipientAddress = dr["RALBETOTo"].ToString();
 
-                                if (string.IsNullOrEmpty(mobilePhoneNumber))
+                                if (string.IsNullOrEmpty(recipientAddress))
                                 {
                                     message.numberOfFailedEmails++;
                                     // build message for failed recipients
                                     message.failedMessage += $"<li>Skipped sending to {dr["msgTo"].ToString()}. {"No mobile number specified for recipient."}</li>";
                                     continue;
                                 }
-                                mobilePhoneNumber = dr["RALBETOTo"].ToString();
+                                recipientAddress = dr["RALBETOTo"].ToString();
                             }
 
                             // One address per message: the email address or the RALBETO number chosen
                             // above.
-                            smm.AddAddresses(mobilePhoneNumber);
+                            smm.AddAddresses(recipientAddress);
 
                             if (EmailManager.SendEmail(smm, true, isRALBETOMode))
                             {

@@ -222,9 +222,9 @@ namespace Renvivik.Manager
         }
 
         /// <summary>
-        /// Despite its name, this returns the list of merge field names.
+        /// Returns the list of merge field names.
         /// </summary>
-        public static DataTable GetSysEmailBodyText()
+        public static DataTable GetSysEmailMergeListFieldNames()
         {
             return DataAccessManager.GetSysEmailMergeListFieldNames();
         }

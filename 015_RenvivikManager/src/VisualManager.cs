@@ -956,13 +956,13 @@ namespace Renvivik.Manager
         }
 
         /// <summary>
-        /// This returns true only when LoadControl succeeded. Despite its name, tryAgain is false
-        /// when the load threw, and the exception is handed back through e.
+        /// This returns true only when LoadControl succeeded; when the load threw, it returns false
+        /// and the exception is handed back through e.
         /// </summary>
         private static bool CanLoadMaintUserTab(ref Control rtnControl, ref Page page, string userCtrlUrl, out Exception e)
         {
             e = null;
-            bool tryAgain = true;
+            bool loaded = true;
 
             try
             {
@@ -971,10 +971,10 @@ namespace Renvivik.Manager
             catch (Exception ex)
             {
                 e = ex;
-                tryAgain = false;
+                loaded = false;
             }
 
-            return tryAgain;
+            return loaded;
         }
 
         private static string CreateUserFormMaintJSObject(string groupName, string callbackPanelID)

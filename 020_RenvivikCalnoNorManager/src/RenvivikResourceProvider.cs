@@ -212,12 +212,11 @@ namespace Renvivik.CalnoNor.Manager
 
         private static void CreateLocalisationJavascriptFiles( Dictionary<string,string> resources)
         {
-            // Only entries whose key does not start with "ASPx" reach the script, despite the
-            // variable name.
-            Dictionary<string, string> aspxResources = resources.Where(kvp=>!kvp.Key.StartsWith("ASPx")).ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
+            // Only entries whose key does not start with "ASPx" reach the script.
+            Dictionary<string, string> scriptResources = resources.Where(kvp=>!kvp.Key.StartsWith("ASPx")).ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
             StringBuilder sb = new StringBuilder();
             sb.Append("var synResources = ");
-            sb.Append(aspxResources.IToJSON());
+            sb.Append(scriptResources.IToJSON());
             sb.Append(";");
 
             // This needs a live HttpContext and write access to the scripts folder; a load outside
