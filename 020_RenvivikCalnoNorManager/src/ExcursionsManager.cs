@@ -335,14 +335,14 @@ namespace Renvivik.CalnoNor.Manager
         }
 
         /// <summary>
-        /// Despite its name, the input is HTML-encoded XML. It is decoded before parsing, and every
+        /// The input is HTML-encoded XML. It is decoded before parsing, and every
         /// Medication element becomes one row built from the template.
         /// </summary>
-        public static string GetMedicationJSONToHTML(string xmlString, string template)
+        public static string GetMedicationXMLToHTML(string xmlString, string template)
         {
-            var g = new XmlDocument();
-            g.LoadXml(HttpContext.Current.Server.HtmlDecode(xmlString));
-            var rootNode = g.DocumentElement;
+            var xmlDocument = new XmlDocument();
+            xmlDocument.LoadXml(HttpContext.Current.Server.HtmlDecode(xmlString));
+            var rootNode = xmlDocument.DocumentElement;
             // The leading // finds Medication elements at any depth, not only direct children.
             var nodeList = rootNode.SelectNodes("//Medication");
 
