@@ -11,24 +11,24 @@ namespace Renvivik.CalnoNor.Manager
     {
         public static string GetClassDescByCode(int aFileYear, int aFileSemester, string aClassCode, bool aReplaceSpaceFlag)
         {
-            var q = SynComPortDataAccessManager.GetClassDescByCode(aFileYear, aFileSemester, aClassCode);
+            var classDescription = SynComPortDataAccessManager.GetClassDescByCode(aFileYear, aFileSemester, aClassCode);
 
             // Spaces become non-breaking entities so the description stays on one line when
             // rendered as HTML, e.g. "Year 9 Maths" becomes "Year&nbsp;9&nbsp;Maths".
             if (aReplaceSpaceFlag)
-                q = q.Replace(" ", "&nbsp;");
+                classDescription = classDescription.Replace(" ", "&nbsp;");
 
-            return q;
+            return classDescription;
         }
 
         public static string GetClassDesc(int aSubjectClassesSeq, bool aReplaceSpaceFlag)
         {
-            var q = SynComPortDataAccessManager.GetClassDesc(aSubjectClassesSeq);
+            var classDescription = SynComPortDataAccessManager.GetClassDesc(aSubjectClassesSeq);
 
             if (aReplaceSpaceFlag)
-                q = q.Replace(" ", "&nbsp;");
+                classDescription = classDescription.Replace(" ", "&nbsp;");
 
-            return q;
+            return classDescription;
         }
 
         /// <summary>

@@ -34,13 +34,13 @@ namespace Renvivik.CalnoNor.Manager
             var aString = a as string;
             var bString = b as string;
 
-            var s = System.Globalization.CompareInfo.GetCompareInfo("en-US");
+            var compareInfo = System.Globalization.CompareInfo.GetCompareInfo("en-US");
 
             if (aString != null && bString != null)
             {
                 // An ordinal comparison orders by character code, so the result does not change
                 // with the culture. Upper-case letters sort before lower-case ones.
-                return s.Compare(aString, bString, System.Globalization.CompareOptions.Ordinal);
+                return compareInfo.Compare(aString, bString, System.Globalization.CompareOptions.Ordinal);
             }
 
             // Only two strings are compared. Anything else, including one string and one

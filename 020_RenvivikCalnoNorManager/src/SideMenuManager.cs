@@ -99,7 +99,7 @@ namespace Renvivik.CalnoNor.Manager
             // Plain substring test, so the CSV separators are not needed: "A,C" and "AC" behave
             // the same. The first argument is the config string and the second the single letter
             // looked for.
-            Func<string, string, bool> c = (sType, cType) =>
+            Func<string, string, bool> containsLetter = (sType, cType) =>
             {
                 if (sType.Contains(cType))
                 {
@@ -117,13 +117,13 @@ namespace Renvivik.CalnoNor.Manager
 
                 // "A" admits every member and short-circuits the checks that follow, so none of
                 // the other letters matter once it is present.
-                if (c(configCsv, "A"))
+                if (containsLetter(configCsv, "A"))
                 {
                     OutputList.Add(cM);
                     continue;
                 }
 
-                if (cM.IsStudentContactFlag && c(configCsv, "G"))
+                if (cM.IsStudentContactFlag && containsLetter(configCsv, "G"))
                 {
                     OutputList.Add(cM);
                     continue;
@@ -131,7 +131,7 @@ namespace Renvivik.CalnoNor.Manager
 
                 // Under "G", a member whose SpouseID is the logged-in user is kept even when none
                 // of the student flags are set.
-                if (cM.CommunityID != currentUserID && currentUserID == cM.SpouseID && c(configCsv, "G"))
+                if (cM.CommunityID != currentUserID && currentUserID == cM.SpouseID && containsLetter(configCsv, "G"))
                 {
                     OutputList.Add(cM);
                     continue;
@@ -139,19 +139,19 @@ namespace Renvivik.CalnoNor.Manager
 
                 // Under "G", members with no student, past, future or student-contact flag are
                 // kept as well.
-                if (!cM.IsStudentContactFlag && !cM.IsPastStudentFlag && !cM.IsFutureStudentFlag && !cM.IsStudentFlag && c(configCsv, "G"))
+                if (!cM.IsStudentContactFlag && !cM.IsPastStudentFlag && !cM.IsFutureStudentFlag && !cM.IsStudentFlag && containsLetter(configCsv, "G"))
                 {
                     OutputList.Add(cM);
                     continue;
                 }
 
-                if (cM.IsStudentFlag && c(configCsv, "C"))
+                if (cM.IsStudentFlag && containsLetter(configCsv, "C"))
                 {
                     OutputList.Add(cM);
                     continue;
                 }
 
-                if (cM.IsFutureStudentFlag && c(configCsv, "F"))
+                if (cM.IsFutureStudentFlag && containsLetter(configCsv, "F"))
                 {
                     OutputList.Add(cM);
                     continue;
@@ -159,7 +159,7 @@ namespace Renvivik.CalnoNor.Manager
 
                 // Past students appear whenever "P" is set, except on the Calendar page, where
                 // only the logged-in user's own past-student entry is kept.
-                if (cM.IsPastStudentFlag && c(configCsv, "P"))
+                if (cM.IsPastStudentFlag && containsLetter(configCsv, "P"))
                 {
                     if (PageManager.CurrentPageEnum != PortalTabsEnum.Calendar
                         || (PageManager.CurrentPageEnum == PortalTabsEnum.Calendar
