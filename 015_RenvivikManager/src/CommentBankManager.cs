@@ -338,8 +338,7 @@ namespace Renvivik.Manager
         {
             // Returns the setting as text ("False" when it is not set) rather than as a bool, so
             // callers must parse it themselves.
-            string isAutoFullStop = ConfigManager.GetConfigValue("StudentResultsMaint|CommentAutoFullStop", "False").ToString();
-            return isAutoFullStop;
+            return ConfigManager.GetConfigValue("StudentResultsMaint|CommentAutoFullStop", "False").ToString();
         }
 
         /// <summary>

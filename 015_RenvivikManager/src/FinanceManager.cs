@@ -23,14 +23,12 @@ namespace Renvivik.Manager
 
         public static string GetDefaultBussinesUnit(string Username)
         {
-            string defaultBusinessUnitCode = DataAccessManager.ReturnSingleFieldFinance("SELECT BusinessUnitCode FROM finance.BusinessUnitUsers WHERE LoginName = '" + SqlLiteral(Username) + "' AND DefaultBusinessUnitFlag = 1").ToString();
-            return defaultBusinessUnitCode;
+            return DataAccessManager.ReturnSingleFieldFinance("SELECT BusinessUnitCode FROM finance.BusinessUnitUsers WHERE LoginName = '" + SqlLiteral(Username) + "' AND DefaultBusinessUnitFlag = 1").ToString();
         }
 
         public static string GetPurchaseOrderAuthoriser(string Username, string BusinessUnitCode)
         {
-            string purchaseOrderAuthoriserFlag = DataAccessManager.ReturnSingleFieldFinance("SELECT PurchaseOrderAuthoriserFlag FROM finance.BusinessUnitUsers WHERE LoginName = '" + SqlLiteral(Username) + "' AND BusinessUnitCode = '" + SqlLiteral(BusinessUnitCode) + "'").ToString();
-            return purchaseOrderAuthoriserFlag;
+            return DataAccessManager.ReturnSingleFieldFinance("SELECT PurchaseOrderAuthoriserFlag FROM finance.BusinessUnitUsers WHERE LoginName = '" + SqlLiteral(Username) + "' AND BusinessUnitCode = '" + SqlLiteral(BusinessUnitCode) + "'").ToString();
         }
 
         public static object GetFieldFinanceConfig(string FieldName)

@@ -585,9 +585,7 @@ namespace Renvivik.Manager
         /// <returns>Data Table</returns>
         public static DataTable GetReportResultGroup()
         {
-            DataTable xDataTable = GetDataTable("dbo.LookupReportResultGroup");
-
-            return xDataTable;
+            return GetDataTable("dbo.LookupReportResultGroup");
 
         }
 

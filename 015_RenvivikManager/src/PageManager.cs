@@ -273,8 +273,7 @@ namespace Renvivik.Manager {
       string lLeftPartURL = lUri.AbsoluteUri.ToString();
       string lPageName = lUri.Segments[lUri.Segments.Length - 1];
       int lIndex = lLeftPartURL.IndexOf(lPageName);
-      string lResult = lLeftPartURL.Remove(lIndex);
-      return lResult;
+      return lLeftPartURL.Remove(lIndex);
     }
 
     /// <summary>

@@ -66,8 +66,7 @@ namespace Renvivik.Manager
 
         public static DataTable GetCommunityPortalTopLevelMenuItems()
         {
-            DataTable communityPortalTopLevelMenuItems = DataAccessManager.GetCommunityPortalTopLevelMenuItems();
-            return communityPortalTopLevelMenuItems;
+            return DataAccessManager.GetCommunityPortalTopLevelMenuItems();
         }
 
 

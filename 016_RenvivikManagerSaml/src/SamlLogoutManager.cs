@@ -91,9 +91,7 @@ namespace Renvivik.Manager.Saml
         {
             var logoutRequest = SamlLogoutHelper.DecodeLogoutRequest(Unbind(request).Message, requestType, samlConfiguration);
             var statusCode = ValidateLogoutRequestParameters(logoutRequest, sessionSAMLModel);
-            var logoutResponse = FormLogoutResponse(logoutRequest, sessionSAMLModel, statusCode);
-
-            return logoutResponse;
+            return FormLogoutResponse(logoutRequest, sessionSAMLModel, statusCode);
         }
 
         public override void ResponseToIDP(Saml2Response response)

@@ -34,9 +34,7 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static DataSet GetStudentContacts(int aStudentId, int pYearLevel)
         {
-            DataSet dstStudentContacts = SynComPortDataAccessManager.GetStudentContacts(aStudentId, pYearLevel);
-
-            return dstStudentContacts;
+            return SynComPortDataAccessManager.GetStudentContacts(aStudentId, pYearLevel);
         }
 
         public static void UpdateSessionValues()

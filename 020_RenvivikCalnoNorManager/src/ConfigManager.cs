@@ -1967,8 +1967,7 @@ namespace Renvivik.CalnoNor.Manager
             accountSettings.IssueInstant24hrFormat = useSAMLIssueInstant24hr;
             // The service provider issuer comes from SAMLSPIssuer on the settings record. The
             // application name passed alongside it is fixed.
-            var authenticationRequest = new AuthenticationRequest(new AppSettings(ConfigManager.GetCommunityPortalLoginHttpUrl(), "Renvivik Community Portal"), accountSettings);
-            return authenticationRequest;
+            return new AuthenticationRequest(new AppSettings(ConfigManager.GetCommunityPortalLoginHttpUrl(), "Renvivik Community Portal"), accountSettings);
         }
 
         /// <summary>

@@ -163,8 +163,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             var excursionList = GetStudentExcursions().Rows.IAsEnumerable().ISelect(dr => dr.IAsObjectOf<ExcursionModel>());
             var excursionSeq = SynComPortSessionManager.Model.ExcursionSeq;
-            var current = excursionList.FirstOrDefault(m => m.EventsSeq == excursionSeq);
-            return current;
+            return excursionList.FirstOrDefault(m => m.EventsSeq == excursionSeq);
         }
 
         public static bool IsStudentRequirementsAvailableFlag()
@@ -190,8 +189,7 @@ namespace Renvivik.CalnoNor.Manager
             // or stale events are shown.
             var resultDt = CacheManager.CacheMethodResult(() =>
             {
-                var eventsDt = EventsManager.GetEvents(studentID, null, null, string.Empty, false, 0, PaymentManager.GetPaymentTypeCode(Common.SynComPort.PortalGlobal.TransactionType.Excursion), 0, true);
-                return eventsDt;
+                return EventsManager.GetEvents(studentID, null, null, string.Empty, false, 0, PaymentManager.GetPaymentTypeCode(Common.SynComPort.PortalGlobal.TransactionType.Excursion), 0, true);
             }, CacheScope.Session, false, CACHE_KEY_PREFIX, "GetStudentExcursions", studentID.IToString());
             return resultDt;
         }
@@ -282,9 +280,7 @@ namespace Renvivik.CalnoNor.Manager
             int studentID = SynComPortSessionManager.Model.SelectedCommunityID;
             int eventsSeq = SynComPortSessionManager.Model.ExcursionSeq;
 
-            var resultDt = SynComPortDataAccessManager.GetMedicalConditionCommPortalDataTable(studentID, eventsSeq);
-
-            return resultDt;
+            return SynComPortDataAccessManager.GetMedicalConditionCommPortalDataTable(studentID, eventsSeq);
         }
 
         /// <summary>
@@ -313,15 +309,12 @@ namespace Renvivik.CalnoNor.Manager
             int studentID = SynComPortSessionManager.Model.SelectedCommunityID;
             int eventsSeq = SynComPortSessionManager.Model.ExcursionSeq;
 
-            var resultDt = SynComPortDataAccessManager.GetConsentCommPortalDataTable(studentID, eventsSeq);
-
-            return resultDt;
+            return SynComPortDataAccessManager.GetConsentCommPortalDataTable(studentID, eventsSeq);
         }
 
         public static DataTable GetMedicationCommPortalDataTable()
         {
-            var resultDt = SynComPortDataAccessManager.GetMedicationCommPortalDataTable(SynComPortSessionManager.Model.SelectedCommunityID);
-            return resultDt;
+            return SynComPortDataAccessManager.GetMedicationCommPortalDataTable(SynComPortSessionManager.Model.SelectedCommunityID);
         }
 
         public static DataTable GetMedicalImmunisation()
@@ -329,9 +322,7 @@ namespace Renvivik.CalnoNor.Manager
             int studentID = SynComPortSessionManager.Model.SelectedCommunityID;
             int eventsSeq = SynComPortSessionManager.Model.ExcursionSeq;
 
-            var resultDt = SynComPortDataAccessManager.GetMedicalImmunisation(studentID, eventsSeq);
-
-            return resultDt;
+            return SynComPortDataAccessManager.GetMedicalImmunisation(studentID, eventsSeq);
         }
 
         /// <summary>
@@ -422,9 +413,7 @@ namespace Renvivik.CalnoNor.Manager
             var falseColor = ColorCSS.red;
             var nullColor = ColorCSS.grey;
 
-            var control = ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, trueColor, falseColor, nullColor);
-
-            return control;
+            return ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, trueColor, falseColor, nullColor);
         }
 
         public static HtmlGenericControl ReturnIconsTrueColor(Object boolObject, IconCSS trueIcon, IconCSS falseIcon, IconCSS nullIcon, ColorCSS tureColor)
@@ -432,9 +421,7 @@ namespace Renvivik.CalnoNor.Manager
             var falseColor = ColorCSS.red;
             var nullColor = ColorCSS.grey;
 
-            var control = ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, tureColor, falseColor, nullColor);
-
-            return control;
+            return ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, tureColor, falseColor, nullColor);
         }
 
         public static HtmlGenericControl ReturnIconsFalse(Object boolObject, IconCSS trueIcon, IconCSS falseIcon, IconCSS nullIcon, ColorCSS falseColor)
@@ -442,9 +429,7 @@ namespace Renvivik.CalnoNor.Manager
             var trueColor = ColorCSS.green;
             var nullColor = ColorCSS.grey;
 
-            var control = ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, trueColor, falseColor, nullColor);
-
-            return control;
+            return ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, trueColor, falseColor, nullColor);
         }
 
         public static HtmlGenericControl ReturnIconsNullColor(Object boolObject, IconCSS trueIcon, IconCSS falseIcon, IconCSS nullIcon, ColorCSS nullColor)
@@ -452,9 +437,7 @@ namespace Renvivik.CalnoNor.Manager
             var trueColor = ColorCSS.green;
             var falseColor = ColorCSS.red;
 
-            var control = ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, trueColor, falseColor, nullColor);
-
-            return control;
+            return ReturnIcons(boolObject, string.Empty, trueIcon, falseIcon, nullIcon, trueColor, falseColor, nullColor);
         }
 
 
@@ -578,9 +561,7 @@ namespace Renvivik.CalnoNor.Manager
             int studentID = SynComPortSessionManager.Model.SelectedCommunityID;
             int eventsSeq = SynComPortSessionManager.Model.ExcursionSeq;
 
-            var resultDt = SynComPortDataAccessManager.GetExcursionAttendeeConsents(studentID, eventsSeq);
-
-            return resultDt;
+            return SynComPortDataAccessManager.GetExcursionAttendeeConsents(studentID, eventsSeq);
         }
 
         public static void SaveAttendeeConsents(int eventAttendeeConsentSeq, int eventConsentSeq, bool consentGiven, string consentStatusCode)
@@ -622,8 +603,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             var popupHTML = ConfigManager.GetExcursionDetailsConfirmLeaveText();
             var href = PageManager.FormatPortalUrl($"MyDetails.aspx?id={SynComPortSessionManager.Model.SelectedCommunityID}&item={menutem}&sectionName={sectionName}");
-            var final = $"javascript:ShowConfirmAndRedirect(\"{popupHTML}\", \"{href}\")";
-            return final;
+            return $"javascript:ShowConfirmAndRedirect(\"{popupHTML}\", \"{href}\")";
         }
 
         public static bool IsEventSynergyMeaningPopulated()

@@ -535,9 +535,7 @@ namespace Renvivik.CalnoNor.Manager {
 				}
 			}
 
-			string newUri = string.Format("{0}?{1}", url, newQueryString);
-
-			return newUri;
+			return string.Format("{0}?{1}", url, newQueryString);
 		}
 
 		public static void Redirect(string aUrl) {
@@ -734,8 +732,7 @@ namespace Renvivik.CalnoNor.Manager {
 			var strReq = req.AbsoluteUri.ToString();
 			var fileName = req.Segments[req.Segments.Length - 1];
 			int pos = strReq.IndexOf(fileName);
-			string leftPart = strReq.Remove(pos);
-			return leftPart;
+			return strReq.Remove(pos);
 		}
 
 		public static string GetCurrentPageUrl() {

@@ -246,9 +246,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static string GetSecureHashSecret()
         {
-            var secureHashSecret = ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|SecureHashSecret", "").ToString();
-
-            return secureHashSecret;
+            return ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|SecureHashSecret", "").ToString();
         }
 
 
@@ -258,37 +256,27 @@ namespace Renvivik.CalnoNor.Manager
         /// </summary>
         public static string GetSecureHashSecret(ConnectionProperties aConn)
         {
-            var secureHashSecret = ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|SecureHashSecret", "").ToString();
-
-            return secureHashSecret;
+            return ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|SecureHashSecret", "").ToString();
         }
 
         public static string GetAccessCode()
         {
-            var accessCode = ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|AccessCode", "").ToString();
-
-            return accessCode;
+            return ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|AccessCode", "").ToString();
         }
 
         public static string GetMerchantID()
         {
-            var merchantID = ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|MerchantID", "").ToString();
-
-            return merchantID;
+            return ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|MerchantID", "").ToString();
         }
 
         public static string GetVirtualPaymentClientURL()
         {
-            var virtualPaymentClientURL = ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|VirtualPaymentClientURL", "").ToString();
-
-            return virtualPaymentClientURL;
+            return ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|VirtualPaymentClientURL", "").ToString();
         }
 
         public static string GetRedirectWarningMessage()
         {
-            var redirectWarningMessage = ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|RedirectMessage", "").ToString();
-
-            return redirectWarningMessage;
+            return ConfigManager.GetConfigValue("CommunityPortal|PaymentGateway|Debtor|RedirectMessage", "").ToString();
         }
 
         /// <summary>
@@ -924,8 +912,7 @@ namespace Renvivik.CalnoNor.Manager
         public static string CreatePaymentOptionsLevelThreeJSON(int onlinePaymentOptionLevelThreeSeq, int onlinePaymentOptionLevelTwoSeq, bool showOnlyPublishedFlag)
         {
             var model = CreatePaymentOptionsLevelThreeModelList(onlinePaymentOptionLevelThreeSeq, onlinePaymentOptionLevelTwoSeq, showOnlyPublishedFlag);
-            var JSON = model.IToJSON();
-            return JSON;
+            return model.IToJSON();
         }
 
         /// <summary>
@@ -1134,9 +1121,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             string bankCode = GetBankCode();
 
-            string returnXML = SynComPortDataAccessManager.ProcessPaymentTransaction(bankCode, receiptsOnlineSeq);
-
-             return returnXML;
+            return SynComPortDataAccessManager.ProcessPaymentTransaction(bankCode, receiptsOnlineSeq);
         }
 
         public static string GetBankCode()

@@ -31,8 +31,7 @@ namespace Renvivik.CalnoNor.Manager
         {
             // Each call returns a fresh provider, but every instance shares one application-scoped
             // cache, so creating many of them costs nothing beyond the object.
-            IResourceProvider groudProvider = new SqlResourceProvider();
-            return groudProvider;
+            return new SqlResourceProvider();
         }
 
         /// <summary>
@@ -42,8 +41,7 @@ namespace Renvivik.CalnoNor.Manager
         /// <returns></returns>
         public override IResourceProvider CreateGlobalResourceProvider(string virtualPath)
         {
-            IResourceProvider groudProvider = new SqlResourceProvider();
-            return groudProvider;
+            return new SqlResourceProvider();
         }
 
         private sealed class SqlResourceProvider : IResourceProvider
