@@ -232,10 +232,10 @@ namespace QUATAVIO.WebControls
             Literal literal = (Literal)sender;
             GridViewDataItemTemplateContainer container = (GridViewDataItemTemplateContainer)literal.NamingContainer;
             string url = (string)DataBinder.GetPropertyValue(container.DataItem, container.Column.FieldName);
-            var URLName = ((GridViewDataColumn) container.Column).Name
+            var URLName = container.Column.Name
                                                                 .ToLower()
                                                                 .IReplace(new[] {"hyperlink", "web", "site", "page"}, "");
-            string href = (((GridViewDataColumn) container.Column).Name.Length>9) 
+            string href = (container.Column.Name.Length>9) 
                                     ? ((url.Trim().ToLower().StartsWith("http://")) ? url : (url.ToLower().Contains("www.")) ? "http://" + url : "//" + url) 
                                     : url;
             string unitPrice = @"<a title='{0}'

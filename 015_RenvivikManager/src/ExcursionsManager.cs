@@ -162,7 +162,7 @@ namespace Renvivik.Manager
             /// 
             /// We Dont all have EMAIL Auth Turned on.  It could be off to be using NTLM or Windows Login Flow - Use the users Email without password to send Emails.
             ///            
-            if ((EmailManager.TEmailAuth)(isRALBETOMode ? EmailManager.GetRALBETOAuthentication() : EmailManager.GetEmailAuthentication()) == EmailManager.TEmailAuth.None)
+            if ((isRALBETOMode ? EmailManager.GetRALBETOAuthentication() : EmailManager.GetEmailAuthentication()) == EmailManager.TEmailAuth.None)
             {
                 // With authentication off, credentials are blanked so the mail layer does not try
                 // to log in with them.

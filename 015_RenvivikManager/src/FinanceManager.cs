@@ -70,7 +70,7 @@ namespace Renvivik.Manager
         /// </summary>
         public static bool GetPayrollEncryptedFlag(bool UseCacheFlag = true)
         {
-            return (bool)GetFieldFinanceConfig("PayrollEncryptedFlag", UseCacheFlag).IToBool(false);
+            return GetFieldFinanceConfig("PayrollEncryptedFlag", UseCacheFlag).IToBool(false);
         }
 
         public static string EncryptPayrollPassword(string Password)
@@ -105,7 +105,7 @@ namespace Renvivik.Manager
 
         public static int GetPayrollAuthenticate(string encryptedPassword)
         {
-             return (int)DataAccessManager.GetPayrollAuthenticate(encryptedPassword);
+             return DataAccessManager.GetPayrollAuthenticate(encryptedPassword);
          }
 
         public static string GetCannotAccessFinanceTabInnerHtml()

@@ -1064,7 +1064,7 @@ namespace Renvivik.Manager
         public static int GetCurrentSystemFileYear()
         {
             string key = CacheManager.GenerateApplicationKey("LoginManager", "GetCurrentFileYear");
-            int retVal = ((object)CacheManager.Get(key, true)).IToInt();
+            int retVal = CacheManager.Get(key, true).IToInt();
             if (retVal <= 0)
             {
                 retVal = (DataAccessManager.ReturnSingleField("SELECT FileYear FROM dbo.FileSemesters WHERE SystemCurrentFlag != 0")).IToInt();
@@ -1080,7 +1080,7 @@ namespace Renvivik.Manager
         public static int GetCurrentSystemFileSemester()
         {
             string key = CacheManager.GenerateApplicationKey("LoginManager", "GetCurrentFileSemester");
-            int retVal = ((object)CacheManager.Get(key, true)).IToInt();
+            int retVal = CacheManager.Get(key, true).IToInt();
             if (retVal <= 0)
             {
                 retVal = (DataAccessManager.ReturnSingleField("SELECT FileSemester FROM dbo.FileSemesters WHERE SystemCurrentFlag != 0")).IToInt();

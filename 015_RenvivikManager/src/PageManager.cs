@@ -514,7 +514,7 @@ namespace Renvivik.Manager {
       string lTenantCode = !SessionManager.Model.TenantCode.IIsNullOrEmpty() ? SessionManager.Model.TenantCode : PageManager.GetQueryStringValue("tc");
       HtmlLink lStyle = new HtmlLink();
       string lFile = string.Format(
-        ((string)("~/Site/{0}/CSS/styles.css")).IFormat(lTenantCode));
+        "~/Site/{0}/CSS/styles.css".IFormat(lTenantCode));
       if (File.Exists(HttpContext.Current.Server.MapPath(lFile))) {
         lStyle.ID = string.Format("customStylesFile_{0}", lFile);
         lStyle.Attributes.Add("href", lFile);
@@ -526,7 +526,7 @@ namespace Renvivik.Manager {
       // Get file names.
       DirectoryInfo lFilesInCSS = new DirectoryInfo(HttpContext.Current.Server.MapPath("~/css/"));
       DirectoryInfo lCustomFilesInCSS =
-        new DirectoryInfo(HttpContext.Current.Server.MapPath((string)("~/Site/{0}/css/").IFormat(lTenantCode)));
+        new DirectoryInfo(HttpContext.Current.Server.MapPath("~/Site/{0}/css/".IFormat(lTenantCode)));
       bool lAddCSS = true;
 
       foreach (FileInfo lCustomCSS in lCustomFilesInCSS.GetFiles("*.css")) {
@@ -614,9 +614,9 @@ namespace Renvivik.Manager {
           : SessionManager.Model.TenantCode;
         string lWebRoot = HttpContext.Current.Server.MapPath(@"~/Site/");
         string lSchoolFolder =
-          HttpContext.Current.Server.MapPath(((string)(@"~/Site/{0}/")).IFormat(SessionManager.Model.Template));
+          HttpContext.Current.Server.MapPath(@"~/Site/{0}/".IFormat(SessionManager.Model.Template));
         string lSchoolCSSFolder = SessionManager.Model.MultiTenantApplicationFlag
-          ? HttpContext.Current.Server.MapPath(((string)(@"~/Site/{0}/CSS")).IFormat(SessionManager.Model.Template))
+          ? HttpContext.Current.Server.MapPath(@"~/Site/{0}/CSS".IFormat(SessionManager.Model.Template))
           : HttpContext.Current.Server.MapPath(@"~/Site/CSS");
 
         if (!Directory.Exists(lWebRoot)) {

@@ -1110,7 +1110,7 @@ namespace Renvivik.CalnoNor.Manager
 
         public static bool GetVoluntaryContAmountCheckboxDefaultState()
         {
-            return (bool)Convert.ToBoolean(GetConfigValue("CommunityPortal", "Pages", "Finance", "VoluntaryContributionCheckboxDefaultValue", ""));
+            return Convert.ToBoolean(GetConfigValue("CommunityPortal", "Pages", "Finance", "VoluntaryContributionCheckboxDefaultValue", ""));
         }
 
         public static bool GetShowCNYN()

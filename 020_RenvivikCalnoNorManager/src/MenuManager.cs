@@ -828,7 +828,7 @@ namespace Renvivik.CalnoNor.Manager
                     &&
                     ArrCampus.TryGetValue(CampusCode, out bAllYears))   
                 {
-                    return ((bool)bAllYears).IToBool(true);          // Cheat cast to bool vs. plain ol' bool
+                    return bAllYears.IToBool(true);
                 }
             }
             return true;

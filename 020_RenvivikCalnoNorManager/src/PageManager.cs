@@ -1275,15 +1275,15 @@ namespace Renvivik.CalnoNor.Manager {
 				var attributeType = attribute.AttributeTypeName.IToString().ToLower();
 
 				if (attribute.ActiveFlag) {
-					if (memberType.HasFlag((CommunityMemberTypes)CommunityMemberTypes.FutureStudent) && attributeType == "futurestudentenabled") {
+					if (memberType.HasFlag(CommunityMemberTypes.FutureStudent) && attributeType == "futurestudentenabled") {
 						result = attribute.ValueAsBool;
 					} else {
 						//060808 3. Add attribute for “Student Contacts” to be disabled (e.g. BYO Devices form add-ons page). Currently the ability for “Student Contacts” 
-						if (memberType.HasFlag((CommunityMemberTypes)CommunityMemberTypes.StudentContact) && (attributeType == "studentcontactenabled" || attributeType == "guardianenabled")) {
+						if (memberType.HasFlag(CommunityMemberTypes.StudentContact) && (attributeType == "studentcontactenabled" || attributeType == "guardianenabled")) {
 							result = attribute.ValueAsBool;
-						} else if (memberType.HasFlag((CommunityMemberTypes)CommunityMemberTypes.PastStudent) && attributeType == "paststudentenabled") {
+						} else if (memberType.HasFlag(CommunityMemberTypes.PastStudent) && attributeType == "paststudentenabled") {
 							result = attribute.ValueAsBool;
-						} else if (memberType.HasFlag((CommunityMemberTypes)CommunityMemberTypes.Student) && attributeType == "studentenabled") {
+						} else if (memberType.HasFlag(CommunityMemberTypes.Student) && attributeType == "studentenabled") {
 							result = attribute.ValueAsBool;
 						} else if (memberType.IIs(CommunityMemberTypes.CommunityMemberOnlyFlag) && attributeType == "communitymemberonlyflag") {
 							result = attribute.ValueAsBool;
