@@ -1,7 +1,7 @@
 // Stand-in for the Core API's token server (outside service, can't be had here): serves CoreApiTokenServer on
 // http://127.0.0.1:<port>/ until it is stopped. Usage: CoreApiStandIn.exe [port] [connection string] (defaults: 8090, the
 // address the config value Middleware|Core|URL names, and the Renvivik database through the SQL Server stand-in as the
-// Core API's own login RenvivikCoreAPIUser, 013_RenvivikDatabase/sql/00_server.sql).
+// Core API's own login RenvivikCoreAPIUser, Renvivik.Database/sql/00_server.sql).
 using System;
 using System.Threading;
 

@@ -1,6 +1,6 @@
 // Stand-in for Desire2Learn's GUID web service (outside service, can't be had here): serves D2LGuidService on
 // http://127.0.0.1:<port>/ until it is stopped. Usage: D2LStandIn.exe [port] [institution code] [key] [guid lifetime seconds]
-// (defaults 18096 RENVIVIK renvivik-d2l-key 60: the school's D2L settings of 013_RenvivikDatabase/sql/71_signon.sql).
+// (defaults 18096 RENVIVIK renvivik-d2l-key 60: the school's D2L settings of Renvivik.Database/sql/71_signon.sql).
 using System;
 using System.Threading;
 

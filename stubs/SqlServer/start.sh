@@ -1,6 +1,6 @@
 #!/bin/bash
 # Stand-in for SQL Server (can't be had here): installs MariaDB if missing, creates the product's databases from
-# 013_RenvivikDatabase/sql/*.sql, and starts MariaDB and the TDS stand-in on 127.0.0.1,$SQLSERVER_PORT (default 14330).
+# Renvivik.Database/sql/*.sql, and starts MariaDB and the TDS stand-in on 127.0.0.1,$SQLSERVER_PORT (default 14330).
 # Idempotent: what already runs is left running; a changed stand-in source is rebuilt and restarted ("start.sh restart"
 # forces it). stop.sh stops what this script started.
 set -e
@@ -38,7 +38,7 @@ if ! mariadb-admin ping >/dev/null 2>&1; then
 fi
 
 # 2. The product's databases: every .sql file, in name order (each file is re-runnable).
-for f in "$ROOT"/013_RenvivikDatabase/sql/*.sql; do
+for f in "$ROOT"/Renvivik.Database/sql/*.sql; do
   [ -f "$f" ] || continue
   mariadb --default-character-set=utf8mb4 < "$f" || { echo "failed: $f" >&2; exit 1; }
 done

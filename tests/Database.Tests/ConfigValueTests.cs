@@ -11,7 +11,7 @@ using Xunit;
 namespace Database.Tests
 {
     /// <summary>
-    /// Starts the SQL Server stand-in (stubs/SqlServer/start.sh, which also lays out 013_RenvivikDatabase/sql) once.
+    /// Starts the SQL Server stand-in (stubs/SqlServer/start.sh, which also lays out Renvivik.Database/sql) once.
     /// </summary>
     public class SqlServerStandIn
     {
@@ -21,7 +21,7 @@ namespace Database.Tests
         {
             if (PortOpen()) return;
             string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (root != null && !Directory.Exists(Path.Combine(root, "013_RenvivikDatabase")))
+            while (root != null && !Directory.Exists(Path.Combine(root, "Renvivik.Database")))
                 root = Path.GetDirectoryName(root);
             var start = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(root, "stubs", "SqlServer", "start.sh") + "\"")
             {

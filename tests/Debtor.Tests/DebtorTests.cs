@@ -13,7 +13,7 @@ using Xunit;
 namespace Debtor.Tests
 {
     /// <summary>
-    /// Starts the SQL Server stand-in (stubs/SqlServer/start.sh, which lays out 013_RenvivikDatabase/sql) if it is not
+    /// Starts the SQL Server stand-in (stubs/SqlServer/start.sh, which lays out Renvivik.Database/sql) if it is not
     /// running, and the EziDebit stand-in in this process on a free loopback port.
     /// </summary>
     public class Services : IDisposable
@@ -26,7 +26,7 @@ namespace Debtor.Tests
             if (!PortOpen(14330))
             {
                 string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (root != null && !Directory.Exists(Path.Combine(root, "013_RenvivikDatabase")))
+                while (root != null && !Directory.Exists(Path.Combine(root, "Renvivik.Database")))
                     root = Path.GetDirectoryName(root);
                 var start = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(root, "stubs", "SqlServer", "start.sh") + "\"")
                 {

@@ -14,7 +14,7 @@ using static Renvivik.Common.RenvivikCommon;
 namespace Manager.Tests
 {
     /// <summary>
-    /// Starts the SQL Server stand-in (stubs/SqlServer/start.sh, which also lays out 013_RenvivikDatabase/sql) once, and
+    /// Starts the SQL Server stand-in (stubs/SqlServer/start.sh, which also lays out Renvivik.Database/sql) once, and
     /// records the staff side's config folder (renvivik.xml beside the tests) in the registry, as the config tools do.
     /// </summary>
     public class StaffDatabase
@@ -27,7 +27,7 @@ namespace Manager.Tests
 
             if (PortOpen()) return;
             string root = folder;
-            while (root != null && !Directory.Exists(Path.Combine(root, "013_RenvivikDatabase")))
+            while (root != null && !Directory.Exists(Path.Combine(root, "Renvivik.Database")))
                 root = Path.GetDirectoryName(root);
             var start = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(root, "stubs", "SqlServer", "start.sh") + "\"")
             {

@@ -4,7 +4,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: a student's absences (absences.aspx) by year, with the seed of
-    /// 013_RenvivikDatabase/sql/52_absences.sql (student 2001: two absences in 2026, one in 2025).
+    /// Renvivik.Database/sql/52_absences.sql (student 2001: two absences in 2026, one in 2025).
     /// </summary>
     public class AbsencesJobTests
     {

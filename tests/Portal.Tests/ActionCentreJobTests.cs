@@ -6,7 +6,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: the Action Centre (actioncentre.aspx with UserControlsActionCentre, ActionCentre_Ajax.ashx),
-    /// opened from the frame's action centre tile, with the seed of 013_RenvivikDatabase/sql/67_actioncentre.sql (parent 1001:
+    /// opened from the frame's action centre tile, with the seed of Renvivik.Database/sql/67_actioncentre.sql (parent 1001:
     /// an unread info and alert, a read info, a task, a workflow task whose enrolment workflow has a deposit waiting for it, and
     /// a task to check the contact details the school received for her; student 2001: an info of his own). The list and a message's details are the page's callback panels, as its script asks them.
     /// </summary>

@@ -10,7 +10,7 @@ namespace Portal.Tests
     /// <summary>
     /// The community portal: the administration pages (adminabout.aspx, admincachelist.aspx,
     /// adminconfiguration.aspx, adminusermanagement.aspx, the admin handler admin.ashx) and the guest list import
-    /// (importobject.aspx), with the seed of 013_RenvivikDatabase/sql/69_admin.sql (parent 1001's booking 501 of three
+    /// (importobject.aspx), with the seed of Renvivik.Database/sql/69_admin.sql (parent 1001's booking 501 of three
     /// places at Presentation Night).
     /// </summary>
     public class AdminJobTests

@@ -5,7 +5,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: a student's attendance list (attendances.aspx) with its summaries and the attendance
-    /// pivot (attendances2.aspx), with the seed of 013_RenvivikDatabase/sql/53_attendances.sql (student 2001's rolls of
+    /// pivot (attendances2.aspx), with the seed of Renvivik.Database/sql/53_attendances.sql (student 2001's rolls of
     /// 2026 semester 1).
     /// </summary>
     public class AttendancesJobTests

@@ -5,7 +5,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: the school calendar (Calendar.aspx), reached from the calendar icon of the frame,
-    /// with the seed of 013_RenvivikDatabase/sql/50_calendar.sql (today's appointments of the school and of student 2001).
+    /// with the seed of Renvivik.Database/sql/50_calendar.sql (today's appointments of the school and of student 2001).
     /// </summary>
     public class CalendarJobTests
     {

@@ -4,7 +4,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: the contacts page (contacts.aspx), with the seed of
-    /// 013_RenvivikDatabase/sql/56_contacts.sql (year 7 and year 10 contacts, the school's reception for all).
+    /// Renvivik.Database/sql/56_contacts.sql (year 7 and year 10 contacts, the school's reception for all).
     /// </summary>
     public class ContactsJobTests
     {

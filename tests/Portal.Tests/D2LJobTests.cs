@@ -7,7 +7,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: Desire2Learn sign-on. D2L opens signon.aspx?guid=...&amp;username=..., which hands on
-    /// to SignOn/D2LSignOnPage.aspx (config of 013_RenvivikDatabase/sql/71_signon.sql); the page asks D2L's GUID web service
+    /// to SignOn/D2LSignOnPage.aspx (config of Renvivik.Database/sql/71_signon.sql); the page asks D2L's GUID web service
     /// (the D2LWebServiceV2 proxy) whether the guid is good, then signs the member in. The D2L server is not part of the
     /// product: its GUID service is the D2L stand-in (stubs/D2L, started by start-portal.sh) on the address the config
     /// names; the test gets a guid from it as D2L does for its user, and the stand-in answers OK only for a guid it issued

@@ -4,7 +4,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: documents (docs.aspx), one grid per classification, with the seed of
-    /// 013_RenvivikDatabase/sql/54_documents.sql (student 2001's report of 2026 and enrolment form of 2020, the parent's
+    /// Renvivik.Database/sql/54_documents.sql (student 2001's report of 2026 and enrolment form of 2020, the parent's
     /// newsletter address).
     /// </summary>
     public class DocumentsJobTests

@@ -6,7 +6,7 @@ namespace Portal.Tests
     /// <summary>
     /// The community portal: electives and co-curricular choices (electives.aspx, saved through NSubs.ashx as
     /// the page's script sends them) and a future student's applications (applications.aspx), with the seed of
-    /// 013_RenvivikDatabase/sql/62_electives.sql (year 10 student 2002 chooses 2027 Year 11 subjects, 2 to 3, and one
+    /// Renvivik.Database/sql/62_electives.sql (year 10 student 2002 chooses 2027 Year 11 subjects, 2 to 3, and one
     /// sport; the winter sport's portal window has closed; future student 2062 has two applications).
     /// </summary>
     public class ElectivesJobTests

@@ -7,7 +7,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: email the school (email.aspx) from a contact's link on contacts.aspx, with the
-    /// seed of 013_RenvivikDatabase/sql/57_email.sql (the parent's addresses, portal mail mode 1); the mail reaches the
+    /// seed of Renvivik.Database/sql/57_email.sql (the parent's addresses, portal mail mode 1); the mail reaches the
     /// SMTP sink.
     /// </summary>
     public class EmailJobTests

@@ -8,7 +8,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: events (events.aspx with Events_ajax.ashx) and excursions (ExcursionDetails.aspx
-    /// with the consent wizard of UserControlsExcursionDetails), with the seed of 013_RenvivikDatabase/sql/61_events.sql:
+    /// with the consent wizard of UserControlsExcursionDetails), with the seed of Renvivik.Database/sql/61_events.sql:
     /// Presentation Night for both students (pending), the Athletics Carnival (Alex's apology), the Year 10 camp, an
     /// excursion asking an overall consent, a photo consent and a required medical consent, and Sam's museum visit, asking
     /// his medical details (64_mydetails.sql) to be confirmed first, and his snow trip, asking every check of the wizard.

@@ -7,7 +7,7 @@ namespace Portal.Tests
     /// <summary>
     /// The community portal: finance (fin.aspx: balance, receipts, statements, transactions), the report
     /// display (repdis.aspx: a statement, a receipt) and the instalment handler (finajax.ashx), with the seed of
-    /// 013_RenvivikDatabase/sql/65_finance.sql (parent 1001's ledgers for Sam 2001 and Alex 2002, another family's 1002/2003).
+    /// Renvivik.Database/sql/65_finance.sql (parent 1001's ledgers for Sam 2001 and Alex 2002, another family's 1002/2003).
     /// </summary>
     public class FinanceJobTests
     {

@@ -6,7 +6,7 @@ namespace Portal.Tests
     /// <summary>
     /// The community portal: the miscellaneous handler (Miscelaneous_ajax.ashx: session keep-alive, the member's
     /// default email address, ...) and the Core API handler (Ajax/CoreAPI_Ajax.ashx: the Core API's address and a token
-    /// for the signed-in member from its token endpoint), with 013_RenvivikDatabase/sql/70_misc.sql. They answer a
+    /// for the signed-in member from its token endpoint), with Renvivik.Database/sql/70_misc.sql. They answer a
     /// signed-in member and refuse an unsigned caller.
     /// </summary>
     public class MiscHandlersJobTests

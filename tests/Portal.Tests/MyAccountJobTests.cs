@@ -4,7 +4,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: my account (myaccount.aspx), with the seed of
-    /// 013_RenvivikDatabase/sql/58_myaccount.sql (the parent's phones, the form's body and the mail to the school's office).
+    /// Renvivik.Database/sql/58_myaccount.sql (the parent's phones, the form's body and the mail to the school's office).
     /// </summary>
     public class MyAccountJobTests
     {

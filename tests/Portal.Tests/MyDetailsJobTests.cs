@@ -8,7 +8,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: My Details (mydetails.aspx) with its medical grids and the confirmation of
-    /// details, with the seed of 013_RenvivikDatabase/sql/64_mydetails.sql (student 2001's doctor, conditions,
+    /// details, with the seed of Renvivik.Database/sql/64_mydetails.sql (student 2001's doctor, conditions,
     /// medications, allergies). A section is saved as its callback panel's callback (parameter 1, OneToOneFields) and
     /// confirmed through Miscelaneous_ajax.ashx. Each test removes the change requests and confirmations it made.
     /// </summary>

@@ -8,7 +8,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: payments (payments.aspx, makepayment.aspx), with the seed of
-    /// 013_RenvivikDatabase/sql/66_payments.sql (the school fees option paid through the NAB merchant, card types) and
+    /// Renvivik.Database/sql/66_payments.sql (the school fees option paid through the NAB merchant, card types) and
     /// 65_finance.sql (parent 1001's ledgers). The bank is the NAB Transact stand-in (stubs/NabTransact, 127.0.0.1:18091),
     /// which declines every card.
     /// </summary>

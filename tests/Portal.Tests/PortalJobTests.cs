@@ -6,7 +6,7 @@ namespace Portal.Tests
     /// <summary>
     /// Sign in and out, the frame and the error pages of the community portal, each as its user
     /// does it: HTTP requests with a cookie jar against the started site, the seeded school of
-    /// 013_RenvivikDatabase/sql/49_portal_seed.sql (parent 1001, students 2001 and 2002, staff login "admin").
+    /// Renvivik.Database/sql/49_portal_seed.sql (parent 1001, students 2001 and 2002, staff login "admin").
     /// </summary>
     public class PortalJobTests
     {

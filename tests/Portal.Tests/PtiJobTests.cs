@@ -9,7 +9,7 @@ namespace Portal.Tests
     /// <summary>
     /// The community portal: the parent's interview schedule shown for print (pti_print.aspx) and emailed
     /// from its email control (UCtrlEmailSchedule, which posts to Miscelaneous_ajax.ashx "emailPTISchedule"), with the
-    /// seed of 013_RenvivikDatabase/sql/63_pti.sql (the Term 4 cycle's two evenings a week ahead, booked out of order,
+    /// seed of Renvivik.Database/sql/63_pti.sql (the Term 4 cycle's two evenings a week ahead, booked out of order,
     /// the past Term 2 cycle, another family's booking); the mail reaches the SMTP sink.
     /// </summary>
     public class PtiJobTests

@@ -4,7 +4,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: a student's results (stures.aspx) by class, with the seed of
-    /// 013_RenvivikDatabase/sql/55_results.sql (student 2001: English with two results and an overall comment,
+    /// Renvivik.Database/sql/55_results.sql (student 2001: English with two results and an overall comment,
     /// Mathematics with one, in 2026 semester 1), and the student's self-assessment (selfassessment.aspx: the English
     /// area "My Reflection" whose comment she writes).
     /// </summary>

@@ -43,7 +43,7 @@ namespace Portal.Tests
             var root = Path.GetFullPath(Path.Combine(PortalClient.MailDir, "..", "..", "..", "..", ".."));
             int k = PortalClient.Root.Port - 8080;
             var configDir = Path.Combine(root, ".build", "run", k == 0 ? "portal" : "portal" + k, "config");
-            siteDir = k == 0 ? Path.Combine(root, "021_RenvivikCalnoNorWeb", "src") : Path.Combine(root, ".build", "site" + k);
+            siteDir = k == 0 ? Path.Combine(root, "Renvivik.CalnoNor.Web", "src") : Path.Combine(root, ".build", "site" + k);
             var xml = File.ReadAllText(Path.Combine(configDir, "SynCommPortal.xml"));
             foreach (var (name, value) in new[] {
                 ("AuthenticationMode", "14"), ("SAMLLoginBinding", "REDIRECT"),

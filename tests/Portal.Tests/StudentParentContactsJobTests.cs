@@ -6,7 +6,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: the class contacts page (studentparentcontacts.aspx), with the seed of
-    /// 013_RenvivikDatabase/sql/59_studentparentcontacts.sql (the Example family of year 7 shares its email and mobile).
+    /// Renvivik.Database/sql/59_studentparentcontacts.sql (the Example family of year 7 shares its email and mobile).
     /// Each test puts the parent's sharing choices back as they were.
     /// </summary>
     public class StudentParentContactsJobTests

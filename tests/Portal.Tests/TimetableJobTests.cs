@@ -4,7 +4,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: a student's timetable (tmtbl.aspx) from the menu and the side menu, with the seed
-    /// of 013_RenvivikDatabase/sql/51_timetable.sql (student 2001 in a five-day cycle from Monday 2 February 2026).
+    /// of Renvivik.Database/sql/51_timetable.sql (student 2001 in a five-day cycle from Monday 2 February 2026).
     /// </summary>
     public class TimetableJobTests
     {

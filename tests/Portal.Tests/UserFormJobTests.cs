@@ -5,7 +5,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: a custom user form (userform.aspx with uForm.aspx.cs), with the seed of
-    /// 013_RenvivikDatabase/sql/68_userforms.sql: the uniform order form 680 (its markup and code in the database, written as
+    /// Renvivik.Database/sql/68_userforms.sql: the uniform order form 680 (its markup and code in the database, written as
     /// ~/Site/UserForm/ComPortForm680.ascx(.cs)), built on PortalBaseUserFormUserControl and its CommunityPortalUserFromsAPI,
     /// which stores an order through dbo.spiUserFormUniformOrder.
     /// </summary>
