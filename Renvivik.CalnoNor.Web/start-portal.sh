@@ -1,8 +1,8 @@
 #!/bin/bash
-# Builds and starts the community portal (021) on this machine: the site root is src/ (markup beside the code-behind,
+# Builds and starts the community portal (Renvivik.CalnoNor.Web) on this machine: the site root is src/ (markup beside the code-behind,
 # so the code's "~/userControls/..." paths meet their files), bin/ is built into it; MariaDB with the product's database and the SQL Server stand-in
 # (stubs/SqlServer/start.sh), an SMTP sink (python3-aiosmtpd, mails as files in .build/run/portal/mail/new),
-# the config file creator (010) writing SynCommPortal.xml and its registry value, mono-fastcgi-server4 and nginx.
+# the config file creator (CreateConfigCommandLine) writing SynCommPortal.xml and its registry value, mono-fastcgi-server4 and nginx.
 # Address: http://127.0.0.1:${PORTAL_PORT:-8080}/login.aspx. Idempotent: what already runs is left running;
 # the site is rebuilt (and its web host restarted) when a .cs file is newer than its assembly or with "restart";
 # "start-portal.sh stop" stops what it started. PORTAL_SITE and PORTAL_RUN (with the ports) start a second instance. (Mono 6.8's MONO_IOMAP maps backslashes, not letter case: see 3b.)
@@ -85,7 +85,7 @@ if ! head -c 40 "$SITE/scripts/jquery.min.js" 2>/dev/null | grep -q "jQuery v$JQ
   cp "$RUN/npm/node_modules/jquery/dist/jquery.min.js" "$SITE/scripts/jquery.min.js"
 fi
 
-# 4. The portal's config file, written by the config file creator (010) as for a school: its folder is the
+# 4. The portal's config file, written by the config file creator (CreateConfigCommandLine) as for a school: its folder is the
 #    registry value "Config File Directory" (set here to $RUN/config), the tool finds the portal by the web
 #    assembly in ../bin of its working folder and fills the file from the database's accounts.
 CFGTOOL="$RUN/cfgtool/CreateConfigCommandLine.exe"

@@ -1,4 +1,4 @@
-// Example for 003 (DevExpress.Pdf.Drawing): runs the drawing back-end's own code as far as it runs on Mono - the GDI+
+// Example for DevExpress.Pdf.Drawing (DevExpress.Pdf.Drawing): runs the drawing back-end's own code as far as it runs on Mono - the GDI+
 // renderer drawing a Gouraud-shaded mesh into a bitmap, page and tile geometry, the page texture cache, font registration,
 // the temp folder, annotation controllers - and prints what it computed. The PDF engine around it is the stand-in under
 // stubs/; Direct2D and gdi32 exist only on Windows and are reported as such.
@@ -29,7 +29,7 @@ namespace PdfDrawingExample {
 	}
 
 	/// <summary>
-	/// The viewer side 003 calls back: records what it was asked to do.
+	/// The viewer side DevExpress.Pdf.Drawing calls back: records what it was asked to do.
 	/// </summary>
 	public class ExampleViewerController : IPdfViewerController {
 		public List<string> Calls { get; } = new List<string>();

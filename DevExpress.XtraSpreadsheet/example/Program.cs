@@ -1,5 +1,5 @@
-// Example for 007 (DevExpress.XtraSpreadsheet): evaluates some of 007's worksheet functions and formats numbers and
-// dates through 007's NumberFormatting classes, printing each result.
+// Example for DevExpress.XtraSpreadsheet (DevExpress.XtraSpreadsheet): evaluates some of DevExpress.XtraSpreadsheet's worksheet functions and formats numbers and
+// dates through DevExpress.XtraSpreadsheet's NumberFormatting classes, printing each result.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

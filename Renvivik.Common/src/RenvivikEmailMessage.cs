@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Net.Mail;
 
-// In namespace Renvivik.Model, where all its callers (015, 017, 020, 021) look for it.
+// In namespace Renvivik.Model, where all its callers (Renvivik.Manager, Renvivik.Model, Renvivik.CalnoNor.Manager, Renvivik.CalnoNor.Web) look for it.
 namespace Renvivik.Model
 {
     /// <summary>

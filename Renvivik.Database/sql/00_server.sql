@@ -15,7 +15,7 @@ CREATE DATABASE IF NOT EXISTS renvivikshared_dbo;
 CREATE USER IF NOT EXISTS 'sa'@'%' IDENTIFIED BY 'Renvivik#Sa2026';
 GRANT ALL PRIVILEGES ON *.* TO 'sa'@'%' WITH GRANT OPTION;
 -- The application accounts of the Renvivik databases (their passwords stand encrypted in renvivik_dbo.SynDatabases
--- and renvivikshared_dbo.xreplSQLServers, see 10_config.sql). Named …User: the approle of application X is "RenvivikX" (026).
+-- and renvivikshared_dbo.xreplSQLServers, see 10_config.sql). Named …User: the approle of application X is "RenvivikX" (Renvivik.Common).
 CREATE USER IF NOT EXISTS 'RenvivikAppUser'@'%' IDENTIFIED BY 'App#Rvk2026';
 CREATE USER IF NOT EXISTS 'RenvivikCoreAPIUser'@'%' IDENTIFIED BY 'CoreApi#Rvk2026';
 CREATE USER IF NOT EXISTS 'RenvivikPortalUser'@'%' IDENTIFIED BY 'Portal#Rvk2026';

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: configuration — what the config tools (012 ConfigManager, 009, 010) read:
+-- Area: configuration — what the config tools (Renvivik.Configuration.Manager ConfigManager, WindowsApplication1, CreateConfigCommandLine) read:
 --   master..spSynGetDatabaseList @ShowRenvivikShared, <db>..spsSynDatabases @ShowAllDatabasesFlag,
 --   RenvivikShared..spsxreplSQLServers @ServerName, <db>.dbo.fnTenantCode(@DatabaseName).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults
@@ -21,7 +21,7 @@ INSERT IGNORE INTO renvivikshared_dbo.DatabaseInfo (DatabaseName, DatabaseVersio
 VALUES ('RenvivikShared', '72.0', NULL, 1);
 
 -- The application accounts of a database, one row per schema (dbo: the applications, sif: the SIF agent).
--- Passwords are kept as the applications keep them in their config files: RenvivikEncryptUtils.Encrypt (022) under the
+-- Passwords are kept as the applications keep them in their config files: RenvivikEncryptUtils.Encrypt (Renvivik.Utilities) under the
 -- product's common key; each account is a SQL login (MariaDB account) made in 00_server.sql.
 CREATE TABLE IF NOT EXISTS renvivik_dbo.SynDatabases (
     SchemaName                 VARCHAR(128) NOT NULL PRIMARY KEY,

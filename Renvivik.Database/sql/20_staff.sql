@@ -1,7 +1,7 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the staff side (015 Renvivik.Manager over 013 DataAccessManager) — what its managers' central calls reach:
+-- Area: the staff side (Renvivik.Manager Renvivik.Manager over Renvivik.Database DataAccessManager) — what its managers' central calls reach:
 --   LoginManager.AuthenticateUser: a staff member signs in with their own SQL login (UserCanConnect), then every call
---     runs under the application role of its application (sp_setapprole "Renvivik" + QUATAVIOApplication, 026);
+--     runs under the application role of its application (sp_setapprole "Renvivik" + QUATAVIOApplication, Renvivik.Common);
 --   ConfigManager.GetLogoutMessage: config value PelnoVio|System|LogoutCustomHtml (dbo.Config, 12_configvalues.sql);
 --   LookupTableManager.GetCampus: dbo.LookupCampus;
 --   StudentManager.GetStudentPersonal: dbo.spsStudentPersonal @ID (students and members of 40_portal_community.sql).
@@ -11,7 +11,7 @@
 -- The staff login "admin" (member 900 Pat Admin, ConfigUsers row in 49_portal_seed.sql) as a SQL login.
 CREATE USER IF NOT EXISTS 'admin'@'%' IDENTIFIED BY 'Admin#2026';
 GRANT SELECT, EXECUTE ON `renvivik%`.* TO 'admin'@'%';
--- The application roles of the staff side (approle password: the product's placeholder, as 026 sends it).
+-- The application roles of the staff side (approle password: the product's placeholder, as Renvivik.Common sends it).
 CREATE USER IF NOT EXISTS 'RenvivikPelnoVio'@'%' IDENTIFIED BY '{APPROLE-PASSWORD-PLACEHOLDER}';
 CREATE USER IF NOT EXISTS 'RenvivikSchoolAdmin'@'%' IDENTIFIED BY '{APPROLE-PASSWORD-PLACEHOLDER}';
 GRANT ALL PRIVILEGES ON `renvivik%`.* TO 'RenvivikPelnoVio'@'%';

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: debtors (finance) — the debtor entity that DataAccessManager.GetDebtor (019 DebtorManager.GetDebtor /
+-- Area: debtors (finance) — the debtor entity that DataAccessManager.GetDebtor (Renvivik DebtorManager.GetDebtor /
 -- GetBPayReference) reads through dbo.spgDebtor @DebtorId, @DebtorStudentId.
 -- A debtor account is kept per debtor and student ledger (DebtorID, DebtorStudentID); BPAYReference is the
 -- customer reference number the debtor pays by BPAY with.

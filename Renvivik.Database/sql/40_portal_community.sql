@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's community members and their sign-in — what SynComPortDataAccessManager (013) sends for the
+-- Area: the portal's community members and their sign-in — what SynComPortDataAccessManager (Renvivik.Database) sends for the
 -- portal's login, logout, password change, token and handover sign-ins, tenant (school) logins, the family side menu
 -- and the admin's rights:
 --   dbo.spsGetUserLoginData, dbo.spgCommPortalPassword, dbo.spuCommPortalPassword, dbo.spiCommPortalPasswordHistory,
@@ -11,7 +11,7 @@
 --   dbo.spsCommPortalFamilyNames, dbo.spsCommPortalStudentNames, dbo.spsCommPortalContactsMenu,
 --   dbo.spsStudentContactsOfParent, dbo.spsConfigUsersByID, dbo.fnGetConfigUserID, dbo.spgSecurityRight,
 --   and the ad-hoc "SELECT ID FROM dbo.Students where ID = n".
--- Passwords are kept as the portal keeps them: RenvivikEncryptUtils.Encrypt (022) of the plain text under the
+-- Passwords are kept as the portal keeps them: RenvivikEncryptUtils.Encrypt (Renvivik.Utilities) of the plain text under the
 -- product's common key; the portal compares the encrypted texts.
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
 -- Re-runnable: tables are created only if missing, routines are replaced.

@@ -1,5 +1,5 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's frame — what SynComPortDataAccessManager (013) sends for the master page, the menus and the
+-- Area: the portal's frame — what SynComPortDataAccessManager (Renvivik.Database) sends for the master page, the menus and the
 -- logs: dbo.spsSystemMessagesPelnoVio (maintenance windows), dbo.spiAccessLog, dbo.spiExceptionLog,
 -- dbo.spsExceptionLog, dbo.spiMessageLog, dbo.fnIsModuleInstalled, dbo.spsMyDetailsConfirmationPortal,
 -- dbo.spgCommPortalReplaceText, dbo.spsLocalisationResources, dbo.spsPortalMenu (web items and their attributes),

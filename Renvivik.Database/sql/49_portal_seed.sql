@@ -7,7 +7,7 @@
 --   admin    admin Admin#2026    on login.aspx?admin=1 (staff login "admin" of member 900 Pat Admin)
 --   token sign-in: intro.aspx?tok=6f1c2a52-8a0e-4d2b-9a55-1f3c7b0e2d01 (parent 1001)
 --   handover sign-in: intro.aspx?SynHO=0b8d3f7e-5c21-4e9a-8f60-2a4d9c1e7b35 (parent 1001 showing student 2001)
--- Passwords are RenvivikEncryptUtils.Encrypt (022) of the plain text under the product's common key.
+-- Passwords are RenvivikEncryptUtils.Encrypt (Renvivik.Utilities) of the plain text under the product's common key.
 -- Re-runnable: rows are added only if missing (a password changed through the portal stays changed).
 
 INSERT IGNORE INTO renvivik_dbo.Community (ID, Title, Surname, Given1, Preferred, NameExternal, DefaultEmail, NetworkLoginName, CommunityPassword, SpouseID)

@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's calendar (calendar.aspx) — what CalendarManager (020) sends through
--- SynComPortDataAccessManager.GetCalendarAppointment (013): dbo.spsCalendarAppointmentWeb (ID, FromDateTime, ToDateTime);
+-- Area: the portal's calendar (calendar.aspx) — what CalendarManager (Renvivik.CalnoNor.Manager) sends through
+-- SynComPortDataAccessManager.GetCalendarAppointment (Renvivik.Database): dbo.spsCalendarAppointmentWeb (ID, FromDateTime, ToDateTime);
 -- the page shows MonthName, Date, DayName, TimeText, Subject and Location, keyed by CalendarAppointmentSeq, and marks the
 -- first row of each day by StartDateGroupBreak = 1. Then the seed of the calendar for the seeded family (49_portal_seed.sql).
 -- Procedure parameters carry the SQL Server names without '@'. Re-runnable: tables are created only if missing, routines are replaced.

@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's timetable (tmtbl.aspx) — what AssessmentManager and TimetableManager (020) send through
--- SynComPortDataAccessManager (013): dbo.spsTimetable (a student's periods on one day, OUT CurrentDay: the day of the
+-- Area: the portal's timetable (tmtbl.aspx) — what AssessmentManager and TimetableManager (Renvivik.CalnoNor.Manager) send through
+-- SynComPortDataAccessManager (Renvivik.Database): dbo.spsTimetable (a student's periods on one day, OUT CurrentDay: the day of the
 -- cycle), dbo.spgTimetableGroup (the student's timetable group: OUT TimetableGroup, Description, CycleDays,
 -- ActualDaysInWeek, Periods) and dbo.crspStudentWeeklyTimetable (one row per period, the columns DayNN... for each day
 -- of the cycle, NN = 01..10). Then the seed of the timetable for student 2001 of the seeded family (49_portal_seed.sql).

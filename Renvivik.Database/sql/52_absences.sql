@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's absences (absences.aspx) — what AbsenceEventsManager (020) sends through
--- SynComPortDataAccessManager.GetAbsenceEventsDataTable (013): dbo.spsAbsenceEvents (ID, FileYear, CommPortalFlag), read
+-- Area: the portal's absences (absences.aspx) — what AbsenceEventsManager (Renvivik.CalnoNor.Manager) sends through
+-- SynComPortDataAccessManager.GetAbsenceEventsDataTable (Renvivik.Database): dbo.spsAbsenceEvents (ID, FileYear, CommPortalFlag), read
 -- as AbsenceEventTypeCode, OutDateTimeStr, InDateTimeStr, AbsenceTypeDescription, AbsenceReasonDescription, EventComment,
 -- ApprovedFlag, LateArrivalFlag, NoteReceivedFlag. Then the seed of absences for student 2001 (49_portal_seed.sql).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.

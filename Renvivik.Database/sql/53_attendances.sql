@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's attendance list (attendances.aspx) — what AttendancesManager (020) sends through
--- SynComPortDataAccessManager (013): dbo.LookupStudentClasses (a student's classes of a semester: ClassCode, Description)
+-- Area: the portal's attendance list (attendances.aspx) — what AttendancesManager (Renvivik.CalnoNor.Manager) sends through
+-- SynComPortDataAccessManager (Renvivik.Database): dbo.LookupStudentClasses (a student's classes of a semester: ClassCode, Description)
 -- and dbo.spsStudentAttendance (three result sets: the attendance details keyed by AttendanceSeq, the classes not
 -- attended, the full days absent). Then the seed of attendances for student 2001 (49_portal_seed.sql, 51_timetable.sql).
 -- Procedure parameters carry the SQL Server names without '@'; a procedure's COMMENT lists its defaults.
@@ -98,8 +98,8 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Pages', 'Attendances', 'DateTimeFormat', '', 'String', '{0:ddd dd/MM/yyyy}', 'Attendances page: format of the attendance date'),
     ('Students', 'FileSem', 'Description', '', '', 'String', 'Semester', 'Name of a part of the school year');
 
--- The attendance pivot (attendances2.aspx) — what AttendancesManager (020) sends through SynComPortDataAccessManager
--- (013): dbo.spsStudentTimetablegroup (a student's timetable groups of a year), dbo.spsAttendanceSemesterSummary (the
+-- The attendance pivot (attendances2.aspx) — what AttendancesManager (Renvivik.CalnoNor.Manager) sends through SynComPortDataAccessManager
+-- (Renvivik.Database): dbo.spsStudentTimetablegroup (a student's timetable groups of a year), dbo.spsAttendanceSemesterSummary (the
 -- student's days of the portal's current year: each day's attendance code by cycle start and cycle day, for the pivot;
 -- then the codes), dbo.spsAttendanceSummaryBySubjects (periods present and possible by class) and
 -- dbo.spsAttendanceSemesterDays (the days with a roll: present, partly absent, absent). A day's code: '/' every period

@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's documents (docs.aspx) — what DocumentManager (020) sends through
--- SynComPortDataAccessManager.GetPortalDocumentManagementDataTable (013) on the media connection:
+-- Area: the portal's documents (docs.aspx) — what DocumentManager (Renvivik.CalnoNor.Manager) sends through
+-- SynComPortDataAccessManager.GetPortalDocumentManagementDataTable (Renvivik.Database) on the media connection:
 -- media.spsCommPortalDocumentManagement (UserID, SelectedID, DateRangeCode), one row per document in classification
 -- order, read as ClassificationCode, ClassificationDescription, tDocumentsSeq, Description, DocumentType,
 -- DocumentCreatedDate, OnlyStoreFilePath, FilePathOnlyText, FilePathOnlyHint, SourcePath, StudentReportsArchiveFlag.

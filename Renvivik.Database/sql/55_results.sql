@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's student results (stures.aspx) — what AssessmentManager, StudentManager and ReportManager
--- (020) send through SynComPortDataAccessManager (013):
+-- (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsCommPortalSARClasses (StudentID, FileYear, FileSemester): the student's classes of the semester, read as
 --     SubjectClassesSeq, ClassCode, ClassCampus, Description, FileType, FileTypeDescription, AssessmentReportStyle,
 --     CommPortalLastPrintedString, SubjectAssessmentOverview;

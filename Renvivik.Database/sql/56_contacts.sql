@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's contacts page (contacts.aspx) — what CommunityManager.GetStudentContacts (020) sends
--- through SynComPortDataAccessManager.GetStudentContacts (013): dbo.spsCommPortalContacts (StudentID, YearLevel), two
+-- Area: the portal's contacts page (contacts.aspx) — what CommunityManager.GetStudentContacts (Renvivik.CalnoNor.Manager) sends
+-- through SynComPortDataAccessManager.GetStudentContacts (Renvivik.Database): dbo.spsCommPortalContacts (StudentID, YearLevel), two
 -- result sets: the class contacts (read as Heading, SubHeading, StaffId, StaffDisplayName, StaffContactUsEmailAddress,
 -- StaffContactUsPhone; grouped by Heading, then SubHeading) and the other contacts (SubHeading, StaffId,
 -- StaffDisplayName, StaffContactUsEmailAddress, StaffContactUsPhone).

@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's "email the school" page (email.aspx) — what its managers (020) send through
--- SynComPortDataAccessManager (013): dbo.spsEmailsForCommunityMember (CommunityID), the member's addresses read as
+-- Area: the portal's "email the school" page (email.aspx) — what its managers (Renvivik.CalnoNor.Manager) send through
+-- SynComPortDataAccessManager (Renvivik.Database): dbo.spsEmailsForCommunityMember (CommunityID), the member's addresses read as
 -- ID, Email, EmailCode (H home, O other/work), DefaultEmailCode (the member's default: O, or B or blank for H); the
 -- ad-hoc "SELECT Code FROM dbo.luDocumentClassification WHERE SynergyMeaning = 'PortalEmail' AND ActiveFlag = 1" and
 -- media.spiDocuments (ID, Description, DocumentCreatedByID, DocumentModifiedByID, Document, DocumentType, SourceRef,

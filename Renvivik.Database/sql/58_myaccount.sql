@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
--- Area: the portal's "my account" page (myaccount.aspx) — what CommunityManager (020) sends through
--- SynComPortDataAccessManager.GetCommunityContactDetailsDataTable (013): dbo.spsCommPortalCommunityContactDetails (ID),
+-- Area: the portal's "my account" page (myaccount.aspx) — what CommunityManager (Renvivik.CalnoNor.Manager) sends through
+-- SynComPortDataAccessManager.GetCommunityContactDetailsDataTable (Renvivik.Database): dbo.spsCommPortalCommunityContactDetails (ID),
 -- one row of the member's contact details whose column names the page's body text (config
 -- CommunityPortal|CustomHTML|MyAccount|Body, {ColumnName} placeholders) turns into text boxes; on submit the page
 -- mails the typed and the stored values to the school (config CommunityPortal|Email|ContactDetails|...).

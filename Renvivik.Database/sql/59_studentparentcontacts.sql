@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's student–parent contacts page (studentparentcontacts.aspx) — what CommunityManager and
--- StudentManager (020) send through SynComPortDataAccessManager (013):
+-- StudentManager (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsStudentContactsPortalFlags (CommunityID, StudentID): the member's sharing choices for the student's year group
 --     (ShareHomePhoneFlag, ShareMobileFlag, ShareEmailFlag, ShareHomeAddressFlag) with what would be shared (phone,
 --     mobile, email, address);

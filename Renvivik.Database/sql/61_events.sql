@@ -1,7 +1,7 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's events and excursions (events.aspx, Events_ajax.ashx, ExcursionDetails.aspx with the
--- consent wizard of UserControlsExcursionDetails) — what EventsManager, ExcursionsManager and LookupTableManager (020)
--- send through SynComPortDataAccessManager (013):
+-- consent wizard of UserControlsExcursionDetails) — what EventsManager, ExcursionsManager and LookupTableManager (Renvivik.CalnoNor.Manager)
+-- send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.LookupCommunityEventStatusWithSynergyMeaning (SynergyMeaning, Code): Code, Description, SynergyMeaning;
 --   dbo.spsCommPortalEvents (CommunityEventsCurrentID, EventFromDate, EventToDate, CommunityCurrEventStatus, IncludeChildren,
 --       ShowWebOnlyFlag, OnlinePaymentOptionLevelTwoSeq, FinanceDatabaseCode, RefPaymentTypeCode, EventsSeq, IsExcursion):

@@ -1,7 +1,7 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's electives and co-curricular choices and future applications (electives.aspx with its
--- handler NSubs.ashx, applications.aspx) — what CoCurricularManager, StudentManager and LookupTableManager (020) send
--- through SynComPortDataAccessManager (013):
+-- handler NSubs.ashx, applications.aspx) — what CoCurricularManager, StudentManager and LookupTableManager (Renvivik.CalnoNor.Manager) send
+-- through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.SpsFileSemestersElectiveGroup (UsePortalDateFlag): the elective groups of the semesters, with 1 only those
 --     published on the portal today, read as FileSemestersSeq, ElectiveGroupCode, ElectiveGroupDescription,
 --     FileSemestersElectiveGroupSeq, PortalPublishDateFrom/To, PortalPublishText, SelectMode, MinSelection,

@@ -1,7 +1,7 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's parent–teacher interview schedule, printed and emailed (pti_print.aspx and the email
--- control UCtrlEmailSchedule with Miscelaneous_ajax.ashx "emailPTISchedule") — what PTIManager (020) sends through
--- SynComPortDataAccessManager (013):
+-- control UCtrlEmailSchedule with Miscelaneous_ajax.ashx "emailPTISchedule") — what PTIManager (Renvivik.CalnoNor.Manager) sends through
+-- SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsPTInterviewContactSchedule (PTICycleCode, StudentID, ContactID): the interviews of one cycle booked by the
 --     contact (or about the student), ordered by session and time, read as PTISessionSeq, SessionDay, SessionDate,
 --     SessionDescriptionFull and ScheduleLine. A blank cycle code (pti_print.aspx without ?cc=; the emailed schedule

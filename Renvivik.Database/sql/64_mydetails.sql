@@ -1,7 +1,7 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's My Details page with its medical grids and the confirmation of details (mydetails.aspx,
 -- UserControlsMyDetails, Miscelaneous_ajax.ashx) — what CommunityManager, MyDetailsManager, StudentManager,
--- ExcursionsManager and LookupTableManager (020) send through SynComPortDataAccessManager (013):
+-- ExcursionsManager and LookupTableManager (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsCommunityMyDetails (ID): one row, a column per field of the form (the page's syn_<Field> editors);
 --   dbo.spsCommunityMyDetailsUnactionedChanges (ID): the changes sent and not yet actioned by the school (FieldName,
 --     NewValue, TableName, ActionType, TableSeq), the latest one per field;

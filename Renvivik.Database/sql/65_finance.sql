@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's finance page (fin.aspx, finajax.ashx, repdis.aspx) — what DebtorManager, FinanceManager
--- and ReportManager (020) send through SynComPortDataAccessManager (013) about a debtor's ledgers (one per debtor and
+-- and ReportManager (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database) about a debtor's ledgers (one per debtor and
 -- student, renvivik_finance.Debtors of 30_debtor.sql):
 --   finance.spsCommPortDebtorNames (CommunityID): the debtor's ledgers, read as DebtorID, DebtorStudentID, DisplayName
 --     (DebtorIDFull, DebtorName, StudentName for the payment pages); finance.Debtors (PrimaryOnlyFlag, OverrideInstalmentFreq), finance.FinanceConfig and
@@ -17,7 +17,7 @@
 --   finance.spsDebtorStatementBalancesRecipients, media.spsDebtorStatementsDocuments,
 --     media.spiDebtorStatementsDocumentsPreviewLog: a statement's recipient, its stored PDF and who viewed it;
 --   finance.GeneralLedgerPostingControl / finance.BankingConfig: a receipt's stationery (the receipt report's name),
---     finance.vCashReceiptsEntry: what the receipt report prints (021 src/Reports), dbo.spsConfigReports: a report's set-up,
+--     finance.vCashReceiptsEntry: what the receipt report prints (Renvivik.CalnoNor.Web/src/Reports), dbo.spsConfigReports: a report's set-up,
 --     dbo.spsReportingUserDetail: the accounts reports run under;
 --   dbo.LookupDebtorInstalmentFrequency and finance.spuDebtorInstalmentFrequency (finajax.ashx);
 --   finance.spiDebtorAutoTuition: the tuition billing run, what it would charge (WhatIfFlag, the page's "Total
@@ -445,7 +445,7 @@ INSERT IGNORE INTO renvivik_finance.TuitionFees (FileYear, FileSemester, YearLev
 VALUES (2026, 1, '7', 'Tuition fees year 7', 3000.00), (2026, 2, '7', 'Tuition fees year 7', 3000.00),
        (2026, 1, '10', 'Tuition fees year 10', 3600.00), (2026, 2, '10', 'Tuition fees year 10', 3600.00);
 
--- The printed receipts (021 src/Reports), one per receipt stationery.
+-- The printed receipts (Renvivik.CalnoNor.Web/src/Reports), one per receipt stationery.
 INSERT IGNORE INTO renvivik_dbo.ConfigReports (ReportCode, Description, Module, UseReportServerFlag, FinanceFlag)
 VALUES ('rcpt', 'Receipt', 'FIN', 0, 1), ('rcptA', 'Receipt (operating account stationery)', 'FIN', 0, 1);
 

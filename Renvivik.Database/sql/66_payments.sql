@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's payments (payments.aspx, makepayment.aspx, managestoredcards.aspx, paymentplans.aspx) —
--- what PaymentManager, DebtorManager and LookupTableManager (020) send through SynComPortDataAccessManager (013):
+-- what PaymentManager, DebtorManager and LookupTableManager (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsOnlinePaymentOptions, dbo.spsOnlinePaymentOptionsLevelTwo, dbo.spsOnlinePaymentOptionsLevelThree,
 --   dbo.spsOnlinePaymentMerchants, dbo.spsOnlinePaymentProviderFlag, dbo.spsOnlineMerchantCredential (+ the merchant
 --   password batch: dbo.fnBase64toBin and DecryptByPassphrase), dbo.spiReceiptsOnline, dbo.spuReceiptsOnline,

@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's Action Centre (actioncentre.aspx with UserControlsActionCentre and ActionCentre_Ajax.ashx) —
--- what ActionCentreManager and LookupTableManager (020) send through SynComPortDataAccessManager (013):
+-- what ActionCentreManager and LookupTableManager (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsActionMessageSubscriberPortal (DataSets, ID, Filter...): a member's messages (the grid, and with
 --       FilterActionMessageSubscriberSeq one message's details); dbo.spsActionMessageSubscriberList (ActionMessageSeq);
 --   dbo.spsActionMessageTaskDependencies, dbo.spsActionMessageTaskRelated, dbo.spsTaskDetails, dbo.spsTasksWorkflow

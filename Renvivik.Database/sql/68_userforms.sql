@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's custom user forms (userform.aspx with uForm.aspx.cs and UserForm/PortalBaseUserFormUserControl)
--- — what UserFormsManager (020) sends through SynComPortDataAccessManager (013):
+-- — what UserFormsManager (Renvivik.CalnoNor.Manager) sends through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.spsConfigResourceWebUserForm (ConfigResourcesSeq, Resource1, MasterResource1): the user forms; a portal form's
 --       MasterResource1 is 'ComPortuserForm'; Resource1 is its code, the file is ~/Site/UserForm/<Resource1><ConfigResourcesSeq>.ascx
 --       (written from UserFormSourceCodeInterface and UserFormSourceCodeProcess by the admin's "Create user forms");

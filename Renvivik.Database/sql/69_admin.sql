@@ -1,7 +1,7 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's administration pages (adminconfiguration.aspx and its four controls, adminabout.aspx,
 -- admincachelist.aspx, adminusermanagement.aspx, importobject.aspx, admin.ashx) — what ConfigManager, SystemManager,
--- LookupTableManager, MenuManager, SideMenuManager and ObjectManager (020) send through SynComPortDataAccessManager (013):
+-- LookupTableManager, MenuManager, SideMenuManager and ObjectManager (Renvivik.CalnoNor.Manager) send through SynComPortDataAccessManager (Renvivik.Database):
 --   dbo.LookupConstituency (IncludeSystemConstitsFlag, UseSecurityFlag): Code, Description (the "Not Selected" row has
 --     the empty code; user management shows it as "Show All");
 --   dbo.LookupCampusAndYearLevel (): Campus, Description, SplitStringKey, YearLevel (one row per campus and year level;

@@ -1,6 +1,6 @@
 -- Renvivik database for the SQL Server stand-in (stubs/SqlServer), written for MariaDB (sql_mode=MSSQL).
 -- Area: the portal's miscellaneous and Core API handlers (Miscelaneous_ajax.ashx, Ajax/CoreAPI_Ajax.ashx) — what
--- SynComPortDataAccessManager (013) sends for them: dbo.spsCommunitySpouseID (GetSpouseID, also asked by the menu's
+-- SynComPortDataAccessManager (Renvivik.Database) sends for them: dbo.spsCommunitySpouseID (GetSpouseID, also asked by the menu's
 -- debtor check), dbo.spiCommunityDefaultEmail (UpdateCommunityDefaultEmail: ID, DefaultEmailAddress, OUT ErrorMessage —
 -- a message instead of a change when the address is not one), dbo.spsReqTokenKey (GetCurrentUserTokenKey: CommunityId,
 -- OUT TokenKey — the member's key the Core API token request carries; a member without one gets a new one),

@@ -4,8 +4,8 @@
 -- portal's config file (SynCommPortal.xml, written by the config tools), not of the database, so nothing here turns
 -- SAML on; the IdP's NameID is the member's Community.NetworkLoginName (seed: parent 1001 is 'jcitizen').
 -- The config value below makes the SAML messages' IssueInstant a 24-hour time.
--- Desire2Learn sign-on (signon.aspx -> SignOn/D2LSignOnPage.aspx): what LoginManager.GetD2LInstallCodeAndKey (020)
--- reads through SynComPortDataAccessManager (013): dbo.spsRenvivikTrustedVendors (the trusted vendor of a code: its
+-- Desire2Learn sign-on (signon.aspx -> SignOn/D2LSignOnPage.aspx): what LoginManager.GetD2LInstallCodeAndKey (Renvivik.CalnoNor.Manager)
+-- reads through SynComPortDataAccessManager (Renvivik.Database): dbo.spsRenvivikTrustedVendors (the trusted vendor of a code: its
 -- D2L institute code, server variable name, verification key and vendor token), and the config values that name the
 -- sign-on page, D2L's GUID web service (on this machine: the D2L server is not part of the product) and its version;
 -- and the page a failed sign-on goes to outside login modes 4 and 9 (ExceptionManager.OnAuthenticationFailException).

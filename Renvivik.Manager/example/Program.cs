@@ -1,4 +1,4 @@
-// Example: the staff side's managers (015) against the database (the SQL Server stand-in, stubs/SqlServer):
+// Example: the staff side's managers (Renvivik.Manager) against the database (the SQL Server stand-in, stubs/SqlServer):
 // a staff sign-in check, a config value, a lookup table and a student's record.
 // Usage: RenvivikManagerExample.exe [staff login] [password] [student ID]   (defaults: admin Admin#2026 2001)
 // The server comes from the staff side's config file renvivik.xml, in the folder the registry value "Config File Directory"
@@ -36,7 +36,7 @@ namespace RenvivikManagerExample
             Console.WriteLine("sign-in: {0} accepted on {1}, database {2}", login, ConfigManager.GetDatabaseServer(), ConfigManager.GetDatabaseName());
 
             // Outside a web request the session is the process's own (SessionInfo keeps it in the MemoryCache): it gets
-            // the user that LogInUser keeps in a request's session, and the staff application. 015's cached reads
+            // the user that LogInUser keeps in a request's session, and the staff application. Renvivik.Manager's cached reads
             // (CacheManager) need a request's session; outside one the managers offer their uncached calls.
             SessionManager.Model = new SessionModel { UserName = login, UserPassword = password, QUATAVIOApp = QUATAVIOApplication.PelnoVio };
 

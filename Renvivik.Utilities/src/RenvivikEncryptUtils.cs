@@ -17,14 +17,14 @@ namespace Renvivik.Utilities
     public static class RenvivikEncryptUtils
     {
         private const string DefaultKey = "{ENCRYPTION-KEY-PLACEHOLDER}";
-        // The data scrambler key, with which the config editor (009) decrypts the database's application passwords, is
-        // the common key: the config file creator (010) copies those passwords unchanged into config files, where the
+        // The data scrambler key, with which the config editor (WindowsApplication1) decrypts the database's application passwords, is
+        // the common key: the config file creator (CreateConfigCommandLine) copies those passwords unchanged into config files, where the
         // applications decrypt them with the common key.
         private const string DataScramblerKey = "<DATA_SCRAMBLER_KEY>";
         // The portal's config file key (the admin about page) is the key the portal reads that file's passwords with
         // (PortalConfigSettingsRecord: SynDecrypt with the common key).
         private const string PortalIniKey = "<PORTAL_INI_KEY>";
-        // The config editor's key (012 ConfigElementBase: the editor saves a config file's passwords with it) is the key
+        // The config editor's key (Renvivik.Configuration.Manager ConfigElementBase: the editor saves a config file's passwords with it) is the key
         // the applications read those passwords with (the portal: PortalConfigSettingsRecord, with the common key).
         private const string AppUniqueId = "{APP-UNIQUE-ID-PLACEHOLDER}";
         private const int SaltSize = 16;

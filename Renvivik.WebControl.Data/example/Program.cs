@@ -1,4 +1,4 @@
-// Example: RenvivikSqlDataSource (024) as a portal page's markup sets it up,
+// Example: RenvivikSqlDataSource (Renvivik.WebControl.Data) as a portal page's markup sets it up,
 //   <rvk:RenvivikSqlDataSource runat="server" ApplicationName="SynCommunityPortal" DatabaseName="Renvivik"
 //        SelectCommand="…" UpdateCommand="…"> with its SelectParameters and UpdateParameters,
 // against the database (the SQL Server stand-in, stubs/SqlServer): it selects a parent's students with their reports

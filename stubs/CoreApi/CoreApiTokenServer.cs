@@ -1,5 +1,5 @@
 // Stand-in for the Core API's token server (outside service, can't be had here): a plain HttpListener on 127.0.0.1 for
-// the portal's token request (021 Ajax/CoreAPI_Ajax.ashx, action getAPIToken):
+// the portal's token request (Renvivik.CalnoNor.Web Ajax/CoreAPI_Ajax.ashx, action getAPIToken):
 //   POST /Token, form grant_type=password and additional={"Token": the member's token key encrypted with the product's
 //   common key (RenvivikEncryptUtils, RenvivikCommon.CommonEncryptionKey), "UserID": the member's id, ...}
 //   (or the OAuth fields username = member id, password = the encrypted key):

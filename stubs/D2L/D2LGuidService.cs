@@ -1,5 +1,5 @@
 // Stand-in for Desire2Learn's GUID web service (outside service, can't be had here): a plain HttpListener on 127.0.0.1
-// for D2L's side of the sign-on to the portal (021 signon.aspx -> SignOn/D2LSignOnPage.aspx, its D2LWebService* proxies):
+// for D2L's side of the sign-on to the portal (Renvivik.CalnoNor.Web signon.aspx -> SignOn/D2LSignOnPage.aspx, its D2LWebService* proxies):
 //   GET or POST …/Guid.asmx/GenerateExpiringGuid?UserName=U  (what D2L does when its user follows the portal link):
 //       issues a new guid for user U, answered as ASMX does: <string xmlns="http://desire2learn.com/">guid</string>;
 //   POST …/Guid.asmx (SOAP 1.1, action ValidateGuid, the proxies' call): OK when the guid was issued here for that user,

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.DirectX (outside code that can't be had): the managed-to-COM plumbing a custom Direct2D
-// effect (003's PdfDirectXGouraudShadedTrianglesEffect) is built on. No COM vtable is built here: Direct2D exists only
+// effect (DevExpress.Pdf.Drawing's PdfDirectXGouraudShadedTrianglesEffect) is built on. No COM vtable is built here: Direct2D exists only
 // on Windows, so NativeObject pointers are never requested on another system.
 using System;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.DirectX (outside code that can't be had): the Direct2D/DirectWrite object wrappers 003 calls.
+// Stand-in for DevExpress.DirectX (outside code that can't be had): the Direct2D/DirectWrite object wrappers DevExpress.Pdf.Drawing calls.
 // Direct2D, DXGI and DirectWrite exist only on Windows. Nothing here can create a device, so every call that would
 // reach Direct2D throws PlatformNotSupportedException; Dispose is always safe.
 using System;

@@ -1,6 +1,6 @@
-// Stand-in for DevExpress.DirectX (outside code that can't be had): the Direct2D/DXGI/DirectWrite enums 003 names.
+// Stand-in for DevExpress.DirectX (outside code that can't be had): the Direct2D/DXGI/DirectWrite enums DevExpress.Pdf.Drawing names.
 // Values follow the public Windows SDK headers (d2d1.h, d2d1_1.h, d2d1effects.h, dxgiformat.h, dwrite.h).
-// 003's files spell some members both ways (Aliased and D2D1_ANTIALIAS_MODE_ALIASED), so both names stand.
+// DevExpress.Pdf.Drawing's files spell some members both ways (Aliased and D2D1_ANTIALIAS_MODE_ALIASED), so both names stand.
 namespace DevExpress.DirectX {
 	public enum D2D1_ANTIALIAS_MODE { PerPrimitive = 0, Aliased = 1, D2D1_ANTIALIAS_MODE_PER_PRIMITIVE = 0, D2D1_ANTIALIAS_MODE_ALIASED = 1 }
 	public enum D2D1_LAYER_OPTIONS1 { None = 0, InitializeFromBackground = 1, IgnoreAlpha = 2, D2D1_LAYER_OPTIONS1_NONE = 0 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.DirectX (outside code that can't be had): the Direct2D/DirectWrite value types 003 builds.
+// Stand-in for DevExpress.DirectX (outside code that can't be had): the Direct2D/DirectWrite value types DevExpress.Pdf.Drawing builds.
 // Plain data holders laid out as in the Windows SDK headers; they do no drawing themselves.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Utils marshaling helpers (outside code that can't be had): unmanaged copies of arrays and
-// strings that live until Dispose. Called by 003's PdfDirectXGouraudShadedTrianglesEffect.
+// strings that live until Dispose. Called by DevExpress.Pdf.Drawing's PdfDirectXGouraudShadedTrianglesEffect.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
 // Stand-in for namespace DevExpress.DataAccess.Native.ObjectBinding (DevExpress library code that was not shipped and can't be had).
-// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+// Only the types and members DevExpress.XtraSpreadsheet calls, as plain declarations with trivial bodies; grown from DevExpress.XtraSpreadsheet's call sites.
 namespace DevExpress.DataAccess.Native.ObjectBinding {
 	public abstract partial class NativeCollectionBase<T1, T2, T3> {
 		public NativeCollectionBase(DevExpress.XtraSpreadsheet.API.Native.Implementation.NativeWorksheet p0) { Worksheet = p0; }

@@ -1,5 +1,5 @@
 // Stand-in for extension methods of DevExpress.Office.Utils and DevExpress.XtraSpreadsheet.Utils (DevExpress library code that was not shipped and can't be had).
-// Only the members 007 calls, written from 007's call sites.
+// Only the members DevExpress.XtraSpreadsheet calls, written from DevExpress.XtraSpreadsheet's call sites.
 namespace DevExpress.Office.Utils {
 	public static partial class MatrixExtensions {
 		public static System.Drawing.Point TransformPoint(this System.Drawing.Drawing2D.Matrix matrix, System.Drawing.Point point) {

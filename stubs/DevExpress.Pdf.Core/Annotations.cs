@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): the viewer-side annotation states, the visitor
-// 003's factories implement, and the document/page state they hang off. Plain data holders with double dispatch.
+// DevExpress.Pdf.Drawing's factories implement, and the document/page state they hang off. Plain data holders with double dispatch.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Pdf.Core (outside code that can't be had): the PDF document model as far as 003 reads it -
+// Stand-in for DevExpress.Pdf.Core (outside code that can't be had): the PDF document model as far as DevExpress.Pdf.Drawing reads it -
 // documents, pages, fonts, images, forms, shadings and annotations. Plain data holders: no PDF is parsed here.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): the viewer's document state, the controller
-// interface the drawing layer calls back, and the page state whose annotations 003's page cache tiles.
+// interface the drawing layer calls back, and the page state whose annotations DevExpress.Pdf.Drawing's page cache tiles.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): font parameters for GDI font registration, the
-// substitute-font lookup and the Type 1 font file writer 003's registrators call. Plain stand-ins: the lookup answers
+// substitute-font lookup and the Type 1 font file writer DevExpress.Pdf.Drawing's registrators call. Plain stand-ins: the lookup answers
 // with the PDF font's own family (or Arial when the caller's filter rejects it); no Type 1 conversion is done.
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): PDF geometry - points, rectangles and the 2-D
-// transformation matrix [a b c d e f] (x' = a*x + c*y + e, y' = b*x + d*y + f), with the plain arithmetic 003 relies on.
+// transformation matrix [a b c d e f] (x' = a*x + c*y + e, y' = b*x + d*y + f), with the plain arithmetic DevExpress.Pdf.Drawing relies on.
 // Multiply(m1, m2) applies m1 first, then m2.
 using System;
 using System.Collections.Generic;

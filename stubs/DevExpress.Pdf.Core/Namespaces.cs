@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): the small pieces of the engine's other namespaces
-// that 003 names - localized core strings, OpenType font building, the gdi32 interop and the viewer's view-model contracts.
+// that DevExpress.Pdf.Drawing names - localized core strings, OpenType font building, the gdi32 interop and the viewer's view-model contracts.
 using System;
 using System.Runtime.InteropServices;
 using DevExpress.Pdf.Native;
@@ -47,7 +47,7 @@ namespace DevExpress.Pdf.Interop {
 	/// </summary>
 	public enum RasterOperationCode : uint { SRCCOPY = 0x00CC0020 }
 	/// <summary>
-	/// The gdi32 calls 003 makes. gdi32 exists only on Windows; Mono maps it to libgdiplus, which has BitBlt (for
+	/// The gdi32 calls DevExpress.Pdf.Drawing makes. gdi32 exists only on Windows; Mono maps it to libgdiplus, which has BitBlt (for
 	/// Graphics.GetHdc surfaces) but not the font-resource calls, so those throw EntryPointNotFoundException there.
 	/// </summary>
 	public static class Gdi32Interop {

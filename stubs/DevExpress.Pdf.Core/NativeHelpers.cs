@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): math helpers, text/graphics state records,
-// the image-data cache and the object collection/writer that 003 calls. Plain stand-ins: the writer only frames an empty
+// the image-data cache and the object collection/writer that DevExpress.Pdf.Drawing calls. Plain stand-ins: the writer only frames an empty
 // PDF (the real serializer was not shipped), the cache only keeps its capacity.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Core (outside code that can't be had): PDF shadings as data - the mesh shadings
-// (type 4 Gouraud-shaded triangles, type 6 Coons patches) whose painters 003 holds. No function evaluation here.
+// (type 4 Gouraud-shaded triangles, type 6 Coons patches) whose painters DevExpress.Pdf.Drawing holds. No function evaluation here.
 using System.Collections.Generic;
 
 namespace DevExpress.Pdf {

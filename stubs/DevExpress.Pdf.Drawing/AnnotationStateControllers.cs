@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Drawing (outside code that can't be had): the annotation state controller base classes
-// 003's controllers derive from, and the button/link controllers its factory creates. Plain stand-ins: hit testing
+// DevExpress.Pdf.Drawing's controllers derive from, and the button/link controllers its factory creates. Plain stand-ins: hit testing
 // and value posting only; no editors are shown.
 using DevExpress.Pdf.Native;
 using DevExpress.Pdf.ViewModel;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Drawing (outside code that can't be had): the Direct2D rendering context, its caches and
-// the display-list objects 003's Direct2D files build on. Direct2D exists only on Windows: creating the context asks the
+// the display-list objects DevExpress.Pdf.Drawing's Direct2D files build on. Direct2D exists only on Windows: creating the context asks the
 // DevExpress.DirectX stand-in for a Direct2D factory, which throws PlatformNotSupportedException, so nothing below is
 // reached on another system.
 using System;
@@ -213,7 +213,7 @@ namespace DevExpress.Pdf.Drawing.DirectX {
 		public IList<IPdfDirectXObject> PatternCommands { get; } = new List<IPdfDirectXObject>();
 	}
 	/// <summary>
-	/// Turns device-space triangles into the vertex array of 003's Gouraud shading effect and their bounds.
+	/// Turns device-space triangles into the vertex array of DevExpress.Pdf.Drawing's Gouraud shading effect and their bounds.
 	/// </summary>
 	public class PdfDirectXVertexesBuilder {
 		readonly List<Vertex> vertices;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Drawing (outside code that can't be had): the document renderer and processing backend
-// 003's GDI+/Direct2D renderers and viewer backend derive from, and the content interpreter and annotation painters
+// DevExpress.Pdf.Drawing's GDI+/Direct2D renderers and viewer backend derive from, and the content interpreter and annotation painters
 // they drive. Plain stand-ins: the tiled viewer pass (RenderPage) is not rebuilt, the interpreter draws no page content,
 // the painters draw no annotations and no selection bitmap is made.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Pdf.Drawing (outside code that can't be had): the font storage of a GDI rendering context and
-// the registrator base classes 003's TrueType/OpenType/Type 1 registrators derive from. The in-memory registrator hands
+// the registrator base classes DevExpress.Pdf.Drawing's TrueType/OpenType/Type 1 registrators derive from. The in-memory registrator hands
 // the font data to GDI+ (PrivateFontCollection.AddMemoryFont) - the portable counterpart of gdi32's AddFontMemResourceEx.
 using System;
 using System.Drawing.Text;

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.Pdf.Drawing (outside code that can't be had): the native-renderer contract 003's GDI+ and
-// Direct2D renderers implement, the device-space shapes they fill, and the shading painters 003's mesh painters
+// Stand-in for DevExpress.Pdf.Drawing (outside code that can't be had): the native-renderer contract DevExpress.Pdf.Drawing's GDI+ and
+// Direct2D renderers implement, the device-space shapes they fill, and the shading painters DevExpress.Pdf.Drawing's mesh painters
 // derive from. Plain stand-in: DrawShading only picks the mesh painter and lets it draw its mesh; no Coons patch is
 // rasterized (the patch rasterizer was not shipped).
 using System;

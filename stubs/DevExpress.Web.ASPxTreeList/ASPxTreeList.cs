@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): the rest of ASPxTreeList — the control itself.
-// It shows a tree from a data source by KeyFieldName and ParentFieldName, using 002's columns, settings,
+// It shows a tree from a data source by KeyFieldName and ParentFieldName, using DevExpress.Web.ASPxTreeList's columns, settings,
 // commands and events; expand/collapse, paging, sorting, selection and custom callbacks post back to it.
 // Compiled into 002.
 using System;

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.Web (outside code that can't be had): the grid filter helper base of 002's
-// TreeListFilterHelper (kept in 002's assembly: 002 overrides one of its protected internal members).
+// Stand-in for DevExpress.Web (outside code that can't be had): the grid filter helper base of DevExpress.Web.ASPxTreeList's
+// TreeListFilterHelper (kept in DevExpress.Web.ASPxTreeList's assembly: DevExpress.Web.ASPxTreeList overrides one of its protected internal members).
 // Plain: each column's filter is a criterion text; the filter expression is their AND.
 using System;
 using System.Collections;

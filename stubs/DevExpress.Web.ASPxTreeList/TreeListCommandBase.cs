@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): the rest of ASPxTreeList — the command base
-// of 002's callback/postback commands, the event args 002 names but did not ship, the export link and small
+// of DevExpress.Web.ASPxTreeList's callback/postback commands, the event args DevExpress.Web.ASPxTreeList names but did not ship, the export link and small
 // helpers. Compiled into 002.
 using System;
 using System.Collections;

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): the rest of ASPxTreeList — the render helper,
-// which lays the tree out as an HTML table (selection cell, tree-line indent cells, data cells) using 002's
-// row and cell classes, plus the data rows and cells 002's classes derive from. Compiled into 002.
+// which lays the tree out as an HTML table (selection cell, tree-line indent cells, data cells) using DevExpress.Web.ASPxTreeList's
+// row and cell classes, plus the data rows and cells DevExpress.Web.ASPxTreeList's classes derive from. Compiled into 002.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,7 +114,7 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 				text = string.Format(column.DisplayFormat.Contains("{") ? column.DisplayFormat : "{0:" + column.DisplayFormat + "}", v);
 			return node == null ? text : treeList.RaiseCustomColumnDisplayText(column, node, v, text);
 		}
-		/// <summary>The table: a header row (002's TreeListHeaderRow) and a data row per visible node.</summary>
+		/// <summary>The table: a header row (DevExpress.Web.ASPxTreeList's TreeListHeaderRow) and a data row per visible node.</summary>
 		public Table CreateTable() {
 			var table = new TreeListTableBase(this) { CellSpacing = 0, CssClass = "dxtlTable" };
 			table.ApplyStyle(treeList.Styles.Table);

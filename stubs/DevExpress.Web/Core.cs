@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): the state-keeping base classes
-// (properties, collection items, collections) the controls and 002's tree list are built on.
+// (properties, collection items, collections) the controls and DevExpress.Web.ASPxTreeList's tree list are built on.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): the shared grid base (filter helper, column
-// adapters, batch editing, toolbars, popup styles, search panel, localizers, render utilities) that 002's
+// adapters, batch editing, toolbars, popup styles, search panel, localizers, render utilities) that DevExpress.Web.ASPxTreeList's
 // tree list derives from. Plain: these keep state and hand back simple values; the tree list renders itself.
 using System;
 using System.Collections;

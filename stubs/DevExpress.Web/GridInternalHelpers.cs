@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Web (outside code that can't be had): DevExpress.Web.Internal — the grid filter and
-// batch-edit helper bases, internal table classes and render/accessibility utilities 002 builds on. Plain:
+// batch-edit helper bases, internal table classes and render/accessibility utilities DevExpress.Web.ASPxTreeList builds on. Plain:
 // filters are kept as criteria text, batch edits run through the overridable record methods.
 using System;
 using System.Collections;

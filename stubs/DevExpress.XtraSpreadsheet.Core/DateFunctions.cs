@@ -1,6 +1,6 @@
-// Stand-in for the spreadsheet engine's date-function bases that 007's functions derive from (DevExpress.XtraSpreadsheet
+// Stand-in for the spreadsheet engine's date-function bases that DevExpress.XtraSpreadsheet's functions derive from (DevExpress.XtraSpreadsheet
 // core, not shipped and can't be had): serial-number arguments (DAYS, ISOWEEKNUM), the weekend and holiday
-// handling of NETWORKDAYS.INTL, and WORKDAY.INTL that WORKDAY derives from. Written from 007's callers and
+// handling of NETWORKDAYS.INTL, and WORKDAY.INTL that WORKDAY derives from. Written from DevExpress.XtraSpreadsheet's callers and
 // the spreadsheet rules for these functions.
 using System;
 using System.Collections.Generic;

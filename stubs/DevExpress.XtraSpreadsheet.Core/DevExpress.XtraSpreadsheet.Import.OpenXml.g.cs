@@ -1,5 +1,5 @@
 // Stand-in for namespace DevExpress.XtraSpreadsheet.Import.OpenXml (DevExpress library code that was not shipped and can't be had).
-// Only the types and members 007 calls, as plain declarations with trivial bodies; grown from 007's call sites.
+// Only the types and members DevExpress.XtraSpreadsheet calls, as plain declarations with trivial bodies; grown from DevExpress.XtraSpreadsheet's call sites.
 namespace DevExpress.XtraSpreadsheet.Import.OpenXml {
 	public partial class ElementHandler<T> {
 		public ElementHandler() { }

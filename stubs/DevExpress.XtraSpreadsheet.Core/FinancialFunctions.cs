@@ -1,7 +1,7 @@
-// Stand-in for the spreadsheet engine's financial helpers and bases that 007's functions call or derive from
-// (DevExpress.XtraSpreadsheet core, not shipped and can't be had): depreciation, the day-count bases 007's own bases
+// Stand-in for the spreadsheet engine's financial helpers and bases that DevExpress.XtraSpreadsheet's functions call or derive from
+// (DevExpress.XtraSpreadsheet core, not shipped and can't be had): depreciation, the day-count bases DevExpress.XtraSpreadsheet's own bases
 // are built beside (30/360 US and European, actual/actual), the year-fraction securities (DISC, INTRATE, ...),
-// treasury bills, coupon dates and DOLLARDE. Written from 007's callers and the spreadsheet rules for these
+// treasury bills, coupon dates and DOLLARDE. Written from DevExpress.XtraSpreadsheet's callers and the spreadsheet rules for these
 // functions.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
-// Stand-in for the spreadsheet engine's math functions that 007's functions derive from (DevExpress.XtraSpreadsheet
+// Stand-in for the spreadsheet engine's math functions that DevExpress.XtraSpreadsheet's functions derive from (DevExpress.XtraSpreadsheet
 // core, not shipped and can't be had): the rounding base of ROUNDUP, ROUNDDOWN, TRUNC and QUOTIENT,
-// CEILING.MATH, FLOOR and SUMX2PY2. Written from 007's callers and the spreadsheet rules for these functions.
+// CEILING.MATH, FLOOR and SUMX2PY2. Written from DevExpress.XtraSpreadsheet's callers and the spreadsheet rules for these functions.
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,8 @@
 // Stand-in for the spreadsheet engine's number-format core (DevExpress.XtraSpreadsheet, not shipped and can't be had):
-// the format context 007's NumberFormatting classes write through, the culture localization they read,
-// the date/time and separator elements 007 names but does not hold, and a small format-code parser
-// (WorkbookDataContext.ParseNumberFormat) that builds 007's own format classes from a code such as
-// "0.00", "#,##0.00" or "d-mmm-yyyy". Written from 007's callers.
+// the format context DevExpress.XtraSpreadsheet's NumberFormatting classes write through, the culture localization they read,
+// the date/time and separator elements DevExpress.XtraSpreadsheet names but does not hold, and a small format-code parser
+// (WorkbookDataContext.ParseNumberFormat) that builds DevExpress.XtraSpreadsheet's own format classes from a code such as
+// "0.00", "#,##0.00" or "d-mmm-yyyy". Written from DevExpress.XtraSpreadsheet's callers.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -65,7 +65,7 @@ namespace DevExpress.XtraSpreadsheet.Model {
 		public static string GetTimeSeparator(this CultureInfo culture) { return culture.DateTimeFormat.TimeSeparator; }
 	}
 
-	// What every number format offers 007's callers: its kind, its sections, formatting and rounding of a value.
+	// What every number format offers DevExpress.XtraSpreadsheet's callers: its kind, its sections, formatting and rounding of a value.
 	public partial interface INumberFormat : DevExpress.Office.ICloneable<INumberFormat> {
 		NumberFormatType Type { get; }
 		bool IsTimeFormat { get; }
@@ -82,7 +82,7 @@ namespace DevExpress.XtraSpreadsheet.Model {
 		bool EnclosedInParenthesesForPositive();
 	}
 
-	// The designator letters and system formats of one culture, as 007's NumberFormatLocalizer builds them.
+	// The designator letters and system formats of one culture, as DevExpress.XtraSpreadsheet's NumberFormatLocalizer builds them.
 	public partial class NumberFormatLocalization {
 		public NumberFormatLocalization(CultureInfo culture, CultureInfo specificCulture, string generalDesignator, Dictionary<char, NumberFormatDesignator> designators, Dictionary<NumberFormatDesignator, char> chars) {
 			Culture = culture;
@@ -127,7 +127,7 @@ namespace DevExpress.XtraSpreadsheet.Model {
 
 	public partial class WorkbookDataContext {
 		NumberFormatLocalizer numberFormatLocalizer;
-		// 007's localizer, set up for the context's culture on first use.
+		// DevExpress.XtraSpreadsheet's localizer, set up for the context's culture on first use.
 		public virtual NumberFormatLocalizer NumberFormatLocalizer {
 			get {
 				if (numberFormatLocalizer == null) {
@@ -141,7 +141,7 @@ namespace DevExpress.XtraSpreadsheet.Model {
 
 		public NumberFormat ParseNumberFormatLocal(string formatCode) { return ParseNumberFormat(formatCode); }
 
-		// Builds 007's format classes from a one-section format code: General, a numeric code
+		// Builds DevExpress.XtraSpreadsheet's format classes from a one-section format code: General, a numeric code
 		// (0 # ? . , % and literals) or a date/time code (d m y h s AM/PM and separators).
 		public NumberFormat ParseNumberFormat(string formatCode) {
 			if (string.IsNullOrEmpty(formatCode) || string.Equals(formatCode, "General", StringComparison.OrdinalIgnoreCase))

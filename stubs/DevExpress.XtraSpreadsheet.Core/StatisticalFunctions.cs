@@ -1,8 +1,8 @@
-// Stand-in for the spreadsheet engine's statistical functions and helpers that 007's functions derive from or
+// Stand-in for the spreadsheet engine's statistical functions and helpers that DevExpress.XtraSpreadsheet's functions derive from or
 // call (DevExpress.XtraSpreadsheet core, not shipped and can't be had): the distributions (gamma, beta, t, F, normal
-// inverse), correlation and regression over pairs of arrays, and the functions 007 derives its own from
+// inverse), correlation and regression over pairs of arrays, and the functions DevExpress.XtraSpreadsheet derives its own from
 // (GAMMALN, NORMSINV, LOGINV, T.INV, F.INV, F.TEST, Z.TEST, CONFIDENCE, WEIBULL.DIST, COVAR, MODE, RANK,
-// PERCENTRANK, PERCENTILE, STDEV, STDEVA, LINEST, TREND). Written from 007's callers and the spreadsheet
+// PERCENTRANK, PERCENTILE, STDEV, STDEVA, LINEST, TREND). Written from DevExpress.XtraSpreadsheet's callers and the spreadsheet
 // rules for these functions.
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
 // Stand-in for the spreadsheet engine's VariantValue (DevExpress.XtraSpreadsheet core, not shipped and can't be had):
 // one cell value - number, text, boolean, error, array, cell range or empty - with the conversions
-// 007's worksheet functions call (ToNumeric, ToBoolean, ToText) following the spreadsheet rules, and the
+// DevExpress.XtraSpreadsheet's worksheet functions call (ToNumeric, ToBoolean, ToText) following the spreadsheet rules, and the
 // array values (VariantArray, TransposedVariantArray).
-// Written from 007's callers; what only the rest of the engine would do stays plain.
+// Written from DevExpress.XtraSpreadsheet's callers; what only the rest of the engine would do stays plain.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,7 +1,7 @@
 // Stand-in for the spreadsheet engine's WorkbookDataContext (DevExpress.XtraSpreadsheet core, not shipped and can't be had):
 // the culture and date system (1900 or 1904) a calculation runs under, with the date-serial conversions
-// 007's date functions and number formats call, the dereferencing of arguments and the complex-number
-// parser. Written from 007's callers; the rest of the engine's context (current cell, sheet, formula
+// DevExpress.XtraSpreadsheet's date functions and number formats call, the dereferencing of arguments and the complex-number
+// parser. Written from DevExpress.XtraSpreadsheet's callers; the rest of the engine's context (current cell, sheet, formula
 // parsing) stays plain, and its workbook is an empty one.
 using System;
 using System.Collections.Generic;

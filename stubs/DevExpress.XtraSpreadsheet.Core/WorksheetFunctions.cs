@@ -1,7 +1,7 @@
 // Stand-in for the spreadsheet engine's worksheet-function base classes (DevExpress.XtraSpreadsheet core, not shipped
-// and can't be had): WorksheetFunctionBase and the bases 007's functions derive from, FunctionResult (the
-// accumulator of aggregate functions) with the results 007's functions create, and the parameter descriptions.
-// They evaluate a function's arguments the way 007's overrides expect; formula parsing, references and array
+// and can't be had): WorksheetFunctionBase and the bases DevExpress.XtraSpreadsheet's functions derive from, FunctionResult (the
+// accumulator of aggregate functions) with the results DevExpress.XtraSpreadsheet's functions create, and the parameter descriptions.
+// They evaluate a function's arguments the way DevExpress.XtraSpreadsheet's overrides expect; formula parsing, references and array
 // formulas are the engine's and stay out (a reference reaches a function only from a worksheet).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the EziDebit payment gateway's NonPCIService (outside service, can't be had here): a plain SOAP 1.1
-// responder (HttpListener on 127.0.0.1) for the calls 019's NonPCIServiceClient makes. It keeps the customers and
+// responder (HttpListener on 127.0.0.1) for the calls Renvivik's NonPCIServiceClient makes. It keeps the customers and
 // payments added to it in memory; every payment it holds is declined ("D", dishonoured). Answers, as the service's
 // EziResponse: Data, Error (0 = success) and ErrorMessage; an unknown customer or payment, or an operation it does not
 // answer, is an Error with its message.

@@ -1,5 +1,5 @@
 // Stand-in for the NAB Transact payment gateway (outside service, can't be had here): a plain HttpListener on
-// 127.0.0.1 for the calls the portal (021) makes, as its config values name them (CommunityPortal|Payment|NAB|Test|…):
+// 127.0.0.1 for the calls the portal (Renvivik.CalnoNor.Web) makes, as its config values name them (CommunityPortal|Payment|NAB|Test|…):
 //   POST …/directpost/genfingerprint: the card form's fingerprint, 40 hex digits (SHA-1 of the posted fields);
 //   POST …/crn/genfingerprint: the stored-card form's fingerprint, decimal digits (of the same SHA-1);
 //   POST …/directpost/authorise  (the browser's card form): redirects to the form's EPS_RESULTURL with the bank's answer;

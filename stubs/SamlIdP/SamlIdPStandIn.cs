@@ -1,5 +1,5 @@
 // Stand-in for a school's SAML 2.0 identity provider (outside sign-in service, can't be had here): a plain HttpListener on
-// 127.0.0.1 for the portal's SAML service-provider side (016 Renvivik.Manager.Saml), at the addresses its SAML config file
+// 127.0.0.1 for the portal's SAML service-provider side (Renvivik.Manager.Saml Renvivik.Manager.Saml), at the addresses its SAML config file
 // names (SAMLLoginDestination …/sso, SAMLLogoutDestination …/slo, SAMLIDPUserHomePageUrl …/):
 //   …/sso with SAMLRequest (the AuthnRequest; HTTP-Redirect binding deflated, or HTTP-POST) and RelayState: a one-field
 //     sign-in form, the member's login name (Community.NetworkLoginName, e.g. jcitizen); no password is asked;

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace PdfDrawing.Tests {
 	/// <summary>
-	/// Rules and branches of 003's own code.
+	/// Rules and branches of DevExpress.Pdf.Drawing's own code.
 	/// </summary>
 	public class DrawingRulesTests {
 		static PdfRenderingVertex V(float x, float y, Color color) {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PdfDrawing.Tests {
 	/// <summary>
-	/// 003's example runs on Mono and prints what 003's code computed.
+	/// DevExpress.Pdf.Drawing's example runs on Mono and prints what DevExpress.Pdf.Drawing's code computed.
 	/// </summary>
 	public class ExampleTests {
 		[Fact]

@@ -15,7 +15,7 @@ namespace Portal.Tests
 {
     /// <summary>
     /// The community portal: SAML single sign-on and single log-out (login mode 14) through login.aspx and
-    /// logout.aspx (016's SamlLoginManager / SamlLogoutManager). The school's SAML config is a second config file beside the
+    /// logout.aspx (Renvivik.Manager.Saml's SamlLoginManager / SamlLogoutManager). The school's SAML config is a second config file beside the
     /// portal's SynCommPortal.xml (the portal loads it for one session with ?cfg=, so the shared database and the other sessions
     /// stay in their own login mode): she signs on and off through the SAML identity provider stand-in (stubs/SamlIdP) with the
     /// SamlIdP.xml that start-portal.sh writes; for the refused answers the test plays the identity provider with its own config,

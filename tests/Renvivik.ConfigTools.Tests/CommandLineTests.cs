@@ -7,7 +7,7 @@ using Xunit;
 namespace Renvivik.ConfigTools.Tests
 {
     /// <summary>
-    /// The config file creator's command line (010), run through its Main.
+    /// The config file creator's command line (CreateConfigCommandLine), run through its Main.
     /// </summary>
     public class CommandLineTests
     {

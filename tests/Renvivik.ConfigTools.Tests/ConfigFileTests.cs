@@ -8,7 +8,7 @@ using Xunit;
 namespace Renvivik.ConfigTools.Tests
 {
     /// <summary>
-    /// Rules of the config-file library (012): passwords are stored encrypted and read back, and
+    /// Rules of the config-file library (Renvivik.Configuration.Manager): passwords are stored encrypted and read back, and
     /// the saved file's folder is recorded where the portal's reader (RenvivikRegistryUtils) looks.
     /// </summary>
     public class ConfigFileTests

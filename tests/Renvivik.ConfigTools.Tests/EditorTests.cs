@@ -14,7 +14,7 @@ using Xunit;
 namespace Renvivik.ConfigTools.Tests
 {
     /// <summary>
-    /// The config file editor (009) opens the config file the registry points at and shows its
+    /// The config file editor (WindowsApplication1) opens the config file the registry points at and shows its
     /// rows in the grid. Needs a display (xvfb-run where there is none).
     /// </summary>
     public class EditorTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace SqlServer.Tests
 {
     /// <summary>
-    /// The config file creator's database job (010) against the stand-in: it reads the database's application accounts
+    /// The config file creator's database job (CreateConfigCommandLine) against the stand-in: it reads the database's application accounts
     /// and writes them into the portal's config file; a wrong password ends in its error. Run as from an install's bin
     /// folder (the portal's assembly beside it), with the registry naming a config folder of the test.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SqlServer.Tests
 {
-    /// <summary>The stand-in through the program's own way to SQL Server, 008's RenvivikSqlServerConnect.</summary>
+    /// <summary>The stand-in through the program's own way to SQL Server, Renvivik.Database.Connect's RenvivikSqlServerConnect.</summary>
     public class RenvivikSqlServerConnectTests
     {
         static RenvivikSqlParameters Params(string database, string password = StandIn.Password)

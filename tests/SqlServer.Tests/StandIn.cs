@@ -57,7 +57,7 @@ namespace SqlServer.Tests
                           END",
                         "CREATE USER IF NOT EXISTS 'StandInTestRole'@'%' IDENTIFIED BY 'Role#Pw1'",
                         "GRANT SELECT ON standintest_dbo.* TO 'StandInTestRole'@'%'",
-                        // the approle 026 gives application Core (its password is the installation's placeholder)
+                        // the approle Renvivik.Common gives application Core (its password is the installation's placeholder)
                         "CREATE USER IF NOT EXISTS 'RenvivikCore'@'%' IDENTIFIED BY '{APPROLE-PASSWORD-PLACEHOLDER}'",
                         "GRANT SELECT, EXECUTE ON standintest_dbo.* TO 'RenvivikCore'@'%'",
                     })

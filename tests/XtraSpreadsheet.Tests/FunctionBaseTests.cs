@@ -7,7 +7,7 @@ using DevExpress.XtraSpreadsheet.Model;
 using Xunit;
 
 namespace XtraSpreadsheet.Tests {
-	// One function of each base 007's worksheet functions derive from, on the spreadsheet's documented examples.
+	// One function of each base DevExpress.XtraSpreadsheet's worksheet functions derive from, on the spreadsheet's documented examples.
 	public class FunctionBaseTests {
 		// A worksheet range holding values, as the engine hands a reference to a function.
 		class ValuesRange : CellRange {

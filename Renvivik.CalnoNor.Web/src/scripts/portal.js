@@ -1,6 +1,6 @@
 // The community portal's client script in its plainest working form: the functions the pages and the managers'
 // generated markup call (action centre tile, sign-out, overlay banner, idle time-out with its heartbeat),
-// and those the product's grid and editor controls (001) call.
+// and those the product's grid and editor controls (QUATAVIO.WebControls) call.
 (function (g) {
     var syn = g._Syn = g._Syn || {};
 
@@ -73,7 +73,7 @@
         }, (seconds || 60) * 1000);
     };
 
-    // The grids' right-click menu (001 QUATAVIOGridView): the menu shows at the mouse with the grid's record count and
+    // The grids' right-click menu (QUATAVIO.WebControls QUATAVIOGridView): the menu shows at the mouse with the grid's record count and
     // remembers the row; export, email and RALBETO items post the grid's menu command back ("QUATAVIOGridPopupMenu|item|grid"
     // with the row), tag and untag send it as the grid's data callback (the tag count comes back).
     syn.OnClientContextMenu = function (s, e, menu, grid, countText) {
@@ -93,10 +93,10 @@
     // A grid export that found no data (QUATAVIOGridView.GetExportVisibleDataTable).
     g._SynRightClickExportError = function (message) { g.alert(message.replace(/<br\s*\/?>/g, '\n')); };
 
-    // A sticky check box (001 QUATAVIOAspxCheckBox with StickyEnableAjax) keeps its value for the browser session under
+    // A sticky check box (QUATAVIO.WebControls QUATAVIOAspxCheckBox with StickyEnableAjax) keeps its value for the browser session under
     // its sticky session key (StickyConstants: "StickyControl|" and the control's ID).
     syn.CDAASPxSticky = function (id, checked) { g.sessionStorage.setItem('StickyControl|' + id, String(checked)); };
-    // A combo box that stores its selection (001 QUATAVIOComboBox.StoreInClientSessionKey without AutoPostBack): the
+    // A combo box that stores its selection (QUATAVIO.WebControls QUATAVIOComboBox.StoreInClientSessionKey without AutoPostBack): the
     // selected value is kept under its key for the browser session.
     syn.Session = {
         UpdateControlSelectedValueInSession: function (comboBox, key) { g.sessionStorage.setItem(key, String(comboBox.GetValue()).toLowerCase()); }
