@@ -53,8 +53,8 @@ namespace Renvivik.CalnoNor.Manager
             var authMode = ConfigManager.GetAuthenticationMode();
             // For authentication modes 4 and 9, the config page is replaced by the login page with
             // er=1 and the current page as ReturnURL.
-            if (authMode == (int)PortalGlobal.LoginMode.DatabaseCommunityID ||
-                authMode == (int)PortalGlobal.LoginMode.DatabaseNetworkLoginName)
+            if (authMode == PortalGlobal.LoginModeDatabaseAuthCommunityIDRequiresPassword4 ||
+                authMode == PortalGlobal.LoginModeDatabaseAuthNetworkLoginNameRequiresPassword9)
             {
                 redirectPage = StringX.IFormat("~\\login.aspx?er=1&ReturnURL={0}", PageManager.CurrentPageFileName);
             }

@@ -640,12 +640,12 @@ namespace Renvivik.CalnoNor.Manager
         {
             // Modes 1 and 2 replace RawURL with a script call, while modes 14 and 15 replace
             // PageURL; each mode changes a different field.
-            if(ConfigManager.GetAuthenticationMode().IIsIn((int)PortalGlobal.LoginMode.WindowsNetworkLoginName, (int)PortalGlobal.LoginMode.WindowsCommunityID))           // Windows authentication
+            if(ConfigManager.GetAuthenticationMode().IIsIn(PortalGlobal.LoginModeWindowsAuthMapToNetworkLoginName1, PortalGlobal.LoginModeWindowsAuthMapToCommunityID2))           // Windows authentication
             {
                 menuItem.RawURL = $"javascript:WindowsAuth_Logout();";
             }
-            else if(ConfigManager.GetAuthenticationMode() == (int)PortalGlobal.LoginMode.SAMLBasedSSO14 || 
-                                                                                        ConfigManager.GetAuthenticationMode() == (int)PortalGlobal.LoginMode.SAMLBasedSSOAAD15)   // OpenID
+            else if(ConfigManager.GetAuthenticationMode() == PortalGlobal.LoginModeSAMLBasedSSO14 || 
+                                                                                        ConfigManager.GetAuthenticationMode() == PortalGlobal.LoginModeSAMLBasedSSOAAD15)   // OpenID
             {
                 menuItem.PageURL = $"logout.aspx?manuallogout=1";
             }
@@ -738,7 +738,7 @@ namespace Renvivik.CalnoNor.Manager
 
             // For OpenID (modes 14 and 15) an item named "logout" always points at logout.aspx,
             // whatever its stored URL.
-            if (pageName.ToLower() == "logout" && SynComPortSessionManager.Model.PortalConfigSettingsRecord.AuthenticationMode.IIsIn((int)PortalGlobal.LoginMode.SAMLBasedSSO14, (int)PortalGlobal.LoginMode.SAMLBasedSSOAAD15))/// OpenID              
+            if (pageName.ToLower() == "logout" && SynComPortSessionManager.Model.PortalConfigSettingsRecord.AuthenticationMode.IIsIn(PortalGlobal.LoginModeSAMLBasedSSO14, PortalGlobal.LoginModeSAMLBasedSSOAAD15))/// OpenID              
             {
                 return "logout.aspx";
             }
@@ -753,7 +753,7 @@ namespace Renvivik.CalnoNor.Manager
 
             // For other modes, login and logout URLs are replaced by a bare query, so the link
             // reloads the current page with logout=true.
-            if ((isLoginPage || isLogoutURL) && !SynComPortSessionManager.Model.PortalConfigSettingsRecord.AuthenticationMode.IIsIn((int)PortalGlobal.LoginMode.SAMLBasedSSO14, (int)PortalGlobal.LoginMode.SAMLBasedSSOAAD15))    // Always login or logout! and has an authentication style of something other then OpenID
+            if ((isLoginPage || isLogoutURL) && !SynComPortSessionManager.Model.PortalConfigSettingsRecord.AuthenticationMode.IIsIn(PortalGlobal.LoginModeSAMLBasedSSO14, PortalGlobal.LoginModeSAMLBasedSSOAAD15))    // Always login or logout! and has an authentication style of something other then OpenID
             {
                 return "?logout=true";
             }

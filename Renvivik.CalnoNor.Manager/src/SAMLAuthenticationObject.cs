@@ -399,7 +399,7 @@ namespace Renvivik.CalnoNor.Manager
             }
 
             // Validate
-            if (this._authMode == (int)Common.SynComPort.PortalGlobal.LoginMode.SAMLBasedSSO14)
+            if (this._authMode == Common.SynComPort.PortalGlobal.LoginModeSAMLBasedSSO14)
             {
                 if (responseObj.ValidateSignatureWithCertificate(ref certValidationMessage))
                 {
@@ -409,7 +409,7 @@ namespace Renvivik.CalnoNor.Manager
             }
             else
             {
-                if (ConfigManager.GetAuthenticationMode() == (int)Common.SynComPort.PortalGlobal.LoginMode.SAMLBasedSSOAAD15 && responseObj.ValidateSignature(ref certValidationMessage))
+                if (ConfigManager.GetAuthenticationMode() == Common.SynComPort.PortalGlobal.LoginModeSAMLBasedSSOAAD15 && responseObj.ValidateSignature(ref certValidationMessage))
                 {
                     certError = true;
                     this.log($"SAMLAAD/Mode 15 response SUCCESSFULLY validated with SP certificate.");

@@ -843,7 +843,7 @@ namespace Renvivik.CalnoNor.Web
             // An empty prefix is passed because the hidden field ID has no "syn_" prefix.
             var controls = GetControls(controlIDList, string.Empty);
 
-            var hiddenfield = (controls[0] as QUATAVIOAspxHiddenField);
+            var hiddenfield = controls[0] as QUATAVIOAspxHiddenField;
             hiddenfield.Set("tooltips", tooltipStringBuilder.ToString());
             return tooltipStringBuilder.ToString();
         }
