@@ -133,14 +133,14 @@ namespace Renvivik.CalnoNor.Web
         {
             base.OnInit(e);
 
+            bool isPortalAdmin = SecurityManager.IsAdminImpersonateAllowPaymentPlansPage();
+
+            if (!isPortalAdmin)
+            {
+                throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage, ""));
+            }
             if (!IsPostBack)
             {
-                bool isPortalAdmin = SecurityManager.IsAdminImpersonateAllowPaymentPlansPage();
-
-                if (!isPortalAdmin)
-                {
-                    throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage, ""));
-                }
                 this.PreviousPageURL = PageManager.GetOriginOrHomePage();
                 
             }

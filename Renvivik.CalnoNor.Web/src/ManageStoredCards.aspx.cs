@@ -42,14 +42,14 @@ namespace Renvivik.CalnoNor.Web
         {
             base.OnInit(e);
 
+            // The rights check runs on every request, postbacks included; the session reset
+            // only on the first.
+            if(!(SecurityManager.IsAdminImpersonateAllowManageStoredCardPage()))
+            {
+                throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage));
+            }
             if(!IsPostBack)
             {
-                // The rights check and the session reset run only on the first request, not on
-                // postbacks.
-                if(!(SecurityManager.IsAdminImpersonateAllowManageStoredCardPage()))
-                {
-                    throw new Exception(RenvivikStringUtils.ConstructPortalErrorMessage(RenvivikStringUtils.PortalErrorMessage.AdminImpersonateNoPermissionPage));
-                }
                 // Any non-empty "reset" value clears the payment session before the page builds.
                 if(!PageManager.GetQueryStringValue("reset").IIsNullOrEmpty())
                 {
