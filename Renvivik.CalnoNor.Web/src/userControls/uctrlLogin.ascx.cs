@@ -365,6 +365,25 @@ namespace Renvivik.CalnoNor.Web.userControls
 				recaptchaTask = HandleRecaptcha(Request?.Params);
 			}
 
+			// Checked before any branch acts; ac=4 only goes back to the login page.
+			if ((recaptchaTask != null) && SynComPortSessionManager.Model.PortalConfigSettingsRecord.RecaptchaEnabledFlag && PageManager.GetQueryStringValue("ac") != "4")
+			{
+				recaptchaTask.Wait(TimeSpan.FromSeconds(15));
+
+				if (!recaptchaTask.IsCompleted)
+				{
+					ProcessSystemError("Recaptcha validation times out");
+					return;
+				}
+
+				var reCaptchaValidationResult = recaptchaTask.Result;
+				if (!reCaptchaValidationResult.Success)
+				{
+					ProcessUserError(string.Format("Recaptcha validation error. Error: {0}", string.Join(",", reCaptchaValidationResult.ErrorCodes)));
+					return;
+				}
+			}
+
 			if (PageManager.GetQueryStringValue("ac") == "3")
 			{
 				if (TextBoxNewPassword.Text != TextboxConfirmNewPassword.Text)
@@ -427,23 +446,6 @@ namespace Renvivik.CalnoNor.Web.userControls
 				}
 			}
 
-			if ((recaptchaTask != null) && SynComPortSessionManager.Model.PortalConfigSettingsRecord.RecaptchaEnabledFlag)
-			{
-				recaptchaTask.Wait(TimeSpan.FromSeconds(15));
-
-				if (!recaptchaTask.IsCompleted)
-				{
-					ProcessSystemError("Recaptcha validation times out");
-					return;
-				}
-
-				var reCaptchaValidationResult = recaptchaTask.Result;
-				if (!reCaptchaValidationResult.Success)
-				{
-					ProcessUserError(string.Format("Recaptcha validation error. Error: {0}", string.Join(",", reCaptchaValidationResult.ErrorCodes)));
-					return;
-				}
-			}
 			return;
 
 		}
