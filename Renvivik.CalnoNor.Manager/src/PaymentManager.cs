@@ -368,15 +368,15 @@ namespace Renvivik.CalnoNor.Manager
                         var passwordCmd = @"DECLARE @OnlinePaymentMerchantsSeq INTEGER = {0}
 
                                             SELECT
-                                                [Password] = CONVERT(VARCHAR(200), DecryptByPassphrase('Merchant;Password', {1}.fnBase64toBin(opm.MerchantPassword)))
+                                                [Password] = CONVERT(VARCHAR(200), DecryptByPassphrase(@PassPhrase, {1}.fnBase64toBin(opm.MerchantPassword)))
                                             FROM dbo.OnlinePaymentMerchants opm
                                             WHERE opm.OnlinePaymentMerchantsSeq = @OnlinePaymentMerchantsSeq    
                                             ".IFormat(onlinePaymentMerchantsSeq, SynComPortDataAccessManager.GetCurrentSchemaName());
                         // The password is decrypted in SQL with DecryptByPassphrase after
                         // converting from Base64, so plain text exists only in the result and in
                         // the session cache. The sequence and schema are placed straight into the
-                        // query text.
-                        DataTable pwdTable = SynComPortDataAccessManager.RunGeneralQuery(passwordCmd, null);
+                        // query text; the passphrase is a config value, passed as a parameter.
+                        DataTable pwdTable = SynComPortDataAccessManager.RunGeneralQuery(passwordCmd, new Dictionary<string, object> { { "@PassPhrase", ConfigManager.GetConfigValue("CommunityPortal", "Payment", "MerchantPassword", "PassPhrase", "", "") } });
 
                         if (pwdTable.Rows.Count > 0)
                         {

@@ -789,6 +789,7 @@ INSERT IGNORE INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Valu
     ('CommunityPortal', 'Payment', 'DirectDebit', 'EnabledFlag', '', 'Bool', 'False', 'Members store direct debit accounts'),
     ('CommunityPortal', 'Payment', 'ProviderName', '', '', 'String', '', 'Global payment provider (empty: each merchant''s gateway)'),
     ('CommunityPortal', 'Payment', 'LiveUpdateFlag', '', '', 'Bool', 'False', 'Payments are posted to finance at once'),
+    ('CommunityPortal', 'Payment', 'MerchantPassword', 'PassPhrase', '', 'String', 'Merchant;Password', 'Passphrase the merchants'' passwords are encrypted under'),
     ('CommunityPortal', 'Payment', 'NAB', 'Live', 'EnabledFlag', 'Bool', 'False', 'NAB Transact live (else its test gateway)'),
     ('CommunityPortal', 'Payment', 'NAB', 'Test', 'TransactionPaymentFingerprintURL', 'String', 'http://127.0.0.1:18091/directpost/genfingerprint', 'NAB test: fingerprint'),
     ('CommunityPortal', 'Payment', 'NAB', 'Test', 'TransactionPaymentSubmitURL', 'String', 'http://127.0.0.1:18091/directpost/authorise', 'NAB test: card payment form'),
