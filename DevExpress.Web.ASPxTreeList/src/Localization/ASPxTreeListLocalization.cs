@@ -45,6 +45,8 @@ namespace DevExpress.Web.ASPxTreeList.Localization {
             AddString(ASPxTreeListStringId.CommandRecover, "Recover");
             AddString(ASPxTreeListStringId.CommandUpdate, "Update");
             AddString(ASPxTreeListStringId.CommandCancel, "Cancel");
+            AddString(ASPxTreeListStringId.CommandApplyFilter, "Apply");
+            AddString(ASPxTreeListStringId.CommandClearFilter, "Clear");
             AddString(ASPxTreeListStringId.ConfirmDelete, "Confirm Delete?");
             AddString(ASPxTreeListStringId.RecursiveDeleteError, "The node has descendant nodes.");
 
