@@ -33,15 +33,16 @@ namespace DevExpress.Web.ASPxTreeList {
 		TreeListFilterCellStyle filterCellStyle;
 		TreeListFilterCellStyle batchEditModifiedCellStyle;
 		public TreeListDataColumn() {
+			// The adapter is assigned first, because the header filter settings keep it. Members that
+			// reach ColumnAdapter, such as FilterExpression, HasFilterButton and the filter interfaces,
+			// depend on it being set.
+			ColumnAdapter = new TreeListColumnAdapter(this);
 			this.editFormSettings = new TreeListColumnEditFormSettings(this);
 			this.settingsHeaderFilter = new TreeListColumnSettingsHeaderFilter(ColumnAdapter);
 			this.editCellStyle = new TreeListCellStyle();
 			this.editFormCaptionStyle = new TreeListCellStyle();
 			this.filterCellStyle = new TreeListFilterCellStyle();
 			this.batchEditModifiedCellStyle = new TreeListFilterCellStyle();
-			// The adapter is assigned last. Members that reach ColumnAdapter, such as
-			// FilterExpression, HasFilterButton and the filter interfaces, depend on it being set.
-			ColumnAdapter = new TreeListColumnAdapter(this);
 		}
 		public TreeListDataColumn(string fieldName)
 			: this() {
