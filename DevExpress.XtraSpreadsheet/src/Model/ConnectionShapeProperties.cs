@@ -51,11 +51,8 @@ namespace DevExpress.XtraSpreadsheet.Model {
 			InvalidateParent();
 		}
 		public override void CopyFrom(ShapeProperties value) {
-			ConnectionShapeProperties val = value as ConnectionShapeProperties;
-			// The argument must be a ConnectionShapeProperties; any other type leaves val null and
-			// the next line throws.
-			base.CopyFrom(val);
-			this.shapeType = val.shapeType; 
+			base.CopyFrom(value);
+			this.shapeType = value.ShapeType; 
 		}
 	}
 }
