@@ -254,7 +254,7 @@ namespace DevExpress.XtraSpreadsheet.Model.History {
 		public SetAnchorDataResizingBehaviourHistoryItem(AnchorData anchorData, AnchorType newValue)
 			: base(anchorData.Sheet) {
 			NewValue = newValue;
-			OldValue = anchorData.AnchorType;
+			OldValue = anchorData.ResizingBehavior;
 			AnchorData = anchorData;
 		}
 		#region Overrides Methods
