@@ -111,8 +111,7 @@ namespace DevExpress.XtraSpreadsheet.Model {
 			// Rotation and anchor are set even when no path was found, so the connector still
 			// spans the two points.
 			SetRotation(container, angle);
-			// Coordinates are narrowed to int here; values outside the int range would wrap.
-			ValidateAnchor(container, (int)startX, (int)startY, (int)endX, (int)endY);
+			ValidateAnchor(container, startX, startY, endX, endY);
 		}
 		static void CorrectEqualSides(DocumentModelUnitConverter unitConverter, ref long endX, ref long endY, ref int dx, ref int dy, int startAngle) {
 			int pixels = unitConverter.PixelsToModelUnits(1, DocumentModelBase<Spreadsheet.DocumentFormat>.DpiX);
@@ -143,12 +142,12 @@ namespace DevExpress.XtraSpreadsheet.Model {
 			List<int> adjusts = FillAdjustValues(preset, path, connectorWidth, connectorHeight);
 			container.SetAdjustValues(adjusts);
 		}
-		static void ValidateAnchor(ConnectionShapeContainer container, int startX, int startY, int endX, int endY) {
+		static void ValidateAnchor(ConnectionShapeContainer container, long startX, long startY, long endX, long endY) {
 			DocumentModelUnitConverter unitConverter = container.DocumentModel.UnitConverter;
-			float modelStartX = (float)unitConverter.EmuToModelUnitsF(startX);
-			float modelStartY = (float)unitConverter.EmuToModelUnitsF(startY);
-			float modelEndX = (float)unitConverter.EmuToModelUnitsF(endX);
-			float modelEndY = (float)unitConverter.EmuToModelUnitsF(endY);
+			float modelStartX = (float)unitConverter.EmuToModelUnitsD(startX);
+			float modelStartY = (float)unitConverter.EmuToModelUnitsD(startY);
+			float modelEndX = (float)unitConverter.EmuToModelUnitsD(endX);
+			float modelEndY = (float)unitConverter.EmuToModelUnitsD(endY);
 			container.ValidateAnchor(modelStartX, modelStartY, modelEndX, modelEndY);
 		}
 		static List<Segment> BuildSegments(ConnectionShapeContainer container, RectangleL startConnectedShape, RectangleL endConnectedShape, RectangleL normalizedFirstShape, RectangleL normalizedSecondShape, int startAngle, int endAngle, int normalizedStartAngle, int normalizedEndAngle, PointL firstPoint, PointL lastPoint) {
