@@ -123,7 +123,7 @@ namespace DevExpress.XtraSpreadsheet.Model
             VmlShapeInfo result = new VmlShapeInfo();
             result.Type = "_x0000_t202";
             result.InsetMode = VmlInsetMode.Auto;
-            result.FillColor = DXColor.FromArgb(0xFFFFE1);
+            result.FillColor = Color.FromArgb(0xFF, 0xFF, 0xFF, 0xE1);
             result.Filled = null;
             result.StrokeColor = DXColor.Black;
             result.StrokeWeight = unitConverter.PointsToModelUnits(1);
