@@ -131,9 +131,9 @@ namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 			return sheet.ColumnBreaks.Contains(columnIndex);
 		}
 		/// <summary>
-		/// Extends the column grid past its last item until it covers the given width or reaches a
-		/// manual break. Returns the index of the last item, which is also the new actual last
-		/// index.
+		/// Extends the column grid past its last item until it covers the given width, reaches a
+		/// manual break or runs out of the sheet's columns. Returns the index of the last item,
+		/// which is also the new actual last index.
 		/// </summary>
 		public static short EnsureColumnGridExists(Worksheet sheet, PageGrid grid, int width, IColumnWidthCalculationService service, DocumentLayoutCache cache) {
 			// The grid already covers the width, so nothing is added.
@@ -143,7 +143,7 @@ namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 			int modelIndex = grid.Last.ModelIndex;
 			int near = grid.Last.Far;
 			int index = grid.Count - 1;
-			while (true) {
+			while (modelIndex < sheet.MaxColumnCount - 1) {
 				modelIndex++;
 				int extent = service.CalculateColumnWidth(sheet, modelIndex, cache.MaxDigitWidth, cache.MaxDigitWidthInPixels);
 				// Hidden columns are skipped, but the model index still advances.
