@@ -73,15 +73,16 @@ namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 	/// having no cell.
 	/// </summary>
 	public class RowCellsFormatWithRowBuilder : RowCellsFormatBuilder {
+		int left;
 		int right;
+		public int Left { get { return left; } set { left = value; } }
 		public int Right { get { return right; } set { right = value; } }
 		protected override void Setup( RowCellsFormat format, ICell firstCell) {
 			int startColumn = firstCell.ColumnIndex;
 			int firstFormatIndex = firstCell.FormatIndex;
-			// Columns 0 to startColumn-1 get the row format. This starts at 0, not at the left
-			// edge the caller asked for.
-			if (startColumn > 0) {
-				format.Add(CreateFormat(0, startColumn - 1, RowFormatIndex, false));
+			// Columns Left to startColumn-1 get the row format.
+			if (startColumn > left) {
+				format.Add(CreateFormat(left, startColumn - 1, RowFormatIndex, false));
 				ProcessCellProperties(startColumn, startColumn, firstFormatIndex);
 			} else 
 				ProcessCellProperties(startColumn, startColumn, firstCell.FormatIndex);

@@ -21,6 +21,7 @@ namespace DevExpress.XtraSpreadsheet.PrintLayoutEngine {
 				enumerator = new VisibleRowCellsEnumerator(row, left, right);
 				enumerator.HasCustomRowFormat = true;
 				if (enumerator.MoveNext()) {
+					rowBuilder.Left = left;
 					rowBuilder.Right = right;
 					return rowBuilder.Build(enumerator, rowIndex, rowFormatIndex);
 				}
