@@ -291,7 +291,8 @@ namespace DevExpress.XtraSpreadsheet.TileLayout
 
         /// <summary>
         /// A number-format color replaces the font color unless a conditional format set the font
-        /// color. A transparent or empty number-format color is ignored.
+        /// color. A transparent or empty number-format color is ignored. With no color at all, the
+        /// skin fore color is used.
         /// </summary>
         public Color GetTextColor(IDocumentModelSkinColorProvider skinColorProvider, Color numberFormatColor)
         {
@@ -299,7 +300,7 @@ namespace DevExpress.XtraSpreadsheet.TileLayout
             {
                 return numberFormatColor;
             }
-            return color;
+            return DXColor.IsTransparentOrEmpty(color) ? skinColorProvider.SkinForeColor : color;
         }
 
         /// <summary>
