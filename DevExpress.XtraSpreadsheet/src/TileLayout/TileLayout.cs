@@ -121,8 +121,8 @@ namespace DevExpress.XtraSpreadsheet.TileLayout {
 							yield return boxRef.CreateShiftedBox(tileOffsetX, tileOffsetY);
 							processedBoxes.Add(drawingBox);
 						}
-						tileOffsetX += tileGridColumns.Extent;
 					}
+					tileOffsetX += tileGridColumns.Extent;
 				}
 				tileOffsetY += tileGridRows.Extent;
 			}
