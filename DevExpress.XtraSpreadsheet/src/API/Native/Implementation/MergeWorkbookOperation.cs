@@ -119,13 +119,13 @@ namespace DevExpress.XtraSpreadsheet.API.Native.Implementation {
 			int reversedStringLengthForSheetNumber = (int)Math.Floor(Math.Log10(oldSheetCount + inputSheetCount));
 			foreach (string orginalSheetName in sourceSheetNames) {
 				string validSheetName = orginalSheetName;
-				// Case-insensitive, so "Data" clashes with "data". Renamed names join both
-				// collections so later source sheets cannot take them.
+				// Case-insensitive, so "Data" clashes with "data". Every assigned name, renamed or
+				// not, joins both collections so later source sheets cannot take it.
 				if (existingSheetNamesSet.Contains(orginalSheetName)) {
 					validSheetName = GetValidSheetName(existingSheetNames, reversedStringLengthForSheetNumber, orginalSheetName);
-					existingSheetNames.Add(validSheetName);
-					existingSheetNamesSet.Add(validSheetName);
 				}
+				existingSheetNames.Add(validSheetName);
+				existingSheetNamesSet.Add(validSheetName);
 				// Throws if two source names differ only by case, since the dictionary ignores
 				// case.
 				newToOldSheetNames.Add(orginalSheetName, validSheetName);
