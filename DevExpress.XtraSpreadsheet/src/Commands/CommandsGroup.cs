@@ -100,9 +100,9 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 			// sort uses them.
 			SortState = Info.Filter.SortState;
 			CellRange filterRange = Info.Filter.Range;
-			// The whole filter range is checked against protection first, before the sort range is
-			// derived from it.
-			if (ActiveSheet.IsProtected && !DocumentModel.CheckRangeAccess(filterRange))
+			// The data range below the header is checked against protection first, before the sort
+			// range is derived from it; the header row itself is not sorted.
+			if (ActiveSheet.IsProtected && !DocumentModel.CheckRangeAccess(Info.DataRange))
 				return ModelErrorType.CellOrChartIsReadonly;
 			// Only the top row of the filter range is checked here. If merges of different heights
 			// start there, no single sort start row exists.
