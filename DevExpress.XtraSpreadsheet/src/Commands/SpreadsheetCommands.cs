@@ -59,7 +59,7 @@ namespace DevExpress.XtraSpreadsheet.Commands {
 						return;
 					viewModel.Chart = chart;
 					viewModel.NewChartsheetName = GetNewChartsheetName(chart);
-					viewModel.SelectedSheetName = viewModel.Place == ChartPlaceType.NewSheet ? viewModel.GetFirstWorksheetName() : chart.DrawingObject.Sheet.Name;
+					viewModel.SelectedSheetName = GetChartPlace(chart) == ChartPlaceType.NewSheet ? viewModel.GetFirstWorksheetName() : chart.DrawingObject.Sheet.Name;
 					viewModel.Place = GetChartPlace(chart);
 					Control.ShowMoveChartForm(viewModel);
 				}
