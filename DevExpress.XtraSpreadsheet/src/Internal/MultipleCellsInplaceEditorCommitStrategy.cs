@@ -202,7 +202,7 @@ namespace DevExpress.XtraSpreadsheet.Internal {
 
 		/// <summary>
 		/// processedCells lives for the whole commit, so a cell already checked in an earlier area
-		/// is not checked again.
+		/// is not checked again; a locked cell therefore joins excludeCells so later areas drop it.
 		/// </summary>
 		CellRangeBase ExcludeLockedCells(CellRangeBase range, List<CellRangeBase> excludeCells) {
 			foreach (CellKey cellKey in range.GetAllCellKeysEnumerable()) {
@@ -213,6 +213,7 @@ namespace DevExpress.XtraSpreadsheet.Internal {
 						CellPosition position = cell.Position;
 						CellRange oneCellRange = new CellRange(Sheet, position, position);
 						range = range.ExcludeRange(oneCellRange);
+						excludeCells.Add(oneCellRange);
 					}
 				}
 			}
