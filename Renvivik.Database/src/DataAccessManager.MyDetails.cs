@@ -441,7 +441,7 @@ namespace Renvivik.Database
             pci.AddParamItem("@EventConsentTypeCode", m.EventConsentTypeCode);
             pci.AddParamItem("@RequiredFlag", m.RequiredFlag);
             pci.AddParamItem("@EventConsentDescription", m.EventConsentDescription);
-            pci.AddParamItem("@EventsSeq", m.EventConsentSeq);
+            pci.AddParamItem("@EventsSeq", m.EventsSeq);
             ExecuteSQL(pci);
         }
 

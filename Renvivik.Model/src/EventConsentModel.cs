@@ -12,6 +12,8 @@ namespace Renvivik.Model
         public string EventConsentDescription { get; set; }
 
         public int EventConsentSeq { get; set; }
+
+        public int EventsSeq { get; set; }
     }
 
 }
