@@ -342,7 +342,7 @@ namespace Renvivik.CalnoNor.Manager
 
             // Remove Students with IsStudentFlag(true) and a StudentCampus_YearLevel <> YearList
             communityMembers.RemoveAll(x => x.IsStudentFlag &&
-                                        !YearList.Contains(@"{0}_{1}"
+                                        !YearList.Split(',').Contains(@"{0}_{1}"
                                                             .IFormat(x.StudentCampus, x.YearLevel)));
 
             // return the list
