@@ -1439,13 +1439,10 @@ namespace Renvivik.Database.Connect
                 }
                 else
                 {
-                    // this asynchonous method may or may not work as intended
-                    // while asynchronous execution normally works wherever aSqlCmd.ExecuteReader is called
-                    // there needs to be a AsynchonousCallback function in RenvivikSqlParameters
+                    // there needs to be a AsynchonousCallback function in RenvivikSqlParameters; it ends the call through
+                    // aParams.SqlCommand, and the finally block leaves the command and connection open for it
 
                     aSqlCmd.BeginExecuteNonQuery(aParams.AsyncCallback, aParams);
-                    // always execute a blank reader since .NET only fires off an EndExecuteReader when this command is called
-                    SqlDataReader rdr = aSqlCmd.ExecuteReader();
                     return null;
                 }
             }

@@ -48,6 +48,29 @@ namespace SqlServer.Tests
         }
 
         [Fact]
+        public void ExecuteSqlWithAsyncCallbackReturnsAndTheCallbackEndsTheCall()
+        {
+            var p = Params("StandInTest");
+            p.StoredProcName = "dbo.spTestTypes";
+            p.AddParamItem("IntValue", 2);
+            p.AddParamItem("Total", 40, ParameterDirection.InputOutput);
+            var done = new System.Threading.ManualResetEvent(false);
+            object total = null;
+            p.IsAsyncCallback = true;
+            p.AsyncCallback = ar =>
+            {
+                var q = (RenvivikSqlParameters)ar.AsyncState;
+                q.SqlCommand.EndExecuteNonQuery(ar);
+                total = q.SqlCommand.Parameters["@Total"].Value;
+                q.SqlCommand.Connection.Close();
+                done.Set();
+            };
+            Assert.Null(RenvivikSqlServerConnect.ExecuteSql(p));         // no second execution while the first is pending
+            Assert.True(done.WaitOne(10000));
+            Assert.Equal(42, total);                                     // the callback ended the call and read its output
+        }
+
+        [Fact]
         public void GetSqlDataSetFillsEveryResultSet()
         {
             var p = Params("StandInTest");
