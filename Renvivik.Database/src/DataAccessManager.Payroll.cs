@@ -740,13 +740,13 @@ WHERE PayrollYear = @payrollyear
         /// <param name="aOutcome">outcome</param>
         /// <param name="aComment">comment</param>
         /// <param name="aAccreditedHours">accredited hours</param>
+        /// <param name="aMessage">output message</param>
         public static void UpdateStaffTraining(int? aTrainingSeq, string aCourseTitle, string aCourseStatus, 
             DateTime? aDateStart, DateTime? aDateFinish, string aCourseCategory, string aProviderCode, string aCourseReason, 
             string aCourseStandard, string aVenue, string aPresenter, string aCourseDetails, double? aRegistrationAmount, 
-            double? aTravelAmount, double? aReplacementAmount, string aOutcome, string aComment, double? aAccreditedHours)
+            double? aTravelAmount, double? aReplacementAmount, string aOutcome, string aComment, double? aAccreditedHours, out string aMessage)
         {
             Dictionary<string, object> aOutputParams = new Dictionary<string, object>(1) { { "@Message", null } };
-            // The message output is requested but not returned to the caller.
             RunStoredProc("dbo.spuStaffTraining", new Dictionary<string, object>(18) { 
                                                             {"@TrainingSeq", aTrainingSeq},
                                                             {"@PelnovioFlag", true},
@@ -768,6 +768,7 @@ WHERE PayrollYear = @payrollyear
                                                             {"@Comment", aComment},
                                                             {"@AccreditedHours", aAccreditedHours}
                                                             }, ref aOutputParams, false);
+            aMessage = (aOutputParams["@Message"] ?? "").ToString();
         }
         #endregion Performance Dev
 
