@@ -405,8 +405,8 @@ namespace Renvivik.CalnoNor.Manager
         }
 
         /// <summary>
-        /// With no rows, the parsed string is empty and Enum.Parse throws. A stored code that does
-        /// not match a DebtorEmailCode member in upper case also throws.
+        /// With no rows, the code is D, the default of a debtor's EmailAddressCode. A stored code that
+        /// does not match a DebtorEmailCode member in upper case throws.
         /// </summary>
         public static DebtorEmailCode GetEmailPreferredCode(int debtorID)
         {
@@ -417,7 +417,7 @@ namespace Renvivik.CalnoNor.Manager
         public static DebtorEmailCode GetEmailPreferredCode(int debtorID, int debtorStudentID)
         {
             DataTable vTable = GetCommunityDetails(debtorID, debtorStudentID);
-            string vResult = vTable.IGotRows() ? vTable.Rows[0]["EmailAddressCode"].IToString() : String.Empty;
+            string vResult = vTable.IGotRows() ? vTable.Rows[0]["EmailAddressCode"].IToString() : DebtorEmailCode.D.ToString();
             return (DebtorEmailCode)Enum.Parse(typeof(DebtorEmailCode), vResult.ToUpper());
 
         }
