@@ -30,14 +30,18 @@ namespace Renvivik.Extensions
 
 		public static string RemoveXMLNamespaces(this string xml)
 		{
-			// Only double-quoted xmlns declarations are matched, and the prefix part matches a
-			// single word character.
-			var xmlnsPattern = "\\s+xmlns\\s*(:\\w)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
-			foreach (var match in Regex.Matches(xml, xmlnsPattern))
+			// Only double-quoted xmlns declarations are matched; the prefix part matches a whole
+			// word.
+			var xmlnsPattern = "\\s+xmlns\\s*(:(?<prefix>\\w+))?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
+			foreach (Match match in Regex.Matches(xml, xmlnsPattern))
 			{
 				// Each match is replaced everywhere in the string, so a repeated declaration goes
 				// in one pass.
 				xml = xml.Replace(match.ToString(), "");
+				// A removed prefix also goes from the element and attribute names using it, so the
+				// result still loads.
+				if (match.Groups["prefix"].Success)
+					xml = Regex.Replace(xml, "(?<=</?)" + match.Groups["prefix"].Value + ":|(?<=\\s)" + match.Groups["prefix"].Value + ":(?=[\\w.-]+\\s*=)", "");
 			}
 
 			return xml;
