@@ -27,8 +27,8 @@ namespace Renvivik.Manager
             /// </summary>
             Select = 0,
             Update = 1,
-            Delete = 2,
-            Insert = 3
+            Delete = 3,
+            Insert = 2
         };
 
         #region Properties
