@@ -209,7 +209,7 @@ namespace Renvivik.Manager.Saml
                     xmlWriter.WriteAttributeString("ID", logoutResponse.Id);
                     xmlWriter.WriteAttributeString("Version", "2.0");
                     xmlWriter.WriteAttributeString("IssueInstant", logoutResponse.IssueInstant);
-                    xmlWriter.WriteAttributeString("InResponseTo", logoutResponse.Id);
+                    xmlWriter.WriteAttributeString("InResponseTo", logoutResponse.InResponseTo);
 
                     xmlWriter.WriteStartElement("Issuer", "urn:oasis:names:tc:SAML:2.0:assertion");
                     xmlWriter.WriteString(logoutResponse.Issuer);

@@ -107,6 +107,7 @@ namespace Renvivik.Manager.Saml
         {
             var logoutResponse = new Saml2Response(samlConfiguration, logoutRequest.RelayState)
             {
+                InResponseTo = logoutRequest.Id,
                 StatusValue = statusCode
             };
             return logoutResponse;

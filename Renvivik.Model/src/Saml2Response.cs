@@ -18,6 +18,7 @@ namespace Renvivik.Model
 		public string SessionIndex { get; set; }
 		public string ClaimAttributeValue { get; set; }
 		public string TenantCode { get; set; }
+		public string InResponseTo { get; set; }
 		/// <summary>
 		/// Attribute names mapped to single values, so a repeated attribute name can hold only one
 		/// value.
