@@ -55,7 +55,7 @@ namespace Renvivik.Utilities
                
         public async Task<ReCaptchaValidationResult> Authenticate(string aPrivateKey, string aResponse)
         {
-            return await Authenticate(aPrivateKey, aResponse, "https://www.google.com/recaptcha/api/siteverify");                           
+            return await Authenticate(aPrivateKey, aResponse, "https://www.google.com/recaptcha/api/siteverify").ConfigureAwait(false);                           
         }
 
         /// <summary>
@@ -82,9 +82,9 @@ namespace Renvivik.Utilities
             var content = new FormUrlEncodedContent(values);
 
             // The body is read and deserialized whatever the HTTP status code.
-            HttpResponseMessage response = await _httpclient.PostAsync(aRecaptchaLocation, content);            
+            HttpResponseMessage response = await _httpclient.PostAsync(aRecaptchaLocation, content).ConfigureAwait(false);            
 
-            string JSONString = await response.Content.ReadAsStringAsync();
+            string JSONString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
 
             // Success and HostName bind by name case-insensitively. A body of "null" yields a null
             // result.

@@ -346,7 +346,7 @@ namespace Renvivik.CalnoNor.Web.userControls
 			}
 			string recaptchaResponse = requestParameters["g-recaptcha-response"].IToString("");
 
-			return await new Recaptcha().Authenticate(privateKey, recaptchaResponse);
+			return await new Recaptcha().Authenticate(privateKey, recaptchaResponse).ConfigureAwait(false);
 		}
 		//END- Recaptcha
 
