@@ -127,7 +127,7 @@ namespace Renvivik.CalnoNor.Web
 
             // update selected communityID (student or parent) from querystring. If none passed through, use current value already in session.
 
-            if (PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.MakePayment || PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.NoTab)
+            if (PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.MakePayment && PageManager.CurrentPageEnum != PortalGlobal.PortalTabsEnum.NoTab)
             {
                 if (string.IsNullOrEmpty(PageManager.GetQueryStringValue("sid")) == false)
                 {

@@ -389,6 +389,19 @@ namespace Portal.Tests
             }
         }
 
+        [Fact]
+        public void MakePaymentTakesNoMemberFromItsAddress()
+        {
+            using (var c = new PortalClient())
+            {
+                // the payment page keeps the member it has (PortalBasePage leaves it out): an id not of her family is not refused
+                c.SignIn("1001", "Parent#2026");
+                c.Get("makepayment.aspx?id=900");
+                Assert.Equal("makepayment.aspx", c.Page);
+                Assert.Contains("uxMakePaymentAmount$buttonNext", c.Html);
+            }
+        }
+
         /// <summary>The amount popup's Next: the popup's script puts the option and the amount in its hidden field.</summary>
         static void EnterAmount(PortalClient c, string amount)
         {
