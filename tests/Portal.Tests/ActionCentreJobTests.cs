@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -124,6 +125,13 @@ namespace Portal.Tests
                     Assert.Matches("<td>BusinessPhone</td><td></td><td>03 9666 0000</td>", details);
                     Assert.DoesNotContain("<td>Title</td>", details);
                     Assert.Contains("Mrs Jane Citizen ( ID 1001)", details);
+                    // "Show matched values" (the grid's callback, with the details' hidden state) lists her title as well
+                    var state = Regex.Match(details, "name=\"([^\"]*\\$hdnActionMessageTaskSeq)\" value=\"([^\"]*)\"");
+                    string grid = Regex.Match(details, "\"([^\"]*\\$gridviewFieldsChanged)\",\"grid\"").Groups[1].Value;
+                    string matched = c.Callback(grid, "CUSTOM|{\"TaskSeq\":\"2\",\"ShowMatchedValues\":\"true\"}",
+                        (state.Groups[1].Value, WebUtility.HtmlDecode(state.Groups[2].Value)));
+                    Assert.Contains("<td>HomePhone</td>", matched);
+                    Assert.Contains("<td>Title</td>", matched);
 
                     // she accepts the home phone and applies it (the tab's Apply): the business phone she left undecided keeps
                     // the task open

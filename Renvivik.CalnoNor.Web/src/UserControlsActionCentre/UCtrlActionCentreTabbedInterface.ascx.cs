@@ -245,6 +245,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                         {
                             hdnActionMessageTaskSeq.Add("TaskSeq", taskSeq);
                         }
+                        hdnActionMessageTaskSeq.Set("ActionMessageSeq", actionMessageSeq);
 
                         SetSubscribers(actionMessageSeq);
 
@@ -837,7 +838,7 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                     hdnActionMessageTaskSeq.Add("TaskSeq", taskSeq);
                 }
 
-                BindFieldsChangedTabGridView(taskSeq, args["ShowMatchedValues"].IToBool(false));
+                BindFieldsChangedTabGridView(hdnActionMessageTaskSeq.Get("ActionMessageSeq").IToInt(), args["ShowMatchedValues"].IToBool(false));
             }
         }
 
