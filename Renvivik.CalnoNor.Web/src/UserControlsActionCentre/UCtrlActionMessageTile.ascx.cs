@@ -28,10 +28,10 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                 if (UserID == 0)
                 {
                     UserID = SynComPortSessionManager.Model.CurrentLoggedInUserID;
-                    // The guard stops a second Add of the same key when the page loads again.
-                    if (!hdnUserID.Contains("UserID"))
-                        hdnUserID.Add("UserID", UserID);
                 }
+                // The guard stops a second Add of the same key when the page loads again.
+                if (!hdnUserID.Contains("UserID"))
+                    hdnUserID.Add("UserID", UserID);
             }
         }
     }
