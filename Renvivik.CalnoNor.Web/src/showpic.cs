@@ -49,10 +49,14 @@ namespace Renvivik.CalnoNor.Web
                     }
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
-                Response.End();
                 ExceptionManager.HandleException(ex.Message);
+                Response.End();
             }
             Response.End();
         }     

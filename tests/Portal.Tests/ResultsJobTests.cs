@@ -72,6 +72,19 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void ShowpicWithoutAnIdShowsItsErrorOnTheErrorPage()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                // no id: the handler's error reaches the error page, not an empty answer
+                c.Get("showpic.ashx");
+                Assert.Equal("error.aspx", c.Page);
+                Assert.Contains("Error, incorrect community id.", c.Html);
+            }
+        }
+
+        [Fact]
         public void ParentIsToldHerStudentWithoutResultsHasNone()
         {
             using (var c = new PortalClient())
