@@ -159,6 +159,25 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void ACourtOrderRowOfTwoCellsIsMaskedInTheDetails()
+        {
+            try
+            {
+                PortalClient.Sql("UPDATE renvivik_dbo.ActionMessages SET MessageText = '<table><tr><td>CourtOrderDetails</td><td>Seen by the court only</td></tr></table>' WHERE ActionMessageSeq = 1;");
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("1001", "Parent#2026");
+                    c.Get("actioncentre.aspx");
+                    string details = c.Callback(DetailsPanel(c), "{\"ActionMessageSubscriberSeq\":\"1\"}");
+                    Assert.Contains("School photos", details);
+                    Assert.Contains("* Information obfuscated due to privacy *", details);
+                    Assert.DoesNotContain("Seen by the court only", details);
+                }
+            }
+            finally { PortalClient.Sql("UPDATE renvivik_dbo.ActionMessages SET MessageText = 'Students wear their full winter uniform for the school photos.' WHERE ActionMessageSeq = 1;"); }
+        }
+
+        [Fact]
         public void SavingATaskKeepsItsAdvancedTabFields()
         {
             try

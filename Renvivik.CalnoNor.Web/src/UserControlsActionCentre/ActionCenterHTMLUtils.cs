@@ -26,9 +26,11 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                     if (trNode.InnerHtml.Contains("CourtOrderDetails"))
                     {
                         // td[2] and td[3] are counted from 1, so the first cell (the label) stays
-                        // visible; a matched row with fewer than three cells throws.
-                        trNode.SelectSingleNode("td[2]").InnerHtml = " * Information obfuscated due to privacy *";
-                        trNode.SelectSingleNode("td[3]").InnerHtml = " * Information obfuscated due to privacy *";
+                        // visible; a matched row with fewer cells masks those it has (a row of th cells, none).
+                        var tdNodes = trNode.SelectNodes("td[2] | td[3]");
+                        if (tdNodes != null)
+                        foreach (var tdNode in tdNodes)
+                            tdNode.InnerHtml = " * Information obfuscated due to privacy *";
                     }
                 }
                 return htmlDoc.DocumentNode.InnerHtml; 
