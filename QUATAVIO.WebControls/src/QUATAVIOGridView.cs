@@ -1085,7 +1085,7 @@ function(s, e) {{
                 {
                     if (Selection.IsRowSelected(i))
                     {
-                        DataRow dr = dt.Rows[i];
+                        DataRow dr = (GetRow(i) as DataRowView).Row;
                         retDT.ImportRow(dr);
                     }
                 }

@@ -133,6 +133,17 @@ namespace WebControls.Tests
 		}
 
 		[Fact]
+		public void SelectedRowsOfASortedGridAreTheSelectedRecords()
+		{
+			var page = new ControlsPage();
+			PageHost.Run(page);
+			page.Grid.SortBy(page.Grid.Columns["Surname"], DevExpress.Data.ColumnSortOrder.Descending);
+			page.Grid.Selection.SelectRow(0);
+
+			Assert.Equal("Okafor", page.Grid.SelectedRowsAsDataTable.Rows[0]["Surname"]);
+		}
+
+		[Fact]
 		public void TimeCheckBoxWithNoPropertySetRendersAndNamesItsTextBox()
 		{
 			var page = new TimeCheckBoxPage();
