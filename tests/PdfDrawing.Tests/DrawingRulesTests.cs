@@ -285,6 +285,14 @@ namespace PdfDrawing.Tests {
 		}
 
 		[Fact]
+		public void ContentWhollyOutsideTheViewportIsNotDrawn() {
+			using(PdfDirectXRenderingDeviceContext context = new PdfDirectXRenderingDeviceContext(null, PdfTransformationMatrix.Identity, new PdfRectangle(0, 0, 100, 100), null, null)) {
+				context.DrawImage(dc => { }, new PdfRectangle(200, 200, 300, 300));
+				context.Blend(dc => { }, new PdfRectangle(200, 200, 300, 300), default(DevExpress.DirectX.D2D1_BLEND_MODE));
+			}
+		}
+
+		[Fact]
 		public void OnlyNegativeHResultsThrow() {
 			PdfUnmanagedCodeHelpers.CheckHResult(0);
 			PdfUnmanagedCodeHelpers.CheckHResult(1);
