@@ -1,3 +1,7 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.Serialization;
 using DevExpress.Office;
 using DevExpress.Office.Drawing;
 using DevExpress.XtraSpreadsheet.Model;
@@ -34,6 +38,28 @@ namespace XtraSpreadsheet.Tests {
 			ResizingBehaviourItem item = new ResizingBehaviourItem(anchor, AnchorType.Absolute);
 			item.Undo();
 			Assert.Equal(AnchorType.OneCell, anchor.LastResizingBehavior);
+		}
+	}
+
+	// Writing an edited cell back to a bound record that is an IEditableObject.
+	public class DataSourceWriteBackTests {
+		public class Record : IEditableObject {
+			public bool Cancelled, Ended;
+			public int Age { get { return 1; } set { throw new ArgumentOutOfRangeException("value"); } }
+			public void BeginEdit() { }
+			public void CancelEdit() { Cancelled = true; }
+			public void EndEdit() { Ended = true; }
+		}
+
+		[Fact]
+		public void FailedWriteToEditableRecordIsCancelledAndRethrown() {
+			object receiver = FormatterServices.GetUninitializedObject(typeof(BoundedRangeReceiver));
+			MethodInfo write = typeof(BoundedRangeReceiver).GetMethod("ChangeDataSourceItemValue", BindingFlags.Instance | BindingFlags.NonPublic);
+			Record record = new Record();
+			Exception thrown = Assert.Throws<TargetInvocationException>(() => write.Invoke(receiver, new object[] { record, -5, TypeDescriptor.GetProperties(record)["Age"] }));
+			Assert.IsType<ArgumentOutOfRangeException>(thrown.GetBaseException());
+			Assert.True(record.Cancelled);
+			Assert.False(record.Ended);
 		}
 	}
 }

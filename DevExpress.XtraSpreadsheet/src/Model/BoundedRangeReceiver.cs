@@ -1167,8 +1167,8 @@ namespace DevExpress.XtraSpreadsheet.Model
             this.newValue = null;
         }
         /// <summary>
-        /// Wraps the write in BeginEdit and EndEdit. A failed write is cancelled and not rethrown,
-        /// and EndEdit is still called.
+        /// Wraps the write in BeginEdit and EndEdit. A failed write is cancelled and rethrown,
+        /// as a write to a plain record would throw.
         /// </summary>
         void ChangeDataSourceItemValue(object item, object newValue, PropertyDescriptor sourceProperty) {
             IEditableObject editableObject = item as IEditableObject;
@@ -1179,6 +1179,7 @@ namespace DevExpress.XtraSpreadsheet.Model
 
                 } catch  {
                     editableObject.CancelEdit();
+                    throw;
                 }
                 editableObject.EndEdit();
             } else
