@@ -81,6 +81,28 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void MemberWithoutADebtorAccountUpdatesHerDefaultEmailAddress()
+        {
+            // the student 2001 has no debtor account of her own: her default address is the one updated
+            const string SelectStudentEmail = "SELECT DefaultEmail FROM renvivik_dbo.Community WHERE ID = 2001;";
+            string stored = PortalClient.Sql(SelectStudentEmail);
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn("2001", "Student#2026");
+                    c.Post("Miscelaneous_ajax.ashx", ("action", "UpdateDebtorEmailAddress"), ("params", "{\"EmailAddress\":\"sam@student.example.org\"}"));
+                    Assert.Equal(200, (int)c.Status);
+                    Assert.Equal("sam@student.example.org", PortalClient.Sql(SelectStudentEmail));
+                }
+            }
+            finally
+            {
+                PortalClient.Sql($"UPDATE renvivik_dbo.Community SET DefaultEmail = '{stored}' WHERE ID = 2001;");
+            }
+        }
+
+        [Fact]
         public void DebtorWhosePreferredEmailIsHomeGetsHerHomeAddressUpdated_NotHerDefaultOne()
         {
             // her home address is her H row of the addresses email.aspx lists (57_email.sql)

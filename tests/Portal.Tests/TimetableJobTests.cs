@@ -39,5 +39,36 @@ namespace Portal.Tests
                 Assert.DoesNotContain("Year 7 Visual Art", c.Html);
             }
         }
+
+        [Fact]
+        public void YearLevelFilterOfTheTimetableLeavesOutAStudentOfAnotherYear()
+        {
+            // the school shows the timetable's side menu to year 10 only; Sam is in year 1 (S_1, a part of S_10)
+            const string Option = "('CommunityPortal', 'Styles', 'SideMenu', 'EnableYearLevel', '', 'Bool', 'True')";
+            PortalClient.Sql("INSERT INTO renvivik_dbo.Config (Key1, Key2, Key3, Key4, Key5, Type, Value) VALUES " + Option + ";" +
+                             "UPDATE renvivik_dbo.Students SET YearLevel = '1' WHERE ID = 2001;");
+            using (var admin = new PortalClient())
+            {
+                admin.SignIn("admin", "Admin#2026", admin: true);
+                try
+                {
+                    admin.Post("admin.ashx", ("action", "UpdateYearLevel"), ("PageName", "tmtbl.aspx"), ("CSValue", "S_10"), ("enabled", "true"));
+                    using (var c = new PortalClient())
+                    {
+                        c.SignIn("1001", "Parent#2026");
+                        c.Get("tmtbl.aspx");
+                        Assert.Contains("name=\"Alex Citizen-2002\"", c.Html);
+                        Assert.DoesNotContain("name=\"Sam Citizen-2001\"", c.Html);
+                    }
+                }
+                finally
+                {
+                    PortalClient.Sql("DELETE FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'SideMenu' AND Key4 = 'EnableYearLevel';" +
+                                     "DELETE FROM renvivik_dbo.WebItemAttribute WHERE WebItemSeq = 4 AND AttributeType = 'SideMenuYearFilter';" +
+                                     "UPDATE renvivik_dbo.Students SET YearLevel = '7' WHERE ID = 2001;");
+                    admin.Post("admin.ashx", ("action", "reloadConfig"));
+                }
+            }
+        }
     }
 }
