@@ -653,9 +653,7 @@ WHERE PayrollYear = @payrollyear
             // @PelnoVioFlag is always true for calls from this class.
             RunStoredProc("dbo.spdStaffTraining", new Dictionary<string, object>(2) { { "@Seq", aTrainingSeq }, 
                                                                                       { "@PelnoVioFlag", true } }, ref aOutput, false);
-            // A direct cast is used here, so a DBNull message throws. The other methods coalesce
-            // to an empty string instead.
-            aMessage = (string)aOutput["@Message"];
+            aMessage = (aOutput["@Message"] ?? "").ToString();
 
         }
 
