@@ -56,7 +56,6 @@ namespace Renvivik.CalnoNor.Web
             catch (Exception ex)
             {
                 ExceptionManager.HandleException(ex.Message);
-                Response.End();
             }
             Response.End();
         }     
