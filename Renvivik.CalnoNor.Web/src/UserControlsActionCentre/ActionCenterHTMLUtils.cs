@@ -29,8 +29,8 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
                         // visible; a matched row with fewer cells masks those it has (a row of th cells, none).
                         var tdNodes = trNode.SelectNodes("td[2] | td[3]");
                         if (tdNodes != null)
-                        foreach (var tdNode in tdNodes)
-                            tdNode.InnerHtml = " * Information obfuscated due to privacy *";
+                            foreach (var tdNode in tdNodes)
+                                tdNode.InnerHtml = " * Information obfuscated due to privacy *";
                     }
                 }
                 return htmlDoc.DocumentNode.InnerHtml; 
