@@ -693,11 +693,10 @@ namespace Renvivik.Extensions
 
 		public static string IUnzip(this string str, Func<string, byte[]> base64StringToByte = null, Func<byte[], byte[]> onAfterUnzipped = null)
 		{
-			// Without a decoder the text's UTF-8 bytes are treated as gzip data, which only works
-			// if the text holds raw gzip bytes.
+			// Without a decoder the text is taken as base64 of the gzip bytes (IZip(...).IToBase64()).
 			byte[] bytes = base64StringToByte != null
 				? base64StringToByte(str)
-				: Encoding.UTF8.GetBytes(str);
+				: Convert.FromBase64String(str);
 
 			return Encoding.UTF8.GetString(bytes.IUnzip(onAfterUnzipped));
 		}
