@@ -316,9 +316,14 @@ namespace Renvivik.Database.Connect
             return aSqlConn;
         }
 
+        /// <summary>
+        /// Returns an open connection with the role of connParams.Approle set on it (SetAppRole runs
+        /// only on an open connection). The caller owns it and unsets the role with UnSetAppRole.
+        /// </summary>
         public static IDbConnection GetSqlConnection(IDatabaseConnectionStringManager connParams)
         {
             var lSqlConn = new SqlConnection(connParams.ConnectionString);
+            lSqlConn.Open();
             SetAppRole(lSqlConn, connParams.Approle);
             return lSqlConn;
         }

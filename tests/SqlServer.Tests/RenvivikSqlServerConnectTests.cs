@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using Renvivik.Common;
 using Renvivik.Database.Connect;
+using Renvivik.Interface;
+using Renvivik.Interface.Database.Connect;
 using Renvivik.Model;
 using Xunit;
 
@@ -149,6 +151,24 @@ namespace SqlServer.Tests
             var who = (string)RenvivikSqlServerConnect.GetSqlDataTableFromQuery(p).Rows[0]["U"];
             Assert.StartsWith("RenvivikCore@", who);
             Assert.Null(p.ApproleCookie);                               // unset again with its cookie
+        }
+
+        class ConnectionStringManager : IDatabaseConnectionStringManager { public string ConnectionString { get; set; } public IApprole Approle { get; set; } }
+
+        [Fact]
+        public void ApproleIsSetOnTheConnectionMadeFromAConnectionStringManager()
+        {
+            var p = Params("StandInTest");
+            p.IgnoreApproleFlag = false;
+            p.QUATAVIOApp = RenvivikCommon.QUATAVIOApplication.Core;
+            using (var c = RenvivikSqlServerConnect.GetSqlConnection(new ConnectionStringManager { ConnectionString = StandIn.ConnectionString("StandInTest"), Approle = p }))
+            using (var cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "SELECT CURRENT_USER()";
+                Assert.StartsWith("RenvivikCore@", (string)cmd.ExecuteScalar());
+                RenvivikSqlServerConnect.UnSetAppRole(c, p);
+                Assert.StartsWith("sa@", (string)cmd.ExecuteScalar());
+            }
         }
     }
 }
