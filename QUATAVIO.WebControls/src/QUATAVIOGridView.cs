@@ -858,7 +858,7 @@ function(s, e) {{
                     yield return (GetRow(i) as DataRowView).Row;
             }
             DataRowView fRow = GetRow(FocusedRowIndex) as DataRowView;
-            if(fRow != null)
+            if(fRow != null && !Selection.IsRowSelected(FocusedRowIndex))
                 yield return fRow.Row;
         }
         public void ForSelectedRows(Action<DataRow> aAction)

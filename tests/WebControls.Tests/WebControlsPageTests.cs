@@ -144,6 +144,17 @@ namespace WebControls.Tests
 		}
 
 		[Fact]
+		public void SelectedRowsNameAFocusedSelectedRowOnce()
+		{
+			var page = new ControlsPage();
+			PageHost.Run(page);
+			page.Grid.Selection.SelectRow(1);
+			page.Grid.FocusedRowIndex = 1;
+
+			Assert.Equal(new[] { "Okafor" }, page.Grid.SelectedRows().Select(r => (string)r["Surname"]));
+		}
+
+		[Fact]
 		public void TimeCheckBoxWithNoPropertySetRendersAndNamesItsTextBox()
 		{
 			var page = new TimeCheckBoxPage();
