@@ -281,14 +281,7 @@ function(s, e) {{
             {
                 if (property.PropertyType.IsGenericType && (property.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>)))
                 {
-                    if (property.PropertyType.Equals(typeof(Nullable<int>)))
-                    {
-                        Descriptors.Columns.Add(property.Name, typeof(int));
-                    }
-                    if (property.PropertyType.Equals(typeof(Nullable<DateTime>)))
-                    {
-                        Descriptors.Columns.Add(property.Name, typeof(DateTime));
-                    }
+                    Descriptors.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType));
                 }
                 else
                 {
@@ -313,7 +306,7 @@ function(s, e) {{
                             case "EnrolledToClassDate": newRow[i] = default(DateTime); break;
                             case "StudentElectivePreferencesSeq": newRow[i] = 0; break;
                             case "PortalSubmissionDate": newRow[i] = default(DateTime); break;
-                            default:newRow[i] = "";break;
+                            default:newRow[i] = Descriptors.Columns[i].DataType == typeof(string) ? (object)"" : DBNull.Value;break;
                         }
                     }
                 }
