@@ -532,9 +532,9 @@ function(s, e) {{
                         if (actionResultMaintRegx.Count > 0)
                         {
                             var assessmentName = actionResultMaintRegx[0].Groups[1].Value; 
-                            DataRow resultRow = newDT.Rows[0];
+                            DataRow resultRow = newDT.Rows.Count > 0 ? newDT.Rows[0] : null;
                             var headingColName = "heading_{0}".IFormat(assessmentName);
-                            if (newDT.Columns.Contains(headingColName))
+                            if (resultRow != null && newDT.Columns.Contains(headingColName))
                             {
                                 var newColName = "{0}_{1}".IFormat( assessmentName, resultRow[headingColName].IToString());
                                 newDT.Columns[columnName].ColumnName = newColName;

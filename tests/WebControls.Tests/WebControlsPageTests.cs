@@ -190,6 +190,26 @@ namespace WebControls.Tests
 		}
 
 		[Fact]
+		public void ExportOfAResultsGridWithNoRowsKeepsTheResultColumn()
+		{
+			Action<QUATAVIOGridView> bind = g =>
+			{
+				var results = new DataTable();
+				results.Columns.Add("StudentID", typeof(int));
+				results.Columns.Add("SubjectClassesSeq", typeof(int));
+				results.Columns.Add("result_1");
+				results.Columns.Add("heading_1");
+				g.BindToDataTable(results, "StudentID|ID", "result_1|Result");
+			};
+			var form = PageHost.HiddenFields(PageHost.Run(new GridPage(bind)));
+			form["__EVENTTARGET"] = "QUATAVIOGridPopupMenu|ExportExcelAllMenuItem|grdResults";
+			form["__EVENTARGUMENT"] = "0";
+			string export = PageHost.Run(new GridPage(bind), form);
+
+			Assert.Contains("<th>result 1</th>", export);
+		}
+
+		[Fact]
 		public void TimeCheckBoxWithNoPropertySetRendersAndNamesItsTextBox()
 		{
 			var page = new TimeCheckBoxPage();
