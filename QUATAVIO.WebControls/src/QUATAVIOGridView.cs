@@ -558,7 +558,7 @@ function(s, e) {{
                     }
                     if (newDT.Columns.IndexOf(columnName) > -1)
                     {
-                        newDT.Columns[columnName].SetOrdinal(i);
+                        newDT.Columns[columnName].SetOrdinal(Math.Min(i, newDT.Columns.Count - 1));
                         addStudentId(columnName);
                     }
                 }

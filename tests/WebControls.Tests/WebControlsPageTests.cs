@@ -210,6 +210,17 @@ namespace WebControls.Tests
 		}
 
 		[Fact]
+		public void ExportOfAGridWithACheckBoxColumnHasItsDataColumns()
+		{
+			var form = PageHost.HiddenFields(PageHost.Run(new ControlsPage()));
+			form["__EVENTTARGET"] = "QUATAVIOGridPopupMenu|ExportExcelMenuItem|grdStudents";
+			form["__EVENTARGUMENT"] = "0";
+			string export = PageHost.Run(new ControlsPage(), form);
+
+			Assert.Contains("<tr><th>Student ID</th><th>Surname</th></tr>", export);
+		}
+
+		[Fact]
 		public void TimeCheckBoxWithNoPropertySetRendersAndNamesItsTextBox()
 		{
 			var page = new TimeCheckBoxPage();
