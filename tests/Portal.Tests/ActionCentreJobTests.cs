@@ -159,6 +159,22 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void OpenedForOneMessageTypeTheListShowsOnlyThatType_UntilAColumnHeaderIsClicked()
+        {
+            using (var c = new PortalClient())
+            {
+                c.SignIn("1001", "Parent#2026");
+                c.Get("actioncentre.aspx?MessageTypeCode=USER_Task_T");
+                string list = NewMessages(c);
+                Assert.Equal(new[] { "4" }, Regex.Matches(list, "keyValue=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+                // sorting by a column header is a full postback: the list then shows every type again
+                c.PostBackEvent(Regex.Match(list, "__doPostBack\\(&#39;([^&]*gridActionMessages)&#39;,&#39;SORT\\|2&#39;\\)").Groups[1].Value, "SORT|2");
+                Assert.Equal(200, (int)c.Status);
+                Assert.Equal(new[] { "1", "2", "4", "5", "7" }, Regex.Matches(NewMessages(c), "keyValue=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(k => k).ToArray());
+            }
+        }
+
+        [Fact]
         public void ACourtOrderRowOfTwoCellsIsMaskedInTheDetails()
         {
             try

@@ -38,6 +38,11 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
             {
                 checkboxDisplayNew.Checked = true;
             }
+            else if (!Page.IsCallback)
+            {
+                // A full postback (a click on a column header) ends the MessageTypeCode filter.
+                ViewState["AllMessageTypes"] = true;
+            }
         }
 
         private void BindGrids()
@@ -61,9 +66,10 @@ namespace Renvivik.CalnoNor.Web.UserControlsActionCentre
         {
             ActionMessageSubscriberCriteriaModel filterModel = new ActionMessageSubscriberCriteriaModel();
 
-            // The MessageTypeCode query string filter only applies to the first load. After a
-            // postback every message type is shown.
-            if (!IsPostBack)
+            // The MessageTypeCode query string filter applies to the page as opened: the grid is
+            // filled by callbacks, which post to the page's own address. After a full postback
+            // every message type is shown.
+            if (ViewState["AllMessageTypes"] == null)
             {
                 string messageTypeCode = PageManager.GetQueryStringValue("MessageTypeCode");
                 if (!messageTypeCode.IIsNullOrEmpty(true))
