@@ -129,11 +129,12 @@ namespace Renvivik.CalnoNor.Web
                 Session.Remove(__Session_Ddl_SelectedObjectMaster);
             }
 
-            // A sheet already read into session keeps the column mapping visible across postbacks.
+            // A sheet already read into session keeps the column mapping visible across postbacks;
+            // on a postback the dropdowns keep their columns and the user's choices from ViewState.
             if (ExcelDataTable != null)
             {
                 columnSelectTable.Visible = columnSelectLabel.Visible = true;
-                BindFieldDropDowns();
+                if (!IsPostBack) BindFieldDropDowns();
                 uploadLabel.InnerText = "Import other excel file";
             } else if (SelectedBookCount > 0)
             {

@@ -425,6 +425,39 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void TheParentMapsAFieldToAnotherColumnThanTheOneChosenForHer_HerChoiceIsKeptAndImported()
+        {
+            var xlsx = Workbook("Sheet1", new[] { "FirstName", "Surname", "Known as" }, new[] { "Robert", "Guest", "Bob" }, new[] { "Ann", "Lee", "Annie" });
+            const string Select = "SELECT GROUP_CONCAT(CONCAT_WS(' ', RowNumber, Given1, Surname) ORDER BY RowNumber SEPARATOR ', ') FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;";
+            // the mapping as her browser posts it: the given name from "Known as" instead of FirstName, chosen for her
+            var mapping = new[] { ("ObjectBookingsMasterSeqCb", "501"), ("TitleDdl", "N/A"), ("SurnameDdl", "Surname"), ("Given1Ddl", "Known as"),
+                ("GenderDdl", "N/A"), ("BirthDateDdl", "N/A"), ("CommentDdl", "N/A") };
+            try
+            {
+                using (var c = new PortalClient())
+                {
+                    c.SignIn(Parent, ParentPassword);
+                    c.Get("importobject.aspx");
+                    c.PostBackFile("uploadButton", "excelUpload", "guests.xlsx", xlsx, ("ObjectBookingsMasterSeqCb", "501"), ("excelFirstRowIsColumnName", "on"));
+                    Assert.Matches("Given1Ddl\"[^>]*>\\s*<option value=\"N/A\">N/A</option>\\s*<option selected=\"selected\" value=\"FirstName\">", c.Html);
+
+                    // a postback (her booking picked again) shows the mapping with her choice
+                    c.PostBackEvent("ObjectBookingsMasterSeqCb", "", mapping);
+                    Assert.Contains("Excel columns for each field", c.Html);
+                    Assert.Matches("Given1Ddl\"[^>]*>(\\s*<option value=\"[^\"]*\">[^<]*</option>)*\\s*<option selected=\"selected\" value=\"Known as\">", c.Html);
+
+                    c.PostBack("importButton", mapping);
+                    Assert.Equal("importobject.aspx", c.Page);
+                }
+                Assert.Equal("1 Bob Guest, 2 Annie Lee", PortalClient.Sql(Select));
+            }
+            finally
+            {
+                PortalClient.Sql("DELETE FROM renvivik_dbo.ObjectBookingsMasterMembers WHERE ObjectBookingsMasterSeq = 501;");
+            }
+        }
+
+        [Fact]
         public void AWorkbookWithoutSheet1_TheParentChoosesItsSheetAndItIsRead()
         {
             var xlsx = Workbook("Guests", new[] { "Title", "FirstName", "Surname" }, new[] { "Mr", "Bob", "Guest" }, new[] { "Ms", "Ann", "Lee" });
