@@ -1271,7 +1271,8 @@ namespace Renvivik.CalnoNor.Manager {
 			bool result = false;
 			PortalTabsEnum pageEnum = GetPageEnum(menuItem.RawURL);
 
-			foreach (var attribute in menuItem.Attributes.Where(x => x.ActiveFlag  && x.ValueType == ValueTypes.BOOL)) {
+			// Inactive attributes come first, so a page switched off (its enabledflag attribute inactive) is hidden before another attribute shows it.
+			foreach (var attribute in menuItem.Attributes.Where(x => x.ValueType == ValueTypes.BOOL).OrderBy(x => x.ActiveFlag)) {
 				var attributeType = attribute.AttributeTypeName.IToString().ToLower();
 
 				if (attribute.ActiveFlag) {

@@ -314,6 +314,57 @@ namespace Portal.Tests
         }
 
         [Fact]
+        public void AdminSwitchesAMenuItemOffWithItsEnabledFlagAttribute_TheParentsMenuHidesIt_AnAdminShowingDisabledPagesStillSeesIt()
+        {
+            const string SelectType = "SELECT AttributeValueType FROM renvivik_dbo.RefWebItemAttributeType WHERE AttributeType = 'EnabledFlag';";
+            const string SelectShowDisabled = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'ShowMenu' AND Key4 = 'AdminImpersonateShowDisabledPagesFlag';";
+            string type = PortalClient.Sql(SelectType), showDisabled = PortalClient.Sql(SelectShowDisabled), seq = "0";
+            // the menu tool offers the attribute types of the database; the seed has no EnabledFlag, which the menu reads as a bool
+            if (type == "")
+                PortalClient.Sql("INSERT INTO renvivik_dbo.RefWebItemAttributeType (AttributeType, AttributeValueType, Description) VALUES ('EnabledFlag', 'bool', 'The page is switched on');");
+            using (var admin = new PortalClient())
+            {
+                admin.SignIn(Admin, AdminPassword, admin: true);
+                try
+                {
+                    admin.Get("adminconfiguration.aspx");
+                    admin.PostBack("ButtonSaveNewCustomPage", TickedBoxes(admin).Concat(new[] { ("ComboBoxMenuCreationType", "CustomPage"), ("ComboBoxResource", "~/Site/Pages/UniformShop.aspx"), ("TextBoxCustomPageTitle", "Uniform Shop") }).ToArray());
+                    seq = PortalClient.Sql("SELECT WebItemSeq FROM renvivik_dbo.WebItems WHERE PageName = 'Uniform Shop';");
+                    // the new item is for parents (its StudentContactEnabled attribute); as the menu tool's script saves it (Update),
+                    // the item switched off: its EnabledFlag attribute, value and "Enabled" unticked
+                    admin.Post("admin.ashx", ("action", "runProc"), ("proc", "dbo.spuWebItemAttribute"),
+                        ("procParams", "{\"@WebItemSeq\":" + seq + ",\"@AttributeType\":\"EnabledFlag\",\"@AttributeValue\":\"0\",\"@ActiveFlag\":false}"));
+                    Assert.Equal(200, (int)admin.Status);
+                    admin.Post("admin.ashx", ("action", "reloadConfig"));
+
+                    using (var parent = new PortalClient())
+                    {
+                        parent.SignIn(Parent, ParentPassword);
+                        Assert.Contains(">Documents<", parent.Html);
+                        Assert.DoesNotContain(">Uniform Shop<", parent.Html);
+                    }
+
+                    // an admin who shows disabled pages while impersonating sees it on her menu
+                    admin.Get("adminconfiguration.aspx");
+                    admin.PostBack("buttonSaveAdminSettings", TickedBoxes(admin).Concat(new[] { ("checkboxShowDisabledPagesFlag", "on") }).ToArray());
+                    admin.Get("adminusermanagement.aspx?switch=1001");
+                    admin.Get("intro.aspx");
+                    Assert.Contains("Impersonating: Mrs Jane Citizen", admin.Html);
+                    Assert.Contains(">Uniform Shop<", admin.Html);
+                }
+                finally
+                {
+                    admin.Post("admin.ashx", ("action", "RemoveMenuItem"), ("webttemseq", seq));
+                    PortalClient.Sql(showDisabled == "" ? SelectShowDisabled.Replace("SELECT Value FROM", "DELETE FROM") : $"UPDATE renvivik_dbo.Config SET Value = '{showDisabled}' WHERE Key1 = 'CommunityPortal' AND Key2 = 'Styles' AND Key3 = 'ShowMenu' AND Key4 = 'AdminImpersonateShowDisabledPagesFlag';");
+                    if (type == "")
+                        PortalClient.Sql("DELETE FROM renvivik_dbo.RefWebItemAttributeType WHERE AttributeType = 'EnabledFlag';");
+                    admin.Post("admin.ashx", ("action", "reloadConfig"));
+                }
+            }
+            Assert.Equal("0", PortalClient.Sql("SELECT COUNT(*) FROM renvivik_dbo.WebItems WHERE PageName = 'Uniform Shop';"));
+        }
+
+        [Fact]
         public void AdminSavesTheMailServerWithoutTouchingThePassword_TheStoredPasswordIsKept()
         {
             const string Select = "SELECT Value FROM renvivik_dbo.Config WHERE Key1 = 'CommunityPortal' AND Key2 = 'SMTP' AND Key3 = 'ServerPassword';";
