@@ -201,14 +201,14 @@ namespace Renvivik.CalnoNor.Manager
             }
             if (resources.Count > 0)
             {
-                // Every successful load rewrites the client script file, so the last culture
-                // loaded decides what the browser sees.
-                CreateLocalisationJavascriptFiles(resources);
+                // Every successful load rewrites the client script file of its culture
+                // (localisation.<culture>.js; localisation.js for the default culture).
+                CreateLocalisationJavascriptFiles(resources, cultureName);
             }
             return resources;
         }
 
-        private static void CreateLocalisationJavascriptFiles( Dictionary<string,string> resources)
+        private static void CreateLocalisationJavascriptFiles( Dictionary<string,string> resources, string cultureName)
         {
             // Only entries whose key does not start with "ASPx" reach the script.
             Dictionary<string, string> scriptResources = resources.Where(kvp=>!kvp.Key.StartsWith("ASPx")).ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
@@ -219,7 +219,7 @@ namespace Renvivik.CalnoNor.Manager
 
             // This needs a live HttpContext and write access to the scripts folder; a load outside
             // a request fails here.
-            File.WriteAllText(HttpContext.Current.Server.MapPath("~/scripts/localisation.js"), sb.ToString());
+            File.WriteAllText(HttpContext.Current.Server.MapPath(string.IsNullOrEmpty(cultureName) ? "~/scripts/localisation.js" : "~/scripts/localisation." + cultureName + ".js"), sb.ToString());
         }
 
         public static void AddResource(string code, string cultureName)
